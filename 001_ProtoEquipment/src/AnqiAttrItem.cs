@@ -1,0 +1,44 @@
+using ProtoCommon;
+using ProtoPackage;
+using ProtoAnqi;
+
+using Com.Game.Module;
+using XBActorCommon;
+
+/// <summary>
+/// 养成属性item
+/// </summary>
+public class AnQiAttrItem : ASUIItemBase
+{
+
+    private UILabel m_Name;
+
+    private UILabel m_Abbie;
+
+    AttriTypeValueItem item;
+    
+    public override void OnPostWidgetAssemble(WidgetBase widget)
+    {
+        base.OnPostWidgetAssemble(widget);
+
+        switch (widget.widgetGo.name) 
+        {
+            case "name":
+                m_Name = widget.widgetGo.GetComponent<UILabel>(); break;
+            case "attribute":
+                m_Abbie = widget.widgetGo.GetComponent<UILabel>(); break;
+        }
+    }
+
+    /// <summary>
+    /// No null check here, so content must be an AttriTypeValueItem. The value is shown as a raw
+    /// number with no sign or formatting.
+    /// </summary>
+    public override void SetContentImpl(object content)
+    {
+         item = content as AttriTypeValueItem;
+        m_Name.text = PropertyDefine.GetAttName(item.attriType);
+        m_Abbie.text = item.attriValue.ToString();
+    
+    }
+}

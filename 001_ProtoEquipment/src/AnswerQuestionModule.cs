@@ -1,0 +1,60 @@
+using UnityEngine;
+/// <summary>
+/// Owns the three quiz screens and routes server operations to whichever of them is open.
+/// </summary>
+public class AnswerQuestionModule : ASteinModuleBase
+{
+    /// <summary>
+    /// Latest question received while AnswerMainUI was closed; only the newest one is kept.
+    /// AnswerMainUI reads it when it finishes opening.
+    /// </summary>
+    public object nextQuestion;
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+        AnswerMainUI answerui = GetOpennedUi((int)UIDefines.AnswerMainUI) as AnswerMainUI;
+        switch (operation)
+        {
+            case AnswerOperation.QuestionOperation:
+                if (answerui != null)
+                {
+                    answerui.RefreshNextQueastionUI(param);
+                    // Cleared once shown directly, so a later open does not replay an old
+                    // question.
+                    nextQuestion = null;
+                }
+                else
+                {
+                    nextQuestion = param;
+                }
+                break;
+            // Panel data only refreshes a StartQuestionUI that is already open; otherwise it is
+            // dropped.
+            case AnswerOperation.QuestionPanel:
+                StartQuestionUI startquestionui =  GetOpennedUi((int)UIDefines.StartQuestionUI) as StartQuestionUI;
+                if (startquestionui!=null)
+                {
+                    startquestionui.Refresh(param);
+                }
+                break;
+
+        }
+    }
+    protected override void RegistUIs()
+    {
+        this.RegistUI(new UIRegisttryData((int)UIDefines.AnswerMainUI, "AnswerMainUI", typeof(AnswerMainUI), false));
+        this.RegistUI(new UIRegisttryData((int)UIDefines.AnswerResultUI, "AnswerResultUI", typeof(AnswerResultUI), false));
+        this.RegistUI(new UIRegisttryData((int)UIDefines.StartQuestionUI, "StartQuestionUI", typeof(StartQuestionUI), false));
+    }
+
+
+    public override int ModuleID
+    {
+        get { return ModuleIDDefines.ModuleId_QuestionAndAnswer; }
+    }
+
+    public override string ModuleName
+    {
+        get { return "QuestionSys"; }
+    }
+
+}

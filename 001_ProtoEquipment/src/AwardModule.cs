@@ -1,0 +1,311 @@
+using ProtoOffline;
+using UnityEngine;
+using Albenor.Commons.Network;
+using ProtoReward;
+using ProtoRevovery;
+using ProtoLucky;
+
+public partial class AwardModule : ASteinModuleBase
+{
+    /// <summary>
+    /// Last offline-experience reply. OffLineUI reads it in OnStart, so it must be set before that
+    /// panel opens.
+    /// </summary>
+    public C0980_OfflineExpPanelRespMessage OffLineServerData { get; set; }
+
+
+    /// <summary>
+    /// Last recovery reply, set before the Retrieve panel opens.
+    /// </summary>
+    public C0983_RecoveryPanelRespMessage RetieveServerData { get; set; }
+
+    /// <summary>
+    /// Runs one module command. Most cases update a panel only if it is open and otherwise do
+    /// nothing.
+    /// </summary>
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+        // Looked up once because several sign-in cases share it. It is null while the sign-in
+        // panel is closed.
+        SignInUI signUI = GetOpennedUi((int)EnumUiType.Sign) as SignInUI;
+        switch (operation)
+        {
+            // -------------------- award --------------------
+            // 刷新奖励显示
+            case (int)EnumOpenType.UpdateAward:
+                AwardUI awardUi = GetOpennedUi((int)EnumUiType.Award) as AwardUI;
+                if (awardUi != null)
+                {
+                    awardUi.UpdateAwardView();
+                }
+
+                break;
+
+            case (int)EnumOpenType.Achieve:
+                AchievementTipContainer tTip= GetOpennedUi((int)EnumUiType.ACTip) as AchievementTipContainer;
+                if (tTip!=null)
+                {
+                    tTip.AddItem(param as AchievementItem);
+                }
+                
+                break;
+            // 领取奖励
+            case (int)EnumOpenType.UpdateRewardStatus:
+                UpdateRewardState(param);
+                break;
+            // 签到规则
+            case (int)EnumOpenType.UpdateSign:
+                if (signUI != null)
+                {
+                    signUI.UpdateSignResult(param);
+                }
+
+                break; 
+            // 签到界面
+            case (int)EnumOpenType.UpdateSignPanel:
+                if (signUI != null)
+                {
+                    signUI.UpdateSignPanel(param);
+                }
+
+                break;
+
+            // 点击物品
+            case (int)EnumOpenType.SignClick:
+                if (signUI != null)
+                {
+                    signUI.ClickSignBtn(param);
+                }
+
+                break;
+
+            // 领取
+            case (int)EnumOpenType.UpdateReward:
+                if (signUI != null)
+                {
+                    signUI.UpdateRewardResult(param);
+                }
+
+                break;
+
+            // 刷新签到界面
+            case (int)EnumOpenType.UpdatePanel:
+                if (signUI != null)
+                {
+
+                    // param must be a boxed int; any other type throws InvalidCastException here.
+                    signUI.ScrollToCanSignItem((int)param);
+                    
+                }
+                break;
+
+            // 刷新签到界面
+            case (int)EnumOpenType.UpSignPanel:
+
+               
+
+                break;
+
+            //--------------------   离线获得  ----------------
+            case (int)EnumOpenType.OffLine:
+                // Stored before opening so that OffLineUI.OnStart finds it.
+                OffLineServerData = param as C0980_OfflineExpPanelRespMessage;
+                OpenAwardUI((int)EnumUiType.OffLine);
+                break;
+
+            //--------奖励找回------------
+
+            case (int)EnumOpenType.ComponseItem:
+                break;
+
+            //充值界面
+            case (int)EnumOpenType.RechargePanel:
+                OpenAwardUI((int)EnumUiType.Upgrade, param);
+                break;
+            //成就界面
+            case (int)EnumOpenType.AchievePanel:
+                OpenAwardUI((int)EnumUiType.Achiev, param);
+                break;
+            //在线奖励
+            case (int)EnumOpenType.OpenOnLinPanel:
+                OpenAwardUI((int)EnumUiType.Online, param);
+                break;
+            //兑换界面
+            case (int)EnumOpenType.ExchangePanel:
+                OpenAwardUI((int)EnumUiType.Exchang, param);
+                break;
+            //签到界面
+            case (int)EnumOpenType.SignPanel:
+                OpenAwardUI((int)EnumUiType.Sign, param);
+                break;
+        //获取找回信息
+            case (int)EnumOpenType.GetInfoRetrieve:
+                // Stored before opening so that the Retrieve panel finds it.
+                RetieveServerData = param as C0983_RecoveryPanelRespMessage;
+                OpenAwardUI((int)EnumUiType.Retrieve);
+                break;
+            //刷新离线信息
+            case (int)EnumOpenType.UpdateOffLinePanel:
+                OffLineUI offLineUI = GetOpennedUi((int)EnumUiType.OffLine) as OffLineUI;
+                if (offLineUI != null)
+                {
+                    offLineUI.RefreshGet();
+                }
+                break;
+
+            //刷新找回
+            case (int)EnumOpenType.UpdateRetrievePanel:
+                // Expects the Retrieve panel to be open. The new token counts are copied into its
+                // ServerData before the entry and the rest of the view are refreshed.
+                C0984_RecoveryRespMessage retieveMsg = param as C0984_RecoveryRespMessage;
+               RetrieveUI  frieveUi = GetOpennedUi((int)EnumUiType.Retrieve) as RetrieveUI;
+                frieveUi.ServerData.perfectRecoveryToken = retieveMsg.perfectRecoveryToken;
+                frieveUi.ServerData.recoveryToken = retieveMsg.recoveryToken;
+                frieveUi.FindRetrieveItemAndSetNot(retieveMsg);
+                frieveUi.UpdateOther();
+
+
+                break;
+
+            //一键领取
+            case (int)EnumOpenType.UpOneKeyPanel:
+                 // Also expects the Retrieve panel to be open.
+                 RetrieveUI  twoUi = GetOpennedUi((int)EnumUiType.Retrieve) as RetrieveUI;
+                twoUi.YieldSetOneKeyBackNot();
+
+                break;
+            //理财返回界面
+            case (int)EnumOpenType.GetMoneyPanel:
+                OpenAwardUI((int) EnumUiType.Operating,param);
+                break;
+
+                //更新理财界面
+            case (int)EnumOpenType.UpdateGetMoney:
+
+                OperatingGetMoneyUI moneyUI = GetOpennedUi((int)EnumUiType.Operating) as OperatingGetMoneyUI;
+                if (moneyUI != null)
+                {
+                    moneyUI.RefreshGetMoney(param as C1751_LuckyExecuteRespMessage);
+                }
+                break;
+
+
+            case (int)EnumOpenType.OpenUi:
+                
+                // param must be a boxed int UI id.
+                int au = (int)param;
+                OpenAwardUI(au);
+                break;
+            
+        }
+    }
+
+    /// <summary>
+    /// If the hub is closed, this opens it and selects the row whose UI_Type equals uiid; that
+    /// row's click then opens the panel, and msg is not passed on. If the hub is already open,
+    /// every sub-panel is closed first and uiid is opened with msg.
+    /// </summary>
+    public void OpenAwardUI(int uiid, object msg = null)
+    {
+
+        if (!SteinModuleManager.GetInstance().IsOpen((int)EnumModuleType.Award, (int)EnumUiType.Award))
+        {
+            SteinModuleManager.GetInstance().OpenUI((int)EnumModuleType.Award, (int)EnumUiType.Award);
+
+            AwardUI awardui = GetOpennedUi((int)EnumUiType.Award) as AwardUI;
+
+            // If no listed row has this UI_Type, for example because the level is too low, every
+            // row is deselected and no panel opens.
+            awardui.ExeBtnItemClickByUiType(uiid);
+        }
+        else
+        {
+            AwardDataManager.GetInstance().SetCloseUI();
+
+            SteinModuleManager.GetInstance().OpenUI((int)EnumModuleType.Award, uiid, msg);
+        }
+    }
+
+    /// <summary>
+    /// Maps each UI id to its prefab name and class. These are the ids OpenAwardUI and GetOpennedUi
+    /// look up.
+    /// </summary>
+    protected override void RegistUIs()
+    {
+        RegistUI(new UIRegisttryData((int)EnumUiType.Award, "AwardUI", typeof(AwardUI), false));
+        RegistUI(new UIRegisttryData((int)EnumUiType.Upgrade, "UpgradeUI", typeof(UpgradeUI), false));
+        RegistUI(new UIRegisttryData((int)EnumUiType.Achiev, "AchieveUI", typeof(AchieveUI), false));
+        RegistUI(new UIRegisttryData((int)EnumUiType.Online, "OnlineUI", typeof(OnlineUI), false));
+        RegistUI(new UIRegisttryData((int)EnumUiType.Exchang, "ExchangUI", typeof(ExchangUI), false));
+        RegistUI(new UIRegisttryData((int)EnumUiType.Sign, "SignInUI", typeof(SignInUI), false));
+        RegistUI(new UIRegisttryData((int)EnumUiType.OffLine, "OffLineUI", typeof(OffLineUI), false));
+        RegistUI(new UIRegisttryData((int)EnumUiType.Retrieve, "RetrieveUI", typeof(RetrieveUI), false));
+        RegistUI(new UIRegisttryData((int)EnumUiType.Operating, "OperatingGetMoney", typeof(OperatingGetMoneyUI), false));
+        RegistUI(new UIRegisttryData((int)EnumUiType.ACTip, "AchievementTipContainer", typeof(AchievementTipContainer), false));
+
+
+    }
+
+    public override int ModuleID
+    {
+        get { return (int)EnumModuleType.Award; }
+    }
+
+    public override string ModuleName
+    {
+        get { return "Award"; }
+    }
+
+  /// <summary>
+  /// Routes a claim reply to the open panel of its function. msg.key tells the panel which entry
+  /// was claimed. Replies for other functions, or for closed panels, are dropped.
+  /// </summary>
+  void UpdateRewardState(object param)
+    {
+
+        C1011_RewardRespMessage msg = param as C1011_RewardRespMessage;
+        switch (msg.functionId)
+        {
+            // Sign and Dungeon replies both go to the level-reward panel and may also trigger the
+            // hub's close-button guide step.
+            case (int)EnumRewardType.Sign:
+            case (int)EnumRewardType.Dungeon:
+                AwardUI awardUi = GetOpennedUi((int)EnumUiType.Award) as AwardUI;
+                if (awardUi != null)
+                {
+                    awardUi.PlayCloseGuide();
+                }
+
+                UpgradeUI upgradeUi = GetOpennedUi((int)EnumUiType.Upgrade) as UpgradeUI;
+                if (upgradeUi != null)
+                {
+                    upgradeUi.UpdateRewardState(msg.key);
+                }
+                break;
+            case (int)EnumRewardType.Onlien:
+                OnlineUI onlineUi = GetOpennedUi((int)EnumUiType.Online) as OnlineUI;
+                if (onlineUi != null)
+                {
+                    onlineUi.UpdateRewardState(msg.key);
+                }
+                break;
+            case (int)EnumRewardType.Achieve:
+
+                AchieveUI achieveUi = GetOpennedUi((int)EnumUiType.Achiev) as AchieveUI;
+                if (achieveUi != null)
+                {
+                    
+             
+                    // Achievement replies also carry the updated item along with the key.
+                    achieveUi.UpdateRewardState(msg.key,msg.achieveItem);
+                }
+                break;
+          
+           
+                
+           
+            default:
+                break;
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using UnityEngine;
+
+using Albenor.Commons.Debug;
+using Albenor.Commons.Network;
+
+using ProtoBase;
+using ProtoBattlefield;
+
+public class BattleFieldModule : ASteinModuleBase
+{
+	/// <summary>
+	/// Binds each BattleFieldUIType id to its prefab name. The tips screen loads the
+	/// "BattleFieldVideoTip" prefab.
+	/// </summary>
+	protected override void RegistUIs()
+    {
+        RegistUI(new UIRegisttryData((int)BattleFieldUIType.BattleFieldMainUI, "BattleFieldMainUI", typeof(BattleFieldMainUI), false));
+        RegistUI(new UIRegisttryData((int)BattleFieldUIType.BattleFieldUI, "BattleFieldUI", typeof(BattleFieldUI), false));
+        RegistUI(new UIRegisttryData((int)BattleFieldUIType.BattleFieldResult, "BattleFieldResult", typeof(BattleFieldResultUI), false));
+        RegistUI(new UIRegisttryData((int)BattleFieldUIType.KillUI, "KillUI", typeof(KillUI), false));
+        RegistUI(new UIRegisttryData((int)BattleFieldUIType.BattleFieldEnterUI, "BattleFieldEnterUI", typeof(BattleFieldEnterUI), false));
+        RegistUI(new UIRegisttryData((int)BattleFieldUIType.KillUI2, "KillUI2", typeof(KillUI2), false));
+        RegistUI(new UIRegisttryData((int)BattleFieldUIType.BattleFieldTipsUI, "BattleFieldVideoTip", typeof(BattleFieldTipsUI), false));
+    }
+	
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+    	// Open screens are looked up on each command; a command for a screen that is not open is
+    	// dropped.
+    	BattleFieldMainUI mainUI = GetOpennedUi((int)BattleFieldUIType.BattleFieldMainUI) as BattleFieldMainUI;
+    	BattleFieldUI battleFieldUI = GetOpennedUi((int)BattleFieldUIType.BattleFieldUI) as BattleFieldUI;
+    	
+        switch (operation)
+        {
+        	case (int)BattleFieldCustomCommand.REFRESH_SCORE:
+        		if (battleFieldUI != null) {
+            		battleFieldUI.RefreshScore(param);
+            	}
+        		break;
+        	case (int)BattleFieldCustomCommand.REFRESH_ENTER_SUCCESS:
+        		if (mainUI != null) {
+        			mainUI.RefreshEnterSuccess(param);
+        		} else {
+        			// If the queue screen is closed, the entry countdown gets its own screen with
+        			// the same C0793 message.
+        			SteinModuleManager.GetInstance().OpenUI(40, (int)BattleFieldUIType.BattleFieldEnterUI, param);
+        		}
+        		break;
+        	case (int)BattleFieldCustomCommand.MATCH_BEGIN:
+        		if (mainUI != null) {
+        			mainUI.SetMatch(true);
+        		}
+        		break;
+        	case (int)BattleFieldCustomCommand.MATCH_CANCEL:
+        		if (mainUI != null) {
+        			mainUI.SetMatch(false);
+        		}
+        		break;
+        	case (int)BattleFieldCustomCommand.TRY_GUIDE_EVENT_MATCH:
+        		if (mainUI != null) {
+        			mainUI.TryGuideEventMatch();
+        		}
+        		break;
+        }
+    }
+	
+	public override int ModuleID
+    {
+        get { return (int)ModuleClassType.BattleField; }
+    }
+	
+    public override string ModuleName
+    {
+        get { return "BattleField"; }
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using ProtoAnqi;
+
+/// <summary>
+/// A plain holder for tip arguments. The constructor stores each value as given, with no checks.
+/// </summary>
+public class BrushManTipInfo {
+    public ProtoAnqi.AnqiDataItem anQiItem;
+    public bool self;
+    public int type;
+    public int anqiindex;
+
+    public BrushManTipInfo(ProtoAnqi.AnqiDataItem pAnqi, bool bSelf, int bType, int banqiindex) {
+        anQiItem = pAnqi;
+        self = bSelf;
+        type = bType;
+        anqiindex = banqiindex;
+    }
+}

@@ -1,0 +1,76 @@
+/// <summary>
+/// Registers the module's six screens and forwards module commands to whichever of its screens is
+/// currently open.
+/// </summary>
+public class BrushmanModule : ASteinModuleBase
+{
+    public override int ModuleID
+    {
+        get { return (int)ModuleDefine.ModuleBrushman; }
+    }
+
+    public override string ModuleName
+    {
+        get
+        {
+            return "Brushman";
+        }
+    }
+
+    public BrushmanModule()
+        : base()
+    {
+    }
+
+    protected override void RegistUIs()
+    {
+        RegistUI(new UIRegisttryData((int)EBrushManList.BRUSH_MAIN, "BrushmanMainUI", typeof(BrushmanMainUI), false));
+        RegistUI(new UIRegisttryData((int)EBrushManList.BRUSH_MAIN_CLIP, "BrushmanClipUI", typeof(BrushmanClipUI), false));
+        RegistUI(new UIRegisttryData((int)EBrushManList.GETNEWBRUSHMAN, "GetNewBrushManUI", typeof(GetNewBrushManUI), false));
+        RegistUI(new UIRegisttryData((int)EBrushManList.RISESTARCOST, "RiseStareCostUI", typeof(RiseStareCostUI), false));
+        RegistUI(new UIRegisttryData((int)EBrushManList.BRUSHMANEXPLAIN, "BrushManTip", typeof(BrushManTip), false));
+        RegistUI(new UIRegisttryData((int)EBrushManList.BRUSHMANSTARSUCC, "BurshManStarUpSuccUI", typeof(BrushManStarUpSucc), false));
+    }
+
+    /// <summary>
+    /// Each command reaches its screen only while that screen is open, and is otherwise dropped
+    /// without error.
+    /// </summary>
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+        switch (operation)
+        {
+            case (int)ModuleCommand.REFRESH_MAINUI_DATA:
+                {
+                    BrushmanMainUI mainui = GetOpennedUi((int)EBrushManList.BRUSH_MAIN) as BrushmanMainUI;
+                    if (mainui != null)
+                    {
+                        // The "as" cast yields null when param is not a RoleIceceptItem, so the
+                        // screen must accept null.
+                        mainui.RefreshBrushManData(param as RoleIceceptItem);
+                    }
+                    break;
+                }
+            case (int)ModuleCommand.ADDEXP_UPDATE:
+                {
+                    BrushmanMainUI mainui = GetOpennedUi((int)EBrushManList.BRUSH_MAIN) as BrushmanMainUI;
+                    if (mainui != null)
+                    {
+                        mainui.AddEXPUpdate(param as RoleIceceptItem);
+                    }
+                    break;
+                }
+            case (int)ModuleCommand.CLIP_ADDITEM:
+                {
+                    BrushmanClipUI clipui = GetOpennedUi((int)EBrushManList.BRUSH_MAIN_CLIP) as BrushmanClipUI;
+                    if (clipui != null)
+                    {
+                        // Unboxing cast, so param must be a boxed int; null or any other type
+                        // throws.
+                        clipui.UpdateContents((int)param);
+                    }
+                    break;
+                }
+        }
+    }
+}

@@ -1,0 +1,117 @@
+public class CharacterHudModule : ASteinModuleBase {
+	public override int ModuleID {
+		get {
+			return ManualUIModuleDef.ModuleID_CharacterHud;
+		}
+	}
+
+	public override string ModuleName {
+		get {
+			return ManualUIModuleDef.MODULENAME_CHARACTERHUD;
+		}
+	}
+
+	public override bool LoadAssetbundleAll {
+		get {
+			return true;
+		}
+	}
+
+	/// <summary>
+	/// Every operation goes to the first opened CharacterHudUI; while none is open the command is
+	/// dropped.
+	/// </summary>
+	public override void ProcessCustomCommand(int operation, object param) {
+		CharacterHudUI _ui = GetOpennedUi (0) as CharacterHudUI;
+		switch(operation) {
+		case ManualUIModuleOperation.CharacterHud.OP_ADDNPCHUD:
+			if(_ui != null) {
+				_ui.ShowNpcHud(param as ASteinCharacterBase, true);
+			}
+			break;
+		case ManualUIModuleOperation.CharacterHud.OP_REMOVENPCHUD:
+			if(_ui != null) {
+				_ui.ShowNpcHud(param as ASteinCharacterBase, false);
+			}
+			break;
+		case ManualUIModuleOperation.CharacterHud.OP_REMOVEHUDBYTYPE:
+			if(_ui != null) {
+				// param must be a boxed int here and in the other type cases; unboxing anything
+				// else throws.
+				_ui.RemoveSceneHudByType((int)param);
+			}
+			break;
+		case ManualUIModuleOperation.CharacterHud.OP_ADDHUDBYTYPE:
+			if (_ui != null) {
+				_ui.AddSceneHudByType((int)param);
+			}
+			break;
+		case ManualUIModuleOperation.CharacterHud.OP_SETSREENBLUR:
+			if(_ui != null)
+			{
+				_ui.SetScreenBlur(param as UnityEngine.RenderTexture);
+			}
+			break;
+		case ManualUIModuleOperation.CharacterHud.OP_SETSWEEPPLAYERNAME:
+			if(_ui != null)
+			{
+				string str = param as string;
+				if( str != null )
+				{
+					try 
+					{
+						// Expected form is "roleId&name&type", e.g. "1001&Abc&2" gives role 1001,
+						// name "Abc", type 2. Any other part count, including a name holding '&',
+						// is ignored; a non-numeric id or type throws and is swallowed below.
+						string[] strs = str.Split( '&' );
+						if(strs.Length == 3) 
+						{
+							int roledid = int.Parse(strs[0]);
+							int ptype = int.Parse(strs[2]);
+							_ui.SetScreenPlayerName(roledid, strs[1], ptype);
+						}
+					} 
+					catch (System.Exception) 
+					{
+
+					}
+				}
+
+			}
+			break;
+		case ManualUIModuleOperation.CharacterHud.OP_SHOWORHIDEHUD:
+			if(_ui != null)
+			{
+				// param must be a boxed bool.
+				_ui.ShowOrHideHud((bool)param);
+			}
+			break;
+		case ManualUIModuleOperation.CharacterHud.OP_SHOWORHIDEHUDBYTYPE_SHOW:
+			if(_ui != null)
+			{
+				_ui.ShowOrHideHudByType((int)param,true);
+			}
+			break;
+		case ManualUIModuleOperation.CharacterHud.OP_SHOWORHIDEHUDBYTYPE_HIDE:
+			if(_ui != null)
+			{
+				_ui.ShowOrHideHudByType((int)param,false);
+			}
+			break;
+		case ManualUIModuleOperation.CharacterHud.OP_REMOVEUPDHUD:
+			if(_ui != null)
+			{
+				_ui.RemoveSceneHud(param as ASteinCharacterBase);
+			}
+			break;
+		default:
+			break;
+		}
+	}
+
+	protected override void RegistUIs ()
+	{
+		RegistUI (new UIRegisttryData (UIDefine.UI_CHARACTERHUD, ModuleRes.UI_CHARACTER_HUD_UI,
+		                               typeof(CharacterHudUI), false));
+	}
+}

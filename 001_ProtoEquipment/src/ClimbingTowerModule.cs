@@ -1,0 +1,155 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Albenor.Commons.Network;
+using Albenor.Commons.Communication.GameMessage;
+
+/// <summary>
+/// 爬塔
+/// </summary>
+public class ClimbingTowerModule : ASteinModuleBase
+{
+    #region 外部接口方法
+
+
+    public ClimbingTowerModule()
+    {
+        
+    }
+    /// <summary>
+    /// 主分发方法表
+    /// </summary>
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+        // Each case updates a panel only when it is already open; if no matching panel is open,
+        // the update is dropped and not queued.
+        switch (operation)
+        {
+            // The classic tower panel takes priority. The new tower panel gets the gate list only
+            // when ClimbingTowerUI is not open, so only one of them is refreshed.
+            case (int)ModeMessages.InnerMsg_RefreshGate:
+                {
+                    ClimbingTowerUI ui = GetOpennedUi((int)UIIndex.ClimingTowerUI) as ClimbingTowerUI;
+                    // The cast uses 'as', so a payload of any other type reaches RefreshGates as
+                    // null.
+                    List<ProtoClimb.RewardItem> item = param as List<ProtoClimb.RewardItem>;
+                    if (ui != null)
+                    {
+                        ui.RefreshGates(item);
+                    }
+                    else
+                    {
+                        NewTowerUI towerUi = GetOpennedUi((int)UIIndex.NewTower) as NewTowerUI;
+                        if (towerUi != null)
+                        {
+                            towerUi.RefreshGates(item);
+                        }
+                    }
+                    break;
+                }
+            case (int)ModeMessages.InnerMsg_RefreshInfo:
+                {
+                    ClimbingTowerUI ui = GetOpennedUi((int)UIIndex.ClimingTowerUI) as ClimbingTowerUI;
+                    ProtoClimb.PanelItem item = param as ProtoClimb.PanelItem;
+                    if (ui != null)
+                    {
+                        ui.RefreshInfo(item);
+                    }
+                    
+                    break;
+                }
+            case (int)ModeMessages.InnerMsg_RefreshFellow:
+                {
+                    ClimbingTowerUI ui = GetOpennedUi((int)UIIndex.ClimingTowerUI) as ClimbingTowerUI;
+                    ProtoClimb.RightItem item = param as ProtoClimb.RightItem;
+                    if (ui != null)
+                    {
+                        ui.RefreshFellow(item);
+                    }
+                    break;
+                }
+            // The payload is passed on uncast, so NewTowerUI.RefreshDetail decides what type it
+            // accepts.
+            case (int)ModeMessages.InnerMsg_RefreshDetail:
+                {
+                    NewTowerUI ui = GetOpennedUi((int)UIIndex.NewTower) as NewTowerUI;
+                    if (ui != null)
+                    {
+                        ui.RefreshDetail(param);
+                    }
+                    break;
+                }
+            case (int)ModeMessages.InnerMsg_RefreshPanelInfo:
+                {
+                    NewTowerUI ui = GetOpennedUi((int)UIIndex.NewTower) as NewTowerUI;
+                    if (ui != null)
+                    {
+                        ProtoClimb.PanelNewItem item = param as ProtoClimb.PanelNewItem;
+                        ui.RefreshPanelInfo(item);
+                    }
+                    break;
+                }
+        }
+    }
+
+    #endregion 
+
+
+    #region implements
+
+    protected override void RegistUIs()
+    {
+        // These UIIndex values are the keys that GetOpennedUi, CloseUI and IsOpen use in the tower
+        // screens; renumbering one breaks those lookups.
+        RegistUI(
+            new UIRegisttryData((int)UIIndex.ClimingTowerUI,
+                "ClimbingTowerUI",
+                typeof(ClimbingTowerUI),
+                false)
+            );
+        RegistUI(
+            new UIRegisttryData((int)UIIndex.ClimingTowerResultUI,
+                "ClimbingTowerResultUI",
+                typeof(ClimbingTowerResultUI),
+                false)
+            );
+        RegistUI(
+            new UIRegisttryData((int)UIIndex.ClimingTowerSweepUI,   // 扫荡中
+                "ClimbingTowerSweepUI",
+                typeof(ClimbingTowerSweepUI),
+                false)
+            );
+        RegistUI(
+            new UIRegisttryData((int)UIIndex.ClimingTowerSweepResultUI,
+                "ClimbingTowerSweepResultUI",
+                typeof(ClimbingTowerSweepResultUI),
+                false)
+            );
+        RegistUI(
+            new UIRegisttryData((int)UIIndex.ClimingTowerGateAwardUI,
+                "ClimbingTowerGateAwardUI",
+                typeof(ClimbingTowerGateAwardUI),
+                false)
+            );
+        RegistUI(
+            new UIRegisttryData((int)UIIndex.NewTower,
+                "NewTowerUI",
+                typeof(NewTowerUI),
+                false)
+            );
+    }
+
+    /// <summary>
+    /// Other screens call this module through ModuleIndex.ClimbingTowerModule, so this value must
+    /// stay equal to it.
+    /// </summary>
+    public override int ModuleID
+    {
+        get { return (int)ModuleIndex.ClimbingTowerModule; }
+    }
+
+    public override string ModuleName
+    {
+        get { return "ClimbingTower"; }
+    }
+    #endregion
+}

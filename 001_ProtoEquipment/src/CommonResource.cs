@@ -1,0 +1,12 @@
+using UnityEngine;
+using FileUtility;
+
+
+
+
+/// <summary>
+/// Declares no members, so instances carry no state.
+/// </summary>
+public class CommonResource {
+	
+}

@@ -1,0 +1,335 @@
+using UnityEngine;
+using System.Collections.Generic;
+using ProtoBuf;
+using ProtoFriend;
+using ProtoCommon;
+using ProtoQuest;
+using ProtoGoodsCommon;
+using Albenor.Commons.Network;
+using UnityEngine;
+using Avatar;
+using ProtoMail;
+using ProtoEnemy;
+
+public class FriendModule :ASteinModuleBase {
+	
+	/// <summary>
+	/// The param type depends on the operation. Casts with 'as' give null on a mismatch, but the
+	/// direct casts to string, int and List&lt;string&gt; throw. Most operations do nothing unless
+	/// their target screen is already open.
+	/// </summary>
+	public override void ProcessCustomCommand (int operation, object param)
+	{
+		// Fetched once and shared by several cases; null whenever the main friend screen is not
+		// open.
+		FriendMainUI friendPanel = GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+		switch (operation) {
+		case (int)FriendMeauOp.RECOMMENDT:
+			if(friendPanel!=null)friendPanel.refreshRecommend(param);
+			break;
+		case (int)FriendMeauOp.FRIEND:
+			if(friendPanel!=null)
+			{
+				// The panel can exist but be hidden. It is shown again before refreshing so the
+				// friend list becomes visible.
+				if(!friendPanel.gameObject.activeSelf)
+				{
+					SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleEnum.FRIEND,(int)ModuleUIID.FRIEND_MAIN,true);
+				}
+				friendPanel.refreshFriend(param);
+			}
+			break;
+		case (int)FriendMeauOp.BLACKLIST:
+			BlackListUI blackPanel = GetOpennedUi((int)ModuleUIID.BLACKLIST) as BlackListUI;
+			if(blackPanel!=null)blackPanel.refreshBlackList(param);
+			break;
+		case (int)FriendMeauOp.DELEORBLOCK:
+			if(friendPanel!=null)friendPanel.deleteORblock(param);
+			break;
+		case (int)FriendMeauOp.RELATIONNOTIFY:
+			if(friendPanel!=null)friendPanel.refreshRelation(param);
+			break;
+		case (int)FriendMeauOp.SAYHIO2:
+			if(friendPanel!=null)friendPanel.sayHiSuccess(param);
+			break;
+		
+		case (int) FriendMeauOp.SOCIAL_MAIN_UP_UI_DOWN:
+			FriendMainUI friendPanel_UP =  GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+			if(friendPanel_UP != null)
+			{
+				friendPanel_UP.DownUI();
+			}
+			
+			break;
+		case (int)FriendMeauOp.UPDATE_INPUT:
+			FriendMainUI friendPanel_UP2 =  GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+			if(friendPanel_UP2 != null)
+			{
+				friendPanel_UP2.UpdateInput((string)param);
+			}
+			break;
+		case (int)FriendMeauOp.DELE_INPUT:
+			FriendMainUI friendPanel_UP3 =  GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+			if(friendPanel_UP3 != null)
+			{
+				friendPanel_UP3.DeleFaceFromInput();
+			}
+			break;
+		case (int)FriendMeauOp.REFRESH_ADDMSG:
+			FriendMainUI friendPanel_UP4 =  GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+			if(friendPanel_UP4 != null)
+			{
+				friendPanel_UP4.RefreshAddMsg(param);
+			}
+			break;
+		case (int)FriendMeauOp.ADD_MYSELFMESSAGE:
+			FriendMainUI friendPanel_UP5 =  GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+			if(friendPanel_UP5 != null)
+			{
+				friendPanel_UP5.AddMyselfMessage(param);
+			}
+			break;
+		
+		case (int) FriendMeauOp.OPEN_ADD_FRIEND_UI:
+			// Sends the panel request (1201), then sets the focus and queues param right away,
+			// without waiting for the reply.
+			C1201_FriendPanelReqMessage req = new C1201_FriendPanelReqMessage();
+			Notification notify1 = GameServerHelper.GetInstance().GetMessage(1201);
+			notify1.SetData(req);
+			GameServerHelper.GetInstance().SendMessage(notify1);
+			FriendManager.GetInstance().mDefaultFocus = 2;
+			FriendManager.GetInstance().AddLast(param as FriendPanelItem);
+			break;
+		
+		case (int)FriendMeauOp.REFRESH_RELATION_UI:
+		{
+			// param must be a C1219_FriendRelationNotifyMessage with item set. The main and
+			// advance screens are each refreshed only if open.
+			C1219_FriendRelationNotifyMessage message = param as C1219_FriendRelationNotifyMessage;
+			
+			FriendMainUI friendPanel_01 = GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+			if (friendPanel_01 != null) 
+			{
+				friendPanel_01.RefreshTemplateForRelationType(message.roleId, message.item.relationType);
+			}
+			FriendAdvanceUI friendAdvance = GetOpennedUi((int)ModuleUIID.FRIEND_ADVANCE) as FriendAdvanceUI;
+			if(friendAdvance != null)
+			{
+				friendAdvance.Refresh(message.item.relationType);
+			}
+		} break;
+
+		case (int) FriendMeauOp.REFRESH_MASTER_UI:
+			MasterUI masterPanel = GetOpennedUi((int) ModuleUIID.MASTER) as MasterUI;
+			if(masterPanel != null)
+			{
+				masterPanel.Refresh(param);
+			}
+			break;
+		case (int) FriendMeauOp.REFRESH_MASTER_TARGET_UI:
+			MasterUI masterPanel_ = GetOpennedUi((int) ModuleUIID.MASTER) as MasterUI;
+			if(masterPanel_ != null)
+			{
+				masterPanel_.RefreshTarget(param);
+			}
+			break;
+		case (int) FriendMeauOp.REFRESH_MASTERLIST_UI:
+			MasterListUI masterListPanel = GetOpennedUi((int) ModuleUIID.MASTER_LIST) as MasterListUI;
+			if(masterListPanel != null)
+			{
+				masterListPanel.Refresh(param);
+			}
+			break;
+		case (int) FriendMeauOp.REFRESH_MASTER_ITEM_UI:
+			MasterUI masterPanelUp = GetOpennedUi((int) ModuleUIID.MASTER) as MasterUI;
+			if(masterPanelUp != null)
+			{
+				// Opens item tips only while the master screen is open. The screen itself is not
+				// touched.
+				ItemCell cell = param as ItemCell;
+				TipsUtils.OpenTips(TipsSource.None, cell);
+			}
+			break;
+		case (int) FriendMeauOp.REFRESH_TARGET_ITEM_UI:
+			MasterUI masterPanelUpp = GetOpennedUi((int) ModuleUIID.MASTER) as MasterUI;
+			if(masterPanelUpp != null)
+			{
+				masterPanelUpp.RefreshTargetItem (param);
+			}
+			break;
+		case (int) FriendMeauOp.REFRESH_REQUESTING:
+			MasterListUI masterListPanel_UP = GetOpennedUi((int) ModuleUIID.MASTER_LIST) as MasterListUI;
+			if(masterListPanel_UP != null)
+			{
+				// Unboxes param, so it must be a boxed int.
+				int friendId = (int) param;
+				masterListPanel_UP.RefreshRequesting(friendId);
+			}
+			break;
+		case (int) FriendMeauOp.REFRESH_MASTER_LEVEL_UI:
+			MasterLevelUI masterLevelUp = GetOpennedUi((int) ModuleUIID.MASTER_LEVEL) as MasterLevelUI;
+			if(masterLevelUp != null)
+			{
+				masterLevelUp.RefreshAttris(param);
+			}
+			break;
+		
+		case (int) FriendMeauOp.C1001_MAIL_LIST_REQ:
+			// Unlike the other cases, this one opens the mail screen if needed, so a list response
+			// always shows it.
+			MailSystemMain_UI mailMainUI = GetOpennedUi((int) ModuleUIID.MailSystemMain_UI) as MailSystemMain_UI;
+			if(mailMainUI == null)
+			{
+				mailMainUI = OpenUI((int) ModuleUIID.MailSystemMain_UI, null) as MailSystemMain_UI;
+			}
+			mailMainUI.UpdateMailItemList(param as C1001_MailListRespMessage);
+			break;
+		case (int) FriendMeauOp.C1002_MAIL_INFO_RESP:
+			MailSystemMain_UI mailMainUI_Content = GetOpennedUi((int) ModuleUIID.MailSystemMain_UI) as MailSystemMain_UI;
+			if(mailMainUI_Content != null)
+			{
+				mailMainUI_Content.UpdateMailContent(param as C1002_MailInfoRespMessage);
+			}
+			break;
+		case (int) FriendMeauOp.MAIL_LIST_RE_REQUEST:
+			MailSystemMain_UI mailMainUI_ReReq = GetOpennedUi((int) ModuleUIID.MailSystemMain_UI) as MailSystemMain_UI;
+			if(mailMainUI_ReReq != null)
+			{
+				mailMainUI_ReReq.ReReqMailList(param);
+			}
+			break;
+		case (int)FriendMeauOp.MAIL_REWARD_LIST_REFRESH:
+			MailSystemMain_UI mailMainUI_UpdateRewardList = GetOpennedUi((int)ModuleUIID.MailSystemMain_UI) as MailSystemMain_UI;
+			if(mailMainUI_UpdateRewardList != null)
+			{
+				// param must be a List<string>; any other type throws here.
+				mailMainUI_UpdateRewardList .RefreshRewardList((List<string>)param);
+			}
+			break;
+		case (int)FriendMeauOp.REFRESH_ITEM_CAN_SEND:
+			SDKFriendUI pSDKFriendInviteUI1 = GetOpennedUi((int)ModuleUIID.SDK_FRIEND) as SDKFriendUI;
+			if(pSDKFriendInviteUI1 != null)
+			{
+				pSDKFriendInviteUI1.RefreshItemCanSend(param as string);
+			}
+			break;
+		case (int)FriendMeauOp.REFRESH_ITEM_CAN_RCV:
+			SDKFriendUI pSDKFriendInviteUI2 = GetOpennedUi((int)ModuleUIID.SDK_FRIEND) as SDKFriendUI;
+			if(pSDKFriendInviteUI2 != null)
+			{
+				pSDKFriendInviteUI2.RefreshItemCanRcv(param as string);
+			}
+			break;
+		case (int)FriendMeauOp.REFRESH_INVITE:
+			SDKFriendUI pSDKFriendInviteUI3 = GetOpennedUi((int)ModuleUIID.SDK_FRIEND) as SDKFriendUI;
+			if(pSDKFriendInviteUI3 != null)
+			{
+				pSDKFriendInviteUI3.RefreshInvite(param as C1192_FriendInviteNewFriendRespMessage);
+			}
+			break;
+        case (int)FriendMeauOp.REFRESH_PD_INVITE:
+            PDSDKInviteUI pSDKPDInviteUI1 = GetOpennedUi((int)ModuleUIID.PD_SDK_FRIEND) as PDSDKInviteUI;
+			if(pSDKPDInviteUI1 != null)
+			{
+			}
+            break;
+        case (int)FriendMeauOp.REFRESH_INVITECODE:
+            PDSDKInviteUI pSDKPDInviteUI2 = GetOpennedUi((int)ModuleUIID.PD_SDK_FRIEND) as PDSDKInviteUI;
+            if (pSDKPDInviteUI2 != null)
+            {
+                pSDKPDInviteUI2.InvokeInputCode();
+			}
+            break;
+	       
+		default:
+			// Enemy operations go through this if-chain. SOCIALENEMYUI opens the screen with
+			// param. The two refresh operations update it only if it is open. Any other operation
+			// is ignored.
+			if(operation == (int)FriendMeauOp.SOCIALENEMYUI)
+			{
+				OpenUI((int)ModuleUIID.SocialEnemyNew_UI,param);
+			}
+			else if(operation == (int)FriendMeauOp.REFRESH_ENEMY_UI)
+			{
+				SocialEnemyUI enemyPanelNew = GetOpennedUi((int) ModuleUIID.SocialEnemyNew_UI) as SocialEnemyUI;
+				if(enemyPanelNew != null)enemyPanelNew.ChangeWantedTime(param as C1222_EnemyIssueWantedRespMessage);
+			}
+			else if(operation == (int)FriendMeauOp.REFRESH_ENEMY_INFO)
+			{
+				SocialEnemyUI wantedPanelNew_UP = GetOpennedUi((int) ModuleUIID.SocialEnemyNew_UI) as SocialEnemyUI;
+				if(wantedPanelNew_UP != null)wantedPanelNew_UP.ChangeList(param as C1224_EnemyRemoveRespMessage);
+			}
+			break;
+		}
+	}
+
+	/// <summary>
+	/// Same request as RequestMailList(0): page 0 with DEFAULT_MAIL_COUNT entries.
+	/// </summary>
+	public static void ShowMailPanel()
+	{
+		C1001_MailListReqMessage message = new C1001_MailListReqMessage();
+		Notification notify = GameServerHelper.GetInstance().GetMessage(1001);
+		message.pageIndex = (int) 0;
+		message.pageSize = (int) DEFAULT_MAIL_COUNT;
+		notify.SetData(message);
+		GameServerHelper.GetInstance().SendMessage(notify);
+	}
+
+	/// <summary>
+	/// _pageIndex is sent unchecked.
+	/// </summary>
+	public static void RequestMailList(int _pageIndex)
+	{
+		C1001_MailListReqMessage message = new C1001_MailListReqMessage();
+		Notification notify = GameServerHelper.GetInstance().GetMessage(1001);
+		message.pageIndex = _pageIndex;
+		message.pageSize = (int) DEFAULT_MAIL_COUNT;
+		notify.SetData(message);
+		GameServerHelper.GetInstance().SendMessage(notify);
+	}
+
+	/// <summary>
+	/// Page size used by both mail list requests.
+	/// </summary>
+	public const int DEFAULT_MAIL_COUNT = 10;
+
+	/// <summary>
+	/// Every id passed to GetOpennedUi or OpenUI above must be registered here, with its prefab
+	/// name and UI type.
+	/// </summary>
+	protected override void RegistUIs ()
+	{
+		RegistUI(new UIRegisttryData((int)ModuleUIID.SOCIAL_MAIN,"SocialMainUI",typeof(SocialMainUI),false));
+		RegistUI(new UIRegisttryData((int)ModuleUIID.FRIEND_MAIN,"FriendMainUI",typeof(FriendMainUI),false));
+		RegistUI(new UIRegisttryData((int)ModuleUIID.FRIEND_ADVANCE, "FriendAdvanceUI", typeof(FriendAdvanceUI), false));
+		RegistUI(new UIRegisttryData((int)ModuleUIID.BLACKLIST,"BlackListUI",typeof(BlackListUI),false));
+		RegistUI(new UIRegisttryData((int) ModuleUIID.SocialEnemyNew_UI,"SocialEnemyUI",typeof(SocialEnemyUI),false));
+		RegistUI(new UIRegisttryData((int) ModuleUIID.SocialWantedNew_UI,"SocialWantedUI",typeof(SocialWantedUI),false));
+		RegistUI(new UIRegisttryData((int) ModuleUIID.SENDFLOWER,"SentFlowersUI",typeof(SentFlowersUI),false));
+		RegistUI(new UIRegisttryData((int) ModuleUIID.GiftHintUI,"GIFT_HINT_UI", typeof(GiftHintUI),false));
+		RegistUI(new UIRegisttryData((int) ModuleUIID.MASTER,"MasterUI",typeof(MasterUI),false));
+		RegistUI(new UIRegisttryData((int) ModuleUIID.MASTER_LIST,"MasterListUI",typeof(MasterListUI),false));
+		RegistUI(new UIRegisttryData((int) ModuleUIID.MASTER_LEVEL, "MasterLevelUI",typeof(MasterLevelUI),false));
+		RegistUI(new UIRegisttryData((int) ModuleUIID.MASTER_AWARD, "MasterAwardUI", typeof(MasterAwardUI),false));
+		RegistUI(new UIRegisttryData((int) ModuleUIID.MailSystemMain_UI, "MailSystemMainUI", typeof(MailSystemMain_UI), false));
+		RegistUI(new UIRegisttryData((int) ModuleUIID.MailDele_UI, "DeleConfirmUI", typeof(MailSystemDeleConfirm_UI), false));
+		RegistUI(new UIRegisttryData((int) ModuleUIID.SDK_FRIEND, "SDKFriendUI", typeof(SDKFriendUI), false));
+		RegistUI(new UIRegisttryData((int) ModuleUIID.PD_SDK_FRIEND, "PDSDKFriendUI", typeof(PDSDKInviteUI), false));
+		
+	}
+
+	public override int  ModuleID{
+		get{
+			return (int) ModuleEnum.FRIEND;
+		}
+	}
+	
+	public override string ModuleName {
+		get{
+			return "Friend";
+		}
+	}
+
+	public ProtoGoodsCommon.GoodsBaseItem flowerItem;
+}

@@ -1,0 +1,700 @@
+using System;
+using Stein.CoreUI.Loader;
+using UnityEngine;
+using ProtoInstance;
+using Albenor.Commons.Network;
+using ProtoGuildAltar;
+using ProtoHideAndSeek;
+
+/// <summary>
+/// Process-wide singleton that routes instance, guild altar, match-three and hide-and-seek server
+/// messages to the UI modules that own their screens.
+/// </summary>
+public sealed class GameMainInstanceManager
+{
+    /// <summary>
+    /// Raw module id that receives match-state updates in ProcessInstanceMatchMessage.
+    /// </summary>
+    private const int MODULE_MATCH_STATE = 71;
+    /// <summary>
+    /// Command sent to the match-three module when tower info arrives while the current scene is
+    /// SANXIAO.
+    /// </summary>
+    private const int CMD_MATCH_THREE_TOWER_INFO = 1;
+
+    private static GameMainInstanceManager mInstance;
+    /// <summary>
+    /// Success result waiting for its cutscene to end. It is null when nothing is pending.
+    /// </summary>
+    public C0625_InstanceResultNotifyMessage mInstanceSuccessMsg;
+
+    private GameMainInstanceManager() { }
+
+    public static GameMainInstanceManager GetInstance()
+    {
+        // Created lazily on the first call, and the same object is returned afterwards.
+        if (mInstance == null) mInstance = new GameMainInstanceManager();
+        return mInstance;
+    }
+
+    /// <summary>
+    /// Each call adds another subscription, so calling it twice without Terminate handles every
+    /// message twice. Terminate removes one subscription per call.
+    /// </summary>
+    public void Startup()
+    {
+        GameServerHelper.GetInstance().Connector.MessageReceived += OnMessageReceived;
+    }
+
+    public void Terminate()
+    {
+        GameServerHelper.GetInstance().Connector.MessageReceived -= OnMessageReceived;
+    }
+
+    public void OnMessageReceived(Albenor.Commons.Network.IConnector connector, Albenor.Commons.Network.Notification notification)
+    {
+        try
+        {
+            bool used = true;
+            // Notifications carry the negative of a message's COMMAND_ID, so the id is negated
+            // before matching. A notification matches a case only when CommandId equals minus that
+            // constant, and any positive id falls through to default.
+            switch (-notification.CommandId)
+            {
+                case C0621_InstanceTeamRespMessage.COMMAND_ID:
+                    ProcessGeneralInstanceListMessage(notification.GetData<C0621_InstanceTeamRespMessage>());
+                    break;
+
+                case C0625_InstanceResultNotifyMessage.COMMAND_ID:
+                    ProcessPassInstanceSuccessMessage(notification.GetData<C0625_InstanceResultNotifyMessage>());
+                    break;
+                case C0623_InstanceEnterRespMessage.COMMAND_ID:
+                    ProcessInstanceEntryMessage(notification.GetData<C0623_InstanceEnterRespMessage>());
+                    break;
+                case C0624_InstanceTimesBuyRespMessage.COMMAND_ID:
+                    processInstanceResetMessage(notification.GetData<C0624_InstanceTimesBuyRespMessage>());
+                    break;
+                case C0619_InstanceWaveNotifyMessage.COMMAND_ID:
+                    ProcessInstanceWaveNofify(notification.GetData<C0619_InstanceWaveNotifyMessage>());
+                    break;
+                case C0629_InstanceGradedUpdateNotifyMessage.COMMAND_ID:
+                    ProcessInstanceGradeStateChange(notification.GetData<C0629_InstanceGradedUpdateNotifyMessage>());
+                    break;
+                case C0670_InstanceEntryCountDownNotifyMessage.COMMAND_ID:
+                    ProcessInstanceEntryCountDownNotify(notification.GetData<C0670_InstanceEntryCountDownNotifyMessage>());
+                    break;
+                case C0669_InstancePhaseNotifyMessage.COMMAND_ID:
+                    ProcessInstancePhaseNotify(notification.GetData<C0669_InstancePhaseNotifyMessage>());
+                    break;
+                case C0672_InstanceTeamEntryCancelNotifyMessage.COMMAND_ID:
+                    ProcessInstanceEntryCanelNotify(notification.GetData<C0672_InstanceTeamEntryCancelNotifyMessage>());
+                    break;
+                case C0673_InstanceMatchRespMessage.COMMAND_ID:
+                    ProcessInstanceMatchMessage(notification.GetData<C0673_InstanceMatchRespMessage>());
+                    break;
+                case C0617_InstanceDailyRespMessage.COMMAND_ID:
+                    ProcessCopyDetail(notification.GetData<C0617_InstanceDailyRespMessage>());
+                    break;
+                case C0674_InstanceBossInfoRespMessage.COMMAND_ID:
+                    ProcessCopyDetailGuide(notification.GetData<C0674_InstanceBossInfoRespMessage>());
+                    break;
+                case C0676_InstancePersonaliseNotifyMessage.COMMAND_ID:
+                    ProcessInstanceTowerUI(notification.GetData<C0676_InstancePersonaliseNotifyMessage>());
+                    break;
+                case C0677_InstanceInfoRespMessage.COMMAND_ID:
+                    ProcessInstanceInfoReq(notification.GetData<C0677_InstanceInfoRespMessage>());
+                    break;
+                case C2050_InstanceHelpSyncNotifyMessage.COMMAND_ID:
+                    ProcessInstanceGoal(notification.GetData<C2050_InstanceHelpSyncNotifyMessage>());
+                    break;
+				case C2051_InstanceHelpUpdateNotifyMessage.COMMAND_ID:
+					ProcessInstanceGoalConditionUpdate(notification.GetData<C2051_InstanceHelpUpdateNotifyMessage>());
+					break;
+				case C2053_InstanceStatDataRespMessage.COMMAND_ID:
+					ProcessInstanceWeekData(notification.GetData<C2053_InstanceStatDataRespMessage>());
+					break;
+				case C2054_InstanceAuctionPanelRespMessage.COMMAND_ID:
+					ProcessInstanceAuctionPanel(notification.GetData<C2054_InstanceAuctionPanelRespMessage>());
+					break;
+				case C2055_InstanceAuctionNotifyMessage.COMMAND_ID:
+					ProcessInstanceAuction(notification.GetData<C2055_InstanceAuctionNotifyMessage>());
+					break;
+				case C2057_InstanceAuctionCloseNotifyMessage.COMMAND_ID:
+					ProcessInstanceAuctionClose(notification.GetData<C2057_InstanceAuctionCloseNotifyMessage>());
+					break;
+				case C2058_InstanceSubsRespMessage.COMMAND_ID:
+					ProcessInstanceWeekRecruit(notification.GetData<C2058_InstanceSubsRespMessage>());
+					break;
+                case C1840_GuildAltarPanelRespMessage.COMMAND_ID:
+                    ProcessGuildAltarPanel(notification.GetData<C1840_GuildAltarPanelRespMessage>());
+                    break;
+                case C1842_GuildAltarRankNotifyMessage.COMMAND_ID:
+                    ProcessGuildAltarRank(notification.GetData<C1842_GuildAltarRankNotifyMessage>());
+                    break;
+                case C1843_GuildAltarRewardShowRespMessage.COMMAND_ID:
+                    ProcessGuildAltarAward(notification.GetData<C1843_GuildAltarRewardShowRespMessage>());
+                    break;
+                case C1844_GuildAltarInfoNotifyMessage.COMMAND_ID:
+                    ProcessGuildAltarBattle(notification.GetData<C1844_GuildAltarInfoNotifyMessage>());
+                    break;
+                case C1845_GuildAltarResultNotifyMessage.COMMAND_ID:
+                    ProcessGuildAltarResult(notification.GetData<C1845_GuildAltarResultNotifyMessage>());
+                    break;
+                case C1846_GuildAltarDayResultNotifyMessage.COMMAND_ID:
+                    ProcessGuildAltarResult2(notification.GetData<C1846_GuildAltarDayResultNotifyMessage>());
+                    break;
+                case C1847_GuildAltarGuildRankNotifyMessage.COMMAND_ID:
+                    ProcessGuildAltarDps(notification.GetData<C1847_GuildAltarGuildRankNotifyMessage>());
+                    break;
+
+				case ProtoMatchThree.C1736_MatchThreeNotifyMessage.COMMAND_ID:
+					ProcessMatchThreeNotify(notification.GetData<ProtoMatchThree.C1736_MatchThreeNotifyMessage>());
+					break;
+				case ProtoMatchThree.C1790_MatchThreePanelRespMessage.COMMAND_ID:
+					ProcessMatchThreePanel(notification.GetData<ProtoMatchThree.C1790_MatchThreePanelRespMessage>());
+					break;
+				case ProtoMatchThree.C1792_MatchThreeEnterNotifyMessage.COMMAND_ID:
+					ProcessMatchThreeEnter(notification.GetData<ProtoMatchThree.C1792_MatchThreeEnterNotifyMessage>());
+					break;
+				case ProtoMatchThree.C1793_MatchThreeChangeScoreNotifyMessage.COMMAND_ID:
+					ProcessMatchThreeScore(notification.GetData<ProtoMatchThree.C1793_MatchThreeChangeScoreNotifyMessage>());
+					break;
+				case ProtoMatchThree.C1794_MatchThreeFunctionRespMessage.COMMAND_ID:
+					ProcessMatchThreeCD(notification.GetData<ProtoMatchThree.C1794_MatchThreeFunctionRespMessage>());
+					break;
+				case ProtoMatchThree.C1795_MatchThreeResultNotifyMessage.COMMAND_ID:
+					ProcessMatchThreeResult(notification.GetData<ProtoMatchThree.C1795_MatchThreeResultNotifyMessage>());
+					break;
+				case ProtoMatchThree.C1796_MatchThreeApplyRespMessage.COMMAND_ID:
+					ProcessMatchThreeMatchApply(notification.GetData<ProtoMatchThree.C1796_MatchThreeApplyRespMessage>());
+					break;
+				case ProtoMatchThree.C1797_MatchThreeApplyCancelRespMessage.COMMAND_ID:
+					ProcessMatchThreeMatchCancle(notification.GetData<ProtoMatchThree.C1797_MatchThreeApplyCancelRespMessage>());
+					break;
+				case ProtoMatchThree.C1798_MatchThreeEnterNotifyMessage.COMMAND_ID:
+					ProcessMatchThreeEnterNotify(notification.GetData<ProtoMatchThree.C1798_MatchThreeEnterNotifyMessage>());
+					break;
+
+                case ProtoHideAndSeek.C1890_HideAndSeekPanelRespMessage.COMMAND_ID:
+                    ProcessHideAndSeekPanel(notification.GetData<ProtoHideAndSeek.C1890_HideAndSeekPanelRespMessage>());
+                    break;
+                case ProtoHideAndSeek.C1891_HideAndSeekTipsRespMessage.COMMAND_ID:
+                    ProcessHideAndSeekHelp(notification.GetData<ProtoHideAndSeek.C1891_HideAndSeekTipsRespMessage>());
+                    break;
+                case ProtoHideAndSeek.C1892_HideAndSeekEventInfoEndRespMessage.COMMAND_ID:
+                    ProcessHideAndSeekCloseTips(notification.GetData<ProtoHideAndSeek.C1892_HideAndSeekEventInfoEndRespMessage>());
+                    break;
+                case ProtoHideAndSeek.C1893_HideAndSeekReadyRespMessage.COMMAND_ID:
+                    ProcessHideAndSeekReady(notification.GetData<ProtoHideAndSeek.C1893_HideAndSeekReadyRespMessage>());
+                    break;
+                case ProtoHideAndSeek.C1894_HideAndSeekInfoRespMessage.COMMAND_ID:
+                    ProcessHideAndSeekUpdate(notification.GetData<ProtoHideAndSeek.C1894_HideAndSeekInfoRespMessage>());
+                    break;
+                case ProtoHideAndSeek.C1895_HideAndSeekEventRespMessage.COMMAND_ID:
+                    ProcessHideAndSeekEvent(notification.GetData<ProtoHideAndSeek.C1895_HideAndSeekEventRespMessage>());
+                    break;
+                case ProtoHideAndSeek.C1896_HideAndSeekEvent3RespMessage.COMMAND_ID:
+                    ProcessHideAndSeekEvent3(notification.GetData<ProtoHideAndSeek.C1896_HideAndSeekEvent3RespMessage>());
+                    break;
+                case ProtoHideAndSeek.C1897_HideAndSeekRewardRespMessage.COMMAND_ID:
+                    ProcessHideAndSeekResult(notification.GetData<ProtoHideAndSeek.C1897_HideAndSeekRewardRespMessage>());
+                    break;
+                case ProtoHideAndSeek.C1898_HideAndSeekRankRewardRespMessage.COMMAND_ID:
+                    ProcessHideAndSeekRankAwardPanel(notification.GetData<ProtoHideAndSeek.C1898_HideAndSeekRankRewardRespMessage>());
+                    break;
+                case ProtoHideAndSeek.C1899_HideAndSeekNpcNumRespMessage.COMMAND_ID:
+                    ProcessHideAndSeekUpdateNum(notification.GetData<ProtoHideAndSeek.C1899_HideAndSeekNpcNumRespMessage>());
+                    break;
+
+				default:
+					used = false;
+					break;
+			}
+            // Only recognised ids are marked used; anything that reached default is left unmarked.
+            if (used)
+                notification.MarkUsed();
+        }
+        catch (Exception e)
+        {
+            // A throwing handler is logged here and not rethrown, so MarkUsed is skipped for that
+            // notification. The logged id is the raw negative CommandId, or 0 when the
+            // notification itself is null.
+            Debug.LogErrorFormat("OnMessageReceived CommandID:{0} Error:{1}", notification == null ? 0 : notification.CommandId, e);
+        }
+    }
+
+    void ProcessGeneralInstanceListMessage(C0621_InstanceTeamRespMessage notify)
+    {
+        // countType 0 opens difficulty selection, and every other value, negative included, opens
+        // the team panel.
+        if (notify.countType == 0)
+            SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.OPEN_DIFFICULTYSELECTPANEL, notify);
+        else
+            SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.OPEN_TEAMPANEL, notify);
+    }
+
+    void ProcessInstanceEntryMessage(C0623_InstanceEnterRespMessage notify)
+    {
+        // state true means entry succeeded and nothing is shown. Only a failure shows failInfo,
+        // for 3 seconds.
+        if (notify.state) return;
+        AlertHelper.Text(notify.failInfo, 3.0f);
+    }
+
+    void processInstanceResetMessage(C0624_InstanceTimesBuyRespMessage notify)
+    {
+        // Only status 1 starts the instance. Any other value, 0 included, just shows info as an
+        // alert.
+        if (notify.status == 1)
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)ECommand.COMMAND_START_INSTANCE_HANDCARD, notify));
+        else
+            AlertHelper.Text(notify.info, 3.0f);
+    }
+
+    public void ProcessPassInstanceSuccessMessage(C0625_InstanceResultNotifyMessage notify)
+    {
+        // Results are acted on only in these four scene types. Anywhere else the message is
+        // dropped without being stored or shown.
+        if (SteinSceneManager.GetInstance().CurSceneData.sceneType != SceneType.CopyLogic
+            && SteinSceneManager.GetInstance().CurSceneData.sceneType != SceneType.TowerLogic
+            && SteinSceneManager.GetInstance().CurSceneData.sceneType != SceneType.WanYao
+            && SteinSceneManager.GetInstance().CurSceneData.sceneType != SceneType.Week)
+        {
+            return;
+        }
+
+        // Stored before the cutscene starts so OnInstanceCinemaEnd can hand it to the results
+        // screen. A second result that arrives during the movie replaces the first.
+        mInstanceSuccessMsg = notify;
+
+        if (notify.movieId > 0)
+        {
+            // Removing before adding keeps exactly one subscription. Without it, two success
+            // results arriving before the movie ends would subscribe twice and open the results
+            // screen twice.
+            CinemaManager.instance.OnCinemeEndInvoke -= OnInstanceCinemaEnd;
+            CinemaManager.instance.OnCinemeEndInvoke += OnInstanceCinemaEnd;
+            CinemaManager.instance.Execute(notify.movieId, (int)EMovieCommand.SuccessCinematic);
+        }
+        else
+        {
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)ECommand.COMMAND_INSTANCE_SUCCESS, notify)); 
+        }
+    }
+
+    private void OnInstanceCinemaEnd(int id)
+    {
+        // Unsubscribed before the id check, so the handler runs at most once per Execute,
+        // whichever movie ends. If a movie with another id ends first, nothing is shown, and the
+        // stored message stays until the next success result replaces it.
+        CinemaManager.instance.OnCinemeEndInvoke -= OnInstanceCinemaEnd;
+        if (GameMainInstanceManager.GetInstance().mInstanceSuccessMsg != null
+            && id == GameMainInstanceManager.GetInstance().mInstanceSuccessMsg.movieId)
+        {
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)ECommand.COMMAND_INSTANCE_SUCCESS, GameMainInstanceManager.GetInstance().mInstanceSuccessMsg));
+            // Cleared after use so a later movie end cannot show the same result again.
+            GameMainInstanceManager.GetInstance().mInstanceSuccessMsg = null;
+        }
+    }
+
+    //波次
+    private void ProcessInstanceWaveNofify(C0619_InstanceWaveNotifyMessage notify)
+    {
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.MODULE_INSTANCE, (int)ECommand.UI_COMMAND_WAVE, notify);
+    }
+
+    //评分状态改变通知
+    private void ProcessInstanceGradeStateChange(C0629_InstanceGradedUpdateNotifyMessage notify)
+    {
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)ECommand.COMMAND_INSTANCE_UPDATE_GRADE, notify));
+    }
+
+    private void ProcessInstanceEntryCountDownNotify(C0670_InstanceEntryCountDownNotifyMessage notify)
+    {
+        // Opening the match countdown is paired with the PVE pass-switch action, which is sent
+        // with no payload.
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.OPEN_MATCHCOUNTDOWN, notify);
+        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.MODULE_PVE, (int)(ECommand.COMMAND_PVE_DO_PASS_SWITCH_ACTION), null);
+    }
+
+    private void ProcessInstancePhaseNotify(C0669_InstancePhaseNotifyMessage notify)
+    {
+        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.MODULE_PVE, (int)ECommand.COMMAND_INSTANCE_PLAY_TIP, notify);
+    }
+
+    private void ProcessInstanceEntryCanelNotify(C0672_InstanceTeamEntryCancelNotifyMessage notify)
+    {
+        AlertData alertData = new AlertData();
+        alertData.alertType = AlertType.INFORM;
+        alertData.content = notify.info;
+        AlertManager.GetInstance().ShowAlert(alertData);
+        // The alert is shown first and then the countdown is closed, so the player sees why entry
+        // was cancelled.
+        SteinModuleManager.GetInstance().CloseUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CLOSE_MATCHCOUNTDOWN, null);
+    }
+
+    private void ProcessInstanceMatchMessage(C0673_InstanceMatchRespMessage notify)
+    {
+        // All three receivers get every match response, whatever matchState is, before the match
+        // util is opened or closed.
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)ECommand.COMMAND_INSTANCE_PHOTO_SELECT, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.UPDATE_MATCHSTATE, notify));
+        SteinModuleManager.GetInstance().CallModule(MODULE_MATCH_STATE, (int)(EModuleInterfaceCommand.CMD_MATCH_THREE_WORLD_STATUS), notify);
+        // matchState 1 opens the match util labelled with darkType and the instance name, and any
+        // other value closes it.
+        if (notify.matchState == 1)
+        {
+            MatchData md = new MatchData();
+            md.mType = notify.darkType;
+            md.mName = notify.instanceName;
+            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHMAKE, (int)(EModuleInterfaceCommand.OPEN_MATCHUTIL), md);
+        }
+        else
+        {
+            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHMAKE, (int)(EModuleInterfaceCommand.CLOSE_MATCHUTIL), null);
+        }
+    }
+
+    private void ProcessCopyDetail(C0617_InstanceDailyRespMessage notify)
+    {
+        // Same routing rule as ProcessGeneralInstanceListMessage: countType 0 opens difficulty
+        // selection, and anything else opens the team panel.
+        if (notify.countType == 0)
+        {
+            SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.OPEN_DIFFICULTYSELECTPANEL, notify);
+        }
+        else
+        {
+            SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.OPEN_TEAMPANEL, notify);
+        }
+    }
+
+    private void ProcessCopyDetailGuide(C0674_InstanceBossInfoRespMessage notify)
+    {
+        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)(EModuleInterfaceCommand.READPIC_SELECT), notify);
+    }
+
+    private void ProcessInstanceTowerUI(C0676_InstancePersonaliseNotifyMessage notify)
+    {
+        // The same message goes to the match-three module inside the SANXIAO scene and to the
+        // instance boss module everywhere else.
+        if (SteinSceneManager.GetInstance().sceneType == SceneType.SANXIAO)
+        {
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_MATCHTHREE, CMD_MATCH_THREE_TOWER_INFO, notify));
+        }
+        else
+        {
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)ECommand.COMMAND_TOWER_RESPECIAL_INFO, notify));
+        }
+
+    }
+
+    private void ProcessInstanceInfoReq(C0677_InstanceInfoRespMessage notify)
+    {
+        // The info alert is shown whatever the status. The tip panel opens only when status is 1
+        // and the request did not come from an activity.
+        AlertHelper.Text(notify.info, 3f);
+        if (notify.status != 1) return;
+
+		if (notify.fromActivity) {
+			return;
+		}
+
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_ENHANCESTAR, (int)EModuleInterfaceCommand.OPEN_INSTANCETIP, notify);
+    }
+
+    private void ProcessInstanceGoal(C2050_InstanceHelpSyncNotifyMessage msg)
+    {
+        // Only in the StartGameInst scene can this message open the goal panel. Elsewhere it only
+        // sends the init command to the module.
+        if (SteinSceneManager.GetInstance().sceneType == SceneType.StartGameInst)
+        {
+            // Opens the panel on first sync and re-initialises it in place on later syncs, so it
+            // is never opened twice.
+            if (!SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_INSTANCEGOAL, (int)EPanelDefine.INSTANCE_INIT))
+            {
+                SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEGOAL, (int)EPanelDefine.INSTANCE_INIT, msg);
+            }
+            else
+            {
+
+                SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEGOAL, (int)EModuleInterfaceCommand.INSTANCEGOAL_INIT, msg);
+            }
+        }
+        else
+        {
+            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEGOAL, (int)EModuleInterfaceCommand.INSTANCEGOAL_INIT, msg);
+        }
+    }
+
+	private void ProcessInstanceGoalConditionUpdate(C2051_InstanceHelpUpdateNotifyMessage msg)
+	{
+		SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEGOAL, (int)EModuleInterfaceCommand.INSTANCEGOAL_UPDATE, msg);
+	}
+
+	private void ProcessInstanceWeekData(C2053_InstanceStatDataRespMessage msg)
+	{
+        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_WEEK_DATA, msg);
+	}
+
+	private void ProcessInstanceAuctionPanel(C2054_InstanceAuctionPanelRespMessage msg)
+	{
+		SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_PANEL, msg);
+        // The week data is refreshed without opening its own panel, right after the auction panel
+        // is opened with the same message.
+        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_WEEK_DATA_WITHOUTOPEN, msg);
+	}
+
+	private void ProcessInstanceAuction(C2055_InstanceAuctionNotifyMessage msg)
+	{
+		// The auction module always receives the update first, even when the auction panel is
+		// closed.
+		SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION, msg);
+
+        // The result popup is touched only while the auction panel is open.
+        if (!SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_PANEL))
+            return;
+
+		// An item in Auction status opens the result popup, and any other status closes it. A null
+		// currentItem throws here and is logged by OnMessageReceived.
+		if (msg.currentItem.status == (int)ERaidAuctionStatus.Auction)
+		{
+			SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_RESULT, msg);
+		}
+		else
+		{
+			SteinModuleManager.GetInstance().CloseUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_RESULT, null);
+		}
+	}
+
+	private void ProcessInstanceAuctionClose(C2057_InstanceAuctionCloseNotifyMessage msg)
+	{
+		// The module is told first, and then both the auction panel and its result popup are
+		// closed.
+		SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_CLOSE, null);
+
+		SteinModuleManager.GetInstance().CloseUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_PANEL, null);
+		SteinModuleManager.GetInstance().CloseUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_RESULT, null);
+	}
+
+	private void ProcessInstanceWeekRecruit(C2058_InstanceSubsRespMessage msg)
+	{
+		// The info alert is always shown, but only type 1 forwards the recruit time, and only
+		// msg.time is passed on, not the whole message.
+		AlertHelper.Text(msg.info, 3f);
+
+		if (msg.type != 1) return;
+
+		SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_WEEK_RECRUIT, msg.time);
+	}
+
+
+    private void ProcessMatchThreeNotify(ProtoMatchThree.C1736_MatchThreeNotifyMessage pMsg)
+    {
+        // Match-three notifies are dropped unless the main match-three panel is open. Nothing
+        // queues them for later.
+        if (SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_MATCHTHREE, (int)EPanelDefine.MATCH_THREE_PANEL))
+        {
+            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EModuleInterfaceCommand.CMD_MATCH_THREE_NOTIFY), pMsg);
+        }
+    }
+    private void ProcessMatchThreePanel(ProtoMatchThree.C1790_MatchThreePanelRespMessage pMsg)
+    {
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EPanelDefine.MATCH_THREE_RANK), pMsg);
+    }
+    private void ProcessMatchThreeEnter(ProtoMatchThree.C1792_MatchThreeEnterNotifyMessage pMsg)
+    {
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EPanelDefine.MATCH_THREE_INIT), pMsg);
+    }
+    private void ProcessMatchThreeScore(ProtoMatchThree.C1793_MatchThreeChangeScoreNotifyMessage pMsg)
+    {
+        // Score changes are dropped while the main panel is closed.
+        if (SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_MATCHTHREE, (int)EPanelDefine.MATCH_THREE_PANEL))
+        {
+            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EModuleInterfaceCommand.CMD_MATCH_THREE_SCORE), pMsg);
+        }
+    }
+    private void ProcessMatchThreeCD(ProtoMatchThree.C1794_MatchThreeFunctionRespMessage pMsg)
+    {
+        // Skill updates are dropped while the main panel is closed.
+        if (SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_MATCHTHREE, (int)EPanelDefine.MATCH_THREE_PANEL))
+        {
+            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EModuleInterfaceCommand.CMD_MATCH_THREE_SKILL), pMsg);
+        }
+    }
+    public void ProcessMatchThreeResult(ProtoMatchThree.C1795_MatchThreeResultNotifyMessage pMsg)
+    {
+        // Auto fight is switched off before the final panel opens.
+        AutoFightManager.GetInst().SetAutoFightState(false, false);
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EPanelDefine.MATCH_THREE_FINAL), pMsg);
+    }
+
+    private void ProcessMatchThreeMatchApply(ProtoMatchThree.C1796_MatchThreeApplyRespMessage pMsg)
+    {
+        // Empty or null info skips the alert, and the result type still decides what happens next.
+        if (!string.IsNullOrEmpty(pMsg.info))
+        {
+            AlertHelper.Text(pMsg.info,3f);
+        }
+        // Only success opens the match util and notifies the match-three module. Other results
+        // stop after the alert.
+        if (pMsg.type == (int)ECommonResultState.ECRS_Success)
+        {
+            MatchData md = new MatchData();
+            md.mType = pMsg.darkType;
+            // The match util label comes from a localized string, not from the message.
+            md.mName = ManualLangCommon.GetString(1001000, false);
+            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHMAKE, (int)(EModuleInterfaceCommand.OPEN_MATCHUTIL), md);
+
+            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EModuleInterfaceCommand.CMD_MATCH_THREE_APPLY), pMsg);
+        }
+    }
+
+    /// <summary>
+    /// Cancel uses the same CMD_MATCH_THREE_APPLY command as apply, with this message as the
+    /// payload.
+    /// </summary>
+    private void ProcessMatchThreeMatchCancle(ProtoMatchThree.C1797_MatchThreeApplyCancelRespMessage pMsg)
+    {
+        if (!string.IsNullOrEmpty(pMsg.info))
+        {
+            AlertHelper.Text(pMsg.info, 3f);
+        }
+        // Only a successful cancel closes the match util.
+        if (pMsg.type == (int)ECommonResultState.ECRS_Success)
+        {
+            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHMAKE, (int)(EModuleInterfaceCommand.CLOSE_MATCHUTIL), null);
+            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EModuleInterfaceCommand.CMD_MATCH_THREE_APPLY), pMsg);
+        }
+    }
+
+    private void ProcessMatchThreeEnterNotify(ProtoMatchThree.C1798_MatchThreeEnterNotifyMessage pMsg)
+    {
+    }
+
+    /// <summary>
+    /// 祭坛通知
+    /// </summary>
+    private void ProcessGuildAltarPanel(C1840_GuildAltarPanelRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_GUILDALTAR, 0, msg);
+    }
+
+    /// <summary>
+    /// 祭坛排行通知
+    /// </summary>
+    private void ProcessGuildAltarRank(C1842_GuildAltarRankNotifyMessage msg)
+    {
+        // Servers reporting protocol version 13 or higher with a non-zero rankType route rankings
+        // to the national event panel. Older servers, or rankType 0, update the altar self info.
+        if (GameMainRoleEnterManager.GetInstance().mServerProtoVersion >= 13 && msg.rankType != 0)
+        {
+            // When the national event panel is already open it is updated in place, otherwise it
+            // is opened with this message.
+            if (SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_NATIONEVENT, (int)EPanelDefine.NATIONEVENT_PANEL))
+            {
+                SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_NATIONEVENT, (int)ECommand.COMMAND_NATIONEVENT_GUILDALTER, msg);
+            }
+            else
+            {
+                SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_NATIONEVENT, (int)EPanelDefine.NATIONEVENT_PANEL, msg);
+            }
+        }
+        else
+            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_GUILDALTAR, (int)EModuleInterfaceCommand.CMD_GUILDALTAR_SELFINFO, msg);
+    }
+    /// <summary>
+    /// 祭坛奖励面板通知
+    /// </summary>
+    private void ProcessGuildAltarAward(C1843_GuildAltarRewardShowRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_GUILDALTAR, (int)EModuleInterfaceCommand.CMD_GUILDALTAR_AWARD, msg);
+    }
+    /// <summary>
+    /// 祭坛战斗面板信息
+    /// </summary>
+    private void ProcessGuildAltarBattle(C1844_GuildAltarInfoNotifyMessage msg)
+    {
+        // The altar battle panel and the boss-tip countdown open together, and the countdown gets
+        // only msg.time.
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_GUILDALTAR, 1, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_BOSSTIP, (int)EModuleInterfaceCommand.OPEN_COUNTDOWN, msg.time);
+    }
+    /// <summary>
+    /// 祭坛战斗结算通知
+    /// </summary>
+    private void ProcessGuildAltarResult(C1845_GuildAltarResultNotifyMessage msg)
+    {
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_GUILDALTAR, 2, msg);
+    }
+    /// <summary>
+    ///祭坛战斗结算通知(领取奖励)
+    /// </summary>
+    private void ProcessGuildAltarResult2(C1846_GuildAltarDayResultNotifyMessage msg)
+    {
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_GUILDALTAR, 3, msg);
+    }
+    /// <summary>
+    /// 祭坛伤害排行通知
+    /// </summary>
+    private void ProcessGuildAltarDps(C1847_GuildAltarGuildRankNotifyMessage msg)
+    {
+        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_GUILDALTAR, (int)EModuleInterfaceCommand.CMD_GUILDALTAR_DPSRANK, msg);
+    }
+
+    /// <summary>
+    /// 捉迷藏通知
+    /// </summary>
+    private void ProcessHideAndSeekPanel(C1890_HideAndSeekPanelRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_HIDEANDSEEK, 0, msg);
+    }
+    private void ProcessHideAndSeekHelp(C1891_HideAndSeekTipsRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_SHOW_TIP), msg);
+    }
+    private void ProcessHideAndSeekCloseTips(C1892_HideAndSeekEventInfoEndRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_CLOSE_TIPS), msg);
+    }
+
+    private void ProcessHideAndSeekReady(C1893_HideAndSeekReadyRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_READY), msg);
+    }
+
+    private   void ProcessHideAndSeekUpdate(C1894_HideAndSeekInfoRespMessage msg)
+    {
+        // The panel is updated in place when it is open, otherwise it is opened with the same
+        // message.
+        if (SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)EPanelDefine.HIDEANDSEEK_PANEL))
+            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_UPDATE), msg);
+        else
+            SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)EPanelDefine.HIDEANDSEEK_PANEL, msg);
+    }
+
+    private void ProcessHideAndSeekEvent(C1895_HideAndSeekEventRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_EVENT), msg);
+    }
+
+    private void ProcessHideAndSeekEvent3(C1896_HideAndSeekEvent3RespMessage msg)
+    {
+        XBSceneTimerEffectManager.GetInstance().AddSceneEffect(22177, (int)msg.mapX, (int)msg.mapY, 4);
+    }
+
+    private void ProcessHideAndSeekResult(C1897_HideAndSeekRewardRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_RESULT), msg);
+    }
+
+    private void ProcessHideAndSeekRankAwardPanel(C1898_HideAndSeekRankRewardRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_RANK_AWARD), msg);
+    }
+
+    private void ProcessHideAndSeekUpdateNum(C1899_HideAndSeekNpcNumRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_NPC), msg);
+    }
+}

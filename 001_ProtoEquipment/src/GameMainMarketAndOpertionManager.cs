@@ -1,0 +1,1248 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Stein.Network.Notify;
+using Albenor.Commons.Network;
+using ProtoCommon;
+using ProtoMarket;
+using ProtoVip;
+using ProtoShop;
+
+
+/*
+ *  充值与运营模块管理
+ */
+public  sealed class GameMainMarketAndOpertionManager
+{
+    private static GameMainMarketAndOpertionManager mInstance = null;
+    /// <summary>
+    /// Invoked after a successful purchase with the item id and the bought count.
+    /// </summary>
+    public SteinTypeValueDele HandleShopBuyRespInvok;
+    public List<ShopMallItem> mShopGroups;
+    private GameMainMarketAndOpertionManager() { }
+
+    /// <summary>
+    /// The instance is created on first use and reused after that.
+    /// </summary>
+    public static GameMainMarketAndOpertionManager GetInstance()
+    {
+        if (mInstance == null)
+        {
+        
+            mInstance = new GameMainMarketAndOpertionManager();
+        
+        }
+        
+        return mInstance;
+    }
+
+
+    /// <summary>
+    /// Each call adds another subscription. Calling it twice without Terminate would handle every
+    /// reply twice.
+    /// </summary>
+    public void Startup()
+    {
+        GameServerHelper.GetInstance().Connector.MessageReceived += OnMessageReceived;
+    }
+
+    public void Terminate() 
+    {
+        // Removes the handler added by Startup. Replies received after this are not handled here.
+        GameServerHelper.GetInstance().Connector.MessageReceived -= OnMessageReceived;
+    }
+
+
+    public void OnMessageReceived(IConnector connector, Notification notification)
+    {
+        try
+        {
+            // Stays true unless the default case runs.
+            bool handled = true;
+
+            // Case constants are matched against the negated command id, so a reply arriving with
+            // id -N lands on case N. A new case must use the positive constant.
+            switch (-notification.CommandId)
+            {
+
+                // The VIP panel reply is forwarded without a status check.
+                case VipCmd_S.CMD_990_RESP:
+                    //VIP面板返回
+                    SteinModuleManager.GetInstance().CallModule(ModuleType.CDKEYVIP, ModuleFunc.ModuleFunc_CDKeyVip_CTR_PANEL_RESP, notification.GetData<C0990_VipPanelRespMessage>());
+                    break;
+                // This id has no action, but it is still marked used.
+                case VipCmd_S.CMD_991_RESP:
+                    break;
+                case VipCmd_S.CMD_992_RESP:
+                    //领取Vip礼包返回
+                    {
+                        C0992_VipGiftReceiveRespMessage msg = notification.GetData<C0992_VipGiftReceiveRespMessage>();
+                        // The server message is shown for any status. The gift is forwarded only
+                        // on status 1.
+                        AlertHelper.Text(msg.info, 3f);
+
+                        if (msg.status == 1)
+                        {
+                            SteinModuleManager.GetInstance().CallModule(ModuleType.VIP, ModuleFunc.ModuleFunc_Shop_VIP_BAG_RESP, msg);
+                        }
+                    }
+                    break;
+                case VipCmd_S.CMD_993_RESP:
+                    //VIP等级改变通知
+                    {
+                        C0993_VipLevelNotifyMessage msg = notification.GetData<C0993_VipLevelNotifyMessage>();
+                        // The level is applied to the role before the alert that shows the new
+                        // level.
+                        RoleCharacter.GetInstance().RolePlayer.ChangeVipLevel(msg.vipLevel);
+                        AlertHelper.Text(string.Format(ManualLangCommon.GetString(510009),msg.vipLevel), 3f);                        
+                    }
+                    break;
+
+                case MarketCmd_S.CMD_2848_RESP:
+                    //情人节
+                    ProcessLimitActivityValentinePanel(notification.GetData<C2848_GalaDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2849_RESP:
+                    //情人节 积分信息
+                    ProcessLimitActivityValentineAwardInfo(notification.GetData<C2849_GalaScoreAwardInfoRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2850_RESP:
+                    //情人节 购买
+                    ProcessLimitActivityValentineBuy(notification.GetData<C2850_GalaBuyRespMessage>());
+                    break;
+
+                case MarketCmd_S.CMD_2810_RESP:
+                    ProcessOperatingList(notification.GetData<C2810_MarketListRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2812_RESP:
+                    ProcessOperatingRedClear(notification.GetData<C2812_MarketHintRemoveNotifyMessage>());
+                    break;
+                case MarketCmd_S.CMD_2816_RESP:
+                    //基金
+                    ProcessOperatingFundPanel(notification.GetData<C2816_MarketFundDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2817_RESP:
+                    //基金领取
+                    ProcessOperatingFundGet(notification.GetData<C2817_MarketFundReceiveRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2818_RESP:
+                    //兑换
+                    ProcessOperatingExchangePanel(notification.GetData<C2818_MarketExchangeDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2819_RESP:
+                    //兑换领取
+                    ProcessOperatingExchange(notification.GetData<C2819_MarketExchangeRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2820_RESP:
+                    //目标
+                    ProcessOperatingTargetPanel(notification.GetData<C2820_MarketTargetDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2821_RESP:
+                    //目标领取
+                    ProcessOperatingTargetGet(notification.GetData<C2821_MarketTargetReceiveRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2822_RESP:
+                    //回归豪礼
+                    ProcessOperatingGetBackPanel(notification.GetData<C2822_MarketBulletinDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2823_RESP:
+                    //回归领取
+                    ProcessOperatingGetBack(notification.GetData<C2823_MarketOldUserReceiveRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2824_RESP:
+                    //月卡
+                    ProcessOperatingMonthCard(notification.GetData<C2824_MarketMonthCardDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2825_RESP:
+                    //月卡领取
+                    ProcessOperatingMonthCardAward(notification.GetData<C2825_MarketMonthCardRecevieRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2851_RESP:
+                    //主题活动
+                    ProcessOperatingThemeActicties(notification.GetData<C2851_MarketThemesRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2826_RESP:
+                    //首充
+                    ProcessOperatingFirstRecharge(notification.GetData<C2826_MarketChargeFirstDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2827_RESP:
+                    //超值回馈
+                    ProcessOperatingRechargeGiftPanel(notification.GetData<C2827_MarketChargeDailyDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2828_RESP:
+                    //首充领取
+                    ProcessOperatingFirstAward(notification.GetData<C2828_MarketChargeFirstAwardRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2829_RESP:
+                    //联盟红包
+                    ProcessUnionRedPacket(notification.GetData<C2829_MarketRedPacketDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2831_RESP:
+                    //目标
+                    ProcessLimitActivityGoalPanel(notification.GetData<C2831_MarketGoalDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2832_RESP:
+                    //目标领取
+                    ProcessLimitActivityGoalGetAward(notification.GetData<C2832_MarketGoalRewardRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2833_RESP:
+                    //多目标达成
+                    ProcessLimitActivityReachPanel(notification.GetData<C2833_MarketMultiTargetDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2834_RESP:
+                    //多目标达成领取
+                    ProcessLimitActivityReachGetAward(notification.GetData<C2834_MarketMultiTargetRewardRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2835_RESP:
+                    //超级大礼
+                    ProcessLimitActivityBigGiftPanel(notification.GetData<C2835_MarketChargeGiftDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2836_RESP:
+                    //超级大礼领取
+                    ProcessLimitActivityBigGiftGetAward(notification.GetData<C2836_MarketChargeGiftRewardRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2840_RESP:
+                    //淘宝活动
+                    ProcessLimitActivityRafflePanel(notification.GetData<C2840_MarketTaobaoPanelRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2841_RESP:
+                    //淘宝活动抽奖停止
+                    ProcessLimitActivityRaffleStop(notification.GetData<C2841_MarketTaobaoStopPlaceRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2845_RESP:
+                    //消费排行
+                    ProcessLimitActivityRanking(notification.GetData<C2845_MarketConsumeRankPanelRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2846_RESP:
+                    //团购
+                    ProcessLimitActivityGroupPurchase(notification.GetData<C2846_GroupBuyDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2847_RESP:
+                    //团购购买
+                    ProcessLimitActivityGroupPurchaseBuy(notification.GetData<C2847_GroupBuyBuyRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2852_RESP:
+                    //超值回馈总览面板
+                    ProcessOperatingCarnivaRewardPanel(notification.GetData<C2852_ReachDayRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2853_RESP:
+                    //领取单天返回面板
+                    ProcessOperatingCarnivaRewardDayDetail(notification.GetData<C2853_ReachDayDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2854_RESP:
+                    //领取单天奖励返回
+                    ProcessOperatingCarnivaRewardReach(notification.GetData<C2854_ReachRewardRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2855_RESP:
+                    //领取超值回馈七日奖励返回
+                    ProcessOperatingCarnivaRewardReachTotal(notification.GetData<C2855_ReachTotalRewardRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2856_RESP:
+                    //每日目标返回
+                    ProcessOperatingCarnivaRewardPracticeDetail(notification.GetData<C2856_PracticeDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2857_RESP:
+                    //div内容version4.2.0
+                    ProcessOperatingCarnivaRewardPracticeItemDetail(notification.GetData<C2857_PracticeItemDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2858_RESP:
+                    //div内容version4.3.0
+                    ProcessOperatingCarnivaRewardPracticeItemDetail1(notification.GetData<C2858_PracticeGuildDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2859_RESP:
+                    //领取每日目标奖励返回
+                    ProcessOperatingCarnivaRewardPracticeReward(notification.GetData<C2859_PracticeRewardRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2860_RESP:
+                    //连续登陆活动
+                    ProcessOperatingTargetPanel2(notification.GetData<C2860_MarketLoginTotalDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2861_RESP:
+                    //连续登陆领取
+                    ProcessOperatingTargetGet2(notification.GetData<C2861_MarketLoginTotalReceiveRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2865_RESP:
+                    //部队充值面板返回数据
+                    ProcessOperatingDropMore(notification.GetData<C2865_MarketDropMoreDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2869_RESP:
+                    //达标之路返回数据
+                    ProcessArmyRankPathPanel(notification.GetData<C2869_ReachLevelRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2870_RESP:
+                    //单个达标信息返回
+                    ProcessArmyRankPathItem(notification.GetData<C2870_ReachLevelDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2871_RESP:
+                    //限时寻宝
+                    ProcessLimitTreasureHunt(notification.GetData<C2871_XunBaoDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2872_RESP:
+                    //限时寻宝悬赏物
+                    ProcessLimitTreasureHuntGOODSITEM(notification.GetData<C2872_XunBaoSelectPanelRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2873_RESP:
+                    //限时悬赏锁定
+                    ProcessLimitLockGOODSITEM(notification.GetData<C2873_XunBaoSelectOpRespMessage>());
+                    break;
+                case  MarketCmd_S.CMD_2874_RESP:
+                    //寻宝前界面确认
+                    ProcessLimitXunBaoPrepare(notification.GetData<C2874_XunBaoPrepareRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2875_RESP:
+                    //寻宝完成界面确认
+                    ProcessLimitXunBaoDone(notification.GetData<C2875_XunBaoDoneRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2813_RESP:
+                    //活动规则返回
+                    ProcessRaffleRespRule(notification.GetData<C2813_MarketIntroduceRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2880_RESP:
+                    //代币排行商店开启
+                    ProcessOpneRankingUI(notification.GetData<C2880_TokenRankDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2881_RESP:
+                    ProcessRankingGoodsItem(notification.GetData<C2881_TokenRankRewardInfoRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2891_RESP:
+                    //商店购买获得代币
+                    ProcessShopGoodsItem(notification.GetData<C2891_MarketShopBuyRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2885_RESP:
+                    //幸运翻牌
+                    ProcessLuckyFlopUI(notification.GetData<C2885_FlopDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2886_RESP:
+                    //幸运翻牌刷新
+                    ProcessFlopReset(notification.GetData<C2886_FlopResetRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2887_RESP:
+                    //确认按钮
+                    ProcessFlopPrepare(notification.GetData<C2887_FlopPrepareRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2888_RESP:
+                    //幸运翻牌奖励提示框
+                    ProcessFlopDone(notification.GetData<C2888_FlopDoneRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2890_RESP:
+                    //限时市场抢购
+                    ProcessFlashScale(notification.GetData<C2890_MarketShopPanelRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2895_RESP:
+                    //召唤石
+                    ProcessCallStonePanel(notification.GetData<C2895_CallDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2896_RESP:
+                    //召唤石领取奖励
+                    ProcessCallStoneAward(notification.GetData<C2896_CallCondRewardRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2897_RESP:
+                    //召唤石达标领取
+                    ProcessCallStoneProgressAward(notification.GetData<C2897_CallProgressRewardRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2900_RESP:
+                    //新品商城
+                    ProcessCallNewsDetail(notification.GetData<C2900_NewestDetailRespMessage>());
+                    break;
+                case MarketCmd_S.CMD_2901_RESP:
+                    //新品商城购买
+                    ProcessCallNewestBuy(notification.GetData<C2901_NewestBuyRespMessage>());
+                    break;
+                case StoreCmd_S.CMD_470_RESP:
+                    //商店数据返回
+
+                    this.ProcessShopDataListMessage(notification.GetData<ProtoShop.C0470_ShopInfoRespMessage>());
+                    break;
+                case StoreCmd_S.CMD_471_RESP:
+                    //购买商品返回
+                    this.ProcessGoodBuyDataListMessage(notification.GetData<ProtoShop.C0471_ShopGoodsBuyRespMessage>());
+                    break;
+                case StoreCmd_S.CMD_473_RESP:
+                    //商城界面
+                    this.ProcessShopMallListMessage(notification.GetData<ProtoShop.C0473_ShopMallListRespMessage>());
+                    break;
+                case StoreCmd_S.CMD_472_RESP:
+                    //神秘商店刷新
+                    this.ProcessSecretShopRefreshMessage(notification.GetData<ProtoShop.C0472_ShopRefreshRespMessage>());
+                    break;
+                case StoreCmd_S.CMD_474_RESP:
+                    this.ProcessShopGiftInfo(notification.GetData<ProtoShop.C0474_ShopGiftInfoRespMessage>());
+                    break;
+               
+
+                default:
+                    handled = false;
+                    break;
+            }
+
+            // 设置使用
+            if (handled)
+            {
+                // Only ids matched by a case are marked used, and this includes cases that do
+                // nothing. Unknown ids fall to default and are left unmarked. If a handler throws,
+                // control jumps to the catch before this line, so that reply is never marked used.
+                notification.MarkUsed();
+            }
+
+        }
+        catch (Exception e)
+        {
+            // Exceptions from any handler are logged here and swallowed, so one bad reply cannot
+            // stop later replies from being processed. The null test only changes the id printed
+            // in the log, which is 0 when the notification is null.
+            UnityEngine.Debug.LogErrorFormat("OnMessageReceived CommandID:{0} Error:{1}", notification == null ? 0 : notification.CommandId, e);
+        }
+    }
+
+
+    //Start处理 - 商店=====================================================================
+    /// <summary>
+    /// 处理商店数据返回
+    /// </summary>
+    /// <param name="notify"></param>
+    private void ProcessShopDataListMessage(C0470_ShopInfoRespMessage notify)
+    {
+        // On failure only the server message is shown. On success no message is shown, just the
+        // screen.
+        if (notify.state != 1)
+        {
+            AlertHelper.Text(notify.info, 3f);
+            return;
+        }
+
+        // shopType 0 is the normal shop, 1 and 2 share the linked or cumulative path, and any
+        // other value falls to the secret shop branch. For the normal shop an already open panel
+        // is left as is and gets no new data.
+        if (notify.shopType == 0)//普通商店
+        {
+            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ))
+            {
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ, notify);
+            }            
+        }
+        else if (notify.shopType == 2 || notify.shopType == 1)//外联商店 / 累充商店
+        {
+            // entryType 2 uses the new mall module and entryType 1 the older VIP shop. Any other
+            // entryType ends here with no screen change.
+            if (notify.entryType == 2)//新版商店 进行模块切换
+            {
+                // The mall container must be open before the scroll panel inside it. Hence this
+                // order.
+                if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOPPING_MALL, (int)ModuleFunc.ModuleFunc_Shopping_Mall_OPEN))
+                {
+                    SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOPPING_MALL, (int)ModuleFunc.ModuleFunc_Shopping_Mall_OPEN, ShoppMallType.Shop);
+                }
+
+                // The first reply opens the scroll panel with data. Later replies refresh the open
+                // panel through a call, so it is not opened twice.
+                if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOPPING_MALL, (int)ShopMallFunc.ShopMallFunc_Shop_UNION_EQIP_SCROLL_REQ))
+                {
+                    SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOPPING_MALL, (int)ShopMallFunc.ShopMallFunc_Shop_UNION_EQIP_SCROLL_REQ, notify);
+                }
+                else
+                {
+                    SteinModuleManager.GetInstance().CallModule((int)ModuleType.SHOPPING_MALL, (int)ShopMallFunc.ShopMallFunc_Shop_UNION_EQIP_SCroll_RESP, notify);
+                }
+            }
+            else if (notify.entryType == 1)//老版商店
+            {
+                // If the VIP shop panel is open it is refreshed in place, otherwise it is opened
+                // with this reply.
+                if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.CDKEYVIP, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_SHOP_OPEN))
+                {
+                    SteinModuleManager.GetInstance().CallModule((int)ModuleType.CDKEYVIP, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_SHOP_RESP, notify);
+                }
+                else
+                {
+                    SteinModuleManager.GetInstance().OpenUI((int)ModuleType.CDKEYVIP, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_SHOP_OPEN, notify);
+                }
+            }
+
+            else
+            {
+                return; 
+            }
+        }
+      
+        else//普通神秘商店
+        {
+            // The secret shop opens with the data the first time. After that the open panel is
+            // refreshed through the response call.
+            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ))
+            {
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOP, ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ, notify);
+            }
+            else
+            {
+                //打开面板
+                SteinModuleManager.GetInstance().CallModule((int)ModuleType.SHOP, ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_RESP, notify);
+            }
+        }
+    }
+    
+
+    /// <summary>
+    /// 处理商品购买数据列表返回
+    /// </summary>
+    /// <param name="notify"></param>
+    private void ProcessGoodBuyDataListMessage(C0471_ShopGoodsBuyRespMessage notify)
+    {
+        // The server message is shown for both success and failure before the state check.
+        AlertHelper.Text(notify.info, 3f);
+        if (notify.state != 1)
+            return;
+        
+        // The re-request and currency refresh happen only while the item shop or secret shop panel
+        // is open.
+        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ) || SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ))
+        {
+            //商店5和6不用发送请求
+            if (notify.shopId != 5 && notify.shopId != 6)
+            {
+                CommonTools.SendShopReq((int)notify.shopId, notify.itemId);
+            }
+            //刷新货币
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_REFRESH_CURRENCY,  null);
+        }
+
+        //如果是快速购买界面打开，则关闭购买界面
+        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_QUICK_VIEW_SELL_BUY_EQIP_REQ))
+        {
+            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_QUICK_VIEW_SELL_BUY_EQIP_REQ, null);
+        }
+
+        // The callback fires only when the reply carries buyTimes and a listener is set. It
+        // receives the item id and the count already bought.
+        if (notify.buyTimes != null && HandleShopBuyRespInvok != null)
+        {
+            //回调给神秘商店
+            this.HandleShopBuyRespInvok(notify.itemId, notify.buyTimes.buyedTimes);
+        }
+        //购买成功，发送消息通知
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_QUICK_VIEW_BUY_EQIP, notify);
+    
+    }
+
+    /// <summary>
+    /// 神秘商店刷新回复
+    /// </summary>
+    /// <param name="msg"></param>
+    private void ProcessSecretShopRefreshMessage(C0472_ShopRefreshRespMessage msg)
+    { 
+        //刷新成功
+        if (msg.state == 1)
+        {
+            // On success a fixed language string is shown instead of the server message.
+            AlertHelper.Text(ManualLangCommon.GetString(348), 3f);
+            //关贤者结晶提示弹窗
+            if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_GET_SECRET_EQUIP))
+            {
+                SteinModuleManager.GetInstance().CloseUI((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_GET_SECRET_EQUIP, null);
+            }
+
+        }
+        else
+        {
+            //失败
+            AlertHelper.Text(msg.info, 3f);        
+        }
+    }
+
+
+    /// <summary>
+    /// 商城界面查询返回
+    /// </summary>
+    /// <param name="notify"></param>
+    private void ProcessShopMallListMessage(C0473_ShopMallListRespMessage notify)
+    {
+        // Each reply replaces the whole list. It stays null until the first reply arrives.
+        mShopGroups = notify.shopList;
+    }
+
+    /// <summary>
+    /// 神秘商店查询
+    /// </summary>
+    /// <param name="notify"></param>
+    private void ProcessShopGiftInfo(C0474_ShopGiftInfoRespMessage notify)
+    {
+        // Opened without an IsOpen check, so each reply calls OpenUI again.
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.CDKEYVIP, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_UNION_GIFT_PRIVILEGE, notify);
+    }
+    //End
+
+
+    //Start处理 - 充值和运营=====================================================================
+    //运营列表
+    private void ProcessOperatingList(C2810_MarketListRespMessage msg) {
+        // panelType routes to a list screen: 0 is the activity list, 2 is the fragment list, 3 and
+        // 6 to 10 are the limited list, 4 is carnival and 5 is the glory list. Any other value,
+        // such as 1 or above 10, opens nothing.
+        if (msg.panelType == 0)
+        {
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady, msg);
+        }
+        else if (msg.panelType == 2)
+        {
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.FRAGENT, (int)FragentFunc.FragmentFuncList, msg);
+        }
+        else if (msg.panelType == 3 || (msg.panelType >= 6 && msg.panelType <= 10))
+        {
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady, msg);
+        }
+
+        else if (msg.panelType == 4)
+        { //部队充值
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Open, msg);
+        }
+        else if (msg.panelType == 5)
+        { //限时寻宝抽奖
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady, msg);
+        }
+       
+    }
+    //红点消失
+    private void ProcessOperatingRedClear(C2812_MarketHintRemoveNotifyMessage msg) {
+        //活动列表红点
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListRadClear, msg.marketId );
+        //限时活动红点
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRedClear, msg.marketId);
+        //部队充值
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.CarnivalRewardFuncListRedPointClear, msg.marketId);
+    }
+
+    //基金
+    private void ProcessOperatingFundPanel(C2816_MarketFundDetailRespMessage msg) {
+        // The callback reset and currency update run before the list check. Only opening the fund
+        // panel requires the activity list to be open.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+            return;
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFund, msg);
+    }
+    //基金领取返回
+    private void ProcessOperatingFundGet(C2817_MarketFundReceiveRespMessage msg) {
+        AlertHelper.Text(msg.info, 3f);
+        if (msg.status != 1)
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFundGetSucc, msg);
+    }
+    //兑换
+    private void ProcessOperatingExchangePanel(C2818_MarketExchangeDetailRespMessage msg) {
+        // panelType 1, 3 and 6 to 10 count as limited activities. In this branch the list check
+        // comes first, so nothing is reset while the limited list is closed. Every other panelType
+        // goes to the regular branch below.
+        if (msg.baseItem.panelType == 1 || msg.baseItem.panelType == 3 || (msg.baseItem.panelType >= 6 && msg.baseItem.panelType <= 10))
+        {
+            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+                return;
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+            // uiType 1 selects the consumable variant and any other value selects the plain one.
+            // The regular branch below tests uiType 0 instead, so the same value can pick
+            // different screens in the two branches.
+            if (msg.uiType == 1)//消耗型消车
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityBuyCarConsume, msg);
+            else
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityBuyCar, msg);
+        }
+        else
+        {
+            // In the regular branch the callback reset and currency update run before the list
+            // check. They take effect even when the exchange panel is not opened.
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+                return;
+            // uiType 0 opens the exchange panel and any other value opens the exchange store.
+            if (msg.uiType == 0)
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncExchange, msg);
+            else
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncExchangeStore, msg);
+        }
+    }
+    //兑换领取
+    private void ProcessOperatingExchange(C2819_MarketExchangeRespMessage msg) {
+        // Empty messages are skipped so that no blank alert appears.
+        if (!string.IsNullOrEmpty(msg.info))
+            AlertHelper.Text(msg.info, 3f);
+        if (msg.status != 1)
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityExchangeRefreshNumber, msg);
+        // This routing mirrors the panel choice: uiType 0 goes to the exchange receiver and
+        // anything else goes to the store receiver. The limited-activity count refresh above runs
+        // for both.
+        if (msg.uiType == 0)
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncExchangeGetSucc, msg);
+        else
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncExchangeStoreGetSucc, msg);
+    }
+
+    //目标
+    private void ProcessOperatingTargetPanel(C2820_MarketTargetDetailRespMessage msg) {
+        // The target panel is shown only when one of the three list screens is open. When the
+        // glory list is open it takes precedence over the other two.
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) &&
+            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady) &&
+            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        if(SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryRankingTarget, msg);
+        else{
+            // login is tested before hasShape, so a reply with both flags opens the login panel.
+            if (msg.login)
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListLoginReq, msg);
+            else if (msg.hasShape)//有展示形象
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListShapeReq, msg);
+            else
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTarget, msg);
+        }
+           
+    }
+    //目标领取
+    private void ProcessOperatingTargetGet(C2821_MarketTargetReceiveRespMessage msg) {
+        AlertHelper.Text(msg.info, 3f);
+        if (msg.status != 1)
+            return;
+        // On success the three receivers are called in this order: target claimed, drop check,
+        // then the model refresh.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListTargetGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListDropCheckPanel, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListTargetGetSuccModle, msg);
+        // The show-role panel opens only for login targets, only while the activity list is open,
+        // and only when the login item has a non-empty image id.
+        if (msg.login)
+        {
+            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+                return;
+            if (msg.loginItem != null && !string.IsNullOrEmpty(msg.loginItem.imageId))//真人
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOWROLE, (int)ModuleFunc.ModuleFunc_ShowRole_OPEN, msg);
+        }
+    }
+
+    //回归豪礼
+    private void ProcessOperatingGetBackPanel(C2822_MarketBulletinDetailRespMessage msg) {
+        // The same order as the fund panel: state is reset first, then the panel opens only while
+        // the activity list is up.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+            return;
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGetBack, msg);
+    }
+    //领取回归奖励
+    private void ProcessOperatingGetBack(C2823_MarketOldUserReceiveRespMessage msg) {
+        AlertHelper.Text(msg.info, 3f);
+        if (msg.status != 1)
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncBackGetSucc, msg);
+    }
+    //月末豪礼
+    private void ProcessOperatingMonthCard(C2824_MarketMonthCardDetailRespMessage msg) {
+        // The same reset-then-check order.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+            return;
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncMonthCard, msg);
+    }
+    //月末领取
+    private void ProcessOperatingMonthCardAward(C2825_MarketMonthCardRecevieRespMessage msg) {
+        AlertHelper.Text(msg.info, 3f);
+        if (msg.status != 1)
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncMonthCardGetSucc, msg);
+    }
+    //主题活动
+    private void ProcessOperatingThemeActicties(C2851_MarketThemesRespMessage resp)
+    {
+        // The all-activity panel is closed before the themed panel opens, so both are not shown at
+        // once.
+        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.ALLACTIVITY, (int)AllActivitesFunc.OpenAllActivityPanel))
+        {
+            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.ALLACTIVITY, (int)AllActivitesFunc.OpenAllActivityPanel, null);
+        }
+
+        SteinModuleManager.GetInstance().OpenUI( (int)ModuleType.OPERATING,(int)OperatingFunc.OperatingFuncActivitiesClose , resp );
+    }
+    //首充礼包
+    private void ProcessOperatingFirstRecharge(C2826_MarketChargeFirstDetailRespMessage msg) {
+        // The first top-up panel opens with no open-state check.
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.UNIONGIFT, (int)UnionGiftFunc.UnionGiftFuncOpen, msg);
+    }
+    //超值回馈
+    private void ProcessOperatingRechargeGiftPanel(C2827_MarketChargeDailyDetailRespMessage msg) {
+        // Either the regular list or the limited list is enough to show this panel.
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) &&
+            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncRechargeGift, msg);
+    }
+    //首充领取
+    private void ProcessOperatingFirstAward(C2828_MarketChargeFirstAwardRespMessage msg) {
+        AlertHelper.Text(msg.info, 3f);
+        // This reply reports success in type rather than status. Only type 1 forwards the claim.
+        if (msg.type != 1)//保证成功
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.UNIONGIFT, (int)UnionGiftFunc.UnionGiftFuncGetDayAwardSucc, msg);
+    }
+
+    //联盟红包
+    private void ProcessUnionRedPacket(C2829_MarketRedPacketDetailRespMessage msg) {
+        // No list check is made here. The red-packet panel opens whenever the reply arrives.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncRedPacket, msg);
+    }
+
+    //限时运营活动目标
+    private void ProcessLimitActivityGoalPanel(C2831_MarketGoalDetailRespMessage msg)
+    {
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && 
+            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady) &&
+            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        // The glory list takes precedence here too. Without it the limited goal panel opens, even
+        // if only the regular list is open.
+        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGlorySpecialTarget, msg);
+        else
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityGoal, msg);
+    }
+    //限时活动目标领取
+    private void ProcessLimitActivityGoalGetAward(C2832_MarketGoalRewardRespMessage msg)
+    {
+        // The message is shown only on failure. On success the panel gets the reply silently.
+        if (msg.status != 1)
+        {
+            AlertHelper.Text(msg.info, 3f);
+            return;
+        }
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityGoalTargetGetSucc, msg);
+    }
+    //限时活动多目标达成
+    private void ProcessLimitActivityReachPanel(C2833_MarketMultiTargetDetailRespMessage msg)
+    {
+        // Currency is updated before the callback reset here, the reverse of most panels. No list
+        // check is made, so the panel opens regardless.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityMultiTargetReach, msg);
+    }
+    //限时活动多目标达成领取
+    private void ProcessLimitActivityReachGetAward(C2834_MarketMultiTargetRewardRespMessage msg)
+    {
+        // Same pattern: the alert is shown only on failure.
+        if ((msg.status != 1))
+        {
+            AlertHelper.Text(msg.info, 3f);
+            return;
+        }
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityReachGetAward, msg);
+    }
+    //限时超级大礼
+    private void ProcessLimitActivityBigGiftPanel(C2835_MarketChargeGiftDetailRespMessage msg)
+    {
+        // There is no list check and no callback reset here. Only the timer call and the
+        // refresh-time cancel run before opening.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityBigGift, msg);
+    }
+    //限时超级大礼领取
+    private void ProcessLimitActivityBigGiftGetAward(C2836_MarketChargeGiftRewardRespMessage msg)
+    {
+        if ((msg.status != 1))
+        {
+            AlertHelper.Text(msg.info, 3f);
+            return;
+        }
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityBigGiftGetSucc, msg);
+    }
+    //限时淘宝活动
+    private void ProcessLimitActivityRafflePanel(C2840_MarketTaobaoPanelRespMessage msg)
+    {
+        // The currency bar is updated only while the limited list is open. The callback reset,
+        // refresh-time cancel and panel open always run.
+        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRaffle, msg);
+    }
+
+    //限时淘宝停止转圈
+    private void ProcessLimitActivityRaffleStop(C2841_MarketTaobaoStopPlaceRespMessage msg) {
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRaffleStop, msg);
+    }
+
+    //限时消费排行
+    private void ProcessLimitActivityRanking(C2845_MarketConsumeRankPanelRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+        // The currency call is passed null here, while other panels pass baseItem.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, null);
+
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRank, msg);
+    }
+    //限时团购活动
+    private void ProcessLimitActivityGroupPurchase(C2846_GroupBuyDetailRespMessage msg)
+    {
+        // The reset goes to the group-buy module, but the refresh-time cancel still goes to the
+        // operating module using the activity's shape.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.GROUPBUY, (int)GroupBuyFunc.GroupBuyFunc_CALLBACK, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.GROUPBUY, (int)GroupBuyFunc.GroupBuyFunc_OPEN, msg);
+    }
+    //限时团购活动购买
+    private void ProcessLimitActivityGroupPurchaseBuy(C2847_GroupBuyBuyRespMessage msg)
+    {
+        // The message is always shown. Success is read from result, not status.
+        AlertHelper.Text(msg.info, 3f);
+        if (msg.result != 1)
+        {
+            return;
+        }
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.GROUPBUY, (int)GroupBuyFunc.GroupBuyFunc_BUY_SUCC, msg);
+    }
+    //情人节
+    private void ProcessLimitActivityValentinePanel(C2848_GalaDetailRespMessage msg)
+    {
+
+    }
+    //情人节 领取奖励
+    private void ProcessLimitActivityValentineAwardInfo(C2849_GalaScoreAwardInfoRespMessage msg)
+    {
+
+    }
+    //情人节情人节 购买
+    private void ProcessLimitActivityValentineBuy(C2850_GalaBuyRespMessage msg)
+    {
+
+    }
+
+
+    //超值回馈总览面板
+    private void ProcessOperatingCarnivaRewardPanel(C2852_ReachDayRespMessage msg)
+    {
+        // The carnival sub-panels Function_Outdate, Function_Close and GR_Function_Close are
+        // opened one at a time. Each of the three detail handlers closes the other two before
+        // opening its own. They act only while the Function_Open container is up, so a late reply
+        // never opens a stray panel.
+        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Open))
+        {
+            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Close, null);
+            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_Close, null);
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Outdate, msg);
+        }
+
+    }
+    //领取单天返回面板
+    private void ProcessOperatingCarnivaRewardDayDetail(C2853_ReachDayDetailRespMessage msg)
+    {
+        // The day detail goes to GR_Function_Close as a call, not an open. Nothing happens if that
+        // panel is not already showing.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_Close, msg);
+    }
+    //领取单天奖励返回
+    private void ProcessOperatingCarnivaRewardReach(C2854_ReachRewardRespMessage msg)
+    {
+        if (msg.status != 1)
+        {
+            AlertHelper.Text(msg.info, 3f);
+            return;
+        }
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_ReachAward_Done, msg);
+    }
+    //领取超值回馈七日奖励返回
+    private void ProcessOperatingCarnivaRewardReachTotal(C2855_ReachTotalRewardRespMessage msg)
+    {
+        // Unlike the other claim handlers, this one does not return on failure. The failure
+        // message is shown and the reply is still forwarded, so the receiver must check status
+        // itself.
+        if (msg.status != 1)
+        {
+            AlertHelper.Text(msg.info, 3f);
+        }
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_TotalAward_Done, msg);
+    }
+    //每日目标返回
+    private void ProcessOperatingCarnivaRewardPracticeDetail(C2856_PracticeDetailRespMessage msg)
+    {
+        // Same rotation as the overview handler. Here Function_Close is the panel being opened,
+        // and Function_Outdate and GR_Function_Close are the ones closed first.
+        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Open))
+        {
+            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Outdate, null);
+            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_Close, null);
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Close, msg);
+        }
+
+    }
+    //div内容version4.2.0
+    private void ProcessOperatingCarnivaRewardPracticeItemDetail(C2857_PracticeItemDetailRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_PracticeKill_Done, msg);
+    }
+    //div内容version4.3.0
+    private void ProcessOperatingCarnivaRewardPracticeItemDetail1(C2858_PracticeGuildDetailRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Join_Done, msg);
+    }
+    //领取每日目标奖励返回
+    private void ProcessOperatingCarnivaRewardPracticeReward(C2859_PracticeRewardRespMessage msg)
+    {
+        if (msg.status != 1)
+        {
+            AlertHelper.Text(msg.info, 3f);
+            return;
+        }
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Kill_Done, msg);
+
+    }
+    //连续登录领取
+    private void ProcessOperatingTargetPanel2(C2860_MarketLoginTotalDetailRespMessage msg)
+    {
+        // The same reset-then-check order.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+            return;
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTarget2, msg);
+
+    }
+    //连续登陆领取返回
+    private void ProcessOperatingTargetGet2(C2861_MarketLoginTotalReceiveRespMessage msg)
+    {
+        AlertHelper.Text(msg.info, 3f);
+        if (msg.status != 1)
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListTargetGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListDropCheckPanel, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListTargetGetSuccModle, msg);
+    }
+    //部队充值
+    private void ProcessOperatingDropMore(C2865_MarketDropMoreDetailRespMessage msg)
+    {
+        // Either list being open allows the panel. Otherwise the reply is dropped before any
+        // reset.
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListDropMore, msg);
+    }
+    //达标之路
+    private void ProcessArmyRankPathPanel(C2869_ReachLevelRespMessage msg)
+    {
+        // Same rotation again. GR_Function_Close is the panel opened here, after Function_Outdate
+        // and Function_Close are closed.
+        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Open))
+        {
+            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Outdate, null);
+            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Close, null);
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_Close, msg);
+        }
+
+    }
+    //单个达标信息返回
+    private void ProcessArmyRankPathItem(C2870_ReachLevelDetailRespMessage msg)
+    {
+        // Item detail is forwarded only while the GR_Function_Close panel from the path handler is
+        // open. Otherwise it is dropped.
+        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_Close))
+        {
+
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_ReachDetail_Done, msg);
+
+        }
+
+    }
+    //限时寻宝
+    private void ProcessLimitTreasureHunt(C2871_XunBaoDetailRespMessage msg)
+    {
+        // The currency update sits in the else of the gate, so it runs only when one of the lists
+        // is open. The reset and open that follow are reached only in that case too.
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        else
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityTreasureHunt, msg);
+    }
+    //限时寻宝悬赏物
+    private void ProcessLimitTreasureHuntGOODSITEM(C2872_XunBaoSelectPanelRespMessage msg)
+    {
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityTreasureHuntGOODSITEM, msg);
+    }
+    //限时寻宝锁定悬赏
+    private void ProcessLimitLockGOODSITEM(C2873_XunBaoSelectOpRespMessage msg)
+    {
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityLockGOODSITEM, msg);
+    }
+    //快速寻宝进入
+    private void ProcessLimitXunBaoPrepare(C2874_XunBaoPrepareRespMessage msg)
+    {
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityXunBaoPrepare, msg);
+    }
+    //寻宝完成面板确认
+    private void ProcessLimitXunBaoDone(C2875_XunBaoDoneRespMessage msg)
+    {
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityXunBaoDone, msg);
+    }
+
+
+    //活动规则返回
+    private void ProcessRaffleRespRule(C2813_MarketIntroduceRespMessage pMsg)
+    {
+        // The help title comes from a fixed language id. The description is the server text as
+        // sent.
+        HelpData helpData = new HelpData();
+        helpData.setTitle(ManualLangCommon.GetString(319));
+        helpData.setDes(pMsg.desc);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.HELP, (int)ModuleFunc.ModuleFunc_Help_OPEN, helpData);
+    }
+
+
+    //代币排行商店开启
+    private void ProcessOpneRankingUI(C2880_TokenRankDetailRespMessage msg)
+    {
+        // Like most limited-activity replies, this is dropped unless the regular or limited list
+        // is open.
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        // Currency is called with null, as in the ranking and flop panels.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, null);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingLimitActivityRankingGoods, msg);
+    }
+    //代币排行界面展示奖品信息
+    private void ProcessRankingGoodsItem(C2881_TokenRankRewardInfoRespMessage msg)
+    {
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRandGoodsItem, msg);
+    }
+    //代币排行
+    private void ProcessShopGoodsItem(C2891_MarketShopBuyRespMessage msg)
+    {
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitGrandShop, msg);
+    }
+
+    //幸运翻牌
+    private void ProcessLuckyFlopUI(C2885_FlopDetailRespMessage msg)
+    {
+        // Dropped unless a list is open, so a flop reply arriving after the list closes has no
+        // effect.
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, null);
+
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLuckyFlip, msg);
+    }
+    //幸运翻牌随机
+    private void ProcessFlopReset(C2886_FlopResetRespMessage msg)
+    {
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFlopReset, msg);
+    }
+    //幸运翻牌确认
+    private void ProcessFlopPrepare(C2887_FlopPrepareRespMessage msg)
+    {
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFlopPrepare, msg);
+    }
+    //幸运翻牌完成
+    private void ProcessFlopDone(C2888_FlopDoneRespMessage msg)
+    {
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFlopDone, msg);
+    }
+
+    //限时商品抢购
+    private void ProcessFlashScale(C2890_MarketShopPanelRespMessage msg)
+    {
+        // Dropped unless a list is open. After that the timer, callback and currency are reset
+        // before the panel opens.
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityFlashScale, msg);
+    }
+    
+    //召唤石
+    private void ProcessCallStonePanel(C2895_CallDetailRespMessage msg)
+    {
+        // No list check is made, so this panel opens whenever the reply arrives.
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallStone, msg);
+    }
+    //召唤石领取条件奖励
+    private void ProcessCallStoneAward(C2896_CallCondRewardRespMessage msg)
+    {
+        AlertHelper.Text(msg.info, 3f);
+        if (msg.status != 1)
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallStoneAward, msg);
+    }
+    //召唤石领取进度奖励
+    private void ProcessCallStoneProgressAward(C2897_CallProgressRewardRespMessage msg)
+    {
+        AlertHelper.Text(msg.info, 3f);
+        if (msg.status != 1)
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallStoneProgressAward, msg);
+    }
+
+    //新品商城
+    private void ProcessCallNewsDetail(C2900_NewestDetailRespMessage msg)
+    {
+        // Dropped unless a list is open. After that the timer, callback and currency are reset
+        // before the panel opens.
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallNews, msg);
+    }
+    //新品购买
+    private void ProcessCallNewestBuy(C2901_NewestBuyRespMessage msg)
+    {
+        AlertHelper.Text(msg.info, 3f);
+        // Success is read from result here as well.
+        if (msg.result != 1)
+            return;
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallNewsBuy, msg);
+    }
+    //End
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+using Albenor;
+using Albenor.Commons.Network;
+using ProtoGameNotice;
+public class GameNoticeyModule : ASteinModuleBase
+{
+    public override int ModuleID
+    {
+        get { return 98; }
+    }
+    public override string ModuleName
+    {
+        get { return "GameNotice"; }
+    }
+
+    protected override void RegistUIs()
+    {
+
+        RegistUI(new UIRegisttryData((int)GameNoticeUIType.GameNoticeUI, "GameNotice",
+                                         typeof(GameNoticeUI), false));
+    }
+    public bool AwardGray;
+
+    #region 消息
+    /// <summary>
+    /// Server responses are dropped when the screen is not open.
+    /// </summary>
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+        GameNoticeUI GameNoticeUI = GetOpennedUi((int)GameNoticeUIType.GameNoticeUI) as GameNoticeUI;
+        if (null == GameNoticeUI)
+        {
+            return;
+        }
+
+        switch (operation)
+        {
+            // A claim response updates the received flags.
+            case (int)MessageConst.SMSG_GAME_NOTICE_RECEIVE_RESP:       //领取奖励返回
+                GameNoticeUI.Receive(param);
+                break;
+            // A panel response rebuilds the whole list.
+            case (int)MessageConst.SMSG_GAME_NOTICE_PANEL_RESP:         //收到打开界面返回
+                GameNoticeUI.UpUIData(param);
+                break;
+            default:
+                break;
+        }
+    }
+    #endregion
+}

@@ -1,0 +1,97 @@
+public partial class GoldOrderModule : ASteinModuleBase
+{
+    public override int ModuleID
+    {
+        get
+        {
+            return (int)ModuleDefine.goldOrderModule;
+        }
+    }
+
+    public override string ModuleName
+    {
+        get
+        {
+            return "GoldOrder";
+        }
+    }
+
+    /// <summary>
+    /// Routes server-driven updates to whichever panel is open, and an update for a closed panel is
+    /// dropped. REWARD_GET_SUCCESS and COMPLETE_QUEST need a boxed int, and GET_GIFT_SUCCESS and
+    /// PREVIEW_UPDATE need a bool. Any other type throws InvalidCastException on unboxing.
+    /// </summary>
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+        // Panels are looked up on every call, so no reference to a closed panel is kept.
+        GoldOrderUI goldUI = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleDefine.goldOrderModule, (int)GoldOrderModule.GoldOrderUI) as GoldOrderUI;
+        GoldOrderQuestUI questUI = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleDefine.goldOrderModule, (int)GoldOrderModule.GoldOrderQuestUI) as GoldOrderQuestUI;
+        GoldOrderRewardPreviewUI previewUI = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleDefine.goldOrderModule, (int)GoldOrderModule.GoldOrderRewardPreviewUI) as GoldOrderRewardPreviewUI;
+
+        switch ((GoldOrderModule.ChangeData)operation)
+        {
+            case GoldOrderModule.ChangeData.REWARD_LIST:
+                if (goldUI != null)
+                {
+                    // A param of another message type becomes null through the as cast and is
+                    // passed on as null.
+                    goldUI.RefreshRewardPanel(param as ProtoGoldOrder.C1630_GoldOrderPanelRespMessage);
+                }
+                break;
+            case GoldOrderModule.ChangeData.EXCHANGE_REFRESH_REWARD_CHECK:
+                if (goldUI != null)
+                {
+                    goldUI.RefreshRewardList(param as ProtoGoldOrder.C1631_GoldOrderRewardListRespMessage);
+                }
+                break;
+            case GoldOrderModule.ChangeData.REWARD_GET_SUCCESS:
+                if (goldUI != null)
+                {
+                    goldUI.GetRewardSuccess((int)param);
+                }
+                break;
+            case GoldOrderModule.ChangeData.QUEST_LIST:
+                if (questUI != null)
+                {
+                    questUI.RefreshQuestPanel(param as ProtoGoldOrder.C1638_GoldOrderQuestPanelRespMessage);
+                }
+                break;
+            case GoldOrderModule.ChangeData.COMPLETE_QUEST:
+                if (questUI != null)
+                {
+                    questUI.RefreshQuestState((int)param);
+                }
+                break;
+            case GoldOrderModule.ChangeData.GET_GIFT_SUCCESS:
+                if (questUI != null)
+                {
+                    questUI.SetGiftState((bool)param);
+                }
+                break;
+
+            case GoldOrderModule.ChangeData.PREVIEW_UPDATE:
+                if (previewUI != null)
+                {
+                    previewUI.SetRewardUpdateBtnState((bool)param);
+                }
+                break;
+            default:
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Each entry ties a GoldOrderModule ID to a prefab name and a UI type. These IDs are the ones
+    /// the main UI and ProcessCustomCommand open and look up.
+    /// </summary>
+    protected override void RegistUIs()
+    {
+        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderMainUI, "GoldOrderMainUI", typeof(GoldOrderMainUI), false));
+        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderUI, "GoldOrderUI", typeof(GoldOrderUI), false));
+        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderExchangeUI, "GoldOrderExchangeUI", typeof(GoldOrderExchangeUI), false));
+        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderLevelUpUI, "GoldOrderLevelUpUI", typeof(GoldOrderLevelUpUI), false));
+        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderRewardPreviewUI, "GoldOrderRewardPreviewUI", typeof(GoldOrderRewardPreviewUI), false));
+        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderBuyActiveUI, "GoldOrderBuyActiveUI", typeof(GoldOrderBuyActiveUI), false));
+        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderQuestUI, "GoldOrderQuestUI", typeof(GoldOrderQuestUI), false));
+    }
+}

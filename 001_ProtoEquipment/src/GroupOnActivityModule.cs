@@ -1,0 +1,45 @@
+public class GroupOnActivityModule : ASteinModuleBase
+{
+    public override int ModuleID
+    {
+        get
+        {
+            return (int)SteinModuleDefine.ModuleID.GROUPONACTIVITY_MODULE;
+        }
+    }
+
+    public override string ModuleName
+    {
+        get
+        {
+            return "GroupOnActivity";
+        }
+    }
+
+    /// <summary>
+    /// Operation 10 closes the group-purchase screen. Operation 11 passes a buy response to that
+    /// screen only while it is open, so a response after closing is dropped.
+    /// </summary>
+    public override void ProcessCustomCommand( int operation ,object param)
+    {
+        switch (operation)
+        {
+            case 10:
+                SteinModuleManager.GetInstance().CloseUI((int)SteinModuleDefine.ModuleID.GROUPONACTIVITY_MODULE,(int)GroupOnActivityUiTptags.GROUPONACTIVITYGROUPPURCHASE);
+                break;
+            case 11:
+                GroupOnActivityGroupPurchaseUI ui = GetOpennedUi((int)GroupOnActivityUiTptags.GROUPONACTIVITYGROUPPURCHASE) as GroupOnActivityGroupPurchaseUI;
+                if (ui != null)
+                {
+                    ui.RefreshBuySuccess(param);
+                }
+                break;
+        }
+    }
+    protected override void RegistUIs()
+    {
+        // These tags must match the ones used with GetOpennedUi and CloseUI above.
+        RegistUI(new UIRegisttryData((int)GroupOnActivityUiTptags.GROUPONACTIVITY, "GroupOnActivityUI", typeof(GroupOnActivityUI), false));
+        RegistUI(new UIRegisttryData((int)GroupOnActivityUiTptags.GROUPONACTIVITYGROUPPURCHASE,"GroupOnActivityGroupPurchase",typeof(GroupOnActivityGroupPurchaseUI), false));
+    }
+}

@@ -1,0 +1,320 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Module for dungeon instances. It routes server events to whichever instance screens are open and
+/// holds the last result until its countdown opens the result screen.
+/// </summary>
+public class InstanceModule : ASteinModuleBase
+{
+    private ProtoInstance.C0625_InstanceResultNotifyMessage instanceResult;
+    private const float SHOW_INSTANCE_RESULT_TIME = 8f;
+    private SteinTimer instanceResultTimer;
+    public int instanceId = -1;
+    public bool haveCacheInstance;
+    public bool quitInstanceClearFlag;
+
+    /// <summary>
+    /// Stopping the timer here keeps a pending countdown from opening the result screen after the
+    /// module has terminated.
+    /// </summary>
+    public override void Terminate(object param = null)
+    {
+        if(instanceResultTimer != null)
+            instanceResultTimer.StopTimer();
+        
+        base.Terminate(param);
+    }
+
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+        switch(operation)
+        {
+            case InstanceEvent.INSTANCE_RESTART:
+                break;
+            case InstanceEvent.INSTANCE_PANEL_SHOW:
+                break;
+            case InstanceEvent.CLOSE_ALL_TOWN_UI:
+                break;
+            case InstanceEvent.INSTANCE_COPY_FIELD_OPEN_UI:
+                break;
+            case InstanceEvent.INSTANCE_ADD_LOGIC:
+                break;          
+            case InstanceEvent.INSTANCE_QUIT_INSTANCE:
+                break;          
+            case InstanceEvent.INSTANCE_FAILED_ENTER_REQMESSAGE:
+                if(PlayerGuideManager.GetInstance().GuideIsOpen(2006,PlayerGuideManager.WARNING))                    
+                {
+                }
+                break;
+            case InstanceEvent.TOWER_NEXT_MONSTER_SHOW:
+                TowerInUI towerInUi = GetOpennedUi(UI.TOWER_IN_UI) as TowerInUI;
+                if(towerInUi != null)
+                    towerInUi.ShowNextMonster(param as ProtoInstance.C0619_InstanceWaveNotifyMessage);
+                break;
+            case InstanceEvent.INSTANCE_GRADE_UPDATE_NOTIFY_MESSAGE:
+            {
+                ProtoInstance.C0629_InstanceGradedUpdateNotifyMessage msg = param as ProtoInstance.C0629_InstanceGradedUpdateNotifyMessage;
+                
+                if(msg.instanceType == (int)InstanceEnum.Type.BATTLEAGAINST_NEW_CROSS_CHAMPIONSHIP_ELIMIAE)
+                {
+                }
+
+                if(msg.instanceType == (int)InstanceEnum.Type.BATTLEAGAINST_NEW_CROSS_CHAMPIONSHIP_PROMOTION)
+                {
+                }
+                break;
+            }
+            case InstanceEvent.INSTANCE_RESULT_MESSAGE:
+                // Kept in a field because the timer callback reads it later. A second result
+                // message arriving during a countdown replaces the first and restarts the timer,
+                // so only the latest result is shown.
+                instanceResult = param as ProtoInstance.C0625_InstanceResultNotifyMessage;
+                // The param must be a C0625 message; any other type leaves instanceResult null and
+                // this line throws.
+                if(instanceResult.countDown > 0)
+                {
+                    // The timer is created and subscribed once, then reused. Subscribing on every
+                    // message would stack handlers and open the result screen once per message
+                    // received.
+                    if(instanceResultTimer == null)
+                    {
+                        instanceResultTimer = SteinTimer.GenerateCountDownTimer();
+                        instanceResultTimer.OnSteinTimerEvent += HandleOnInstanceResultTimerEvent;
+                    }
+                    // countDown goes straight into the timer duration, e.g. countDown 5 becomes
+                    // StartTimer(5f, 0f).
+                    instanceResultTimer.StartTimer((float)instanceResult.countDown,0f);
+                }else
+                    HandleOnInstanceResultTimerEvent(SteinTimerEvent.INTERVAL, null);
+
+                if(instanceResult.instanceType == (int)InstanceEnum.Type.BATTLEAGAINST_NEW_CROSS_CHAMPIONSHIP_ELIMIAE)
+                {
+                }
+                else if(instanceResult.instanceType == (int)InstanceEnum.Type.BATTLEAGAINST_NEW_CROSS_CHAMPIONSHIP_PROMOTION)
+                {
+                }
+                break;
+            case InstanceEvent.INSTANCE_TOWER_RESULT_MESSAGE:
+                break;
+            case InstanceEvent.INSTANCE_COMPLETE_TIME:
+                break;            
+            case InstanceEvent.TOWER_RESULT_COUNT_DOWN_LOGIC_FINISH:
+                break;
+            case InstanceEvent.COPY_ENERGY_ADD_RESULT:
+                break;
+            case InstanceEvent.INSTANCE_PERSONALISE_INVINCIBLE_TIME:
+                ProtoInstance.C0676_InstancePersonaliseNotifyMessage personaliseNotifyMessage = param as ProtoInstance.C0676_InstancePersonaliseNotifyMessage;
+                // The tower screen is opened with the raw message as its param.
+                SteinModuleManager.GetInstance().OpenUI(Module.Instance, UI.TOWER_IN_UI, param);
+                break;
+            case InstanceEvent.START_END_DUNGEON_TIMER:
+                break;            
+            case InstanceEvent.INSTANCE_MARRIAGE_REPORT_ANSWER_TIME:
+            {                
+                InstanceMarriedAnswerUI ui = GetOpennedUi(UI.INSTANCE_MARRIED_ANSWER) as InstanceMarriedAnswerUI;
+                // With the quiz screen closed the message is dropped; nothing keeps it for when
+                // the screen opens later.
+                if(ui == null)
+                {
+                    return ;
+                }
+                ProtoMarryAnswer.C1075_MarryAnswerTimeNotifyMessage msg = (param as ProtoMarryAnswer.C1075_MarryAnswerTimeNotifyMessage);
+                ui.ReadyToAnswer(msg.time);
+                break;
+            }
+            case InstanceEvent.INSTANCE_MARRIAGE_REPORT_ANSWER_QUESTION:
+            {                
+                InstanceMarriedAnswerUI ui = GetOpennedUi(UI.INSTANCE_MARRIED_ANSWER) as InstanceMarriedAnswerUI;
+                if(ui == null)
+                {
+                    return ;
+                }
+                ProtoMarryAnswer.C1076_MarryAnswerQuestionNotifyMessage msg = param as ProtoMarryAnswer.C1076_MarryAnswerQuestionNotifyMessage;
+                ui.RefreshQuestion(msg);
+                break;
+            }
+            case InstanceEvent.INSTANCE_MARRIAGE_REPORT_ANSWER_RESULT:
+            {
+                InstanceMarriedAnswerUI ui = GetOpennedUi(UI.INSTANCE_MARRIED_ANSWER) as InstanceMarriedAnswerUI;
+                if(ui == null)
+                {
+                    return ;
+                }
+                ProtoMarryAnswer.C1077_MarryAnswerResultNotifyMessage msg = param as ProtoMarryAnswer.C1077_MarryAnswerResultNotifyMessage;
+                ui.GetResult(msg);
+                break;
+            }
+            case InstanceEvent.INSTANCE_BOSSREFRESH_TIME_NOTIFY:
+                break;
+            case InstanceEvent.INSTANCE_WEEK_UPDATEDATA:
+                InstanceWeekUI weekui = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                if(weekui == null)
+                {
+                    return ;
+                }
+                weekui.UpdateData(param);
+                break;
+            // Auction data goes to both the auction screen and the week screen. Each is updated
+            // only if open, and neither has to be.
+            case InstanceEvent.INSTANCE_WEEK_GETAUCTION:
+                InstanceAuctionUI auctionUi = GetOpennedUi(UI.INSTANCE_AUCTION_UI) as InstanceAuctionUI;
+                if(auctionUi != null)
+                {
+                    auctionUi.UpdateAuction(param);
+                }
+                InstanceWeekUI weekUi = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                if(weekUi != null)
+                {
+                    weekUi.UpdateAuction(param);
+                }
+                break;            
+            case InstanceEvent.INSTANCE_WEEK_AUCTION_PANEL:
+                
+                InstanceWeekUI weekuiaa = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                if(weekuiaa == null)
+                {
+                    return ;
+                }
+                // Only the auction id and the number of goods reach the week screen, not the goods
+                // themselves.
+                ProtoInstance.C2054_InstanceAuctionPanelRespMessage auctionRespMessage = param as ProtoInstance.C2054_InstanceAuctionPanelRespMessage;
+                int auctionId = auctionRespMessage.auctionId;
+                int goodsCount = auctionRespMessage.goodsList.Count;
+
+                weekuiaa.ShowAuction(auctionId,goodsCount);
+                break;
+            case InstanceEvent.INSTANCE_WEEK_CLOSE_AUCTION:
+                InstanceWeekUI weekuiaa2 = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                if(weekuiaa2 == null)
+                {
+                    return ;
+                }
+                weekuiaa2.CloseAuction();
+                break;
+            case InstanceEvent.INSTANCE_RECRUTREFESH_TIME:
+                InstanceWeekUI weekuiRecruit = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                if(weekuiRecruit == null)
+                {
+                    return ;
+                }
+                // The param must be a boxed int; null or any other type throws here.
+                int cd = (int)param;
+                weekuiRecruit.StartRecruitCD(cd);
+                break;
+            case InstanceEvent.INSTANCE_FOLLOW_REFRESH:
+                InstanceWeekUI weekuiFollow = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                if(weekuiFollow == null)
+                {
+                    return ;
+                }
+                weekuiFollow.RefreshFollow();
+                break;
+            case InstanceEvent.INSTANCE_CONTINUEFIGHT:
+                InstanceWeekUI weekuiContinue = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                if(weekuiContinue == null)
+                {
+                    return ;
+                }
+                weekuiContinue.ContinueFight();
+                break;
+            //匹配状态改变
+            case InstanceEvent.INSTANCE_MATCH_MATCHING_STATE:
+                CopyDetailUI copyui = (GetOpennedUi(UI.COPY_UI) as CopyDetailUI) as CopyDetailUI;
+                if(copyui != null)
+                    copyui.ChangeMatchState(param);
+
+                CopyTeamDetailUI copyTeamui = (GetOpennedUi(UI.COPY_TEAM_UI) as CopyTeamDetailUI) as CopyTeamDetailUI;
+                if(copyTeamui != null)
+                    copyTeamui.ChangeMatchState(param);
+                
+                break;
+            case InstanceEvent.INSTANCE_MATCH_RECRUIT_DATA:
+                CopyTeamDetailUI copyteamUi = GetOpennedUi(UI.COPY_TEAM_UI) as CopyTeamDetailUI;
+                if(copyteamUi != null)
+                    copyteamUi.RefreshGuide(param);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Builds a C0620 panel request for the given type and sends it through GameServerHelper.
+    /// </summary>
+    private void SendRequestInstanceListMessage(int type)
+    {
+        ProtoInstance.C0620_InstancePanelReqMessage msg = new ProtoInstance.C0620_InstancePanelReqMessage();
+        msg.type = type;
+        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(MessageType.C0620_InstancePanelReqMessage);
+        req.SetData<ProtoInstance.C0620_InstancePanelReqMessage>(msg);
+        GameServerHelper.GetInstance().SendMessage(req);
+    }
+
+    protected override void RegistUIs()
+    {
+        RegistUI(new UIRegisttryData(UI.INSTANCE_TIP_UI,"count_down_tip",typeof(CountDownTipUI),false));
+        RegistUI(new UIRegisttryData(UI.INSTANCE_BEGIN_TIP_UI,"instance_begin_tip",typeof(InstanceBeginTipUI),false));
+        RegistUI(new UIRegisttryData(UI.COPY_UI,"CopyUI",typeof(CopyDetailUI),false));
+        RegistUI(new UIRegisttryData(UI.COPY_TEAM_UI,"CopyTeamUI",typeof(CopyTeamDetailUI),false));
+        RegistUI(new UIRegisttryData(UI.INSTANCE_RESULT_UI,"InstanceResultUI",typeof(InstanceResultUI),false));
+        RegistUI(new UIRegisttryData(UI.TOWER_IN_UI,"tower_in_ui",typeof(TowerInUI),false));
+        RegistUI(new UIRegisttryData(UI.INSTANCE_PHASE_UI,"InstancePhaseUI",typeof(InstancePhaseUI),false));
+        RegistUI(new UIRegisttryData(UI.INSTANCE_WEEK_UI,"InstanceWeekUI",typeof(InstanceWeekUI),false));
+        RegistUI(new UIRegisttryData(UI.INSTANCE_AUCTION_UI,"InstanceAuctionUI",typeof(InstanceAuctionUI),false));
+        RegistUI(new UIRegisttryData(UI.INSTANCE_AUCTION_COMPLETE_UI,"InstanceAuctionCompleteUI",typeof(InstanceAuctionCompleteUI),false));
+        RegistUI(new UIRegisttryData(UI.INSTANCE_WEEK_DEAD_UI,"InstanceWeekDeadUI",typeof(InstanceWeekDeadUI),false));
+        RegistUI(new UIRegisttryData(UI.INSTANCE_BOSS_TIP_UI,"BossTipUI",typeof(InstanceBossTipUI),false));
+        RegistUI(new UIRegisttryData(UI.INSTANCE_MARRIED_ANSWER,"MarriedAnswerUI",typeof(InstanceMarriedAnswerUI),false));
+        RegistUI(new UIRegisttryData(UI.INSTANCE_TOP_UI,"InstanceTopUI",typeof(InstanceTopUI),false));
+    }
+
+    public override int ModuleID
+    {
+        get
+        {
+            return Module.Instance;
+        }
+    }
+
+    public override string ModuleName
+    {
+        get
+        {
+            return "Instance";
+        }
+    }
+
+    /// <summary>
+    /// Returns false, so this module is left out of unloading on close-all.
+    /// </summary>
+    public override bool UnLoadWhenCloseAll
+    {
+        get
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Runs when the result countdown ends, or directly when it has none. Only INTERVAL events
+    /// count. The result screen opens only if the player is still in a copy, tower, WanYao or Week
+    /// scene, so leaving the dungeon before the countdown ends means no result screen. It shows
+    /// whatever instanceResult holds at that moment.
+    /// </summary>
+    private void HandleOnInstanceResultTimerEvent(SteinTimerEvent eventType,float[] paramArray)
+    {
+        if(eventType == SteinTimerEvent.INTERVAL)
+        {
+            if(SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.CopyLogic
+                || SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.TowerLogic 
+                || SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.WanYao
+                || SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.Week)
+            {
+                OpenUI(UI.INSTANCE_RESULT_UI, instanceResult);
+            }
+        }
+    }
+
+    private void HandleOnTowerResultTimerEvent(SteinTimerEvent eventType,float[] paramArray)
+    {
+    }
+};

@@ -1,0 +1,527 @@
+using ProtoEquipment;
+using UnityEngine;
+using ProtoObject;
+/// <summary>
+/// This routes workshop commands to whichever workshop panels are open and switches tabs inside the
+/// two hub panels: the regular hub and the god hub.
+/// </summary>
+public class OutfitProcessModule : ASteinModuleBase
+{
+    private OutfitProcessUI outfitProcessUI = null;
+    private OutfitGodProcessUI outfitGodProcessUI = null;
+    private OutfitProcessStrengthUI outfitProcessStrengthUI = null;
+    private OutfitProcessUpgradeUI outfitProcessUpgradeUI = null;
+    private OutfitProcessGemInlayUI outfitProcessGemInlayUI = null;
+    private OutfitProcessSynthesisUI outfitProcessSynthesisUI = null;
+    private OutfitProcessPrecisionUI outfitProcessPrecisionUI = null;
+    private OutfitProcessMakeUI outfitProcessMakeUI = null;
+    private OutfitProcessUpgradeGodUI outfitProcessUpgradeGodUI = null;
+    private OutfitProcessStrengthGodUI outfitProcessStrengthGodUI = null;
+    private OutfitProcessFlyGodUI outfitProcessFlyGodUI = null;
+    private ItemCell mCell;
+
+    public ASteinUIBase UIbase = null;
+
+    /// <summary>
+    /// This is false whenever no upgrade panel reference is cached.
+    /// </summary>
+    public bool CanSelect {
+        get {
+            if (outfitProcessUpgradeUI == null) {
+                return false;
+            }
+            return outfitProcessUpgradeUI.CanSelect;
+        }
+    }
+    /// <summary>
+    /// Every command first re-reads the panel references, so a closed panel resolves to null and
+    /// each case checks for that before calling it. Cases that unbox param with (bool) or (int)
+    /// throw on other types. Cases that use "as" pass null to the panel instead.
+    /// </summary>
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+        outfitProcessUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowOutfitProcessUI) as OutfitProcessUI;
+        outfitGodProcessUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowOutfitGodProcessUI) as OutfitGodProcessUI;
+        outfitProcessStrengthUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowStrengthUI) as OutfitProcessStrengthUI;
+        outfitProcessUpgradeUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowUpgradeUI) as OutfitProcessUpgradeUI;
+        outfitProcessGemInlayUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowInlayUI) as OutfitProcessGemInlayUI;
+        // These literal ids must equal the ids the matching types are registered under in
+        // RegistUIs. Otherwise the "as" cast yields null and the commands are silently dropped.
+        outfitProcessSynthesisUI = GetOpennedUi(4) as OutfitProcessSynthesisUI;
+        outfitProcessPrecisionUI = GetOpennedUi(8) as OutfitProcessPrecisionUI;
+        outfitProcessMakeUI = GetOpennedUi(10) as OutfitProcessMakeUI;
+        outfitProcessUpgradeGodUI = GetOpennedUi(12) as OutfitProcessUpgradeGodUI;
+        // outfitProcessFlyGodUI is not refreshed here, so the fly-god cases look up id 17
+        // themselves.
+        outfitProcessStrengthGodUI = GetOpennedUi(14) as OutfitProcessStrengthGodUI;
+
+        // UIbase falls back to the strength panel only when nothing is recorded. CloseUI_InModule
+        // closes whatever UIbase holds.
+        if (UIbase == null) {
+            UIbase = outfitProcessStrengthUI;
+        }
+        switch (operation)
+        {
+            case (int)OutfitProcessHandleEnum.OutfitProcess_UpdateStrengthUI:
+                if (outfitProcessStrengthUI != null) 
+                {
+                    outfitProcessStrengthUI.RefreshStrengthUI(param as C0540_EquipmentStrengthenInfoRespMessage);
+                }
+                break;
+            case (int) OutfitProcessHandleEnum.OutfitProcess_Update_StrengthFailed:
+                if (outfitProcessStrengthUI != null) 
+                {
+                    outfitProcessStrengthUI.StrengthFailed((bool)param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_UpdateUpgradeUI:
+                if (outfitProcessUpgradeUI != null)
+                {
+                    outfitProcessUpgradeUI.Refresh_UpgradeUI(param as C0542_EquipmentPolishInfoRespMessage);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitIntensify_Basis:
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_Update_PrecisionUI:
+                if (outfitProcessPrecisionUI != null)
+                {
+                    outfitProcessPrecisionUI.RefreshPrecisionUI(param as C0569_EquipmentStarPanelRespMessage);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitIntensify_Promote:
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitIntensify_ShowInlayGemInHole:
+                if (outfitProcessGemInlayUI != null) 
+                {
+                    outfitProcessGemInlayUI.ShowGemInHole(param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitIntensify_RemoveGemInHole:
+                if (outfitProcessGemInlayUI != null) 
+                {
+                    outfitProcessGemInlayUI.RemoveGemInHole(param);
+                }
+                break;
+            // After an upgrade response the main hub's guide is closed as well, even when the
+            // upgrade panel is not open.
+            case (int)OutfitProcessHandleEnum.OutfitProcess_Update_UpgradeDataAfterResp:
+                if (outfitProcessUpgradeUI != null)
+                {
+                    outfitProcessUpgradeUI.UpdateAfterUpgradeDataUI(param);
+                }
+                if (outfitProcessUI != null)
+                {
+                    outfitProcessUI.PlayCloseGuide();
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_ShowUi_InModule:
+                // param is a boxed int tab index, handled by OpenUI_InModule.
+                this.OpenUI_InModule((int)param);
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_RequestDataInStrength:
+                if (outfitProcessStrengthUI != null)
+                {
+                    outfitProcessStrengthUI.RequestData(param as OutfitProcessData);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_RefreshStrengthSelectedUi:
+                if (outfitProcessUpgradeUI != null)
+                {
+                    outfitProcessUpgradeUI.RefreshUpgradeOutfit(param as OutfitProcessData);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_RequestDataInPrecision:
+                if (outfitProcessPrecisionUI != null)
+                {
+                    outfitProcessPrecisionUI.RequestData(param as OutfitProcessData);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_RefreshInlaySelectedUi:
+                // Returning here has the same effect as break, because nothing follows the switch.
+                // FirstClickHole runs after RefreshInlayOutfit, on the outfit just set.
+                if (outfitProcessGemInlayUI == null)
+                {
+                    return;
+                }
+                outfitProcessGemInlayUI.RefreshInlayOutfit(param as OutfitProcessData);
+                outfitProcessGemInlayUI.FirstClickHole(-1);
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_RequestDataAFINTensify:
+                if (outfitProcessStrengthUI != null)
+                {
+                    outfitProcessStrengthUI.ReqRequestData();
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_RequestDataAFINDrecision:
+                if (outfitProcessPrecisionUI != null)
+                {
+                    outfitProcessPrecisionUI.ReqRequestData();
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_PreciOnSucUnvailged:
+                if (outfitProcessPrecisionUI != null)
+                {
+                    outfitProcessPrecisionUI.PrecisionFailed();
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_CloseOutfitProcessUI:
+                this.CloseUI_InModule();
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_ClosestrengthNewGuide:
+                if (outfitProcessUI != null)
+                {
+                    outfitProcessUI.PlayCloseGuide();
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitInlayNewGuide:
+                if (outfitProcessGemInlayUI != null) 
+                {
+                    outfitProcessGemInlayUI.NewGuideEvent();
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_Upgrade_AddChangePolish:
+                if (outfitProcessUpgradeUI != null) 
+                {
+                    outfitProcessUpgradeUI.AddOrDelPolishIndex((int)param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_Upgrade_CloseUpgrade:
+                if (outfitProcessUpgradeUI != null) 
+                {
+                    outfitProcessUpgradeUI.HidePolishAttr(true);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_Refresh_Synthsis_Data:
+                if (outfitProcessSynthesisUI != null)
+                {
+                    outfitProcessSynthesisUI.FreshPanelData(param);
+                }
+                break;
+            // The success effect and the item list refresh happen only while the main hub is open.
+            // The effect also needs the synthesis panel.
+            case (int)OutfitProcessHandleEnum.OutfitProcess_Refresh_Synthsis_Panels:
+                if (outfitProcessUI != null)
+                {
+                    if (outfitProcessSynthesisUI != null)
+                    {
+                        outfitProcessSynthesisUI.PlaySuccEff();
+                    }
+                    outfitProcessUI.FreshSynthesisItems();
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_Synthsis_SelectedChange:
+                if (outfitProcessUI != null)
+                {
+                    outfitProcessUI.SetClickedItem((int)param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_Outfit_Sythesis_Effect_Success:
+                if (outfitProcessSynthesisUI != null)
+                {
+                    outfitProcessSynthesisUI.PlayerOneSynthesisEffect();
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_MakePhases:
+                if (outfitProcessMakeUI != null) {
+                    outfitProcessMakeUI.RefreshPhases(param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_MakeQuality:
+                if (outfitProcessMakeUI != null) {
+                    outfitProcessMakeUI.RefreshQuality(param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_MakeMode1:
+                if (outfitProcessMakeUI != null) {
+                    outfitProcessMakeUI.RefreshMode1(param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_MakeMode2:
+                if (outfitProcessMakeUI != null) {
+                    outfitProcessMakeUI.RefreshMode2(param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_MakeChange:
+                if (outfitProcessMakeUI != null) {
+                    outfitProcessMakeUI.SetCurEquipName(param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_MakeRed:
+                if (outfitProcessMakeUI != null) {
+                    outfitProcessMakeUI.SetRedFocus((int)param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_MakePhaseChange:
+                if (outfitProcessMakeUI != null) {
+                    outfitProcessMakeUI.SetCurPhase(param, true);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_ProductChange:
+                if (outfitProcessMakeUI != null) {
+                    outfitProcessMakeUI.SetCurQuality(param, true);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_StrengthChange:
+                if (outfitProcessMakeUI != null) {
+                    outfitProcessMakeUI.SetStrength((bool)param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_Success:
+                if (outfitProcessMakeUI != null) {
+                    outfitProcessMakeUI.PlaySuccess();
+                }
+                break;
+            // Progress starts on the make panel and on the gold-body make panel, each only if
+            // open. The gold-body panel is not cached and is looked up on each call.
+            case (int)OutfitProcessHandleEnum.OutfitProcess_StartProgress:
+                if (outfitProcessMakeUI != null) {
+                    outfitProcessMakeUI.StartProgress();
+                }
+                var goldBodyMakeUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowGoldBodyMakeUI) as GoldBodyMakeUI;
+                if (goldBodyMakeUI != null) {
+                    goldBodyMakeUI.StartProgress();
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_InitSuitData:
+                if (outfitProcessPrecisionUI != null) {
+                    outfitProcessPrecisionUI.RefreshEquipmentSuitInfo(param as C0565_EquipmentSuitInfoRespMessage);
+                }
+                break;
+
+            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessGodUpgrade:
+                if (outfitProcessUpgradeGodUI != null)
+                {
+                    outfitProcessUpgradeGodUI.Refresh(param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessGodUpgradeEffect:
+                if (outfitProcessUpgradeGodUI != null)
+                {
+                    outfitProcessUpgradeGodUI.RefreshAfterSuccess();
+                }
+                break;
+
+            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessGodStrength:
+                if (outfitProcessStrengthGodUI != null)
+                {
+                    outfitProcessStrengthGodUI.Refresh(param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessGodStrengthEffect:
+                if (outfitProcessStrengthGodUI != null)
+                {
+                    outfitProcessStrengthGodUI.RefreshAfterSuccess();
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_GodCurSelect:
+                if (outfitProcessStrengthGodUI != null)
+                {
+                    outfitProcessStrengthGodUI.RefreshSelect(param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessFlyGodData:
+                var flyGodUI = GetOpennedUi(17) as OutfitProcessFlyGodUI;
+                if (flyGodUI != null)
+                {
+                    flyGodUI.Refresh(param);
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessFlyGodEffect:
+                var flyGodUI2 = GetOpennedUi(17) as OutfitProcessFlyGodUI;
+                if (flyGodUI2 != null)
+                {
+                    flyGodUI2.RefreshAfterSuccess();
+                }
+                break;
+            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessFlyGodAfterFlyGod:
+                var flyGodUI3 = GetOpennedUi(17) as OutfitProcessFlyGodUI;
+                if (flyGodUI3 != null)
+                {
+                    flyGodUI3.RefreshFlyGodOutfit(param);
+                }
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Each entry maps a UI id to a prefab name and a panel type. The casts after GetOpennedUi and
+    /// GetUI depend on these pairings.
+    /// </summary>
+    protected override void RegistUIs()
+    {
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowOutfitProcessUI, "outfit_process_ui", typeof(OutfitProcessUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowStrengthUI, "outfit_process_strength_ui", typeof(OutfitProcessStrengthUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowUpgradeUI, "outfit_process_upgrade_ui", typeof(OutfitProcessUpgradeUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowInlayUI, "outfit_process_inlay_ui", typeof(OutfitProcessGemInlayUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowInlayLevelUI,"InlayGemLevelupUI",typeof(InlayGemLevelupUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowSynthesisUI, "outfit_process_synthesis_ui", typeof(OutfitProcessSynthesisUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowFiveRespUI, "outfit_process_fivestr_ui", typeof(OutfitProcessFiveResp)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowPrecisionUI, "outfit_process_Precision_ui", typeof(OutfitProcessPrecisionUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowMakeUI, "outfit_process_make_ui", typeof(OutfitProcessMakeUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowGoldBodyMakeUI, "goldbody_make_ui", typeof(GoldBodyMakeUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowUpgradeGodUI, "outfit_process_UpgradeGod_ui", typeof(OutfitProcessUpgradeGodUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowOutfitGodProcessUI, "outfit_process_god_ui", typeof(OutfitGodProcessUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowStrengthGodUI, "outfit_process_strength_god_ui", typeof(OutfitProcessStrengthGodUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowGodSelectUI, "OutfitGodSelectUI", typeof(OutFitGodStrengthSelectUI)));
+        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowFlyGodUI, "outfit_process_FlyGod_ui", typeof(OutfitProcessFlyGodUI)));
+    }
+
+    /// <summary>
+    /// This closes the sub-panels under whichever hub is open, opens the requested tab, and records
+    /// its panel in UIbase for CloseUI_InModule. An index with no case, such as 5, still closes the
+    /// sub-panels and opens nothing.
+    /// </summary>
+    void OpenUI_InModule(int UIindex) {
+        //根据之前打开的ui 关闭
+        if (outfitProcessUI != null) {
+            SteinModuleManager.GetInstance().CloseUI(13, 1, null);
+            SteinModuleManager.GetInstance().CloseUI(13, 2, null);
+            SteinModuleManager.GetInstance().CloseUI(13, 3, null);
+            SteinModuleManager.GetInstance().CloseUI(13, 4, null);
+            SteinModuleManager.GetInstance().CloseUI(13, 8, null);
+            SteinModuleManager.GetInstance().CloseUI(13, 10, null);
+        }
+
+        if (outfitGodProcessUI != null)
+        {
+            SteinModuleManager.GetInstance().CloseUI(13, 12, null);
+            SteinModuleManager.GetInstance().CloseUI(13, 14, null);
+            SteinModuleManager.GetInstance().CloseUI(13, 17, null);
+        }
+
+        // Tabs 0–4 open through the regular hub and tabs 6–8 through the god hub. Each opens only
+        // if its hub is open; otherwise UIbase keeps its previous value.
+        switch (UIindex) {
+            case 0:
+                if (outfitProcessUI != null)
+                {
+                    outfitProcessUI.OpenUI(0);
+                    // Tab 0 reuses the strength panel reference read at the start of
+                    // ProcessCustomCommand instead of fetching it with GetUI.
+                    UIbase = outfitProcessStrengthUI;
+                }
+                break;
+            case 1:
+                if (outfitProcessUI != null)
+                {
+                    // Each tab fetches its panel with GetUI after the closes above, then opens the
+                    // tab and records that panel in UIbase.
+                    outfitProcessUpgradeUI = GetUI(2) as OutfitProcessUpgradeUI;
+                    outfitProcessUI.OpenUI(1);
+                    UIbase = outfitProcessUpgradeUI;
+                }
+                break;
+            case 2:
+                if (outfitProcessUI != null)
+                {
+                    outfitProcessGemInlayUI = GetUI(3) as OutfitProcessGemInlayUI;
+                    outfitProcessUI.OpenUI(2);
+                    UIbase = outfitProcessGemInlayUI;
+                }
+                break;
+            case 3:
+                if (outfitProcessUI != null)  
+                {
+                    outfitProcessMakeUI = GetUI(10) as OutfitProcessMakeUI;
+                    outfitProcessUI.OpenUI(3);
+                    UIbase = outfitProcessMakeUI;
+                }
+                break;
+            case 4:
+                if (outfitProcessUI != null)
+                {
+                    outfitProcessPrecisionUI = GetUI(8) as OutfitProcessPrecisionUI;
+                    outfitProcessUI.OpenUI(4);
+                    UIbase = outfitProcessPrecisionUI;
+                }
+                break;
+
+            case 6:
+                if (outfitGodProcessUI != null)
+                {
+                    outfitProcessUpgradeGodUI = GetUI(12) as OutfitProcessUpgradeGodUI;
+                    outfitGodProcessUI.OpenUI(6);
+                    UIbase = outfitProcessUpgradeGodUI;
+                }
+                break;
+            case 7:
+                if (outfitGodProcessUI != null)
+                {
+                    outfitProcessStrengthGodUI = GetUI(14) as OutfitProcessStrengthGodUI;
+                    outfitGodProcessUI.OpenUI(7);
+                    UIbase = outfitProcessStrengthGodUI;
+                }
+                break;
+            case 8:
+                if (outfitGodProcessUI != null)
+                {
+                    outfitProcessFlyGodUI = GetUI(17) as OutfitProcessFlyGodUI;
+                    outfitGodProcessUI.OpenUI(8);
+                    UIbase = outfitProcessFlyGodUI;
+                }
+                break;
+        }
+
+
+        // The hub references are read again because the closes and opens above may have changed
+        // which panels are open. Every OutfitProcessItem in each list refreshes its points; other
+        // entries are skipped.
+        outfitProcessUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowOutfitProcessUI) as OutfitProcessUI;
+        if (outfitProcessUI != null) 
+        {
+            for (int i = 0; i < outfitProcessUI.outfitContainer.container.Count; i++) {
+                OutfitProcessItem tmpItem = outfitProcessUI.outfitContainer.container.GetItem(i) as OutfitProcessItem;
+                if (tmpItem != null) {
+                    tmpItem.OnPointRefresh();
+                }
+            }
+        }
+
+        outfitGodProcessUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowOutfitGodProcessUI) as OutfitGodProcessUI;
+        if (outfitGodProcessUI != null)
+        {
+            for (int i = 0; i < outfitGodProcessUI.outfitContainer.container.Count; i++)
+            {
+                OutfitProcessItem tmpItem = outfitGodProcessUI.outfitContainer.container.GetItem(i) as OutfitProcessItem;
+                if (tmpItem != null)
+                {
+                    tmpItem.OnPointRefresh();
+                }
+            }
+        }
+
+    }
+
+    /// <summary>
+    /// This closes only the panel last recorded in UIbase. Clearing it makes the next command fall
+    /// back to the strength panel.
+    /// </summary>
+    private void CloseUI_InModule() {
+        if (UIbase != null) {
+            CloseUI(UIbase);
+        }
+
+        UIbase = null;
+    }
+    public override int ModuleID {
+
+        get {
+            return (int)ModuleDefineEnum.OutfitProcessModule;
+        } 
+    }
+
+    public override string ModuleName {
+        get {
+            return "OutfitProcess";
+        }
+    }
+
+    /// <summary>
+    /// The module is unloaded once all its UIs are closed.
+    /// </summary>
+    public override bool UnLoadWhenCloseAll {
+        get {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using ProtoBuf;
+using System;
+namespace ProtoRealTimeSports
+{
+	/// <summary>
+	/// Has no fields: the message type alone makes the request, and it encodes as an empty payload.
+	/// </summary>
+	[Serializable, ProtoContract(Name="C0690_RealTimeSports3v3PanelReqMessage")]
+	public class C0690_RealTimeSports3v3PanelReqMessage : IExtensible
+	{
+		private IExtension extensionObject;
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+		}
+	}
+}

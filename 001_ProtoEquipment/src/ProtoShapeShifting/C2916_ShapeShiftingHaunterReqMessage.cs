@@ -1,0 +1,29 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace ProtoShapeShifting
+{
+    /// <summary>
+    /// Request that names one form by instanceId, which is omitted when empty.
+    /// </summary>
+    [Serializable]
+    [ProtoContract(Name="C2916_ShapeShiftingHaunterReqMessage")]
+    public class C2916_ShapeShiftingHaunterReqMessage : IExtensible
+    {
+        private string _instanceId = string.Empty;
+        private IExtension extensionObject;
+        
+        [ProtoMember(1, IsRequired=false, Name="instanceId", DataFormat=DataFormat.Default), DefaultValue("")]
+        public string instanceId
+        {
+            get { return this._instanceId; }
+            set { this._instanceId = value; }
+        }
+        
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}

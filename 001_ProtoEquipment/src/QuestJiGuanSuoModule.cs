@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class QuestJiGuanSuoModule : ASteinModuleBase
+{
+    /// <summary>
+    /// All custom commands are ignored.
+    /// </summary>
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+    }
+
+
+    /// <summary>
+    /// Registers the lock screen and its animation screen under this module.
+    /// </summary>
+    protected override void RegistUIs()
+    {
+        //注册管理界面
+        RegistUI(new UIRegisttryData((int)SteinModuleMapping.UIMapping_QuestJiGuansUI, "JiGuanSuoUI", typeof(QuestJiGuanSuoUI), false));
+        //真气动画界面
+        RegistUI(new UIRegisttryData((int)SteinModuleMapping.UIMapping_QuestTranTextureUI4, "QuestTranTextureUI4", typeof(QuestTransTextureUI4), false));
+
+    }
+    public override int ModuleID
+    {
+        get
+        {
+            return (int)SteinModuleType.QuestJiGuanSuoModule;
+        }
+    }
+    public override string ModuleName
+    {
+        get
+        {
+            return "JiGuanSuo";
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to ASUIItemBase, so all of its behaviour comes from the base class.
+/// </summary>
+public class RankSubItemTwo : ASUIItemBase
+{
+}

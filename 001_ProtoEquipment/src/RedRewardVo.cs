@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+/// <summary>
+/// Plain data holder. ServerData is typed object, so readers cast it themselves.
+/// </summary>
+public class RedRewardVo
+{
+	public string RoleName
+	{
+		get;
+		set;
+	}
+
+	public object ServerData
+	{
+		get;
+		set;
+	}
+
+	public EnumRedEnvalopeType RedType
+	{
+		get;
+		set;
+	}
+}

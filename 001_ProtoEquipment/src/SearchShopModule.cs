@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class SearchShopModule : ASteinModuleBase {
+    public override int ModuleID
+    {
+        get { return (int)Module_def.SYSTEM_SEARCH; }
+    }
+    public override string ModuleName
+    {
+        get { return "SearchShop"; }
+    }
+    /// <summary>
+    /// UpdateUI refreshes one location entry, and only while the main panel is open. Other
+    /// operations are ignored.
+    /// </summary>
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+        SearchShopMainUI mSim = GetOpennedUi((int)searchShopUI.main) as SearchShopMainUI;
+        switch (operation)
+        {
+            case (int)searchShopOPid.UpdateUI:
+                {
+                    if (mSim != null)
+                    {
+                        mSim.UpdateItem(param as ProtoExplore.ExploreDetailItem);
+                    }
+                }
+                break;
+        }
+    }
+    protected override void RegistUIs()
+    {
+        // Registers the main panel and the reward preview panel.
+        RegistUI(new UIRegisttryData((int)searchShopUI.main, "SearchShopUI", typeof(SearchShopMainUI), false));
+        RegistUI(new UIRegisttryData((int)searchShopUI.preview, "SearchShopPreviewUI", typeof(SearchShopPreviewUI), false));
+    }
+
+}

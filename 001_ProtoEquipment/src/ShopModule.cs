@@ -1,0 +1,102 @@
+using ProtoGoodsCommon;
+using ProtoObject;
+using ProtoCommon;
+using ProtoProperty;
+using ProtoShop;
+
+public class ShopModule : ASteinModuleBase
+{
+    public bool canBuy = false;
+    /// <summary>
+    /// Each command goes to the matching UI only if it is open. Otherwise the command is dropped.
+    /// </summary>
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+
+        // Looked up once and shared by both shop update operations.
+        CommonShopUI commonui = this.GetOpennedUi((int)global::ModuleID.CommonShopUI) as CommonShopUI;
+        switch (operation)
+        {
+            case (int)OpType.UpdateShop:
+                if (commonui != null)
+                {
+                    commonui.UpdateShop(param);
+                }
+                break;
+            //直接刷新
+            case (int)OpType.RefshUpdateShop:
+                if (commonui != null)
+                {
+                    commonui.UpdateShopdata(param);
+                }
+                break;
+            //打开购买界面
+            case (int)OpType.OpenBuyCommonUI:
+                GoodBuyUI tempUI;
+                tempUI = this.GetOpennedUi((int)global::ModuleID.ShopBuyUI) as GoodBuyUI;
+                if (tempUI != null)
+                {
+                    tempUI.SetShopID(param);
+                }
+                break;
+            case (int)OpType.PlayCloseUIGuide:
+                ShopUI shopUI = this.GetOpennedUi((int)global::ModuleID.ShopUI) as ShopUI;
+                if (shopUI != null)
+                {
+                    shopUI.PlayCloseGuide();
+                    
+                }
+                break;
+            default:
+                break;
+        }
+
+    }
+
+    /// <summary>
+    /// Maps each UI id to its prefab name and class. The refresh popup is registered as
+    /// ShopRefreshTips.
+    /// </summary>
+    protected override void RegistUIs()
+    {
+        RegistUI(new UIRegisttryData((int)global::ModuleID.ShopUI, "ShopUIPanel", typeof(ShopUI)));
+        RegistUI(new UIRegisttryData((int)global::ModuleID.ShopBuyUI, "GoodBuyUIPanel", typeof(GoodBuyUI)));
+        RegistUI(new UIRegisttryData((int)global::ModuleID.CommonShopUI, "CommonShopUI", typeof(CommonShopUI)));
+        RegistUI(new UIRegisttryData((int)global::ModuleID.ShopRefreshTips, "RefreshTipUIPanel", typeof(RefreshTipUI)));
+    }
+
+    public override int ModuleID
+    {
+        get
+        {
+            return (int)SharedModuleID.Shop;
+        }
+    }
+
+    public override string ModuleName
+    {
+        get
+        {
+            return "Shop";
+        }
+    }
+
+    /// <summary>
+    /// False keeps the module loaded when all UIs are closed.
+    /// </summary>
+    public override bool UnLoadWhenCloseAll
+    {
+        get
+        {
+            return false;
+        }
+    }
+
+    public override bool LoadAssetbundleAll
+    {
+        get
+        {
+            return true;
+        }
+    }
+}

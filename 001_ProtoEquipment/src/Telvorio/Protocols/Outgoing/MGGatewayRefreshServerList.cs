@@ -1,0 +1,45 @@
+using UnityEngine;
+using SimpleJson;
+using Telvorio.Utility;
+using Telvorio.Data;
+using Telvorio.Util;
+namespace Telvorio.Protocols.Outgoing
+{
+	/// <summary>
+	/// Server-list request with id 5010. It sends the userId stored by a successful login, so it
+	/// belongs after login.
+	/// </summary>
+	public class MGGatewayRefreshServerList : NORDEVEXGatewayCmdBase
+	{
+		private static MGGatewayRefreshServerList mInstance = null;
+		
+		private MGGatewayRefreshServerList()
+		{
+			
+		}
+		
+		public static MGGatewayRefreshServerList GetInstance()
+		{
+			if( mInstance == null )
+			{
+				mInstance = new MGGatewayRefreshServerList();
+			}
+			
+			return mInstance;
+		}
+		
+		protected override void SetupCommand()
+		{
+			toJson.Add ("commandId", CommandId);
+			toJson.Add ("appId", 13);
+			toJson.Add ("channelId", ServerInfoHelper.CHANNEL_ID);
+			toJson.Add ("userId", ClientUserData.CurUser.userId );
+		}
+		
+		protected override short CommandId {
+			get {
+				return 5010;
+			}
+		}
+	}
+}

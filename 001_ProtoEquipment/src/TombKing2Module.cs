@@ -1,0 +1,80 @@
+using Albenor;
+using ProtoMelee;
+/// <summary>
+/// "盗墓竞技"相关界面
+/// </summary>
+public class TombKing2Module : ASteinModuleBase
+{
+    public override int ModuleID
+    {
+        get
+        {
+            return 113;
+        }
+    }
+    public override string ModuleName
+    {
+        get
+        {
+            return "TombKing2";
+        }
+    }
+
+    /// <summary>
+    /// Commands reach the main panel only while it is open. Otherwise they are dropped, and unknown
+    /// operations are ignored.
+    /// </summary>
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+        TombKing2MainUI main = GetOpennedUi((int)UIRegisttryIndex.TombKing2MainUI) as TombKing2MainUI;
+        switch (operation)
+        {
+            case (int)TombKing2Operation.Match:
+                if (main != null)
+                {
+                    main.MatchResp(param);
+                }
+                break;
+            case (int)TombKing2Operation.CancelMatch:
+                if (main != null)
+                {
+                    main.CancelMatch(param);
+                }
+                break;
+            case (int)TombKing2Operation.SetTips:
+                if (main != null)
+                {
+                    // SetTips needs a string param, because the cast throws on any other type.
+                    main.UpdatePlayDes((string)param);
+                }
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Each screen is registered under its index with the given name and type. The TombKing2tipUI
+    /// entry is backed by TombKing2TipsUI.
+    /// </summary>
+    protected override void RegistUIs()
+    {
+        RegistUI(new UIRegisttryData((int)UIRegisttryIndex.TombKing2MainUI,
+            "TombKing2MainUI",
+            typeof(TombKing2MainUI)));
+
+        RegistUI(new UIRegisttryData((int)UIRegisttryIndex.TombKing2UI,
+            "TombKing2UI",
+            typeof(TombKing2UI)));
+
+        RegistUI(new UIRegisttryData((int)UIRegisttryIndex.TombKing2SingleRanklUI,
+            "TombKing2SingleRanklUI",
+            typeof( TombKing2SingleRankUI)));
+
+        RegistUI(new UIRegisttryData((int)UIRegisttryIndex.TombKing2InFightRankUI,
+            "TombKing2InFightRankUI",
+            typeof(TombKing2InFightRankUI)));
+
+        RegistUI(new UIRegisttryData((int)UIRegisttryIndex.TombKing2tipUI,
+            "TombKing2tipUI",
+            typeof(TombKing2TipsUI)));
+    }
+}

@@ -1,0 +1,55 @@
+using Module.Log;
+using MS.Core.Context;
+using ProtoVip;
+using Albenor.Commons.Network;
+using Table;
+using TFSMacro;
+using UnityEngine;
+using Ghost.Utils;
+
+/// <summary>
+/// VIP module with a single main screen.
+/// </summary>
+public class VipModule : ASteinModuleBase
+{
+    public override int ModuleID
+    {
+        get { return (int)ModuleType.VIP; }
+    }
+
+    public override string ModuleName
+    {
+        get { return "Vip"; }
+    }
+
+    public VipView VipMain { get; set; }
+
+    public C0990_VipPanelRespMessage InitializeData { get; set; }
+
+    public override void ProcessCustomCommand(int operation, object param)
+    {
+        switch (operation)
+        {
+            // Operation 10 is the gift receive response. It refreshes the main screen only if that
+            // screen is open.
+            case 10:
+                VipView vipMainUI = GetOpennedUi((int)VipLevel.MAIN) as VipView;
+                if (vipMainUI != null)
+                {
+                    C0992_VipGiftReceiveRespMessage _HttpMsg = param as C0992_VipGiftReceiveRespMessage;
+                    // Only the response's vipLevel is passed on.
+                    vipMainUI.RefreshGiftResult(_HttpMsg.vipLevel);
+                }
+                break;
+        }
+    }
+    protected override void RegistUIs()
+    {
+        RegistUI(new UIRegisttryData((int)VipLevel.MAIN, "VipMainUI", typeof(VipView), false));
+    }
+
+    public static void OpenVipMain()
+    {
+    }
+
+}

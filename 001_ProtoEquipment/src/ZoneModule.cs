@@ -1,0 +1,39 @@
+public class ZoneModule:ASteinModuleBase
+{
+	public override int ModuleID
+	{
+		get{return 74;} 
+	}
+	public override string ModuleName{ get{return "Zone";} }
+
+	#region Custom Command Functions
+	/// <summary>
+	/// No custom operations are handled here; every operation falls through to the empty default.
+	/// </summary>
+	public override void ProcessCustomCommand (int operation, object param)
+	{
+		switch (operation)
+		{
+		default:
+			break;
+		}
+	}
+	#endregion
+
+	#region Custom UIs Regist
+	/// <summary>
+	/// Each entry pairs a UI ID with a prefab name and the component type that drives that window.
+	/// </summary>
+	protected override void RegistUIs ()
+	{
+		RegistUI(new UIRegisttryData((int) UIIDDefine.FriendZoneMe, "MyZone", typeof(ZoneMeUI)));
+		RegistUI(new UIRegisttryData((int) UIIDDefine.FriendZoneOther, "FriendZone", typeof(ZoneFriendUI)));
+		RegistUI(new UIRegisttryData((int) UIIDDefine.PhotoTipsUI, "PhotoTips", typeof(PlayerPictureUI)));
+		RegistUI(new UIRegisttryData((int) UIIDDefine.ZoneInfoUI, "InfoTips", typeof(ZoneInfoUI)));
+		RegistUI(new UIRegisttryData((int) UIIDDefine.UpLoadUI,"UpLoadTip",typeof(UpLoadTip)));
+		RegistUI(new UIRegisttryData((int) UIIDDefine.ZoneClipArea,"ClipArea",typeof(ZoneClipArea)));
+	}
+	#endregion
+
+
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class LODObjT4M : MonoBehaviour {
+
+	void Start () {
+
+	} 
+	
+	void Update () 
+	{
+	}
+}

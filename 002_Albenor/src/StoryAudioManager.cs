@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class StoryAudioManager : AudioManagerBase
+{
+
+    /// <summary>
+    /// Set only in Start, so GetInstance returns null until then.
+    /// </summary>
+    protected static StoryAudioManager _instance;
+
+    public static StoryAudioManager GetInstance()
+    {
+        return _instance;
+    }
+
+    void Start()
+    {
+        _instance = this;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marker base for UGUI progress bars; adds nothing to ProgressBarWidget.
+/// </summary>
+public abstract class UGUIProgressBar : ProgressBarWidget
+{
+}
