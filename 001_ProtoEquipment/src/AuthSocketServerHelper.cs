@@ -185,7 +185,7 @@ public class AuthSocketServerHelper
 
     void OnLoginStateChanged(IConnector connector, Albenor.Commons.Network.State state)
     {
-        if (state == Albenor.Commons.Network.State.Closed || state == Albenor.Commons.Network.State.Error)
+        if (state == Albenor.Commons.Network.State.Unestablished || state == Albenor.Commons.Network.State.ConnectionFailed)
         {
             Executors.RunOnMainThread(() =>
             {
@@ -319,7 +319,7 @@ public class AuthSocketServerHelper
 
     private void OnAnnouncemenuStateChanged(IConnector connector, Albenor.Commons.Network.State state)
     {
-        if (state == Albenor.Commons.Network.State.Closed || state == Albenor.Commons.Network.State.Error)
+        if (state == Albenor.Commons.Network.State.Unestablished || state == Albenor.Commons.Network.State.ConnectionFailed)
         {
             Executors.RunOnMainThread(() =>
             {

@@ -225,7 +225,7 @@ public sealed class GameMainRoleEnterManager
     {
         switch (state)
         {
-        case State.Closed: //主动断开后也会触发的错误事件 肯定会导致 exitbattle 确认按钮
+        case State.Unestablished: //主动断开后也会触发的错误事件 肯定会导致 exitbattle 确认按钮
             Executors.RunOnMainThread(() =>
             {
                 // The join state is reset only on the main menu, so Play can connect again from
@@ -239,12 +239,12 @@ public sealed class GameMainRoleEnterManager
             break;
         case State.Connecting:// 自动去查找server list更新  但我们不需要去查找
             break;
-        case State.Broken://服务器端掉线 具体多久没判断出来 之后的状态有可能是 Closed 或者是 Reconnecting
+        case State.Exception://服务器端掉线 具体多久没判断出来 之后的状态有可能是 Closed 或者是 Reconnecting
             Executors.RunOnMainThread(() =>
             {
                 // The state is checked again on the main thread because the connection may have
                 // moved on since Broken was raised. Only combat tries an automatic reconnect.
-                if (connector.ConnectionState == State.Broken && SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.IN_COMBAT))
+                if (connector.ConnectionState == State.Exception && SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.IN_COMBAT))
                 {
                     AlertHelper.LoadingShow(10f);
                     connector.Reconnect(3).Callbackable().OnCallback(ar =>
@@ -262,7 +262,7 @@ public sealed class GameMainRoleEnterManager
                 }
             }, false);
             break;
-        case State.Connected:
+        case State.Established:
             // A fresh connection always needs a new login, even after a reconnect.
             mJoinState = JoinGameState.NotLogin;
             reconnectFlag = false;

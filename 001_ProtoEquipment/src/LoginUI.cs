@@ -453,7 +453,7 @@ public class LoginUI : ASteinUIBase
 
     private void OnStateChanged(IConnector connector, Albenor.Commons.Network.State state)
     {
-        if (state == State.Error)
+        if (state == State.ConnectionFailed)
         {
             // The config write is posted to the main thread, so this handler may be raised from
             // any thread.
@@ -469,7 +469,7 @@ public class LoginUI : ASteinUIBase
                 gConfig.Save();
             });
         }
-        else if (state == State.Connected)
+        else if (state == State.Established)
         {
             Executors.RunOnMainThread(delegate()
             {

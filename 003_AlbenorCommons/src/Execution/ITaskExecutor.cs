@@ -1,0 +1,9 @@
+using System.Collections;
+
+namespace Albenor.Commons.Execution
+{
+    public interface ITaskExecutor
+    {
+        void Execute(IEnumerator routine);
+    }
+}

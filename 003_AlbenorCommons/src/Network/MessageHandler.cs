@@ -1,0 +1,4 @@
+namespace Albenor.Commons.Network
+{
+    public delegate void MessageHandler(IConnector connector, Notification notification);
+}

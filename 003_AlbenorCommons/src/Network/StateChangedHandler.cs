@@ -1,0 +1,4 @@
+namespace Albenor.Commons.Network
+{
+    public delegate void StateChangedHandler(IConnector connector, State state);
+}
