@@ -1,0 +1,10 @@
+namespace Albenor.Commons.Bundles
+{
+    public enum UNIT
+    {
+        BYTE,
+        KB,
+        MB,
+        GB
+    }
+}
