@@ -878,10 +878,10 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
     {
     }
 
-    public IAsyncResult<bool> JumpTo(List<int> skillActionList, List<Vector3> wayPoints)
+    public Albenor.Commons.Asynchronous.IAsyncResult<bool> JumpTo(List<int> skillActionList, List<Vector3> wayPoints)
     {
         SteinSceneCamManager.GetInstance().AutoRotateCamera(45);
-        var result = new AsyncResult<bool>();
+        var result = new Albenor.Commons.Asynchronous.AsyncResult<bool>();
         Executors.RunOnCoroutine(DoJumpTo(result, skillActionList, wayPoints));
         return result;
     }
@@ -966,9 +966,9 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         }
     }
 
-    public IAsyncResult<bool> FlyTo(ProtoCommon.ShapeItem shapeItem, List<Vector3> wayPoints)
+    public Albenor.Commons.Asynchronous.IAsyncResult<bool> FlyTo(ProtoCommon.ShapeItem shapeItem, List<Vector3> wayPoints)
     {
-        var result = new AsyncResult<bool>();
+        var result = new Albenor.Commons.Asynchronous.AsyncResult<bool>();
         Executors.RunOnCoroutine(DoFlyTo(result, shapeItem, wayPoints));
         return result;
     }

@@ -83,7 +83,7 @@ public static class ZoneServerRequeset
 
         yield return mb.StartCoroutine(TokenOperation);
 
-        IAsyncResult<HttpResult> result = HttpUtils.Post(ZoneServerRequestDefine.QueryURL + "/api/v2/" + ZoneServerRequestDefine.UP_LOAD + TokenOperation.Token, bytes);
+        Albenor.Commons.Asynchronous.IAsyncResult<HttpResult> result = HttpUtils.Post(ZoneServerRequestDefine.QueryURL + "/api/v2/" + ZoneServerRequestDefine.UP_LOAD + TokenOperation.Token, bytes);
         while (!result.IsDone)
         {
             yield return null;
@@ -162,7 +162,7 @@ public static class ZoneServerRequeset
     /// <summary>
     /// 向服务器请求获取当前身体图片的信息
     /// </summary>
-    public static IAsyncResult<HttpResult> GetThumbPictureInfo(string roleId)
+    public static Albenor.Commons.Asynchronous.IAsyncResult<HttpResult> GetThumbPictureInfo(string roleId)
     {
 
         string url = ZoneServerRequestDefine.QueryURL + "/api/v2/" + ZoneServerRequestDefine.GET_BODY + ZoneServerRequestDefine.Appid + "/" + roleId;
@@ -172,7 +172,7 @@ public static class ZoneServerRequeset
     /// <summary>
     /// 获取现有的头像信息
     /// </summary>
-    public static IAsyncResult<HttpResult> GetAvastarPictureIndo(string roleId)
+    public static Albenor.Commons.Asynchronous.IAsyncResult<HttpResult> GetAvastarPictureIndo(string roleId)
     {
         return HttpUtils.Get(ZoneServerRequestDefine.QueryURL + "/api/v2/" + ZoneServerRequestDefine.GET_HEAR + ZoneServerRequestDefine.Appid + "/" + roleId);
     }
@@ -198,7 +198,7 @@ public static class ZoneServerRequeset
 
         // Coordinates are truncated to int, so topLeft (10.7, 20.2) becomes "10/20" in the path
         // newHead/<token>/x1/y1/x2/y2/<HeadPictureParam>.
-        IAsyncResult<HttpResult> result = HttpUtils.Get(ZoneServerRequestDefine.QueryURL + "/api/v2/" + ZoneServerRequestDefine.NEW_HEAD + TokenOperation.Token + "/" +
+        Albenor.Commons.Asynchronous.IAsyncResult<HttpResult> result = HttpUtils.Get(ZoneServerRequestDefine.QueryURL + "/api/v2/" + ZoneServerRequestDefine.NEW_HEAD + TokenOperation.Token + "/" +
               (int)topLeft.x + "/" + (int)topLeft.y + "/" + (int)bottomRight.x + "/" + (int)bottomRight.y + "/" + ZoneServerRequestDefine.HeadPictureParam);
 
         while (!result.IsDone)
