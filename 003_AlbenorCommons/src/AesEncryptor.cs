@@ -16,13 +16,9 @@ namespace Albenor.Commons
 
         private readonly byte[] key;
 
-        public AesEncryptor() : this(DEFAULT_PASSPHRASE)
+        public AesEncryptor()
         {
-        }
-
-        public AesEncryptor(string passphrase)
-        {
-            using (Rfc2898DeriveBytes derive = new Rfc2898DeriveBytes(passphrase, SALT, 1000))
+            using (Rfc2898DeriveBytes derive = new Rfc2898DeriveBytes(DEFAULT_PASSPHRASE, SALT, 1000))
             {
                 key = derive.GetBytes(32);
             }
@@ -46,9 +42,6 @@ namespace Albenor.Commons
             }
         }
 
-        /// <summary>
-        /// Throws a CryptographicException for data not made by Encrypt with the same key.
-        /// </summary>
         public byte[] Decrypt(byte[] data)
         {
             if (data.Length < 16)
