@@ -43,11 +43,6 @@ namespace Albenor.Commons.Asynchronous
             get { return cancelled; }
         }
 
-        public virtual bool IsCancellationRequested
-        {
-            get { return cancelled; }
-        }
-
         public virtual void SetResult(object result = null, bool commit = true)
         {
             lock (_lock)

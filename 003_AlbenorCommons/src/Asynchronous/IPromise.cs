@@ -10,8 +10,6 @@ namespace Albenor.Commons.Asynchronous
     {
         bool IsDone { get; }
 
-        bool IsCancellationRequested { get; }
-
         void SetResult(object result = null, bool commit = true);
 
         void SetException(Exception exception, bool commit = true);
