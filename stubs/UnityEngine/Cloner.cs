@@ -1,0 +1,106 @@
+// Stand-in for the Unity engine: Object.Instantiate - copies an object tree with its components and their serialized fields.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    internal static class Cloner
+    {
+        internal static Object Clone(Object original, Transform parent, bool worldPositionStays)
+        {
+            if (ReferenceEquals(original, null)) throw new ArgumentException("The Object you want to instantiate is null.");
+            if (original is GameObject go) return CloneTree(go, parent, worldPositionStays);
+            if (original is Component c)
+            {
+                var copy = CloneTree(c.gameObject, parent, worldPositionStays);
+                return copy.m_components[c.gameObject.m_components.IndexOf(c)];
+            }
+            Object o = original.CopyAsNew();
+            o.name = original.name + "(Clone)";
+            return o;
+        }
+
+        internal static void Place(Object o, Vector3 position, Quaternion rotation)
+        {
+            Transform t = o is GameObject go ? go.transform : (o as Component)?.transform;
+            if (t == null) return;
+            t.position = position;
+            t.rotation = rotation;
+        }
+
+        static GameObject CloneTree(GameObject source, Transform parent, bool worldPositionStays)
+        {
+            var map = new Dictionary<Object, Object>();
+            var pairs = new List<KeyValuePair<Component, Component>>();
+            GameObject copy = Build(source, map, pairs);
+            copy.name = source.name + "(Clone)";
+            foreach (var pair in pairs) CopyFields(pair.Key, pair.Value, map);
+            foreach (Object o in map.Values) if (o is GameObject g) g.m_building = false;
+            if (!ReferenceEquals(parent, null))
+            {
+                if (worldPositionStays) copy.transform.SetParent(parent, true);
+                else copy.transform.AttachRaw(parent);
+            }
+            Lifecycle.Built(copy);
+            return copy;
+        }
+
+        static GameObject Build(GameObject source, Dictionary<Object, Object> map, List<KeyValuePair<Component, Component>> pairs)
+        {
+            var go = new GameObject(source.name, true);
+            map[source] = go;
+            go.m_activeSelf = source.m_activeSelf;
+            go.layer = source.layer;
+            go.tag = source.tag;
+            Transform st = source.transform, t = go.transform;
+            t.localPosition = st.localPosition;
+            t.localRotation = st.localRotation;
+            t.localScale = st.localScale;
+            map[st] = t;
+            foreach (Component c in source.m_components)
+            {
+                if (c is Transform || c.m_destroyed) continue;
+                var nc = (Component)Activator.CreateInstance(c.GetType(), true);
+                nc.m_gameObject = go;
+                go.m_components.Add(nc);
+                map[c] = nc;
+                pairs.Add(new KeyValuePair<Component, Component>(c, nc));
+            }
+            foreach (Transform child in st.m_children)
+                Build(child.gameObject, map, pairs).transform.AttachRaw(t);
+            return go;
+        }
+
+        static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
+        {
+            if (from is Behaviour b) ((Behaviour)to).m_enabled = b.m_enabled;
+            for (Type type = from.GetType(); type != null && type.Assembly != typeof(Object).Assembly; type = type.BaseType)
+                foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsNotSerialized || f.IsInitOnly) continue;
+                    if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
+                    f.SetValue(to, Remap(f.GetValue(from), map));
+                }
+        }
+
+        static object Remap(object value, Dictionary<Object, Object> map)
+        {
+            if (value is Object o) return map.TryGetValue(o, out Object mapped) ? mapped : o;
+            if (value is Array array)
+            {
+                var copy = (Array)array.Clone();
+                for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map), i);
+                return copy;
+            }
+            if (value is IList list && value.GetType().IsGenericType)
+            {
+                var copy = (IList)Activator.CreateInstance(value.GetType());
+                foreach (object item in list) copy.Add(Remap(item, map));
+                return copy;
+            }
+            return value;
+        }
+    }
+}

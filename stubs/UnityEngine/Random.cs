@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine (UnityEngine.Random): pseudo-random numbers.
+namespace UnityEngine
+{
+    public static class Random
+    {
+        static System.Random s_random = new System.Random();
+
+        public static void InitState(int seed) { s_random = new System.Random(seed); }
+        public static int seed { set { InitState(value); } }
+        public static float value { get { return (float)s_random.NextDouble(); } }
+        public static float Range(float min, float max) { return min + (float)s_random.NextDouble() * (max - min); }
+        public static int Range(int min, int max) { return max <= min ? min : s_random.Next(min, max); }
+        public static Vector2 insideUnitCircle { get { float a = Range(0f, Mathf.PI * 2f), r = Mathf.Sqrt(value); return new Vector2(Mathf.Cos(a) * r, Mathf.Sin(a) * r); } }
+        public static Vector3 onUnitSphere { get { Vector3 v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)); return v.sqrMagnitude > 0 ? v.normalized : Vector3.up; } }
+        public static Vector3 insideUnitSphere { get { return onUnitSphere * Mathf.Pow(value, 1f / 3f); } }
+        public static Quaternion rotation { get { return Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f)); } }
+    }
+}
