@@ -77,6 +77,9 @@ namespace UnityEngine
             }
         }
         public static bool isEditor { get { return false; } }
+        public static bool isWebPlayer { get { return false; } }
+        public static bool genuine { get { return false; } }
+        public static bool genuineCheckAvailable { get { return false; } }
         public static bool isMobilePlatform { get { RuntimePlatform p = platform; return p == RuntimePlatform.Android || p == RuntimePlatform.IPhonePlayer; } }
         public static bool isPlaying { get { return true; } }
         public static bool isFocused { get { return true; } }
@@ -105,6 +108,10 @@ namespace UnityEngine
         public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
         public static void LoadLevel(int index) { SceneManagement.SceneManager.LoadScene(index); }
         public static AsyncOperation LoadLevelAsync(string name) { return SceneManagement.SceneManager.LoadSceneAsync(name); }
+        public static AsyncOperation LoadLevelAdditiveAsync(string name) { return SceneManagement.SceneManager.LoadSceneAsync(name, SceneManagement.LoadSceneMode.Additive); }
+        public static void LoadLevelAdditive(string name) { SceneManagement.SceneManager.LoadScene(name, SceneManagement.LoadSceneMode.Additive); }
+        public static void ExternalCall(string functionName, params object[] args) { Debug.Log("Application.ExternalCall: " + functionName); }
+        public static void ExternalEval(string script) { }
         public static bool CanStreamedLevelBeLoaded(string levelName) { return true; }
         public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback callback) { return false; }
     }

@@ -5,12 +5,43 @@ namespace UnityEngine
 {
     public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
 
+    public interface ILogger
+    {
+        bool logEnabled { get; set; }
+        LogType filterLogType { get; set; }
+        void Log(object message);
+        void Log(string tag, object message);
+        void Log(LogType logType, object message);
+        void LogWarning(string tag, object message);
+        void LogError(string tag, object message);
+        void LogFormat(LogType logType, string format, params object[] args);
+        void LogException(Exception exception);
+    }
+
+    public class Logger : ILogger
+    {
+        public bool logEnabled { get; set; } = true;
+        public LogType filterLogType { get; set; } = LogType.Log;
+        bool Shows(LogType t) { return logEnabled && (t == LogType.Exception || t <= filterLogType); }
+        public void Log(object message) { Log(LogType.Log, message); }
+        public void Log(string tag, object message) { Log(LogType.Log, tag + ": " + message); }
+        public void Log(LogType logType, object message) { if (Shows(logType)) Debug.Write(logType, message, null); }
+        public void LogWarning(string tag, object message) { Log(LogType.Warning, tag + ": " + message); }
+        public void LogError(string tag, object message) { Log(LogType.Error, tag + ": " + message); }
+        public void LogFormat(LogType logType, string format, params object[] args) { Log(logType, string.Format(format, args)); }
+        public void LogException(Exception exception) { Log(LogType.Exception, exception); }
+    }
+
     public static class Debug
     {
+        static readonly ILogger s_logger = new Logger();
+        public static ILogger logger { get { return s_logger; } }
+        public static ILogger unityLogger { get { return s_logger; } }
+
         public static bool isDebugBuild { get { return true; } }
         public static bool developerConsoleVisible { get; set; }
 
-        static void Write(LogType type, object message, Object context)
+        internal static void Write(LogType type, object message, Object context)
         {
             string text = message == null ? "Null" : message.ToString();
             Console.WriteLine(type == LogType.Log ? text : type + ": " + text);

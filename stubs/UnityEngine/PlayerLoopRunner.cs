@@ -31,6 +31,14 @@ namespace UnityEngine
         internal static void EachFrame(Action action) { s_frameActions.Add(action); }
         internal static void RemoveEachFrame(Action action) { s_frameActions.Remove(action); }
 
+        /// <summary>An action the loop calls once, at the start of the next frame.</summary>
+        internal static void NextFrame(Action action)
+        {
+            Action once = null;
+            once = () => { s_frameActions.Remove(once); action(); };
+            s_frameActions.Add(once);
+        }
+
         /// <summary>Runs frames, about 30 a second, until maxFrames have run or Application.Quit was called.</summary>
         public static void Run(int maxFrames)
         {

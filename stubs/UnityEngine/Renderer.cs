@@ -6,6 +6,8 @@ namespace UnityEngine
     namespace Rendering
     {
         public enum ShadowCastingMode { Off = 0, On = 1, TwoSided = 2, ShadowsOnly = 3 }
+        public enum ReflectionProbeUsage { Off = 0, BlendProbes = 1, BlendProbesAndSkybox = 2, Simple = 3 }
+        public enum LightProbeUsage { Off = 0, BlendProbes = 1, UseProxyVolume = 2 }
     }
 
     public class Renderer : Component
@@ -22,6 +24,9 @@ namespace UnityEngine
         public bool receiveShadows { get; set; } = true;
         public bool castShadows { get; set; } = true;
         public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
+        public Rendering.ReflectionProbeUsage reflectionProbeUsage { get; set; } = Rendering.ReflectionProbeUsage.BlendProbes;
+        public Rendering.LightProbeUsage lightProbeUsage { get; set; } = Rendering.LightProbeUsage.BlendProbes;
+        public bool useLightProbes { get; set; } = true;
         public int lightmapIndex { get; set; } = -1;
         public Vector4 lightmapScaleOffset { get; set; }
 
