@@ -1,0 +1,33 @@
+// Stands in for NGUI's TweenScale: tweens a transform's local scale.
+using UnityEngine;
+
+public class TweenScale : UITweener
+{
+    public Vector3 from = Vector3.one;
+    public Vector3 to = Vector3.one;
+    public bool updateTable;
+
+    public Vector3 value { get { return transform.localScale; } set { transform.localScale = value; } }
+
+    protected override void OnUpdate(float factor, bool isFinished)
+    {
+        value = from * (1f - factor) + to * factor;
+        if (updateTable)
+        {
+            var table = NGUITools.FindInParents<UITable>(gameObject);
+            if (table != null) table.repositionNow = true;
+        }
+    }
+
+    public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
+    {
+        TweenScale comp = Begin<TweenScale>(go, duration);
+        comp.from = comp.value;
+        comp.to = scale;
+        if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
+        return comp;
+    }
+
+    public override void SetStartToCurrentValue() { from = value; }
+    public override void SetEndToCurrentValue() { to = value; }
+}
