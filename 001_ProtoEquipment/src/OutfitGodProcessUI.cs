@@ -685,11 +685,3 @@ public class OutfitProcessData
 		itemData = cell;
 	}
 }
-
-public class StrengthPropertyItemData
-{
-	public string type;
-	public string value;
-	public string upValue;
-	public string totalValue;
-}

@@ -9,7 +9,7 @@ using FastBuf;
 using Daylight.Common.Config;
 using ProtoLanguageData;
 
-public partial class RoleHeadUI : AAlbenorUIBase
+public partial class RoleHeadUI : ASteinUIBase
 {
     /// <summary>
     /// Called once per widget after assembly. Widgets are bound to fields by widget type, then by
