@@ -4,8 +4,6 @@ using Albenor;
 using Albenor.Commons.Network;
 using UnityEngine;
 using ProtoActivity;
-using Stein.NMDA.Interactions;
-using Stein.Payments;
 using ProtoShop;
 using ProtoSystem;
 

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using ProtoActivity;
 using Albenor.Commons.Network;
-using Stein.Stein.Utility.Notify;
 using DG.Tweening;
 
 /// <summary>

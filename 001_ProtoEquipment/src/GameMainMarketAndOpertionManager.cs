@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Stein.Network.Notify;
 using Albenor.Commons.Network;
 using ProtoCommon;
 using ProtoMarket;

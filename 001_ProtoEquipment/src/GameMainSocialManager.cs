@@ -3,7 +3,6 @@ using Albenor;
 using ProtoChat;
 using ProtoFriend;
 using ProtoMail;
-using Stein.UI;
 using DataContracts;
 using ProtoRank;
 using Systematic;

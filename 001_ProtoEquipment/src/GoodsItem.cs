@@ -1,5 +1,4 @@
 using StaticWordDefine;
-using Stein.Widgets;
 using UnityEngine;
 using ProtoShop;
 

@@ -5,7 +5,6 @@ using Albenor;
 using ProtoLottery;
 using ProtoBase;
 
-using Stein.Data;
 
 /// <summary>
 /// One item cell in a goods container. It shows icon, quality frame, count, level, effect and chip

@@ -2,7 +2,6 @@ using UnityEngine;
 using Albenor;
 using ProtoHelp;
 using ProtoBase;
-using Stein.Data;
 
 
 

@@ -3,7 +3,6 @@ using Albenor;
 using ProtoHelp;
 
 
-using Stein.Data;
  
 
 using Albenor.Commons.Network;

@@ -5,7 +5,6 @@ using System;
 using Albenor.Commons.Network;
 using ProtoBase;
 using Joint;
-using Stein.Data;
 using ProtoListDisplay;
 using ProtoPublicUI;
 using ProtoLottery;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Stein.Friend;
 using ProtoGuild;
 using ProtoPush;
 

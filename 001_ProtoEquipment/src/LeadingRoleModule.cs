@@ -1,6 +1,5 @@
 using VelneviaGameLogic.Role;
 using Albenor.Commons.Network;
-using Stein.Server.Kingdom;
 using UnityEngine;
 using ProtoTitle;
 

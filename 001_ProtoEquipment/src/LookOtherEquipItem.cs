@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Stein.Network;
 using ProtoGoodsCommon;
 using Reflection.TypeComponent;
 using ProtoEquipment;

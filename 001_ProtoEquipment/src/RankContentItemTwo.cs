@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Stein.Server.Kingdom;
 using Albenor.Commons.Network;
 using VelneviaGameLogic.LeaderBoard;
 using UnityEngine;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using ClientPromotion;
 using Albenor.Commons.Bundles;
 using Albenor.Commons.Execution;
-using Stein.Toolkits;
 using UnityEngine;
 using System.IO;
 using Albenor.Commons;

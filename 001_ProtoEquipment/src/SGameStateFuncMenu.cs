@@ -1,8 +1,5 @@
-using Stein.AoneGUI;
-using Stein.AoneGUI.Extended;
 using Albenor.Commons;
 using UnityEngine;
-using Stein.SceneCompent;
 using ClientDataEventArgs;
 using ProtoTable;
 using ProtoMap;

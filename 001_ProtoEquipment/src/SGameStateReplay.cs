@@ -1,5 +1,3 @@
-using Stein.AoneGUI;
-using Stein.AoneGUI.Extended;
 using Albenor.Commons;
 using StoryScene;
 using UnityEngine;

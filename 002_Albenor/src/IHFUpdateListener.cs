@@ -1,0 +1,6 @@
+/// <summary>
+/// High-frequency listener: SDevidedUpdater updates it every frame, before the other listeners.
+/// </summary>
+public interface IHFUpdateListener : IUpdateListener
+{
+}
