@@ -2,16 +2,16 @@
 /// Countdown or endless interval timer, run by SDevidedUpdater on the game's frame update while it
 /// counts. StartTimer(time, interval) reports Start, then Tick every interval seconds (every frame
 /// for 0) with the time left, and for a countdown End once the time is used up. An endless timer
-/// ignores time and ticks until StopTimer. Handlers may stop or restart the timer.
+/// ignores time and ticks until StopTimer. A countdown's time is kept by an ITimerTimeupHandler
+/// (NormalTimeup, real time). Handlers may stop or restart the timer.
 /// </summary>
 public class SteinTimer : IHFUpdateListener
 {
     public event TimerEvent OnSteinTimerEvent;
 
     private readonly bool mInfinite;
-    private float mTime;
+    private readonly ITimerTimeupHandler mTimeup = new NormalTimeup();
     private float mInterval;
-    private float mElapsed;
     private float mSinceTick;
     private bool mCounting;
 
@@ -33,7 +33,7 @@ public class SteinTimer : IHFUpdateListener
     /// <summary>Seconds left of the countdown; 0 once ended or for an endless timer.</summary>
     public float LeftTime
     {
-        get { return mInfinite || mTime <= mElapsed ? 0f : mTime - mElapsed; }
+        get { return mInfinite || mTimeup.LeftTime <= 0f ? 0f : mTimeup.LeftTime; }
     }
 
     public bool IsCounting
@@ -44,9 +44,11 @@ public class SteinTimer : IHFUpdateListener
     /// <summary>Starts over, dropping what was left of an earlier start.</summary>
     public void StartTimer(float time, float interval = 0f)
     {
-        mTime = time;
+        if (!mInfinite)
+        {
+            mTimeup.Setup(time);
+        }
         mInterval = interval;
-        mElapsed = 0f;
         mSinceTick = 0f;
         mCounting = true;
         SDevidedUpdater.AddUpdateListener(this);
@@ -60,7 +62,7 @@ public class SteinTimer : IHFUpdateListener
         SDevidedUpdater.RemoveUpdateListener(this);
     }
 
-    /// <summary>Holds the count where it is; StartTimer starts a new one.</summary>
+    /// <summary>Stops reporting; StartTimer starts a new count.</summary>
     public void Pause()
     {
         StopTimer();
@@ -72,9 +74,8 @@ public class SteinTimer : IHFUpdateListener
         {
             return;
         }
-        mElapsed += deltaTime;
         mSinceTick += deltaTime;
-        if (!mInfinite && mElapsed >= mTime)
+        if (!mInfinite && mTimeup.IsTimeup(deltaTime))
         {
             StopTimer();
             Fire(SteinTimerEvent.End, 0f);
