@@ -1,0 +1,6 @@
+/// <summary>
+/// Kind of creature a SteinCreatureData describes (set in the data).
+/// </summary>
+public enum CreatureType
+{
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Kind of effect view object.
+/// </summary>
+public enum FXViewType
+{
+    Common,
+    Simple,
+    Sustain,
+    NoTargetBullet,
+}

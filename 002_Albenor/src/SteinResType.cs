@@ -1,0 +1,48 @@
+/// <summary>
+/// Kind of resource; its name is the resource's folder in the bundles ("UI/" + name, ...), so each
+/// spelling the callers use is its own member and names its own folder. SteinGeneralUtils maps a
+/// path back to its kind; None when it names none.
+/// </summary>
+public enum SteinResType
+{
+    None,
+    ANIMATOR_CONTROLLER,
+    Cinema,
+    ClientData,
+    Doodad,
+    EFFECT,
+    Effect,
+    Effects,
+    Image,
+    Mesh,
+    Mixeds,
+    Music,
+    PARTICLE,
+    PREFAB_FX,
+    Prefab,
+    Prefabs,
+    ResourceSceneMap,
+    SPRITE,
+    SceneEffect,
+    Scenes,
+    ScreenShareCapture,
+    Shaders,
+    Sounds,
+    Sprite,
+    Stein_Bip,
+    TEX,
+    TEXTURE,
+    Tex,
+    Texture,
+    Textures,
+    UI,
+    UIPrefab,
+    UIRes,
+    UITEXTURE,
+    UITexture,
+    Ui,
+    Video,
+    ViewFX,
+    stuff,
+    textures,
+}
