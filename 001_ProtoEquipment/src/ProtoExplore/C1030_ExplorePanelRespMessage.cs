@@ -14,9 +14,9 @@ namespace ProtoExplore
         /// Decoded entries are appended to this get-only list. It stays empty, never null, when the
         /// reply has none. groupId follows at tag 2 and is omitted when it is 0.
         /// </summary>
-        private readonly List<ProtoExplore.ExploreDetailItem> _list = new List<ProtoExplore.ExploreDetailItem>();
+        private readonly List<global::ProtoExplore.ExploreDetailItem> _list = new List<global::ProtoExplore.ExploreDetailItem>();
         [global::ProtoBuf.ProtoMember(1, Name=@"list", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public List<ProtoExplore.ExploreDetailItem> list
+        public List<global::ProtoExplore.ExploreDetailItem> list
         {
             get { return _list; }
         }

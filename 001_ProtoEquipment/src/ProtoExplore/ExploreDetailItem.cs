@@ -73,9 +73,9 @@ namespace ProtoExplore
         /// Get-only list filled by appending during decode. An entry that has no options yields an
         /// empty list.
         /// </summary>
-        private readonly List<ProtoExplore.ExploreOptionItem> _optionList = new List<ProtoExplore.ExploreOptionItem>();
+        private readonly List<global::ProtoExplore.ExploreOptionItem> _optionList = new List<global::ProtoExplore.ExploreOptionItem>();
         [global::ProtoBuf.ProtoMember(7, Name=@"optionList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public List<ProtoExplore.ExploreOptionItem> optionList
+        public List<global::ProtoExplore.ExploreOptionItem> optionList
         {
             get { return _optionList; }
         }

@@ -84,9 +84,9 @@ namespace ProtoLucky
 		/// Getter-only list. protobuf-net fills it by adding to this instance while reading, so it
 		/// is never null. An empty list writes nothing and reads back empty.
 		/// </summary>
-		private readonly global::System.Collections.Generic.List<ProtoLucky.DivineOptionItem> _optionList = new global::System.Collections.Generic.List<ProtoLucky.DivineOptionItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoLucky.DivineOptionItem> _optionList = new global::System.Collections.Generic.List<global::ProtoLucky.DivineOptionItem>();
 		[ProtoMember(1, Name=@"optionList", DataFormat = DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoLucky.DivineOptionItem> optionList
+		public global::System.Collections.Generic.List<global::ProtoLucky.DivineOptionItem> optionList
 		{
 			get { return _optionList; }
 		}

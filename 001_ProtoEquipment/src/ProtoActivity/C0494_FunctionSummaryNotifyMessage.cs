@@ -1,0 +1,29 @@
+namespace ProtoActivity
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0494_FunctionSummaryNotifyMessage")]
+	public class C0494_FunctionSummaryNotifyMessage : global::ProtoBuf.IExtensible
+	{
+		public C0494_FunctionSummaryNotifyMessage() {}
+
+		private int _showTime;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"showTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int showTime
+		{
+			get { return _showTime; }
+			set { _showTime = value; }
+		}
+
+		private global::ProtoChild.ChildTravelRewardItem _text = default(global::ProtoChild.ChildTravelRewardItem);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"text", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoChild.ChildTravelRewardItem text
+		{
+			get { return _text; }
+			set { _text = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,28 @@
+namespace ProtoActivity
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0550_ActivityInvadeRespMessage")]
+	public class C0550_ActivityInvadeRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C0550_ActivityInvadeRespMessage() {}
+
+		private int _detail;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int detail
+		{
+			get { return _detail; }
+			set { _detail = value; }
+		}
+
+		private readonly global::System.Collections.Generic.List<global::ProtoActivity.ZssxRewardItem> _invadeItem = new global::System.Collections.Generic.List<global::ProtoActivity.ZssxRewardItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"invadeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoActivity.ZssxRewardItem> invadeItem
+		{
+			get { return _invadeItem; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

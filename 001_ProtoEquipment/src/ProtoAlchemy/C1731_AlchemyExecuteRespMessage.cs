@@ -1,0 +1,30 @@
+namespace ProtoAlchemy
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1731_AlchemyExecuteRespMessage")]
+	public class C1731_AlchemyExecuteRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1731_AlchemyExecuteRespMessage() {}
+
+		private string _info = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string info
+		{
+			get { return _info; }
+			set { _info = value; }
+		}
+
+		private int _status;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int status
+		{
+			get { return _status; }
+			set { _status = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

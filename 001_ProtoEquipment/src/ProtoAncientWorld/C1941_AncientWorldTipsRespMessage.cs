@@ -1,0 +1,21 @@
+namespace ProtoAncientWorld
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1941_AncientWorldTipsRespMessage")]
+	public class C1941_AncientWorldTipsRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1941_AncientWorldTipsRespMessage() {}
+
+		private string _desc = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"desc", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string desc
+		{
+			get { return _desc; }
+			set { _desc = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,19 @@
+namespace ProtoAnqi
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0836_AnqiSkillListUpdNotifyMessage")]
+	public class C0836_AnqiSkillListUpdNotifyMessage : global::ProtoBuf.IExtensible
+	{
+		public C0836_AnqiSkillListUpdNotifyMessage() {}
+
+		private readonly global::System.Collections.Generic.List<global::ProtoSkill.RoleSkillItem> _roleSkillItem = new global::System.Collections.Generic.List<global::ProtoSkill.RoleSkillItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"roleSkillItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoSkill.RoleSkillItem> roleSkillItem
+		{
+			get { return _roleSkillItem; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

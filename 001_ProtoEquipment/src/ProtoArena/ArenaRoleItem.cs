@@ -1,0 +1,74 @@
+namespace ProtoArena
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ArenaRoleItem")]
+	public class ArenaRoleItem : global::ProtoBuf.IExtensible
+	{
+		public ArenaRoleItem() {}
+
+		private int _battleScore;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"battleScore", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int battleScore
+		{
+			get { return _battleScore; }
+			set { _battleScore = value; }
+		}
+
+		private int _career;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"career", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int career
+		{
+			get { return _career; }
+			set { _career = value; }
+		}
+
+		private int _headIcon;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"headIcon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int headIcon
+		{
+			get { return _headIcon; }
+			set { _headIcon = value; }
+		}
+
+		private int _roleId;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"roleId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int roleId
+		{
+			get { return _roleId; }
+			set { _roleId = value; }
+		}
+
+		private int _roleLevel;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"roleLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int roleLevel
+		{
+			get { return _roleLevel; }
+			set { _roleLevel = value; }
+		}
+
+		private string _roleName = string.Empty;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"roleName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string roleName
+		{
+			get { return _roleName; }
+			set { _roleName = value; }
+		}
+
+		private global::ProtoAsyncArena.SpriteOutwardItem _spriteOutward = default(global::ProtoAsyncArena.SpriteOutwardItem);
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"spriteOutward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoAsyncArena.SpriteOutwardItem spriteOutward
+		{
+			get { return _spriteOutward; }
+			set { _spriteOutward = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

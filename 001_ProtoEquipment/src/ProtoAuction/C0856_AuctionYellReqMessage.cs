@@ -1,0 +1,21 @@
+namespace ProtoAuction
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0856_AuctionYellReqMessage")]
+	public class C0856_AuctionYellReqMessage : global::ProtoBuf.IExtensible
+	{
+		public C0856_AuctionYellReqMessage() {}
+
+		private string _id = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string id
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,30 @@
+namespace ProtoBase
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"UnexpectedSelectItem")]
+	public class UnexpectedSelectItem : global::ProtoBuf.IExtensible
+	{
+		public UnexpectedSelectItem() {}
+
+		private int _id;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int id
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+
+		private string _name = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string name
+		{
+			get { return _name; }
+			set { _name = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,30 @@
+namespace ProtoBattlefield
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0799_BattlefieldApplyCancelRespMessage")]
+	public class C0799_BattlefieldApplyCancelRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C0799_BattlefieldApplyCancelRespMessage() {}
+
+		private int _flag;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"flag", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int flag
+		{
+			get { return _flag; }
+			set { _flag = value; }
+		}
+
+		private string _info = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string info
+		{
+			get { return _info; }
+			set { _info = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,30 @@
+namespace ProtoCharge
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ChargeRequestCodeItem")]
+	public class ChargeRequestCodeItem : global::ProtoBuf.IExtensible
+	{
+		public ChargeRequestCodeItem() {}
+
+		private int _productType;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"productType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int productType
+		{
+			get { return _productType; }
+			set { _productType = value; }
+		}
+
+		private string _requestCode = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"requestCode", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string requestCode
+		{
+			get { return _requestCode; }
+			set { _requestCode = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

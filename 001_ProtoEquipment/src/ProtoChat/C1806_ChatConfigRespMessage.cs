@@ -1,0 +1,27 @@
+namespace ProtoChat
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1806_ChatConfigRespMessage")]
+	public class C1806_ChatConfigRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1806_ChatConfigRespMessage() {}
+
+		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _goods = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"goods", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> goods
+		{
+			get { return _goods; }
+		}
+
+		private global::ProtoCommon.TokenTypeValueItem _token = default(global::ProtoCommon.TokenTypeValueItem);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"token", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoCommon.TokenTypeValueItem token
+		{
+			get { return _token; }
+			set { _token = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,21 @@
+namespace ProtoChat
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1815_ChatClearNotifyMessage")]
+	public class C1815_ChatClearNotifyMessage : global::ProtoBuf.IExtensible
+	{
+		public C1815_ChatClearNotifyMessage() {}
+
+		private int _speakerId;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"speakerId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int speakerId
+		{
+			get { return _speakerId; }
+			set { _speakerId = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

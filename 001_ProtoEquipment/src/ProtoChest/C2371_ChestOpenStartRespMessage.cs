@@ -1,0 +1,48 @@
+namespace ProtoChest
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C2371_ChestOpenStartRespMessage")]
+	public class C2371_ChestOpenStartRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C2371_ChestOpenStartRespMessage() {}
+
+		private int _chestInstanceId;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"chestInstanceId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int chestInstanceId
+		{
+			get { return _chestInstanceId; }
+			set { _chestInstanceId = value; }
+		}
+
+		private string _failureinfo = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"failureinfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string failureinfo
+		{
+			get { return _failureinfo; }
+			set { _failureinfo = value; }
+		}
+
+		private bool _start;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"start", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool start
+		{
+			get { return _start; }
+			set { _start = value; }
+		}
+
+		private bool _success;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"success", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool success
+		{
+			get { return _success; }
+			set { _success = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

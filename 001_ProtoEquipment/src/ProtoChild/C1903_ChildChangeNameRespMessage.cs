@@ -1,0 +1,48 @@
+namespace ProtoChild
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1903_ChildChangeNameRespMessage")]
+	public class C1903_ChildChangeNameRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1903_ChildChangeNameRespMessage() {}
+
+		private string _failInfo = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"failInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string failInfo
+		{
+			get { return _failInfo; }
+			set { _failInfo = value; }
+		}
+
+		private string _id = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string id
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+
+		private string _newName = string.Empty;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string newName
+		{
+			get { return _newName; }
+			set { _newName = value; }
+		}
+
+		private bool _success;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"success", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool success
+		{
+			get { return _success; }
+			set { _success = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,82 @@
+namespace ProtoChild
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1914_ChildLevelUpRespMessage")]
+	public class C1914_ChildLevelUpRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1914_ChildLevelUpRespMessage() {}
+
+		private string _failInfo = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"failInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string failInfo
+		{
+			get { return _failInfo; }
+			set { _failInfo = value; }
+		}
+
+		private string _id = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string id
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+
+		private int _newAddExpGoodsItem;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newAddExpGoodsItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int newAddExpGoodsItem
+		{
+			get { return _newAddExpGoodsItem; }
+			set { _newAddExpGoodsItem = value; }
+		}
+
+		private int _newAttribute;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"newAttribute", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int newAttribute
+		{
+			get { return _newAttribute; }
+			set { _newAttribute = value; }
+		}
+
+		private int _newExp;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"newExp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int newExp
+		{
+			get { return _newExp; }
+			set { _newExp = value; }
+		}
+
+		private readonly global::System.Collections.Generic.List<int> _newInactiveSkillItems = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"newInactiveSkillItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> newInactiveSkillItems
+		{
+			get { return _newInactiveSkillItems; }
+		}
+
+		private int _newLevel;
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"newLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int newLevel
+		{
+			get { return _newLevel; }
+			set { _newLevel = value; }
+		}
+
+		private bool _success;
+		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"success", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool success
+		{
+			get { return _success; }
+			set { _success = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

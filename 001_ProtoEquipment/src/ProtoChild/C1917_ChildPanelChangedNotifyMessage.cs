@@ -1,0 +1,21 @@
+namespace ProtoChild
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1917_ChildPanelChangedNotifyMessage")]
+	public class C1917_ChildPanelChangedNotifyMessage : global::ProtoBuf.IExtensible
+	{
+		public C1917_ChildPanelChangedNotifyMessage() {}
+
+		private string _id = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string id
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

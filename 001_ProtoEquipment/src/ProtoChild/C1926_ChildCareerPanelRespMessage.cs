@@ -1,0 +1,30 @@
+namespace ProtoChild
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1926_ChildCareerPanelRespMessage")]
+	public class C1926_ChildCareerPanelRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1926_ChildCareerPanelRespMessage() {}
+
+		private int _careerItem;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"careerItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int careerItem
+		{
+			get { return _careerItem; }
+			set { _careerItem = value; }
+		}
+
+		private int _id;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int id
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,38 @@
+namespace ProtoChild
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ChildShapeItem")]
+	public class ChildShapeItem : global::ProtoBuf.IExtensible
+	{
+		public ChildShapeItem() {}
+
+		private int _level;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int level
+		{
+			get { return _level; }
+			set { _level = value; }
+		}
+
+		private string _name = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string name
+		{
+			get { return _name; }
+			set { _name = value; }
+		}
+
+		private global::ProtoCommon.ShapeItem _shapeItem = default(global::ProtoCommon.ShapeItem);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"shapeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoCommon.ShapeItem shapeItem
+		{
+			get { return _shapeItem; }
+			set { _shapeItem = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,36 @@
+namespace ProtoEquipmentMake
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MakeUpgradeItem")]
+	public class MakeUpgradeItem : global::ProtoBuf.IExtensible
+	{
+		public MakeUpgradeItem() {}
+
+		private int _goodsId;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"goodsId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int goodsId
+		{
+			get { return _goodsId; }
+			set { _goodsId = value; }
+		}
+
+		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _materialItem = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"materialItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> materialItem
+		{
+			get { return _materialItem; }
+		}
+
+		private global::ProtoCommon.ShapeItem _upgradeGoodsItem = default(global::ProtoCommon.ShapeItem);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"upgradeGoodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoCommon.ShapeItem upgradeGoodsItem
+		{
+			get { return _upgradeGoodsItem; }
+			set { _upgradeGoodsItem = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,30 @@
+namespace ProtoExpedition
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1871_ExpeditionFightRespMessage")]
+	public class C1871_ExpeditionFightRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1871_ExpeditionFightRespMessage() {}
+
+		private string _info = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string info
+		{
+			get { return _info; }
+			set { _info = value; }
+		}
+
+		private bool _success;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"success", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool success
+		{
+			get { return _success; }
+			set { _success = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,21 @@
+namespace ProtoExplore
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1032_ExploreDetailRespMessage")]
+	public class C1032_ExploreDetailRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1032_ExploreDetailRespMessage() {}
+
+		private string _detail = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string detail
+		{
+			get { return _detail; }
+			set { _detail = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

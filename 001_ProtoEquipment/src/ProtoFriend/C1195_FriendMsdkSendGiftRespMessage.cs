@@ -1,0 +1,48 @@
+namespace ProtoFriend
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1195_FriendMsdkSendGiftRespMessage")]
+	public class C1195_FriendMsdkSendGiftRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1195_FriendMsdkSendGiftRespMessage() {}
+
+		private string _friendOpenId = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"friendOpenId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string friendOpenId
+		{
+			get { return _friendOpenId; }
+			set { _friendOpenId = value; }
+		}
+
+		private string _friendRoleId = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"friendRoleId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string friendRoleId
+		{
+			get { return _friendRoleId; }
+			set { _friendRoleId = value; }
+		}
+
+		private string _info = string.Empty;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string info
+		{
+			get { return _info; }
+			set { _info = value; }
+		}
+
+		private int _result;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int result
+		{
+			get { return _result; }
+			set { _result = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,39 @@
+namespace ProtoGameNotice
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1762_GameNoticeReceiveRespMessage")]
+	public class C1762_GameNoticeReceiveRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1762_GameNoticeReceiveRespMessage() {}
+
+		private string _failureInfo = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"failureInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string failureInfo
+		{
+			get { return _failureInfo; }
+			set { _failureInfo = value; }
+		}
+
+		private int _id;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int id
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+
+		private bool _success;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"success", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool success
+		{
+			get { return _success; }
+			set { _success = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,21 @@
+namespace ProtoGuild
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1706_GuildJoinReqMessage")]
+	public class C1706_GuildJoinReqMessage : global::ProtoBuf.IExtensible
+	{
+		public C1706_GuildJoinReqMessage() {}
+
+		private int _guildId;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"guildId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int guildId
+		{
+			get { return _guildId; }
+			set { _guildId = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,30 @@
+namespace ProtoGuild
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1707_GuildLeaveRespMessage")]
+	public class C1707_GuildLeaveRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1707_GuildLeaveRespMessage() {}
+
+		private string _failureInfo = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"failureInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string failureInfo
+		{
+			get { return _failureInfo; }
+			set { _failureInfo = value; }
+		}
+
+		private bool _success;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"success", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool success
+		{
+			get { return _success; }
+			set { _success = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

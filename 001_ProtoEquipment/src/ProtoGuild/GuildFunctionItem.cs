@@ -1,0 +1,39 @@
+namespace ProtoGuild
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"GuildFunctionItem")]
+	public class GuildFunctionItem : global::ProtoBuf.IExtensible
+	{
+		public GuildFunctionItem() {}
+
+		private string _confirm = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"confirm", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string confirm
+		{
+			get { return _confirm; }
+			set { _confirm = value; }
+		}
+
+		private int _id;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int id
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+
+		private int _pitId;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"pitId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int pitId
+		{
+			get { return _pitId; }
+			set { _pitId = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

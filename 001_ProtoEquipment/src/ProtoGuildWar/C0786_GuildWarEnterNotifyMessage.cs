@@ -1,0 +1,21 @@
+namespace ProtoGuildWar
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0786_GuildWarEnterNotifyMessage")]
+	public class C0786_GuildWarEnterNotifyMessage : global::ProtoBuf.IExtensible
+	{
+		public C0786_GuildWarEnterNotifyMessage() {}
+
+		private string _desc = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"desc", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string desc
+		{
+			get { return _desc; }
+			set { _desc = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,30 @@
+namespace ProtoGuildWar
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0790_GuildWarDescRespMessage")]
+	public class C0790_GuildWarDescRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C0790_GuildWarDescRespMessage() {}
+
+		private string _desc = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"desc", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string desc
+		{
+			get { return _desc; }
+			set { _desc = value; }
+		}
+
+		private int _type;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int type
+		{
+			get { return _type; }
+			set { _type = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

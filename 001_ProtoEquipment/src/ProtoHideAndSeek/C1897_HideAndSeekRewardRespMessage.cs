@@ -1,0 +1,53 @@
+namespace ProtoHideAndSeek
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1897_HideAndSeekRewardRespMessage")]
+	public class C1897_HideAndSeekRewardRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1897_HideAndSeekRewardRespMessage() {}
+
+		private global::ProtoLottery.LotteryRewardItem _activityReward = default(global::ProtoLottery.LotteryRewardItem);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"activityReward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoLottery.LotteryRewardItem activityReward
+		{
+			get { return _activityReward; }
+			set { _activityReward = value; }
+		}
+
+		private int _allSeekNum;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"allSeekNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int allSeekNum
+		{
+			get { return _allSeekNum; }
+			set { _allSeekNum = value; }
+		}
+
+		private global::ProtoLottery.LotteryRewardItem _coupleReward = default(global::ProtoLottery.LotteryRewardItem);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"coupleReward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoLottery.LotteryRewardItem coupleReward
+		{
+			get { return _coupleReward; }
+			set { _coupleReward = value; }
+		}
+
+		private int _leaveSeconds;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"leaveSeconds", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int leaveSeconds
+		{
+			get { return _leaveSeconds; }
+			set { _leaveSeconds = value; }
+		}
+
+		private readonly global::System.Collections.Generic.List<global::ProtoPlayNotice.PlayItem> _play = new global::System.Collections.Generic.List<global::ProtoPlayNotice.PlayItem>();
+		[global::ProtoBuf.ProtoMember(5, Name=@"play", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoPlayNotice.PlayItem> play
+		{
+			get { return _play; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

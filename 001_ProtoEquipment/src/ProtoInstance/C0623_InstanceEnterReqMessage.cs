@@ -1,0 +1,21 @@
+namespace ProtoInstance
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0623_InstanceEnterReqMessage")]
+	public class C0623_InstanceEnterReqMessage : global::ProtoBuf.IExtensible
+	{
+		public C0623_InstanceEnterReqMessage() {}
+
+		private int _instanceId;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"instanceId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int instanceId
+		{
+			get { return _instanceId; }
+			set { _instanceId = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,21 @@
+namespace ProtoLogin
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0108_ForcedExitMessage")]
+	public class C0108_ForcedExitMessage : global::ProtoBuf.IExtensible
+	{
+		public C0108_ForcedExitMessage() {}
+
+		private string _info = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string info
+		{
+			get { return _info; }
+			set { _info = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

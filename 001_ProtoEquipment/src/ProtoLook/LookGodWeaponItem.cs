@@ -1,0 +1,75 @@
+namespace ProtoLook
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"LookGodWeaponItem")]
+	public class LookGodWeaponItem : global::ProtoBuf.IExtensible
+	{
+		public LookGodWeaponItem() {}
+
+		private int _attrItems;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attrItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int attrItems
+		{
+			get { return _attrItems; }
+			set { _attrItems = value; }
+		}
+
+		private int _equipmentItem;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"equipmentItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int equipmentItem
+		{
+			get { return _equipmentItem; }
+			set { _equipmentItem = value; }
+		}
+
+		private int _godWeaponId;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"godWeaponId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int godWeaponId
+		{
+			get { return _godWeaponId; }
+			set { _godWeaponId = value; }
+		}
+
+		private int _iconId;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"iconId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int iconId
+		{
+			get { return _iconId; }
+			set { _iconId = value; }
+		}
+
+		private string _name = string.Empty;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string name
+		{
+			get { return _name; }
+			set { _name = value; }
+		}
+
+		private int _quality;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"quality", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int quality
+		{
+			get { return _quality; }
+			set { _quality = value; }
+		}
+
+		private int _skillItem;
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"skillItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int skillItem
+		{
+			get { return _skillItem; }
+			set { _skillItem = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

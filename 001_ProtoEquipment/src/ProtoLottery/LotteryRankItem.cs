@@ -1,0 +1,39 @@
+namespace ProtoLottery
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"LotteryRankItem")]
+	public class LotteryRankItem : global::ProtoBuf.IExtensible
+	{
+		public LotteryRankItem() {}
+
+		private int _rank;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"rank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int rank
+		{
+			get { return _rank; }
+			set { _rank = value; }
+		}
+
+		private string _roleName = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"roleName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string roleName
+		{
+			get { return _roleName; }
+			set { _roleName = value; }
+		}
+
+		private int _score;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int score
+		{
+			get { return _score; }
+			set { _score = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}
