@@ -221,7 +221,7 @@ public class AnswerMainUI : ASteinUIBase
         // The panel closes before the map-exit request is sent.
         SelfClose();
         ProtoMap.C0212_MapExitReqMessage message = new ProtoMap.C0212_MapExitReqMessage();
-        Albenor.Commons.Network.Notification notice = GameServerHelper.GetInstance().GetMessage(ProtoMap.C0212_MapExitReqMessage.MSGID);
+        Albenor.Commons.Network.Notification notice = GameServerHelper.GetInstance().GetMessage(212);
         notice.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notice);
     }

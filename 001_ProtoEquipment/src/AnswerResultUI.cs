@@ -107,7 +107,7 @@ public class AnswerResultUI : ASteinUIBase
         // Same exit path as the live panel: close first, then ask the server to leave the map.
         SelfClose();
         ProtoMap.C0212_MapExitReqMessage message = new ProtoMap.C0212_MapExitReqMessage();
-        Albenor.Commons.Network.Notification notice = GameServerHelper.GetInstance().GetMessage(ProtoMap.C0212_MapExitReqMessage.MSGID);
+        Albenor.Commons.Network.Notification notice = GameServerHelper.GetInstance().GetMessage(212);
         notice.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notice);
     }

@@ -111,7 +111,7 @@ public class CarnivalRewardArmyRankItem : ASUIItemBase
             if (ui != null && ui.m2869Msg != null)
             {
                 ProtoMarket.C2853_ReachDetailReqMessage protoMsg = new ProtoMarket.C2853_ReachDetailReqMessage();
-                Notification req = GameServerHelper.GetInstance().GetMessage((int)ProtoMarket.MsgID.C2853_ReachDetailReqMessage);
+                Notification req = GameServerHelper.GetInstance().GetMessage((int)2853);
                 protoMsg.marketId = ui.m2869Msg.baseItem.marketId;
                 protoMsg.id = mTitleItem.id;
                 req.SetData(protoMsg);
@@ -204,7 +204,7 @@ public class CarnivalRewardArmyRankPathItem : ASUIItemBase
         if (ui != null && ui.m2869Msg != null && ui.m2870Msg!=null)
         {
             ProtoMarket.C2854_ReachRewardReqMessage protoMsg = new ProtoMarket.C2854_ReachRewardReqMessage();
-            Notification req = GameServerHelper.GetInstance().GetMessage((int)(ProtoMarket.MsgID.C2854_ReachRewardReqMessage));
+            Notification req = GameServerHelper.GetInstance().GetMessage((int)(2854));
             protoMsg.marketId = ui.m2869Msg.baseItem.marketId;
             protoMsg.id = ui.m2870Msg.id;
             protoMsg.condId = mItem.condId;
@@ -220,7 +220,7 @@ public class CarnivalRewardArmyRankPathItem : ASUIItemBase
             return;
         }
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Notification req = GameServerHelper.GetInstance().GetMessage((int)ProtoProceed.MsgID.C1021_ProceedGoReqMessage);
+        Notification req = GameServerHelper.GetInstance().GetMessage((int)1021);
         msg.goId = mItem.forwardId;
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);
@@ -317,7 +317,7 @@ public class CarnivalRewardDayDetailItem : ASUIItemBase
     public void OnClickGet()
     {
         ProtoMarket.C2854_ReachRewardReqMessage protoMsg = new ProtoMarket.C2854_ReachRewardReqMessage();
-        Notification req = GameServerHelper.GetInstance().GetMessage((int)(ProtoMarket.MsgID.C2854_ReachRewardReqMessage));
+        Notification req = GameServerHelper.GetInstance().GetMessage((int)(2854));
         protoMsg.marketId = marketId;//活动ID
         protoMsg.id = id;
         protoMsg.condId = mReach.condId;
@@ -332,7 +332,7 @@ public class CarnivalRewardDayDetailItem : ASUIItemBase
             return;
         }
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Notification req = GameServerHelper.GetInstance().GetMessage((int)ProtoProceed.MsgID.C1021_ProceedGoReqMessage);
+        Notification req = GameServerHelper.GetInstance().GetMessage((int)1021);
         msg.goId = mReach.forwardId;
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);
@@ -422,7 +422,7 @@ public class CarnivalRewardPracticeDetailItem : ASUIItemBase
     public void OnClickGet()
     {
         ProtoMarket.C2859_PracticeRewardReqMessage protoMsg = new ProtoMarket.C2859_PracticeRewardReqMessage();
-        Notification req = GameServerHelper.GetInstance().GetMessage((int)(ProtoMarket.MsgID.C2859_PracticeRewardReqMessage));
+        Notification req = GameServerHelper.GetInstance().GetMessage((int)(2859));
         protoMsg.marketId = marketId;//活动ID
         protoMsg.itemId = itemId;
         protoMsg.condId = mReach.condId;
@@ -437,7 +437,7 @@ public class CarnivalRewardPracticeDetailItem : ASUIItemBase
             return;
         }
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Notification req = GameServerHelper.GetInstance().GetMessage((int)ProtoProceed.MsgID.C1021_ProceedGoReqMessage);
+        Notification req = GameServerHelper.GetInstance().GetMessage((int)1021);
         msg.goId = mReach.forwardId;
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);

@@ -98,7 +98,7 @@ public class CarnivalReachItem : ASUIItemBase
     public void OnClickGo()
     {
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)ProtoProceed.MsgID.C1021_ProceedGoReqMessage);
+        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)1021);
         msg.goId = mReach.goId;
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);

@@ -955,7 +955,7 @@ public class FellowMainUI : ASteinUIBase
     private void SendTravelMessage()
     {
         C1851_PartnershipIntoReqMessage msg = new C1851_PartnershipIntoReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1851_PartnershipIntoReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1851);
         requestMsg.SetData<C1851_PartnershipIntoReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -990,7 +990,7 @@ public class FellowMainUI : ASteinUIBase
 
         C1778_RelationshipRankReqMessage msg = new C1778_RelationshipRankReqMessage();
         msg.id = fellow.relationshipItem.id;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoRelationship.MessageTypeEx.C1778_RelationshipRankReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1778);
         requestMsg.SetData<C1778_RelationshipRankReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -998,7 +998,7 @@ public class FellowMainUI : ASteinUIBase
     public void OnClickTribe()
     {
         C1860_PartnerTribePanelReqMessage msg = new C1860_PartnerTribePanelReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1860_PartnerTribePanelReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1860);
         requestMsg.SetData<C1860_PartnerTribePanelReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -1536,7 +1536,7 @@ public class FellowMainUI : ASteinUIBase
         ProtoPartner.C0737_PartnerBattleReqMessage msg = new ProtoPartner.C0737_PartnerBattleReqMessage();
         msg.groupId = mBattleGroup.groupId;
         msg.battlePartnerIds = newString;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartner.MessageTypeEx.C0737_PartnerBattleReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)737);
         requestMsg.SetData<ProtoPartner.C0737_PartnerBattleReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
 
@@ -1582,7 +1582,7 @@ public class FellowMainUI : ASteinUIBase
         {
             C0731_PartnerActiveReqMessage msg = new C0731_PartnerActiveReqMessage();
             msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartner.MessageTypeEx.C0731_PartnerActiveReqMessage);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)731);
             requestMsg.SetData<C0731_PartnerActiveReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
         }
@@ -1591,7 +1591,7 @@ public class FellowMainUI : ASteinUIBase
             C1020_ProceedReqMessage msg = new C1020_ProceedReqMessage();
             msg.goodsId = FellowManager.GetInst().GetCurFellow().activeGoods.item.commonItem.goodsId;
             msg.forceOpenUI = true;
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoProceed.MessageTypeEx.C1020_ProceedReqMessage);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1020);
             requestMsg.SetData<C1020_ProceedReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
         }
@@ -1606,7 +1606,7 @@ public class FellowMainUI : ASteinUIBase
     {
         C0745_PartnerRebirthReqMessage msg = new C0745_PartnerRebirthReqMessage();
         msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartner.MessageTypeEx.C0745_PartnerRebirthReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)745);
         requestMsg.SetData<C0745_PartnerRebirthReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -1780,7 +1780,7 @@ public class FellowMainUI : ASteinUIBase
         C0732_PartnerUpgradeReqMessage msg = new C0732_PartnerUpgradeReqMessage();
         msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
         msg.type = 0;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartner.MessageTypeEx.C0732_PartnerUpgradeReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)732);
         requestMsg.SetData<C0732_PartnerUpgradeReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -1800,7 +1800,7 @@ public class FellowMainUI : ASteinUIBase
         C0732_PartnerUpgradeReqMessage msg = new C0732_PartnerUpgradeReqMessage();
         msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
         msg.type = 1;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartner.MessageTypeEx.C0732_PartnerUpgradeReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)732);
         requestMsg.SetData<C0732_PartnerUpgradeReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -1902,7 +1902,7 @@ public class FellowMainUI : ASteinUIBase
     {
         C0733_PartnerRisingStarReqMessage msg = new C0733_PartnerRisingStarReqMessage();
         msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartner.MessageTypeEx.C0733_PartnerRisingStarReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)733);
         requestMsg.SetData<C0733_PartnerRisingStarReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
         UIFuncAudioManager.GetInstance().Play (211);
@@ -2021,7 +2021,7 @@ public class FellowMainUI : ASteinUIBase
     {
 
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoProceed.MessageTypeEx.C1021_ProceedGoReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1021);
         msg.goId = (int)ProceedEnum.PartnerStudy;
         requestMsg.SetData<ProtoProceed.C1021_ProceedGoReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
@@ -2204,7 +2204,7 @@ public class FellowMainUI : ASteinUIBase
             // 整体更新
             C1851_PartnershipIntoReqMessage msg = new C1851_PartnershipIntoReqMessage();
             // On expiry all travel data is fetched again and the label is cleared.
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1851_PartnershipIntoReqMessage);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1851);
             requestMsg.SetData<C1851_PartnershipIntoReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
 
@@ -2744,7 +2744,7 @@ public class FellowMainUI : ASteinUIBase
             msg.slotId = mSlot.slotId;
             msg.type = 0; // 0 派遣 1取消 2领取
             msg.partnerIds = partnerIds;
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1852_PartnershipTaskReqMessage);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1852);
             requestMsg.SetData<ProtoPartnership.C1852_PartnershipTaskReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
         }
@@ -2753,7 +2753,7 @@ public class FellowMainUI : ASteinUIBase
             // 领取
             C1853_PartnershipRewardReqMessage msg = new C1853_PartnershipRewardReqMessage();
             msg.slotId = mSlot.slotId;
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1853_PartnershipRewardReqMessage);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1853);
             requestMsg.SetData<C1853_PartnershipRewardReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
         }
@@ -2771,7 +2771,7 @@ public class FellowMainUI : ASteinUIBase
         msg.slotId = mSlot.slotId;
         msg.type = 1; // 0 派遣 1取消 2领取
         msg.partnerIds = string.Empty;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1852_PartnershipTaskReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1852);
         requestMsg.SetData<ProtoPartnership.C1852_PartnershipTaskReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -2787,7 +2787,7 @@ public class FellowMainUI : ASteinUIBase
     public void TravelRefreshConfirm(object data)
     {
         C1850_PartnershipRefreshReqMessage msg = new C1850_PartnershipRefreshReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1850_PartnershipRefreshReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1850);
         requestMsg.SetData<C1850_PartnershipRefreshReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -2827,7 +2827,7 @@ public class FellowMainUI : ASteinUIBase
             }
         }
         C1851_PartnershipIntoReqMessage msg = new C1851_PartnershipIntoReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1851_PartnershipIntoReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1851);
         requestMsg.SetData<C1851_PartnershipIntoReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }

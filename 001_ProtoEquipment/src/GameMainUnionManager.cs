@@ -175,28 +175,28 @@ public sealed class GameMainUnionManager
                 case ProtoGuild.C1769_GuildRenameSucceedRespMessage.CMD:
                     ProcessGuildRenameSucceedRefreshMsg(notification.GetData<ProtoGuild.C1769_GuildRenameSucceedRespMessage>());
                     break;
-                case ProtoWorship.C1571_WorshipPanelRespMessage.CMD:
+                case 1571:
                     ProcessWorshipPanelInfo(notification.GetData<ProtoWorship.C1571_WorshipPanelRespMessage>());
                     break;
-                case ProtoWorship.C1572_WorshipDataNotifyMessage.CMD:
+                case 1572:
                     ProcessWorshipDatInfo(notification.GetData<ProtoWorship.C1572_WorshipDataNotifyMessage>());
                     break;
-                case ProtoWorship.C1590_GuildBossListNotifyMessage.CMD:
+                case 1590:
                     ProcessWorshipBOSSDatInfo(notification.GetData<ProtoWorship.C1590_GuildBossListNotifyMessage>());
                     break;
-                case ProtoWorship.C1575_WorshipPopupNotifyMessage.CMD:
+                case 1575:
                     ProcessWorshipPopupDatInfo(notification.GetData<ProtoWorship.C1575_WorshipPopupNotifyMessage>());
                     break;
-                case ProtoWorship.C1591_GuildBossChangeStateNotifyMessage.CMD:
+                case 1591:
                     ProcessWorshipBOSSUpDateDatInfo(notification.GetData<ProtoWorship.C1591_GuildBossChangeStateNotifyMessage>());
                     break;
-                case ProtoWorship.C1573_WorshipDataInfoNotifyMessage.CMD:
+                case 1573:
                     ProcessWorshipUpDatInfo(notification.GetData<ProtoWorship.C1573_WorshipDataInfoNotifyMessage>());
                     break;
                 case ProtoGuild.C1720_GuildEnterLandRespMessage.CMD:
                     ProcessInGuildLand(notification.GetData<ProtoGuild.C1720_GuildEnterLandRespMessage>());
                     break;
-                case ProtoWorship.C1570_WorshipRespMessage.CMD:
+                case 1570:
                     ProcessWorshipResult(notification.GetData<ProtoWorship.C1570_WorshipRespMessage>());
                     break;
                 case ProtoGuildRob.C1580_GuildRobPanelRespMessage.CMD:

@@ -258,7 +258,7 @@ public class InstanceMarryAnswerRewardUI : ASteinUIBase
         m.quitInstanceClearFlag = true;
 
         C0212_MapExitReqMessage send = new C0212_MapExitReqMessage();
-        Notification askForExit = GameServerHelper.GetInstance().GetMessage((int)C0212_MapExitReqMessage.MsgID);
+        Notification askForExit = GameServerHelper.GetInstance().GetMessage((int)212);
         askForExit.SetData<C0212_MapExitReqMessage>(send);
         GameServerHelper.GetInstance().SendMessage(askForExit);
 

@@ -24,7 +24,7 @@ public class OrganCinema :OrganBase
             ProtoOrgan.C1252_OrganReportServerReqMessage req = new ProtoOrgan.C1252_OrganReportServerReqMessage();
             req.chainId = mChainId;
             req.eventId = mOrganPhaseItem.movieItem.startEventId;
-            Albenor.Commons.Network.Notification reqMsg = GameServerHelper.GetInstance().GetMessage(ProtoOrgan.C1252_OrganReportServerReqMessage.MsgID);
+            Albenor.Commons.Network.Notification reqMsg = GameServerHelper.GetInstance().GetMessage(1252);
             reqMsg.SetData(req);
             GameServerHelper.GetInstance().SendMessage(reqMsg);
         }
@@ -70,7 +70,7 @@ public class OrganCinema :OrganBase
         ProtoOrgan.C1252_OrganReportServerReqMessage req = new ProtoOrgan.C1252_OrganReportServerReqMessage();
         req.chainId = mChainId;
         req.eventId = mOrganPhaseItem.movieItem.endEventId;
-        Albenor.Commons.Network.Notification reqMsg = GameServerHelper.GetInstance().GetMessage(ProtoOrgan.C1252_OrganReportServerReqMessage.MsgID);
+        Albenor.Commons.Network.Notification reqMsg = GameServerHelper.GetInstance().GetMessage(1252);
         reqMsg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(reqMsg);
 

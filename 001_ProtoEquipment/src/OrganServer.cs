@@ -28,7 +28,7 @@ public class OrganServer : OrganBase
         ProtoOrgan.C1252_OrganReportServerReqMessage req = new ProtoOrgan.C1252_OrganReportServerReqMessage();
         req.chainId = mChainId;
         req.eventId = mOrganPhaseItem.reportItem.eventId;
-        Albenor.Commons.Network.Notification reqMsg = GameServerHelper.GetInstance().GetMessage(ProtoOrgan.C1252_OrganReportServerReqMessage.MsgID);
+        Albenor.Commons.Network.Notification reqMsg = GameServerHelper.GetInstance().GetMessage(1252);
         reqMsg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(reqMsg);
 

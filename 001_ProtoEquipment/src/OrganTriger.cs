@@ -244,7 +244,7 @@ public class OrganTriger :OrganBase
             ProtoOrgan.C1252_OrganReportServerReqMessage req = new ProtoOrgan.C1252_OrganReportServerReqMessage();
             req.chainId = mChainId;
             req.eventId = mOrganPhaseItem.moveToItem.triggerEventId;
-            Albenor.Commons.Network.Notification reqMsg = GameServerHelper.GetInstance().GetMessage(ProtoOrgan.C1252_OrganReportServerReqMessage.MsgID);
+            Albenor.Commons.Network.Notification reqMsg = GameServerHelper.GetInstance().GetMessage(1252);
             reqMsg.SetData(req);
             GameServerHelper.GetInstance().SendMessage(reqMsg);
         }

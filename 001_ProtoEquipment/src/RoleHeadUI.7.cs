@@ -1020,7 +1020,7 @@ public partial class RoleHeadUI : ASteinUIBase
     public void OnClickDoubleExp()
     {
         ProtoMap.C0315_MapDoubleExpReqMessage pMsg = new ProtoMap.C0315_MapDoubleExpReqMessage();
-        Albenor.Commons.Network.Notification nf = GameServerHelper.GetInstance().GetMessage((int)ProtoMap.MapProtoID.DOUBLEEXP_REQ);
+        Albenor.Commons.Network.Notification nf = GameServerHelper.GetInstance().GetMessage(315);
         nf.SetData<ProtoMap.C0315_MapDoubleExpReqMessage>(pMsg);
         GameServerHelper.GetInstance().SendMessage(nf);
     }

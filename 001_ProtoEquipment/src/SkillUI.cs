@@ -734,7 +734,7 @@ public class SkillUI : ASteinUIBase
         ProtoSkill.C0631_SkillUpgradeReqMessage msg = new ProtoSkill.C0631_SkillUpgradeReqMessage();
         msg.skillId = mCurSkillInfo.skillId;
 
-        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoSkill.C0631_SkillUpgradeReqMessage.MsgID);
+        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(631);
         sendMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(sendMsg);
     }
@@ -1131,7 +1131,7 @@ public class SkillUI : ASteinUIBase
         // sends 1.
         msg.indexId = selectIndex + 1;
 
-        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoSkill.C0635_SkillChangeIndexReqMessage.MsgID);
+        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(635);
         sendMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(sendMsg);
     }
@@ -1145,7 +1145,7 @@ public class SkillUI : ASteinUIBase
         // For example, the second icon on page 2 sends 1 + 1 + 4 = 6.
         msg.indexId = selectIndex + 1 + (mCurRoot4Turn == 2 ? 4 : 0);
 
-        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoSkill.C0635_SkillChangeIndexReqMessage.MsgID);
+        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(635);
         sendMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(sendMsg);
     }
@@ -1163,7 +1163,7 @@ public class SkillUI : ASteinUIBase
     {
         ProtoSkill.C0633_SkillResetReqMessage msg = new ProtoSkill.C0633_SkillResetReqMessage();
 
-        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoSkill.C0633_SkillResetReqMessage.MsgID);
+        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(633);
         sendMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(sendMsg);
     }
@@ -1210,7 +1210,7 @@ public class SkillUI : ASteinUIBase
         ProtoSkill.C0634_SkillOperReqMessage msg = new ProtoSkill.C0634_SkillOperReqMessage();
         msg.operType = (int)SkillOperType.FourSlot;
 
-        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoSkill.C0634_SkillOperReqMessage.MsgID);
+        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(634);
         sendMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(sendMsg);
     }
@@ -1222,7 +1222,7 @@ public class SkillUI : ASteinUIBase
         ProtoSkill.C0634_SkillOperReqMessage msg = new ProtoSkill.C0634_SkillOperReqMessage();
         msg.operType = (int)SkillOperType.TenSlot;
 
-        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoSkill.C0634_SkillOperReqMessage.MsgID);
+        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(634);
         sendMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(sendMsg);
     }
@@ -1482,7 +1482,7 @@ public class SkillUI : ASteinUIBase
     {
         CloseTransitUI();
         ProtoTrain.C1755_TrainListReqMessage msg = new ProtoTrain.C1755_TrainListReqMessage();
-        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoTrain.C1755_TrainListReqMessage.MsgID);
+        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(1755);
         sendMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(sendMsg);
         // Marks that the first entry should be auto-selected once, when the list reply reaches
@@ -1648,7 +1648,7 @@ public class SkillUI : ASteinUIBase
         msg.id = GeniusManager.GetInstance().TrainDeta.id;
         // Count of training steps requested in one message; ClickStudyTen sends 10.
         msg.opNum = 1;
-        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoTrain.C1757_TrainTrainReqMessage.MsgID);
+        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(1757);
         sendMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(sendMsg);
         if (effectProxy_Train != null)
@@ -1669,7 +1669,7 @@ public class SkillUI : ASteinUIBase
         ProtoTrain.C1757_TrainTrainReqMessage msg = new ProtoTrain.C1757_TrainTrainReqMessage();
         msg.id = GeniusManager.GetInstance().TrainDeta.id;
         msg.opNum = 10;
-        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoTrain.C1757_TrainTrainReqMessage.MsgID);
+        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(1757);
         sendMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(sendMsg);
         if (effectProxy_Train != null)

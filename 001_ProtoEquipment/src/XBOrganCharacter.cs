@@ -103,7 +103,7 @@ public class XBOrganCharacter : MonoBehaviour
                     ProtoOrgan.C1252_OrganReportServerReqMessage req = new ProtoOrgan.C1252_OrganReportServerReqMessage();
                     req.chainId = mOrgenInfo.chainId;
                     req.eventId = mOrganItemList[i].mOrganPhaseItem.reportItem.eventId;
-                    Albenor.Commons.Network.Notification reqMsg = GameServerHelper.GetInstance().GetMessage(ProtoOrgan.C1252_OrganReportServerReqMessage.MsgID);
+                    Albenor.Commons.Network.Notification reqMsg = GameServerHelper.GetInstance().GetMessage(1252);
                     reqMsg.SetData(req);
                     GameServerHelper.GetInstance().SendMessage(reqMsg);
                 }

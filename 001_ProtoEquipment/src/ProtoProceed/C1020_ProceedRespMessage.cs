@@ -39,9 +39,9 @@ namespace ProtoProceed
         /// Getter-only list of guidance entries, filled by appending in wire order; an empty list
         /// means no entries were sent.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<ProtoProceed.ProceedItem> _items = new global::System.Collections.Generic.List<ProtoProceed.ProceedItem>();
+        private readonly global::System.Collections.Generic.List<global::ProtoProceed.ProceedItem> _items = new global::System.Collections.Generic.List<global::ProtoProceed.ProceedItem>();
         [global::ProtoBuf.ProtoMember(3, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<ProtoProceed.ProceedItem> items
+        public global::System.Collections.Generic.List<global::ProtoProceed.ProceedItem> items
         {
             get { return _items; }
         }

@@ -105,9 +105,9 @@ namespace ProtoQueen
         /// them, so call Clear before reusing an instance. Each element goes out as its own
         /// length-delimited record under tag 10, so order is kept and an empty list sends nothing.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<ProtoQueen.QueenTeaseItem> _teaseItems = new global::System.Collections.Generic.List<ProtoQueen.QueenTeaseItem>();
+        private readonly global::System.Collections.Generic.List<global::ProtoQueen.QueenTeaseItem> _teaseItems = new global::System.Collections.Generic.List<global::ProtoQueen.QueenTeaseItem>();
         [global::ProtoBuf.ProtoMember(10, Name=@"teaseItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public List<ProtoQueen.QueenTeaseItem> teaseItems
+        public List<global::ProtoQueen.QueenTeaseItem> teaseItems
         {
             get { return _teaseItems; }
         }
@@ -115,9 +115,9 @@ namespace ProtoQueen
         /// <summary>
         /// Same append-on-read rule as teaseItems, under tag 11.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<ProtoQueen.QueenFeelItem> _feelItems = new global::System.Collections.Generic.List<ProtoQueen.QueenFeelItem>();
+        private readonly global::System.Collections.Generic.List<global::ProtoQueen.QueenFeelItem> _feelItems = new global::System.Collections.Generic.List<global::ProtoQueen.QueenFeelItem>();
         [global::ProtoBuf.ProtoMember(11, Name=@"feelItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<ProtoQueen.QueenFeelItem> feelItems
+        public global::System.Collections.Generic.List<global::ProtoQueen.QueenFeelItem> feelItems
         {
             get { return _feelItems; }
         }
@@ -165,10 +165,10 @@ namespace ProtoQueen
         /// <summary>
         /// Stays null when tag 2 was absent, so check it before use.
         /// </summary>
-        private ProtoQueen.QueenEffectItem _queenEffectItem = null;
+        private global::ProtoQueen.QueenEffectItem _queenEffectItem = null;
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"queenEffectItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public ProtoQueen.QueenEffectItem queenEffectItem
+        public global::ProtoQueen.QueenEffectItem queenEffectItem
         {
             get { return _queenEffectItem; }
             set { _queenEffectItem = value; }
@@ -205,10 +205,10 @@ namespace ProtoQueen
         /// <summary>
         /// Stays null if the sender left it out, so check it before reading any member.
         /// </summary>
-        private ProtoQueen.QueenDataItem _queenDataItem = null;
+        private global::ProtoQueen.QueenDataItem _queenDataItem = null;
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"queenDataItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public ProtoQueen.QueenDataItem queenDataItem
+        public global::ProtoQueen.QueenDataItem queenDataItem
         {
             get { return _queenDataItem; }
             set { _queenDataItem = value; }
@@ -238,9 +238,9 @@ namespace ProtoQueen
         /// Both lists are filled in place, so merging into a reused instance appends to the old
         /// entries.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<ProtoQueen.QueenCondItem> _queenCondItems = new global::System.Collections.Generic.List<ProtoQueen.QueenCondItem>();
+        private readonly global::System.Collections.Generic.List<global::ProtoQueen.QueenCondItem> _queenCondItems = new global::System.Collections.Generic.List<global::ProtoQueen.QueenCondItem>();
         [global::ProtoBuf.ProtoMember(2, Name=@"queenCondItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public List<ProtoQueen.QueenCondItem> queenCondItems
+        public List<global::ProtoQueen.QueenCondItem> queenCondItems
         {
             get { return _queenCondItems; }
         }
@@ -371,10 +371,10 @@ namespace ProtoQueen
             get { return _info; }
             set { _info = value; }
         }
-        private ProtoQueen.QueenDataItem _queenDataItem = null;
+        private global::ProtoQueen.QueenDataItem _queenDataItem = null;
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"queenDataItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public ProtoQueen.QueenDataItem queenDataItem
+        public global::ProtoQueen.QueenDataItem queenDataItem
         {
             get { return _queenDataItem; }
             set { _queenDataItem = value; }
@@ -433,10 +433,10 @@ namespace ProtoQueen
             get { return _info; }
             set { _info = value; }
         }
-        private ProtoQueen.QueenDataItem _queenDataItem = null;
+        private global::ProtoQueen.QueenDataItem _queenDataItem = null;
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"queenDataItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public ProtoQueen.QueenDataItem queenDataItem
+        public global::ProtoQueen.QueenDataItem queenDataItem
         {
             get { return _queenDataItem; }
             set { _queenDataItem = value; }

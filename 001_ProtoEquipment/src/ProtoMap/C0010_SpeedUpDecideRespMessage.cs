@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoMap
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0010_SpeedUpDecideRespMessage")]
+	public class C0010_SpeedUpDecideRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C0010_SpeedUpDecideRespMessage() {}
+
+		private int _currentDateTime = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"currentDateTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int currentDateTime
+		{
+			get { return _currentDateTime; }
+			set { _currentDateTime = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoMap
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0303_MapBuffNotifyMessage")]
+	public class C0303_MapBuffNotifyMessage : global::ProtoBuf.IExtensible
+	{
+		public C0303_MapBuffNotifyMessage() {}
+
+		private int _mapBuffItem = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"mapBuffItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int mapBuffItem
+		{
+			get { return _mapBuffItem; }
+			set { _mapBuffItem = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

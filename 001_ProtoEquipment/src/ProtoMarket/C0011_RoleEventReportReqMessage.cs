@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoMarket
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0011_RoleEventReportReqMessage")]
+	public class C0011_RoleEventReportReqMessage : global::ProtoBuf.IExtensible
+	{
+		public C0011_RoleEventReportReqMessage() {}
+
+		private int _eventId = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"eventId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int eventId
+		{
+			get { return _eventId; }
+			set { _eventId = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoMarket
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C2823_MarketOldUserReceiveRespMessage")]
+	public class C2823_MarketOldUserReceiveRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C2823_MarketOldUserReceiveRespMessage() {}
+
+		private string _info = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string info
+		{
+			get { return _info; }
+			set { _info = value; }
+		}
+		private int _status = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int status
+		{
+			get { return _status; }
+			set { _status = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

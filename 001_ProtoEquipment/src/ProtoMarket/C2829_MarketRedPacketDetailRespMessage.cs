@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoMarket
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C2829_MarketRedPacketDetailRespMessage")]
+	public class C2829_MarketRedPacketDetailRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C2829_MarketRedPacketDetailRespMessage() {}
+
+		private int _baseItem = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int baseItem
+		{
+			get { return _baseItem; }
+			set { _baseItem = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

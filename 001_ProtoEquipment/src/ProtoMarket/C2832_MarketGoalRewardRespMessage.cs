@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoMarket
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C2832_MarketGoalRewardRespMessage")]
+	public class C2832_MarketGoalRewardRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C2832_MarketGoalRewardRespMessage() {}
+
+		private int _marketId = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"marketId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int marketId
+		{
+			get { return _marketId; }
+			set { _marketId = value; }
+		}
+		private int _condId = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"condId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int condId
+		{
+			get { return _condId; }
+			set { _condId = value; }
+		}
+		private int _status = default(int);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int status
+		{
+			get { return _status; }
+			set { _status = value; }
+		}
+		private string _info = "";
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string info
+		{
+			get { return _info; }
+			set { _info = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoMarket
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C2835_MarketChargeGiftDetailRespMessage")]
+	public class C2835_MarketChargeGiftDetailRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C2835_MarketChargeGiftDetailRespMessage() {}
+
+		private int _tokenGoodsItem = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"tokenGoodsItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int tokenGoodsItem
+		{
+			get { return _tokenGoodsItem; }
+			set { _tokenGoodsItem = value; }
+		}
+		private int _rewardState = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"rewardState", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int rewardState
+		{
+			get { return _rewardState; }
+			set { _rewardState = value; }
+		}
+		private MarketBaseItem _baseItem;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"baseItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public MarketBaseItem baseItem
+		{
+			get { return _baseItem; }
+			set { _baseItem = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoMarket
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MarketMultiTargetRewardItem")]
+	public class MarketMultiTargetRewardItem : global::ProtoBuf.IExtensible
+	{
+		public MarketMultiTargetRewardItem() {}
+
+		private int _condValue = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"condValue", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int condValue
+		{
+			get { return _condValue; }
+			set { _condValue = value; }
+		}
+		private int _tokenGoodsItem = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"tokenGoodsItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int tokenGoodsItem
+		{
+			get { return _tokenGoodsItem; }
+			set { _tokenGoodsItem = value; }
+		}
+		private int _rewardState = default(int);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"rewardState", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int rewardState
+		{
+			get { return _rewardState; }
+			set { _rewardState = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoMarry
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1240_MarryBroadcastRespMessage")]
+	public class C1240_MarryBroadcastRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1240_MarryBroadcastRespMessage() {}
+
+		private string _failInfo = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"failInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string failInfo
+		{
+			get { return _failInfo; }
+			set { _failInfo = value; }
+		}
+		private bool _success = default(bool);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"success", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool success
+		{
+			get { return _success; }
+			set { _success = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

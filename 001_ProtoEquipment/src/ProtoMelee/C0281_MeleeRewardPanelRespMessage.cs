@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoMelee
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0281_MeleeRewardPanelRespMessage")]
+	public class C0281_MeleeRewardPanelRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C0281_MeleeRewardPanelRespMessage() {}
+
+		private readonly global::System.Collections.Generic.List<ProtoTml.UiItem> _items = new global::System.Collections.Generic.List<ProtoTml.UiItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ProtoTml.UiItem> items
+		{
+			get { return _items; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

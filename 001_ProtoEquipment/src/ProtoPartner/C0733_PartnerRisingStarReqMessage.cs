@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoPartner
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0733_PartnerRisingStarReqMessage")]
+	public class C0733_PartnerRisingStarReqMessage : global::ProtoBuf.IExtensible
+	{
+		public C0733_PartnerRisingStarReqMessage() {}
+
+		private int _partnerId = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"partnerId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int partnerId
+		{
+			get { return _partnerId; }
+			set { _partnerId = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoQuest
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0432_AcceptRoleQuestRespMessage")]
+	public class C0432_AcceptRoleQuestRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C0432_AcceptRoleQuestRespMessage() {}
+
+		private bool _success = default(bool);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"success", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool success
+		{
+			get { return _success; }
+			set { _success = value; }
+		}
+		private string _failureInfo = "";
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"failureInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string failureInfo
+		{
+			get { return _failureInfo; }
+			set { _failureInfo = value; }
+		}
+		private RoleQuestItem _roleQuest;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"roleQuest", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public RoleQuestItem roleQuest
+		{
+			get { return _roleQuest; }
+			set { _roleQuest = value; }
+		}
+		private readonly global::System.Collections.Generic.List<RoleQuestItem> _otherQuest = new global::System.Collections.Generic.List<RoleQuestItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"otherQuest", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<RoleQuestItem> otherQuest
+		{
+			get { return _otherQuest; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoQuest
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0592_QuestBusinessRewardNotifyMessage")]
+	public class C0592_QuestBusinessRewardNotifyMessage : global::ProtoBuf.IExtensible
+	{
+		public C0592_QuestBusinessRewardNotifyMessage() {}
+
+		private int _rewardItem = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"rewardItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int rewardItem
+		{
+			get { return _rewardItem; }
+			set { _rewardItem = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

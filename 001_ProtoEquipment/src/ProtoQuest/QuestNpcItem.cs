@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoQuest
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"QuestNpcItem")]
+	public class QuestNpcItem : global::ProtoBuf.IExtensible
+	{
+		public QuestNpcItem() {}
+
+		private ProtoMarry.C1230_MarryRingListRespMessage _otherNpcItem;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"otherNpcItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoMarry.C1230_MarryRingListRespMessage otherNpcItem
+		{
+			get { return _otherNpcItem; }
+			set { _otherNpcItem = value; }
+		}
+		private float _npcTalkResRate = default(float);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"npcTalkResRate", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float npcTalkResRate
+		{
+			get { return _npcTalkResRate; }
+			set { _npcTalkResRate = value; }
+		}
+		private float _npcTalkResHeight = default(float);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"npcTalkResHeight", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float npcTalkResHeight
+		{
+			get { return _npcTalkResHeight; }
+			set { _npcTalkResHeight = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

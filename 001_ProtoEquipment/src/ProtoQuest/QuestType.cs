@@ -1,0 +1,25 @@
+namespace ProtoQuest
+{
+	[global::ProtoBuf.ProtoContract(Name=@"QuestType")]
+	public enum QuestType
+	{
+		BranchQuest = 0,
+		DropQuest = 1,
+		Reward = 2,
+		Boss = 3,
+		MainQuest = 4,
+		Customs = 5,
+		Everydate = 6,
+		QuestMetro = 7,
+		T_PATROL = 8,
+		NEW_PLAYER_GUIDE = 9,
+		T_QTE_INSTANCE = 10,
+		Common = 11,
+		Branch = 12,
+		Mail = 13,
+		GUILD = 14,
+		relation = 15,
+		COMMERCIAL = 16,
+		GOLD_ORDER = 17
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoReport
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1290_ReportReqMessage")]
+	public class C1290_ReportReqMessage : global::ProtoBuf.IExtensible
+	{
+		public C1290_ReportReqMessage() {}
+
+		private int _roleId = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"roleId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int roleId
+		{
+			get { return _roleId; }
+			set { _roleId = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoReward
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1014_RewardOnlinePanelRespMessage")]
+	public class C1014_RewardOnlinePanelRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1014_RewardOnlinePanelRespMessage() {}
+
+		private string _title = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"title", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string title
+		{
+			get { return _title; }
+			set { _title = value; }
+		}
+		private readonly global::System.Collections.Generic.List<ProtoRank.RankDetailItem> _details = new global::System.Collections.Generic.List<ProtoRank.RankDetailItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"details", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ProtoRank.RankDetailItem> details
+		{
+			get { return _details; }
+		}
+		private int _onlineTime = default(int);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"onlineTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int onlineTime
+		{
+			get { return _onlineTime; }
+			set { _onlineTime = value; }
+		}
+		private readonly global::System.Collections.Generic.List<RewardPanelItem> _items = new global::System.Collections.Generic.List<RewardPanelItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<RewardPanelItem> items
+		{
+			get { return _items; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoRole
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0604_RoleForbidNotifyMessage")]
+	public class C0604_RoleForbidNotifyMessage : global::ProtoBuf.IExtensible
+	{
+		public C0604_RoleForbidNotifyMessage() {}
+
+		private int _roleId = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"roleId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int roleId
+		{
+			get { return _roleId; }
+			set { _roleId = value; }
+		}
+		private int _type = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int type
+		{
+			get { return _type; }
+			set { _type = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

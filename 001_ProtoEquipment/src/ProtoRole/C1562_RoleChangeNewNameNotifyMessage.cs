@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoRole
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1562_RoleChangeNewNameNotifyMessage")]
+	public class C1562_RoleChangeNewNameNotifyMessage : global::ProtoBuf.IExtensible
+	{
+		public C1562_RoleChangeNewNameNotifyMessage() {}
+
+		private string _roleId = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"roleId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string roleId
+		{
+			get { return _roleId; }
+			set { _roleId = value; }
+		}
+		private string _roleName = "";
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"roleName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string roleName
+		{
+			get { return _roleName; }
+			set { _roleName = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

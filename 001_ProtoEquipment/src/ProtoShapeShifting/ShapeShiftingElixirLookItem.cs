@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoShapeShifting
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ShapeShiftingElixirLookItem")]
+	public class ShapeShiftingElixirLookItem : global::ProtoBuf.IExtensible
+	{
+		public ShapeShiftingElixirLookItem() {}
+
+		private readonly global::System.Collections.Generic.List<ShapeShiftingElixirItem> _elixirItems = new global::System.Collections.Generic.List<ShapeShiftingElixirItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"elixirItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ShapeShiftingElixirItem> elixirItems
+		{
+			get { return _elixirItems; }
+		}
+		private readonly global::System.Collections.Generic.List<ShapeShiftingElixirSuitItem> _elixirSuitItem = new global::System.Collections.Generic.List<ShapeShiftingElixirSuitItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"elixirSuitItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ShapeShiftingElixirSuitItem> elixirSuitItem
+		{
+			get { return _elixirSuitItem; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoShapeShiftingBattle
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1951_ShapeShiftingBattleMonsterStageRespMessage")]
+	public class C1951_ShapeShiftingBattleMonsterStageRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1951_ShapeShiftingBattleMonsterStageRespMessage() {}
+
+		private string _MonsterID = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"MonsterID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string MonsterID
+		{
+			get { return _MonsterID; }
+			set { _MonsterID = value; }
+		}
+		private readonly global::System.Collections.Generic.List<ShapeShiftingBattleStageItem> _stages = new global::System.Collections.Generic.List<ShapeShiftingBattleStageItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"stages", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ShapeShiftingBattleStageItem> stages
+		{
+			get { return _stages; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoSign
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SignRewardItem")]
+	public class SignRewardItem : global::ProtoBuf.IExtensible
+	{
+		public SignRewardItem() {}
+
+		private int _rewardState = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"rewardState", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int rewardState
+		{
+			get { return _rewardState; }
+			set { _rewardState = value; }
+		}
+		private readonly global::System.Collections.Generic.List<int> _rewards = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"rewards", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> rewards
+		{
+			get { return _rewards; }
+		}
+		private int _signRewardNum = default(int);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"signRewardNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int signRewardNum
+		{
+			get { return _signRewardNum; }
+			set { _signRewardNum = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,8 @@
+namespace ProtoSkill
+{
+	[global::ProtoBuf.ProtoContract(Name=@"BuffIsSceneClearType")]
+	public enum BuffIsSceneClearType
+	{
+
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoSkill
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0331_SkillResetCdNotifyMessage")]
+	public class C0331_SkillResetCdNotifyMessage : global::ProtoBuf.IExtensible
+	{
+		public C0331_SkillResetCdNotifyMessage() {}
+
+		private int _skillId = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"skillId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int skillId
+		{
+			get { return _skillId; }
+			set { _skillId = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoTeam
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C2622_TeamApplyConfirmRespMessage")]
+	public class C2622_TeamApplyConfirmRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C2622_TeamApplyConfirmRespMessage() {}
+
+		private int _flag = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"flag", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int flag
+		{
+			get { return _flag; }
+			set { _flag = value; }
+		}
+		private string _failInfo = "";
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"failInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string failInfo
+		{
+			get { return _failInfo; }
+			set { _failInfo = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

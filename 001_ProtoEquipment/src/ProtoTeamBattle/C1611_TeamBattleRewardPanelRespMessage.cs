@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoTeamBattle
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1611_TeamBattleRewardPanelRespMessage")]
+	public class C1611_TeamBattleRewardPanelRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1611_TeamBattleRewardPanelRespMessage() {}
+
+		private readonly global::System.Collections.Generic.List<TeamBattleRankItem> _items = new global::System.Collections.Generic.List<TeamBattleRankItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<TeamBattleRankItem> items
+		{
+			get { return _items; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

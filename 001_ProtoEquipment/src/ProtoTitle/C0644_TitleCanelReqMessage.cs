@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoTitle
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0644_TitleCanelReqMessage")]
+	public class C0644_TitleCanelReqMessage : global::ProtoBuf.IExtensible
+	{
+		public C0644_TitleCanelReqMessage() {}
+
+		private int _titleId = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"titleId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int titleId
+		{
+			get { return _titleId; }
+			set { _titleId = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

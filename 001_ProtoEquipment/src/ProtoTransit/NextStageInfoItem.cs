@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoTransit
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NextStageInfoItem")]
+	public class NextStageInfoItem : global::ProtoBuf.IExtensible
+	{
+		public NextStageInfoItem() {}
+
+		private int _bipResId = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"bipResId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int bipResId
+		{
+			get { return _bipResId; }
+			set { _bipResId = value; }
+		}
+		private readonly global::System.Collections.Generic.List<int> _outwardList = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"outwardList", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> outwardList
+		{
+			get { return _outwardList; }
+		}
+		private int _stage = default(int);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"stage", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int stage
+		{
+			get { return _stage; }
+			set { _stage = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

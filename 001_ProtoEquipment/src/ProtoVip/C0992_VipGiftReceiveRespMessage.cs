@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoVip
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0992_VipGiftReceiveRespMessage")]
+	public class C0992_VipGiftReceiveRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C0992_VipGiftReceiveRespMessage() {}
+
+		private int _vipLevel = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"vipLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int vipLevel
+		{
+			get { return _vipLevel; }
+			set { _vipLevel = value; }
+		}
+		private string _info = "";
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string info
+		{
+			get { return _info; }
+			set { _info = value; }
+		}
+		private int _status = default(int);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int status
+		{
+			get { return _status; }
+			set { _status = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoWardrobe
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1422_WardrobeChangeReqMessage")]
+	public class C1422_WardrobeChangeReqMessage : global::ProtoBuf.IExtensible
+	{
+		public C1422_WardrobeChangeReqMessage() {}
+
+		private int _indexId = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"indexId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int indexId
+		{
+			get { return _indexId; }
+			set { _indexId = value; }
+		}
+		private string _instanceId = "";
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"instanceId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string instanceId
+		{
+			get { return _instanceId; }
+			set { _instanceId = value; }
+		}
+		private int _funcType = default(int);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"funcType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int funcType
+		{
+			get { return _funcType; }
+			set { _funcType = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}
