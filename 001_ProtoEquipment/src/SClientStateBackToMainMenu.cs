@@ -30,7 +30,7 @@ public class SClientStateBackToMainMenu : AClientMainStateBase, IUIEventListener
     public void OnUIEnterForground(int moduleId, int uiIndex)
     {
         m_bExcuteUIEnter = true;
-		if (moduleId == (int)GameModuleID.GameMainLoginModuleId && uiIndex == 0)
+		if (moduleId == XBModuleDefine.DefineMainMenu.MODULE_ID && uiIndex == 0)
         {
             // Main menu, leftover UI, feature modules and team data are all cleared, and the scene
             // closed, before MAIN_MENU is entered. The new login therefore starts with no team and
@@ -117,14 +117,14 @@ public class SClientStateBackToMainMenu : AClientMainStateBase, IUIEventListener
         {
 			// The listener is added before OpenUI so a callback raised while opening is not
 			// missed.
-			SteinModuleManager.GetInstance().AddUIEventListener((int)GameModuleID.GameMainLoginModuleId, this);
-			SteinModuleManager.GetInstance().OpenUI((int)GameModuleID.GameMainLoginModuleId, (int)GameUI1ID.GameIDLoginMenu, null);
+			SteinModuleManager.GetInstance().AddUIEventListener(XBModuleDefine.DefineMainMenu.MODULE_ID, this);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN, null);
 			(SimpleBgmManager.GetInstance() as ABgmManager).CrossFade(50);   //改变背景音乐
             // If the login menu is already open and no foreground callback came, the handler is
             // run by hand so the return to login still completes.
-            if (!m_bExcuteUIEnter && SteinModuleManager.GetInstance().IsOpen((int)GameModuleID.GameMainLoginModuleId, (int)GameUI1ID.GameIDLoginMenu))
+            if (!m_bExcuteUIEnter && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN))
             {
-                OnUIEnterForground((int)GameModuleID.GameMainLoginModuleId, (int)GameUI1ID.GameIDLoginMenu);
+                OnUIEnterForground(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN);
             }
         }
         else
@@ -142,7 +142,7 @@ public class SClientStateBackToMainMenu : AClientMainStateBase, IUIEventListener
         // OnEnter.
         if (m_bBackToLogin)
         {
-			SteinModuleManager.GetInstance().RemoveUIEventListener((int)GameModuleID.GameMainLoginModuleId, this);
+			SteinModuleManager.GetInstance().RemoveUIEventListener(XBModuleDefine.DefineMainMenu.MODULE_ID, this);
         }
         else
         {

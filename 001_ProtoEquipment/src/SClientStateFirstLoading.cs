@@ -122,7 +122,7 @@ public class SClientStateFirstLoading : AClientMainStateBase, IUIEventListener
     {
         // The listener is added before opening the login menu so its foreground callback reaches
         // OnUIEnterForground. OnExit removes it.
-        SteinModuleManager.GetInstance().AddUIEventListener((int)GameModuleID.GameMainLoginModuleId, this);
+        SteinModuleManager.GetInstance().AddUIEventListener(XBModuleDefine.DefineMainMenu.MODULE_ID, this);
         OpenMainMenuLoading();
     }
 
@@ -132,7 +132,7 @@ public class SClientStateFirstLoading : AClientMainStateBase, IUIEventListener
 
     public override void OnExit(object param)
     {
-        SteinModuleManager.GetInstance().RemoveUIEventListener((int)GameModuleID.GameMainLoginModuleId, this);
+        SteinModuleManager.GetInstance().RemoveUIEventListener(XBModuleDefine.DefineMainMenu.MODULE_ID, this);
     }
 
     void StartBasicGameSystem()
@@ -172,7 +172,7 @@ public class SClientStateFirstLoading : AClientMainStateBase, IUIEventListener
     void OpenMainMenuLoading()
     {
         SLog.Log("GameStart", "OnpenMainMenu");
-		SteinModuleManager.GetInstance().OpenUI((int)GameModuleID.GameMainLoginModuleId, (int)GameUI1ID.GameIDLoginMenu,null);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN,null);
     }
 
     void StartResVersionManager()
@@ -190,6 +190,7 @@ public class SClientStateFirstLoading : AClientMainStateBase, IUIEventListener
         // missed. The chain runs: language data ready, then Init, then the first pass and complete
         // events, then basic resources.
         SteinClientDataManager.RegistHolder(ClientDataType.XML_DATA, typeof(XMLDataHolder));
+        SteinClientDataManager.RegistHolder(ClientDataType.TEXT, typeof(XMLDataHolder));
         SteinClientDataManager.GetInstance().OnFirstPassDataReady += HandleOnFirstPassDataReady;
         SteinClientDataManager.GetInstance().OnClientDataInitComplete += HandleOnClientDataInitComplete;
 		SteinClientDataManager.GetInstance().langDataReadyEvt += HandleLangDataReadyEvt;
@@ -296,7 +297,7 @@ public class SClientStateFirstLoading : AClientMainStateBase, IUIEventListener
     public void OnUIEnterForground(int moduleId, int uiIndex)
     {
         // Only the login menu's foreground event moves on to the main menu.
-        if (moduleId == (int)GameModuleID.GameMainLoginModuleId && uiIndex == (int)GameUI1ID.GameIDLoginMenu)
+        if (moduleId == XBModuleDefine.DefineMainMenu.MODULE_ID && uiIndex == XBModuleDefine.DefineMainMenu.UI_MAIN)
         {
             OnMainMenuLoadingOpen();
         }

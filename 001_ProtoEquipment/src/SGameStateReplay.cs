@@ -44,7 +44,7 @@ public class SGameStateReplay : AClientMainStateBase
 		SteinSceneManager.GetInstance().Startup();
 
 		// start client data initialize process
-		SteinClientDataManager.RegistHolder(ClientDataType.XML, typeof(XMLDataHolder));
+		SteinClientDataManager.RegistHolder(ClientDataType.XML_DATA, typeof(XMLDataHolder));
 		SteinClientDataManager.GetInstance().RegistClientData(1, "scene.xml", ClientSceneDataForm.GetInstance());
 		SteinClientDataManager.GetInstance().OnClientDataInitComplete += this.HandleOnClientDataInitComplete;
 		SteinClientDataManager.GetInstance().Init();

@@ -1,0 +1,16 @@
+/// <summary>
+/// The SDK a build signs in and pays through; SDKConnecterRoot.SetConnecter attaches its connecter.
+/// </summary>
+public enum GameOperatorType
+{
+    GP_NONE = 0,
+    GP_DEVELOPMENT_SDK,
+    GP_NORRALIO_SDK,
+    GP_ONLY_SDK,
+    GP_SAMSUNG_SDK,
+    GP_HUAWEI_SDK,
+    GP_MSDK,
+    GP_DALDEREX_SDK,
+    Google,
+    Tencent,
+}
