@@ -24,7 +24,7 @@ public class GameServerHelper
     private long mPingSendTick = -1;
     private readonly Stopwatch mClock = Stopwatch.StartNew();
 
-    private short mPreMsgId;
+    private int mPreMsgId;
     private byte[] mPreMsgBuffer;
     private long mPreMsgTick;
 
@@ -123,7 +123,7 @@ public class GameServerHelper
                 return message;
             }
         }
-        return new Notification((short)commandId, null);
+        return new Notification(commandId);
     }
 
     /// <summary>
@@ -147,7 +147,7 @@ public class GameServerHelper
 
     public Request GetRequest(int commandId)
     {
-        return new Request((short)commandId, null);
+        return new Request(commandId);
     }
 
     /// <summary>
@@ -207,7 +207,7 @@ public class GameServerHelper
         req.ua = SystemInfo.deviceModel;
         req.deviceID = SystemInfo.deviceUniqueIdentifier;
 
-        Notification login = new Notification((short)101, null);
+        Notification login = new Notification(101);
         login.SetData(req);
         mLoginResp = null;
         channel.Write(login);
@@ -234,7 +234,7 @@ public class GameServerHelper
     {
         // reqClock stays 0, so the reply updates the server time and keeps ClockManager's delay.
         C0002_ClockReqMessage req = new C0002_ClockReqMessage();
-        Notification message = new Notification((short)2, null);
+        Notification message = new Notification(2);
         message.SetData(req);
         mPingSendTick = mClock.ElapsedMilliseconds;
         connector.Send(message);
