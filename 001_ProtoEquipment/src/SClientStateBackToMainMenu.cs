@@ -35,15 +35,15 @@ public class SClientStateBackToMainMenu : AClientMainStateBase, IUIEventListener
             // Main menu, leftover UI, feature modules and team data are all cleared, and the scene
             // closed, before MAIN_MENU is entered. The new login therefore starts with no team and
             // none of these modules loaded.
-            SteinModuleManager.GetInstance().CloseUI((int)GameModuleID.GameFunctionMenuModuleId, (int)GameUI2ID.GameIDMainMenu, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN, null);
             if (m_bBackToLogin)
             {
-				SteinGUIManager.GetInstance().CloseUIWhenBackToMainMenu((int)GameModuleID.GameStartUpModule);
+				SteinGUIManager.GetInstance().CloseUIWhenBackToMainMenu(XBModuleDefine.DefineMainMenu.MODULE_ID);
                 SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameSidebarId);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameActivityId);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameVIPId);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameMail);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameTreasure);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineActivity.MODULE_ID);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineVip.MODULE_ID);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineMailSystem.MODULE_ID);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineTreasure.MODULE_ID);
                 SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameActionTreasure);
                 SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GardenId);
                 TeamlistManager.GetInstance().mInTeam = false;
@@ -60,14 +60,14 @@ public class SClientStateBackToMainMenu : AClientMainStateBase, IUIEventListener
                 (SteinGameCore.GetInstance().GameMainStateMachine.currentState as SClientStateMainMenu).PreLoad();
             }
         }
-        else if (moduleId == (int)GameModuleID.GameCinemaModuleId && uiIndex == (int)GameUI1ID.GameIDCinema && !m_bBackToLogin)
+        else if (moduleId == XBModuleDefine.DefineStory.MODULE_ID && uiIndex == XBModuleDefine.DefineStory.UI_MAIN && !m_bBackToLogin)
         {
-			SteinGUIManager.GetInstance().CloseUIWhenBackToMainMenu((int)GameModuleID.GameCinemaModuleId);
+			SteinGUIManager.GetInstance().CloseUIWhenBackToMainMenu(XBModuleDefine.DefineStory.MODULE_ID);
             SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameSidebarId);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameActivityId);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameVIPId);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameMail);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameTreasure);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineActivity.MODULE_ID);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineVip.MODULE_ID);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineMailSystem.MODULE_ID);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineTreasure.MODULE_ID);
                 SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameActionTreasure);
                 SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GardenId);
             TeamlistManager.GetInstance().mInTeam = false;
@@ -130,8 +130,8 @@ public class SClientStateBackToMainMenu : AClientMainStateBase, IUIEventListener
         else
         {
 			// The cinema path has no such fallback and waits for the callback.
-			SteinModuleManager.GetInstance().AddUIEventListener((int)GameModuleID.GameCinemaModuleId, this);
-			SteinModuleManager.GetInstance().OpenUI((int)GameModuleID.GameCinemaModuleId, (int)GameUI1ID.GameIDCinema, null);
+			SteinModuleManager.GetInstance().AddUIEventListener(XBModuleDefine.DefineStory.MODULE_ID, this);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineStory.MODULE_ID, XBModuleDefine.DefineStory.UI_MAIN, null);
 			(SimpleBgmManager.GetInstance() as ABgmManager).CrossFade(50);   //改变背景音乐
         }
     }
@@ -146,7 +146,7 @@ public class SClientStateBackToMainMenu : AClientMainStateBase, IUIEventListener
         }
         else
         {
-			SteinModuleManager.GetInstance().RemoveUIEventListener((int)GameModuleID.GameCinemaModuleId, this);
+			SteinModuleManager.GetInstance().RemoveUIEventListener(XBModuleDefine.DefineStory.MODULE_ID, this);
         }
     }
 }

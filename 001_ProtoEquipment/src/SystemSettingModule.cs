@@ -59,7 +59,7 @@ public class SystemSettingModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return (int)GameModuleID.SETTING; }
+        get { return XBModuleDefine.DefineSystemSetting.MODULE_ID; }
     }
 
     public override string ModuleName

@@ -8,7 +8,7 @@ public class WaterModule : ASteinModuleBase
     {
         get
         {
-            return (int)GameModuleID.Water;
+            return XBModuleDefine.DefineWater.MODULE_ID;
         }
     }
 

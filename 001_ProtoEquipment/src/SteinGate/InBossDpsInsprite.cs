@@ -100,7 +100,7 @@ namespace SteinGate
         public void OnClickInsprite()
         {
             C0492_ActivityDpsInspireReqMessage mReqMsg = new C0492_ActivityDpsInspireReqMessage();
-            Notification noti = GameServerHelper.GetInstance().GetMessage(GameServerHelper.MessageType.C0492_ACTIVITYDPSINSPIREREQ);
+            Notification noti = GameServerHelper.GetInstance().GetMessage(492);
             noti.SetData(mReqMsg);
             GameServerHelper.GetInstance().SendMessage(noti);
         }

@@ -156,7 +156,7 @@ namespace SteinGate
             }
             C4010_ActivityFindEnterReqMessage mReq = new C4010_ActivityFindEnterReqMessage();
             mReq.activityId = notify.activityId;
-            Notification noti = GameServerHelper.GetInstance().GetMessage(GameServerHelper.MessageType.C4010_ACTIVITYFINDENTERREQ);
+            Notification noti = GameServerHelper.GetInstance().GetMessage(4010);
             noti.SetData(mReq);
             GameServerHelper.GetInstance().SendMessage(noti);
         }

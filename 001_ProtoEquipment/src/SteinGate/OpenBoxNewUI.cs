@@ -216,7 +216,7 @@ namespace SteinGate
                         delegate(GameObject o)
                         { 
                             C4015_ActivityChestV2RankReqMessage Msg = new C4015_ActivityChestV2RankReqMessage();
-                            Notification noti = GameServerHelper.GetInstance().GetMessage(GameServerHelper.MessageType.C4015_ACTIVITYCHESTV2RANKREQ);
+                            Notification noti = GameServerHelper.GetInstance().GetMessage(4015);
                             noti.SetData(Msg);
                             GameServerHelper.GetInstance().SendMessage(noti);
                         };
