@@ -14,7 +14,6 @@ using VacuumShaders.MeshMaterializer;
 using Games.Fight;
 using ProtoPlayerShow;
 using ProtoChat;
-using Stein.Utility;
 using SDK;
 using Module.Localization;
 using System.Text;
@@ -22,7 +21,6 @@ using ProtoGuild;
 using ProtoGuildRob;
 using Games.UI;
 using ProtoNewcomerGuide;
-using Stein.Avatar;
 using ProtoFunctionOpen;
 using Games;
 using Platform.Core;
@@ -1020,7 +1018,7 @@ public partial class RoleHeadUI : ASteinUIBase
     public void OnClickDoubleExp()
     {
         ProtoMap.C0315_MapDoubleExpReqMessage pMsg = new ProtoMap.C0315_MapDoubleExpReqMessage();
-        Albenor.Commons.Network.Notification nf = GameServerHelper.GetInstance().GetMessage((int)ProtoMap.MapProtoID.DOUBLEEXP_REQ);
+        Albenor.Commons.Network.Notification nf = GameServerHelper.GetInstance().GetMessage(315);
         nf.SetData<ProtoMap.C0315_MapDoubleExpReqMessage>(pMsg);
         GameServerHelper.GetInstance().SendMessage(nf);
     }
