@@ -5,6 +5,7 @@ namespace UnityEngine
 {
     public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
     public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
+    public enum CameraType { Game = 1, SceneView = 2, Preview = 4, VR = 8, Reflection = 16 }
     public enum LightType { Spot = 0, Directional = 1, Point = 2, Area = 3 }
     public enum LightShadows { None = 0, Hard = 1, Soft = 2 }
 
@@ -40,6 +41,9 @@ namespace UnityEngine
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
         public DepthTextureMode depthTextureMode { get; set; }
         public bool allowHDR { get; set; }
+        public bool hdr { get { return allowHDR; } set { allowHDR = value; } }
+        public bool clearStencilAfterLightingPass { get; set; }
+        public CameraType cameraType { get; set; } = CameraType.Game;
         public bool allowMSAA { get; set; } = true;
         public bool useOcclusionCulling { get; set; } = true;
         public float[] layerCullDistances { get; set; } = new float[32];

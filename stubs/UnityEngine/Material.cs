@@ -100,6 +100,9 @@ namespace UnityEngine
         public bool IsKeywordEnabled(string keyword) { return m_keywords.Contains(keyword); }
         public void CopyPropertiesFromMaterial(Material mat) { foreach (var kv in mat.m_props.m_values) m_props.Put(kv.Key, kv.Value); }
         public void SetPass(int pass) { }
+        public string GetTag(string tag, bool searchFallbacks) { return GetTag(tag, searchFallbacks, ""); }
+        public string GetTag(string tag, bool searchFallbacks, string defaultValue) { return m_props.Get("tag:" + tag, defaultValue); }
+        public void SetOverrideTag(string tag, string val) { m_props.Put("tag:" + tag, val); }
     }
 
     public sealed class MaterialPropertyBlock
