@@ -1,0 +1,11 @@
+// Stands in for the SimpleJson library: a JSON array.
+using System.Collections.Generic;
+
+namespace SimpleJson
+{
+    public class JsonArray : List<object>
+    {
+        public JsonArray() { }
+        public JsonArray(int capacity) : base(capacity) { }
+    }
+}
