@@ -1,0 +1,12 @@
+// Stands in for a grey-screen camera image effect in Unity Standard Assets' namespace: turned on and off only (nothing is rendered).
+using UnityEngine;
+
+namespace UnityStandardAssets.ImageEffects
+{
+    [RequireComponent(typeof(Camera))]
+    public class GrayCameraEffect : PostEffectsBase
+    {
+        public Shader grayShader;
+        public float grayScaleAmount = 1f;
+    }
+}
