@@ -10,9 +10,6 @@ using Albenor.Commons.Execution;
 using Albenor.Commons.Log;
 using Albenor.Commons.Network;
 using Albenor.Commons.UI;
-using Stein.Unity;
-using Stein.Unity.Context;
-using Stein.Unity.Network;
 using UnityEngine;
 using Debug = Albenor.Commons.Debug.Debug;
 using Object = System.Object;
@@ -453,7 +450,7 @@ public class LoginUI : ASteinUIBase
 
     private void OnStateChanged(IConnector connector, Albenor.Commons.Network.State state)
     {
-        if (state == State.Error)
+        if (state == State.ConnectionFailed)
         {
             // The config write is posted to the main thread, so this handler may be raised from
             // any thread.
@@ -469,7 +466,7 @@ public class LoginUI : ASteinUIBase
                 gConfig.Save();
             });
         }
-        else if (state == State.Connected)
+        else if (state == State.Established)
         {
             Executors.RunOnMainThread(delegate()
             {
