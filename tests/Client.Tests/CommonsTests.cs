@@ -4,6 +4,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using Albenor.Commons;
+using Albenor.Commons.Execution;
 using Albenor.Commons.Network;
 using UnityEngine;
 using Xunit;
@@ -171,5 +173,71 @@ public class CommonsTests
         {
             connector.Shutdown();
         }
+    }
+
+    [Fact]
+    public void FileConfigurationIsSavedEncryptedAndReadBack()
+    {
+        string prefix = "commons-test-" + Guid.NewGuid().ToString("N");
+        try
+        {
+            var config = new FileConfiguration(prefix);
+            config.SetString("server", "secret-host");
+            config.SetInt("count", 3);
+            config.Save();
+
+            byte[] file = File.ReadAllBytes(config.GetFullFileName().ToString());
+            Assert.DoesNotContain("secret-host", Encoding.UTF8.GetString(file));
+
+            var again = new FileConfiguration(prefix);
+            Assert.Equal("secret-host", again.GetString("server"));
+            Assert.Equal(3, again.GetInt("count", 0));
+        }
+        finally
+        {
+            string dir = Path.Combine(Application.persistentDataPath, prefix);
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
+    public void ExecutorsHandWorkFromOtherThreadsToTheLoop()
+    {
+        Executors.Create(true, false);
+        Thread ranOn = null;
+        var worker = new Thread(() => Executors.RunOnMainThread(() => ranOn = Thread.CurrentThread));
+        worker.Start();
+        worker.Join();
+        Assert.Null(ranOn);
+        PlayerLoopRunner.Frame();
+        Assert.Same(Thread.CurrentThread, ranOn);
+    }
+
+    static System.Collections.IEnumerator Count(int[] steps)
+    {
+        while (true)
+        {
+            steps[0]++;
+            yield return null;
+        }
+    }
+
+    [Fact]
+    public void ExecutorsCancelStopsACoroutine()
+    {
+        Executors.Create(true, false);
+        int[] steps = new int[1];
+        IAsyncResult result = Executors.RunOnCoroutine(Count(steps));
+        for (int i = 0; i < 3; i++)
+            PlayerLoopRunner.Frame();
+        Assert.True(steps[0] > 0);
+        Assert.True(result.Cancel());
+        int stopped = steps[0];
+        for (int i = 0; i < 3; i++)
+            PlayerLoopRunner.Frame();
+        Assert.Equal(stopped, steps[0]);
+        Assert.True(result.IsDone && result.IsCancelled);
+        Assert.IsType<OperationCanceledException>(result.Exception);
     }
 }
