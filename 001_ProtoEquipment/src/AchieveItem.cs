@@ -1,7 +1,5 @@
 using UnityEngine;
 using UI;
-using SUI;
-using GameCommon;
 using ProtoReward;
 using ProtoGoodsCommon;
 

@@ -1,8 +1,5 @@
 using UnityEngine;
 using UI;
-using SUI;
-using GamePlot;
-using GameCommon;
 using ProtoReward;
 
 /// <summary>

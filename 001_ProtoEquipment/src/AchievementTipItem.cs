@@ -1,5 +1,3 @@
-using GameCommon;
-using SUI;
 using UnityEngine;
 
 /// <summary>

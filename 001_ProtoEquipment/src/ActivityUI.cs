@@ -4,10 +4,7 @@ using Albenor;
 using Albenor.Commons.Network;
 using UnityEngine;
 using ProtoActivity;
-using Stein.NMDA.Interactions;
-using Stein.Payments;
 using ProtoShop;
-using ProtoSystem;
 
 /// <summary>
 /// Full-screen activity panel. Chest state comes from the 3999 response and each category's list

@@ -1,5 +1,4 @@
 using ProtoActivity;
-using Stein.Settings;
 using UnityEngine;
 
 /// <summary>

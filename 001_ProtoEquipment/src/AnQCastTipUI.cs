@@ -2,7 +2,6 @@ using Albenor.Commons.Network;
 using UnityEngine;
 using ProtoAnqi;
 using XBActor;
-using XBData;
 
 /// <summary>
 /// Forging panel for one hidden weapon. OnStart expects the C0825 panel response and Cast fills

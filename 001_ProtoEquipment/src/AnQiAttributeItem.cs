@@ -1,4 +1,3 @@
-using ProtoBattle;
 using ProtoCommon;
 using XBActorCommon;
 

@@ -1,7 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using ProtoBattle;
-using ProtoPackage;
 using XBActorCommon;
 using UnityEngine;
 using ProtoCommon;

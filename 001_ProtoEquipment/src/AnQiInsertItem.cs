@@ -1,6 +1,4 @@
 using ProtoAnqi;
-using ProtoBattle;
-using ProtoPackage;
 using XBActorCommon;
 using UnityEngine;
 using ProtoCommon;

@@ -4,10 +4,7 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using System.Linq;
 using Object = UnityEngine.Object;
-using DG.Tweening;
 using System.Text;
-using UI_Basic;
-using UI_ShopMainUI;
 
 //暗器主界面
 public partial class AnQiMainUI : ASteinUIBase

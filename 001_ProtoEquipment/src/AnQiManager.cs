@@ -1,6 +1,3 @@
-using Cfg;
-using Package;
-using Proto;
 using Albenor.Commons.Network;
 using System;
 using System.Collections.Generic;

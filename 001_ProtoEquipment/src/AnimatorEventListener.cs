@@ -1,4 +1,3 @@
-using Stein.EventCenter;
 using UnityEngine;
 
 public class AnimatorEventListener : MonoBehaviour

@@ -1,8 +1,6 @@
 using ProtoCommon;
-using ProtoPackage;
 using ProtoAnqi;
 
-using Com.Game.Module;
 using XBActorCommon;
 
 /// <summary>

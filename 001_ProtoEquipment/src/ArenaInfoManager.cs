@@ -1,10 +1,7 @@
 using UnityEngine;
 using XBActorCommon;
-using Stein.DataImport;
 using ProtoArena;
-using Stein.Tables.Converters;
 using ProtoAsyncArena;
-using Stein.Exceptions;
 using ProtoRole;
 using ProtoCommon;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using XBActorCommon;
 using System;
 using ProtoArena;
-using JxbLib;
 using ProtoCommon;
 using ProtoAsyncArena;
 using ProtoRole;

@@ -1,9 +1,4 @@
-using Stein.Network;
-using Stein.Utils;
-using Stein.Tables.Converters;
-using Stein.Exceptions;
 using UnityEngine;
-using Stein.DataImport;
 using System.Collections;
 using XBActorCommon;
 using System.Collections.Generic;
@@ -11,11 +6,7 @@ using System;
 using ProtoArena;
 using ProtoMap;
 using ProtoGuild;
-using ProtoDefenseFort;
-using ProtoPlunder;
-using Stein.Gameflow;
 using ProtoAsyncArena;
-using Stein.Widgets;
 using ProtoDrop;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Stein.UI;
 using UnityEngine;
 /// <summary>
 /// Level-up screen with a 3D preview of the player's character that can be rotated.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Stein.UI;
 using UnityEngine;
 
 /// <summary>

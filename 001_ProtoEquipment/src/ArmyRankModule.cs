@@ -1,4 +1,3 @@
-using Stein.GameModule;
 
 public class ArmyRankModule : ASteinModuleBase
 {

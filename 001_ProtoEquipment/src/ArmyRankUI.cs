@@ -1,8 +1,4 @@
-using KXSGCodec;
 using System.Collections.Generic;
-using Stein.UI;
-using Stein.Common.ManualLang;
-using Stein.Network;
 using Albenor.Commons.Network;
 using UnityEngine;
 

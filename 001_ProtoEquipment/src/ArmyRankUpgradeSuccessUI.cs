@@ -1,16 +1,10 @@
-using ProtoAttributeCalculate;
 using ProtoCommon;
 using ProtoGrade;
 using Albenor.Commons.Network;
-using Stein.Designer;
-using Stein.NativeInterchnage;
-using Stein.Utils;
-using Stein.Widgets;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using XBActorCommon;
-using XBProto_MsgData;
 
 
 /// <summary>

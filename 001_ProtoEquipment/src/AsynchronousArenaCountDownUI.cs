@@ -1,8 +1,6 @@
 using UnityEngine;
 using XBActorCommon;
-using Stein.DataImport;
 using ProtoArena;
-using Stein.Tables.Converters;
 using ProtoAsyncArena;
 
 /// <summary>

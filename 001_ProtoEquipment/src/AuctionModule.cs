@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ProtoAuction;
 using Albenor.Commons.Network;
-using Stein.Res;
 
 public class AuctionModule : ASteinModuleBase
 {

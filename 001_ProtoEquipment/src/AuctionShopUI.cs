@@ -1,6 +1,5 @@
 using ProtoShop;
 using Albenor.Commons.Network;
-using Stein.Res;
 using UnityEngine;
 
 public class AuctionShopUI : ASteinUIBase

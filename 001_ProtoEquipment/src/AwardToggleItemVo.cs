@@ -1,5 +1,4 @@
 using System;
-using CSCommon.LangModule;
 using UnityEngine;
 
 /// <summary>

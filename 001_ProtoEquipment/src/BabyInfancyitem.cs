@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using ProtoChild;
 using XBActorCommon;
-using Common;
 
 /// <summary>
 /// One row in the toddler training list. Widgets are bound by their GameObject name during

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoChild;
-using Common;
 using XBActorCommon;
 
 public class BabyPropertyitem : ASUIItemBase {

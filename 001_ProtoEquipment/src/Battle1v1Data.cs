@@ -1,5 +1,4 @@
 using ProtoArena;
-using SteinAoiNetwork;
 using System.Collections.Generic;
 
 public class Division {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using ProtoBuf;
 using ProtoArena;
-using Games.Arena;
 
 /// <summary>
 /// Match intro screen. It fills both teams from the 0688 message, plays the VS scale tween once the

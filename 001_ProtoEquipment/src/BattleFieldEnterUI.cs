@@ -4,7 +4,6 @@ using Albenor.Commons.Network;
 
 using ProtoBattlefield;
 
-using PlayerGuide;
 
 /// <summary>
 /// Standalone entry countdown. The module opens it when the main queue screen is not open.

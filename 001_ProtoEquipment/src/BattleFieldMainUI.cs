@@ -5,7 +5,6 @@ using Albenor.Commons.Network;
 using ProtoBattlefield;
 using ProtoApply;
 
-using PlayerGuide;
 
 /// <summary>
 /// Queue screen for the battlefield. It keeps the panel message passed to OnStart and reads it on

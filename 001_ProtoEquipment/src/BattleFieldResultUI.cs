@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using Cross;
 using ProtoBattlefield;
 using ProtoCommon;
 using ProtoMap;
-using ProtoObject;
 
 public class BattleFieldResultUI : ASteinUIBase
 {

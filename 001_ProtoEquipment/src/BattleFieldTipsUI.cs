@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using Cross;
 using ProtoCommon;
 using ProtoBattlefield;
 using UnityEngine.Video;

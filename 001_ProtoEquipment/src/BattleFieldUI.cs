@@ -1,6 +1,5 @@
 using System.Text;
 using UnityEngine;
-using ProtoObject;
 using ProtoBattlefield;
 using ProtoCommon;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using ProtoBuf;
 using ProtoArena;
-using Games.Arena;
 
 /// <summary>
 /// Player's arena info panel. It is filled in OnOpenBegin from the 0687 message stored in OnStart.

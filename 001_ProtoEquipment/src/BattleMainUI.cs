@@ -9,7 +9,6 @@ using ProtoHallOfFame;
 using Albenor.Commons.Network;
 using ProtoApply;
 using ProtoRank;
-using ProtoEquip;
 
 /// <summary>
 /// Ranked arena main screen with three tabs: info (tier, stars, season countdown and matchmaking),

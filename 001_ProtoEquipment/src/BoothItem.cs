@@ -1,7 +1,5 @@
 using UnityEngine;
 using ProtoAuction;
-using ProtoObject;
-using Engine.Utility;
 
 /// <summary>
 /// Content for one booth slot. mLevel 0 means the slot is open; any other value is shown as the VIP

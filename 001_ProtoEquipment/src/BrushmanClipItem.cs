@@ -1,4 +1,3 @@
-using ProtoActor;
 using ProtoIcecept;
 using System;
 

@@ -4,7 +4,6 @@ using Albenor.Commons.Network;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using VacuumShaders.MeshMaterializer;
 
 /// <summary>
 /// Companion list screen: shows one companion at a time in a detail panel with a 3D preview, stars,

@@ -1,4 +1,3 @@
-using ProtocolBody;
 using Albenor;
 using System;
 using System.Collections;

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using ProtoActivity;
 using Albenor.Commons.Network;
-using Stein.Stein.Utility.Notify;
-using DG.Tweening;
 
 /// <summary>
 /// Full-screen weekly calendar. OnStart fills seven day containers: item[0] goes to m_Mon and so on

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using ProtoCommon;
 using ProtoMarket;
-using ProtoPack;
 using Albenor.Commons.Network;
 
 /// <summary>

@@ -1,7 +1,5 @@
 using UnityEngine;
 using ProtoPuzzle;
-using Stein.Localization;
-using Stein.Utils;
 
 public class CardItem : ASUIItemBase
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Module.Log;
 using ProtoMarket;
 using System.Linq;
 using Albenor.Commons.Network;

@@ -1,4 +1,3 @@
-using Cfg;
 using Albenor.Commons.Network;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ProtoColdWar;
 using ProtoPartner;
 using System;
 using Albenor;

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using vietlabs;
-using JCSLua;
 using UnityEngine.UI;
 
-using NetWorkCS;
 using ProtoChat;
 using Albenor.Commons.Network;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Stein.Core.LitJson;
 using Albenor.Commons.Network;
 
 using ProtoBuf;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Stein.Core.LitJson;
 using Albenor.Commons.Network;
 
 using ProtoBuf;

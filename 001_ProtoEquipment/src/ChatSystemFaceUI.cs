@@ -1,6 +1,5 @@
 using ProtoChat;
 using Albenor.Commons.Network;
-using Stein.Manual.Langs;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Stein.Manual.Langs;
 using System.Collections.Generic;
 
 /// <summary>

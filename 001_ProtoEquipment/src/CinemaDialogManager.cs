@@ -1,6 +1,5 @@
 using UnityEngine;
 using CinemaDirector;
-using DG.Tweening;
 
 
 /// <summary>

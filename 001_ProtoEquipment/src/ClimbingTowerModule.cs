@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Albenor.Commons.Network;
-using Albenor.Commons.Communication.GameMessage;
 
 /// <summary>
 /// 爬塔

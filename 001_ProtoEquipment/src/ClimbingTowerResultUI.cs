@@ -1,4 +1,3 @@
-using Albenor.Commons.Communication.GameMessage;
 using Albenor.Commons.Network;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoClimb;
-using Albenor.Commons.Communication.GameMessage;
 using Albenor.Commons.Network;
 using System.Collections.Generic;
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Albenor.Commons.Communication.GameMessage;
 using Albenor.Commons.Network;
 using ProtoClimb;
 /// <summary>

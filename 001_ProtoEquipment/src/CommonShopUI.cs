@@ -1,4 +1,3 @@
-using StaticWordDefine;
 using UnityEngine;
 using ProtoCommon;
 using ProtoShop;

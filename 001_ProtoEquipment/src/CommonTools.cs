@@ -3,14 +3,10 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
-using Stein.UI;
 using ProtoBuf;
 using Albenor.Commons.Network;
-using Stein.Global.UI;
-using Stein.Util;
 using Ionic.Zip;
 using ProtoActivity;
-using BehaviorTree.AI;
 
 /// <summary>
 /// Shared helpers that map game values to NGUI colour tags, sprite names and localised strings,

@@ -1,5 +1,4 @@
 using LormeZa;
-using LormeZa.UI.Widget;
 using UnityEngine;
 
 /// <summary>

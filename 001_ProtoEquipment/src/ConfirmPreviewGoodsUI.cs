@@ -2,7 +2,6 @@ using UnityEngine;
 using Albenor;
 using ProtoBase;
 using System.Collections.Generic;
-using Stein.Data;
 using System;
 using Albenor.Commons.Network;
 

@@ -1,6 +1,4 @@
-using Apollo.Utils;
 using ProtoLogin;
-using ProtoPhysics;
 using Albenor.Commons.Network;
 using System;
 using System.Collections.Generic;

@@ -4,8 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Albenor.Commons.Bundles;
 using Object = UnityEngine.Object;
-using Stein.GameData.BaseInfocard;
-using Stein.GameData;
 
 /// <summary>
 /// Holds the instantiated skeleton (bip) and the parts built from its CreatureStructData. Part

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Object = UnityEngine.Object;
-using Stein.GameData.BaseInfocard;
 
 /// <summary>
 /// <b>CreatureView是CreatureAvatar与CreatureRenderer的合并，用于某些不需要逻辑的地方</b>

@@ -3,9 +3,6 @@ using Albenor.Commons.Network;
 using System;
 using System.Text;
 using Albenor.Commons.Util;
-using Stein.Reporting;
-using Stein.Stein.Utility.Notify;
-using Stein.Core.Proto;
 
 
 

@@ -4,11 +4,6 @@ using UnityEngine;
 using Albenor.Commons.Network;
 using System.Text;
 using Albenor.Commons.Util;
-using Stein.Reporting;
-using Stein.Stein.Utility.Notify;
-using Stein.Core.Proto;
-using GridSetting = Stein.Core.Proto.GridSetting;
-using QuestInstance = Stein.Core.Proto.QuestInstance;
 
 
 

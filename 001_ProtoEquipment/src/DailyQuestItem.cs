@@ -2,7 +2,6 @@ using UnityEngine;
 
 using Albenor.Commons.Network;
 using System.Text;
-using Stein.Stein.Utility.Notify;
 using Albenor.Commons.Util;
 
 /// <summary>

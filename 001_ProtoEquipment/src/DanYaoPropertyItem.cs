@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoGoodsCommon;
-using ProtoElixir;
 
 using XBActorCommon;
 

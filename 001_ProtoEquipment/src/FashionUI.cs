@@ -1,10 +1,6 @@
 using ProtoCommon;
-using ProtoEquip;
-using ProtoEquipForge;
 using ProtoFashion;
-using ProtoGoods2;
 using ProtoGoodsCommon;
-using ProtoOSCompetition;
 using Albenor.Commons.Network;
 using UnityEngine;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Stein.Core;
 using UnityEngine;
 
 /// <summary>

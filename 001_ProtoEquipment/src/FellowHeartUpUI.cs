@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using ProtoRelationship;
 using ProtoCommon;
-using SoyEngine;
 
 /// <summary>
 /// 羁绊升级界面

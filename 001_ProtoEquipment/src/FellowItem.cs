@@ -3,7 +3,6 @@ using ProtoGoods;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using SoyEngine;
 
 /// <summary>
 /// 同伴图标

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.IO;
 using System.Collections.Generic;
-using Cross;
-using SpriteProtoData = UIRenderPreview3D.SpriteProtoData;
 using ProtoCommon;
 using Albenor.Commons.Network;
 using ProtoPartner;

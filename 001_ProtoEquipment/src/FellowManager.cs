@@ -1,9 +1,7 @@
 using ProtoBuf;
 using ProtoCommon;
-using ProtoEye;
 using ProtoGoods;
 using ProtoGoodsCommon;
-using ProtoGroup;
 using ProtoPartner;
 using ProtoPartnership;
 using ProtoRelationship;

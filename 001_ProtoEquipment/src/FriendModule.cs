@@ -7,7 +7,6 @@ using ProtoQuest;
 using ProtoGoodsCommon;
 using Albenor.Commons.Network;
 using UnityEngine;
-using Avatar;
 using ProtoMail;
 using ProtoEnemy;
 

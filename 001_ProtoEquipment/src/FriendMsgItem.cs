@@ -4,7 +4,6 @@ using UnityEngine;
 using ProtoBuf;
 using ProtoChat;
 using ProtoRole;
-using Avatar;
 
 /// <summary>
 /// One private chat row. It has mirrored left and right layouts, and the side is picked by whether

@@ -5,10 +5,7 @@ using ProtoFriend;
 using ProtoQuest;
 using ProtoCommon;
 using ProtoGoodsCommon;
-using ProtobufMessage;
 using Albenor.Commons.Network;
-using Avatar;
-using DebugAssist;
 /// <summary>
 /// One row in the recommended-players list, with an add button and a check mark.
 /// </summary>

@@ -2,27 +2,14 @@ using System;
 using UnityEngine;
 using System.Linq;
 using ProtoCommon;
-using ProtoCommonBoss;
-using ProtoConfig;
-using ProtoConfigActive;
-using ProtoEquip;
 using Albenor.Commons.Network;
 using XBActorCommon;
 using Albenor.Commons;
 using ProtoMsdk;
-using GameMessageID;
-using GameCommons;
 using ProtoLogin;
-using ProtoData;
 using System.Text;
-using ProtoTips;
-using GameBehaviorTreeDataAsset;
-using UIWidgets;
 using ProtoRole;
-using ProtoChatV2;
 using ProtoFriend;
-using ProtoBag;
-using ChatMessageManagerBase;
 
 /// <summary>
 /// List entry for one FriendPanelItem. While it is added it listens for the chat red-point event so

@@ -1,4 +1,3 @@
-using FolkEvent;
 using ProtoBase;
 using ProtoMarket;
 using UnityEngine;

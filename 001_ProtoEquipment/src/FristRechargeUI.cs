@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Stein.Utilities;
 using Albenor.Commons.Network;
 using ProtoGoodsCommon;
 using ProtoCharge;

@@ -3,11 +3,7 @@ using System.Linq;
 using System.Text;
 
 using UnityEngine;
-using Stein.Widget;
 using Albenor.Commons.Network;
-using Stein.Util;
-using Stein.Frame.Message.Script;
-using StorybookCommons;
 
 /// <summary>
 /// One fund level row with its reward list and claim button. mMoney and mMoneyType are read by

@@ -1,5 +1,4 @@
 using System;
-using Stein.CoreUI.Loader;
 using UnityEngine;
 using ProtoInstance;
 using Albenor.Commons.Network;

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Stein.Network.Notify;
 using Albenor.Commons.Network;
 using ProtoCommon;
 using ProtoMarket;
-using ProtoVip;
 using ProtoShop;
 
 

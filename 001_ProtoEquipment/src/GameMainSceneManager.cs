@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Game.Map;
 using ProtoBuf;
 using ProtoChat;
 using ProtoCommon;

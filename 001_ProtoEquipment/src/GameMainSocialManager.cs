@@ -3,23 +3,15 @@ using Albenor;
 using ProtoChat;
 using ProtoFriend;
 using ProtoMail;
-using Stein.UI;
-using DataContracts;
 using ProtoRank;
-using Systematic;
 using ProtoEnemy;
 using Albenor.Commons.Network;
-using ProtoHeroIsland;
 using ProtoMaster;
-using TableTool;
 using ProtoClimbTeam;
 using UnityEngine;
-using ProtoLadderMatch;
-using ProtobufExtension;
 using ProtoMsdk;
 using Msdk;
 using ProtoGuild;
-using Systematic.Villa;
 
 public sealed class GameMainSocialManager
 {

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Albenor;
-using Stein.DataStruct;
-using GameData;
 using ProtoTable;
 using ProtoActivity;
 using Albenor.Commons.Network;

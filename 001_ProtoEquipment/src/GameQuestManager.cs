@@ -20,7 +20,6 @@ using ProtoMap;
 using ProtoFriend;
 using ProtoProceed;
 using ProtoInstance;
-using ProtoPlayExpand;
 using ProtoPartnership;
 using ProtoTransit;
 using ProtoGodWeapon;

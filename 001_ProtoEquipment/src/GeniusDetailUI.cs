@@ -1,5 +1,4 @@
 using System;
-using KGame;
 using ProtoBuf;
 using ProtoGenius;
 using ProtoItem;

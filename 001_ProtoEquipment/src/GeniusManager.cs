@@ -8,9 +8,6 @@ using ProtoCommon;
 using ProtoSkill;
 using ProtoDrop;
 using UnityEngine.UI;
-using Role;
-using SPK.GraphicAPI;
-using XNetwork;
 /// <summary>
 /// 天赋前台数据
 /// </summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ProtoAchievement;
 using ProtoCommon;
 using ProtoMount;
 using ProtoWing;

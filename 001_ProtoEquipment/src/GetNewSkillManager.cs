@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Stein.Singleton;
 
 public class SkillUnLockDataBase
 {

@@ -1,4 +1,3 @@
-using ProtoObject;
 using UnityEngine;
 /// <summary>
 /// One card in the gift-box grid. After the grid's entry animation, Turn flips it to show the

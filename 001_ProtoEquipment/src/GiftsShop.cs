@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using ProtoShop;
-using Module.Log;
 using ProtoCommon;
-using SPTools.Proxy;
-using SPTools.Handlers.ResMgr;
 
 /// <summary>
 /// 礼物赠送面板

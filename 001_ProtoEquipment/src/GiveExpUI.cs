@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Stein.Stein.Utility.Notify;
 using Albenor.Commons.Network;
 using ProtoTransfer;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Stein.TableTool;
 using Albenor.Commons.Network;
 
 /// <summary>

@@ -1,18 +1,11 @@
 using System;
 using System.Collections.Generic;
-using UILib;
 using UnityEngine;
 using LormeZa;
-using ProtoMessageHelper;
-using Progress;
 using ProtoBuf;
-using Shared;
 using ProtoGodWeapon;
-using ProtoMessageFramework;
 using Albenor.Commons;
 using ProtoEquipment;
-using ProtoProp;
-using ProtoActiveType;
 using ProtoAttri;
 using ProtoBase;
 

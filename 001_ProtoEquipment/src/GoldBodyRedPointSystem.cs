@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using AppDto;
 using ProtoCommon;
 using ProtoGoldBody;
 using ProtoGoods;

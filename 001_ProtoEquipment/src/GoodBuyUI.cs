@@ -1,7 +1,6 @@
 using System;
 using ProtoCommon;
 using ProtoShop;
-using StaticWordDefine;
 using Albenor.Commons.Network;
 using SteinCommon;
 

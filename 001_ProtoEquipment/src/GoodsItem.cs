@@ -1,5 +1,3 @@
-using StaticWordDefine;
-using Stein.Widgets;
 using UnityEngine;
 using ProtoShop;
 

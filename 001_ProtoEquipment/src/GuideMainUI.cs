@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Module.Log;
-using XmlConfig;
 
 /// <summary>
 /// 新手引导界面

@@ -1,4 +1,3 @@
-using VelneviaGameLogic.Role;
 using ProtoRole;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using VelneviaGameLogic.Role;
 using ProtoRole;
 using System.Linq;
 using UnityEngine;

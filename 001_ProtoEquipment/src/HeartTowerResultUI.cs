@@ -1,5 +1,4 @@
 using UnityEngine;
-using LormeZa.UI.Widget;
 using LormeZa;
 
 public class HeartTowerResultUI : ASteinUIBase

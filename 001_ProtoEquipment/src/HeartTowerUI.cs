@@ -1,7 +1,6 @@
 using Albenor.Commons.Network;
 using LormeZa;
 using UnityEngine;
-using LormeZa.UI.Widget;
 
 public class HeartTowerUI : ASteinUIBase
 {

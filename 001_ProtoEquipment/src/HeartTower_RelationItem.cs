@@ -1,4 +1,3 @@
-using LormeZa.UI.Widget;
 
 /// <summary>
 /// Binds child widgets by GameObject name; only "icon" and "relation" are kept.

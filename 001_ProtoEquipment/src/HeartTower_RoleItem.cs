@@ -1,6 +1,5 @@
 using Albenor.Commons.Network;
 using LormeZa;
-using LormeZa.UI.Widget;
 using UnityEngine;
 
 public class HeartTower_RoleItem : ASUIItemBase

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Albenor;
-using Stein.Data;
  
-using ProtoListDisplay;
 
 /// <summary>
 /// Holds a help window's title, description, optional goods and optional link button. Fields stay

@@ -1,11 +1,8 @@
 using UnityEngine;
-using Joint;
-using ProtoHelp;
 using Albenor;
 using ProtoLottery;
 using ProtoBase;
 
-using Stein.Data;
 
 /// <summary>
 /// One item cell in a goods container. It shows icon, quality frame, count, level, effect and chip

@@ -1,8 +1,6 @@
 using UnityEngine;
 using Albenor;
-using ProtoHelp;
 using ProtoBase;
-using Stein.Data;
 
 
 

@@ -1,9 +1,7 @@
 using UnityEngine;
 using Albenor;
-using ProtoHelp;
 
 
-using Stein.Data;
  
 
 using Albenor.Commons.Network;

@@ -1,13 +1,8 @@
 using UnityEngine;
 using Albenor;
-using ProtoHelp;
 using System;
 using Albenor.Commons.Network;
 using ProtoBase;
-using Joint;
-using Stein.Data;
-using ProtoListDisplay;
-using ProtoPublicUI;
 using ProtoLottery;
 /// <summary>
 /// 帮助界面

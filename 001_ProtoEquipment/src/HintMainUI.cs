@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoActivity = SteinActivity.ProtoActivity;
 
 /// <summary>
 /// 首页提示

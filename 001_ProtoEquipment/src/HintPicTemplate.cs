@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoCommon = SteinCommon.ProtoCommon;
 
 /// <summary>
 /// 首页提示-介绍图片

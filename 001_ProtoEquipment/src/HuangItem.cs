@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 
 /// <summary>
 /// One entry in the companion list. Tapping the portrait requests that companion's data.

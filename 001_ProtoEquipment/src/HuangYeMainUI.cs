@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System;
 using PBMessage = Albenor.Commons.Network.Message;
 using Albenor.Commons.Log;
-using ProtoActivity = SteinActivity.ProtoActivity;
-using SteinAlmanac;
-using SteinModuleSub;
 using Albenor.Commons.Network;
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SteinAlmanac;
 
 public class HuangYeModule : ASteinModuleBase
 {

@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using Stein.Platform;
 using UnityEngine;
 
 public class IOSCommon

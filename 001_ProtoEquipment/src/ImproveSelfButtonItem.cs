@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoPrompt;
 using ProtoStrong;
 using ProtoProceed;
 

@@ -1,6 +1,4 @@
-using ProtoPrompt;
 using ProtoStrong;
-using Module.Log;
 
 public class ImproveSelfModule : ASteinModuleBase
 {

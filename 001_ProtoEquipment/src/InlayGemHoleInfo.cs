@@ -1,5 +1,4 @@
 using Albenor.Commons.Network;
-using Stein.SteinUI;
 using System.Collections.Generic;
 using UnityEngine;
 using ProtoGoods;

@@ -1,7 +1,5 @@
 using UnityEngine;
-using Stein.Friend;
 using ProtoGuild;
-using ProtoPush;
 
 /// <summary>
 /// Boss tip with an optional countdown appended to the message content.

@@ -3,7 +3,6 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 using System.Collections.Generic;
-using RenroRel;
 using SimpleJson;
 
 public class JsonTest : MonoBehaviour {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using Stein.Utils._Stein_Time;
 using Albenor;
 using NGUI_Common;
 using Albenor.Commons;

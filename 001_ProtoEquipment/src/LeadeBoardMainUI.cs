@@ -6,7 +6,6 @@ using ProtoRank;
 using System;
 using System.Text;
 using Albenor.Commons.Network;
-using VacuumShaders.MeshMaterializer;
 
 /// <summary>
 /// Leaderboard screen. Players pick a category from a two-level title list and page through ranked

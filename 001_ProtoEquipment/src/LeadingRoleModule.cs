@@ -1,6 +1,4 @@
-using VelneviaGameLogic.Role;
 using Albenor.Commons.Network;
-using Stein.Server.Kingdom;
 using UnityEngine;
 using ProtoTitle;
 

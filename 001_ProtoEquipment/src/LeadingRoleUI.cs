@@ -1,13 +1,9 @@
-using Module.Log;
 using ProtoRole;
-using SNet;
 using UnityEngine;
 using ProtoBuf;
 using XBActorCommon;
 using System.Collections.Generic;
 using ProtoAttri;
-using Office.Setting;
-using PCustomDataType;
 using System.Linq;
 using SDK;
 using ProtoCommon;

@@ -1,8 +1,5 @@
-using GCGame;
-using GCGame.Table;
 using ProtoTable;
 using UnityEngine;
-using XGame.Client.Packets.LifeProf;
 
 /// <summary>
 /// List item showing an item's icon, quality, level, effect, chip flag and owned count; it follows

@@ -2,7 +2,6 @@ using UnityEngine;
 using ProtoCommon;
 using ProtoMarket;
 using System.Collections.Generic;
-using ProtoPack;
 using Albenor.Commons.Network;
 
 /// <summary>

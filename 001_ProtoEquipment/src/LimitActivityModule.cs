@@ -1,5 +1,4 @@
 using Albenor;
-using ProtoLimitActivity;
 using UnityEngine;
 using RequestHandlerType = CommunicateManager.RequestHandlerType;
 using ProtoCommon;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TwoDFishSpace;
 using ProtoTable;
 using Albenor.Commons.Network;
 using ProtoCharge;

@@ -1,7 +1,6 @@
 using ProtoLogin;
 using Albenor.Commons.Network;
 using UnityEngine;
-using Protocol;
 
 public class LoginQuequeUI : ASteinUIBase
 {

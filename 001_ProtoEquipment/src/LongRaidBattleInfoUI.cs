@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 using ProtoExpedition;
 using ProtoPartner;
 using System.Collections.Generic;

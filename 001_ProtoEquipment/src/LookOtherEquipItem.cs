@@ -1,10 +1,7 @@
 using UnityEngine;
 
-using Stein.Network;
 using ProtoGoodsCommon;
-using Reflection.TypeComponent;
 using ProtoEquipment;
-using UIScrollViewLib;
 using Albenor;
 
 /// <summary>

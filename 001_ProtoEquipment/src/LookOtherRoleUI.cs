@@ -1,7 +1,6 @@
 using UnityEngine;
 using ProtoLook;
 using System.Collections.Generic;
-using Stein.Network;
 using Albenor;
 
 /// <summary>

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Stein.Scenes;
 using Albenor.Commons;
 using ProtoBase;
-using Stein.UI.Widget;
-using Stein.UI;
 using XBActorCommon;
 using ProtoPuzzle;
 using Albenor.Commons.Network;

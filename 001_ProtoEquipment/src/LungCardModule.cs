@@ -1,11 +1,7 @@
 using UnityEngine;
 using ProtoPuzzle;
 using  ProtoSeance;
-using DataSheet;
-using Stein.Manager;
 using Albenor.Commons.Network;
-using Stein.UI;
-using Stein.Utility;
 
 /// <summary>
 /// lung 模块模块

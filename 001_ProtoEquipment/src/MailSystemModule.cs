@@ -1,4 +1,3 @@
-using Commons.Language;
 using Albenor.Commons.Network;
 using System.Collections.Generic;
 using UnityEngine;

@@ -2,7 +2,6 @@ using System;
 using Albenor;
 using Ionic.Zlib;
 using ProtoLogin;
-using ProtobufInnerMsg;
 using Albenor.Commons.Network;
 public class MainMenuModule : ASteinModuleBase
 {

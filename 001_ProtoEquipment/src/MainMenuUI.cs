@@ -1,6 +1,5 @@
 using UnityEngine;
 using Albenor;
-using VacuumShaders.MeshMaterializer;
 
 public class MainMenuUI : ASteinUIBase
 {

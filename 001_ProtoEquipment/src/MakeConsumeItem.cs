@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoObject;
 
 public class MakeConsumeItem : ASUIItemBase {
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoEquipment;
-using ProtoObject;
 using ProtoEquipmentMake;
 
 public class MakePopupItem : ASUIItemBase {

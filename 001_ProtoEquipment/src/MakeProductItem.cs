@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using ProtoEquipment;
-using ProtoObject;
 using ProtoEquipmentMake;
 
 public class MakeProductItem : ASUIItemBase {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ProtobufMessage;
 using ProtoTml;
 using Albenor.Commons.Network;
 using UnityEngine;

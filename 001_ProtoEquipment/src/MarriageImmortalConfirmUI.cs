@@ -1,4 +1,3 @@
-using Package;
 using ProtoMarry;
 using Albenor.Commons.Network;
 using UnityEngine;

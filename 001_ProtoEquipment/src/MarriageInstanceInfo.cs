@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Package;
 using ProtoMarry;
-using Skill;
 using ProtoInstance;
 using Albenor.Commons.Network;
 

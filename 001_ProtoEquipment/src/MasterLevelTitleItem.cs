@@ -1,18 +1,10 @@
 using UnityEngine;
 using ProtoCommon;
-using ProtoCommonBoss;
-using ProtoConfig;
-using ProtoConfigActive;
-using ProtoEquip;
 using Albenor.Commons.Network;
 using XBActorCommon;
 using Albenor.Commons;
 using ProtoMsdk;
-using GameMessageID;
-using GameCommons;
 using ProtoLogin;
-using ProtoData;
-using ProtoTips;
 using ProtoTitle;
 using ProtoMaster;
 

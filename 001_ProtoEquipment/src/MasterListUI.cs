@@ -3,19 +3,11 @@ using System.Reflection;
 using UnityEngine;
 using System.Linq;
 using ProtoCommon;
-using ProtoCommonBoss;
-using ProtoConfig;
-using ProtoConfigActive;
-using ProtoEquip;
 using Albenor.Commons.Network;
 using XBActorCommon;
 using Albenor.Commons;
 using ProtoMsdk;
-using GameMessageID;
-using GameCommons;
 using ProtoLogin;
-using ProtoData;
-using ProtoTips;
 using ProtoMaster;
 
 /// <summary>

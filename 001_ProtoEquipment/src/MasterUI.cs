@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System;
 using Albenor.Commons.Network;
 
-using DesignTable;
 
 public class MasterUI : ASteinUIBase
 {

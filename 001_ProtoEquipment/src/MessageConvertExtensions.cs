@@ -1,10 +1,6 @@
 using UnityEngine;
-using ProtoTip;
 using Albenor.Commons.Network;
-using Google.ProtocolBuffers;
-using SimpleFramework;
 using Config;
-using Danmaku;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using ProtoGuildWar;

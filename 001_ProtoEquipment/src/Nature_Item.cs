@@ -1,7 +1,4 @@
 using UnityEngine;
-using GCGame;
-using GCGame.Table;
-using SPK.GraphicAPI;
 
 /// <summary>
 /// Pairs a source string with its hiragana or katakana form.

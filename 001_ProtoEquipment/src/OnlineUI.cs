@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using SteinSdk.UI;
 using ProtoReward;
 /// <summary>
 /// Online gift panel. Items go into two tables, and isAward tracks what the shared award button can

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Collections.Generic;
-using ProtoObject;
 using ProtoTable;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using ProtoObject;
 using System.Linq;
 using UnityEngine;
 using ProtoTable;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using UnityEngine;
-using LG;
 using Albenor.Commons.Asynchronous;
 
 /// <summary>

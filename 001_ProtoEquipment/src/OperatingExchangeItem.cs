@@ -4,11 +4,7 @@ using System.Linq;
 using System.Text;
 
 using UnityEngine;
-using Stein.Widget;
 using Albenor.Commons.Network;
-using Stein.Util;
-using Stein.Frame.Message.Script;
-using StorybookCommons;
 
 /// <summary>
 /// One exchange row: up to three material slots, one product slot and a tries counter. The market

@@ -1,8 +1,4 @@
-using Stein.Widget;
 using Albenor.Commons.Network;
-using Stein.Util;
-using Stein.Frame.Message.Script;
-using StorybookCommons;
 using Ionic.Zlib;
 
 public class OperatingFlashSale : ASteinUIBase

@@ -1,10 +1,6 @@
 using System.Text;
 using UnityEngine;
-using Stein.Widget;
 using Albenor.Commons.Network;
-using Stein.Util;
-using Stein.Frame.Message.Script;
-using StorybookCommons;
 
 
 /// <summary>

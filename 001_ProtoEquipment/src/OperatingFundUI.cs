@@ -3,11 +3,7 @@ using System.Linq;
 using System.Text;
 
 using UnityEngine;
-using Stein.Widget;
 using Albenor.Commons.Network;
-using Stein.Util;
-using Stein.Frame.Message.Script;
-using StorybookCommons;
 
 public class OperatingFundUI : ASteinUIBase
 {

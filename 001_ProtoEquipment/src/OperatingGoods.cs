@@ -1,6 +1,5 @@
 using ProtoCommon;
 using Albenor.Commons.Network;
-using Stein.SteinUI;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using ProtoMarket;
 using Albenor.Commons.Network;
-using Stein.SteinUI;
 using UnityEngine;
 
 /// <summary>

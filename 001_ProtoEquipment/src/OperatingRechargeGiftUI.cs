@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Albenor.Commons.Network;
-using VacuumShaders.MeshMaterializer;
 
 /// <summary>
 /// XRechargeGift

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Albenor.Commons.Network;
-using VacuumShaders.MeshMaterializer;
 
 /// <summary>
 /// Milestone panel. The left list has one row per target, a preview shows the selected reward, and

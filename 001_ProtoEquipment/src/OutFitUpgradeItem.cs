@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using ProtoCommon;
 using ProtoEquipment;
 using ProtoGoods;
-using Stein.EquipmentSystem;
-using Stein.Utility;
 using UnityEngine;
 using XB;
 using XBActorCommon;

@@ -4,7 +4,6 @@ using ProtoCommon;
 using ProtoEquipment;
 using ProtoEquipmentMake;
 using ProtoGoods;
-using Stein.Utility;
 
 
     //一键附加宝石中间数据

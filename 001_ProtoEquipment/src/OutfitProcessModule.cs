@@ -1,6 +1,5 @@
 using ProtoEquipment;
 using UnityEngine;
-using ProtoObject;
 /// <summary>
 /// This routes workshop commands to whichever workshop panels are open and switches tabs inside the
 /// two hub panels: the regular hub and the god hub.

@@ -2,16 +2,10 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using Albenor;
-using SteinUIBased;
-using Stein.Network;
 using Albenor.Commons;
 using Albenor.Commons.Network;
-using Stein.Particle;
-using Stein.UI;
-using Stein.Utils;
 using System.Linq;
 using XBActorCommon;
-using XBCommon;
 
 /// <summary>
 /// Display strings for one stat row, already formatted and possibly holding NGUI colour tags.

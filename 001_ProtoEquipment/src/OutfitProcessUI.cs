@@ -1,21 +1,13 @@
-using Assets.Scripts.Common;
 using UnityEngine;
 using System.Collections;
-using Engine.Utility;
 using System.Collections.Generic;
 using Engine;
-using GameLogic;
-using Module.Log;
 using Albenor.Commons.Network;
 using LormeZa;
-using LormeZa.Attribute;
 using ProtoBuf;
-using Global = GameLogic.Global;
 using ProtoGoods;
 using ProtoEquipment;
-using LormeZa.Types;
 using Module;
-using Assets.Scripts.Common.Utils;
 using ProtoCommon;
 using LuaInterface;
 

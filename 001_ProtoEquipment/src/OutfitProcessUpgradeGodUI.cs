@@ -1,8 +1,6 @@
 using System.Text;
 using UnityEngine;
-using SteinGUI;
 using System.Collections.Generic;
-using TinyEngine.Collections;
 using XBActorCommon;
 using TinyEngine;
 using Albenor.Commons.Network;

@@ -5,13 +5,10 @@ using System.Linq;
 using System.Text;
 using XBActorCommon;
 using UnityEngine;
-using SteinGUI;
 using ProtoCommon;
 using Albenor.Commons.Network;
 using ProtoGoodsCommon;
 using ProtoEquipment;
-using XB.UI;
-using TinyEngine.Collections;
 
 /// <summary>
 /// Re-roll (polish) screen for an item's attributes. Locked attributes are tracked by index. The

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
-using SteinGUI;
 using XBActorCommon;
 using TinyEngine;
 using Albenor.Commons.Network;
 using ProtoCommon;
 using ProtoEquipment;
-using XB.UI;
-using TinyEngine.Collections;
 
 /// <summary>
 /// One attribute row comparing its value at the current and the next precision rate.

@@ -1,11 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Games.Items;
-using Games.GlobeDefine;
-using Games.Globe;
-using Games.Battles;
-using Games.RaidsWithBosss;
-using Games.Equipments;
 using ProtoGoods;
 using ProtoChat;
 using ProtoEquipment;

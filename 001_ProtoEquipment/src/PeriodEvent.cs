@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using ProtoMap;
-using SplitLine;
 
 /// <summary>
 /// Popup for a timed map event. OnStart fills it from a MapEventItem and runs a one-second

@@ -1,6 +1,5 @@
 using UnityEngine;
 using XBActorCommon;
-using XBEngine;
 
 public class PetAttriItem : ASUIItemBase
 {

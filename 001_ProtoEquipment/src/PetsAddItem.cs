@@ -1,9 +1,7 @@
-using AppDto;
 using ProtoBuf;
 using ProtoImmortal;
 using UnityEngine;
 using XBActorCommon;
-using XBEngine;
 
 /// <summary>
 /// Slot for adding a companion: an empty slot shows the add button, a filled one shows the

@@ -1,9 +1,7 @@
-using AppDto;
 using ProtoBuf;
 using ProtoImmortal;
 using UnityEngine;
 using XBActorCommon;
-using XBEngine;
 
 /// <summary>
 /// Catalogue entry for one companion definition, used by both lists in PetsBookUI.

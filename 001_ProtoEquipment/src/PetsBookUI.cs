@@ -1,4 +1,3 @@
-using AppDto;
 using ProtoBuf;
 using ProtoImmortal;
 using ProtoProceed;
@@ -8,7 +7,6 @@ using System.IO;
 using System.Text;
 using UnityEngine;
 using XBActorCommon;
-using XBEngine;
 
 /// <summary>
 /// Catalogue screen. Picking an entry in either list fills the name, level text, aptitude ranges,

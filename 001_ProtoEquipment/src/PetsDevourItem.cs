@@ -1,9 +1,7 @@
-using AppDto;
 using ProtoBuf;
 using ProtoImmortal;
 using UnityEngine;
 using XBActorCommon;
-using XBEngine;
 
 /// <summary>
 /// Entry in the devour list. An item marked isSelect is greyed out.

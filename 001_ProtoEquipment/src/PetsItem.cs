@@ -1,10 +1,8 @@
-using AppDto;
 using ProtoBuf;
 using ProtoImmortal;
 using ProtoProceed;
 using UnityEngine;
 using XBActorCommon;
-using XBEngine;
 
 /// <summary>
 /// Owned-companion entry showing icon, stars, level, battle marker, quality effect and a red hint

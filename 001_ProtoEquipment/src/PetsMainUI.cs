@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using Ionic.Zip;
 using Albenor.Commons.Network;
-using ProtoCommercial;
 using ProtoCommon;
 using ProtoImmortal;
 using ProtoRole;
-using Proto;
 
 public class PetsMainUI : ASteinUIBase
 {

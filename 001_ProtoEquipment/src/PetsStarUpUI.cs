@@ -1,4 +1,3 @@
-using Stein.HGUI.Widgets;
 using UnityEngine;
 using System.Text;
 using ProtoImmortal;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using AutoPlay;
 
 
 internal class PlayUIFxAction : ActionBase

@@ -6,11 +6,9 @@ using ProtoMarry;
 using ProtoLook;
 using ProtoEnemy;
 using ProtoGuild;
-using ProtobufCSharp;
 using ProtoMaster;
 using ProtoMount;
 using ProtoTeam;
-using ProtoReport;
 
 /// <summary>
 /// One entry in the player operation menu. The operation code set by SetContentImpl picks the

@@ -4,9 +4,7 @@ using ProtoBuf;
 using ProtoCharge;
 using ProtoCommon;
 using ProtoGoods;
-using ProtoPromotion;
 using ProtoShop;
-using ProtoShowImpr;
 using ProtoVip;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using ProtoCharge;
 using ProtoCommon;
 using ProtoGoods;
 using ProtoShop;
-using Priveza;
 using Albenor.Commons.Network;
 
 public class PlazaModule : ASteinModuleBase

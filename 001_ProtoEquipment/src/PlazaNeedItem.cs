@@ -1,5 +1,4 @@
 using ProtoGoodsCommon;
-using Priveza;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using MonoEntity;
 using ProtoBuf;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using ProtoImmortal;
 using System;
 using UnityEngine;
-using XBEngine;
 
 public class QualifTemplate : ASUIItemBase
 {

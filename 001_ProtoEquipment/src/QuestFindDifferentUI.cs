@@ -1,7 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using ProtoArenaFighting;
-using ProtoBoss;
 using ProtoCasualGames;
 using Albenor.Commons.Bundles;
 using Albenor.Commons.Network;

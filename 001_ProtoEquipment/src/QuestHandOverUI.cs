@@ -4,7 +4,6 @@ using ProtoCommon;
 using System.Collections.Generic;
 using Albenor.Commons.Network;
 using ProtoQuest;
-using ProtoWelfare;
 
 public class QuestHandOverUI : ASteinUIBase
 {

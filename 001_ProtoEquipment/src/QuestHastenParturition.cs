@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using VacuumShaders.MeshMaterializer;
 
 /// <summary>
 /// Hold-to-bloom game. While Selections is held, m_time grows. Whole seconds of hold time reveal

@@ -7,13 +7,8 @@ using UnityEngine.UI;
 
 using ProtoCasualGames;
 using ProtoSkill;
-using mystery;
 
-using Network.ProtoData;
-using ProtoPlayer;
 using ProtoShop;
-using ProtoTask;
-using ProtoEquip;
 
 using UnityStandardAssets.ImageEffects;
 

@@ -5,14 +5,12 @@ using UnityEngine;
 using Albenor.Commons.Execution;
 using Albenor.Commons.Network;
 using ProtoAttri;
-using ProtobufCidMap;
 using ProtoChest;
 using ProtoItem;
 using ProtoLife;
 using ProtoBase;
 using ProtoQuest;
 using ProtoSportsBattle;
-using Global_Const;
 
 
 /// <summary>

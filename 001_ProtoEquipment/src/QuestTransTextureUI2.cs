@@ -5,7 +5,6 @@ using Albenor.Commons;
 using Ionic.Zip;
 using Albenor.Commons.Network;
 using ProtoCasualGames;
-using CampaignPbMsg;
 using Albenor.Commons.Bundles;
 using System.Text;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Albenor.Commons.Network;
 using UnityEngine;
-using VelneviaGameLogic.LeaderBoard;
 
 /// <summary>
 /// 排行内容单项

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Stein.Server.Kingdom;
 using Albenor.Commons.Network;
-using VelneviaGameLogic.LeaderBoard;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using UnityEngine;
-using Stein.HGUI.Widgets;
 using ProtoImmortal;
 
 /// <summary>

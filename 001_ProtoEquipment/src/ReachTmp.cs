@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using ProtoTable;
 using Albenor.Commons.Network;
-using TwoDFishSpace;
 using ProtoMarket;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Albenor.Commons.Network;
 using UnityEngine;
-using Stein.Utilities;
 
 
 public class RecallAwardUI : ASteinUIBase

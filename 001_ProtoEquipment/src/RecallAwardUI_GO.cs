@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Albenor.Commons.Network;
 using UnityEngine;
-using Stein.Utilities;
 
 /// <summary>
 /// Goal list screen built from a 2831 response. Unlike RecallAwardUI, it sets no red dot, and its

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ProtoCharge;
-using Priveza;
 using UnityEngine;
 
 /// <summary>

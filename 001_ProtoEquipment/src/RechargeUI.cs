@@ -1,5 +1,4 @@
 using ProtoCharge;
-using Priveza;
 using Albenor.Commons.Network;
 
 /// <summary>

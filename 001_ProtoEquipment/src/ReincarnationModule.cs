@@ -1,7 +1,4 @@
-using AppDto;
-using ProtoColony;
 using ProtoCommon;
-using ProtoGeneral;
 using ProtoGoldBody;
 using ProtoGoods;
 using ProtoGoodsCommon;

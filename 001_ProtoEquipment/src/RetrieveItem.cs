@@ -2,11 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using AppDto;
-using AppServices;
 using UnityEngine;
-using SteinSdk.UI;
-using AppDto.RecoveryData;
 
 
 /// <summary>

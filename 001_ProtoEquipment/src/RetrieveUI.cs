@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using ObreVo.Core;
 
 /// <summary>
 /// Reward recovery panel. Both tabs share one Grid and one tapItemsMap, so switching tabs rebuilds

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ObreVo.Core;
 
 /// <summary>
 /// Cell showing one ItemCell: count, quality frame, icon, level and effect.

@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Linq;
 using System;
 using System.Text.RegularExpressions;
-using Carriers;
 using LormeZa.Move;
 using Albenor.Commons.Execution;
 using Albenor.Commons.Asynchronous;

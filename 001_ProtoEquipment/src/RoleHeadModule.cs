@@ -1,8 +1,6 @@
-using SDATA;
 using System;
 using UnityEngine;
 using ProtoBuf;
-using ProtoNotice;
 using ProtoMap;
 using ProtoActivity;
 using ProtoTable;

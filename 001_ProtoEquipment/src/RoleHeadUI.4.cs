@@ -5,9 +5,6 @@ using UnityEngine;
 using Albenor.Commons.Network;
 using ProtoMenu;
 using ProtoInstance;
-using FastBuf;
-using Daylight.Common.Config;
-using ProtoLanguageData;
 
 public partial class RoleHeadUI : ASteinUIBase
 {

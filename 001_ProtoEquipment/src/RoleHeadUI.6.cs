@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Ionic.Zlib;
 using System.Security.Cryptography;
-using VacuumShaders.MeshMaterializer;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

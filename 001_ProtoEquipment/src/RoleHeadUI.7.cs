@@ -1,33 +1,13 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Games.GlobeDefine;
-using UI_Equipment_NadinForm;
 using System;
-using Games.LogicObj;
-using Games.Events;
-using Module.Log;
-using Games.Item;
 using ProtoItem;
-using Module.UI;
-using Games.Team;
-using VacuumShaders.MeshMaterializer;
-using Games.Fight;
-using ProtoPlayerShow;
 using ProtoChat;
-using Stein.Utility;
 using SDK;
-using Module.Localization;
 using System.Text;
 using ProtoGuild;
 using ProtoGuildRob;
-using Games.UI;
-using ProtoNewcomerGuide;
-using Stein.Avatar;
-using ProtoFunctionOpen;
 using Games;
-using Platform.Core;
-using StoryNameSpace;
-using Games.ExpressionSystem;
 
 public partial class RoleHeadUI : ASteinUIBase
 {

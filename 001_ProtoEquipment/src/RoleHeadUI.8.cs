@@ -4,7 +4,6 @@ using Albenor.Commons.Schedule;
 using Albenor.Commons.Network;
 using ProtoGamePlay;
 using ProtoMarry;
-using ProtoMagicTower;
 using ProtoRole;
 using ProtoCommon;
 

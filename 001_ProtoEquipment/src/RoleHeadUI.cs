@@ -1,22 +1,10 @@
-using ProtoPlatform;
 using System;
 using System.Collections.Generic;
-using Module.Player;
-using Module.Player.Client;
 using ProtoActivity;
 using ProtoCommon;
-using ProtoGameCommon;
 using ProtoGamePlay;
-using ProtoBuddy;
-using ProtoBounty;
-using Module.Chat.Data;
-using Module.Marry;
 using ProtoMarry;
-using SLB.Data;
 using ProtoMarket;
-using Module.Match.ClientData;
-using Module.Job;
-using Module.FamilyInstVolatileSpace;
 using UnityEngine;
 
 public partial class RoleHeadUI : ASteinUIBase

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ProtoGrade;
 using ProtoTitle;
 using ProtoAttri;
-using Stein.Popular;
 using System;
 
 /// <summary>

@@ -1,15 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ClientPromotion;
 using Albenor.Commons.Bundles;
 using Albenor.Commons.Execution;
-using Stein.Toolkits;
 using UnityEngine;
 using System.IO;
 using Albenor.Commons;
 using Ionic.Zip;
-using AppBuild;
 using UnityStandardAssets.ImageEffects;
 
 /// <summary>

@@ -2,18 +2,10 @@ using System;
 using System.Collections.Generic;
 using HighlightingSystem;
 using ProtoMap;
-using Stein.AoneGUI;
-using Stein.AoneGUI.Extended;
 using Albenor.Commons;
-using Stein.SceneCompent;
-using Stein.Settings;
-using Stein.Utility;
-using StoryScene;
-using SubBoardEffect;
 using UnityEngine;
 using UnityEngine.Rendering;
 using UnityStandardAssets.ImageEffects;
-using VacuumShaders.Clouds360;
 
 /// <summary>
 /// Battle-scene state. On entry it opens the battle screens. On exit it resets character, camera

@@ -1,13 +1,7 @@
-using Stein.AoneGUI;
-using Stein.AoneGUI.Extended;
 using Albenor.Commons;
 using UnityEngine;
-using Stein.SceneCompent;
-using ClientDataEventArgs;
 using ProtoTable;
 using ProtoMap;
-using DamageNumber;
-using SelectableSkill;
 
 /// <summary>
 /// State with no setup, teardown or per-frame work. RestartGame only returns to the main state,

@@ -1,7 +1,4 @@
-using Stein.AoneGUI;
-using Stein.AoneGUI.Extended;
 using Albenor.Commons;
-using StoryScene;
 using UnityEngine;
 
 /// <summary>

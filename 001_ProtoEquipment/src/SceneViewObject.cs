@@ -11,7 +11,6 @@ using Albenor;
 using Albenor.Commons;
 using Albenor.Commons.Execution;
 using Albenor.Commons.Bundles;
-using ThirdParty;
 using ProtoMap;
 
 /// <summary>

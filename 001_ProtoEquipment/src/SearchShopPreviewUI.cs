@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using System.Collections.Generic;
-using Ghost.Utils;
 
 /// <summary>
 /// Popup listing exploration reward previews. OnStart needs a C1033_ExploreRewardPreviewRespMessage

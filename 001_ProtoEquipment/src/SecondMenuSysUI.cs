@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Albenor.Commons.Schedule;
-using SteinNewBieGuide;
 
 public class SecondMenuSysUI : ASteinUIBase
 {

@@ -5,7 +5,6 @@ using Albenor;
 using Albenor.Commons;
 using UnityEngine;
 using GCloud;
-using VacuumShaders.MeshMaterializer;
 using SimpleJson;
 using Ionic.Crc;
 using Ionic.Zip;

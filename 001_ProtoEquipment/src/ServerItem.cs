@@ -1,4 +1,3 @@
-using Stein.Json;
 using UnityEngine;
 
 /// <summary>

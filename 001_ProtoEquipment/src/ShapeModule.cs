@@ -1,5 +1,4 @@
 using ProtoFashion;
-using XNetwork;
 
 public class ShapeModule : ASteinModuleBase
 {

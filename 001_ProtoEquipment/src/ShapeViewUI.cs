@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ProtoCommon;
 using ProtoGoods;
-using Priveza;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using Ionic.Zip;
 using UnityEngine;
-using VacuumShaders.MeshMaterializer;
 
 
 /// <summary>

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ProtoGoodsCommon;
-using ProtoObject;
 using ProtoCommon;
-using ProtoProperty;
 using ProtoShop;
 
 public class ShopBagContainerGrid : ASUIItemBase

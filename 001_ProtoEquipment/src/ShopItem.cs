@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 using ProtoGoodsCommon;
-using ProtoObject;
 using ProtoCommon;
-using ProtoProperty;
 using ProtoShop;
 using UnityEngine;
 

@@ -1,7 +1,5 @@
 using ProtoGoodsCommon;
-using ProtoObject;
 using ProtoCommon;
-using ProtoProperty;
 using ProtoShop;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Priveza;
 using UnityEngine;
 
 /// <summary>

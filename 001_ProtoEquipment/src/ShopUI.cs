@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using JetBrains.Annotations;
-using PGTProtocal;
 using ProtoBuf;
 using ProtoGoods;
 using ProtoShop;

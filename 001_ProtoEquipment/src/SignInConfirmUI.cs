@@ -1,8 +1,6 @@
 using System;
-using GameCommon;
 using ProtoGoodsCommon;
 using ProtoSign;
-using SUI;
 using UnityEngine;
 
 /// <summary>

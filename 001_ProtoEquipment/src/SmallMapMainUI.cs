@@ -14,7 +14,6 @@ using LormeZa;
 using LormeZa.Move;
 using ProtoChat;
 using ProtoQuest;
-using VacuumShaders.MeshMaterializer;
 
     public class SmallMapMainUI : ASteinUIBase
     {

@@ -1,5 +1,4 @@
 using ProtoTable;
-using SplitLine;
 
 public class SmallMapModule : ASteinModuleBase
 {

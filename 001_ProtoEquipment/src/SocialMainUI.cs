@@ -7,7 +7,6 @@ using Albenor.Commons.ExtensionMethods;
 using Albenor.Commons.Extabase;
 using ProtoFriend;
 using Albenor.Commons.Network;
-using VacuumShaders.MeshMaterializer;
 // 主页面界面
 public class SocialMainUI : AAlbenorUIBase
 {

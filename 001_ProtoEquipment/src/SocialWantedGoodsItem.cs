@@ -1,6 +1,3 @@
-using FolkEvent;
-using Shop;
-using ProtoBag;
 using UnityEngine;
 // 通缉令奖励物品
 public class SccialWantedGoodsInfo

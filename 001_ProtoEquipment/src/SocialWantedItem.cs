@@ -4,10 +4,6 @@ using Albenor.Commons.ExtensionMethods;
 using UnityEngine;
 using ProtoBase;
 using ProtoEnemy;
-using ProtoBag;
-using Shop;
-using FolkEvent;
-using VacuumShaders.MeshMaterializer;
 // 通缉令物品
 public class SocialWantedItem : ASUIItemBase
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ProtoEnemy;
-using FolkEvent;
-using Autofight;
 // 通缉令界面
 public class SocialWantedUI : AAlbenorUIBase
 {

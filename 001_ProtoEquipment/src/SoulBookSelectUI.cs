@@ -1,5 +1,4 @@
 using ProtoShapeShifting;
-using UISplitLine;
 
 public class SoulBookSelectUI : ASteinUIBase
 {

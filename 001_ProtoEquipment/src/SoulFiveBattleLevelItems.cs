@@ -1,6 +1,5 @@
 using ClientResources;
 using ProtoShapeShiftingBattle;
-using UISplitLine;
 
 /// <summary>
 /// Row for one stage, showing its level, its rewards and a button that raises a Click item event.

@@ -1,8 +1,6 @@
 using UnityEngine;
 using Albenor.Commons.Network;
-using SteinAlert;
 using ProtoShapeShiftingBattle;
-using Game.Common.Configuration.CMISC;
 
 /// <summary>
 /// Main screen for this mode. Server responses reach it through the Process* methods, which update

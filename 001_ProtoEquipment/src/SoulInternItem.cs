@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Albenor.Commons;
-using Stein.Protocol.Module;
-using Stein.Protocol.Module.UI;
-using Stein.Protocol.Utility;
 using UnityEngine;
 using XBActorCommon;
 

@@ -1,4 +1,3 @@
-using Stein.Utility;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,3 @@
-using Stein.Protocol.Data;
-using Stein.Protocol.Module;
-using Stein.Protocol.Module.UI;
-using Stein.Protocol.Utility;
 using UnityEngine;
 using XBActorCommon;
 

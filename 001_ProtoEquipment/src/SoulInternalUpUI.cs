@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using Stein.Protocol.Data;
-using Stein.Protocol.Module;
-using Stein.Protocol.Module.UI;
-using Stein.Protocol.Utility;
 using UnityEngine;
 
 /// <summary>

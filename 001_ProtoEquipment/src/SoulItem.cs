@@ -1,8 +1,4 @@
 using System;
-using Stein.Utility;
-using Stein.Protocol.Data;
-using Stein.Protocol.Module;
-using Stein.Protocol.Module.UI;
 
 using UnityEngine;
 

@@ -2,9 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using CustomPreviewModelLib;
 using Object = UnityEngine.Object;
-using WXB;
 
 /// <summary>
 /// Element ids from 1 to 5, matching the cases in SetElementSprite and the fiveType values shown in

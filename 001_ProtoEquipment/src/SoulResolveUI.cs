@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Linq;
 using Albenor.Commons.Network;
 using ProtoBuf;
-using ProtobufExtension;
 //魂器分解界面
 public class SoulResolveUI:ASteinUIBase
 {

@@ -3,7 +3,6 @@ using ProtoGoodsCommon;
 using ProtoEquipment;
 using ProtoGoods;
 using System.Collections.Generic;
-using ProtoGWing;
 
 /// <summary>
 /// Confirmation dialog for a star return. It shows the server's text and the goods it would give

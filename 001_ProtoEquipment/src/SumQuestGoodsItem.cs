@@ -1,5 +1,4 @@
 using LormeZa;
-using ProtoManual;
 using UnityEngine;
 using ProtoCommon;
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Stein.Utils._Stein_Time;
 using Albenor.Commons;
 
 /// <summary>

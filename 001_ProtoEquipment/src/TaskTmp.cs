@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using ProtoTable;
 using Albenor.Commons.Network;
-using TwoDFishSpace;
 using ProtoMarket;
 using ProtoProceed;
 

@@ -1,4 +1,3 @@
-using Stein.SteinUI;
 using UnityEngine;
 using Albenor.Commons.Network;
 using ProtoMarket;

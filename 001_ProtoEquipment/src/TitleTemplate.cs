@@ -1,5 +1,4 @@
 using UnityEngine;
-using XBCsvCommon;
 using XBActorCommon;
 using ProtoTitle;
 

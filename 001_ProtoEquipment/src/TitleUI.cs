@@ -1,6 +1,3 @@
-using GCGame;
-using GCGame.Table;
-using NetMessage;
 using ProtoCommon;
 using ProtoTable;
 using ProtoTitle;

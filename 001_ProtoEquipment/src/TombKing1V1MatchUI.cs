@@ -1,4 +1,3 @@
-using Stein.UI;
 using UnityEngine;
 using ProtoFourSeas;
 

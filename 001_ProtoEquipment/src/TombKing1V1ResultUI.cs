@@ -1,5 +1,4 @@
 using UnityEngine;
-using Stein.UI;
 using ProtoFourSeas;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Stein.UI;
-using Stein.Actor;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -7,7 +7,6 @@ using ProtoGoods;
 using ProtoMap;
 using ProtoMelee;
 using Albenor.Commons.Network;
-using ProtoLobby;
 using ProtoGoodsCommon;
 using ProtoApply;
 

@@ -6,7 +6,6 @@ using ProtoGoods;
 using ProtoMap;
 using ProtoMelee;
 using Albenor.Commons.Network;
-using ProtoLobby;
 /// <summary>
 /// "盗墓竞技"查看单次排行奖励界面
 /// </summary>

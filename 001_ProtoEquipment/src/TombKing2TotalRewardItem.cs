@@ -5,7 +5,6 @@ using ProtoGoods;
 using ProtoMap;
 using ProtoMelee;
 using Albenor.Commons.Network;
-using ProtoLobby;
 using ProtoGoodsCommon;
 /// <summary>
 /// "盗墓竞技"排行奖励界面

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using LuaInterface;
-using Stein.GeneralLib.Configure;
-using Stein.GeneralLib;
-using Stein.Module;
 using LormeZa;
 using Albenor.Commons;
 using Object = UnityEngine.Object;

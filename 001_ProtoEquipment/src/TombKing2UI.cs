@@ -6,7 +6,6 @@ using ProtoGoods;
 using ProtoMap;
 using ProtoMelee;
 using Albenor.Commons.Network;
-using ProtoLobby;
 using ProtoGoodsCommon;
 
 /// <summary>

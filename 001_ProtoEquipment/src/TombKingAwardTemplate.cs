@@ -1,5 +1,4 @@
 using System;
-using Stein.UI;
 using UnityEngine;
 using ProtoFourSeas;
 

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Albenor.Commons;
-using Stein.GeneralLib.Configure;
-using Stein.GeneralLib;
-using Stein.Module;
 using LormeZa;
 using LuaInterface;
 using Albenor.Commons.Network;

@@ -1,12 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
 using LuaInterface;
-using Stein.GeneralLib.Configure;
-using Stein.GeneralLib;
 using Albenor.Commons.Network;
 using Albenor.Commons;
 using LormeZa;
-using Stein.Module;
 using ProtoClimb;
 
 public class TowerSweepResultUI : ASteinUIBase

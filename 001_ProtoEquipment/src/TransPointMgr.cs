@@ -1,9 +1,7 @@
-using MapTable;
 using ProtoMap;
 using Albenor.Commons.Bundles;
 using System;
 using System.Collections.Generic;
-using UISplitLine;
 using Res = ClientResources.Resources;
 using UnityEngine;
 

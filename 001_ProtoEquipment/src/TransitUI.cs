@@ -7,7 +7,6 @@ using ProtoTransit;
 using ProtoGenius;
 using Albenor;
 using UnityEngine;
-using Stein.Unity;
 using Albenor.Commons.Network;
 using Albenor.Commons.Unity;
 

@@ -8,7 +8,6 @@ using ProtoTanBao;
 
 using UnityEngine;
 
-using VacuumShaders.MeshMaterializer;
 
 /// <summary>
 /// Lottery screen that works from two server replies: the hunt list (1025), passed in at start, and

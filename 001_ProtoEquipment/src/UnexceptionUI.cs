@@ -1,7 +1,6 @@
 using UnityEngine;
 using Albenor;
 using ProtoBase;
-using Stein.Data;
 using Albenor.Commons.Network;
 
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Carp.SteiN.Common;
 using Albenor.Commons.Network;
 using ProtoGuildWar;
 

@@ -1,6 +1,5 @@
 using Albenor.Commons.Network;
 using UnityEngine;
-using Carp.SteiN.Common;
 using ProtoGuildWar;
 
 public class UnionFightModule : ASteinModuleBase

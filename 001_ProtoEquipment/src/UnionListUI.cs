@@ -3,12 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using ProtoGuild;
 using Albenor.Commons.Network;
-using Stein.Components.UI;
-using Stein.Templates;
-using Stein.Tools;
-using Stein.Widget;
-using Stein.Widget.UI;
-using Stein.Widget.UI.Attributes;
 using UnityEngine;
 
 //公会列表界面

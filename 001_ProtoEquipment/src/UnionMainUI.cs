@@ -1,11 +1,6 @@
 using System;
 using ProtoGuild;
 using Albenor.Commons.Network;
-using Stein.Templates;
-using Stein.Tools;
-using Stein.Widget;
-using Stein.Widget.UI;
-using Stein.Widget.UI.Attributes;
 using UnityEngine;
 
 //公会界面

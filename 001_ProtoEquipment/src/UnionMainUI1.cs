@@ -1,19 +1,12 @@
 using System;
 using UnityEngine;
 using Albenor.Commons.Locale;
-using UI.CommonStructs;
 using ProtoBuf;
 using Albenor.Commons.Network;
 using System.Collections.Generic;
 using Albenor.Commons.MVC;
-using Stein.GameModules.SocialModules.GuildModules.GuildLandModules.Main;
-using ProtoScene;
-using Stein.GameModules.SocialModules.FriendModule;
 using ProtoGuild;
-using ProtoPregame;
-using SDKCommon;
 using ProtoGuildBattle;
-using NorrorelConstanst;
 using System.Collections.Generic;
 
 public class UnionMainUI1 : ASteinUIBase

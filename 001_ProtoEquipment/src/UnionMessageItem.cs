@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnionWar;
 using ProtoGuild;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoGuild;
-using UnionWar;
 
 /// <summary>
 /// The guild module. ProcessCustomCommand routes server-driven updates to whichever guild window is

@@ -1,5 +1,4 @@
 using Albenor.Commons.Network;
-using Stein.SteinUI;
 using UnityEngine;
 using ProtoMarket;
 using ProtoCharge;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Mosframe;
 using Albenor.Commons.Network;
 using UnityEngine;
-using Network.Data;
 
 /// <summary>
 /// One row in the in-battle lists, shared by the rank container and the damage container.

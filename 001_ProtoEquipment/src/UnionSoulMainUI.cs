@@ -1,5 +1,4 @@
 using UnityEngine;
-using Network.Data;
 using Albenor.Commons.Network;
 
 /// <summary>

@@ -1,11 +1,7 @@
 using UnityEngine;
-using Module.Log;
 using ProtoGuildTower;
 using Albenor.Commons.Network;
-using MS.Core.Context;
-using Table;
 
-using MS.Utility;
 
 /// <summary>
 /// Module for the guild tower battle. It registers the live info screen, the result screen and the

@@ -1,9 +1,4 @@
-using Ghost.Utils;
-using Module.Log;
-using MS.Utility;
-using Newbie;
 using ProtoGuildTower;
-using Table;
 using UnityEngine;
 
 /// <summary>

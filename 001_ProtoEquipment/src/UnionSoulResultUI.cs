@@ -1,10 +1,6 @@
-using Module.Log;
-using MS.Utility;
-using Newbie;
 using ProtoGuildTower;
 using ProtoMap;
 using Albenor.Commons.Network;
-using Table;
 using UnityEngine;
 
 /// <summary>

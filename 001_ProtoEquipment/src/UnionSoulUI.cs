@@ -1,9 +1,6 @@
 using UnityEngine;
 using ProtoGuildTower;
-using MS.Core.Context;
-using Table;
 using Albenor.Commons.Network;
-using Newbie;
 
 /// <summary>
 /// Live battle screen with a rank list, hint text and both sides' guardian and tower HP. HP is read

@@ -1,14 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using Ghost.Utils;
-using MS.Utility;
 using ProtoVip;
 using ProtoGoodsCommon;
 using Albenor.Commons.Network;
 using UnityEngine;
 using ProtoCommon;
-using Module.Log;
-using TFSMacro;
 
 /// <summary>
 /// Vip预览面板内容控制类

@@ -1,11 +1,6 @@
-using Module.Log;
-using MS.Core.Context;
 using ProtoVip;
 using Albenor.Commons.Network;
-using Table;
-using TFSMacro;
 using UnityEngine;
-using Ghost.Utils;
 
 /// <summary>
 /// VIP module with a single main screen.

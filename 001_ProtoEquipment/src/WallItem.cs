@@ -1,8 +1,6 @@
 using UnityEngine;
 using ProtoMarry; using Albenor.Commons;
-using ProtoOther;
 using Albenor.Commons.Network;
-using ProtoCharacter;
 /// <summary>
 /// One admirer on the wall. Each item is placed into its own slot of the marriage request screen.
 /// </summary>

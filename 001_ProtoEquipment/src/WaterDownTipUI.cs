@@ -1,7 +1,5 @@
-using GameMessage.Public;
 using ProtoCommon;
 using ProtoShop;
-using Shop;
 using Albenor.Commons.Network;
 using ProtoTeamBattle;
 using UnityEngine;

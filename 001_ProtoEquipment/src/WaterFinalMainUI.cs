@@ -4,14 +4,12 @@ using ProtoCommon;
 using Albenor.Commons.Network;
 using System.Linq;
 using System.Text;
-using Shop;
 using UnityEngine;
 using ProtoActivity;
 using GameServerProto;
 using ProtoApply;
 using ProtoTeamBattle;
 using ProtoShop;
-using GameUpdater;
 using vp_ActionGame;
 
 /// <summary>

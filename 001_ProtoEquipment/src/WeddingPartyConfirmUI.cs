@@ -1,4 +1,3 @@
-using Stein.Util;
 using System;
 using UnityEngine;
 /// <summary>

@@ -1,4 +1,3 @@
-using ProtoLonghunt;
 using System.Collections.Generic;
 using ProtoMount;
 using UnityEngine;

@@ -1,7 +1,5 @@
-using Stein.UI;
 using UnityEngine;
 using System.Collections.Generic;
-using Stein.Actor;
 using ProtoMount;
 using ProtoCommon;
 

@@ -1,4 +1,3 @@
-using Stein.UI.Animator;
 using UnityEngine;
 
 public class WinningInfoTip : MonoBehaviour

@@ -1,5 +1,3 @@
-using MapTable;
-using UISplitLine;
 
 /// <summary>
 /// Confirmation popup for a world map teleport. The teleport itself is sent through the SmallMap

@@ -1,6 +1,4 @@
-using MapTable;
 using ProtoMap;
-using UISplitLine;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections;
-using Myth;
 using ProtoSkill;
 using LormeZa;
 using LormeZa.Move;

@@ -1,5 +1,3 @@
-using Myth;
-using GameNetwork;
 using ProtoSkill;
 using LormeZa;
 using LormeZa.Move;

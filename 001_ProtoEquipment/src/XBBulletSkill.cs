@@ -1,5 +1,3 @@
-using Myth;
-using GameNetwork;
 using ProtoSkill;
 using Albenor.Commons.Network;
 using UnityEngine;

@@ -16,7 +16,6 @@ using ProtoRole;
 using ProtoImmortal;
 using ProtoPartner;
 using ProtoOrgan;
-using ProtoTask;
 
 /// <summary>
 /// Client-side manager for characters. It queues server sprite updates by distance and spawns them

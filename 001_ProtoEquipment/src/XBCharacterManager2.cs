@@ -7,8 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Albenor;
-using Stein.Core;
-using Stein.View;
 using Albenor.Commons.Network;
 using UnityEngine;
 using VacuumShaders;

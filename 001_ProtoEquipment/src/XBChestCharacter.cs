@@ -1,4 +1,3 @@
-using LormeZa.SpriteAssets;
 using LormeZa;
 using UnityEngine;
 

@@ -1,7 +1,5 @@
 using LormeZa;
 using LormeZa.Move;
-using LormeZa.Skill;
-using LormeZa.SpriteAssets;
 using UnityEngine;
 
 

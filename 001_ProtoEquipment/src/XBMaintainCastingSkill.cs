@@ -1,5 +1,4 @@
 using Albenor.Commons.Network;
-using Stein.Utils;
 
 public class XBMaintainCastingSkill : XBCastingSkillBase
 {

@@ -1,5 +1,3 @@
-using LormeZa.Skill;
-using LormeZa.SpriteAssets;
 using LormeZa;
 using UnityEngine;
 

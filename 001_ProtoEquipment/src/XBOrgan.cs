@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using LormeZa.Skill;
 using System;
 
 /// <summary>

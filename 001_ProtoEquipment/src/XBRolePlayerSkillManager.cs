@@ -1,4 +1,3 @@
-using Stein.Utils;
 using System.Collections.Generic;
 
 /// <summary>

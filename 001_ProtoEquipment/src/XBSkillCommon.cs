@@ -1,5 +1,4 @@
 using Albenor.Commons.Network;
-using Stein.Utils;
 using LormeZa.Move;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using ProtoActivity;
 using ProtoCommon;
-using ProtoEnterModule;
 using Albenor.Commons.Network;
 using System.Collections.Generic;
 using UnityEngine;

@@ -2,7 +2,6 @@ using UnityEngine;
 using ProtoAncientWorld;
 using System.Collections.Generic;
 using ProtoCommon;
-using ProtoBattleTower;
 using Albenor.Commons.Network;
 
 /************************************************************************/

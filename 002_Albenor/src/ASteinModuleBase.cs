@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Albenor;
 using UnityEngine;
-using Stein.UIFramework;
 using Albenor.Commons.Bundles;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using ProtoTable;
-using Summer;
 using ProtoCommon;
 using ProtoActivity;
 using Albenor.Commons.Network;

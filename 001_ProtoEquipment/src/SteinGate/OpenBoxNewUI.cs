@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoTable;
-using Summer;
 using ProtoCommon;
 using ProtoActivity;
 using Albenor.Commons.Network;

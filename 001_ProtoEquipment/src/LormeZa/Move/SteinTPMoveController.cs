@@ -2,7 +2,6 @@ using LormeZa;
 using Albenor.Commons.Mixed;
 using System.Collections;
 using System.Collections.Generic;
-using Stein.Global;
 using UnityEngine;
 using UnityEngine.AI;
 using System;

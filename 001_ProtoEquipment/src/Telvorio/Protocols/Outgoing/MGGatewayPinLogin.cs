@@ -1,7 +1,5 @@
 using UnityEngine;
 using SimpleJson;
-using Telvorio.Utility;
-using Telvorio.Data;
 using Telvorio.Util;
 namespace Telvorio.Protocols.Outgoing
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using SimpleJson;
-using Telvorio.Utility;
-using Telvorio.Data;
 using Telvorio.Util;
 namespace Telvorio.Protocols.Outgoing
 {

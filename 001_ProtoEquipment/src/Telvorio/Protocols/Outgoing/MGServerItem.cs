@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using SimpleJson;
-using Telvorio.Data;
 using Telvorio.Protocols.Outgoing;
 
 namespace Telvorio.Protocols.Outgoing
