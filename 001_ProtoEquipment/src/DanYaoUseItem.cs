@@ -1,6 +1,7 @@
 using UnityEngine;
 using Albenor.Commons.Network;
 using System;
+using ProtoElixir;
 /// <summary>
 /// One consumable row. It listens to item count changes from OnInit until OnRemove, so those two
 /// must stay paired.

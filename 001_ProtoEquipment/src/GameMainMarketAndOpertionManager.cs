@@ -4,6 +4,7 @@ using UnityEngine;
 using Albenor.Commons.Network;
 using ProtoCommon;
 using ProtoMarket;
+using ProtoVip;
 using ProtoShop;
 
 

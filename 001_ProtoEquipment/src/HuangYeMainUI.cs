@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System;
 using PBMessage = Albenor.Commons.Network.Message;
 using Albenor.Commons.Log;
+using SteinAlmanac;
 using Albenor.Commons.Network;
 
 

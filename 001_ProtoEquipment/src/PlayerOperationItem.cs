@@ -9,6 +9,7 @@ using ProtoGuild;
 using ProtoMaster;
 using ProtoMount;
 using ProtoTeam;
+using ProtoReport;
 
 /// <summary>
 /// One entry in the player operation menu. The operation code set by SetContentImpl picks the
