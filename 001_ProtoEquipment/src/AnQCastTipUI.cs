@@ -1,7 +1,6 @@
 using Albenor.Commons.Network;
 using UnityEngine;
 using ProtoAnqi;
-using XBActor;
 
 /// <summary>
 /// Forging panel for one hidden weapon. OnStart expects the C0825 panel response and Cast fills

@@ -1,7 +1,6 @@
 using Albenor.Commons.Network;
 using UnityEngine;
 using ProtoAnqi;
-using XBActorCommon;
 
 /// <summary>
 /// List item for an owned weapon, filled from an AnqiDataItem: level, skill power, quality, effect

@@ -4,7 +4,6 @@ using ProtoCommon;
 using ProtoProceed;
 using Albenor.Commons.Network;
 using UnityEngine;
-using XBActorCommon;
 
 /// <summary>
 /// Screen listing equipped hidden weapons with the total battle score. It also has a row of slots

@@ -1,7 +1,6 @@
 using ProtoAnqi;
 using ProtoCommon;
 using UnityEngine;
-using XBActorCommon;
 
 /// <summary>
 /// Lists attribute totals from a C0839_AnqiHelpAttrPanelRespMessage in two grids, one for attrItems

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using XBActorCommon;
 using UnityEngine;
 using ProtoCommon;
 using ProtoAnqi;

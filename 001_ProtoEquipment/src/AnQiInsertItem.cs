@@ -1,5 +1,4 @@
 using ProtoAnqi;
-using XBActorCommon;
 using UnityEngine;
 using ProtoCommon;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using XBActorCommon;
 using System;
 using ProtoArena;
 using ProtoCommon;

@@ -1,4 +1,3 @@
-using XBActorCommon;
 using ProtoDrop;
 
 /// <summary>

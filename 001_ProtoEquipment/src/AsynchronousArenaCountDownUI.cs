@@ -1,5 +1,4 @@
 using UnityEngine;
-using XBActorCommon;
 using ProtoArena;
 using ProtoAsyncArena;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using XBActorCommon;
 
 public class AttrItem : ASUIItemBase
 {

@@ -5,7 +5,6 @@ using ProtoArena;
 using ProtoCommon;
 using ProtoRole;
 using Albenor;
-using XBActorCommon;
 
 /// <summary>
 /// HUD for a one-on-one arena fight. Own fighter is on the left, the opponent on the right once

@@ -1,5 +1,4 @@
 using UnityEngine;
-using XBActorCommon;
 
 /// <summary>
 /// One stage in the realm list. Its look depends on realmState set by RefreshContents.

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Linq;
 using ProtoCommon;
 using Albenor.Commons.Network;
-using XBActorCommon;
 using Albenor.Commons;
 using ProtoMsdk;
 using ProtoLogin;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using XBActorCommon;
 using System.Collections.Generic;
 
 /// <summary>

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using ProtoCommon;
 using ProtoEquipment;
 
-using XBActorCommon;
 
 /// <summary>
 /// 镶嵌孔 用于镶嵌孔的展示

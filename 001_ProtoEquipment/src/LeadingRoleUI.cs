@@ -1,7 +1,6 @@
 using ProtoRole;
 using UnityEngine;
 using ProtoBuf;
-using XBActorCommon;
 using System.Collections.Generic;
 using ProtoAttri;
 using System.Linq;

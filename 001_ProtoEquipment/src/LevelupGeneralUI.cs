@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Albenor.Commons.Network;
-using XBActorCommon;
 
 /// <summary>
 /// Same level-up effect as LevelupUI, but param is not read. It closes itself 1.5 s after it

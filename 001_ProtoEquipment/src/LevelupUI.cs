@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Albenor.Commons.Network;
-using XBActorCommon;
 
 /// <summary>
 /// Level-up effect shown from a C0483 notice. It closes itself 1.5 s after it starts.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using ProtoCommon;
 using Albenor.Commons.Network;
-using XBActorCommon;
 using Albenor.Commons;
 using ProtoMsdk;
 using ProtoLogin;

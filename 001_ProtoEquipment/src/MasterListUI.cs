@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Linq;
 using ProtoCommon;
 using Albenor.Commons.Network;
-using XBActorCommon;
 using Albenor.Commons;
 using ProtoMsdk;
 using ProtoLogin;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using XBActorCommon;
 
 /// <summary>
 /// Payload sent to the outfit module on confirm: the chosen equipment and the slot index it goes

@@ -1,7 +1,6 @@
 using ProtoBuf;
 using ProtoImmortal;
 using UnityEngine;
-using XBActorCommon;
 
 /// <summary>
 /// Slot for adding a companion: an empty slot shows the add button, a filled one shows the

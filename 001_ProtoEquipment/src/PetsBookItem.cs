@@ -1,7 +1,6 @@
 using ProtoBuf;
 using ProtoImmortal;
 using UnityEngine;
-using XBActorCommon;
 
 /// <summary>
 /// Catalogue entry for one companion definition, used by both lists in PetsBookUI.

@@ -6,7 +6,6 @@ using Albenor.Commons.Network;
 using System.IO;
 using System.Text;
 using UnityEngine;
-using XBActorCommon;
 
 /// <summary>
 /// Catalogue screen. Picking an entry in either list fills the name, level text, aptitude ranges,

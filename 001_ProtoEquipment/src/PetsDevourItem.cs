@@ -1,7 +1,6 @@
 using ProtoBuf;
 using ProtoImmortal;
 using UnityEngine;
-using XBActorCommon;
 
 /// <summary>
 /// Entry in the devour list. An item marked isSelect is greyed out.

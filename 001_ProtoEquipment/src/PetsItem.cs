@@ -2,7 +2,6 @@ using ProtoBuf;
 using ProtoImmortal;
 using ProtoProceed;
 using UnityEngine;
-using XBActorCommon;
 
 /// <summary>
 /// Owned-companion entry showing icon, stars, level, battle marker, quality effect and a red hint

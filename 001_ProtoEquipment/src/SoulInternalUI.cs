@@ -1,5 +1,4 @@
 using UnityEngine;
-using XBActorCommon;
 
 /// <summary>
 /// Detail tooltip for one elixir. The whole description arrives prebuilt with color tags in

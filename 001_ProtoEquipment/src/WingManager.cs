@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ProtoMount;
 using UnityEngine;
-using XBActorCommon;
 
 public class WingManager
 {
