@@ -1,5 +1,6 @@
 using UnityEngine;
 using ProtoGoodsCommon;
+using ProtoElixir;
 
 using XBActorCommon;
 

@@ -8,6 +8,7 @@ using UnityEngine.UI;
 using ProtoCasualGames;
 using ProtoSkill;
 
+using ProtoPlayer;
 using ProtoShop;
 
 using UnityStandardAssets.ImageEffects;
