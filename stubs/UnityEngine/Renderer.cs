@@ -8,6 +8,8 @@ namespace UnityEngine
         public enum ShadowCastingMode { Off = 0, On = 1, TwoSided = 2, ShadowsOnly = 3 }
         public enum ReflectionProbeUsage { Off = 0, BlendProbes = 1, BlendProbesAndSkybox = 2, Simple = 3 }
         public enum LightProbeUsage { Off = 0, BlendProbes = 1, UseProxyVolume = 2 }
+        public enum BlendMode { Zero = 0, One = 1, DstColor = 2, SrcColor = 3, OneMinusDstColor = 4, SrcAlpha = 5, OneMinusSrcColor = 6, DstAlpha = 7, OneMinusDstAlpha = 8, SrcAlphaSaturate = 9, OneMinusSrcAlpha = 10 }
+        public enum RenderQueue { Background = 1000, Geometry = 2000, AlphaTest = 2450, GeometryLast = 2500, Transparent = 3000, Overlay = 4000 }
     }
 
     public class Renderer : Component
@@ -114,7 +116,49 @@ namespace UnityEngine
         public void RecalculateNormals() { }
         public void MarkDynamic() { }
         public void SetTriangles(int[] tris, int submesh) { triangles = tris; }
+        public void CombineMeshes(CombineInstance[] combine) { CombineMeshes(combine, true, true); }
+        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes) { CombineMeshes(combine, mergeSubMeshes, true); }
+        // Vertices are moved by each part's matrix and the triangles re-indexed; the mesh is replaced.
+        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
+        {
+            var verts = new List<Vector3>();
+            var tris = new List<int>();
+            var uvs = new List<Vector2>();
+            foreach (CombineInstance c in combine)
+            {
+                if (c.mesh == null) continue;
+                int offset = verts.Count;
+                foreach (Vector3 v in c.mesh.vertices) verts.Add(useMatrices ? c.transform.MultiplyPoint3x4(v) : v);
+                foreach (int t in c.mesh.triangles) tris.Add(t + offset);
+                Vector2[] uv = c.mesh.uv;
+                for (int i = 0; i < c.mesh.vertices.Length; i++) uvs.Add(i < uv.Length ? uv[i] : Vector2.zero);
+            }
+            vertices = verts.ToArray();
+            triangles = tris.ToArray();
+            uv = uvs.ToArray();
+            subMeshCount = mergeSubMeshes ? 1 : combine.Length;
+            RecalculateBounds();
+        }
         public int[] GetTriangles(int submesh) { return triangles; }
+    }
+
+    public struct CombineInstance
+    {
+        public Mesh mesh { get; set; }
+        public int subMeshIndex { get; set; }
+        public Matrix4x4 transform { get; set; }
+    }
+
+    public sealed class Projector : Behaviour
+    {
+        public Material material { get; set; }
+        public float nearClipPlane { get; set; } = 0.1f;
+        public float farClipPlane { get; set; } = 100f;
+        public float fieldOfView { get; set; } = 60f;
+        public float aspectRatio { get; set; } = 1f;
+        public bool orthographic { get; set; }
+        public float orthographicSize { get; set; } = 10f;
+        public int ignoreLayers { get; set; }
     }
 
     public sealed class MeshFilter : Component
