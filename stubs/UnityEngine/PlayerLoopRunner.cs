@@ -57,6 +57,7 @@ namespace UnityEngine
             foreach (Action a in s_frameActions.ToArray()) Guard(a);
             foreach (MonoBehaviour mb in s_behaviours.ToArray())
                 if (!mb.m_started && Runs(mb)) { mb.m_started = true; Lifecycle.Call(mb, "Start", null); }
+            Message("FixedUpdate");
             Message("Update");
             StepCoroutines(false);
             RunInvokes();
@@ -64,7 +65,21 @@ namespace UnityEngine
             StepCoroutines(true);
             RunDestroyQueue();
             s_behaviours.RemoveAll(mb => mb.m_destroyed);
+            if (QuitRequested && !s_quitSent)
+            {
+                s_quitSent = true;
+                Broadcast("OnApplicationQuit", null);
+            }
             Time.Advance();
+        }
+
+        static bool s_quitSent;
+
+        /// <summary>Sends a message to every live script whose object is active (OnApplicationQuit, OnLevelWasLoaded).</summary>
+        internal static void Broadcast(string name, object arg)
+        {
+            foreach (MonoBehaviour mb in s_behaviours.ToArray())
+                if (!mb.m_destroyed && mb.m_awoken && mb.gameObject.activeInHierarchy && Lifecycle.Find(mb.GetType(), name) != null) Lifecycle.Call(mb, name, arg);
         }
 
         /// <summary>Destroys every object, clears the loop and resets Time (for tests that start the program several times).</summary>
@@ -79,6 +94,9 @@ namespace UnityEngine
             s_destroyQueue.Clear();
             s_frameActions.Clear();
             QuitRequested = false;
+            s_quitSent = false;
+            Resources.Reset();
+            PlayerPrefs.Reset();
             Time.Reset();
         }
 

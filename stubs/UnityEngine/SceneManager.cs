@@ -82,6 +82,7 @@ namespace UnityEngine.SceneManagement
             s_active = new Scene { m_handle = s_nextHandle++, m_name = name, m_index = index };
             Time.LevelLoadTime = Time.time;
             sceneLoaded?.Invoke(s_active, mode);
+            PlayerLoopRunner.Broadcast("OnLevelWasLoaded", index);
             if (mode == LoadSceneMode.Single) activeSceneChanged?.Invoke(old, s_active);
         }
     }
