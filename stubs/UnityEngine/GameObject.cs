@@ -68,6 +68,9 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             if (componentType == typeof(Transform)) return m_transform;
+            foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (Type needed in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
+                    if (needed != null && needed != componentType && GetComponent(needed) == null) AddComponent(needed);
             var c = (Component)Activator.CreateInstance(componentType, true);
             c.m_gameObject = this;
             m_components.Add(c);
