@@ -1,13 +1,10 @@
 using UnityEngine;
 using System.Collections;
-using XBActorCommon;
 using System.Collections.Generic;
 using System;
 using ProtoArena;
 using ProtoMap;
 using ProtoGuild;
-using ProtoDefenseFort;
-using ProtoPlunder;
 using ProtoAsyncArena;
 using ProtoDrop;
 

@@ -7,7 +7,6 @@ using ProtoBuf;
 using Albenor.Commons.Network;
 using Ionic.Zip;
 using ProtoActivity;
-using BehaviorTree.AI;
 
 /// <summary>
 /// Shared helpers that map game values to NGUI colour tags, sprite names and localised strings,
