@@ -36,9 +36,12 @@ namespace UnityEngine
         public static implicit operator int(LayerMask mask) { return mask.m_mask; }
         public static implicit operator LayerMask(int intVal) { return new LayerMask { m_mask = intVal }; }
 
+        // The project's layer list is not in the checkout: a name not built in takes the next free user layer (8-31) when first asked.
         public static int NameToLayer(string layerName)
         {
+            if (string.IsNullOrEmpty(layerName)) return -1;
             for (int i = 0; i < 32; i++) if (s_names[i] == layerName) return i;
+            for (int i = 8; i < 32; i++) if (s_names[i] == null) { s_names[i] = layerName; return i; }
             return -1;
         }
         public static string LayerToName(int layer) { return layer >= 0 && layer < 32 ? s_names[layer] ?? "" : ""; }
