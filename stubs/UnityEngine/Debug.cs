@@ -25,7 +25,7 @@ namespace UnityEngine
         bool Shows(LogType t) { return logEnabled && (t == LogType.Exception || t <= filterLogType); }
         public void Log(object message) { Log(LogType.Log, message); }
         public void Log(string tag, object message) { Log(LogType.Log, tag + ": " + message); }
-        public void Log(LogType logType, object message) { if (Shows(logType)) Debug.Write(logType, message, null); }
+        public void Log(LogType logType, object message) { if (Shows(logType)) Debug.Emit(logType, message); }
         public void LogWarning(string tag, object message) { Log(LogType.Warning, tag + ": " + message); }
         public void LogError(string tag, object message) { Log(LogType.Error, tag + ": " + message); }
         public void LogFormat(LogType logType, string format, params object[] args) { Log(logType, string.Format(format, args)); }
@@ -41,7 +41,10 @@ namespace UnityEngine
         public static bool isDebugBuild { get { return true; } }
         public static bool developerConsoleVisible { get; set; }
 
-        internal static void Write(LogType type, object message, Object context)
+        // Every Debug call goes through the logger, so turning it off silences them, as in Unity.
+        static void Write(LogType type, object message, Object context) { s_logger.Log(type, message); }
+
+        internal static void Emit(LogType type, object message)
         {
             string text = message == null ? "Null" : message.ToString();
             Console.WriteLine(type == LogType.Log ? text : type + ": " + text);

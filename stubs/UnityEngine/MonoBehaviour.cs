@@ -13,15 +13,25 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
-            return PlayerLoopRunner.StartCoroutine(this, routine, null);
+            if (!Inactive()) return PlayerLoopRunner.StartCoroutine(this, routine, null);
+            return null;
         }
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
         public Coroutine StartCoroutine(string methodName, object value)
         {
+            if (Inactive()) return null;
             var routine = Lifecycle.Invoke(this, methodName, value, out bool found) as IEnumerator;
             if (!found) Debug.LogError("Coroutine '" + methodName + "' couldn't be started on " + name);
             return routine == null ? null : PlayerLoopRunner.StartCoroutine(this, routine, methodName);
         }
+        // As in Unity: a coroutine does not start on an inactive object.
+        bool Inactive()
+        {
+            if (gameObject != null && gameObject.activeInHierarchy) return false;
+            Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+            return true;
+        }
+
         public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
         public void StopCoroutine(IEnumerator routine) { PlayerLoopRunner.StopCoroutines(this, c => c.Root == routine); }
         public void StopCoroutine(Coroutine routine) { PlayerLoopRunner.StopCoroutines(this, c => c == routine); }
