@@ -5,7 +5,6 @@ using Albenor.Commons.Network;
 using UnityEngine;
 using ProtoActivity;
 using ProtoShop;
-using ProtoSystem;
 
 /// <summary>
 /// Full-screen activity panel. Chest state comes from the 3999 response and each category's list

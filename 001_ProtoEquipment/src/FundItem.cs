@@ -4,7 +4,6 @@ using System.Text;
 
 using UnityEngine;
 using Albenor.Commons.Network;
-using StorybookCommons;
 
 /// <summary>
 /// One fund level row with its reward list and claim button. mMoney and mMoneyType are read by

@@ -1,7 +1,6 @@
 using UnityEngine;
 using ProtoPuzzle;
 using  ProtoSeance;
-using DataSheet;
 using Albenor.Commons.Network;
 
 /// <summary>

@@ -5,7 +5,6 @@ using System.Text;
 
 using UnityEngine;
 using Albenor.Commons.Network;
-using StorybookCommons;
 
 /// <summary>
 /// One exchange row: up to three material slots, one product slot and a tries counter. The market
