@@ -84,6 +84,10 @@ namespace UnityEngine
         public AnimatorControllerParameter[] parameters { get; set; } = new AnimatorControllerParameter[0];
         public int parameterCount { get { return parameters.Length; } }
         public bool logWarnings { get; set; }
+        public Vector3 deltaPosition { get { return Vector3.zero; } }
+        public Quaternion deltaRotation { get { return Quaternion.identity; } }
+        public Vector3 rootPosition { get { return transform.position; } set { transform.position = value; } }
+        public Quaternion rootRotation { get { return transform.rotation; } set { transform.rotation = value; } }
         public bool keepAnimatorControllerStateOnDisable { get; set; }
 
         T Get<T>(int id) { return m_values.TryGetValue(id, out object v) && v is T t ? t : default(T); }

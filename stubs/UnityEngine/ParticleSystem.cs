@@ -75,6 +75,7 @@ namespace UnityEngine
         public float startSpeed { get { return m_startSpeed.constant; } set { m_startSpeed = value; } }
         public float startSize { get { return m_startSize.constant; } set { m_startSize = value; } }
         public float startRotation { get; set; }
+        public bool playOnAwake { get; set; } = true;
         public Color startColor { get { return m_startColor.color; } set { m_startColor = value; } }
         public bool enableEmission { get { return m_emissionEnabled; } set { m_emissionEnabled = value; } }
         public int maxParticles { get { return m_maxParticles; } set { m_maxParticles = value; } }
