@@ -40,6 +40,7 @@ namespace UnityEngine
     {
         internal int m_hash;
         internal float m_normalizedTime, m_length;
+        internal bool m_loop;
 
         public int fullPathHash { get { return m_hash; } }
         public int shortNameHash { get { return m_hash; } }
@@ -48,7 +49,7 @@ namespace UnityEngine
         public float normalizedTime { get { return m_normalizedTime; } }
         public float length { get { return m_length; } }
         public float speed { get { return 1f; } }
-        public bool loop { get { return false; } }
+        public bool loop { get { return m_loop; } }
         public bool IsName(string name) { return Animator.StringToHash(name) == m_hash || Animator.StringToHash(name.Substring(name.LastIndexOf('.') + 1)) == m_hash; }
         public bool IsTag(string tag) { return false; }
     }
@@ -69,6 +70,7 @@ namespace UnityEngine
     {
         readonly Dictionary<int, object> m_values = new Dictionary<int, object>();
         readonly Dictionary<int, AnimatorStateInfo> m_states = new Dictionary<int, AnimatorStateInfo>();
+        readonly Dictionary<int, float> m_started = new Dictionary<int, float>();
 
         public static int StringToHash(string name) { return (name ?? "").GetHashCode(); }
 
@@ -121,7 +123,9 @@ namespace UnityEngine
         public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, 0f); }
         public void Play(int stateNameHash, int layer, float normalizedTime)
         {
-            m_states[Math.Max(0, layer)] = new AnimatorStateInfo { m_hash = stateNameHash, m_normalizedTime = float.IsInfinity(normalizedTime) ? 0f : normalizedTime, m_length = 1f };
+            int l = Math.Max(0, layer);
+            m_states[l] = new AnimatorStateInfo { m_hash = stateNameHash, m_normalizedTime = float.IsInfinity(normalizedTime) ? 0f : normalizedTime, m_length = 1f };
+            m_started[l] = Time.time;
         }
         public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
         public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer); }
@@ -131,14 +135,20 @@ namespace UnityEngine
         public void CrossFade(int stateNameHash, float transitionDuration, int layer, float normalizedTime) { Play(stateNameHash, layer, normalizedTime); }
         public void CrossFadeInFixedTime(string stateName, float transitionDuration) { Play(stateName); }
         public void CrossFadeInFixedTime(string stateName, float transitionDuration, int layer) { Play(stateName, layer); }
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { m_states.TryGetValue(layerIndex, out AnimatorStateInfo s); return s; }
+        // No clips are sampled: a played state runs for one second (its length) at the animator's speed, so waits for its end finish.
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            if (!m_states.TryGetValue(layerIndex, out AnimatorStateInfo s)) return s;
+            s.m_normalizedTime += (Time.time - m_started[layerIndex]) * speed / s.m_length;
+            return s;
+        }
         public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
         public AnimatorTransitionInfo GetAnimatorTransitionInfo(int layerIndex) { return new AnimatorTransitionInfo(); }
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) { return new AnimatorClipInfo[0]; }
         public bool IsInTransition(int layerIndex) { return false; }
         public bool HasState(int layerIndex, int stateID) { return runtimeAnimatorController != null; }
         public void Update(float deltaTime) { }
-        public void Rebind() { m_states.Clear(); }
+        public void Rebind() { m_states.Clear(); m_started.Clear(); }
         public void StopPlayback() { }
         public void StartPlayback() { }
         public Transform GetBoneTransform(HumanBodyBones humanBoneId) { return null; }
@@ -208,11 +218,23 @@ namespace UnityEngine
     {
         readonly List<AnimationState> m_states = new List<AnimationState>();
         AnimationState m_playing;
+        float m_playStart;
 
         public AnimationClip clip { get; set; }
         public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
-        public bool isPlaying { get { return m_playing != null; } }
+        // No clip is sampled: a clip that does not loop plays for its length, then stops.
+        public bool isPlaying { get { return Running(); } }
+        bool Running()
+        {
+            if (m_playing == null) return false;
+            WrapMode w = m_playing.wrapMode == WrapMode.Default ? wrapMode : m_playing.wrapMode;
+            if (w == WrapMode.Loop || w == WrapMode.PingPong || w == WrapMode.ClampForever) return true;
+            if (Time.time - m_playStart < m_playing.length / Mathf.Max(0.0001f, Mathf.Abs(m_playing.speed))) return true;
+            m_playing.enabled = false;
+            m_playing = null;
+            return false;
+        }
         public bool animatePhysics { get; set; }
         public AnimatorCullingMode cullingType { get; set; }
         public int GetClipCount() { return m_states.Count; }
@@ -238,6 +260,7 @@ namespace UnityEngine
             s.time = 0f;
             s.enabled = true;
             m_playing = s;
+            m_playStart = Time.time;
             return true;
         }
         public void CrossFade(string animation) { Play(animation); }
@@ -246,7 +269,7 @@ namespace UnityEngine
         public AnimationState CrossFadeQueued(string animation) { Play(animation); return this[animation]; }
         public AnimationState PlayQueued(string animation) { Play(animation); return this[animation]; }
         public AnimationState PlayQueued(string animation, QueueMode queue) { Play(animation); return this[animation]; }
-        public bool IsPlaying(string name) { return m_playing != null && m_playing.name == name; }
+        public bool IsPlaying(string name) { return Running() && m_playing.name == name; }
         public void Stop() { m_playing = null; }
         public void Stop(string name) { if (IsPlaying(name)) m_playing = null; }
         public void Rewind() { foreach (AnimationState s in m_states) s.time = 0f; }
