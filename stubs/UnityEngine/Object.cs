@@ -78,15 +78,18 @@ namespace UnityEngine
             return null;
         }
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object[] FindObjectsOfType(Type type)
+        public static Object[] FindObjectsOfType(Type type) { return Find(type, false); }
+
+        // Live objects and their components; with all, inactive ones and loaded prefabs too.
+        internal static Object[] Find(Type type, bool all)
         {
             var found = new List<Object>();
             foreach (GameObject go in GameObject.s_live.ToArray())
             {
-                if (!go.activeInHierarchy) continue;
+                if (go.m_destroyed || (!all && !go.activeInHierarchy)) continue;
                 if (type.IsInstanceOfType(go)) found.Add(go);
                 foreach (Component c in go.m_components)
-                    if (type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) found.Add(c);
+                    if (!c.m_destroyed && type.IsInstanceOfType(c) && (all || !(c is Behaviour b) || b.enabled)) found.Add(c);
             }
             return found.ToArray();
         }

@@ -72,8 +72,8 @@ namespace UnityEngine
                 if (ReferenceEquals(kv.Value, assetToUnload)) s_loaded.Remove(kv.Key);
         }
         public static AsyncOperation UnloadUnusedAssets() { return AsyncOperation.Completed(null); }
-        public static Object[] FindObjectsOfTypeAll(Type type) { return Object.FindObjectsOfType(type); }
-        public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Object.FindObjectsOfType<T>(); }
+        public static Object[] FindObjectsOfTypeAll(Type type) { return Object.Find(type, true); }
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Array.ConvertAll(Object.Find(typeof(T), true), o => (T)o); }
 
         internal static void Reset() { s_loaded.Clear(); }
     }
