@@ -59,6 +59,7 @@ namespace UnityEngine
             if (type == typeof(Texture) || type == typeof(Texture2D)) return new Texture2D(2, 2) { name = name };
             if (type == typeof(Material)) return new Material((Shader)null) { name = name };
             if (type.IsAbstract) return null;
+            if (typeof(ScriptableObject).IsAssignableFrom(type)) { var so = ScriptableObject.CreateInstance(type); so.name = name; return so; }
             try
             {
                 var o = (Object)Activator.CreateInstance(type, true);
