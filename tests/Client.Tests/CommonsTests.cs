@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Albenor.Commons;
+using Albenor.Commons.Bundles;
 using Albenor.Commons.Execution;
 using Albenor.Commons.Network;
 using UnityEngine;
@@ -239,5 +240,43 @@ public class CommonsTests
         Assert.Equal(stopped, steps[0]);
         Assert.True(result.IsDone && result.IsCancelled);
         Assert.IsType<OperationCanceledException>(result.Exception);
+    }
+
+    [Fact]
+    public void BundleManagerLoadsABundleWithItsDependencyAndItsAssets()
+    {
+        string id = Guid.NewGuid().ToString("N");
+        string json = "{\"descriptions\":[" +
+            "{\"name\":\"test/main" + id + "\",\"extension\":\"unity3d\",\"hash\":\"\",\"fixedFileName\":true,\"dependencies\":[\"test/common" + id + "\"],\"assets\":[\"Assets/Test/hello.txt\"]}," +
+            "{\"name\":\"test/common" + id + "\",\"extension\":\"unity3d\",\"hash\":\"\",\"fixedFileName\":true,\"dependencies\":[],\"assets\":[]}]}";
+        BundleManifest manifest = BundleManifest.Parser(json);
+        BundleDescription main = manifest.Get("test/main" + id);
+        BundleDescription common = manifest.Get("test/common" + id);
+        string mainDir = BundleFileUtil.GetStorableDirectory() + main.UniqueFullName;
+        string commonDir = BundleFileUtil.GetStorableDirectory() + common.UniqueFullName;
+        Directory.CreateDirectory(Path.Combine(mainDir, "assets/test"));
+        Directory.CreateDirectory(commonDir);
+        File.WriteAllText(Path.Combine(mainDir, "assets/test/hello.txt"), "hi");
+        var go = new GameObject("bundles");
+        try
+        {
+            BundleManager manager = go.AddComponent<BundleManager>();
+            manager.Builder = new SteinFileCompositeBundleLoaderBuilder();
+            manager.Root = BundleFileUtil.GetStorableDirectory();
+            manager.Manifest = manifest;
+
+            var result = manager.Load(main);
+            FramesUntil(() => result.IsDone);
+
+            Assert.Null(result.Error);
+            Assert.NotNull(manager.Get(common));
+            Assert.Equal("hi", result.Result.LoadAsset<TextAsset>("Assets/Test/hello.txt").text);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+            Directory.Delete(mainDir, true);
+            Directory.Delete(commonDir, true);
+        }
     }
 }

@@ -29,12 +29,18 @@ namespace Albenor.Commons.Bundles
 
         public static bool ExistsInReadOnlyDirectory(BundleDescription description)
         {
-            return File.Exists(GetReadOnlyDirectory() + description.UniqueFullName);
+            return Exists(GetReadOnlyDirectory() + description.UniqueFullName);
         }
 
         public static bool ExistsInStorableDirectory(BundleDescription description)
         {
-            return File.Exists(GetStorableDirectory() + description.UniqueFullName);
+            return Exists(GetStorableDirectory() + description.UniqueFullName);
+        }
+
+        // A bundle is a file, or a folder where bundles are kept unpacked.
+        private static bool Exists(string path)
+        {
+            return File.Exists(path) || Directory.Exists(path);
         }
 
         public static bool ExistsInCache(BundleDescription description)
