@@ -4,12 +4,12 @@ using UnityEngine;
 
 namespace CinemaDirector
 {
-    public class ActorTrackGroup : MonoBehaviour
+    public class ActorTrackGroup : TrackGroup
     {
         [SerializeField] Transform actor;
 
         public Transform Actor { get { return actor; } set { actor = value; } }
 
-        public IEnumerable<Transform> Actors { get { return actor != null ? new[] { actor } : new Transform[0]; } }
+        public virtual IEnumerable<Transform> Actors { get { return actor != null ? new[] { actor } : new Transform[0]; } }
     }
 }
