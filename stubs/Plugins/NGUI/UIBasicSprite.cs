@@ -8,11 +8,11 @@ public abstract class UIBasicSprite : UIWidget
     public enum AdvancedType { Invisible, Sliced, Tiled }
     public enum Flip { Nothing, Horizontally, Vertically, Both }
 
-    protected Type mType = Type.Simple;
-    protected FillDirection mFillDirection = FillDirection.Radial360;
-    protected float mFillAmount = 1f;
-    protected bool mInvert;
-    protected Flip mFlip = Flip.Nothing;
+    [SerializeField] protected Type mType = Type.Simple;
+    [SerializeField] protected FillDirection mFillDirection = FillDirection.Radial360;
+    [SerializeField] protected float mFillAmount = 1f;
+    [SerializeField] protected bool mInvert;
+    [SerializeField] protected Flip mFlip = Flip.Nothing;
 
     public AdvancedType centerType = AdvancedType.Sliced;
 

@@ -21,8 +21,8 @@ public class UIInput : MonoBehaviour
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
-    string mValue = "";
-    string mDefaultText;
+    [SerializeField] string mValue = "";
+    [SerializeField] string mDefaultText;
 
     public string defaultText { get { return mDefaultText ?? (label != null ? label.text : ""); } set { mDefaultText = value; if (string.IsNullOrEmpty(mValue) && label != null) label.text = value; } }
 

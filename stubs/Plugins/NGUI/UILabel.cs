@@ -7,10 +7,10 @@ public class UILabel : UIWidget
     public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
     public enum Crispness { Never, OnDesktop, Always }
 
-    string mText = "";
+    [SerializeField] string mText = "";
     string mProcessedText;
-    int mFontSize = 16;
-    Overflow mOverflow = Overflow.ShrinkContent;
+    [SerializeField] int mFontSize = 16;
+    [SerializeField] Overflow mOverflow = Overflow.ShrinkContent;
     Vector2 mPrintedSize;
     bool mChanged = true;
 

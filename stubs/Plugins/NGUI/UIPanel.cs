@@ -20,12 +20,12 @@ public class UIPanel : UIRect
     /// <summary>Set to stop the panel refreshing its widgets each frame.</summary>
     public bool DontUpdate;
 
-    float mAlpha = 1f;
-    int mDepth;
-    UIDrawCall.Clipping mClipping = UIDrawCall.Clipping.None;
-    Vector4 mClipRange = new Vector4(0f, 0f, 300f, 200f);
-    Vector2 mClipSoftness = new Vector2(4f, 4f);
-    Vector2 mClipOffset = Vector2.zero;
+    [SerializeField] float mAlpha = 1f;
+    [SerializeField] int mDepth;
+    [SerializeField] UIDrawCall.Clipping mClipping = UIDrawCall.Clipping.None;
+    [SerializeField] Vector4 mClipRange = new Vector4(0f, 0f, 300f, 200f);
+    [SerializeField] Vector2 mClipSoftness = new Vector2(4f, 4f);
+    [SerializeField] Vector2 mClipOffset = Vector2.zero;
 
     public override float alpha { get { return mAlpha; } set { mAlpha = Mathf.Clamp01(value); } }
 

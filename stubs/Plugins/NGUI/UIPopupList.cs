@@ -11,7 +11,7 @@ public class UIPopupList : UIWidgetContainer
     public UILabel textLabel;
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
-    string mSelectedItem;
+    [SerializeField] string mSelectedItem;
     bool mOpen;
 
     public bool isOpen { get { return mOpen; } }

@@ -18,7 +18,7 @@ public class UIProgressBar : UIWidgetContainer
     public int numberOfSteps;
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
-    protected float mValue = 1f;
+    [SerializeField] protected float mValue = 1f;
     int mFullSize = -1;
 
     public float value

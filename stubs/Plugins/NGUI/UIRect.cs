@@ -5,6 +5,7 @@ public abstract class UIRect : MonoBehaviour
 {
     public enum AnchorUpdate { OnEnable, OnUpdate, OnStart }
 
+    [System.Serializable]
     public class AnchorPoint
     {
         public Transform target;
@@ -14,6 +15,8 @@ public abstract class UIRect : MonoBehaviour
 
         public AnchorPoint() { }
         public AnchorPoint(float relative) { this.relative = relative; }
+
+        public AnchorPoint Copy() { return new AnchorPoint { target = target, relative = relative, absolute = absolute }; }
 
         public void Set(float relative, float absolute) { this.relative = relative; this.absolute = Mathf.FloorToInt(absolute + 0.5f); }
         public void Set(Transform target, float relative, float absolute) { this.target = target; Set(relative, absolute); }
@@ -72,6 +75,15 @@ public abstract class UIRect : MonoBehaviour
     public void UpdateAnchors() { if (isAnchored) OnAnchor(); }
 
     protected virtual void OnAnchor() { }
+
+    /// <summary>A copied object shares its original's anchor points; each rect takes its own.</summary>
+    protected virtual void Awake()
+    {
+        leftAnchor = leftAnchor.Copy();
+        rightAnchor = rightAnchor.Copy();
+        bottomAnchor = bottomAnchor.Copy();
+        topAnchor = topAnchor.Copy();
+    }
 
     protected virtual void OnEnable() { if (updateAnchors == AnchorUpdate.OnEnable) ResetAndUpdateAnchors(); }
 

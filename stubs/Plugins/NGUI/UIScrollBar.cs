@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class UIScrollBar : UISlider
 {
-    float mSize = 1f;
+    [SerializeField] float mSize = 1f;
 
     public float barSize { get { return mSize; } set { float v = Mathf.Clamp01(value); if (mSize != v) { mSize = v; ForceUpdate(); } } }
 

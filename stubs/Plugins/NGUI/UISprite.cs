@@ -3,8 +3,8 @@ using UnityEngine;
 
 public class UISprite : UIBasicSprite
 {
-    UIAtlas mAtlas;
-    string mSpriteName;
+    [SerializeField] UIAtlas mAtlas;
+    [SerializeField] string mSpriteName;
     bool mGray;
 
     public UIAtlas atlas { get { return mAtlas; } set { if (mAtlas != value) { mAtlas = value; MarkAsChanged(); } } }

@@ -3,8 +3,8 @@ using UnityEngine;
 
 public class UITexture : UIBasicSprite
 {
-    Texture mTexture;
-    Rect mRect = new Rect(0f, 0f, 1f, 1f);
+    [SerializeField] Texture mTexture;
+    [SerializeField] Rect mRect = new Rect(0f, 0f, 1f, 1f);
 
     public override Texture mainTexture
     {

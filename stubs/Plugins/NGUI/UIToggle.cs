@@ -57,7 +57,7 @@ public class UIToggle : UIWidgetContainer
         }
         mIsActive = state;
         if (activeSprite != null) activeSprite.alpha = state ? 1f : 0f;
-        if (notify && current == null)
+        if (notify)
         {
             UIToggle prev = current;
             current = this;

@@ -9,13 +9,13 @@ public class UIWidget : UIRect
     public delegate void OnDimensionsChanged();
     public OnDimensionsChanged onChange;
 
-    protected Color mColor = Color.white;
-    protected Pivot mPivot = Pivot.Center;
-    protected int mWidth = 100;
-    protected int mHeight = 100;
-    protected int mDepth;
-    protected Material mMat;
-    protected Shader mShader;
+    [SerializeField] protected Color mColor = Color.white;
+    [SerializeField] protected Pivot mPivot = Pivot.Center;
+    [SerializeField] protected int mWidth = 100;
+    [SerializeField] protected int mHeight = 100;
+    [SerializeField] protected int mDepth;
+    [SerializeField] protected Material mMat;
+    [SerializeField] protected Shader mShader;
 
     public bool autoResizeBoxCollider;
     public bool hideIfOffScreen;
