@@ -26,8 +26,11 @@ public class EventDelegate
         if (mCallback != null) { mCallback(); return true; }
         if (target != null && !string.IsNullOrEmpty(methodName))
         {
-            var m = target.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-            if (m != null) { m.Invoke(target, null); return true; }
+            for (var t = target.GetType(); t != null; t = t.BaseType)
+            {
+                var m = t.GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly, null, System.Type.EmptyTypes, null);
+                if (m != null) { m.Invoke(target, null); return true; }
+            }
         }
         return false;
     }
