@@ -1,4 +1,3 @@
-using KXSGCodec;
 using System.Collections.Generic;
 using Albenor.Commons.Network;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using ProtoAttributeCalculate;
 using ProtoCommon;
 using ProtoGrade;
 using Albenor.Commons.Network;
@@ -6,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using XBActorCommon;
-using XBProto_MsgData;
 
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Albenor;
  
-using ProtoListDisplay;
 
 /// <summary>
 /// Holds a help window's title, description, optional goods and optional link button. Fields stay

@@ -1,4 +1,3 @@
-using VelneviaGameLogic.Role;
 using Albenor.Commons.Network;
 using UnityEngine;
 using ProtoTitle;

@@ -1,5 +1,4 @@
 using Albenor.Commons.Network;
-using StorybookCommons;
 using Ionic.Zlib;
 
 public class OperatingFlashSale : ASteinUIBase

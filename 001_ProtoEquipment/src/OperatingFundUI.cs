@@ -4,7 +4,6 @@ using System.Text;
 
 using UnityEngine;
 using Albenor.Commons.Network;
-using StorybookCommons;
 
 public class OperatingFundUI : ASteinUIBase
 {

@@ -6,7 +6,6 @@ using ProtoMarry;
 using ProtoLook;
 using ProtoEnemy;
 using ProtoGuild;
-using ProtobufCSharp;
 using ProtoMaster;
 using ProtoMount;
 using ProtoTeam;

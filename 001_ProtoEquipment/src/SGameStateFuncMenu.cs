@@ -1,10 +1,7 @@
 using Albenor.Commons;
 using UnityEngine;
-using ClientDataEventArgs;
 using ProtoTable;
 using ProtoMap;
-using DamageNumber;
-using SelectableSkill;
 
 /// <summary>
 /// State with no setup, teardown or per-frame work. RestartGame only returns to the main state,

@@ -1,8 +1,6 @@
-using ProtoLonghunt;
 using System.Collections.Generic;
 using ProtoMount;
 using UnityEngine;
-using XBActorCommon;
 
 public class WingManager
 {
