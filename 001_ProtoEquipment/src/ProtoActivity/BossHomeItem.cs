@@ -31,6 +31,15 @@ namespace ProtoActivity
 			set { _shapeItem = value; }
 		}
 
+		private int _indexId;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"indexId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int indexId
+		{
+			get { return _indexId; }
+			set { _indexId = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -31,10 +31,9 @@ namespace ProtoActivity
 			set { _questionResult = value; }
 		}
 
-		private int _score;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int score
+		private global::ProtoActivity.ActivityScoreItem _score = default(global::ProtoActivity.ActivityScoreItem);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"score", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoActivity.ActivityScoreItem score
 		{
 			get { return _score; }
 			set { _score = value; }

@@ -14,9 +14,9 @@ namespace ProtoActivity
 			set { _showTime = value; }
 		}
 
-		private global::ProtoChild.ChildTravelRewardItem _text = default(global::ProtoChild.ChildTravelRewardItem);
+		private global::ProtoActivity.ActivityTextItem _text = default(global::ProtoActivity.ActivityTextItem);
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"text", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoChild.ChildTravelRewardItem text
+		public global::ProtoActivity.ActivityTextItem text
 		{
 			get { return _text; }
 			set { _text = value; }

@@ -14,9 +14,9 @@ namespace ProtoActivity
 			set { _detail = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoActivity.ZssxRewardItem> _invadeItem = new global::System.Collections.Generic.List<global::ProtoActivity.ZssxRewardItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoActivity.InvadeItem> _invadeItem = new global::System.Collections.Generic.List<global::ProtoActivity.InvadeItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"invadeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoActivity.ZssxRewardItem> invadeItem
+		public global::System.Collections.Generic.List<global::ProtoActivity.InvadeItem> invadeItem
 		{
 			get { return _invadeItem; }
 		}

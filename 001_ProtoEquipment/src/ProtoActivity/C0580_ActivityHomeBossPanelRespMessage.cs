@@ -20,9 +20,9 @@ namespace ProtoActivity
 			set { _meRankItem = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoActivity.BossHomeRankItem> _rankItem = new global::System.Collections.Generic.List<global::ProtoActivity.BossHomeRankItem>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"rankItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoActivity.BossHomeRankItem> rankItem
+		private readonly global::System.Collections.Generic.List<int> _rankItem = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"rankItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> rankItem
 		{
 			get { return _rankItem; }
 		}
@@ -34,9 +34,9 @@ namespace ProtoActivity
 			get { return _rewardList; }
 		}
 
-		private global::ProtoCommon.TriggerTimesItem _timesItem = default(global::ProtoCommon.TriggerTimesItem);
+		private global::ProtoActivity.TimesItem _timesItem = default(global::ProtoActivity.TimesItem);
 		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"timesItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoCommon.TriggerTimesItem timesItem
+		public global::ProtoActivity.TimesItem timesItem
 		{
 			get { return _timesItem; }
 			set { _timesItem = value; }

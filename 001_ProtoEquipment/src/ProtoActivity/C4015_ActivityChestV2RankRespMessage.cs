@@ -5,9 +5,9 @@ namespace ProtoActivity
 	{
 		public C4015_ActivityChestV2RankRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoActivity.ReactiveItem> _item = new global::System.Collections.Generic.List<global::ProtoActivity.ReactiveItem>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoActivity.ReactiveItem> item
+		private readonly global::System.Collections.Generic.List<int> _item = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> item
 		{
 			get { return _item; }
 		}

@@ -59,6 +59,24 @@ namespace ProtoAlmanac
 			set { _startDate = value; }
 		}
 
+		private string _content = string.Empty;
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"content", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string content
+		{
+			get { return _content; }
+			set { _content = value; }
+		}
+
+		private int _imageId;
+		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"imageId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int imageId
+		{
+			get { return _imageId; }
+			set { _imageId = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

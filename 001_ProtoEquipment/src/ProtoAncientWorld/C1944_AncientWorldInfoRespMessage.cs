@@ -21,9 +21,9 @@ namespace ProtoAncientWorld
 			set { _lastLayer = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoCommon.PlatformTokenItem> _tokens = new global::System.Collections.Generic.List<global::ProtoCommon.PlatformTokenItem>();
+		private readonly global::System.Collections.Generic.List<string> _tokens = new global::System.Collections.Generic.List<string>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"tokens", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoCommon.PlatformTokenItem> tokens
+		public global::System.Collections.Generic.List<string> tokens
 		{
 			get { return _tokens; }
 		}

@@ -5,9 +5,9 @@ namespace ProtoAnqi
 	{
 		public C0839_AnqiHelpAttrPanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GodAttrItem> _attrItems = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GodAttrItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoCommon.Attr> _attrItems = new global::System.Collections.Generic.List<global::ProtoCommon.Attr>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"attrItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GodAttrItem> attrItems
+		public global::System.Collections.Generic.List<global::ProtoCommon.Attr> attrItems
 		{
 			get { return _attrItems; }
 		}

@@ -41,9 +41,9 @@ namespace ProtoArena
 			set { _curWin = value; }
 		}
 
-		private global::ProtoHallOfFame.HallOfFameRankItem _hallOfFameInfo = default(global::ProtoHallOfFame.HallOfFameRankItem);
+		private global::ProtoArena.HallOfFameInfoItem _hallOfFameInfo = default(global::ProtoArena.HallOfFameInfoItem);
 		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"hallOfFameInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoHallOfFame.HallOfFameRankItem hallOfFameInfo
+		public global::ProtoArena.HallOfFameInfoItem hallOfFameInfo
 		{
 			get { return _hallOfFameInfo; }
 			set { _hallOfFameInfo = value; }

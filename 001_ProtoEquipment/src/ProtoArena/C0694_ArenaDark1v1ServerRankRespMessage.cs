@@ -5,9 +5,9 @@ namespace ProtoArena
 	{
 		public C0694_ArenaDark1v1ServerRankRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoArena.ArenaRoleItem> _items = new global::System.Collections.Generic.List<global::ProtoArena.ArenaRoleItem>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoArena.ArenaRoleItem> items
+		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> items
 		{
 			get { return _items; }
 		}

@@ -47,9 +47,9 @@ namespace ProtoArtifact
 			set { _shapeItem = value; }
 		}
 
-		private global::ProtoPuzzle.PuzzleStrengthenAttrItem _starItem = default(global::ProtoPuzzle.PuzzleStrengthenAttrItem);
+		private global::ProtoArtifact.ArtifactStarItem _starItem = default(global::ProtoArtifact.ArtifactStarItem);
 		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"starItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoPuzzle.PuzzleStrengthenAttrItem starItem
+		public global::ProtoArtifact.ArtifactStarItem starItem
 		{
 			get { return _starItem; }
 			set { _starItem = value; }

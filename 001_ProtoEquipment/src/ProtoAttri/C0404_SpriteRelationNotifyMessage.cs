@@ -5,9 +5,9 @@ namespace ProtoAttri
 	{
 		public C0404_SpriteRelationNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoCommon.BuffItem> _item = new global::System.Collections.Generic.List<global::ProtoCommon.BuffItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoAttri.SpriteRelationItem> _item = new global::System.Collections.Generic.List<global::ProtoAttri.SpriteRelationItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoCommon.BuffItem> item
+		public global::System.Collections.Generic.List<global::ProtoAttri.SpriteRelationItem> item
 		{
 			get { return _item; }
 		}

@@ -41,17 +41,17 @@ namespace ProtoCasualGames
 			set { _endEffect = value; }
 		}
 
-		private global::ProtoCasualGames.CasualGamesFaultItem _findingFaultItem = default(global::ProtoCasualGames.CasualGamesFaultItem);
+		private global::ProtoCasualGames.FindingFaultItem _findingFaultItem = default(global::ProtoCasualGames.FindingFaultItem);
 		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"findingFaultItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoCasualGames.CasualGamesFaultItem findingFaultItem
+		public global::ProtoCasualGames.FindingFaultItem findingFaultItem
 		{
 			get { return _findingFaultItem; }
 			set { _findingFaultItem = value; }
 		}
 
-		private global::ProtoCasualGames.CasualGamesFaultItem _findingPointItem = default(global::ProtoCasualGames.CasualGamesFaultItem);
+		private global::ProtoCasualGames.FindingPointItem _findingPointItem = default(global::ProtoCasualGames.FindingPointItem);
 		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"findingPointItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoCasualGames.CasualGamesFaultItem findingPointItem
+		public global::ProtoCasualGames.FindingPointItem findingPointItem
 		{
 			get { return _findingPointItem; }
 			set { _findingPointItem = value; }
@@ -83,26 +83,25 @@ namespace ProtoCasualGames
 			set { _id = value; }
 		}
 
-		private global::ProtoGoodsCommon.GoodsCommonItem _matchPicItem = default(global::ProtoGoodsCommon.GoodsCommonItem);
+		private global::ProtoCasualGames.MatchPicItem _matchPicItem = default(global::ProtoCasualGames.MatchPicItem);
 		[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"matchPicItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoGoodsCommon.GoodsCommonItem matchPicItem
+		public global::ProtoCasualGames.MatchPicItem matchPicItem
 		{
 			get { return _matchPicItem; }
 			set { _matchPicItem = value; }
 		}
 
-		private global::ProtoCasualGames.CasualGamesFaultItem _movePicItem = default(global::ProtoCasualGames.CasualGamesFaultItem);
+		private global::ProtoCasualGames.FindingPointItem _movePicItem = default(global::ProtoCasualGames.FindingPointItem);
 		[global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"movePicItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoCasualGames.CasualGamesFaultItem movePicItem
+		public global::ProtoCasualGames.FindingPointItem movePicItem
 		{
 			get { return _movePicItem; }
 			set { _movePicItem = value; }
 		}
 
-		private int _oneStrokeItem;
-		[global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"oneStrokeItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int oneStrokeItem
+		private global::ProtoCasualGames.OneStrokeItem _oneStrokeItem = default(global::ProtoCasualGames.OneStrokeItem);
+		[global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"oneStrokeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoCasualGames.OneStrokeItem oneStrokeItem
 		{
 			get { return _oneStrokeItem; }
 			set { _oneStrokeItem = value; }
@@ -117,17 +116,17 @@ namespace ProtoCasualGames
 			set { _puzzleLockData = value; }
 		}
 
-		private global::ProtoCasualGames.CasualGamesFaultItem _puzzlePicItem = default(global::ProtoCasualGames.CasualGamesFaultItem);
+		private global::ProtoCasualGames.PuzzlePicItem _puzzlePicItem = default(global::ProtoCasualGames.PuzzlePicItem);
 		[global::ProtoBuf.ProtoMember(14, IsRequired = false, Name=@"puzzlePicItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoCasualGames.CasualGamesFaultItem puzzlePicItem
+		public global::ProtoCasualGames.PuzzlePicItem puzzlePicItem
 		{
 			get { return _puzzlePicItem; }
 			set { _puzzlePicItem = value; }
 		}
 
-		private global::ProtoGoodsCommon.GoodsCommonItem _puzzleWordItem = default(global::ProtoGoodsCommon.GoodsCommonItem);
+		private global::ProtoCasualGames.PuzzleWordItem _puzzleWordItem = default(global::ProtoCasualGames.PuzzleWordItem);
 		[global::ProtoBuf.ProtoMember(15, IsRequired = false, Name=@"puzzleWordItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoGoodsCommon.GoodsCommonItem puzzleWordItem
+		public global::ProtoCasualGames.PuzzleWordItem puzzleWordItem
 		{
 			get { return _puzzleWordItem; }
 			set { _puzzleWordItem = value; }

@@ -32,6 +32,15 @@ namespace ProtoCasualGames
 			set { _y = value; }
 		}
 
+		private bool _left;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"left", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool left
+		{
+			get { return _left; }
+			set { _left = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -5,9 +5,9 @@ namespace ProtoCharge
 	{
 		public C2805_ChargePrepBuyGoodsRespMessage() {}
 
-		private global::ProtoCharge.ChargeInfoItem _chargeItem = default(global::ProtoCharge.ChargeInfoItem);
+		private global::ProtoCharge.ChargeItem _chargeItem = default(global::ProtoCharge.ChargeItem);
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"chargeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoCharge.ChargeInfoItem chargeItem
+		public global::ProtoCharge.ChargeItem chargeItem
 		{
 			get { return _chargeItem; }
 			set { _chargeItem = value; }

@@ -5,9 +5,9 @@ namespace ProtoChat
 	{
 		public C1804_ChatFetchOfflineRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGuild.GuildBuildItem> _msgs = new global::System.Collections.Generic.List<global::ProtoGuild.GuildBuildItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoChat.MsgItem> _msgs = new global::System.Collections.Generic.List<global::ProtoChat.MsgItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"msgs", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGuild.GuildBuildItem> msgs
+		public global::System.Collections.Generic.List<global::ProtoChat.MsgItem> msgs
 		{
 			get { return _msgs; }
 		}

@@ -41,6 +41,24 @@ namespace ProtoChat
 			set { _type = value; }
 		}
 
+		private string _params = string.Empty;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"params", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string @params
+		{
+			get { return _params; }
+			set { _params = value; }
+		}
+
+		private string _content = string.Empty;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"content", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string content
+		{
+			get { return _content; }
+			set { _content = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

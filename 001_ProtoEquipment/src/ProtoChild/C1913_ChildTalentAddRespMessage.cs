@@ -23,9 +23,9 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private global::ProtoChild.ChildBaseItem _newAttributeData = default(global::ProtoChild.ChildBaseItem);
+		private global::ProtoChild.NewAttributeDataItem _newAttributeData = default(global::ProtoChild.NewAttributeDataItem);
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newAttributeData", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoChild.ChildBaseItem newAttributeData
+		public global::ProtoChild.NewAttributeDataItem newAttributeData
 		{
 			get { return _newAttributeData; }
 			set { _newAttributeData = value; }

@@ -14,17 +14,17 @@ namespace ProtoChild
 			set { _childId = value; }
 		}
 
-		private global::ProtoGoodsCommon.GoodsBaseItem _goodsItem = default(global::ProtoGoodsCommon.GoodsBaseItem);
+		private global::ProtoChild.ChildGoodsItem _goodsItem = default(global::ProtoChild.ChildGoodsItem);
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoGoodsCommon.GoodsBaseItem goodsItem
+		public global::ProtoChild.ChildGoodsItem goodsItem
 		{
 			get { return _goodsItem; }
 			set { _goodsItem = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoChild.ChildItem> _items = new global::System.Collections.Generic.List<global::ProtoChild.ChildItem>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoChild.ChildItem> items
+		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> items
 		{
 			get { return _items; }
 		}

@@ -23,9 +23,9 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private global::ProtoGoodsCommon.GoodsSkillBookItem _newSkillItem = default(global::ProtoGoodsCommon.GoodsSkillBookItem);
+		private global::ProtoChild.NewSkillItem _newSkillItem = default(global::ProtoChild.NewSkillItem);
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newSkillItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoGoodsCommon.GoodsSkillBookItem newSkillItem
+		public global::ProtoChild.NewSkillItem newSkillItem
 		{
 			get { return _newSkillItem; }
 			set { _newSkillItem = value; }

@@ -23,9 +23,9 @@ namespace ProtoChild
 			set { _curTimes = value; }
 		}
 
-		private global::ProtoChild.ChildTravelRewardItem _finallyItem = default(global::ProtoChild.ChildTravelRewardItem);
+		private global::ProtoChild.FinallyItem _finallyItem = default(global::ProtoChild.FinallyItem);
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"finallyItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoChild.ChildTravelRewardItem finallyItem
+		public global::ProtoChild.FinallyItem finallyItem
 		{
 			get { return _finallyItem; }
 			set { _finallyItem = value; }
@@ -49,9 +49,9 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem> _ownItems = new global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem>();
-		[global::ProtoBuf.ProtoMember(6, Name=@"ownItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem> ownItems
+		private readonly global::System.Collections.Generic.List<int> _ownItems = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"ownItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> ownItems
 		{
 			get { return _ownItems; }
 		}

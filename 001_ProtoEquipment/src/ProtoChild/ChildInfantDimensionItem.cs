@@ -40,6 +40,33 @@ namespace ProtoChild
 			set { _maxValue = value; }
 		}
 
+		private int _declineValue;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"declineValue", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int declineValue
+		{
+			get { return _declineValue; }
+			set { _declineValue = value; }
+		}
+
+		private int _reduceHealthValue;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"reduceHealthValue", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int reduceHealthValue
+		{
+			get { return _reduceHealthValue; }
+			set { _reduceHealthValue = value; }
+		}
+
+		private int _unhealthyLimit;
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"unhealthyLimit", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int unhealthyLimit
+		{
+			get { return _unhealthyLimit; }
+			set { _unhealthyLimit = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -5,24 +5,24 @@ namespace ProtoChild
 	{
 		public ChildItem() {}
 
-		private global::ProtoLife.MineLevelItem _attributeItem = default(global::ProtoLife.MineLevelItem);
+		private global::ProtoChild.ChildAttributeItem _attributeItem = default(global::ProtoChild.ChildAttributeItem);
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attributeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoLife.MineLevelItem attributeItem
+		public global::ProtoChild.ChildAttributeItem attributeItem
 		{
 			get { return _attributeItem; }
 			set { _attributeItem = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsEquipmentItem> _equipmentItems = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsEquipmentItem>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"equipmentItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsEquipmentItem> equipmentItems
+		private readonly global::System.Collections.Generic.List<int> _equipmentItems = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"equipmentItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> equipmentItems
 		{
 			get { return _equipmentItems; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoPuzzle.PuzzleStrengthenAttrItem> _equipmentRates = new global::System.Collections.Generic.List<global::ProtoPuzzle.PuzzleStrengthenAttrItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoChild.EquipmentRateItem> _equipmentRates = new global::System.Collections.Generic.List<global::ProtoChild.EquipmentRateItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"equipmentRates", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoPuzzle.PuzzleStrengthenAttrItem> equipmentRates
+		public global::System.Collections.Generic.List<global::ProtoChild.EquipmentRateItem> equipmentRates
 		{
 			get { return _equipmentRates; }
 		}
@@ -34,10 +34,9 @@ namespace ProtoChild
 			get { return _shapeIds; }
 		}
 
-		private int _skillItem;
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"skillItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int skillItem
+		private global::ProtoChild.ChildSkillItem _skillItem = default(global::ProtoChild.ChildSkillItem);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"skillItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoChild.ChildSkillItem skillItem
 		{
 			get { return _skillItem; }
 			set { _skillItem = value; }

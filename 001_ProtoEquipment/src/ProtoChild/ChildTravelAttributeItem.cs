@@ -41,6 +41,22 @@ namespace ProtoChild
 			set { _quality = value; }
 		}
 
+		private int _areaId;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"areaId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int areaId
+		{
+			get { return _areaId; }
+			set { _areaId = value; }
+		}
+
+		private readonly global::System.Collections.Generic.List<global::ProtoCommon.AttriTypeValueItem> _attributes = new global::System.Collections.Generic.List<global::ProtoCommon.AttriTypeValueItem>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"attributes", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoCommon.AttriTypeValueItem> attributes
+		{
+			get { return _attributes; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

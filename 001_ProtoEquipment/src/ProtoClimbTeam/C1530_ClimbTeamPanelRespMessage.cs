@@ -82,9 +82,9 @@ namespace ProtoClimbTeam
 			get { return _extraRewardItem; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoClimbTeam.ClimbTeamIconItem> _iconItems = new global::System.Collections.Generic.List<global::ProtoClimbTeam.ClimbTeamIconItem>();
+		private readonly global::System.Collections.Generic.List<string> _iconItems = new global::System.Collections.Generic.List<string>();
 		[global::ProtoBuf.ProtoMember(10, Name=@"iconItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoClimbTeam.ClimbTeamIconItem> iconItems
+		public global::System.Collections.Generic.List<string> iconItems
 		{
 			get { return _iconItems; }
 		}

@@ -5,9 +5,9 @@ namespace ProtoElixir
 	{
 		public ElixirDataItem() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoElixir.ElixirDataItem> _attirItem = new global::System.Collections.Generic.List<global::ProtoElixir.ElixirDataItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoElixir.AttirItem> _attirItem = new global::System.Collections.Generic.List<global::ProtoElixir.AttirItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"attirItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoElixir.ElixirDataItem> attirItem
+		public global::System.Collections.Generic.List<global::ProtoElixir.AttirItem> attirItem
 		{
 			get { return _attirItem; }
 		}
@@ -53,9 +53,9 @@ namespace ProtoElixir
 			set { _level = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoElixir.ElixirDataItem> _levelItem = new global::System.Collections.Generic.List<global::ProtoElixir.ElixirDataItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoElixir.LevelItem> _levelItem = new global::System.Collections.Generic.List<global::ProtoElixir.LevelItem>();
 		[global::ProtoBuf.ProtoMember(7, Name=@"levelItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoElixir.ElixirDataItem> levelItem
+		public global::System.Collections.Generic.List<global::ProtoElixir.LevelItem> levelItem
 		{
 			get { return _levelItem; }
 		}

@@ -21,9 +21,9 @@ namespace ProtoEnemy
 			set { _currentIssueTimes = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoEnemy.EnemyBaseItem> _enemies = new global::System.Collections.Generic.List<global::ProtoEnemy.EnemyBaseItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoEnemy.EnemyItem> _enemies = new global::System.Collections.Generic.List<global::ProtoEnemy.EnemyItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"enemies", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoEnemy.EnemyBaseItem> enemies
+		public global::System.Collections.Generic.List<global::ProtoEnemy.EnemyItem> enemies
 		{
 			get { return _enemies; }
 		}

@@ -12,12 +12,21 @@ namespace ProtoEnemy
 			get { return _consumeGoods; }
 		}
 
-		private global::ProtoGoodsCommon.GoodsBaseNumItem _reward = default(global::ProtoGoodsCommon.GoodsBaseNumItem);
+		private global::ProtoEnemy.EnemyRewardItem _reward = default(global::ProtoEnemy.EnemyRewardItem);
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"reward", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoGoodsCommon.GoodsBaseNumItem reward
+		public global::ProtoEnemy.EnemyRewardItem reward
 		{
 			get { return _reward; }
 			set { _reward = value; }
+		}
+
+		private int _wantedType;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"wantedType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int wantedType
+		{
+			get { return _wantedType; }
+			set { _wantedType = value; }
 		}
 
 		private global::ProtoBuf.IExtension extensionObject;

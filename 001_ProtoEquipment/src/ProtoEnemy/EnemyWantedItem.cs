@@ -5,9 +5,9 @@ namespace ProtoEnemy
 	{
 		public EnemyWantedItem() {}
 
-		private global::ProtoEnemy.EnemyBaseItem _baseInfo = default(global::ProtoEnemy.EnemyBaseItem);
+		private global::ProtoEnemy.BaseInfoItem _baseInfo = default(global::ProtoEnemy.BaseInfoItem);
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoEnemy.EnemyBaseItem baseInfo
+		public global::ProtoEnemy.BaseInfoItem baseInfo
 		{
 			get { return _baseInfo; }
 			set { _baseInfo = value; }

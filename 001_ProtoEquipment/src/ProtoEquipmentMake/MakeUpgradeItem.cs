@@ -21,9 +21,9 @@ namespace ProtoEquipmentMake
 			get { return _materialItem; }
 		}
 
-		private global::ProtoCommon.ShapeItem _upgradeGoodsItem = default(global::ProtoCommon.ShapeItem);
+		private global::ProtoEquipmentMake.UpgradeGoodsItem _upgradeGoodsItem = default(global::ProtoEquipmentMake.UpgradeGoodsItem);
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"upgradeGoodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoCommon.ShapeItem upgradeGoodsItem
+		public global::ProtoEquipmentMake.UpgradeGoodsItem upgradeGoodsItem
 		{
 			get { return _upgradeGoodsItem; }
 			set { _upgradeGoodsItem = value; }

@@ -40,9 +40,9 @@ namespace ProtoFashion
 			set { _expiredTime = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoFashion.FashionDataItem> _fashionShapeItems = new global::System.Collections.Generic.List<global::ProtoFashion.FashionDataItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoFashion.FashionShapeItem> _fashionShapeItems = new global::System.Collections.Generic.List<global::ProtoFashion.FashionShapeItem>();
 		[global::ProtoBuf.ProtoMember(5, Name=@"fashionShapeItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoFashion.FashionDataItem> fashionShapeItems
+		public global::System.Collections.Generic.List<global::ProtoFashion.FashionShapeItem> fashionShapeItems
 		{
 			get { return _fashionShapeItems; }
 		}

@@ -41,10 +41,9 @@ namespace ProtoFourSeas
 			set { _maxHonor = value; }
 		}
 
-		private int _phaseChaos;
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"phaseChaos", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int phaseChaos
+		private global::ProtoFourSeas.PhaseChaoItem _phaseChaos = default(global::ProtoFourSeas.PhaseChaoItem);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"phaseChaos", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoFourSeas.PhaseChaoItem phaseChaos
 		{
 			get { return _phaseChaos; }
 			set { _phaseChaos = value; }
@@ -59,10 +58,9 @@ namespace ProtoFourSeas
 			set { _phaseId = value; }
 		}
 
-		private int _phasePre;
-		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"phasePre", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int phasePre
+		private global::ProtoFourSeas.PhasePreItem _phasePre = default(global::ProtoFourSeas.PhasePreItem);
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"phasePre", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoFourSeas.PhasePreItem phasePre
 		{
 			get { return _phasePre; }
 			set { _phasePre = value; }

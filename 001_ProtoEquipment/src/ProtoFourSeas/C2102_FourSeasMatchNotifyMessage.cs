@@ -14,9 +14,9 @@ namespace ProtoFourSeas
 			set { _remainSecond = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoCommon.BattleStatRoleItem> _roles = new global::System.Collections.Generic.List<global::ProtoCommon.BattleStatRoleItem>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"roles", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoCommon.BattleStatRoleItem> roles
+		private readonly global::System.Collections.Generic.List<int> _roles = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"roles", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> roles
 		{
 			get { return _roles; }
 		}

@@ -23,9 +23,9 @@ namespace ProtoFriend
 			set { _giftIcon = value; }
 		}
 
-		private global::ProtoChat.ChatRoleItem _sender = default(global::ProtoChat.ChatRoleItem);
+		private global::ProtoFriend.SenderItem _sender = default(global::ProtoFriend.SenderItem);
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"sender", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoChat.ChatRoleItem sender
+		public global::ProtoFriend.SenderItem sender
 		{
 			get { return _sender; }
 			set { _sender = value; }

@@ -5,9 +5,9 @@ namespace ProtoFriend
 	{
 		public C1219_FriendRelationNotifyMessage() {}
 
-		private global::ProtoFriend.FriendPanelItem _item = default(global::ProtoFriend.FriendPanelItem);
+		private global::ProtoFriend.FriendRelationItem _item = default(global::ProtoFriend.FriendRelationItem);
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoFriend.FriendPanelItem item
+		public global::ProtoFriend.FriendRelationItem item
 		{
 			get { return _item; }
 			set { _item = value; }

@@ -231,6 +231,15 @@ namespace ProtoGateWay
             set { _roleId = value; }
         }
 
+        private int _battleScore;
+        [ProtoMember(8, IsRequired = false, Name = @"battleScore", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int battleScore
+        {
+            get { return _battleScore; }
+            set { _battleScore = value; }
+        }
+
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

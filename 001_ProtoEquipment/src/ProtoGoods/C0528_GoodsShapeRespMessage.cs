@@ -5,9 +5,9 @@ namespace ProtoGoods
 	{
 		public C0528_GoodsShapeRespMessage() {}
 
-		private global::ProtoImmortal.ImmortalBaseItem _goodsShapeItem = default(global::ProtoImmortal.ImmortalBaseItem);
+		private global::ProtoGoods.GoodsShapeItem _goodsShapeItem = default(global::ProtoGoods.GoodsShapeItem);
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"goodsShapeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoImmortal.ImmortalBaseItem goodsShapeItem
+		public global::ProtoGoods.GoodsShapeItem goodsShapeItem
 		{
 			get { return _goodsShapeItem; }
 			set { _goodsShapeItem = value; }

@@ -5,9 +5,9 @@ namespace ProtoGoodsCommon
 	{
 		public GoodsBaseItem() {}
 
-		private global::ProtoGoodsCommon.GoodsEquipmentItem _babyEquipItem = default(global::ProtoGoodsCommon.GoodsEquipmentItem);
+		private global::ProtoGoodsCommon.BabyEquipItem _babyEquipItem = default(global::ProtoGoodsCommon.BabyEquipItem);
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"babyEquipItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoGoodsCommon.GoodsEquipmentItem babyEquipItem
+		public global::ProtoGoodsCommon.BabyEquipItem babyEquipItem
 		{
 			get { return _babyEquipItem; }
 			set { _babyEquipItem = value; }
@@ -35,6 +35,15 @@ namespace ProtoGoodsCommon
 		{
 			get { return _skillBookItem; }
 			set { _skillBookItem = value; }
+		}
+
+		private bool _today;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"today", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool today
+		{
+			get { return _today; }
+			set { _today = value; }
 		}
 
 		private global::ProtoBuf.IExtension extensionObject;

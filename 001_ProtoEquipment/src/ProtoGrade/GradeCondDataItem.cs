@@ -23,6 +23,15 @@ namespace ProtoGrade
 			set { _proceedId = value; }
 		}
 
+		private int _condType;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"condType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int condType
+		{
+			get { return _condType; }
+			set { _condType = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -5,9 +5,9 @@ namespace ProtoGuild
 	{
 		public C1722_GuildAppointPanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGuild.GuildListItem> _positions = new global::System.Collections.Generic.List<global::ProtoGuild.GuildListItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoGuild.PositionItem> _positions = new global::System.Collections.Generic.List<global::ProtoGuild.PositionItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"positions", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGuild.GuildListItem> positions
+		public global::System.Collections.Generic.List<global::ProtoGuild.PositionItem> positions
 		{
 			get { return _positions; }
 		}

@@ -5,9 +5,9 @@ namespace ProtoGuildAltar
 	{
 		public C1845_GuildAltarResultNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoMarket.PracticeGuildItem> _guildItems = new global::System.Collections.Generic.List<global::ProtoMarket.PracticeGuildItem>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"guildItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoMarket.PracticeGuildItem> guildItems
+		private readonly global::System.Collections.Generic.List<int> _guildItems = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"guildItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> guildItems
 		{
 			get { return _guildItems; }
 		}
@@ -30,9 +30,9 @@ namespace ProtoGuildAltar
 			set { _name = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoCommon.BattleStatRoleItem> _roleItems = new global::System.Collections.Generic.List<global::ProtoCommon.BattleStatRoleItem>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"roleItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoCommon.BattleStatRoleItem> roleItems
+		private readonly global::System.Collections.Generic.List<int> _roleItems = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"roleItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> roleItems
 		{
 			get { return _roleItems; }
 		}

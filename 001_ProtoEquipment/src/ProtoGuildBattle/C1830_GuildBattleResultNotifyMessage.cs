@@ -23,9 +23,9 @@ namespace ProtoGuildBattle
 			set { _item = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGuildBattle.GuildBattleScoreItem> _scoreItems = new global::System.Collections.Generic.List<global::ProtoGuildBattle.GuildBattleScoreItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoActivity.ActivityScoreItem> _scoreItems = new global::System.Collections.Generic.List<global::ProtoActivity.ActivityScoreItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"scoreItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGuildBattle.GuildBattleScoreItem> scoreItems
+		public global::System.Collections.Generic.List<global::ProtoActivity.ActivityScoreItem> scoreItems
 		{
 			get { return _scoreItems; }
 		}

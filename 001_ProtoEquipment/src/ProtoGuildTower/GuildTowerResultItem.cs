@@ -14,17 +14,16 @@ namespace ProtoGuildTower
 			set { _guildName = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGuildTower.GuildTowerNpcItem> _items = new global::System.Collections.Generic.List<global::ProtoGuildTower.GuildTowerNpcItem>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGuildTower.GuildTowerNpcItem> items
+		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> items
 		{
 			get { return _items; }
 		}
 
-		private int _npcItem;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"npcItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int npcItem
+		private global::ProtoGuildTower.NpcItem _npcItem = default(global::ProtoGuildTower.NpcItem);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"npcItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGuildTower.NpcItem npcItem
 		{
 			get { return _npcItem; }
 			set { _npcItem = value; }

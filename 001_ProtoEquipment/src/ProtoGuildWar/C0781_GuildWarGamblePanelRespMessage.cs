@@ -32,9 +32,9 @@ namespace ProtoGuildWar
 			set { _curNum = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoCommon.ShapeItem> _gambleItems = new global::System.Collections.Generic.List<global::ProtoCommon.ShapeItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoGuildWar.GambleItem> _gambleItems = new global::System.Collections.Generic.List<global::ProtoGuildWar.GambleItem>();
 		[global::ProtoBuf.ProtoMember(4, Name=@"gambleItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoCommon.ShapeItem> gambleItems
+		public global::System.Collections.Generic.List<global::ProtoGuildWar.GambleItem> gambleItems
 		{
 			get { return _gambleItems; }
 		}

@@ -50,6 +50,15 @@ namespace ProtoGuildWar
 			set { _rounds = value; }
 		}
 
+		private bool _fighting;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"fighting", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool fighting
+		{
+			get { return _fighting; }
+			set { _fighting = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -5,9 +5,9 @@ namespace ProtoHideAndSeek
 	{
 		public C1897_HideAndSeekRewardRespMessage() {}
 
-		private global::ProtoLottery.LotteryRewardItem _activityReward = default(global::ProtoLottery.LotteryRewardItem);
+		private global::ProtoHideAndSeek.ActivityRewardItem _activityReward = default(global::ProtoHideAndSeek.ActivityRewardItem);
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"activityReward", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoLottery.LotteryRewardItem activityReward
+		public global::ProtoHideAndSeek.ActivityRewardItem activityReward
 		{
 			get { return _activityReward; }
 			set { _activityReward = value; }
@@ -22,9 +22,9 @@ namespace ProtoHideAndSeek
 			set { _allSeekNum = value; }
 		}
 
-		private global::ProtoLottery.LotteryRewardItem _coupleReward = default(global::ProtoLottery.LotteryRewardItem);
+		private global::ProtoHideAndSeek.ActivityRewardItem _coupleReward = default(global::ProtoHideAndSeek.ActivityRewardItem);
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"coupleReward", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoLottery.LotteryRewardItem coupleReward
+		public global::ProtoHideAndSeek.ActivityRewardItem coupleReward
 		{
 			get { return _coupleReward; }
 			set { _coupleReward = value; }

@@ -5,9 +5,9 @@ namespace ProtoHideAndSeek
 	{
 		public C1898_HideAndSeekRankRewardRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoClimb.RewardItem> _rewardInfo = new global::System.Collections.Generic.List<global::ProtoClimb.RewardItem>();
+		private readonly global::System.Collections.Generic.List<string> _rewardInfo = new global::System.Collections.Generic.List<string>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"rewardInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoClimb.RewardItem> rewardInfo
+		public global::System.Collections.Generic.List<string> rewardInfo
 		{
 			get { return _rewardInfo; }
 		}

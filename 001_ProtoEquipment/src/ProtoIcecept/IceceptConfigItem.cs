@@ -14,9 +14,9 @@ namespace ProtoIcecept
 			set { _expGoods = value; }
 		}
 
-		private global::ProtoGoodsCommon.GoodsBaseItem _expGoodsItem = default(global::ProtoGoodsCommon.GoodsBaseItem);
+		private global::ProtoIcecept.ExpGoodsItem _expGoodsItem = default(global::ProtoIcecept.ExpGoodsItem);
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"expGoodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoGoodsCommon.GoodsBaseItem expGoodsItem
+		public global::ProtoIcecept.ExpGoodsItem expGoodsItem
 		{
 			get { return _expGoodsItem; }
 			set { _expGoodsItem = value; }

@@ -19,9 +19,9 @@ namespace ProtoImmortal
 			get { return _items; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGuildBattle.GuildBattleScoreItem> _scoreItems = new global::System.Collections.Generic.List<global::ProtoGuildBattle.GuildBattleScoreItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalScoreItem> _scoreItems = new global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalScoreItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"scoreItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGuildBattle.GuildBattleScoreItem> scoreItems
+		public global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalScoreItem> scoreItems
 		{
 			get { return _scoreItems; }
 		}

@@ -67,9 +67,9 @@ namespace ProtoImmortal
 			set { _name = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalQualifiedItem> _qualifiedItems = new global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalQualifiedItem>();
-		[global::ProtoBuf.ProtoMember(8, Name=@"qualifiedItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalQualifiedItem> qualifiedItems
+		private readonly global::System.Collections.Generic.List<int> _qualifiedItems = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(8, Name=@"qualifiedItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> qualifiedItems
 		{
 			get { return _qualifiedItems; }
 		}
@@ -107,6 +107,15 @@ namespace ProtoImmortal
 		{
 			get { return _y; }
 			set { _y = value; }
+		}
+
+		private int _id;
+		[global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int id
+		{
+			get { return _id; }
+			set { _id = value; }
 		}
 
 		private global::ProtoBuf.IExtension extensionObject;

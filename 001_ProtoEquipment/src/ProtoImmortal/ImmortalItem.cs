@@ -50,9 +50,9 @@ namespace ProtoImmortal
 			set { _name = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalQualifiedItem> _qualifiedItems = new global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalQualifiedItem>();
-		[global::ProtoBuf.ProtoMember(6, Name=@"qualifiedItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalQualifiedItem> qualifiedItems
+		private readonly global::System.Collections.Generic.List<int> _qualifiedItems = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"qualifiedItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> qualifiedItems
 		{
 			get { return _qualifiedItems; }
 		}
@@ -66,9 +66,9 @@ namespace ProtoImmortal
 			set { _specialType = value; }
 		}
 
-		private global::ProtoPartner.PartnerStarItem _starItem = default(global::ProtoPartner.PartnerStarItem);
+		private global::ProtoImmortal.ImmortalStarDataItem _starItem = default(global::ProtoImmortal.ImmortalStarDataItem);
 		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"starItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoPartner.PartnerStarItem starItem
+		public global::ProtoImmortal.ImmortalStarDataItem starItem
 		{
 			get { return _starItem; }
 			set { _starItem = value; }
@@ -91,9 +91,9 @@ namespace ProtoImmortal
 			set { _upgradeItem = value; }
 		}
 
-		private global::ProtoPartner.PartnerStarItem _washingItem = default(global::ProtoPartner.PartnerStarItem);
+		private global::ProtoImmortal.WashingItem _washingItem = default(global::ProtoImmortal.WashingItem);
 		[global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"washingItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoPartner.PartnerStarItem washingItem
+		public global::ProtoImmortal.WashingItem washingItem
 		{
 			get { return _washingItem; }
 			set { _washingItem = value; }

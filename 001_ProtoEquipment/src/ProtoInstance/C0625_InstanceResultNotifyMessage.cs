@@ -23,9 +23,9 @@ namespace ProtoInstance
 			set { _flag = value; }
 		}
 
-		private global::ProtoShop.ShopItemCondItem _friendAward = default(global::ProtoShop.ShopItemCondItem);
+		private global::ProtoInstance.FriendAwardItem _friendAward = default(global::ProtoInstance.FriendAwardItem);
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"friendAward", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoShop.ShopItemCondItem friendAward
+		public global::ProtoInstance.FriendAwardItem friendAward
 		{
 			get { return _friendAward; }
 			set { _friendAward = value; }
@@ -49,9 +49,9 @@ namespace ProtoInstance
 			set { _movieId = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<TrackableRewardItem> _otherRewards = new global::System.Collections.Generic.List<TrackableRewardItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoInstance.TrackableRewardItem> _otherRewards = new global::System.Collections.Generic.List<global::ProtoInstance.TrackableRewardItem>();
 		[global::ProtoBuf.ProtoMember(6, Name=@"otherRewards", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<TrackableRewardItem> otherRewards
+		public global::System.Collections.Generic.List<global::ProtoInstance.TrackableRewardItem> otherRewards
 		{
 			get { return _otherRewards; }
 		}
@@ -72,10 +72,9 @@ namespace ProtoInstance
 			set { _rewardTips = value; }
 		}
 
-		private int _statData;
-		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"statData", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int statData
+		private global::ProtoInstance.StatDataItem _statData = default(global::ProtoInstance.StatDataItem);
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"statData", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoInstance.StatDataItem statData
 		{
 			get { return _statData; }
 			set { _statData = value; }

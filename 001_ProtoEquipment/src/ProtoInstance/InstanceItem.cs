@@ -12,9 +12,9 @@ namespace ProtoInstance
 			get { return _allDropReward; }
 		}
 
-		private global::ProtoCarnival.CarnivalItem _bossProgress = default(global::ProtoCarnival.CarnivalItem);
+		private global::ProtoInstance.BossProgressItem _bossProgress = default(global::ProtoInstance.BossProgressItem);
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"bossProgress", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoCarnival.CarnivalItem bossProgress
+		public global::ProtoInstance.BossProgressItem bossProgress
 		{
 			get { return _bossProgress; }
 			set { _bossProgress = value; }

@@ -63,9 +63,9 @@ namespace ProtoLogin
 			get { return _containerMaxSize; }
 		}
 
-		private readonly global::System.Collections.Generic.List<ContainerSizeItem> _containerSizeList = new global::System.Collections.Generic.List<ContainerSizeItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoLogin.ContainerSizeItem> _containerSizeList = new global::System.Collections.Generic.List<global::ProtoLogin.ContainerSizeItem>();
 		[global::ProtoBuf.ProtoMember(8, Name=@"containerSizeList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ContainerSizeItem> containerSizeList
+		public global::System.Collections.Generic.List<global::ProtoLogin.ContainerSizeItem> containerSizeList
 		{
 			get { return _containerSizeList; }
 		}

@@ -70,9 +70,9 @@ namespace ProtoLook
 			set { _headIcon = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoLook.LookAnqiWearInfoItem> _infos = new global::System.Collections.Generic.List<global::ProtoLook.LookAnqiWearInfoItem>();
+		private readonly global::System.Collections.Generic.List<string> _infos = new global::System.Collections.Generic.List<string>();
 		[global::ProtoBuf.ProtoMember(9, Name=@"infos", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoLook.LookAnqiWearInfoItem> infos
+		public global::System.Collections.Generic.List<string> infos
 		{
 			get { return _infos; }
 		}
@@ -95,9 +95,9 @@ namespace ProtoLook
 			set { _level = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoCommon.ShapeItem> _lightDetailsItems = new global::System.Collections.Generic.List<global::ProtoCommon.ShapeItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoLook.LightDetailsItem> _lightDetailsItems = new global::System.Collections.Generic.List<global::ProtoLook.LightDetailsItem>();
 		[global::ProtoBuf.ProtoMember(12, Name=@"lightDetailsItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoCommon.ShapeItem> lightDetailsItems
+		public global::System.Collections.Generic.List<global::ProtoLook.LightDetailsItem> lightDetailsItems
 		{
 			get { return _lightDetailsItems; }
 		}

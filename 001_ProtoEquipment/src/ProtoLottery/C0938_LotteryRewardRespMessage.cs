@@ -5,9 +5,9 @@ namespace ProtoLottery
 	{
 		public C0938_LotteryRewardRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoLottery.LotteryRewardItem> _rewardList = new global::System.Collections.Generic.List<global::ProtoLottery.LotteryRewardItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoGuild.GuildRewardItem> _rewardList = new global::System.Collections.Generic.List<global::ProtoGuild.GuildRewardItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoLottery.LotteryRewardItem> rewardList
+		public global::System.Collections.Generic.List<global::ProtoGuild.GuildRewardItem> rewardList
 		{
 			get { return _rewardList; }
 		}

@@ -1,0 +1,28 @@
+namespace ProtoCasualGames
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"OneStrokeItem")]
+	public class OneStrokeItem : global::ProtoBuf.IExtensible
+	{
+		public OneStrokeItem() {}
+
+		private int _bgImageId;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"bgImageId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int bgImageId
+		{
+			get { return _bgImageId; }
+			set { _bgImageId = value; }
+		}
+
+		private readonly global::System.Collections.Generic.List<global::ProtoCasualGames.NodeItem> _nodeList = new global::System.Collections.Generic.List<global::ProtoCasualGames.NodeItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"nodeList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoCasualGames.NodeItem> nodeList
+		{
+			get { return _nodeList; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,19 @@
+namespace ProtoFourSeas
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"PhaseChaoItem")]
+	public class PhaseChaoItem : global::ProtoBuf.IExtensible
+	{
+		public PhaseChaoItem() {}
+
+		private readonly global::System.Collections.Generic.List<int> _details = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"details", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> details
+		{
+			get { return _details; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}
