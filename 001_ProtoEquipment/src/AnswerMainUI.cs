@@ -354,7 +354,7 @@ public class AnswerMainUI : ASteinUIBase
     void OnHelpClick(GameObject pObj)
     {
         ProtoActivity.C0460_AnswerHelpReqMessage message = new ProtoActivity.C0460_AnswerHelpReqMessage();
-        Albenor.Commons.Network.Notification notice = GameServerHelper.GetInstance().GetMessage(ProtoActivity.C0460_AnswerHelpReqMessage.MSGID);
+        Albenor.Commons.Network.Notification notice = GameServerHelper.GetInstance().GetMessage(460);
         notice.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notice);
     }

@@ -79,7 +79,7 @@ public class ArmyRankConditionItem : ASUIItemBase
     {
         ProtoActivity.C0469_ActivityInfoReqMessage msg = new ProtoActivity.C0469_ActivityInfoReqMessage();
         msg.activityId = activityID;
-        Albenor.Commons.Network.Notification notice = GameServerHelper.GetInstance().GetMessage(ProtoActivity.C0469_ActivityInfoReqMessage.MSGID);
+        Albenor.Commons.Network.Notification notice = GameServerHelper.GetInstance().GetMessage(469);
         notice.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notice);
     }

@@ -424,7 +424,7 @@ public class BattleMainUI : ASteinUIBase
     {
         C0692_ArenaDescReqMessage msg = new C0692_ArenaDescReqMessage();
         msg.arenaType = mMsg0687.arenaType;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)Command.C0692_ArenaDescReq);
+        Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)692);
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -464,7 +464,7 @@ public class BattleMainUI : ASteinUIBase
             // The first request always uses the player's own career. The class buttons request
             // other careers by index.
             msg.career = RoleCharacter.GetInstance().RolePlayer.Career;
-            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)Command.C0714_HallOfFameHistoryRankReq);
+            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)714);
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -477,7 +477,7 @@ public class BattleMainUI : ASteinUIBase
     public void OnClickRank()
     {
         C0810_RankLayoutReqMessage msg = new C0810_RankLayoutReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)Command.C0810_RankLayoutReq);
+        Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)810);
         msg.rankId = mMsg0687.hallOfFameInfo.rankId;
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
@@ -491,7 +491,7 @@ public class BattleMainUI : ASteinUIBase
         {
             C0141_ApplyCancelReqMessage msg = new C0141_ApplyCancelReqMessage();
             msg.type = mMsg0687.arenaType;
-            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)Command.C0141_ApplyCancelReq);
+            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)141);
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -499,7 +499,7 @@ public class BattleMainUI : ASteinUIBase
         {
             C0140_ApplyReqMessage msg = new C0140_ApplyReqMessage();
             msg.type = mMsg0687.arenaType;
-            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)Command.C0140_ApplyReq);
+            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)140);
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -772,7 +772,7 @@ public class BattleMainUI : ASteinUIBase
         if (mMsg0715 == null)
         {
             C0715_HallOfFameMyRankReqMessage msg = new C0715_HallOfFameMyRankReqMessage();
-            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)Command.C0715_HallOfFameMyRankReq);
+            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)715);
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -788,7 +788,7 @@ public class BattleMainUI : ASteinUIBase
     {
         C0714_HallOfFameHistoryRankReqMessage msg = new C0714_HallOfFameHistoryRankReqMessage();
         msg.career = carea;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)Command.C0714_HallOfFameHistoryRankReq);
+        Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)714);
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

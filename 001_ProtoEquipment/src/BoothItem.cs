@@ -164,7 +164,7 @@ public class BoothItem : ASUIItemBase
         {
             message.id = mData.mItem.id;
         }
-        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage((int)MessageID.ID_C0855_AuctionDownReq);
+        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage((int)855);
         notify.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notify);
     }
@@ -178,7 +178,7 @@ public class BoothItem : ASUIItemBase
         // mGoodid comes from int.Parse in SetItemInfo and is sent back as a string.
         ProtoAuction.C0856_AuctionYellReqMessage message = new C0856_AuctionYellReqMessage();
         message.id = mGoodid.ToString();
-        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage((int)MessageID.ID_C0856_AuctionYellReq);
+        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage((int)856);
         notify.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notify);
     }

@@ -317,7 +317,7 @@ public class BossDpsMainUI : ASteinUIBase
         {
             ProtoActivity.C4010_ActivityFindEnterReqMessage request = new ProtoActivity.C4010_ActivityFindEnterReqMessage();
             request.activityId = notify.activityId;
-            Notification msg = GameServerHelper.GetInstance().GetMessage((int)MessageTypeID.C4010_ACTIVITY_FIND_ENTER_REQ_MSG);
+            Notification msg = GameServerHelper.GetInstance().GetMessage((int)4010);
             msg.SetData(request);
             GameServerHelper.GetInstance().SendMessage(msg);
         }

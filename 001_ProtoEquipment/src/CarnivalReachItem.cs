@@ -88,7 +88,7 @@ public class CarnivalReachItem : ASUIItemBase
         // The main window must be open, because its mItemID is read below without a null check.
         CarnivalMainUI carnivalMainUI = SteinModuleManager.GetInstance().GetModule((int)ModuleConst.Carnival).GetOpennedUi((int)CarnivalMainUI.ModuleUIs._Main) as CarnivalMainUI;
         ProtoCarnival.C0933_CarnivalReachAwardReqMessage protoMsg = new ProtoCarnival.C0933_CarnivalReachAwardReqMessage();
-        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)(ProtoCarnival.MsgID.C0933_CarnivalReachAwardReqMessage));
+        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)(933));
         protoMsg.itemId = carnivalMainUI.mItemID;//活动ID
         protoMsg.reachId = mReach.reachId;//成就ID
         req.SetData(protoMsg);

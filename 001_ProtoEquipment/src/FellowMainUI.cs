@@ -1536,7 +1536,7 @@ public class FellowMainUI : ASteinUIBase
         ProtoPartner.C0737_PartnerBattleReqMessage msg = new ProtoPartner.C0737_PartnerBattleReqMessage();
         msg.groupId = mBattleGroup.groupId;
         msg.battlePartnerIds = newString;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartner.MessageTypeEx.C0737_PartnerBattleReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)737);
         requestMsg.SetData<ProtoPartner.C0737_PartnerBattleReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
 
@@ -1582,7 +1582,7 @@ public class FellowMainUI : ASteinUIBase
         {
             C0731_PartnerActiveReqMessage msg = new C0731_PartnerActiveReqMessage();
             msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartner.MessageTypeEx.C0731_PartnerActiveReqMessage);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)731);
             requestMsg.SetData<C0731_PartnerActiveReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
         }
@@ -1606,7 +1606,7 @@ public class FellowMainUI : ASteinUIBase
     {
         C0745_PartnerRebirthReqMessage msg = new C0745_PartnerRebirthReqMessage();
         msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartner.MessageTypeEx.C0745_PartnerRebirthReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)745);
         requestMsg.SetData<C0745_PartnerRebirthReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -1780,7 +1780,7 @@ public class FellowMainUI : ASteinUIBase
         C0732_PartnerUpgradeReqMessage msg = new C0732_PartnerUpgradeReqMessage();
         msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
         msg.type = 0;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartner.MessageTypeEx.C0732_PartnerUpgradeReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)732);
         requestMsg.SetData<C0732_PartnerUpgradeReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -1800,7 +1800,7 @@ public class FellowMainUI : ASteinUIBase
         C0732_PartnerUpgradeReqMessage msg = new C0732_PartnerUpgradeReqMessage();
         msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
         msg.type = 1;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartner.MessageTypeEx.C0732_PartnerUpgradeReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)732);
         requestMsg.SetData<C0732_PartnerUpgradeReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -1902,7 +1902,7 @@ public class FellowMainUI : ASteinUIBase
     {
         C0733_PartnerRisingStarReqMessage msg = new C0733_PartnerRisingStarReqMessage();
         msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartner.MessageTypeEx.C0733_PartnerRisingStarReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)733);
         requestMsg.SetData<C0733_PartnerRisingStarReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
         UIFuncAudioManager.GetInstance().Play (211);

@@ -131,7 +131,7 @@ public class FristRechargeUI : ASteinUIBase
         {
             case 0:
                 C2801_ChargeMoneyListReqMessage reqMsg = new C2801_ChargeMoneyListReqMessage();
-                Notification notification = GameServerHelper.GetInstance().GetMessage(HandleMessageHelper.C2801_CHARGE_MONEY_LIST_REQ);
+                Notification notification = GameServerHelper.GetInstance().GetMessage(2801);
                 notification.SetData(reqMsg);
                 GameServerHelper.GetInstance().SendMessage(notification);
                 SelfClose(null);

@@ -61,89 +61,89 @@ public sealed class GameMainInstanceManager
             // constant, and any positive id falls through to default.
             switch (-notification.CommandId)
             {
-                case C0621_InstanceTeamRespMessage.COMMAND_ID:
+                case 621:
                     ProcessGeneralInstanceListMessage(notification.GetData<C0621_InstanceTeamRespMessage>());
                     break;
 
-                case C0625_InstanceResultNotifyMessage.COMMAND_ID:
+                case 625:
                     ProcessPassInstanceSuccessMessage(notification.GetData<C0625_InstanceResultNotifyMessage>());
                     break;
-                case C0623_InstanceEnterRespMessage.COMMAND_ID:
+                case 623:
                     ProcessInstanceEntryMessage(notification.GetData<C0623_InstanceEnterRespMessage>());
                     break;
-                case C0624_InstanceTimesBuyRespMessage.COMMAND_ID:
+                case 624:
                     processInstanceResetMessage(notification.GetData<C0624_InstanceTimesBuyRespMessage>());
                     break;
-                case C0619_InstanceWaveNotifyMessage.COMMAND_ID:
+                case 619:
                     ProcessInstanceWaveNofify(notification.GetData<C0619_InstanceWaveNotifyMessage>());
                     break;
-                case C0629_InstanceGradedUpdateNotifyMessage.COMMAND_ID:
+                case 629:
                     ProcessInstanceGradeStateChange(notification.GetData<C0629_InstanceGradedUpdateNotifyMessage>());
                     break;
-                case C0670_InstanceEntryCountDownNotifyMessage.COMMAND_ID:
+                case 670:
                     ProcessInstanceEntryCountDownNotify(notification.GetData<C0670_InstanceEntryCountDownNotifyMessage>());
                     break;
-                case C0669_InstancePhaseNotifyMessage.COMMAND_ID:
+                case 669:
                     ProcessInstancePhaseNotify(notification.GetData<C0669_InstancePhaseNotifyMessage>());
                     break;
-                case C0672_InstanceTeamEntryCancelNotifyMessage.COMMAND_ID:
+                case 672:
                     ProcessInstanceEntryCanelNotify(notification.GetData<C0672_InstanceTeamEntryCancelNotifyMessage>());
                     break;
-                case C0673_InstanceMatchRespMessage.COMMAND_ID:
+                case 673:
                     ProcessInstanceMatchMessage(notification.GetData<C0673_InstanceMatchRespMessage>());
                     break;
-                case C0617_InstanceDailyRespMessage.COMMAND_ID:
+                case 617:
                     ProcessCopyDetail(notification.GetData<C0617_InstanceDailyRespMessage>());
                     break;
-                case C0674_InstanceBossInfoRespMessage.COMMAND_ID:
+                case 674:
                     ProcessCopyDetailGuide(notification.GetData<C0674_InstanceBossInfoRespMessage>());
                     break;
-                case C0676_InstancePersonaliseNotifyMessage.COMMAND_ID:
+                case 676:
                     ProcessInstanceTowerUI(notification.GetData<C0676_InstancePersonaliseNotifyMessage>());
                     break;
-                case C0677_InstanceInfoRespMessage.COMMAND_ID:
+                case 677:
                     ProcessInstanceInfoReq(notification.GetData<C0677_InstanceInfoRespMessage>());
                     break;
-                case C2050_InstanceHelpSyncNotifyMessage.COMMAND_ID:
+                case 2050:
                     ProcessInstanceGoal(notification.GetData<C2050_InstanceHelpSyncNotifyMessage>());
                     break;
-				case C2051_InstanceHelpUpdateNotifyMessage.COMMAND_ID:
+				case 2051:
 					ProcessInstanceGoalConditionUpdate(notification.GetData<C2051_InstanceHelpUpdateNotifyMessage>());
 					break;
-				case C2053_InstanceStatDataRespMessage.COMMAND_ID:
+				case 2053:
 					ProcessInstanceWeekData(notification.GetData<C2053_InstanceStatDataRespMessage>());
 					break;
-				case C2054_InstanceAuctionPanelRespMessage.COMMAND_ID:
+				case 2054:
 					ProcessInstanceAuctionPanel(notification.GetData<C2054_InstanceAuctionPanelRespMessage>());
 					break;
-				case C2055_InstanceAuctionNotifyMessage.COMMAND_ID:
+				case 2055:
 					ProcessInstanceAuction(notification.GetData<C2055_InstanceAuctionNotifyMessage>());
 					break;
-				case C2057_InstanceAuctionCloseNotifyMessage.COMMAND_ID:
+				case 2057:
 					ProcessInstanceAuctionClose(notification.GetData<C2057_InstanceAuctionCloseNotifyMessage>());
 					break;
-				case C2058_InstanceSubsRespMessage.COMMAND_ID:
+				case 2058:
 					ProcessInstanceWeekRecruit(notification.GetData<C2058_InstanceSubsRespMessage>());
 					break;
-                case C1840_GuildAltarPanelRespMessage.COMMAND_ID:
+                case 1840:
                     ProcessGuildAltarPanel(notification.GetData<C1840_GuildAltarPanelRespMessage>());
                     break;
-                case C1842_GuildAltarRankNotifyMessage.COMMAND_ID:
+                case 1842:
                     ProcessGuildAltarRank(notification.GetData<C1842_GuildAltarRankNotifyMessage>());
                     break;
-                case C1843_GuildAltarRewardShowRespMessage.COMMAND_ID:
+                case 1843:
                     ProcessGuildAltarAward(notification.GetData<C1843_GuildAltarRewardShowRespMessage>());
                     break;
-                case C1844_GuildAltarInfoNotifyMessage.COMMAND_ID:
+                case 1844:
                     ProcessGuildAltarBattle(notification.GetData<C1844_GuildAltarInfoNotifyMessage>());
                     break;
-                case C1845_GuildAltarResultNotifyMessage.COMMAND_ID:
+                case 1845:
                     ProcessGuildAltarResult(notification.GetData<C1845_GuildAltarResultNotifyMessage>());
                     break;
-                case C1846_GuildAltarDayResultNotifyMessage.COMMAND_ID:
+                case 1846:
                     ProcessGuildAltarResult2(notification.GetData<C1846_GuildAltarDayResultNotifyMessage>());
                     break;
-                case C1847_GuildAltarGuildRankNotifyMessage.COMMAND_ID:
+                case 1847:
                     ProcessGuildAltarDps(notification.GetData<C1847_GuildAltarGuildRankNotifyMessage>());
                     break;
 
@@ -175,34 +175,34 @@ public sealed class GameMainInstanceManager
 					ProcessMatchThreeEnterNotify(notification.GetData<ProtoMatchThree.C1798_MatchThreeEnterNotifyMessage>());
 					break;
 
-                case ProtoHideAndSeek.C1890_HideAndSeekPanelRespMessage.COMMAND_ID:
+                case 1890:
                     ProcessHideAndSeekPanel(notification.GetData<ProtoHideAndSeek.C1890_HideAndSeekPanelRespMessage>());
                     break;
-                case ProtoHideAndSeek.C1891_HideAndSeekTipsRespMessage.COMMAND_ID:
+                case 1891:
                     ProcessHideAndSeekHelp(notification.GetData<ProtoHideAndSeek.C1891_HideAndSeekTipsRespMessage>());
                     break;
-                case ProtoHideAndSeek.C1892_HideAndSeekEventInfoEndRespMessage.COMMAND_ID:
+                case 1892:
                     ProcessHideAndSeekCloseTips(notification.GetData<ProtoHideAndSeek.C1892_HideAndSeekEventInfoEndRespMessage>());
                     break;
-                case ProtoHideAndSeek.C1893_HideAndSeekReadyRespMessage.COMMAND_ID:
+                case 1893:
                     ProcessHideAndSeekReady(notification.GetData<ProtoHideAndSeek.C1893_HideAndSeekReadyRespMessage>());
                     break;
-                case ProtoHideAndSeek.C1894_HideAndSeekInfoRespMessage.COMMAND_ID:
+                case 1894:
                     ProcessHideAndSeekUpdate(notification.GetData<ProtoHideAndSeek.C1894_HideAndSeekInfoRespMessage>());
                     break;
-                case ProtoHideAndSeek.C1895_HideAndSeekEventRespMessage.COMMAND_ID:
+                case 1895:
                     ProcessHideAndSeekEvent(notification.GetData<ProtoHideAndSeek.C1895_HideAndSeekEventRespMessage>());
                     break;
-                case ProtoHideAndSeek.C1896_HideAndSeekEvent3RespMessage.COMMAND_ID:
+                case 1896:
                     ProcessHideAndSeekEvent3(notification.GetData<ProtoHideAndSeek.C1896_HideAndSeekEvent3RespMessage>());
                     break;
-                case ProtoHideAndSeek.C1897_HideAndSeekRewardRespMessage.COMMAND_ID:
+                case 1897:
                     ProcessHideAndSeekResult(notification.GetData<ProtoHideAndSeek.C1897_HideAndSeekRewardRespMessage>());
                     break;
-                case ProtoHideAndSeek.C1898_HideAndSeekRankRewardRespMessage.COMMAND_ID:
+                case 1898:
                     ProcessHideAndSeekRankAwardPanel(notification.GetData<ProtoHideAndSeek.C1898_HideAndSeekRankRewardRespMessage>());
                     break;
-                case ProtoHideAndSeek.C1899_HideAndSeekNpcNumRespMessage.COMMAND_ID:
+                case 1899:
                     ProcessHideAndSeekUpdateNum(notification.GetData<ProtoHideAndSeek.C1899_HideAndSeekNpcNumRespMessage>());
                     break;
 

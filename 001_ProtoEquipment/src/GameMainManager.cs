@@ -1118,7 +1118,7 @@ public sealed class GameMainManager
                 case (int) ProtoClientNetDelay.ProtoClientNetDelay.C3001_ClientNetDelayReq:
                 {
                      C3000_ClientNetDelayReqMessage msg = new C3000_ClientNetDelayReqMessage();
-                     Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)Message.C3000_ClientNetDelayReq);
+                     Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)3000);
                      nMsg.SetData(msg);
                     GameServerHelper.GetInstance().SendMessage(nMsg);
                 }break;
@@ -2030,7 +2030,7 @@ public sealed class GameMainManager
         resp.type = notify.type;
         resp.confirm = true;
         resp.parameter = notify.confirmParameter;
-        Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)Message.C0009_UserAnswerReq);
+        Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)9);
         nMsg.SetData(resp);
         GameServerHelper.GetInstance().SendMessage(nMsg);
     }
@@ -2051,7 +2051,7 @@ public sealed class GameMainManager
         resp.type = notify.type;
         resp.confirm = false;
         resp.parameter = notify.cancelParameter;
-        Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)Message.C0009_UserAnswerReq);
+        Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)9);
         nMsg.SetData(resp);
         GameServerHelper.GetInstance().SendMessage(nMsg);
     }
@@ -2319,7 +2319,7 @@ public sealed class GameMainManager
             {
                 SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleLung, (int)Module_Lung.EnumPanelLungCard, null);
                 C0870_SeancePanelReqMessage msgs = new C0870_SeancePanelReqMessage();
-                Notification nMsgs = GameServerHelper.GetInstance().GetMessage((int)Message.C0870_SeancePanelReq);
+                Notification nMsgs = GameServerHelper.GetInstance().GetMessage((int)870);
                 nMsgs.SetData(msgs);
                 GameServerHelper.GetInstance().SendMessage(nMsgs);
             }
@@ -4952,7 +4952,7 @@ public sealed class GameMainManager
             SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleGoldOrder, 
                 (int)Module_GoldOrder.EnumCPanelGoldOrderUpgradeSucceed, true);
             C1630_GoldOrderPanelReqMessage msg2 = new C1630_GoldOrderPanelReqMessage();
-            Notification message = GameServerHelper.GetInstance().GetMessage((int)Message.C1630_GoldOrderPanelReq);
+            Notification message = GameServerHelper.GetInstance().GetMessage((int)1630);
             message.SetData(msg2);
             GameServerHelper.GetInstance().SendMessage(message);
         }    
@@ -4977,7 +4977,7 @@ public sealed class GameMainManager
         else if (msg.type == (int)EResultType.ResultOK)
         {
             C1630_GoldOrderPanelReqMessage msg2 = new C1630_GoldOrderPanelReqMessage();
-            Notification message = GameServerHelper.GetInstance().GetMessage((int)Message.C1630_GoldOrderPanelReq);
+            Notification message = GameServerHelper.GetInstance().GetMessage((int)1630);
             message.SetData(msg2);
             GameServerHelper.GetInstance().SendMessage(message);    
         }

@@ -57,122 +57,122 @@ public sealed class GameMainUnionManager
 
             switch (notification.CommandId)
             {
-                case ProtoGuildWar.C0801_GuildWarPutBannerNotifyMessage.CMD:
+                case 801:
                     ProcessKillUI2(notification.GetData<ProtoGuildWar.C0801_GuildWarPutBannerNotifyMessage>());
                     break;
-                case ProtoGuild.C1700_GuildDetailRespMessage.CMD:
+                case 1700:
                     ProcessUnionMainRespMessage(notification.GetData<ProtoGuild.C1700_GuildDetailRespMessage>());
                     break;
-                case ProtoGuild.C1701_GuildListRespMessage.CMD:
+                case 1701:
                     ProcessUnionListRespMessage(notification.GetData<ProtoGuild.C1701_GuildListRespMessage>());
                     break;
-                case ProtoGuild.C1704_GuildMembersRespMessage.CMD:
+                case 1704:
                     ProcessUnionMemberRespMessage(notification.GetData<ProtoGuild.C1704_GuildMembersRespMessage>());
                     break;
-                case ProtoGuild.C1702_GuildCreateRespMessage.CMD:
+                case 1702:
                     ProcessUnionCreateRespMessage(notification.GetData<ProtoGuild.C1702_GuildCreateRespMessage>());
                     break;
-                case ProtoGuild.C1703_GuildDetailEditRespMessage.CMD:
+                case 1703:
                     ProcessUnionEditRespMessage(notification.GetData<ProtoGuild.C1703_GuildDetailEditRespMessage>());
                     break;
-                case ProtoGuild.C1706_GuildJoinRespMessage.CMD:
+                case 1706:
                     ProcessUnionJoinRespMessage(notification.GetData<ProtoGuild.C1706_GuildJoinRespMessage>());
                     break;
-                case ProtoGuild.C1707_GuildLeaveRespMessage.CMD:
+                case 1707:
                     ProcessUnionLeaveRespMessage(notification.GetData<ProtoGuild.C1707_GuildLeaveRespMessage>());
                     break;
-                case ProtoGuild.C1708_GuildPositionDataRespMessage.CMD:
+                case 1708:
                     ProcessUnionPositionMsg(notification.GetData<ProtoGuild.C1708_GuildPositionDataRespMessage>());
                     break;
-                case ProtoGuild.C1705_GuildSpecialOperationRespMessage.CMD:
+                case 1705:
                     ProcessUnionMemOpResopMessage(notification.GetData<ProtoGuild.C1705_GuildSpecialOperationRespMessage>());
                     break;
-                case ProtoGuild.C1709_GuildDonatePanelRespMessage.CMD:
+                case 1709:
                     ProcessUnionDonatePanelMsg(notification.GetData<ProtoGuild.C1709_GuildDonatePanelRespMessage>());
                     break;
-                case ProtoGuild.C1710_GuildDonateRespMessage.CMD:
+                case 1710:
                     ProcessUnionDonateMsg(notification.GetData<ProtoGuild.C1710_GuildDonateRespMessage>());
                     break;
-                case ProtoGuild.C1712_GuildTitleNotifyMessage.CMD:
+                case 1712:
                     ProcessUnionPosNotifyMsg(notification.GetData<ProtoGuild.C1712_GuildTitleNotifyMessage>());
                     break;
-                case ProtoGuild.C1713_GuildQuestPanelRespMessage.CMD:
+                case 1713:
                     ProcessUnionTaskMsg(notification.GetData<ProtoGuild.C1713_GuildQuestPanelRespMessage>());
                     break;
-                case ProtoGuild.C1714_GuildQuestRefreshRespMessage.CMD:
+                case 1714:
                     ProcessUnionTaskRefreshMsg(notification.GetData<ProtoGuild.C1714_GuildQuestRefreshRespMessage>());
                     break;
-                case ProtoGuild.C1715_GuildMessagePanelRespMessage.CMD:
+                case 1715:
                     ProcessUnionMessageMsg(notification.GetData<ProtoGuild.C1715_GuildMessagePanelRespMessage>());
                     break;
-                case ProtoGuild.C1716_GuildReplyJoinRespMessage.CMD:
+                case 1716:
                     ProcessUnionJoinReplyMsg(notification.GetData<ProtoGuild.C1716_GuildReplyJoinRespMessage>());
                     break;
-                case ProtoGuild.C1718_GuildPanelUpdateNotifyMessage.CMD:
+                case 1718:
                     ProcessUnionLevelUpMsg(notification.GetData<ProtoGuild.C1718_GuildPanelUpdateNotifyMessage>());
                     break;
-                case ProtoGuild.C1721_GuildBossPanelRespMessage.CMD:
+                case 1721:
                     ProcessUnionBossMsg(notification.GetData<ProtoGuild.C1721_GuildBossPanelRespMessage>());
                     break;
-                case ProtoGuild.C1722_GuildAppointPanelRespMessage.CMD:
+                case 1722:
                     ProcessUnionPositionSetPanel(notification.GetData<ProtoGuild.C1722_GuildAppointPanelRespMessage>());
                     break;
-                case ProtoGuild.C1723_GuildDetailRespMessage.CMD:
+                case 1723:
                     ProcessUnionOtherViewMsg(notification.GetData<ProtoGuild.C1723_GuildDetailRespMessage>());
                     break;
-                case ProtoGuild.C1724_GuildJoinOneKeyRespMessage.CMD:
+                case 1724:
                     ProcessUnionOneKey(notification.GetData<ProtoGuild.C1724_GuildJoinOneKeyRespMessage>());
                     break;
-				case ProtoGuild.C1726_GuildCondRespMessage.CMD:
+				case 1726:
                     ProcessUnionConditionList(notification.GetData<ProtoGuild.C1726_GuildCondRespMessage>());
                     break;
-                case ProtoGuild.C1727_GuildSetCondRespMessage.CMD:
+                case 1727:
                     ProcessUnionConditionSet(notification.GetData<ProtoGuild.C1727_GuildSetCondRespMessage>());
                     break;
-				case ProtoGuild.C1728_GuildLevelNotifyMessage.CMD:
+				case 1728:
                     // The level notice goes straight to PracticeManager with no UI check here.
                     PracticeManager.GetInst().RefreshUnionLevel(notification.GetData<ProtoGuild.C1728_GuildLevelNotifyMessage>());                                         
 					break;
-                case ProtoGuild.C1729_GuildBossTipsNotifyMessage.CMD:
+                case 1729:
                     ProcessUnionBossBattleTip(notification.GetData<ProtoGuild.C1729_GuildBossTipsNotifyMessage>());                                         
                     break;
-                case ProtoGuild.C1697_GuildGroupStateNotifyMessage.CMD:
+                case 1697:
                     ProcessUnionGroupStateNotify(notification.GetData<ProtoGuild.C1697_GuildGroupStateNotifyMessage>());                                  
                     break;
-                case ProtoGuild.C1698_GuildGroupOpRespMessage.CMD:
+                case 1698:
                     ProcessUnionGroupOp(notification.GetData<ProtoGuild.C1698_GuildGroupOpRespMessage>());
                     break;
-                case ProtoGuild.C1699_GuildAutoJoinUpdateRespMessage.CMD:
+                case 1699:
                     ProcessUnionAutoAgree(notification.GetData<ProtoGuild.C1699_GuildAutoJoinUpdateRespMessage>());
                     break;
-                case ProtoGuild.C1737_GuildAllyOneKeyRespMessage.CMD:
+                case 1737:
                     ProcessGuildApplicationOneKeyRefreshMsg(notification.GetData<ProtoGuild.C1737_GuildAllyOneKeyRespMessage>());
                     break;
-                case ProtoGuild.C1732_GuildDisallyRespMessage.CMD:
+                case 1732:
                     ProcessGuildDisallyRefreshMsg(notification.GetData<ProtoGuild.C1732_GuildDisallyRespMessage>());
                     break;
-                case ProtoGuild.C1733_GuildAllyApplyRespMessage.CMD:
+                case 1733:
                     ProcessGuildAllianceApplicationRefreshMsg(notification.GetData<ProtoGuild.C1733_GuildAllyApplyRespMessage>());
                     break;
-                case ProtoGuild.C1763_GuildWarApplyRespMessage.CMD:
+                case 1763:
                     ProcessGuildWarRefreshMsg(notification.GetData<ProtoGuild.C1763_GuildWarApplyRespMessage>());
                     break;
-                case ProtoGuild.C1764_GuildWarRemoveRespMessage.CMD:
+                case 1764:
                     ProcessGuildRemoveWarRefreshMsg(notification.GetData<ProtoGuild.C1764_GuildWarRemoveRespMessage>());
                     break;
-                case ProtoGuild.C1765_GuildBuildRespMessage.CMD:
+                case 1765:
                     ProcessGuildBuildRespRefreshMsg(notification.GetData<ProtoGuild.C1765_GuildBuildRespMessage>());
                     break;
-                case ProtoGuild.C1766_GuildBuildUpRespMessage.CMD:
+                case 1766:
                     ProcessGuildBuildUPRespRefreshMsg(notification.GetData<ProtoGuild.C1766_GuildBuildUpRespMessage>());
                     break;
-                case ProtoGuild.C1767_GuildFundsNotifyMessage.CMD:
+                case 1767:
                     ProcessGuildFunsUPRespRefreshMsg(notification.GetData<ProtoGuild.C1767_GuildFundsNotifyMessage>());
                     break;
-                case ProtoGuild.C1768_GuildRenameRespMessage.CMD:
+                case 1768:
                     ProcessGuildRenameRefreshMsg(notification.GetData<ProtoGuild.C1768_GuildRenameRespMessage>());
                     break;
-                case ProtoGuild.C1769_GuildRenameSucceedRespMessage.CMD:
+                case 1769:
                     ProcessGuildRenameSucceedRefreshMsg(notification.GetData<ProtoGuild.C1769_GuildRenameSucceedRespMessage>());
                     break;
                 case ProtoWorship.C1571_WorshipPanelRespMessage.CMD:
@@ -193,77 +193,77 @@ public sealed class GameMainUnionManager
                 case ProtoWorship.C1573_WorshipDataInfoNotifyMessage.CMD:
                     ProcessWorshipUpDatInfo(notification.GetData<ProtoWorship.C1573_WorshipDataInfoNotifyMessage>());
                     break;
-                case ProtoGuild.C1720_GuildEnterLandRespMessage.CMD:
+                case 1720:
                     ProcessInGuildLand(notification.GetData<ProtoGuild.C1720_GuildEnterLandRespMessage>());
                     break;
                 case ProtoWorship.C1570_WorshipRespMessage.CMD:
                     ProcessWorshipResult(notification.GetData<ProtoWorship.C1570_WorshipRespMessage>());
                     break;
-                case ProtoGuildRob.C1580_GuildRobPanelRespMessage.CMD:
+                case 1580:
                     ProcessUnionResFightPanel(notification.GetData<ProtoGuildRob.C1580_GuildRobPanelRespMessage>());
                     break;
-                case ProtoGuildRob.C1581_GuildRobRewardPanelRespMessage.CMD:
+                case 1581:
                     ProcessUnionResFightReward(notification.GetData<ProtoGuildRob.C1581_GuildRobRewardPanelRespMessage>());
                     break;
-                case ProtoGuildRob.C1583_GuildRobDescRespMessage.CMD:
+                case 1583:
                     ProcessUnionResFightInfo(notification.GetData<ProtoGuildRob.C1583_GuildRobDescRespMessage>());
                     break;
-                case ProtoGuildRob.C1584_GuildRobScoreRespMessage.CMD:
+                case 1584:
                     ProcessUnionResFightInBattle(notification.GetData<ProtoGuildRob.C1584_GuildRobScoreRespMessage>());
                     break;
-                case ProtoGuildRob.C1585_GuildRobQuestNotifyMessage.CMD:
+                case 1585:
                     ProcessGuildRobQuest(notification.GetData<ProtoGuildRob.C1585_GuildRobQuestNotifyMessage>());
                     break;
-                case ProtoGuildRob.C1586_GuildRobBossRefreshNotifyMessage.CMD:
+                case 1586:
                     ProcessGuildRobBossRefresh(notification.GetData<ProtoGuildRob.C1586_GuildRobBossRefreshNotifyMessage>());
                     break;
-                case ProtoBid.C0350_BidMenuNotifyMessage.CMD:
+                case 350:
                     ProcessUnionAuctionNotify(notification.GetData<ProtoBid.C0350_BidMenuNotifyMessage>());
                     break;
-                case ProtoBid.C0351_BidQueryRespMessage.CMD:
+                case 351:
                     ProcessUnionAuctionSearch(notification.GetData<ProtoBid.C0351_BidQueryRespMessage>());
                     break;
-                case ProtoBid.C0352_BidBidRespMessage.CMD:
+                case 352:
                     ProcessUnionAuctionTryBuy(notification.GetData<ProtoBid.C0352_BidBidRespMessage>());
                     break;
-                case ProtoBid.C0355_BidRecordsRespMessage.CMD:
+                case 355:
                     ProcessUnionAuctionRecord(notification.GetData<ProtoBid.C0355_BidRecordsRespMessage>());
                     break;
-                case ProtoGuildWar.C0780_GuildWarPanelRespMessage.CMD:
+                case 780:
                     ProcessUnionFightPanel(notification.GetData<ProtoGuildWar.C0780_GuildWarPanelRespMessage>());
                     break;
-                case ProtoGuildWar.C0781_GuildWarGamblePanelRespMessage.CMD:
+                case 781:
                     ProcessUnionFightBetPanel(notification.GetData<ProtoGuildWar.C0781_GuildWarGamblePanelRespMessage>());
                     break;
-                case ProtoGuildWar.C0782_GuildWarGambleRespMessage.CMD:
+                case 782:
                     ProcessUnionFightBetRequest(notification.GetData<ProtoGuildWar.C0782_GuildWarGambleRespMessage>());
                     break;
-                case ProtoGuildWar.C0783_GuildWarEnterRespMessage.CMD:
+                case 783:
                     ProcessUnionFightEnter(notification.GetData<ProtoGuildWar.C0783_GuildWarEnterRespMessage>());
                     break;
-                case ProtoGuildWar.C0784_GuildWarResultNotifyMessage.CMD:
+                case 784:
                     ProcessUnionFightResult(notification.GetData<ProtoGuildWar.C0784_GuildWarResultNotifyMessage>());
                     break;
-                case ProtoGuildWar.C0785_GuildWarNotifyMessage.CMD:
+                case 785:
                     ProcessUnionFightStateNotify(notification.GetData<ProtoGuildWar.C0785_GuildWarNotifyMessage>());
                     break;
-                case ProtoGuildWar.C0786_GuildWarEnterNotifyMessage.CMD:
+                case 786:
                     ProcessUnionFightEnterNotify(notification.GetData<ProtoGuildWar.C0786_GuildWarEnterNotifyMessage>());
                     break;
-                case ProtoGuildWar.C0787_GuildWarTimeNotifyMessage.CMD:
+                case 787:
                     ProcessUnionFightTimer(notification.GetData<ProtoGuildWar.C0787_GuildWarTimeNotifyMessage>());
                     break;
-                case ProtoGuildWar.C0788_GuildWarBannerNotifyMessage.CMD:
+                case 788:
                     ProcessUnionFightFlag(notification.GetData<ProtoGuildWar.C0788_GuildWarBannerNotifyMessage>());
                     break;
-                case ProtoGuildWar.C0790_GuildWarDescRespMessage.CMD:
+                case 790:
                     ProcessUnionFightHelp(notification.GetData<ProtoGuildWar.C0790_GuildWarDescRespMessage>());
                     break;
-                case ProtoArtifact.C0760_ArtifactDataNotifyMessage.CMD:
+                case 760:
                     // The artifact data notice also goes straight to PracticeManager.
                     PracticeManager.GetInst().RefreshPractivateNofity(notification.GetData<ProtoArtifact.C0760_ArtifactDataNotifyMessage>());                                         
 					break;
-                case ProtoArtifact.C0761_ArtifactUpgradeRespMessage.CMD:
+                case 761:
                     ProtoArtifact.C0761_ArtifactUpgradeRespMessage t_761 = notification.GetData<ProtoArtifact.C0761_ArtifactUpgradeRespMessage>();
                     // The artifact view is updated only on result 1. The info text is shown on
                     // both outcomes when present.
@@ -276,7 +276,7 @@ public sealed class GameMainUnionManager
                         AlertHelper.Text(t_761.info, 3.0f);
                     }
                     break;
-                case ProtoArtifact.C0762_ArtifactStarRespMessage.CMD:
+                case 762:
                     ProtoArtifact.C0762_ArtifactStarRespMessage t_762 = notification.GetData<ProtoArtifact.C0762_ArtifactStarRespMessage>();
                     // Same rule as the upgrade reply: refresh on result 1, and show the text
                     // whenever it is non-empty.
@@ -289,57 +289,57 @@ public sealed class GameMainUnionManager
                         AlertHelper.Text(t_762.info, 3.0f);
                     }
                     break;
-                case ProtoArtifact.C0763_ArtifactOpenUIRespMessage.CMD:
+                case 763:
                     // The body of C0763 is not read. Any such message opens the Longyu module with
                     // page 0.
                     SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Longyu, 0);
                     break;
-                case ProtoGuildBattle.C1820_GuildBattlePanelRespMessage.CMD:
+                case 1820:
                     ProcessUnionCityFightPanel(notification.GetData<ProtoGuildBattle.C1820_GuildBattlePanelRespMessage>());
                     break;
-                case ProtoGuildBattle.C1821_GuildBattleButtonRespMessage.CMD:
+                case 1821:
                     ProcessUnionCityFightBattleButtons(notification.GetData<ProtoGuildBattle.C1821_GuildBattleButtonRespMessage>());
                     break;
-                case ProtoGuildBattle.C1822_GuildBattleDeclareRespMessage.CMD:
+                case 1822:
                     ProcessUnionCityFightDeclare(notification.GetData<ProtoGuildBattle.C1822_GuildBattleDeclareRespMessage>());
                     break;
-                case ProtoGuildBattle.C1823_GuildBattleEnterRespMessage.CMD:
+                case 1823:
                     ProcessUnionCityFightEnter(notification.GetData<ProtoGuildBattle.C1823_GuildBattleEnterRespMessage>());
                     break;
-                case ProtoGuildBattle.C1824_GuildBattleRepairRespMessage.CMD:
+                case 1824:
                     ProcessUnionCityFightRepair(notification.GetData<ProtoGuildBattle.C1824_GuildBattleRepairRespMessage>());
                     break;
-                case ProtoGuildBattle.C1825_GuildBattleInfoNotifyMessage.CMD:
+                case 1825:
                     ProcessUnionCityFightBattleInfo(notification.GetData<ProtoGuildBattle.C1825_GuildBattleInfoNotifyMessage>());
                     break;
-                case ProtoGuildBattle.C1826_GuildBattlePillarNotifyMessage.CMD:
+                case 1826:
                     ProcessUnionCityFightShowHint(notification.GetData<ProtoGuildBattle.C1826_GuildBattlePillarNotifyMessage>());
                     break;
-                case ProtoGuildBattle.C1827_GuildBattleNpcDeathNotifyMessage.CMD:
+                case 1827:
                     ProcessUnionCityFightShowHint(notification.GetData<ProtoGuildBattle.C1827_GuildBattleNpcDeathNotifyMessage>());
                     break;
-                case ProtoGuildBattle.C1828_GuildBattleTipsNotifyMessage.CMD:
+                case 1828:
                     ProcessUnionCityFightShowHint(notification.GetData<ProtoGuildBattle.C1828_GuildBattleTipsNotifyMessage>());
                     break;
-                case ProtoGuildBattle.C1830_GuildBattleResultNotifyMessage.CMD:
+                case 1830:
                     ProcessUnionCityFightResult(notification.GetData<ProtoGuildBattle.C1830_GuildBattleResultNotifyMessage>());
                     break;
-                case ProtoGuildBattle.C1831_GuildBattleRewardRespMessage.CMD:
+                case 1831:
                     ProcessUnionCityFightGetReward(notification.GetData<ProtoGuildBattle.C1831_GuildBattleRewardRespMessage>());
                     break;
-                case ProtoGuildBattle.C1829_GuildBattleSmallMapRespMessage.CMD:
+                case 1829:
                     ProcessUnionCityFightMap(notification.GetData<ProtoGuildBattle.C1829_GuildBattleSmallMapRespMessage>());
                     break;
-                case ProtoGuildTower.C1300_GuildTowerPanelRespMessage.CMD:
+                case 1300:
                     ProcessUnionSoulMain(notification.GetData<ProtoGuildTower.C1300_GuildTowerPanelRespMessage>());
                     break;
-                case ProtoGuildTower.C1302_GuildTowerInfoNotifyMessage.CMD:
+                case 1302:
                     ProcessUnionSoul(notification.GetData<ProtoGuildTower.C1302_GuildTowerInfoNotifyMessage>());
                     break;
-                case ProtoGuildTower.C1303_GuildTowerRankNotifyMessage.CMD:
+                case 1303:
                     ProcessUnionSoulRefreshData(notification.GetData<ProtoGuildTower.C1303_GuildTowerRankNotifyMessage>());
                     break;
-                case ProtoGuildTower.C1304_GuildTowerResultNotifyMessage.CMD:
+                case 1304:
                     ProcessUnionSoulResult(notification.GetData<ProtoGuildTower.C1304_GuildTowerResultNotifyMessage>());
                     break;
                 default:
@@ -374,7 +374,7 @@ public sealed class GameMainUnionManager
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
                 list_msg.type = 1;
-                Notification chat_notify1 = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1701_GuildListReqMessage.CMD);
+                Notification chat_notify1 = GameServerHelper.GetInstance().GetMessage(1701);
                 chat_notify1.SetData<ProtoGuild.C1701_GuildListReqMessage>(list_msg);
                 GameServerHelper.GetInstance().SendMessage(chat_notify1);
             }
@@ -398,7 +398,7 @@ public sealed class GameMainUnionManager
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
                 list_msg.type = 1;
-                Notification chat_notify1 = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1701_GuildListReqMessage.CMD);
+                Notification chat_notify1 = GameServerHelper.GetInstance().GetMessage(1701);
                 chat_notify1.SetData<ProtoGuild.C1701_GuildListReqMessage>(list_msg);
                 GameServerHelper.GetInstance().SendMessage(chat_notify1);
             }
@@ -425,7 +425,7 @@ public sealed class GameMainUnionManager
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
                 list_msg.type = 1;
-                Notification chat_notify1 = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1701_GuildListReqMessage.CMD);
+                Notification chat_notify1 = GameServerHelper.GetInstance().GetMessage(1701);
                 chat_notify1.SetData<ProtoGuild.C1701_GuildListReqMessage>(list_msg);
                 GameServerHelper.GetInstance().SendMessage(chat_notify1);
             }
@@ -449,7 +449,7 @@ public sealed class GameMainUnionManager
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
                 list_msg.type = 2;
-                Notification chat_notify1 = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1701_GuildListReqMessage.CMD);
+                Notification chat_notify1 = GameServerHelper.GetInstance().GetMessage(1701);
                 chat_notify1.SetData<ProtoGuild.C1701_GuildListReqMessage>(list_msg);
                 GameServerHelper.GetInstance().SendMessage(chat_notify1);
 
@@ -474,7 +474,7 @@ public sealed class GameMainUnionManager
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
                 list_msg.type = 2;
-                Notification chat_notify1 = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1701_GuildListReqMessage.CMD);
+                Notification chat_notify1 = GameServerHelper.GetInstance().GetMessage(1701);
                 chat_notify1.SetData<ProtoGuild.C1701_GuildListReqMessage>(list_msg);
                 GameServerHelper.GetInstance().SendMessage(chat_notify1);
             }
@@ -659,7 +659,7 @@ public sealed class GameMainUnionManager
             SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.Guild, (int)UIPageList.UnionListPage);
         }
         ProtoGuild.C1700_GuildDetailReqMessage msg = new ProtoGuild.C1700_GuildDetailReqMessage();
-        Notification notify2 = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1700_GuildDetailReqMessage.CMD);
+        Notification notify2 = GameServerHelper.GetInstance().GetMessage(1700);
         notify2.SetData<ProtoGuild.C1700_GuildDetailReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notify2);
         // The local role gets the new guild id and name, and the SDK group is queried with the
@@ -714,7 +714,7 @@ public sealed class GameMainUnionManager
                 //发送请求公会详情协议 用完关闭自身
                 SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.Guild, (int)UIPageList.UnionListPage);
                 ProtoGuild.C1700_GuildDetailReqMessage msg = new ProtoGuild.C1700_GuildDetailReqMessage();
-                Notification notify2 = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1700_GuildDetailReqMessage.CMD);
+                Notification notify2 = GameServerHelper.GetInstance().GetMessage(1700);
                 notify2.SetData<ProtoGuild.C1700_GuildDetailReqMessage>(msg);
                 GameServerHelper.GetInstance().SendMessage(notify2);
             }
@@ -772,13 +772,13 @@ public sealed class GameMainUnionManager
         // Both guild details and the member list are re-requested, so rank changes show on both
         // pages.
         ProtoGuild.C1700_GuildDetailReqMessage GuildDetailreqMessage = new ProtoGuild.C1700_GuildDetailReqMessage();
-        Notification GuildDetailnotify = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1700_GuildDetailReqMessage.CMD);
+        Notification GuildDetailnotify = GameServerHelper.GetInstance().GetMessage(1700);
         GuildDetailnotify.SetData<ProtoGuild.C1700_GuildDetailReqMessage>(GuildDetailreqMessage);
         GameServerHelper.GetInstance().SendMessage(GuildDetailnotify);
 
         //刷新下成员
         ProtoGuild.C1704_GuildMembersReqMessage memberMsg = new ProtoGuild.C1704_GuildMembersReqMessage();
-        Notification memberNotify = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1704_GuildMembersReqMessage.CMD);
+        Notification memberNotify = GameServerHelper.GetInstance().GetMessage(1704);
         memberNotify.SetData<ProtoGuild.C1704_GuildMembersReqMessage>(memberMsg);
         GameServerHelper.GetInstance().SendMessage(memberNotify);
     }
@@ -820,7 +820,7 @@ public sealed class GameMainUnionManager
             // The donation panel is re-requested after a successful donation. Its reply reaches
             // ProcessUnionDonatePanelMsg, which refreshes the page if it is already open.
             ProtoGuild.C1709_GuildDonatePanelReqMessage msg = new ProtoGuild.C1709_GuildDonatePanelReqMessage();
-            Notification notify2 = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1709_GuildDonatePanelReqMessage.CMD);
+            Notification notify2 = GameServerHelper.GetInstance().GetMessage(1709);
             notify2.SetData<ProtoGuild.C1709_GuildDonatePanelReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(notify2);
         }
@@ -865,7 +865,7 @@ public sealed class GameMainUnionManager
         {
             //刷新下任务面板
             ProtoGuild.C1713_GuildQuestPanelReqMessage panelMsg = new ProtoGuild.C1713_GuildQuestPanelReqMessage();
-            Notification panelNotify = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1713_GuildQuestPanelReqMessage.CMD);
+            Notification panelNotify = GameServerHelper.GetInstance().GetMessage(1713);
             panelNotify.SetData<ProtoGuild.C1713_GuildQuestPanelReqMessage>(panelMsg);
             GameServerHelper.GetInstance().SendMessage(panelNotify);
         }
@@ -891,7 +891,7 @@ public sealed class GameMainUnionManager
         {
             //刷新下列表
             ProtoGuild.C1715_GuildMessagePanelReqMessage msg = new ProtoGuild.C1715_GuildMessagePanelReqMessage();
-            Notification notify2 = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1715_GuildMessagePanelReqMessage.CMD);
+            Notification notify2 = GameServerHelper.GetInstance().GetMessage(1715);
             notify2.SetData<ProtoGuild.C1715_GuildMessagePanelReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(notify2);
 
@@ -910,7 +910,7 @@ public sealed class GameMainUnionManager
         if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionMainPage))
         {
             ProtoGuild.C1700_GuildDetailReqMessage req = new ProtoGuild.C1700_GuildDetailReqMessage();
-            Notification notify1 = GameServerHelper.GetInstance().GetMessage(ProtoGuild.C1700_GuildDetailReqMessage.CMD);
+            Notification notify1 = GameServerHelper.GetInstance().GetMessage(1700);
             notify1.SetData<ProtoGuild.C1700_GuildDetailReqMessage>(req);
             GameServerHelper.GetInstance().SendMessage(notify1);
         }
@@ -1214,7 +1214,7 @@ public sealed class GameMainUnionManager
         if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.GuildFight, (int)UIPageList.UnionFightListPage))
         {
             ProtoGuildWar.C0780_GuildWarPanelReqMessage msg = new ProtoGuildWar.C0780_GuildWarPanelReqMessage();
-            Notification notify = GameServerHelper.GetInstance().GetMessage(ProtoGuildWar.C0780_GuildWarPanelReqMessage.CMD);
+            Notification notify = GameServerHelper.GetInstance().GetMessage(780);
             notify.SetData<ProtoGuildWar.C0780_GuildWarPanelReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(notify);
         }
@@ -1226,7 +1226,7 @@ public sealed class GameMainUnionManager
     private void OnEnterUnionFight(object data)
     {
         ProtoGuildWar.C0783_GuildWarEnterReqMessage msg = new ProtoGuildWar.C0783_GuildWarEnterReqMessage();
-        Notification notify = GetMessage(ProtoGuildWar.C0783_GuildWarEnterReqMessage.CMD);
+        Notification notify = GetMessage(783);
         notify.SetData<ProtoGuildWar.C0783_GuildWarEnterReqMessage>(msg);
         SendMessage(notify);
     }

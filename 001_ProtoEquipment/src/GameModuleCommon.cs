@@ -38,7 +38,7 @@ public class GameModuleCommon
     {
         ProtoActivity.C0469_ActivityInfoReqMessage reqData = new ProtoActivity.C0469_ActivityInfoReqMessage();
         reqData.activityId = activityID;
-        var req = GameServerHelper.GetInstance().GetMessage(HandleMessageHelper.C0469_ACTIVITY_INFO_REQ);
+        var req = GameServerHelper.GetInstance().GetMessage(469);
         req.SetData(reqData);
         GameServerHelper.GetInstance().SendMessage(req);
     }

@@ -307,7 +307,7 @@ public class GodWeaponBlessUI : ASteinUIBase
         req.goodsInstanceId = mProcessData.itemData.instanceId;
         // secondType is sent as positionType in both requests.
         req.positionType =  mProcessData.itemData.data.secondType;
-        var netMsg = GameServerHelper.GetInstance().GetMessage((int)ProtoMessageId.C0572_EQUIPMENTLUCKEXEC_REQ);
+        var netMsg = GameServerHelper.GetInstance().GetMessage((int)572);
         netMsg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(netMsg);
     }
@@ -322,7 +322,7 @@ public class GodWeaponBlessUI : ASteinUIBase
         req.containerType = (int)mProcessData.containerType;
         req.goodsInstanceId = mProcessData.itemData.instanceId;
         req.positionType = mProcessData.itemData.data.secondType;
-        var netMsg = GameServerHelper.GetInstance().GetMessage((int)ProtoMessageId.C0571_EQUIPMENTLUCKPANEL_REQ);
+        var netMsg = GameServerHelper.GetInstance().GetMessage((int)571);
         netMsg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(netMsg);
     }

@@ -143,7 +143,7 @@ public class GoldBodyMakeUI : ASteinUIBase
         message1348.qualityId = mMsg1343.qualityId;
         message1348.containerType = (int)ItemContainerType.TakingupEquipment;
         message1348.strengthenMake = mIsStrength;
-        Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)(ProtoIndexes.C1348_EquipmentMakeSencondCanDoReq));
+        Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)(1348));
         notify.SetData(message1348);
         GameServerHelper.GetInstance().SendMessage(notify);
     }
@@ -196,7 +196,7 @@ public class GoldBodyMakeUI : ASteinUIBase
         message1345.qualityId = mMsg1343.qualityId;
         message1345.containerType = (int)ItemContainerType.TakingupEquipment;
         message1345.strengthenMake = mIsStrength;
-        Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)(ProtoIndexes.C1345_EquipmentMakeSecondDoReq));
+        Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)(1345));
         notify.SetData(message1345);
         GameServerHelper.GetInstance().SendMessage(notify);
     }

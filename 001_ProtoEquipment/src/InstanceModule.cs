@@ -244,7 +244,7 @@ public class InstanceModule : ASteinModuleBase
     {
         ProtoInstance.C0620_InstancePanelReqMessage msg = new ProtoInstance.C0620_InstancePanelReqMessage();
         msg.type = type;
-        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(MessageType.C0620_InstancePanelReqMessage);
+        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(620);
         req.SetData<ProtoInstance.C0620_InstancePanelReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(req);
     }

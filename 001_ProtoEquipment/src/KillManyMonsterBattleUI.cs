@@ -46,7 +46,7 @@ public class KillManyMonsterBattleUI : ASteinUIBase
                 UIEventListener.Get(widget.widgetGo).onClick = (o) =>
                 {
                     ProtoGuild.C1725_GuildSummonMembersReqMessage req = new ProtoGuild.C1725_GuildSummonMembersReqMessage();
-                    var msg = GameServerHelper.GetInstance().GetMessage(NetworkProtocols.C1725_GuildSummonMembersReq);
+                    var msg = GameServerHelper.GetInstance().GetMessage(1725);
                     msg.SetData<ProtoGuild.C1725_GuildSummonMembersReqMessage>(req);
                     GameServerHelper.GetInstance().SendMessage(msg);
                 };

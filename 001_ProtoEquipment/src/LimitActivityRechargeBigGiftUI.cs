@@ -102,7 +102,7 @@ public class LimitActivityRechargeBigGiftUI : ASteinUIBase {
 
 	public void OnClickRecharge(){
 		var req = new C2801_ChargeMoneyListReqMessage ();  
-		var ntf = GameServerHelper.GetInstance ().GetMessage (ProtoIndexes.C2801_ChargeMoneyListReq);
+		var ntf = GameServerHelper.GetInstance ().GetMessage (2801);
 		ntf.SetData< C2801_ChargeMoneyListReqMessage > (req);
 		GameServerHelper.GetInstance ().SendMessage (ntf);
 		// Closing this panel after sending the request uses the same path as the close button.

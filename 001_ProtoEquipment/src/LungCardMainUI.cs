@@ -322,7 +322,7 @@ public class LungCardMainUI : ASteinUIBase
                     C0026_FunctionDescReqMessage reqMessage = new C0026_FunctionDescReqMessage();
                     // The help text is looked up by the function name PUZZLE_DETAIL.
                     reqMessage.funcName = "PUZZLE_DETAIL";
-                    Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtocolCode.C0026);
+                    Notification notification = GameServerHelper.GetInstance().GetMessage((int)26);
                     notification.SetData(reqMessage);
                     GameServerHelper.GetInstance().SendMessage(notification);
                 };

@@ -163,7 +163,7 @@ public class MirrorTalkUI : ASteinUIBase
             {
                 var reqMessage = new ProtoQuest.C0432_AcceptRoleQuestReqMessage();
                 reqMessage.questId = mQuestManager.curQuest.questId;
-                var notification = GameServerHelper.GetInstance().GetMessage((ushort)Command.C0432_AcceptRoleQuestReq);
+                var notification = GameServerHelper.GetInstance().GetMessage((ushort)432);
                 notification.SetData(reqMessage);
                 GameServerHelper.GetInstance().SendMessage(notification);
             }

@@ -294,7 +294,7 @@ public class NewTowerUI : ASteinUIBase
         ProtoClimb.C0261_ClimbRewardPanelReqMessage msg = new ProtoClimb.C0261_ClimbRewardPanelReqMessage();
         msg.id = mTowerID;
         msg.rewardId = eventOp;
-        Notification notification = GameServerHelper.GetInstance().GetMessage(ProtoIndex.C0261_CLIMB_REWARD_PANEL);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(261);
         notification.SetData<ProtoClimb.C0261_ClimbRewardPanelReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -345,7 +345,7 @@ public class NewTowerUI : ASteinUIBase
     {
         ProtoClimb.C0268_ClimbReqMessage msg = new ProtoClimb.C0268_ClimbReqMessage();
         msg.id = mTowerID;
-        Notification notification = GameServerHelper.GetInstance().GetMessage(ProtoIndex.C0268_CLIMB);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(268);
         notification.SetData<ProtoClimb.C0268_ClimbReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -365,7 +365,7 @@ public class NewTowerUI : ASteinUIBase
     {
         ProtoClimb.C0269_ClimbResetReqMessage msg = new ProtoClimb.C0269_ClimbResetReqMessage();
         msg.id = mTowerID;
-        Notification notification = GameServerHelper.GetInstance().GetMessage(ProtoIndex.C0269_CLIMB_RESET);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(269);
         notification.SetData<ProtoClimb.C0269_ClimbResetReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -482,7 +482,7 @@ public class TowerDifficultTemplate : ASUIItemBase
         ProtoClimb.C1647_ClimbNewSelectReqMessage msg = new ProtoClimb.C1647_ClimbNewSelectReqMessage();
         // Sends the id stored by the last SetContentImpl.
         msg.id = mDifficultID;
-        Notification notification = GameServerHelper.GetInstance().GetMessage(ProtoIndex.C1647_CLIMB_NEW_SELECT);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1647);
         notification.SetData<ProtoClimb.C1647_ClimbNewSelectReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

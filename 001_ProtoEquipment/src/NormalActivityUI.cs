@@ -199,7 +199,7 @@ public class NormalActivityUI : ASteinUIBase
         var req = new ProtoActivity.C4019_ActivityCommonFuncReqMessage();
         req.activityId = mMsg.activityId;
         req.ext = false;
-        var msg = GameServerHelper.GetInstance().GetMessage(NetworkProtocols.C4019_ActivityCommonFuncReq);
+        var msg = GameServerHelper.GetInstance().GetMessage(4019);
         msg.SetData<ProtoActivity.C4019_ActivityCommonFuncReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -210,7 +210,7 @@ public class NormalActivityUI : ASteinUIBase
         req.activityId = mMsg.activityId;
         // ext true selects the extended function of the same activity.
         req.ext = true;
-        var msg = GameServerHelper.GetInstance().GetMessage(NetworkProtocols.C4019_ActivityCommonFuncReq);
+        var msg = GameServerHelper.GetInstance().GetMessage(4019);
         msg.SetData<ProtoActivity.C4019_ActivityCommonFuncReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

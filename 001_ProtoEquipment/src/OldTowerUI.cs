@@ -235,7 +235,7 @@ public class ClimbingTowerUI : ASteinUIBase
     {
         ProtoClimb.C0268_ClimbReqMessage msg = new ProtoClimb.C0268_ClimbReqMessage();
         msg.id = mMsg0260.id;
-        Notification notification = GameServerHelper.GetInstance().GetMessage(ProtoIndex.C0268_CLIMB);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(268);
         notification.SetData<ProtoClimb.C0268_ClimbReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -244,7 +244,7 @@ public class ClimbingTowerUI : ASteinUIBase
     {
         ProtoClimb.C0269_ClimbResetReqMessage msg = new ProtoClimb.C0269_ClimbResetReqMessage();
         msg.id = mMsg0260.id;
-        Notification notification = GameServerHelper.GetInstance().GetMessage(ProtoIndex.C0269_CLIMB_RESET);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(269);
         notification.SetData<ProtoClimb.C0269_ClimbResetReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -372,7 +372,7 @@ public class ClimbingTowerUI : ASteinUIBase
         // The item event's op value carries the reward id; ClimbingTowerGate raises it from
         // mGate.rewardId.
         msg.rewardId = eventOp;
-        Notification notification = GameServerHelper.GetInstance().GetMessage(ProtoIndex.C0261_CLIMB_REWARD_PANEL);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(261);
         notification.SetData<ProtoClimb.C0261_ClimbRewardPanelReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -77,7 +77,7 @@ public class OpenExtraRewardsUI : ASteinUIBase
             C1029_TanBaoExtraRewardReqMessage reqMessage = new C1029_TanBaoExtraRewardReqMessage();
             reqMessage.tanBaoId = pItem.id;
             reqMessage.rewardId = pItem.rewardId;
-            Notification notification = GameServerHelper.GetInstance().GetMessage(MessageID.ID_C1029_TanBaoExtraRewardReq);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(1029);
             notification.SetData(reqMessage);
             GameServerHelper.GetInstance().SendMessage(notification);
 

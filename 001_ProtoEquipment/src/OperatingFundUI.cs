@@ -245,7 +245,7 @@ public class OperatingFundUI : ASteinUIBase
 				msg.requestCode = mMsg2816.chargeCode;
 
 				Notification notify = GameServerHelper.GetInstance ().GetMessage (
-					               ProtoIndexes.C2805_ChargePrepBuyGoodsReq);
+					               2805);
 				notify.SetData<ProtoCharge.C2805_ChargePrepBuyGoodsReqMessage> (msg);
 				GameServerHelper.GetInstance ().SendMessage (notify);
 
@@ -258,7 +258,7 @@ public class OperatingFundUI : ASteinUIBase
 				msg.marketId = mMsg2816.baseItem.marketId;
 				msg.requestCode = mMsg2816.chargeCode.requestCode;
 				
-				Notification notify = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2905_MarketConsumeReq);
+				Notification notify = GameServerHelper.GetInstance().GetMessage(2905);
 				notify.SetData<ProtoMarket.C2905_MarketConsumeReqMessage>(msg);
 				GameServerHelper.GetInstance().SendMessage(notify);
 			}
@@ -270,7 +270,7 @@ public class OperatingFundUI : ASteinUIBase
 	{
 		ProtoCharge.C2801_ChargeMoneyListReqMessage msg = new ProtoCharge.C2801_ChargeMoneyListReqMessage();
 		
-		Notification notify = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2801_ChargeMoneyListReq);
+		Notification notify = GameServerHelper.GetInstance().GetMessage(2801);
 		notify.SetData<ProtoCharge.C2801_ChargeMoneyListReqMessage>(msg);
 		GameServerHelper.GetInstance().SendMessage(notify);
 

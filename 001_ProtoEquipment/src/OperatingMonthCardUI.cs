@@ -352,7 +352,7 @@ public class OperatingMonthCardUI : ASteinUIBase
         {
             C2805_ChargePrepBuyGoodsReqMessage msg = new C2805_ChargePrepBuyGoodsReqMessage();
             msg.requestCode = card.chargeCode;
-            Notification req2805 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2805_ChargePrepBuyGoodsReq);
+            Notification req2805 = GameServerHelper.GetInstance().GetMessage(2805);
             req2805.SetData<C2805_ChargePrepBuyGoodsReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2805);
 
@@ -414,7 +414,7 @@ public class OperatingMonthCardUI : ASteinUIBase
 
             C2805_ChargePrepBuyGoodsReqMessage msg = new C2805_ChargePrepBuyGoodsReqMessage();
             msg.requestCode = card.chargeCode;
-            Notification req2805 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2805_ChargePrepBuyGoodsReq);
+            Notification req2805 = GameServerHelper.GetInstance().GetMessage(2805);
             req2805.SetData<C2805_ChargePrepBuyGoodsReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2805);
         }
@@ -422,7 +422,7 @@ public class OperatingMonthCardUI : ASteinUIBase
         {
             C2802_ChargeFastRechargeReqMessage msg = new C2802_ChargeFastRechargeReqMessage();
             msg.requestCode = card.chargeCode;
-            Notification req2802 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2802_ChargeFastRechargeReq);
+            Notification req2802 = GameServerHelper.GetInstance().GetMessage(2802);
             req2802.SetData<C2802_ChargeFastRechargeReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2802);
         }
@@ -433,7 +433,7 @@ public class OperatingMonthCardUI : ASteinUIBase
             // chargeCode. It returns early so this panel stays open.
             reqMsg.marketId = mMsg2824.baseItem.marketId;
             reqMsg.requestCode = card.chargeCode.requestCode;
-            Notification msg = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2905_MarketConsumeReq);
+            Notification msg = GameServerHelper.GetInstance().GetMessage(2905);
             msg.SetData<C2905_MarketConsumeReqMessage>(reqMsg);
             GameServerHelper.GetInstance().SendMessage(msg);
             return;
@@ -480,7 +480,7 @@ public class OperatingMonthCardUI : ASteinUIBase
 
             C2805_ChargePrepBuyGoodsReqMessage msg = new C2805_ChargePrepBuyGoodsReqMessage();
             msg.requestCode = card.chargeCode;
-            Notification req2805 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2805_ChargePrepBuyGoodsReq);
+            Notification req2805 = GameServerHelper.GetInstance().GetMessage(2805);
             req2805.SetData<C2805_ChargePrepBuyGoodsReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2805);
         }
@@ -488,7 +488,7 @@ public class OperatingMonthCardUI : ASteinUIBase
         {
             C2802_ChargeFastRechargeReqMessage msg = new C2802_ChargeFastRechargeReqMessage();
             msg.requestCode = card.chargeCode;
-            Notification req2802 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2802_ChargeFastRechargeReq);
+            Notification req2802 = GameServerHelper.GetInstance().GetMessage(2802);
             req2802.SetData<C2802_ChargeFastRechargeReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2802);
         }
@@ -497,7 +497,7 @@ public class OperatingMonthCardUI : ASteinUIBase
             C2905_MarketConsumeReqMessage reqMsg = new C2905_MarketConsumeReqMessage();
             reqMsg.marketId = mMsg2824.baseItem.marketId;
             reqMsg.requestCode = card.chargeCode.requestCode;
-            Notification msg = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2905_MarketConsumeReq);
+            Notification msg = GameServerHelper.GetInstance().GetMessage(2905);
             msg.SetData<C2905_MarketConsumeReqMessage>(reqMsg);
             GameServerHelper.GetInstance().SendMessage(msg);
             return;
@@ -540,7 +540,7 @@ public class OperatingMonthCardUI : ASteinUIBase
 
             C2805_ChargePrepBuyGoodsReqMessage msg = new C2805_ChargePrepBuyGoodsReqMessage();
             msg.requestCode = card.chargeCode;
-            Notification req2805 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2805_ChargePrepBuyGoodsReq);
+            Notification req2805 = GameServerHelper.GetInstance().GetMessage(2805);
             req2805.SetData<C2805_ChargePrepBuyGoodsReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2805);
         }
@@ -548,7 +548,7 @@ public class OperatingMonthCardUI : ASteinUIBase
         {
             C2802_ChargeFastRechargeReqMessage msg = new C2802_ChargeFastRechargeReqMessage();
             msg.requestCode = card.chargeCode;
-            Notification req2802 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2802_ChargeFastRechargeReq);
+            Notification req2802 = GameServerHelper.GetInstance().GetMessage(2802);
             req2802.SetData<C2802_ChargeFastRechargeReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2802);
         }
@@ -557,7 +557,7 @@ public class OperatingMonthCardUI : ASteinUIBase
             C2905_MarketConsumeReqMessage reqMsg = new C2905_MarketConsumeReqMessage();
             reqMsg.marketId = mMsg2824.baseItem.marketId;
             reqMsg.requestCode = card.chargeCode.requestCode;
-            Notification msg = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2905_MarketConsumeReq);
+            Notification msg = GameServerHelper.GetInstance().GetMessage(2905);
             msg.SetData<C2905_MarketConsumeReqMessage>(reqMsg);
             GameServerHelper.GetInstance().SendMessage(msg);            
             return;
@@ -586,7 +586,7 @@ public class OperatingMonthCardUI : ASteinUIBase
     {
         C0026_FunctionDescReqMessage msg = new C0026_FunctionDescReqMessage();
         msg.funcName = "subscribe";
-        Notification req = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C0026_FunctionDescReq);
+        Notification req = GameServerHelper.GetInstance().GetMessage(26);
         req.SetData<C0026_FunctionDescReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(req);
     }

@@ -221,7 +221,7 @@ public class OperatingNewPreferential : ASteinUIBase
         {
             C2805_ChargePrepBuyGoodsReqMessage msg = new C2805_ChargePrepBuyGoodsReqMessage();
             msg.requestCode = mMsg2900.chargeCode;
-            Notification req2805 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2805_ChargePrepBuyGoodsReq);
+            Notification req2805 = GameServerHelper.GetInstance().GetMessage(2805);
             req2805.SetData<C2805_ChargePrepBuyGoodsReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2805);
 

@@ -161,7 +161,7 @@ public class PlayerOperationItem : ASUIItemBase {
     public void OnClickRemoveBlack()
     {
         var message = new C1209_FriendBlockRemoveReqMessage();
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1209_FriendBlockRemoveReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1209);
         // roleIds is a text field, so a single id goes as its decimal string.
         message.roleIds = PlayerOperationInfo.GetInstance().m_pID.ToString();
         msg.SetData(message);
@@ -198,7 +198,7 @@ public class PlayerOperationItem : ASUIItemBase {
     public void OnClickAddFriend()
     {
         var message = new C1203_FriendAddReqMessage();
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1203_FriendAddReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1203);
         // Same single-id string form as the block removal request.
         message.roleIds = "" + PlayerOperationInfo.GetInstance().m_pID;
         msg.SetData(message);
@@ -208,7 +208,7 @@ public class PlayerOperationItem : ASUIItemBase {
     public void OnClickRemoveFriend()
     {
         var message = new C1210_FriendRemoveReqMessage();
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1210_FriendRemoveReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1210);
         message.roleId = PlayerOperationInfo.GetInstance().m_pID;
         // confirm is always sent false from this menu.
         message.confirm = false;
@@ -238,7 +238,7 @@ public class PlayerOperationItem : ASUIItemBase {
                 else
                 {
                     var message = new C1208_FriendBlockAddReqMessage();
-                    var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1208_FriendBlockAddReqMessage);
+                    var msg = GameServerHelper.GetInstance().GetMessage(1208);
                     message.roleId = PlayerOperationInfo.GetInstance().m_pID;
                     // confirm is always sent false here, as in friend removal.
                     message.confirm = false;
@@ -254,7 +254,7 @@ public class PlayerOperationItem : ASUIItemBase {
     {
         var message = new C1510_LookRoleReqMessage();
         message.targetId = PlayerOperationInfo.GetInstance().m_pID;
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1510_LookRoleReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1510);
         msg.SetData(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -290,7 +290,7 @@ public class PlayerOperationItem : ASUIItemBase {
     public void OnUnionClick()
     {
         var message = new C1719_GuildInviteReqMessage();
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1719_GuildInviteReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1719);
         message.roleId = PlayerOperationInfo.GetInstance().m_pID;
         msg.SetData(message);
         GameServerHelper.GetInstance().SendMessage(msg);
@@ -349,7 +349,7 @@ public class PlayerOperationItem : ASUIItemBase {
     public void OnUnionGradeClick()
     {
         var message = new C1722_GuildAppointPanelReqMessage();
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1722_GuildAppointPanelReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1722);
 
         // tarRoleId is a text field here, unlike the numeric one in SendUnionOperation.
         message.tarRoleId = "" + PlayerOperationInfo.GetInstance().m_pID;
@@ -365,7 +365,7 @@ public class PlayerOperationItem : ASUIItemBase {
     private void SendUnionOperation(int type)
     {
         var message = new C1705_GuildSpecialOperationReqMessage();
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1705_GuildSpecialOperationReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1705);
         message.type = type;
         message.tarRoleId = PlayerOperationInfo.GetInstance().m_pID;
 
@@ -385,7 +385,7 @@ public class PlayerOperationItem : ASUIItemBase {
         }
 
         var message = new C1215_FriendGiftPanelReqMessage();
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1215_FriendGiftPanelReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1215);
         msg.SetData(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -399,7 +399,7 @@ public class PlayerOperationItem : ASUIItemBase {
     public void OnClickRemoveEnemy()
     {
         var message = new C1224_EnemyRemoveReqMessage();
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1224_EnemyRemoveReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1224);
         message.enemyId = PlayerOperationInfo.GetInstance().m_pID;
         msg.SetData(message);
         GameServerHelper.GetInstance().SendMessage(msg);
@@ -409,7 +409,7 @@ public class PlayerOperationItem : ASUIItemBase {
     {
         var message = new C1212_FriendSayHiReqMessage();
         message.roleId = PlayerOperationInfo.GetInstance().m_pID;
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1212_FriendSayHiReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1212);
         msg.SetData(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -439,7 +439,7 @@ public class PlayerOperationItem : ASUIItemBase {
         message.roleId = PlayerOperationInfo.GetInstance().m_pID.ToString();
         // add is always sent false from this menu.
         message.add = false;
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1218_FriendRelationChangeReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1218);
         msg.SetData(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

@@ -204,7 +204,7 @@ public class LungPsychicUI : ASteinUIBase
                 UIEventListener.Get(widget.widgetGo).onClick = (GameObject o) => {
                     C0026_FunctionDescReqMessage req = new C0026_FunctionDescReqMessage();
                     req.funcName = FunctionOpenDescType.SEANCE_DETAIL.ToString();
-                    var notification = GameServerHelper.GetInstance().GetMessage(ProtocolIDDefine.C0026_FUNCTION_DESC_REQ);
+                    var notification = GameServerHelper.GetInstance().GetMessage(26);
                     notification.SetData(req);
                     GameServerHelper.GetInstance().SendMessage(notification);
                 };
@@ -215,7 +215,7 @@ public class LungPsychicUI : ASteinUIBase
     private void ClickAddPsychicTenBtn(object obj)
     {
         C0872_SeanceBuyNumReqMessage req = new C0872_SeanceBuyNumReqMessage();
-        var notification = GameServerHelper.GetInstance().GetMessage(ProtocolIDDefine.C0872_SEANCE_BUY_NUM_REQ);
+        var notification = GameServerHelper.GetInstance().GetMessage(872);
         notification.SetData(req);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -674,7 +674,7 @@ public class LungPsychicUI : ASteinUIBase
         itemTbl2.DestroyChildren();
         C0871_SeanceChoiceReqMessage req = new C0871_SeanceChoiceReqMessage();
         req.type = flushtype;
-        var notification = GameServerHelper.GetInstance().GetMessage(ProtocolIDDefine.C0871_SEANCE_CHOICE_REQ);
+        var notification = GameServerHelper.GetInstance().GetMessage(871);
         notification.SetData(req);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -350,7 +350,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 req.roleId = nav.param as string;
                 req.spriteId = string.Empty;
                 req.selectId = 0;
-                Notification setNotification = GameServerHelper.GetInstance().GetMessage(MessageType.C0973_LIFEMINE);
+                Notification setNotification = GameServerHelper.GetInstance().GetMessage(973);
                 setNotification.SetData<ProtoLife.C0973_LifeMineReqMessage>(req);
                 GameServerHelper.GetInstance().SendMessage(setNotification);
 
@@ -369,7 +369,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 gatherReq.roleId = nav.npcid;
                 gatherReq.spriteId = string.Empty;
                 gatherReq.selectId = 0;
-                Notification gatherNotification = GameServerHelper.GetInstance().GetMessage(MessageType.C0973_LIFEMINE);
+                Notification gatherNotification = GameServerHelper.GetInstance().GetMessage(973);
                 gatherNotification.SetData<ProtoLife.C0973_LifeMineReqMessage>(gatherReq);
                 GameServerHelper.GetInstance().SendMessage(gatherNotification);
 
@@ -615,7 +615,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 ProtoChest.C2371_ChestOpenReqMessage openChestMsg = new ProtoChest.C2371_ChestOpenReqMessage();
                 openChestMsg.chestInstanceId = nav.taskId;
                 openChestMsg.start = false;
-                Notification openChestNotification = GameServerHelper.GetInstance().GetMessage(MessageType.C2371_CHEST_OPEN);
+                Notification openChestNotification = GameServerHelper.GetInstance().GetMessage(2371);
                 openChestNotification.SetData<ProtoChest.C2371_ChestOpenReqMessage>(openChestMsg);
                 GameServerHelper.GetInstance().SendMessage(openChestNotification);
                 break;
@@ -644,7 +644,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 }
                 ProtoBase.C0015_LoadingCompleteReqMessage compelete = new ProtoBase.C0015_LoadingCompleteReqMessage();
                 compelete.completeEvent = mEvent;
-                Notification setNotification = GameServerHelper.GetInstance().GetMessage(MessageType.C0015_LOADING_COMPLETE);
+                Notification setNotification = GameServerHelper.GetInstance().GetMessage(15);
                 setNotification.SetData<ProtoBase.C0015_LoadingCompleteReqMessage>(compelete);
                 GameServerHelper.GetInstance().SendMessage(setNotification);
                 SteinModuleManager.GetInstance().HideOrShowUI(SystemType.SYS_TYPE_MAIN, 24, true);
@@ -660,7 +660,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 req.roleId = nav.param as string;
                 req.spriteId = string.Empty;
                 req.selectId = 1;
-                Notification setNotification2 = GameServerHelper.GetInstance().GetMessage(MessageType.C0973_LIFEMINE);
+                Notification setNotification2 = GameServerHelper.GetInstance().GetMessage(973);
                 setNotification2.SetData<ProtoLife.C0973_LifeMineReqMessage>(req);
                 GameServerHelper.GetInstance().SendMessage(setNotification2);
                 break;
@@ -672,7 +672,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 // Thumb position at the moment of stopping, truncated to a whole number from 0 to
                 // 100: a bar value of 0.437 is sent as 43.
                 lifeMessage.selectId = (int)(v*100);
-                Notification lifeNotification = GameServerHelper.GetInstance().GetMessage(MessageType.C0973_LIFEMINE);
+                Notification lifeNotification = GameServerHelper.GetInstance().GetMessage(973);
                 lifeNotification.SetData<ProtoLife.C0973_LifeMineReqMessage>(lifeMessage);
                 GameServerHelper.GetInstance().SendMessage(lifeNotification);
                 CombatAudioManager.GetInstance().StopNpcSound();
@@ -682,7 +682,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 gatherLifeMessage.roleId = nav.npcid;
                 gatherLifeMessage.spriteId = (nav.param3 as string);
                 gatherLifeMessage.selectId = 1;
-                Notification gatherLifeNotification = GameServerHelper.GetInstance().GetMessage(MessageType.C0973_LIFEMINE);
+                Notification gatherLifeNotification = GameServerHelper.GetInstance().GetMessage(973);
                 gatherLifeNotification.SetData<ProtoLife.C0973_LifeMineReqMessage>(gatherLifeMessage);
                 GameServerHelper.GetInstance().SendMessage(gatherLifeNotification);
                 break;
@@ -702,7 +702,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
         {
             req.npcId = me.CharacterModel.RoleId;
         }
-        Notification setNotification = GameServerHelper.GetInstance().GetMessage(MessageType.C0733_SPORTSBATTLE_LOOT);
+        Notification setNotification = GameServerHelper.GetInstance().GetMessage(733);
         setNotification.SetData<ProtoSportsBattle.C0733_SportsBattleLootReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(setNotification);
     }

@@ -1444,7 +1444,7 @@ public class QuestUI : ASteinUIBase
             ProtoInstance.C2052_InstanceHelpCondCompleteReqMessage msg = new ProtoInstance.C2052_InstanceHelpCondCompleteReqMessage();
             msg.helpId = mMsg2050.helpData.helpId;
             msg.condId = condItem.confItem.condId;
-            Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)ProtoID_Common.ProtoIDC2S_INST.C2052_INST_HELP_COND_COMPLETE_REQ);
+            Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)2052);
             req.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(req);
             break;

@@ -1415,7 +1415,7 @@ public class SkillUI : ASteinUIBase
         ProtoGenius.C0921_GeniusStudyReqMessage msg = new ProtoGenius.C0921_GeniusStudyReqMessage();
         msg.pageId = mCurGeniusPage;
         msg.geniusId = mCurGeniusItem.geniusId;
-        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoGenius.C0921_GeniusStudyReqMessage.MsgID);
+        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(921);
         sendMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(sendMsg);
     }
@@ -1424,7 +1424,7 @@ public class SkillUI : ASteinUIBase
     {
         ProtoGenius.C0923_GeniusResetReqMessage msg = new ProtoGenius.C0923_GeniusResetReqMessage();
         msg.pageId = mCurGeniusPage;
-        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoGenius.C0923_GeniusResetReqMessage.MsgID);
+        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(923);
         sendMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(sendMsg);
     }
@@ -1450,7 +1450,7 @@ public class SkillUI : ASteinUIBase
         {
             ProtoGenius.C0924_GeniusActivePageReqMessage msg = new ProtoGenius.C0924_GeniusActivePageReqMessage();
             msg.pageId = (int)GeniusPageType.HelperType;
-            Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoGenius.C0924_GeniusActivePageReqMessage.MsgID);
+            Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(924);
             sendMsg.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(sendMsg);
             mGeniusType0.Set(true);
@@ -1467,7 +1467,7 @@ public class SkillUI : ASteinUIBase
     {
         ProtoGenius.C0925_GeniusUsePageReqMessage msg = new ProtoGenius.C0925_GeniusUsePageReqMessage();
         msg.pageId = mCurGeniusPage;
-        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(ProtoGenius.C0925_GeniusUsePageReqMessage.MsgID);
+        Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(925);
         sendMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(sendMsg);
     }

@@ -153,7 +153,7 @@ public class SoulGatherActivityUI : ASteinUIBase
         else
         {
             var req = new ProtoActivity.C4005_ActivityEnterReqMessage();
-            var msg = GameServerHelper.GetInstance().GetMessage(NetworkProtocols.C4005_ActivityEnterReq);
+            var msg = GameServerHelper.GetInstance().GetMessage(4005);
             // The activity id is echoed from the panel message.
             req.activityId = mMsg.activityId;
             msg.SetData<ProtoActivity.C4005_ActivityEnterReqMessage>(req);

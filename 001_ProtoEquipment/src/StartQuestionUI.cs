@@ -129,7 +129,7 @@ public class StartQuestionUI : ASteinUIBase
         ProtoActivity.C4010_ActivityFindEnterReqMessage msg = new ProtoActivity.C4010_ActivityFindEnterReqMessage();
         msg.activityId = activityid;
 
-        Albenor.Commons.Network.Notification notice = GameServerHelper.GetInstance().GetMessage(ProtoActivity.C4010_ActivityFindEnterReqMessage.MSGID);
+        Albenor.Commons.Network.Notification notice = GameServerHelper.GetInstance().GetMessage(4010);
         notice.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notice);
     }

@@ -609,7 +609,7 @@ public class TransitUI : ASteinUIBase
     public void OnChallengeClick()
     {
         ProtoInstance.C0623_InstanceEnterReqMessage reqMessage = new ProtoInstance.C0623_InstanceEnterReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage(MessageID.ID_C0623_InstanceEnterReq);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(623);
         // Enters the instance whose id TransitManager currently holds.
         reqMessage.instanceId = TransitManager.GetInstance().CurrentInstanceID;
         notification.SetData<ProtoInstance.C0623_InstanceEnterReqMessage>(reqMessage);

@@ -58,7 +58,7 @@ public class UnionMainUI1 : ASteinUIBase
 	private void GetGuildDetail()
 	{
 		C1700_GuildDetailReqMessage _msg = new C1700_GuildDetailReqMessage();
-		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1700_GuildDetailReq);
+		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1700);
 		notifi.SetData<C1700_GuildDetailReqMessage>(_msg);
 
 		GameServerHelper.GetInstance().SendMessage(notifi);
@@ -205,7 +205,7 @@ public class UnionMainUI1 : ASteinUIBase
 				UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o)
 				{
 					C1768_GuildRenameReqMessage _msg = new C1768_GuildRenameReqMessage();
-					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1768_GuildRenameReq);
+					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1768);
 					notifi.SetData<C1768_GuildRenameReqMessage>(_msg);
 
 					GameServerHelper.GetInstance().SendMessage(notifi);
@@ -224,7 +224,7 @@ public class UnionMainUI1 : ASteinUIBase
 					if (HasGuild)
 					{
 						C1704_GuildMembersReqMessage _msg = new C1704_GuildMembersReqMessage();
-						Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1704_GuildMembersReq);
+						Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1704);
 						notifi.SetData<C1704_GuildMembersReqMessage>(_msg);
 
 						GameServerHelper.GetInstance().SendMessage(notifi);
@@ -244,7 +244,7 @@ public class UnionMainUI1 : ASteinUIBase
 					if (HasGuild)
 					{
 						C1704_GuildMembersReqMessage _msg = new C1704_GuildMembersReqMessage();
-						Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1704_GuildMembersReq);
+						Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1704);
 						notifi.SetData<C1704_GuildMembersReqMessage>(_msg);
 
 						GameServerHelper.GetInstance().SendMessage(notifi);
@@ -284,7 +284,7 @@ public class UnionMainUI1 : ASteinUIBase
                 UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o)
                 {
                     C1765_GuildBuildReqMessage _msg = new C1765_GuildBuildReqMessage();
-                    Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1765_GuildBuildReq);
+                    Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1765);
                     notifi.SetData<C1765_GuildBuildReqMessage>(_msg);
 
                     GameServerHelper.GetInstance().SendMessage(notifi);
@@ -314,7 +314,7 @@ public class UnionMainUI1 : ASteinUIBase
 					{
 						C1820_GuildBattlePanelReqMessage msg = new C1820_GuildBattlePanelReqMessage();
 						msg.selectedId = (int)CityFightRecomState.SignUp;
-						Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1820_GuildBattlePanelReq);
+						Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1820);
 						notifi.SetData<C1820_GuildBattlePanelReqMessage>(msg);
 						GameServerHelper.GetInstance().SendMessage(notifi);
 					}
@@ -329,7 +329,7 @@ public class UnionMainUI1 : ASteinUIBase
 					// and differ only in type.
 					_msg.pageIndex = 1;
 					_msg.type = 1;
-					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1701_GuildListReq);
+					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1701);
 					notifi.SetData<C1701_GuildListReqMessage>(_msg);
 					
 					GameServerHelper.GetInstance().SendMessage(notifi);
@@ -355,7 +355,7 @@ public class UnionMainUI1 : ASteinUIBase
 					C1701_GuildListReqMessage _msg = new C1701_GuildListReqMessage();
 					_msg.pageIndex = 1;
 					_msg.type = 2;
-					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1701_GuildListReq);
+					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1701);
 					notifi.SetData<C1701_GuildListReqMessage>(_msg);
 					
 					GameServerHelper.GetInstance().SendMessage(notifi);
@@ -422,7 +422,7 @@ public class UnionMainUI1 : ASteinUIBase
 				    mAutoAgreeBtnCheck.SetActive(!isShow);
 				    C1699_GuildAutoJoinUpdateReqMessage _msg = new C1699_GuildAutoJoinUpdateReqMessage();
 				    _msg.open = !isShow;
-				    Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1699_GuildAutoJoinUpdateReq);
+				    Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1699);
 				    notifi.SetData<C1699_GuildAutoJoinUpdateReqMessage>(_msg);
 				    
 				    GameServerHelper.GetInstance().SendMessage(notifi);
@@ -440,7 +440,7 @@ public class UnionMainUI1 : ASteinUIBase
                 UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o)
                 {
                     C1717_GuildRecruitReqMessage _msg = new C1717_GuildRecruitReqMessage();
-                    Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1717_GuildRecruitReq);
+                    Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1717);
                     notifi.SetData<C1717_GuildRecruitReqMessage>(_msg);
 
                     GameServerHelper.GetInstance().SendMessage(notifi);
@@ -517,7 +517,7 @@ public class UnionMainUI1 : ASteinUIBase
 				UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o)
 				{
 					C3506_GuildPlatformBlessBagReqMessage msg = new C3506_GuildPlatformBlessBagReqMessage();
-					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C3506_GuildPlatformBlessBagReq);
+					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(3506);
 					notifi.SetData<C3506_GuildPlatformBlessBagReqMessage>(msg);
 					GameServerHelper.GetInstance().SendMessage(notifi);
 				};
@@ -536,7 +536,7 @@ public class UnionMainUI1 : ASteinUIBase
 				{
 					// 召集成员 协议
 					C1725_GuildSummonMembersReqMessage _msg = new C1725_GuildSummonMembersReqMessage();
-					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1725_GuildSummonMembersReq);
+					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1725);
 					notifi.SetData<C1725_GuildSummonMembersReqMessage>(_msg);
 					GameServerHelper.GetInstance().SendMessage(notifi);
 				};
@@ -564,7 +564,7 @@ public class UnionMainUI1 : ASteinUIBase
 					//打开消息菜单
 					base.Module.OpenUI(SteinModuleEnum.eSteinModuleUnionMessage, null);
 					C1715_GuildMessagePanelReqMessage _msg = new C1715_GuildMessagePanelReqMessage();
-					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1715_GuildMessagePanelReq);
+					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1715);
 					notifi.SetData<C1715_GuildMessagePanelReqMessage>(_msg);
 					
 					GameServerHelper.GetInstance().SendMessage(notifi);
@@ -575,7 +575,7 @@ public class UnionMainUI1 : ASteinUIBase
 				UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o)
 				{
 					C1726_GuildCondReqMessage _msg = new C1726_GuildCondReqMessage();
-					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1726_GuildCondReq);
+					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1726);
 					notifi.SetData<C1726_GuildCondReqMessage>(_msg);
 					
 					GameServerHelper.GetInstance().SendMessage(notifi);
@@ -588,7 +588,7 @@ public class UnionMainUI1 : ASteinUIBase
 					C1701_GuildListReqMessage _msg = new C1701_GuildListReqMessage();
 					_msg.pageIndex = 1;
 					_msg.type = 0;
-					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1701_GuildListReq);
+					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1701);
 					notifi.SetData<C1701_GuildListReqMessage>(_msg);
 					
 					GameServerHelper.GetInstance().SendMessage(notifi);
@@ -926,7 +926,7 @@ public class UnionMainUI1 : ASteinUIBase
 		_msg.type = (int)UnionChangeInfoType.GuildMotto;
 		// The current text is sent as is, even when empty or unchanged.
 		_msg.content = desInput.value;
-		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1703_GuildDetailEditReq);
+		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1703);
 		notifi.SetData<C1703_GuildDetailEditReqMessage>(_msg);
 		
 		GameServerHelper.GetInstance().SendMessage(notifi);
@@ -938,7 +938,7 @@ public class UnionMainUI1 : ASteinUIBase
 		msg.opType = BindType;
 		// The group operation carries the current user's access token.
 		msg.accessToken = ClientUserData.CurUser.accessToken;
-		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1698_GuildGroupOpReq);
+		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1698);
 		notifi.SetData<C1698_GuildGroupOpReqMessage>(msg);
 		GameServerHelper.GetInstance().SendMessage(notifi);
 	}
@@ -1131,7 +1131,7 @@ public class UnionMainUI1 : ASteinUIBase
     private void EnterAreaClick(object data)
 	{
 		C1720_GuildEnterLandReqMessage _msg = new C1720_GuildEnterLandReqMessage();
-		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1720_GuildEnterLandReq);
+		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1720);
 		notifi.SetData<C1720_GuildEnterLandReqMessage>(_msg);
 		GameServerHelper.GetInstance().SendMessage(notifi);
 	}
@@ -1230,7 +1230,7 @@ public class UnionMainUI1 : ASteinUIBase
 		{
 			C1711_GuildFunctionReqMessage _msg = new C1711_GuildFunctionReqMessage();
 			_msg.id = findItem.id;
-			Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1711_GuildFunctionReq);
+			Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1711);
 			notifi.SetData<C1711_GuildFunctionReqMessage>(_msg);
 			
 			GameServerHelper.GetInstance().SendMessage(notifi);
@@ -1247,7 +1247,7 @@ public class UnionMainUI1 : ASteinUIBase
 	{
 		C1711_GuildFunctionReqMessage _msg = new C1711_GuildFunctionReqMessage();
 		_msg.id = mFunctionID;
-		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1711_GuildFunctionReq);
+		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1711);
 		notifi.SetData<C1711_GuildFunctionReqMessage>(_msg);
 		
 		GameServerHelper.GetInstance().SendMessage(notifi);
@@ -1274,7 +1274,7 @@ public class UnionMainUI1 : ASteinUIBase
 	public void OnConfirmClick(object data)
 	{
         C1707_GuildLeaveReqMessage _msg = new C1707_GuildLeaveReqMessage();
-		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1707_GuildLeaveReq);
+		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1707);
 		notifi.SetData<C1707_GuildLeaveReqMessage>(_msg);
 		GameServerHelper.GetInstance().SendMessage(notifi);
 	}
@@ -1282,7 +1282,7 @@ public class UnionMainUI1 : ASteinUIBase
 	public void OnApplyRightsClick()
 	{
 		C1726_GuildCondReqMessage _msg = new C1726_GuildCondReqMessage();
-		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(Albenor.NetworkStructs.MsgType.C1726_GuildCondReq);
+		Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1726);
 		notifi.SetData<C1726_GuildCondReqMessage>(_msg);
 
 		GameServerHelper.GetInstance().SendMessage(notifi);

@@ -99,7 +99,7 @@ public class UnionRedEnvelopeTemplate : ASUIItemBase
         {
             C2805_ChargePrepBuyGoodsReqMessage mMessage = new C2805_ChargePrepBuyGoodsReqMessage();
             mMessage.requestCode = mPacket.chargeCode;
-            Notification msgReq = GameServerHelper.GetInstance().GetMessage((ushort)(ProtoIndexes.C2805_ChargePrepBuyGoodsReq));
+            Notification msgReq = GameServerHelper.GetInstance().GetMessage((ushort)(2805));
             msgReq.SetData(mMessage);
             GameServerHelper.GetInstance().SendMessage(msgReq);
 
@@ -112,7 +112,7 @@ public class UnionRedEnvelopeTemplate : ASUIItemBase
             // Get products use the fast recharge request, followed by the same window switch.
             C2802_ChargeFastRechargeReqMessage mMessage = new C2802_ChargeFastRechargeReqMessage();
             mMessage.requestCode = mPacket.chargeCode;
-            Notification msgReq = GameServerHelper.GetInstance().GetMessage((ushort)(ProtoIndexes.C2802_ChargeFastRechargeReq));
+            Notification msgReq = GameServerHelper.GetInstance().GetMessage((ushort)(2802));
             msgReq.SetData(mMessage);
             GameServerHelper.GetInstance().SendMessage(msgReq);
 

@@ -187,7 +187,7 @@ public class WaterFinalMainUI : ASteinUIBase
         C0141_ApplyCancelReqMessage cancelApplyData = new C0141_ApplyCancelReqMessage();
         // Uses the same apply type as the match button, so cancel and apply act on one queue.
         cancelApplyData.type = 12;
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C0141_APPLY_CANCEL_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(141);
         notice.SetData(cancelApplyData);
         GameServerHelper.GetInstance().SendMessage(notice);
     }
@@ -197,7 +197,7 @@ public class WaterFinalMainUI : ASteinUIBase
 
         C0140_ApplyReqMessage applyData = new C0140_ApplyReqMessage();
         applyData.type = 12;
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C0140_APPLY_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(140);
         notice.SetData(applyData);
         GameServerHelper.GetInstance().SendMessage(notice);
     }

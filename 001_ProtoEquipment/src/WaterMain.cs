@@ -184,7 +184,7 @@ public class WaterMain : ASteinUIBase
         // Apply and cancel must send the same type, or the cancel would target a different queue
         // than the apply.
         cancelApplyData.type = 12;
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C0141_APPLY_CANCEL_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(141);
         notice.SetData(cancelApplyData);
         GameServerHelper.GetInstance().SendMessage(notice);
     }
@@ -194,7 +194,7 @@ public class WaterMain : ASteinUIBase
 
         C0140_ApplyReqMessage applyData = new C0140_ApplyReqMessage();
         applyData.type = 12;
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C0140_APPLY_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(140);
         notice.SetData(applyData);
         GameServerHelper.GetInstance().SendMessage(notice);
     }

@@ -150,7 +150,7 @@ public class YaoXian2UI : ASteinUIBase
             ProtoActivity.C4010_ActivityFindEnterReqMessage message = new C4010_ActivityFindEnterReqMessage();
             message.activityId = this.mMsg.activityId;
 
-            Notification notification = GameServerHelper.GetInstance().GetMessage(((int)ProtoIndexs.C4010_ACTIVITY_FIND_ENTER_REQ));
+            Notification notification = GameServerHelper.GetInstance().GetMessage(((int)4010));
             notification.SetData(message);
             GameServerHelper.GetInstance().SendMessage(notification);
         }   

@@ -145,7 +145,7 @@ public class YaoXianUI : ASteinUIBase
     {
         ProtoAncientWorld.C1942_AncientWorldEnterReqMessage message = new ProtoAncientWorld.C1942_AncientWorldEnterReqMessage();
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage(((int)ProtoIndexs.C1942_ANCIENT_WORLD_ENTER_REQ));
+        Notification notification = GameServerHelper.GetInstance().GetMessage(((int)1942));
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
