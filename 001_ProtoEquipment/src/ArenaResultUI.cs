@@ -1,21 +1,11 @@
-using Stein.Network;
-using Stein.Utils;
-using Stein.Tables.Converters;
-using Stein.Exceptions;
 using UnityEngine;
-using Stein.DataImport;
 using System.Collections;
-using XBActorCommon;
 using System.Collections.Generic;
 using System;
 using ProtoArena;
 using ProtoMap;
 using ProtoGuild;
-using ProtoDefenseFort;
-using ProtoPlunder;
-using Stein.Gameflow;
 using ProtoAsyncArena;
-using Stein.Widgets;
 using ProtoDrop;
 
 /// <summary>

@@ -306,7 +306,7 @@ public class AwardDataManager
         C0981_OfflineExpReceiveReqMessage msg = new C0981_OfflineExpReceiveReqMessage();
         msg.type = (int)get;
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)EnumMsgID.C0981_OfflineExpReceiveReqMessage);
+        Notification notification = GameServerHelper.GetInstance().GetMessage((int)981);
         notification.SetData<C0981_OfflineExpReceiveReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

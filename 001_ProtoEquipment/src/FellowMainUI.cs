@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.IO;
 using System.Collections.Generic;
-using Cross;
-using SpriteProtoData = UIRenderPreview3D.SpriteProtoData;
 using ProtoCommon;
 using Albenor.Commons.Network;
 using ProtoPartner;
@@ -955,7 +953,7 @@ public class FellowMainUI : ASteinUIBase
     private void SendTravelMessage()
     {
         C1851_PartnershipIntoReqMessage msg = new C1851_PartnershipIntoReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1851_PartnershipIntoReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1851);
         requestMsg.SetData<C1851_PartnershipIntoReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -990,7 +988,7 @@ public class FellowMainUI : ASteinUIBase
 
         C1778_RelationshipRankReqMessage msg = new C1778_RelationshipRankReqMessage();
         msg.id = fellow.relationshipItem.id;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoRelationship.MessageTypeEx.C1778_RelationshipRankReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1778);
         requestMsg.SetData<C1778_RelationshipRankReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -998,7 +996,7 @@ public class FellowMainUI : ASteinUIBase
     public void OnClickTribe()
     {
         C1860_PartnerTribePanelReqMessage msg = new C1860_PartnerTribePanelReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1860_PartnerTribePanelReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1860);
         requestMsg.SetData<C1860_PartnerTribePanelReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -1591,7 +1589,7 @@ public class FellowMainUI : ASteinUIBase
             C1020_ProceedReqMessage msg = new C1020_ProceedReqMessage();
             msg.goodsId = FellowManager.GetInst().GetCurFellow().activeGoods.item.commonItem.goodsId;
             msg.forceOpenUI = true;
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoProceed.MessageTypeEx.C1020_ProceedReqMessage);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1020);
             requestMsg.SetData<C1020_ProceedReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
         }
@@ -2021,7 +2019,7 @@ public class FellowMainUI : ASteinUIBase
     {
 
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoProceed.MessageTypeEx.C1021_ProceedGoReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1021);
         msg.goId = (int)ProceedEnum.PartnerStudy;
         requestMsg.SetData<ProtoProceed.C1021_ProceedGoReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
@@ -2204,7 +2202,7 @@ public class FellowMainUI : ASteinUIBase
             // 整体更新
             C1851_PartnershipIntoReqMessage msg = new C1851_PartnershipIntoReqMessage();
             // On expiry all travel data is fetched again and the label is cleared.
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1851_PartnershipIntoReqMessage);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1851);
             requestMsg.SetData<C1851_PartnershipIntoReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
 
@@ -2744,7 +2742,7 @@ public class FellowMainUI : ASteinUIBase
             msg.slotId = mSlot.slotId;
             msg.type = 0; // 0 派遣 1取消 2领取
             msg.partnerIds = partnerIds;
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1852_PartnershipTaskReqMessage);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1852);
             requestMsg.SetData<ProtoPartnership.C1852_PartnershipTaskReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
         }
@@ -2753,7 +2751,7 @@ public class FellowMainUI : ASteinUIBase
             // 领取
             C1853_PartnershipRewardReqMessage msg = new C1853_PartnershipRewardReqMessage();
             msg.slotId = mSlot.slotId;
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1853_PartnershipRewardReqMessage);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1853);
             requestMsg.SetData<C1853_PartnershipRewardReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
         }
@@ -2771,7 +2769,7 @@ public class FellowMainUI : ASteinUIBase
         msg.slotId = mSlot.slotId;
         msg.type = 1; // 0 派遣 1取消 2领取
         msg.partnerIds = string.Empty;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1852_PartnershipTaskReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1852);
         requestMsg.SetData<ProtoPartnership.C1852_PartnershipTaskReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -2787,7 +2785,7 @@ public class FellowMainUI : ASteinUIBase
     public void TravelRefreshConfirm(object data)
     {
         C1850_PartnershipRefreshReqMessage msg = new C1850_PartnershipRefreshReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1850_PartnershipRefreshReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1850);
         requestMsg.SetData<C1850_PartnershipRefreshReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -2827,7 +2825,7 @@ public class FellowMainUI : ASteinUIBase
             }
         }
         C1851_PartnershipIntoReqMessage msg = new C1851_PartnershipIntoReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)ProtoPartnership.MessageTypeEx.C1851_PartnershipIntoReqMessage);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1851);
         requestMsg.SetData<C1851_PartnershipIntoReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }

@@ -1,33 +1,13 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Games.GlobeDefine;
-using UI_Equipment_NadinForm;
 using System;
-using Games.LogicObj;
-using Games.Events;
-using Module.Log;
-using Games.Item;
 using ProtoItem;
-using Module.UI;
-using Games.Team;
-using VacuumShaders.MeshMaterializer;
-using Games.Fight;
-using ProtoPlayerShow;
 using ProtoChat;
-using Stein.Utility;
 using SDK;
-using Module.Localization;
 using System.Text;
 using ProtoGuild;
 using ProtoGuildRob;
-using Games.UI;
-using ProtoNewcomerGuide;
-using Stein.Avatar;
-using ProtoFunctionOpen;
 using Games;
-using Platform.Core;
-using StoryNameSpace;
-using Games.ExpressionSystem;
 
 public partial class RoleHeadUI : ASteinUIBase
 {
@@ -1020,7 +1000,7 @@ public partial class RoleHeadUI : ASteinUIBase
     public void OnClickDoubleExp()
     {
         ProtoMap.C0315_MapDoubleExpReqMessage pMsg = new ProtoMap.C0315_MapDoubleExpReqMessage();
-        Albenor.Commons.Network.Notification nf = GameServerHelper.GetInstance().GetMessage((int)ProtoMap.MapProtoID.DOUBLEEXP_REQ);
+        Albenor.Commons.Network.Notification nf = GameServerHelper.GetInstance().GetMessage(315);
         nf.SetData<ProtoMap.C0315_MapDoubleExpReqMessage>(pMsg);
         GameServerHelper.GetInstance().SendMessage(nf);
     }

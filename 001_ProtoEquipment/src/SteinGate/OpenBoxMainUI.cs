@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using ProtoTable;
-using Summer;
 using ProtoCommon;
 using ProtoActivity;
 using Albenor.Commons.Network;
@@ -156,7 +155,7 @@ namespace SteinGate
             }
             C4010_ActivityFindEnterReqMessage mReq = new C4010_ActivityFindEnterReqMessage();
             mReq.activityId = notify.activityId;
-            Notification noti = GameServerHelper.GetInstance().GetMessage(GameServerHelper.MessageType.C4010_ACTIVITYFINDENTERREQ);
+            Notification noti = GameServerHelper.GetInstance().GetMessage(4010);
             noti.SetData(mReq);
             GameServerHelper.GetInstance().SendMessage(noti);
         }
