@@ -1,10 +1,10 @@
 namespace ProtoMarket
 {
-	[global::ProtoBuf.ProtoContract(Name=@"ActivityRecvStatus")]
-	public enum ActivityRecvStatus
+	/// <summary>Values of the ActivityRecvStatus field, read as plain ints by the callers.</summary>
+	public static class ActivityRecvStatus
 	{
-		UNRECEIVED = 0,
-		TOBE_RECEIVED = 1,
-		RECEIVED = 2
+		public const int UNRECEIVED = 0;
+		public const int TOBE_RECEIVED = 1;
+		public const int RECEIVED = 2;
 	}
 }

@@ -21,10 +21,10 @@ namespace ProtoMarket
 		{
 			get { return _targetList; }
 		}
-		private LoginItem _loginItem;
+		private MarketTargetShapeItem _loginItem;
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"loginItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public LoginItem loginItem
+		public MarketTargetShapeItem loginItem
 		{
 			get { return _loginItem; }
 			set { _loginItem = value; }

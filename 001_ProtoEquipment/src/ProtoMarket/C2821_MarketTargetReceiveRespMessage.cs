@@ -7,10 +7,10 @@ namespace ProtoMarket
 	{
 		public C2821_MarketTargetReceiveRespMessage() {}
 
-		private LoginItem _loginItem;
+		private MarketTargetShapeItem _loginItem;
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"loginItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public LoginItem loginItem
+		public MarketTargetShapeItem loginItem
 		{
 			get { return _loginItem; }
 			set { _loginItem = value; }

@@ -29,10 +29,10 @@ namespace ProtoMarket
 		{
 			get { return _displayGoods; }
 		}
-		private TenMoneyItemsItem _tenMoneyItems;
+		private MarketTaobaoMoneyItem _tenMoneyItems;
 		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"tenMoneyItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public TenMoneyItemsItem tenMoneyItems
+		public MarketTaobaoMoneyItem tenMoneyItems
 		{
 			get { return _tenMoneyItems; }
 			set { _tenMoneyItems = value; }
@@ -45,10 +45,10 @@ namespace ProtoMarket
 			get { return _freeCount; }
 			set { _freeCount = value; }
 		}
-		private OnceMoneyItemsItem _onceMoneyItems;
+		private MarketTaobaoMoneyItem _onceMoneyItems;
 		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"onceMoneyItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public OnceMoneyItemsItem onceMoneyItems
+		public MarketTaobaoMoneyItem onceMoneyItems
 		{
 			get { return _onceMoneyItems; }
 			set { _onceMoneyItems = value; }

@@ -16,6 +16,14 @@ namespace ProtoMarket
 			set { _inviteNum = value; }
 		}
 
+		private int _awardState = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"awardState", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int awardState
+		{
+			get { return _awardState; }
+			set { _awardState = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

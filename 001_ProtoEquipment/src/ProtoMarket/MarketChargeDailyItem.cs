@@ -56,6 +56,14 @@ namespace ProtoMarket
 			set { _reward = value; }
 		}
 
+		private int _comb = default(int);
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"comb", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int comb
+		{
+			get { return _comb; }
+			set { _comb = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

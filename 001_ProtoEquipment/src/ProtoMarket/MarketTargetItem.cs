@@ -61,15 +61,23 @@ namespace ProtoMarket
 		{
 			get { return _rewardList; }
 		}
-		private ShapeItem _shape;
+		private MarketTargetShapeItem _shape;
 		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"shape", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ShapeItem shape
+		public MarketTargetShapeItem shape
 		{
 			get { return _shape; }
 			set { _shape = value; }
 		}
 
+		private int _condType = default(int);
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"condType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int condType
+		{
+			get { return _condType; }
+			set { _condType = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -46,6 +46,14 @@ namespace ProtoMarry
 			set { _moneyItem = value; }
 		}
 
+		private ProtoGoodsCommon.GoodsCommonItem _commonItem;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"commonItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.GoodsCommonItem commonItem
+		{
+			get { return _commonItem; }
+			set { _commonItem = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

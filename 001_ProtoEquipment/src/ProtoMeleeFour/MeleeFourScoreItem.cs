@@ -40,6 +40,20 @@ namespace ProtoMeleeFour
 			set { _score = value; }
 		}
 
+		private readonly global::System.Collections.Generic.List<int> _roleIds = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(5, Name=@"roleIds", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> roleIds
+		{
+			get { return _roleIds; }
+		}
+		private string _value = "";
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"value", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string value
+		{
+			get { return _value; }
+			set { _value = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

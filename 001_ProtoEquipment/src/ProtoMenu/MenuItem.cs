@@ -104,6 +104,14 @@ namespace ProtoMenu
 			set { _menuLevel = value; }
 		}
 
+		private bool _showUnlockUI = default(bool);
+		[global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"showUnlockUI", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool showUnlockUI
+		{
+			get { return _showUnlockUI; }
+			set { _showUnlockUI = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -1,15 +1,15 @@
 namespace ProtoQuest
 {
-	[global::ProtoBuf.ProtoContract(Name=@"QuestState")]
-	public enum QuestState
+	/// <summary>Values of a quest's state field, read as plain ints by the callers.</summary>
+	public static class QuestState
 	{
-		DELIVER_OVERTIME = 0,
-		COMPLETED = 1,
-		ACCEPT = 2,
-		NOT_BEGIN = 3,
-		CanAccepted = 4,
-		Accepted = 5,
-		Deliver = 6,
-		Failed = 7
+		public const int NOT_BEGIN = 0;
+		public const int CanAccepted = 0;
+		public const int ACCEPT = 1;
+		public const int Accepted = 1;
+		public const int COMPLETED = 2;
+		public const int Deliver = 2;
+		public const int DELIVER_OVERTIME = 3;
+		public const int Failed = 3;
 	}
 }

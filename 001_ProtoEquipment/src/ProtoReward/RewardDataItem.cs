@@ -32,6 +32,14 @@ namespace ProtoReward
 			set { _name = value; }
 		}
 
+		private int _buttonType = default(int);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"buttonType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int buttonType
+		{
+			get { return _buttonType; }
+			set { _buttonType = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

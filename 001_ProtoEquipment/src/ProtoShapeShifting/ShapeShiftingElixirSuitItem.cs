@@ -44,6 +44,14 @@ namespace ProtoShapeShifting
 			set { _detail = value; }
 		}
 
+		private int _suitId = default(int);
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"suitId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int suitId
+		{
+			get { return _suitId; }
+			set { _suitId = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

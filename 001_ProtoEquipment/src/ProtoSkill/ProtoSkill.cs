@@ -600,6 +600,30 @@ namespace ProtoSkill
             set { _value = value; }
         }
 
+		private int _rewardType = default(int);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"rewardType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int rewardType
+		{
+			get { return _rewardType; }
+			set { _rewardType = value; }
+		}
+		private int _rewardNum = default(int);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"rewardNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int rewardNum
+		{
+			get { return _rewardNum; }
+			set { _rewardNum = value; }
+		}
+		private ProtoGoodsCommon.GoodsBaseItem _goodsBaseItem;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"goodsBaseItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.GoodsBaseItem goodsBaseItem
+		{
+			get { return _goodsBaseItem; }
+			set { _goodsBaseItem = value; }
+		}
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -15,18 +15,18 @@ namespace ProtoTeamBattle
 			get { return _type; }
 			set { _type = value; }
 		}
-		private SelfItem _selfItem;
+		private TeamBattleSideItem _selfItem;
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"selfItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public SelfItem selfItem
+		public TeamBattleSideItem selfItem
 		{
 			get { return _selfItem; }
 			set { _selfItem = value; }
 		}
-		private TargetItem _targetItem;
+		private TeamBattleSideItem _targetItem;
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"targetItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public TargetItem targetItem
+		public TeamBattleSideItem targetItem
 		{
 			get { return _targetItem; }
 			set { _targetItem = value; }

@@ -7,10 +7,10 @@ namespace ProtoTeamBattle
 	{
 		public C1619_TeamBattlePanelFinalRespMessage() {}
 
-		private BaseItem _baseItem;
+		private TeamBattleBaseItem _baseItem;
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public BaseItem baseItem
+		public TeamBattleBaseItem baseItem
 		{
 			get { return _baseItem; }
 			set { _baseItem = value; }

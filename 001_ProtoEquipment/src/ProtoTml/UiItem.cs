@@ -32,6 +32,62 @@ namespace ProtoTml
 			set { _panelName = value; }
 		}
 
+		private string _roleName = "";
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"roleName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string roleName
+		{
+			get { return _roleName; }
+			set { _roleName = value; }
+		}
+		private int _score = default(int);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int score
+		{
+			get { return _score; }
+			set { _score = value; }
+		}
+		private ProtoTitle.TitleEffectItem _titleItem;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"titleItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoTitle.TitleEffectItem titleItem
+		{
+			get { return _titleItem; }
+			set { _titleItem = value; }
+		}
+		private ProtoMarket.ShapeItem _shapeItem;
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"shapeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoMarket.ShapeItem shapeItem
+		{
+			get { return _shapeItem; }
+			set { _shapeItem = value; }
+		}
+		private int _roleType = default(int);
+		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"roleType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int roleType
+		{
+			get { return _roleType; }
+			set { _roleType = value; }
+		}
+		private int _npcId = default(int);
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"npcId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int npcId
+		{
+			get { return _npcId; }
+			set { _npcId = value; }
+		}
+		private int _animationFlag = default(int);
+		[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"animationFlag", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int animationFlag
+		{
+			get { return _animationFlag; }
+			set { _animationFlag = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

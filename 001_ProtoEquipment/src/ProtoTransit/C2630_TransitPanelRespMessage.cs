@@ -31,18 +31,18 @@ namespace ProtoTransit
 			get { return _passTrail; }
 			set { _passTrail = value; }
 		}
-		private CurStageInfoItem _curStageInfo;
+		private TransitStageInfoItem _curStageInfo;
 		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"curStageInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public CurStageInfoItem curStageInfo
+		public TransitStageInfoItem curStageInfo
 		{
 			get { return _curStageInfo; }
 			set { _curStageInfo = value; }
 		}
-		private NextStageInfoItem _nextStageInfo;
+		private TransitStageInfoItem _nextStageInfo;
 		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"nextStageInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public NextStageInfoItem nextStageInfo
+		public TransitStageInfoItem nextStageInfo
 		{
 			get { return _nextStageInfo; }
 			set { _nextStageInfo = value; }

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoMeleeFour
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1524_MeleeFourApplyCancelRespMessage")]
+	public class C1524_MeleeFourApplyCancelRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1524_MeleeFourApplyCancelRespMessage() {}
+
+		private string _info = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string info
+		{
+			get { return _info; }
+			set { _info = value; }
+		}
+		private int _type = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int type
+		{
+			get { return _type; }
+			set { _type = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}
