@@ -75,7 +75,7 @@ public class HeadSwitchUI : ASteinUIBase
             C1661_RoleHeadChangeReqMessage send = new C1661_RoleHeadChangeReqMessage();
             send.HeadType = 0;
             send.HeadIcon = mCurSelect;
-            Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage((int)ProtoRole.RoleMessageID.C1661_ROLE_HEAD_REQ);
+            Albenor.Commons.Network.Notification sendMsg = GameServerHelper.GetInstance().GetMessage(1661);
             sendMsg.SetData(send);
             GameServerHelper.GetInstance().SendMessage(sendMsg);
             SelfClose(null);

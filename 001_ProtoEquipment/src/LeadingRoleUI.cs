@@ -424,7 +424,7 @@ public class LeadingRoleUI : ASteinUIBase
     {
         var message = new C1561_RoleChangeNameReqMessage();
         message.roleNewName = string.Empty;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoRole.RoleMessageType.C_ROLE_CHANGE_NAME);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(1561);
         msg.SetData<C1561_RoleChangeNameReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -567,7 +567,7 @@ public class LeadingRoleUI : ASteinUIBase
     public void OnClickTransit()
     {
         var trasitMsg = new ProtoTransit.C2630_TransitPanelReqMessage();
-        Notification transitMsg = GameServerHelper.GetInstance().GetMessage((int)ProtoTransit.TransitMessageType.C_TRANSITPANEL);
+        Notification transitMsg = GameServerHelper.GetInstance().GetMessage(2630);
         transitMsg.SetData<ProtoTransit.C2630_TransitPanelReqMessage>(trasitMsg);
         GameServerHelper.GetInstance().SendMessage(transitMsg);
     }
@@ -742,7 +742,7 @@ public class LeadingRoleUI : ASteinUIBase
     private void OnHeadSwitch(GameObject pObj)
     {
         C1660_RoleHeadListReqMessage msg = new C1660_RoleHeadListReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)RoleMessageType.C_HEAD_LIST);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1660);
         notification.SetData<C1660_RoleHeadListReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -828,7 +828,7 @@ public class LeadingRoleUI : ASteinUIBase
     {
         //职业转换时 道具  而非转生
         C1567_AlterCareerReqMessage message = new C1567_AlterCareerReqMessage();
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)RoleMessageType.C_CHANGE_CAREER);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(1567);
         msg.SetData<C1567_AlterCareerReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

@@ -23,15 +23,23 @@ namespace ProtoMatchThree
 			get { return _score; }
 			set { _score = value; }
 		}
-		private ProtoMarket.ShapeItem _shapeItem;
+		private ProtoCommon.ShapeItem _shapeItem;
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"shapeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoMarket.ShapeItem shapeItem
+		public ProtoCommon.ShapeItem shapeItem
 		{
 			get { return _shapeItem; }
 			set { _shapeItem = value; }
 		}
 
+		private int _monsterId = default(int);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"monsterId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int monsterId
+		{
+			get { return _monsterId; }
+			set { _monsterId = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -56,6 +56,30 @@ namespace ProtoNpc
             get { return _detail; }
             set { _detail = value; }
         }
+		private int _cdTime = default(int);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"cdTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int cdTime
+		{
+			get { return _cdTime; }
+			set { _cdTime = value; }
+		}
+		private string _functionIcon = "";
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"functionIcon", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string functionIcon
+		{
+			get { return _functionIcon; }
+			set { _functionIcon = value; }
+		}
+		private float _maxCdTime = default(float);
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"maxCdTime", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float maxCdTime
+		{
+			get { return _maxCdTime; }
+			set { _maxCdTime = value; }
+		}
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -23,10 +23,10 @@ namespace ProtoRole
 			get { return _tokenValue; }
 			set { _tokenValue = value; }
 		}
-		private TokenItemType _tokenItemType;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"tokenItemType", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue(null)]
-		public TokenItemType tokenItemType
+		private int _tokenItemType;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"tokenItemType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int tokenItemType
 		{
 			get { return _tokenItemType; }
 			set { _tokenItemType = value; }

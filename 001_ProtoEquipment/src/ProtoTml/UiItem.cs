@@ -56,10 +56,10 @@ namespace ProtoTml
 			get { return _titleItem; }
 			set { _titleItem = value; }
 		}
-		private ProtoMarket.ShapeItem _shapeItem;
+		private ProtoCommon.ShapeItem _shapeItem;
 		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"shapeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoMarket.ShapeItem shapeItem
+		public ProtoCommon.ShapeItem shapeItem
 		{
 			get { return _shapeItem; }
 			set { _shapeItem = value; }
@@ -87,6 +87,30 @@ namespace ProtoTml
 		{
 			get { return _animationFlag; }
 			set { _animationFlag = value; }
+		}
+		private int _recoveryId = default(int);
+		[global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"recoveryId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int recoveryId
+		{
+			get { return _recoveryId; }
+			set { _recoveryId = value; }
+		}
+		private int _recoveryNum = default(int);
+		[global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"recoveryNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int recoveryNum
+		{
+			get { return _recoveryNum; }
+			set { _recoveryNum = value; }
+		}
+		private int _maxNum = default(int);
+		[global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"maxNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int maxNum
+		{
+			get { return _maxNum; }
+			set { _maxNum = value; }
 		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
