@@ -1,9 +1,4 @@
-using Stein.Protocol.Data;
-using Stein.Protocol.Module;
-using Stein.Protocol.Module.UI;
-using Stein.Protocol.Utility;
 using UnityEngine;
-using XBActorCommon;
 
 /// <summary>
 /// Detail tooltip for one elixir. The whole description arrives prebuilt with color tags in
