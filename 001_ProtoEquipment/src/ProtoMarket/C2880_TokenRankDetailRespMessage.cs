@@ -21,10 +21,10 @@ namespace ProtoMarket
 		{
 			get { return _rankItems; }
 		}
-		private ProtoCommon.TokenRankRewardItem _topOneReward;
+		private TokenRankRewardItem _topOneReward;
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"topOneReward", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoCommon.TokenRankRewardItem topOneReward
+		public TokenRankRewardItem topOneReward
 		{
 			get { return _topOneReward; }
 			set { _topOneReward = value; }

@@ -7,9 +7,9 @@ namespace ProtoMarket
 	{
 		public C2881_TokenRankRewardInfoRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ProtoCommon.TokenRankRewardItem> _rewardItems = new global::System.Collections.Generic.List<ProtoCommon.TokenRankRewardItem>();
+		private readonly global::System.Collections.Generic.List<TokenRankRewardItem> _rewardItems = new global::System.Collections.Generic.List<TokenRankRewardItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"rewardItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoCommon.TokenRankRewardItem> rewardItems
+		public global::System.Collections.Generic.List<TokenRankRewardItem> rewardItems
 		{
 			get { return _rewardItems; }
 		}

@@ -29,9 +29,9 @@ namespace ProtoMarket
 			get { return _progressItem; }
 			set { _progressItem = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ProtoCommon.CallShowRewardItem> _showRewards = new global::System.Collections.Generic.List<ProtoCommon.CallShowRewardItem>();
+		private readonly global::System.Collections.Generic.List<CallShowRewardItem> _showRewards = new global::System.Collections.Generic.List<CallShowRewardItem>();
 		[global::ProtoBuf.ProtoMember(4, Name=@"showRewards", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoCommon.CallShowRewardItem> showRewards
+		public global::System.Collections.Generic.List<CallShowRewardItem> showRewards
 		{
 			get { return _showRewards; }
 		}

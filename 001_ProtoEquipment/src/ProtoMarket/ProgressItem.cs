@@ -23,10 +23,10 @@ namespace ProtoMarket
 			get { return _goalProgress; }
 			set { _goalProgress = value; }
 		}
-		private int _reward = default(int);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"reward", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int reward
+		private ProtoGoodsCommon.TokenAndGoodsItem _reward;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"reward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem reward
 		{
 			get { return _reward; }
 			set { _reward = value; }

@@ -7,9 +7,9 @@ namespace ProtoShapeShifting
 	{
 		public C2954_ShapeShiftingElixirCondNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ProtoCommon.CallCondItem> _allCondItems = new global::System.Collections.Generic.List<ProtoCommon.CallCondItem>();
+		private readonly global::System.Collections.Generic.List<ProtoMarket.CallCondItem> _allCondItems = new global::System.Collections.Generic.List<ProtoMarket.CallCondItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"allCondItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoCommon.CallCondItem> allCondItems
+		public global::System.Collections.Generic.List<ProtoMarket.CallCondItem> allCondItems
 		{
 			get { return _allCondItems; }
 		}
