@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace ProtoMap
+namespace ProtoBase
 {
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0002_ClockRespMessage")]
 	public class C0002_ClockRespMessage : global::ProtoBuf.IExtensible

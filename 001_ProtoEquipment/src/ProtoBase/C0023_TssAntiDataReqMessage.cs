@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-namespace ProtoMap
+namespace ProtoBase
 {
-	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0024_TssAntiDataResultNotifyMessage")]
-	public class C0024_TssAntiDataResultNotifyMessage : global::ProtoBuf.IExtensible
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0023_TssAntiDataReqMessage")]
+	public class C0023_TssAntiDataReqMessage : global::ProtoBuf.IExtensible
 	{
-		public C0024_TssAntiDataResultNotifyMessage() {}
+		public C0023_TssAntiDataReqMessage() {}
 
 		private byte[] _anti_data;
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"anti_data", DataFormat = global::ProtoBuf.DataFormat.Default)]

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace ProtoMap
+namespace ProtoBase
 {
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0032_PicViewNotifyMessage")]
 	public class C0032_PicViewNotifyMessage : global::ProtoBuf.IExtensible

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace ProtoMap
+namespace ProtoBase
 {
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C0009_UserAnswerReqMessage")]
 	public class C0009_UserAnswerReqMessage : global::ProtoBuf.IExtensible
