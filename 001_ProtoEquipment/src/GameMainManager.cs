@@ -2488,8 +2488,8 @@ public sealed class GameMainManager
     /// milliseconds and becomes seconds, so 4500 gives 4.5, while -1 is kept as -1. remainCurTime
     /// marks the real time this message was handled as the start of the countdown.
     /// </summary>
-    public void RefreshBuffList(List<BuffItem> pBuffList) {
-        foreach (BuffItem buffItem in pBuffList)
+    public void RefreshBuffList(List<ProtoRole.BuffItem> pBuffList) {
+        foreach (ProtoRole.BuffItem buffItem in pBuffList)
         {
             if (buffItem.roleType == (int)XBActorType.Fellow)
             {

@@ -104,7 +104,7 @@ public class RankContentItem : ASUIItemBase,IWrapUpdate
                 UIEventListener.Get(mMsdkCenter.gameObject).onClick =
                     (obj) =>
                     {
-                           Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoMsdk.MsdkMessageID.C3504_MSDK_GOGAMECENTERINTRO_REQ);
+                           Notification msg = GameServerHelper.GetInstance().GetMessage(3504);
                         ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage data = new ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage();
                         data.platformType = SDKConnecterRoot.sPlatformType;
                         msg.SetData(data);

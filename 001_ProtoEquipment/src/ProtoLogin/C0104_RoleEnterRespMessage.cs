@@ -310,9 +310,9 @@ namespace ProtoLogin
 			set { _serverTimeZone = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<SkillGroupPolicyItem> _skillGroupPolicyItem = new global::System.Collections.Generic.List<SkillGroupPolicyItem>();
+		private readonly global::System.Collections.Generic.List<ProtoSkill.SkillGroupPolicyItem> _skillGroupPolicyItem = new global::System.Collections.Generic.List<ProtoSkill.SkillGroupPolicyItem>();
 		[global::ProtoBuf.ProtoMember(37, Name=@"skillGroupPolicyItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<SkillGroupPolicyItem> skillGroupPolicyItem
+		public global::System.Collections.Generic.List<ProtoSkill.SkillGroupPolicyItem> skillGroupPolicyItem
 		{
 			get { return _skillGroupPolicyItem; }
 		}
@@ -360,9 +360,9 @@ namespace ProtoLogin
 			set { _spriteResId = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<TeamBaseItem> _teamBaseItemList = new global::System.Collections.Generic.List<TeamBaseItem>();
+		private readonly global::System.Collections.Generic.List<ProtoTeam.TeamBaseItem> _teamBaseItemList = new global::System.Collections.Generic.List<ProtoTeam.TeamBaseItem>();
 		[global::ProtoBuf.ProtoMember(43, Name=@"teamBaseItemList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<TeamBaseItem> teamBaseItemList
+		public global::System.Collections.Generic.List<ProtoTeam.TeamBaseItem> teamBaseItemList
 		{
 			get { return _teamBaseItemList; }
 		}

@@ -31,9 +31,9 @@ namespace ProtoMarket
 			get { return _selectedDay; }
 			set { _selectedDay = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ReachRewardItem> _rewards = new global::System.Collections.Generic.List<ReachRewardItem>();
+		private readonly global::System.Collections.Generic.List<ProtoGoodsCommon.TokenAndGoodsItem> _rewards = new global::System.Collections.Generic.List<ProtoGoodsCommon.TokenAndGoodsItem>();
 		[global::ProtoBuf.ProtoMember(4, Name=@"rewards", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ReachRewardItem> rewards
+		public global::System.Collections.Generic.List<ProtoGoodsCommon.TokenAndGoodsItem> rewards
 		{
 			get { return _rewards; }
 		}

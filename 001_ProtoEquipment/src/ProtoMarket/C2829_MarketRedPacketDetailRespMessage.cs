@@ -16,6 +16,12 @@ namespace ProtoMarket
 			set { _baseItem = value; }
 		}
 
+		private readonly global::System.Collections.Generic.List<MarketRedPacketItem> _packets = new global::System.Collections.Generic.List<MarketRedPacketItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"packets", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<MarketRedPacketItem> packets
+		{
+			get { return _packets; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -15,10 +15,10 @@ namespace ProtoMarket
 			get { return _marketId; }
 			set { _marketId = value; }
 		}
-		private int _progressItem = default(int);
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"progressItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int progressItem
+		private ProgressItem _progressItem;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"progressItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProgressItem progressItem
 		{
 			get { return _progressItem; }
 			set { _progressItem = value; }

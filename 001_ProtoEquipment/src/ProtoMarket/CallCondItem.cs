@@ -78,6 +78,22 @@ namespace ProtoMarket
 			set { _condId = value; }
 		}
 
+		private int _meetCond = default(int);
+		[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"meetCond", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int meetCond
+		{
+			get { return _meetCond; }
+			set { _meetCond = value; }
+		}
+		private int _progressCur = default(int);
+		[global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"progressCur", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int progressCur
+		{
+			get { return _progressCur; }
+			set { _progressCur = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -63,10 +63,10 @@ namespace ProtoMarket
 			get { return _forwardId; }
 			set { _forwardId = value; }
 		}
-		private ChargeCodeItem _chargeCode;
+		private ProtoCharge.ChargeRequestCodeItem _chargeCode;
 		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"chargeCode", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ChargeCodeItem chargeCode
+		public ProtoCharge.ChargeRequestCodeItem chargeCode
 		{
 			get { return _chargeCode; }
 			set { _chargeCode = value; }

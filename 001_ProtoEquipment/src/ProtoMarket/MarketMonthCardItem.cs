@@ -15,10 +15,10 @@ namespace ProtoMarket
 			get { return _cardStatus; }
 			set { _cardStatus = value; }
 		}
-		private ChargeCodeItem _chargeCode;
+		private ProtoCharge.ChargeRequestCodeItem _chargeCode;
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"chargeCode", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ChargeCodeItem chargeCode
+		public ProtoCharge.ChargeRequestCodeItem chargeCode
 		{
 			get { return _chargeCode; }
 			set { _chargeCode = value; }

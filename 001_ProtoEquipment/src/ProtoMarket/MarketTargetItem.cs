@@ -55,9 +55,9 @@ namespace ProtoMarket
 			get { return _requireSchedule; }
 			set { _requireSchedule = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ReachRewardItem> _rewardList = new global::System.Collections.Generic.List<ReachRewardItem>();
+		private readonly global::System.Collections.Generic.List<ProtoGoodsCommon.TokenAndGoodsItem> _rewardList = new global::System.Collections.Generic.List<ProtoGoodsCommon.TokenAndGoodsItem>();
 		[global::ProtoBuf.ProtoMember(7, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ReachRewardItem> rewardList
+		public global::System.Collections.Generic.List<ProtoGoodsCommon.TokenAndGoodsItem> rewardList
 		{
 			get { return _rewardList; }
 		}

@@ -15,9 +15,9 @@ namespace ProtoMarry
 			get { return _rindId; }
 			set { _rindId = value; }
 		}
-		private readonly global::System.Collections.Generic.List<MarryRingItem> _ringItem = new global::System.Collections.Generic.List<MarryRingItem>();
+		private readonly global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseItem> _ringItem = new global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"ringItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<MarryRingItem> ringItem
+		public global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseItem> ringItem
 		{
 			get { return _ringItem; }
 		}

@@ -7,9 +7,9 @@ namespace ProtoMelee
 	{
 		public C0281_MeleeRewardPanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ProtoTml.UiItem> _items = new global::System.Collections.Generic.List<ProtoTml.UiItem>();
+		private readonly global::System.Collections.Generic.List<RewardItem> _items = new global::System.Collections.Generic.List<RewardItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoTml.UiItem> items
+		public global::System.Collections.Generic.List<RewardItem> items
 		{
 			get { return _items; }
 		}

@@ -23,9 +23,9 @@ namespace ProtoMeleeFour
 			get { return _panelLevel; }
 			set { _panelLevel = value; }
 		}
-		private readonly global::System.Collections.Generic.List<MeleeFourScoreItem> _items = new global::System.Collections.Generic.List<MeleeFourScoreItem>();
+		private readonly global::System.Collections.Generic.List<MeleeFourTeamItem> _items = new global::System.Collections.Generic.List<MeleeFourTeamItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<MeleeFourScoreItem> items
+		public global::System.Collections.Generic.List<MeleeFourTeamItem> items
 		{
 			get { return _items; }
 		}

@@ -62,6 +62,30 @@ namespace ProtoPartner
         {
             get { return _goods; }
         }
+		private PartnerSkillItem _skillItem;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"skillItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public PartnerSkillItem skillItem
+		{
+			get { return _skillItem; }
+			set { _skillItem = value; }
+		}
+		private int _num = default(int);
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int num
+		{
+			get { return _num; }
+			set { _num = value; }
+		}
+		private int _star = default(int);
+		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"star", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int star
+		{
+			get { return _star; }
+			set { _star = value; }
+		}
         private global::ProtoBuf.IExtension extensionObject;
 
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

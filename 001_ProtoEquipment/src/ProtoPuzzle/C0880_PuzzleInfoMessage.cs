@@ -410,6 +410,30 @@ namespace ProtoPuzzle
             get { return _maxLevel; }
             set { _maxLevel = value; }
         }
+		private ProtoGoodsCommon.TokenAndGoodsItem _goodItems;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"goodItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem goodItems
+		{
+			get { return _goodItems; }
+			set { _goodItems = value; }
+		}
+		private int _nextRate = default(int);
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"nextRate", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int nextRate
+		{
+			get { return _nextRate; }
+			set { _nextRate = value; }
+		}
+		private int _conditionId = default(int);
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"conditionId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int conditionId
+		{
+			get { return _conditionId; }
+			set { _conditionId = value; }
+		}
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -7,9 +7,9 @@ namespace ProtoRecommend
 	{
 		public C0995_RecommendPanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ProtoVip.VipGiftItem> _giftList = new global::System.Collections.Generic.List<ProtoVip.VipGiftItem>();
+		private readonly global::System.Collections.Generic.List<RecommendGiftItem> _giftList = new global::System.Collections.Generic.List<RecommendGiftItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"giftList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoVip.VipGiftItem> giftList
+		public global::System.Collections.Generic.List<RecommendGiftItem> giftList
 		{
 			get { return _giftList; }
 		}

@@ -13,9 +13,9 @@ namespace ProtoRedPackets
 		{
 			get { return _redPacketsHistoryItem; }
 		}
-		private readonly global::System.Collections.Generic.List<RedPacketsHistoryItem> _redPacketsItem = new global::System.Collections.Generic.List<RedPacketsHistoryItem>();
+		private readonly global::System.Collections.Generic.List<RedPacketsItem> _redPacketsItem = new global::System.Collections.Generic.List<RedPacketsItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"redPacketsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<RedPacketsHistoryItem> redPacketsItem
+		public global::System.Collections.Generic.List<RedPacketsItem> redPacketsItem
 		{
 			get { return _redPacketsItem; }
 		}

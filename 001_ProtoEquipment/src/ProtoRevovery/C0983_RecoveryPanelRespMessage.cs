@@ -23,9 +23,9 @@ namespace ProtoRevovery
 			get { return _recoveryToken; }
 			set { _recoveryToken = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ProtoTml.UiItem> _item = new global::System.Collections.Generic.List<ProtoTml.UiItem>();
+		private readonly global::System.Collections.Generic.List<RecoveryItem> _item = new global::System.Collections.Generic.List<RecoveryItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoTml.UiItem> item
+		public global::System.Collections.Generic.List<RecoveryItem> item
 		{
 			get { return _item; }
 		}

@@ -7,9 +7,9 @@ namespace ProtoRole
 	{
 		public C0302_RoleBuffUpdateNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ProtoCommon.BuffItem> _buffItem = new global::System.Collections.Generic.List<ProtoCommon.BuffItem>();
+		private readonly global::System.Collections.Generic.List<BuffItem> _buffItem = new global::System.Collections.Generic.List<BuffItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"buffItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoCommon.BuffItem> buffItem
+		public global::System.Collections.Generic.List<BuffItem> buffItem
 		{
 			get { return _buffItem; }
 		}

@@ -7,9 +7,9 @@ namespace ProtoRole
 	{
 		public C0313_RoleBuffListRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ProtoCommon.BuffItem> _buffList = new global::System.Collections.Generic.List<ProtoCommon.BuffItem>();
+		private readonly global::System.Collections.Generic.List<RoleBuffListItem> _buffList = new global::System.Collections.Generic.List<RoleBuffListItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"buffList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoCommon.BuffItem> buffList
+		public global::System.Collections.Generic.List<RoleBuffListItem> buffList
 		{
 			get { return _buffList; }
 		}

@@ -23,10 +23,10 @@ namespace ProtoShapeShifting
 			get { return _battleScore; }
 			set { _battleScore = value; }
 		}
-		private C2955_ShapeShiftingElixirUpgradeReqMessage _nextUpgradeItem;
+		private ElixirUpgradeItem _nextUpgradeItem;
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"nextUpgradeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public C2955_ShapeShiftingElixirUpgradeReqMessage nextUpgradeItem
+		public ElixirUpgradeItem nextUpgradeItem
 		{
 			get { return _nextUpgradeItem; }
 			set { _nextUpgradeItem = value; }

@@ -7,9 +7,9 @@ namespace ProtoShapeShifting
 	{
 		public C2959_ShapeShiftingElixirChangeNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ElixirDataItem> _elixirItem = new global::System.Collections.Generic.List<ElixirDataItem>();
+		private readonly global::System.Collections.Generic.List<ShapeShiftingElixirItem> _elixirItem = new global::System.Collections.Generic.List<ShapeShiftingElixirItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"elixirItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ElixirDataItem> elixirItem
+		public global::System.Collections.Generic.List<ShapeShiftingElixirItem> elixirItem
 		{
 			get { return _elixirItem; }
 		}

@@ -45,9 +45,9 @@ namespace ProtoShapeShifting
 			get { return _progressMax; }
 			set { _progressMax = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ShapeShiftingFiveAttrItem> _attrItem = new global::System.Collections.Generic.List<ShapeShiftingFiveAttrItem>();
+		private readonly global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> _attrItem = new global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem>();
 		[global::ProtoBuf.ProtoMember(6, Name=@"attrItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ShapeShiftingFiveAttrItem> attrItem
+		public global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> attrItem
 		{
 			get { return _attrItem; }
 		}

@@ -500,6 +500,20 @@ namespace ProtoShop
             get { return _meet; }
             set { _meet = value; }
         }
+		private ProtoGoodsCommon.GoodsLiteItem _awardItem;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"awardItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.GoodsLiteItem awardItem
+		{
+			get { return _awardItem; }
+			set { _awardItem = value; }
+		}
+		private readonly global::System.Collections.Generic.List<string> _infoList = new global::System.Collections.Generic.List<string>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"infoList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<string> infoList
+		{
+			get { return _infoList; }
+		}
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -79,9 +79,9 @@ namespace ProtoSkill
 			get { return _cd; }
 			set { _cd = value; }
 		}
-		private readonly global::System.Collections.Generic.List<FontItem> _item = new global::System.Collections.Generic.List<FontItem>();
+		private readonly global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseNumItem> _item = new global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseNumItem>();
 		[global::ProtoBuf.ProtoMember(10, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<FontItem> item
+		public global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseNumItem> item
 		{
 			get { return _item; }
 		}

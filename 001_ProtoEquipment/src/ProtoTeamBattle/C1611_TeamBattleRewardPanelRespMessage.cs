@@ -7,9 +7,9 @@ namespace ProtoTeamBattle
 	{
 		public C1611_TeamBattleRewardPanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<TeamBattleRankItem> _items = new global::System.Collections.Generic.List<TeamBattleRankItem>();
+		private readonly global::System.Collections.Generic.List<RewardItem> _items = new global::System.Collections.Generic.List<RewardItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<TeamBattleRankItem> items
+		public global::System.Collections.Generic.List<RewardItem> items
 		{
 			get { return _items; }
 		}

@@ -7,10 +7,10 @@ namespace ProtoWardrobe
 	{
 		public C1421_WardrobeUpgradeRespMessage() {}
 
-		private int _upgradeItem = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"upgradeItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int upgradeItem
+		private WardrobeUpgradeItem _upgradeItem;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"upgradeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public WardrobeUpgradeItem upgradeItem
 		{
 			get { return _upgradeItem; }
 			set { _upgradeItem = value; }
