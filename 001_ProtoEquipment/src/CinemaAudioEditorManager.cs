@@ -28,7 +28,7 @@ public class CinemaAudioEditorManager : MonoBehaviour
 	{
 		SDevidedUpdater.GetInstance().DivideUpdate(Time.deltaTime);
 
-		// Polls each frame until CutSceneRoot/StoryAudio has an AudioManagerBase; bInit then stops
+		// Polls each frame until CutSceneRoot/StoryAudio has an audio manager; bInit then stops
 		// the lookups, so Init runs once.
 		if (!bInit)
 		{
@@ -36,9 +36,9 @@ public class CinemaAudioEditorManager : MonoBehaviour
 			{
 				var go = GameObject.Find("CutSceneRoot/StoryAudio");
 
-				if (go != null && go.GetComponent<AudioManagerBase>() != null)
+				if (go != null && go.GetComponent<UIFuncAudioManager>() != null)
 				{
-					var StoryAudio = go.GetComponent<AudioManagerBase>();
+					var StoryAudio = go.GetComponent<UIFuncAudioManager>();
 
 					if (StoryAudio != null)
 					{

@@ -1,7 +1,7 @@
 using Albenor.Commons.Bundles;
 using UnityEngine;
 
-public class CombatAudioManager : AudioManagerBase
+public class CombatAudioManager : UIFuncAudioManager
 {
     /// <summary>
     /// Set only in Start, so GetInstance returns null until this component has started.

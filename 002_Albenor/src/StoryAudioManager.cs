@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class StoryAudioManager : AudioManagerBase
+public class StoryAudioManager : UIFuncAudioManager
 {
 
     /// <summary>

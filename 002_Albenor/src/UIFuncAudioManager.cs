@@ -15,6 +15,14 @@ public class UIFuncAudioManager : MonoBehaviour
     private bool playAudioFlag = false;
 
     protected float _volume = 1f;
+
+    /// <summary>Sounds play only while this is set.</summary>
+    public bool PlayAudioFlag
+    {
+        get { return playAudioFlag; }
+        set { playAudioFlag = value; }
+    }
+
     public static UIFuncAudioManager GetInstance()
     {
         return _instance;
