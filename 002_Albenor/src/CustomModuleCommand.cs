@@ -1,5 +1,4 @@
 using System;
-using Myth;
 /// <summary>
 /// Module command carrying an integer operation code and payload, interpreted by the target module.
 /// </summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Myth;
 using Albenor;
 using UnityEngine;
 

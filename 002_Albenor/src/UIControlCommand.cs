@@ -1,4 +1,3 @@
-using Myth;
 
 /// <summary>
 /// Pooled command that opens, closes or switches the UI at uiIndex of the target module.

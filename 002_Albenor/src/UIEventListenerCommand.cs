@@ -1,4 +1,3 @@
-using Myth;
 
 /// <summary>
 /// Pooled command that adds or removes a UI event listener, chosen by add, on a module that may not

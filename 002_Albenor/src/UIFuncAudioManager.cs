@@ -16,13 +16,6 @@ public class UIFuncAudioManager : MonoBehaviour
 
     protected float _volume = 1f;
 
-    /// <summary>Sounds play only while this is set.</summary>
-    public bool PlayAudioFlag
-    {
-        get { return playAudioFlag; }
-        set { playAudioFlag = value; }
-    }
-
     public static UIFuncAudioManager GetInstance()
     {
         return _instance;
