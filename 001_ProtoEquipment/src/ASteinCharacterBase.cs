@@ -6,8 +6,6 @@ using Albenor.Commons.Asynchronous;
 using Albenor.Commons.Execution;
 using LormeZa.Move;
 
-public delegate void SteinSimpleDele();
-public delegate void SteinBoolDele(bool param);
 
 public enum ACTOR_STATE 
 {

@@ -6,16 +6,6 @@ using UnityEngine.Scripting;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// CreateBodypart maps SMR to SMRCreatureBodypart and Mesh to MeshCreatureBodypart.
-/// </summary>
-[System.Serializable]
-public enum BodypartMeshType
-{
-    SMR,
-    Mesh,
-}
-
-/// <summary>
 /// Creature的一个可替换部件，如武器，翅膀等等
 /// </summary>
 [System.Serializable]

@@ -9,7 +9,7 @@ public class CreatureBodypartData
     //肢体名称
     public string name = string.Empty;
     //肢体种类 
-    public BodypartMeshType meshType = BodypartMeshType.Normal;
+    public BodypartMeshType meshType = BodypartMeshType.Mesh;
     //连接骨骼
     public string boneName = string.Empty;
 }

@@ -1,4 +1,3 @@
-using SLua;
 using UnityEngine;
 
 public class GameCinemaDialogDataForm : GameLangDataForm {
