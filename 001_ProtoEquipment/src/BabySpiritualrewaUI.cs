@@ -30,7 +30,7 @@ public class BabySpiritualrewaUI : AAlbenorUIBase
                 mGrid = widget as ContainerWidget;
                 // The row prefab is loaded and given a BabySpiritualrewaItem component before the
                 // grid gets any contents.
-                BabySpiritualrewaItem item = AlbenorGeneralUtils.EnsureComponent<BabySpiritualrewaItem>(Module.LoadGameObject("BabySpiritualrewaItem"));
+                BabySpiritualrewaItem item = SteinGeneralUtils.EnsureComponent<BabySpiritualrewaItem>(Module.LoadGameObject("BabySpiritualrewaItem"));
                 mGrid.SetPrefab(item);
                 break;
         }

@@ -36,7 +36,7 @@ public class FriendsRecallMainUI : AAlbenorUIBase
     {
         base.ManualAssembleUI();
         // Relies on OnPostWidgetAssemble having already stored TableContain.
-        var view = AlbenorGeneralUtils.EnsureComponent<CarnivalRewardTableItem>(Module.LoadGameObject("OPERATINGTableItem"));
+        var view = SteinGeneralUtils.EnsureComponent<CarnivalRewardTableItem>(Module.LoadGameObject("OPERATINGTableItem"));
         TableContain.SetPrefab(view);
     }
 

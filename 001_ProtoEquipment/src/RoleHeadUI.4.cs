@@ -117,7 +117,7 @@ public partial class RoleHeadUI : ASteinUIBase
                         // pointed at the texture.
                         UnityEngine.Object.DestroyImmediate(mHpSprite);
                         // The tween fades from 0.01 to 0.99 in 0.15 seconds.
-                        TweenAlpha tween = AlbenorGeneralUtils.EnsureComponent<TweenAlpha>(mHpTexture.gameObject);
+                        TweenAlpha tween = SteinGeneralUtils.EnsureComponent<TweenAlpha>(mHpTexture.gameObject);
                         tween.from = 0.01f;
                         tween.to = 0.99f;
                         tween.duration = 0.15f;
@@ -192,13 +192,13 @@ public partial class RoleHeadUI : ASteinUIBase
                         // The component is ensured on the loaded prefab before it is handed to the
                         // container, so every spawned buff item carries it.
                         GameObject buffPrefab = Module.LoadGameObject("small_buff_item");
-                        BuffIconItem buffItem = AlbenorGeneralUtils.EnsureComponent<BuffIconItem>(buffPrefab);
+                        BuffIconItem buffItem = SteinGeneralUtils.EnsureComponent<BuffIconItem>(buffPrefab);
                         buffContainter.SetPrefab(buffItem);
                         break;
                     case "menu_function_list_2":
                         menuFunctionContainer = widget as ContainerWidget;
                         GameObject menuIconPrefab = Module.LoadGameObject("mainmenuicon_item");
-                        RoleHeadMenu_Item item = AlbenorGeneralUtils.EnsureComponent<RoleHeadMenu_Item>(menuIconPrefab);
+                        RoleHeadMenu_Item item = SteinGeneralUtils.EnsureComponent<RoleHeadMenu_Item>(menuIconPrefab);
                         item.SetModule(7);
                         menuFunctionContainer.SetPrefab(item);
                         break;
@@ -448,7 +448,7 @@ public partial class RoleHeadUI : ASteinUIBase
                         break;
                     case "BossIndicatorObj":
                         bossIndicatorObj = widget.widgetGo;
-                        bossIndicatorComp = AlbenorGeneralUtils.EnsureComponent<SkillNoticeBarTickDown>(bossIndicatorObj);
+                        bossIndicatorComp = SteinGeneralUtils.EnsureComponent<SkillNoticeBarTickDown>(bossIndicatorObj);
                         break;
                     case "DangerEffect":
                         mDrugDangerTip = widget.widgetGo;

@@ -75,7 +75,7 @@ public class SocialWantedUI : AAlbenorUIBase
         {
             case "Container":
                 m_Container = widget as ContainerWidget;
-                var itemWantedUI = AlbenorGeneralUtils.EnsureComponent<SocialWantedItem>(Module.LoadGameObject("SocialWantedItem"));
+                var itemWantedUI = SteinGeneralUtils.EnsureComponent<SocialWantedItem>(Module.LoadGameObject("SocialWantedItem"));
                 m_Container.SetPrefab(itemWantedUI);
                 break;
             case "WantedTime":

@@ -69,7 +69,7 @@ public abstract class ASUIItemBase : WidgetsOwner
     {
         // Order matters: labels are localised before assembly and OnInit runs last.
         ApplyLang();
-        AutoAssembleUI();
+        AutoAssembleUI(false);
         OnInit();
     }
 

@@ -87,7 +87,7 @@ public abstract class ASteinUIBase : WidgetsOwner
             ASteinUIBase UIFriendsInfoModule = SteinModuleManager.GetInstance().GetOpennedUi(this.BackBgUI[0], this.BackBgUI[1]);
             if (UIFriendsInfoModule != null)
             {
-                IUIDisplayer curDisplayer = SteinGUIManager.GetInstance().GetDisplayer(this);
+                UIDisplayer curDisplayer = SteinGUIManager.GetInstance().GetDisplayer(this);
                 if (curDisplayer ==SteinGUIManager.GetInstance().GetDisplayer(UIFriendsInfoModule))
                 {
                     //如果是同样的界面系列，切换下。防止关闭的时候 展示成同系列其他界面
@@ -114,7 +114,7 @@ public abstract class ASteinUIBase : WidgetsOwner
             ASteinUIBase backUi = SteinModuleManager.GetInstance().GetOpennedUi(this.BackBgUI[0], this.BackBgUI[1]);
             if (backUi != null)
             {
-                IUIDisplayer curDisplayer = SteinGUIManager.GetInstance().GetDisplayer(this);
+                UIDisplayer curDisplayer = SteinGUIManager.GetInstance().GetDisplayer(this);
                 if (curDisplayer == SteinGUIManager.GetInstance().GetDisplayer(backUi))
                 {
                     //如果是同样的界面系列，切换下。防止关闭的时候 展示成同系列其他界面
@@ -277,7 +277,7 @@ public abstract class ASteinUIBase : WidgetsOwner
         if (this.BackBgUI != null && this.BackBgUI.Length == 2
             && pModule.ModuleID == this.BackBgUI[0] && pUI.UIIndex == this.BackBgUI[1])
         {
-            IUIDisplayer curDisplayer = SteinGUIManager.GetInstance().GetDisplayer(this);
+            UIDisplayer curDisplayer = SteinGUIManager.GetInstance().GetDisplayer(this);
             if (curDisplayer == SteinGUIManager.GetInstance().GetDisplayer(pUI))
             {
                 SteinGUIManager.GetInstance().GetDisplayer(this).SwitchUI(this, pUI);

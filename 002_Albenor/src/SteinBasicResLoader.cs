@@ -89,7 +89,7 @@ public class SteinBasicResLoader : IHFUpdateListener
                     var asyncResult = BundleResources.GetResources().LoadAssetBundle(resData.resType.ToString() + "/" + resData.resName);
                     // A failed bundle does not decrease the count, so readiness, and the event,
                     // never arrive.
-                    asyncResult.OnCallback(this, (r) => {
+                    asyncResult.OnCallback((r) => {
                         if (!string.IsNullOrEmpty(r.Error)) {
                             Debug.LogWarningFormat("预加载AssetBundle [{0}] 失败.Error：{1}", resData.resName, r.Error);
                             return;

@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 /// <summary>
 /// Static helpers only; the regexes are built once and shared by the resource-name parsers below.
 /// </summary>
-public class SteinGeneralUtils
+public static class SteinGeneralUtils
 {
 
     /// <summary>
@@ -109,7 +109,7 @@ public class SteinGeneralUtils
     /// <summary>
     /// 获取或者创建一个类型为T的组件
     /// </summary>
-    public static T EnsureComponent<T>(GameObject go) where T : Component
+    public static T EnsureComponent<T>(this GameObject go) where T : Component
     {
         T t = go.GetComponent<T>();
         // Unity overloads == for components, so a destroyed component also counts as missing and

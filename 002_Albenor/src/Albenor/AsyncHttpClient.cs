@@ -96,7 +96,7 @@ namespace Albenor {
 					for (int i = 0; i <= hosts.Count - 1; i++) {
 						try {
 							string remoteUri = GetUrl (commandId, i);									
-							HttpWebRequest httpWebRequest = new HttpWebRequest (new Uri (remoteUri));
+							HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create (new Uri (remoteUri));
 							httpWebRequest.Method = "POST";					
 							httpWebRequest.Headers.Add ("Accept-Language", acceptLanguage);
 

@@ -1,0 +1,126 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+public class FrameworkTests
+{
+    // SteinGameCore.FrameUpdate hands each frame to SDevidedUpdater, which runs the timers.
+    static void RunFramesUntil(System.Func<bool> done, float deltaTime, int sleepMs)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!done() && watch.Elapsed.TotalSeconds < 5)
+        {
+            SDevidedUpdater.GetInstance().DivideUpdate(deltaTime);
+            Thread.Sleep(sleepMs);
+        }
+    }
+
+    [Fact]
+    public void CountdownTimerReportsStartTicksAndOneEndOnTheFrameUpdate()
+    {
+        List<SteinTimerEvent> events = new List<SteinTimerEvent>();
+        List<float> lefts = new List<float>();
+        SteinTimer timer = SteinTimer.GenerateCountDownTimer();
+        timer.OnSteinTimerEvent += (eventType, param) => { events.Add(eventType); lefts.Add(param[0]); };
+
+        timer.StartTimer(0.2f);
+        Assert.True(timer.IsCounting);
+        RunFramesUntil(() => !timer.IsCounting, 0.02f, 10);
+
+        Assert.False(timer.IsCounting);
+        Assert.Equal(SteinTimerEvent.Start, events.First());
+        Assert.Equal(0.2f, lefts.First());
+        Assert.Equal(SteinTimerEvent.End, events.Last());
+        Assert.Equal(1, events.Count(e => e == SteinTimerEvent.End));
+        List<float> tickLefts = lefts.Where((left, i) => events[i] == SteinTimerEvent.Tick).ToList();
+        Assert.NotEmpty(tickLefts);
+        Assert.True(tickLefts.Zip(tickLefts.Skip(1), (a, b) => a >= b).All(x => x));
+        Assert.Equal(0f, timer.LeftTime);
+
+        int count = events.Count;
+        SDevidedUpdater.GetInstance().DivideUpdate(0.02f);
+        Assert.Equal(count, events.Count);
+    }
+
+    [Fact]
+    public void TimerRestartedFromItsEndHandlerCountsAgain()
+    {
+        int ends = 0;
+        SteinTimer timer = SteinTimer.GenerateCountDownTimer();
+        timer.OnSteinTimerEvent += (eventType, param) =>
+        {
+            if (eventType == SteinTimerEvent.End && ++ends == 1)
+            {
+                timer.StartTimer(0.05f, 0f);
+            }
+        };
+        timer.StartTimer(0.05f, 0f);
+        RunFramesUntil(() => ends >= 2, 0.02f, 10);
+        Assert.Equal(2, ends);
+        Assert.False(timer.IsCounting);
+    }
+
+    [Fact]
+    public void EndlessTimerTicksEachIntervalUntilStopped()
+    {
+        int ticks = 0;
+        SteinTimer timer = SteinTimer.GenerateInfinitIntervalTimer();
+        timer.OnSteinTimerEvent += (eventType, param) => { if (eventType == SteinTimerEvent.Tick) ticks++; };
+        timer.StartTimer(0, 1f);
+        for (int i = 0; i < 4; i++)
+        {
+            SDevidedUpdater.GetInstance().DivideUpdate(0.5f);
+        }
+        Assert.Equal(2, ticks);
+        Assert.True(timer.IsCounting);
+
+        timer.StopTimer();
+        SDevidedUpdater.GetInstance().DivideUpdate(1f);
+        Assert.Equal(2, ticks);
+        Assert.False(timer.IsCounting);
+    }
+
+    enum TestState { Idle, Running }
+
+    class RecordingState : SteinState<List<string>, TestState>
+    {
+        public override void OnEnter(object param) { _owner.Add("enter " + stateId); }
+        public override void Update(float deltaTime) { _owner.Add("update " + stateId); }
+        public override void OnExit(object param) { _owner.Add("exit " + stateId); }
+        public void Fire(string name) { DoTransition(name); }
+    }
+
+    [Fact]
+    public void StateMachineFollowsARegisteredTransitionOnlyFromItsSource()
+    {
+        List<string> log = new List<string>();
+        SteinStateMachine<List<string>, TestState> fsm = new SteinStateMachine<List<string>, TestState>(log);
+        RecordingState idle = new RecordingState();
+        RecordingState running = new RecordingState();
+        fsm.RegistState(TestState.Idle, idle);
+        fsm.RegistState(TestState.Running, running);
+        fsm.RegistTransition("start", TestState.Idle, TestState.Running);
+        fsm.SetStartState(TestState.Idle);
+        fsm.StartFSM();
+        Assert.True(fsm.IsInState(TestState.Idle));
+
+        idle.Fire("start");
+        Assert.True(fsm.IsInState(TestState.Running));
+        Assert.Equal(new[] { "enter Idle", "exit Idle", "enter Running" }, log);
+
+        // Running has no "start" of its own, and Idle's transition fires only while Idle is current.
+        running.Fire("start");
+        idle.Fire("start");
+        Assert.True(fsm.IsInState(TestState.Running));
+        Assert.Equal(3, log.Count);
+
+        fsm.Startup();
+        SDevidedUpdater.GetInstance().DivideUpdate(0.1f);
+        fsm.Terminate();
+        SDevidedUpdater.GetInstance().DivideUpdate(0.1f);
+        Assert.Equal("update Running", log.Last());
+        Assert.Equal(4, log.Count);
+    }
+}
