@@ -1,8 +1,6 @@
 using UnityEngine;
-using XBActorCommon;
 using System;
 using ProtoArena;
-using JxbLib;
 using ProtoCommon;
 using ProtoAsyncArena;
 using ProtoRole;

@@ -1,9 +1,7 @@
 using UnityEngine;
 
 using ProtoGoodsCommon;
-using Reflection.TypeComponent;
 using ProtoEquipment;
-using UIScrollViewLib;
 using Albenor;
 
 /// <summary>

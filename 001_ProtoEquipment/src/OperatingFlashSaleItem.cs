@@ -1,7 +1,6 @@
 using System.Text;
 using UnityEngine;
 using Albenor.Commons.Network;
-using StorybookCommons;
 
 
 /// <summary>

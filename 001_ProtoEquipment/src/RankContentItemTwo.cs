@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Albenor.Commons.Network;
-using VelneviaGameLogic.LeaderBoard;
 using UnityEngine;
 
 /// <summary>

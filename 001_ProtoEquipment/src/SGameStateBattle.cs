@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using HighlightingSystem;
 using ProtoMap;
 using Albenor.Commons;
-using StoryScene;
-using SubBoardEffect;
 using UnityEngine;
 using UnityEngine.Rendering;
 using UnityStandardAssets.ImageEffects;
-using VacuumShaders.Clouds360;
 
 /// <summary>
 /// Battle-scene state. On entry it opens the battle screens. On exit it resets character, camera
