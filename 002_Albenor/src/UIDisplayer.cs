@@ -4,6 +4,9 @@ using System.Collections.Generic;
 
 public class UIDisplayer : MonoBehaviour
 {
+    /// <summary>Name of the main displayer, where most UIs show.</summary>
+    public const string Main = "Main";
+
     /// <summary>
     /// displayer的名字，
     /// <br/>必填！
