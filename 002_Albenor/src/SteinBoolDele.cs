@@ -1,1 +1,1 @@
-public delegate void SteinBoolDele(bool value);
+public delegate void SteinBoolDele(bool param);
