@@ -12,4 +12,9 @@ public class PhantomStyleData : IClientData
     public float innerColorPower;
     public float alphaPower;
     public float allPower;
+
+    public int MainKey
+    {
+        get { return id; }
+    }
 }

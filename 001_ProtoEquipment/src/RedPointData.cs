@@ -7,4 +7,9 @@ public class RedPointData : IClientData
     public int id;
     public int menuId;
     public int uiId;
+
+    public int MainKey
+    {
+        get { return id; }
+    }
 }

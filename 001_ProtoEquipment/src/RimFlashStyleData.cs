@@ -16,4 +16,9 @@ public class RimFlashStyleData : IClientData
     public float rimSharpness;
     public float rimPower;
     public Color rimColor;
+
+    public int MainKey
+    {
+        get { return id; }
+    }
 }

@@ -63,7 +63,9 @@ public class UpdaterManager
     {
         DownloadAsyncResult<bool> result = new DownloadAsyncResult<bool>();
         result.Init(0, 0);
-        result.SetResult(true, true);
+        result.Result = true;
+        result.IsDone = true;
+        result.RaiseOnCallback();
         return result;
     }
 }
