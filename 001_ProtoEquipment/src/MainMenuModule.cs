@@ -4,6 +4,7 @@ using Ionic.Zlib;
 using ProtoLogin;
 using ProtobufInnerMsg;
 using Albenor.Commons.Network;
+using static XBModuleDefine;
 public class MainMenuModule : ASteinModuleBase
 {
     public bool m_bShowLoginOrRegister = false;
@@ -22,12 +23,12 @@ public class MainMenuModule : ASteinModuleBase
     {
         switch (operation)
         {
-            case (int)ModuleCustomOperation.OPERATION_ON_SDK_LOGIN:
+            case DefineMainMenu.OP_SDK_INIT_FINISH:
                 m_bSDKInit = true;
                 m_bShowLoginOrRegister = (bool)param;
                 TryMainMenuAnimEnd();
                 break;
-            case (int)ModuleCustomOperation.ON_SDK_LOGIN_END:
+            case DefineMainMenu.OP_PRELOAD_FINISH:
                 m_bSDKPreLoad = true;
                 SClientStateMainMenu stateMainMenu = SteinGameCore.GetInstance().GameMainStateMachine.currentState as SClientStateMainMenu;
                 if (stateMainMenu.mStartFromSDKLogin)
@@ -36,17 +37,17 @@ public class MainMenuModule : ASteinModuleBase
                 }
                 TryMainMenuAnimEnd();
                 break;
-            case (int)ModuleCustomOperation.ON_SDK_LOGIN_FAILED:
+            case DefineMainMenu.OP_PRELOAD:
                 m_bSDKPreLoad = false;
                 break;
-            case (int)ModuleCustomOperation.CUSTOM_MIAN_TWEEN_ANIM_END:
+            case DefineMainMenu.OP_MAINMENU_TWEEN_END:
                 m_bTweenAnimEnd = true;
                 TryShowLoginOrRegister();
                 break;
-            case (int)ModuleCustomOperation.OPERATION_ON_UPDATE_SVR:
+            case DefineMainMenu.OP_UPDATE_CUR_SERVER:
                 UpdateCurServer(param as MGServerItem);
                 break;
-            case (int)ModuleCustomOperation.OPERATION_HIDE_LOGIN_AND_REGISTER:
+            case DefineMainMenu.OP_LOGIN_AND_REGISTER_HIDE:
                 HideLoginAndRegister();
                 break;
             default:
@@ -69,22 +70,22 @@ public class MainMenuModule : ASteinModuleBase
                                 typeof(SelectServerUI)));
 
         RegistUI(
-            new UIRegisttryData(DefineMainMenu.UI_LOADING,
+            new UIRegisttryData(DefineMainMenu.UI_SCENE_LOADING,
                                 DefineMainMenu.UI_LOADING_KEY,
                                 typeof(FirstSceneLoadingUI)));
 
         RegistUI(
-            new UIRegisttryData(DefineMainMenu.UI_CHARACTER_SELECTION,
+            new UIRegisttryData(DefineMainMenu.SELECT_ROLE,
                                 DefineMainMenu.UI_CHARACTER_SELECTION_KEY,
                                 typeof(SelectCharacterUI)));
 
         RegistUI(
-            new UIRegisttryData(DefineMainMenu.UI_CREATE_CHARACTER,
+            new UIRegisttryData(DefineMainMenu.CREATE_ROLE,
                                 DefineMainMenu.UI_CREATE_CHARACTER_KEY,
                                 typeof(CreateCharacterUI)));
 
         RegistUI(
-            new UIRegisttryData(DefineMainMenu.UI_ANNOUNCEMENT,
+            new UIRegisttryData(DefineMainMenu.UI_ANNOUCEMENT,
                                 DefineMainMenu.UI_ANNOUNCEMENT_KEY,
                                 typeof(AnnoucementUI)));
         RegistUI(
@@ -92,7 +93,7 @@ public class MainMenuModule : ASteinModuleBase
                                 DefineMainMenu.UI_LOGIN_QUEQUE_KEY,
                                 typeof(LoginQuequeUI)));
         RegistUI(
-            new UIRegisttryData(DefineMainMenu.UI_CONFIRM_UPDATE,
+            new UIRegisttryData(DefineMainMenu.UI_UPDATE,
                                 DefineMainMenu.UI_CONFIRM_UPDATE_KEY,
                                 typeof(ConfirmUpdateUI)));
     }
@@ -131,11 +132,11 @@ public class MainMenuModule : ASteinModuleBase
         {
             if (GameMainRoleEnterManager.GetInstance().userRoleList.Count > 0)
             {
-                SteinModuleManager.GetInstance().OpenUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_CHARACTER_SELECTION, null);
+                SteinModuleManager.GetInstance().OpenUI(DefineMainMenu.MODULE_ID, DefineMainMenu.SELECT_ROLE, null);
             }
             else
             {
-                SteinModuleManager.GetInstance().OpenUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_CREATE_CHARACTER, null);
+                SteinModuleManager.GetInstance().OpenUI(DefineMainMenu.MODULE_ID, DefineMainMenu.CREATE_ROLE, null);
             }
         }
     }
@@ -159,7 +160,7 @@ public class MainMenuModule : ASteinModuleBase
             float curMemory = (curFreeMemory.availMem >> 10) / 1024.0f;
             if (curFreeMemory.lowMemory || curMemory < 400)
             {
-                SteinModuleManager.GetInstance().OpenUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_CONFIRM_UPDATE, "1, ");
+                SteinModuleManager.GetInstance().OpenUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_UPDATE, "1, ");
             }
         }
     }

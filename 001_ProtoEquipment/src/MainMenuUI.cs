@@ -1,6 +1,7 @@
 using UnityEngine;
 using Albenor;
 using VacuumShaders.MeshMaterializer;
+using static XBModuleDefine;
 
 public class MainMenuUI : ASteinUIBase
 {
@@ -60,13 +61,13 @@ public class MainMenuUI : ASteinUIBase
     }
     public override void OnStart(object param = null)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_CHARACTER_SELECTION))
+        if (SteinModuleManager.GetInstance().IsOpen(DefineMainMenu.MODULE_ID, DefineMainMenu.SELECT_ROLE))
         {
-            SteinModuleManager.GetInstance().CloseUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_CHARACTER_SELECTION, null);
+            SteinModuleManager.GetInstance().CloseUI(DefineMainMenu.MODULE_ID, DefineMainMenu.SELECT_ROLE, null);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_CREATE_CHARACTER))
+        if (SteinModuleManager.GetInstance().IsOpen(DefineMainMenu.MODULE_ID, DefineMainMenu.CREATE_ROLE))
         {
-            SteinModuleManager.GetInstance().CloseUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_CREATE_CHARACTER, null);
+            SteinModuleManager.GetInstance().CloseUI(DefineMainMenu.MODULE_ID, DefineMainMenu.CREATE_ROLE, null);
         }
         topMaskTween = SteinGeneralUtils.EnsureComponent<TweenPosition>(topMask.gameObject);
         topMaskTween.transform.localPosition = new Vector3(0, 90, 0);
@@ -134,6 +135,6 @@ public class MainMenuUI : ASteinUIBase
     void ExitAnimComplete()
     {
         NGUITools.SetActive(loginRoot, false);
-        Module.ExecuteCommand(CustomModuleCommand.Create(DefineMainMenu.MODULE_ID, (int)ModuleCustomOperation.CUSTOM_MIAN_TWEEN_ANIM_END, null));
+        Module.ExecuteCommand(CustomModuleCommand.Create(DefineMainMenu.MODULE_ID, DefineMainMenu.OP_MAINMENU_TWEEN_END, null));
     }
 }

@@ -131,8 +131,8 @@ public class SClientStateMainMenu : AClientMainStateBase
 
     override public void OnExit(object param)
     {
-        SteinModuleManager.GetInstance().UnloadModule((int)ClientModuleType.GameStart);
-        SteinModuleManager.GetInstance().UnloadModule((int)ClientModuleType.GameAlert);
+        SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineMainMenu.MODULE_ID);
+        SteinModuleManager.GetInstance().UnloadModule(SteinModuleCommon.BUILDIN_MODULE_DIALOG);
         SDKConnecterRoot.OnSDKLoginSuccess -= this.HandleOnSDKLoginSuccess;
         SDKConnecterRoot.OnSDKLoginError -= this.HandleOnSDKLoginError;
         AuthServerHelper.GetInstance().InvokeAnnouncementResultEvent -= HandleAnnounceMentResult;
@@ -175,7 +175,7 @@ public class SClientStateMainMenu : AClientMainStateBase
                 }
                 else 
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainMenuUI, false);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_SDK_INIT_FINISH, false);
                     AlertHelper.Text(ManualLangCommon.GetString(1001042), 3.0f);
                 }
             });
@@ -189,7 +189,7 @@ public class SClientStateMainMenu : AClientMainStateBase
     /// </summary>
     private void HandleOnSDKLoginError(string str)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainMenuUI, false);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_SDK_INIT_FINISH, false);
         if (!string.IsNullOrEmpty(str))
         {
             AlertHelper.Text(str, 3.0f);
@@ -230,7 +230,7 @@ public class SClientStateMainMenu : AClientMainStateBase
 
             //登陆失败 请从新登陆
             SetForbidTime();
-            SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainMenuUI, false);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_SDK_INIT_FINISH, false);
             Debug.LogWarning("HandleOnHttpLoginResult Failed! [" + message + "]");
 
             AlertHelper.Text(message, 3.0f);
@@ -245,7 +245,7 @@ public class SClientStateMainMenu : AClientMainStateBase
     private void ShowMainMenuUIPlayBtn()
     {
         SLog.Warnning("GameStart", "Show Start button");
-        SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainMenuUI, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_SDK_INIT_FINISH, true);
     }
 
     /// <summary>
@@ -255,9 +255,9 @@ public class SClientStateMainMenu : AClientMainStateBase
     public void HandleAnnounceMentResult(object pMsg)
     {
         // Announcements are shown only while the loading UI is open.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainLoadingUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ClientModuleType.GameStart, (int)ClientUIType.GameSubActivity, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_ANNOUCEMENT, pMsg);
         }
     }
 
@@ -269,12 +269,12 @@ public class SClientStateMainMenu : AClientMainStateBase
         string[] vArray = { "0", "7", "1", "success", "0", "0" };
         SDKConnecterRoot.CallSDKEvent(vArray);
 
-        SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainLoadingUI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_PRELOAD, null);
         // When true, loading is deferred to ResPreLoadUpdate, which drives it behind a progress
         // bar.
         if (mLoadAfterLogin)
         {
-            SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainLoginUI, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_PRELOAD_FINISH, null);
         }
         else
         {
@@ -524,7 +524,7 @@ public class SClientStateMainMenu : AClientMainStateBase
             }
             else
             {
-                SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainLoginUI, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_PRELOAD_FINISH, null);
             }
         }
     }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Albenor.Commons.Network;
 using ProtoLogin;
 using SocketProto;
+using static XBModuleDefine;
 
 /// <summary>
 /// Character picker. It fills up to MAX_ROLE_NUM slots from the account's role list, shows the
@@ -39,28 +40,28 @@ public class SelectCharacterUI : ASteinUIBase
         base.OnPostWidgetAssemble(widget);
         switch (widget.widgetGo.name)
         {
-            case DefineRoleSelection.WIDGET_ROTATE_ROLE:
+            case DefineSelectCharacter.WIDGET_ROTATE_ROLE:
                 characterRotate = SteinGeneralUtils.EnsureComponent<UI3DCharacterRotate>(widget.widgetGo);
                 break;
-            case DefineRoleSelection.WIDGET_BG:
+            case DefineSelectCharacter.WIDGET_BG:
                 Bg = widget.widgetGo;
                 break;
-            case DefineRoleSelection.WIDGET_ROLE_TEXTURE:
+            case DefineSelectCharacter.WIDGET_ROLE_TEXTURE:
                 mRoleTexture = widget.widgetGo.GetComponent<UITexture>();
                 break;
-            case DefineRoleSelection.WIDGET_ROLE_DETAIL:
+            case DefineSelectCharacter.WIDGET_ROLE_DETAIL:
                 mRoleDetail = widget.widgetGo.GetComponent<UISprite>();
                 break;
-            case DefineRoleSelection.WIDGET_ROLE_CONTAINER:
+            case DefineSelectCharacter.WIDGET_ROLE_CONTAINER:
                 roleContainer = widget as ContainerWidget;
                 break;
             case DefineCreateCharacter.WIDGET_CAREER_ATTR3:
                 carearAttr3 = widget.widgetGo.GetComponent<UILabel>();
                 break;
-            case DefineRoleSelection.WIDGET_ROLE_INFO:
+            case DefineSelectCharacter.WIDGET_ROLE_INFO:
                 mRoleInfo = widget.widgetGo.GetComponent<UISprite>();
                 break;
-            case DefineRoleSelection.WIDGET_ROLE_DELETE:
+            case DefineSelectCharacter.WIDGET_ROLE_DELETE:
                 mRoleDelete = widget.widgetGo;
                 // curRole is read when the click happens, so this deletes whichever role is
                 // selected at that moment.
@@ -77,7 +78,7 @@ public class SelectCharacterUI : ASteinUIBase
     protected override void ManualAssembleUI()
     {
         base.ManualAssembleUI();
-        SelectRoleItem prefab = SteinGeneralUtils.EnsureComponent<SelectRoleItem>(Module.LoadGameObject(DefineRoleSelection.WIDGET_ROLE_ITEM));
+        SelectRoleItem prefab = SteinGeneralUtils.EnsureComponent<SelectRoleItem>(Module.LoadGameObject(DefineSelectCharacter.WIDGET_ROLE_ITEM));
         roleContainer.SetPrefab(prefab);
         roleContainer.container.OnItemEvent += OnRoleSelectEvent;
     }
@@ -133,7 +134,7 @@ public class SelectCharacterUI : ASteinUIBase
 
     void OnBgTweenEnd()
     {
-        SteinModuleManager.GetInstance().OpenUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_CREATE_CHARACTER, null);
+        SteinModuleManager.GetInstance().OpenUI(DefineMainMenu.MODULE_ID, DefineMainMenu.CREATE_ROLE, null);
     }
 
     public override void OnStart(object param = null)
@@ -146,7 +147,7 @@ public class SelectCharacterUI : ASteinUIBase
 
         GameObject createInfoParticle = GameObject.Find("8888_chuangjian_info");
 
-        SteinModuleManager.GetInstance().CloseUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_ANNOUNCEMENT, null);
+        SteinModuleManager.GetInstance().CloseUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_ANNOUCEMENT, null);
 
         if (SteinModuleManager.GetInstance().IsOpen(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_LOGIN))
         {
@@ -276,7 +277,7 @@ public class SelectCharacterUI : ASteinUIBase
         GameObject.Destroy(view.gameObject);
         // While the create screen is open, Camera5 stays on and the main camera stays off. Only
         // otherwise is the main camera restored.
-        if (!SteinModuleManager.GetInstance().IsOpen(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_CREATE_CHARACTER))
+        if (!SteinModuleManager.GetInstance().IsOpen(DefineMainMenu.MODULE_ID, DefineMainMenu.CREATE_ROLE))
         {
             m_pMainMenuState.m_pSceneCameraList["Camera5"].gameObject.SetActive(false);
             SteinSceneCamManager.GetInstance().MainCamera._camera.enabled = true;

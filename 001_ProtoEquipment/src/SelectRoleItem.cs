@@ -2,6 +2,7 @@ using UnityEngine;
 using Albenor;
 using Albenor.Commons.Network;
 using ProtoLogin;
+using static XBModuleDefine;
 /// <summary>
 /// One slot in the picker. A null content shows the create button, and a role shows its name, level
 /// and career icon.
@@ -29,16 +30,16 @@ public class SelectRoleItem : ASUIItemBase
                 // widgets must carry that type to be found.
                 switch (widget.widgetGo.name)
                 {
-                    case DefineRoleSelection.WIDGET_SELECT_CAREA:
+                    case DefineSelectCharacter.WIDGET_SELECT_CAREA:
                         mSelectCarea = widget.widgetGo.GetComponent<UISprite>();
                         break;
-                    case DefineRoleSelection.WIDGET_UN_SELECT_CAREA:
+                    case DefineSelectCharacter.WIDGET_UN_SELECT_CAREA:
                         mUnSelectCarea = widget.widgetGo.GetComponent<UISprite>();
                         break;
-                    case DefineRoleSelection.WIDGET_SELECT_NAME:
+                    case DefineSelectCharacter.WIDGET_SELECT_NAME:
                         mSelectName = widget.widgetGo.GetComponent<UILabel>();
                         break;
-                    case DefineRoleSelection.WIDGET_UN_SELECT_NAME:
+                    case DefineSelectCharacter.WIDGET_UN_SELECT_NAME:
                         mUnSelectName = widget.widgetGo.GetComponent<UILabel>();
                         break;
                 }
@@ -46,11 +47,11 @@ public class SelectRoleItem : ASUIItemBase
             case SteinUIWidgetType.TYPE_WIDGET_BUTTON:
                 switch (widget.widgetGo.name)
                 {
-                    case DefineRoleSelection.WIDGET_CREATE_ROLE:
+                    case DefineSelectCharacter.WIDGET_CREATE_ROLE:
                         SUIButtonWidget createRoleBtn = widget as SUIButtonWidget;
                         mCreateRoleBtn = createRoleBtn.button;
                         break;
-                    case DefineRoleSelection.WIDGET_DELETE_ROLE:
+                    case DefineSelectCharacter.WIDGET_DELETE_ROLE:
                         break;
                 }
                 break;

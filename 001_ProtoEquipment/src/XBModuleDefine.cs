@@ -202,6 +202,30 @@ public class XBModuleDefine
         public const int OP_LOGIN_AND_REGISTER_HIDE = 5;
         public const int OP_OPEN_DOOR_TO_CREATE_ROLE = 6;
         public const int OP_OPEN_DOOR_TO_SELECT_ROLE = 7;
+
+        public const string MODULE_NAME = "MainMenu";
+
+        // Views (prefab names) of the screens above.
+        public const string UI_MAIN_KEY = "MainMenuUI";
+        public const string UI_LOGIN_KEY = "LoginUI";
+        public const string UI_SELECT_SERVER_KEY = "SelectServerUI";
+        public const string UI_LOADING_KEY = "FirstSceneLoadingUI";
+        public const string UI_CHARACTER_SELECTION_KEY = "SelectCharacterUI";
+        public const string UI_CREATE_CHARACTER_KEY = "CreateCharacterUI";
+        public const string UI_ANNOUNCEMENT_KEY = "AnnoucementUI";
+        public const string UI_LOGIN_QUEQUE_KEY = "LoginQuequeUI";
+        public const string UI_CONFIRM_UPDATE_KEY = "ConfirmUpdateUI";
+
+        // Widgets of MainMenuUI, by object name.
+        public const string WIDGET_TOP_MASK = "TopMask";
+        public const string WIDGET_BOTTOM_MASK = "BottomMask";
+        public const string WIDGET_LOAD_WARNING_TEXT = "LoadWarningText";
+        public const string WIDGET_LOGIN_ROOT = "LoginRoot";
+        public const string WIDGET_LOADING_PROGRESS_BAR = "LoadingProgressBar";
+        public const string WIDGET_VERSION = "Version";
+        public const string WIDGET_TEXTURE = "Texture";
+        public const string WIDGET_ANIMATOR = "Animator";
+        public const string WIDGET_V18 = "V18";
     }
 
     /// <summary>
@@ -240,6 +264,22 @@ public class XBModuleDefine
         public const int MODULE_ID = 3;
         public const int UI_SELECT = 1;
         public const int UI_CREATE = 0;
+
+        // Widgets of SelectCharacterUI and SelectRoleItem, by object name.
+        public const string WIDGET_ROTATE_ROLE = "RotateRole";
+        public const string WIDGET_BG = "Bg";
+        public const string WIDGET_ROLE_TEXTURE = "RoleTexture";
+        public const string WIDGET_ROLE_DETAIL = "RoleDetail";
+        public const string WIDGET_ROLE_CONTAINER = "RoleContainer";
+        public const string WIDGET_ROLE_ITEM = "RoleItem";
+        public const string WIDGET_ROLE_INFO = "RoleInfo";
+        public const string WIDGET_ROLE_DELETE = "RoleDelete";
+        public const string WIDGET_CREATE_ROLE = "CreateRole";
+        public const string WIDGET_DELETE_ROLE = "DeleteRole";
+        public const string WIDGET_SELECT_CAREA = "SelectCarea";
+        public const string WIDGET_UN_SELECT_CAREA = "UnSelectCarea";
+        public const string WIDGET_SELECT_NAME = "SelectName";
+        public const string WIDGET_UN_SELECT_NAME = "UnSelectName";
     }
 
     /// <summary>
