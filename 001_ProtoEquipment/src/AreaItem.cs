@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Telvorio.Protocols.Outgoing;
 
 
 public class AreaItem : ASUIItemBase

@@ -2,6 +2,7 @@ using Albenor.Commons.Network;
 using Albenor.Commons.Network.Failbackable;
 using System.Collections.Generic;
 using UnityEngine;
+using Telvorio.Protocols.Outgoing;
 
 /// <summary>
 /// 多线路Socket

@@ -12,6 +12,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
+using Telvorio.Protocols.Outgoing;
 
 public delegate void AnnouncementResultDele(object AnnoucementCmd);
 

@@ -5,6 +5,7 @@ using Albenor.Commons.Asynchronous;
 using Albenor.Commons.Network;
 using UnityEngine;
 using System;
+using Telvorio.Protocols.Outgoing;
 
 public class DolphineManager : MonoBehaviour {
 

@@ -7,6 +7,7 @@ using Albenor.Commons.Network;
 using Albenor.Commons.Asynchronous;
 using ProtoLogin;
 using ProtoMap;
+using Telvorio.Protocols.Outgoing;
 
 /// <summary>
 /// Singleton that drives the flow from connecting to a server through login and character choice to

@@ -14,6 +14,7 @@ using UnityEngine;
 using Debug = Albenor.Commons.Debug.Debug;
 using Object = System.Object;
 using Random = UnityEngine.Random;
+using Telvorio.Protocols.Outgoing;
 
 
 

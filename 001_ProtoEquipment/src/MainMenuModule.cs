@@ -5,6 +5,7 @@ using ProtoLogin;
 using ProtobufInnerMsg;
 using Albenor.Commons.Network;
 using static XBModuleDefine;
+using Telvorio.Protocols.Outgoing;
 public class MainMenuModule : ASteinModuleBase
 {
     public bool m_bShowLoginOrRegister = false;

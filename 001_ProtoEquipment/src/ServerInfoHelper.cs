@@ -11,6 +11,7 @@ using Ionic.Crc;
 using Ionic.Zip;
 using Ionic.Zlib;
 using System.Text;
+using Telvorio.Protocols.Outgoing;
 
 public class ServerInfoHelper
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Telvorio.Protocols.Outgoing;
 
 /// <summary>
 /// One row of the server list: name, load state, tag, and the player's own character on that

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using Albenor.Commons;
+using Telvorio.Protocols.Outgoing;
 
 /// <summary>
 /// Server selection screen. The left list shows areas and the right list shows the visible servers
