@@ -1,5 +1,5 @@
 using ProtoCommon;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// Row showing an attribute's name, its current value and, for non-basic rows, a positive change.

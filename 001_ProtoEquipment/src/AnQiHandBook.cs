@@ -1,6 +1,6 @@
 using UnityEngine;
 using ProtoAnqi;
-using XBActorCommon;
+using static XBActorCommon;
 /// <summary>
 /// Collection bonus book: one row per attribute bonus from the C0838 response, or the "open" object
 /// when there are none.

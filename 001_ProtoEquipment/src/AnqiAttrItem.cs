@@ -1,7 +1,7 @@
 using ProtoCommon;
 using ProtoAnqi;
 
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// 养成属性item

@@ -4,7 +4,7 @@ using Albenor.Commons.Network;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 
 
 /// <summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// One row of the attribute list, filled from an AttriData.

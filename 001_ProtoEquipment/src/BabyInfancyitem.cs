@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using ProtoChild;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// One row in the toddler training list. Widgets are bound by their GameObject name during

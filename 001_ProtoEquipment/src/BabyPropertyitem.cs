@@ -1,6 +1,6 @@
 using UnityEngine;
 using ProtoChild;
-using XBActorCommon;
+using static XBActorCommon;
 
 public class BabyPropertyitem : ASUIItemBase {
 

@@ -4,7 +4,7 @@ using UnityEngine;
 using ProtoGoodsCommon;
 using ProtoCommon;
 using ProtoElixir;
-using XBActorCommon;
+using static XBActorCommon;
 using ProtoGoods;
 
 /// <summary>

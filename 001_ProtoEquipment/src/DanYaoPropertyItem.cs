@@ -2,7 +2,7 @@ using UnityEngine;
 using ProtoGoodsCommon;
 using ProtoElixir;
 
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// One row of the breakthrough comparison. Both sides show the same attribute name, with the

@@ -1,5 +1,5 @@
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 using System.Collections.Generic;
 
 /// <summary>

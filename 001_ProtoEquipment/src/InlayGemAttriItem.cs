@@ -4,7 +4,7 @@ using UnityEngine;
 using ProtoCommon;
 using ProtoEquipment;
 
-using XBActorCommon;
+using static XBActorCommon;
 /// <summary>
 /// 镶嵌宝石后的属性提升属性展示item
 /// </summary>

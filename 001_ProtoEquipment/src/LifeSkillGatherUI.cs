@@ -1,5 +1,5 @@
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// Gathering skill screen. mCurGather is the selected gather entry, and its levelItem feeds the

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// Crafting screen. mMsg0976 holds the recipe list, and mCurMake is the selected recipe. Making

@@ -1,6 +1,6 @@
 using UnityEngine;
 using Albenor.Commons.Network;
-using XBActorCommon;
+using static XBActorCommon;
 
 public class LightUpAttriTemplate : ASUIItemBase
 {

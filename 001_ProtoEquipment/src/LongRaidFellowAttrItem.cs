@@ -1,5 +1,5 @@
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// One row of a companion's attribute sheet, showing the name and formatted value.

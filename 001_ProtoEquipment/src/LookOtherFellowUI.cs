@@ -4,7 +4,7 @@ using ProtoLook;
 using ProtoPartner;
 using LormeZa;
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// Shows another player's companions from a C1512 response: one tab per companion group, one slot

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Albenor.Commons;
 using ProtoBase;
-using XBActorCommon;
+using static XBActorCommon;
 using ProtoPuzzle;
 using Albenor.Commons.Network;
 using ProtoShop;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using ProtoCommon;
 using Albenor.Commons.Network;
-using XBActorCommon;
+using static XBActorCommon;
 using Albenor.Commons;
 using ProtoMsdk;
 using ProtoLogin;

@@ -1,6 +1,6 @@
 using ProtoCommon;
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// One attribute row with the attribute name, its value and an optional change amount.

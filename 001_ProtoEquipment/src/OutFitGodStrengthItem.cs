@@ -3,7 +3,7 @@ using ProtoEquipment;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// One casting slot on an equipment. It shows as empty, as a candidate ready to cast, or as a cast

@@ -4,7 +4,7 @@ using ProtoEquipment;
 using ProtoGoods;
 using UnityEngine;
 using XB;
-using XBActorCommon;
+using static XBActorCommon;
 
 public class OutFitUpgradeItem : ASUIItemBase
 {

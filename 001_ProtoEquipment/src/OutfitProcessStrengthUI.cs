@@ -5,7 +5,7 @@ using Albenor;
 using Albenor.Commons;
 using Albenor.Commons.Network;
 using System.Linq;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// Display strings for one stat row, already formatted and possibly holding NGUI colour tags.

@@ -1,7 +1,7 @@
 using System.Text;
 using UnityEngine;
 using System.Collections.Generic;
-using XBActorCommon;
+using static XBActorCommon;
 using TinyEngine;
 using Albenor.Commons.Network;
 using ProtoEquipmentMake;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 using TinyEngine;
 using Albenor.Commons.Network;
 using ProtoCommon;

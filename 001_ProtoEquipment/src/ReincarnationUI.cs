@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using ProtoCommon;
 using ProtoEquipmentMake;
-using XBActorCommon;
+using static XBActorCommon;
 using ProtoGoldBody;
 using System.Linq;
 using Albenor;

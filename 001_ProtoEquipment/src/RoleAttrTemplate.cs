@@ -1,5 +1,5 @@
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 using ProtoAttri;
 
 /// <summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 using Albenor;
 using Albenor.Commons.Network;
 using Albenor.Commons;
-using XBActorCommon;
+using static XBActorCommon;
 
 public class RoleBagUI : ASteinUIBase
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Albenor.Commons;
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// List entry for one elixir. When active is 0, the mask is grey and the activate button and red

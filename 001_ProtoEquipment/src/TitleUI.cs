@@ -5,7 +5,7 @@ using Albenor.Commons.Network;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// Screen listing title categories in two tabs: every displayable title, or only owned ones. It
