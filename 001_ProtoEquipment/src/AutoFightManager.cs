@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Albenor.Commons.Network;
-using UGUIRenderQueue = LormeZa.UIRenderQueue;
 using ProtoTeam;
 using ProtoCommon;
 using System;
@@ -254,12 +253,12 @@ public class AutoFightManager
     {
         if (controller.CastingSkill != null)
         {
-            if (!((controller.CastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && (int)controller.CastingSkill.SkillState >= (int)LormeZa.SKILL_ACTION_STATE.SKILL_ACTION_STATE_ACTION_END) ||
-                (controller.CastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && (int)controller.CastingSkill.SkillState >= (int)LormeZa.SKILL_ACTION_STATE.SKILL_ACTION_STATE_DONE)))
+            if (!((controller.CastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && (int)controller.CastingSkill.SkillState >= (int)XBCastingSkillBase.XBSkillState.MotionFinished) ||
+                (controller.CastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && (int)controller.CastingSkill.SkillState >= (int)XBCastingSkillBase.XBSkillState.Done)))
             {
                 if (!controller.CastingSkill.IsDone)
                 {
-                    if ((int)controller.CastingSkill.SkillState == (int)LormeZa.SKILL_ACTION_STATE.SKILL_ACTION_STATE_POSTURE)
+                    if ((int)controller.CastingSkill.SkillState == (int)XBCastingSkillBase.XBSkillState.PostAttack)
                         timeActionStart += Time.deltaTime;
                     if (timeActionStart <= 0.125f)
                         return;

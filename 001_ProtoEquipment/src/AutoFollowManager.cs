@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Albenor.Commons.Network;
-using UGUIRenderQueue = LormeZa.UIRenderQueue;
 using ProtoTeam;
 using ProtoCommon;
 #if UNITY_IOS
@@ -175,9 +174,9 @@ public class AutoFollowManager
     {
         if (m_pRoleController.CastingSkill != null)
         {
-            if ((int)m_pRoleController.CastingSkill.SkillState <= (int)LormeZa.SKILL_ACTION_STATE.SKILL_ACTION_STATE_DONE)
+            if ((int)m_pRoleController.CastingSkill.SkillState <= (int)XBCastingSkillBase.XBSkillState.Done)
             {
-                if ((int)m_pRoleController.CastingSkill.SkillState == (int)LormeZa.SKILL_ACTION_STATE.SKILL_ACTION_STATE_POSTURE)
+                if ((int)m_pRoleController.CastingSkill.SkillState == (int)XBCastingSkillBase.XBSkillState.PostAttack)
                     m_nTimeActionStart += Time.deltaTime;
                 if (m_nTimeActionStart > 5f)
                     m_nTimeActionStart = 0;

@@ -1,6 +1,5 @@
 using Albenor.Commons.Extra;
 using LormeZa;
-using LormeZa.UI;
 using UnityEngine;
 
 /// <summary>
@@ -18,7 +17,7 @@ public class KillManyMonsterBattleUI : ASteinUIBase
     private GameObject mCall;
     private GameObject mGotoBoss;
 
-    public override void OnPostWidgetAssemble(LormeZa.UI.WidgetBase widget)
+    public override void OnPostWidgetAssemble(WidgetBase widget)
     {
         base.OnPostWidgetAssemble(widget);
 

@@ -1,6 +1,5 @@
 using Albenor.Commons.Extra;
 using LormeZa;
-using LormeZa.UI;
 using UnityEngine;
 
 /// <summary>
@@ -26,7 +25,7 @@ public class KillManyMonsterMainUI : ASteinUIBase
 
 
 
-    public override void OnPostWidgetAssemble(LormeZa.UI.WidgetBase widget)
+    public override void OnPostWidgetAssemble(WidgetBase widget)
     {
         base.OnPostWidgetAssemble(widget);
 

@@ -1,5 +1,4 @@
 using System.Reflection;
-using LormeZa.UI;
 using UnityEngine;
 
 /// <summary>
@@ -39,7 +38,7 @@ public class MarriedAnswerUI : ASteinUIBase
         }
     }
 
-    public override void OnPostWidgetAssemble(LormeZa.UI.WidgetBase widget)
+    public override void OnPostWidgetAssemble(WidgetBase widget)
     {
         base.OnPostWidgetAssemble(widget);
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LormeZa.UI;
 
 /// <summary>
 /// One tower stage marker. content is an int[] of level, current stage, vi and top level, in that
@@ -15,7 +14,7 @@ public class MasterClimbStageItem : ASUIItemBase
     int[] stageData;
     float mPerScale = 0.05f;
 
-    public override void OnPostWidgetAssemble(LormeZa.UI.WidgetBase widget)
+    public override void OnPostWidgetAssemble(WidgetBase widget)
     {
         base.OnPostWidgetAssemble(widget);
         switch (widget.widgetGo.name)

@@ -1,6 +1,5 @@
 using Albenor.Commons.Extra;
 using LormeZa;
-using LormeZa.UI;
 using UnityEngine;
 
 /// <summary>
@@ -32,7 +31,7 @@ public class NormalActivityUI : ASteinUIBase
 
     private ProtoActivity.C4018_ActivityCommonPanelRespMessage mMsg;
 
-    public override void OnPostWidgetAssemble(LormeZa.UI.WidgetBase widget)
+    public override void OnPostWidgetAssemble(WidgetBase widget)
     {
         base.OnPostWidgetAssemble(widget);
 

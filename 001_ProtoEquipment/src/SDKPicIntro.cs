@@ -1,6 +1,5 @@
 using UnityEngine;
 using Albenor.Commons.Bundles;
-using LormeZa.UI;
 /// <summary>
 /// Full-screen picture panel. param is a texture name under the UITexture resource folder.
 /// </summary>
@@ -14,7 +13,7 @@ public class SDKPicIntro : ASteinUIBase {
 
 
     int i;
-    public override void OnPostWidgetAssemble(LormeZa.UI.WidgetBase widget)
+    public override void OnPostWidgetAssemble(WidgetBase widget)
     {
         base.OnPostWidgetAssemble(widget);
         switch(widget.widgetGo.name)

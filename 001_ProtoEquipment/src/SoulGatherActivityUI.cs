@@ -1,5 +1,4 @@
 using LormeZa;
-using LormeZa.UI;
 using UnityEngine;
 
 /// <summary>

@@ -84,7 +84,7 @@ namespace LormeZa.Move
             if (mActive == false && CanMove)
             {
                 mActive = true;
-                SetMoveState(AlbenorMoveState.Moving);
+                SetMoveState(SteinMoveState.Moving);
             }
         }
 
@@ -93,7 +93,7 @@ namespace LormeZa.Move
             if (mActive)
             {
                 mActive = false;
-                SetMoveState(AlbenorMoveState.Idle);
+                SetMoveState(SteinMoveState.Idle);
             }
         }
 

@@ -92,7 +92,7 @@ namespace LormeZa.Move
             }
         }
 
-        protected AlbenorMoveState MoveState
+        protected SteinMoveState MoveState
         {
             get
             {
@@ -138,7 +138,7 @@ namespace LormeZa.Move
         {
         }
 
-        protected void SetMoveState(AlbenorMoveState state)
+        protected void SetMoveState(SteinMoveState state)
         {
             mController.SetMoveState(state);
         }

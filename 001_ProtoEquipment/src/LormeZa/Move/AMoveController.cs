@@ -4,7 +4,7 @@ namespace LormeZa.Move
 {
     public delegate void AlbenorSimpleDele();
 
-    public delegate void AlbenorMoveStateChangeDele(AlbenorMoveState newState);
+    public delegate void AlbenorMoveStateChangeDele(SteinMoveState newState);
 
     public delegate bool CanMoveDelegate();
 
@@ -17,7 +17,7 @@ namespace LormeZa.Move
     public abstract class AMoveController : MonoBehaviour
     {
         public float turnningSpeed = 14;
-        public AlbenorMoveState moveState = AlbenorMoveState.Idle;
+        public SteinMoveState moveState = SteinMoveState.Idle;
         public bool canPath = false;
 
         public bool raycastingForGroundPlacement = true;
@@ -126,7 +126,7 @@ namespace LormeZa.Move
         }
 
         public event AlbenorMoveStateChangeDele OnMoveStateChange;
-        internal void SetMoveState(AlbenorMoveState newState)
+        internal void SetMoveState(SteinMoveState newState)
         {
             // Observers hear only real changes; setting the same state again is silent.
             if (newState == moveState)

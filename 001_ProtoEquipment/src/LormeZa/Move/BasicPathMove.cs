@@ -74,7 +74,7 @@ namespace LormeZa.Move
             base.StopImmediately(dest);
             ReleasePath();
             mActive = false;
-            SetMoveState(AlbenorMoveState.Idle);
+            SetMoveState(SteinMoveState.Idle);
             mTransform.position = GetGroundPos(dest);
             UpdateNormal(mTransform);
         }
@@ -91,7 +91,7 @@ namespace LormeZa.Move
 
             curWaypoint = 0;
             mActive = true;
-            SetMoveState(AlbenorMoveState.Moving);
+            SetMoveState(SteinMoveState.Moving);
         }
 
         protected void ReleasePath()
@@ -105,7 +105,7 @@ namespace LormeZa.Move
 
             // Only moves while the state is Moving. An Idle set elsewhere pauses it without
             // clearing the path.
-            if (MoveState == AlbenorMoveState.Moving)
+            if (MoveState == SteinMoveState.Moving)
             {
                 Vector3 dir = GetNormalizeDir();
 
@@ -187,7 +187,7 @@ namespace LormeZa.Move
 
                     ReleasePath();
                     mActive = false;
-                    SetMoveState(AlbenorMoveState.Idle);
+                    SetMoveState(SteinMoveState.Idle);
                     return Vector3.zero;
                 }
                 else

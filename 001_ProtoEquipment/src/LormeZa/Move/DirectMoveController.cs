@@ -30,7 +30,7 @@ namespace LormeZa.Move
         {
             mPath = true;
             mPathDest = MoveUtils.GetGroundPos(dest, groundMask, centerOffset);
-            SetMoveState(AlbenorMoveState.Moving);
+            SetMoveState(SteinMoveState.Moving);
         }
 
         public override void MoveToDir(Vector3 dir)
@@ -53,7 +53,7 @@ namespace LormeZa.Move
         public void Stop()
         {
             mPath = false;
-            SetMoveState(AlbenorMoveState.Idle);
+            SetMoveState(SteinMoveState.Idle);
         }
 
         public override void StopImmediately(Vector3 dest)
@@ -61,7 +61,7 @@ namespace LormeZa.Move
             base.StopImmediately(dest);
 
             mPath = false;
-            SetMoveState(AlbenorMoveState.Idle);
+            SetMoveState(SteinMoveState.Idle);
             mTransform.position = MoveUtils.GetGroundPos(dest, groundMask, centerOffset);
             UpdateNormal(mTransform);
         }

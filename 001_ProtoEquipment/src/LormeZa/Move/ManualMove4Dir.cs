@@ -27,7 +27,7 @@ namespace LormeZa.Move
             Vector3 manualDir = nextPos - mTransform.position;
             Vector3 normalizeDir = manualDir.normalized;
 
-            if (MoveState == AlbenorMoveState.Moving)
+            if (MoveState == SteinMoveState.Moving)
             {
                 /******垂直角色方向的移动应该忽略角色旋转角度的影响********/
                 //倒退

@@ -24,7 +24,7 @@ namespace LormeZa.Move
             Vector3 manualDir = nextPos - mTransform.position;
             Vector3 normalizeDir = manualDir.normalized;
 
-            if (MoveState == AlbenorMoveState.Moving)
+            if (MoveState == SteinMoveState.Moving)
             {
                 //旋转朝向
                 RotateTowards(manualDir);

@@ -29,10 +29,10 @@ namespace LormeZa.Move
             syncTarget = pos;
             mSyncStop = false;
             //方案2：模拟输入移动
-            if (MoveState == AlbenorMoveState.Idle)
+            if (MoveState == SteinMoveState.Idle)
             {
                 mActive = true;
-                SetMoveState(AlbenorMoveState.Moving);
+                SetMoveState(SteinMoveState.Moving);
             }
         }
 
@@ -49,12 +49,12 @@ namespace LormeZa.Move
         {
             base.Stop(dest);
             SyncStop(dest);
-            SetMoveState(AlbenorMoveState.Idle);
+            SetMoveState(SteinMoveState.Idle);
         }
 
         protected void UpdateSync(float deltaTime)
         {
-            if (MoveState == AlbenorMoveState.Moving)
+            if (MoveState == SteinMoveState.Moving)
             {
                 Vector3 synDir = syncTarget - mTransform.position;
                 synDir.y = 0f;
@@ -67,7 +67,7 @@ namespace LormeZa.Move
                     {
                         mSyncStop = false;
                         mActive = false;
-                        SetMoveState(AlbenorMoveState.Idle);
+                        SetMoveState(SteinMoveState.Idle);
                     }
 
                     return;
