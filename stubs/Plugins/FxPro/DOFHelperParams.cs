@@ -1,19 +1,8 @@
-// Stands in for the FxPro plugin's settings types: quality levels and the bloom and depth-of-field parameters.
+// Stands in for the FxPro plugin: the depth-of-field settings.
 using UnityEngine;
 
 namespace FxProNS
 {
-    public enum EffectsQuality { High, Normal, Fast, Fastest }
-
-    [System.Serializable]
-    public class BloomHelperParams
-    {
-        public EffectsQuality Quality;
-        [Range(0f, 0.99f)] public float BloomThreshold = 0.8f;
-        [Range(0f, 3f)] public float BloomIntensity = 1.5f;
-        [Range(0.01f, 3f)] public float BloomSoftness = 0.5f;
-    }
-
     [System.Serializable]
     public class DOFHelperParams
     {
