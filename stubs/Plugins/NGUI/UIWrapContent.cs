@@ -37,9 +37,12 @@ public class UIWrapContent : MonoBehaviour
         CacheScrollView();
         if (mHorizontal) { minIndex = 0; maxIndex = Mathf.Max(0, count - 1); }
         else { minIndex = -Mathf.Max(0, count - 1); maxIndex = 0; }
+        bool first = mFirstTime;
+        mFirstTime = false;
         SortBasedOnScrollMovement();
         if (mScroll != null) mScroll.ResetPosition();
         WrapContent();
+        mFirstTime = first;
     }
 
     [ContextMenu("Sort Based on Scroll Movement")]
@@ -107,11 +110,11 @@ public class UIWrapContent : MonoBehaviour
                 if (minIndex == maxIndex || (minIndex <= realIndex && realIndex <= maxIndex))
                 {
                     t.localPosition = pos;
-                    UpdateItem(t, i);
+                    UpdateItem(t, Mathf.Abs(realIndex));
                 }
                 else allWithinRange = false;
             }
-            else if (mFirstTime) UpdateItem(t, i);
+            else if (mFirstTime) UpdateItem(t, Mathf.Abs(Mathf.RoundToInt((mHorizontal ? pos.x : pos.y) / itemSize)));
         }
         if (verticalScrollBar != null && maxIndex > minIndex)
         {
@@ -126,6 +129,6 @@ public class UIWrapContent : MonoBehaviour
     {
         Vector3 pos = item.localPosition;
         int realIndex = Mathf.RoundToInt((mHorizontal ? pos.x : pos.y) / itemSize);
-        if (onInitializeItem != null) onInitializeItem(item.gameObject, index, realIndex);
+        if (onInitializeItem != null) onInitializeItem(item.gameObject, mChildren.IndexOf(item), realIndex);
     }
 }
