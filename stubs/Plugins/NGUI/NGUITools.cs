@@ -120,26 +120,26 @@ public static class NGUITools
         for (int i = 0; i < t.childCount; ++i) SetLayer(t.GetChild(i).gameObject, layer);
     }
 
-    /// <summary>Moves every widget and panel under go by adjustment in depth; with setDepth, go's top panel (or widget) takes adjustment as its depth and the rest move with it.</summary>
-    public static int AdjustDepth(GameObject go, int adjustment, bool setDepth = false)
+    /// <summary>Gives go's UI the depth given: its own panel (or else its first panel, or else its widget) takes that depth and every
+    /// other panel or widget under go moves by the same amount, keeping their order. With includeInactive, inactive ones move too.
+    /// Returns 1 when panels moved, 2 when widgets did, 0 when nothing did.</summary>
+    public static int AdjustDepth(GameObject go, int depth, bool includeInactive = false)
     {
         if (go == null) return 0;
-        if (setDepth)
-        {
-            var top = go.GetComponent<UIPanel>();
-            if (top != null) adjustment -= top.depth;
-            else { var w = go.GetComponent<UIWidget>(); if (w != null) adjustment -= w.depth; }
-            if (adjustment == 0) return 0;
-        }
-        var panels = go.GetComponentsInChildren<UIPanel>(true);
+        var panels = go.GetComponentsInChildren<UIPanel>(includeInactive);
         if (panels.Length > 0)
         {
-            foreach (var p in panels) p.depth = p.depth + adjustment;
+            var top = go.GetComponent<UIPanel>() ?? panels[0];
+            int delta = depth - top.depth;
+            if (delta != 0) foreach (var p in panels) p.depth = p.depth + delta;
             return 1;
         }
-        var widgets = go.GetComponentsInChildren<UIWidget>(true);
-        foreach (var w in widgets) w.depth = w.depth + adjustment;
-        return widgets.Length > 0 ? 2 : 0;
+        var widgets = go.GetComponentsInChildren<UIWidget>(includeInactive);
+        if (widgets.Length == 0) return 0;
+        var first = go.GetComponent<UIWidget>() ?? widgets[0];
+        int d = depth - first.depth;
+        if (d != 0) foreach (var w in widgets) w.depth = w.depth + d;
+        return 2;
     }
 
     public static int CalculateNextDepth(GameObject go)
