@@ -100,6 +100,17 @@ namespace UnityEngine
         public bool IsKeywordEnabled(string keyword) { return m_keywords.Contains(keyword); }
         public void CopyPropertiesFromMaterial(Material mat) { foreach (var kv in mat.m_props.m_values) m_props.Put(kv.Key, kv.Value); }
         public void SetPass(int pass) { }
+        // Colours and floats that both materials hold are blended; the rest stay as they are.
+        public void Lerp(Material start, Material end, float t)
+        {
+            foreach (var kv in start.m_props.m_values)
+            {
+                if (!end.m_props.m_values.TryGetValue(kv.Key, out object to)) continue;
+                if (kv.Value is Color a && to is Color b) m_props.Put(kv.Key, Color.Lerp(a, b, t));
+                else if (kv.Value is float x && to is float y) m_props.Put(kv.Key, Mathf.Lerp(x, y, t));
+                else if (kv.Value is Vector4 v && to is Vector4 w) m_props.Put(kv.Key, Vector4.Lerp(v, w, t));
+            }
+        }
         public string GetTag(string tag, bool searchFallbacks) { return GetTag(tag, searchFallbacks, ""); }
         public string GetTag(string tag, bool searchFallbacks, string defaultValue) { return m_props.Get("tag:" + tag, defaultValue); }
         public void SetOverrideTag(string tag, string val) { m_props.Put("tag:" + tag, val); }
