@@ -14,7 +14,7 @@ namespace UnityEngine
                 bool was = isActiveAndEnabled;
                 m_enabled = value;
                 if (gameObject != null && gameObject.activeInHierarchy && was != isActiveAndEnabled)
-                    Lifecycle.Call(this, value ? "OnEnable" : "OnDisable", null);
+                    Lifecycle.Call(this, value ? "OnEnable" : "OnDisable", Lifecycle.NoArg);
             }
         }
         public bool isActiveAndEnabled { get { return m_enabled && gameObject != null && gameObject.activeInHierarchy; } }

@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public class MonoBehaviour : Behaviour
     {
-        internal bool m_awoken, m_started;
+        internal bool m_awoken, m_started, m_registered;
 
         public bool useGUILayout { get; set; } = true;
 
@@ -16,7 +16,7 @@ namespace UnityEngine
             if (!Inactive()) return PlayerLoopRunner.StartCoroutine(this, routine, null);
             return null;
         }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, Lifecycle.NoArg); }
         public Coroutine StartCoroutine(string methodName, object value)
         {
             if (Inactive()) return null;

@@ -25,7 +25,7 @@ namespace UnityEngine
         /// <summary>Set by Application.Quit; Run stops at the end of the frame.</summary>
         public static bool QuitRequested { get; internal set; }
 
-        internal static void Register(MonoBehaviour mb) { if (!s_behaviours.Contains(mb)) s_behaviours.Add(mb); }
+        internal static void Register(MonoBehaviour mb) { if (!mb.m_registered) { mb.m_registered = true; s_behaviours.Add(mb); } }
 
         /// <summary>An action the loop calls once a frame, before Update (asynchronous operations, loading).</summary>
         internal static void EachFrame(Action action) { s_frameActions.Add(action); }
@@ -39,10 +39,10 @@ namespace UnityEngine
             s_frameActions.Add(once);
         }
 
-        /// <summary>Runs frames, about 30 a second, until maxFrames have run or Application.Quit was called.</summary>
+        /// <summary>Runs frames, about 30 a second, until maxFrames have run or the frame in which Application.Quit was called has ended.</summary>
         public static void Run(int maxFrames)
         {
-            for (int i = 0; i < maxFrames && !QuitRequested; i++)
+            for (int i = 0; i < maxFrames && !s_quitSent; i++)
             {
                 float started = Time.realtimeSinceStartup;
                 Frame();
@@ -56,7 +56,7 @@ namespace UnityEngine
         {
             foreach (Action a in s_frameActions.ToArray()) Guard(a);
             foreach (MonoBehaviour mb in s_behaviours.ToArray())
-                if (!mb.m_started && Runs(mb)) { mb.m_started = true; Lifecycle.Call(mb, "Start", null); }
+                if (!mb.m_started && Runs(mb)) { mb.m_started = true; Lifecycle.Call(mb, "Start", Lifecycle.NoArg); }
             Message("FixedUpdate");
             Message("Update");
             StepCoroutines(false);
@@ -68,7 +68,7 @@ namespace UnityEngine
             if (QuitRequested && !s_quitSent)
             {
                 s_quitSent = true;
-                Broadcast("OnApplicationQuit", null);
+                Broadcast("OnApplicationQuit", Lifecycle.NoArg);
             }
             Time.Advance();
         }
@@ -79,7 +79,7 @@ namespace UnityEngine
         internal static void Broadcast(string name, object arg)
         {
             foreach (MonoBehaviour mb in s_behaviours.ToArray())
-                if (!mb.m_destroyed && mb.m_awoken && mb.gameObject.activeInHierarchy && Lifecycle.Find(mb.GetType(), name) != null) Lifecycle.Call(mb, name, arg);
+                if (!mb.m_destroyed && mb.m_awoken && mb.gameObject.activeInHierarchy) Lifecycle.Call(mb, name, arg);
         }
 
         /// <summary>Destroys every object, clears the loop and resets Time (for tests that start the program several times).</summary>
@@ -105,7 +105,7 @@ namespace UnityEngine
         static void Message(string name)
         {
             foreach (MonoBehaviour mb in s_behaviours.ToArray())
-                if (mb.m_started && Runs(mb) && Lifecycle.Find(mb.GetType(), name) != null) Lifecycle.Call(mb, name, null);
+                if (mb.m_started && Runs(mb) && Lifecycle.Find(mb.GetType(), name) != null) Lifecycle.Call(mb, name, Lifecycle.NoArg);
         }
 
         static void Guard(Action a)
@@ -195,7 +195,7 @@ namespace UnityEngine
                 if (i.Time > Time.time || !s_invokes.Contains(i)) continue;
                 if (i.Rate < 0f) s_invokes.Remove(i);
                 else i.Time += Math.Max(i.Rate, Time.deltaTime);
-                if (i.Target.gameObject.activeInHierarchy) Lifecycle.Call(i.Target, i.Method, null);
+                if (i.Target.gameObject.activeInHierarchy) Lifecycle.Call(i.Target, i.Method, Lifecycle.NoArg);
             }
         }
 
@@ -235,7 +235,7 @@ namespace UnityEngine
         static void Disable(GameObject go)
         {
             foreach (Component c in go.m_components.ToArray())
-                if (c is MonoBehaviour mb && mb.m_enabled && !mb.m_destroyed) Lifecycle.Call(mb, "OnDisable", null);
+                if (c is MonoBehaviour mb && mb.m_enabled && !mb.m_destroyed) Lifecycle.Call(mb, "OnDisable", Lifecycle.NoArg);
             foreach (Transform t in go.transform.m_children.ToArray()) if (t.gameObject.activeInHierarchy) Disable(t.gameObject);
         }
 
@@ -253,10 +253,10 @@ namespace UnityEngine
 
         static void Unload(MonoBehaviour mb, bool disable)
         {
-            if (disable) Lifecycle.Call(mb, "OnDisable", null);
+            if (disable) Lifecycle.Call(mb, "OnDisable", Lifecycle.NoArg);
             StopCoroutines(mb, c => true);
             CancelInvoke(mb, null);
-            if (mb.m_awoken) Lifecycle.Call(mb, "OnDestroy", null);
+            if (mb.m_awoken) Lifecycle.Call(mb, "OnDestroy", Lifecycle.NoArg);
             mb.m_destroyed = true;
         }
     }

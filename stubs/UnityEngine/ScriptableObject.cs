@@ -8,8 +8,8 @@ namespace UnityEngine
         public static ScriptableObject CreateInstance(Type type)
         {
             var o = (ScriptableObject)Activator.CreateInstance(type, true);
-            Lifecycle.Call(o, "Awake", null);
-            Lifecycle.Call(o, "OnEnable", null);
+            Lifecycle.Call(o, "Awake", Lifecycle.NoArg);
+            Lifecycle.Call(o, "OnEnable", Lifecycle.NoArg);
             return o;
         }
         public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
