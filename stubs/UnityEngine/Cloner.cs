@@ -73,16 +73,30 @@ namespace UnityEngine
             return go;
         }
 
+        // A script's public and [SerializeField] fields, as Unity serializes them; a stand-in component's whole state.
         static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
             if (from is Behaviour b) ((Behaviour)to).m_enabled = b.m_enabled;
-            for (Type type = from.GetType(); type != null && type.Assembly != typeof(Object).Assembly; type = type.BaseType)
+            for (Type type = from.GetType(); type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component); type = type.BaseType)
+            {
+                bool standIn = type.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly) continue;
-                    if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
+                    if (typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+                    if (!standIn && (f.IsNotSerialized || f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || !Serializable(f.FieldType))) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
+            }
+        }
+
+        // The field types Unity's serializer keeps; a field of another type keeps what the clone's constructor gave it.
+        static bool Serializable(Type t)
+        {
+            if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
+            if (t.IsArray) return t.GetArrayRank() == 1 && Serializable(t.GetElementType());
+            if (t.IsGenericType) return t.GetGenericTypeDefinition() == typeof(List<>) && Serializable(t.GetGenericArguments()[0]);
+            if (t.Assembly == typeof(Object).Assembly) return t.IsValueType || t == typeof(AnimationCurve) || t == typeof(GUIStyle);
+            return !t.IsAbstract && !t.IsInterface && t.IsSerializable;
         }
 
         static object Remap(object value, Dictionary<Object, Object> map)
@@ -100,6 +114,9 @@ namespace UnityEngine
                 foreach (object item in list) copy.Add(Remap(item, map));
                 return copy;
             }
+            Type t = value?.GetType();
+            if (t != null && t.IsGenericType && t.Namespace == "System.Collections.Generic" && value is IEnumerable)
+                return Activator.CreateInstance(t, value);
             return value;
         }
     }
