@@ -15,9 +15,9 @@ namespace ProtoMarry
 			get { return _rindId; }
 			set { _rindId = value; }
 		}
-		private readonly global::System.Collections.Generic.List<MarryRingItem> _ringItem = new global::System.Collections.Generic.List<MarryRingItem>();
+		private readonly global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseItem> _ringItem = new global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"ringItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<MarryRingItem> ringItem
+		public global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseItem> ringItem
 		{
 			get { return _ringItem; }
 		}
@@ -46,6 +46,14 @@ namespace ProtoMarry
 			set { _moneyItem = value; }
 		}
 
+		private ProtoGoodsCommon.GoodsCommonItem _commonItem;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"commonItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.GoodsCommonItem commonItem
+		{
+			get { return _commonItem; }
+			set { _commonItem = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
