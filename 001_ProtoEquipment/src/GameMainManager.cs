@@ -1115,7 +1115,7 @@ public sealed class GameMainManager
                 case (int) ProtoClientNetDelay.ProtoClientNetDelay.C3001_ClientNetDelayReq:
                 {
                      C3000_ClientNetDelayReqMessage msg = new C3000_ClientNetDelayReqMessage();
-                     Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)Message.C3000_ClientNetDelayReq);
+                     Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)3000);
                      nMsg.SetData(msg);
                     GameServerHelper.GetInstance().SendMessage(nMsg);
                 }break;
@@ -2027,7 +2027,7 @@ public sealed class GameMainManager
         resp.type = notify.type;
         resp.confirm = true;
         resp.parameter = notify.confirmParameter;
-        Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)Message.C0009_UserAnswerReq);
+        Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)9);
         nMsg.SetData(resp);
         GameServerHelper.GetInstance().SendMessage(nMsg);
     }
@@ -2048,7 +2048,7 @@ public sealed class GameMainManager
         resp.type = notify.type;
         resp.confirm = false;
         resp.parameter = notify.cancelParameter;
-        Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)Message.C0009_UserAnswerReq);
+        Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)9);
         nMsg.SetData(resp);
         GameServerHelper.GetInstance().SendMessage(nMsg);
     }
@@ -2316,7 +2316,7 @@ public sealed class GameMainManager
             {
                 SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleLung, (int)Module_Lung.EnumPanelLungCard, null);
                 C0870_SeancePanelReqMessage msgs = new C0870_SeancePanelReqMessage();
-                Notification nMsgs = GameServerHelper.GetInstance().GetMessage((int)Message.C0870_SeancePanelReq);
+                Notification nMsgs = GameServerHelper.GetInstance().GetMessage((int)870);
                 nMsgs.SetData(msgs);
                 GameServerHelper.GetInstance().SendMessage(nMsgs);
             }
@@ -2488,8 +2488,8 @@ public sealed class GameMainManager
     /// milliseconds and becomes seconds, so 4500 gives 4.5, while -1 is kept as -1. remainCurTime
     /// marks the real time this message was handled as the start of the countdown.
     /// </summary>
-    public void RefreshBuffList(List<BuffItem> pBuffList) {
-        foreach (BuffItem buffItem in pBuffList)
+    public void RefreshBuffList(List<ProtoRole.BuffItem> pBuffList) {
+        foreach (ProtoRole.BuffItem buffItem in pBuffList)
         {
             if (buffItem.roleType == (int)XBActorType.Fellow)
             {
@@ -4949,7 +4949,7 @@ public sealed class GameMainManager
             SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleGoldOrder, 
                 (int)Module_GoldOrder.EnumCPanelGoldOrderUpgradeSucceed, true);
             C1630_GoldOrderPanelReqMessage msg2 = new C1630_GoldOrderPanelReqMessage();
-            Notification message = GameServerHelper.GetInstance().GetMessage((int)Message.C1630_GoldOrderPanelReq);
+            Notification message = GameServerHelper.GetInstance().GetMessage((int)1630);
             message.SetData(msg2);
             GameServerHelper.GetInstance().SendMessage(message);
         }    
@@ -4974,7 +4974,7 @@ public sealed class GameMainManager
         else if (msg.type == (int)EResultType.ResultOK)
         {
             C1630_GoldOrderPanelReqMessage msg2 = new C1630_GoldOrderPanelReqMessage();
-            Notification message = GameServerHelper.GetInstance().GetMessage((int)Message.C1630_GoldOrderPanelReq);
+            Notification message = GameServerHelper.GetInstance().GetMessage((int)1630);
             message.SetData(msg2);
             GameServerHelper.GetInstance().SendMessage(message);    
         }

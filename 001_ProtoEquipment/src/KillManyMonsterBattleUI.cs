@@ -1,6 +1,5 @@
 using Albenor.Commons.Extra;
 using LormeZa;
-using LormeZa.UI;
 using UnityEngine;
 
 /// <summary>
@@ -18,7 +17,7 @@ public class KillManyMonsterBattleUI : ASteinUIBase
     private GameObject mCall;
     private GameObject mGotoBoss;
 
-    public override void OnPostWidgetAssemble(LormeZa.UI.WidgetBase widget)
+    public override void OnPostWidgetAssemble(WidgetBase widget)
     {
         base.OnPostWidgetAssemble(widget);
 
@@ -46,7 +45,7 @@ public class KillManyMonsterBattleUI : ASteinUIBase
                 UIEventListener.Get(widget.widgetGo).onClick = (o) =>
                 {
                     ProtoGuild.C1725_GuildSummonMembersReqMessage req = new ProtoGuild.C1725_GuildSummonMembersReqMessage();
-                    var msg = GameServerHelper.GetInstance().GetMessage(NetworkProtocols.C1725_GuildSummonMembersReq);
+                    var msg = GameServerHelper.GetInstance().GetMessage(1725);
                     msg.SetData<ProtoGuild.C1725_GuildSummonMembersReqMessage>(req);
                     GameServerHelper.GetInstance().SendMessage(msg);
                 };
