@@ -20,6 +20,8 @@ public class UIGrid : UIWidgetContainer
     public bool keepWithinPanel;
     public OnReposition onReposition;
     public System.Comparison<Transform> onCustomSort;
+    /// <summary>Cells run the other way along each line (leftwards, or upwards) once ReverseDirection is called.</summary>
+    public bool reversed;
 
     protected bool mReposition;
     protected bool mInitDone;
@@ -85,6 +87,9 @@ public class UIGrid : UIWidgetContainer
     /// <summary>Destroys every child of the grid at once.</summary>
     public void DestroyChildren() { NGUITools.DestroyChildren(transform); }
 
+    /// <summary>Makes the grid lay its cells out in the opposite direction from now on.</summary>
+    public void ReverseDirection() { reversed = true; mReposition = true; }
+
     public static int SortByName(Transform a, Transform b) { return string.CompareOrdinal(a.name, b.name); }
     public static int SortHorizontal(Transform a, Transform b) { return a.localPosition.x.CompareTo(b.localPosition.x); }
     public static int SortVertical(Transform a, Transform b) { return b.localPosition.y.CompareTo(a.localPosition.y); }
@@ -125,7 +130,11 @@ public class UIGrid : UIWidgetContainer
                 if (cellWidth > 0) pos.x = Mathf.Round(pos.x / cellWidth) * cellWidth;
                 if (cellHeight > 0) pos.y = Mathf.Round(pos.y / cellHeight) * cellHeight;
             }
-            else pos = arrangement == Arrangement.Horizontal ? new Vector3(cellWidth * x, -cellHeight * y, depth) : new Vector3(cellWidth * y, -cellHeight * x, depth);
+            else
+            {
+                float along = reversed ? -1f : 1f;
+                pos = arrangement == Arrangement.Horizontal ? new Vector3(along * cellWidth * x, -cellHeight * y, depth) : new Vector3(cellWidth * y, -along * cellHeight * x, depth);
+            }
             t.localPosition = pos;
             maxX = Mathf.Max(maxX, x);
             maxY = Mathf.Max(maxY, y);

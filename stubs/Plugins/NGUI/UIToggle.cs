@@ -16,7 +16,8 @@ public class UIToggle : UIWidgetContainer
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     bool mIsActive = true;
-    bool mStarted;
+    /// <summary>True once Start has run; callers start a toggle by hand before the loop does.</summary>
+    [System.NonSerialized] public bool mStarted;
 
     public bool value
     {
@@ -69,7 +70,7 @@ public class UIToggle : UIWidgetContainer
     protected virtual void OnEnable() { if (!list.Contains(this)) list.Add(this); }
     protected virtual void OnDisable() { list.Remove(this); }
 
-    protected virtual void Start()
+    public void Start()
     {
         if (mStarted) return;
         mIsActive = !startsActive;

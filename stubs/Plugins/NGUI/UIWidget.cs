@@ -18,6 +18,8 @@ public class UIWidget : UIRect
     [SerializeField] protected Shader mShader;
 
     public bool autoResizeBoxCollider;
+    /// <summary>When set, a widget faded to alpha 0 counts as not visible.</summary>
+    public bool mCheckAlpha;
     public bool hideIfOffScreen;
     public AspectRatioSource keepAspectRatio = AspectRatioSource.Free;
     public float aspectRatio = 1f;
@@ -29,7 +31,7 @@ public class UIWidget : UIRect
 
     public float finalAlpha { get { return CalculateFinalAlpha(Time.frameCount); } }
 
-    public bool isVisible { get { return enabled && gameObject.activeInHierarchy && finalAlpha > 0.001f; } }
+    public bool isVisible { get { return enabled && gameObject.activeInHierarchy && (!mCheckAlpha || finalAlpha > 0.001f); } }
 
     public Pivot pivot { get { return mPivot; } set { mPivot = value; } }
 

@@ -26,6 +26,8 @@ public class iTween : MonoBehaviour
     public EaseType easeType = EaseType.easeOutExpo;
     public LoopType loopType = LoopType.none;
     public bool isRunning;
+    /// <summary>A partner object that takes the same motion as this tween's object, so the two animate together.</summary>
+    public GameObject anotherTarget;
 
     Kind mKind;
     Hashtable mArgs;
@@ -36,6 +38,8 @@ public class iTween : MonoBehaviour
     float mFromF, mToF;
     Material[] mMaterials;
     UIRect[] mRects;
+    GameObject mPartner;
+    Vector3 mPartnerOffset;
 
     public static Hashtable Hash(params object[] args)
     {
@@ -216,30 +220,44 @@ public class iTween : MonoBehaviour
 
     void Apply(float pct)
     {
-        Transform tr = transform;
+        ApplyTo(transform, pct, mRects, mMaterials, Vector3.zero);
+        if (anotherTarget == null || anotherTarget == gameObject) return;
+        Transform other = anotherTarget.transform;
+        if (mPartner != anotherTarget)
+        {
+            // The partner keeps its own place: it takes the same change from where it stood.
+            mPartner = anotherTarget;
+            Vector3 start = mKind == Kind.Scale ? other.localScale : (mKind == Kind.Rotate || mKind == Kind.Look) ? (mLocal ? other.localEulerAngles : other.eulerAngles) : (mLocal ? other.localPosition : other.position);
+            mPartnerOffset = start - mFromV;
+        }
+        ApplyTo(other, pct, mKind == Kind.Fade ? anotherTarget.GetComponentsInChildren<UIRect>(true) : null, null, mPartnerOffset);
+    }
+
+    void ApplyTo(Transform tr, float pct, UIRect[] rects, Material[] materials, Vector3 offset)
+    {
         float e = pct < 0f ? 0f : Ease(easeType, pct);
         switch (mKind)
         {
             case Kind.Move:
-                Vector3 p = Vector3.LerpUnclamped(mFromV, mToV, e);
+                Vector3 p = Vector3.LerpUnclamped(mFromV, mToV, e) + offset;
                 if (mLocal) tr.localPosition = p; else tr.position = p;
                 break;
             case Kind.Scale:
-                tr.localScale = Vector3.LerpUnclamped(mFromV, mToV, e);
+                tr.localScale = Vector3.LerpUnclamped(mFromV, mToV, e) + offset;
                 break;
             case Kind.Rotate:
             case Kind.Look:
-                Vector3 r = Vector3.LerpUnclamped(mFromV, mToV, e);
+                Vector3 r = Vector3.LerpUnclamped(mFromV, mToV, e) + offset;
                 if (mLocal) tr.localEulerAngles = r; else tr.eulerAngles = r;
                 break;
             case Kind.Shake:
                 Vector3 shake = pct < 0f ? Vector3.zero : new Vector3(UnityEngine.Random.Range(-mToV.x, mToV.x), UnityEngine.Random.Range(-mToV.y, mToV.y), UnityEngine.Random.Range(-mToV.z, mToV.z)) * (1f - pct);
-                if (mLocal) tr.localPosition = mFromV + shake; else tr.position = mFromV + shake;
+                if (mLocal) tr.localPosition = mFromV + offset + shake; else tr.position = mFromV + offset + shake;
                 break;
             case Kind.Fade:
                 float a = Mathf.LerpUnclamped(mFromF, mToF, e);
-                if (mRects != null && mRects.Length > 0) { foreach (var rc in mRects) rc.alpha = a; }
-                else if (mMaterials != null) foreach (var m in mMaterials) if (m != null) { Color c = m.color; c.a = a; m.color = c; }
+                if (rects != null && rects.Length > 0) { foreach (var rc in rects) rc.alpha = a; }
+                else if (materials != null) foreach (var m in materials) if (m != null) { Color c = m.color; c.a = a; m.color = c; }
                 break;
         }
     }
