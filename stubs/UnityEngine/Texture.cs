@@ -103,7 +103,54 @@ namespace UnityEngine
         }
         public void LoadRawTextureData(byte[] data) { }
         public byte[] GetRawTextureData() { return new byte[m_width * m_height * 4]; }
-        public byte[] EncodeToPNG() { return new byte[0]; }
+        // A real PNG of the texture's pixels (RGBA, 8 bits, rows bottom-up as Unity stores them); JPEG is not encoded.
+        public byte[] EncodeToPNG()
+        {
+            var raw = new System.IO.MemoryStream();
+            for (int y = m_height - 1; y >= 0; y--)
+            {
+                raw.WriteByte(0);
+                for (int x = 0; x < m_width; x++)
+                {
+                    Color32 c = m_pixels[y * m_width + x];
+                    raw.WriteByte(c.r); raw.WriteByte(c.g); raw.WriteByte(c.b); raw.WriteByte(c.a);
+                }
+            }
+            byte[] data = raw.ToArray();
+            var z = new System.IO.MemoryStream();
+            z.WriteByte(0x78); z.WriteByte(0x9C);
+            using (var d = new System.IO.Compression.DeflateStream(z, System.IO.Compression.CompressionMode.Compress, true)) d.Write(data, 0, data.Length);
+            uint a = 1, b = 0;
+            foreach (byte v in data) { a = (a + v) % 65521; b = (b + a) % 65521; }
+            WriteBE(z, (b << 16) | a);
+            var png = new System.IO.MemoryStream();
+            png.Write(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A }, 0, 8);
+            var header = new System.IO.MemoryStream();
+            WriteBE(header, (uint)m_width); WriteBE(header, (uint)m_height);
+            header.Write(new byte[] { 8, 6, 0, 0, 0 }, 0, 5);
+            Chunk(png, "IHDR", header.ToArray());
+            Chunk(png, "IDAT", z.ToArray());
+            Chunk(png, "IEND", new byte[0]);
+            return png.ToArray();
+        }
+
+        static void WriteBE(System.IO.Stream s, uint v) { s.WriteByte((byte)(v >> 24)); s.WriteByte((byte)(v >> 16)); s.WriteByte((byte)(v >> 8)); s.WriteByte((byte)v); }
+
+        static void Chunk(System.IO.Stream s, string type, byte[] data)
+        {
+            WriteBE(s, (uint)data.Length);
+            byte[] t = System.Text.Encoding.ASCII.GetBytes(type);
+            s.Write(t, 0, 4);
+            s.Write(data, 0, data.Length);
+            uint crc = 0xFFFFFFFF;
+            foreach (byte[] part in new[] { t, data })
+                foreach (byte v in part)
+                {
+                    crc ^= v;
+                    for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
+                }
+            WriteBE(s, crc ^ 0xFFFFFFFF);
+        }
         public byte[] EncodeToJPG() { return new byte[0]; }
         public byte[] EncodeToJPG(int quality) { return new byte[0]; }
     }
