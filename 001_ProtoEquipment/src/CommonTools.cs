@@ -13,7 +13,7 @@ using ProtoActivity;
 /// build reward cells from server messages, and send simple server requests. Every member is
 /// static.
 /// </summary>
-public class CommonTools
+public static class CommonTools
 {
     /// <summary>
     /// NGUI colour tags, closed later with "[-]".
@@ -212,7 +212,7 @@ public class CommonTools
         return new Color(r / 255f, g / 255f, b / 255f, a / 255f);
     }
 
-    public static void SetQuality(UISprite sprite, int quality)
+    public static void SetQuality(this UISprite sprite, int quality)
     {
         // Quality outside 0–7, or a null sprite, leaves the sprite unchanged. The same rule holds
         // in the three setters below.
@@ -809,7 +809,7 @@ public class CommonTools
     /// </summary>
     /// <param name="sprite"></param>
     /// <param name="type"></param>
-    public static void SetTokenTypeSmallIcon(UISprite sprite, int type)
+    public static void SetTokenTypeSmallIcon(this UISprite sprite, int type)
     {
         if (sprite == null)
         {
@@ -1468,7 +1468,7 @@ public class CommonTools
         }
     }
 
-    public static void SetGoodsEffect(GameObject obj, int effectID)
+    public static void SetGoodsEffect(this GameObject obj, int effectID)
     {
         if (obj == null)
         {
@@ -2262,7 +2262,7 @@ public class CommonTools
         return string.Empty;
     }
 
-    public static void WrapLabel(UILabel label, string text, int type)
+    public static void WrapLabel(this UILabel label, string text, int type)
     {
         if (label == null)
         {

@@ -37,7 +37,7 @@ public static class SteinGeneralUtils
     /// <summary>
     /// 深度优先递归查找Root节点下的任意名称节点
     /// </summary>
-    public static Transform FindTransform(Transform root, string name)
+    public static Transform FindTransform(this Transform root, string name)
     {
         // Depth-first: a match among the children wins over anything deeper, and the first hit
         // stops the walk.
