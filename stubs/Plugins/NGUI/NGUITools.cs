@@ -83,7 +83,7 @@ public static class NGUITools
         return comp != null ? comp : go.AddComponent<T>();
     }
 
-    public static T FindInParents<T>(GameObject go) where T : Component
+    public static T FindInParents<T>(this GameObject go) where T : Component
     {
         if (go == null) return null;
         return FindInParents<T>(go.transform);
@@ -189,7 +189,7 @@ public static class NGUITools
     public static void DestroyImmediate(Object obj) { if (obj != null) Object.DestroyImmediate(obj); }
 
     /// <summary>Detaches and destroys every child of t.</summary>
-    public static void DestroyChildren(Transform t)
+    public static void DestroyChildren(this Transform t)
     {
         var children = new List<GameObject>();
         for (int i = 0; i < t.childCount; ++i) children.Add(t.GetChild(i).gameObject);
