@@ -9,15 +9,17 @@ public class UIWidget : UIRect
     public delegate void OnDimensionsChanged();
     public OnDimensionsChanged onChange;
 
-    protected Color mColor = Color.white;
-    protected Pivot mPivot = Pivot.Center;
-    protected int mWidth = 100;
-    protected int mHeight = 100;
-    protected int mDepth;
-    protected Material mMat;
-    protected Shader mShader;
+    [SerializeField] protected Color mColor = Color.white;
+    [SerializeField] protected Pivot mPivot = Pivot.Center;
+    [SerializeField] protected int mWidth = 100;
+    [SerializeField] protected int mHeight = 100;
+    [SerializeField] protected int mDepth;
+    [SerializeField] protected Material mMat;
+    [SerializeField] protected Shader mShader;
 
     public bool autoResizeBoxCollider;
+    /// <summary>When set, a widget faded to alpha 0 counts as not visible.</summary>
+    public bool mCheckAlpha;
     public bool hideIfOffScreen;
     public AspectRatioSource keepAspectRatio = AspectRatioSource.Free;
     public float aspectRatio = 1f;
@@ -29,7 +31,7 @@ public class UIWidget : UIRect
 
     public float finalAlpha { get { return CalculateFinalAlpha(Time.frameCount); } }
 
-    public bool isVisible { get { return enabled && gameObject.activeInHierarchy && finalAlpha > 0.001f; } }
+    public bool isVisible { get { return enabled && gameObject.activeInHierarchy && (!mCheckAlpha || finalAlpha > 0.001f); } }
 
     public Pivot pivot { get { return mPivot; } set { mPivot = value; } }
 
