@@ -44,7 +44,7 @@ public class TombKing2SingRankRewardItem : ASUIItemBase
         {
             return;
         }
-        RewardItem item = content as RewardItem;
+        ProtoMelee.RewardItem item = content as ProtoMelee.RewardItem;
         if (item.minRank == item.maxRank)
         {
             // With sIsSea set, the text goes to RankLbl2 and RankLbl is cleared. The prefab may
@@ -145,12 +145,12 @@ public class TombKing2SingleRankUI : ASteinUIBase
             // The main panel is hidden here and shown again in OnStop.
             SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleIndex.TombKing2Module, (int)UIRegisttryIndex.TombKing2MainUI, false);
             C0281_MeleeRewardPanelRespMessage resp = param as C0281_MeleeRewardPanelRespMessage;
-            List<RewardItem> t = new List<RewardItem>();
+            List<ProtoMelee.RewardItem> t = new List<ProtoMelee.RewardItem>();
             // resp.items needs at least one entry, because index 0 throws on an empty list.
             t.Add(resp.items[0]);
             mRankCon.SetContents(t.ToArray());
             // A copy is made so that RemoveAt leaves resp.items unchanged.
-            List<RewardItem> t2 = new List<RewardItem>(resp.items);
+            List<ProtoMelee.RewardItem> t2 = new List<ProtoMelee.RewardItem>(resp.items);
             t2.RemoveAt(0);
             mRankCon2.SetContents(t2.ToArray());
         }

@@ -7,7 +7,7 @@ public class WaterewardItem : ASUIItemBase
     private UILabel mRank;
     private UILabel mRank100;
     private ContainerWidget mRewardGrid;
-    private RewardItem mRewardItem;
+    private ProtoTeamBattle.RewardItem mRewardItem;
 
     public WaterewardItem()
         : base()
@@ -53,7 +53,7 @@ public class WaterewardItem : ASUIItemBase
         {
             return;
         }
-        mRewardItem = content as RewardItem;
+        mRewardItem = content as ProtoTeamBattle.RewardItem;
         // A band with equal bounds shows a single rank.
         if (mRewardItem.minRank == mRewardItem.maxRank)
         {

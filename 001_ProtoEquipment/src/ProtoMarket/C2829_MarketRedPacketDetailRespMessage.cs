@@ -7,10 +7,10 @@ namespace ProtoMarket
 	{
 		public C2829_MarketRedPacketDetailRespMessage() {}
 
-		private int _baseItem = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int baseItem
+		private MarketBaseItem _baseItem;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public MarketBaseItem baseItem
 		{
 			get { return _baseItem; }
 			set { _baseItem = value; }

@@ -15,10 +15,10 @@ namespace ProtoMarket
 			get { return _baseItem; }
 			set { _baseItem = value; }
 		}
-		private int _showReward = default(int);
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"showReward", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int showReward
+		private ProtoGoodsCommon.TokenAndGoodsItem _showReward;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"showReward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem showReward
 		{
 			get { return _showReward; }
 			set { _showReward = value; }

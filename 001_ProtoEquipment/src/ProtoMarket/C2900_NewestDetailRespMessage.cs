@@ -21,10 +21,10 @@ namespace ProtoMarket
 		{
 			get { return _rewards; }
 		}
-		private ProtoCharge.C2805_ChargePrepBuyGoodsRespMessage _chargeCode;
+		private ProtoCharge.ChargeRequestCodeItem _chargeCode;
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"chargeCode", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoCharge.C2805_ChargePrepBuyGoodsRespMessage chargeCode
+		public ProtoCharge.ChargeRequestCodeItem chargeCode
 		{
 			get { return _chargeCode; }
 			set { _chargeCode = value; }

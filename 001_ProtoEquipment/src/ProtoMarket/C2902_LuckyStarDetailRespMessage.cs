@@ -35,10 +35,10 @@ namespace ProtoMarket
 			get { return _inviteTotal; }
 			set { _inviteTotal = value; }
 		}
-		private int _inviteeAward = default(int);
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"inviteeAward", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int inviteeAward
+		private ProtoGoodsCommon.TokenAndGoodsItem _inviteeAward;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"inviteeAward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem inviteeAward
 		{
 			get { return _inviteeAward; }
 			set { _inviteeAward = value; }

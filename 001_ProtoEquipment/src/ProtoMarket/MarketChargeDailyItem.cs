@@ -31,10 +31,10 @@ namespace ProtoMarket
 			get { return _btName; }
 			set { _btName = value; }
 		}
-		private ProtoCharge.ChargeInfoItem _chargeCode;
+		private ProtoCharge.ChargeRequestCodeItem _chargeCode;
 		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"chargeCode", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoCharge.ChargeInfoItem chargeCode
+		public ProtoCharge.ChargeRequestCodeItem chargeCode
 		{
 			get { return _chargeCode; }
 			set { _chargeCode = value; }
@@ -47,10 +47,10 @@ namespace ProtoMarket
 			get { return _status; }
 			set { _status = value; }
 		}
-		private int _reward = default(int);
-		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"reward", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int reward
+		private ProtoGoodsCommon.TokenAndGoodsItem _reward;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"reward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem reward
 		{
 			get { return _reward; }
 			set { _reward = value; }

@@ -15,18 +15,18 @@ namespace ProtoMarket
 			get { return _exchangeId; }
 			set { _exchangeId = value; }
 		}
-		private int _obtain = default(int);
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"obtain", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int obtain
+		private ProtoGoodsCommon.TokenAndGoodsItem _obtain;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"obtain", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem obtain
 		{
 			get { return _obtain; }
 			set { _obtain = value; }
 		}
-		private ProtoGoodsCommon.TokenAndGoodsLiteItem _consume;
+		private ProtoGoodsCommon.TokenAndGoodsItem _consume;
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"consume", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoGoodsCommon.TokenAndGoodsLiteItem consume
+		public ProtoGoodsCommon.TokenAndGoodsItem consume
 		{
 			get { return _consume; }
 			set { _consume = value; }

@@ -15,18 +15,18 @@ namespace ProtoMarket
 			get { return _status; }
 			set { _status = value; }
 		}
-		private string _level = "";
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string level
+		private int _level = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int level
 		{
 			get { return _level; }
 			set { _level = value; }
 		}
-		private int _reward = default(int);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"reward", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int reward
+		private ProtoGoodsCommon.TokenAndGoodsItem _reward;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"reward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem reward
 		{
 			get { return _reward; }
 			set { _reward = value; }

@@ -47,10 +47,10 @@ namespace ProtoMarket
 			get { return _goalValue; }
 			set { _goalValue = value; }
 		}
-		private int _tokenGoodsItem = default(int);
-		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"tokenGoodsItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int tokenGoodsItem
+		private ProtoGoodsCommon.TokenAndGoodsItem _tokenGoodsItem;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"tokenGoodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem tokenGoodsItem
 		{
 			get { return _tokenGoodsItem; }
 			set { _tokenGoodsItem = value; }

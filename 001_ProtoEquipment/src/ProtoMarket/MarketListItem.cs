@@ -39,10 +39,10 @@ namespace ProtoMarket
 			get { return _name; }
 			set { _name = value; }
 		}
-		private int _prefix = default(int);
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"prefix", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int prefix
+		private bool _prefix = default(bool);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"prefix", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool prefix
 		{
 			get { return _prefix; }
 			set { _prefix = value; }

@@ -45,18 +45,18 @@ namespace ProtoMarket
 		{
 			get { return _welfareList; }
 		}
-		private int _titleImage = default(int);
-		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"titleImage", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int titleImage
+		private string _titleImage = "";
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"titleImage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string titleImage
 		{
 			get { return _titleImage; }
 			set { _titleImage = value; }
 		}
-		private int _cardImage = default(int);
-		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"cardImage", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int cardImage
+		private string _cardImage = "";
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"cardImage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string cardImage
 		{
 			get { return _cardImage; }
 			set { _cardImage = value; }

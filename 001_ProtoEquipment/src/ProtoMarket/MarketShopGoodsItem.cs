@@ -39,10 +39,10 @@ namespace ProtoMarket
 			get { return _buyTimes; }
 			set { _buyTimes = value; }
 		}
-		private int _goodsBaseItem = default(int);
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"goodsBaseItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int goodsBaseItem
+		private ProtoGoodsCommon.TokenAndGoodsItem _goodsBaseItem;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"goodsBaseItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem goodsBaseItem
 		{
 			get { return _goodsBaseItem; }
 			set { _goodsBaseItem = value; }

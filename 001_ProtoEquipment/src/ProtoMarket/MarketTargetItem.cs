@@ -39,10 +39,10 @@ namespace ProtoMarket
 			get { return _timesLimit; }
 			set { _timesLimit = value; }
 		}
-		private string _currentSchedule = "";
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"currentSchedule", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string currentSchedule
+		private int _currentSchedule = default(int);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"currentSchedule", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int currentSchedule
 		{
 			get { return _currentSchedule; }
 			set { _currentSchedule = value; }

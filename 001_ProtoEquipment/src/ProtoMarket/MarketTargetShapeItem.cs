@@ -23,17 +23,17 @@ namespace ProtoMarket
 			get { return _dayInfo; }
 			set { _dayInfo = value; }
 		}
-		private int _imageId = default(int);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"imageId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int imageId
+		private string _imageId = "";
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"imageId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string imageId
 		{
 			get { return _imageId; }
 			set { _imageId = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _outwardList = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"outwardList", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> outwardList
+		private readonly global::System.Collections.Generic.List<ProtoCommon.RoleOutwardItem> _outwardList = new global::System.Collections.Generic.List<ProtoCommon.RoleOutwardItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"outwardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ProtoCommon.RoleOutwardItem> outwardList
 		{
 			get { return _outwardList; }
 		}

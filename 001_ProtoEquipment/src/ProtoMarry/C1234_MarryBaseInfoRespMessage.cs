@@ -37,10 +37,10 @@ namespace ProtoMarry
 			get { return _ltNextDesc; }
 			set { _ltNextDesc = value; }
 		}
-		private int _ltNeedGoodsItem = default(int);
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"ltNeedGoodsItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int ltNeedGoodsItem
+		private ProtoGoodsCommon.TokenAndGoodsItem _ltNeedGoodsItem;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"ltNeedGoodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem ltNeedGoodsItem
 		{
 			get { return _ltNeedGoodsItem; }
 			set { _ltNeedGoodsItem = value; }
@@ -117,10 +117,10 @@ namespace ProtoMarry
 			get { return _maxLoveExp; }
 			set { _maxLoveExp = value; }
 		}
-		private int _ltCan = default(int);
-		[global::ProtoBuf.ProtoMember(15, IsRequired = false, Name=@"ltCan", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int ltCan
+		private bool _ltCan = default(bool);
+		[global::ProtoBuf.ProtoMember(15, IsRequired = false, Name=@"ltCan", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool ltCan
 		{
 			get { return _ltCan; }
 			set { _ltCan = value; }

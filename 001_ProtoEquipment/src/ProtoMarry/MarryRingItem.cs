@@ -29,10 +29,10 @@ namespace ProtoMarry
 			get { return _desc; }
 			set { _desc = value; }
 		}
-		private int _iconId = default(int);
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"iconId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int iconId
+		private string _iconId = "";
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"iconId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string iconId
 		{
 			get { return _iconId; }
 			set { _iconId = value; }

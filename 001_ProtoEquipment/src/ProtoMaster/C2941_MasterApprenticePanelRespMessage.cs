@@ -23,9 +23,9 @@ namespace ProtoMaster
 			get { return _masterItem; }
 			set { _masterItem = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _appreticeItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"appreticeItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> appreticeItems
+		private readonly global::System.Collections.Generic.List<ApprenticeItem> _appreticeItems = new global::System.Collections.Generic.List<ApprenticeItem>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"appreticeItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ApprenticeItem> appreticeItems
 		{
 			get { return _appreticeItems; }
 		}

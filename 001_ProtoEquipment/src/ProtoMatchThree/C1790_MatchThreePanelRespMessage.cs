@@ -21,10 +21,10 @@ namespace ProtoMatchThree
 		{
 			get { return _rewardItem; }
 		}
-		private int _totalRewardItem = default(int);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"totalRewardItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int totalRewardItem
+		private ProtoGoodsCommon.TokenAndGoodsItem _totalRewardItem;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"totalRewardItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem totalRewardItem
 		{
 			get { return _totalRewardItem; }
 			set { _totalRewardItem = value; }
@@ -75,10 +75,10 @@ namespace ProtoMatchThree
 			get { return _applyType; }
 			set { _applyType = value; }
 		}
-		private string _param = "";
-		[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"param", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string param
+		private int _param = default(int);
+		[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"param", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int param
 		{
 			get { return _param; }
 			set { _param = value; }

@@ -19,10 +19,10 @@ namespace ProtoMatchThree
 		{
 			get { return _scoreInfo; }
 		}
-		private int _item = default(int);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int item
+		private ProtoGoodsCommon.TokenAndGoodsItem _item;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem item
 		{
 			get { return _item; }
 			set { _item = value; }

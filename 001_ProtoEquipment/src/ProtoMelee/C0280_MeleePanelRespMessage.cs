@@ -45,10 +45,10 @@ namespace ProtoMelee
 			get { return _matchTime; }
 			set { _matchTime = value; }
 		}
-		private int _goodsItem = default(int);
-		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int goodsItem
+		private ProtoGoodsCommon.TokenAndGoodsItem _goodsItem;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem goodsItem
 		{
 			get { return _goodsItem; }
 			set { _goodsItem = value; }

@@ -7,10 +7,10 @@ namespace ProtoMelee
 	{
 		public C0287_MeleeEnterNotifyMessage() {}
 
-		private string _time = "";
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string time
+		private float _time = default(float);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float time
 		{
 			get { return _time; }
 			set { _time = value; }

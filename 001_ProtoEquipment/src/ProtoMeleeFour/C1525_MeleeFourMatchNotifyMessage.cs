@@ -29,10 +29,10 @@ namespace ProtoMeleeFour
 		{
 			get { return _items; }
 		}
-		private string _time = "";
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string time
+		private int _time = default(int);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int time
 		{
 			get { return _time; }
 			set { _time = value; }

@@ -23,10 +23,10 @@ namespace ProtoMeleeFour
 			get { return _rank; }
 			set { _rank = value; }
 		}
-		private int _goodsItem = default(int);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int goodsItem
+		private ProtoGoodsCommon.TokenAndGoodsItem _goodsItem;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem goodsItem
 		{
 			get { return _goodsItem; }
 			set { _goodsItem = value; }

@@ -29,26 +29,26 @@ namespace ProtoMount
 			get { return _star; }
 			set { _star = value; }
 		}
-		private float _curNum = default(float);
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"curNum", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
-		[global::System.ComponentModel.DefaultValue(default(float))]
-		public float curNum
+		private int _curNum = default(int);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"curNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int curNum
 		{
 			get { return _curNum; }
 			set { _curNum = value; }
 		}
-		private float _maxNum = default(float);
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"maxNum", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
-		[global::System.ComponentModel.DefaultValue(default(float))]
-		public float maxNum
+		private int _maxNum = default(int);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"maxNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int maxNum
 		{
 			get { return _maxNum; }
 			set { _maxNum = value; }
 		}
-		private float _singleExp = default(float);
-		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"singleExp", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
-		[global::System.ComponentModel.DefaultValue(default(float))]
-		public float singleExp
+		private int _singleExp = default(int);
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"singleExp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int singleExp
 		{
 			get { return _singleExp; }
 			set { _singleExp = value; }
@@ -61,10 +61,10 @@ namespace ProtoMount
 			get { return _needRoleLevel; }
 			set { _needRoleLevel = value; }
 		}
-		private ProtoGoodsCommon.GoodsBaseItem _goodsItem;
+		private ProtoGoodsCommon.TokenAndGoodsItem _goodsItem;
 		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoGoodsCommon.GoodsBaseItem goodsItem
+		public ProtoGoodsCommon.TokenAndGoodsItem goodsItem
 		{
 			get { return _goodsItem; }
 			set { _goodsItem = value; }

@@ -23,10 +23,10 @@ namespace ProtoPartner
 			get { return _info; }
 			set { _info = value; }
 		}
-		private int _restoreTokenAndGoodsItem = default(int);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"restoreTokenAndGoodsItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int restoreTokenAndGoodsItem
+		private ProtoGoodsCommon.TokenAndGoodsItem _restoreTokenAndGoodsItem;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"restoreTokenAndGoodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem restoreTokenAndGoodsItem
 		{
 			get { return _restoreTokenAndGoodsItem; }
 			set { _restoreTokenAndGoodsItem = value; }

@@ -45,10 +45,10 @@ namespace ProtoQuest
 			get { return _rewardTimes; }
 			set { _rewardTimes = value; }
 		}
-		private int _rewardItem = default(int);
-		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"rewardItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int rewardItem
+		private ProtoGoodsCommon.TokenAndGoodsItem _rewardItem;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"rewardItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem rewardItem
 		{
 			get { return _rewardItem; }
 			set { _rewardItem = value; }

@@ -23,10 +23,10 @@ namespace ProtoQuest
 			get { return _maxTime; }
 			set { _maxTime = value; }
 		}
-		private int _npcItem = default(int);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"npcItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int npcItem
+		private QuestRelationNpcItem _npcItem;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"npcItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public QuestRelationNpcItem npcItem
 		{
 			get { return _npcItem; }
 			set { _npcItem = value; }

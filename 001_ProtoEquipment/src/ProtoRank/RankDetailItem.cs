@@ -29,10 +29,10 @@ namespace ProtoRank
 			get { return _vipType; }
 			set { _vipType = value; }
 		}
-		private int _startFromGameCenter = default(int);
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"startFromGameCenter", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int startFromGameCenter
+		private bool _startFromGameCenter = default(bool);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"startFromGameCenter", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool startFromGameCenter
 		{
 			get { return _startFromGameCenter; }
 			set { _startFromGameCenter = value; }

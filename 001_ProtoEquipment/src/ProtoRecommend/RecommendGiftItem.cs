@@ -7,10 +7,10 @@ namespace ProtoRecommend
 	{
 		public RecommendGiftItem() {}
 
-		private string _giftContent = "";
+		private ProtoGoodsCommon.TokenAndGoodsItem _giftContent;
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"giftContent", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string giftContent
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem giftContent
 		{
 			get { return _giftContent; }
 			set { _giftContent = value; }

@@ -15,9 +15,9 @@ namespace ProtoRedPackets
 			get { return _maxNum; }
 			set { _maxNum = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _receiveItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"receiveItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> receiveItems
+		private readonly global::System.Collections.Generic.List<ReceiveItem> _receiveItems = new global::System.Collections.Generic.List<ReceiveItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"receiveItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ReceiveItem> receiveItems
 		{
 			get { return _receiveItems; }
 		}

@@ -7,9 +7,9 @@ namespace ProtoRelationship
 	{
 		public C1776_RelationshipGiftListRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ProtoVip.VipGiftItem> _giftList = new global::System.Collections.Generic.List<ProtoVip.VipGiftItem>();
+		private readonly global::System.Collections.Generic.List<RelationshipGiftItem> _giftList = new global::System.Collections.Generic.List<RelationshipGiftItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"giftList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoVip.VipGiftItem> giftList
+		public global::System.Collections.Generic.List<RelationshipGiftItem> giftList
 		{
 			get { return _giftList; }
 		}

@@ -39,10 +39,10 @@ namespace ProtoRelationship
 			get { return _label; }
 			set { _label = value; }
 		}
-		private int _reward = default(int);
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"reward", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int reward
+		private ProtoGoodsCommon.TokenAndGoodsItem _reward;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"reward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem reward
 		{
 			get { return _reward; }
 			set { _reward = value; }

@@ -7,18 +7,18 @@ namespace ProtoRevovery
 	{
 		public C0984_RecoveryRespMessage() {}
 
-		private int _perfectRecoveryToken = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"perfectRecoveryToken", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int perfectRecoveryToken
+		private ProtoCommon.TokenTypeValueItem _perfectRecoveryToken;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"perfectRecoveryToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoCommon.TokenTypeValueItem perfectRecoveryToken
 		{
 			get { return _perfectRecoveryToken; }
 			set { _perfectRecoveryToken = value; }
 		}
-		private int _recoveryToken = default(int);
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"recoveryToken", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int recoveryToken
+		private ProtoCommon.TokenTypeValueItem _recoveryToken;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"recoveryToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoCommon.TokenTypeValueItem recoveryToken
 		{
 			get { return _recoveryToken; }
 			set { _recoveryToken = value; }

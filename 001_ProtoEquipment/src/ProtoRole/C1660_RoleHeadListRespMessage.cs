@@ -7,9 +7,9 @@ namespace ProtoRole
 	{
 		public C1660_RoleHeadListRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _HeadIconList = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"HeadIconList", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> HeadIconList
+		private readonly global::System.Collections.Generic.List<RoleHeadItem> _HeadIconList = new global::System.Collections.Generic.List<RoleHeadItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"HeadIconList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<RoleHeadItem> HeadIconList
 		{
 			get { return _HeadIconList; }
 		}

@@ -15,10 +15,10 @@ namespace ProtoShapeShifting
 			get { return _skillId; }
 			set { _skillId = value; }
 		}
-		private int _liteItem = default(int);
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"liteItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int liteItem
+		private ProtoGoodsCommon.TokenAndGoodsItem _liteItem;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"liteItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem liteItem
 		{
 			get { return _liteItem; }
 			set { _liteItem = value; }

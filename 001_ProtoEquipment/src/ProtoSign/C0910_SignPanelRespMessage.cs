@@ -39,9 +39,9 @@ namespace ProtoSign
 			get { return _signRewardItem; }
 			set { _signRewardItem = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _signItem = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(5, Name=@"signItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> signItem
+		private readonly global::System.Collections.Generic.List<SignItem> _signItem = new global::System.Collections.Generic.List<SignItem>();
+		[global::ProtoBuf.ProtoMember(5, Name=@"signItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<SignItem> signItem
 		{
 			get { return _signItem; }
 		}

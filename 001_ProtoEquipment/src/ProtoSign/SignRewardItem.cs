@@ -7,19 +7,21 @@ namespace ProtoSign
 	{
 		public SignRewardItem() {}
 
-		private int _rewardState = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"rewardState", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int rewardState
+		private bool _rewardState = default(bool);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"rewardState", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool rewardState
 		{
 			get { return _rewardState; }
 			set { _rewardState = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _rewards = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"rewards", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> rewards
+		private ProtoGoodsCommon.TokenAndGoodsItem _rewards;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"rewards", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem rewards
 		{
 			get { return _rewards; }
+			set { _rewards = value; }
 		}
 		private int _signRewardNum = default(int);
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"signRewardNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]

@@ -7,10 +7,10 @@ namespace ProtoSkill
 	{
 		public C0631_SkillUpgradeRespMessage() {}
 
-		private int _currLevel = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"currLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int currLevel
+		private string _currLevel = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"currLevel", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string currLevel
 		{
 			get { return _currLevel; }
 			set { _currLevel = value; }
@@ -39,10 +39,10 @@ namespace ProtoSkill
 			get { return _awakenLevel; }
 			set { _awakenLevel = value; }
 		}
-		private int _detail = default(int);
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int detail
+		private string _detail = "";
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string detail
 		{
 			get { return _detail; }
 			set { _detail = value; }
@@ -55,13 +55,11 @@ namespace ProtoSkill
 			get { return _cd; }
 			set { _cd = value; }
 		}
-		private int _item = default(int);
-		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int item
+		private readonly global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseNumItem> _item = new global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseNumItem>();
+		[global::ProtoBuf.ProtoMember(7, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseNumItem> item
 		{
 			get { return _item; }
-			set { _item = value; }
 		}
 
 		private global::ProtoBuf.IExtension extensionObject;

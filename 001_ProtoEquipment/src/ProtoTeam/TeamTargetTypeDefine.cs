@@ -1,8 +1,8 @@
 namespace ProtoTeam
 {
-	[global::ProtoBuf.ProtoContract(Name=@"TeamTargetTypeDefine")]
-	public enum TeamTargetTypeDefine
+	/// <summary>Values of a team's target type, read as plain ints by the callers.</summary>
+	public static class TeamTargetTypeDefine
 	{
-		PATH = 0
+		public const int PATH = 0;
 	}
 }

@@ -7,15 +7,15 @@ namespace ProtoTrain
 	{
 		public C1756_TrainDetailRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _curAttrItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"curAttrItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> curAttrItems
+		private readonly global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> _curAttrItems = new global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"curAttrItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> curAttrItems
 		{
 			get { return _curAttrItems; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _nextAttrItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"nextAttrItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> nextAttrItems
+		private readonly global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> _nextAttrItems = new global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"nextAttrItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> nextAttrItems
 		{
 			get { return _nextAttrItems; }
 		}

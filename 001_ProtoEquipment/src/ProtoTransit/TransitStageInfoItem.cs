@@ -23,9 +23,9 @@ namespace ProtoTransit
 			get { return _name; }
 			set { _name = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _outwardList = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"outwardList", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> outwardList
+		private readonly global::System.Collections.Generic.List<ProtoCommon.RoleOutwardItem> _outwardList = new global::System.Collections.Generic.List<ProtoCommon.RoleOutwardItem>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"outwardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ProtoCommon.RoleOutwardItem> outwardList
 		{
 			get { return _outwardList; }
 		}

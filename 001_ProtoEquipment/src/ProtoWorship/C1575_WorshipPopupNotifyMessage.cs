@@ -31,10 +31,10 @@ namespace ProtoWorship
 			get { return _content; }
 			set { _content = value; }
 		}
-		private string _countDown = "";
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"countDown", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string countDown
+		private float _countDown = default(float);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"countDown", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float countDown
 		{
 			get { return _countDown; }
 			set { _countDown = value; }
