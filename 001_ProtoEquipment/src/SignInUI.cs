@@ -35,7 +35,7 @@ public class SignInUI : ASteinUIBase{
 	private int mSignGiftCount;
 	private bool mCanReward;
 	private TokenAndGoodsItem mSignGiftGoodsList;
-	private List<SignItem> mSignItemList;
+	private List<ProtoSign.SignItem> mSignItemList;
 
 //==================================道具管理============================ 
 	private ItemManager mItemManager;
@@ -144,7 +144,7 @@ public class SignInUI : ASteinUIBase{
 			mIsSigned = true;
 			for(int i = 0 ; i < mSignItemList.Count ; ++ i)
 			{
-				SignItem item = mSignItemList[i];
+				ProtoSign.SignItem item = mSignItemList[i];
 				if(item.signState == (int)SignStatus.UnSign)
 				{
 					mCurrentIndex = item.indexId;
@@ -291,7 +291,7 @@ public class SignInUI : ASteinUIBase{
 			mCurrentIndex = -1;
 			for(int i = 0 ; i < mSignItemList.Count ; ++ i)
 			{
-				SignItem item = mSignItemList[i];
+				ProtoSign.SignItem item = mSignItemList[i];
 				if(item.signState == (int)SignStatus.allowAdd)
 				{
 					mCurrentIndex = item.indexId;
