@@ -424,7 +424,7 @@ public class InstanceWeekUI : ASteinUIBase
         }
 
         ProtoInstance.C2058_InstanceSubsReqMessage pReq = new ProtoInstance.C2058_InstanceSubsReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)ProtoMessage.eInstanceSubsReq);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(2058);
         nt.SetData(pReq);
         GameServerHelper.GetInstance().SendMessage(nt);
     }
@@ -503,14 +503,14 @@ public class InstanceWeekUI : ASteinUIBase
                 ProtoTeam.C2615_TeamFollowReqMessage pReq = new ProtoTeam.C2615_TeamFollowReqMessage();
                 // Sends 0 while auto-following and 1 otherwise, so each click toggles follow.
                 pReq.follow = AutoFollowManager.GetInst().IsAutoFollow ? 0 : 1;
-                Notification nt = GameServerHelper.GetInstance().GetMessage((int)ProtoMessage.eTeamFollowReq);
+                Notification nt = GameServerHelper.GetInstance().GetMessage(2615);
                 nt.SetData(pReq);
                 GameServerHelper.GetInstance().SendMessage(nt);
             }
             else
             {
                 ProtoTeam.C2617_TeamTogetherReqMessage pReq = new ProtoTeam.C2617_TeamTogetherReqMessage();
-                Notification nt = GameServerHelper.GetInstance().GetMessage((int)ProtoMessage.eTeamTogetherReq);
+                Notification nt = GameServerHelper.GetInstance().GetMessage(2617);
                 nt.SetData(pReq);
                 GameServerHelper.GetInstance().SendMessage(nt);
             }
@@ -522,7 +522,7 @@ public class InstanceWeekUI : ASteinUIBase
             if (mList.Count > 0)
             {
                 ProtoTeam.C2617_TeamTogetherReqMessage pReq = new ProtoTeam.C2617_TeamTogetherReqMessage();
-                Notification nt = GameServerHelper.GetInstance().GetMessage((int)ProtoMessage.eTeamTogetherReq);
+                Notification nt = GameServerHelper.GetInstance().GetMessage(2617);
                 nt.SetData(pReq);
                 GameServerHelper.GetInstance().SendMessage(nt);
             }
@@ -558,7 +558,7 @@ public class InstanceWeekUI : ASteinUIBase
     {
         ProtoInstance.C2054_InstanceAuctionPanelReqMessage pReq = new ProtoInstance.C2054_InstanceAuctionPanelReqMessage();
         pReq.auctionId = mAuctionID;
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)ProtoMessage.eInstanceAuctionPanelReq);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(2054);
         nt.SetData(pReq);
         GameServerHelper.GetInstance().SendMessage(nt);
     }

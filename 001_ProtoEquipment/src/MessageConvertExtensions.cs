@@ -202,7 +202,7 @@ public class UnionFightResult : ASteinUIBase
         if(true == isWin)
         {
             var p = new C0212_MapExitReqMessage();
-            var msg = GameServerHelper.GetInstance().GetMessage((int)ProtoMessageType.ProtoMap_CS_MAPEXIT_REQ);
+            var msg = GameServerHelper.GetInstance().GetMessage(212);
             msg.SetData(p);
             GameServerHelper.GetInstance().SendMessage(msg);
         }
@@ -524,7 +524,7 @@ public class UnionResFightBOSSUI : ASteinUIBase
                 UIEventListener.Get(widget.widgetGo).onClick = (GameObject o) =>
                 {
                     var p = new C1725_GuildSummonMembersReqMessage();
-                    var msgs = GameServerHelper.GetInstance().GetMessage((int)ProtoMessageType.ProtoGuild_CS_GUILD_SUMMON_MEMBERS_REQ);
+                    var msgs = GameServerHelper.GetInstance().GetMessage(1725);
                     msgs.SetData(p);
                     GameServerHelper.GetInstance().SendMessage(msgs);
                 };
@@ -986,7 +986,7 @@ public class UnionResFightRankItem : ASUIItemBase
         {
             var p = new C1723_GuildDetailReqMessage();
             p.id = pRankItem.guildId;
-            var msg = GameServerHelper.GetInstance().GetMessage((int)ProtoMessageType.ProtoGuild_CS_GUILD_DETAIL_REQ);
+            var msg = GameServerHelper.GetInstance().GetMessage(1700);
             msg.SetData(p);
             GameServerHelper.GetInstance().SendMessage(msg);
         }
