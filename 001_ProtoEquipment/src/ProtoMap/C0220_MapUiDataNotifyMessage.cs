@@ -7,9 +7,9 @@ namespace ProtoMap
 	{
 		public C0220_MapUiDataNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _mapUiDateItem = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"mapUiDateItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> mapUiDateItem
+		private readonly global::System.Collections.Generic.List<MapUiDataItem> _mapUiDateItem = new global::System.Collections.Generic.List<MapUiDataItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"mapUiDateItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<MapUiDataItem> mapUiDateItem
 		{
 			get { return _mapUiDateItem; }
 		}

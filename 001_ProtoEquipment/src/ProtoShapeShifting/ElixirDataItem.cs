@@ -23,9 +23,9 @@ namespace ProtoShapeShifting
 			get { return _canStage; }
 			set { _canStage = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _attirItem = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"attirItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> attirItem
+		private readonly global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> _attirItem = new global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"attirItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> attirItem
 		{
 			get { return _attirItem; }
 		}

@@ -55,9 +55,9 @@ namespace ProtoShapeShifting
 			get { return _angle; }
 			set { _angle = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _shapeSkillItemList = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(7, Name=@"shapeSkillItemList", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> shapeSkillItemList
+		private readonly global::System.Collections.Generic.List<ShapeShiftingSkillItem> _shapeSkillItemList = new global::System.Collections.Generic.List<ShapeShiftingSkillItem>();
+		[global::ProtoBuf.ProtoMember(7, Name=@"shapeSkillItemList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ShapeShiftingSkillItem> shapeSkillItemList
 		{
 			get { return _shapeSkillItemList; }
 		}

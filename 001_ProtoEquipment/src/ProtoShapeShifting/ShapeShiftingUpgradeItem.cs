@@ -69,9 +69,9 @@ namespace ProtoShapeShifting
 		{
 			get { return _attrItem; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _nextAttrItem = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(9, Name=@"nextAttrItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> nextAttrItem
+		private readonly global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> _nextAttrItem = new global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem>();
+		[global::ProtoBuf.ProtoMember(9, Name=@"nextAttrItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> nextAttrItem
 		{
 			get { return _nextAttrItem; }
 		}

@@ -15,9 +15,9 @@ namespace ProtoTeamBattle
 			get { return _changeScore; }
 			set { _changeScore = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _roleItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"roleItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> roleItems
+		private readonly global::System.Collections.Generic.List<TeamBattleResultRoleItem> _roleItems = new global::System.Collections.Generic.List<TeamBattleResultRoleItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"roleItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<TeamBattleResultRoleItem> roleItems
 		{
 			get { return _roleItems; }
 		}
