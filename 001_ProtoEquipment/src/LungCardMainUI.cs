@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Albenor.Commons;
 using ProtoBase;
-using XBActorCommon;
+using static XBActorCommon;
 using ProtoPuzzle;
 using Albenor.Commons.Network;
 using ProtoShop;
@@ -319,7 +319,7 @@ public class LungCardMainUI : ASteinUIBase
                     C0026_FunctionDescReqMessage reqMessage = new C0026_FunctionDescReqMessage();
                     // The help text is looked up by the function name PUZZLE_DETAIL.
                     reqMessage.funcName = "PUZZLE_DETAIL";
-                    Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtocolCode.C0026);
+                    Notification notification = GameServerHelper.GetInstance().GetMessage((int)26);
                     notification.SetData(reqMessage);
                     GameServerHelper.GetInstance().SendMessage(notification);
                 };

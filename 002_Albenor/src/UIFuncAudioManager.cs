@@ -15,6 +15,7 @@ public class UIFuncAudioManager : MonoBehaviour
     private bool playAudioFlag = false;
 
     protected float _volume = 1f;
+
     public static UIFuncAudioManager GetInstance()
     {
         return _instance;

@@ -36,9 +36,12 @@ namespace UnityEngine
         public static implicit operator int(LayerMask mask) { return mask.m_mask; }
         public static implicit operator LayerMask(int intVal) { return new LayerMask { m_mask = intVal }; }
 
+        // The project's layer list is not in the checkout: a name not built in takes the next free user layer (8-31) when first asked.
         public static int NameToLayer(string layerName)
         {
+            if (string.IsNullOrEmpty(layerName)) return -1;
             for (int i = 0; i < 32; i++) if (s_names[i] == layerName) return i;
+            for (int i = 8; i < 32; i++) if (s_names[i] == null) { s_names[i] = layerName; return i; }
             return -1;
         }
         public static string LayerToName(int layer) { return layer >= 0 && layer < 32 ? s_names[layer] ?? "" : ""; }
@@ -133,6 +136,8 @@ namespace UnityEngine
         public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
         public bool detectCollisions { get; set; } = true;
+        public bool freezeRotation { get; set; }
+        public RigidbodyConstraints constraints { get; set; }
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
         public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
         public void MovePosition(Vector3 position) { transform.position = position; }
@@ -142,6 +147,9 @@ namespace UnityEngine
         public void Sleep() { }
         public void WakeUp() { }
     }
+
+    [System.Flags]
+    public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
 
     public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
 
