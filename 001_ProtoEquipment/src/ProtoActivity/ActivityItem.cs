@@ -94,10 +94,10 @@ namespace ProtoActivity
 			set { _reactiveValue = value; }
 		}
 
-		private int _redDot;
-		[global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"redDot", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int redDot
+		private bool _redDot;
+		[global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"redDot", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool redDot
 		{
 			get { return _redDot; }
 			set { _redDot = value; }

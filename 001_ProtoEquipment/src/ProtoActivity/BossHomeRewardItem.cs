@@ -14,11 +14,12 @@ namespace ProtoActivity
 			set { _indexName = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _rewardList = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> rewardList
+		private global::ProtoGoodsCommon.TokenAndGoodsItem _rewardList = default(global::ProtoGoodsCommon.TokenAndGoodsItem);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.TokenAndGoodsItem rewardList
 		{
 			get { return _rewardList; }
+			set { _rewardList = value; }
 		}
 
 		private global::ProtoBuf.IExtension extensionObject;

@@ -21,11 +21,12 @@ namespace ProtoActivity
 			get { return _rankList; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _rewardList = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> rewardList
+		private global::ProtoGoodsCommon.TokenAndGoodsItem _rewardList = default(global::ProtoGoodsCommon.TokenAndGoodsItem);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.TokenAndGoodsItem rewardList
 		{
 			get { return _rewardList; }
+			set { _rewardList = value; }
 		}
 
 		private int _score;

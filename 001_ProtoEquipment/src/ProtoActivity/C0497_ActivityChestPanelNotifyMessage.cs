@@ -14,10 +14,10 @@ namespace ProtoActivity
 			set { _activityId = value; }
 		}
 
-		private int _fontResId;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"fontResId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int fontResId
+		private string _fontResId = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"fontResId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string fontResId
 		{
 			get { return _fontResId; }
 			set { _fontResId = value; }

@@ -5,10 +5,10 @@ namespace ProtoActivity
 	{
 		public C0499_ActivityChestLeftNumNotifyMessage() {}
 
-		private string _nextRefreshTime = string.Empty;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"nextRefreshTime", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string nextRefreshTime
+		private int _nextRefreshTime;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"nextRefreshTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int nextRefreshTime
 		{
 			get { return _nextRefreshTime; }
 			set { _nextRefreshTime = value; }

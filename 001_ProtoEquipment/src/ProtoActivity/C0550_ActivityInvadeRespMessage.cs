@@ -5,10 +5,10 @@ namespace ProtoActivity
 	{
 		public C0550_ActivityInvadeRespMessage() {}
 
-		private int _detail;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int detail
+		private string _detail = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string detail
 		{
 			get { return _detail; }
 			set { _detail = value; }

@@ -23,10 +23,9 @@ namespace ProtoActivity
 			set { _result = value; }
 		}
 
-		private int _timesItem;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"timesItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int timesItem
+		private global::ProtoActivity.TimesItem _timesItem = default(global::ProtoActivity.TimesItem);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"timesItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoActivity.TimesItem timesItem
 		{
 			get { return _timesItem; }
 			set { _timesItem = value; }

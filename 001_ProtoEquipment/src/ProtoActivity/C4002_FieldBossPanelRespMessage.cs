@@ -23,9 +23,9 @@ namespace ProtoActivity
 			set { _allLeaderGuildRewardTimes = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<ASUIItemBase> _bossList = new global::System.Collections.Generic.List<ASUIItemBase>();
+		private readonly global::System.Collections.Generic.List<global::ProtoActivity.FieldBossMonsterInfoItem> _bossList = new global::System.Collections.Generic.List<global::ProtoActivity.FieldBossMonsterInfoItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"bossList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ASUIItemBase> bossList
+		public global::System.Collections.Generic.List<global::ProtoActivity.FieldBossMonsterInfoItem> bossList
 		{
 			get { return _bossList; }
 		}

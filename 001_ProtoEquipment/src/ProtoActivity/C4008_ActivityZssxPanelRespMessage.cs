@@ -75,11 +75,12 @@ namespace ProtoActivity
 			get { return _rewardAllItems; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _rewardList = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(9, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> rewardList
+		private global::ProtoGoodsCommon.TokenAndGoodsItem _rewardList = default(global::ProtoGoodsCommon.TokenAndGoodsItem);
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.TokenAndGoodsItem rewardList
 		{
 			get { return _rewardList; }
+			set { _rewardList = value; }
 		}
 
 		private int _status;

@@ -22,10 +22,10 @@ namespace ProtoActivity
 			set { _bossShape = value; }
 		}
 
-		private int _detail;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int detail
+		private string _detail = string.Empty;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string detail
 		{
 			get { return _detail; }
 			set { _detail = value; }
@@ -65,10 +65,10 @@ namespace ProtoActivity
 			get { return _reward; }
 		}
 
-		private int _roleData;
-		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"roleData", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int roleData
+		private string _roleData = string.Empty;
+		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"roleData", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string roleData
 		{
 			get { return _roleData; }
 			set { _roleData = value; }

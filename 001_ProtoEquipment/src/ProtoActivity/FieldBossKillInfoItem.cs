@@ -23,10 +23,10 @@ namespace ProtoActivity
 			set { _roleName = value; }
 		}
 
-		private int _time;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int time
+		private string _time = string.Empty;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string time
 		{
 			get { return _time; }
 			set { _time = value; }

@@ -5,10 +5,10 @@ namespace ProtoAlmanac
 	{
 		public AlmanacItem() {}
 
-		private int _activeDetail;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"activeDetail", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int activeDetail
+		private string _activeDetail = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"activeDetail", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string activeDetail
 		{
 			get { return _activeDetail; }
 			set { _activeDetail = value; }
@@ -41,10 +41,10 @@ namespace ProtoAlmanac
 			set { _endDate = value; }
 		}
 
-		private int _showButton;
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"showButton", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int showButton
+		private bool _showButton;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"showButton", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool showButton
 		{
 			get { return _showButton; }
 			set { _showButton = value; }

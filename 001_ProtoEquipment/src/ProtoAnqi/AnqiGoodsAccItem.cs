@@ -5,11 +5,12 @@ namespace ProtoAnqi
 	{
 		public AnqiGoodsAccItem() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _goodsBaseItem = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"goodsBaseItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> goodsBaseItem
+		private global::ProtoGoodsCommon.GoodsBaseItem _goodsBaseItem = default(global::ProtoGoodsCommon.GoodsBaseItem);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"goodsBaseItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.GoodsBaseItem goodsBaseItem
 		{
 			get { return _goodsBaseItem; }
+			set { _goodsBaseItem = value; }
 		}
 
 		private int _indexId;

@@ -14,11 +14,12 @@ namespace ProtoArena
 			set { _desc = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _item = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> item
+		private global::ProtoGoodsCommon.TokenAndGoodsItem _item = default(global::ProtoGoodsCommon.TokenAndGoodsItem);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.TokenAndGoodsItem item
 		{
 			get { return _item; }
+			set { _item = value; }
 		}
 
 		private global::ProtoBuf.IExtension extensionObject;

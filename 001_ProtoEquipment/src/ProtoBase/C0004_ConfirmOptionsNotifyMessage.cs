@@ -5,10 +5,10 @@ namespace ProtoBase
 	{
 		public C0004_ConfirmOptionsNotifyMessage() {}
 
-		private string _cancel = string.Empty;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"cancel", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string cancel
+		private int _cancel;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"cancel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int cancel
 		{
 			get { return _cancel; }
 			set { _cancel = value; }

@@ -14,9 +14,9 @@ namespace ProtoBase
 			set { _desc = value; }
 		}
 
-		private global::ProtoCommon.IntPairItem _urlBtn = default(global::ProtoCommon.IntPairItem);
+		private global::ProtoCommon.StringPairItem _urlBtn = default(global::ProtoCommon.StringPairItem);
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"urlBtn", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoCommon.IntPairItem urlBtn
+		public global::ProtoCommon.StringPairItem urlBtn
 		{
 			get { return _urlBtn; }
 			set { _urlBtn = value; }

@@ -5,10 +5,10 @@ namespace ProtoBase
 	{
 		public UnexpectedInputItem() {}
 
-		private int _label;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"label", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int label
+		private string _label = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"label", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string label
 		{
 			get { return _label; }
 			set { _label = value; }

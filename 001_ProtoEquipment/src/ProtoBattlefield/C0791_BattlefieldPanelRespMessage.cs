@@ -23,11 +23,12 @@ namespace ProtoBattlefield
 			set { _dayHonor = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _items = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> items
+		private global::ProtoGoodsCommon.TokenAndGoodsItem _items = default(global::ProtoGoodsCommon.TokenAndGoodsItem);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.TokenAndGoodsItem items
 		{
 			get { return _items; }
+			set { _items = value; }
 		}
 
 		private int _shopId;

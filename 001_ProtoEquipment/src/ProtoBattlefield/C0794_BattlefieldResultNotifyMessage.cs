@@ -5,11 +5,12 @@ namespace ProtoBattlefield
 	{
 		public C0794_BattlefieldResultNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ItemInfo> _item = new global::System.Collections.Generic.List<ItemInfo>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ItemInfo> item
+		private global::ProtoGoodsCommon.TokenAndGoodsItem _item = default(global::ProtoGoodsCommon.TokenAndGoodsItem);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.TokenAndGoodsItem item
 		{
 			get { return _item; }
+			set { _item = value; }
 		}
 
 		private readonly global::System.Collections.Generic.List<global::ProtoCommon.BattleStatRoleItem> _selfItem = new global::System.Collections.Generic.List<global::ProtoCommon.BattleStatRoleItem>();

@@ -21,28 +21,28 @@ namespace ProtoCarnival
 			set { _myRank = value; }
 		}
 
-		private int _name1;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"name1", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int name1
+		private string _name1 = string.Empty;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"name1", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string name1
 		{
 			get { return _name1; }
 			set { _name1 = value; }
 		}
 
-		private int _name2;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"name2", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int name2
+		private string _name2 = string.Empty;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"name2", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string name2
 		{
 			get { return _name2; }
 			set { _name2 = value; }
 		}
 
-		private int _name3;
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"name3", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int name3
+		private string _name3 = string.Empty;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"name3", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string name3
 		{
 			get { return _name3; }
 			set { _name3 = value; }

@@ -21,10 +21,10 @@ namespace ProtoCasualGames
 			get { return _items; }
 		}
 
-		private int _resId;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"resId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int resId
+		private string _resId = string.Empty;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"resId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string resId
 		{
 			get { return _resId; }
 			set { _resId = value; }

@@ -5,10 +5,10 @@ namespace ProtoCasualGames
 	{
 		public OneStrokeItem() {}
 
-		private int _bgImageId;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"bgImageId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int bgImageId
+		private string _bgImageId = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"bgImageId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string bgImageId
 		{
 			get { return _bgImageId; }
 			set { _bgImageId = value; }

@@ -58,10 +58,10 @@ namespace ProtoCharge
 			set { _saveValue = value; }
 		}
 
-		private int _sdkUrlParams;
-		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"sdkUrlParams", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int sdkUrlParams
+		private string _sdkUrlParams = string.Empty;
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"sdkUrlParams", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string sdkUrlParams
 		{
 			get { return _sdkUrlParams; }
 			set { _sdkUrlParams = value; }

@@ -5,10 +5,10 @@ namespace ProtoCharge
 	{
 		public ChargeItem() {}
 
-		private int _productId;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"productId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int productId
+		private string _productId = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"productId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string productId
 		{
 			get { return _productId; }
 			set { _productId = value; }

@@ -5,10 +5,10 @@ namespace ProtoCharge
 	{
 		public ChargeOrderItem() {}
 
-		private int _orderId;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"orderId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int orderId
+		private string _orderId = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"orderId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string orderId
 		{
 			get { return _orderId; }
 			set { _orderId = value; }

@@ -14,10 +14,10 @@ namespace ProtoCharge
 			set { _productType = value; }
 		}
 
-		private string _requestCode = string.Empty;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"requestCode", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string requestCode
+		private int _requestCode;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"requestCode", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int requestCode
 		{
 			get { return _requestCode; }
 			set { _requestCode = value; }

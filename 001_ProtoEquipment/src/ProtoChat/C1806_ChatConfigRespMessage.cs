@@ -5,11 +5,12 @@ namespace ProtoChat
 	{
 		public C1806_ChatConfigRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _goods = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"goods", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> goods
+		private global::ProtoGoodsCommon.GoodsBaseItem _goods = default(global::ProtoGoodsCommon.GoodsBaseItem);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"goods", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.GoodsBaseItem goods
 		{
 			get { return _goods; }
+			set { _goods = value; }
 		}
 
 		private global::ProtoCommon.TokenTypeValueItem _token = default(global::ProtoCommon.TokenTypeValueItem);

@@ -23,9 +23,10 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private global::ProtoChild.NewAttributeDataItem _newAttributeData = default(global::ProtoChild.NewAttributeDataItem);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newAttributeData", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoChild.NewAttributeDataItem newAttributeData
+		private int _newAttributeData;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newAttributeData", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int newAttributeData
 		{
 			get { return _newAttributeData; }
 			set { _newAttributeData = value; }

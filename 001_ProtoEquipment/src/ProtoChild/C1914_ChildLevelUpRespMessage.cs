@@ -23,19 +23,17 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private int _newAddExpGoodsItem;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newAddExpGoodsItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int newAddExpGoodsItem
+		private global::ProtoGoodsCommon.GoodsLiteItem _newAddExpGoodsItem = default(global::ProtoGoodsCommon.GoodsLiteItem);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newAddExpGoodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.GoodsLiteItem newAddExpGoodsItem
 		{
 			get { return _newAddExpGoodsItem; }
 			set { _newAddExpGoodsItem = value; }
 		}
 
-		private int _newAttribute;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"newAttribute", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int newAttribute
+		private global::ProtoChild.ChildAttributeItem _newAttribute = default(global::ProtoChild.ChildAttributeItem);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"newAttribute", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoChild.ChildAttributeItem newAttribute
 		{
 			get { return _newAttribute; }
 			set { _newAttribute = value; }
@@ -50,9 +48,9 @@ namespace ProtoChild
 			set { _newExp = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _newInactiveSkillItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(6, Name=@"newInactiveSkillItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> newInactiveSkillItems
+		private readonly global::System.Collections.Generic.List<global::ProtoSkill.SkillItem> _newInactiveSkillItems = new global::System.Collections.Generic.List<global::ProtoSkill.SkillItem>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"newInactiveSkillItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoSkill.SkillItem> newInactiveSkillItems
 		{
 			get { return _newInactiveSkillItems; }
 		}

@@ -23,10 +23,9 @@ namespace ProtoChild
 			set { _level = value; }
 		}
 
-		private int _newAddExpGoodsItem;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newAddExpGoodsItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int newAddExpGoodsItem
+		private global::ProtoGoodsCommon.GoodsLiteItem _newAddExpGoodsItem = default(global::ProtoGoodsCommon.GoodsLiteItem);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newAddExpGoodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.GoodsLiteItem newAddExpGoodsItem
 		{
 			get { return _newAddExpGoodsItem; }
 			set { _newAddExpGoodsItem = value; }

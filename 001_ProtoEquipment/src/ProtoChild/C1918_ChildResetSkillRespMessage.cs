@@ -23,13 +23,11 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private int _newInactiveSkillItems;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newInactiveSkillItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int newInactiveSkillItems
+		private readonly global::System.Collections.Generic.List<global::ProtoSkill.SkillItem> _newInactiveSkillItems = new global::System.Collections.Generic.List<global::ProtoSkill.SkillItem>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"newInactiveSkillItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoSkill.SkillItem> newInactiveSkillItems
 		{
 			get { return _newInactiveSkillItems; }
-			set { _newInactiveSkillItems = value; }
 		}
 
 		private bool _success;

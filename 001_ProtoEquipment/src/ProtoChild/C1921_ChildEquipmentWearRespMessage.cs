@@ -14,9 +14,10 @@ namespace ProtoChild
 			set { _childId = value; }
 		}
 
-		private global::ProtoChild.ChildGoodsItem _goodsItem = default(global::ProtoChild.ChildGoodsItem);
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoChild.ChildGoodsItem goodsItem
+		private int _goodsItem;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int goodsItem
 		{
 			get { return _goodsItem; }
 			set { _goodsItem = value; }
@@ -29,13 +30,11 @@ namespace ProtoChild
 			get { return _items; }
 		}
 
-		private int _newShapeIds;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"newShapeIds", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int newShapeIds
+		private readonly global::System.Collections.Generic.List<int> _newShapeIds = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"newShapeIds", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> newShapeIds
 		{
 			get { return _newShapeIds; }
-			set { _newShapeIds = value; }
 		}
 
 		private global::ProtoBuf.IExtension extensionObject;

@@ -23,9 +23,9 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private global::ProtoChild.NewSkillItem _newSkillItem = default(global::ProtoChild.NewSkillItem);
+		private global::ProtoSkill.SkillItem _newSkillItem = default(global::ProtoSkill.SkillItem);
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newSkillItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoChild.NewSkillItem newSkillItem
+		public global::ProtoSkill.SkillItem newSkillItem
 		{
 			get { return _newSkillItem; }
 			set { _newSkillItem = value; }

@@ -23,13 +23,11 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private int _newShapeIds;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newShapeIds", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int newShapeIds
+		private readonly global::System.Collections.Generic.List<int> _newShapeIds = new global::System.Collections.Generic.List<int>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"newShapeIds", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public global::System.Collections.Generic.List<int> newShapeIds
 		{
 			get { return _newShapeIds; }
-			set { _newShapeIds = value; }
 		}
 
 		private bool _success;

@@ -5,19 +5,18 @@ namespace ProtoChild
 	{
 		public C1926_ChildCareerPanelRespMessage() {}
 
-		private int _careerItem;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"careerItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int careerItem
+		private global::ProtoChild.ChildCareerItem _careerItem = default(global::ProtoChild.ChildCareerItem);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"careerItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoChild.ChildCareerItem careerItem
 		{
 			get { return _careerItem; }
 			set { _careerItem = value; }
 		}
 
-		private int _id;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int id
+		private string _id = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string id
 		{
 			get { return _id; }
 			set { _id = value; }

@@ -31,10 +31,10 @@ namespace ProtoChild
 			set { _goodsItem = value; }
 		}
 
-		private float _maxValue;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"maxValue", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
-		[global::System.ComponentModel.DefaultValue(default(float))]
-		public float maxValue
+		private int _maxValue;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"maxValue", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int maxValue
 		{
 			get { return _maxValue; }
 			set { _maxValue = value; }

@@ -5,10 +5,10 @@ namespace ProtoChild
 	{
 		public ChildShapeTemplateItem() {}
 
-		private int _detail;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int detail
+		private string _detail = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string detail
 		{
 			get { return _detail; }
 			set { _detail = value; }
@@ -40,10 +40,9 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private int _outwardItem;
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"outwardItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int outwardItem
+		private global::ProtoCommon.RoleOutwardItem _outwardItem = default(global::ProtoCommon.RoleOutwardItem);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"outwardItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoCommon.RoleOutwardItem outwardItem
 		{
 			get { return _outwardItem; }
 			set { _outwardItem = value; }

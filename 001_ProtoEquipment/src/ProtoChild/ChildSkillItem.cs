@@ -5,9 +5,9 @@ namespace ProtoChild
 	{
 		public ChildSkillItem() {}
 
-		private readonly global::System.Collections.Generic.List<int> _inactiveSkillItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"inactiveSkillItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> inactiveSkillItems
+		private readonly global::System.Collections.Generic.List<global::ProtoSkill.SkillItem> _inactiveSkillItems = new global::System.Collections.Generic.List<global::ProtoSkill.SkillItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"inactiveSkillItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoSkill.SkillItem> inactiveSkillItems
 		{
 			get { return _inactiveSkillItems; }
 		}
@@ -36,17 +36,17 @@ namespace ProtoChild
 			set { _skillIcon = value; }
 		}
 
-		private global::ProtoChild.ChildSkillItem _skillItem1 = default(global::ProtoChild.ChildSkillItem);
+		private global::ProtoSkill.SkillItem _skillItem1 = default(global::ProtoSkill.SkillItem);
 		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"skillItem1", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoChild.ChildSkillItem skillItem1
+		public global::ProtoSkill.SkillItem skillItem1
 		{
 			get { return _skillItem1; }
 			set { _skillItem1 = value; }
 		}
 
-		private global::ProtoChild.ChildSkillItem _skillItem2 = default(global::ProtoChild.ChildSkillItem);
+		private global::ProtoSkill.SkillItem _skillItem2 = default(global::ProtoSkill.SkillItem);
 		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"skillItem2", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoChild.ChildSkillItem skillItem2
+		public global::ProtoSkill.SkillItem skillItem2
 		{
 			get { return _skillItem2; }
 			set { _skillItem2 = value; }

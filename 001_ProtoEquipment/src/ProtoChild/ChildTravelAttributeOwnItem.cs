@@ -13,10 +13,10 @@ namespace ProtoChild
 			set { _attributeItem = value; }
 		}
 
-		private int _date;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"date", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int date
+		private string _date = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"date", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string date
 		{
 			get { return _date; }
 			set { _date = value; }

@@ -32,11 +32,12 @@ namespace ProtoClimb
 			set { _curLayer = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _goodsItem = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> goodsItem
+		private global::ProtoGoodsCommon.TokenAndGoodsItem _goodsItem = default(global::ProtoGoodsCommon.TokenAndGoodsItem);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.TokenAndGoodsItem goodsItem
 		{
 			get { return _goodsItem; }
+			set { _goodsItem = value; }
 		}
 
 		private int _maxLayer;

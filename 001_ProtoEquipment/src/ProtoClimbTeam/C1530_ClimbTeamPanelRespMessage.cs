@@ -39,10 +39,9 @@ namespace ProtoClimbTeam
 			set { _bestTime = value; }
 		}
 
-		private int _bestTitleItem;
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"bestTitleItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int bestTitleItem
+		private global::ProtoTitle.TitleEffectItem _bestTitleItem = default(global::ProtoTitle.TitleEffectItem);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"bestTitleItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoTitle.TitleEffectItem bestTitleItem
 		{
 			get { return _bestTitleItem; }
 			set { _bestTitleItem = value; }

@@ -5,10 +5,10 @@ namespace ProtoClimbTeam
 	{
 		public C1533_ClimbTeamRewardNotifyMessage() {}
 
-		private string _continueWaitTime = string.Empty;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"continueWaitTime", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string continueWaitTime
+		private float _continueWaitTime;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"continueWaitTime", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float continueWaitTime
 		{
 			get { return _continueWaitTime; }
 			set { _continueWaitTime = value; }

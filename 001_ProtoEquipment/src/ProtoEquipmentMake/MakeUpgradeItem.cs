@@ -14,11 +14,12 @@ namespace ProtoEquipmentMake
 			set { _goodsId = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _materialItem = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"materialItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> materialItem
+		private global::ProtoGoodsCommon.TokenAndGoodsLiteItem _materialItem = default(global::ProtoGoodsCommon.TokenAndGoodsLiteItem);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"materialItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.TokenAndGoodsLiteItem materialItem
 		{
 			get { return _materialItem; }
+			set { _materialItem = value; }
 		}
 
 		private global::ProtoEquipmentMake.UpgradeGoodsItem _upgradeGoodsItem = default(global::ProtoEquipmentMake.UpgradeGoodsItem);

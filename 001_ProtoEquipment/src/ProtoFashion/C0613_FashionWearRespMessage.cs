@@ -41,10 +41,9 @@ namespace ProtoFashion
 			set { _success = value; }
 		}
 
-		private int _trainConsumeItem;
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"trainConsumeItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int trainConsumeItem
+		private global::ProtoGoodsCommon.GoodsLiteItem _trainConsumeItem = default(global::ProtoGoodsCommon.GoodsLiteItem);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"trainConsumeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.GoodsLiteItem trainConsumeItem
 		{
 			get { return _trainConsumeItem; }
 			set { _trainConsumeItem = value; }

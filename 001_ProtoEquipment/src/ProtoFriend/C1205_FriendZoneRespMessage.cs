@@ -14,10 +14,10 @@ namespace ProtoFriend
 			set { _activeTime = value; }
 		}
 
-		private int _city;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"city", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int city
+		private string _city = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"city", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string city
 		{
 			get { return _city; }
 			set { _city = value; }

@@ -67,10 +67,10 @@ namespace ProtoFriend
 			set { _relationValue = value; }
 		}
 
-		private int _startFromGameCenter;
-		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"startFromGameCenter", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int startFromGameCenter
+		private bool _startFromGameCenter;
+		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"startFromGameCenter", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool startFromGameCenter
 		{
 			get { return _startFromGameCenter; }
 			set { _startFromGameCenter = value; }

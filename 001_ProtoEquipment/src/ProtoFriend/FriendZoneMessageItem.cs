@@ -32,10 +32,10 @@ namespace ProtoFriend
 			set { _roleCareer = value; }
 		}
 
-		private long _roleId;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"roleId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(long))]
-		public long roleId
+		private string _roleId = string.Empty;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"roleId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string roleId
 		{
 			get { return _roleId; }
 			set { _roleId = value; }

@@ -23,10 +23,10 @@ namespace ProtoGamePlay
 			set { _curNum = value; }
 		}
 
-		private int _detail;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int detail
+		private string _detail = string.Empty;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string detail
 		{
 			get { return _detail; }
 			set { _detail = value; }
@@ -77,19 +77,19 @@ namespace ProtoGamePlay
 			set { _plate = value; }
 		}
 
-		private int _rewardDetail;
-		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"rewardDetail", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int rewardDetail
+		private string _rewardDetail = string.Empty;
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"rewardDetail", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string rewardDetail
 		{
 			get { return _rewardDetail; }
 			set { _rewardDetail = value; }
 		}
 
-		private int _rewardDetail2;
-		[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"rewardDetail2", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int rewardDetail2
+		private string _rewardDetail2 = string.Empty;
+		[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"rewardDetail2", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string rewardDetail2
 		{
 			get { return _rewardDetail2; }
 			set { _rewardDetail2 = value; }

@@ -21,10 +21,10 @@ namespace ProtoGoldOrder
 			get { return _items; }
 		}
 
-		private string _remainTime = string.Empty;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"remainTime", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string remainTime
+		private float _remainTime;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"remainTime", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float remainTime
 		{
 			get { return _remainTime; }
 			set { _remainTime = value; }

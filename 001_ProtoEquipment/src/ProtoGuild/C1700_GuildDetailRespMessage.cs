@@ -5,10 +5,10 @@ namespace ProtoGuild
 	{
 		public C1700_GuildDetailRespMessage() {}
 
-		private int _autoJoin;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"autoJoin", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int autoJoin
+		private bool _autoJoin;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"autoJoin", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool autoJoin
 		{
 			get { return _autoJoin; }
 			set { _autoJoin = value; }
@@ -59,10 +59,10 @@ namespace ProtoGuild
 			set { _curPeople = value; }
 		}
 
-		private int _detail;
-		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int detail
+		private string _detail = string.Empty;
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"detail", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string detail
 		{
 			get { return _detail; }
 			set { _detail = value; }
@@ -102,10 +102,10 @@ namespace ProtoGuild
 			set { _guildWarName = value; }
 		}
 
-		private int _iconId;
-		[global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"iconId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int iconId
+		private string _iconId = string.Empty;
+		[global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"iconId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string iconId
 		{
 			get { return _iconId; }
 			set { _iconId = value; }

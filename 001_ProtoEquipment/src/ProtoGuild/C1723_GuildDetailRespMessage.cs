@@ -32,10 +32,10 @@ namespace ProtoGuild
 			set { _curPeople = value; }
 		}
 
-		private int _iconId;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"iconId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int iconId
+		private string _iconId = string.Empty;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"iconId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string iconId
 		{
 			get { return _iconId; }
 			set { _iconId = value; }
@@ -77,10 +77,10 @@ namespace ProtoGuild
 			set { _name = value; }
 		}
 
-		private int _qqGroup;
-		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"qqGroup", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int qqGroup
+		private string _qqGroup = string.Empty;
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"qqGroup", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string qqGroup
 		{
 			get { return _qqGroup; }
 			set { _qqGroup = value; }

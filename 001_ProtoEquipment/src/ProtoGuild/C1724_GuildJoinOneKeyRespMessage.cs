@@ -14,9 +14,10 @@ namespace ProtoGuild
 			set { _failureInfo = value; }
 		}
 
-		private int? _oneKeyCD = default(int?);
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"oneKeyCD", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public int? oneKeyCD
+		private int _oneKeyCD;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"oneKeyCD", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int oneKeyCD
 		{
 			get { return _oneKeyCD; }
 			set { _oneKeyCD = value; }

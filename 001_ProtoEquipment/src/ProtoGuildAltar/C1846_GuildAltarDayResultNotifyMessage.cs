@@ -30,10 +30,10 @@ namespace ProtoGuildAltar
 			set { _npcName = value; }
 		}
 
-		private int _win;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"win", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int win
+		private bool _win;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"win", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool win
 		{
 			get { return _win; }
 			set { _win = value; }

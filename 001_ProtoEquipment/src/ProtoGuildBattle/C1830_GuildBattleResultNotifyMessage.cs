@@ -5,19 +5,18 @@ namespace ProtoGuildBattle
 	{
 		public C1830_GuildBattleResultNotifyMessage() {}
 
-		private int _early;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"early", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int early
+		private bool _early;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"early", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool early
 		{
 			get { return _early; }
 			set { _early = value; }
 		}
 
-		private int _item;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int item
+		private global::ProtoGuildBattle.GuildBattleCityResultItem _item = default(global::ProtoGuildBattle.GuildBattleCityResultItem);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGuildBattle.GuildBattleCityResultItem item
 		{
 			get { return _item; }
 			set { _item = value; }

@@ -14,11 +14,12 @@ namespace ProtoGuildRob
 			set { _activityId = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _goodsItem = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> goodsItem
+		private global::ProtoGoodsCommon.TokenAndGoodsItem _goodsItem = default(global::ProtoGoodsCommon.TokenAndGoodsItem);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.TokenAndGoodsItem goodsItem
 		{
 			get { return _goodsItem; }
+			set { _goodsItem = value; }
 		}
 
 		private string _guildName = string.Empty;

@@ -75,10 +75,10 @@ namespace ProtoGuildWar
 			set { _guildName = value; }
 		}
 
-		private int _iconId;
-		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"iconId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int iconId
+		private string _iconId = string.Empty;
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"iconId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string iconId
 		{
 			get { return _iconId; }
 			set { _iconId = value; }

@@ -5,11 +5,12 @@ namespace ProtoGuildWar
 	{
 		public GambleItem() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _gambleItem = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"gambleItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> gambleItem
+		private global::ProtoGoodsCommon.TokenAndGoodsItem _gambleItem = default(global::ProtoGoodsCommon.TokenAndGoodsItem);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"gambleItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.TokenAndGoodsItem gambleItem
 		{
 			get { return _gambleItem; }
+			set { _gambleItem = value; }
 		}
 
 		private bool _hasGamble;

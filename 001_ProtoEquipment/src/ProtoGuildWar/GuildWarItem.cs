@@ -14,19 +14,19 @@ namespace ProtoGuildWar
 			set { _campId = value; }
 		}
 
-		private int _gamble;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"gamble", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int gamble
+		private bool _gamble;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"gamble", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool gamble
 		{
 			get { return _gamble; }
 			set { _gamble = value; }
 		}
 
-		private string _guildId = string.Empty;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"guildId", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string guildId
+		private int _guildId;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"guildId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int guildId
 		{
 			get { return _guildId; }
 			set { _guildId = value; }

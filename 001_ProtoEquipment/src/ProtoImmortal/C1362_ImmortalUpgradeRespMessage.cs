@@ -41,10 +41,9 @@ namespace ProtoImmortal
 			set { _result = value; }
 		}
 
-		private int _upgradeItem;
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"upgradeItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int upgradeItem
+		private global::ProtoPartner.PartnerUpgradeItem _upgradeItem = default(global::ProtoPartner.PartnerUpgradeItem);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"upgradeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoPartner.PartnerUpgradeItem upgradeItem
 		{
 			get { return _upgradeItem; }
 			set { _upgradeItem = value; }

@@ -5,10 +5,10 @@ namespace ProtoImmortal
 	{
 		public ImmortalStarDataItem() {}
 
-		private int _effects;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"effects", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int effects
+		private string _effects = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"effects", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string effects
 		{
 			get { return _effects; }
 			set { _effects = value; }

@@ -5,10 +5,10 @@ namespace ProtoInstance
 	{
 		public C0676_InstancePersonaliseNotifyMessage() {}
 
-		private float _time;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
-		[global::System.ComponentModel.DefaultValue(default(float))]
-		public float time
+		private int _time;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int time
 		{
 			get { return _time; }
 			set { _time = value; }

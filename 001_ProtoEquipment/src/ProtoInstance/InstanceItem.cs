@@ -171,10 +171,10 @@ namespace ProtoInstance
 			get { return _rewardItems; }
 		}
 
-		private int _time;
-		[global::ProtoBuf.ProtoMember(20, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int time
+		private string _time = string.Empty;
+		[global::ProtoBuf.ProtoMember(20, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string time
 		{
 			get { return _time; }
 			set { _time = value; }

@@ -14,10 +14,9 @@ namespace ProtoLook
 			set { _attrItems = value; }
 		}
 
-		private int _equipmentItem;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"equipmentItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int equipmentItem
+		private global::ProtoGoodsCommon.GoodsEquipmentItem _equipmentItem = default(global::ProtoGoodsCommon.GoodsEquipmentItem);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"equipmentItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.GoodsEquipmentItem equipmentItem
 		{
 			get { return _equipmentItem; }
 			set { _equipmentItem = value; }

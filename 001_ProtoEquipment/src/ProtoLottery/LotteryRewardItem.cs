@@ -14,11 +14,12 @@ namespace ProtoLottery
 			set { _rank = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _reward = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"reward", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> reward
+		private global::ProtoGoodsCommon.TokenAndGoodsLiteItem _reward = default(global::ProtoGoodsCommon.TokenAndGoodsLiteItem);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"reward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.TokenAndGoodsLiteItem reward
 		{
 			get { return _reward; }
+			set { _reward = value; }
 		}
 
 		private global::ProtoLottery.LotteryRankItem _roleInfo = default(global::ProtoLottery.LotteryRankItem);

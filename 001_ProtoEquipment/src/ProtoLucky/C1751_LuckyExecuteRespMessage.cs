@@ -58,10 +58,9 @@ namespace ProtoLucky
 			set { _tokenGain = value; }
 		}
 
-		private int _tokenNextCost;
-		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"tokenNextCost", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int tokenNextCost
+		private global::ProtoCommon.TokenTypeValueItem _tokenNextCost = default(global::ProtoCommon.TokenTypeValueItem);
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"tokenNextCost", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoCommon.TokenTypeValueItem tokenNextCost
 		{
 			get { return _tokenNextCost; }
 			set { _tokenNextCost = value; }
