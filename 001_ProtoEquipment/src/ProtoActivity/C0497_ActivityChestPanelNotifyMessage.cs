@@ -32,9 +32,9 @@ namespace ProtoActivity
 			set { _info = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoActivity.ActivityChestPanelItem> _items = new global::System.Collections.Generic.List<global::ProtoActivity.ActivityChestPanelItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoActivity.ActivityChestPanelItem> items
 		{
 			get { return _items; }
 		}

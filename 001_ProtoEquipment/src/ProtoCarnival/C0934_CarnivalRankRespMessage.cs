@@ -5,9 +5,9 @@ namespace ProtoCarnival
 	{
 		public C0934_CarnivalRankRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoCarnival.CarnivalRankItem> _items = new global::System.Collections.Generic.List<global::ProtoCarnival.CarnivalRankItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoCarnival.CarnivalRankItem> items
 		{
 			get { return _items; }
 		}

@@ -14,9 +14,9 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem> _items = new global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem> items
 		{
 			get { return _items; }
 		}

@@ -49,9 +49,9 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _ownItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(6, Name=@"ownItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> ownItems
+		private readonly global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem> _ownItems = new global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"ownItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem> ownItems
 		{
 			get { return _ownItems; }
 		}

@@ -5,9 +5,9 @@ namespace ProtoFriend
 	{
 		public C1202_FriendAddPanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoFriend.FriendAddPanelItem> _items = new global::System.Collections.Generic.List<global::ProtoFriend.FriendAddPanelItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoFriend.FriendAddPanelItem> items
 		{
 			get { return _items; }
 		}

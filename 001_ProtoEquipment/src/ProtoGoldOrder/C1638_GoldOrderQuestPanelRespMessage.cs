@@ -14,9 +14,9 @@ namespace ProtoGoldOrder
 			set { _giftCanReceive = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoGoldOrder.GoldOrderQuestItem> _items = new global::System.Collections.Generic.List<global::ProtoGoldOrder.GoldOrderQuestItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGoldOrder.GoldOrderQuestItem> items
 		{
 			get { return _items; }
 		}

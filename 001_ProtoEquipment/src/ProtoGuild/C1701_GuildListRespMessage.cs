@@ -50,9 +50,9 @@ namespace ProtoGuild
 			set { _guildWarName = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(6, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoGuild.GuildListItem> _items = new global::System.Collections.Generic.List<global::ProtoGuild.GuildListItem>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGuild.GuildListItem> items
 		{
 			get { return _items; }
 		}

@@ -5,9 +5,9 @@ namespace ProtoGuild
 	{
 		public C1715_GuildMessagePanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoGuild.GuildMessagePanelItem> _items = new global::System.Collections.Generic.List<global::ProtoGuild.GuildMessagePanelItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGuild.GuildMessagePanelItem> items
 		{
 			get { return _items; }
 		}

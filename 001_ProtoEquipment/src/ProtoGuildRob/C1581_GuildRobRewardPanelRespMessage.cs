@@ -5,9 +5,9 @@ namespace ProtoGuildRob
 	{
 		public C1581_GuildRobRewardPanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoGuildRob.GuildRobRewardItem> _items = new global::System.Collections.Generic.List<global::ProtoGuildRob.GuildRobRewardItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGuildRob.GuildRobRewardItem> items
 		{
 			get { return _items; }
 		}

@@ -5,9 +5,9 @@ namespace ProtoInstance
 	{
 		public C0674_InstanceBossInfoRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _bossList = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"bossList", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> bossList
+		private readonly global::System.Collections.Generic.List<global::ProtoInstance.InstanceBossInfoItem> _bossList = new global::System.Collections.Generic.List<global::ProtoInstance.InstanceBossInfoItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"bossList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoInstance.InstanceBossInfoItem> bossList
 		{
 			get { return _bossList; }
 		}
