@@ -7,8 +7,8 @@ public class ProtoMessageTests
     public void GuildListReplyWithItemsSurvivesTheWire()
     {
         var sent = new ProtoGuild.C1701_GuildListRespMessage { curPage = 2, maxPage = 5, guildWarName = "North" };
-        sent.items.Add(new ProtoGuild.GuildListItem { id = 7, name = "Iron", level = 3, isally = true });
-        sent.items.Add(new ProtoGuild.GuildListItem { id = 9, name = "Oak", curPeople = 12, maxPeople = 30 });
+        sent.items.Add(new ProtoGuild.GuildListItem { id = "7", name = "Iron", level = 3, isally = true });
+        sent.items.Add(new ProtoGuild.GuildListItem { id = "9", name = "Oak", curPeople = 12, maxPeople = 30 });
 
         var stream = new MemoryStream();
         ProtoBuf.Serializer.Serialize(stream, sent);
@@ -21,7 +21,7 @@ public class ProtoMessageTests
         Assert.Equal(2, got.items.Count);
         Assert.Equal("Iron", got.items[0].name);
         Assert.True(got.items[0].isally);
-        Assert.Equal(9, got.items[1].id);
+        Assert.Equal("9", got.items[1].id);
         Assert.Equal(30, got.items[1].maxPeople);
     }
 }

@@ -32,10 +32,10 @@ namespace ProtoCommon
 			set { _nickName = value; }
 		}
 
-		private int _sopenId;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"sopenId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int sopenId
+		private string _sopenId = string.Empty;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"sopenId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string sopenId
 		{
 			get { return _sopenId; }
 			set { _sopenId = value; }

@@ -14,10 +14,10 @@ namespace ProtoFriend
 			set { _accessToken = value; }
 		}
 
-		private int _inviteeId;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"inviteeId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int inviteeId
+		private string _inviteeId = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"inviteeId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string inviteeId
 		{
 			get { return _inviteeId; }
 			set { _inviteeId = value; }

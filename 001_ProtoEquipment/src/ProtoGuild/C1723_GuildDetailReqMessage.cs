@@ -5,10 +5,10 @@ namespace ProtoGuild
 	{
 		public C1723_GuildDetailReqMessage() {}
 
-		private int _id;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int id
+		private string _id = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string id
 		{
 			get { return _id; }
 			set { _id = value; }

@@ -23,10 +23,10 @@ namespace ProtoGuildWar
 			set { _gamble = value; }
 		}
 
-		private int _guildId;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"guildId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int guildId
+		private string _guildId = string.Empty;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"guildId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string guildId
 		{
 			get { return _guildId; }
 			set { _guildId = value; }
