@@ -10,6 +10,7 @@ using Ionic.Crc;
 using Ionic.Zip;
 using Ionic.Zlib;
 using System.Text;
+using Telvorio.Protocols.Outgoing;
 
 public class ServerInfoHelper
 {

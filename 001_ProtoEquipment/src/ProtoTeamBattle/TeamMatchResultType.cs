@@ -1,0 +1,8 @@
+namespace ProtoTeamBattle
+{
+	[global::ProtoBuf.ProtoContract(Name=@"TeamMatchResultType")]
+	public enum TeamMatchResultType
+	{
+		Ok = 0
+	}
+}
