@@ -1,12 +1,15 @@
 /// <summary>
 /// Countdown or endless interval timer, run by SDevidedUpdater on the game's frame update while it
-/// counts. StartTimer(time, interval) reports Start, then Tick every interval seconds (every frame
-/// for 0) with the time left, and for a countdown End once the time is used up. An endless timer
-/// ignores time and ticks until StopTimer. A countdown's time is kept by an ITimerTimeupHandler
-/// (NormalTimeup, real time). Handlers may stop or restart the timer.
+/// counts. StartTimer(time, interval) reports Tick every interval seconds (every second for 0) with
+/// the time left in paramArray[0], and for a countdown End, with no parameters, once the time is
+/// used up; a countdown shorter than its interval only reports End. An endless timer ignores time
+/// and ticks until StopTimer. A countdown's time is kept by an ITimerTimeupHandler (NormalTimeup,
+/// real time). Handlers may stop or restart the timer.
 /// </summary>
 public class SteinTimer : IHFUpdateListener
 {
+    private const float DEFAULT_INTERVAL = 1f;
+
     public event TimerEvent OnSteinTimerEvent;
 
     private readonly bool mInfinite;
@@ -42,17 +45,16 @@ public class SteinTimer : IHFUpdateListener
     }
 
     /// <summary>Starts over, dropping what was left of an earlier start.</summary>
-    public void StartTimer(float time, float interval = 0f)
+    public void StartTimer(float time, float interval = DEFAULT_INTERVAL)
     {
         if (!mInfinite)
         {
             mTimeup.Setup(time);
         }
-        mInterval = interval;
+        mInterval = interval > 0f ? interval : DEFAULT_INTERVAL;
         mSinceTick = 0f;
         mCounting = true;
         SDevidedUpdater.AddUpdateListener(this);
-        Fire(SteinTimerEvent.Start, time);
     }
 
     /// <summary>Stops without reporting End.</summary>
@@ -78,22 +80,22 @@ public class SteinTimer : IHFUpdateListener
         if (!mInfinite && mTimeup.IsTimeup(deltaTime))
         {
             StopTimer();
-            Fire(SteinTimerEvent.End, 0f);
+            Fire(SteinTimerEvent.End);
             return;
         }
         if (mSinceTick >= mInterval)
         {
-            mSinceTick = mInterval > 0f ? mSinceTick - mInterval : 0f;
+            mSinceTick -= mInterval;
             Fire(SteinTimerEvent.Tick, LeftTime);
         }
     }
 
-    private void Fire(SteinTimerEvent eventType, float value)
+    private void Fire(SteinTimerEvent eventType, params float[] paramArray)
     {
         TimerEvent handler = OnSteinTimerEvent;
         if (handler != null)
         {
-            handler(eventType, value);
+            handler(eventType, paramArray);
         }
     }
 }

@@ -1,13 +1,13 @@
 /// <summary>
-/// What a SteinTimer reports to its OnSteinTimerEvent handlers. Start comes once from StartTimer with
-/// the full time, Tick at each interval (every frame for interval 0) with the time left, End once when
-/// a countdown reaches zero. The screens name these three under their own words, listed below each.
+/// What a SteinTimer reports to its OnSteinTimerEvent handlers: Tick at each interval with the time
+/// left, End once when a countdown reaches zero. The screens name these under their own words,
+/// listed below each; TIMER_ONTIME is a case of its own in one screen that no timer reports.
 /// </summary>
 public enum SteinTimerEvent
 {
     Tick = 0,
     End = 1,
-    Start = 2,
+    TIMER_ONTIME = 2,
 
     COUNTDOWN_START = Tick,
     CountDownTimeChanged = Tick,
@@ -127,6 +127,4 @@ public enum SteinTimerEvent
     TimerFinished = End,
     TimerStop = End,
     TimerTriggerComplete = End,
-
-    TIMER_ONTIME = Start,
 }

@@ -18,47 +18,50 @@ public class FrameworkTests
     }
 
     [Fact]
-    public void CountdownTimerReportsStartTicksAndOneEndOnTheFrameUpdate()
+    public void CountdownTimerTicksWithTheTimeLeftThenEndsOnceWithoutParameters()
     {
         List<SteinTimerEvent> events = new List<SteinTimerEvent>();
-        List<float> lefts = new List<float>();
+        List<float[]> paramArrays = new List<float[]>();
         SteinTimer timer = SteinTimer.GenerateCountDownTimer();
-        timer.OnSteinTimerEvent += (eventType, param) => { events.Add(eventType); lefts.Add(param[0]); };
+        timer.OnSteinTimerEvent += (eventType, param) => { events.Add(eventType); paramArrays.Add(param); };
 
-        timer.StartTimer(0.2f);
+        timer.StartTimer(0.3f, 0.1f);
         Assert.True(timer.IsCounting);
-        RunFramesUntil(() => !timer.IsCounting, 0.02f, 10);
+        Assert.Empty(events);
+        RunFramesUntil(() => !timer.IsCounting, 0.05f, 25);
 
         Assert.False(timer.IsCounting);
-        Assert.Equal(SteinTimerEvent.Start, events.First());
-        Assert.Equal(0.2f, lefts.First());
         Assert.Equal(SteinTimerEvent.End, events.Last());
+        Assert.Empty(paramArrays.Last());
         Assert.Equal(1, events.Count(e => e == SteinTimerEvent.End));
-        List<float> tickLefts = lefts.Where((left, i) => events[i] == SteinTimerEvent.Tick).ToList();
-        Assert.NotEmpty(tickLefts);
-        Assert.True(tickLefts.Zip(tickLefts.Skip(1), (a, b) => a >= b).All(x => x));
+        List<float> lefts = paramArrays.Where((p, i) => events[i] == SteinTimerEvent.Tick).Select(p => p[0]).ToList();
+        Assert.NotEmpty(lefts);
+        Assert.All(lefts, left => Assert.InRange(left, 0f, 0.3f));
+        Assert.True(lefts.Zip(lefts.Skip(1), (a, b) => a >= b).All(x => x));
         Assert.Equal(0f, timer.LeftTime);
 
         int count = events.Count;
-        SDevidedUpdater.GetInstance().DivideUpdate(0.02f);
+        SDevidedUpdater.GetInstance().DivideUpdate(0.05f);
         Assert.Equal(count, events.Count);
     }
 
     [Fact]
-    public void TimerRestartedFromItsEndHandlerCountsAgain()
+    public void DelayShorterThanItsIntervalOnlyEndsAndMayBeRestartedFromItsEnd()
     {
-        int ends = 0;
+        List<SteinTimerEvent> events = new List<SteinTimerEvent>();
         SteinTimer timer = SteinTimer.GenerateCountDownTimer();
         timer.OnSteinTimerEvent += (eventType, param) =>
         {
-            if (eventType == SteinTimerEvent.End && ++ends == 1)
+            events.Add(eventType);
+            if (eventType == SteinTimerEvent.End && events.Count == 1)
             {
                 timer.StartTimer(0.05f, 0f);
             }
         };
         timer.StartTimer(0.05f, 0f);
-        RunFramesUntil(() => ends >= 2, 0.02f, 10);
-        Assert.Equal(2, ends);
+        RunFramesUntil(() => events.Count >= 2, 0.02f, 10);
+        Assert.Equal(2, events.Count);
+        Assert.All(events, e => Assert.Equal(SteinTimerEvent.End, e));
         Assert.False(timer.IsCounting);
     }
 
