@@ -1,6 +1,5 @@
 using Albenor.Commons.Extra;
 using LormeZa;
-using LormeZa.UI;
 using UnityEngine;
 
 /// <summary>
@@ -32,7 +31,7 @@ public class NormalActivityUI : ASteinUIBase
 
     private ProtoActivity.C4018_ActivityCommonPanelRespMessage mMsg;
 
-    public override void OnPostWidgetAssemble(LormeZa.UI.WidgetBase widget)
+    public override void OnPostWidgetAssemble(WidgetBase widget)
     {
         base.OnPostWidgetAssemble(widget);
 
@@ -199,7 +198,7 @@ public class NormalActivityUI : ASteinUIBase
         var req = new ProtoActivity.C4019_ActivityCommonFuncReqMessage();
         req.activityId = mMsg.activityId;
         req.ext = false;
-        var msg = GameServerHelper.GetInstance().GetMessage(NetworkProtocols.C4019_ActivityCommonFuncReq);
+        var msg = GameServerHelper.GetInstance().GetMessage(4019);
         msg.SetData<ProtoActivity.C4019_ActivityCommonFuncReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -210,7 +209,7 @@ public class NormalActivityUI : ASteinUIBase
         req.activityId = mMsg.activityId;
         // ext true selects the extended function of the same activity.
         req.ext = true;
-        var msg = GameServerHelper.GetInstance().GetMessage(NetworkProtocols.C4019_ActivityCommonFuncReq);
+        var msg = GameServerHelper.GetInstance().GetMessage(4019);
         msg.SetData<ProtoActivity.C4019_ActivityCommonFuncReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

@@ -129,8 +129,8 @@ public class SClientStateMainMenu : AClientMainStateBase
 
     override public void OnExit(object param)
     {
-        SteinModuleManager.GetInstance().UnloadModule((int)ClientModuleType.GameStart);
-        SteinModuleManager.GetInstance().UnloadModule((int)ClientModuleType.GameAlert);
+        SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineMainMenu.MODULE_ID);
+        SteinModuleManager.GetInstance().UnloadModule(SteinModuleCommon.BUILDIN_MODULE_DIALOG);
         SDKConnecterRoot.OnSDKLoginSuccess -= this.HandleOnSDKLoginSuccess;
         SDKConnecterRoot.OnSDKLoginError -= this.HandleOnSDKLoginError;
         AuthServerHelper.GetInstance().InvokeAnnouncementResultEvent -= HandleAnnounceMentResult;
@@ -173,7 +173,7 @@ public class SClientStateMainMenu : AClientMainStateBase
                 }
                 else 
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainMenuUI, false);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_SDK_INIT_FINISH, false);
                     AlertHelper.Text(ManualLangCommon.GetString(1001042), 3.0f);
                 }
             });
@@ -187,7 +187,7 @@ public class SClientStateMainMenu : AClientMainStateBase
     /// </summary>
     private void HandleOnSDKLoginError(string str)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainMenuUI, false);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_SDK_INIT_FINISH, false);
         if (!string.IsNullOrEmpty(str))
         {
             AlertHelper.Text(str, 3.0f);
@@ -228,7 +228,7 @@ public class SClientStateMainMenu : AClientMainStateBase
 
             //登陆失败 请从新登陆
             SetForbidTime();
-            SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainMenuUI, false);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_SDK_INIT_FINISH, false);
             Debug.LogWarning("HandleOnHttpLoginResult Failed! [" + message + "]");
 
             AlertHelper.Text(message, 3.0f);
@@ -243,7 +243,7 @@ public class SClientStateMainMenu : AClientMainStateBase
     private void ShowMainMenuUIPlayBtn()
     {
         SLog.Warnning("GameStart", "Show Start button");
-        SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainMenuUI, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_SDK_INIT_FINISH, true);
     }
 
     /// <summary>
@@ -253,9 +253,9 @@ public class SClientStateMainMenu : AClientMainStateBase
     public void HandleAnnounceMentResult(object pMsg)
     {
         // Announcements are shown only while the loading UI is open.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainLoadingUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ClientModuleType.GameStart, (int)ClientUIType.GameSubActivity, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_ANNOUCEMENT, pMsg);
         }
     }
 
@@ -267,12 +267,12 @@ public class SClientStateMainMenu : AClientMainStateBase
         string[] vArray = { "0", "7", "1", "success", "0", "0" };
         SDKConnecterRoot.CallSDKEvent(vArray);
 
-        SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainLoadingUI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_PRELOAD, null);
         // When true, loading is deferred to ResPreLoadUpdate, which drives it behind a progress
         // bar.
         if (mLoadAfterLogin)
         {
-            SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainLoginUI, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_PRELOAD_FINISH, null);
         }
         else
         {
@@ -522,7 +522,7 @@ public class SClientStateMainMenu : AClientMainStateBase
             }
             else
             {
-                SteinModuleManager.GetInstance().CallModule((int)ClientModuleType.GameStart, (int)ClientUIType.GameMainLoginUI, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_PRELOAD_FINISH, null);
             }
         }
     }

@@ -55,21 +55,29 @@ namespace ProtoMarket
 			get { return _requireSchedule; }
 			set { _requireSchedule = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ReachRewardItem> _rewardList = new global::System.Collections.Generic.List<ReachRewardItem>();
+		private readonly global::System.Collections.Generic.List<ProtoGoodsCommon.TokenAndGoodsItem> _rewardList = new global::System.Collections.Generic.List<ProtoGoodsCommon.TokenAndGoodsItem>();
 		[global::ProtoBuf.ProtoMember(7, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ReachRewardItem> rewardList
+		public global::System.Collections.Generic.List<ProtoGoodsCommon.TokenAndGoodsItem> rewardList
 		{
 			get { return _rewardList; }
 		}
-		private ShapeItem _shape;
+		private MarketTargetShapeItem _shape;
 		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"shape", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ShapeItem shape
+		public MarketTargetShapeItem shape
 		{
 			get { return _shape; }
 			set { _shape = value; }
 		}
 
+		private int _condType = default(int);
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"condType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int condType
+		{
+			get { return _condType; }
+			set { _condType = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
