@@ -22,9 +22,9 @@ public class SteinClientDataManager
 
     private List<ClientDataEntry> mEntries = new List<ClientDataEntry>();
 
-    public event SteinSimpleDele OnFirstPassDataReady;
-    public event SteinSimpleDele OnClientDataInitComplete;
-    public event SteinSimpleDele langDataReadyEvt;
+    public event Action OnFirstPassDataReady;
+    public event Action OnClientDataInitComplete;
+    public event Action langDataReadyEvt;
 
     private SteinClientDataManager()
     {
