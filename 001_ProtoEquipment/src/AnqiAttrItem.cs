@@ -1,9 +1,7 @@
 using ProtoCommon;
-using ProtoPackage;
 using ProtoAnqi;
 
-using Com.Game.Module;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// 养成属性item

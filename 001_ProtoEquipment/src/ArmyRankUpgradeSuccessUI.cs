@@ -1,12 +1,10 @@
-using ProtoAttributeCalculate;
 using ProtoCommon;
 using ProtoGrade;
 using Albenor.Commons.Network;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using XBActorCommon;
-using XBProto_MsgData;
+using static XBActorCommon;
 
 
 /// <summary>

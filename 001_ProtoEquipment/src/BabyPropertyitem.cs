@@ -1,7 +1,6 @@
 using UnityEngine;
 using ProtoChild;
-using Common;
-using XBActorCommon;
+using static XBActorCommon;
 
 public class BabyPropertyitem : ASUIItemBase {
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Joint;
-using ProtoHelp;
 using Albenor;
 using ProtoLottery;
 using ProtoBase;

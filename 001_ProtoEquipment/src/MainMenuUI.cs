@@ -1,6 +1,5 @@
 using UnityEngine;
 using Albenor;
-using VacuumShaders.MeshMaterializer;
 using static XBModuleDefine;
 
 public class MainMenuUI : ASteinUIBase

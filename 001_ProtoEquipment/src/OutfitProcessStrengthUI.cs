@@ -2,12 +2,10 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using Albenor;
-using SteinUIBased;
 using Albenor.Commons;
 using Albenor.Commons.Network;
 using System.Linq;
-using XBActorCommon;
-using XBCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// Display strings for one stat row, already formatted and possibly holding NGUI colour tags.

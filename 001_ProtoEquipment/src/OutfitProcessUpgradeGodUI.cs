@@ -1,9 +1,7 @@
 using System.Text;
 using UnityEngine;
-using SteinGUI;
 using System.Collections.Generic;
-using TinyEngine.Collections;
-using XBActorCommon;
+using static XBActorCommon;
 using TinyEngine;
 using Albenor.Commons.Network;
 using ProtoEquipmentMake;

@@ -1,6 +1,5 @@
 using UnityEngine;
-using XBActorCommon;
-using XBEngine;
+using static XBActorCommon;
 
 public class PetAttriItem : ASUIItemBase
 {

@@ -1,4 +1,3 @@
-using XGame.Notifier;
 using Albenor.Commons;
 using Albenor.Commons.Execution;
 using Albenor.Commons.Bundles;
@@ -15,29 +14,20 @@ using Albenor.Commons.Extension;
 using Albenor.Commons.Data;
 using ProtoCommon;
 using ProtoMap;
-using ProtoGraphic;
-using ManualLang;
 using ProtoChat;
 using ProtoRole;
 using ProtoScene;
-using ProtoHuman;
 using ProtoQuest;
 using ProtoSkill;
-using ProtoProfession;
-using ProtoBeast;
 using ProtoTeam;
 using ProtoFriend;
 using ProtoGuild;
-using ProtoBag;
 using ProtoActivity;
 using ProtoBoss;
 using ProtoInstance;
-using Google.ProtocolBuffers;
 using ProtoPartnership;
 using ProtoMarry;
-using ProtoDeathmatch;
 using ProtoArena;
-using ProtoPK;
 using ProtoItem;
 using ProtoShop;
 using ProtoGuildBattle;
@@ -56,7 +46,7 @@ public partial class RoleHeadUI : ASteinUIBase
         {
             //公会争霸地图
             C1829_GuildBattleSmallMapRespMessage message = new C1829_GuildBattleSmallMapRespMessage();
-            Notification notification = GameServerHelper.GetInstance().GetMessage((int)MessageType.C1829_GUILDBATTLESMALLMAPRESPMESSAGE);
+            Notification notification = GameServerHelper.GetInstance().GetMessage((int)1829);
             notification.SetData<C1829_GuildBattleSmallMapRespMessage>(message);
             GameServerHelper.GetInstance().SendMessage(notification);
         }

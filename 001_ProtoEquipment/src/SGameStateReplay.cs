@@ -1,5 +1,4 @@
 using Albenor.Commons;
-using StoryScene;
 using UnityEngine;
 
 /// <summary>

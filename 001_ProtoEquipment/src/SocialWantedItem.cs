@@ -4,10 +4,6 @@ using Albenor.Commons.ExtensionMethods;
 using UnityEngine;
 using ProtoBase;
 using ProtoEnemy;
-using ProtoBag;
-using Shop;
-using FolkEvent;
-using VacuumShaders.MeshMaterializer;
 // 通缉令物品
 public class SocialWantedItem : ASUIItemBase
 {
@@ -37,7 +33,7 @@ public class SocialWantedItem : ASUIItemBase
         {
             case "Grid":
                 m_Container = widget as ContainerWidget;
-                var itemUI = AlbenorGeneralUtils.EnsureComponent<SocialWantedGoodsItem>(AlbenorModuleManager.GetInstance().GetModule(26).LoadGameObject("SocialWantedRewardItem"));
+                var itemUI = SteinGeneralUtils.EnsureComponent<SocialWantedGoodsItem>(AlbenorModuleManager.GetInstance().GetModule(26).LoadGameObject("SocialWantedRewardItem"));
                 m_Container.SetPrefab(itemUI);
                 break;
             case "OffLine":

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ProtoEnemy;
-using FolkEvent;
-using Autofight;
 // 通缉令界面
 public class SocialWantedUI : AAlbenorUIBase
 {
@@ -75,7 +73,7 @@ public class SocialWantedUI : AAlbenorUIBase
         {
             case "Container":
                 m_Container = widget as ContainerWidget;
-                var itemWantedUI = AlbenorGeneralUtils.EnsureComponent<SocialWantedItem>(Module.LoadGameObject("SocialWantedItem"));
+                var itemWantedUI = SteinGeneralUtils.EnsureComponent<SocialWantedItem>(Module.LoadGameObject("SocialWantedItem"));
                 m_Container.SetPrefab(itemWantedUI);
                 break;
             case "WantedTime":

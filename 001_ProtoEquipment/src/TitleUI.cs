@@ -1,6 +1,3 @@
-using GCGame;
-using GCGame.Table;
-using NetMessage;
 using ProtoCommon;
 using ProtoTable;
 using ProtoTitle;
@@ -8,7 +5,7 @@ using Albenor.Commons.Network;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using XBActorCommon;
+using static XBActorCommon;
 
 /// <summary>
 /// Screen listing title categories in two tabs: every displayable title, or only owned ones. It

@@ -1,6 +1,5 @@
 using ProtoActivity;
 using ProtoCommon;
-using ProtoEnterModule;
 using Albenor.Commons.Network;
 using System.Collections.Generic;
 using UnityEngine;
@@ -150,7 +149,7 @@ public class YaoXian2UI : ASteinUIBase
             ProtoActivity.C4010_ActivityFindEnterReqMessage message = new C4010_ActivityFindEnterReqMessage();
             message.activityId = this.mMsg.activityId;
 
-            Notification notification = GameServerHelper.GetInstance().GetMessage(((int)ProtoIndexs.C4010_ACTIVITY_FIND_ENTER_REQ));
+            Notification notification = GameServerHelper.GetInstance().GetMessage(((int)4010));
             notification.SetData(message);
             GameServerHelper.GetInstance().SendMessage(notification);
         }   

@@ -2,7 +2,6 @@ using UnityEngine;
 using ProtoAncientWorld;
 using System.Collections.Generic;
 using ProtoCommon;
-using ProtoBattleTower;
 using Albenor.Commons.Network;
 
 /************************************************************************/
@@ -145,7 +144,7 @@ public class YaoXianUI : ASteinUIBase
     {
         ProtoAncientWorld.C1942_AncientWorldEnterReqMessage message = new ProtoAncientWorld.C1942_AncientWorldEnterReqMessage();
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage(((int)ProtoIndexs.C1942_ANCIENT_WORLD_ENTER_REQ));
+        Notification notification = GameServerHelper.GetInstance().GetMessage(((int)1942));
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
