@@ -1,4 +1,4 @@
 /// <summary>
-/// Raised when a body part has loaded its model.
+/// A body part of a creature finished loading.
 /// </summary>
 public delegate void BodypartReadyDele(CreatureBodypart bodypart);
