@@ -1,4 +1,4 @@
 /// <summary>
-/// A body part of a creature finished loading.
+/// Raised when a body part has loaded its model.
 /// </summary>
 public delegate void BodypartReadyDele(CreatureBodypart bodypart);
