@@ -114,4 +114,27 @@ public class GameCoreTests
             Assert.Null(RimFlashStyleManager.GetInstance().GetStyle(5));
         });
     }
+
+    [Fact]
+    public void RenderTextureMngrKeepsOnePreviewCameraWithItsOwnTexturePerName()
+    {
+        RenderTextureMngr manager = RenderTextureMngr.Instance();
+        manager.Startup();
+        try
+        {
+            RenderTextureUnit a = manager.Get("preview-a");
+            RenderTextureUnit b = manager.Get("preview-b");
+            Assert.Same(a, manager.Get("preview-a"));
+            Assert.NotSame(a.camera, b.camera);
+            Assert.NotNull(a.camera.targetTexture);
+            Assert.NotSame(a.camera.targetTexture, b.camera.targetTexture);
+            Assert.NotEqual(a.camera.transform.position, b.camera.transform.position);
+        }
+        finally
+        {
+            manager.Terminate();
+        }
+        Assert.NotNull(manager.Get("preview-a").camera);
+        manager.Terminate();
+    }
 }
