@@ -134,7 +134,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
 
     public bool IsDead
     {
-        get { return HaveFlag((int)ACTOR_FLAG.DEAD); }
+        get { return HaveFlag(XBActorCommon.FLAG_ACTOR_DEAD); }
     }
 
     public virtual bool CanBePunched
@@ -351,7 +351,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         CharacterView.Scale = ActorModel.Scale;
         // An actor already flagged dead when its skeleton finishes loading is put straight into
         // death.
-        if (HaveFlag((int)ACTOR_FLAG.DEAD))
+        if (HaveFlag(XBActorCommon.FLAG_ACTOR_DEAD))
         {
             this.Die();
         }
@@ -481,7 +481,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         {
             bCan = !mExternalMoveManager.CanNotMove
                    && base.CanMove()
-                   && !HaveFlag((int)ACTOR_FLAG.DEAD)
+                   && !HaveFlag(XBActorCommon.FLAG_ACTOR_DEAD)
                    && !HaveState(XBActorStateDef.ACTOR_BANATTACK);
         }
         return bCan;
@@ -521,7 +521,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         // Catches an actor flagged dead at zero HP that has not yet entered PreDeath, and runs Die
         // for it.
         if (ActorModel.CurHp == 0
-          && HaveFlag((int)ACTOR_FLAG.DEAD)
+          && HaveFlag(XBActorCommon.FLAG_ACTOR_DEAD)
           && _curState != ACTOR_STATE.PreDeath)
         {
           Die();
@@ -861,7 +861,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         // After the state change, HP is forced to 0 and the dead flag set. Movement stops at the
         // current position, the skill is cleared, loot is told and the indicator removed.
         ActorModel.SetHp(0);
-        ActorModel.AddFlag((int)ACTOR_FLAG.DEAD);
+        ActorModel.AddFlag(XBActorCommon.FLAG_ACTOR_DEAD);
         this.MoveController.StopImmediately(GetTransform.position);
         mCombatController.Interupt();
         mCombatController.ClearCurSkill();
@@ -872,9 +872,9 @@ public abstract class XBActorCharacter : ASteinCharacterBase
     public virtual void Revive()
     {
         // Only acts on a dead actor, so calling it on a living one does nothing.
-        if (ActorModel.HaveFlag((int)ACTOR_FLAG.DEAD))
+        if (ActorModel.HaveFlag(XBActorCommon.FLAG_ACTOR_DEAD))
         {
-            RemoveFlag((int)ACTOR_FLAG.DEAD);
+            RemoveFlag(XBActorCommon.FLAG_ACTOR_DEAD);
             SetState(ACTOR_STATE.Idle);
             AnimIdle();
         }
@@ -1087,9 +1087,9 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         // call.
         if (string.IsNullOrEmpty(bipName) == false)
         {
-            AddFlag((int)ACTOR_FLAG.TRANSFORMED);
+            AddFlag(XBActorCommon.FLAG_ACTOR_IN_TRANSFORMATION);
         }
-        AddFlag((int)ACTOR_FLAG.TRANSFORM);
+        AddFlag(XBActorCommon.FLAG_ACTOR_TRANSFORM);
         if (!string.IsNullOrEmpty(fx))
         {
             FXManager.GetInstance().StartFX(FXType.Common, fx, this, null, 9, new Vector3());
@@ -1112,9 +1112,9 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         {
             FXManager.GetInstance().StartFX(FXType.Common, fx, this, null, 9, new Vector3());
         }
-        if (HaveFlag((int)ACTOR_FLAG.TRANSFORM))
+        if (HaveFlag(XBActorCommon.FLAG_ACTOR_TRANSFORM))
         {
-            RemoveFlag((int)ACTOR_FLAG.TRANSFORM);
+            RemoveFlag(XBActorCommon.FLAG_ACTOR_TRANSFORM);
         }
     }
 

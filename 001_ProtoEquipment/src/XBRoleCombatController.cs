@@ -431,7 +431,7 @@ public class XBRoleCombatController : XBCombatController
             }
         }
 
-        if (RoleCharacter.GetInstance().HaveFlag((int)ACTOR_FLAG.DISABLE_SKILL))
+        if (RoleCharacter.GetInstance().HaveFlag(XBActorCommon.FLAG_DISABLE))
         {
             return;
         }
@@ -746,7 +746,7 @@ public class XBRoleCombatController : XBCombatController
             {
                 result = SKILL_CHECK_RESULT.INVALID_TARGET;
             }
-            else if (mTarget.Relation != ACTOR_RELATION.ACTOR_RELATION_ENEMY || mTarget.ActorModel.CheckFlag((int)ACTOR_FLAG.HAVE_DIED))
+            else if (mTarget.Relation != ACTOR_RELATION.ACTOR_RELATION_ENEMY || mTarget.ActorModel.CheckFlag(XBActorCommon.FLAG_ACTOR_DEAD))
             {
                 result = SKILL_CHECK_RESULT.INVALID_TARGET;
             }
@@ -779,7 +779,7 @@ public class XBRoleCombatController : XBCombatController
                         }
                         else
                         {
-                            if (mTarget.ActorModel.CheckFlag((int)ACTOR_FLAG.HAVE_DIED))
+                            if (mTarget.ActorModel.CheckFlag(XBActorCommon.FLAG_ACTOR_DEAD))
                             {
                                 if (skill.attackType == SKILL_ATTACK_TYPE.SKILL_TYPE_REVIVAL)
                                 {
@@ -810,7 +810,7 @@ public class XBRoleCombatController : XBCombatController
                                 {
                                     result = SKILL_CHECK_RESULT.INVALID_TARGET;
                                 }
-                                else if (mTarget.Relation != ACTOR_RELATION.ACTOR_RELATION_ENEMY || mTarget.ActorModel.CheckFlag((int)ACTOR_FLAG.HAVE_DIED))
+                                else if (mTarget.Relation != ACTOR_RELATION.ACTOR_RELATION_ENEMY || mTarget.ActorModel.CheckFlag(XBActorCommon.FLAG_ACTOR_DEAD))
                                 {
                                     result = SKILL_CHECK_RESULT.INVALID_TARGET;
                                 }
