@@ -198,7 +198,7 @@ public class NormalActivityUI : ASteinUIBase
         var req = new ProtoActivity.C4019_ActivityCommonFuncReqMessage();
         req.activityId = mMsg.activityId;
         req.ext = false;
-        var msg = GameServerHelper.GetInstance().GetMessage(NetworkProtocols.C4019_ActivityCommonFuncReq);
+        var msg = GameServerHelper.GetInstance().GetMessage(4019);
         msg.SetData<ProtoActivity.C4019_ActivityCommonFuncReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -209,7 +209,7 @@ public class NormalActivityUI : ASteinUIBase
         req.activityId = mMsg.activityId;
         // ext true selects the extended function of the same activity.
         req.ext = true;
-        var msg = GameServerHelper.GetInstance().GetMessage(NetworkProtocols.C4019_ActivityCommonFuncReq);
+        var msg = GameServerHelper.GetInstance().GetMessage(4019);
         msg.SetData<ProtoActivity.C4019_ActivityCommonFuncReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
