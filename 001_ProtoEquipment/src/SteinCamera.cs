@@ -12,7 +12,7 @@ public class SteinCamera : MonoBehaviour
 
     public Camera _camera;
     public ASteinCamPattenBase camTween;
-    public SteinCameraType cameraType;
+    public SteinTweenType cameraType;
     public SteinCamFX camFX;
     // 角色相机
     public Camera _SkillRoleCamera;
@@ -148,7 +148,7 @@ public class SteinCamera : MonoBehaviour
         }
     }
 
-    public void SetupCameraTween(SteinCameraType camType, Hashtable ht, bool instant)
+    public void SetupCameraTween(SteinTweenType camType, Hashtable ht, bool instant)
     {
         // A new tween is built only when none exists or the type changes. Otherwise the parameters
         // go to the current tween, and only that path uses instant.
@@ -158,12 +158,12 @@ public class SteinCamera : MonoBehaviour
 
             switch (camType)
             {
-                case SteinCameraType.NearOrFarTween:
+                case SteinTweenType.NearOrFarTween:
                     {
                         camTween = SteinTween.GetSteinTween(SteinTweenType.NearOrFarTween, gameObject, ht);
                         break;
                     }
-                case SteinCameraType.RadianTween:
+                case SteinTweenType.RadianTween:
                     {
                         camTween = SteinTween.GetSteinTween(SteinTweenType.RadianTween, gameObject, ht);
                         break;

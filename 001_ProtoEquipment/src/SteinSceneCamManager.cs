@@ -91,7 +91,7 @@ public class SteinSceneCamManager : MonoBehaviour
     /// Setups the Main camera setting
     /// when instant is true the tween setting will only take effect once
     /// </summary>
-    public void SetupMainCam(SteinCameraType camType, Hashtable ht, bool instant = true)
+    public void SetupMainCam(SteinTweenType camType, Hashtable ht, bool instant = true)
     {
         MainCamera.SetupCameraTween(camType, ht, instant);
     }
