@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-using AttrType = ActorModel.EAttrType;
 
 public delegate void ActorPlaySkillNoticeDelegate(string skillName, float time);
 
@@ -151,14 +150,14 @@ public abstract class XBActorCharacter : ASteinCharacterBase
     {
         int oldState = ActorModel.ActorState;
         ActorModel.SetAtt(type, value);
-        if (type == (int)AttrType.MOVESPEEDBASE)
+        if (type == XBActorCommon.PropertyDefine.PROPERTY_SPEED)
         {
             if (MoveController != null)
             {
                 this.MoveController.SetSpeed(ActorModel.MoveSpeed);
             }
         }
-        else if (type == (int)AttrType.ACTORSTATE)
+        else if (type == XBActorCommon.PropertyDefine.PROPERTY_STATE)
         {
             // A ban-attack state also halts movement, for every actor type.
             if (HaveState(XBActorStateDef.ACTOR_BANATTACK))
@@ -234,7 +233,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
                 }
             }
         }
-        else if (type == (int)AttrType.RESSTYLE)
+        else if (type == XBActorCommon.PropertyDefine.RIM_STYLE)
         {
             CharacterView.SyncFlash(ActorModel.RimStyleList);
         }
