@@ -2,86 +2,67 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// A creature shown on its own, outside the character system (a UI preview, an NPC in a dialog, a
-/// scene organ): a CreatureView built from a bip and a body-part map like SpriteProtoData's,
-/// which plays the creature's motions. OnLoadReadyInvoke is called each time the bip has loaded.
+/// A character shown outside the scene's actors (the login showcase, dialog and gift previews, organ
+/// animations): a CreatureView built from a skeleton (bip) and body parts. OnLoadReadyInvoke runs
+/// once the skeleton and every part asked for by the last ChangeView are loaded.
 /// </summary>
 public class Model
 {
+    private CreatureView mView;
+    private int mPendingParts;
+    private bool mBipLoaded;
+
     public SteinSimpleDele OnLoadReadyInvoke;
 
-    private CreatureView mView;
-    private string mBipName;
-    private List<string> mBodyparts = new List<string>();
+    /// <summary>
+    /// The skeleton of the last ChangeView.
+    /// </summary>
+    public string bipName = string.Empty;
 
-    public string bipName
+    public Model()
     {
-        get { return mBipName; }
-    }
-
-    public GameObject root
-    {
-        get { return mView == null ? null : mView.gameObject; }
+        mView = CreatureView.CreateCreatureView();
+        mView.Init();
+        mView.OnCreatureBipLoaded += HandleOnBipLoaded;
+        mView.OnBodypartReady += HandleOnBodypartReady;
     }
 
     public Transform transform
     {
-        get { return mView == null ? null : mView.transform; }
+        get { return mView != null ? mView.transform : null; }
     }
 
-    public CreatureView View
+    public GameObject root
     {
-        get { return mView; }
+        get { return mView != null ? mView.gameObject : null; }
     }
 
     /// <summary>
-    /// Loads the bip when it changes and puts on the given parts, taking off those no longer
-    /// listed. A part's value is "res" or "res_matIndex".
+    /// Body part values are "name" or "name_index", as in XBActorCharacter.ChangeView.
     /// </summary>
-    public void ChangeView(string bipResName, Dictionary<string, string> bodypartDic)
+    public void ChangeView(string bip, Dictionary<string, string> bodyparts)
     {
         if (mView == null)
+            return;
+        mPendingParts = bodyparts != null ? bodyparts.Count : 0;
+        if (bip != bipName || !mView.BipReady)
         {
-            mView = CreatureView.CreateCreatureView();
-            mView.Init();
-            mView.OnCreatureBipLoaded += HandleOnCreatureBipLoaded;
+            bipName = bip;
+            mBipLoaded = false;
+            mView.ChangeBip(bip);
         }
-        if (bipResName != mBipName)
+        if (bodyparts != null)
         {
-            mBipName = bipResName;
-            mView.ChangeBip(bipResName);
-        }
-
-        List<string> parts = new List<string>();
-        if (bodypartDic != null)
-        {
-            foreach (KeyValuePair<string, string> entry in bodypartDic)
+            foreach (KeyValuePair<string, string> entry in bodyparts)
             {
-                string res = entry.Value;
-                int matIndex = 0;
-                int split = res.IndexOf('_');
-                if (split >= 0)
-                {
-                    string[] segments = res.Split('_');
-                    res = segments[0];
-                    matIndex = int.Parse(segments[1]);
-                }
-                mView.ChangeBodypart(new CreatureCorporalityElementData(entry.Key, res, matIndex));
-                parts.Add(entry.Key);
+                int sep = entry.Value.IndexOf('_');
+                if (sep < 0)
+                    mView.ChangeBodypart(new CreatureCorporalityElementData(entry.Key, entry.Value), true);
+                else
+                    mView.ChangeBodypart(new CreatureCorporalityElementData(entry.Key, entry.Value.Substring(0, sep), int.Parse(entry.Value.Split('_')[1])), true);
             }
         }
-        foreach (string old in mBodyparts)
-        {
-            if (!parts.Contains(old))
-                mView.ChangeBodypart(new CreatureCorporalityElementData(old, null), false);
-        }
-        mBodyparts = parts;
-    }
-
-    public void SetModelScale(float scale)
-    {
-        if (mView != null)
-            mView.transform.localScale = Vector3.one * scale;
+        TryInvokeLoadReady();
     }
 
     public void SetLayer(int layer)
@@ -108,32 +89,37 @@ public class Model
             mView.AnimPlayActionWithStr(action, type, value);
     }
 
-    public void PlayerRest()
-    {
-        if (mView != null)
-            mView.AnimRest();
-    }
-
-    public void PlayerGiveExp(bool playOrStop, bool bGiveExp1)
-    {
-        if (mView != null)
-            mView.AnimGiveExp(playOrStop, bGiveExp1);
-    }
-
+    /// <summary>
+    /// Drops the view and its object; the model is empty afterwards.
+    /// </summary>
     public void Release()
     {
         if (mView == null)
             return;
-        mView.OnCreatureBipLoaded -= HandleOnCreatureBipLoaded;
+        mView.OnCreatureBipLoaded -= HandleOnBipLoaded;
+        mView.OnBodypartReady -= HandleOnBodypartReady;
         mView.Release();
         Object.Destroy(mView.gameObject);
         mView = null;
-        mBipName = null;
-        mBodyparts.Clear();
     }
 
-    private void HandleOnCreatureBipLoaded()
+    private void HandleOnBipLoaded()
     {
+        mBipLoaded = true;
+        TryInvokeLoadReady();
+    }
+
+    private void HandleOnBodypartReady(CreatureBodypart bodypart)
+    {
+        mPendingParts--;
+        TryInvokeLoadReady();
+    }
+
+    private void TryInvokeLoadReady()
+    {
+        if (!mBipLoaded || mPendingParts > 0)
+            return;
+        mPendingParts = int.MaxValue;
         if (OnLoadReadyInvoke != null)
             OnLoadReadyInvoke();
     }
