@@ -89,6 +89,24 @@ public class Model
             mView.AnimPlayActionWithStr(action, type, value);
     }
 
+    public void SetModelScale(float scale)
+    {
+        if (mView != null)
+            mView.transform.localScale = Vector3.one * scale;
+    }
+
+    public void PlayerRest()
+    {
+        if (mView != null)
+            mView.AnimRest();
+    }
+
+    public void PlayerGiveExp(bool playOrStop, bool bGiveExp1)
+    {
+        if (mView != null)
+            mView.AnimGiveExp(playOrStop, bGiveExp1);
+    }
+
     /// <summary>
     /// Drops the view and its object; the model is empty afterwards.
     /// </summary>
