@@ -176,6 +176,99 @@ public class CreatureLagecyAnimator : ACreatureAnimatorBase
     public override void Reset()
     {
     }
+
+    public override void Pause()
+    {
+        SetStateSpeed(0f);
+    }
+
+    public override void Resume()
+    {
+        SetStateSpeed(mAnimSpeed);
+    }
+
+    public override void CrossFade(string name)
+    {
+        if (creatureAnimation != null)
+        {
+            creatureAnimation.CrossFade(name);
+        }
+    }
+
+    public override void PlayActionWithStr(string pStr, int type, int value)
+    {
+        CrossFade(pStr);
+    }
+
+    public override void StopAction(int id)
+    {
+        AnimStop();
+    }
+
+    public override void Idle()
+    {
+    }
+
+    public override void BeginMove()
+    {
+    }
+
+    public override void EndMove()
+    {
+    }
+
+    public override void OnRide(int rideType)
+    {
+    }
+
+    public override void UnRide()
+    {
+    }
+
+    public override void Move(float vSpeed, float hSpeed)
+    {
+    }
+
+    public override void Die(int type)
+    {
+    }
+
+    public override void BeHit(int type)
+    {
+    }
+
+    public override void KnockDown()
+    {
+    }
+
+    public override void BaiTang()
+    {
+    }
+
+    public override void JumpDown(bool bReset)
+    {
+    }
+
+    public override void FallDown()
+    {
+    }
+
+    public override void TriggerAction(bool active)
+    {
+    }
+
+    public override void PlayNotice()
+    {
+    }
+
+    private void SetStateSpeed(float speed)
+    {
+        if (creatureAnimation == null) return;
+        foreach (AnimationState s in creatureAnimation)
+        {
+            s.speed = speed;
+        }
+    }
     /// <summary>
     /// Logs and returns null on each failure, so callers only need a null check.
     /// </summary>
