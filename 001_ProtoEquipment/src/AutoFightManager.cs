@@ -196,7 +196,7 @@ public class AutoFightManager
         {
             if (!IsGotoAutoFightPoint)
             {
-                RoleCharacter.GetInstance().AutoGotoPos(new QB.NavSession(AutoFightPoint, QB.NavSession.NavFlag.AutoFight, "-1", RoleCharacter.GetInstance().TaskKillMonstId, 0, 0), 0);
+                RoleCharacter.GetInstance().AutoGotoPos(new NavSession(AutoFightPoint, NavSession.NavFlag.AutoFight, "-1", RoleCharacter.GetInstance().TaskKillMonstId, 0, 0), 0);
                 IsGotoAutoFightPoint = true;
             }
             return true;
@@ -489,7 +489,7 @@ public class AutoFightManager
             XBGather gather = RoleCharacter.GetInstance().Target.ActorModel as XBGather;
             if (gather.spriteType == 7 && gather.Level >= RoleCharacter.GetInstance().RolePlayer.settingsData.AutoGatherSoulMinLevel)
             {
-                QB.NavSession s = new QB.NavSession(RoleCharacter.GetInstance().Target.ViewTrans.position, QB.NavSession.NavFlag.SoulGather, "-1", RoleCharacter.GetInstance().Target.CharacterId, 0, 0);
+                NavSession s = new NavSession(RoleCharacter.GetInstance().Target.ViewTrans.position, NavSession.NavFlag.SoulGather, "-1", RoleCharacter.GetInstance().Target.CharacterId, 0, 0);
                 s.param = (RoleCharacter.GetInstance().Target.ActorModel as XBGather).progressTime;
                 s.param2 = true;
                 s.param3 = RoleCharacter.GetInstance().Target.ActorModel.getSpriteTempleteId;

@@ -153,7 +153,7 @@ public class AutoFollowManager
             {
                 if (!SteinModuleManager.GetInstance().IsOpen(8, 3))
                 {
-                    RoleCharacter.GetInstance().AutoGotoPos(new QB.NavSession(m_pTeamLeader.GetTransform.position, QB.NavSession.NavFlag.AutoFollow, "-1", m_pTeamLeader.ActorModel.RoleId, 0, 1), 0);
+                    RoleCharacter.GetInstance().AutoGotoPos(new NavSession(m_pTeamLeader.GetTransform.position, NavSession.NavFlag.AutoFollow, "-1", m_pTeamLeader.ActorModel.RoleId, 0, 1), 0);
                     
                 }
             }

@@ -77,7 +77,7 @@ public sealed class GameRolePlayer : XBPlayer
         : base("0")
     {
         mCharacter = character;
-        mCharacterType = ACTOR_TYPE.ACTOR_TYPE_TUTORIAL_PLAYER;
+        mCharacterType = (int)XBActorType.Role;
         // This subscription lasts until Release removes it.
         GameServerHelper.GetInstance().Connector.MessageReceived += OnMessageReceived;
         SetupInputHandler();
@@ -367,8 +367,8 @@ public sealed class GameRolePlayer : XBPlayer
         {
             if (RoleCharacter.GetInstance().Target != null)
             {
-                if (RoleCharacter.GetInstance().Target.CharacterType == ACTOR_TYPE.ACTOR_TYPE_PET ||
-                    RoleCharacter.GetInstance().Target.CharacterType == ACTOR_TYPE.ACTOR_TYPE_PLAYER)
+                if (RoleCharacter.GetInstance().Target.CharacterType == (int)XBActorType.Pets ||
+                    RoleCharacter.GetInstance().Target.CharacterType == (int)XBActorType.Player)
                 {
                     // With a friendly player or pet selected and enemies near, this click only
                     // switches target and does not attack.

@@ -521,7 +521,7 @@ public abstract class XBCastingSkillBase : IDisposable
             }
             else
             {
-                if (target != null && (target.CharacterType == (int)SpriteType.SPRITE_CTYPE_PLAYER || target.CharacterType == (int)SpriteType.SPRITE_CTYPE_MONSTER || target.CharacterType == (int)SpriteType.SPRITE_CTYPE_NPC))
+                if (target != null && (target.CharacterType == (int)XBActorType.Player || target.CharacterType == (int)XBActorType.Monster || target.CharacterType == (int)XBActorType.Npc))
                 {
                     messageData.targetRoleId = int.Parse(target.CharacterId);
                     messageData.targetRoleType = target.CharacterType;
@@ -1251,7 +1251,7 @@ public abstract class XBCastingSkillBase : IDisposable
         protected virtual void OnBlurStart()
         {
             // NPC casters never turn on the blur filter.
-            if (caster.ActorModel.CharacterType != (int)SpriteType.SPRITE_CTYPE_NPC)
+            if (caster.ActorModel.CharacterType != (int)XBActorType.Npc)
             {
                 mBlur = true;
                 SteinSceneCamManager.GetInstance().SetCameraFilter(true);

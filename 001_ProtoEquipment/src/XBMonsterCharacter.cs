@@ -129,7 +129,7 @@ public class XBMonsterCharacter : XBActorCharacter
             SetAlpha(0);
         }
         // The effect plays only for the Monster actor type when haveDeathEffect is set.
-        if (ActorModel.CharacterType == (uint)ACTOR_TYPE.Monster && haveDeathEffect)
+        if (ActorModel.CharacterType == (int)XBActorType.Monster && haveDeathEffect)
         {
             FXBase  mbase = FXManager.GetInstance().StartFX(FXType.Common, deathEffectId.ToString(), this, null, (uint)GameLayerMask.RoleLayer, Vector3.zero, null, null);
         }
