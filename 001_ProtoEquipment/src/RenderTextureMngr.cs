@@ -2,21 +2,16 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Keeps the cameras that draw 3D previews (characters, effects) into textures for the UI, one per
-/// preview name. Get makes a preview's camera the first time its name is asked for; each camera
-/// stands apart from the others, below the scene, so no preview sees another.
+/// Keeps the units that draw 3D previews (characters, effects) into textures for the UI, by name.
+/// UIRenderTextureMngr adds and removes them; Get hands a unit's camera and texture to the UI that
+/// shows it, and makes a plain unit the first time an unknown name is asked for.
 /// </summary>
 public class RenderTextureMngr
 {
-    private const int TEXTURE_SIZE = 512;
-    private const float UNIT_SPACING = 100f;
-    private static readonly Vector3 ORIGIN = new Vector3(0f, -1000f, 0f);
-
     private static RenderTextureMngr _instance;
 
     private GameObject mRoot;
     private Dictionary<string, RenderTextureUnit> mUnits = new Dictionary<string, RenderTextureUnit>();
-    private int mCreated;
 
     private RenderTextureMngr()
     {
@@ -38,18 +33,12 @@ public class RenderTextureMngr
     }
 
     /// <summary>
-    /// Drops every preview camera with its texture.
+    /// Drops every unit with its stage and texture.
     /// </summary>
     public void Terminate()
     {
         foreach (RenderTextureUnit unit in mUnits.Values)
-        {
-            if (unit.camera != null)
-            {
-                unit.camera.targetTexture = null;
-                Object.Destroy(unit.camera.gameObject);
-            }
-        }
+            unit.Destroy();
         mUnits.Clear();
         if (mRoot != null)
         {
@@ -58,22 +47,22 @@ public class RenderTextureMngr
         }
     }
 
+    public void Add(RenderTextureUnit unit)
+    {
+        mUnits[unit.Name] = unit;
+    }
+
+    public void Remove(RenderTextureUnit unit)
+    {
+        mUnits.Remove(unit.Name);
+    }
+
     public RenderTextureUnit Get(string name)
     {
         RenderTextureUnit unit;
         if (mUnits.TryGetValue(name, out unit) && unit.camera != null)
             return unit;
-
-        if (mRoot == null)
-            Startup();
-        GameObject go = new GameObject(name);
-        go.transform.parent = mRoot.transform;
-        go.transform.position = ORIGIN + Vector3.right * (UNIT_SPACING * mCreated++);
-        Camera camera = go.AddComponent<Camera>();
-        camera.clearFlags = CameraClearFlags.SolidColor;
-        camera.backgroundColor = Color.clear;
-        camera.targetTexture = new RenderTexture(TEXTURE_SIZE, TEXTURE_SIZE, 16);
-        unit = new RenderTextureUnit(camera);
+        unit = new RenderTextureUnit();
         mUnits[name] = unit;
         return unit;
     }

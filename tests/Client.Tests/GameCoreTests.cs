@@ -116,25 +116,22 @@ public class GameCoreTests
     }
 
     [Fact]
-    public void RenderTextureMngrKeepsOnePreviewCameraWithItsOwnTexturePerName()
+    public void PreviewUnitAddedForAUiIsTheOneItsNameFindsUntilRemoved()
     {
-        RenderTextureMngr manager = RenderTextureMngr.Instance();
-        manager.Startup();
+        RenderTextureMngr.Instance().Startup();
         try
         {
-            RenderTextureUnit a = manager.Get("preview-a");
-            RenderTextureUnit b = manager.Get("preview-b");
-            Assert.Same(a, manager.Get("preview-a"));
-            Assert.NotSame(a.camera, b.camera);
-            Assert.NotNull(a.camera.targetTexture);
-            Assert.NotSame(a.camera.targetTexture, b.camera.targetTexture);
+            RenderTextureUnit a = UIRenderTextureMngr.Instance().AddUnit<RenderTextureUnit>(null);
+            RenderTextureUnit b = UIRenderTextureMngr.Instance().AddUnit<RenderTextureUnit>(null);
+            Assert.Same(a, RenderTextureMngr.Instance().Get(a.Name));
+            Assert.NotSame(a.texture, b.texture);
             Assert.NotEqual(a.camera.transform.position, b.camera.transform.position);
+            UIRenderTextureMngr.Instance().RemoveUnit(a);
+            Assert.NotSame(a, RenderTextureMngr.Instance().Get(a.Name));
         }
         finally
         {
-            manager.Terminate();
+            UIRenderTextureMngr.Instance().Terminal();
         }
-        Assert.NotNull(manager.Get("preview-a").camera);
-        manager.Terminate();
     }
 }
