@@ -608,7 +608,7 @@ public class CommonGoodsTipsUI : ASteinUIBase
 		resp.linkItem = new ProtoChat.ChatRouteLinkItem();
 		resp.linkItem.type = ChatConst.LinkItemType_goods;
 		int goodsKind = 3;
-		EquipmentData equip = RoleCharacter.GetInstance().RolePlayer.equipmentmanager.GetCellByInstanceId(cell.instanceId);
+		EquipmentCell equip = RoleCharacter.GetInstance().RolePlayer.equipmentmanager.GetCellByInstanceId(cell.instanceId);
 		if (equip == null)
 		{
 			goodsKind = 1;

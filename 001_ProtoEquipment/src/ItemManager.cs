@@ -18,7 +18,7 @@ public class ItemManager
 
 	private GameRolePlayer owner;
 
-	public event SimpleUpdateDele itemsUpdateEvt;
+	public event SteinSimpleDele itemsUpdateEvt;
 
     public event ItemCellUpdateDele itemNumChangeEvt;
 
@@ -99,7 +99,7 @@ public class ItemManager
             {
                 try
                 {
-                    ((SimpleUpdateDele)item).Invoke();
+                    ((SteinSimpleDele)item).Invoke();
                 }
                 catch (Exception e)
                 {

@@ -219,7 +219,7 @@ public class MyBoothPanel : ASteinUIBase
 	/// whole list is rebuilt. Otherwise only the matching cell's number changes.
 	/// </summary>
 	private void UpdateBackPackNumber(ItemCellUpdateType type, ItemCell cell){
-		if(type!=ItemCellUpdateType.SyncItemCount){return;}
+		if(type!=ItemCellUpdateType.Count){return;}
 		if(mBackpackContainer==null){return;}
 		if(cell.count <=0)
 		{

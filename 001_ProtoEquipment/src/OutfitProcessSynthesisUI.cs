@@ -160,7 +160,7 @@ public class OutfitProcessSynthesisUI : ASteinUIBase
     /// </summary>
     private void UpdatePanelInfo(ItemCellUpdateType type, ItemCell cell)
     {
-        if (type == ItemCellUpdateType.Pos)
+        if (type == ItemCellUpdateType.Count)
         {
             if (cell.data != null)
             {

@@ -991,7 +991,7 @@ public class OutfitProcessUI : ASteinUIBase
         for (int i = 0; i < synthesisItme.Count; i++)
         {
             OutfitProcessData process1 = new OutfitProcessData();
-            process1.containerType =synthesisItme[i].data.type == GoodsDataType.Gem?GoodsContainerType.GemBag: GoodsContainerType.RoleBag;
+            process1.containerType =synthesisItme[i].data.type == GoodsDataType.Gem?GoodsContainerType.Gem: GoodsContainerType.RoleBag;
             process1.itemData = synthesisItme[i];
             synthesislist.Add(process1);
         }
@@ -1368,7 +1368,7 @@ public class OutfitProcessUI : ASteinUIBase
         for (int i = 0; i < synthesisItme.Count; i++)
         {
             OutfitProcessData process1 = new OutfitProcessData();
-            process1.containerType = synthesisItme[i].data.type == GoodsDataType.Gem ? GoodsContainerType.GemBag : GoodsContainerType.RoleBag;
+            process1.containerType = synthesisItme[i].data.type == GoodsDataType.Gem ? GoodsContainerType.Gem : GoodsContainerType.RoleBag;
             process1.itemData = synthesisItme[i];
             synthesislist.Add(process1);
         }
@@ -1430,7 +1430,7 @@ public class OutfitProcessUI : ASteinUIBase
     /// </summary>
     void HandleSynthesisDataChange(ItemCellUpdateType type, ItemCell cell)
     {
-        if (type != ItemCellUpdateType.Insert || cell.data == null)
+        if (type != ItemCellUpdateType.Data || cell.data == null)
             return;
 
         GoodsMixFormulaItem mixData = OutfitDataManager.GetInstance().GetGoodMixFormulaItemById(cell.data.goodsId);
@@ -1445,7 +1445,7 @@ public class OutfitProcessUI : ASteinUIBase
         for (int i = 0; i < synthesisItme.Count; i++)
         {
             OutfitProcessData process1 = new OutfitProcessData();
-            process1.containerType = synthesisItme[i].data.type == GoodsDataType.Gem ? GoodsContainerType.GemBag : GoodsContainerType.RoleBag;
+            process1.containerType = synthesisItme[i].data.type == GoodsDataType.Gem ? GoodsContainerType.Gem : GoodsContainerType.RoleBag;
             process1.itemData = synthesisItme[i];
             templelist.Add(process1);
         }

@@ -608,7 +608,7 @@ public class RoleBagUI : ASteinUIBase
 
     void HandleItemNumChangeEvt(ItemCellUpdateType type, ItemCell cell)
     {
-        if (type != ItemCellUpdateType.Number)
+        if (type != ItemCellUpdateType.Count)
             return;
 
         // Only a count dropping to zero changes the capacity label here. Other count changes leave

@@ -668,7 +668,7 @@ public partial class RoleHeadUI : ASteinUIBase
     /// </summary>
     public void HandleRedDrugNumChangeEvt(ItemCellUpdateType type, ItemCell cell)
     {
-        if (type != ItemCellUpdateType.ICUT_MODIFY)
+        if (type != ItemCellUpdateType.Count)
         {
             return;
         }
@@ -762,7 +762,7 @@ public partial class RoleHeadUI : ASteinUIBase
 
     public void HandleRedDrugNumChangeEvt2(ItemCellUpdateType type, ItemCell cell)
     {
-        if (type != ItemCellUpdateType.ICUT_MODIFY)
+        if (type != ItemCellUpdateType.Count)
         {
             return;
         }
@@ -1015,7 +1015,7 @@ public partial class RoleHeadUI : ASteinUIBase
     /// </summary>
     public void HandleDoubleExpNumChangeEvt(ItemCellUpdateType type, ItemCell cell)
     {
-        if (type != ItemCellUpdateType.ICUT_MODIFY)
+        if (type != ItemCellUpdateType.Count)
         {
             return;
         }

@@ -65,7 +65,7 @@ public class SearchShopBtnItem : ASUIItemBase
     {
         // Only updates to the goods this option costs refresh the display. restTime false leaves a
         // running countdown untouched.
-        if (type == ItemCellUpdateType.Update)
+        if (type == ItemCellUpdateType.Count)
         {
             if (cell != null && cell.data != null && mCell != null && mCell.data != null && mIcon != null)
             {

@@ -433,7 +433,7 @@ public class ShopUI : ASteinUIBase
     /// </summary>
     void HandleItemNumChangeEvt(ItemCellUpdateType type, ItemCell cell)
     {
-        if (type == ItemCellUpdateType.Remove)
+        if (type == ItemCellUpdateType.Count)
         {
             if (cell.count == 0)
             {

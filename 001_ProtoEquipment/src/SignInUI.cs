@@ -103,7 +103,7 @@ public class SignInUI : ASteinUIBase{
 	private void UpdateAddSignConsume(ItemCellUpdateType type , ItemCell cell)
 	{
 		// Only UPDATE notifications refresh the cost label; other update types are ignored.
-		if(type == ItemCellUpdateType.UPDATE)
+		if(type == ItemCellUpdateType.Count)
 		{
 			if(cell.data!=null && cell.data.goodsId == mConsumeGoodItem.item.commonItem.goodsId)
 			{

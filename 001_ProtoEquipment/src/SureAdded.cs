@@ -317,7 +317,7 @@ public class SureAdded : ASteinUIBase
 	/// Matched by goodsId only, so any stack of the same goods updates the maximum.
 	/// </summary>
 	private void UpdateMaxCount(ItemCellUpdateType type,ItemCell cell){
-		if(type !=ItemCellUpdateType.SyncItemCount){return;}
+		if(type !=ItemCellUpdateType.Count){return;}
 		if(cell.data.goodsId==mItemCell.data.goodsId){
 			mMaxCount = cell.count;
 		}

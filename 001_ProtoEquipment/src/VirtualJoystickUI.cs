@@ -2210,7 +2210,7 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
     /// </summary>
     public void HandleRedDrugNumChangeEvt(ItemCellUpdateType type, ItemCell cell)
     {
-        if (type != ItemCellUpdateType.Update)
+        if (type != ItemCellUpdateType.Count)
         {
             return;
         }

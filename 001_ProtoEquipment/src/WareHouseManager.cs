@@ -12,9 +12,9 @@ public class WareHouseManager
 
     private int currentUnlockCellCount;
 
-    public event WareHouseUpdateDele itemsUpdateEvt;
+    public event SteinSimpleDele itemsUpdateEvt;
 
-    public event WareItemCellUpdateDele itemNumChangeEvt;
+    public event ItemCellUpdateDele itemNumChangeEvt;
 
     private List<ItemCell> cellList = new List<ItemCell>();
 
