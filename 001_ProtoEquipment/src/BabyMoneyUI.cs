@@ -5,7 +5,7 @@ using ProtoChild;
 /// Confirmation popup for a paid child speed-up. It shows the cost from the speed-up query response
 /// and sends the speed-up request when confirmed.
 /// </summary>
-public class BabyMoneyUI : AAlbenorUIBase
+public class BabyMoneyUI : ASteinUIBase
 {
 
     UISprite m_icon;

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Travel-return screen. It shows the child's diary lines, an optional precious-find text and one
 /// reward, and "Draw" claims the reward.
 /// </summary>
-public class BabyReturnUI : AAlbenorUIBase
+public class BabyReturnUI : ASteinUIBase
 {
     private GameObject m_Draw;
     private GameObject mCancleBtn;

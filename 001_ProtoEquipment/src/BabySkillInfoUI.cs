@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Detail popup for a single child skill.
 /// </summary>
-public class BabySkillInfoUI : AAlbenorUIBase
+public class BabySkillInfoUI : ASteinUIBase
 {
 
 	private GameObject mBack;

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Career detail popup that shows the name and description of a ChildCareerDetailItem and its first
 /// two skills.
 /// </summary>
-public class BabySkillsPopUI : AAlbenorUIBase
+public class BabySkillsPopUI : ASteinUIBase
 {
 
     UILabel m_miaoshu;

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Lists the attributes collected on travels, with an owned-of-total count.
 /// </summary>
-public class BabySpiritualrewaUI : AAlbenorUIBase
+public class BabySpiritualrewaUI : ASteinUIBase
 {
     ProtoChild.C1928_ChildTravelAttributeOwnRespMessage pmsg;
 

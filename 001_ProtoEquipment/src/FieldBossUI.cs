@@ -422,9 +422,9 @@ public class FieldBossUI : ASteinUIBase
 	/// Only ChildSelected events count. Items are added in lineIdItems order, so index i matches
 	/// lineIdItems[i]. A status of 2 shows the killed flag.
 	/// </summary>
-	private void OnBranchSelect(ItemEventType eventOp, ASUIItemBase item)
+	private void OnBranchSelect(int eventOp, ASUIItemBase item)
 	{
-		if (eventOp != ItemEventType.ChildSelected)
+		if (eventOp != (int)ItemEventType.ChildSelected)
 		{
 			return;
 		}

@@ -2,7 +2,7 @@ using ProtoBase;
 using ProtoMarket;
 using UnityEngine;
 // 好友召回主界面
-public class FriendsRecallMainUI : AAlbenorUIBase
+public class FriendsRecallMainUI : ASteinUIBase
 {
     //活动介绍
     private UILabel mIntroduceLabel;

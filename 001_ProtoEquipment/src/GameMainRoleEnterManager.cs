@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
+using LitJson;
 using Albenor.Commons.Execution;
 using Albenor.Commons.Network;
 using Albenor.Commons.Asynchronous;

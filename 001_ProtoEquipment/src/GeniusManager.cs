@@ -7,7 +7,6 @@ using ProtoGenius;
 using ProtoCommon;
 using ProtoSkill;
 using ProtoDrop;
-using UnityEngine.UI;
 /// <summary>
 /// 天赋前台数据
 /// </summary>

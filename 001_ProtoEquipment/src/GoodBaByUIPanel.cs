@@ -4,7 +4,7 @@
 
 using UnityEngine;
 
-public class GoodBaByUIPanel : AAlbenorUIBase
+public class GoodBaByUIPanel : ASteinUIBase
 {
     private LableWidget mGoodName;          // 道具名称
     private UILabel mGoodPrice;          // 道具单价

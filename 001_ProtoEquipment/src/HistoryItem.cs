@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using GameServerProto;
 using Albenor.Commons.Network;
 
 /// <summary>

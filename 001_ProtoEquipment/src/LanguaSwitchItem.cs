@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using Albenor;
-using NGUI_Common;
 using Albenor.Commons;
 using UnityEngine;
 using System.Collections;

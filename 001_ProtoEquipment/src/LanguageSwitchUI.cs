@@ -1,5 +1,4 @@
 using Albenor;
-using NGUI_Common;
 using UnityEngine;
 using Albenor.Commons;
 

@@ -9,6 +9,7 @@ using ProtoShapeShifting;
 using Albenor;
 using Albenor.Commons.Network;
 using UnityEngine;
+using LitJson;
 
 /// <summary>
 /// Singleton that holds the tutorial table, works out which tutorial a game event should start, and

@@ -8,7 +8,7 @@ using Albenor.Commons.Extabase;
 using ProtoFriend;
 using Albenor.Commons.Network;
 // 主页面界面
-public class SocialMainUI : AAlbenorUIBase
+public class SocialMainUI : ASteinUIBase
 {
     // 右侧按钮
     private UIToggle mFriendToggle;

@@ -23,7 +23,7 @@ public class SocialWantedItem : ASUIItemBase
     private ContainerWidget m_Container;
     private UILabel m_Label6;
     List<SccialWantedGoodsInfo> m_pGoodList = new List<SccialWantedGoodsInfo>();
-    private AlbenorTimer m_NextTimer;
+    private SteinTimer m_NextTimer;
     private AvatarComponent roleIcon;
 
     public override void OnPostWidgetAssemble(WidgetBase widget)
@@ -172,8 +172,8 @@ public class SocialWantedItem : ASUIItemBase
         // restarted for every later content, even one with remainTime 0.
         if (m_NextTimer == null && m_pEnemyItem.remainTime > 0)
         {
-            m_NextTimer = AlbenorTimer.GenerateCountDownTimer();
-            m_NextTimer.OnAlbenorTimerEvent += HandleOnNextimerEvent;
+            m_NextTimer = SteinTimer.GenerateCountDownTimer();
+            m_NextTimer.OnSteinTimerEvent += HandleOnNextimerEvent;
         }
         if (m_NextTimer != null)
         {
@@ -198,16 +198,12 @@ public class SocialWantedItem : ASUIItemBase
         }
     }
 
-    private void HandleOnNextimerEvent(AlbenorTimerEvent eventType, float[] paramArray)
+    private void HandleOnNextimerEvent(SteinTimerEvent eventType, float[] paramArray)
     {
         switch (eventType)
         {
-            case AlbenorTimerEvent.CountDownTimer_RoundEnd:
+            case SteinTimerEvent.Tick:
                 m_Time.text = StringUtils.GetTimeStr(m_NextTimer.LeftTime);
-                break;
-            case AlbenorTimerEvent.GeneralTimer_PauseStart:
-                // A pause hides the time label.
-                NGUITools.SetActive(m_Time.gameObject, false);
                 break;
         }
     }

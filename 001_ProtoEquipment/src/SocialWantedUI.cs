@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using ProtoEnemy;
 // 通缉令界面
-public class SocialWantedUI : AAlbenorUIBase
+public class SocialWantedUI : ASteinUIBase
 {
     private UIScrollView m_ScrollView;
     private ContainerWidget m_Container;

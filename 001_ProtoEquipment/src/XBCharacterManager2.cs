@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using Albenor;
 using Albenor.Commons.Network;
 using UnityEngine;
+using LitJson;
 using VacuumShaders;
 
 

@@ -1,0 +1,4 @@
+/// <summary>
+/// Raised by BrushManDataManager when its list of chips changes.
+/// </summary>
+public delegate void BrushmanUpdateDele();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Raised by ZoneEventListener when the role's zone photo changes.
+/// </summary>
+public delegate void ChangePhotoHander();

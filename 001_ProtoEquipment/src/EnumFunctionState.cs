@@ -1,0 +1,8 @@
+/// <summary>
+/// A game function's state as the server sends it (GameFunctionDataItem.state): 1 is open.
+/// </summary>
+public enum EnumFunctionState
+{
+    Close = 0,
+    Open = 1,
+}
