@@ -60,16 +60,16 @@ public sealed class GameMainSocialManager
             {
                     #region 排行榜
 
-                case (ushort)CMDRank.MID_C0810_RankLayoutRespMessage:
+                case 810:
                     ProcessRankPanelInfo(notification.GetData<ProtoRank.C0810_RankLayoutRespMessage>());
                     break;
-                case (ushort)CMDRank.MID_C0811_RankDetailsRespMessage:
+                case 811:
                     ProcessRankDetail(notification.GetData<ProtoRank.C0811_RankDetailsRespMessage>());
                     break;
-                case (ushort)CMDRank.MID_C0812_RankMyselfRespMessage:
+                case 812:
                     ProcessMySelfRank(notification.GetData<ProtoRank.C0812_RankMyselfRespMessage>());
                     break;
-                case (ushort)CMDRank.MID_C0813_RankRoleDetailsRespMessage:
+                case 813:
                     ProcessRankDetail_Two(notification.GetData<ProtoRank.C0813_RankRoleDetailsRespMessage>());
                     break;
 
@@ -77,77 +77,77 @@ public sealed class GameMainSocialManager
 
                     #region 好友
 
-                case (ushort)CMDFriend.MID_C1201_FriendPanelRespMessage:
+                case 1201:
                     ProcessFriendPanelMsg(notification.GetData<ProtoFriend.C1201_FriendPanelRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1202_FriendAddPanelRespMessage:
+                case 1202:
                     ProcessFriendAddPanelMsg(notification.GetData<ProtoFriend.C1202_FriendAddPanelRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1203_FriendAddRespMessage:
+                case 1203:
                     ProcessFriendAddMsg(notification.GetData<ProtoFriend.C1203_FriendAddRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1204_FriendAddReplyNotifyMessage:
+                case 1204:
                     ProcessFriendAddReplyMsg(notification.GetData<ProtoFriend.C1204_FriendAddReplyNotifyMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1207_FriendBlockPanelRespMessage:
+                case 1207:
                     ProcessBlackListPanelMsg(notification.GetData<ProtoFriend.C1207_FriendBlockPanelRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1208_FriendBlockAddRespMessage:
+                case 1208:
                     ProcessBlackListAddMsg(notification.GetData<ProtoFriend.C1208_FriendBlockAddRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1209_FriendBlockRemoveRespMessage:
+                case 1209:
                     ProcessBlackListRemoveMsg(notification.GetData<ProtoFriend.C1209_FriendBlockRemoveRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1210_FriendRemoveRespMessage:
+                case 1210:
                     ProcessFriendDeleteMsg(notification.GetData<ProtoFriend.C1210_FriendRemoveRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1211_FriendRemoveConfirmNotifyMessage:
+                case 1211:
                     ProcessFriendSecondConfirmMsg(
                         notification.GetData<ProtoFriend.C1211_FriendRemoveConfirmNotifyMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1212_FriendSayHiRespMessage:
+                case 1212:
                     ProcessFriendGreetOrFlowerMsg(notification.GetData<ProtoFriend.C1212_FriendSayHiRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1213_FriendValueChangeNotifyMessage:
+                case 1213:
                     ProcessFriendValueChangeMsg(notification.GetData<ProtoFriend.C1213_FriendValueChangeNotifyMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1215_FriendGiftPanelRespMessage:
+                case 1215:
                     ProcessGiftPanel(notification.GetData<ProtoFriend.C1215_FriendGiftPanelRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1216_FriendSendGiftNotifyMessage:
+                case 1216:
                     ProcessGiftNotify(notification.GetData<ProtoFriend.C1216_FriendSendGiftNotifyMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1280_FriendPDSdkInvitePanelRespMessage:
+                case 1280:
                     ProcessPDSdkInvitePanel(notification.GetData<ProtoFriend.C1280_FriendPDSdkInvitePanelRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1281_FriendPDSdkInviteGetRewardRespMessage:
+                case 1281:
                     ProcessPDSdkInviteGetReward(notification
                         .GetData<ProtoFriend.C1281_FriendPDSdkInviteGetRewardRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1282_FriendPDSdkInviteInputCodeRespMessage:
+                case 1282:
                     ProcessPDSdkInputCode(notification
                         .GetData<ProtoFriend.C1282_FriendPDSdkInviteInputCodeRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1217_FriendAttributeRespMessage:
+                case 1217:
                     ProcessFriendAttriPanel(notification.GetData<ProtoFriend.C1217_FriendAttributeRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1219_FriendRelationNotifyMessage:
+                case 1219:
                     ProcessFriendRelationRelieve(notification.GetData<ProtoFriend.C1219_FriendRelationNotifyMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1192_InviteNewFriendRespMessage:
+                case 1192:
                     SteinModuleManager.GetInstance().CallModule(26, 47,
                         notification.GetData<ProtoFriend.C1192_FriendInviteNewFriendRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1193_FriendInviteNewFriendsRespMessage:
+                case 1193:
                     ProcessFriendSDKNewFriend(notification.GetData<ProtoFriend.C1193_FriendInviteNewFriendsRespMessage>());
                     break;
-                case (ushort) CMDFriend.MID_C1194_FriendMsdkRecvGiftRespMessage:
+                case 1194:
                     ProcessFriendSDKRcvGift(notification.GetData<ProtoFriend.C1194_FriendMsdkRecvGiftRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1195_FriendMsdkSendGiftRespMessage:
+                case 1195:
                     ProcessFriendSDKSendGift(notification.GetData<ProtoFriend.C1195_FriendMsdkSendGiftRespMessage>());
                     break;
-                case (ushort)CMDFriend.MID_C1196_FriendPlayFriendsRespMessage:
+                case 1196:
                     ProcessFriendSDKFriend(notification.GetData<ProtoFriend.C1196_FriendPlayFriendsRespMessage>());
                     break;
 
@@ -155,41 +155,41 @@ public sealed class GameMainSocialManager
 
                     #region 邮箱
 
-                case (ushort)CMDMail.MID_C1001_MailListRespMessage:
+                case 1001:
                     ProcessMailItemListRespMessage(notification.GetData<ProtoMail.C1001_MailListRespMessage>());
                     break;
-                case (ushort)CMDMail.MID_C1002_MailInfoRespMessage:
+                case 1002:
                     ProcessMailInfoRespMessage(notification.GetData<ProtoMail.C1002_MailInfoRespMessage>());
                     break;
-                case (ushort)CMDMail.MID_C1003_MailDelRespMessage:
+                case 1003:
                     ProcessMailDeleteRespMessage(notification.GetData<ProtoMail.C1003_MailDelRespMessage>());
                     break;
-                case (ushort)CMDMail.MID_C1004_MailPickRespMessage:
+                case 1004:
                     ProcessMailPickRespMessage(notification.GetData<ProtoMail.C1004_MailPickRespMessage>());
                     break;
-                case (ushort)CMDMail.MID_C1005_MailNewNotifyMessage:
+                case 1005:
                     ProcessMailHaveNewRespMessage(notification.GetData<ProtoMail.C1005_MailNewNotifyMessage>());
                     break;
-                case (ushort)CMDMail.MID_C1006_MailAllReadNotifyMessage:
+                case 1006:
                     ProcessMailHaveNewRespMessage(notification.GetData<ProtoMail.C1006_MailAllReadNotifyMessage>());
                     break;
                     #endregion
 
                     #region 仇人
 
-                case (ushort)CMDEnemy.MID_C1221_EnemyHuntRespMessage:
+                case 1221:
                     ProcessEnemyHuntMessage(notification.GetData<C1221_EnemyHuntRespMessage>());
                     break;
-                case (ushort)CMDEnemy.MID_C1220_EnemyPanelRespMessage:
+                case 1220:
                     ProcessEnemyPanelMessage(notification.GetData<C1220_EnemyPanelRespMessage>());
                     break;
-                case (ushort)CMDEnemy.MID_C1224_EnemyRemoveRespMessage:
+                case 1224:
                     ProcessEnemyRemoveMessage(notification.GetData<C1224_EnemyRemoveRespMessage>());
                     break;
-                case (ushort)CMDEnemy.MID_C1222_EnemyIssueWantedRespMessage:
+                case 1222:
                     ProcessEnemySendWantedMessage(notification.GetData<C1222_EnemyIssueWantedRespMessage>());
                     break;
-                case (ushort)CMDEnemy.MID_C1223_EnemyWantedPanelRespMessage:
+                case 1223:
                     ProcessEnemyWantedPanelMessage(notification.GetData<C1223_EnemyWantedPanelRespMessage>());
                     break;
 
@@ -197,35 +197,35 @@ public sealed class GameMainSocialManager
 
                     #region 师门
 
-                case (ushort)CMDMaster.MID_C2940_MasterApprenticeNotifyMessage:
+                case 2940:
                     ProcessMaster(notification.GetData<C2940_MasterApprenticeNotifyMessage>());
                     break;
-                case (ushort)CMDMaster.MID_C2941_MasterApprenticePanelRespMessage:
+                case 2941:
                     ProcessMasterPanel(notification.GetData<C2941_MasterApprenticePanelRespMessage>());
                     break;
-                case (ushort)CMDMaster.MID_C2942_MasterApprenticeAddReplyNotifyMessage:
+                case 2942:
                     ProcessMasterAdd(notification.GetData<C2942_MasterApprenticeAddReplyNotifyMessage>());
                     break;
-                case (ushort)CMDMaster.MID_C2943_MasterApprenticeDisbandRespMessage:
+                case 2943:
                     ProcessMasterLeave(notification.GetData<C2943_MasterApprenticeDisbandRespMessage>());
                     break;
-                case (ushort)CMDMaster.MID_C2944_MasterApprenticeApplyRespMessage:
+                case 2944:
                     ProcessMasterApply(notification.GetData<C2944_MasterApprenticeApplyRespMessage>());
                     break;
-                case (ushort)CMDMaster.MID_C2945_MasterApprenticeListRespMessage:
+                case 2945:
                     ProcessMasterList(notification.GetData<C2945_MasterApprenticeListRespMessage>());
                     break;
-                case (ushort)CMDMaster.MID_C2946_MasterApprenticeGrowUpRespMessage:
+                case 2946:
                     ProcessMasterFinish(notification.GetData<C2946_MasterApprenticeGrowUpRespMessage>());
                     break;
-                case (ushort)CMDMaster.MID_C2947_MasterApprenticeTargetReceiveRespMessage:
+                case 2947:
                     ProcessMasterTargetState(notification.GetData<C2947_MasterApprenticeTargetReceiveRespMessage>());
                     break;
                     #endregion
 
                     #region 空间
 
-                case (ushort) CMDFriend.MID_C1205_FriendZoneRespMessage:
+                case 1205:
                     C1205_FriendZoneRespMessage c1205 = notification.GetData<C1205_FriendZoneRespMessage>();
                     if (c1205.infoItem == null)
                     {
@@ -245,25 +245,25 @@ public sealed class GameMainSocialManager
                     }
                     break;
 
-                case (ushort) CMDFriend.MID_C1206_FriendZoneGiftRecordRespMessage:
+                case 1206:
                     C1206_FriendZoneGiftRecordRespMessage c1206 =
                         notification.GetData<C1206_FriendZoneGiftRecordRespMessage>();
                     SteinModuleManager.GetInstance().OpenUI((int) SocietyModuleName.SpaceSysUI,
                         4, c1206);
                     break;
 
-                case (ushort) CMDFriend.MID_C1200_FriendZoneSetDetailRespMessage:
+                case 1200:
                     C1200_FriendZoneSetDetailRespMessage c1200 =
                         notification.GetData<C1200_FriendZoneSetDetailRespMessage>();
                     //应响应设置魅力值的预期
                     AlertHelper.Text(c1200.failureInfo, 3.0f);
                     break;
-                case (ushort)CMDFriend.MID_C1198_FriendZoneCharmRankRespMessage:
+                case 1198:
                     C1198_FriendZoneCharmRankRespMessage c1198 = notification.GetData<C1198_FriendZoneCharmRankRespMessage>();
                     SteinModuleManager.GetInstance().OpenUI((int)SocietyModuleName.InteractiveSysUI,
                         7, c1198);
                     break;
-                case (ushort)CMDFriend.MID_C1197_FriendZonePortraitToken:
+                case 1197:
                     C1197_FriendZonePortraitTokenRespMessage c1197 = notification.GetData<C1197_FriendZonePortraitTokenRespMessage>();
                     // The token is dropped when no operation is waiting for it.
                     if (ZoneServerRequeset.TokenOperation != null)
@@ -275,16 +275,16 @@ public sealed class GameMainSocialManager
 
                     #region 心魔塔
 
-                case (ushort) CMDClimbTeam.MID_C1530_ClimbTeamPanelRespMessage:
+                case 1530:
                     ProcessHeartTowerPanel(notification.GetData<C1530_ClimbTeamPanelRespMessage>());
                     break;
-                case (ushort) CMDClimbTeam.MID_C1533_ClimbTeamRewardNotifyMessage:
+                case 1533:
                     ProcessHeartTowerResultPanel(notification.GetData<C1533_ClimbTeamRewardNotifyMessage>());
                     break;
-                case (ushort) CMDClimbTeam.MID_C1536_ClimbTeamLayerInfoNotifyMessage:
+                case 1536:
                     ProcessHeartTowerStageInfoNotify(notification.GetData<C1536_ClimbTeamLayerInfoNotifyMessage>());
                     break;
-                case (ushort) CMDClimbTeam.MID_C1537_ClimbTeamEntryNotifyMessage:
+                case 1537:
                     ProcessHeartTowerEntryNotify(notification.GetData<C1537_ClimbTeamEntryNotifyMessage>());
                     break;
                     #endregion
@@ -302,7 +302,7 @@ public sealed class GameMainSocialManager
                     ProcessMSDKRrajna(notification.GetData<C3502_MsdkPopupNotifyMessage>());
                     break;
                     #endregion
-                case (ushort)CMDGuild.MID_C3506_GuildPlatformBlessBagRespMessage:
+                case 3506:
                     SteinModuleManager.GetInstance().OpenUI(60, 23, 
                         notification.GetData<C3506_GuildPlatformBlessBagRespMessage>());
                     break;
@@ -353,7 +353,7 @@ public sealed class GameMainSocialManager
         if (ChatMessageManager.GetInstance().mNeedOffLineMsg)
         {
             C1804_ChatFetchOfflineReqMessage rm = new C1804_ChatFetchOfflineReqMessage();
-            var msg = GameServerHelper.GetInstance().GetMessage((ushort)CMDChat.MID_C1804_ChatFetchOfflineReqMessage);
+            var msg = GameServerHelper.GetInstance().GetMessage(1804);
             msg.SetData<C1804_ChatFetchOfflineReqMessage>(rm);
             GameServerHelper.GetInstance().SendMessage(msg);
         }
@@ -394,7 +394,7 @@ public sealed class GameMainSocialManager
             if (SteinModuleManager.GetInstance().IsOpen((int)SocietyModuleName.FriendSysUI, 1))
             {
                 C1201_FriendPanelReqMessage reqMsg = new C1201_FriendPanelReqMessage();
-                var msg = GameServerHelper.GetInstance().GetMessage((ushort)CMDFriend.MID_C1201_FriendPanelReqMessage);
+                var msg = GameServerHelper.GetInstance().GetMessage(1201);
                 msg.SetData(reqMsg);
                 GameServerHelper.GetInstance().SendMessage(msg);
             }
@@ -465,7 +465,7 @@ public sealed class GameMainSocialManager
         // Setting confirm marks this as the confirmed request answering the 1211 notice, so the
         // server goes ahead with the removal.
         rem.confirm = true;
-        var msg = GameServerHelper.GetInstance().GetMessage((ushort)CMDFriend.MID_C1210_FriendRemoveReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1210);
         msg.SetData(rem);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -949,7 +949,7 @@ public sealed class GameMainSocialManager
         alertData.duration = notify.time;
         // Type 1 sends acceptance and type 0 sends refusal. The dialog stays up for notify.time.
         alertData.OnBtnPositive = (o) => {
-            var msg = GameServerHelper.GetInstance().GetMessage((ushort)CMDClimbTeam.MID_C1538_ClimbTeamEntryReplyReqMessage);
+            var msg = GameServerHelper.GetInstance().GetMessage(1538);
             C1538_ClimbTeamEntryReplyReqMessage replyMessage = new C1538_ClimbTeamEntryReplyReqMessage();
             replyMessage.type = 1;
             msg.SetData(replyMessage);
@@ -957,7 +957,7 @@ public sealed class GameMainSocialManager
         };
         alertData.OnBtnNegtive = (o) =>
         {
-            var msg = GameServerHelper.GetInstance().GetMessage((ushort)CMDClimbTeam.MID_C1538_ClimbTeamEntryReplyReqMessage);
+            var msg = GameServerHelper.GetInstance().GetMessage(1538);
             C1538_ClimbTeamEntryReplyReqMessage replyMessage = new C1538_ClimbTeamEntryReplyReqMessage();
             replyMessage.type = 0;
             msg.SetData(replyMessage);
