@@ -12,10 +12,10 @@ public class FellowModule : ASteinModuleBase
     public override void ProcessCustomCommand(int operation, object param)
     {
         // Looked up once for every case. It is null when the main fellow window is not open.
-        FellowMainUI mainUi = GetOpennedUi((int) EnumFellowUI.FellowMainUI) as FellowMainUI;
+        FellowMainUI mainUi = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_MAIN) as FellowMainUI;
         switch (operation)
         {
-            case EnumFellowCustom.ChangeActiveFellow:
+            case XBModuleDefine.DefineFellow.CALL_FELLOW_ACTIVE:
                 if (mainUi != null)
                 {
                     // Cast with "as": if param is another type, msg is null and reading partnerId
@@ -24,46 +24,46 @@ public class FellowModule : ASteinModuleBase
                     mainUi.RefreshActiveFellow(msg.partnerId);
                 }
                 break;
-            case EnumFellowCustom.UpgradeFellowLevel:
+            case XBModuleDefine.DefineFellow.CALL_FELLOW_UPGRADE:
                 if (mainUi != null)
                 {
                     mainUi.PlayUpgrade();
                     mainUi.RefreshFellowInfo();
                 }
                 break;
-            case EnumFellowCustom.TrainFellowQuality:
+            case XBModuleDefine.DefineFellow.CALL_FELLOW_STAR:
                 if (mainUi != null)
                 {
                     mainUi.RefreshTrain();
                     mainUi.RefreshFellowInfo();
                 }
                 break;
-            case EnumFellowCustom.GetFellowBattleScore:
+            case XBModuleDefine.DefineFellow.CALL_FELLOW_FIGHT:
                 if (mainUi != null)
                 {
                     mainUi.RefreshBattleScore();
                 }
                 break;
-            case EnumFellowCustom.FellowGeniusUpgradeSuccess:
+            case XBModuleDefine.DefineFellow.CALL_FELLOW_SKILL_STUDY:
                 if (mainUi != null)
                 {
                     mainUi.RefreshFellowGenius();
                     mainUi.RefreshBattleScore();
                 }
                 break;
-            case EnumFellowCustom.UpgradeFellowGenius:
+            case XBModuleDefine.DefineFellow.SKILL_GENIUS_SELECT:
                 // Returns instead of breaking; the effect is the same because nothing follows the
                 // switch.
-                FellowStudySkillUI studySkillUI = GetOpennedUi((int) EnumFellowUI.FellowSkillStudyUI) as FellowStudySkillUI;
+                FellowStudySkillUI studySkillUI = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI;
                 if (studySkillUI == null)
                 {
                     return;
                 }
                 studySkillUI.OnGeniusClick(param);
                 break;
-            case EnumFellowCustom.UpgradeGeniusConfirm:
+            case XBModuleDefine.DefineFellow.SKILL_UPGRADE_PANEL:
                 FellowStudySkillUI skillUpgradeUI =
-                    GetOpennedUi((int) EnumFellowUI.FellowSkillStudyUI) as FellowStudySkillUI;
+                    GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI;
                 if (skillUpgradeUI != null)
                 {
                     skillUpgradeUI.RefreshUpgradePanel(param);
@@ -71,84 +71,84 @@ public class FellowModule : ASteinModuleBase
                 break;
             // On success the study window refreshes and then continues the upgrade; the failure
             // case below only refreshes.
-            case EnumFellowCustom.SkillUpgradeSuccess:
+            case XBModuleDefine.DefineFellow.SKILL_UPGRADE:
                 if (mainUi != null)
                 {
                     mainUi.RefreshFellowGenius();
                 }
-                FellowStudySkillUI studySkillUI2 = GetOpennedUi((int) EnumFellowUI.FellowSkillStudyUI) as FellowStudySkillUI;
+                FellowStudySkillUI studySkillUI2 = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI;
                 if (studySkillUI2 != null)
                 {
                     studySkillUI2.RefreshFellowGenius();
                     studySkillUI2.ContinueUpgrade();
                 }
                 break;
-            case EnumFellowCustom.SkillUpgradeFialed:
+            case XBModuleDefine.DefineFellow.SKILL_FORGET:
                 if (mainUi != null)
                 {
                     mainUi.RefreshFellowGenius();
                 }
-                FellowStudySkillUI studySkillUI3 = GetOpennedUi((int) EnumFellowUI.FellowSkillStudyUI) as FellowStudySkillUI;
+                FellowStudySkillUI studySkillUI3 = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI;
                 if (studySkillUI3 != null)
                 {
                     studySkillUI3.RefreshFellowGenius();
                 }
                 break;
-            case EnumFellowCustom.UpdateFellowGenius:
+            case XBModuleDefine.DefineFellow.CALL_FELLOW_GUIDE_CLOSE:
                 if (mainUi != null)
                 {
                     mainUi.PlayCloseGuide();
                 }
                 break;
-            case EnumFellowCustom.UpdateTravelInfo:
+            case XBModuleDefine.DefineFellow.TRAVEL_REFRESH:
                 if (mainUi != null)
                 {
                     mainUi.RefreshTravel(param);
                 }
                 break;
-            case EnumFellowCustom.UpdateTravelFellows:
+            case XBModuleDefine.DefineFellow.TRAVEL_SELECT_FELLOW:
                 if (mainUi != null)
                 {
                     // A param that is not a List<int> reaches the window as null.
                     mainUi.RefreshTravelFellows(param as List<int>);
                 }
                 break;
-            case EnumFellowCustom.UpdateTravelAwardPercent:
+            case XBModuleDefine.DefineFellow.TRAVEL_AWARD_PERCENT_REFRESH:
                 if (mainUi != null)
                 {
                     // Unboxes, so param must be a boxed int or this throws InvalidCastException.
                     mainUi.RefreshTravelAwardPercent((int) param);
                 }
                 break;
-            case EnumFellowCustom.TribeBoxUpdate:
+            case XBModuleDefine.DefineFellow.TRAVEL_STATE:
                 if (mainUi != null)
                 {
                     mainUi.UpdateSlot(param);
                 }
                 break;
-            case EnumFellowCustom.UpdateGiftData:
-                FellowTribeUI tribeUi = GetOpennedUi((int) EnumFellowUI.FellowTribeUI) as FellowTribeUI;
+            case XBModuleDefine.DefineFellow.TRIBE_AWARD_SUCCESS:
+                FellowTribeUI tribeUi = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_TRIBE) as FellowTribeUI;
                 if (tribeUi != null)
                 {
                     tribeUi.RefreshBoxAwardSuccess(param);
                 }
                 break;
-            case EnumFellowCustom.UseGiftSuccess:
-                NpcGiftUI npcGiftUi = GetOpennedUi((int) EnumFellowUI.NpcGiftUI) as NpcGiftUI;
+            case XBModuleDefine.DefineFellow.NPC_GIFT_SELECT:
+                NpcGiftUI npcGiftUi = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
                 if (npcGiftUi != null)
                 {
                     npcGiftUi.RefreshTips(param);
                 }
                 break;
-            case EnumFellowCustom.GetGiftSuccess:
-                NpcGiftUI giftUi2 = GetOpennedUi((int) EnumFellowUI.NpcGiftUI) as NpcGiftUI;
+            case XBModuleDefine.DefineFellow.NPC_RELATION_GIFT_LIST:
+                NpcGiftUI giftUi2 = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
                 if (giftUi2 != null)
                 {
                     giftUi2.UpdateContain(true);
                 }
                 break;
-            case EnumFellowCustom.CloseGiftTips:
-                NpcGiftUI giftUi3 = GetOpennedUi((int) EnumFellowUI.NpcGiftUI) as NpcGiftUI;
+            case XBModuleDefine.DefineFellow.NPC_RELATION_GIFT_CLOSE_TIPS:
+                NpcGiftUI giftUi3 = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
                 if (giftUi3 != null)
                 {
                     giftUi3.CloseTips();
@@ -156,25 +156,25 @@ public class FellowModule : ASteinModuleBase
                 break;
             // Progress goes to the gift window if it is open. The relation change window then
             // either advances with Next or, if not open yet, is opened.
-            case EnumFellowCustom.NpcUpgradeInfo:
-                NpcGiftUI giftUi = GetOpennedUi((int) EnumFellowUI.NpcGiftUI) as NpcGiftUI;
+            case XBModuleDefine.DefineFellow.NPC_RELATION_CHANGE:
+                NpcGiftUI giftUi = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
                 if (giftUi != null)
                 {
                     ProtoCommon.IntPairItem pairItem = param as ProtoCommon.IntPairItem;
                     giftUi.RefreshProgress(param);
                 }
-                NpcRelationChangeUI changeUi = GetOpennedUi((int) EnumFellowUI.NpcRelationChangeUI) as NpcRelationChangeUI;
+                NpcRelationChangeUI changeUi = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_RELATION_CHANGE) as NpcRelationChangeUI;
                 if (changeUi != null)
                 {
                     changeUi.Next();
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI(ModuleID, (int) EnumFellowUI.NpcRelationChangeUI);
+                    SteinModuleManager.GetInstance().OpenUI(ModuleID, (int) XBModuleDefine.DefineFellow.UI_NPC_RELATION_CHANGE);
                 }
                 break;
-            case EnumFellowCustom.DialogOptionReply:
-                NpcRelationDialogUI talkUi = GetOpennedUi((int) EnumFellowUI.NpcRelationDialogUI) as NpcRelationDialogUI;
+            case XBModuleDefine.DefineFellow.NPC_RELATION_DIALOG_REPLY:
+                NpcRelationDialogUI talkUi = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_DIALOG) as NpcRelationDialogUI;
                 if (talkUi != null)
                 {
                     ProtoRelationship.C1775_RelationshipDialogReplyRespMessage replyMsg = param as ProtoRelationship.C1775_RelationshipDialogReplyRespMessage;
@@ -183,33 +183,33 @@ public class FellowModule : ASteinModuleBase
                     talkUi.RefreshReply(NpcRelationManager.GetInstance().mCurOptions[replyMsg.index]);
                 }
                 break;
-            case EnumFellowCustom.DialogPageRefresh:
-                NpcRelationDialogUI talkUi1 = GetOpennedUi((int) EnumFellowUI.NpcRelationDialogUI) as NpcRelationDialogUI;
+            case XBModuleDefine.DefineFellow.NPC_RELATION_DIALOG_REFRESH:
+                NpcRelationDialogUI talkUi1 = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_DIALOG) as NpcRelationDialogUI;
                 if (talkUi1 != null)
                 {
                     talkUi1.Refresh(param);
                 }
                 break;
-            case EnumFellowCustom.UpdateFellowGuide:
-                NpcGiftUI giftUi1 = GetOpennedUi((int)EnumFellowUI.NpcGiftUI) as NpcGiftUI;
+            case XBModuleDefine.DefineFellow.GUIDE_NPC_GIFT_CLOSE:
+                NpcGiftUI giftUi1 = GetOpennedUi((int)XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
                 if (giftUi1 != null)
                 {
                     giftUi1.PlayerGuideEvent();
                 }
                 break;
-            case EnumFellowCustom.UpdateUnionEye:
+            case XBModuleDefine.DefineFellow.GROUP_TAB_REFRESH:
                 if (mainUi != null)
                 {
                     mainUi.RefreshGroupEye(param);
                 }
                 break;
-            case EnumFellowCustom.UpdateUnionList:
+            case XBModuleDefine.DefineFellow.GROUP_REFRESH:
                 if (mainUi != null)
                 {
                     mainUi.RefreshGroup();
                 }
                 break;
-            case EnumFellowCustom.UpdateExplore:
+            case XBModuleDefine.DefineFellow.SHOW_EXPLORE_TOGGLE:
                 if ( mainUi != null )
                 {
                     mainUi.ShowExploreToggle();
@@ -223,22 +223,22 @@ public class FellowModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.FellowMainUI, "FellowMainUI", typeof (FellowMainUI), false));
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.SkillInfo, "SkillInfo", typeof (FellowSkillInfoUI), false));
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.FellowRebornUI, "FellowRebornUI", typeof (FellowRebornUI), false));
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.FellowSkillStudyUI, "FellowSkillStudyUI", typeof (FellowStudySkillUI), false));
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.TravelSelectUI, "TravelSelectUI", typeof (FellowTravelSelectUI), false));
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.FellowTribeUI, "FellowTribeUI", typeof (FellowTribeUI), false));
-        RegistUI(new UIRegisttryData((int)EnumFellowUI.FellowHeartHelpUI,"FellowHeartHelpUI",typeof(FellowHeartHelpUI), false));
-        RegistUI(new UIRegisttryData((int)EnumFellowUI.FellowHeartUpUI,"FellowHeartUpUI",typeof(FellowHeartUpUI), false));
-        RegistUI(new UIRegisttryData((int)EnumFellowUI.FellowStarUpUI,"FellowStarUpUI",typeof(FellowStarUpUI), false));
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.NpcGiftUI, "NpcGiftUI", typeof (NpcGiftUI), false));
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.NpcRelationDialogUI, "NPCRelationDialogUI", typeof (NpcRelationDialogUI), false));
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.NpcRelationAddUI, "NpcRelationAddUI", typeof (NpcRelationAddUI), false));
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.NpcRelationChangeUI, "NpcRelationChangeUI", typeof (NpcRelationChangeUI), false));
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.NpcRelationRankUI, "NpcRelationRankUI", typeof (NpcRelationRankUI), false));
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.FellowHeartDetailUI, "FellowHeartDetailUI", typeof (FellowHeartDetailUI), false));
-        RegistUI(new UIRegisttryData((int) EnumFellowUI.FellowGroupSelectUI, "FellowGroupSelectUI", typeof (FellowGroupSelectUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_MAIN, "FellowMainUI", typeof (FellowMainUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_SKILL_UI, "SkillInfo", typeof (FellowSkillInfoUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_REBORN_UI, "FellowRebornUI", typeof (FellowRebornUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_STUDY_UI, "FellowSkillStudyUI", typeof (FellowStudySkillUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_TRAVEL, "TravelSelectUI", typeof (FellowTravelSelectUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_TRIBE, "FellowTribeUI", typeof (FellowTribeUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineFellow.UI_HEART_HELP,"FellowHeartHelpUI",typeof(FellowHeartHelpUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineFellow.UI_HEART_UP,"FellowHeartUpUI",typeof(FellowHeartUpUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineFellow.UI_STAR_UP,"FellowStarUpUI",typeof(FellowStarUpUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_NPC_GIFT, "NpcGiftUI", typeof (NpcGiftUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_NPC_DIALOG, "NPCRelationDialogUI", typeof (NpcRelationDialogUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_NPC_ADD, "NpcRelationAddUI", typeof (NpcRelationAddUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_NPC_RELATION_CHANGE, "NpcRelationChangeUI", typeof (NpcRelationChangeUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_NPC_RANK, "NpcRelationRankUI", typeof (NpcRelationRankUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_HEART_DETAIL, "FellowHeartDetailUI", typeof (FellowHeartDetailUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_GROUP_SELECT, "FellowGroupSelectUI", typeof (FellowGroupSelectUI), false));
     }
 
     public override int ModuleID
