@@ -75,10 +75,10 @@ public class BabyManager
         if (pMsg != null)
         {
             mChildPanelMsg = pMsg;
-            if (SteinModuleManager.GetInstance().IsOpen(BabyModule.MODULEID, (int)BabyModuleUIDefine.BABY_MAIN))
+            if (SteinModuleManager.GetInstance().IsOpen(BabyModule.MODULEID, (int)XBModuleDefine.DefineBaby.UI_MAIN))
             {
                 //刷新界面
-                SteinModuleManager.GetInstance().CallModule(BabyModule.MODULEID, (int)BabyModuleOperationDefine.BABY_MAIN_SHOW, null);
+                SteinModuleManager.GetInstance().CallModule(BabyModule.MODULEID, (int)XBModuleDefine.DefineBaby.CALL_REFRESH_MAIN, null);
             }
             else 
                 if (SteinModuleManager.GetInstance().IsOpen(63, (int)RoleUIDefine.CHARACTER_UI_MAINUI))
@@ -89,7 +89,7 @@ public class BabyManager
                     SteinModuleManager.GetInstance().CloseUI(63, (int)RoleUIDefine.CHARACTER_UI_COMMONTAB, null);
                 }
                 //打开玩具主界面
-                SteinModuleManager.GetInstance().OpenUI(BabyModule.MODULEID, (int)BabyModuleUIDefine.BABY_MAIN, null);
+                SteinModuleManager.GetInstance().OpenUI(BabyModule.MODULEID, (int)XBModuleDefine.DefineBaby.UI_MAIN, null);
             }
         }
     }
@@ -457,7 +457,7 @@ public class BabyManager
         {
             // Changes are fetched only for the current child while the main screen is open.
             // Otherwise they wait for the next panel request.
-            if (pMsg.id.Equals(Id)&&SteinModuleManager.GetInstance().IsOpen(BabyModule.MODULEID, (int)BabyModuleUIDefine.BABY_MAIN))
+            if (pMsg.id.Equals(Id)&&SteinModuleManager.GetInstance().IsOpen(BabyModule.MODULEID, (int)XBModuleDefine.DefineBaby.UI_MAIN))
             {
                 var msg = new C1901_ChildPanelReqMessage();
                 msg.id = pMsg.id;
