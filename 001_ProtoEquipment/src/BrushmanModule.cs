@@ -24,12 +24,12 @@ public class BrushmanModule : ASteinModuleBase
 
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)EBrushManList.BRUSH_MAIN, "BrushmanMainUI", typeof(BrushmanMainUI), false));
-        RegistUI(new UIRegisttryData((int)EBrushManList.BRUSH_MAIN_CLIP, "BrushmanClipUI", typeof(BrushmanClipUI), false));
-        RegistUI(new UIRegisttryData((int)EBrushManList.GETNEWBRUSHMAN, "GetNewBrushManUI", typeof(GetNewBrushManUI), false));
-        RegistUI(new UIRegisttryData((int)EBrushManList.RISESTARCOST, "RiseStareCostUI", typeof(RiseStareCostUI), false));
-        RegistUI(new UIRegisttryData((int)EBrushManList.BRUSHMANEXPLAIN, "BrushManTip", typeof(BrushManTip), false));
-        RegistUI(new UIRegisttryData((int)EBrushManList.BRUSHMANSTARSUCC, "BurshManStarUpSuccUI", typeof(BrushManStarUpSucc), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBrushMan.UI_MAIN, "BrushmanMainUI", typeof(BrushmanMainUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBrushMan.UI_CLIP, "BrushmanClipUI", typeof(BrushmanClipUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBrushMan.UI_GET_NEW_BRUSH, "GetNewBrushManUI", typeof(GetNewBrushManUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBrushMan.UI_RISE_STAR_COST, "RiseStareCostUI", typeof(RiseStareCostUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBrushMan.UI_TIP, "BrushManTip", typeof(BrushManTip), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBrushMan.UI_StarUpSucc, "BurshManStarUpSuccUI", typeof(BrushManStarUpSucc), false));
     }
 
     /// <summary>
@@ -42,7 +42,7 @@ public class BrushmanModule : ASteinModuleBase
         {
             case (int)ModuleCommand.REFRESH_MAINUI_DATA:
                 {
-                    BrushmanMainUI mainui = GetOpennedUi((int)EBrushManList.BRUSH_MAIN) as BrushmanMainUI;
+                    BrushmanMainUI mainui = GetOpennedUi((int)XBModuleDefine.DefineBrushMan.UI_MAIN) as BrushmanMainUI;
                     if (mainui != null)
                     {
                         // The "as" cast yields null when param is not a RoleIceceptItem, so the
@@ -53,7 +53,7 @@ public class BrushmanModule : ASteinModuleBase
                 }
             case (int)ModuleCommand.ADDEXP_UPDATE:
                 {
-                    BrushmanMainUI mainui = GetOpennedUi((int)EBrushManList.BRUSH_MAIN) as BrushmanMainUI;
+                    BrushmanMainUI mainui = GetOpennedUi((int)XBModuleDefine.DefineBrushMan.UI_MAIN) as BrushmanMainUI;
                     if (mainui != null)
                     {
                         mainui.AddEXPUpdate(param as RoleIceceptItem);
@@ -62,7 +62,7 @@ public class BrushmanModule : ASteinModuleBase
                 }
             case (int)ModuleCommand.CLIP_ADDITEM:
                 {
-                    BrushmanClipUI clipui = GetOpennedUi((int)EBrushManList.BRUSH_MAIN_CLIP) as BrushmanClipUI;
+                    BrushmanClipUI clipui = GetOpennedUi((int)XBModuleDefine.DefineBrushMan.UI_CLIP) as BrushmanClipUI;
                     if (clipui != null)
                     {
                         // Unboxing cast, so param must be a boxed int; null or any other type
