@@ -24,43 +24,43 @@ public class BattleModule : ASteinModuleBase
         /// </summary>
         public override void ProcessCustomCommand ( int operation , object param )
         {
-            BattleMainUI mBattleMainUI = GetOpennedUi ( ( int )ENUM_BATTLE_UI_LIST.E_BATLLE_MAIN_UI ) as BattleMainUI ;
-            BattleUI battleUI = GetOpennedUi ( ( int )ENUM_BATTLE_UI_LIST.E_BATTLE_UI ) as BattleUI ;
-            Server1v1MainUI server1V1MainUI = GetOpennedUi ( ( int )ENUM_BATTLE_UI_LIST.E_S1V1_MAIN_UI ) as Server1v1MainUI ;
-            Server1v1MatchUI server1V1MatchUI = GetOpennedUi ( ( int )ENUM_BATTLE_UI_LIST.E_S1V1_MATCH_UI ) as Server1v1MatchUI ;
-            Team4MainUI mTeam4MainUI = GetOpennedUi ( ( int )ENUM_BATTLE_UI_LIST.E_TEAM4_MAIN ) as Team4MainUI ;
-            Team4BattleUI mTeam4BattleUI = GetOpennedUi ( ( int )ENUM_BATTLE_UI_LIST.E_TEAM4_BATTLE ) as Team4BattleUI ;
-            switch ( ( ( EnumBattleOpCode )operation ) )
+            BattleMainUI mBattleMainUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_MAIN ) as BattleMainUI ;
+            BattleUI battleUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_BATTLE ) as BattleUI ;
+            Server1v1MainUI server1V1MainUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_MAIN_1V1 ) as Server1v1MainUI ;
+            Server1v1MatchUI server1V1MatchUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_MATCH_1V1 ) as Server1v1MatchUI ;
+            Team4MainUI mTeam4MainUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_MAIN_MELEEFOUR ) as Team4MainUI ;
+            Team4BattleUI mTeam4BattleUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_BATTLE_MELEEFOUR ) as Team4BattleUI ;
+            switch ( operation )
             {
-             case EnumBattleOpCode.REFRESH_BATTLE_SERVER_INFO:
+             case XBModuleDefine.Define1v1.OPEN_1V1_SERVER_RANK:
                 if ( server1V1MainUI != null )
                 {
                     server1V1MainUI.RefreshServerInfo ( param ) ;
                 }
                 break ;
 
-             case EnumBattleOpCode.REFRESH_BATTLE_SERVER_SCORE:
+             case XBModuleDefine.Define1v1.OPEN_1V1_SERVER_SCORE:
                 if ( server1V1MainUI != null )
                 {
                     server1V1MainUI.RefreshServerScore ( param ) ;
                 }
                 break ;
 
-             case EnumBattleOpCode.SET_SERVER_NAME_FOR_INFO:
+             case XBModuleDefine.Define1v1.SET_1V1_SERVER_NAME:
                 if ( server1V1MainUI != null )
                 {
                     server1V1MainUI.SetServerNameForInfo ( param ) ;
                 }
                 break ;
 
-             case EnumBattleOpCode.SET_SERVER_ORDER_FOR_INFO:
+             case XBModuleDefine.Define1v1.SET_1V1_SERVER_ORDER:
                 if ( server1V1MainUI != null )
                 {
                     server1V1MainUI.SetServerOrderForInfo ( param ) ;
                 }
                 break ;
 
-             case EnumBattleOpCode.REFRESH_BATTLE_SERVER_MEMBERS:
+             case XBModuleDefine.Define1v1.OPEN_1V1_SERVER_MEMBER:
                 if ( server1V1MainUI != null )
                 {
                     server1V1MainUI.RefreshMembers ( param ) ;
@@ -70,15 +70,15 @@ public class BattleModule : ASteinModuleBase
              // Always closes the arena main screen and opens the cross-server 1v1 match screen,
              // whichever screens are open now. The close comes first, so the two are not shown
              // together.
-             case EnumBattleOpCode.LEAVE_1V1_NVN_MATCH:
-                SteinModuleManager.GetInstance ( ).CloseUI ( ModuleID , ( int )ENUM_BATTLE_UI_LIST.E_BATLLE_MAIN_UI , null ) ;
-                SteinModuleManager.GetInstance ( ).OpenUI ( ModuleID , ( int )ENUM_BATTLE_UI_LIST.E_S1V1_MATCH_UI , null ) ;
+             case XBModuleDefine.Define1v1.MATCH_SUCCESS:
+                SteinModuleManager.GetInstance ( ).CloseUI ( ModuleID , ( int )XBModuleDefine.Define1v1.UI_MAIN , null ) ;
+                SteinModuleManager.GetInstance ( ).OpenUI ( ModuleID , ( int )XBModuleDefine.Define1v1.UI_MATCH_1V1 , null ) ;
                 break ;
 
              // The same match flag goes to both the arena main screen and the cross-server 1v1
              // main screen when they are open. The cast happens only inside an open screen's
              // branch, so a bad param throws only then.
-             case EnumBattleOpCode.MATCH_1V1NVN:
+             case XBModuleDefine.Define1v1.MATCH_STATE:
                 if ( mBattleMainUI != null )
                 {
                     bool match1 = ( bool )param ;
@@ -92,28 +92,28 @@ public class BattleModule : ASteinModuleBase
                 }
                 break ;
 
-             case EnumBattleOpCode.OVERSEAS_NVN_SCORE:
+             case XBModuleDefine.Define1v1.KILL_NUM:
                 if ( battleUI != null )
                 {
                     battleUI.RefreshKill ( param ) ;
                 }
                 break ;
 
-             case EnumBattleOpCode.UPDATE_BATTLE_REACH:
+             case XBModuleDefine.Define1v1.REFRESH_REACH:
                 if ( battleUI != null )
                 {
                     battleUI.RefreshReach ( ) ;
                 }
                 break ;
 
-             case EnumBattleOpCode.BATTLE_4v4_AWARD:
+             case XBModuleDefine.Define1v1.MELEEFOUR_AWARD:
                 if ( mTeam4MainUI != null )
                 {
                     mTeam4MainUI.RefreshAward ( param ) ;
                 }
                 break ;
 
-             case EnumBattleOpCode.TEAM4_MATCH:
+             case XBModuleDefine.Define1v1.MELEEFOUR_MATCH:
                 if ( mTeam4MainUI != null )
                 {
                     bool tmatch = ( bool )param ;
@@ -121,21 +121,21 @@ public class BattleModule : ASteinModuleBase
                 }
                 break ;
 
-             case EnumBattleOpCode.TEAM4_ENTER_SUCCESS:
+             case XBModuleDefine.Define1v1.MELEEFOUR_MATCH_SUCCESS:
                 if ( mTeam4MainUI != null )
                 {
                     mTeam4MainUI.RefreshEnterSuccess ( param ) ;
                 }
                 break ;
 
-             case EnumBattleOpCode.TEAM4_REFRESH_BATTLE:
+             case XBModuleDefine.Define1v1.MELEEFOUR_SCORE_UPDATE:
                 if ( mTeam4BattleUI != null )
                 {
                     mTeam4BattleUI.Refresh ( param ) ;
                 }
                 break ;
 
-             case EnumBattleOpCode.TEAM4_REFRESH_BATTLE_ITEM:
+             case XBModuleDefine.Define1v1.MELEEFOUR_SHOW_FIRST_PLAYER:
                 if ( mTeam4BattleUI != null )
                 {
                     string msg = ( string )param ;
@@ -145,7 +145,7 @@ public class BattleModule : ASteinModuleBase
 
              // Auto-find is cleared only while the 4v4 battle screen is open. The value carried in
              // param does not change what is set.
-             case EnumBattleOpCode.CANCEL_AUTOFIND:
+             case XBModuleDefine.Define1v1.MELEEFOUR_CANCEL_FIND_TARGET:
                 if ( mTeam4BattleUI != null )
                 {
                     bool isCancel = ( bool )param ;
@@ -153,18 +153,18 @@ public class BattleModule : ASteinModuleBase
                 }
                 break ;
 
-             case EnumBattleOpCode.ARENA_RANK_INFO_NOTIFY:
+             case XBModuleDefine.Define1v1.ARENA_RANK_INFO_NOTIFY:
                 if ( mBattleMainUI != null )
                 {
                     mBattleMainUI.NotifySelfRank ( param ) ;
                 }
                 break ;
 
-             case EnumBattleOpCode.HALL_HISTORY:
+             case XBModuleDefine.Define1v1.HISTORY_MYSELF:
 
                 // Looked up here rather than at the top because only this notice uses the history
                 // screen.
-                HallHistoryUI mHallHistoryUI = GetOpennedUi ( ( int )ENUM_BATTLE_UI_LIST.E_HALL_BATTLE_HISTORY ) as HallHistoryUI ;
+                HallHistoryUI mHallHistoryUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_HISTORY ) as HallHistoryUI ;
                 if ( mHallHistoryUI != null )
                 {
                     mHallHistoryUI.UpdateHistoryCon ( ) ;
@@ -172,7 +172,7 @@ public class BattleModule : ASteinModuleBase
 
                 break ;
              // param must be the team-battle score notice that RefreshWateFig reads.
-             case EnumBattleOpCode.BATTLE_WATER:
+             case XBModuleDefine.Define1v1.BATTLE_WATER:
 
                  if (battleUI != null)
                  {
@@ -189,22 +189,22 @@ public class BattleModule : ASteinModuleBase
         /// </summary>
         protected override void RegistUIs ( )
         {
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_BATLLE_MAIN_UI , "BattleMainUI" , typeof ( BattleMainUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_BATTLE_ENTER_UI , "BattleEnterUI" , typeof ( BattleEnterUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_BATTLE_DIVISION_UI , "BattleDivisionUI" , typeof ( BattleDivisionUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_BATTLE_UI , "BattleUI" , typeof ( BattleUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_BATTLE_INFO_UI , "BattleInfoUI" , typeof ( BattleInfoUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_BATTLE_RESUIT_UI , "BattleResultUI" , typeof ( BattleResultUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_1V1_SEASON , "1v1SeasonUI" , typeof ( Battle1v1SeasonUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_S1V1_MAIN_UI , "Server1v1MainUI" , typeof ( Server1v1MainUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_S1V1_MATCH_UI , "Server1v1MatchUI" , typeof ( Server1v1MatchUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_S1V1_RESULT , "Server1v1Result" , typeof ( Server1v1Result ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_1V1_BATTLE , "1v1BattleUI" , typeof ( Battle1v1BattleUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_MAIN , "BattleMainUI" , typeof ( BattleMainUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_ENTER , "BattleEnterUI" , typeof ( BattleEnterUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_DIVISION , "BattleDivisionUI" , typeof ( BattleDivisionUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_BATTLE , "BattleUI" , typeof ( BattleUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_OWN_INFO , "BattleInfoUI" , typeof ( BattleInfoUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_RESULT , "BattleResultUI" , typeof ( BattleResultUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_SEASON_AWARD , "1v1SeasonUI" , typeof ( Battle1v1SeasonUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_MAIN_1V1 , "Server1v1MainUI" , typeof ( Server1v1MainUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_MATCH_1V1 , "Server1v1MatchUI" , typeof ( Server1v1MatchUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_RESULT_1V1 , "Server1v1Result" , typeof ( Server1v1Result ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_BATTLE_1V1 , "1v1BattleUI" , typeof ( Battle1v1BattleUI ) , false ) ) ;
 
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_TEAM4_BATTLE , "Team4BattleUI" , typeof ( Team4BattleUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_TEAM4_MAIN , "Team4MainUI" , typeof ( Team4MainUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_TEAM4_RESULT , "Team4ResultUI" , typeof ( Team4ResultUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_HALL_BATTLE_HISTORY , "HallHistoryUI" , typeof ( HallHistoryUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )ENUM_BATTLE_UI_LIST.E_HALL_BATTLE_HISTORY_DETAIL , "HallHistoryDetailUI" , typeof ( HallHistoryDetailUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_BATTLE_MELEEFOUR , "Team4BattleUI" , typeof ( Team4BattleUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_MAIN_MELEEFOUR , "Team4MainUI" , typeof ( Team4MainUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_RESULT_MELEEFOUR , "Team4ResultUI" , typeof ( Team4ResultUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_HISTORY , "HallHistoryUI" , typeof ( HallHistoryUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_HISTORY_DETAIL , "HallHistoryDetailUI" , typeof ( HallHistoryDetailUI ) , false ) ) ;
         }
     }

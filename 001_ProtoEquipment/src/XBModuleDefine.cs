@@ -1115,6 +1115,8 @@ public class XBModuleDefine
 
         public const int HISTORY_MYSELF = 50;
         public const int HISTORY_SPREADCLICK = 51;
+        public const int ARENA_RANK_INFO_NOTIFY = 52;
+        public const int BATTLE_WATER = 53;
     }
 
     /// <summary>
@@ -1527,6 +1529,9 @@ public class XBModuleDefine
         //toolbar
         public const int GET_MONEY_NOTIFY = 30;
         public const int OPEN_TAB = 40;
+        public const int OP_UPDATE_AWARD = 41;
+        public const int OP_COMPOSE_ITEM = 42;
+        public const int OP_OPEN_AWARD_PANEL = 43;
     }
 
     /// <summary>
