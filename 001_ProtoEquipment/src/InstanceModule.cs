@@ -30,29 +30,29 @@ public class InstanceModule : ASteinModuleBase
     {
         switch(operation)
         {
-            case InstanceEvent.INSTANCE_RESTART:
+            case XBModuleDefine.DefineInstance.INSTANCE_RESTART:
                 break;
-            case InstanceEvent.INSTANCE_PANEL_SHOW:
+            case XBModuleDefine.DefineInstance.INSTANCE_PANEL_SHOW:
                 break;
-            case InstanceEvent.CLOSE_ALL_TOWN_UI:
+            case XBModuleDefine.DefineInstance.CLOSE_ALL_TOWN_UI:
                 break;
-            case InstanceEvent.INSTANCE_COPY_FIELD_OPEN_UI:
+            case XBModuleDefine.DefineInstance.INSTANCE_COPY_FIELD_OPEN_UI:
                 break;
-            case InstanceEvent.INSTANCE_ADD_LOGIC:
+            case XBModuleDefine.DefineInstance.INSTANCE_ADD_LOGIC:
                 break;          
-            case InstanceEvent.INSTANCE_QUIT_INSTANCE:
+            case XBModuleDefine.DefineInstance.QUIT_INSTANCE:
                 break;          
-            case InstanceEvent.INSTANCE_FAILED_ENTER_REQMESSAGE:
+            case XBModuleDefine.DefineInstance.INSTANCE_FAILED_ENTER_REQMESSAGE:
                 if(PlayerGuideManager.GetInstance().GuideIsOpen(2006,PlayerGuideManager.WARNING))                    
                 {
                 }
                 break;
-            case InstanceEvent.TOWER_NEXT_MONSTER_SHOW:
+            case XBModuleDefine.DefineInstance.NEXT_SHIPMENT_MONSTER:
                 TowerInUI towerInUi = GetOpennedUi(UI.TOWER_IN_UI) as TowerInUI;
                 if(towerInUi != null)
                     towerInUi.ShowNextMonster(param as ProtoInstance.C0619_InstanceWaveNotifyMessage);
                 break;
-            case InstanceEvent.INSTANCE_GRADE_UPDATE_NOTIFY_MESSAGE:
+            case XBModuleDefine.DefineInstance.GRADE_NOTIFY:
             {
                 ProtoInstance.C0629_InstanceGradedUpdateNotifyMessage msg = param as ProtoInstance.C0629_InstanceGradedUpdateNotifyMessage;
                 
@@ -65,7 +65,7 @@ public class InstanceModule : ASteinModuleBase
                 }
                 break;
             }
-            case InstanceEvent.INSTANCE_RESULT_MESSAGE:
+            case XBModuleDefine.DefineInstance.INSTANCE_RESULT:
                 // Kept in a field because the timer callback reads it later. A second result
                 // message arriving during a countdown replaces the first and restarts the timer,
                 // so only the latest result is shown.
@@ -95,22 +95,22 @@ public class InstanceModule : ASteinModuleBase
                 {
                 }
                 break;
-            case InstanceEvent.INSTANCE_TOWER_RESULT_MESSAGE:
+            case XBModuleDefine.DefineInstance.OPEN_TOWER_INSTANCE_RESULT:
                 break;
-            case InstanceEvent.INSTANCE_COMPLETE_TIME:
+            case XBModuleDefine.DefineInstance.INSTANCE_COUNT_DOWM_NOTIFY:
                 break;            
-            case InstanceEvent.TOWER_RESULT_COUNT_DOWN_LOGIC_FINISH:
+            case XBModuleDefine.DefineInstance.TOWER_RESULT_COUNT_DOWN_LOGIC_FINISH:
                 break;
-            case InstanceEvent.COPY_ENERGY_ADD_RESULT:
+            case XBModuleDefine.DefineInstance.COPY_ENERGY_ADD_RESULT:
                 break;
-            case InstanceEvent.INSTANCE_PERSONALISE_INVINCIBLE_TIME:
+            case XBModuleDefine.DefineInstance.INSTANCE_PERSONALISE_INVINCIBLE_TIME:
                 ProtoInstance.C0676_InstancePersonaliseNotifyMessage personaliseNotifyMessage = param as ProtoInstance.C0676_InstancePersonaliseNotifyMessage;
                 // The tower screen is opened with the raw message as its param.
                 SteinModuleManager.GetInstance().OpenUI(Module.Instance, UI.TOWER_IN_UI, param);
                 break;
-            case InstanceEvent.START_END_DUNGEON_TIMER:
+            case XBModuleDefine.DefineInstance.START_END_DUNGEON_TIMER:
                 break;            
-            case InstanceEvent.INSTANCE_MARRIAGE_REPORT_ANSWER_TIME:
+            case XBModuleDefine.DefineInstance.MARRYANSER_WAITFORSTART:
             {                
                 InstanceMarriedAnswerUI ui = GetOpennedUi(UI.INSTANCE_MARRIED_ANSWER) as InstanceMarriedAnswerUI;
                 // With the quiz screen closed the message is dropped; nothing keeps it for when
@@ -123,7 +123,7 @@ public class InstanceModule : ASteinModuleBase
                 ui.ReadyToAnswer(msg.time);
                 break;
             }
-            case InstanceEvent.INSTANCE_MARRIAGE_REPORT_ANSWER_QUESTION:
+            case XBModuleDefine.DefineInstance.MARRYANSER_REFRESHQUESTION:
             {                
                 InstanceMarriedAnswerUI ui = GetOpennedUi(UI.INSTANCE_MARRIED_ANSWER) as InstanceMarriedAnswerUI;
                 if(ui == null)
@@ -134,7 +134,7 @@ public class InstanceModule : ASteinModuleBase
                 ui.RefreshQuestion(msg);
                 break;
             }
-            case InstanceEvent.INSTANCE_MARRIAGE_REPORT_ANSWER_RESULT:
+            case XBModuleDefine.DefineInstance.MARRYANSER_QUESTIONRESULT:
             {
                 InstanceMarriedAnswerUI ui = GetOpennedUi(UI.INSTANCE_MARRIED_ANSWER) as InstanceMarriedAnswerUI;
                 if(ui == null)
@@ -145,9 +145,9 @@ public class InstanceModule : ASteinModuleBase
                 ui.GetResult(msg);
                 break;
             }
-            case InstanceEvent.INSTANCE_BOSSREFRESH_TIME_NOTIFY:
+            case XBModuleDefine.DefineInstance.INSTANCE_BOSSREFRESH_TIME_NOTIFY:
                 break;
-            case InstanceEvent.INSTANCE_WEEK_UPDATEDATA:
+            case XBModuleDefine.DefineInstance.INSTANCE_WEEK_UPDATE_DATA:
                 InstanceWeekUI weekui = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
                 if(weekui == null)
                 {
@@ -157,7 +157,7 @@ public class InstanceModule : ASteinModuleBase
                 break;
             // Auction data goes to both the auction screen and the week screen. Each is updated
             // only if open, and neither has to be.
-            case InstanceEvent.INSTANCE_WEEK_GETAUCTION:
+            case XBModuleDefine.DefineInstance.INSTANCE_AUCTION:
                 InstanceAuctionUI auctionUi = GetOpennedUi(UI.INSTANCE_AUCTION_UI) as InstanceAuctionUI;
                 if(auctionUi != null)
                 {
@@ -169,7 +169,7 @@ public class InstanceModule : ASteinModuleBase
                     weekUi.UpdateAuction(param);
                 }
                 break;            
-            case InstanceEvent.INSTANCE_WEEK_AUCTION_PANEL:
+            case XBModuleDefine.DefineInstance.INSTANCE_AUCTION_SHOW_BTN:
                 
                 InstanceWeekUI weekuiaa = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
                 if(weekuiaa == null)
@@ -184,7 +184,7 @@ public class InstanceModule : ASteinModuleBase
 
                 weekuiaa.ShowAuction(auctionId,goodsCount);
                 break;
-            case InstanceEvent.INSTANCE_WEEK_CLOSE_AUCTION:
+            case XBModuleDefine.DefineInstance.INSTANCE_AUCTION_CLOSE:
                 InstanceWeekUI weekuiaa2 = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
                 if(weekuiaa2 == null)
                 {
@@ -192,7 +192,7 @@ public class InstanceModule : ASteinModuleBase
                 }
                 weekuiaa2.CloseAuction();
                 break;
-            case InstanceEvent.INSTANCE_RECRUTREFESH_TIME:
+            case XBModuleDefine.DefineInstance.INSTANCE_WEEK_RECUIT_CD:
                 InstanceWeekUI weekuiRecruit = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
                 if(weekuiRecruit == null)
                 {
@@ -202,7 +202,7 @@ public class InstanceModule : ASteinModuleBase
                 int cd = (int)param;
                 weekuiRecruit.StartRecruitCD(cd);
                 break;
-            case InstanceEvent.INSTANCE_FOLLOW_REFRESH:
+            case XBModuleDefine.DefineInstance.INSTANCE_WEEK_REFRESH_FOLLOW:
                 InstanceWeekUI weekuiFollow = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
                 if(weekuiFollow == null)
                 {
@@ -210,7 +210,7 @@ public class InstanceModule : ASteinModuleBase
                 }
                 weekuiFollow.RefreshFollow();
                 break;
-            case InstanceEvent.INSTANCE_CONTINUEFIGHT:
+            case XBModuleDefine.DefineInstance.INSTANCE_WEEK_CONTINUE_FIGHT:
                 InstanceWeekUI weekuiContinue = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
                 if(weekuiContinue == null)
                 {
@@ -219,7 +219,7 @@ public class InstanceModule : ASteinModuleBase
                 weekuiContinue.ContinueFight();
                 break;
             //匹配状态改变
-            case InstanceEvent.INSTANCE_MATCH_MATCHING_STATE:
+            case XBModuleDefine.DefineInstance.MATCH_STATE:
                 CopyDetailUI copyui = (GetOpennedUi(UI.COPY_UI) as CopyDetailUI) as CopyDetailUI;
                 if(copyui != null)
                     copyui.ChangeMatchState(param);
@@ -229,7 +229,7 @@ public class InstanceModule : ASteinModuleBase
                     copyTeamui.ChangeMatchState(param);
                 
                 break;
-            case InstanceEvent.INSTANCE_MATCH_RECRUIT_DATA:
+            case XBModuleDefine.DefineInstance.COPY_DETAIL_MATCH:
                 CopyTeamDetailUI copyteamUi = GetOpennedUi(UI.COPY_TEAM_UI) as CopyTeamDetailUI;
                 if(copyteamUi != null)
                     copyteamUi.RefreshGuide(param);

@@ -742,6 +742,17 @@ public class XBModuleDefine
         public const int RESULT = 32;
 
         public const int UI_INSTANCE_TOP = 33;
+        public const int INSTANCE_RESTART = 60;
+        public const int INSTANCE_PANEL_SHOW = 61;
+        public const int CLOSE_ALL_TOWN_UI = 62;
+        public const int INSTANCE_COPY_FIELD_OPEN_UI = 63;
+        public const int INSTANCE_ADD_LOGIC = 64;
+        public const int INSTANCE_FAILED_ENTER_REQMESSAGE = 65;
+        public const int TOWER_RESULT_COUNT_DOWN_LOGIC_FINISH = 66;
+        public const int COPY_ENERGY_ADD_RESULT = 67;
+        public const int INSTANCE_PERSONALISE_INVINCIBLE_TIME = 68;
+        public const int START_END_DUNGEON_TIMER = 69;
+        public const int INSTANCE_BOSSREFRESH_TIME_NOTIFY = 70;
     }
 
     /// <summary>
