@@ -3,6 +3,6 @@
 /// </summary>
 public enum EnumFunctionState
 {
-    Close = 0,
+    Lock = 0,
     Open = 1,
 }

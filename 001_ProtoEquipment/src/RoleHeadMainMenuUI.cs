@@ -215,7 +215,7 @@ public class RoleHeadMainMenuUI : ASteinUIBase
     {
         // Lock flags are read only when SetItemIconAndPos builds the contents. Changes made after
         // that appear on the next build. Setting and bag are never changed here and stay false.
-        if (FunctionDataManager.GetInstance().GetFunState(1) == FunctionState.Lock)
+        if (FunctionDataManager.GetInstance().GetFunState(1) == EnumFunctionState.Lock)
         {
             menuitemIsLockDic["mainmenu_forge"] = true;
         }
@@ -223,7 +223,7 @@ public class RoleHeadMainMenuUI : ASteinUIBase
         {
             menuitemIsLockDic["mainmenu_forge"] = false;
         }
-        if (FunctionDataManager.GetInstance().GetFunState(2) == FunctionState.Lock)
+        if (FunctionDataManager.GetInstance().GetFunState(2) == EnumFunctionState.Lock)
         {
             menuitemIsLockDic["mainmenu_socialcontact"] = true;
         }
@@ -231,7 +231,7 @@ public class RoleHeadMainMenuUI : ASteinUIBase
         {
             menuitemIsLockDic["mainmenu_socialcontact"] = false;
         }
-        if (FunctionDataManager.GetInstance().GetFunState(5) == FunctionState.Lock)
+        if (FunctionDataManager.GetInstance().GetFunState(5) == EnumFunctionState.Lock)
         {
             menuitemIsLockDic["mainmenu_practice"] = true;
         }
@@ -239,7 +239,7 @@ public class RoleHeadMainMenuUI : ASteinUIBase
         {
             menuitemIsLockDic["mainmenu_practice"] = false;
         }
-        if (FunctionDataManager.GetInstance().GetFunState(7) == FunctionState.Lock)
+        if (FunctionDataManager.GetInstance().GetFunState(7) == EnumFunctionState.Lock)
         {
             menuitemIsLockDic["mainmenu_leadingrole"] = true;
         }
@@ -247,7 +247,7 @@ public class RoleHeadMainMenuUI : ASteinUIBase
         {
             menuitemIsLockDic["mainmenu_leadingrole"] = false;
         }
-        if (FunctionDataManager.GetInstance().GetFunState(10) == FunctionState.Lock)
+        if (FunctionDataManager.GetInstance().GetFunState(10) == EnumFunctionState.Lock)
         {
             menuitemIsLockDic["mainmenu_laborunion"] = true;
         }
@@ -255,7 +255,7 @@ public class RoleHeadMainMenuUI : ASteinUIBase
         {
             menuitemIsLockDic["mainmenu_laborunion"] = false;
         }
-        if (FunctionDataManager.GetInstance().GetFunState(12) == FunctionState.Lock)
+        if (FunctionDataManager.GetInstance().GetFunState(12) == EnumFunctionState.Lock)
         {
             menuitemIsLockDic["mainmenu_changbody"] = true;
         }
