@@ -28,9 +28,9 @@ public class ChatBroadCastItem : ASUIItemBase {
         }
         ProtoChat.C1802_ChatRouteNotifyMessage msg = content as ProtoChat.C1802_ChatRouteNotifyMessage;
 
-        if (msg.channelType == (int)ChatChanelType.kSys) {
+        if (msg.channelType == (int)ChatMessageManager.ChannelType.SYSTEM) {
             mBoardCastContent.text = string.Format(ManualLangCommon.GetString(1001140), msg.sender.roleName, msg.content);
-        } else if (msg.channelType == (int)ChatChanelType.kShouRing) {
+        } else if (msg.channelType == (int)ChatMessageManager.ChannelType.TRUMPET) {
             mBoardCastContent.text = string.Format(ManualLangCommon.GetString(1001141), msg.sender.roleName, msg.content);
         }
         // This must run before CalculatePrintedSize so the text is measured with this label's font

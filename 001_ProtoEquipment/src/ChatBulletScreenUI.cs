@@ -99,7 +99,7 @@ public class ChatBulletScreenUI : ASteinUIBase {
         }
 
         // GM and system messages, senders with roleId -1 and non-text messages never scroll.
-        if (msg.channelType == (int)ChatChanelType.kGm || msg.channelType == (int)ChatChanelType.kSys || msg.sender.roleId == -1 || msg.text == false) {
+        if (msg.channelType == (int)ChatMessageManager.ChannelType.BROADCAST || msg.channelType == (int)ChatMessageManager.ChannelType.SYSTEM || msg.sender.roleId == -1 || msg.text == false) {
             return;
         }
         if (string.IsNullOrEmpty(msg.content)) {
@@ -107,27 +107,27 @@ public class ChatBulletScreenUI : ASteinUIBase {
         }
 
         // Each channel checks its own setting, and any channel not listed here is dropped.
-        if (msg.channelType == (int)ChatChanelType.kWorld) {
+        if (msg.channelType == (int)ChatMessageManager.ChannelType.WORLD) {
             if (!RoleCharacter.GetInstance().RolePlayer.settingsData.ChatBullestInWorld) {
                 return;
             }
-        } else if (msg.channelType == (int)ChatChanelType.kTeam) {
+        } else if (msg.channelType == (int)ChatMessageManager.ChannelType.TEAM) {
             if (!RoleCharacter.GetInstance().RolePlayer.settingsData.ChatBullestInTeam) {
                 return;
             }
-        } else if (msg.channelType == (int)ChatChanelType.kAlliance) {
+        } else if (msg.channelType == (int)ChatMessageManager.ChannelType.UNIONALLY) {
             if (!RoleCharacter.GetInstance().RolePlayer.settingsData.ChatBullestInAlly) {
                 return;
             }
-        } else if (msg.channelType == (int)ChatChanelType.kMapChannel) {
+        } else if (msg.channelType == (int)ChatMessageManager.ChannelType.AREA) {
             if (!RoleCharacter.GetInstance().RolePlayer.settingsData.ChatBullestInArea) {
                 return;
             }
-        } else if (msg.channelType == (int)ChatChanelType.kGuild) {
+        } else if (msg.channelType == (int)ChatMessageManager.ChannelType.UNION) {
             if (!RoleCharacter.GetInstance().RolePlayer.settingsData.ChatBullestInGuild) {
                 return;
             }
-        } else if (msg.channelType == (int)ChatChanelType.kPrivate) {
+        } else if (msg.channelType == (int)ChatMessageManager.ChannelType.PRIVATE) {
             if (!RoleCharacter.GetInstance().RolePlayer.settingsData.ChatBullestInPrivate) {
                 return;
             }

@@ -194,10 +194,10 @@ public class SystemSettingUI : ASteinUIBase
         // Only the value 1 counts as on. Any other int shows the toggle unchecked.
         mOpenInWifiMusic.value =  setting.SliderOpenIn4G == 1 ? true : false;
         // The close toggles mirror ChatMessageManager's shield list, not settingsData.
-        mWorldClose.value = ChatMessageManager.GetInstance().IsShield ((int)ChatCategory.WORLD_CHANNEL);
-        mUnionClose.value = ChatMessageManager.GetInstance().IsShield ((int)ChatCategory.UNION_CHANNEL);
-        mTeamClose.value = ChatMessageManager.GetInstance().IsShield ((int)ChatCategory.TEAM_CHANNEL);
-        mAreaClose.value = ChatMessageManager.GetInstance().IsShield ((int)ChatCategory.AREA_CHANNEL);
+        mWorldClose.value = ChatMessageManager.GetInstance().IsShield ((int)ChatMessageManager.ChannelType.WORLD);
+        mUnionClose.value = ChatMessageManager.GetInstance().IsShield ((int)ChatMessageManager.ChannelType.UNION);
+        mTeamClose.value = ChatMessageManager.GetInstance().IsShield ((int)ChatMessageManager.ChannelType.TEAM);
+        mAreaClose.value = ChatMessageManager.GetInstance().IsShield ((int)ChatMessageManager.ChannelType.AREA);
 		mTeamBullet.value = RoleCharacter.GetInstance ().RolePlayer.settingsData.ChatBullestInTeam;
 		mUnionBullet.value = RoleCharacter.GetInstance ().RolePlayer.settingsData.ChatBullestInGuild;
 		mPrivateBullet.value = RoleCharacter.GetInstance ().RolePlayer.settingsData.ChatBullestInPrivate;
@@ -1235,86 +1235,86 @@ public class SystemSettingUI : ASteinUIBase
      {
         // An entry is removed only if it is present and added only if it is absent, so the shield
         // list never holds duplicates.
-        if(ChatMessageManager.GetInstance().IsShield((int)ChatCategory.UNION_CHANNEL))
+        if(ChatMessageManager.GetInstance().IsShield((int)ChatMessageManager.ChannelType.UNION))
         {
             if(!value)
             {
-		ChatMessageManager.GetInstance().mShieldList.Remove((int)ChatCategory.UNION_CHANNEL);
+		ChatMessageManager.GetInstance().mShieldList.Remove((int)ChatMessageManager.ChannelType.UNION);
             }
         }
         else
         {
             if(value)
             {
-		ChatMessageManager.GetInstance().mShieldList.Add((int)ChatCategory.UNION_CHANNEL);
+		ChatMessageManager.GetInstance().mShieldList.Add((int)ChatMessageManager.ChannelType.UNION);
             }
         }
     }
     public void OnUnionAlyCloseChanged(bool value)
     {
-	if(ChatMessageManager.GetInstance().IsShield((int)ChatCategory.UNION_ALLY_CHANNEL))
+	if(ChatMessageManager.GetInstance().IsShield((int)ChatMessageManager.ChannelType.UNIONALLY))
         {
             if(!value)
             {
-		ChatMessageManager.GetInstance().mShieldList.Remove((int)ChatCategory.UNION_ALLY_CHANNEL);
+		ChatMessageManager.GetInstance().mShieldList.Remove((int)ChatMessageManager.ChannelType.UNIONALLY);
             }
         }
         else
         {
             if(value)
             {
-		ChatMessageManager.GetInstance().mShieldList.Add((int)ChatCategory.UNION_ALLY_CHANNEL);
+		ChatMessageManager.GetInstance().mShieldList.Add((int)ChatMessageManager.ChannelType.UNIONALLY);
             }
         }
     }
     public void OnWorldCloseChanged(bool value)
     {
-        if (ChatMessageManager.GetInstance().IsShield((int)ChatCategory.WORLD_CHANNEL))
+        if (ChatMessageManager.GetInstance().IsShield((int)ChatMessageManager.ChannelType.WORLD))
         {
             if (!value)
             {
-                ChatMessageManager.GetInstance().mShieldList.Remove((int)ChatCategory.WORLD_CHANNEL);
+                ChatMessageManager.GetInstance().mShieldList.Remove((int)ChatMessageManager.ChannelType.WORLD);
             }
         }
         else
         {
             if (value)
             {
-                ChatMessageManager.GetInstance().mShieldList.Add((int)ChatCategory.WORLD_CHANNEL);
+                ChatMessageManager.GetInstance().mShieldList.Add((int)ChatMessageManager.ChannelType.WORLD);
             }
         }
     }
     public void OnAreaCloseChanged(bool value)
     {
-        if(ChatMessageManager.GetInstance().IsShield((int)ChatCategory.AREA_CHANNEL))
+        if(ChatMessageManager.GetInstance().IsShield((int)ChatMessageManager.ChannelType.AREA))
         {
             if(!value)
             {
-                ChatMessageManager.GetInstance().mShieldList.Remove((int)ChatCategory.AREA_CHANNEL);
+                ChatMessageManager.GetInstance().mShieldList.Remove((int)ChatMessageManager.ChannelType.AREA);
             }
         }
         else
         {
             if(value)
             {
-                ChatMessageManager.GetInstance().mShieldList.Add((int)ChatCategory.AREA_CHANNEL);
+                ChatMessageManager.GetInstance().mShieldList.Add((int)ChatMessageManager.ChannelType.AREA);
             }
         }
     }
     public void OnTeamCloseChanged(bool value)
     {
-        if(ChatMessageManager.GetInstance().IsShield((int)ChatCategory.TEAM_CHANNEL))
+        if(ChatMessageManager.GetInstance().IsShield((int)ChatMessageManager.ChannelType.TEAM))
         {
             if(!value)
             {
-                ChatMessageManager.GetInstance().mShieldList.Remove((int)ChatCategory.TEAM_CHANNEL);
+                ChatMessageManager.GetInstance().mShieldList.Remove((int)ChatMessageManager.ChannelType.TEAM);
             }
         }
         else
         {
             if(value)
             {
-                ChatMessageManager.GetInstance().mShieldList.Add((int)ChatCategory.TEAM_CHANNEL);
+                ChatMessageManager.GetInstance().mShieldList.Add((int)ChatMessageManager.ChannelType.TEAM);
             }
         }
     }
