@@ -52,11 +52,11 @@ public class CopyBossTempalte : ASUIItemBase
             }
             else if (mInfo.currentNum <= 0)
             {
-                mTimesLabel.text = CommonTools.Green + ManualLangCommon.GetString(KLang._240041_COUNT_DONE);
+                mTimesLabel.text = CommonTools.Green + ManualLangCommon.GetString(240041);
             }
             else
             {
-                mTimesLabel.text = CommonTools.Red + ManualLangCommon.GetString(KLang._240040_COUNT);
+                mTimesLabel.text = CommonTools.Red + ManualLangCommon.GetString(240040);
             }
 
             // Only the first item starts checked.

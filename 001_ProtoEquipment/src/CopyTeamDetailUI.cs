@@ -314,7 +314,7 @@ public class CopyTeamDetailUI : ASteinUIBase
                 var info = mInstanceList[i];
                 mDifficultToggles[i].gameObject.SetActive(true);
                 var label = mDifficultToggles[i].gameObject.transform.Find("Level").GetComponent<UILabel>();
-                label.text = string.Format(ManualLangCommon.GetString(KLang._1000648_ToLevel), info.levelLimit);
+                label.text = string.Format(ManualLangCommon.GetString(1000648), info.levelLimit);
 
                 var point = mDifficultToggles[i].gameObject.transform.Find("Point").GetComponent<UISprite>();
                 point.gameObject.SetActive(info.redDot);
@@ -384,7 +384,7 @@ public class CopyTeamDetailUI : ASteinUIBase
     {
         if (mInstance.flag || TeamlistManager.GetInstance().InTeam)
         {
-            mEnterLabel.text = ManualLangCommon.GetString(KLang._14017_IN_TEAM);
+            mEnterLabel.text = ManualLangCommon.GetString(14017);
         }
         else if (mInstance.instanceId == mMsg0621.matchInstanceId)
         {
@@ -392,20 +392,20 @@ public class CopyTeamDetailUI : ASteinUIBase
             // elapsed gives round(6.29) = 6.
             int count = Mathf.RoundToInt(Time.realtimeSinceStartup + 0.99f - mCurTeamTimerTick);
             var countStr = StringUtils.GetTimeStr(count, false, true, true, true);
-            mEnterLabel.text = countStr + "\n" + ManualLangCommon.GetString(KLang._390001_MATCHING);
+            mEnterLabel.text = countStr + "\n" + ManualLangCommon.GetString(390001);
         }
         else
         {
-            mEnterLabel.text = ManualLangCommon.GetString(KLang._14027_START);
+            mEnterLabel.text = ManualLangCommon.GetString(14027);
         }
 
         if (TeamlistManager.GetInstance().InTeam)
         {
-            mTeamLabel.text = ManualLangCommon.GetString(KLang._14026_TEAM);
+            mTeamLabel.text = ManualLangCommon.GetString(14026);
         }
         else
         {
-            mTeamLabel.text = ManualLangCommon.GetString(KLang._14020_CREATE);
+            mTeamLabel.text = ManualLangCommon.GetString(14020);
         }
     }
 
@@ -417,9 +417,9 @@ public class CopyTeamDetailUI : ASteinUIBase
     {
         switch (difficult)
         {
-            case 0: return GetStrByDifficultColor(difficult) + ManualLangCommon.GetString(KLang._778_EASY);
-            case 1: return GetStrByDifficultColor(difficult) + ManualLangCommon.GetString(KLang._779_NORMAL);
-            case 2: return GetStrByDifficultColor(difficult) + ManualLangCommon.GetString(KLang._780_HARD);
+            case 0: return GetStrByDifficultColor(difficult) + ManualLangCommon.GetString(778);
+            case 1: return GetStrByDifficultColor(difficult) + ManualLangCommon.GetString(779);
+            case 2: return GetStrByDifficultColor(difficult) + ManualLangCommon.GetString(780);
         }
         return string.Empty;
     }
@@ -551,7 +551,7 @@ public class CopyTeamDetailUI : ASteinUIBase
         // A maxPassTimes of 0 or less means no entry limit, so only positive limits are checked.
         if (mInstance.maxPassTimes > 0 && (mInstance.maxPassTimes - mInstance.passTimes) <= 0)
         {
-            AlertHelper.Text(ManualLangCommon.GetString(KLang._14004_NOT_ENOUGH_TIMES), 3);
+            AlertHelper.Text(ManualLangCommon.GetString(14004), 3);
         }
         else
         {
@@ -677,8 +677,8 @@ public class CopyTeamDetailUI : ASteinUIBase
         mNameLabel.text = GetStrByDifficultColor(instance.difficulty) + instance.name;
         // Only the last five digits name the sprite. Example: 1203456 % 100000 gives "3456".
         mIcon.spriteName = (instance.iconId % 100000).ToString();
-        mLevelLabel.text = string.Format(ManualLangCommon.GetString(KLang._1001159_LEVEL), (RoleCharacter.GetInstance().Level >= instance.levelLimit ? string.Empty : "[ff0000]") + instance.levelLimit);
-        mPersonLabel.text = string.Format(ManualLangCommon.GetString(KLang._1001160_PERSON), instance.minPlayerNum, instance.maxPlayerNum);
+        mLevelLabel.text = string.Format(ManualLangCommon.GetString(1001159), (RoleCharacter.GetInstance().Level >= instance.levelLimit ? string.Empty : "[ff0000]") + instance.levelLimit);
+        mPersonLabel.text = string.Format(ManualLangCommon.GetString(1001160), instance.minPlayerNum, instance.maxPlayerNum);
 
         mTitleSprite.spriteName = "fuben";
         // countType 2 counts shared entries from the message. Types 1 and 0 count the instance's
@@ -804,8 +804,8 @@ public class CopyTeamDetailUI : ASteinUIBase
             mScheduleLabel.gameObject.SetActive(true);
             switch (mInstance.bossProgress.status)
             {
-                case 0: mScheduleLabel.text = string.Format(ManualLangCommon.GetString(KLang._1001161_PROGRESS), mInstance.bossProgress.name); break;
-                case 1: mScheduleLabel.text = string.Format(ManualLangCommon.GetString(KLang._1001162_PROGRESS_END), mInstance.bossProgress.name); break;
+                case 0: mScheduleLabel.text = string.Format(ManualLangCommon.GetString(1001161), mInstance.bossProgress.name); break;
+                case 1: mScheduleLabel.text = string.Format(ManualLangCommon.GetString(1001162), mInstance.bossProgress.name); break;
                 case 2: mScheduleLabel.text = CommonTools.General_Black + mInstance.bossProgress.name; break;
             }
         }

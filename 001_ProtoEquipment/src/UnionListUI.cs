@@ -185,7 +185,7 @@ public class UnionListUI : ASteinUIBase
 		C1701_GuildListReqMessage msg = new C1701_GuildListReqMessage ();
 		msg.pageIndex = notify.curPage;
 		msg.type = 0;
-		Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1701Req);
+		Notification req = GameServerHelper.GetInstance ().GetMessage (1701);
 		req.SetData (msg);
 		GameServerHelper.GetInstance().SendMessage(req);
 	}
@@ -307,7 +307,7 @@ public class UnionListUI : ASteinUIBase
 			msg.pageIndex = 1;
 			msg.type = 0;
 
-			Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1701Req);
+			Notification req = GameServerHelper.GetInstance ().GetMessage (1701);
 			req.SetData (msg);
 			GameServerHelper.GetInstance().SendMessage(req);
 
@@ -320,7 +320,7 @@ public class UnionListUI : ASteinUIBase
 			msg.type = 0;
 			msg.name = this.searchInput.value;
 
-			Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1701Req);
+			Notification req = GameServerHelper.GetInstance ().GetMessage (1701);
 			req.SetData (msg);
 			GameServerHelper.GetInstance().SendMessage(req);
 		}
@@ -334,7 +334,7 @@ public class UnionListUI : ASteinUIBase
 			msg.pageIndex = notify.curPage - 1;
 			msg.type = 0;
 
-			Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1701Req);
+			Notification req = GameServerHelper.GetInstance ().GetMessage (1701);
 			req.SetData (msg);
 			GameServerHelper.GetInstance().SendMessage(req);
 		}
@@ -348,7 +348,7 @@ public class UnionListUI : ASteinUIBase
 			msg.pageIndex = notify.curPage + 1;
 			msg.type = 0;
 
-			Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1701Req);
+			Notification req = GameServerHelper.GetInstance ().GetMessage (1701);
 			req.SetData (msg);
 			GameServerHelper.GetInstance().SendMessage(req);
 		}
@@ -361,7 +361,7 @@ public class UnionListUI : ASteinUIBase
 		if (!isOneKeyApplyCd) {
 			C1724_GuildJoinOneKeyReqMessage msg = new C1724_GuildJoinOneKeyReqMessage ();
 
-			Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1724Req);
+			Notification req = GameServerHelper.GetInstance ().GetMessage (1724);
 			req.SetData (msg);
 			GameServerHelper.GetInstance ().SendMessage (req);
 		}
@@ -394,7 +394,7 @@ public class UnionListUI : ASteinUIBase
 		msg.pageIndex = page;
 		msg.type = 0;
 
-		Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1701Req);
+		Notification req = GameServerHelper.GetInstance ().GetMessage (1701);
 		req.SetData (msg);
 		
 		GameServerHelper.GetInstance().SendMessage(req);

@@ -243,7 +243,7 @@ public class UnionMainUI : ASteinUIBase
 			C1711_GuildFunctionReqMessage msg = new C1711_GuildFunctionReqMessage ();
 			msg.id = item.id;
 
-			Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1711Req);
+			Notification req = GameServerHelper.GetInstance ().GetMessage (1711);
 			req.SetData (msg);
 			GameServerHelper.GetInstance ().SendMessage (req);
 		} else {
@@ -259,7 +259,7 @@ public class UnionMainUI : ASteinUIBase
 		C1711_GuildFunctionReqMessage msg = new C1711_GuildFunctionReqMessage ();
 		msg.id = mFunctionID;
 
-		Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1711Req);
+		Notification req = GameServerHelper.GetInstance ().GetMessage (1711);
 		req.SetData (msg);
 		GameServerHelper.GetInstance ().SendMessage (req);
 	}
@@ -437,7 +437,7 @@ public class UnionMainUI : ASteinUIBase
 		C1701_GuildListReqMessage msg = new C1701_GuildListReqMessage();
 		msg.pageIndex = 1;
 
-		Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1701Req);
+		Notification req = GameServerHelper.GetInstance ().GetMessage (1701);
 		req.SetData (msg);
 		GameServerHelper.GetInstance().SendMessage(req);
     }
@@ -446,7 +446,7 @@ public class UnionMainUI : ASteinUIBase
 		//send msg
 		C1704_GuildMembersReqMessage msg = new C1704_GuildMembersReqMessage();
 
-		Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1704Req);
+		Notification req = GameServerHelper.GetInstance ().GetMessage (1704);
 		req.SetData (msg);
 		
 		GameServerHelper.GetInstance().SendMessage(req);
@@ -463,7 +463,7 @@ public class UnionMainUI : ASteinUIBase
 
 		C1720_GuildEnterLandReqMessage msg = new C1720_GuildEnterLandReqMessage();
 
-		Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1720Req);
+		Notification req = GameServerHelper.GetInstance ().GetMessage (1720);
 		req.SetData (msg);
 		GameServerHelper.GetInstance ().SendMessage (req);
 
@@ -474,7 +474,7 @@ public class UnionMainUI : ASteinUIBase
         //msg
         var msg = new C1725_GuildSummonMembersReqMessage();
 
-		Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1725Req);
+		Notification req = GameServerHelper.GetInstance ().GetMessage (1725);
 		req.SetData (msg);
 		GameServerHelper.GetInstance().SendMessage(req);
     }
@@ -486,7 +486,7 @@ public class UnionMainUI : ASteinUIBase
 		//发送公会留言消息
 		C1715_GuildMessagePanelReqMessage msg = new C1715_GuildMessagePanelReqMessage();
 
-		Notification req = GameServerHelper.GetInstance ().GetMessage (GuildPb.ID_C1715Req);
+		Notification req = GameServerHelper.GetInstance ().GetMessage (1715);
 		req.SetData (msg);
 		GameServerHelper.GetInstance().SendMessage(req);
 	}
@@ -496,7 +496,7 @@ public class UnionMainUI : ASteinUIBase
     {
         C1726_GuildCondReqMessage msg = new C1726_GuildCondReqMessage();
 
-        Notification req = GameServerHelper.GetInstance().GetMessage(GuildPb.ID_C1726Req);
+        Notification req = GameServerHelper.GetInstance().GetMessage(1726);
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);
     }
@@ -511,7 +511,7 @@ public class UnionMainUI : ASteinUIBase
 		C1699_GuildAutoJoinUpdateReqMessage msg = new C1699_GuildAutoJoinUpdateReqMessage();
 		msg.open = !ret;
 
-		Notification req = GameServerHelper.GetInstance().GetMessage(GuildPb.ID_C1699Req);
+		Notification req = GameServerHelper.GetInstance().GetMessage(1699);
 		req.SetData(msg);
 		GameServerHelper.GetInstance().SendMessage(req);
 	}
