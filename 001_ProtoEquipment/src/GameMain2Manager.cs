@@ -2441,8 +2441,8 @@ public sealed class GameMain2Manager
                 OnPetsFightInfoChangeInvoke(RoleCharacter.GetInstance().RolePlayer.RoleId, val.name,
                 notify.instanceId, val.upgradeItem.upgradeLevel);
             }
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, (int)EImmortalEvent.PetsActive, notify.instanceId); ;
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, (int)EImmortalEvent.PetsFresh, null); ;
+            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 4, notify.instanceId); ;
+            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 5, null); ;
         }
     }
 
@@ -2455,8 +2455,8 @@ public sealed class GameMain2Manager
         else
         {
             PetsManager.GetInst().RefreshImmortalStar(notify);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, (int)EImmortalEvent.PetsActive, notify.item.instanceId);
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.Immortal, (int)EImmortalEvent.PetsActive, notify.item); ;
+            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 4, notify.item.instanceId);
+            SteinModuleManager.GetInstance().OpenUI(ModuleType.Immortal, XBModuleDefine.DefinePets.UI_START_UP, notify.item); ;
         }
     }
 
@@ -2511,7 +2511,7 @@ public sealed class GameMain2Manager
 
             }
            
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, (int)EImmortalEvent.PetsActive, notify.instanceId);
+            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 4, notify.instanceId);
         }
     }
 
@@ -2536,7 +2536,7 @@ public sealed class GameMain2Manager
         else
         {
             PetsManager.GetInst().RefreshImmortalRebirth(notify);           
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, (int)EImmortalEvent.PetsActive, notify.instanceId);
+            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 4, notify.instanceId);
         }
     }
 
@@ -2590,7 +2590,7 @@ public sealed class GameMain2Manager
             {
                 PetsManager.GetInst().mNewDic.Add(notify.instanceId, item);
             }
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal,(int)EImmortalEvent.PetsReFesh);
+            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal,1);
         }
     }
 
@@ -2616,8 +2616,8 @@ public sealed class GameMain2Manager
             {
                 PetsManager.GetInst().mNewDic.Remove(notify.item.instanceId);
             }
-           SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, (int)EImmortalEvent.PetsSave);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, (int)EImmortalEvent.PetsReFesh);
+           SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 2);
+            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 1);
         }
     }
 
@@ -2639,7 +2639,7 @@ public sealed class GameMain2Manager
                 notify.instanceId, val.upgradeItem.upgradeLevel);
             }
             PetsManager.GetInst().SetCurPets(val);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, (int)EImmortalEvent.PetsFreshName,notify.name);
+            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 3,notify.name);
         }
     }
     #endregion
