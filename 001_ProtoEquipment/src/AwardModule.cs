@@ -208,9 +208,9 @@ public partial class AwardModule : ASteinModuleBase
     public void OpenAwardUI(int uiid, object msg = null)
     {
 
-        if (!SteinModuleManager.GetInstance().IsOpen((int)EnumModuleType.Award, (int)XBModuleDefine.DefineAward.UI_Award))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.UI_Award))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)EnumModuleType.Award, (int)XBModuleDefine.DefineAward.UI_Award);
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.UI_Award);
 
             AwardUI awardui = GetOpennedUi((int)XBModuleDefine.DefineAward.UI_Award) as AwardUI;
 
@@ -222,7 +222,7 @@ public partial class AwardModule : ASteinModuleBase
         {
             AwardDataManager.GetInstance().SetCloseUI();
 
-            SteinModuleManager.GetInstance().OpenUI((int)EnumModuleType.Award, uiid, msg);
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAward.MODULE_ID, uiid, msg);
         }
     }
 
@@ -248,7 +248,7 @@ public partial class AwardModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return (int)EnumModuleType.Award; }
+        get { return (int)XBModuleDefine.DefineAward.MODULE_ID; }
     }
 
     public override string ModuleName

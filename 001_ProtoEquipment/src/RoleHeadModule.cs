@@ -19,7 +19,7 @@ public class RoleHeadModule : ASteinModuleBase
     public bool mTreasureSameMap;
 
 
-    public override int ModuleID { get { return (int)EnumModuleType.RoleHead; } }
+    public override int ModuleID { get { return (int)XBModuleDefine.DefineRoleHead.MODULE_ID; } }
 
     public override string ModuleName { get { return "RoleHead"; } }
 
@@ -185,7 +185,7 @@ public class RoleHeadModule : ASteinModuleBase
                     {
                         foreach (ProtoActivity.GameFunctionDataItem p in FunctionDataManager.GetInstance().funItemInfoList)
                         {
-                            SteinModuleManager.GetInstance().CallModule((int)EnumModuleType.RoleHead, (int)EnumRoleHeadFunction.AddSpecialUI, p);
+                            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumRoleHeadFunction.AddSpecialUI, p);
                         }
                     }
                 }
@@ -291,8 +291,8 @@ public class RoleHeadModule : ASteinModuleBase
                     }
                     // Closing before opening rebuilds the treasure screen with the current goods
                     // id, even when it is already open.
-                    SteinModuleManager.GetInstance().CloseUI((int)EnumModuleType.RoleHead, (int)EnumUIDefine.Treasure, null);
-                    SteinModuleManager.GetInstance().OpenUI((int)EnumModuleType.RoleHead, (int)EnumUIDefine.Treasure, mTreasureGoodsId);
+                    SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumUIDefine.Treasure, null);
+                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumUIDefine.Treasure, mTreasureGoodsId);
                     break;
                 }
 
