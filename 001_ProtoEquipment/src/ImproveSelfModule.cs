@@ -7,7 +7,7 @@ public class ImproveSelfModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)ImproveSelfUIModuleOp.UI_MAIN, "ImproveSelfUI", typeof(ImproveSelfUI)));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineImproveSelf.UI_MAIN, "ImproveSelfUI", typeof(ImproveSelfUI)));
     }
 
     /// <summary>
@@ -18,18 +18,18 @@ public class ImproveSelfModule : ASteinModuleBase
     {
         switch (operation)
         {
-            case (int)ImproveSelfUIModuleOp.MAIN_DETAIL:
+            case (int)XBModuleDefine.DefineImproveSelf.CALL_DETAIL_SHOW:
                 {
-                    ImproveSelfUI strengthTipsUI = GetOpennedUi((int)ImproveSelfUIModuleOp.UI_MAIN) as ImproveSelfUI;
+                    ImproveSelfUI strengthTipsUI = GetOpennedUi((int)XBModuleDefine.DefineImproveSelf.UI_MAIN) as ImproveSelfUI;
                     if (strengthTipsUI != null)
                     {
                         strengthTipsUI.RefreshDetail(param as C1556_StrongCategoryDetailRespMessage);
                     }
                     break;
                 }
-            case (int)ImproveSelfUIModuleOp.CLOSE_SELF:
+            case (int)XBModuleDefine.DefineImproveSelf.CLOSE:
                 {
-                    ImproveSelfUI strengthTipsUI = GetOpennedUi((int)ImproveSelfUIModuleOp.UI_MAIN) as ImproveSelfUI;
+                    ImproveSelfUI strengthTipsUI = GetOpennedUi((int)XBModuleDefine.DefineImproveSelf.UI_MAIN) as ImproveSelfUI;
                     if (strengthTipsUI != null)
                     {
                         strengthTipsUI.CloseSelf();

@@ -32,27 +32,27 @@ public class LeaderBoardModule : ASteinModuleBase
         }
 
         // Operation codes not listed here fall through and do nothing.
-        switch ((LeaderboardOperationType)operation)
+        switch (operation)
         {
-            case LeaderboardOperationType.ClickBaseTitleBtn:
+            case XBModuleDefine.DefineLeaderBoard.ClickBaseTitleBtn:
                 if (mainUIScript != null)
                 {
                     mainUIScript.SetCurrentBaseTitle(param as BaseTitleItem);
                 }
                 break;
-            case LeaderboardOperationType.UpdateRankPanel:
+            case XBModuleDefine.DefineLeaderBoard.UpdateRankPanel:
                 if (mainUIScript != null)
                 {
                     mainUIScript.UpdateLeftPanelInfo(param);
                 }
                 break;
-            case LeaderboardOperationType.SetRankDetailInfo:
+            case XBModuleDefine.DefineLeaderBoard.SetRankDetailInfo:
                 if (mainUIScript != null)
                 {
                     mainUIScript.SetRankDetail(param);
                 }
                 break;
-            case LeaderboardOperationType.SetMySelfRank:
+            case XBModuleDefine.DefineLeaderBoard.SetMySelfRank:
                 if (mainUIScript != null)
                 {
                     // SetMySelfRank also refreshes the second self-rank display. SetMySelfRank_2
@@ -61,14 +61,14 @@ public class LeaderBoardModule : ASteinModuleBase
                     mainUIScript.SetMySelfRank_2(param);
                 }
                 break;
-            case LeaderboardOperationType.SetMySelfRank_2:
+            case XBModuleDefine.DefineLeaderBoard.SetMySelfRank_2:
                 if (mainUIScript != null)
                 {
                     mainUIScript.SetMySelfRank_2(param);
                 }
                 break;
 			// The same param is passed straight to SetRankDetail2.
-			case LeaderboardOperationType.Set_17_RankBoardIsOver:
+			case XBModuleDefine.DefineLeaderBoard.SetRankDetailInfoTwo:
 				mainUIScript.SetRankDetail2(param);
 				break;
         }

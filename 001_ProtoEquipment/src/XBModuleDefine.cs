@@ -1692,6 +1692,11 @@ public class XBModuleDefine
         public const int UI_Main  = 0;
                
         public const int SetRankDetailInfoTwo = 30;
+        public const int UpdateRankPanel = 0;
+        public const int ClickBaseTitleBtn = 1;
+        public const int SetRankDetailInfo = 3;
+        public const int SetMySelfRank = 5;
+        public const int SetMySelfRank_2 = 6;
     }
 
     /// <summary>
