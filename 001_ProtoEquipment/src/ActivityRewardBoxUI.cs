@@ -83,7 +83,7 @@ public class ActivityRewardBoxUI : ASteinUIBase
         if (PlayerGuideManager.GetInstance().GuideIsOpen(2019, 4))
         {
             // Fires only while guide step 2019/4 is open, after the popup has fully closed.
-            Module.ProcessCustomCommand((int) ActivityCommand.ACTIVITY_REWARD_BOX_GUIDE_CLOSED,null);
+            Module.ProcessCustomCommand(16,null);
         }
     }
 

@@ -617,7 +617,7 @@ public class ActivityUI : ASteinUIBase
                 ((ActivityModule) Module).AwardGray 
                     = GetBoxReward(mMsg3999.rewardItems[0].rewardId);
             }
-            Module.OpenUI((int)ActivityCommand.REWARD_BOX,mMsg3999.rewardItems[0]);
+            Module.OpenUI(XBModuleDefine.DefineActivity.UI_RewardBoxUI,mMsg3999.rewardItems[0]);
         }
         else if (go != null && go.Equals(awardBox2) && mMsg3999.rewardItems.Count > 1)
         {
@@ -627,7 +627,7 @@ public class ActivityUI : ASteinUIBase
                 ((ActivityModule)Module).AwardGray
                     = GetBoxReward(mMsg3999.rewardItems[1].rewardId);
             }
-            Module.OpenUI((int)ActivityCommand.REWARD_BOX, mMsg3999.rewardItems[1]);
+            Module.OpenUI(XBModuleDefine.DefineActivity.UI_RewardBoxUI, mMsg3999.rewardItems[1]);
         }
         else if (go != null && go.Equals(awardBox3) && mMsg3999.rewardItems.Count > 2)
         {
@@ -637,7 +637,7 @@ public class ActivityUI : ASteinUIBase
                 ((ActivityModule)Module).AwardGray
                     = GetBoxReward(mMsg3999.rewardItems[2].rewardId);
             }
-            Module.OpenUI((int)ActivityCommand.REWARD_BOX, mMsg3999.rewardItems[2]);
+            Module.OpenUI(XBModuleDefine.DefineActivity.UI_RewardBoxUI, mMsg3999.rewardItems[2]);
         }
         else if (go != null && go.Equals(awardBox4) && mMsg3999.rewardItems.Count > 3)
         {
@@ -647,7 +647,7 @@ public class ActivityUI : ASteinUIBase
                 ((ActivityModule)Module).AwardGray
                     = GetBoxReward(mMsg3999.rewardItems[3].rewardId);
             }
-            Module.OpenUI((int)ActivityCommand.REWARD_BOX, mMsg3999.rewardItems[3]);
+            Module.OpenUI(XBModuleDefine.DefineActivity.UI_RewardBoxUI, mMsg3999.rewardItems[3]);
         }
         else if (go != null && go.Equals(awardBox5) && mMsg3999.rewardItems.Count > 4)
         {
@@ -657,7 +657,7 @@ public class ActivityUI : ASteinUIBase
                 ((ActivityModule)Module).AwardGray
                     = GetBoxReward(mMsg3999.rewardItems[4].rewardId);
             }
-            Module.OpenUI((int)ActivityCommand.REWARD_BOX, mMsg3999.rewardItems[4]);
+            Module.OpenUI(XBModuleDefine.DefineActivity.UI_RewardBoxUI, mMsg3999.rewardItems[4]);
         } 
     }
 

@@ -80,7 +80,7 @@ public class InstanceBeginTipUI : ASteinUIBase
     {
         get
         {
-            return DisplayerConst.Main;
+            return "Main";
         }
     }
 

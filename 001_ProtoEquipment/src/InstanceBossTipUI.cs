@@ -50,7 +50,7 @@ public class InstanceBossTipUI : ASteinUIBase
     {
         get
         {
-            return DisplayerConst.Main;
+            return "Main";
         }
     }
 

@@ -52,7 +52,7 @@ public class InstanceMarriedAnswerUI : ASteinUIBase
     {
         get
         {
-            return DisplayerConst.Main;
+            return "Main";
         }
     }
 

@@ -48,7 +48,7 @@ public class InstanceMarryAnswerRewardUI : ASteinUIBase
     {
         get
         {
-            return DisplayerConst.Main;
+            return "Main";
         }
     }
 

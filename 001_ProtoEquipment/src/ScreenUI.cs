@@ -166,9 +166,9 @@ public class ScreenUI : ASteinUIBase
 
         SteinGUIManager.GetInstance().HideMainDisplayer(false);
 
-        if (SteinModuleManager.GetInstance().IsOpen((int)EModule.Share, (int)ShareModuleUI.Share))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShare.MODULE_ID, (int)ShareModuleUI.Share))
         {
-            SteinModuleManager.GetInstance().CallModule((int)EModule.Share, (int)EModuleShareOpration.BackFromScreen, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShare.MODULE_ID, (int)EModuleShareOpration.BackFromScreen, null);
         }
         StopAllCoroutines();
 

@@ -41,7 +41,7 @@ public class ShareModule : ASteinModuleBase
         RegistUI(new UIRegisttryData((int)ShareModuleUI.Share, "ShareUI", typeof(ShareUI), false));
         RegistUI(new UIRegisttryData((int)ShareModuleUI.ScreenUI, "ScreenUI", typeof(ScreenUI), false));
     }
-    public override int ModuleID { get { return (int)EModule.Share; } }
+    public override int ModuleID { get { return XBModuleDefine.DefineShare.MODULE_ID; } }
     /// <summary>
     /// The module unloads once all its UIs are closed.
     /// </summary>
