@@ -742,6 +742,17 @@ public class XBModuleDefine
         public const int RESULT = 32;
 
         public const int UI_INSTANCE_TOP = 33;
+        public const int INSTANCE_RESTART = 60;
+        public const int INSTANCE_PANEL_SHOW = 61;
+        public const int CLOSE_ALL_TOWN_UI = 62;
+        public const int INSTANCE_COPY_FIELD_OPEN_UI = 63;
+        public const int INSTANCE_ADD_LOGIC = 64;
+        public const int INSTANCE_FAILED_ENTER_REQMESSAGE = 65;
+        public const int TOWER_RESULT_COUNT_DOWN_LOGIC_FINISH = 66;
+        public const int COPY_ENERGY_ADD_RESULT = 67;
+        public const int INSTANCE_PERSONALISE_INVINCIBLE_TIME = 68;
+        public const int START_END_DUNGEON_TIMER = 69;
+        public const int INSTANCE_BOSSREFRESH_TIME_NOTIFY = 70;
     }
 
     /// <summary>
@@ -1115,6 +1126,8 @@ public class XBModuleDefine
 
         public const int HISTORY_MYSELF = 50;
         public const int HISTORY_SPREADCLICK = 51;
+        public const int ARENA_RANK_INFO_NOTIFY = 52;
+        public const int BATTLE_WATER = 53;
     }
 
     /// <summary>
@@ -1527,6 +1540,9 @@ public class XBModuleDefine
         //toolbar
         public const int GET_MONEY_NOTIFY = 30;
         public const int OPEN_TAB = 40;
+        public const int OP_UPDATE_AWARD = 41;
+        public const int OP_COMPOSE_ITEM = 42;
+        public const int OP_OPEN_AWARD_PANEL = 43;
     }
 
     /// <summary>
@@ -1676,6 +1692,11 @@ public class XBModuleDefine
         public const int UI_Main  = 0;
                
         public const int SetRankDetailInfoTwo = 30;
+        public const int UpdateRankPanel = 0;
+        public const int ClickBaseTitleBtn = 1;
+        public const int SetRankDetailInfo = 3;
+        public const int SetMySelfRank = 5;
+        public const int SetMySelfRank_2 = 6;
     }
 
     /// <summary>
