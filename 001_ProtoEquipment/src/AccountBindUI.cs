@@ -1,6 +1,5 @@
 using Albenor;
 using Albenor.Commons;
-using NGUI_Common;
 using UnityEngine;
 
 /// <summary>

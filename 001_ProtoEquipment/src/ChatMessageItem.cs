@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using vietlabs;
-using UnityEngine.UI;
 
 using ProtoChat;
 using Albenor.Commons.Network;

@@ -1,5 +1,4 @@
 using Albenor.Commons.Network;
-using Module;
 using ProtoChat;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using ProtoCommon;
 using ProtoShop;
 using Albenor.Commons.Network;
-using SteinCommon;
 using Albenor.Commons.Localization;
 
 /// <summary>

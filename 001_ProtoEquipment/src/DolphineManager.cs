@@ -1,4 +1,3 @@
-using FullSerializer;
 using GCloud;
 using Albenor.Commons;
 using Albenor.Commons.Asynchronous;

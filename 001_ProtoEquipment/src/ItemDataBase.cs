@@ -55,11 +55,25 @@ public class ItemDataBase
                 return new GodWeaponEquipmentData();
             case GoodsDataType.Consumable:
                 return new ComsumableGoodsData();
+            case GoodsDataType.Gem:
+                return new GemGoodsData();
+            case GoodsDataType.Transform:
+                return new TransformGoods();
+            case GoodsDataType.BabyEquip:
+                return new BabyEquipmentData();
             default:
                 ItemDataBase data = new ItemDataBase();
                 data.type = type;
                 return data;
         }
+    }
+
+    /// <summary>
+    /// The name shown for goods of this big type and second type.
+    /// </summary>
+    public static string GetTypeName(GoodsDataType type, int secondType)
+    {
+        return type.ToString();
     }
 
     /// <summary>
