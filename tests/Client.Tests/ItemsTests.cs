@@ -31,7 +31,7 @@ public class ItemsTests
         Assert.Equal(2001, equip.goodsId);
         Assert.Equal(3, equip.curStrengthLevel);
         Assert.Equal(2, equip.gemHoleNum);
-        Assert.Equal(new[] { ItemCellUpdateType.Data }, seen);
+        Assert.Equal(new[] { ItemCellUpdateType.Data }, seen.ToArray());
     }
 
     // An inlay answer changes the equipment held in a cell; the cell passes the change on, and
@@ -50,7 +50,7 @@ public class ItemsTests
         first.AddGemToGemList(new GoodsEquipmentGemItem { holeIndex = 1, goodsId = 8 });
         Assert.Single(first.gemList);
         Assert.Equal(8, first.gemList[0].goodsId);
-        Assert.Equal(new[] { ItemCellUpdateType.Inlay, ItemCellUpdateType.Inlay }, seen);
+        Assert.Equal(new[] { ItemCellUpdateType.Inlay, ItemCellUpdateType.Inlay }, seen.ToArray());
 
         cell.SetData(second);
         seen.Clear();
@@ -100,6 +100,6 @@ public class ItemsTests
         money.UpdateMoney(9101, 40);
 
         Assert.Equal(40, money.GetMoneyValueByType(9101));
-        Assert.Equal(new[] { 250 }, heard);
+        Assert.Equal(new[] { 250 }, heard.ToArray());
     }
 }
