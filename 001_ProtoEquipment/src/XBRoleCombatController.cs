@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using Albenor.Commons;
 using ProtoSkill;
 using Albenor.Commons.Network;
-using Albenor.Commons.Debug;
 using LormeZa;
 using System;
-using Albenor.Commons.Data;
 using LormeZa.Move;
 using Albenor.Commons.Bundles;
 
@@ -431,7 +429,7 @@ public class XBRoleCombatController : XBCombatController
             }
         }
 
-        if (RoleCharacter.GetInstance().HaveFlag((int)ACTOR_FLAG.DISABLE_SKILL))
+        if (RoleCharacter.GetInstance().HaveFlag(XBActorCommon.FLAG_DISABLE))
         {
             return;
         }
@@ -746,7 +744,7 @@ public class XBRoleCombatController : XBCombatController
             {
                 result = SKILL_CHECK_RESULT.INVALID_TARGET;
             }
-            else if (mTarget.Relation != ACTOR_RELATION.ACTOR_RELATION_ENEMY || mTarget.ActorModel.CheckFlag((int)ACTOR_FLAG.HAVE_DIED))
+            else if (mTarget.Relation != ACTOR_RELATION.ACTOR_RELATION_ENEMY || mTarget.ActorModel.CheckFlag(XBActorCommon.FLAG_ACTOR_DEAD))
             {
                 result = SKILL_CHECK_RESULT.INVALID_TARGET;
             }
@@ -779,7 +777,7 @@ public class XBRoleCombatController : XBCombatController
                         }
                         else
                         {
-                            if (mTarget.ActorModel.CheckFlag((int)ACTOR_FLAG.HAVE_DIED))
+                            if (mTarget.ActorModel.CheckFlag(XBActorCommon.FLAG_ACTOR_DEAD))
                             {
                                 if (skill.attackType == SKILL_ATTACK_TYPE.SKILL_TYPE_REVIVAL)
                                 {
@@ -810,7 +808,7 @@ public class XBRoleCombatController : XBCombatController
                                 {
                                     result = SKILL_CHECK_RESULT.INVALID_TARGET;
                                 }
-                                else if (mTarget.Relation != ACTOR_RELATION.ACTOR_RELATION_ENEMY || mTarget.ActorModel.CheckFlag((int)ACTOR_FLAG.HAVE_DIED))
+                                else if (mTarget.Relation != ACTOR_RELATION.ACTOR_RELATION_ENEMY || mTarget.ActorModel.CheckFlag(XBActorCommon.FLAG_ACTOR_DEAD))
                                 {
                                     result = SKILL_CHECK_RESULT.INVALID_TARGET;
                                 }

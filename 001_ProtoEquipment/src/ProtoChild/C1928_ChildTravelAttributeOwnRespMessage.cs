@@ -5,18 +5,18 @@ namespace ProtoChild
 	{
 		public C1928_ChildTravelAttributeOwnRespMessage() {}
 
-		private int _id;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int id
+		private string _id = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string id
 		{
 			get { return _id; }
 			set { _id = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem> _items = new global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem> items
 		{
 			get { return _items; }
 		}

@@ -40,18 +40,18 @@ namespace ProtoChild
 			set { _finallyTimes = value; }
 		}
 
-		private int _id;
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int id
+		private string _id = string.Empty;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string id
 		{
 			get { return _id; }
 			set { _id = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _ownItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(6, Name=@"ownItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> ownItems
+		private readonly global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem> _ownItems = new global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"ownItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoChild.ChildTravelAttributeOwnItem> ownItems
 		{
 			get { return _ownItems; }
 		}

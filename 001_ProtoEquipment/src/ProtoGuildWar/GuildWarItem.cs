@@ -14,10 +14,10 @@ namespace ProtoGuildWar
 			set { _campId = value; }
 		}
 
-		private int _gamble;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"gamble", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int gamble
+		private bool _gamble;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"gamble", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool gamble
 		{
 			get { return _gamble; }
 			set { _gamble = value; }

@@ -15,15 +15,23 @@ namespace ProtoShapeShifting
 			get { return _skillId; }
 			set { _skillId = value; }
 		}
-		private int _liteItem = default(int);
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"liteItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int liteItem
+		private ProtoGoodsCommon.TokenAndGoodsItem _liteItem;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"liteItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsItem liteItem
 		{
 			get { return _liteItem; }
 			set { _liteItem = value; }
 		}
 
+		private int _index = default(int);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"index", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int index
+		{
+			get { return _index; }
+			set { _index = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
