@@ -1,7 +1,7 @@
 /// <summary>
 /// A baby equipment piece's data: whether the baby wears it.
 /// </summary>
-public class BabyEquipmentData : ItemDataBase
+public class BabyEquipmentData : EquipmentData
 {
     public bool inEquip;
 

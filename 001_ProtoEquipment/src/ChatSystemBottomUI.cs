@@ -157,7 +157,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
                     mGiftGoodsActionList.Add(t.GetComponent<UISprite>());
                     if (i < GameMainRoleEnterManager.GetInstance().mGiftActionGoods.Count) {
                         t.GetComponent<UIIcon>().IconID = GameMainRoleEnterManager.GetInstance().mGiftActionGoods[i].data.imageId;
-                        t.Find("Name").GetComponent<UILabel>().text = GameMainRoleEnterManager.GetInstance().mGiftActionGoods[i].data._name;
+                        t.Find("Name").GetComponent<UILabel>().text = GameMainRoleEnterManager.GetInstance().mGiftActionGoods[i].data.name;
                     }
                     i++;
                 }

@@ -28,6 +28,14 @@ public static class CommonTools
     public static string Gold = "[ffea5a]";
 
     public static string General = "[ffffff]";
+
+    /// <summary>
+    /// Goods qualities as SetQuality numbers them; 0 is the plain (white) frame.
+    /// </summary>
+    public enum Colour
+    {
+        Colourless = 0,
+    }
     public static string General_Black = "[524E66]";
     public static string Dialog = "[F9F4E0]";
     public static string Chat_Default = "[3B4D5C]";

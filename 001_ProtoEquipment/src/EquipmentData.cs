@@ -32,6 +32,32 @@ public class EquipmentData : ItemDataBase
     public bool isFly;
 
     /// <summary>
+    /// The blessing's percentage.
+    /// </summary>
+    public int CurBlessPer;
+
+    public bool hasBasicProperty
+    {
+        get { return propertyDic.Count > 0; }
+    }
+
+    /// <summary>
+    /// Whether the piece has polished (extra) attributes.
+    /// </summary>
+    public bool hasAdditionProperty
+    {
+        get { return attList.Count > 0; }
+    }
+
+    /// <summary>
+    /// Whether gems are inlaid in the piece.
+    /// </summary>
+    public bool hasGlyphProperty
+    {
+        get { return gemList.Count > 0; }
+    }
+
+    /// <summary>
     /// Base attribute values by attribute type.
     /// </summary>
     public Dictionary<int, int> propertyDic = new Dictionary<int, int>();
@@ -139,8 +165,13 @@ public class EquipmentData : ItemDataBase
     /// </summary>
     public void UpdateAddPropertyInfo(List<AttributeWithStarItem> items)
     {
-        attList = new List<AttributeWithStarItem>(items);
+        SetAdditionProperty(items);
         InvokeDataChange(ItemCellUpdateType.Data);
+    }
+
+    public void SetAdditionProperty(List<AttributeWithStarItem> items)
+    {
+        attList = items != null ? new List<AttributeWithStarItem>(items) : new List<AttributeWithStarItem>();
     }
 
     /// <summary>

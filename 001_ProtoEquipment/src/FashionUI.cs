@@ -437,7 +437,7 @@ public class FashionUI : ASteinUIBase {
                 // falls back to the buy item.
                 if (num <= 0) {
                     bool flag = false;
-                    List<ItemCell> fashionGoodsLists = RoleCharacter.GetInstance().RolePlayer.itemManager.GetItemListByGoodsType(Albenor.Commons.GoodsDataType.Fashion);
+                    List<ItemCell> fashionGoodsLists = RoleCharacter.GetInstance().RolePlayer.itemManager.GetItemListByGoodsType(GoodsDataType.Fashion);
                     for (int i = 0; i < fashionGoodsLists.Count; i++) {
                         if (fashionGoodsLists[i].data.secondType == mCurFashion.id &&
                             RoleCharacter.GetInstance().RolePlayer.itemManager.GetItemNumByGoodsId(fashionGoodsLists[i].data.goodsId) >= 1) {

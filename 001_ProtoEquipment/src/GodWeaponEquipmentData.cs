@@ -14,16 +14,27 @@ public class GodWeaponEquipmentData : EquipmentData
     public GodWeaponSkillItem GodWeaponSkill;
     public int StageLevel;
 
-    /// <summary>
-    /// The blessing's percentage.
-    /// </summary>
-    public int CurBlessPer;
-
     public string LuckInfo;
 
     public GodWeaponEquipmentData()
     {
         type = GoodsDataType.GodWeapon;
+    }
+
+    /// <summary>
+    /// The god weapon's own value of an attribute type; 0 when it has none.
+    /// </summary>
+    public int GetGodWeaponPropetyValue(int attriType)
+    {
+        if (GodWeaponAttr != null)
+        {
+            foreach (var attr in GodWeaponAttr)
+            {
+                if (attr.attrType == attriType)
+                    return attr.attrValue;
+            }
+        }
+        return 0;
     }
 
     /// <summary>

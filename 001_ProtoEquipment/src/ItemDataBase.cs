@@ -23,13 +23,16 @@ public class ItemDataBase
     public int level;
     public int levelLimit;
     public int bindType;
-    public int priceSilver;
+    public int sellPrice;
     public bool proceed = true;
     public bool decompose;
-    public bool againConfirm;
+    public bool needConfirmDialog;
     public bool canGiveNpc;
     public bool canChildTravel;
-    public int useGotoId;
+    /// <summary>
+    /// Where the goods' go-to button leads; 0 when it has none.
+    /// </summary>
+    public int GoID;
     public int containerType;
 
     protected GoodsBaseItem _baseData;
@@ -96,13 +99,13 @@ public class ItemDataBase
         level = common.level;
         levelLimit = common.levelLimit;
         bindType = common.bindType;
-        priceSilver = common.priceSilver;
+        sellPrice = common.priceSilver;
         proceed = common.proceed;
         decompose = common.decomposition;
-        againConfirm = common.againConfirm;
+        needConfirmDialog = common.againConfirm;
         canGiveNpc = common.canGiveNpc;
         canChildTravel = common.canChildTravel;
-        useGotoId = common.useGotoId;
+        GoID = common.useGotoId;
     }
 
     protected void InvokeDataChange(ItemCellUpdateType updateType)

@@ -663,7 +663,7 @@ public class LookOtherRoleUI : ASteinUIBase
         }
     }
 
-    void GrayLightUP(GameObject go, EquipmentLightDetailsItem light)
+    void GrayLightUP(GameObject go, LightDetailsItem light)
     {
         go.SetActive(true);
         var light2 = go.transform.Find("Sprite2").GetComponent<UISprite>();

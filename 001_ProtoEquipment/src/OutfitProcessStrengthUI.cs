@@ -397,7 +397,7 @@ public class OutfitProcessStrengthUI : ASteinUIBase
         strengthLevel.text = "+1";
 
         // At the maximum level the "+1" arrow and label are hidden and no repositioning happens.
-        if (outfitData.curStrengthLevel >= outfitData.maxStrengthLevel)
+        if (outfitData.curStrengthLevel >= outfitData.maxStarLevel)
         {
             NGUITools.SetActive(strengthUpSprite.gameObject, false);
             NGUITools.SetActive(strengthLevel.gameObject,    false);

@@ -2807,8 +2807,8 @@ public class SoulMainUI : ASteinUIBase
 
     private void RefreshMana()
     {
-        mCurrentManaSprite.spriteName = CommonTools.GetTokenTypeSmallIcon((int)CommonTools.TokenType.Mana);
-        mCurrentManaLabel.text = string.Format(ManualLangCommon.GetString(1000959), RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)CommonTools.TokenType.Mana));
+        mCurrentManaSprite.spriteName = CommonTools.GetTokenTypeSmallIcon(TokenTypeEnum.Mana);
+        mCurrentManaLabel.text = string.Format(ManualLangCommon.GetString(1000959), RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.Mana));
 
         ProtoCommon.TokenTypeValueItem verveConsume = SoulManager.GetInstance().GetVerveConsume();
         if (verveConsume != null)
