@@ -201,7 +201,7 @@ public class CommonGoodsTipsUI : ASteinUIBase
 		CommonTools.SetQualityBG(qualityBg, cellData.qualityType);
 
 		icon.IconID = cellData.imageId;
-		CommonTools.SetGoodsLevel(level, cell);
+		CommonTools.SetGoodsLevel(this.level, cell);
 		CommonTools.SetGoodsEffect(goodsEffect, cell.data.effectId);
 		CommonTools.SetChipFlag(chip, cell);
 		SetBatchUseContent(false);

@@ -1052,8 +1052,8 @@ public sealed class GameRolePlayer : XBPlayer
         {
             if (getGoods.mList.Count <= 0)
                 return;
-            if (!SteinModuleManager.GetInstance().IsOpen((int)UIModule.Get_Goods))
-                SteinModuleManager.GetInstance().OpenUI((int)UIModule.Get_Goods, 0, null);
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAddExp.MODULE_ID))
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAddExp.MODULE_ID, 0, null);
         }
     }
 
