@@ -1,8 +1,6 @@
 /// <summary>
-/// One row of client data, made by a data form's InternalProcessData; MainKey is the key the form
-/// files it under.
+/// One row of client data, made by a data form's InternalProcessData.
 /// </summary>
 public interface IClientData
 {
-    int MainKey { get; }
 }
