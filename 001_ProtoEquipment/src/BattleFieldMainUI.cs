@@ -1,5 +1,4 @@
 using UnityEngine;
-using Albenor.Commons.Debug;
 using Albenor.Commons.Network;
 
 using ProtoBattlefield;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Albenor.Commons.Debug;
 using Albenor.Commons.Network;
 
 using ProtoBase;

@@ -1,4 +1,3 @@
-using Albenor.Commons.Framework;
 using UnityEngine;
 
 /// <summary>

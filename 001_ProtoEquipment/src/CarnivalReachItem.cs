@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Albenor.Commons.Framework;
 using UnityEngine;
 
 /// <summary>

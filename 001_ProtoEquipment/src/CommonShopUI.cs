@@ -2,7 +2,6 @@ using UnityEngine;
 using ProtoCommon;
 using ProtoShop;
 using Albenor.Commons.Network;
-using Albenor.Commons.Localization;
 
 /// <summary>
 /// Full-screen shop screen. The goods list is on the left, and the selected goods' details,

@@ -2,7 +2,6 @@ using UnityEngine;
 using Albenor.Commons.Network;
 using System;
 using System.Text;
-using Albenor.Commons.Util;
 
 
 /// <summary>

@@ -3,7 +3,6 @@ using UnityEngine;
 
 using Albenor.Commons.Network;
 using System.Text;
-using Albenor.Commons.Util;
 
 /// <summary>
 /// Daily experience quest panel. Besides rewards it has five-star, fast-finish and give-up buttons

@@ -3,7 +3,6 @@ using UnityEngine;
 
 using Albenor.Commons.Network;
 using System.Text;
-using Albenor.Commons.Util;
 
 
 

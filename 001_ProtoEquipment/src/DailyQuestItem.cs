@@ -2,7 +2,6 @@ using UnityEngine;
 
 using Albenor.Commons.Network;
 using System.Text;
-using Albenor.Commons.Util;
 
 /// <summary>
 /// One reward cell showing a quality frame, an icon and a count. Clicking it opens item tips.

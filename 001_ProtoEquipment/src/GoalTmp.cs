@@ -1,6 +1,5 @@
 using Ionic.Zlib;
 using ProtoMarket;
-using Albenor.Commons.DI;
 using Albenor.Commons.Network;
 using System.Collections.Generic;
 using System.Text;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using PBMessage = Albenor.Commons.Network.Message;
-using Albenor.Commons.Log;
 using SteinAlmanac;
 using Albenor.Commons.Network;
 

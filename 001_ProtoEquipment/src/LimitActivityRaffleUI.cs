@@ -1,6 +1,5 @@
 using ProtoCommon;
 using ProtoMarket;
-using Albenor.Commons.DI;
 using Albenor.Commons.Network;
 using System.Collections.Generic;
 using System.Text;

@@ -1,7 +1,6 @@
 using Ionic.Zlib;
 using ProtoCommon;
 using ProtoMarket;
-using Albenor.Commons.DI;
 using Albenor.Commons.Network;
 using System.Collections.Generic;
 using System.IO;

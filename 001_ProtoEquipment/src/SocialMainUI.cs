@@ -3,7 +3,6 @@ using Albenor.Commons.Protobuf;
 using UnityEngine;
 using ProtoBuf;
 using Ionic.Zlib;
-using Albenor.Commons.ExtensionMethods;
 using Albenor.Commons.Extabase;
 using ProtoFriend;
 using Albenor.Commons.Network;
