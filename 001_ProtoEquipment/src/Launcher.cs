@@ -1,5 +1,4 @@
 using Albenor.Commons.Bundles;
-using Albenor.Commons.Logging;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,7 +3,6 @@ using System.Collections;
 using Albenor.Commons.Execution;
 using Albenor.Commons.Asynchronous;
 using System;
-using Albenor.Commons.Utils;
 using System.Collections.Generic;
 
 public interface IHFUpdate

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Albenor;
 using Albenor.Commons;
-using Albenor.Commons.Configurations;
 using Albenor.Commons.Execution;
 using Albenor.Commons.Network;
 using UnityEngine;

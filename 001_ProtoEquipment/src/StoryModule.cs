@@ -1,4 +1,3 @@
-using Albenor.Commons.AssetBundle;
 
 using SuperScrollView;
 
