@@ -249,7 +249,7 @@ public class MSdkConnecter : SDKConnecterBase
                 {
                     var request = new C3505_MsdkShareCallBackReqMessage();
                     request.shareExtData = shareRet.extInfo;
-                    Notification notification = GameServerHelper.GetInstance().GetMessage(Globals.MSG_MsdkShareCallBackReq);
+                    Notification notification = GameServerHelper.GetInstance().GetMessage(3505);
                     notification.SetData(request);
                     GameServerHelper.GetInstance().SendMessage(notification);
                 }
@@ -1166,7 +1166,7 @@ public class MSdkConnecter : SDKConnecterBase
 
             var request = new C0023_TssAntiDataReqMessage();
             request.anti_data = data;
-            Notification notification = GameServerHelper.GetInstance().GetMessage(Globals.MSG_TssAntiDataReq);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(23);
             notification.SetData(request);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -1518,7 +1518,7 @@ public class MSdkConnecter : SDKConnecterBase
         request.pfkey = loginRet.pf_key;
         request.extendInfo = extendInfo;
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage(Globals.MSG_ChargeCallbackReq);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(2803);
         notification.SetData(request);
         GameServerHelper.GetInstance().SendMessage(notification);
 
@@ -1536,7 +1536,7 @@ public class MSdkConnecter : SDKConnecterBase
 
         C2801_ChargeMoneyListReqMessage req = new C2801_ChargeMoneyListReqMessage();
 
-        Notification m = GameServerHelper.GetInstance().GetMessage(Globals.MSG_ChargeMoneyListReq);
+        Notification m = GameServerHelper.GetInstance().GetMessage(2801);
         m.SetData(req);
         GameServerHelper.GetInstance().SendMessage(m);
     }
