@@ -24,13 +24,13 @@ public partial class GoldOrderModule : ASteinModuleBase
     public override void ProcessCustomCommand(int operation, object param)
     {
         // Panels are looked up on every call, so no reference to a closed panel is kept.
-        GoldOrderUI goldUI = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleDefine.goldOrderModule, (int)GoldOrderModule.GoldOrderUI) as GoldOrderUI;
-        GoldOrderQuestUI questUI = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleDefine.goldOrderModule, (int)GoldOrderModule.GoldOrderQuestUI) as GoldOrderQuestUI;
-        GoldOrderRewardPreviewUI previewUI = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleDefine.goldOrderModule, (int)GoldOrderModule.GoldOrderRewardPreviewUI) as GoldOrderRewardPreviewUI;
+        GoldOrderUI goldUI = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleDefine.goldOrderModule, (int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER) as GoldOrderUI;
+        GoldOrderQuestUI questUI = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleDefine.goldOrderModule, (int)XBModuleDefine.DefineGoldOrder.UI_QUEST) as GoldOrderQuestUI;
+        GoldOrderRewardPreviewUI previewUI = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleDefine.goldOrderModule, (int)XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW) as GoldOrderRewardPreviewUI;
 
-        switch ((GoldOrderModule.ChangeData)operation)
+        switch (operation)
         {
-            case GoldOrderModule.ChangeData.REWARD_LIST:
+            case XBModuleDefine.DefineGoldOrder.REFRESH_REWARDPANEL:
                 if (goldUI != null)
                 {
                     // A param of another message type becomes null through the as cast and is
@@ -38,38 +38,38 @@ public partial class GoldOrderModule : ASteinModuleBase
                     goldUI.RefreshRewardPanel(param as ProtoGoldOrder.C1630_GoldOrderPanelRespMessage);
                 }
                 break;
-            case GoldOrderModule.ChangeData.EXCHANGE_REFRESH_REWARD_CHECK:
+            case XBModuleDefine.DefineGoldOrder.REFRESH_REWARDLIST:
                 if (goldUI != null)
                 {
                     goldUI.RefreshRewardList(param as ProtoGoldOrder.C1631_GoldOrderRewardListRespMessage);
                 }
                 break;
-            case GoldOrderModule.ChangeData.REWARD_GET_SUCCESS:
+            case XBModuleDefine.DefineGoldOrder.GET_REWARD:
                 if (goldUI != null)
                 {
                     goldUI.GetRewardSuccess((int)param);
                 }
                 break;
-            case GoldOrderModule.ChangeData.QUEST_LIST:
+            case XBModuleDefine.DefineGoldOrder.REFRESH_QUESTPANEL:
                 if (questUI != null)
                 {
                     questUI.RefreshQuestPanel(param as ProtoGoldOrder.C1638_GoldOrderQuestPanelRespMessage);
                 }
                 break;
-            case GoldOrderModule.ChangeData.COMPLETE_QUEST:
+            case XBModuleDefine.DefineGoldOrder.REFRESH_QUESTSTATE:
                 if (questUI != null)
                 {
                     questUI.RefreshQuestState((int)param);
                 }
                 break;
-            case GoldOrderModule.ChangeData.GET_GIFT_SUCCESS:
+            case XBModuleDefine.DefineGoldOrder.REFRESH_GIFTSTATE:
                 if (questUI != null)
                 {
                     questUI.SetGiftState((bool)param);
                 }
                 break;
 
-            case GoldOrderModule.ChangeData.PREVIEW_UPDATE:
+            case XBModuleDefine.DefineGoldOrder.SET_REWARDUPDATE_STATE:
                 if (previewUI != null)
                 {
                     previewUI.SetRewardUpdateBtnState((bool)param);
@@ -86,12 +86,12 @@ public partial class GoldOrderModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderMainUI, "GoldOrderMainUI", typeof(GoldOrderMainUI), false));
-        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderUI, "GoldOrderUI", typeof(GoldOrderUI), false));
-        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderExchangeUI, "GoldOrderExchangeUI", typeof(GoldOrderExchangeUI), false));
-        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderLevelUpUI, "GoldOrderLevelUpUI", typeof(GoldOrderLevelUpUI), false));
-        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderRewardPreviewUI, "GoldOrderRewardPreviewUI", typeof(GoldOrderRewardPreviewUI), false));
-        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderBuyActiveUI, "GoldOrderBuyActiveUI", typeof(GoldOrderBuyActiveUI), false));
-        RegistUI(new UIRegisttryData((int)GoldOrderModule.GoldOrderQuestUI, "GoldOrderQuestUI", typeof(GoldOrderQuestUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_MAIN, "GoldOrderMainUI", typeof(GoldOrderMainUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER, "GoldOrderUI", typeof(GoldOrderUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_EXCHANGE, "GoldOrderExchangeUI", typeof(GoldOrderExchangeUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_LEVELUP, "GoldOrderLevelUpUI", typeof(GoldOrderLevelUpUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW, "GoldOrderRewardPreviewUI", typeof(GoldOrderRewardPreviewUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_BUY_ACTIVE, "GoldOrderBuyActiveUI", typeof(GoldOrderBuyActiveUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_QUEST, "GoldOrderQuestUI", typeof(GoldOrderQuestUI), false));
     }
 }
