@@ -194,7 +194,7 @@ public class SocialMainUI : ASteinUIBase
         currencyHelper.Init();
 
         // Paired with CloseUI(21, 7) in OnStop.
-        AlbenorModuleManager.GetInstance().OpenUI(21, 7, this);
+        SteinModuleManager.GetInstance().OpenUI(21, 7, this);
     }
 
     protected override void ManualAssembleUI()
@@ -204,7 +204,7 @@ public class SocialMainUI : ASteinUIBase
 
     public override void OnStop(object param = null)
     {
-        AlbenorModuleManager.GetInstance().CloseUI(21, 7);
+        SteinModuleManager.GetInstance().CloseUI(21, 7);
     }
 
     public override void OnCloseComplete()
@@ -351,36 +351,36 @@ public class SocialMainUI : ASteinUIBase
         // A panel is kept open only while its tab's toggle is on, unless force is set.
         if (!mFriendToggle.value || force)
         {
-            AlbenorModuleManager.GetInstance().CloseUI(26, 1);
+            SteinModuleManager.GetInstance().CloseUI(26, 1);
         }
         if (!mEnemyToggle.value || force)
         {
-            AlbenorModuleManager.GetInstance().CloseUI(26, 6);
+            SteinModuleManager.GetInstance().CloseUI(26, 6);
         }
 
         // These two panels close on every tab switch, whatever the toggles.
-        AlbenorModuleManager.GetInstance().CloseUI(26, 20);
+        SteinModuleManager.GetInstance().CloseUI(26, 20);
 
-        AlbenorModuleManager.GetInstance().CloseUI(74, 1);
+        SteinModuleManager.GetInstance().CloseUI(74, 1);
 
         if (!mWantedToggle.value || force)
         {
-            AlbenorModuleManager.GetInstance().CloseUI(26, 7);
+            SteinModuleManager.GetInstance().CloseUI(26, 7);
         }
 
         if (!mMasterToggle.value || force)
         {
-            AlbenorModuleManager.GetInstance().CloseUI(26, 15);
+            SteinModuleManager.GetInstance().CloseUI(26, 15);
         }
 
         // (26, 9) is closed again below regardless, so only (26, 22) stays open while the SDK
         // friend tab is on.
         if (!mSDKFriendToggle.value || force)
         {
-            AlbenorModuleManager.GetInstance().CloseUI(26, 9);
-            AlbenorModuleManager.GetInstance().CloseUI(26, 22);
+            SteinModuleManager.GetInstance().CloseUI(26, 9);
+            SteinModuleManager.GetInstance().CloseUI(26, 22);
         }
         
-        AlbenorModuleManager.GetInstance().CloseUI(26, 9);
+        SteinModuleManager.GetInstance().CloseUI(26, 9);
     }
 }

@@ -33,7 +33,7 @@ public class SocialWantedItem : ASUIItemBase
         {
             case "Grid":
                 m_Container = widget as ContainerWidget;
-                var itemUI = SteinGeneralUtils.EnsureComponent<SocialWantedGoodsItem>(AlbenorModuleManager.GetInstance().GetModule(26).LoadGameObject("SocialWantedRewardItem"));
+                var itemUI = SteinGeneralUtils.EnsureComponent<SocialWantedGoodsItem>(SteinModuleManager.GetInstance().GetModule(26).LoadGameObject("SocialWantedRewardItem"));
                 m_Container.SetPrefab(itemUI);
                 break;
             case "OffLine":

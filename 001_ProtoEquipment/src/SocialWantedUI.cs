@@ -57,11 +57,11 @@ public class SocialWantedUI : ASteinUIBase
     {
         base.OnOpenComplete();
         // Closes the other social sub panels so only the wanted list shows.
-        AlbenorModuleManager.GetInstance().CloseUI(26, 1);
-        AlbenorModuleManager.GetInstance().CloseUI(26, 6);
-        AlbenorModuleManager.GetInstance().CloseUI(26, 20);
-        AlbenorModuleManager.GetInstance().CloseUI(26, 9);
-        AlbenorModuleManager.GetInstance().CloseUI(26, 22);
+        SteinModuleManager.GetInstance().CloseUI(26, 1);
+        SteinModuleManager.GetInstance().CloseUI(26, 6);
+        SteinModuleManager.GetInstance().CloseUI(26, 20);
+        SteinModuleManager.GetInstance().CloseUI(26, 9);
+        SteinModuleManager.GetInstance().CloseUI(26, 22);
         // Shown as current/max assists, e.g. 2 of 5 gives "2/5".
         m_LeftTime.text = m_pWantedPanelMsg.currentAssistTimes + "/" + m_pWantedPanelMsg.maxAssistTimes;
     }

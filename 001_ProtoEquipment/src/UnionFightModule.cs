@@ -83,13 +83,13 @@ public class UnionFightModule : ASteinModuleBase
 
     protected override void RegistUIs()
     {
-        RegistUI(new ASteinModule.UIRegisttryData((int)E_OpenUIType.UI_BEGIN, "UnionFightUI", typeof(UnionFightMainUI)));
-        RegistUI(new ASteinModule.UIRegisttryData((int)E_OpenUIType.UI_BET, "UnionBetUI", typeof(UnionFightBetUI)));
-        RegistUI(new ASteinModule.UIRegisttryData((int)E_OpenUIType.UI_RESULT, "UnionFightResult", typeof(UnionFightResult)));
-        RegistUI(new ASteinModule.UIRegisttryData((int)E_OpenUIType.UI_BATTLE, "UnionFightBattleUI", typeof(UnionFightBattleUI)));
-        RegistUI(new ASteinModule.UIRegisttryData((int)E_OpenUIType.UI_RESULT1, "UnionFightResult1", typeof(UnionFightResult)));
-        RegistUI(new ASteinModule.UIRegisttryData((int)E_OpenUIType.UI_RULE, "UnionFightRuleUI", typeof(UnionFightRuleUI)));
-        RegistUI(new ASteinModule.UIRegisttryData((int)E_OpenUIType.UI_RANKING, "UnionRankListUI", typeof(UnionRankListUI)));
+        RegistUI(new UIRegisttryData((int)E_OpenUIType.UI_BEGIN, "UnionFightUI", typeof(UnionFightMainUI)));
+        RegistUI(new UIRegisttryData((int)E_OpenUIType.UI_BET, "UnionBetUI", typeof(UnionFightBetUI)));
+        RegistUI(new UIRegisttryData((int)E_OpenUIType.UI_RESULT, "UnionFightResult", typeof(UnionFightResult)));
+        RegistUI(new UIRegisttryData((int)E_OpenUIType.UI_BATTLE, "UnionFightBattleUI", typeof(UnionFightBattleUI)));
+        RegistUI(new UIRegisttryData((int)E_OpenUIType.UI_RESULT1, "UnionFightResult1", typeof(UnionFightResult)));
+        RegistUI(new UIRegisttryData((int)E_OpenUIType.UI_RULE, "UnionFightRuleUI", typeof(UnionFightRuleUI)));
+        RegistUI(new UIRegisttryData((int)E_OpenUIType.UI_RANKING, "UnionRankListUI", typeof(UnionRankListUI)));
     }
     public override int ModuleID
     {
