@@ -137,13 +137,13 @@ public class FristRechargeUI : ASteinUIBase
                 break;
             case 1:
                 C2828_MarketChargeFirstAwardReqMessage msg1 = new C2828_MarketChargeFirstAwardReqMessage();
-                Notification note1 = GameServerHelper.GetInstance().GetMessage(HandleMessageHelper.C2828_MARKET_CHARGE_FIRST_AWARD_REQ);
+                Notification note1 = GameServerHelper.GetInstance().GetMessage(2828);
                 note1.SetData(msg1);
                 GameServerHelper.GetInstance().SendMessage(note1);
                 break;
             case 2:
                 C2828_MarketChargeFirstAwardReqMessage msg2 = new C2828_MarketChargeFirstAwardReqMessage();
-                Notification note2 = GameServerHelper.GetInstance().GetMessage(HandleMessageHelper.C2828_MARKET_CHARGE_FIRST_AWARD_REQ);
+                Notification note2 = GameServerHelper.GetInstance().GetMessage(2828);
                 note2.SetData(msg2);
                 GameServerHelper.GetInstance().SendMessage(note2);
                 break;

@@ -291,14 +291,14 @@ public sealed class GameMainSocialManager
 
                     #region 腾讯SDK
 
-                case (ushort) EProtoMsdkCommand.MID_C3500_MsdkRoleInfoRespMessage:
+                case 3500:
                     ProcessMSDKRoleInfo(notification.GetData<C3500_MsdkRoleInfoRespMessage>());
                     break;
-                case (ushort)EProtoMsdkCommand.MID_C3501_MsdkUserVipRespMessage:
+                case 3501:
                     // Only the platform VIP type is stored; no screen is opened or refreshed.
                     SDKConnecterRoot.sPlateformUserVipType = notification.GetData<C3501_MsdkUserVipRespMessage>().vipType;
                     break;
-                case (ushort)EProtoMsdkCommand.MID_C3502_MsdkPopupNotifyMessage:
+                case 3502:
                     ProcessMSDKRrajna(notification.GetData<C3502_MsdkPopupNotifyMessage>());
                     break;
                     #endregion
@@ -979,7 +979,7 @@ public sealed class GameMainSocialManager
     /// </summary>
     public void RequestMsdkRoleInfo(int type, int roleID, int extMsg = 0, string openID = "") //微博分享0 微信分享1 好友推荐4
     {
-        var msg = GameServerHelper.GetInstance().GetMessage((ushort)EProtoMsdkCommand.MID_C3500_MsdkRoleInfoReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(3500);
         C3500_MsdkRoleInfoReqMessage roleMessage = new C3500_MsdkRoleInfoReqMessage();
             roleMessage.opType = type;
             roleMessage.targetRoleId = roleID;

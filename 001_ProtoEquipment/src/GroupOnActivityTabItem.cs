@@ -66,7 +66,7 @@ public class GroupOnActivityTabItem : ASUIItemBase
     {
         var message = new ProtoMarket.C2811_MarketDetailReqMessage();
         message.marketId = mMenu.marketId;
-        Notification notification = GameServerHelper.GetInstance().GetMessage(GameProtocol.C2811_MARKET_REQUEST);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(2811);
         notification.SetData<ProtoMarket.C2811_MarketDetailReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -56,7 +56,7 @@ public class GroupOnActivityUI : ASteinUIBase
         {
             var message = new ProtoBase.C0011_RoleEventReportReqMessage();
             message.eventId = mMsg2810.closeEvent;
-            Notification notification = GameServerHelper.GetInstance().GetMessage(GameProtocol.C0011_ROLE_EVENT_REPORT);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(11);
             notification.SetData<ProtoBase.C0011_RoleEventReportReqMessage>(message);
             GameServerHelper.GetInstance().SendMessage(notification);
         }

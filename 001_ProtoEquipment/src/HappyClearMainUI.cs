@@ -240,7 +240,7 @@ public class HappyClearMainUI : ASteinUIBase
             ProtoApply.C0141_ApplyCancelReqMessage msg = new ProtoApply.C0141_ApplyCancelReqMessage();
             msg.type = mMsg.applyType;
             msg.param = mMsg.param;
-            Notification notification = GameServerHelper.GetInstance().GetMessage(GameProtocol.C0141_APPLY_CANCEL_REQUEST);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(141);
             notification.SetData<ProtoApply.C0141_ApplyCancelReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -249,7 +249,7 @@ public class HappyClearMainUI : ASteinUIBase
             ProtoApply.C0140_ApplyReqMessage msg = new ProtoApply.C0140_ApplyReqMessage();
             msg.type = mMsg.applyType;
             msg.param = mMsg.param;
-            Notification notification = GameServerHelper.GetInstance().GetMessage(GameProtocol.C0140_APPLY_REQUEST);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(140);
             notification.SetData<ProtoApply.C0140_ApplyReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -263,7 +263,7 @@ public class HappyClearMainUI : ASteinUIBase
     void OnClickRankBtn(GameObject pObj)
     {
         var message = new ProtoRank.C0810_RankLayoutReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage(GameProtocol.C0810_RANK_LAYOUT_REQUEST);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(810);
         message.rankId = mMsg.rankInfoId;
         notification.SetData<ProtoRank.C0810_RankLayoutReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(notification);

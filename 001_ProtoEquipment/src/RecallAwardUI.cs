@@ -425,7 +425,7 @@ public class RecallTargetSubItem : ASUIItemBase
         msg.marketId = (OwnerModule.GetOpennedUi(71) as RecallAwardUI).mOperatingID;
         msg.condId = mCondID;
         msg.rewardIndex = id;
-        Notification note = GameServerHelper.GetInstance().GetMessage(HandleMessageHelper.C2821_MARKET_TARGET_RECEIVE_REQ);
+        Notification note = GameServerHelper.GetInstance().GetMessage(2821);
         note.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(note);
     }

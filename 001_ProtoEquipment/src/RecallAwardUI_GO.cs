@@ -243,7 +243,7 @@ public class RecallAwardUI_GO : ASteinUIBase
             msg.marketId =(OwnerModule.GetOpennedUi(72) as RecallAwardUI_GO).mOperatingID;
             msg.condId = mGoal.condId;
 
-            Notification note = GameServerHelper.GetInstance().GetMessage(HandleMessageHelper.C2832_MARKET_GOAL_REWARD_REQ);
+            Notification note = GameServerHelper.GetInstance().GetMessage(2832);
             note.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(note);
         }
@@ -254,7 +254,7 @@ public class RecallAwardUI_GO : ASteinUIBase
         public void OnClickGo()
         {
             ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-            Notification note = GameServerHelper.GetInstance().GetMessage(HandleMessageHelper.C1021_PROCEED_GO_REQ);
+            Notification note = GameServerHelper.GetInstance().GetMessage(1021);
 
             msg.goId = mGoal.forwardId;
             note.SetData(msg);

@@ -607,7 +607,7 @@ public class SystemSettingUI : ASteinUIBase
 	public void OnChangeRoleClick()
 	{
 		ProtoLogin.C0106_RoleReplaceReqMessage msg = new ProtoLogin.C0106_RoleReplaceReqMessage();
-		Albenor.Commons.Network.Notification noti = GameServerHelper.GetInstance().GetMessage((int)ClientProtoMsg.MSG_ID_106);
+		Albenor.Commons.Network.Notification noti = GameServerHelper.GetInstance().GetMessage(106);
 		// Both exit paths, role change and relogin, clear "keyString" before leaving.
 		PlayerPrefs.SetString("keyString", string.Empty);
 		noti.SetData<ProtoLogin.C0106_RoleReplaceReqMessage>(msg);   
@@ -1154,7 +1154,7 @@ public class SystemSettingUI : ASteinUIBase
     private void SendBlackListPanelReq()
     {
         ProtoFriend.C1207_FriendBlockPanelReqMessage msg = new ProtoFriend.C1207_FriendBlockPanelReqMessage();
-        var message = GameServerHelper.GetInstance().GetMessage((int)ClientProtoMsg.MSG_ID_1207);
+        var message = GameServerHelper.GetInstance().GetMessage(1207);
         message.SetData<ProtoFriend.C1207_FriendBlockPanelReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(message);
     }
@@ -1167,7 +1167,7 @@ public class SystemSettingUI : ASteinUIBase
         // The panel closes right after the stuck reset request is sent, without waiting for a
         // reply.
         ProtoMap.C0209_MapStuckResetReqMessage msg = new ProtoMap.C0209_MapStuckResetReqMessage();
-        var message = GameServerHelper.GetInstance().GetMessage((int)ClientProtoMsg.MAP_STUCKRESET_REQ);
+        var message = GameServerHelper.GetInstance().GetMessage(209);
         message.SetData<ProtoMap.C0209_MapStuckResetReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(message);
         SelfClose();
