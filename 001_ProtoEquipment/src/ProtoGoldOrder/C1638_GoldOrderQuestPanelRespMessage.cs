@@ -14,17 +14,17 @@ namespace ProtoGoldOrder
 			set { _giftCanReceive = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoGoldOrder.GoldOrderQuestItem> _items = new global::System.Collections.Generic.List<global::ProtoGoldOrder.GoldOrderQuestItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGoldOrder.GoldOrderQuestItem> items
 		{
 			get { return _items; }
 		}
 
-		private string _remainTime = string.Empty;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"remainTime", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string remainTime
+		private float _remainTime;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"remainTime", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float remainTime
 		{
 			get { return _remainTime; }
 			set { _remainTime = value; }
