@@ -4,7 +4,7 @@ public class SmallMapModule : ASteinModuleBase
 {
     public override int ModuleID
     {
-        get { return (int)EModuleId.SmallMap; }
+        get { return (int)XBModuleDefine.DefineSmallMap.MODULE_ID; }
     }
 
     public override string ModuleName
@@ -47,7 +47,7 @@ public class SmallMapModule : ASteinModuleBase
                 break;
             // This unloads the whole SmallMap module and every UI registered below.
             case (int)SmallMap.ESmallMapOp.UnloadModule:
-                SteinModuleManager.GetInstance().UnloadModule((int)EModuleId.SmallMap);
+                SteinModuleManager.GetInstance().UnloadModule((int)XBModuleDefine.DefineSmallMap.MODULE_ID);
                 break;
             case (int)SmallMap.ESmallMapOp.ShowNearPlayer:
                 smallMapMainUI = GetOpennedUi((int)SmallMap.SmallMapUIID.MonitorSmaillMap) as SmallMapMainUI;

@@ -25,9 +25,9 @@ public class UnionFightModule : ASteinModuleBase
 
     public override void ProcessCustomCommand(int operation, object param)
     {
-        switch ((E_CustomCommandType)operation)
+        switch (operation)
         {
-            case E_CustomCommandType.OPEN_UI_BATTLE:
+            case XBModuleDefine.DefineUnionFight.OP_BATTLE_STATE_CHANGE:
                 C0785_GuildWarNotifyMessage C0785 = param as C0785_GuildWarNotifyMessage;
                 // This message is stored whether or not the battle screen is open.
                 m_pWarNotifyMsg = C0785;
@@ -37,7 +37,7 @@ public class UnionFightModule : ASteinModuleBase
                     tUI.SetState(C0785.selfGuildName, C0785.targetGuildName, C0785.selfNum, C0785.targetNum);
                 }
                 break;
-            case E_CustomCommandType.TIMER_MSG:
+            case XBModuleDefine.DefineUnionFight.OP_BATTLE_TIMER:
                 C0787_GuildWarTimeNotifyMessage C0787 = param as C0787_GuildWarTimeNotifyMessage;
                 m_pTimeNotifyMsg = C0787;
                 UnionFightBattleUI tUIs = GetOpennedUi((int)E_OpenUIType.UI_BATTLE) as UnionFightBattleUI;
@@ -46,7 +46,7 @@ public class UnionFightModule : ASteinModuleBase
                     tUIs.SetTimer(C0787.time);
                 }
                 break;
-            case E_CustomCommandType.BET_CHANGE:
+            case XBModuleDefine.DefineUnionFight.OP_BET_STATE_CHANGE:
                 // Bet changes reach only an open main screen and are not stored.
                 C0782_GuildWarGambleRespMessage C0782 = param as C0782_GuildWarGambleRespMessage;
                 UnionFightMainUI tUIss = GetOpennedUi((int)E_OpenUIType.UI_BEGIN) as UnionFightMainUI;
@@ -55,7 +55,7 @@ public class UnionFightModule : ASteinModuleBase
                     tUIss.SetBetChange(C0782.guildId);
                 }
                 break;
-            case E_CustomCommandType.CHANGE_FIGHT_FLAG:
+            case XBModuleDefine.DefineUnionFight.OP_FLAG_STATE:
                 C0788_GuildWarBannerNotifyMessage C0788 = param as C0788_GuildWarBannerNotifyMessage;
                 UnionFightBattleUI tUI2 = GetOpennedUi((int)E_OpenUIType.UI_BATTLE) as UnionFightBattleUI;
                 if (tUI2 != null)
@@ -69,7 +69,7 @@ public class UnionFightModule : ASteinModuleBase
                     m_pWarFlagMsg = C0788;
                 }
                 break;
-            case E_CustomCommandType.HIDE_FIGHT_FLAG:
+            case XBModuleDefine.DefineUnionFight.OP_FLAG_HIDE_OR_SHOW:
                 UnionFightBattleUI tUI3 = GetOpennedUi((int)E_OpenUIType.UI_BATTLE) as UnionFightBattleUI;
                 if (tUI3 != null)
                 {
