@@ -139,7 +139,7 @@ public class OPenGiftBoxManager {
             {
                 return;
             }
-            SteinModuleManager.GetInstance().OpenUI((int)GOLD_CAT_UI.OPEN_GIFT_BOX, (int)OpenGiftBoxModule.OPEN_GIFT_BOX_UI, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, (int)OpenGiftBoxModule.OPEN_GIFT_BOX_UI, null);
         }
     }
 
@@ -160,14 +160,14 @@ public class OPenGiftBoxManager {
 
         // If the box screen is open, new tokens and goods are appended and the rebuilt list is
         // sent as an update; otherwise they are appended and the screen is opened with it.
-        if (SteinModuleManager.GetInstance().IsOpen((int)GOLD_CAT_UI.OPEN_GIFT_BOX, (int)OpenGiftBoxModule.OPEN_GIFT_BOX_UI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, (int)OpenGiftBoxModule.OPEN_GIFT_BOX_UI))
         {
             mTokenList.AddRange(tokens);
             mGoodsList.AddRange(goods);
 
             GetGiftBoxData();
 
-            SteinModuleManager.GetInstance().CallModule((int)GOLD_CAT_UI.OPEN_GIFT_BOX, (int)OpenGiftBoxModule.OPRN_BOX_UPDATE, mGiftBoxData);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, (int)OpenGiftBoxModule.OPRN_BOX_UPDATE, mGiftBoxData);
         }
         else
         {
@@ -175,7 +175,7 @@ public class OPenGiftBoxManager {
             ProcessGoodsData(goods);
             GetGiftBoxData();
 
-            SteinModuleManager.GetInstance().OpenUI((int)GOLD_CAT_UI.OPEN_GIFT_BOX, (int)OpenGiftBoxModule.OPEN_GIFT_BOX_UI, mGiftBoxData);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, (int)OpenGiftBoxModule.OPEN_GIFT_BOX_UI, mGiftBoxData);
         }
     }
 

@@ -19,7 +19,7 @@ public class OpenGiftBoxModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return (int)GOLD_CAT_UI.OPEN_GIFT_BOX; }
+        get { return XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID; }
     }
 
     public override string ModuleName
