@@ -1,11 +1,9 @@
 /// <summary>
-/// A child's equipment piece: equipment data that knows whether the child wears it and how far it
-/// is strengthened.
+/// A child's equipment piece: equipment data that knows whether the child wears it.
 /// </summary>
 public class BabyEquipmentData : EquipmentData
 {
     public bool inEquip;
-    public int curStrengthLevel;
 
     public BabyEquipmentData()
     {
