@@ -49,7 +49,7 @@ public class FellowSkillBookItem : ASUIItemBase
         }
         
         mGoods = content as ProtoGoodsCommon.GoodsBaseItem;
-        ProtoPartner.PartnerBaseItem fellow = (SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleNumDefine.FELLOW_MODULE_NUM, (int)XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI).mFellow;
+        ProtoPartner.PartnerBaseItem fellow = (SteinModuleManager.GetInstance().GetOpennedUi((int)XBModuleDefine.DefineFellow.MODULE_ID, (int)XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI).mFellow;
         mIcon.IconID = mGoods.commonItem.imageId;
         CommonTools.SetQuality(mQuality,  mGoods.commonItem.qualityType);
         int count = RoleCharacter.GetInstance().RolePlayer.GetItemNumByGoodsIdAndType(mGoods.commonItem.goodsId);
@@ -124,7 +124,7 @@ public class FellowSkillBookItem : ASUIItemBase
 
         ProtoPartner.PartnerBaseItem fellow =
             (SteinModuleManager.GetInstance().GetOpennedUi(
-                (int) ModuleNumDefine.FELLOW_MODULE_NUM, (int) XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI).mFellow;
+                (int) XBModuleDefine.DefineFellow.MODULE_ID, (int) XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI).mFellow;
         if (fellow.skillItems.Find(o => { return o.skillId == mGoods.skillBookItem.skillId; }) != null)
         {
             mStudied.SetActive(true);
