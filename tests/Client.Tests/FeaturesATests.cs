@@ -11,6 +11,7 @@ public class FeaturesATests
     static ArrowSeeker MakeTurntable(int slots)
     {
         GameObject root = new GameObject("AwardRoot");
+        root.transform.parent = new GameObject("UITurnTable").transform;
         for (int i = 0; i < slots; i++)
         {
             GameObject slot = new GameObject(i.ToString());
