@@ -1327,7 +1327,7 @@ public class FellowMainUI : ASteinUIBase
     /// </summary>
     public void OnClickGroupSet()
     {
-        SteinModuleManager.GetInstance().OpenUI(73, (int)ListOption.GROUP_SET);
+        SteinModuleManager.GetInstance().OpenUI(73, XBModuleDefine.DefineFellow.UI_GROUP_SELECT);
     }
 
     public void OnClickGroupFetter()
@@ -1597,7 +1597,7 @@ public class FellowMainUI : ASteinUIBase
 
     public void OnClickStudy()
     {
-        SteinModuleManager.GetInstance().OpenUI(73, (int)ListOption.SKILL_LEARN, FellowManager.GetInst().GetCurFellow());
+        SteinModuleManager.GetInstance().OpenUI(73, XBModuleDefine.DefineFellow.UI_STUDY_UI, FellowManager.GetInst().GetCurFellow());
     }
 
     public void OnClickReborn()
@@ -2028,7 +2028,7 @@ public class FellowMainUI : ASteinUIBase
 
     public void OnClickHeartHelp ()
     {
-        SteinModuleManager.GetInstance().OpenUI(73, (int)ListOption.HEART_HELP);
+        SteinModuleManager.GetInstance().OpenUI(73, XBModuleDefine.DefineFellow.UI_HEART_HELP);
     }
     #endregion
 
@@ -2521,7 +2521,7 @@ public class FellowMainUI : ASteinUIBase
             return;
         }
 
-        SteinModuleManager.GetInstance().OpenUI(73, (int)ListOption.TRAVEL_CHOOSE, mSlot.task);
+        SteinModuleManager.GetInstance().OpenUI(73, XBModuleDefine.DefineFellow.UI_TRAVEL, mSlot.task);
     }
 
     public void RefreshTravelFellows(List<int> ids)

@@ -866,7 +866,7 @@ public class SoulMainUI : ASteinUIBase
     public override void OnOpenComplete()
     {
         //右键菜单
-        SteinModuleManager.GetInstance().CloseUI((int)EnumModuleId.MENU);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID);
         base.OnOpenComplete();
 
         // Every subscription here has a matching removal in OnCloseComplete. A missing one would
@@ -1896,7 +1896,7 @@ public class SoulMainUI : ASteinUIBase
     {
         if (SoulManager.GetInstance().exlidic.ContainsKey(internid))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)EnumModuleId.SOUL, 38, SoulManager.GetInstance().exlidic[internid].upgradeItem);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 38, SoulManager.GetInstance().exlidic[internid].upgradeItem);
         }
 
     }
@@ -2022,7 +2022,7 @@ public class SoulMainUI : ASteinUIBase
                 }
                 item.dec = dec;
                 item.type = 1;
-                SteinModuleManager.GetInstance().OpenUI((int)EnumModuleId.SOUL, 36, item);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 36, item);
             }
         }
 
@@ -2251,7 +2251,7 @@ public class SoulMainUI : ASteinUIBase
             }
             item.dec = dec;
             item.type = 0;
-            SteinModuleManager.GetInstance().OpenUI((int)EnumModuleId.SOUL, 36, item);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 36, item);
         }
         JudgeSulit(elixirdic[int.Parse(go.name)]);
     }
@@ -2357,7 +2357,7 @@ public class SoulMainUI : ASteinUIBase
                             item.elixirName = SoulManager.GetInstance().suitdic[suitdie].suitName;
                             item.quality = soul.quality;
                             item.iconId = SoulManager.GetInstance().suitdic[suitdie].iconId;
-                            SteinModuleManager.GetInstance().OpenUI((int)EnumModuleId.SOUL, 39, item);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 39, item);
                             mSuitLaber.text = string.Empty;
                         }
                         else
@@ -2624,7 +2624,7 @@ public class SoulMainUI : ASteinUIBase
         HelpData data = new HelpData();
         data.setTitle(ManualLangCommon.GetString(319));
         data.setDes(mXianMoJingDesc);
-        SteinModuleManager.GetInstance().OpenUI((int)EnumModuleId.HELP, 0, data);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, data);
     }
 
     public void RefreshXianMoJingInfo(ProtoShapeShifting.C2934_ShapeShiftingPanelRespMessage msg)
@@ -2844,7 +2844,7 @@ public class SoulMainUI : ASteinUIBase
         HelpData data = new HelpData();
         data.setTitle(ManualLangCommon.GetString(319));
         data.setDes(mLightPanelData.detail);
-        SteinModuleManager.GetInstance().OpenUI((int)EnumModuleId.HELP, 0, data);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, data);
     }
 
     public void ProcessVerveSuccess(ProtoShapeShifting.C2933_ShapeShiftingVerveLightRespMessage msg)
@@ -2880,7 +2880,7 @@ public class SoulMainUI : ASteinUIBase
 
         // rewardData is cleared after it is shown so that OnEnable does not open the same reward a
         // second time.
-        SteinModuleManager.GetInstance().OpenUI((int)EnumModuleId.SOUL, 22, rewardData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 22, rewardData);
         mVerveLightModel.model.PlayerActionWithStr("Open", 0, 0);
         rewardData = null;
     }
@@ -3101,7 +3101,7 @@ public class SoulMainUI : ASteinUIBase
         // A reward whose animation was interrupted is still shown, once, and then dropped.
         if (rewardData != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)EnumModuleId.SOUL, 22, rewardData);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 22, rewardData);
             rewardData = null;
         }
     }
@@ -3526,7 +3526,7 @@ public class SoulMainUI : ASteinUIBase
 
     public void OnGroupHelpClick()
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EnumModuleId.SOUL, 33);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 33);
     }
 
     private void SendGroupPosChangeMessage(int posIndex, string instanceID)
