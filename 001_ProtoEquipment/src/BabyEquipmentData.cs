@@ -1,5 +1,5 @@
 /// <summary>
-/// A child's equipment piece: equipment data that knows whether the child wears it.
+/// A baby equipment piece's data: whether the baby wears it.
 /// </summary>
 public class BabyEquipmentData : EquipmentData
 {
