@@ -899,9 +899,9 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // The reset goes to the group-buy module, but the refresh-time cancel still goes to the
         // operating module using the activity's shape.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.GROUPBUY, (int)GroupBuyFunc.GroupBuyFunc_CALLBACK, null);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.GROUPBUY, XBModuleDefine.DefineGroupOnActivity.CLOSE_UI, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.GROUPBUY, (int)GroupBuyFunc.GroupBuyFunc_OPEN, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.GROUPBUY, XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE, msg);
     }
     //限时团购活动购买
     private void ProcessLimitActivityGroupPurchaseBuy(C2847_GroupBuyBuyRespMessage msg)
@@ -912,7 +912,7 @@ public  sealed class GameMainMarketAndOpertionManager
         {
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.GROUPBUY, (int)GroupBuyFunc.GroupBuyFunc_BUY_SUCC, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.GROUPBUY, XBModuleDefine.DefineGroupOnActivity.GROUP_PURCHASE_BUY, msg);
     }
     //情人节
     private void ProcessLimitActivityValentinePanel(C2848_GalaDetailRespMessage msg)
