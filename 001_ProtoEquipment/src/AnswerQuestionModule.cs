@@ -14,7 +14,7 @@ public class AnswerQuestionModule : ASteinModuleBase
         AnswerMainUI answerui = GetOpennedUi((int)UIDefines.AnswerMainUI) as AnswerMainUI;
         switch (operation)
         {
-            case AnswerOperation.QuestionOperation:
+            case XBModuleDefine.DefineAnswer.operRefreshNextQuestion:
                 if (answerui != null)
                 {
                     answerui.RefreshNextQueastionUI(param);
@@ -29,7 +29,7 @@ public class AnswerQuestionModule : ASteinModuleBase
                 break;
             // Panel data only refreshes a StartQuestionUI that is already open; otherwise it is
             // dropped.
-            case AnswerOperation.QuestionPanel:
+            case XBModuleDefine.DefineAnswer.UI_Start_Refresh:
                 StartQuestionUI startquestionui =  GetOpennedUi((int)UIDefines.StartQuestionUI) as StartQuestionUI;
                 if (startquestionui!=null)
                 {

@@ -168,7 +168,7 @@ public class ScreenUI : ASteinUIBase
 
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShare.MODULE_ID, (int)ShareModuleUI.Share))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShare.MODULE_ID, (int)EModuleShareOpration.BackFromScreen, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.OP_BACK_FROM_SCREEN, null);
         }
         StopAllCoroutines();
 

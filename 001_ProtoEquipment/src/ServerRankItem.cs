@@ -73,11 +73,11 @@ public class ServerRankItem : ASUIItemBase
 
 		// The member list arrives later in a reply. The server name and rank are handed to the
 		// module straight away, without waiting for that reply.
-		Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)ArenaOperation.GetServerMemberList);
+		Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(694);
 		notification.SetData(send);
 		GameServerHelper.GetInstance().SendMessage(notification);
 
-		SteinModuleManager.GetInstance().CallModule((int)SteinModule.Arena, (int)ArenaOperation.GetServerMemberListSucceed, mServer.serverName);
-		SteinModuleManager.GetInstance().CallModule((int)SteinModule.Arena, (int)ArenaOperation.GetServerRank, id + 1);
+		SteinModuleManager.GetInstance().CallModule((int)SteinModule.Arena, XBModuleDefine.Define1v1.SET_1V1_SERVER_NAME, mServer.serverName);
+		SteinModuleManager.GetInstance().CallModule((int)SteinModule.Arena, XBModuleDefine.Define1v1.SET_1V1_SERVER_ORDER, id + 1);
 	}
 }

@@ -17,7 +17,7 @@ public class ShareModule : ASteinModuleBase
         switch (operation)
         {
             //关闭右边列表
-            case (int)EModuleShareOpration.BackFromScreen:
+            case XBModuleDefine.DefineShare.OP_BACK_FROM_SCREEN:
                 ShareUI openShareUI = this.GetOpennedUi((int)ShareModuleUI.Share) as ShareUI;
                 if (openShareUI != null)
                 {
@@ -26,7 +26,7 @@ public class ShareModule : ASteinModuleBase
                 break;
 
             //To分享模块 获取最后一次分享的类型
-            case (int)EModuleShareOpration.LastShareDown:
+            case XBModuleDefine.DefineShare.OP_LAST_SHARE:
                 ScreenUI openScreenUI = this.GetOpennedUi((int)ShareModuleUI.ScreenUI) as ScreenUI;
                 if (openScreenUI != null)
                 {
