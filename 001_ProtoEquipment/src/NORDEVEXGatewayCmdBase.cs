@@ -1,5 +1,4 @@
 using SimpleJson;
-using Albenor.Commons.Network.Failbackable;
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;

@@ -1,4 +1,3 @@
-using Albenor.Commons.Extra;
 using LormeZa;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using ProtoTanBao;
 using UnityEngine;
 using Albenor;
 using Albenor.Commons.Network;
-using Albenor.Commons.Unity;
 
 
 /// <summary>

@@ -3,7 +3,6 @@ using Albenor.Commons;
 using Albenor.Commons.Asynchronous;
 using Albenor.Commons.Bundles;
 using Albenor.Commons.Network;
-using Albenor.Commons.Tables;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using ProtoCommon;
 using ProtoEquipment;
 using ProtoGoods;
 using UnityEngine;
-using XB;
 using static XBActorCommon;
 
 public class OutFitUpgradeItem : ASUIItemBase

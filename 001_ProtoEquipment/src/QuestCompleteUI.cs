@@ -2,7 +2,6 @@ using System;
 using LormeZa;
 using UnityEngine;
 using ProtoTable;
-using UIModule.UIBase.Menu.GameMenu.Unity;
 using ProtoInstance;
 
 public class QuestCompleteUI : ASteinUIBase

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using Albenor.Commons.Network;
 using UnityEngine;
-using UnityEngine.UI;
 
 using ProtoCasualGames;
 using ProtoSkill;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Albenor.Commons.UI;
 using ProtoCasualGames;
 /// <summary>
 /// 小游戏模块

@@ -5,7 +5,6 @@ using System.Linq;
 using UnityEngine;
 using Albenor.Commons;
 using Albenor.Commons.Bundles;
-using Albenor.Commons.Language;
 using Albenor.Commons.Network;
 
 /// <summary>

@@ -6,7 +6,6 @@ using System.Collections;
 using UnityEngine;
 using Albenor.Commons;
 using Albenor.Commons.Bundles;
-using Albenor.Commons.Language;
 using Albenor.Commons.Network;
 using ProtoCasualGames;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 /// <summary>
 /// Word-swap minigame. Slot i shows the letter words[posIndex[i]], and the word is restored when
 /// the shown letters spell the original word. The player swaps cards by tapping two of them or by

@@ -1,4 +1,3 @@
-using Sortting_Fast_v3;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

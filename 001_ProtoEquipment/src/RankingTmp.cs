@@ -1,6 +1,5 @@
 using ProtoCommon;
 using ProtoMarket;
-using Albenor.Commons.DI;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 /// <summary>
 /// Recommended gift panel: a list of gifts, the contents and prices of the selected one, its
 /// remaining time, and a buy button.

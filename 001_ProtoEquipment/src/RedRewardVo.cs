@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 /// <summary>
 /// Plain data holder. ServerData is typed object, so readers cast it themselves.
 /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using Module;
 using Albenor.Commons.Network;
 using ProtoMarket;
 using System.Linq;

@@ -9,7 +9,6 @@ using Albenor.Commons.Execution;
 using Albenor.Commons.Asynchronous;
 using Albenor.Commons.Bundles;
 using Albenor.Commons.Network;
-using Albenor.Commons.Utilities;
  
 /**
  * 自己的角色对象

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System;
 using ProtoItem;
 using ProtoChat;
-using SDK;
 using System.Text;
 using ProtoGuild;
 using ProtoGuildRob;
-using Games;
 
 public partial class RoleHeadUI : ASteinUIBase
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Albenor.Commons.Schedule;
 using Albenor.Commons.Network;
 using ProtoGamePlay;
 using ProtoMarry;

@@ -1,5 +1,4 @@
 using System;
-using SteinCommon;
 using Albenor.Commons.Bundles;
 using UnityEngine;
 

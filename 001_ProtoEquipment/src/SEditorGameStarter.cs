@@ -1,7 +1,6 @@
 using UnityEngine;
 using Ionic.Zlib;
 using Ionic.Zip;
-using LuaInterface;
 
 public class SEditorGameStarter : SGameStarterBase
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Albenor.Commons.Schedule;
 
 public class SecondMenuSysUI : ASteinUIBase
 {

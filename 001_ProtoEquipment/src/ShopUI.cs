@@ -5,7 +5,6 @@ using ProtoGoods;
 using ProtoShop;
 using Albenor.Commons.Network;
 using UnityEngine;
-using UnityEngine.UI;
 using Object = System.Object;
 using Random = UnityEngine.Random;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using NGUI_Common;
 
 /// <summary>
 /// Shows the lines held in GameOutLog.mLines in a scrollable label.

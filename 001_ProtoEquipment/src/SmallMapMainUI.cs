@@ -6,7 +6,6 @@ using UnityEngine;
 using Albenor.Commons.Network;
 using Albenor.Commons.Bundles;
 using ProtoMap;
-using Config;
 using ProtoGuild;
 using ProtoTeam;
 using ProtoFriend;

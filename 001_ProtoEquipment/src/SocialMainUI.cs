@@ -1,10 +1,7 @@
 using System;
-using Albenor.Commons.Protobuf;
 using UnityEngine;
 using ProtoBuf;
 using Ionic.Zlib;
-using Albenor.Commons.ExtensionMethods;
-using Albenor.Commons.Extabase;
 using ProtoFriend;
 using Albenor.Commons.Network;
 // 主页面界面

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Albenor.Commons;
-using Albenor.Commons.ExtensionMethods;
 using UnityEngine;
 using ProtoBase;
 using ProtoEnemy;

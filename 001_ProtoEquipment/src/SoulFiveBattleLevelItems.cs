@@ -1,4 +1,3 @@
-using ClientResources;
 using ProtoShapeShiftingBattle;
 
 /// <summary>

@@ -1,6 +1,4 @@
-using Albenor.Commons.AssetBundle;
 
-using SuperScrollView;
 
 public class StoryModule : ASteinModuleBase
 {

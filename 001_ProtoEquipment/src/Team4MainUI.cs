@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using Albenor.Commons.Network;
-using Albenor.Commons.Network.Message;
 using UnityEngine;
 using Albenor;
 using ProtoApply;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ProtoMap;
 using ProtoMeleeFour;
 using Albenor.Commons.Network;
-using Albenor.Commons.Network.Message;
 using Albenor;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using UnityEngine.UI;
 using Albenor.Commons.Network;
 
 public class TeamUI : ASteinUIBase

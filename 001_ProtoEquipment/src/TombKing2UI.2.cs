@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using LuaInterface;
 using LormeZa;
 using Albenor.Commons;
 using Object = UnityEngine.Object;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using LuaInterface;
 using LormeZa;
 using Albenor.Commons;
 using Object = UnityEngine.Object;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using LuaInterface;
 using LormeZa;
 using Albenor.Commons;
 using Object = UnityEngine.Object;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using LuaInterface;
 using Albenor.Commons.Network;
 using Albenor.Commons;
 using LormeZa;

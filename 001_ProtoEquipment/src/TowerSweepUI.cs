@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using LuaInterface;
 using LormeZa;
 using Albenor.Commons;
 using Object = UnityEngine.Object;

@@ -2,7 +2,6 @@ using ProtoMap;
 using Albenor.Commons.Bundles;
 using System;
 using System.Collections.Generic;
-using Res = ClientResources.Resources;
 using UnityEngine;
 
 public class TransformPointManager

@@ -8,7 +8,6 @@ using ProtoGenius;
 using Albenor;
 using UnityEngine;
 using Albenor.Commons.Network;
-using Albenor.Commons.Unity;
 
 #endregion
 

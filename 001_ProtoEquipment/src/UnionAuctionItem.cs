@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using Albenor.Commons.Network;
-using Albenor.Commons.UI;
-using Albenor.Commons.Extensions;
 
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Albenor.Commons.Network;
-using Albenor.Commons.UI;
 using UnityEngine;
 using Object = UnityEngine.Object;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Albenor.Commons.UI;
 using UnityEngine;
 using Albenor.Commons.Network;
-using Albenor.Commons.ProtoBuf;
 using System.Text;
 /// <summary>
 /// Main guild city-fight screen. The module's commands feed it server responses (panel, button

@@ -1,8 +1,6 @@
 using System;
-using Albenor.Commons.UI;
 using UnityEngine;
 using Albenor.Commons.Network;
-using Albenor.Commons.ProtoBuf;
 
 /// <summary>
 /// Post-battle results screen. It hides other UI while open and exits the map either when the leave

@@ -1,5 +1,4 @@
 using Albenor;
-using Albenor.Commons.UI;
 using ProtoGuild;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-using Albenor.Commons.Text;
 
 
 /// <summary>

@@ -1,10 +1,8 @@
 using System;
 using UnityEngine;
-using Albenor.Commons.Locale;
 using ProtoBuf;
 using Albenor.Commons.Network;
 using System.Collections.Generic;
-using Albenor.Commons.MVC;
 using ProtoGuild;
 using ProtoGuildBattle;
 using System.Collections.Generic;

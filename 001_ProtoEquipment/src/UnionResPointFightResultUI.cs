@@ -1,5 +1,4 @@
 using System;
-using Mosframe;
 using Albenor.Commons.Network;
 using UnityEngine;
 

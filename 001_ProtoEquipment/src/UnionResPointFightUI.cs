@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Mosframe;
 using Albenor.Commons.Network;
 using UnityEngine;
 

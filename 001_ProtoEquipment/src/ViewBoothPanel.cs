@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Animation;
 using Albenor.Commons.Network;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.PostProcessing;
-using Loader;
-using Network;
 using ProtoGoodsCommon;
 using ProtoInstance;
 using ProtoItem;
@@ -15,8 +11,6 @@ using ProtoLogin;
 using ProtoPartner;
 using ProtoRole;
 using ProtoShop;
-using UI;
-using UnityEngine.UI;
 
 
 /// <summary>

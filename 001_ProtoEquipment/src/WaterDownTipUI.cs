@@ -3,7 +3,6 @@ using ProtoShop;
 using Albenor.Commons.Network;
 using ProtoTeamBattle;
 using UnityEngine;
-using vp_ActionGame;
 
 /// <summary>
 /// Countdown popup shown before the battle; it closes itself when the count reaches 0.

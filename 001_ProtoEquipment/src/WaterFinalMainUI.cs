@@ -6,11 +6,9 @@ using System.Linq;
 using System.Text;
 using UnityEngine;
 using ProtoActivity;
-using GameServerProto;
 using ProtoApply;
 using ProtoTeamBattle;
 using ProtoShop;
-using vp_ActionGame;
 
 /// <summary>
 /// Final-stage panel. It uses the same layout as WaterMain, but its rankings come from a C1619

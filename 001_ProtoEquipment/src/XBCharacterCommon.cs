@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Character type ids, animation event ids, body part names and bone names shared by the character

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Albenor;
 using Albenor.Commons;
-using Albenor.Commons.Log;
 using Albenor.Commons.Network;
 using ProtoAttri;
 using ProtoCommon;

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using Albenor;
 using Albenor.Commons.Network;
 using UnityEngine;
-using VacuumShaders;
 
 
 public sealed class XBCharacterManager2 {

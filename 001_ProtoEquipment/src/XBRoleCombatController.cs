@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using Albenor.Commons;
 using ProtoSkill;
 using Albenor.Commons.Network;
-using Albenor.Commons.Debug;
 using LormeZa;
 using System;
-using Albenor.Commons.Data;
 using LormeZa.Move;
 using Albenor.Commons.Bundles;
 

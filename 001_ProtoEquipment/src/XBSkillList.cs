@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using ProtoSkill;
-using PDSDK;
 using Albenor;
 
 public class XBSkillList

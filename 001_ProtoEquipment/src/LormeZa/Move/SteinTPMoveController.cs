@@ -1,5 +1,4 @@
 using LormeZa;
-using Albenor.Commons.Mixed;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SimpleJson;
-using Telvorio.Util;
 namespace Telvorio.Protocols.Outgoing
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using SimpleJson;
-using Telvorio.Util;
 namespace Telvorio.Protocols.Outgoing
 {
 	public class MGGatewayTracking : NORDEVEXGatewayCmdBase{
