@@ -666,7 +666,7 @@ public partial class RoleHeadUI : ASteinUIBase
     /// </summary>
     public void HandleRedDrugNumChangeEvt(ItemCellUpdateType type, ItemCell cell)
     {
-        if (type != ItemCellUpdateType.ICUT_MODIFY)
+        if (type != ItemCellUpdateType.Count)
         {
             return;
         }
@@ -760,7 +760,7 @@ public partial class RoleHeadUI : ASteinUIBase
 
     public void HandleRedDrugNumChangeEvt2(ItemCellUpdateType type, ItemCell cell)
     {
-        if (type != ItemCellUpdateType.ICUT_MODIFY)
+        if (type != ItemCellUpdateType.Count)
         {
             return;
         }
@@ -1013,7 +1013,7 @@ public partial class RoleHeadUI : ASteinUIBase
     /// </summary>
     public void HandleDoubleExpNumChangeEvt(ItemCellUpdateType type, ItemCell cell)
     {
-        if (type != ItemCellUpdateType.ICUT_MODIFY)
+        if (type != ItemCellUpdateType.Count)
         {
             return;
         }

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-using AttrType = ActorModel.EAttrType;
 
 public delegate void ActorPlaySkillNoticeDelegate(string skillName, float time);
 
@@ -134,7 +133,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
 
     public bool IsDead
     {
-        get { return HaveFlag((int)ACTOR_FLAG.DEAD); }
+        get { return HaveFlag(XBActorCommon.FLAG_ACTOR_DEAD); }
     }
 
     public virtual bool CanBePunched
@@ -151,14 +150,14 @@ public abstract class XBActorCharacter : ASteinCharacterBase
     {
         int oldState = ActorModel.ActorState;
         ActorModel.SetAtt(type, value);
-        if (type == (int)AttrType.MOVESPEEDBASE)
+        if (type == XBActorCommon.PropertyDefine.PROPERTY_SPEED)
         {
             if (MoveController != null)
             {
                 this.MoveController.SetSpeed(ActorModel.MoveSpeed);
             }
         }
-        else if (type == (int)AttrType.ACTORSTATE)
+        else if (type == XBActorCommon.PropertyDefine.PROPERTY_STATE)
         {
             // A ban-attack state also halts movement, for every actor type.
             if (HaveState(XBActorStateDef.ACTOR_BANATTACK))
@@ -234,7 +233,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
                 }
             }
         }
-        else if (type == (int)AttrType.RESSTYLE)
+        else if (type == XBActorCommon.PropertyDefine.RIM_STYLE)
         {
             CharacterView.SyncFlash(ActorModel.RimStyleList);
         }
@@ -351,7 +350,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         CharacterView.Scale = ActorModel.Scale;
         // An actor already flagged dead when its skeleton finishes loading is put straight into
         // death.
-        if (HaveFlag((int)ACTOR_FLAG.DEAD))
+        if (HaveFlag(XBActorCommon.FLAG_ACTOR_DEAD))
         {
             this.Die();
         }
@@ -481,7 +480,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         {
             bCan = !mExternalMoveManager.CanNotMove
                    && base.CanMove()
-                   && !HaveFlag((int)ACTOR_FLAG.DEAD)
+                   && !HaveFlag(XBActorCommon.FLAG_ACTOR_DEAD)
                    && !HaveState(XBActorStateDef.ACTOR_BANATTACK);
         }
         return bCan;
@@ -521,7 +520,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         // Catches an actor flagged dead at zero HP that has not yet entered PreDeath, and runs Die
         // for it.
         if (ActorModel.CurHp == 0
-          && HaveFlag((int)ACTOR_FLAG.DEAD)
+          && HaveFlag(XBActorCommon.FLAG_ACTOR_DEAD)
           && _curState != ACTOR_STATE.PreDeath)
         {
           Die();
@@ -861,7 +860,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         // After the state change, HP is forced to 0 and the dead flag set. Movement stops at the
         // current position, the skill is cleared, loot is told and the indicator removed.
         ActorModel.SetHp(0);
-        ActorModel.AddFlag((int)ACTOR_FLAG.DEAD);
+        ActorModel.AddFlag(XBActorCommon.FLAG_ACTOR_DEAD);
         this.MoveController.StopImmediately(GetTransform.position);
         mCombatController.Interupt();
         mCombatController.ClearCurSkill();
@@ -872,9 +871,9 @@ public abstract class XBActorCharacter : ASteinCharacterBase
     public virtual void Revive()
     {
         // Only acts on a dead actor, so calling it on a living one does nothing.
-        if (ActorModel.HaveFlag((int)ACTOR_FLAG.DEAD))
+        if (ActorModel.HaveFlag(XBActorCommon.FLAG_ACTOR_DEAD))
         {
-            RemoveFlag((int)ACTOR_FLAG.DEAD);
+            RemoveFlag(XBActorCommon.FLAG_ACTOR_DEAD);
             SetState(ACTOR_STATE.Idle);
             AnimIdle();
         }
@@ -1087,9 +1086,9 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         // call.
         if (string.IsNullOrEmpty(bipName) == false)
         {
-            AddFlag((int)ACTOR_FLAG.TRANSFORMED);
+            AddFlag(XBActorCommon.FLAG_ACTOR_IN_TRANSFORMATION);
         }
-        AddFlag((int)ACTOR_FLAG.TRANSFORM);
+        AddFlag(XBActorCommon.FLAG_ACTOR_TRANSFORM);
         if (!string.IsNullOrEmpty(fx))
         {
             FXManager.GetInstance().StartFX(FXType.Common, fx, this, null, 9, new Vector3());
@@ -1112,9 +1111,9 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         {
             FXManager.GetInstance().StartFX(FXType.Common, fx, this, null, 9, new Vector3());
         }
-        if (HaveFlag((int)ACTOR_FLAG.TRANSFORM))
+        if (HaveFlag(XBActorCommon.FLAG_ACTOR_TRANSFORM))
         {
-            RemoveFlag((int)ACTOR_FLAG.TRANSFORM);
+            RemoveFlag(XBActorCommon.FLAG_ACTOR_TRANSFORM);
         }
     }
 

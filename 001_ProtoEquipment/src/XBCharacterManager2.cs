@@ -9,6 +9,8 @@ using System.Collections.Generic;
 using Albenor;
 using Albenor.Commons.Network;
 using UnityEngine;
+using LitJson;
+using VacuumShaders;
 
 
 public sealed class XBCharacterManager2 {

@@ -14,10 +14,10 @@ namespace ProtoActivity
 			set { _activityId = value; }
 		}
 
-		private int _fontResId;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"fontResId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int fontResId
+		private string _fontResId = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"fontResId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string fontResId
 		{
 			get { return _fontResId; }
 			set { _fontResId = value; }
@@ -32,9 +32,9 @@ namespace ProtoActivity
 			set { _info = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoActivity.ActivityChestPanelItem> _items = new global::System.Collections.Generic.List<global::ProtoActivity.ActivityChestPanelItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoActivity.ActivityChestPanelItem> items
 		{
 			get { return _items; }
 		}
