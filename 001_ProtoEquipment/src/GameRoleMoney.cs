@@ -21,7 +21,7 @@ public class GameRoleMoney
     /// message must be a CustomBufMessage or the cast throws. The two ints are read in wire order:
     /// amount first, then pay times.
     /// </summary>
-    public void Init(TcpMessage message) 
+    public void Init(MessageBase message) 
     {
         /*
         32位钱币数量

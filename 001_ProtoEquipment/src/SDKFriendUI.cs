@@ -2,6 +2,7 @@ using UnityEngine;
 using ProtoFriend;
 using Albenor.Commons.Network;
 using ProtoCommon;
+using ProtoGateWay;
 
 /// <summary>
 /// One row of the friends list. A row is filled again whenever its send or receive flag changes, so

@@ -5,7 +5,6 @@ using Pathfinding;
 using System.Collections.Generic;
 using Albenor.Commons.Network;
 using ProtoLogin;
-using SocketProto;
 using static XBModuleDefine;
 
 /// <summary>
@@ -123,7 +122,7 @@ public class SelectCharacterUI : ASteinUIBase
         AlertHelper.SetAlertButtonPositive(ManualLangCommon.GetString(12004), (object o)=>{
             C0111_RoleDeleteReqMessage message = new C0111_RoleDeleteReqMessage();
             message.roleId = role.roleId;
-            Notification deleteRoleNotify = GameServerHelper.GetInstance().GetMessage((int)SocketProto.MsgType.RoleDelReq);
+            Notification deleteRoleNotify = GameServerHelper.GetInstance().GetMessage(111);
             deleteRoleNotify.SetData(message);
             GameServerHelper.GetInstance().SendMessage(deleteRoleNotify);
         });

@@ -416,7 +416,7 @@ public class SignInUI : ASteinUIBase{
 		}
 		// The cached list entry is changed along with the row, so later scans in OnClickSign and
 		// OnOpenComplete no longer pick it as an UnSign or allowAdd target.
-		mSignItemList[itemIndex].signState = (int)SignStatus.Sign;
+		mSignItemList[itemIndex].signState = (int)SignStatus.Signed;
 	}
 
 	/// <summary>

@@ -26,7 +26,7 @@ public class TeamTemplate : ASUIItemBase
 	private bool isWait = false;
 	private float waitStartTime;
 
-	public override void OnPostWidgetAssemble(SUIFramework.WidgetBase widget)
+	public override void OnPostWidgetAssemble(WidgetBase widget)
 	{
 		base.OnPostWidgetAssemble(widget);
 

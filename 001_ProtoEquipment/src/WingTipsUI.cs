@@ -22,7 +22,7 @@ public class WingTipsUI : ASteinUIBase
     /// Widgets are matched by GameObject name. A renamed widget leaves its field null, and OnStart
     /// then fails when it uses that field.
     /// </summary>
-    public override void OnPostWidgetAssemble(Albenor.UI.WidgetBase widget)
+    public override void OnPostWidgetAssemble(WidgetBase widget)
     {
         base.OnPostWidgetAssemble(widget);
         switch (widget.widgetGo.name)

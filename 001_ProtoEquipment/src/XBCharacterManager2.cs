@@ -10,7 +10,6 @@ using Albenor;
 using Albenor.Commons.Network;
 using UnityEngine;
 using LitJson;
-using VacuumShaders;
 
 
 public sealed class XBCharacterManager2 {
