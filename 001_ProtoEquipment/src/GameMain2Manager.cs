@@ -1709,7 +1709,7 @@ public sealed class GameMain2Manager
         if (pMsg.result != 1) return;
         SoulManager.GetInstance().UpdateFight(pMsg.instanceId);
         SoulManager.GetInstance().OnPointRefresh();
-        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 11, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 11, pMsg);
         if (pMsg.guide)
         {
             // In the guide path, the shape item is added, and UpdateFight runs again after the
@@ -1739,7 +1739,7 @@ public sealed class GameMain2Manager
             AlertHelper.Text(ManualLangCommon.GetString(55030));
         }
         SoulManager.GetInstance().UpdateLock(pMsg.instanceId, pMsg.@lock);
-        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 11, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 11, pMsg);
     }
 
     private void ProcessSoulResolve(C2918_ShapeShiftingResolveRespMessage msg)
@@ -1750,9 +1750,9 @@ public sealed class GameMain2Manager
         {
             SoulManager.GetInstance().Remove(msg.instanceIdArr[i]);
         }
-        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 17, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 17, msg);
 
-        SoulMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(ModuleType.SoulTransform, 1) as SoulMainUI;
+        SoulMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
         // The main panel restarts with 1 while souls remain and with 5 once the last one has been
         // resolved.
         int param = SoulManager.GetInstance().GetSoulCount() > 0 ? 1 : 5;
@@ -1775,7 +1775,7 @@ public sealed class GameMain2Manager
     {
         AlertHelper.Text(msg.info);
         if (msg.result != 1) return;
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.SoulTransform, 4, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 4, msg);
     }
 
     private void ProcessSoulDelete(C2926_ShapeShiftingRemoveNotifyMessage msg)
@@ -1815,18 +1815,18 @@ public sealed class GameMain2Manager
             SoulManager.GetInstance().RefreshShapePersistTime(msg.shiftingPersisTimeItems);
         }
 
-        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 29, msg.verveItem.level);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 29, msg.verveItem.level);
     }
 
     private void ProcessUpdateVerveTarget(C2931_ShapeShiftingTargetNotifyMessage msg)
     {
         SoulManager.GetInstance().UpdateVerveTarget(msg.targetItem);
-        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 24, msg.targetItem.targetId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 24, msg.targetItem.targetId);
     }
 
     private void ProcessVerveLightPanel(C2932_ShapeShiftingVerveLightPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 23, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 23, msg);
     }
 
     private void ProcessVerve(C2933_ShapeShiftingVerveLightRespMessage msg)
@@ -1836,7 +1836,7 @@ public sealed class GameMain2Manager
             AlertHelper.Text(msg.info);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 30, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 30, msg);
     }
 
     private void ProcessShapeShifitingPanel(C2934_ShapeShiftingPanelRespMessage msg)
@@ -1846,27 +1846,27 @@ public sealed class GameMain2Manager
         {
             SoulManager.GetInstance().SetVerveTarget(msg.targetItem);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleType.SoulTransform, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 20, null);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 27, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 20, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 27, msg);
         }
     }
 
     private void ProcessRefreshLightProgress(C2935_ShapeShiftingVerveLightPreviewRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 26, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 26, msg);
     }
 
     private void ProcessSoulFiveBookSelect(C2936_ShapeShiftingFivePanelRespMessage msg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleType.SoulTransform, 7))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 7))
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 28, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 28, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.SoulTransform, 7, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 7, msg);
         }
     }
 
@@ -1876,7 +1876,7 @@ public sealed class GameMain2Manager
         if (msg.result == 1)
         {
             SoulManager.GetInstance().TransformSkillUpdate(msg);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 31, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 31, msg);
             // Skill consumption is updated only when the upgraded soul is the one in battle.
             if (msg.instanceId == SoulManager.GetInstance().mFightInstanceID)
             {
@@ -1892,14 +1892,14 @@ public sealed class GameMain2Manager
     private void ProcessShapeShiftingSkillPanelData(C2938_ShapeShiftingSkillPanelRespMessage msg)
     {
         SoulManager.GetInstance().SetSkillConsume(msg);
-        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 32, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 32, msg);
     }
     //5本天书信息
     private void ProcessShapeShiftingGroupPanelData(C2939_ShapeShiftingGroupPanelRespMessage msg)
     {
         SoulManager.GetInstance().SetGroupPoints(msg.pointItems);
-        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 34, msg);
-        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 35, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 34, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 35, null);
     }
     #endregion
 
@@ -1929,7 +1929,7 @@ public sealed class GameMain2Manager
     {
         if (msg.result == 1)
         {
-            SteinModuleManager.GetInstance().CloseUI(ModuleType.SoulTransform, 37);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, 37);
 
             ShapeShiftingElixirItem item = SoulManager.GetInstance().elixirDataItems.Find(
                 (o) => { return o.elixirId == msg.elixirId; });
@@ -1939,7 +1939,7 @@ public sealed class GameMain2Manager
 
             SoulManager.GetInstance().SetUpdatList();
             SoulManager.GetInstance().InternRedStart();
-            SoulMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(ModuleType.SoulTransform, 1) as SoulMainUI;
+            SoulMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
             if (ui != null)
             {
                 ui.RefreshInternalActList(msg.elixirId);
@@ -1949,7 +1949,7 @@ public sealed class GameMain2Manager
             actdata.quality = item.quality;
             actdata.iconId = item.iconId;
             
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.SoulTransform, 39, actdata);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 39, actdata);
         }
         else
         {
@@ -1968,12 +1968,12 @@ public sealed class GameMain2Manager
         {
             // The upgrade bar effect plays on the open upgrade panel before the data changes. The
             // same panel is then opened again with the next upgrade item.
-            SoulInternalUpUI ui = SteinModuleManager.GetInstance().GetOpennedUi(ModuleType.SoulTransform, 38) as SoulInternalUpUI;
+            SoulInternalUpUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 38) as SoulInternalUpUI;
             if (ui != null)
             {
                 ui.ShowUpgradeBarEffect();
             }
-            SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 40, msg.battleScore);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 40, msg.battleScore);
             ShapeShiftingElixirItem item = SoulManager.GetInstance().elixirDataItems.Find(
                 (o) => { return o.elixirId == msg.nextUpgradeItem.elixirId; });
             
@@ -1984,10 +1984,10 @@ public sealed class GameMain2Manager
             ShapeShiftingItem nItem = SoulManager.GetInstance().GetSelectSoul();
             nItem.elixirBattleScore = msg.battleScore;
             
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.SoulTransform, 38, msg.nextUpgradeItem);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 41, nItem);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 38, msg.nextUpgradeItem);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 41, nItem);
             SoulManager.GetInstance().SetUpdatList();
-            SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(ModuleType.SoulTransform, 1) as SoulMainUI;
+            SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
             if (uinternal != null)
             {
                 uinternal.RefreshInternalActList(msg.nextUpgradeItem.elixirId);
@@ -2020,10 +2020,10 @@ public sealed class GameMain2Manager
                         equip.elixirId = msg.elixirId;
                         shapeItem.shapeCdTime = msg.shapeCdTime;
                         shapeItem.shapePersistTime = msg.shapePersistTime;
-                        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 41, shapeItem);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 41, shapeItem);
                     }
                     shapeItem.elixirBattleScore = msg.battleScore;
-                    SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 40, msg.battleScore);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 40, msg.battleScore);
                     ShapeShiftingElixirItem item = SoulManager.GetInstance().
                         elixirDataItems.Find(
                             (o) => { return o.elixirId == msg.elixirId; });
@@ -2034,7 +2034,7 @@ public sealed class GameMain2Manager
                         item.active = 2;
                     }
                     SoulManager.GetInstance().SetUpdatList();
-                    SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(ModuleType.SoulTransform, 1) as SoulMainUI;
+                    SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
 
                     if (uinternal != null)
                     {
@@ -2076,10 +2076,10 @@ public sealed class GameMain2Manager
                             equip.elixirId = 0;
                             SItem.shapeCdTime = msg.shapeCdTime;
                             SItem.shapePersistTime = msg.shapePersistTime;
-                            SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 41, SItem);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 41, SItem);
                         }
                         SItem.elixirBattleScore = msg.battleScore;
-                        SteinModuleManager.GetInstance().CallModule(ModuleType.SoulTransform, 40, msg.battleScore);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 40, msg.battleScore);
                         ShapeShiftingElixirItem item = SoulManager.GetInstance().
                             elixirDataItems.Find(
                                 (o) => { return o.elixirId == msg.elixirId; });
@@ -2087,7 +2087,7 @@ public sealed class GameMain2Manager
                             item.active = 1;
 
                         SoulManager.GetInstance().SetUpdatList();
-                        SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(ModuleType.SoulTransform, 1) as SoulMainUI;
+                        SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
                         if (uinternal != null)
                         {
                             uinternal.RefreshInternalActList(msg.elixirId);
@@ -2126,7 +2126,7 @@ public sealed class GameMain2Manager
                                 item.active = 1;
 
                             SoulManager.GetInstance().SetUpdatList();
-                            SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(ModuleType.SoulTransform, 1) as SoulMainUI;
+                            SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
                             if (uinternal != null)
                             {
                                 uinternal.RefreshInternalActList(msg.elixirId);
@@ -2159,7 +2159,7 @@ public sealed class GameMain2Manager
                 {
                     SoulManager.GetInstance().elixirDataItems[i] = msg.elixirItem;
                     SoulManager.GetInstance().SetUpdatList();
-                    SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(ModuleType.SoulTransform, 1) as SoulMainUI;
+                    SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
                     if (uinternal != null)
                     {
                         uinternal.RefreshInternalActList(msg.elixirId);

@@ -217,13 +217,13 @@ public class ReincarnationUI : ASteinUIBase
                 break;
 
             case "trainBtn":
-                UIEventListener.Get(widget.widgetGo).onClick = o => { SteinModuleManager.GetInstance().OpenUI((int)ModuleID.SoulModule, (int)SoulModule.SoulTrain, 1); };
+                UIEventListener.Get(widget.widgetGo).onClick = o => { SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN, 1); };
                 break;
             case "talentBtn":
-                UIEventListener.Get(widget.widgetGo).onClick = o => { SteinModuleManager.GetInstance().OpenUI((int)ModuleID.SoulModule, (int)SoulModule.SoulTrain, 2); };
+                UIEventListener.Get(widget.widgetGo).onClick = o => { SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN, 2); };
                 break;
             case "mixBtn":
-                UIEventListener.Get(widget.widgetGo).onClick = o => { SteinModuleManager.GetInstance().OpenUI((int)ModuleID.SoulModule, (int)SoulModule.SoulTrain, 4); };
+                UIEventListener.Get(widget.widgetGo).onClick = o => { SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN, 4); };
                 break;
             case "bg":
                 // Clicking the background closes the slot detail panel.

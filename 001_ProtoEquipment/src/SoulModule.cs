@@ -17,8 +17,8 @@ public class SoulModule:ASteinModuleBase
 	/// </summary>
 	public override void ProcessCustomCommand (int operation, object param)
 	{
-		SoulMainUI ui = GetOpennedUi((int)SteinUIIDs.Soul_Main_UI) as SoulMainUI;
-		SoulFiveBookUI ui1 = GetOpennedUi((int)SteinUIIDs.Soul_Five_Book_UI) as SoulFiveBookUI;
+		SoulMainUI ui = GetOpennedUi(XBModuleDefine.DefineSoul.UI_MAIN) as SoulMainUI;
+		SoulFiveBookUI ui1 = GetOpennedUi(XBModuleDefine.DefineSoul.UI_BOOK) as SoulFiveBookUI;
 		switch (operation)
 		{
 			case 10:
@@ -146,7 +146,7 @@ public class SoulModule:ASteinModuleBase
 			{
 				// The battle screen is only needed by cases 43 to 46. Each of these cases has its
 				// own block so it can declare its own ui2.
-				SoulFiveBattleMainUI ui2 = GetOpennedUi((int)SteinUIIDs.Soul_Five_Battle_UI) as SoulFiveBattleMainUI;
+				SoulFiveBattleMainUI ui2 = GetOpennedUi(XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN) as SoulFiveBattleMainUI;
 				if(ui2 != null)
 				{
 					ui2.ProcessMonsterInfo(param);
@@ -155,7 +155,7 @@ public class SoulModule:ASteinModuleBase
 			}
 			case 44:
 			{
-				SoulFiveBattleMainUI ui2 = GetOpennedUi((int)SteinUIIDs.Soul_Five_Battle_UI) as SoulFiveBattleMainUI;
+				SoulFiveBattleMainUI ui2 = GetOpennedUi(XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN) as SoulFiveBattleMainUI;
 				if(ui2 != null)
 				{
 					ui2.ProcessTimesReset(param);
@@ -164,7 +164,7 @@ public class SoulModule:ASteinModuleBase
 			}
 			case 45:
 			{
-				SoulFiveBattleMainUI ui2 = GetOpennedUi((int)SteinUIIDs.Soul_Five_Battle_UI) as SoulFiveBattleMainUI;
+				SoulFiveBattleMainUI ui2 = GetOpennedUi(XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN) as SoulFiveBattleMainUI;
 				if(ui2 != null)
 				{
 					ui2.ProcessSoulPanel(param);
@@ -173,7 +173,7 @@ public class SoulModule:ASteinModuleBase
 			}
 			case 46:
 			{
-				SoulFiveBattleMainUI ui2 = GetOpennedUi((int)SteinUIIDs.Soul_Five_Battle_UI) as SoulFiveBattleMainUI;
+				SoulFiveBattleMainUI ui2 = GetOpennedUi(XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN) as SoulFiveBattleMainUI;
 				if(ui2 != null)
 				{
 					ui2.ProcessSoulSwitch(param);
@@ -190,23 +190,23 @@ public class SoulModule:ASteinModuleBase
 	/// </summary>
 	protected override void RegistUIs ()
 	{
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Soul_Main_UI,         "SoulMainUI",         typeof(SoulMainUI),         false));
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Soul_Skill_Info_UI,   "SkillInfo",          typeof(SoulSkillInfo),      false));
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Soul_Resolve_UI,      "SoulResolveUI",      typeof(SoulResolveUI),      false));
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Soul_Verve_Result_UI, "VerveResultUI",      typeof(VerveResultUI),      false));
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Soul_Five_Book_UI,    "SoulFiveBookUI",     typeof(SoulFiveBookUI),     false));
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Soul_Book_Select_UI,  "SoulBookSelectUI",   typeof(SoulBookSelectUI),   false));
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Soul_Book_Attr_UI,    "SoulBookAttrUI",     typeof(SoulBookAttrUI),     false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_MAIN,         "SoulMainUI",         typeof(SoulMainUI),         false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_SKILL_INFO,   "SkillInfo",          typeof(SoulSkillInfo),      false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_RESOLVE,      "SoulResolveUI",      typeof(SoulResolveUI),      false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_VERVE_RESULT, "VerveResultUI",      typeof(VerveResultUI),      false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_BOOK,    "SoulFiveBookUI",     typeof(SoulFiveBookUI),     false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_BOOK_SELECT,  "SoulBookSelectUI",   typeof(SoulBookSelectUI),   false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_BOOK_ATTR,    "SoulBookAttrUI",     typeof(SoulBookAttrUI),     false));
 		
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Soul_Five_Tip_UI,     "SoulFiveTipUI",       typeof(SoulFiveTipUI),       false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_SOUL_FIVE,     "SoulFiveTipUI",       typeof(SoulFiveTipUI),       false));
 		
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Self_Internal_Act_UI,    "SoulInternalActUI",      typeof(SoulInternalActUI),    false));
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Self_Internal_UI,        "SoulInternalUI",         typeof(SoulInternalUI),       false));
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Self_Internal_Up_UI,     "SoulInternalUpUI",       typeof(SoulInternalUpUI),     false));
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Self_Internal_Act_Tip_UI,"SoulInternalActTip",  typeof(SoulInternalActTip),   false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_SOUL_INTERNAL_ACT,    "SoulInternalActUI",      typeof(SoulInternalActUI),    false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_SOUL_INTERNAL,        "SoulInternalUI",         typeof(SoulInternalUI),       false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_SOUL_INTERNAL_UP,     "SoulInternalUpUI",       typeof(SoulInternalUpUI),     false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_SOUL_ACT_TIP,"SoulInternalActTip",  typeof(SoulInternalActTip),   false));
 		
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Soul_Five_Battle_UI,     "SoulFiveFightMainUI",          typeof(SoulFiveBattleMainUI),   false));
-		RegistUI(new UIRegisttryData((int)SteinUIIDs.Soul_Five_Battle_Dialog_UI, "SoulFiveBattleDialog",    typeof(SoulFiveBattleDialog),  false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN,     "SoulFiveFightMainUI",          typeof(SoulFiveBattleMainUI),   false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_DIALOG, "SoulFiveBattleDialog",    typeof(SoulFiveBattleDialog),  false));
 	}
 	
 	public override int ModuleID {
