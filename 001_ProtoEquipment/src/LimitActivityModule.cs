@@ -24,7 +24,7 @@ public class LimitActivityModule : ASteinModuleBase
         {
             // Taken from the shared ModuleType enum, so it stays tied to MT_LimitActivity rather
             // than a literal number.
-            return (int)ModuleType.MT_LimitActivity;
+            return XBModuleDefine.DefineLimitActivity.MODULE_ID;
         }
     }
 

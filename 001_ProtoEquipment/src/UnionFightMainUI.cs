@@ -313,7 +313,7 @@ public class UnionFightMainUI : ASteinUIBase
             HelpData data = new HelpData();
             data.setTitle(ManualLangCommon.GetString(319));
             data.setDes(UnionInfoManager.GetInstance().mHelp);
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.MT_HELP, 0, data);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, data);
         }
     }
 
@@ -585,7 +585,7 @@ public class UnionFightMember : ASUIItemBase
         }
         // The main screen must be open as UI_BEGIN, because its message supplies the current
         // round.
-        m_pMainUI = SteinModuleManager.GetInstance().GetModule(ModuleType.MT_GUILDWAR).GetOpennedUi((int)UnionFightModule.E_OpenUIType.UI_BEGIN)as UnionFightMainUI;
+        m_pMainUI = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineUnionFight.MODULE_ID).GetOpennedUi((int)UnionFightModule.E_OpenUIType.UI_BEGIN)as UnionFightMainUI;
         m_pGuildWarItem = content as GuildWarItem;
         m_pName.text = m_pGuildWarItem.guildName;
 

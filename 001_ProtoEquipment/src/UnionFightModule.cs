@@ -95,7 +95,7 @@ public class UnionFightModule : ASteinModuleBase
     {
         get
         {
-            return (int)ModuleType.MT_GUILDWAR;
+            return XBModuleDefine.DefineUnionFight.MODULE_ID;
         }
     }
 

@@ -11,7 +11,7 @@ public class UnionSoulModule : ASteinModuleBase
 {
     public override int ModuleID
     {
-        get { return (int) ModuleType.UnionSoul; }
+        get { return XBModuleDefine.DefineUnionSoul.MODULE_ID; }
     }
 
     public override string ModuleName

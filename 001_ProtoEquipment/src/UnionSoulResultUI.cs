@@ -83,7 +83,7 @@ public class UnionSoulResultUI : ASteinUIBase
         Refresh(msg.targetItem,mRight,mRightContain);
 
         // Hides the live info screen so it does not show under the result.
-        SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleType.UnionSoul, (int) UnionSoulUILevel.INFO, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, (int) UnionSoulUILevel.INFO, false);
     }
 
     public override void OnOpenBegin()

@@ -9,7 +9,7 @@ public class VipModule : ASteinModuleBase
 {
     public override int ModuleID
     {
-        get { return (int)ModuleType.VIP; }
+        get { return XBModuleDefine.DefineVip.MODULE_ID; }
     }
 
     public override string ModuleName
