@@ -36,12 +36,12 @@ public class RetrieveUI : ASteinUIBase
 
     public override void OnStart(object param = null)
     {
-        ServerData = (SteinModuleManager.GetInstance().GetModule((int)ModuleID.MODULE_ID_AWARD) as AwardModule).RetieveServerData;
+        ServerData = (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineAward.MODULE_ID) as AwardModule).RetieveServerData;
     }
 
     public override int[] BackBgUI
     {
-        get { return new[] {(int) ModuleID.MODULE_ID_AWARD, (int) AwardOperateType.OPEN_CUSTOM_PANEL}; }
+        get { return new[] {XBModuleDefine.DefineAward.MODULE_ID, (int) AwardOperateType.OPEN_CUSTOM_PANEL}; }
     }
 
     public override void OnOpenBegin()

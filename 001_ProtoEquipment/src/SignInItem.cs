@@ -123,7 +123,7 @@ public class SignInItem : ASUIItemBase
 	    // reward tips.
 	    if (mCurrentSignStatus == SignStatus.AddSign || mCurrentSignStatus == SignStatus.Sign)
 	    {
-            SteinModuleManager.GetInstance().CallModule((int) ModuleID.MODULE_ID_AWARD, (int) SignGift.SIGN_GIFT, new SignData(mCurrentSignStatus, mIndex) );
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.ClickSignbtn, new SignData(mCurrentSignStatus, mIndex) );
 	    }
 		else
 		{
@@ -173,7 +173,7 @@ public class SignInItem : ASUIItemBase
             //可签到
             case SignStatus.Sign:
                 // Runs on every SetContentImpl for a signable day, not only on click.
-                SteinModuleManager.GetInstance().CallModule((int)ModuleID.MODULE_ID_AWARD, (int)SignGift.GET_SIGN_DATA, (int)mIndex);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.GetCanSignItem, (int)mIndex);
                 break;
             //补签
             case SignStatus.AddSign:

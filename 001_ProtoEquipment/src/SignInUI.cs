@@ -284,7 +284,7 @@ public class SignInUI : ASteinUIBase{
 		// none, hint 44706 is shown and nothing is sent.
 		if(!mIsSigned)
 		{
-			SteinModuleManager.GetInstance().CallModule((int)ModuleInterfaceEnum.SIGN,(int)UScene.SIGN.RECEIVECLICK,new SignData(SignStatus.Sign,mCurrentIndex));
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.ClickSignbtn,new SignData(SignStatus.Sign,mCurrentIndex));
 		}
 		else
 		{
@@ -307,7 +307,7 @@ public class SignInUI : ASteinUIBase{
 				AlertHelper.Text(ManualLangCommon.GetString(44706), 3f);
 				return;
 			}
-			SteinModuleManager.GetInstance().CallModule((int)ModuleInterfaceEnum.SIGN,(int)UScene.SIGN.RECEIVECLICK,new SignData(SignStatus.AddSign,mCurrentIndex));
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.ClickSignbtn,new SignData(SignStatus.AddSign,mCurrentIndex));
 		}
 	}
 	/// <summary>
