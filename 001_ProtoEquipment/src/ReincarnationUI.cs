@@ -394,7 +394,7 @@ public class ReincarnationUI : ASteinUIBase
         HelpData mHelpData = new HelpData();
         mHelpData.setTitle(ManualLangCommon.GetString(319));
         mHelpData.setDes(mHelpTxt);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleID.HelpModule, 0, mHelpData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, mHelpData);
     }
 
     public void OnGoodsAndTockenUpdateInvoke()
@@ -500,7 +500,7 @@ public class ReincarnationUI : ASteinUIBase
 
     public void CloseBtnOnClick(GameObject obg)
     {
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.ReincarnationModule, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineReincarnation.MODULE_ID, 0, null);
     }
 
     public void ExplainBtnOnClick(GameObject obg)

@@ -25,7 +25,7 @@ public class ShopBagContainerGrid : ASUIItemBase
                         // Cell events are passed on through HandleOnBagGridItemEvent to this
                         // item's own OnItemEvent listeners.
                         mShopContainerGrid.container.OnItemEvent += HandleOnBagGridItemEvent;
-                        ASteinModuleBase mod = SteinModuleManager.GetInstance().GetModule((int)ModuleID.Shop);
+                        ASteinModuleBase mod = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineShop.MODULE_ID);
 
                         // The cell prefab comes from the Shop module's "grid_items" asset, with a
                         // ShopBagItem added if it has none.

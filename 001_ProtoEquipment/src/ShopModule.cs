@@ -12,7 +12,7 @@ public class ShopModule : ASteinModuleBase
     {
 
         // Looked up once and shared by both shop update operations.
-        CommonShopUI commonui = this.GetOpennedUi((int)global::ModuleID.CommonShopUI) as CommonShopUI;
+        CommonShopUI commonui = this.GetOpennedUi(XBModuleDefine.DefineShop.UI_Common_Shop) as CommonShopUI;
         switch (operation)
         {
             case (int)OpType.UpdateShop:
@@ -31,14 +31,14 @@ public class ShopModule : ASteinModuleBase
             //打开购买界面
             case (int)OpType.OpenBuyCommonUI:
                 GoodBuyUI tempUI;
-                tempUI = this.GetOpennedUi((int)global::ModuleID.ShopBuyUI) as GoodBuyUI;
+                tempUI = this.GetOpennedUi(XBModuleDefine.DefineShop.UI_BUY) as GoodBuyUI;
                 if (tempUI != null)
                 {
                     tempUI.SetShopID(param);
                 }
                 break;
             case (int)OpType.PlayCloseUIGuide:
-                ShopUI shopUI = this.GetOpennedUi((int)global::ModuleID.ShopUI) as ShopUI;
+                ShopUI shopUI = this.GetOpennedUi(XBModuleDefine.DefineShop.UI_MAIN) as ShopUI;
                 if (shopUI != null)
                 {
                     shopUI.PlayCloseGuide();
@@ -57,17 +57,17 @@ public class ShopModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)global::ModuleID.ShopUI, "ShopUIPanel", typeof(ShopUI)));
-        RegistUI(new UIRegisttryData((int)global::ModuleID.ShopBuyUI, "GoodBuyUIPanel", typeof(GoodBuyUI)));
-        RegistUI(new UIRegisttryData((int)global::ModuleID.CommonShopUI, "CommonShopUI", typeof(CommonShopUI)));
-        RegistUI(new UIRegisttryData((int)global::ModuleID.ShopRefreshTips, "RefreshTipUIPanel", typeof(RefreshTipUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineShop.UI_MAIN, "ShopUIPanel", typeof(ShopUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineShop.UI_BUY, "GoodBuyUIPanel", typeof(GoodBuyUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineShop.UI_Common_Shop, "CommonShopUI", typeof(CommonShopUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineShop.UI_S_REFRESH, "RefreshTipUIPanel", typeof(RefreshTipUI)));
     }
 
     public override int ModuleID
     {
         get
         {
-            return (int)SharedModuleID.Shop;
+            return XBModuleDefine.DefineShop.MODULE_ID;
         }
     }
 

@@ -37,7 +37,7 @@ public class ShopNeedItem : ASUIItemBase
         CommonTools.SetGoodsEffect(mEffect, mCell.data.effectId);
         CommonTools.SetChipFlag(mChip, mCell);
 
-        CommonShopUI commonUi = SteinModuleManager.GetInstance().GetModule((int)ModuleID.Shop).GetOpennedUi((int)ModuleID.CommonShopUI) as CommonShopUI;
+        CommonShopUI commonUi = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineShop.MODULE_ID).GetOpennedUi(XBModuleDefine.DefineShop.UI_Common_Shop) as CommonShopUI;
         // The multiplier comes from the open CommonShopUI, and is 1 when that UI is not open.
         int buycount = commonUi == null ? 1 : commonUi.mBuyCount; 
         RefreshBuyCount(buycount);
