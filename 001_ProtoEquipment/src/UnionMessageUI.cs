@@ -18,7 +18,7 @@ public class UnionMessageUI : ASteinUIBase
     public override void OnOpenBegin()
     {
         // Requires the main window to be open. Otherwise main is null and the next line throws.
-        UnionMainUI1 main = Module.GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1;
+        UnionMainUI1 main = Module.GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1;
         UnionPeopleChange(main.notify.curPeople, main.notify.maxPeople);
         // The label updates on every count change from the main window, not only at open.
         main.peopleChangeEvent += UnionPeopleChange;

@@ -22,7 +22,7 @@ public class UnionModule : ASteinModuleBase
     {
         get
         {
-            return (int)SteinModuleType.UNION;
+            return XBModuleDefine.DefineUnion.MODULE_ID;
         }
     }
 
@@ -45,7 +45,7 @@ public class UnionModule : ASteinModuleBase
     {
         if (operation == (int)UnionModuleCustomOperations.UNION_LIST_REFRESH)
         {
-            UnionListUI listui = (GetOpennedUi((uint)UnionUINAME.UNION_LIST) as UnionListUI);
+            UnionListUI listui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_LIST) as UnionListUI);
             if (listui != null)
             {
                 listui.RefreshUI(param);
@@ -54,7 +54,7 @@ public class UnionModule : ASteinModuleBase
 
         if (operation == (int)UnionModuleCustomOperations.MAIN_REFRESH)
         {
-            var mainui = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
             {
                 mainui.RefreshMain(param as C1700_GuildDetailRespMessage);
@@ -64,7 +64,7 @@ public class UnionModule : ASteinModuleBase
         if (operation == (int)UnionModuleCustomOperations.INFO_REFRESH)
         {
 
-            var mainui = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
             {
                 mainui.RefreshUI(param);
@@ -75,7 +75,7 @@ public class UnionModule : ASteinModuleBase
         if (operation == (int)UnionModuleCustomOperations.MEMBER_REFRESH)
         {
 
-            var mainui = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
             {
                 mainui.RefreshUIMember(param);
@@ -86,12 +86,12 @@ public class UnionModule : ASteinModuleBase
         // either may be closed.
         if (operation == (int)UnionModuleCustomOperations.DONATE_REFRESH)
         {
-            var donateui = (GetOpennedUi((uint)UnionUINAME.MEMBER_DONATE) as UnionDonateUI);
+            var donateui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_DONATE) as UnionDonateUI);
             if (donateui != null)
             {
                 donateui.RefreshUI(param);
             }
-            var mainui = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
             {
                 mainui.RefreshDonateRed(param);
@@ -100,18 +100,18 @@ public class UnionModule : ASteinModuleBase
         // A guild info change closes both the main and create windows if they are open.
         if (operation == (int)UnionModuleCustomOperations.UNION_INFO_REFRESH)
         {
-            if (SteinModuleManager.GetInstance().IsOpen(60, (int)UnionUINAME.MAIN))
+            if (SteinModuleManager.GetInstance().IsOpen(60, XBModuleDefine.DefineUnion.UI_MAIN))
             {
-                CloseUI((uint)UnionUINAME.MAIN);
+                CloseUI(XBModuleDefine.DefineUnion.UI_MAIN);
             }
-            if (SteinModuleManager.GetInstance().IsOpen(60, (int)UnionUINAME.CREATE_UI))
+            if (SteinModuleManager.GetInstance().IsOpen(60, XBModuleDefine.DefineUnion.UI_UNION_CREATE))
             {
-                CloseUI((uint)UnionUINAME.CREATE_UI);
+                CloseUI(XBModuleDefine.DefineUnion.UI_UNION_CREATE);
             }
         }
         if (operation == (int)UnionModuleCustomOperations.MESSAGE_REFRESH)
         {
-            var listui = (GetOpennedUi((uint)UnionUINAME.MESSAGE) as UnionMessageUI);
+            var listui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_MESSAGE) as UnionMessageUI);
             if (listui != null)
             {
                 listui.RefreshUI(param);
@@ -124,7 +124,7 @@ public class UnionModule : ASteinModuleBase
             // an integer, for example "25" giving 25. Otherwise int.Parse throws, including on
             // null.
             curPeople = int.Parse(param as string);
-            var listui = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var listui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (listui != null)
             {
                 listui.PeoplePlus1(param);
@@ -134,7 +134,7 @@ public class UnionModule : ASteinModuleBase
 
         if (operation == (int)UnionModuleCustomOperations.UNION_LIST_REFRESH_JOIN_APPLY)
         {
-            var listui = (GetOpennedUi((uint)UnionUINAME.UNION_LIST) as UnionListUI);
+            var listui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_LIST) as UnionListUI);
             if (listui != null)
             {
                 listui.joinApplyRefresh();
@@ -143,7 +143,7 @@ public class UnionModule : ASteinModuleBase
 
         if (operation == (int)UnionModuleCustomOperations.BOSS_REFRESH)
         {
-            var mainui = (GetOpennedUi((uint)UnionUINAME.CARDIAL_START) as UnionBossUI);
+            var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_Boss) as UnionBossUI);
             if (mainui != null)
             {
                 mainui.SetUnionStartLbl();
@@ -151,7 +151,7 @@ public class UnionModule : ASteinModuleBase
         }
         if (operation == (int)UnionModuleCustomOperations.ONEKELV_DISABLED)
         {
-           var listui = (GetOpennedUi((uint)UnionUINAME.UNION_LIST) as UnionListUI);
+           var listui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_LIST) as UnionListUI);
             if (listui != null)
             {
                 listui.ShowCloseGuide();
@@ -165,7 +165,7 @@ public class UnionModule : ASteinModuleBase
             var notify = param as C1724_GuildJoinOneKeyRespMessage;
             if (notify.success)
             {
-                UnionListUI listui = (GetOpennedUi((uint)UnionUINAME.UNION_LIST) as UnionListUI);
+                UnionListUI listui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_LIST) as UnionListUI);
                 if (listui != null)
                 {
                     listui.UpdateOneKeyBtn(notify.oneKeyCD);
@@ -180,7 +180,7 @@ public class UnionModule : ASteinModuleBase
 
         if (operation == (int)UnionModuleCustomOperations.REFRESH_AUTO_AGREE)
         {
-            var mainui = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
             {
                 // This unboxing throws unless param is a boxed bool. It only runs when the main
@@ -192,7 +192,7 @@ public class UnionModule : ASteinModuleBase
 
         if (operation == (int)UnionModuleCustomOperations.ALLIANCE_LIST_REFRESH)
         {
-            var listui = (GetOpennedUi((uint)UnionUINAME.ALLIANCE_UI) as UnionAllianceListUI);
+            var listui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_Alliance) as UnionAllianceListUI);
             if (listui != null)
             {
                 listui.RefreshUI(param);
@@ -206,7 +206,7 @@ public class UnionModule : ASteinModuleBase
             var notify = param as C1737_GuildAllyOneKeyRespMessage;
             if (notify.success)
             {
-                UnionAllianceListUI listui = (GetOpennedUi((uint)UnionUINAME.ALLIANCE_UI) as UnionAllianceListUI);
+                UnionAllianceListUI listui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_Alliance) as UnionAllianceListUI);
                 if (listui != null)
                 {
                     listui.UpdateOneKeyBtn(notify.oneKeyCD);
@@ -220,7 +220,7 @@ public class UnionModule : ASteinModuleBase
 
         if (operation == (int)UnionModuleCustomOperations.STRUCT_REFRESH)
         {
-            var mainui = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
             {
                 mainui.Construction(param);
@@ -229,7 +229,7 @@ public class UnionModule : ASteinModuleBase
 
         if (operation == (int)UnionModuleCustomOperations.MONEY_REFRESH)
         {
-            var mainui = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
             {
                 // param must be a boxed int, or the cast throws.
@@ -239,7 +239,7 @@ public class UnionModule : ASteinModuleBase
 
         if (operation == (int)UnionModuleCustomOperations.PEOPLE_DONATE_REFRESH)
         {
-            var mainui = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
             {
                 mainui.PeopleOfferMoeny(param);
@@ -248,7 +248,7 @@ public class UnionModule : ASteinModuleBase
 
         if (operation == (int)UnionModuleCustomOperations.PEOPLE_UNIONNUM_REFRESH)
         {
-            var mainui = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
             {
                 mainui.PeopleUnionNum(param);
@@ -257,7 +257,7 @@ public class UnionModule : ASteinModuleBase
 
         if (operation == (int)UnionModuleCustomOperations.PEOPLE_ALLIANCE_REFRESH)
         {
-            var mainui = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
             {
                 mainui.PeopleAlly(param);
@@ -267,7 +267,7 @@ public class UnionModule : ASteinModuleBase
         // War operations come from UnionWarModuleCostomOperations but share this one int dispatch.
         if (operation == (int)UnionWarModuleCostomOperations.WAR_LIST_REFRESH)
         {
-            var listui = GetOpennedUi((uint)UnionUINAME.WAR_UI) as UnionWarListUI;
+            var listui = GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_WAR) as UnionWarListUI;
             if (listui != null)
             {
                 listui.RefreshUI(param);
@@ -276,7 +276,7 @@ public class UnionModule : ASteinModuleBase
 
         if (operation == (int)UnionModuleCustomOperations.PEOPLE_WAR_REFRESH)
         {
-            var mainui = GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1;
+            var mainui = GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1;
             if (mainui != null)
             {
                 mainui.PeopleWar(param);
@@ -289,7 +289,7 @@ public class UnionModule : ASteinModuleBase
             var notify = param as C1763_GuildWarApplyRespMessage;
             if (notify.success)
             {
-                var listui = GetOpennedUi((uint)UnionUINAME.WAR_UI) as UnionWarListUI;
+                var listui = GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_WAR) as UnionWarListUI;
                 if (listui != null)
                 {
                     listui.UpdateWarCD(notify.warCD);
@@ -304,14 +304,14 @@ public class UnionModule : ASteinModuleBase
         // Only CHANGE_NAME and ONSHOW_CITY form an else-if pair; every other test is independent.
         if (operation == (int)UnionModuleCustomOperations.CHANGE_NAME)
         {
-            var mainui = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
             {
                 mainui.SetName(param);
             }
         }else if (operation == (int)UnionModuleCustomOperations.ONSHOW_CITY)
         {
-            var mainUI = (GetOpennedUi((uint)UnionUINAME.MAIN) as UnionMainUI1);
+            var mainUI = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainUI != null)
             {
                 mainUI.ShowCityToggle();
@@ -327,26 +327,26 @@ public class UnionModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)UnionUINAME.MAIN, "UnionMainUI1", typeof(UnionMainUI1), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.UNION_LIST, "UnionListUI", typeof(UnionListUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.UNION_INFO, "UnionInfoUI", typeof(UnionInfoUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.MEMBER_UI, "UnionMemberUI", typeof(UnionMemberUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.CREATE_UI, "UnionCreateUI", typeof(UnionCreateUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.MEMBER_DONATE, "UnionDonateUI", typeof(UnionDonateUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.MESSAGE, "UnionMessageUI", typeof(UnionMessageUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.CARDIAL_START, "UnionBossUI", typeof(UnionBossUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.UNION_OTHER_VIEW, "UnionViewUI", typeof(UnionOtherViewUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.UNION_APPLY_SELECT, 
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_MAIN, "UnionMainUI1", typeof(UnionMainUI1), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_UNION_LIST, "UnionListUI", typeof(UnionListUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_UNION_INFO, "UnionInfoUI", typeof(UnionInfoUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_UNION_MEMBER, "UnionMemberUI", typeof(UnionMemberUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_UNION_CREATE, "UnionCreateUI", typeof(UnionCreateUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_UNION_DONATE, "UnionDonateUI", typeof(UnionDonateUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_UNION_MESSAGE, "UnionMessageUI", typeof(UnionMessageUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_UNION_Boss, "UnionBossUI", typeof(UnionBossUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_UNION_OTHER_VIEW, "UnionViewUI", typeof(UnionOtherViewUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_UNION_CONDITION_UI, 
             "UnionApplySelectUI", typeof(UnionApplySelectUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.POSITION_SET, "UnionPositionSetUI",
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_UNION_POSITION_SET_UI, "UnionPositionSetUI",
             typeof(UnionPositionSetUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.ALLIANCE_UI, "UnionAllianceListUI",
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_UNION_Alliance, "UnionAllianceListUI",
             typeof(UnionAllianceListUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.WAR_UI, "UnionWarListUI",
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_UNION_WAR, "UnionWarListUI",
             typeof(UnionWarListUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.WEEK_REWARD, "UnionWeekReward",
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_WEEK_REWARD_UI, "UnionWeekReward",
             typeof(UnionWeekRewardUI), false));
-        RegistUI(new UIRegisttryData((int)UnionUINAME.RENAME_TIP, "ReUnionNamePanel",
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnion.UI_RE_NAME_UI, "ReUnionNamePanel",
             typeof(ReUnionNamePanel), false));
     }
 
