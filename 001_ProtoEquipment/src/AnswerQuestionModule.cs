@@ -49,7 +49,7 @@ public class AnswerQuestionModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return ModuleIDDefines.ModuleId_QuestionAndAnswer; }
+        get { return XBModuleDefine.DefineAnswer.MODULE_ID; }
     }
 
     public override string ModuleName

@@ -66,7 +66,7 @@ public class BattleFieldModule : ASteinModuleBase
 	
 	public override int ModuleID
     {
-        get { return (int)ModuleClassType.BattleField; }
+        get { return XBModuleDefine.DefineBattleField.MODULE_ID; }
     }
 	
     public override string ModuleName

@@ -6,7 +6,7 @@ public class BrushmanModule : ASteinModuleBase
 {
     public override int ModuleID
     {
-        get { return (int)ModuleDefine.ModuleBrushman; }
+        get { return XBModuleDefine.DefineBrushMan.MODULE_ID; }
     }
 
     public override string ModuleName

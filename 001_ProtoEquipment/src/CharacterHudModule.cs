@@ -1,7 +1,7 @@
 public class CharacterHudModule : ASteinModuleBase {
 	public override int ModuleID {
 		get {
-			return ManualUIModuleDef.ModuleID_CharacterHud;
+			return XBModuleDefine.DefineCharacterHud.MODULE_ID;
 		}
 	}
 

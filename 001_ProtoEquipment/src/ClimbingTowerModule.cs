@@ -143,7 +143,7 @@ public class ClimbingTowerModule : ASteinModuleBase
     /// </summary>
     public override int ModuleID
     {
-        get { return (int)ModuleIndex.ClimbingTowerModule; }
+        get { return XBModuleDefine.DefineClimbingTower.MODULE_ID; }
     }
 
     public override string ModuleName

@@ -243,7 +243,7 @@ public class FellowModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return (int) ModuleNumDefine.FELLOW_MODULE_NUM; }
+        get { return XBModuleDefine.DefineFellow.MODULE_ID; }
     }
 
     public override string ModuleName

@@ -4,7 +4,7 @@ public class GroupOnActivityModule : ASteinModuleBase
     {
         get
         {
-            return (int)SteinModuleDefine.ModuleID.GROUPONACTIVITY_MODULE;
+            return XBModuleDefine.DefineGroupOnActivity.MODULE_ID;
         }
     }
 

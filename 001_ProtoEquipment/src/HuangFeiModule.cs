@@ -6,7 +6,7 @@ public class HuangFeiModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return (int)global::ModuleID.HUANGFEI; }
+        get { return XBModuleDefine.DefineHuangfei.MODULE_ID; }
     }
 
     public override string ModuleName

@@ -41,7 +41,7 @@ public class ImproveSelfModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return (int)global::ModuleID.IMPROVE_SELF; }
+        get { return XBModuleDefine.DefineImproveSelf.MODULE_ID; }
     }
 
     public override string ModuleName

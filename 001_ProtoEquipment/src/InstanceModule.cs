@@ -271,7 +271,7 @@ public class InstanceModule : ASteinModuleBase
     {
         get
         {
-            return Module.Instance;
+            return XBModuleDefine.DefineInstance.MODULE_ID;
         }
     }
 

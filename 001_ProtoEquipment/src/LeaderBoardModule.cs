@@ -10,7 +10,7 @@ public class LeaderBoardModule : ASteinModuleBase
 {
     public override int ModuleID
     {
-        get { return (int)ModuleIDSetting.LeaderBoard; }
+        get { return XBModuleDefine.DefineLeaderBoard.MODULE_ID; }
     }
 
     public override string ModuleName

@@ -71,7 +71,7 @@ public class LeadingRoleModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return (int)ModuleIDSetting.LeadingRole; }
+        get { return XBModuleDefine.DefineLeadingRole.MODULE_ID; }
     }
 
     public override string ModuleName

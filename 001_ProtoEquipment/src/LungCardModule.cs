@@ -11,7 +11,7 @@ public class LungCardModule : ASteinModuleBase
 
 	public override int ModuleID {
 		get {
-			return (int)ModuleIDDefine.LUNG;
+			return XBModuleDefine.DefineLungCard.MOUDLE_ID;
 		}
 	}
 

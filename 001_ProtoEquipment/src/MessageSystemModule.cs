@@ -74,7 +74,7 @@ public class MessageSystemModule : ASteinModuleBase
     {
         get
         {
-            return (int)SteinModuleType.ModuleMessageSystem;
+            return XBModuleDefine.DefineMessageSystem.MODULE_ID;
         }
     }
 

@@ -505,7 +505,7 @@ public class OutfitProcessModule : ASteinModuleBase
     public override int ModuleID {
 
         get {
-            return (int)ModuleDefineEnum.OutfitProcessModule;
+            return XBModuleDefine.DefineOutfitProcess.MODULE_ID;
         } 
     }
 

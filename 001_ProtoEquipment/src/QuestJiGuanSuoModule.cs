@@ -25,7 +25,7 @@ public class QuestJiGuanSuoModule : ASteinModuleBase
     {
         get
         {
-            return (int)SteinModuleType.QuestJiGuanSuoModule;
+            return XBModuleDefine.DefineQuestJiGuanSuo.MODULE_ID;
         }
     }
     public override string ModuleName

@@ -9,7 +9,7 @@ public class SceneLoadingModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return (int)Module_def.SYSTEM_SCENE_LOADING; }
+        get { return XBModuleDefine.DefineSceneLoading.MODULE_ID; }
     }
 
     public override bool UnLoadWhenCloseAll

@@ -3,7 +3,7 @@ using UnityEngine;
 public class SearchShopModule : ASteinModuleBase {
     public override int ModuleID
     {
-        get { return (int)Module_def.SYSTEM_SEARCH; }
+        get { return XBModuleDefine.DefineSearchShop.MODULE_ID; }
     }
     public override string ModuleName
     {

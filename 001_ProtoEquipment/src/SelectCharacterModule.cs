@@ -17,7 +17,7 @@ public class SelectCharacterModule : ASteinModuleBase {
         RegistUI(new UIRegisttryData(0, "CreateCharacter", typeof(CreateCharacterUI)));
     }
     public override int ModuleID {
-        get { return (int)SYSTEM_MODULE.SELECTCHARACTER; }
+        get { return XBModuleDefine.DefineSelectCharacter.MODULE_ID; }
     }
     public override string ModuleName {
         get { return "SelectCharacter"; }

@@ -165,7 +165,7 @@ public class ShapeModule : ASteinModuleBase
     {
         get
         {
-            return (int)SystemDef.SystemId.K_ShapeModuleID;
+            return XBModuleDefine.DefineShape.MODULE_ID;
         }
     }
     public override string ModuleName

@@ -211,7 +211,7 @@ public class SoulModule:ASteinModuleBase
 	
 	public override int ModuleID {
 		get {
-			return (int)SteinModuleIDs.Soul_Module;
+			return XBModuleDefine.DefineSoul.MODULE_ID;
 		}
 	}
 	

@@ -5,7 +5,7 @@ public class WorshipModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return (int)REModule.Worship; }
+        get { return XBModuleDefine.DefineWorshi.MODULE_ID; }
     }
     public override string ModuleName
     {
