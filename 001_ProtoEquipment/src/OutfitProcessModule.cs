@@ -39,11 +39,11 @@ public class OutfitProcessModule : ASteinModuleBase
     /// </summary>
     public override void ProcessCustomCommand(int operation, object param)
     {
-        outfitProcessUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowOutfitProcessUI) as OutfitProcessUI;
-        outfitGodProcessUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowOutfitGodProcessUI) as OutfitGodProcessUI;
-        outfitProcessStrengthUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowStrengthUI) as OutfitProcessStrengthUI;
-        outfitProcessUpgradeUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowUpgradeUI) as OutfitProcessUpgradeUI;
-        outfitProcessGemInlayUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowInlayUI) as OutfitProcessGemInlayUI;
+        outfitProcessUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_MAIN) as OutfitProcessUI;
+        outfitGodProcessUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_MAIN_GOD) as OutfitGodProcessUI;
+        outfitProcessStrengthUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_STRENGTH) as OutfitProcessStrengthUI;
+        outfitProcessUpgradeUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_UPGRADE) as OutfitProcessUpgradeUI;
+        outfitProcessGemInlayUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_GEMINLAY) as OutfitProcessGemInlayUI;
         // These literal ids must equal the ids the matching types are registered under in
         // RegistUIs. Otherwise the "as" cast yields null and the commands are silently dropped.
         outfitProcessSynthesisUI = GetOpennedUi(4) as OutfitProcessSynthesisUI;
@@ -276,7 +276,7 @@ public class OutfitProcessModule : ASteinModuleBase
                 if (outfitProcessMakeUI != null) {
                     outfitProcessMakeUI.StartProgress();
                 }
-                var goldBodyMakeUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowGoldBodyMakeUI) as GoldBodyMakeUI;
+                var goldBodyMakeUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_GOLDBODY_MAKE) as GoldBodyMakeUI;
                 if (goldBodyMakeUI != null) {
                     goldBodyMakeUI.StartProgress();
                 }
@@ -348,21 +348,21 @@ public class OutfitProcessModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowOutfitProcessUI, "outfit_process_ui", typeof(OutfitProcessUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowStrengthUI, "outfit_process_strength_ui", typeof(OutfitProcessStrengthUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowUpgradeUI, "outfit_process_upgrade_ui", typeof(OutfitProcessUpgradeUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowInlayUI, "outfit_process_inlay_ui", typeof(OutfitProcessGemInlayUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowInlayLevelUI,"InlayGemLevelupUI",typeof(InlayGemLevelupUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowSynthesisUI, "outfit_process_synthesis_ui", typeof(OutfitProcessSynthesisUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowFiveRespUI, "outfit_process_fivestr_ui", typeof(OutfitProcessFiveResp)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowPrecisionUI, "outfit_process_Precision_ui", typeof(OutfitProcessPrecisionUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowMakeUI, "outfit_process_make_ui", typeof(OutfitProcessMakeUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowGoldBodyMakeUI, "goldbody_make_ui", typeof(GoldBodyMakeUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowUpgradeGodUI, "outfit_process_UpgradeGod_ui", typeof(OutfitProcessUpgradeGodUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowOutfitGodProcessUI, "outfit_process_god_ui", typeof(OutfitGodProcessUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowStrengthGodUI, "outfit_process_strength_god_ui", typeof(OutfitProcessStrengthGodUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowGodSelectUI, "OutfitGodSelectUI", typeof(OutFitGodStrengthSelectUI)));
-        RegistUI(new UIRegisttryData((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowFlyGodUI, "outfit_process_FlyGod_ui", typeof(OutfitProcessFlyGodUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_MAIN, "outfit_process_ui", typeof(OutfitProcessUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_STRENGTH, "outfit_process_strength_ui", typeof(OutfitProcessStrengthUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_UPGRADE, "outfit_process_upgrade_ui", typeof(OutfitProcessUpgradeUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_GEMINLAY, "outfit_process_inlay_ui", typeof(OutfitProcessGemInlayUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_INLAY_LEVELUP,"InlayGemLevelupUI",typeof(InlayGemLevelupUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_SYNTHESIS, "outfit_process_synthesis_ui", typeof(OutfitProcessSynthesisUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_STRENGTHFIVERESP, "outfit_process_fivestr_ui", typeof(OutfitProcessFiveResp)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_PRECISION, "outfit_process_Precision_ui", typeof(OutfitProcessPrecisionUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_MAKE, "outfit_process_make_ui", typeof(OutfitProcessMakeUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_GOLDBODY_MAKE, "goldbody_make_ui", typeof(GoldBodyMakeUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_UPGRADE_GOD, "outfit_process_UpgradeGod_ui", typeof(OutfitProcessUpgradeGodUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_MAIN_GOD, "outfit_process_god_ui", typeof(OutfitGodProcessUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_STRENGTH_GOD, "outfit_process_strength_god_ui", typeof(OutfitProcessStrengthGodUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_STRENGTH_GOD_SELECT, "OutfitGodSelectUI", typeof(OutFitGodStrengthSelectUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineOutfitProcess.UI_FLY_GOD, "outfit_process_FlyGod_ui", typeof(OutfitProcessFlyGodUI)));
     }
 
     /// <summary>
@@ -465,7 +465,7 @@ public class OutfitProcessModule : ASteinModuleBase
         // The hub references are read again because the closes and opens above may have changed
         // which panels are open. Every OutfitProcessItem in each list refreshes its points; other
         // entries are skipped.
-        outfitProcessUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowOutfitProcessUI) as OutfitProcessUI;
+        outfitProcessUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_MAIN) as OutfitProcessUI;
         if (outfitProcessUI != null) 
         {
             for (int i = 0; i < outfitProcessUI.outfitContainer.container.Count; i++) {
@@ -476,7 +476,7 @@ public class OutfitProcessModule : ASteinModuleBase
             }
         }
 
-        outfitGodProcessUI = GetOpennedUi((int)OutfitProcessUIDefineEnum.OutfitProcess_ShowOutfitGodProcessUI) as OutfitGodProcessUI;
+        outfitGodProcessUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_MAIN_GOD) as OutfitGodProcessUI;
         if (outfitGodProcessUI != null)
         {
             for (int i = 0; i < outfitGodProcessUI.outfitContainer.container.Count; i++)

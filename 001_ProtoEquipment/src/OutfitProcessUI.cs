@@ -238,7 +238,7 @@ public class OutfitProcessUI : ASteinUIBase
                                     item.OnItemSelect();
 
                                     //自动打开合成框
-                                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 14, null));
+                                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 14, null));
                                 }, 2041, 4);
                             break;
                         }
@@ -561,7 +561,7 @@ public class OutfitProcessUI : ASteinUIBase
             GodWeaponManager.GetInstance().UpdateGodWeaponAttribute();
         }
         // 通知宝石界面刷新按钮
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 13, null));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 13, null));
     }
 
     /// <summary>
@@ -584,7 +584,7 @@ public class OutfitProcessUI : ASteinUIBase
         curProcessType = (int)OutfitProcessTabType.Strength;
         mStrengthToggle.value = true;
         FillStrengThEquipMent();
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitStrength, curOutfitProcessData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTH, curOutfitProcessData);
         // This loop runs only when the list has rows, and by then FillStrengThEquipMent has set
         // currentOutfit, so instanceId is read from a live selection.
         for (int i = 0; i < outfitContainer.container.Count; i++)
@@ -607,7 +607,7 @@ public class OutfitProcessUI : ASteinUIBase
         mStrengthToggle.value = false;
         mUpgradeToggle.value = true;
         FillStrengThEquipMent();
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 9,
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
             (int)OutfitProcessTabType.Recast));
         for (int i = 0; i < outfitContainer.container.Count; i++)
         {
@@ -626,7 +626,7 @@ public class OutfitProcessUI : ASteinUIBase
         mStrengthToggle.value = false;
         mGemToggle.value = true;
         FillStrengThEquipMent();
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 9,
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
             (int)OutfitProcessTabType.Hole));
 
         for (int i = 0; i < outfitContainer.container.Count; i++)
@@ -647,7 +647,7 @@ public class OutfitProcessUI : ASteinUIBase
         mMakeToggle.value = true;
         outfitContainer.widgetGo.SetActive(false);
         mNoEquipLabel.gameObject.SetActive(false);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 9,
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
             (int)OutfitProcessTabType.Make));
     }
 
@@ -681,7 +681,7 @@ public class OutfitProcessUI : ASteinUIBase
                 break;
             }
         }
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 9,
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
             (int)OutfitProcessTabType.Make));
     }
 
@@ -692,7 +692,7 @@ public class OutfitProcessUI : ASteinUIBase
         mPrecisionToggle.value = true;
 
         FillStrengThEquipMent(true);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 9,
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
             (int)OutfitProcessTabType.Precision));
 
         for (int i = 0; i < outfitContainer.container.Count; i++)
@@ -716,7 +716,7 @@ public class OutfitProcessUI : ASteinUIBase
         mUpgradeGodToggle.value = true;
 
         FillStrengThEquipMent(true);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 9,
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
             (int)OutfitProcessTabType.UpdateGod));
 
         for (int i = 0; i < outfitContainer.container.Count; i++)
@@ -749,12 +749,12 @@ public class OutfitProcessUI : ASteinUIBase
                 {
                     Debug.Log("null");
                 }
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 1,
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 1,
                     curOutfitProcessData));
                 break;
             case (int)OutfitProcessTabType.Recast:
                 OnUpgradeSelect();
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 10,
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 10,
                 curOutfitProcessData));
                 // outfitData throws on a null selection, so the polish check needs this guard. A
                 // canpolish of 0 sends command 18 instead of a server request.
@@ -767,18 +767,18 @@ public class OutfitProcessUI : ASteinUIBase
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 18,
+                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 18,
                             null));
                 }
                 break;
             case (int)OutfitProcessTabType.Hole:
                 OnGemSelect();
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 11,
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 11,
                 curOutfitProcessData));
                 break;
             case (int)OutfitProcessTabType.Precision:
                 OnPrecisionSelect();
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 25,
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 25,
                 curOutfitProcessData));
                 break;
             case (int)OutfitProcessTabType.Make:
@@ -786,7 +786,7 @@ public class OutfitProcessUI : ASteinUIBase
                 break;
             case (int)OutfitProcessTabType.UpdateGod:
                 OnUpgradeGodSelect();
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 60,
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 60,
                 curOutfitProcessData));
                 break;
         }
@@ -804,7 +804,7 @@ public class OutfitProcessUI : ASteinUIBase
             curProcessType = (int)OutfitProcessTabType.Strength;
             FillStrengThEquipMent(true);
 
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 9,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
             (int)OutfitProcessTabType.Strength));
         }
     }
@@ -1013,7 +1013,7 @@ public class OutfitProcessUI : ASteinUIBase
         {
             curOutfitSynthesisProcessData = synthesislist[0];
 
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleType.OutfitProcess, 21,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 21,
                 (int)0);
         }
 
@@ -1026,7 +1026,7 @@ public class OutfitProcessUI : ASteinUIBase
         {
             curProcessType = (int)OutfitProcessTabType.Recast;
             FillStrengThEquipMent(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 9,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
             (int)OutfitProcessTabType.Recast));
         }
 
@@ -1045,7 +1045,7 @@ public class OutfitProcessUI : ASteinUIBase
             curOutfitProcessData = null;
             currentOutfit = null;
             FillStrengThEquipMent(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 9,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
             (int)OutfitProcessTabType.Hole));
         }
     }
@@ -1058,7 +1058,7 @@ public class OutfitProcessUI : ASteinUIBase
             outfitContainer.widgetGo.SetActive(false);
             mNoEquipLabel.gameObject.SetActive(false);
             curProcessType = (int)OutfitProcessTabType.Make;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 9,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
             (int)OutfitProcessTabType.Make));
         }
     }
@@ -1075,7 +1075,7 @@ public class OutfitProcessUI : ASteinUIBase
         {
             curProcessType = (int)OutfitProcessTabType.Precision;
             FillStrengThEquipMent(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 9,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
             (int)OutfitProcessTabType.Precision));
         }
     }
@@ -1088,7 +1088,7 @@ public class OutfitProcessUI : ASteinUIBase
         {
             curProcessType = (int)OutfitProcessTabType.UpdateGod;
             FillStrengThEquipMent(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 9,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
             (int)OutfitProcessTabType.UpdateGod));
         }
     }
@@ -1103,12 +1103,12 @@ public class OutfitProcessUI : ASteinUIBase
         switch (t_curProcessType)
         {
             case (int)OutfitProcessTabType.Strength:
-                SteinModuleManager.GetInstance().OpenUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitStrength,
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTH,
                curOutfitProcessData);
                 SendRequestStrengthInfoMessage();
                 break;
             case (int)OutfitProcessTabType.Recast:
-                SteinModuleManager.GetInstance().OpenUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitRecast,
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_UPGRADE,
                 curOutfitProcessData);
                 if (currentOutfit == null)
                     return;
@@ -1118,37 +1118,37 @@ public class OutfitProcessUI : ASteinUIBase
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 18,
+                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 18,
                             null));
                 }
                 break;
             case (int)OutfitProcessTabType.Hole:
-                SteinModuleManager.GetInstance().OpenUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitGem,
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_GEMINLAY,
                 curOutfitProcessData);
                 Send_EquipmentGemConsumeReqMessage();
                 break;
             case (int)OutfitProcessTabType.Make:
-                SteinModuleManager.GetInstance().OpenUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitGemCompose,
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAKE,
                 null);
                 break;
             case (int)OutfitProcessTabType.Precision:
-                SteinModuleManager.GetInstance().OpenUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitPrecision,
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_PRECISION,
                 curOutfitProcessData);
                 SendRequestPrecisionMessage();
                 break;
             case (int)OutfitProcessTabType.UpdateGod:
-                SteinModuleManager.GetInstance().OpenUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitUpdateGod,
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_UPGRADE_GOD,
                 curOutfitProcessData);
                 break;
         }
-        SteinModuleManager.GetInstance().CloseUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitProccessMainUI, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, null);
     }
 
     public void CloseUI(ASteinUIBase uiBase)
     {
         if (uiBase != null)
         {
-            SteinModuleManager.GetInstance().CloseUI((int)UIModuleType.OutfitProcess, uiBase.UIIndex, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, uiBase.UIIndex, null);
         }
     }
 
@@ -1158,13 +1158,13 @@ public class OutfitProcessUI : ASteinUIBase
     /// </summary>
     public void OnCloseBtnClick()
     {
-        SteinModuleManager.GetInstance().CloseUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitStrength, null);
-        SteinModuleManager.GetInstance().CloseUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitRecast, null);
-        SteinModuleManager.GetInstance().CloseUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitGem, null);
-        SteinModuleManager.GetInstance().CloseUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitGemMake, null);
-        SteinModuleManager.GetInstance().CloseUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitPrecision, null);
-        SteinModuleManager.GetInstance().CloseUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitGemCompose, null);
-        SteinModuleManager.GetInstance().CloseUI((int)UIModuleType.OutfitProcess, (int)OutfitUIType.OutfitUpdateGod, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTH, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_UPGRADE, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_GEMINLAY, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_SYNTHESIS, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_PRECISION, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAKE, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_UPGRADE_GOD, null);
 
         SelfClose();
     }
@@ -1292,7 +1292,7 @@ public class OutfitProcessUI : ASteinUIBase
         reqMsg.containerType = (int)currentOutfitSource;
         reqMsg.goodsInstanceId = currentOutfit.instanceId;
         reqMsg.positionType = currentOutfit.data.secondType;
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(MsgIDDefine.EQUIPMENT_EQUIPMENTSTRENGTHENINFO_REQ);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(540);
         notification.SetData<C0540_EquipmentStrengthenInfoReqMessage>(reqMsg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -1314,7 +1314,7 @@ public class OutfitProcessUI : ASteinUIBase
         C0542_EquipmentPolishInfoReqMessage reqMsg = new C0542_EquipmentPolishInfoReqMessage();
         reqMsg.containerType = (int)currentOutfitSource;
         reqMsg.goodsInstanceId = currentOutfit.instanceId;
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(MsgIDDefine.EQUIPMENT_EQUIPMENTPOLISHINFO_REQ);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(542);
         notification.SetData<C0542_EquipmentPolishInfoReqMessage>(reqMsg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -1340,7 +1340,7 @@ public class OutfitProcessUI : ASteinUIBase
         reqMsg.containerType = (int)currentOutfitSource;
         reqMsg.goodsInstanceId = currentOutfit.instanceId;
         reqMsg.positionType = currentOutfit.data.secondType;
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(MsgIDDefine.EQUIPMENT_EQUIPMENTSTARPANELINFO_REQ);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(569);
         notification.SetData<C0569_EquipmentStarPanelReqMessage>(reqMsg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -1375,7 +1375,7 @@ public class OutfitProcessUI : ASteinUIBase
         // An empty list sends command 19 and skips RefreshOutfit.
         if (synthesislist.Count <= 0)
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleType.OutfitProcess, 19,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 19,
             null));
         }
         else
