@@ -24,35 +24,35 @@ public class CharacterHudModule : ASteinModuleBase {
 	public override void ProcessCustomCommand(int operation, object param) {
 		CharacterHudUI _ui = GetOpennedUi (0) as CharacterHudUI;
 		switch(operation) {
-		case ManualUIModuleOperation.CharacterHud.OP_ADDNPCHUD:
+		case XBModuleDefine.DefineCharacterHud.OP_ADD_CHARACTER:
 			if(_ui != null) {
 				_ui.ShowNpcHud(param as ASteinCharacterBase, true);
 			}
 			break;
-		case ManualUIModuleOperation.CharacterHud.OP_REMOVENPCHUD:
+		case XBModuleDefine.DefineCharacterHud.OP_REMOVE_CHARACTER:
 			if(_ui != null) {
 				_ui.ShowNpcHud(param as ASteinCharacterBase, false);
 			}
 			break;
-		case ManualUIModuleOperation.CharacterHud.OP_REMOVEHUDBYTYPE:
+		case XBModuleDefine.DefineCharacterHud.OP_RemoveHudByType:
 			if(_ui != null) {
 				// param must be a boxed int here and in the other type cases; unboxing anything
 				// else throws.
 				_ui.RemoveSceneHudByType((int)param);
 			}
 			break;
-		case ManualUIModuleOperation.CharacterHud.OP_ADDHUDBYTYPE:
+		case XBModuleDefine.DefineCharacterHud.OP_AddHudByType:
 			if (_ui != null) {
 				_ui.AddSceneHudByType((int)param);
 			}
 			break;
-		case ManualUIModuleOperation.CharacterHud.OP_SETSREENBLUR:
+		case XBModuleDefine.DefineCharacterHud.OP_SET_SCREEN_BLUR:
 			if(_ui != null)
 			{
 				_ui.SetScreenBlur(param as UnityEngine.RenderTexture);
 			}
 			break;
-		case ManualUIModuleOperation.CharacterHud.OP_SETSWEEPPLAYERNAME:
+		case XBModuleDefine.DefineCharacterHud.OP_SET_SCREEN_PLAYERNAME:
 			if(_ui != null)
 			{
 				string str = param as string;
@@ -79,26 +79,26 @@ public class CharacterHudModule : ASteinModuleBase {
 
 			}
 			break;
-		case ManualUIModuleOperation.CharacterHud.OP_SHOWORHIDEHUD:
+		case XBModuleDefine.DefineCharacterHud.OP_SHOW_HIDE_HUD:
 			if(_ui != null)
 			{
 				// param must be a boxed bool.
 				_ui.ShowOrHideHud((bool)param);
 			}
 			break;
-		case ManualUIModuleOperation.CharacterHud.OP_SHOWORHIDEHUDBYTYPE_SHOW:
+		case XBModuleDefine.DefineCharacterHud.OP_SHOW_HUD_BY_TYPE:
 			if(_ui != null)
 			{
 				_ui.ShowOrHideHudByType((int)param,true);
 			}
 			break;
-		case ManualUIModuleOperation.CharacterHud.OP_SHOWORHIDEHUDBYTYPE_HIDE:
+		case XBModuleDefine.DefineCharacterHud.OP_HIDE_HUD_BY_TYPE:
 			if(_ui != null)
 			{
 				_ui.ShowOrHideHudByType((int)param,false);
 			}
 			break;
-		case ManualUIModuleOperation.CharacterHud.OP_REMOVEUPDHUD:
+		case XBModuleDefine.DefineCharacterHud.OP_REMOVE_HUD:
 			if(_ui != null)
 			{
 				_ui.RemoveSceneHud(param as ASteinCharacterBase);
@@ -111,7 +111,7 @@ public class CharacterHudModule : ASteinModuleBase {
 
 	protected override void RegistUIs ()
 	{
-		RegistUI (new UIRegisttryData (UIDefine.UI_CHARACTERHUD, ModuleRes.UI_CHARACTER_HUD_UI,
+		RegistUI (new UIRegisttryData (XBModuleDefine.DefineCharacterHud.UI_MAIN, ModuleRes.UI_CHARACTER_HUD_UI,
 		                               typeof(CharacterHudUI), false));
 	}
 }
