@@ -127,14 +127,14 @@ public class QuestGameOverUI : ASteinUIBase
         }
         // These screens are closed whatever the result, so none stays open behind the result
         // screen.
-        Module.CloseUI(UIDefine.QuestFindDifferentUI);
-        Module.CloseUI(UIDefine.QuestTranTextureUI);
-        Module.CloseUI(UIDefine.QuestTranTextureUI2);
-        Module.CloseUI(UIDefine.QuestTranWordUI);
-        Module.CloseUI(UIDefine.QuestEyesGame);
-        Module.CloseUI(UIDefine.QuestScratchTicket);
-        Module.CloseUI(UIDefine.QuestScratchTicket1);
-        Module.CloseUI(UIDefine.QuestGameLigature);
+        Module.CloseUI(XBModuleDefine.DefineQuestSmallGames.UI_FindDifferent);
+        Module.CloseUI(XBModuleDefine.DefineQuestSmallGames.UI_TranTexture);
+        Module.CloseUI(XBModuleDefine.DefineQuestSmallGames.UI_TranTexture2);
+        Module.CloseUI(XBModuleDefine.DefineQuestSmallGames.UI_TranWord);
+        Module.CloseUI(XBModuleDefine.DefineQuestSmallGames.UI_QuestEyesGame);
+        Module.CloseUI(XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket);
+        Module.CloseUI(XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket1);
+        Module.CloseUI(XBModuleDefine.DefineQuestSmallGames.UI_QuestOneLine);
         SteinModuleManager.GetInstance().CloseUI(75, 1);
         // The owning game is told the result last, after the mini-game screens have been closed.
         if (organGame != null)

@@ -165,7 +165,7 @@ public class QuestScratchTicket : ASteinUIBase
                 over.titleInfo = ManualLangCommon.GetString(1000723);
                 over.tipsInfo = ManualLangCommon.GetString(68003);
                 over.finishState = 0;
-                Module.OpenUI(UIDefine.QuestGameOverUI, over);
+                Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, over);
             }
             else
             {
@@ -315,7 +315,7 @@ public class QuestScratchTicket : ASteinUIBase
         over.titleInfo = ManualLangCommon.GetString(68000);
         over.tipsInfo = ManualLangCommon.GetString(68002);
         over.finishState = 1;
-        Module.OpenUI(UIDefine.QuestGameOverUI, over);
+        Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, over);
     }
     public override string DefaultLayer
     {

@@ -28,12 +28,12 @@ public class QuestSmallGamesModule : ASteinModuleBase
         switch (operation)
         {
             case 1001:
-                QuestGameBet666 betUI = GetOpennedUi(UIDefine.QuestGameBet666) as QuestGameBet666;
+                QuestGameBet666 betUI = GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.UI_Bet666) as QuestGameBet666;
                 if (betUI != null)
                     betUI.TryTaskBetGuideClose();
                 break;
             case 1002:
-                QuestGameDivination divinationUI = GetOpennedUi(UIDefine.QuestGameDivination) as QuestGameDivination;
+                QuestGameDivination divinationUI = GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.UI_QuestDivination) as QuestGameDivination;
                 if (divinationUI != null)
                     divinationUI.TryTaskGuideClose();
                 break;
@@ -48,22 +48,22 @@ public class QuestSmallGamesModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData(UIDefine.QuestFindDifferentUI, "QuestFindDifferentUI", typeof(QuestFindDifferentUI), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestTranTextureUI, "QuestTranTextureUI", typeof(QuestTransTextureUI), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestTranTextureUI2, "QuestTranTextureUI2", typeof(QuestTransTextureUI2), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestTranWordUI, "QuestTranWordUI", typeof(QuestTransWordUI), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestGameOverUI, "QuestGameOverUI", typeof(QuestGameOverUI), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestTranTextureUI3, "QuestTranTextureUI3", typeof(QuestTransTextureUI3), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestScratchTicket, "QuestScratchTicket", typeof(QuestScratchTicket), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestScratchTicket1, "QuestScratchTicket1", typeof(QuestScratchTicket), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestBrushStroke, "QuestBrushStroke", typeof(QuestBrushStroke), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestHastenParturition, "QuestHastenParturitionUI", typeof(QuestHastenParturition), false));//"催生"
-        RegistUI(new UIRegisttryData(UIDefine.QuestEyesGame, "QuestEyesGame", typeof(QuestEyesGame), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestGameBet666, "QuestGameBet666", typeof(QuestGameBet666), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestGameBetTip, "QuestGameBetTip", typeof(QuestGameBetTip), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestGameDivination, "QuestGameDivination", typeof(QuestGameDivination), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestGameDivinationTip, "QuestGameDivinationTip", typeof(QuestGameDivinationTip), false));
-        RegistUI(new UIRegisttryData(UIDefine.QuestGameLigature, "QuestGameLigature", typeof(QuestGameLigature), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_FindDifferent, "QuestFindDifferentUI", typeof(QuestFindDifferentUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_TranTexture, "QuestTranTextureUI", typeof(QuestTransTextureUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_TranTexture2, "QuestTranTextureUI2", typeof(QuestTransTextureUI2), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_TranWord, "QuestTranWordUI", typeof(QuestTransWordUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, "QuestGameOverUI", typeof(QuestGameOverUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_TranTexture3, "QuestTranTextureUI3", typeof(QuestTransTextureUI3), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket, "QuestScratchTicket", typeof(QuestScratchTicket), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket1, "QuestScratchTicket1", typeof(QuestScratchTicket), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_QuestBrushStroke, "QuestBrushStroke", typeof(QuestBrushStroke), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_QuestHastenParturition, "QuestHastenParturitionUI", typeof(QuestHastenParturition), false));//"催生"
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_QuestEyesGame, "QuestEyesGame", typeof(QuestEyesGame), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_Bet666, "QuestGameBet666", typeof(QuestGameBet666), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_BetTip, "QuestGameBetTip", typeof(QuestGameBetTip), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_QuestDivination, "QuestGameDivination", typeof(QuestGameDivination), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_QuestDivinationTip, "QuestGameDivinationTip", typeof(QuestGameDivinationTip), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_QuestOneLine, "QuestGameLigature", typeof(QuestGameLigature), false));
     }
 
     public override int ModuleID

@@ -29,7 +29,7 @@ public class WaterModule : ASteinModuleBase
     {
         if (operation == 0)
         {
-            WaterMain mWaterMain = GetOpennedUi((int)UIDefine.WaterMain) as WaterMain;
+            WaterMain mWaterMain = GetOpennedUi(XBModuleDefine.DefineWater.UI_MAIN) as WaterMain;
             // For operations 0 and 10 the param is expected to be a C1618 inspire response. For 3
             // and 11 it must be a boxed bool, because of the direct cast.
             ProtoTeamBattle.C1618_TeamBattleInspireRespMessage pmsg = param as ProtoTeamBattle.C1618_TeamBattleInspireRespMessage;
@@ -40,7 +40,7 @@ public class WaterModule : ASteinModuleBase
         }
         if (operation == 3)
         {
-            WaterMain mWaterMain = GetOpennedUi((int)UIDefine.WaterMain) as WaterMain;
+            WaterMain mWaterMain = GetOpennedUi(XBModuleDefine.DefineWater.UI_MAIN) as WaterMain;
             if (mWaterMain != null)
             {
                 mWaterMain.UpdateBtn((bool)param);
@@ -48,7 +48,7 @@ public class WaterModule : ASteinModuleBase
         }
         if (operation == 10)
         {
-            WaterFinalMainUI mWaterMain = GetOpennedUi((int)UIDefine.WaterFinalMainUI) as WaterFinalMainUI;
+            WaterFinalMainUI mWaterMain = GetOpennedUi(XBModuleDefine.DefineWater.UI_FINAL_MAIN) as WaterFinalMainUI;
             ProtoTeamBattle.C1618_TeamBattleInspireRespMessage pmsg = param as ProtoTeamBattle.C1618_TeamBattleInspireRespMessage;
             if (mWaterMain != null)
             {
@@ -57,7 +57,7 @@ public class WaterModule : ASteinModuleBase
         }
         if (operation == 11)
         {
-            WaterFinalMainUI mWaterMain = GetOpennedUi((int)UIDefine.WaterFinalMainUI) as WaterFinalMainUI;
+            WaterFinalMainUI mWaterMain = GetOpennedUi(XBModuleDefine.DefineWater.UI_FINAL_MAIN) as WaterFinalMainUI;
             if (mWaterMain != null)
             {
                 mWaterMain.UpdateBtn((bool)param);
@@ -67,15 +67,15 @@ public class WaterModule : ASteinModuleBase
 
     protected override void RegistUIs() 
     {
-        RegistUI(new UIRegisttryData((int)UIDefine.WaterMain, "WaterMainUI", typeof(WaterMain), false));
-        RegistUI(new UIRegisttryData((int)UIDefine.WaterFinalMainUI, "WaterFinalMainUI", typeof(WaterFinalMainUI), false));
-        RegistUI(new UIRegisttryData((int)UIDefine.WaterBoardUI, "WaterBoardUI", typeof(WaterBoardUI), false));
-        RegistUI(new UIRegisttryData((int)UIDefine.WaterResultUI, "WaterResultUI", typeof(WaterResultUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineWater.UI_MAIN, "WaterMainUI", typeof(WaterMain), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineWater.UI_FINAL_MAIN, "WaterFinalMainUI", typeof(WaterFinalMainUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineWater.UI_BOARD_LIST, "WaterBoardUI", typeof(WaterBoardUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineWater.UI_RESULT, "WaterResultUI", typeof(WaterResultUI), false));
         // The prefab name differs from the type name here ("RewardView") and for the down tip
         // ("water_down_tip"). Renaming the type does not rename the prefab.
-        RegistUI(new UIRegisttryData((int)UIDefine.WaterRewardsUI, "RewardView", typeof(WaterRewardsUI), false));
-        RegistUI(new UIRegisttryData((int)UIDefine.WaterFightingTip, "WaterFightingTip", typeof(WaterFightingTip), false));
-        RegistUI(new UIRegisttryData((int)UIDefine.WaterDownTipUI, "water_down_tip", typeof(WaterDownTipUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineWater.UI_REWARD, "RewardView", typeof(WaterRewardsUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineWater.UI_FIGHTING, "WaterFightingTip", typeof(WaterFightingTip), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineWater.UI_DOWN_TIP, "water_down_tip", typeof(WaterDownTipUI), false));
 
     }
 }
