@@ -24,7 +24,7 @@ public class LeaderBoardModule : ASteinModuleBase
     /// </summary>
     public override void ProcessCustomCommand(int operation, object param)
     {
-        LeadeBoardMainUI mainUIScript = GetOpennedUi((int)UIList.LeaderBoardMainUI) as LeadeBoardMainUI;
+        LeadeBoardMainUI mainUIScript = GetOpennedUi(XBModuleDefine.DefineLeaderBoard.UI_Main) as LeadeBoardMainUI;
 
         if (mainUIScript == null)
         {
@@ -76,6 +76,6 @@ public class LeaderBoardModule : ASteinModuleBase
 
     protected override void RegistUIs()
     {
-        this.RegistUI(new UIRegisttryData((int)UIList.LeaderBoardMainUI, "LeaderBoardMainUI", typeof(LeadeBoardMainUI)));
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineLeaderBoard.UI_Main, "LeaderBoardMainUI", typeof(LeadeBoardMainUI)));
     }
 }

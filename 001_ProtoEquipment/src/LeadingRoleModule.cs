@@ -18,7 +18,7 @@ public class LeadingRoleModule : ASteinModuleBase
         switch (operation)
         {
             case 1:
-                TitleUI mTITLE = GetOpennedUi((int)UIList.LEADROLT_UITITLE) as TitleUI;
+                TitleUI mTITLE = GetOpennedUi(XBModuleDefine.DefineLeadingRole.UI_TITLE) as TitleUI;
 
                 if (mTITLE != null)
                 {
@@ -26,7 +26,7 @@ public class LeadingRoleModule : ASteinModuleBase
                 }
                 break;
             case 2:
-                TitleUI mTITLEs = GetOpennedUi((int)UIList.LEADROLT_UITITLE) as TitleUI;
+                TitleUI mTITLEs = GetOpennedUi(XBModuleDefine.DefineLeadingRole.UI_TITLE) as TitleUI;
 
                 if (mTITLEs != null)
                 {
@@ -34,21 +34,21 @@ public class LeadingRoleModule : ASteinModuleBase
                 }
                 break;
             case 7:
-                RoleMainUI roleMain = GetOpennedUi((int)UIList.RoleMainUI) as RoleMainUI;
+                RoleMainUI roleMain = GetOpennedUi(XBModuleDefine.DefineLeadingRole.UI_BG) as RoleMainUI;
                 if (roleMain != null)
                 {
                     roleMain.OpenCloseGuide();
                 }
                 break;
             case 8:
-                LeadingRoleUI role = this.GetOpennedUi((int)UIList.LeadingRoleUI) as LeadingRoleUI;
+                LeadingRoleUI role = this.GetOpennedUi(XBModuleDefine.DefineLeadingRole.UI_MAIN) as LeadingRoleUI;
                 if (role != null)
                 {
                     role.RefreshTransit();
                 }
                 break;
             case 9:
-                LeadingRoleUI role1 = this.GetOpennedUi((int)UIList.LeadingRoleUI) as LeadingRoleUI;
+                LeadingRoleUI role1 = this.GetOpennedUi(XBModuleDefine.DefineLeadingRole.UI_MAIN) as LeadingRoleUI;
                 if (role1 != null)
                 {
                     role1.RefreshHead();
@@ -62,11 +62,11 @@ public class LeadingRoleModule : ASteinModuleBase
     {
         // The string is the registered UI name, which does not always match the type name
         // (ROLE_UI, TitleUIPanel).
-        this.RegistUI(new UIRegisttryData((int)UIList.RoleMainUI, "RoleMainUI", typeof(RoleMainUI)));	
-        this.RegistUI(new UIRegisttryData((int)UIList.LeadingRoleUI, "ROLE_UI", typeof(LeadingRoleUI)));
-        this.RegistUI(new UIRegisttryData((int)UIList.LEADROLT_UITITLE, "TitleUIPanel", typeof(TitleUI)));
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineLeadingRole.UI_BG, "RoleMainUI", typeof(RoleMainUI)));	
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineLeadingRole.UI_MAIN, "ROLE_UI", typeof(LeadingRoleUI)));
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineLeadingRole.UI_TITLE, "TitleUIPanel", typeof(TitleUI)));
         // HeadSwitchUI expects a C1660_RoleHeadListRespMessage as its open param.
-        this.RegistUI(new UIRegisttryData((int)UIList.HeadSwitchUI, "HeadSwitchUI", typeof(HeadSwitchUI)));
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineLeadingRole.UI_HEAD_SWITCH_UI, "HeadSwitchUI", typeof(HeadSwitchUI)));
     }
 
     public override int ModuleID
