@@ -60,7 +60,7 @@ public class ShapeBookTemplate : ASUIItemBase
     public void OnPointRefresh()
     {
         mPoint.SetActive(false);
-        ShapeUI ui = SteinModuleManager.GetInstance().GetOpennedUi((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.SHAPE_BOOK) as ShapeUI;
+        ShapeUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_BOOK) as ShapeUI;
         if (ui == null)
             return;
 
@@ -129,6 +129,6 @@ public class ShapeBookTemplate : ASUIItemBase
         mClick.Set(true);
         // The module forwards this to the open book panel's RefreshBookSelect; it is dropped if
         // that panel is closed.
-        SteinModuleManager.GetInstance().CallModule((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.MSG_BOOK_SELECT, mShape);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.MSG_BOOK_SELECT, mShape);
     }
 }

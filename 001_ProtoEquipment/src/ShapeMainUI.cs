@@ -227,15 +227,15 @@ public class ShapeMainUI : ASteinUIBase
 
     public void CloseAllSub()
     {
-        SteinModuleManager.GetInstance().CloseUI((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.SHAPE_BOOK);
-        SteinModuleManager.GetInstance().CloseUI((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.FASHION_MAIN);
-        SteinModuleManager.GetInstance().CloseUI((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.WARDROBE_MAIN);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_BOOK);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.FASHION_MAIN);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.WARDROBE_MAIN);
     }
     public void OnClickFashion()
     {
         CloseAllSub();
         mFashionToggle.Set(true);
-        SteinModuleManager.GetInstance().OpenUI((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.FASHION_MAIN);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.FASHION_MAIN);
     }
     public void OnClickWing()
     {
@@ -249,13 +249,13 @@ public class ShapeMainUI : ASteinUIBase
     /// </summary>
     public void OpenWingBook()
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.SHAPE_BOOK))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_BOOK))
         {
-            SteinModuleManager.GetInstance().CallModule((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.MSG_BOOK_REFRESH_PROTOCOL, (int)ShapeType.ST_WING);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.MSG_BOOK_REFRESH_PROTOCOL, (int)ShapeType.ST_WING);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.SHAPE_BOOK, (int)ShapeType.ST_WING);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_BOOK, (int)ShapeType.ST_WING);
         }
     }
     public void OnClickMount()
@@ -266,13 +266,13 @@ public class ShapeMainUI : ASteinUIBase
     }
     private void OpenMountBook()
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.SHAPE_BOOK))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_BOOK))
         {
-            SteinModuleManager.GetInstance().CallModule((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.MSG_BOOK_REFRESH_PROTOCOL, (int)ShapeType.ST_MOUNT);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.MSG_BOOK_REFRESH_PROTOCOL, (int)ShapeType.ST_MOUNT);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.SHAPE_BOOK, (int)ShapeType.ST_MOUNT);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_BOOK, (int)ShapeType.ST_MOUNT);
         }
     }
     /// <summary>
@@ -283,7 +283,7 @@ public class ShapeMainUI : ASteinUIBase
     {
         if (GameMainRoleEnterManager.GetInstance().mServerProtoVersion < 14)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.WARDROBE_UPGRADE);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.WARDROBE_UPGRADE);
             return;
         }
 
@@ -293,7 +293,7 @@ public class ShapeMainUI : ASteinUIBase
     }
     public void OpenWardrobe()
     {
-        SteinModuleManager.GetInstance().OpenUI((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.WARDROBE_MAIN);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.WARDROBE_MAIN);
     }
     #endregion
 }

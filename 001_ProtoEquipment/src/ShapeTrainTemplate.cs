@@ -55,6 +55,6 @@ public class ShapeTrainTemplate : ASUIItemBase
 	public void OnClickSelect()
 	{
 		mClick.Set(true);
-        SteinModuleManager.GetInstance().CallModule((int)SystemDef.SystemId.K_ShapeModuleID, ShapeModule.MSG_TRAIN_SELECT, mShape);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.MSG_TRAIN_SELECT, mShape);
     }
 }
