@@ -38,7 +38,7 @@ public class ClimbingTowerGateReward : ASUIItemBase
         mName.text = string.Format(ManualLangCommon.GetString((int)MapTowerContent.SC0800_2), msg.layer);
 
 		// _moduleId is assigned before OwnerModule loads the reward prefab below.
-		_moduleId = (int)ModuleIndex.ClimbingTowerModule;
+		_moduleId = XBModuleDefine.DefineClimbingTower.MODULE_ID;
 		
          // The prefab is set again on every SetContentImpl call, not once at assembly.
          ClimbingTowerAwardGoods Reward = SteinGeneralUtils.EnsureComponent<ClimbingTowerAwardGoods>(OwnerModule.LoadGameObject("RewardGoods"));

@@ -27,7 +27,7 @@ public class ClimbingTowerModule : ASteinModuleBase
             // when ClimbingTowerUI is not open, so only one of them is refreshed.
             case (int)ModeMessages.InnerMsg_RefreshGate:
                 {
-                    ClimbingTowerUI ui = GetOpennedUi((int)UIIndex.ClimingTowerUI) as ClimbingTowerUI;
+                    ClimbingTowerUI ui = GetOpennedUi(XBModuleDefine.DefineClimbingTower.UI_MAIN) as ClimbingTowerUI;
                     // The cast uses 'as', so a payload of any other type reaches RefreshGates as
                     // null.
                     List<ProtoClimb.RewardItem> item = param as List<ProtoClimb.RewardItem>;
@@ -37,7 +37,7 @@ public class ClimbingTowerModule : ASteinModuleBase
                     }
                     else
                     {
-                        NewTowerUI towerUi = GetOpennedUi((int)UIIndex.NewTower) as NewTowerUI;
+                        NewTowerUI towerUi = GetOpennedUi(XBModuleDefine.DefineClimbingTower.UI_NEW) as NewTowerUI;
                         if (towerUi != null)
                         {
                             towerUi.RefreshGates(item);
@@ -47,7 +47,7 @@ public class ClimbingTowerModule : ASteinModuleBase
                 }
             case (int)ModeMessages.InnerMsg_RefreshInfo:
                 {
-                    ClimbingTowerUI ui = GetOpennedUi((int)UIIndex.ClimingTowerUI) as ClimbingTowerUI;
+                    ClimbingTowerUI ui = GetOpennedUi(XBModuleDefine.DefineClimbingTower.UI_MAIN) as ClimbingTowerUI;
                     ProtoClimb.PanelItem item = param as ProtoClimb.PanelItem;
                     if (ui != null)
                     {
@@ -58,7 +58,7 @@ public class ClimbingTowerModule : ASteinModuleBase
                 }
             case (int)ModeMessages.InnerMsg_RefreshFellow:
                 {
-                    ClimbingTowerUI ui = GetOpennedUi((int)UIIndex.ClimingTowerUI) as ClimbingTowerUI;
+                    ClimbingTowerUI ui = GetOpennedUi(XBModuleDefine.DefineClimbingTower.UI_MAIN) as ClimbingTowerUI;
                     ProtoClimb.RightItem item = param as ProtoClimb.RightItem;
                     if (ui != null)
                     {
@@ -70,7 +70,7 @@ public class ClimbingTowerModule : ASteinModuleBase
             // accepts.
             case (int)ModeMessages.InnerMsg_RefreshDetail:
                 {
-                    NewTowerUI ui = GetOpennedUi((int)UIIndex.NewTower) as NewTowerUI;
+                    NewTowerUI ui = GetOpennedUi(XBModuleDefine.DefineClimbingTower.UI_NEW) as NewTowerUI;
                     if (ui != null)
                     {
                         ui.RefreshDetail(param);
@@ -79,7 +79,7 @@ public class ClimbingTowerModule : ASteinModuleBase
                 }
             case (int)ModeMessages.InnerMsg_RefreshPanelInfo:
                 {
-                    NewTowerUI ui = GetOpennedUi((int)UIIndex.NewTower) as NewTowerUI;
+                    NewTowerUI ui = GetOpennedUi(XBModuleDefine.DefineClimbingTower.UI_NEW) as NewTowerUI;
                     if (ui != null)
                     {
                         ProtoClimb.PanelNewItem item = param as ProtoClimb.PanelNewItem;
@@ -100,37 +100,37 @@ public class ClimbingTowerModule : ASteinModuleBase
         // These UIIndex values are the keys that GetOpennedUi, CloseUI and IsOpen use in the tower
         // screens; renumbering one breaks those lookups.
         RegistUI(
-            new UIRegisttryData((int)UIIndex.ClimingTowerUI,
+            new UIRegisttryData(XBModuleDefine.DefineClimbingTower.UI_MAIN,
                 "ClimbingTowerUI",
                 typeof(ClimbingTowerUI),
                 false)
             );
         RegistUI(
-            new UIRegisttryData((int)UIIndex.ClimingTowerResultUI,
+            new UIRegisttryData(XBModuleDefine.DefineClimbingTower.UI_RESULT,
                 "ClimbingTowerResultUI",
                 typeof(ClimbingTowerResultUI),
                 false)
             );
         RegistUI(
-            new UIRegisttryData((int)UIIndex.ClimingTowerSweepUI,   // 扫荡中
+            new UIRegisttryData(XBModuleDefine.DefineClimbingTower.UI_SWEEP,   // 扫荡中
                 "ClimbingTowerSweepUI",
                 typeof(ClimbingTowerSweepUI),
                 false)
             );
         RegistUI(
-            new UIRegisttryData((int)UIIndex.ClimingTowerSweepResultUI,
+            new UIRegisttryData(XBModuleDefine.DefineClimbingTower.UI_SWEEP_RESULT,
                 "ClimbingTowerSweepResultUI",
                 typeof(ClimbingTowerSweepResultUI),
                 false)
             );
         RegistUI(
-            new UIRegisttryData((int)UIIndex.ClimingTowerGateAwardUI,
+            new UIRegisttryData(XBModuleDefine.DefineClimbingTower.UI_GATE_AWARD,
                 "ClimbingTowerGateAwardUI",
                 typeof(ClimbingTowerGateAwardUI),
                 false)
             );
         RegistUI(
-            new UIRegisttryData((int)UIIndex.NewTower,
+            new UIRegisttryData(XBModuleDefine.DefineClimbingTower.UI_NEW,
                 "NewTowerUI",
                 typeof(NewTowerUI),
                 false)

@@ -90,7 +90,7 @@ public class ClimbingTowerSweepResultUI : ASteinUIBase {
 
         // Panel data (260, activityId 0, the sweep id) is requested only when the classic tower
         // panel is not already open.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleIndex.ClimbingTowerModule, (int)UIIndex.ClimingTowerUI))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_MAIN))
         {
            ProtoClimb.C0260_ClimbPanelReqMessage body2 = new ProtoClimb.C0260_ClimbPanelReqMessage();
             body2.activityId = 0;

@@ -153,8 +153,8 @@ public class ClimbingTowerSweepUI : ASteinUIBase
     {
         SelfClose(null);
 
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleIndex.ClimbingTowerModule, (int)UIIndex.ClimingTowerUI,  null);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleIndex.ClimbingTowerModule, (int)UIIndex.NewTower, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_MAIN,  null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_NEW, null);
     }
     #endregion
 

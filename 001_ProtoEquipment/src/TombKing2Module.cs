@@ -26,7 +26,7 @@ public class TombKing2Module : ASteinModuleBase
     /// </summary>
     public override void ProcessCustomCommand(int operation, object param)
     {
-        TombKing2MainUI main = GetOpennedUi((int)UIRegisttryIndex.TombKing2MainUI) as TombKing2MainUI;
+        TombKing2MainUI main = GetOpennedUi(XBModuleDefine.DefineTombKing2.UI_MAIN) as TombKing2MainUI;
         switch (operation)
         {
             case (int)TombKing2Operation.Match:
@@ -57,23 +57,23 @@ public class TombKing2Module : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)UIRegisttryIndex.TombKing2MainUI,
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineTombKing2.UI_MAIN,
             "TombKing2MainUI",
             typeof(TombKing2MainUI)));
 
-        RegistUI(new UIRegisttryData((int)UIRegisttryIndex.TombKing2UI,
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineTombKing2.UI_TOMBKING,
             "TombKing2UI",
             typeof(TombKing2UI)));
 
-        RegistUI(new UIRegisttryData((int)UIRegisttryIndex.TombKing2SingleRanklUI,
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineTombKing2.UI_SINGLERANK,
             "TombKing2SingleRanklUI",
             typeof( TombKing2SingleRankUI)));
 
-        RegistUI(new UIRegisttryData((int)UIRegisttryIndex.TombKing2InFightRankUI,
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineTombKing2.UI_FINGHTRANK,
             "TombKing2InFightRankUI",
             typeof(TombKing2InFightRankUI)));
 
-        RegistUI(new UIRegisttryData((int)UIRegisttryIndex.TombKing2tipUI,
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineTombKing2.UI_Tip,
             "TombKing2tipUI",
             typeof(TombKing2TipsUI)));
     }

@@ -99,7 +99,7 @@ public class TombKing2SingRankRewardItem : ASUIItemBase
     protected override void OnInit()
     {
         base.OnInit();
-        SetModule((int)ModuleIndex.TombKing2Module);
+        SetModule(XBModuleDefine.DefineTombKing2.MODULE_ID);
         GameObject itemObj = LoadGameObject("TombKing2GoodsItem");
         mGrid.SetPrefab(SteinGeneralUtils.EnsureComponent<TombKing2GoodsItem>(itemObj));
     }
@@ -143,7 +143,7 @@ public class TombKing2SingleRankUI : ASteinUIBase
         else
         {
             // The main panel is hidden here and shown again in OnStop.
-            SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleIndex.TombKing2Module, (int)UIRegisttryIndex.TombKing2MainUI, false);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineTombKing2.MODULE_ID, XBModuleDefine.DefineTombKing2.UI_MAIN, false);
             C0281_MeleeRewardPanelRespMessage resp = param as C0281_MeleeRewardPanelRespMessage;
             List<ProtoMelee.RewardItem> t = new List<ProtoMelee.RewardItem>();
             // resp.items needs at least one entry, because index 0 throws on an empty list.
@@ -176,7 +176,7 @@ public class TombKing2SingleRankUI : ASteinUIBase
     }
     public override void OnStop(object param = null)
     {
-        SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleIndex.TombKing2Module, (int)UIRegisttryIndex.TombKing2MainUI, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineTombKing2.MODULE_ID, XBModuleDefine.DefineTombKing2.UI_MAIN, true);
     }
 
     protected override void ManualAssembleUI() 
