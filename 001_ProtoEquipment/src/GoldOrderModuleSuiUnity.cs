@@ -4,7 +4,7 @@ public partial class GoldOrderModule : ASteinModuleBase
     {
         get
         {
-            return (int)ModuleDefine.goldOrderModule;
+            return XBModuleDefine.DefineGoldOrder.MODULE_ID;
         }
     }
 
