@@ -279,9 +279,9 @@ public class ConsumeBrushManItem : ASUIItemBase
     private void LongPress()
     {
         // Guard needed because LongPress repeats every tick while the press is held.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleDefine.ModuleBrushman, (int)EBrushManList.BRUSHMANEXPLAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)EBrushManList.BRUSHMANEXPLAIN))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDefine.ModuleBrushman, (int)EBrushManList.BRUSHMANEXPLAIN, Consumeitem);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)EBrushManList.BRUSHMANEXPLAIN, Consumeitem);
         }
     }
 }

@@ -180,9 +180,9 @@ public class FuShenBrushManItem : ASUIItemBase
         }
         // The first click opens the selection screen and sends nothing. The request goes out only
         // on a click while that screen is open.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleDefine.ModuleBrushman, SELECT_UI_ID) == false)
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBrushMan.MODULE_ID, SELECT_UI_ID) == false)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDefine.ModuleBrushman, SELECT_UI_ID, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBrushMan.MODULE_ID, SELECT_UI_ID, null);
             return;
         }
         // An open but empty slot sends no request.

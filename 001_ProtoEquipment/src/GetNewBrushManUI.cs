@@ -79,7 +79,7 @@ public class GetNewBrushManUI : ASteinUIBase
     
        // The clip screen is hidden during the reveal. ClickClose shows it again outside the guide
        // path.
-       SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleDefine.ModuleBrushman, (int)EBrushManList.BRUSH_MAIN_CLIP, false);
+       SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)EBrushManList.BRUSH_MAIN_CLIP, false);
     }
     //控制获得说话出现的时间
     void HandleOnEffTimerEvent(SteinTimerEvent eventType, float[] paramArray)
@@ -190,7 +190,7 @@ public class GetNewBrushManUI : ASteinUIBase
         {
             this.SelfClose();
             Module.ProcessCustomCommand((int)ModuleCommand.CLIP_ADDITEM, iceceptId);
-            SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleDefine.ModuleBrushman, (int)EBrushManList.BRUSH_MAIN_CLIP, true);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)EBrushManList.BRUSH_MAIN_CLIP, true);
         }
     }
 

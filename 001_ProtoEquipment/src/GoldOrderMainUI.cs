@@ -155,8 +155,8 @@ public class GoldOrderMainUI : ASteinUIBase
 
     private void OpenRewardPanel()
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleDefine.goldOrderModule,(int)GoldOrderModule.GoldOrderUI) == false)
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDefine.goldOrderModule, (int)GoldOrderModule.GoldOrderUI, mParam);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)GoldOrderModule.GoldOrderUI) == false)
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderUI, mParam);
         // The start message reaches the reward panel only on its first opening. It is cleared even
         // when the panel was already open, so a later return to tab 0 opens GoldOrderUI with null.
         mParam = null;
@@ -164,8 +164,8 @@ public class GoldOrderMainUI : ASteinUIBase
 
     private void OpenMissionPanel()
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleDefine.goldOrderModule,(int)GoldOrderModule.GoldOrderQuestUI) == false)
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDefine.goldOrderModule, (int)GoldOrderModule.GoldOrderQuestUI, null);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)GoldOrderModule.GoldOrderQuestUI) == false)
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderQuestUI, null);
     }
 
     /// <summary>
@@ -184,19 +184,19 @@ public class GoldOrderMainUI : ASteinUIBase
     private void CloseRewardPanel()
     {
         // Each close helper checks IsOpen first, so it can be called when its panel is not open.
-        if(SteinModuleManager.GetInstance().IsOpen((int)ModuleDefine.goldOrderModule,(int)GoldOrderModule.GoldOrderUI))
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleDefine.goldOrderModule, (int)GoldOrderModule.GoldOrderUI);
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)GoldOrderModule.GoldOrderUI))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderUI);
     }
 
     private void CloseMissionPanel()
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleDefine.goldOrderModule,(int)GoldOrderModule.GoldOrderQuestUI))
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleDefine.goldOrderModule, (int)GoldOrderModule.GoldOrderQuestUI);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)GoldOrderModule.GoldOrderQuestUI))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderQuestUI);
     }
 
     private void CloseExchangePanel()
     {
-        if(SteinModuleManager.GetInstance().IsOpen((int)ModuleDefine.goldOrderModule,(int)GoldOrderModule.GoldOrderExchangeUI))
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleDefine.goldOrderModule, (int)GoldOrderModule.GoldOrderExchangeUI);
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)GoldOrderModule.GoldOrderExchangeUI))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderExchangeUI);
     }
 }
