@@ -108,7 +108,7 @@ public class MessageSystemItem : ASUIItemBase
         SlipOutAnim();
 
         // Viewing a mail hands off to the mail panel and closes the whole message screen.
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.ModuleMessageSystem, (int)MessageSystemModule.UIIndex.MessageSystemMainUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)MessageSystemModule.UIIndex.MessageSystemMainUI);
     }
 
 

@@ -193,11 +193,11 @@ public class MessageSystemMainUI : ASteinUIBase
         // it closes the tip.
         if (MessageSystemManager.GetInstance().MessageList.Count > 0)
         {
-            SteinModuleManager.GetInstance().CallModule((int)SteinModuleType.ModuleMessageSystem, (int)MessageSystemModule.OpType.ChangeMessageNumber);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)MessageSystemModule.OpType.ChangeMessageNumber);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)SteinModuleType.ModuleMessageSystem, (int)MessageSystemModule.OpType.CloseSystemMessageTipUI);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)MessageSystemModule.OpType.CloseSystemMessageTipUI);
         }
     }
 
@@ -280,10 +280,10 @@ public class MessageSystemMainUI : ASteinUIBase
         (mMessageContainer.container as SUIItemContainer).Reposition();
 
         //刷新
-        if (SteinModuleManager.GetInstance().IsOpen((int)SteinModuleType.ModuleMessageSystem, (int)MessageSystemModule.UIIndex.MessageSystemTipUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)MessageSystemModule.UIIndex.MessageSystemTipUI))
         {
             // The tip only shows a count, so it closes while this full list is showing.
-            SteinModuleManager.GetInstance().CallModule((int)SteinModuleType.ModuleMessageSystem, (int)MessageSystemModule.OpType.CloseSystemMessageTipUI);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)MessageSystemModule.OpType.CloseSystemMessageTipUI);
         }
 
 

@@ -71,12 +71,12 @@ public partial class MessageSystemManager   {
             MessageList.Add(data);
 
             // Any screen that shows the count is told after every accepted message.
-            SteinModuleManager.GetInstance().CallModule((int)SteinModuleType.ModuleMessageSystem, (int)MessageSystemModule.OpType.ChangeMessageNumber, MessageList);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)MessageSystemModule.OpType.ChangeMessageNumber, MessageList);
 
             // Team applications and invites also refresh an open team screen.
             if (data.type == (int)SystemMessageType.TeamApply || data.type == (int)SystemMessageType.BubbleTeamInvite)
             {
-                TeamUI mainUI = SteinModuleManager.GetInstance().GetOpennedUi((int)SteinModuleType.ModuleTeam, (int)TeamModule.TeamOpType.OpenMain) as TeamUI;
+                TeamUI mainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineTeam.MODULE_ID, (int)TeamModule.TeamOpType.OpenMain) as TeamUI;
                 if (mainUI != null)
                 {
                     mainUI.ShowTeamApply();

@@ -47,23 +47,23 @@ public class MessageSystemModule : ASteinModuleBase
                     {
                         mMainSystemMessageUI.RefreshMessages(MessageSystemManager.GetInstance().MessageList);
                     }
-                    else if (SteinModuleManager.GetInstance().IsOpen((int)SteinModuleType.ModuleMessageSystem, (int)UIIndex.MessageSystemTipUI))
+                    else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)UIIndex.MessageSystemTipUI))
                     {
                         MessageSystemTipUI SystemMessageTipUI = GetOpennedUi((int)UIIndex.MessageSystemTipUI) as MessageSystemTipUI;
                         SystemMessageTipUI.FreshMessageNum(MessageSystemManager.GetInstance().MessageList.Count);
                     }
                     else
                     {
-                        SteinModuleManager.GetInstance().OpenUI((int)SteinModuleType.ModuleMessageSystem, (int)UIIndex.MessageSystemTipUI);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)UIIndex.MessageSystemTipUI);
                     }
                     break;
                 }
             case (int)OpType.CloseSystemMessageTipUI:
                 {
                     // Closing when the tip is not open does nothing.
-                    if (SteinModuleManager.GetInstance().IsOpen((int)SteinModuleType.ModuleMessageSystem, (int)UIIndex.MessageSystemTipUI))
+                    if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)UIIndex.MessageSystemTipUI))
                     {
-                        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.ModuleMessageSystem, (int)UIIndex.MessageSystemTipUI);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)UIIndex.MessageSystemTipUI);
                     }
                 }
                 break;
