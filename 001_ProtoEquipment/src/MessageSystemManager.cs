@@ -76,7 +76,7 @@ public partial class MessageSystemManager   {
             // Team applications and invites also refresh an open team screen.
             if (data.type == (int)SystemMessageType.TeamApply || data.type == (int)SystemMessageType.BubbleTeamInvite)
             {
-                TeamUI mainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineTeam.MODULE_ID, (int)TeamModule.TeamOpType.OpenMain) as TeamUI;
+                TeamUI mainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineTeam.MODULE_ID, XBModuleDefine.DefineTeam.UI_MAIN) as TeamUI;
                 if (mainUI != null)
                 {
                     mainUI.ShowTeamApply();
