@@ -21,7 +21,7 @@ public class FriendModule :ASteinModuleBase {
 	{
 		// Fetched once and shared by several cases; null whenever the main friend screen is not
 		// open.
-		FriendMainUI friendPanel = GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+		FriendMainUI friendPanel = GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 		switch (operation) {
 		case (int)XBModuleDefine.DefineFriend.FRIEND_SEARCH:
 			if(friendPanel!=null)friendPanel.refreshRecommend(param);
@@ -33,13 +33,13 @@ public class FriendModule :ASteinModuleBase {
 				// friend list becomes visible.
 				if(!friendPanel.gameObject.activeSelf)
 				{
-					SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleEnum.FRIEND,(int)ModuleUIID.FRIEND_MAIN,true);
+					SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineFriend.MODULE_ID,XBModuleDefine.DefineFriend.UI_FRIEND,true);
 				}
 				friendPanel.refreshFriend(param);
 			}
 			break;
 		case (int)XBModuleDefine.DefineFriend.BLACK_REFRESH:
-			BlackListUI blackPanel = GetOpennedUi((int)ModuleUIID.BLACKLIST) as BlackListUI;
+			BlackListUI blackPanel = GetOpennedUi(XBModuleDefine.DefineFriend.UI_BLACK_LIST) as BlackListUI;
 			if(blackPanel!=null)blackPanel.refreshBlackList(param);
 			break;
 		case (int)XBModuleDefine.DefineFriend.FRIEND_DEL:
@@ -53,7 +53,7 @@ public class FriendModule :ASteinModuleBase {
 			break;
 		
 		case (int) XBModuleDefine.DefineFriend.FRIEND_MAIN_UI_DOWN:
-			FriendMainUI friendPanel_UP =  GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+			FriendMainUI friendPanel_UP =  GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 			if(friendPanel_UP != null)
 			{
 				friendPanel_UP.DownUI();
@@ -61,28 +61,28 @@ public class FriendModule :ASteinModuleBase {
 			
 			break;
 		case (int)XBModuleDefine.DefineFriend.FRIEND_MAIN_ADD_FACE:
-			FriendMainUI friendPanel_UP2 =  GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+			FriendMainUI friendPanel_UP2 =  GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 			if(friendPanel_UP2 != null)
 			{
 				friendPanel_UP2.UpdateInput((string)param);
 			}
 			break;
 		case (int)XBModuleDefine.DefineFriend.FRIEND_MAIN_DEL_FACE:
-			FriendMainUI friendPanel_UP3 =  GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+			FriendMainUI friendPanel_UP3 =  GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 			if(friendPanel_UP3 != null)
 			{
 				friendPanel_UP3.DeleFaceFromInput();
 			}
 			break;
 		case (int)XBModuleDefine.DefineFriend.FRIEND_MAIN_CHAT:
-			FriendMainUI friendPanel_UP4 =  GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+			FriendMainUI friendPanel_UP4 =  GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 			if(friendPanel_UP4 != null)
 			{
 				friendPanel_UP4.RefreshAddMsg(param);
 			}
 			break;
 		case (int)XBModuleDefine.DefineFriend.FRIEND_MAIN_SEND_SUCCESS:
-			FriendMainUI friendPanel_UP5 =  GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+			FriendMainUI friendPanel_UP5 =  GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 			if(friendPanel_UP5 != null)
 			{
 				friendPanel_UP5.AddMyselfMessage(param);
@@ -106,12 +106,12 @@ public class FriendModule :ASteinModuleBase {
 			// advance screens are each refreshed only if open.
 			C1219_FriendRelationNotifyMessage message = param as C1219_FriendRelationNotifyMessage;
 			
-			FriendMainUI friendPanel_01 = GetOpennedUi((int)ModuleUIID.FRIEND_MAIN) as FriendMainUI;
+			FriendMainUI friendPanel_01 = GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 			if (friendPanel_01 != null) 
 			{
 				friendPanel_01.RefreshTemplateForRelationType(message.roleId, message.item.relationType);
 			}
-			FriendAdvanceUI friendAdvance = GetOpennedUi((int)ModuleUIID.FRIEND_ADVANCE) as FriendAdvanceUI;
+			FriendAdvanceUI friendAdvance = GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE) as FriendAdvanceUI;
 			if(friendAdvance != null)
 			{
 				friendAdvance.Refresh(message.item.relationType);
@@ -119,28 +119,28 @@ public class FriendModule :ASteinModuleBase {
 		} break;
 
 		case (int) XBModuleDefine.DefineFriend.MASTER_REFRESH:
-			MasterUI masterPanel = GetOpennedUi((int) ModuleUIID.MASTER) as MasterUI;
+			MasterUI masterPanel = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER) as MasterUI;
 			if(masterPanel != null)
 			{
 				masterPanel.Refresh(param);
 			}
 			break;
 		case (int) XBModuleDefine.DefineFriend.MASTER_TARGET_REFRESH:
-			MasterUI masterPanel_ = GetOpennedUi((int) ModuleUIID.MASTER) as MasterUI;
+			MasterUI masterPanel_ = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER) as MasterUI;
 			if(masterPanel_ != null)
 			{
 				masterPanel_.RefreshTarget(param);
 			}
 			break;
 		case (int) XBModuleDefine.DefineFriend.MASTER_LIST_REFRESH:
-			MasterListUI masterListPanel = GetOpennedUi((int) ModuleUIID.MASTER_LIST) as MasterListUI;
+			MasterListUI masterListPanel = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER_LIST) as MasterListUI;
 			if(masterListPanel != null)
 			{
 				masterListPanel.Refresh(param);
 			}
 			break;
 		case (int) XBModuleDefine.DefineFriend.MASTER_AWARD_VIEW:
-			MasterUI masterPanelUp = GetOpennedUi((int) ModuleUIID.MASTER) as MasterUI;
+			MasterUI masterPanelUp = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER) as MasterUI;
 			if(masterPanelUp != null)
 			{
 				// Opens item tips only while the master screen is open. The screen itself is not
@@ -150,14 +150,14 @@ public class FriendModule :ASteinModuleBase {
 			}
 			break;
 		case (int) XBModuleDefine.DefineFriend.MASTER_TARGET_UPDATE:
-			MasterUI masterPanelUpp = GetOpennedUi((int) ModuleUIID.MASTER) as MasterUI;
+			MasterUI masterPanelUpp = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER) as MasterUI;
 			if(masterPanelUpp != null)
 			{
 				masterPanelUpp.RefreshTargetItem (param);
 			}
 			break;
 		case (int) XBModuleDefine.DefineFriend.MASTER_APPLY_RESULT:
-			MasterListUI masterListPanel_UP = GetOpennedUi((int) ModuleUIID.MASTER_LIST) as MasterListUI;
+			MasterListUI masterListPanel_UP = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER_LIST) as MasterListUI;
 			if(masterListPanel_UP != null)
 			{
 				// Unboxes param, so it must be a boxed int.
@@ -166,7 +166,7 @@ public class FriendModule :ASteinModuleBase {
 			}
 			break;
 		case (int) XBModuleDefine.DefineFriend.MASTER_LEVEL_TITLE_ATTRI:
-			MasterLevelUI masterLevelUp = GetOpennedUi((int) ModuleUIID.MASTER_LEVEL) as MasterLevelUI;
+			MasterLevelUI masterLevelUp = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER_LEVEL) as MasterLevelUI;
 			if(masterLevelUp != null)
 			{
 				masterLevelUp.RefreshAttris(param);
@@ -176,29 +176,29 @@ public class FriendModule :ASteinModuleBase {
 		case (int) XBModuleDefine.DefineFriend.OP_MAIL_REFRESH_LIST:
 			// Unlike the other cases, this one opens the mail screen if needed, so a list response
 			// always shows it.
-			MailSystemMain_UI mailMainUI = GetOpennedUi((int) ModuleUIID.MailSystemMain_UI) as MailSystemMain_UI;
+			MailSystemMain_UI mailMainUI = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MAIL_MAIN) as MailSystemMain_UI;
 			if(mailMainUI == null)
 			{
-				mailMainUI = OpenUI((int) ModuleUIID.MailSystemMain_UI, null) as MailSystemMain_UI;
+				mailMainUI = OpenUI(XBModuleDefine.DefineFriend.UI_MAIL_MAIN, null) as MailSystemMain_UI;
 			}
 			mailMainUI.UpdateMailItemList(param as C1001_MailListRespMessage);
 			break;
 		case (int) XBModuleDefine.DefineFriend.OP_MAIL_REFRESH_CONTANT:
-			MailSystemMain_UI mailMainUI_Content = GetOpennedUi((int) ModuleUIID.MailSystemMain_UI) as MailSystemMain_UI;
+			MailSystemMain_UI mailMainUI_Content = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MAIL_MAIN) as MailSystemMain_UI;
 			if(mailMainUI_Content != null)
 			{
 				mailMainUI_Content.UpdateMailContent(param as C1002_MailInfoRespMessage);
 			}
 			break;
 		case (int) XBModuleDefine.DefineFriend.OP_MAIL_REQ_LIST:
-			MailSystemMain_UI mailMainUI_ReReq = GetOpennedUi((int) ModuleUIID.MailSystemMain_UI) as MailSystemMain_UI;
+			MailSystemMain_UI mailMainUI_ReReq = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MAIL_MAIN) as MailSystemMain_UI;
 			if(mailMainUI_ReReq != null)
 			{
 				mailMainUI_ReReq.ReReqMailList(param);
 			}
 			break;
 		case (int)XBModuleDefine.DefineFriend.OP_MAIL_REFRESH_REWARD:
-			MailSystemMain_UI mailMainUI_UpdateRewardList = GetOpennedUi((int)ModuleUIID.MailSystemMain_UI) as MailSystemMain_UI;
+			MailSystemMain_UI mailMainUI_UpdateRewardList = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MAIL_MAIN) as MailSystemMain_UI;
 			if(mailMainUI_UpdateRewardList != null)
 			{
 				// param must be a List<string>; any other type throws here.
@@ -206,34 +206,34 @@ public class FriendModule :ASteinModuleBase {
 			}
 			break;
 		case (int)XBModuleDefine.DefineFriend.OP_SDK_FRIEND_SEND_REFRESH:
-			SDKFriendUI pSDKFriendInviteUI1 = GetOpennedUi((int)ModuleUIID.SDK_FRIEND) as SDKFriendUI;
+			SDKFriendUI pSDKFriendInviteUI1 = GetOpennedUi(XBModuleDefine.DefineFriend.UI_SDK_FRIEND) as SDKFriendUI;
 			if(pSDKFriendInviteUI1 != null)
 			{
 				pSDKFriendInviteUI1.RefreshItemCanSend(param as string);
 			}
 			break;
 		case (int)XBModuleDefine.DefineFriend.OP_SDK_FRIEND_RCV_REFRESH:
-			SDKFriendUI pSDKFriendInviteUI2 = GetOpennedUi((int)ModuleUIID.SDK_FRIEND) as SDKFriendUI;
+			SDKFriendUI pSDKFriendInviteUI2 = GetOpennedUi(XBModuleDefine.DefineFriend.UI_SDK_FRIEND) as SDKFriendUI;
 			if(pSDKFriendInviteUI2 != null)
 			{
 				pSDKFriendInviteUI2.RefreshItemCanRcv(param as string);
 			}
 			break;
 		case (int)XBModuleDefine.DefineFriend.OP_SDK_INVITE_BACK:
-			SDKFriendUI pSDKFriendInviteUI3 = GetOpennedUi((int)ModuleUIID.SDK_FRIEND) as SDKFriendUI;
+			SDKFriendUI pSDKFriendInviteUI3 = GetOpennedUi(XBModuleDefine.DefineFriend.UI_SDK_FRIEND) as SDKFriendUI;
 			if(pSDKFriendInviteUI3 != null)
 			{
 				pSDKFriendInviteUI3.RefreshInvite(param as C1192_FriendInviteNewFriendRespMessage);
 			}
 			break;
         case (int)XBModuleDefine.DefineFriend.OP_PDSDK_INVITE_GET_REWARD:
-            PDSDKInviteUI pSDKPDInviteUI1 = GetOpennedUi((int)ModuleUIID.PD_SDK_FRIEND) as PDSDKInviteUI;
+            PDSDKInviteUI pSDKPDInviteUI1 = GetOpennedUi(XBModuleDefine.DefineFriend.UI_PDSDK_INVITE_UI) as PDSDKInviteUI;
 			if(pSDKPDInviteUI1 != null)
 			{
 			}
             break;
         case (int)XBModuleDefine.DefineFriend.OP_PDSDK_INVITE_INPUT_CODE:
-            PDSDKInviteUI pSDKPDInviteUI2 = GetOpennedUi((int)ModuleUIID.PD_SDK_FRIEND) as PDSDKInviteUI;
+            PDSDKInviteUI pSDKPDInviteUI2 = GetOpennedUi(XBModuleDefine.DefineFriend.UI_PDSDK_INVITE_UI) as PDSDKInviteUI;
             if (pSDKPDInviteUI2 != null)
             {
                 pSDKPDInviteUI2.InvokeInputCode();
@@ -246,16 +246,16 @@ public class FriendModule :ASteinModuleBase {
 			// is ignored.
 			if(operation == (int)XBModuleDefine.DefineFriend.UI_CALL_SOCIAL_ENEMY_OPEN)
 			{
-				OpenUI((int)ModuleUIID.SocialEnemyNew_UI,param);
+				OpenUI(XBModuleDefine.DefineFriend.UI_SOCIAL_ENEMY_UI,param);
 			}
 			else if(operation == (int)XBModuleDefine.DefineFriend.UI_CALL_SOCIAL_ENEMY_ISSUEWANTED)
 			{
-				SocialEnemyUI enemyPanelNew = GetOpennedUi((int) ModuleUIID.SocialEnemyNew_UI) as SocialEnemyUI;
+				SocialEnemyUI enemyPanelNew = GetOpennedUi(XBModuleDefine.DefineFriend.UI_SOCIAL_ENEMY_UI) as SocialEnemyUI;
 				if(enemyPanelNew != null)enemyPanelNew.ChangeWantedTime(param as C1222_EnemyIssueWantedRespMessage);
 			}
 			else if(operation == (int)XBModuleDefine.DefineFriend.UI_CALL_SOCIAL_WANTED_REMOVE)
 			{
-				SocialEnemyUI wantedPanelNew_UP = GetOpennedUi((int) ModuleUIID.SocialEnemyNew_UI) as SocialEnemyUI;
+				SocialEnemyUI wantedPanelNew_UP = GetOpennedUi(XBModuleDefine.DefineFriend.UI_SOCIAL_ENEMY_UI) as SocialEnemyUI;
 				if(wantedPanelNew_UP != null)wantedPanelNew_UP.ChangeList(param as C1224_EnemyRemoveRespMessage);
 			}
 			break;
@@ -299,28 +299,28 @@ public class FriendModule :ASteinModuleBase {
 	/// </summary>
 	protected override void RegistUIs ()
 	{
-		RegistUI(new UIRegisttryData((int)ModuleUIID.SOCIAL_MAIN,"SocialMainUI",typeof(SocialMainUI),false));
-		RegistUI(new UIRegisttryData((int)ModuleUIID.FRIEND_MAIN,"FriendMainUI",typeof(FriendMainUI),false));
-		RegistUI(new UIRegisttryData((int)ModuleUIID.FRIEND_ADVANCE, "FriendAdvanceUI", typeof(FriendAdvanceUI), false));
-		RegistUI(new UIRegisttryData((int)ModuleUIID.BLACKLIST,"BlackListUI",typeof(BlackListUI),false));
-		RegistUI(new UIRegisttryData((int) ModuleUIID.SocialEnemyNew_UI,"SocialEnemyUI",typeof(SocialEnemyUI),false));
-		RegistUI(new UIRegisttryData((int) ModuleUIID.SocialWantedNew_UI,"SocialWantedUI",typeof(SocialWantedUI),false));
-		RegistUI(new UIRegisttryData((int) ModuleUIID.SENDFLOWER,"SentFlowersUI",typeof(SentFlowersUI),false));
-		RegistUI(new UIRegisttryData((int) ModuleUIID.GiftHintUI,"GIFT_HINT_UI", typeof(GiftHintUI),false));
-		RegistUI(new UIRegisttryData((int) ModuleUIID.MASTER,"MasterUI",typeof(MasterUI),false));
-		RegistUI(new UIRegisttryData((int) ModuleUIID.MASTER_LIST,"MasterListUI",typeof(MasterListUI),false));
-		RegistUI(new UIRegisttryData((int) ModuleUIID.MASTER_LEVEL, "MasterLevelUI",typeof(MasterLevelUI),false));
-		RegistUI(new UIRegisttryData((int) ModuleUIID.MASTER_AWARD, "MasterAwardUI", typeof(MasterAwardUI),false));
-		RegistUI(new UIRegisttryData((int) ModuleUIID.MailSystemMain_UI, "MailSystemMainUI", typeof(MailSystemMain_UI), false));
-		RegistUI(new UIRegisttryData((int) ModuleUIID.MailDele_UI, "DeleConfirmUI", typeof(MailSystemDeleConfirm_UI), false));
-		RegistUI(new UIRegisttryData((int) ModuleUIID.SDK_FRIEND, "SDKFriendUI", typeof(SDKFriendUI), false));
-		RegistUI(new UIRegisttryData((int) ModuleUIID.PD_SDK_FRIEND, "PDSDKFriendUI", typeof(PDSDKInviteUI), false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_MAIN,"SocialMainUI",typeof(SocialMainUI),false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_FRIEND,"FriendMainUI",typeof(FriendMainUI),false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE, "FriendAdvanceUI", typeof(FriendAdvanceUI), false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_BLACK_LIST,"BlackListUI",typeof(BlackListUI),false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_SOCIAL_ENEMY_UI,"SocialEnemyUI",typeof(SocialEnemyUI),false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_SOCIAL_WANTED_UI,"SocialWantedUI",typeof(SocialWantedUI),false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_SENT_FLOWER,"SentFlowersUI",typeof(SentFlowersUI),false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_GIFT_HINT,"GIFT_HINT_UI", typeof(GiftHintUI),false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_MASTER,"MasterUI",typeof(MasterUI),false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_MASTER_LIST,"MasterListUI",typeof(MasterListUI),false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_MASTER_LEVEL, "MasterLevelUI",typeof(MasterLevelUI),false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_MASTER_AWARD, "MasterAwardUI", typeof(MasterAwardUI),false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_MAIL_MAIN, "MailSystemMainUI", typeof(MailSystemMain_UI), false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_MAIL_DELECONFIRM, "DeleConfirmUI", typeof(MailSystemDeleConfirm_UI), false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_SDK_FRIEND, "SDKFriendUI", typeof(SDKFriendUI), false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineFriend.UI_PDSDK_INVITE_UI, "PDSDKFriendUI", typeof(PDSDKInviteUI), false));
 		
 	}
 
 	public override int  ModuleID{
 		get{
-			return (int) ModuleEnum.FRIEND;
+			return XBModuleDefine.DefineFriend.MODULE_ID;
 		}
 	}
 	
