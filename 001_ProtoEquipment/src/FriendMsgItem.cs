@@ -262,7 +262,7 @@ public class FriendMsgItem : ASUIItemBase {
 				wig.ResetAnchors();
 				wig.InitUpdate();
 				
-				this._moduleId = (int)ModuleEnum.FRIEND;
+				this._moduleId = XBModuleDefine.DefineFriend.MODULE_ID;
 				ChatFaceItem item = OwnerModule.LoadGameObject("FRIEND_FACE").EnsureComponent<ChatFaceItem>();
 				
 				containerFaces.SetPrefab(item as ASUIItemBase);
