@@ -48,8 +48,8 @@ public class QuestGameDivinationTip : ASteinUIBase
         }
         pmsg = param as C1753_LuckyDivineDoneRespMessage;
         main = SteinModuleManager.GetInstance().GetOpennedUi(
-            (int)MODULE.QUEST_GAME_DIVINATION,
-            (int)MODULE_QUEST_WIDGETID.GAME_DIVINE_DETAIL) as QuestGameDivination;
+            XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
+            XBModuleDefine.DefineQuestSmallGames.UI_QuestDivination) as QuestGameDivination;
         mSize.spriteName = main.div[pmsg.hitOptionId].imgId;
         mSize.gameObject.SetActive(true);
         mName.text = main.div[pmsg.hitOptionId].buffName;
@@ -131,8 +131,8 @@ public class QuestGameDivinationTip : ASteinUIBase
     public override void OnCloseComplete()
     {
         base.OnCloseComplete();
-        SteinModuleManager.GetInstance().OpenUI((int)MODULE.QUEST_GAME_DIVINATION
-        , (int)MODULE_QUEST_WIDGETID.GAME_DIVINE_DETAIL, main.pmsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID
+        , XBModuleDefine.DefineQuestSmallGames.UI_QuestDivination, main.pmsg);
         TryTaskDivinationGuide();
     }
 
@@ -140,7 +140,7 @@ public class QuestGameDivinationTip : ASteinUIBase
     {
         if (PlayerGuideManager.GetInstance().GuideIsOpen(10050, 4))
         {
-            SteinModuleManager.GetInstance().CallModule((int)MODULE.QUEST_GAME_DIVINATION
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuestSmallGames.MODULE_ID
                 , (int)MODULE_QUEST_INTERFACE.GAME_DIVINE_BET, null);
         }
     }

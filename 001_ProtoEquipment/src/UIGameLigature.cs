@@ -91,7 +91,7 @@ public class QuestGameLigature : ASteinUIBase
                 str.tipsInfo = ManualLangCommon.GetString(str.finishState == 1 ? 68002 : 68003);
             }
 
-            Module.OpenUI((int)MODULE.UI_GAME_OVER, str);
+            Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, str);
         }
     }
     public override void OnOpenBegin()
@@ -448,7 +448,7 @@ public class QuestGameLigature : ASteinUIBase
         str.finishState = alwaysSucc ? 1 : 0;
         str.tipsInfo = ManualLangCommon.GetString(99108);
 
-        Module.OpenUI((int)MODULE.UI_GAME_OVER, str);
+        Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, str);
     }
 
     public override string DefaultLayer
@@ -521,9 +521,9 @@ public class GameLigatureItem : ASUIItemBase
 
     public void ClickItem(GameObject go)
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)MODULE.QUEST_GAME_LIGATURE,(int)MODULE_QUEST_WIDGETID.UI_GAME_LIGATURE))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,XBModuleDefine.DefineQuestSmallGames.UI_QuestOneLine))
         {
-            var main = SteinModuleManager.GetInstance().GetOpennedUi((int)MODULE.QUEST_GAME_LIGATURE, (int)MODULE_QUEST_WIDGETID.UI_GAME_LIGATURE) as QuestGameLigature;
+            var main = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_QuestOneLine) as QuestGameLigature;
             if (main.RturnV3(mNodeInfo.id))
             {
                 m_non.gameObject.SetActive(true);
