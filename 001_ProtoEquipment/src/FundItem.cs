@@ -90,7 +90,7 @@ public class FundItem : ASUIItemBase
 		}
 
 		List<ItemCell> list = CommonTools.GetItemCell(mFund.reward, true);
-		_moduleId =	(int)(ModuleIndex.Operating);
+		_moduleId =	XBModuleDefine.DefineOperating.MODULE_ID;
 		// The reward prefab is set again on every content update, before SetContents uses it.
 		OperatingGoods goods = OwnerModule.LoadGameObject("GOODS_ITEM").EnsureComponent<OperatingGoods>();
 		mContain.SetPrefab (goods);

@@ -88,7 +88,7 @@ public class OperatingFlashSaleItem : ASUIItemBase
 
 	public override void SetContentImpl(object content)
 	{
-		_moduleId = 	(int)(ModuleIndex.Operating);
+		_moduleId = 	XBModuleDefine.DefineOperating.MODULE_ID;
 		mGoodsItemInfo = content as ProtoMarket.MarketShopGoodsItem;
 
 		// A rebate of 0 means there is no discount, so the discount badge and the old price are
@@ -176,7 +176,7 @@ public class OperatingFlashSaleItem : ASUIItemBase
 	{
 		ProtoMarket.C2891_MarketShopBuyReqMessage msg = new ProtoMarket.C2891_MarketShopBuyReqMessage();
 		// The market id comes from the open FLASHSALEUI, so this throws if that UI is not open.
-		msg.marketId = (OwnerModule.GetOpennedUi((int)OperatingModuleUIIndex.FLASHSALEUI) as OperatingFlashSale).mMarketID;
+		msg.marketId = (OwnerModule.GetOpennedUi(XBModuleDefine.DefineOperating.UI_FLASHhSALE) as OperatingFlashSale).mMarketID;
 		msg.itemId = mGoodsItemInfo.itemId;
 		
 		Notification notification = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2891_MarketShopBuyReq);

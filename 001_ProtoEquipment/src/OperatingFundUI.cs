@@ -245,7 +245,7 @@ public class OperatingFundUI : ASteinUIBase
 				notify.SetData<ProtoCharge.C2805_ChargePrepBuyGoodsReqMessage> (msg);
 				GameServerHelper.GetInstance ().SendMessage (notify);
 
-				SteinModuleManager.GetInstance().CallModule((int) (ModuleIndex.Operating), (int) (OperatingModuleUIIndex.CHECKUI), null);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int) (OperatingModuleUIIndex.CHECKUI), null);
 				SteinModuleManager.GetInstance().CloseUI((int) (ModuleUIIndex.Shop_UI_MarketPlace), (int) (ModuleUIIndex.Common_LoadingUI), null);
 			}
 			else if(mMsg2816.chargeCode.productType == 3)
@@ -270,7 +270,7 @@ public class OperatingFundUI : ASteinUIBase
 		notify.SetData<ProtoCharge.C2801_ChargeMoneyListReqMessage>(msg);
 		GameServerHelper.GetInstance().SendMessage(notify);
 
-		SteinModuleManager.GetInstance().CallModule((int) (ModuleIndex.Operating), (int) (OperatingModuleUIIndex.CHECKUI), null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int) (OperatingModuleUIIndex.CHECKUI), null);
 		SteinModuleManager.GetInstance().CloseUI((int) (ModuleUIIndex.Shop_UI_MarketPlace), (int) (ModuleUIIndex.Common_LoadingUI), null);
 	}
 

@@ -357,8 +357,8 @@ public class OperatingMonthCardUI : ASteinUIBase
             GameServerHelper.GetInstance().SendMessage(req2805);
 
             mBuyAssertObj.SetActive(false);
-            SteinModuleManager.GetInstance().CallModule((int)ModuleIndexes.OperatingActivity, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleIndexes.OperatingActivity, (int)OperatingActivityMainUI.UIType.Welfare);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
         };
 
         UIEventListener.Get(mBuyAssertContant.gameObject).onClick = (GameObject o) =>
@@ -440,8 +440,8 @@ public class OperatingMonthCardUI : ASteinUIBase
         }
 
         //某些购买项直接关闭运营界面, 如免费赠礼
-        SteinModuleManager.GetInstance().CallModule((int)ModuleIndexes.OperatingActivity, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleIndexes.OperatingActivity, (int)OperatingActivityMainUI.UIType.Welfare);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
     }
 
     /// <summary>
@@ -504,8 +504,8 @@ public class OperatingMonthCardUI : ASteinUIBase
         }
 
         //某些购买项直接关闭运营界面, 如免费赠礼
-        SteinModuleManager.GetInstance().CallModule((int)ModuleIndexes.OperatingActivity, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleIndexes.OperatingActivity, (int)OperatingActivityMainUI.UIType.Welfare);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
     }
 
     public void OnClickDrawBtn2()
@@ -564,8 +564,8 @@ public class OperatingMonthCardUI : ASteinUIBase
         }
 
         //某些购买项直接关闭运营界面, 如免费赠礼
-        SteinModuleManager.GetInstance().CallModule((int)ModuleIndexes.OperatingActivity, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleIndexes.OperatingActivity, (int)OperatingActivityMainUI.UIType.Welfare);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
     }
 
     public void OnClickDrawBtn3()

@@ -225,9 +225,9 @@ public class OperatingNewPreferential : ASteinUIBase
             req2805.SetData<C2805_ChargePrepBuyGoodsReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2805);
 
-            SteinModuleManager.GetInstance().CallModule((int)ModuleIndexes.OperatingActivity, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleIndexes.OperatingActivity, (int)OperatingActivityMainUI.UIType.Welfare);
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleIndexes.OperatingActivity, (int)OperatingActivityMainUI.UIType.NewPreferential);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_NEWS_Preferential);
         }
         else
         {
