@@ -41,7 +41,7 @@ public class ImproveSelfModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return (int)XBModuleDefine.DefineImproveSelf.MODULE_ID; }
+        get { return XBModuleDefine.DefineImproveSelf.MODULE_ID; }
     }
 
     public override string ModuleName

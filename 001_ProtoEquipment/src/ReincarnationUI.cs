@@ -217,13 +217,13 @@ public class ReincarnationUI : ASteinUIBase
                 break;
 
             case "trainBtn":
-                UIEventListener.Get(widget.widgetGo).onClick = o => { SteinModuleManager.GetInstance().OpenUI((int)ModuleID.SoulModule, (int)SoulModule.SoulTrain, 1); };
+                UIEventListener.Get(widget.widgetGo).onClick = o => { SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN, 1); };
                 break;
             case "talentBtn":
-                UIEventListener.Get(widget.widgetGo).onClick = o => { SteinModuleManager.GetInstance().OpenUI((int)ModuleID.SoulModule, (int)SoulModule.SoulTrain, 2); };
+                UIEventListener.Get(widget.widgetGo).onClick = o => { SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN, 2); };
                 break;
             case "mixBtn":
-                UIEventListener.Get(widget.widgetGo).onClick = o => { SteinModuleManager.GetInstance().OpenUI((int)ModuleID.SoulModule, (int)SoulModule.SoulTrain, 4); };
+                UIEventListener.Get(widget.widgetGo).onClick = o => { SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN, 4); };
                 break;
             case "bg":
                 // Clicking the background closes the slot detail panel.
@@ -394,7 +394,7 @@ public class ReincarnationUI : ASteinUIBase
         HelpData mHelpData = new HelpData();
         mHelpData.setTitle(ManualLangCommon.GetString(319));
         mHelpData.setDes(mHelpTxt);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleID.HelpModule, 0, mHelpData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, mHelpData);
     }
 
     public void OnGoodsAndTockenUpdateInvoke()
@@ -500,7 +500,7 @@ public class ReincarnationUI : ASteinUIBase
 
     public void CloseBtnOnClick(GameObject obg)
     {
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.ReincarnationModule, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineReincarnation.MODULE_ID, 0, null);
     }
 
     public void ExplainBtnOnClick(GameObject obg)
