@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using HighlightingSystem;
 using ProtoMap;
 using Albenor.Commons;
 using UnityEngine;

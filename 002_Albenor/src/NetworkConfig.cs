@@ -13,7 +13,7 @@ public class NetworkConfig {
 		case NetworkType.TcpMessage:
 			return new TcpNetwork();
 		case NetworkType.WWWMessage:
-			return new WWWNetwork();
+			return new SimpleWWWNetwork();
 		case NetworkType.HttpMessage:
 			return new HttpNetwork();
 		case NetworkType.OfflineMessage:
