@@ -39,13 +39,13 @@ public class SClientStateBackToMainMenu : AClientMainStateBase, IUIEventListener
             if (m_bBackToLogin)
             {
 				SteinGUIManager.GetInstance().CloseUIWhenBackToMainMenu(XBModuleDefine.DefineMainMenu.MODULE_ID);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameSidebarId);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineSidebar.MODULE_ID);
                 SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineActivity.MODULE_ID);
                 SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineVip.MODULE_ID);
                 SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineMailSystem.MODULE_ID);
                 SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineTreasure.MODULE_ID);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameActionTreasure);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GardenId);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineActionTreasure.MODULE_ID);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineGarden.MODULE_ID);
                 TeamlistManager.GetInstance().mInTeam = false;
                 TeamlistManager.GetInstance().teamList.Clear();
                 if (TeamlistManager.GetInstance().MyTeam.teamMember != null)
@@ -63,13 +63,13 @@ public class SClientStateBackToMainMenu : AClientMainStateBase, IUIEventListener
         else if (moduleId == XBModuleDefine.DefineStory.MODULE_ID && uiIndex == XBModuleDefine.DefineStory.UI_MAIN && !m_bBackToLogin)
         {
 			SteinGUIManager.GetInstance().CloseUIWhenBackToMainMenu(XBModuleDefine.DefineStory.MODULE_ID);
-            SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameSidebarId);
+            SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineSidebar.MODULE_ID);
                 SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineActivity.MODULE_ID);
                 SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineVip.MODULE_ID);
                 SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineMailSystem.MODULE_ID);
                 SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineTreasure.MODULE_ID);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GameActionTreasure);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.GardenId);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineActionTreasure.MODULE_ID);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineGarden.MODULE_ID);
             TeamlistManager.GetInstance().mInTeam = false;
             TeamlistManager.GetInstance().teamList.Clear();
             if (TeamlistManager.GetInstance().MyTeam.teamMember != null)

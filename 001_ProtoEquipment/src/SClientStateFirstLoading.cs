@@ -277,9 +277,9 @@ public class SClientStateFirstLoading : AClientMainStateBase, IUIEventListener
         // The music player and resource update modules are called and the update UI opened before
         // audio starts. Audio flags come from saved settings, and only then is the login menu
         // opened.
-        SteinModuleManager.GetInstance().CallModule((int)GameModuleID.GameMusicPlayerId, (int)GameCallType.NormalCall, null);
-        SteinModuleManager.GetInstance().CallModule((int)GameModuleID.GameResUploadModuleId, (int)GameCallType.NormalCall, null);
-        SteinModuleManager.GetInstance().OpenUI((int)GameModuleID.GameResUploadModuleId, (int)GameUI2ID.GameIDResUploadMenu, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMusicPlayer.MODULE_ID, XBModuleDefine.DefineMusicPlayer.OP_NORMAL_CALL, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineResUpload.MODULE_ID, XBModuleDefine.DefineResUpload.OP_NORMAL_CALL, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineResUpload.MODULE_ID, XBModuleDefine.DefineResUpload.UI_MAIN, null);
         AudioManager.GetInstance().Startup();
         SimpleBgmManager.GetInstance().PlayBgmFlag = SettingsData.GetInstance().MusicEnable;
         AudioManager.GetInstance().PlayAudioFlag = SettingsData.GetInstance().SoundEnable;

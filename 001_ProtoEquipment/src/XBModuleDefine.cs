@@ -2782,4 +2782,32 @@ public class XBModuleDefine
         public const int REFRESH_CancelMatch = 11;
         public const int REFRESH_PlayDes = 12;
     }
+    /// <summary>
+    /// IDs 114-118: the music player, resource update, sidebar, action treasure and garden modules
+    /// that the client states call, open and unload. No module class of this client registers
+    /// under them, so loading one logs an unregistered module and does nothing.
+    /// </summary>
+    public class DefineMusicPlayer
+    {
+        public const int MODULE_ID = 114;
+        public const int OP_NORMAL_CALL = 0;
+    }
+    public class DefineResUpload
+    {
+        public const int MODULE_ID = 115;
+        public const int UI_MAIN = 0;
+        public const int OP_NORMAL_CALL = 0;
+    }
+    public class DefineSidebar
+    {
+        public const int MODULE_ID = 116;
+    }
+    public class DefineActionTreasure
+    {
+        public const int MODULE_ID = 117;
+    }
+    public class DefineGarden
+    {
+        public const int MODULE_ID = 118;
+    }
 }
