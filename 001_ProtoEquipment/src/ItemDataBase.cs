@@ -23,13 +23,16 @@ public class ItemDataBase
     public int level;
     public int levelLimit;
     public int bindType;
-    public int priceSilver;
+    public int sellPrice;
     public bool proceed = true;
     public bool decompose;
-    public bool againConfirm;
+    public bool needConfirmDialog;
     public bool canGiveNpc;
     public bool canChildTravel;
-    public int useGotoId;
+    /// <summary>
+    /// Where the goods' go-to button leads; 0 when it has none.
+    /// </summary>
+    public int GoID;
     public int containerType;
 
     protected GoodsBaseItem _baseData;
@@ -55,11 +58,25 @@ public class ItemDataBase
                 return new GodWeaponEquipmentData();
             case GoodsDataType.Consumable:
                 return new ComsumableGoodsData();
+            case GoodsDataType.Gem:
+                return new GemGoodsData();
+            case GoodsDataType.Transform:
+                return new TransformGoods();
+            case GoodsDataType.BabyEquip:
+                return new BabyEquipmentData();
             default:
                 ItemDataBase data = new ItemDataBase();
                 data.type = type;
                 return data;
         }
+    }
+
+    /// <summary>
+    /// The name shown for goods of this big type and second type.
+    /// </summary>
+    public static string GetTypeName(GoodsDataType type, int secondType)
+    {
+        return type.ToString();
     }
 
     /// <summary>
@@ -82,13 +99,13 @@ public class ItemDataBase
         level = common.level;
         levelLimit = common.levelLimit;
         bindType = common.bindType;
-        priceSilver = common.priceSilver;
+        sellPrice = common.priceSilver;
         proceed = common.proceed;
         decompose = common.decomposition;
-        againConfirm = common.againConfirm;
+        needConfirmDialog = common.againConfirm;
         canGiveNpc = common.canGiveNpc;
         canChildTravel = common.canChildTravel;
-        useGotoId = common.useGotoId;
+        GoID = common.useGotoId;
     }
 
     protected void InvokeDataChange(ItemCellUpdateType updateType)
