@@ -14,10 +14,10 @@ namespace ProtoBase
 			set { _cancelName = value; }
 		}
 
-		private int _cancelParameter;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"cancelParameter", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int cancelParameter
+		private string _cancelParameter = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"cancelParameter", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string cancelParameter
 		{
 			get { return _cancelParameter; }
 			set { _cancelParameter = value; }
@@ -32,10 +32,10 @@ namespace ProtoBase
 			set { _confirmName = value; }
 		}
 
-		private int _confirmParameter;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"confirmParameter", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int confirmParameter
+		private string _confirmParameter = string.Empty;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"confirmParameter", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string confirmParameter
 		{
 			get { return _confirmParameter; }
 			set { _confirmParameter = value; }

@@ -23,10 +23,10 @@ namespace ProtoBase
 			get { return _confirm; }
 			set { _confirm = value; }
 		}
-		private int _parameter = default(int);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"parameter", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int parameter
+		private string _parameter = string.Empty;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"parameter", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string parameter
 		{
 			get { return _parameter; }
 			set { _parameter = value; }
