@@ -95,9 +95,9 @@ namespace ProtoLook
 			set { _level = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoLook.LightDetailsItem> _lightDetailsItems = new global::System.Collections.Generic.List<global::ProtoLook.LightDetailsItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoLook.EquipmentLightDetailsItem> _lightDetailsItems = new global::System.Collections.Generic.List<global::ProtoLook.EquipmentLightDetailsItem>();
 		[global::ProtoBuf.ProtoMember(12, Name=@"lightDetailsItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoLook.LightDetailsItem> lightDetailsItems
+		public global::System.Collections.Generic.List<global::ProtoLook.EquipmentLightDetailsItem> lightDetailsItems
 		{
 			get { return _lightDetailsItems; }
 		}

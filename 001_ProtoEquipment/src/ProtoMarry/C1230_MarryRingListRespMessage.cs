@@ -29,9 +29,9 @@ namespace ProtoMarry
 			get { return _bipId; }
 			set { _bipId = value; }
 		}
-		private readonly global::System.Collections.Generic.List<MarryRingItem> _itemList = new global::System.Collections.Generic.List<MarryRingItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoCommon.RoleOutwardItem> _itemList = new global::System.Collections.Generic.List<global::ProtoCommon.RoleOutwardItem>();
 		[global::ProtoBuf.ProtoMember(4, Name=@"itemList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<MarryRingItem> itemList
+		public global::System.Collections.Generic.List<global::ProtoCommon.RoleOutwardItem> itemList
 		{
 			get { return _itemList; }
 		}

@@ -47,9 +47,9 @@ namespace ProtoPartner
 			get { return _goId; }
 			set { _goId = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _guidePartnerItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(6, Name=@"guidePartnerItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> guidePartnerItems
+		private readonly global::System.Collections.Generic.List<global::ProtoPartner.GuidePartnerItem> _guidePartnerItems = new global::System.Collections.Generic.List<global::ProtoPartner.GuidePartnerItem>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"guidePartnerItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoPartner.GuidePartnerItem> guidePartnerItems
 		{
 			get { return _guidePartnerItems; }
 		}

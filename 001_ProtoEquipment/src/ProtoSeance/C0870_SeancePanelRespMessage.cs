@@ -15,9 +15,9 @@ namespace ProtoSeance
 			get { return _num; }
 			set { _num = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _seanceExpendItem = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"seanceExpendItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> seanceExpendItem
+		private readonly global::System.Collections.Generic.List<global::ProtoSeance.SeanceExpendItem> _seanceExpendItem = new global::System.Collections.Generic.List<global::ProtoSeance.SeanceExpendItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"seanceExpendItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoSeance.SeanceExpendItem> seanceExpendItem
 		{
 			get { return _seanceExpendItem; }
 		}
