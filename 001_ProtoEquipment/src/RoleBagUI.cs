@@ -311,7 +311,7 @@ public class RoleBagUI : ASteinUIBase
         var list = RoleCharacter.GetInstance().RolePlayer.equipmentmanager.lightUpLevelArr;
         var req = new ProtoEquipment.C0562_EquipmentLightDetailsReqMessage();
        req.type = list[index].lightType;
-        var notify = GameServerHelper.GetInstance().GetMessage((int)ProtoCommand.EquipmentLightDetailsReq);
+        var notify = GameServerHelper.GetInstance().GetMessage(562);
         notify.SetData(req);
         GameServerHelper.GetInstance().SendMessage(notify);
     }
@@ -364,7 +364,7 @@ public class RoleBagUI : ASteinUIBase
         if (hasDirty)
         {
             var req = new ProtoEquipment.C0568_EquipmentLightEffectPlayReqMessage();
-            var notify = GameServerHelper.GetInstance().GetMessage((int)ProtoCommand.EquipmentLightEffectPlayReq);
+            var notify = GameServerHelper.GetInstance().GetMessage(568);
             notify.SetData(req);
             GameServerHelper.GetInstance().SendMessage(notify);
         }
@@ -978,7 +978,7 @@ public class RoleBagUI : ASteinUIBase
     {
         ProtoGoods.C0502_SyncGoodsDataReqMessage req = new ProtoGoods.C0502_SyncGoodsDataReqMessage();
         req.containerType = (int)ProtoGoods.BagContainerType.CommonBag;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCommand.BagSortingReq);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(502);
         notification.SetData(req);
         GameServerHelper.GetInstance().SendMessage(notification);
 
@@ -1253,7 +1253,7 @@ public class RoleBagUI : ASteinUIBase
     {
         var req = new ProtoEquipment.C0548_GoodsSmeltReqMessage();
         req.goodsInstanceIds = mDecomposeInstanceIDs;
-        var notify = GameServerHelper.GetInstance().GetMessage((int)ProtoCommand.GoodsSmeltReq);
+        var notify = GameServerHelper.GetInstance().GetMessage(548);
         notify.SetData(req);
         GameServerHelper.GetInstance().SendMessage(notify);
     }

@@ -107,17 +107,17 @@ public sealed class XBCharacterManager : IUpdateListener
 		{
 			bool processed = true;
 			// Command ids arrive negated, so the id is flipped before matching the positive
-			// ProtoCommand values. Ids not listed here leave processed false and the notification
+			// message numbers. Ids not listed here leave processed false and the notification
 			// is not marked used.
 			switch (-notification.CommandId)
 			{
-				case ProtoCommand.SC_WALK_SYNCH_MOVE: //200
+				case 200:
 					{
 						var msg = notification.GetData<C0200_WalkSynchMoveRespMessage>();
 						ProcessSyncMoveRespMessage(msg);
 						break;
 					}
-				case ProtoCommand.SC_WALK_SYNCH_STOP: //213
+				case 213:
 					{
 						var msg = notification.GetData<C0213_WalkSynchStopRespMessage>();
 						ProcessSyncStopRespMessage(msg);
@@ -129,92 +129,92 @@ public sealed class XBCharacterManager : IUpdateListener
 						ProcessExternalMove(msg);
 						break;
 					}
-				case ProtoCommand.SC_SPR_CHANGE: //400
+				case 400:
 					{
 						var msg = notification.GetData<C0400_AttriChangeRespMessage>();
 						ProcessAttChangeResp(msg);
 						break;
 					}
-				case ProtoCommand.SC_SKILL_APPLY_EFFECT_SHOW: //301
+				case 301:
 					{
 						var msg = notification.GetData<C0301_SkillApplyEffectShowRespMessage>();
 						ProcessSkillResult(msg);
 						break;
 					}
-				case ProtoCommand.SC_PLAYER_DEATH_NOTIFY: //601
+				case 601:
 					{
 						var msg = notification.GetData<C0601_DeathNotifyMessage>();
 						ProcessDeathNotify(msg);
 						break;
 					}
-				case ProtoCommand.SC_ROLE_DEATH_NOTIFY: //602
+				case 602:
 					{
 						var msg = notification.GetData<C0602_PlayerDeathNotifyMessage>();
 						ProcessRoleDeathNotify(msg);
 						break;
 					}
-				case ProtoCommand.SC_ROLE_CHANGE_OUTLE: //603
+				case 603:
 					{
 						var msg = notification.GetData<C0603_RoleChangeBodyPartRespMessage>();
 						ProcessRoleChangeOutlet(msg);
 						
 						break;
 					}
-				case ProtoCommand.SC_ROLE_FORBID_NOTIFY:  //604
+				case 604:
 					{
 						var msg = notification.GetData<C0604_RoleForbidNotifyMessage>();
 						ProcessRoleForbidNotify(msg);
 						break;
 					}
-				case ProtoCommand.SC_NPC_WALK_SYNCH_MOVE: // 211
+				case 211:
 					{
 						var r = notification.GetData<C0211_NpcWalkSynchRespMessage>();
 						ProcessNpcMoveSyncMessage(r);
 						break;
 					}
-				case ProtoCommand.SC_NPC_WALK_SYNCH_STOP: // 219
+				case 219:
 					{
 						var r = notification.GetData<C0219_NpcWalkStopRespMessage>();
 						ProcessNpcMoveStopMessage(r);
 						break;
 					}
-				case ProtoCommand.SC_SPR_PATH_FIND_TYPE_NOTIFY: // 233
+				case 233:
 					{
 						var r = notification.GetData<C0233_SpritePathFindTypeNotifyMessage>();
 						ProcessPathTypeChange(r);
 						break;
 					}
-				case ProtoCommand.SC_SKILL_INTERRUPT: // 309
+				case 309:
 					{
 						var r = notification.GetData<C0309_SkillInterruptRespMessage>();
 						ProcessSkillInterruptMessage(r);
 						break;
 					}
-				case ProtoCommand.SC_SPR_DEAD_NOTIFY: // 402
+				case 402:
 					{
 						var r = notification.GetData<C0402_NpcDeadNotifyMessage>();
 						ProcessSpriteDeathMsg(r);
 						break;
 					}
-				case ProtoCommand.SC_SPR_RELATION_NOTIFY: // 404
+				case 404:
 					{
 						var r = notification.GetData<C0404_SpriteRelationNotifyMessage>();
 						ProcessSpriteRelationNotifyMessage(r);
 						break;
 					}
-				case ProtoCommand.SC_FELLOW_EQUIP_CHANGE_NOTTIFY: // 738
+				case 738:
 					{
 						var msg = notification.GetData<C0738_PartnerBattleNotifyMessage>();
 						ProcessPartnerBattleNotify(msg);
 					}
 					break;
-				case ProtoCommand.SC_COMMON_FELLOW_LEVEL_CHANGE_NOTIFY: //739 pet upgrade
+				case 739: // pet upgrade
 					{
 						var msg = notification.GetData<C0739_PartnerDataNotifyMessage>();
 						ProcessPartnerLevelNotify(msg);
 					}
 					break;
-				case ProtoCommand.SC_FELLOW_GUIDE_ROLENOTTIFY: //740
+				case 740:
 					{
 						var msg = notification.GetData<C0740_PartnerGuideRespMessage>();
 						ProcessPartnerGuide(msg);
@@ -1420,7 +1420,7 @@ public sealed class XBCharacterManager : IUpdateListener
 				C0201_SpriteViewClientReqMessage lMsg = new C0201_SpriteViewClientReqMessage();
 				lMsg.roleId = characterId;
 				lMsg.roleType = (int)characterType;
-				Notification req = GameServerHelper.GetInstance().GetMessage(ProtoCommand.CS_SPRITE_VIEW_CLIENT_REQ);
+				Notification req = GameServerHelper.GetInstance().GetMessage(201);
 				req.SetData<C0201_SpriteViewClientReqMessage>(lMsg);
 				GameServerHelper.GetInstance().SendMessage(req);
 				
@@ -1797,7 +1797,7 @@ public sealed class XBCharacterManager : IUpdateListener
 		req.roleId = roleID;
 		
 		// Asks the server for role info so it can resend the actor's state.
-		Notification renotification = GameServerHelper.GetInstance().GetMessage(ProtoCommand.CS_ROLE_INFO_REQ);  //605
+		Notification renotification = GameServerHelper.GetInstance().GetMessage(605);
 		renotification.SetData<C0605_RoleInfoReqMessage>(req);
 		GameServerHelper.GetInstance().SendMessage(renotification);
 	}
