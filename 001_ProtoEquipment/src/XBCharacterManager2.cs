@@ -51,60 +51,60 @@ public sealed class XBCharacterManager2 {
             // left unmarked.
             bool used = true;
             // Command ids are negated before matching, so a notification whose CommandId is the
-            // negative of one of these enum values selects that case.
+            // negative of one of these message numbers selects that case.
             switch (-notification.CommandId)
             {
-                case (int)ProtoCommon.CommandId.CharacterViewRespMessage:
+                case 204:
                     {
                         ProcessCharacterViewRespMessage(notification.GetData<ProtoMap.C0204_SpriteViewEnterNotifyMessage>());
                         break;
                     }
-                case (int)ProtoCommon.CommandId.NPCViewRespMessage:
+                case 202:
                     {
                         ProcessNPCViewRespMessage(notification.GetData<ProtoMap.C0202_NpcBornNotifyMessage>());
                         break;
                     }
-                case (int)ProtoCommon.CommandId.MapCreateNpcNotify:
+                case 217:
                     {
                         ProcessNPCCreate(notification.GetData<ProtoMap.C0217_NpcCreateNotifyMessage>());
                         break;
                     }
-                case (int)ProtoCommon.CommandId.MapDestoryNpcNotify:
+                case 218:
                     {
                         ProcessNPCDestory(notification.GetData<ProtoMap.C0218_NpcDestroyNotifyMessage>());
                         break;
                     }
-                case (int)ProtoCommon.CommandId.LeaveViewRespMessage:
+                case 206:
                     {
                         ProcessCharacterLeaveViewRespMessage(notification.GetData<ProtoMap.C0206_SpriteViewLeaveNotifyMessage>());
                         break;
                     }
-                case (int)ProtoCommon.CommandId.BuffRespMessage:
+                case 308:
                     {
                         ProcessBuffHurtMessage(notification.GetData<ProtoSkill.C0308_BuffRespMessage>());
                         break;
                     }
-                case (int)ProtoCommon.CommandId.ChangeTokenRespMessage:
+                case 480:
                     {
                         ProcessTokenChangeResp(notification.GetData<ProtoRole.C0480_ChangeTokenNotifyMessage>());
                         break;
                     }
-                case (int)ProtoCommon.CommandId.ExpChangeRespMessage:
+                case 482:
                     {
                         ProcessExpChangeResp(notification.GetData<ProtoRole.C0482_ExpChangeNotifyMessage>());
                         break;
                     }
-                case (int)ProtoCommon.CommandId.LevelUpRespMessage:
+                case 483:
                     {
                         ProcessLevelUpResp(notification.GetData<ProtoRole.C0483_LevelUpNotifyMessage>());
                         break;
                     }
-                case (int)ProtoCommon.CommandId.BoxEnterViewRespmessage:
+                case 2370:
                     {
                         ProcessBoxEnterViewMessage(notification.GetData<ProtoChest.C2370_ChestListNotifyMessage>());
                         break;
                     }
-                case (int)ProtoCommon.CommandId.OnBoxExitViewRespmessage:
+                case 2373:
                     {
                         ProtoChest.C2373_ChestDisappearNotifyMessage respMessage = notification.GetData<ProtoChest.C2373_ChestDisappearNotifyMessage>();
                         List<int> chestIdlist = respMessage.chestInstanceId;
@@ -116,17 +116,17 @@ public sealed class XBCharacterManager2 {
                         }
                         break;
                     }
-                case (int)ProtoCommon.CommandId.BoxOpenRespMessage:
+                case 2371:
                     {
                         ProcessBoxOpenMessage(notification.GetData<ProtoChest.C2371_ChestOpenStartRespMessage>());
                         break;
                     }
-                case (int)ProtoCommon.CommandId.UpdateCharacterViewMessage:
+                case 224:
                     {
                         ProcessPlayerViewChangeMsg(notification.GetData<ProtoMap.C0224_UpdateSpriteOutwardNotifyMessage>());
                         break;
                     }
-                case (int)ProtoCommon.CommandId.OtherCastSkillRespMessage:
+                case 306:
                     {
                         ProcessOtherCastSkill(notification.GetData<ProtoSkill.C0306_OtherCastSkillRespMessage>());
                         break;
