@@ -176,7 +176,7 @@ public class InlayGemLevelupUI : ASteinUIBase
         msg.holeIndex = mMsg0566.holeIndex;
         msg.positionType = mMsg0566.positionType;
         msg.confirmed = true;
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)XBSharedCommandDefines.MessageDefines.EQUIPMENT_GEMUPGRADE_REQ);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(567);
 
         notification.SetData(msg);
 

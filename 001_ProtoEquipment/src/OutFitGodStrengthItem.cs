@@ -112,7 +112,7 @@ public class OutFitGodStrengthItem : ASUIItemBase
                     C0574_EquipmentGodCastingReqMessage msg = new C0574_EquipmentGodCastingReqMessage();
                     msg.goodsInstanceId = mItem.targetGoodsInstanceId;
                     msg.castingGoodsInstanceId = mItem.readyGoodsInstanceId;
-                    Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)XBSharedCommandDefines.MessageDefines.EQUIPMENT_GOD_CASTING_REQ);
+                    Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(574);
                     notification.SetData(msg);
                     GameServerHelper.GetInstance().SendMessage(notification);
                 };
@@ -136,7 +136,7 @@ public class OutFitGodStrengthItem : ASUIItemBase
                     // The removal request sends this item's id as castingIndexId, not a field of
                     // mItem.
                     msg.castingIndexId = id;
-                    Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)XBSharedCommandDefines.MessageDefines.EQUIPMENT_GOD_REMOVE_REQ);
+                    Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(575);
                     notification.SetData(msg);
                     GameServerHelper.GetInstance().SendMessage(notification);
                 };

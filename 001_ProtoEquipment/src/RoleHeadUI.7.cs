@@ -877,7 +877,7 @@ public partial class RoleHeadUI : ASteinUIBase
     {
         C0010_SpeedUpDecideReqMessage pMsg = new C0010_SpeedUpDecideReqMessage();
         pMsg.currentDateTime = mSpeedUpClientTime;
-        Albenor.Commons.Network.Notification nf = GameServerHelper.GetInstance().GetMessage((int)ProtoBase.SystemProtoID.SPEEDUP_SYNC_REQ);
+        Albenor.Commons.Network.Notification nf = GameServerHelper.GetInstance().GetMessage(10);
         nf.SetData<ProtoBase.C0010_SpeedUpDecideReqMessage>(pMsg);
         GameServerHelper.GetInstance().SendMessage(nf);
 

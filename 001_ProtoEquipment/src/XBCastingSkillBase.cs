@@ -498,7 +498,7 @@ public abstract class XBCastingSkillBase : IDisposable
         /// </summary>
         protected virtual void SendSkillMessage()
         {
-            Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(ProtoCommon.C2GS_MSG_TYPE.C2GS_SKILL_APPLY_REQ);
+            Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(300);
             ProtoSkill.C0300_SkillApplyReqMessage messageData = new ProtoSkill.C0300_SkillApplyReqMessage();
             
             if (this.skillInfo != null && this.skillInfo.targetType == TARGET_TYPE.TARGET_TYPE_ENEMY)
