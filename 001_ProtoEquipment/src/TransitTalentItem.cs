@@ -2,7 +2,7 @@ using ProtoGenius;
 
 public class TransitTalentItem : ASUIItemBase
 {
-	private GeniusItem item;
+	private ProtoGenius.GeniusItem item;
 
 	private UIIcon mIcon;
 
@@ -13,7 +13,7 @@ public class TransitTalentItem : ASUIItemBase
 	public override void SetContentImpl(object content)
 	{
 		// Unlike the other items there is no null check, so content must be a GeniusItem.
-		item = (content as GeniusItem);
+		item = (content as ProtoGenius.GeniusItem);
 		mIcon.IconID = item.iconId;
 		mName.text = item.geniusName;
 		mDesc.text = item.detail;

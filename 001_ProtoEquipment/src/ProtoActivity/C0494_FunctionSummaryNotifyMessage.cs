@@ -22,6 +22,15 @@ namespace ProtoActivity
 			set { _text = value; }
 		}
 
+		private global::ProtoActivity.GraphicItem _graphic = null;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"graphic", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public global::ProtoActivity.GraphicItem graphic
+		{
+			get { return _graphic; }
+			set { _graphic = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

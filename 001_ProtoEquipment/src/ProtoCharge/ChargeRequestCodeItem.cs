@@ -23,6 +23,24 @@ namespace ProtoCharge
 			set { _requestCode = value; }
 		}
 
+		private string _productId = "";
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"productId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string productId
+		{
+			get { return _productId; }
+			set { _productId = value; }
+		}
+
+		private int _bestPriceGold = default(int);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"bestPriceGold", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int bestPriceGold
+		{
+			get { return _bestPriceGold; }
+			set { _bestPriceGold = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

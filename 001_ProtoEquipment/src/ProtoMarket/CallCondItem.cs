@@ -7,20 +7,6 @@ namespace ProtoMarket
 	{
 		public CallCondItem() {}
 
-		private int _elixirId = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"elixirId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int elixirId
-		{
-			get { return _elixirId; }
-			set { _elixirId = value; }
-		}
-		private readonly global::System.Collections.Generic.List<CallCondItem> _condItems = new global::System.Collections.Generic.List<CallCondItem>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"condItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<CallCondItem> condItems
-		{
-			get { return _condItems; }
-		}
 		private string _name = "";
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue("")]
@@ -78,22 +64,6 @@ namespace ProtoMarket
 			set { _condId = value; }
 		}
 
-		private int _meetCond = default(int);
-		[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"meetCond", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int meetCond
-		{
-			get { return _meetCond; }
-			set { _meetCond = value; }
-		}
-		private int _progressCur = default(int);
-		[global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"progressCur", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int progressCur
-		{
-			get { return _progressCur; }
-			set { _progressCur = value; }
-		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -7,9 +7,9 @@ namespace ProtoRelationship
 	{
 		public C1774_RelationshipDialogRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ProtoAsyncArena.AsyncSpriteRankItem> _syncItems = new global::System.Collections.Generic.List<ProtoAsyncArena.AsyncSpriteRankItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoRelationship.RelationshipDialogItem> _syncItems = new global::System.Collections.Generic.List<global::ProtoRelationship.RelationshipDialogItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"syncItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoAsyncArena.AsyncSpriteRankItem> syncItems
+		public global::System.Collections.Generic.List<global::ProtoRelationship.RelationshipDialogItem> syncItems
 		{
 			get { return _syncItems; }
 		}

@@ -7,9 +7,9 @@ namespace ProtoShapeShifting
 	{
 		public C2954_ShapeShiftingElixirCondNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ProtoMarket.CallCondItem> _allCondItems = new global::System.Collections.Generic.List<ProtoMarket.CallCondItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoShapeShifting.ShapeShiftingElixirItem> _allCondItems = new global::System.Collections.Generic.List<global::ProtoShapeShifting.ShapeShiftingElixirItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"allCondItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoMarket.CallCondItem> allCondItems
+		public global::System.Collections.Generic.List<global::ProtoShapeShifting.ShapeShiftingElixirItem> allCondItems
 		{
 			get { return _allCondItems; }
 		}

@@ -71,9 +71,9 @@ namespace ProtoShapeShifting
 			get { return _active; }
 			set { _active = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ProtoQueen.QueenCondItem> _condItems = new global::System.Collections.Generic.List<ProtoQueen.QueenCondItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoShapeShifting.ElixirCondItem> _condItems = new global::System.Collections.Generic.List<global::ProtoShapeShifting.ElixirCondItem>();
 		[global::ProtoBuf.ProtoMember(9, Name=@"condItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoQueen.QueenCondItem> condItems
+		public global::System.Collections.Generic.List<global::ProtoShapeShifting.ElixirCondItem> condItems
 		{
 			get { return _condItems; }
 		}
