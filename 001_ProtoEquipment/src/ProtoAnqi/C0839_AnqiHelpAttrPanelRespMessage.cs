@@ -5,16 +5,16 @@ namespace ProtoAnqi
 	{
 		public C0839_AnqiHelpAttrPanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoCommon.Attr> _attrItems = new global::System.Collections.Generic.List<global::ProtoCommon.Attr>();
+		private readonly global::System.Collections.Generic.List<global::ProtoCommon.AttriTypeValueItem> _attrItems = new global::System.Collections.Generic.List<global::ProtoCommon.AttriTypeValueItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"attrItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoCommon.Attr> attrItems
+		public global::System.Collections.Generic.List<global::ProtoCommon.AttriTypeValueItem> attrItems
 		{
 			get { return _attrItems; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _gemattrItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"gemattrItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> gemattrItems
+		private readonly global::System.Collections.Generic.List<global::ProtoCommon.AttriTypeValueItem> _gemattrItems = new global::System.Collections.Generic.List<global::ProtoCommon.AttriTypeValueItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"gemattrItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoCommon.AttriTypeValueItem> gemattrItems
 		{
 			get { return _gemattrItems; }
 		}

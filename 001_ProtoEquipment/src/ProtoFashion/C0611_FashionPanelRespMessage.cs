@@ -5,9 +5,9 @@ namespace ProtoFashion
 	{
 		public C0611_FashionPanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoCommon.Attr> _attrItems = new global::System.Collections.Generic.List<global::ProtoCommon.Attr>();
+		private readonly global::System.Collections.Generic.List<global::ProtoCommon.AttriTypeValueWithChangedItem> _attrItems = new global::System.Collections.Generic.List<global::ProtoCommon.AttriTypeValueWithChangedItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"attrItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoCommon.Attr> attrItems
+		public global::System.Collections.Generic.List<global::ProtoCommon.AttriTypeValueWithChangedItem> attrItems
 		{
 			get { return _attrItems; }
 		}

@@ -31,10 +31,10 @@ namespace ProtoSkill
 			get { return _detail; }
 			set { _detail = value; }
 		}
-		private string _currLevel = "";
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"currLevel", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string currLevel
+		private int _currLevel = default(int);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"currLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int currLevel
 		{
 			get { return _currLevel; }
 			set { _currLevel = value; }
@@ -79,9 +79,9 @@ namespace ProtoSkill
 			get { return _cd; }
 			set { _cd = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseNumItem> _item = new global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseNumItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> _item = new global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem>();
 		[global::ProtoBuf.ProtoMember(10, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseNumItem> item
+		public global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> item
 		{
 			get { return _item; }
 		}
