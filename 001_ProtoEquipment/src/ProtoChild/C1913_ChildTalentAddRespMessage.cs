@@ -23,10 +23,10 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private int _newAttributeData;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newAttributeData", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int newAttributeData
+		private global::ProtoChild.ChildAttributeDataItem _newAttributeData = null;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newAttributeData", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public global::ProtoChild.ChildAttributeDataItem newAttributeData
 		{
 			get { return _newAttributeData; }
 			set { _newAttributeData = value; }

@@ -23,9 +23,9 @@ namespace ProtoChild
 			set { _goodsItem = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoChild.ChildAttributeDataItem> _items = new global::System.Collections.Generic.List<global::ProtoChild.ChildAttributeDataItem>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoChild.ChildAttributeDataItem> items
 		{
 			get { return _items; }
 		}

@@ -23,9 +23,9 @@ namespace ProtoChild
 			set { _id = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoChild.ChildTravelRewardItem> _items = new global::System.Collections.Generic.List<global::ProtoChild.ChildTravelRewardItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoChild.ChildAttributeDataItem> _items = new global::System.Collections.Generic.List<global::ProtoChild.ChildAttributeDataItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoChild.ChildTravelRewardItem> items
+		public global::System.Collections.Generic.List<global::ProtoChild.ChildAttributeDataItem> items
 		{
 			get { return _items; }
 		}

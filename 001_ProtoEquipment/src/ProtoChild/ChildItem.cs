@@ -13,9 +13,9 @@ namespace ProtoChild
 			set { _attributeItem = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _equipmentItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"equipmentItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> equipmentItems
+		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _equipmentItems = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"equipmentItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> equipmentItems
 		{
 			get { return _equipmentItems; }
 		}

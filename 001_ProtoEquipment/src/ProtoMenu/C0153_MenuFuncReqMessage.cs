@@ -15,10 +15,10 @@ namespace ProtoMenu
 			get { return _menuId; }
 			set { _menuId = value; }
 		}
-		private ProtoCharge.C2803_ChargeCallbackReqMessage _platTokenItem;
+		private global::ProtoCommon.PlatformTokenItem _platTokenItem;
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"platTokenItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoCharge.C2803_ChargeCallbackReqMessage platTokenItem
+		public global::ProtoCommon.PlatformTokenItem platTokenItem
 		{
 			get { return _platTokenItem; }
 			set { _platTokenItem = value; }

@@ -23,10 +23,10 @@ namespace ProtoRank
 			get { return _page; }
 			set { _page = value; }
 		}
-		private ProtoCharge.C2803_ChargeCallbackReqMessage _plToken;
+		private global::ProtoCommon.PlatformTokenItem _plToken;
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"plToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoCharge.C2803_ChargeCallbackReqMessage plToken
+		public global::ProtoCommon.PlatformTokenItem plToken
 		{
 			get { return _plToken; }
 			set { _plToken = value; }
