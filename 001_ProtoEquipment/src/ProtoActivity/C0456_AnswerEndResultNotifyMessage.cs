@@ -14,9 +14,9 @@ namespace ProtoActivity
 			set { _mapId = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _rankList = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"rankList", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> rankList
+		private readonly global::System.Collections.Generic.List<global::ProtoActivity.AnswerRanItem> _rankList = new global::System.Collections.Generic.List<global::ProtoActivity.AnswerRanItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"rankList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoActivity.AnswerRanItem> rankList
 		{
 			get { return _rankList; }
 		}

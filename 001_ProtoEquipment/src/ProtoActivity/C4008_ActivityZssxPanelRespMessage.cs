@@ -68,9 +68,9 @@ namespace ProtoActivity
 			set { _matchTimes = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _rewardAllItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(8, Name=@"rewardAllItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> rewardAllItems
+		private readonly global::System.Collections.Generic.List<global::ProtoActivity.ZssxRewardItem> _rewardAllItems = new global::System.Collections.Generic.List<global::ProtoActivity.ZssxRewardItem>();
+		[global::ProtoBuf.ProtoMember(8, Name=@"rewardAllItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoActivity.ZssxRewardItem> rewardAllItems
 		{
 			get { return _rewardAllItems; }
 		}

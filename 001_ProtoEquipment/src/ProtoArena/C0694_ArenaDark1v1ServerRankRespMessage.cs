@@ -5,9 +5,9 @@ namespace ProtoArena
 	{
 		public C0694_ArenaDark1v1ServerRankRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoArena.ArenaDark1v1ServerRankRoleItem> _items = new global::System.Collections.Generic.List<global::ProtoArena.ArenaDark1v1ServerRankRoleItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoArena.ArenaDark1v1ServerRankRoleItem> items
 		{
 			get { return _items; }
 		}

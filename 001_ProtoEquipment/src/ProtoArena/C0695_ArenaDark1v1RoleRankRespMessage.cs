@@ -23,16 +23,16 @@ namespace ProtoArena
 			set { _curRank = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _goodsItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"goodsItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> goodsItems
+		private readonly global::System.Collections.Generic.List<global::ProtoArena.ArenaDark1v1GoodsItem> _goodsItems = new global::System.Collections.Generic.List<global::ProtoArena.ArenaDark1v1GoodsItem>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"goodsItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoArena.ArenaDark1v1GoodsItem> goodsItems
 		{
 			get { return _goodsItems; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoArena.ArenaDark1v1RankRoleItem> _items = new global::System.Collections.Generic.List<global::ProtoArena.ArenaDark1v1RankRoleItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoArena.ArenaDark1v1RankRoleItem> items
 		{
 			get { return _items; }
 		}

@@ -32,9 +32,9 @@ namespace ProtoBase
 			set { _id = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _inputs = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"inputs", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> inputs
+		private readonly global::System.Collections.Generic.List<global::ProtoBase.UnexpectedInputItem> _inputs = new global::System.Collections.Generic.List<global::ProtoBase.UnexpectedInputItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"inputs", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoBase.UnexpectedInputItem> inputs
 		{
 			get { return _inputs; }
 		}

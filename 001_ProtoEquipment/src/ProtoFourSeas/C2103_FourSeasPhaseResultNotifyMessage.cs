@@ -48,9 +48,9 @@ namespace ProtoFourSeas
 			set { _status = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _topN = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(6, Name=@"topN", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> topN
+		private readonly global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasRankItem> _topN = new global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasRankItem>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"topN", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasRankItem> topN
 		{
 			get { return _topN; }
 		}

@@ -5,9 +5,9 @@ namespace ProtoFourSeas
 	{
 		public PhaseChaoItem() {}
 
-		private readonly global::System.Collections.Generic.List<int> _details = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"details", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> details
+		private readonly global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasChaosDetailItem> _details = new global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasChaosDetailItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"details", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasChaosDetailItem> details
 		{
 			get { return _details; }
 		}

@@ -53,9 +53,9 @@ namespace ProtoMelee
 			get { return _goodsItem; }
 			set { _goodsItem = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _totalGoodsItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(7, Name=@"totalGoodsItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> totalGoodsItems
+		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.TokenAndGoodsItem> _totalGoodsItems = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.TokenAndGoodsItem>();
+		[global::ProtoBuf.ProtoMember(7, Name=@"totalGoodsItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.TokenAndGoodsItem> totalGoodsItems
 		{
 			get { return _totalGoodsItems; }
 		}
