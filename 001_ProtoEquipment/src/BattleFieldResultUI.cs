@@ -323,7 +323,7 @@ public class BattleFieldResultUI : ASteinUIBase
         mLeftTitle2.SetActive(false);
         mRightTitle2.SetActive(false);
 
-        List<ItemInfo> items = mMsg0794.item;
+        List<ProtoDrop.DropRewardItem> items = mMsg0794.item;
 
         // With no reward cells the award panel is hidden and the method returns early, so any step
         // added after this point is skipped when there are no rewards.

@@ -5,12 +5,11 @@ namespace ProtoBattlefield
 	{
 		public C0794_BattlefieldResultNotifyMessage() {}
 
-		private global::ProtoGoodsCommon.TokenAndGoodsItem _item = default(global::ProtoGoodsCommon.TokenAndGoodsItem);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoGoodsCommon.TokenAndGoodsItem item
+		private readonly global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> _item = new global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> item
 		{
 			get { return _item; }
-			set { _item = value; }
 		}
 
 		private readonly global::System.Collections.Generic.List<global::ProtoCommon.BattleStatRoleItem> _selfItem = new global::System.Collections.Generic.List<global::ProtoCommon.BattleStatRoleItem>();
