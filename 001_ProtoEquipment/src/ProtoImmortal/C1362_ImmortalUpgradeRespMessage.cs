@@ -41,9 +41,9 @@ namespace ProtoImmortal
 			set { _result = value; }
 		}
 
-		private global::ProtoPartner.PartnerUpgradeItem _upgradeItem = default(global::ProtoPartner.PartnerUpgradeItem);
+		private global::ProtoImmortal.ImmortalUpgradeItem _upgradeItem = default(global::ProtoImmortal.ImmortalUpgradeItem);
 		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"upgradeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoPartner.PartnerUpgradeItem upgradeItem
+		public global::ProtoImmortal.ImmortalUpgradeItem upgradeItem
 		{
 			get { return _upgradeItem; }
 			set { _upgradeItem = value; }
