@@ -15,9 +15,9 @@ namespace ProtoMarket
 			get { return _baseItem; }
 			set { _baseItem = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ReachRewardItem> _rewards = new global::System.Collections.Generic.List<ReachRewardItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> _rewards = new global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"rewards", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ReachRewardItem> rewards
+		public global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> rewards
 		{
 			get { return _rewards; }
 		}

@@ -15,9 +15,9 @@ namespace ProtoMaster
 			get { return _targetDetail; }
 			set { _targetDetail = value; }
 		}
-		private readonly global::System.Collections.Generic.List<MasterApprenticeRewardDataItem> _rewardItems = new global::System.Collections.Generic.List<MasterApprenticeRewardDataItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> _rewardItems = new global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"rewardItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<MasterApprenticeRewardDataItem> rewardItems
+		public global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> rewardItems
 		{
 			get { return _rewardItems; }
 		}

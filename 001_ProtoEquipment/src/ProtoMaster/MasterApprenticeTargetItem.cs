@@ -7,10 +7,10 @@ namespace ProtoMaster
 	{
 		public MasterApprenticeTargetItem() {}
 
-		private string _progress = "";
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"progress", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string progress
+		private int _progress = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"progress", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int progress
 		{
 			get { return _progress; }
 			set { _progress = value; }

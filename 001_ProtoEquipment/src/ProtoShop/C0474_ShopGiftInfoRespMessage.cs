@@ -15,9 +15,9 @@ namespace ProtoShop
 			get { return _token; }
 			set { _token = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ProtoMarket.GalaGoodsItem> _goods = new global::System.Collections.Generic.List<ProtoMarket.GalaGoodsItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _goods = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"goods", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoMarket.GalaGoodsItem> goods
+		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> goods
 		{
 			get { return _goods; }
 		}

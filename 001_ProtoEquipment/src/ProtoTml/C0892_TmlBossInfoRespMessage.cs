@@ -7,9 +7,9 @@ namespace ProtoTml
 	{
 		public C0892_TmlBossInfoRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ProtoClimb.RewardItem> _rewardList = new global::System.Collections.Generic.List<ProtoClimb.RewardItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> _rewardList = new global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoClimb.RewardItem> rewardList
+		public global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> rewardList
 		{
 			get { return _rewardList; }
 		}
