@@ -32,13 +32,11 @@ namespace ProtoFriend
 			set { _inviteCode = value; }
 		}
 
-		private string _items = string.Empty;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string items
+		private readonly global::System.Collections.Generic.List<global::ProtoFriend.PDSdkInviteItem> _items = new global::System.Collections.Generic.List<global::ProtoFriend.PDSdkInviteItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoFriend.PDSdkInviteItem> items
 		{
 			get { return _items; }
-			set { _items = value; }
 		}
 
 		private global::ProtoBuf.IExtension extensionObject;

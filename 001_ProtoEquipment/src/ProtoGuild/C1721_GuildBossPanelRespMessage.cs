@@ -39,9 +39,9 @@ namespace ProtoGuild
 			set { _point = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGuild.GuildRewardItem> _rewardItems = new global::System.Collections.Generic.List<global::ProtoGuild.GuildRewardItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _rewardItems = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
 		[global::ProtoBuf.ProtoMember(5, Name=@"rewardItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGuild.GuildRewardItem> rewardItems
+		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> rewardItems
 		{
 			get { return _rewardItems; }
 		}
