@@ -14,9 +14,10 @@ namespace ProtoCommon
 			set { _level = value; }
 		}
 
-		private global::ProtoGoodsCommon.TokenAndGoodsItem _materialItem = default(global::ProtoGoodsCommon.TokenAndGoodsItem);
+		private global::ProtoCommon.MakeGoodsMaterialItem _materialItem = null;
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"materialItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoGoodsCommon.TokenAndGoodsItem materialItem
+		[global::System.ComponentModel.DefaultValue(null)]
+		public global::ProtoCommon.MakeGoodsMaterialItem materialItem
 		{
 			get { return _materialItem; }
 			set { _materialItem = value; }

@@ -5,9 +5,9 @@ namespace ProtoGoods
 	{
 		public C0527_GoodsBaseGemListNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.TokenAndGoodsItem> _gemList = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.TokenAndGoodsItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _gemList = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"gemList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.TokenAndGoodsItem> gemList
+		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> gemList
 		{
 			get { return _gemList; }
 		}
