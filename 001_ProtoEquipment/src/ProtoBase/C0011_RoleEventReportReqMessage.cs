@@ -5,10 +5,10 @@ namespace ProtoBase
 	{
 		public C0011_RoleEventReportReqMessage() {}
 
-		private int _eventId;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"eventId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int eventId
+		private string _eventId = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"eventId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string eventId
 		{
 			get { return _eventId; }
 			set { _eventId = value; }

@@ -50,10 +50,10 @@ namespace ProtoCharge
 			set { _payToken = value; }
 		}
 
-		private int _pf;
-		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"pf", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int pf
+		private string _pf = "";
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"pf", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string pf
 		{
 			get { return _pf; }
 			set { _pf = value; }

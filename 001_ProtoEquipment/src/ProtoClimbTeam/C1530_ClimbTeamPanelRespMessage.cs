@@ -30,10 +30,10 @@ namespace ProtoClimbTeam
 			get { return _bestRoleItems; }
 		}
 
-		private string _bestTime = string.Empty;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"bestTime", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string bestTime
+		private int _bestTime = default(int);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"bestTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int bestTime
 		{
 			get { return _bestTime; }
 			set { _bestTime = value; }

@@ -21,10 +21,10 @@ namespace ProtoMarket
 			get { return _selectId; }
 			set { _selectId = value; }
 		}
-		private int _closeEvent = default(int);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"closeEvent", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int closeEvent
+		private string _closeEvent = "";
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"closeEvent", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string closeEvent
 		{
 			get { return _closeEvent; }
 			set { _closeEvent = value; }

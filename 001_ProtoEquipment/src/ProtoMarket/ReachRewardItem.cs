@@ -7,10 +7,10 @@ namespace ProtoMarket
 	{
 		public ReachRewardItem() {}
 
-		private float _condValue = default(float);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"condValue", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
-		[global::System.ComponentModel.DefaultValue(default(float))]
-		public float condValue
+		private int _condValue = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"condValue", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int condValue
 		{
 			get { return _condValue; }
 			set { _condValue = value; }

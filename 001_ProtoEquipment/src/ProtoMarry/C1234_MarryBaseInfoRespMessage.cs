@@ -15,16 +15,18 @@ namespace ProtoMarry
 			get { return _ltNextLevelName; }
 			set { _ltNextLevelName = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _marryDays = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"marryDays", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> marryDays
+		private int _marryDays = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"marryDays", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int marryDays
 		{
 			get { return _marryDays; }
+			set { _marryDays = value; }
 		}
-		private string _ltNextTime = "";
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"ltNextTime", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string ltNextTime
+		private int _ltNextTime = default(int);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"ltNextTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int ltNextTime
 		{
 			get { return _ltNextTime; }
 			set { _ltNextTime = value; }

@@ -71,10 +71,10 @@ namespace ProtoMarry
 			get { return _levelName; }
 			set { _levelName = value; }
 		}
-		private int _ltcan = default(int);
-		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"ltcan", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int ltcan
+		private bool _ltcan = default(bool);
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"ltcan", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool ltcan
 		{
 			get { return _ltcan; }
 			set { _ltcan = value; }

@@ -37,10 +37,10 @@ namespace ProtoMatchThree
 			get { return _desc; }
 			set { _desc = value; }
 		}
-		private string _times = "";
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"times", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string times
+		private int _times = default(int);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"times", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int times
 		{
 			get { return _times; }
 			set { _times = value; }

@@ -7,10 +7,10 @@ namespace ProtoSkill
 	{
 		public C0631_SkillUpgradeRespMessage() {}
 
-		private string _currLevel = "";
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"currLevel", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string currLevel
+		private int _currLevel = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"currLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int currLevel
 		{
 			get { return _currLevel; }
 			set { _currLevel = value; }
