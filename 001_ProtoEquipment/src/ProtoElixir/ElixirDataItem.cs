@@ -37,11 +37,13 @@ namespace ProtoElixir
 			set { _canStage = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _goodsItem = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(5, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> goodsItem
+		private global::ProtoGoodsCommon.GoodsBaseItem _goodsItem = null;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public global::ProtoGoodsCommon.GoodsBaseItem goodsItem
 		{
 			get { return _goodsItem; }
+			set { _goodsItem = value; }
 		}
 
 		private int _level;

@@ -39,10 +39,10 @@ namespace ProtoMarket
 			get { return _buyTimes; }
 			set { _buyTimes = value; }
 		}
-		private ProtoGoodsCommon.TokenAndGoodsItem _goodsBaseItem;
+		private global::ProtoGoodsCommon.GoodsBaseItem _goodsBaseItem = null;
 		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"goodsBaseItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoGoodsCommon.TokenAndGoodsItem goodsBaseItem
+		public global::ProtoGoodsCommon.GoodsBaseItem goodsBaseItem
 		{
 			get { return _goodsBaseItem; }
 			set { _goodsBaseItem = value; }

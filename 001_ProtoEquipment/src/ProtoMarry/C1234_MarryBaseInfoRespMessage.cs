@@ -39,10 +39,10 @@ namespace ProtoMarry
 			get { return _ltNextDesc; }
 			set { _ltNextDesc = value; }
 		}
-		private ProtoGoodsCommon.TokenAndGoodsItem _ltNeedGoodsItem;
+		private global::ProtoGoodsCommon.GoodsBaseItem _ltNeedGoodsItem = null;
 		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"ltNeedGoodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoGoodsCommon.TokenAndGoodsItem ltNeedGoodsItem
+		public global::ProtoGoodsCommon.GoodsBaseItem ltNeedGoodsItem
 		{
 			get { return _ltNeedGoodsItem; }
 			set { _ltNeedGoodsItem = value; }
