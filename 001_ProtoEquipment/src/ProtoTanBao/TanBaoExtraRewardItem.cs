@@ -7,9 +7,9 @@ namespace ProtoTanBao
 	{
 		public TanBaoExtraRewardItem() {}
 
-		private readonly global::System.Collections.Generic.List<TanBaoExtraRewardItem> _extraRewards = new global::System.Collections.Generic.List<TanBaoExtraRewardItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> _extraRewards = new global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"extraRewards", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<TanBaoExtraRewardItem> extraRewards
+		public global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> extraRewards
 		{
 			get { return _extraRewards; }
 		}
