@@ -14,10 +14,10 @@ namespace ProtoChild
 			set { _childId = value; }
 		}
 
-		private int _goodsItem;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int goodsItem
+		private global::ProtoGoodsCommon.GoodsBaseItem _goodsItem = null;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public global::ProtoGoodsCommon.GoodsBaseItem goodsItem
 		{
 			get { return _goodsItem; }
 			set { _goodsItem = value; }
