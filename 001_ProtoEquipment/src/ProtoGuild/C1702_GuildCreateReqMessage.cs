@@ -5,10 +5,10 @@ namespace ProtoGuild
 	{
 		public C1702_GuildCreateReqMessage() {}
 
-		private int _iconId;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"iconId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int iconId
+		private string _iconId = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"iconId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string iconId
 		{
 			get { return _iconId; }
 			set { _iconId = value; }
@@ -32,10 +32,10 @@ namespace ProtoGuild
 			set { _name = value; }
 		}
 
-		private int _qqGroup;
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"qqGroup", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int qqGroup
+		private string _qqGroup = "";
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"qqGroup", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string qqGroup
 		{
 			get { return _qqGroup; }
 			set { _qqGroup = value; }

@@ -5,9 +5,9 @@ namespace ProtoImmortal
 	{
 		public C1363_ImmortalStarRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _consumeInstanceId = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"consumeInstanceId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> consumeInstanceId
+		private readonly global::System.Collections.Generic.List<string> _consumeInstanceId = new global::System.Collections.Generic.List<string>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"consumeInstanceId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<string> consumeInstanceId
 		{
 			get { return _consumeInstanceId; }
 		}

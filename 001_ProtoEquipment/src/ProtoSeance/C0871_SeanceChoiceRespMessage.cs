@@ -23,10 +23,10 @@ namespace ProtoSeance
 			get { return _num; }
 			set { _num = value; }
 		}
-		private ProtoGoodsCommon.TokenAndGoodsLiteItem _rewardItems;
+		private global::ProtoGoodsCommon.TokenAndGoodsItem _rewardItems = null;
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"rewardItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoGoodsCommon.TokenAndGoodsLiteItem rewardItems
+		public global::ProtoGoodsCommon.TokenAndGoodsItem rewardItems
 		{
 			get { return _rewardItems; }
 			set { _rewardItems = value; }

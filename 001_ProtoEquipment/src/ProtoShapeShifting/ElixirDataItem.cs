@@ -79,10 +79,10 @@ namespace ProtoShapeShifting
 			get { return _elixirId; }
 			set { _elixirId = value; }
 		}
-		private string _shapeeLevel = "";
-		[global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"shapeeLevel", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string shapeeLevel
+		private int _shapeeLevel = default(int);
+		[global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"shapeeLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int shapeeLevel
 		{
 			get { return _shapeeLevel; }
 			set { _shapeeLevel = value; }

@@ -31,10 +31,10 @@ namespace ProtoShapeShifting
 			get { return _maxStar; }
 			set { _maxStar = value; }
 		}
-		private string _upgradeLevelLimit = "";
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"upgradeLevelLimit", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string upgradeLevelLimit
+		private int _upgradeLevelLimit = default(int);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"upgradeLevelLimit", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int upgradeLevelLimit
 		{
 			get { return _upgradeLevelLimit; }
 			set { _upgradeLevelLimit = value; }

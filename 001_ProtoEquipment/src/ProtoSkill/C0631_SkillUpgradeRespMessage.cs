@@ -55,9 +55,9 @@ namespace ProtoSkill
 			get { return _cd; }
 			set { _cd = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseNumItem> _item = new global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseNumItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> _item = new global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem>();
 		[global::ProtoBuf.ProtoMember(7, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoGoodsCommon.GoodsBaseNumItem> item
+		public global::System.Collections.Generic.List<global::ProtoDrop.DropRewardItem> item
 		{
 			get { return _item; }
 		}

@@ -13,10 +13,10 @@ namespace ProtoWardrobe
 		{
 			get { return _attrItem; }
 		}
-		private string _level = "";
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string level
+		private int _level = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int level
 		{
 			get { return _level; }
 			set { _level = value; }
