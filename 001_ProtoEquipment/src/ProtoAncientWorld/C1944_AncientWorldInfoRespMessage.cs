@@ -5,9 +5,9 @@ namespace ProtoAncientWorld
 	{
 		public C1944_AncientWorldInfoRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _bossRewards = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"bossRewards", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> bossRewards
+		private readonly global::System.Collections.Generic.List<global::ProtoAncientWorld.AncientWorldBossRewardItem> _bossRewards = new global::System.Collections.Generic.List<global::ProtoAncientWorld.AncientWorldBossRewardItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"bossRewards", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoAncientWorld.AncientWorldBossRewardItem> bossRewards
 		{
 			get { return _bossRewards; }
 		}

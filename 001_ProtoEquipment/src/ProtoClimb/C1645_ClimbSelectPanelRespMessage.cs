@@ -23,9 +23,9 @@ namespace ProtoClimb
 			set { _enterCount = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoClimb.DifficultItem> _items = new global::System.Collections.Generic.List<global::ProtoClimb.DifficultItem>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoClimb.DifficultItem> items
 		{
 			get { return _items; }
 		}
