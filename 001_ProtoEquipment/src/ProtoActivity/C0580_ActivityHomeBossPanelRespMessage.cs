@@ -20,9 +20,9 @@ namespace ProtoActivity
 			set { _meRankItem = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _rankItem = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"rankItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> rankItem
+		private readonly global::System.Collections.Generic.List<global::ProtoActivity.BossHomeRankItem> _rankItem = new global::System.Collections.Generic.List<global::ProtoActivity.BossHomeRankItem>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"rankItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoActivity.BossHomeRankItem> rankItem
 		{
 			get { return _rankItem; }
 		}

@@ -50,9 +50,9 @@ namespace ProtoImmortal
 			set { _name = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _qualifiedItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(6, Name=@"qualifiedItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> qualifiedItems
+		private readonly global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalQualifiedItem> _qualifiedItems = new global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalQualifiedItem>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"qualifiedItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalQualifiedItem> qualifiedItems
 		{
 			get { return _qualifiedItems; }
 		}
