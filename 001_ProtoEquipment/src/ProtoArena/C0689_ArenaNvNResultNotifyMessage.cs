@@ -32,9 +32,9 @@ namespace ProtoArena
 			set { _beforeIntegral = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _loseItem = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"loseItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> loseItem
+		private readonly global::System.Collections.Generic.List<global::ProtoArena.ArenaNvNResultItem> _loseItem = new global::System.Collections.Generic.List<global::ProtoArena.ArenaNvNResultItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"loseItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoArena.ArenaNvNResultItem> loseItem
 		{
 			get { return _loseItem; }
 		}
@@ -57,9 +57,9 @@ namespace ProtoArena
 			set { _type = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _winItem = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(7, Name=@"winItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> winItem
+		private readonly global::System.Collections.Generic.List<global::ProtoArena.ArenaNvNResultItem> _winItem = new global::System.Collections.Generic.List<global::ProtoArena.ArenaNvNResultItem>();
+		[global::ProtoBuf.ProtoMember(7, Name=@"winItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoArena.ArenaNvNResultItem> winItem
 		{
 			get { return _winItem; }
 		}

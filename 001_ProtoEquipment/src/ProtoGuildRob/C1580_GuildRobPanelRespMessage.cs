@@ -31,9 +31,9 @@ namespace ProtoGuildRob
 			set { _guildName = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoGuildRob.GuildRobRankItem> _items = new global::System.Collections.Generic.List<global::ProtoGuildRob.GuildRobRankItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGuildRob.GuildRobRankItem> items
 		{
 			get { return _items; }
 		}
