@@ -5,16 +5,16 @@ namespace ProtoFourSeas
 	{
 		public C2104_FourSeasRewardInfoRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _finalReward = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"finalReward", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> finalReward
+		private readonly global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasRewardItem> _finalReward = new global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasRewardItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"finalReward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasRewardItem> finalReward
 		{
 			get { return _finalReward; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _preReward = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"preReward", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> preReward
+		private readonly global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasRewardItem> _preReward = new global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasRewardItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"preReward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasRewardItem> preReward
 		{
 			get { return _preReward; }
 		}

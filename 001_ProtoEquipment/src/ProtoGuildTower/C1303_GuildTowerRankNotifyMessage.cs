@@ -5,9 +5,9 @@ namespace ProtoGuildTower
 	{
 		public C1303_GuildTowerRankNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoGuildTower.GuildTowerRankItem> _items = new global::System.Collections.Generic.List<global::ProtoGuildTower.GuildTowerRankItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGuildTower.GuildTowerRankItem> items
 		{
 			get { return _items; }
 		}

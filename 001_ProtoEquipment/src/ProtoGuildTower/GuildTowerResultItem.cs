@@ -14,9 +14,9 @@ namespace ProtoGuildTower
 			set { _guildName = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoGuildTower.GuildTowerResultRankItem> _items = new global::System.Collections.Generic.List<global::ProtoGuildTower.GuildTowerResultRankItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGuildTower.GuildTowerResultRankItem> items
 		{
 			get { return _items; }
 		}
