@@ -55,9 +55,9 @@ namespace ProtoShapeShifting
 			get { return _angle; }
 			set { _angle = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ShapeShiftingSkillItem> _shapeSkillItemList = new global::System.Collections.Generic.List<ShapeShiftingSkillItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoSkill.RoleSkillItem> _shapeSkillItemList = new global::System.Collections.Generic.List<global::ProtoSkill.RoleSkillItem>();
 		[global::ProtoBuf.ProtoMember(7, Name=@"shapeSkillItemList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ShapeShiftingSkillItem> shapeSkillItemList
+		public global::System.Collections.Generic.List<global::ProtoSkill.RoleSkillItem> shapeSkillItemList
 		{
 			get { return _shapeSkillItemList; }
 		}
