@@ -22,9 +22,9 @@ namespace ProtoHallOfFame
 			set { _currentData = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _historyData = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"historyData", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> historyData
+		private readonly global::System.Collections.Generic.List<global::ProtoHallOfFame.HallOfFameTimesItem> _historyData = new global::System.Collections.Generic.List<global::ProtoHallOfFame.HallOfFameTimesItem>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"historyData", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoHallOfFame.HallOfFameTimesItem> historyData
 		{
 			get { return _historyData; }
 		}
