@@ -50,9 +50,9 @@ namespace ProtoImmortal
 			set { _name = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _qualifiedItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(6, Name=@"qualifiedItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> qualifiedItems
+		private readonly global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalQualifiedItem> _qualifiedItems = new global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalQualifiedItem>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"qualifiedItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoImmortal.ImmortalQualifiedItem> qualifiedItems
 		{
 			get { return _qualifiedItems; }
 		}
@@ -83,9 +83,9 @@ namespace ProtoImmortal
 			set { _state = value; }
 		}
 
-		private global::ProtoPartner.PartnerUpgradeItem _upgradeItem = default(global::ProtoPartner.PartnerUpgradeItem);
+		private global::ProtoImmortal.ImmortalUpgradeItem _upgradeItem = default(global::ProtoImmortal.ImmortalUpgradeItem);
 		[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"upgradeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoPartner.PartnerUpgradeItem upgradeItem
+		public global::ProtoImmortal.ImmortalUpgradeItem upgradeItem
 		{
 			get { return _upgradeItem; }
 			set { _upgradeItem = value; }
