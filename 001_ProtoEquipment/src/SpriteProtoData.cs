@@ -12,6 +12,12 @@ public class SpriteProtoData : IClientData
     public string bipResName;
     public Dictionary<string, string> bodypartDic;
 
+    /// <summary>The form files rows under protoId; as a number it is the key, else 0.</summary>
+    public int MainKey
+    {
+        get { int key; int.TryParse(protoId, out key); return key; }
+    }
+
     /// <summary>
     /// Each value is "resName_matIndex", e.g. resName "1203" with matIndex 2 gives "1203_2". Add
     /// throws if two elements share a bodypartName.

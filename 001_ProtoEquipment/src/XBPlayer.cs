@@ -158,6 +158,14 @@ public class XBPlayer : XBActor
         SetRoleIcon(config.HeadIcon);
     }
 
+    /// <summary>The class's default head icon, set by SetCareer.</summary>
+    public string RoleIcon { get; private set; }
+
+    private void SetRoleIcon(string icon)
+    {
+        RoleIcon = icon;
+    }
+
     //当前pk模式
     public event SteinIntDele PkTypeChangeEvt;
     public int PkType

@@ -1,0 +1,8 @@
+/// <summary>Class config of XB_ACTOR_CLASS.Assassin.</summary>
+public class AssassinConfig : APlayerClassConfig
+{
+    public override string HeadIcon
+    {
+        get { return "200003"; }
+    }
+}
