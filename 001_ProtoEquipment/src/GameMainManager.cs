@@ -6,7 +6,6 @@ using UnityEngine;
 using Debug = UnityEngine.Debug;
 using Object = UnityEngine.Object;
 using Albenor.Commons.Bundles;
-using Albenor.Commons.Config;
 using Albenor.Commons.Execution;
 using Albenor.Commons.Network;
 using Msdk;

@@ -839,6 +839,11 @@ public class PlayerGuideData : IClientData
     public List<string> tipsList = new List<string>();
     public int soundID;
 
+    public int MainKey
+    {
+        get { return id; }
+    }
+
     public string desTop
     {
         // Throws if the current language index is outside 0 to 4.

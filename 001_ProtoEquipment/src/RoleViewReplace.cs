@@ -66,4 +66,9 @@ public class RedViewReplaceInfo : IClientData
 {
     public int preID;
     public int newID;
+
+    public int MainKey
+    {
+        get { return preID; }
+    }
 }

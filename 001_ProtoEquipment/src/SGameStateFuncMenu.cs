@@ -1,6 +1,5 @@
 using Albenor.Commons;
 using UnityEngine;
-using ProtoTable;
 using ProtoMap;
 
 /// <summary>

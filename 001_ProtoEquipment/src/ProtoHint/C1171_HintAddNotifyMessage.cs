@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+namespace ProtoHint
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1171_HintAddNotifyMessage")]
+	public class C1171_HintAddNotifyMessage : global::ProtoBuf.IExtensible
+	{
+		public C1171_HintAddNotifyMessage() {}
+
+		private int _hintId = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"hintId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int hintId
+		{
+			get { return _hintId; }
+			set { _hintId = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}
