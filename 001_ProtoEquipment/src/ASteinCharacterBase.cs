@@ -34,6 +34,7 @@ public enum ACTOR_STATE
     BossReborn,
     SynRobotAtk,//同步机器人攻击
     SynRobotSkill,//同步机器人技能
+    PreDeath,
 }
 
 public  abstract class ASteinCharacterBase : ICreatureBip, IAnimatalbeCreature ,IHUDOwner

@@ -1,5 +1,4 @@
 using Albenor.Commons.Network;
-using Albenor.Commons.Network.Failbackable;
 using System.Collections.Generic;
 using UnityEngine;
 using Telvorio.Protocols.Outgoing;

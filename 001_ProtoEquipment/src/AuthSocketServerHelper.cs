@@ -4,7 +4,6 @@ using Albenor.Commons;
 using Albenor.Commons.Asynchronous;
 using Albenor.Commons.Execution;
 using Albenor.Commons.Network;
-using Albenor.Commons.Network.Failbackable;
 using System;
 using System.Collections;
 using System.Collections.Generic;

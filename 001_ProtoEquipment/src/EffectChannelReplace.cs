@@ -86,4 +86,10 @@ public class EffectChannelReplace : ASteinDataForm
 public class EffectChannelInfo : IClientData
 {
     public List<string> effects = new List<string>();
+
+    /// <summary>The form files rows under the CN effect name; as a number it is the key, else 0.</summary>
+    public int MainKey
+    {
+        get { int key; int.TryParse(effects.Count > 0 ? effects[0] : null, out key); return key; }
+    }
 }

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using Albenor.Commons.Network;
 using UnityEngine;
-using Albenor.Commons.Localization;
-using Albenor.Commons.Framework;
 using ProtoChild;
-using Albenor.Commons.Log;
 using ProtoMarry;
 using ProtoMarryAnswer;
 

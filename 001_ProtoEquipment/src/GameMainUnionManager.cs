@@ -1,8 +1,6 @@
 using System;
 using System.Text;
-using Albenor.Commons.Interface;
 using Albenor.Commons.Network;
-using Albenor.Commons.Container;
 
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Collections.Generic;
-using ProtoTable;
 
 /// <summary>
 /// One displayed entry: either TokenType or GoodsItem is set, never both.

@@ -153,4 +153,9 @@ public class PushTimeInfo : IClientData
     public int mTime;    
     public List<string> mTitle = new List<string>();
     public List<string> mContent = new List<string>();
+
+    public int MainKey
+    {
+        get { return mTime; }
+    }
 }

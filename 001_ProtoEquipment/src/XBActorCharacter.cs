@@ -159,8 +159,8 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         }
         else if (type == XBActorCommon.PropertyDefine.PROPERTY_STATE)
         {
-            // A ban-attack state also halts movement, for every actor type.
-            if (HaveState(XBActorStateDef.ACTOR_BANATTACK))
+            // A state that forbids moving halts movement, for every actor type.
+            if (HaveState(XBActorCommon.XB_ACTOR_STATE_CANNOT_MOVE))
             {
                 StopMove();
             }
@@ -170,12 +170,12 @@ public abstract class XBActorCharacter : ASteinCharacterBase
             {
                 // Entering sleep stops movement. The give-exp pose plays only in the main city.
                 // The player's own role also turns off auto fight, auto follow and NPC follow.
-                if (HaveState(XBActorStateDef.ACTOR_ASLEEP))
+                if (HaveState(XBActorCommon.XB_ACTOR_STATE_GIVE_EXP))
                 {
                     StopMove();
                     if (SteinSceneManager.GetInstance().sceneType == SceneType.MainCity)
                     {
-                        AnimGiveExp(true, HaveState(XBActorStateDef.ACTOR_MERT));
+                        AnimGiveExp(true, HaveState(XBActorCommon.XB_ACTOR_STATE_GIVE_EXP_2));
                     }
                     if (XBCharacterType == XBActorType.Role)
                     {
@@ -185,7 +185,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
                         AutoFollowNpcManager.GetInst().StopFollow();
                     }
                 }
-                else if ((oldState & XBActorStateDef.ACTOR_ASLEEP) > 0)
+                else if ((oldState & XBActorCommon.XB_ACTOR_STATE_GIVE_EXP) > 0)
                 {
                     AnimGiveExp(false, true);
                     AnimIdle();
@@ -197,7 +197,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
 
                 // Stun halts the actor and, for the player's role, cancels the same automatic
                 // behaviours as sleep.
-                if (HaveState(XBActorStateDef.ACTOR_STUN))
+                if (HaveState(XBActorCommon.XB_ACTOR_STATE_STUN))
                 {
                     StopMove();
                     AnimBaiTang();
@@ -211,23 +211,23 @@ public abstract class XBActorCharacter : ASteinCharacterBase
                     }
 
                 }
-                else if ((oldState & XBActorStateDef.ACTOR_STUN) > 0)
+                else if ((oldState & XBActorCommon.XB_ACTOR_STATE_STUN) > 0)
                 {
                     AnimIdle();
                     RoleCharacter.GetInstance().OnGiveExp(false);
                 }
 
-                if (HaveState(XBActorStateDef.ACTOR_HIDE))
+                if (HaveState(XBActorCommon.XB_ACTOR_STATE_HIDE))
                 {
                     SetHideAlpha(true);
 
                     //隐身的时候才提示
-                    if ((this is RoleCharacter) && (oldState & XBActorStateDef.ACTOR_HIDE) <= 0)
+                    if ((this is RoleCharacter) && (oldState & XBActorCommon.XB_ACTOR_STATE_HIDE) <= 0)
                     {
                         AlertHelper.Text(ManualLangCommon.GetString(1000581), 3);
                     }
                 }
-                else if ((oldState & XBActorStateDef.ACTOR_HIDE) > 0)
+                else if ((oldState & XBActorCommon.XB_ACTOR_STATE_HIDE) > 0)
                 {
                     SetHideAlpha(false);
                 }
@@ -338,7 +338,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
             message.oldZ = mCharacterModel.transform.RealPos.z;
             message.actionType = 0;
 
-            Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoID.SYNC_EXTERNAL_MOVE_STATE);
+            Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(223);
             notification.SetData(message);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -481,7 +481,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
             bCan = !mExternalMoveManager.CanNotMove
                    && base.CanMove()
                    && !HaveFlag(XBActorCommon.FLAG_ACTOR_DEAD)
-                   && !HaveState(XBActorStateDef.ACTOR_BANATTACK);
+                   && !HaveState(XBActorCommon.XB_ACTOR_STATE_CANNOT_MOVE);
         }
         return bCan;
     }
@@ -566,7 +566,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         // Zero values are dropped, and heal numbers are hidden at full HP.
         if (OnAttChangeText != null && value != 0)
         {
-            if (textType == XBSkillResultItem.FONT_TYPE_HEAL && ActorModel.CurHp == ActorModel.MaxHp)
+            if (textType == XBSkillResultItem.COLOR_TYPE_HEAL && ActorModel.CurHp == ActorModel.MaxHp)
             {
                 return;
             }
@@ -616,9 +616,9 @@ public abstract class XBActorCharacter : ASteinCharacterBase
             DisplayAttChangeText(font.type, font.sizeType, font.value, caster);
             switch (font.type)
             {
-                case XBSkillResultItem.FONT_TYPE_HIT:
-                case XBSkillResultItem.FONT_TYPE_HUIXIN_HIT:
-                case XBSkillResultItem.FONT_TYPE_BAOJI_HIT:
+                case XBSkillResultItem.COLOR_TYPE_NORMAL:
+                case XBSkillResultItem.COLOR_TYPE_SKILL:
+                case XBSkillResultItem.COLOR_TYPE_BEHIT:
                     // Damage rows change HP here only when this comparison holds. Heal and MP rows
                     // always take the server's current value.
                     if (ActorModel.CurHp > font.curValue && (font.curValue - ActorModel.CurHp) > font.value * 5 )
@@ -626,10 +626,10 @@ public abstract class XBActorCharacter : ASteinCharacterBase
                         ActorModel.SetHp(font.curValue);
                     }
                     break;
-                case XBSkillResultItem.FONT_TYPE_HEAL:
+                case XBSkillResultItem.COLOR_TYPE_HEAL:
                     ActorModel.SetHp(font.curValue);
                     break;
-                case XBSkillResultItem.FONT_TYPE_MP:
+                case XBSkillResultItem.COLOR_TYPE_RESTORE_MP:
                     ActorModel.SetMp(font.curValue);
                     break;
                 default:
@@ -995,7 +995,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
         if (bodypart.name == "R_Weapon"
             || bodypart.name == "L_Weapon")
         {
-            if (HaveState(XBActorStateDef.ACTOR_ASLEEP))
+            if (HaveState(XBActorCommon.XB_ACTOR_STATE_GIVE_EXP))
             {
                PackUpWeapon();
             }
@@ -1077,7 +1077,7 @@ public abstract class XBActorCharacter : ASteinCharacterBase
     public virtual void TransformView(string bipName, List<CreatureCorporalityElementData> bodyparts, string fx)
     {
         // Ignored while the transform state is already set.
-        if (HaveState(XBActorStateDef.ACTOR_TRANSFORM))
+        if (HaveState(XBActorCommon.XB_ACTOR_STATE_SOUL))
         {
             return;
         }

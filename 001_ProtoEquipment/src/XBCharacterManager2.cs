@@ -624,9 +624,9 @@ public sealed class XBCharacterManager2 {
                 }
                 // The remaining time counts down from this real-time stamp.
                 newBuff.buff.remainCurTime = Time.realtimeSinceStartup;
-                newBuff.buff.type = (ProtoSkill.BuffType)buff.buffType;
-                newBuff.buff.dieRemove = (ProtoSkill.BuffIsDieClearType)buff.dieLost;
-                newBuff.buff.dieSceneLoad = (ProtoSkill.BuffIsSceneClearType)buff.transLost;
+                newBuff.buff.type = (int)buff.buffType;
+                newBuff.buff.dieRemove = buff.dieLost;
+                newBuff.buff.dieSceneLoad = buff.transLost;
                 newBuff.buff.casterId = buff.casterId;
                 newBuff.buff.casterType = buff.casterType;
                 newBuff.replaceBuffId = buff.replacedBuffId;

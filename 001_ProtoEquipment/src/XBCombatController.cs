@@ -58,9 +58,9 @@ public abstract class XBCombatController
         get
         {
             // Movement is allowed when nothing is casting, when the skill permits moving, or once
-            // the cast has reached EXECUTED.
+            // the cast has fired or hit.
             return !IsCasting || mCastingSkill.skillInfo.canMove ||
-                mCastingSkill.SkillState >= XBCastingSkillBase.SKILL_STATE.EXECUTED;
+                mCastingSkill.SkillState >= XBCastingSkillBase.XBSkillState.FiredOrHit;
         }
     }
     

@@ -15,7 +15,7 @@ public class XBOtherActorCombatController : XBCombatController
     public override void UseSkill(XBSkillUseData skill)
     {
         // Only a cast still before EXECUTED is interrupted; a skill past that point keeps running.
-        if(mCastingSkill != null && mCastingSkill.SkillState < XBCastingSkillBase.SKILL_STATE.EXECUTED)
+        if(mCastingSkill != null && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.FiredOrHit)
         {
             // 打断上一个技能
             mCastingSkill.OnSkillInterupt();

@@ -150,9 +150,9 @@ public class XBRoleCombatController : XBCombatController
         }
         if (mCastingSkill != null)
         {
-            // A casting skill blocks new requests until it reaches END. A MAINTAIN skill releases
-            // as soon as it reaches Inducting, so a channel can be replaced once it is running.
-            if (mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < SKILL_STATE.END || mCastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < SKILL_STATE.Inducting)
+            // A casting skill blocks new requests until its motion finishes. A MAINTAIN skill releases
+            // as soon as it has fired, so a channel can be replaced once it is running.
+            if (mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.MotionFinished || mCastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.FiredOrHit)
             {
                 return;
             }
@@ -176,7 +176,7 @@ public class XBRoleCombatController : XBCombatController
         }
         if (mCastingSkill != null)
         {
-            if (mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < SKILL_STATE.END || mCastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < SKILL_STATE.Inducting)
+            if (mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.MotionFinished || mCastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.FiredOrHit)
             {
                 return;
             }
@@ -225,7 +225,7 @@ public class XBRoleCombatController : XBCombatController
             // casting skill still blocks it by the usual END/Inducting rule.
             if (mCastingSkill != null && mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.JUMP)
             {
-                if (mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < SKILL_STATE.END || mCastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < SKILL_STATE.Inducting)
+                if (mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.MotionFinished || mCastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.FiredOrHit)
                 {
                     return;
                 }
@@ -235,7 +235,7 @@ public class XBRoleCombatController : XBCombatController
         {
             if (mCastingSkill != null)
             {
-                if (mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < SKILL_STATE.END || mCastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < SKILL_STATE.Inducting)
+                if (mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.MotionFinished || mCastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.FiredOrHit)
                 {
                     // A busy cast still gives way when it is a physical attack and the new skill
                     // has showActionTime, or when the new skill is TRANSFORM.
@@ -279,7 +279,7 @@ public class XBRoleCombatController : XBCombatController
     /// <param name="index"></param>
     public void AutoUseSkill(int index)
     {
-        if (mCastingSkill != null && mCastingSkill.SkillState < SKILL_STATE.Casting)
+        if (mCastingSkill != null && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.PreAttack)
         {
             return;
         }
@@ -345,7 +345,7 @@ public class XBRoleCombatController : XBCombatController
         }
         if (mCastingSkill != null && mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.JUMP)
         {
-            if (mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < SKILL_STATE.END || mCastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < SKILL_STATE.Inducting)
+            if (mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.MotionFinished || mCastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.FiredOrHit)
             {
                 return;
             }
@@ -371,7 +371,7 @@ public class XBRoleCombatController : XBCombatController
         }
         if (mCastingSkill != null)
         {
-            if (mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < SKILL_STATE.END || mCastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < SKILL_STATE.Inducting)
+            if (mCastingSkill.skillInfo.actionType != SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.MotionFinished || mCastingSkill.skillInfo.actionType == SKILL_ACTION_TYPE.MAINTAIN && mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.FiredOrHit)
             {
                 return;
             }
@@ -417,7 +417,7 @@ public class XBRoleCombatController : XBCombatController
         // mount skill is the only exception, and it interrupts below.
         if (mCastingSkill != null)
         {
-            if (mCastingSkill.SkillState < SKILL_STATE.Casting)
+            if (mCastingSkill.SkillState < XBCastingSkillBase.XBSkillState.PreAttack)
             {
                 if (!mCastingSkill.IsDone)
                 {
@@ -681,15 +681,15 @@ public class XBRoleCombatController : XBCombatController
         }
 
 
-        // The Captain state blocks only skills whose resistType is 0. The other state test blocks
+        // The first exp state blocks only skills whose resistType is 0. The other state test blocks
         // every skill.
-        if (ownerActor.HaveState(280800 | (int)ACTOR_STATE.Sister) || (ownerActor.HaveState((int)ACTOR_STATE.Captain) && skill.resistType == 0))
+        if (ownerActor.HaveState(280800 | XBActorCommon.XB_ACTOR_STATE_STUN) || (ownerActor.HaveState(XBActorCommon.XB_ACTOR_STATE_GIVE_EXP_1) && skill.resistType == 0))
         {
             return SKILL_CHECK_RESULT.STUN;
         }
 
         //普通攻击不能被沉默
-        if (ownerActor.HaveState((int)ACTOR_STATE.MRAGIC_FORBIDDEN) && skill.attackType != SKILL_ATTACK_TYPE.SKILL_TYPE_PHYATTACK && skill.resistType == 0)
+        if (ownerActor.HaveState(XBActorCommon.XB_ACTOR_STATE_SILENCE) && skill.attackType != SKILL_ATTACK_TYPE.SKILL_TYPE_PHYATTACK && skill.resistType == 0)
         {
             return SKILL_CHECK_RESULT.SILENTED;
         }
