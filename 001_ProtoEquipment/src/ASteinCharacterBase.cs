@@ -1177,7 +1177,7 @@ public  abstract class ASteinCharacterBase : ICreatureBip, IAnimatalbeCreature ,
             return;
 
         //气泡不受屏幕显示控制
-        if (buff.type != (int)BUFF_TYPE.SHOW_INFO)
+        if (buff.type != (int)ProtoSkill.BuffType.SHOW_INFO)
         {
             // Every other buff type gets no effect while the character is hidden or the local
             // player has effects turned off.

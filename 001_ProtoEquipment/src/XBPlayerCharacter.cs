@@ -344,7 +344,7 @@ public partial class XBPlayerCharacter : XBActorCharacter
         mPartnerInfoItem.roleName = string.Format(ManualLangCommon.GetString(73034), ActorModel.Name, mPartInfo.partnerName, level.ToString(), CommonTools.GetColorByQuality(mPartInfo.quality), CommonTools.GetColorByFellowLevel(level));
 
         mPartnerInfoItem.sex = 1;
-        mPartnerInfoItem.roleType = (int)RoleType.FELLOW;
+        mPartnerInfoItem.roleType = (int)XBActorType.Fellow;
         mPartnerInfoItem.spriteTempletId = string.Empty;
         mPartnerInfoItem.bipResId = mPartInfo.shapeItem.bipId;
         // For example, a sceneScale of 150 gives a size of 1.5.
@@ -372,7 +372,7 @@ public partial class XBPlayerCharacter : XBActorCharacter
         mBabyInfo.roleId = int.Parse(ActorModel.RoleId);
         mBabyInfo.roleName = string.Format(ManualLangCommon.GetString(63947), string.Empty, ActorModel.Name, pBabyItem.name, pBabyItem.level.ToString());
         mBabyInfo.sex = 1;
-        mBabyInfo.roleType = (int)RoleType.CHILD;
+        mBabyInfo.roleType = (int)XBActorType.Baby;
         mBabyInfo.spriteTempletId = string.Empty;
         mBabyInfo.bipResId = pBabyItem.shapeItem.bipId;
         mBabyInfo.outwardList.Clear();
@@ -404,11 +404,11 @@ public partial class XBPlayerCharacter : XBActorCharacter
 
         mPetsInfo.roleName = string.Format(ManualLangCommon.GetString(63967), string.Empty, ActorModel.Name, pPetsItem.name, pPetsItem.level.ToString());
         mPetsInfo.sex = 1;
-        mPetsInfo.roleType = (int)RoleType.PET;
+        mPetsInfo.roleType = (int)XBActorType.Pets;
         mPetsInfo.spriteTempletId = string.Empty;
 
         // Mutated pets use the mutate shape instead of the normal one.
-        if (pPetsItem.specialType == (int)TotemType.Mutate)
+        if (pPetsItem.specialType == 1)
         {
             mPetsInfo.bipResId = mPetsItem.mutateShapeItem.bipId;
             mPetsInfo.outwardList.Clear();
@@ -484,17 +484,17 @@ public partial class XBPlayerCharacter : XBActorCharacter
     {
         base.HandleMainBipReady();
 
-        if (HaveFlag((int)CharacterFlag.CF_InCopy))
+        if (HaveFlag(XBActorCommon.FLAG_IN_COPY))
         {
-            RemoveFlag((int)CharacterFlag.CF_InCopy);
+            RemoveFlag(XBActorCommon.FLAG_IN_COPY);
         }
 
-        if (HaveState((int)CharacterState.CS_GiveExpToRole))
+        if (HaveState(XBActorCommon.XB_ACTOR_STATE_GIVE_EXP))
         {
             StopMove();
-            AnimGiveExp(true, HaveState((int)CharacterState.CS_InCopy));
+            AnimGiveExp(true, HaveState(XBActorCommon.XB_ACTOR_STATE_GIVE_EXP_2));
         }
-        if (HaveState((int)CharacterState.CS_GiveGestation))
+        if (HaveState(XBActorCommon.XB_ACTOR_STATE_BAITANG))
         {
             StopMove();
             AnimBaiTang();

@@ -4,13 +4,18 @@
 /// </summary>
 public abstract class AbstractPoolObject
 {
+    /// <summary>True while the object is out of the pool.</summary>
+    public bool Active { get; private set; }
+
     public void POInit()
     {
+        Active = true;
         InternalPOInit();
     }
 
     public void POReset()
     {
+        Active = false;
         InternalPOReset();
     }
 

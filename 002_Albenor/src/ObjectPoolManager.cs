@@ -12,6 +12,12 @@ public static class ObjectPoolManager
     private static readonly Dictionary<GameObject, Stack<GameObject>> sFree = new Dictionary<GameObject, Stack<GameObject>>();
     private static readonly Dictionary<GameObject, GameObject> sPrefabOf = new Dictionary<GameObject, GameObject>();
 
+    /// <summary>At the origin, unrotated, with no parent.</summary>
+    public static GameObject CreatePooled(GameObject prefab)
+    {
+        return CreatePooled(prefab, Vector3.zero, Quaternion.identity);
+    }
+
     public static GameObject CreatePooled(GameObject prefab, Vector3 position, Quaternion rotation, Transform parent = null)
     {
         GameObject go = null;

@@ -7,6 +7,14 @@ namespace ProtoSkill
 	{
 		public C0328_SkillNoticeRespMessage() {}
 
+		private int _roleId = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"roleId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int roleId
+		{
+			get { return _roleId; }
+			set { _roleId = value; }
+		}
 
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
