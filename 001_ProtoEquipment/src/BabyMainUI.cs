@@ -13,7 +13,6 @@ using ProtoChild;
 using UnityEngine;
 using ProtoSkill;
 using ProtoProceed;
-using VacuumShaders;
 
 public class BabyMainUI : ASteinUIBase
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Albenor;
-using ProtoTable;
 using ProtoActivity;
 using Albenor.Commons.Network;
 using ProtoGameNotice;

@@ -2,7 +2,6 @@ using System;
 using ProtoCommon;
 using ProtoShop;
 using Albenor.Commons.Network;
-using SteinCommon;
 
 /// <summary>
 /// Purchase dialog for one goods entry, opened with its ShopItemInfoItem. The shop id arrives

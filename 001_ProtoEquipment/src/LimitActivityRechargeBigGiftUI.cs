@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoTable;
 using Albenor.Commons.Network;
 using ProtoCharge;
 using ProtoMarket;

@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using ProtoTable;
 using ProtoPartner;
 using ProtoGoods;
 using ProtoRole;

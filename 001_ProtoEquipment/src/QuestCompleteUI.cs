@@ -1,7 +1,6 @@
 using System;
 using LormeZa;
 using UnityEngine;
-using ProtoTable;
 using ProtoInstance;
 
 public class QuestCompleteUI : ASteinUIBase

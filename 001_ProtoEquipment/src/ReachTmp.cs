@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ProtoTable;
 using Albenor.Commons.Network;
 using ProtoMarket;
 

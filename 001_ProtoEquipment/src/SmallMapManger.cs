@@ -1,4 +1,3 @@
-using ProtoTable;
 
 /// <summary>
 /// Singleton that is created on the first GetInst call.

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using ProtoTable;
 using Albenor.Commons.Network;
 using ProtoMarket;
 using ProtoProceed;

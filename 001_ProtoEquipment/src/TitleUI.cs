@@ -1,5 +1,4 @@
 using ProtoCommon;
-using ProtoTable;
 using ProtoTitle;
 using Albenor.Commons.Network;
 using System;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoTable;
 using ProtoCommon;
 using ProtoActivity;
 using Albenor.Commons.Network;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ProtoTable;
 using ProtoCommon;
 using ProtoActivity;
 using Albenor.Commons.Network;
