@@ -1,0 +1,37 @@
+// Stands in for the Unity player's start: the first scene is not written, so this creates the scene's
+// objects (the start menu's view and the entry, SteinGameEntry) on the engine stand-in and runs the player loop.
+// Usage: Player [--frames N] [--seconds S]   (stops when the client quits, or after N frames / S seconds)
+using System;
+using System.Diagnostics;
+using UnityEngine;
+
+static class Program
+{
+    static int Main(string[] args)
+    {
+        int frames = int.MaxValue;
+        double seconds = 0;
+        for (int i = 0; i + 1 < args.Length; i += 2)
+        {
+            if (args[i] == "--frames") frames = int.Parse(args[i + 1]);
+            else if (args[i] == "--seconds") seconds = double.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
+        }
+        if (frames == int.MaxValue && seconds <= 0) seconds = 30;
+        // The client picks its starter by platform; the stand-in's platform is a setting (UNITY_PLATFORM).
+        if (Environment.GetEnvironmentVariable("UNITY_PLATFORM") == null)
+            Environment.SetEnvironmentVariable("UNITY_PLATFORM", "WindowsPlayer");
+
+        // The first scene holds the start menu's object beside the entry; its view ships as Resources/MainMenu.
+        GameObject mainMenu = Resources.Load<GameObject>("MainMenu");
+        if (mainMenu != null)
+            Object.Instantiate(mainMenu).name = "MainMenu";
+        new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>();
+        Stopwatch clock = Stopwatch.StartNew();
+        for (int frame = 0; frame < frames && !PlayerLoopRunner.QuitRequested; frame++)
+        {
+            if (seconds > 0 && clock.Elapsed.TotalSeconds >= seconds) break;
+            PlayerLoopRunner.Run(1);
+        }
+        return 0;
+    }
+}
