@@ -24,7 +24,7 @@ static class Program
         // The first scene holds the start menu's object beside the entry; its view ships as Resources/MainMenu.
         GameObject mainMenu = Resources.Load<GameObject>("MainMenu");
         if (mainMenu != null)
-            Object.Instantiate(mainMenu).name = "MainMenu";
+            UnityEngine.Object.Instantiate(mainMenu).name = "MainMenu";
         new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>();
         Stopwatch clock = Stopwatch.StartNew();
         for (int frame = 0; frame < frames && !PlayerLoopRunner.QuitRequested; frame++)
