@@ -1,6 +1,5 @@
 using Albenor;
 using UnityEngine;
-using RequestHandlerType = CommunicateManager.RequestHandlerType;
 using ProtoCommon;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using ProtoMessage;
 
 /// <summary>
 /// 婚姻模块

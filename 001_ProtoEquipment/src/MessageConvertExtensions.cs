@@ -1,6 +1,5 @@
 using UnityEngine;
 using Albenor.Commons.Network;
-using Config;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using ProtoGuildWar;

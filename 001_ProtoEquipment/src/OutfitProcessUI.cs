@@ -1,15 +1,12 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Engine;
 using Albenor.Commons.Network;
 using LormeZa;
 using ProtoBuf;
 using ProtoGoods;
 using ProtoEquipment;
-using Module;
 using ProtoCommon;
-using LuaInterface;
 
 public class OutfitProcessUI : ASteinUIBase
 {

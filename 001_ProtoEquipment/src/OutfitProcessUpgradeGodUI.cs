@@ -2,7 +2,6 @@ using System.Text;
 using UnityEngine;
 using System.Collections.Generic;
 using static XBActorCommon;
-using TinyEngine;
 using Albenor.Commons.Network;
 using ProtoEquipmentMake;
 

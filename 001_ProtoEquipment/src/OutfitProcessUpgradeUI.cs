@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using static XBActorCommon;
-using TinyEngine;
 using Albenor.Commons.Network;
 using ProtoCommon;
 using ProtoEquipment;

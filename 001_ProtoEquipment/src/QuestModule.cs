@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using ProtoTable;
 
 /// <summary>
 /// Routes quest, team, goal and chapter commands to the screens of module 8.

@@ -3,7 +3,6 @@ using UnityEngine;
 using ProtoBuf;
 using ProtoMap;
 using ProtoActivity;
-using ProtoTable;
 using ProtoMenu;
 
 

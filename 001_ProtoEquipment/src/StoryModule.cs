@@ -1,5 +1,4 @@
 
-using SuperScrollView;
 
 public class StoryModule : ASteinModuleBase
 {

@@ -1,5 +1,4 @@
 using ProtoQuest;
-using ProtoTable;
 
 /// <summary>
 /// 悬赏妖灵称谷

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Albenor.Commons;
 using LormeZa;
-using LuaInterface;
 using Albenor.Commons.Network;
 using ProtoClimb;
 public class TowerModule : ASteinModuleBase
