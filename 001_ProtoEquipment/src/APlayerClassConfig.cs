@@ -1,6 +1,6 @@
 /// <summary>
-/// What a player's class gives the player on XBPlayer.SetCareer: its default head icon, the same
-/// ids that CommonTools.SetCareerHead shows for a career.
+/// What a player class sets on XBPlayer.SetCareer: its default head icon, the id that
+/// CommonTools.SetCareerHead shows for the career and GetCareerFromHead reads back.
 /// </summary>
 public abstract class APlayerClassConfig
 {

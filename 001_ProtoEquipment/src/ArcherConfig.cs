@@ -1,4 +1,6 @@
-/// <summary>Class config of XB_ACTOR_CLASS.Archer.</summary>
+/// <summary>
+/// The Archer class (XB_ACTOR_CLASS.Archer): head icon 200004.
+/// </summary>
 public class ArcherConfig : APlayerClassConfig
 {
     public override string HeadIcon

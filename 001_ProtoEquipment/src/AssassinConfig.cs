@@ -1,4 +1,6 @@
-/// <summary>Class config of XB_ACTOR_CLASS.Assassin.</summary>
+/// <summary>
+/// The Assassin class (XB_ACTOR_CLASS.Assassin): head icon 200003.
+/// </summary>
 public class AssassinConfig : APlayerClassConfig
 {
     public override string HeadIcon

@@ -1,4 +1,6 @@
-/// <summary>Class config of XB_ACTOR_CLASS.Fighter.</summary>
+/// <summary>
+/// The Fighter class (XB_ACTOR_CLASS.Fighter): head icon 200001.
+/// </summary>
 public class FighterConfig : APlayerClassConfig
 {
     public override string HeadIcon

@@ -1,4 +1,6 @@
-/// <summary>Class config of XB_ACTOR_CLASS.Icer.</summary>
+/// <summary>
+/// The Icer class (XB_ACTOR_CLASS.Icer): head icon 200005.
+/// </summary>
 public class IcerConfig : APlayerClassConfig
 {
     public override string HeadIcon

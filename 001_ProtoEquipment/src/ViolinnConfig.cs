@@ -1,4 +1,6 @@
-/// <summary>Class config of XB_ACTOR_CLASS.Violin.</summary>
+/// <summary>
+/// The Violin class (XB_ACTOR_CLASS.Violin): head icon 200006.
+/// </summary>
 public class ViolinnConfig : APlayerClassConfig
 {
     public override string HeadIcon

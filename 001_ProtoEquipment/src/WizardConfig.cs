@@ -1,4 +1,6 @@
-/// <summary>Class config of XB_ACTOR_CLASS.Wizard.</summary>
+/// <summary>
+/// The Wizard class (XB_ACTOR_CLASS.Wizard): head icon 200002.
+/// </summary>
 public class WizardConfig : APlayerClassConfig
 {
     public override string HeadIcon
