@@ -13,4 +13,5 @@ public enum GameOperatorType
     GP_DALDEREX_SDK,
     Google,
     Tencent,
+    OPERATOR_DOLPHIN,
 }
