@@ -7,7 +7,6 @@ using Albenor.Commons;
 using Albenor.Commons.Execution;
 using Albenor.Commons.Network;
 using UnityEngine;
-using Debug = Albenor.Commons.Debug.Debug;
 using Object = System.Object;
 using Random = UnityEngine.Random;
 using Telvorio.Protocols.Outgoing;
