@@ -14,4 +14,5 @@ public enum GameOperatorType
     Google,
     Tencent,
     OPERATOR_DOLPHIN,
+    PlatModuleUsing,
 }
