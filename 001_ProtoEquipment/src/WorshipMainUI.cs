@@ -97,8 +97,8 @@ public class WorshipMainUI : ASteinUIBase
     public void OnClickWorshipBtn()
     {
         //关闭设置时间界面
-        if (SteinModuleManager.GetInstance().IsOpen((int)REModule.Worship,(int)UIWorshipType.WorShipSetTime))
-            SteinModuleManager.GetInstance().CloseUI((int)REModule.Worship,(int)UIWorshipType.WorShipSetTime);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineWorshi.MODULE_ID,XBModuleDefine.DefineWorshi.UI_SetTime))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID,XBModuleDefine.DefineWorshi.UI_SetTime);
         // Inside the faction scene no coordinates are passed. The session carries only the npc id
         // with the Worship flag, and the map is given as "-1".
         if (SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.FactionLogic)

@@ -24,11 +24,11 @@ public class WorshipModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-         RegistUI(new UIRegisttryData((int)UIWorshipType.WorshipMainUI, "WorshipUI", typeof(WorshipMainUI), false));
-         RegistUI(new UIRegisttryData((int)UIWorshipType.WorShipSetTime, "WorSetTimeUI", typeof(WorshipTime), false));
-         RegistUI(new UIRegisttryData((int)UIWorshipType.WorShipTemple, "WorshipTempleUI", typeof(WorshipTempleUI), false));
-         RegistUI(new UIRegisttryData((int)UIWorshipType.WorShipBossTemple, "WorshipBossTempleUI", typeof(WorshipBossTempleUI), false));
-         RegistUI(new UIRegisttryData((int)UIWorshipType.WorShipTempleTip, "WorshipTempleTipUI", typeof(WorshipTempleTipUI), false));
+         RegistUI(new UIRegisttryData(XBModuleDefine.DefineWorshi.UI_Main, "WorshipUI", typeof(WorshipMainUI), false));
+         RegistUI(new UIRegisttryData(XBModuleDefine.DefineWorshi.UI_SetTime, "WorSetTimeUI", typeof(WorshipTime), false));
+         RegistUI(new UIRegisttryData(XBModuleDefine.DefineWorshi.UI_Worship, "WorshipTempleUI", typeof(WorshipTempleUI), false));
+         RegistUI(new UIRegisttryData(XBModuleDefine.DefineWorshi.UI_WorshipBoss, "WorshipBossTempleUI", typeof(WorshipBossTempleUI), false));
+         RegistUI(new UIRegisttryData(XBModuleDefine.DefineWorshi.UI_WorshipPopup, "WorshipTempleTipUI", typeof(WorshipTempleTipUI), false));
     }
 
     private Vector3 mMapPos = Vector3.zero;
