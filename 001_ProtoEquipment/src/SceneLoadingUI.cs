@@ -122,14 +122,14 @@ public class SceneLoadingUI : ASteinUIBase
         // Taken once at open. Any video is released after progress passes 0.1.
         needReleaseVideo = VideoManager.instance.HaveVideo();
         mUpdateActive = true;
-        var mModule = SteinModuleManager.GetInstance().GetModule((int)Module_def.SYSTEM_INSTANCE);
+        var mModule = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineInstance.MODULE_ID);
         var inModule = mModule as InstanceModule;
         if (inModule != null && inModule.quitInstanceClearFlag == true)
         {
             // The flag is cleared before command 10 is sent, so the command goes out once each
             // time the flag is set.
             inModule.quitInstanceClearFlag = false;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)Module_def.SYSTEM_INSTANCE, 10));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, 10));
         }
 
         if (isKaiChang())

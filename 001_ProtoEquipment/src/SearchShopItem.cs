@@ -99,7 +99,7 @@ public class SearchShopItem : ASUIItemBase {
     protected override void OnInit()
     {
         base.OnInit();
-        SetModule((int)Module_def.SYSTEM_SEARCH);
+        SetModule(XBModuleDefine.DefineSearchShop.MODULE_ID);
         // The button prefab gets a SearchShopBtnItem if it has none.
         mBtnGrid.SetPrefab(SteinGeneralUtils.EnsureComponent<SearchShopBtnItem>(LoadGameObject("SearchBtnItem")));
     }
