@@ -66,9 +66,10 @@ namespace ProtoCasualGames
 			set { _fromOrgan = value; }
 		}
 
-		private global::ProtoGoodsCommon.GoodsLiteItem _gestureCrossItem = default(global::ProtoGoodsCommon.GoodsLiteItem);
+		private global::ProtoCasualGames.GestureCrossItem _gestureCrossItem = null;
 		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"gestureCrossItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoGoodsCommon.GoodsLiteItem gestureCrossItem
+		[global::System.ComponentModel.DefaultValue(null)]
+		public global::ProtoCasualGames.GestureCrossItem gestureCrossItem
 		{
 			get { return _gestureCrossItem; }
 			set { _gestureCrossItem = value; }

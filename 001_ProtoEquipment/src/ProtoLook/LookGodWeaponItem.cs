@@ -5,13 +5,11 @@ namespace ProtoLook
 	{
 		public LookGodWeaponItem() {}
 
-		private int _attrItems;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attrItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int attrItems
+		private readonly global::System.Collections.Generic.List<global::ProtoGodWeapon.GodWeaponAttrItem> _attrItems = new global::System.Collections.Generic.List<global::ProtoGodWeapon.GodWeaponAttrItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"attrItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGodWeapon.GodWeaponAttrItem> attrItems
 		{
 			get { return _attrItems; }
-			set { _attrItems = value; }
 		}
 
 		private global::ProtoGoodsCommon.GoodsEquipmentItem _equipmentItem = default(global::ProtoGoodsCommon.GoodsEquipmentItem);
@@ -58,10 +56,10 @@ namespace ProtoLook
 			set { _quality = value; }
 		}
 
-		private int _skillItem;
-		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"skillItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int skillItem
+		private global::ProtoGodWeapon.GodWeaponSkillItem _skillItem = null;
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"skillItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public global::ProtoGodWeapon.GodWeaponSkillItem skillItem
 		{
 			get { return _skillItem; }
 			set { _skillItem = value; }

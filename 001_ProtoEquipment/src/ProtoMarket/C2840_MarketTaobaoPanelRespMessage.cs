@@ -23,9 +23,9 @@ namespace ProtoMarket
 			get { return _consumeGoods; }
 			set { _consumeGoods = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _displayGoods = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"displayGoods", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> displayGoods
+		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _displayGoods = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"displayGoods", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> displayGoods
 		{
 			get { return _displayGoods; }
 		}

@@ -21,10 +21,10 @@ namespace ProtoMarket
 		{
 			get { return _items; }
 		}
-		private string _roleReachCount = "";
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"roleReachCount", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string roleReachCount
+		private int _roleReachCount = default(int);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"roleReachCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int roleReachCount
 		{
 			get { return _roleReachCount; }
 			set { _roleReachCount = value; }
