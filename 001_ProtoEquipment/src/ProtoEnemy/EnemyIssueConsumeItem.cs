@@ -5,11 +5,13 @@ namespace ProtoEnemy
 	{
 		public EnemyIssueConsumeItem() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _consumeGoods = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"consumeGoods", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> consumeGoods
+		private global::ProtoGoodsCommon.GoodsBaseNumItem _consumeGoods = null;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"consumeGoods", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public global::ProtoGoodsCommon.GoodsBaseNumItem consumeGoods
 		{
 			get { return _consumeGoods; }
+			set { _consumeGoods = value; }
 		}
 
 		private global::ProtoEnemy.EnemyRewardItem _reward = default(global::ProtoEnemy.EnemyRewardItem);

@@ -23,42 +23,42 @@ namespace ProtoMap
 			get { return _roleType; }
 			set { _roleType = value; }
 		}
-		private int _x = default(int);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"x", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int x
+		private float _x = default(float);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"x", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float x
 		{
 			get { return _x; }
 			set { _x = value; }
 		}
-		private int _z = default(int);
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"z", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int z
+		private float _z = default(float);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"z", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float z
 		{
 			get { return _z; }
 			set { _z = value; }
 		}
-		private int _y = default(int);
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"y", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int y
+		private float _y = default(float);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"y", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float y
 		{
 			get { return _y; }
 			set { _y = value; }
 		}
-		private int _oldX = default(int);
-		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"oldX", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int oldX
+		private float _oldX = default(float);
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"oldX", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float oldX
 		{
 			get { return _oldX; }
 			set { _oldX = value; }
 		}
-		private int _oldZ = default(int);
-		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"oldZ", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int oldZ
+		private float _oldZ = default(float);
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"oldZ", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float oldZ
 		{
 			get { return _oldZ; }
 			set { _oldZ = value; }
