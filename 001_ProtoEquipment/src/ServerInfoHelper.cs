@@ -380,7 +380,7 @@ public class ServerInfoHelper
         }
     }
 
-    public void RefreshServerAreas(List<AreaItem> pAreas)
+    public void RefreshServerAreas(List<ProtoGateWay.AreaItem> pAreas)
     {
         ReleaseServerList();
 
@@ -389,7 +389,7 @@ public class ServerInfoHelper
             return;
         }
 
-        foreach (AreaItem pAi in pAreas)
+        foreach (ProtoGateWay.AreaItem pAi in pAreas)
         {
             MGServerArea area = CreateServerArea(pAi.name);
             area.Setup(pAi.servers);
