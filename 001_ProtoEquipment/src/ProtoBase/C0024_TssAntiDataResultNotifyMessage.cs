@@ -5,10 +5,10 @@ namespace ProtoBase
 	{
 		public C0024_TssAntiDataResultNotifyMessage() {}
 
-		private string _anti_data = string.Empty;
+		private byte[] _anti_data = null;
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"anti_data", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string anti_data
+		[global::System.ComponentModel.DefaultValue(null)]
+		public byte[] anti_data
 		{
 			get { return _anti_data; }
 			set { _anti_data = value; }

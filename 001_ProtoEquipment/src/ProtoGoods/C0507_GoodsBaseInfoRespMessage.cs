@@ -5,11 +5,13 @@ namespace ProtoGoods
 	{
 		public C0507_GoodsBaseInfoRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> _item = new global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGoodsCommon.GoodsBaseItem> item
+		private global::ProtoGoodsCommon.GoodsBaseItem _item = null;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public global::ProtoGoodsCommon.GoodsBaseItem item
 		{
 			get { return _item; }
+			set { _item = value; }
 		}
 
 		private global::ProtoBuf.IExtension extensionObject;

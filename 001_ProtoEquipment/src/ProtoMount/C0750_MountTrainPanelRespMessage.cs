@@ -61,10 +61,10 @@ namespace ProtoMount
 			get { return _needRoleLevel; }
 			set { _needRoleLevel = value; }
 		}
-		private ProtoGoodsCommon.TokenAndGoodsItem _goodsItem;
+		private global::ProtoGoodsCommon.GoodsBaseItem _goodsItem = null;
 		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"goodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoGoodsCommon.TokenAndGoodsItem goodsItem
+		public global::ProtoGoodsCommon.GoodsBaseItem goodsItem
 		{
 			get { return _goodsItem; }
 			set { _goodsItem = value; }
