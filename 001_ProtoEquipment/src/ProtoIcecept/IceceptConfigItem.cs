@@ -14,9 +14,10 @@ namespace ProtoIcecept
 			set { _expGoods = value; }
 		}
 
-		private global::ProtoIcecept.ExpGoodsItem _expGoodsItem = default(global::ProtoIcecept.ExpGoodsItem);
+		private global::ProtoGoodsCommon.GoodsBaseItem _expGoodsItem = null;
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"expGoodsItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoIcecept.ExpGoodsItem expGoodsItem
+		[global::System.ComponentModel.DefaultValue(null)]
+		public global::ProtoGoodsCommon.GoodsBaseItem expGoodsItem
 		{
 			get { return _expGoodsItem; }
 			set { _expGoodsItem = value; }
