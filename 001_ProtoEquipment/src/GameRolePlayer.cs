@@ -700,7 +700,7 @@ public sealed class GameRolePlayer : XBPlayer
     {
         switch (tokenAtt)
         {
-            case (int)PLAYER_TOKEN_ATT.TOKEN_ATT_EVIL:
+            case TokenTypeEnum.GoodOrBad:
                 // Only a rise shows an alert. A fall is stored silently. Setting EvilValue raises
                 // EvilValueChangeEvt even when the value stays the same.
                 int delta = value - EvilValue;
@@ -710,10 +710,10 @@ public sealed class GameRolePlayer : XBPlayer
                 }
                 EvilValue = value;
                 break;
-			case (int)PLAYER_TOKEN_ATT.TOKEN_ATT_MONEY:
-			case (int)PLAYER_TOKEN_ATT.TOKEN_ATT_SILVER:
-			case (int)PLAYER_TOKEN_ATT.TOKEN_ATT_BIND_SIVLER:
-			case (int)PLAYER_TOKEN_ATT.TOKEN_ATT_BIND_MONEY:
+			case TokenTypeEnum.Gold:
+			case TokenTypeEnum.Silver:
+			case TokenTypeEnum.Coin:
+			case TokenTypeEnum.RealBindGold:
 				// The comparison has to happen before base.SetTokenAtt stores the new value, or it
 				// would always find them equal. The sound plays only in combat and only on a real
 				// change.
@@ -735,7 +735,7 @@ public sealed class GameRolePlayer : XBPlayer
     /// </summary>
     public override int GetTokenAtt(int tokenAtt)
     {
-        if (tokenAtt == (int)PLAYER_TOKEN_ATT.TOKEN_ATT_EVIL)
+        if (tokenAtt == TokenTypeEnum.GoodOrBad)
         {
             return EvilValue;
         }

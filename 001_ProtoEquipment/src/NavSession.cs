@@ -41,7 +41,8 @@ public class NavSession
         SquareDance = 30,
         NpcGuard = 31,
         GotoChatPos = 32,
-        GotoRideBus = 33
+        GotoRideBus = 33,
+        LearnSkill = 34
     }
 
     public int taskId;

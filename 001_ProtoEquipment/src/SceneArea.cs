@@ -198,6 +198,9 @@ public class SteinSceneCommon
         }
     }
     //GRID 八方向代号
+    /// <summary>Layer that other actors move to while the skill role camera shows the player (AttChangeTextPopup moves them back from 22).</summary>
+    public const int LAYER_TRANSPARENT = 22;
+
     public const byte GRID_DIR_UP = 0;
     public const byte GRID_DIR_UR = 1;
     public const byte GRID_DIR_RIGHT = 2;

@@ -977,13 +977,13 @@ public class XBRoleCombatController : XBCombatController
         try
         {
             bool foundNotify = true;
-            // Command ids are compared negated against the COMMAND_ID values.
+            // Command ids are compared negated against the message numbers.
             switch (-notification.CommandId)
             {
-                case COMMAND_ID.请求技能应用_300:
+                case 300:
                     ProcessUseSkillResp(notification.GetData<C0300_SkillApplyRespMessage>());
                     break;
-                case COMMAND_ID.技能CD_重置广播_331:
+                case 331:
                     ProcessSkillResetCDMessage(notification.GetData<C0331_SkillResetCdNotifyMessage>());
                     break;
                 default:
