@@ -754,7 +754,7 @@ public sealed class GameRolePlayer : XBPlayer
             RoleCharacter.GetInstance().RoleCombatController.combatSkillList = mCurSkillList;
 
             List<IIconContent> curIconConfig = mCurSkillList.GetIconConfig();
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModule.Combat, (int)CombatSkillCommands.ListReset, curIconConfig));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_UPDATE_BUTTONS, curIconConfig));
         }
     }
 

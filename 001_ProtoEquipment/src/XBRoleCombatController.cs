@@ -119,7 +119,7 @@ public class XBRoleCombatController : XBCombatController
             IconUpdateItem data = new IconUpdateItem();
             data.index = skill.index;
             data.content = combatSkillList.GetSkillByIndex(skill.index);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)ModuleID.MOD4_Skill, (int)Mod4_Skill_CMD.UPDATE_ISESKILL, data));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_UPDATE_ONE_BUTTON_ICON, data));
         }
     }
 
