@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Albenor.Commons.Debug;
 using Albenor.Commons.Network;
 
 using ProtoBase;
@@ -66,7 +65,7 @@ public class BattleFieldModule : ASteinModuleBase
 	
 	public override int ModuleID
     {
-        get { return (int)ModuleClassType.BattleField; }
+        get { return XBModuleDefine.DefineBattleField.MODULE_ID; }
     }
 	
     public override string ModuleName

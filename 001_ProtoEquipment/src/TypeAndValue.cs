@@ -1,6 +1,9 @@
+using System;
+
 /// <summary>
-/// One token reward of an equipment smelt: the token type and how much of it.
+/// A token type and an amount, such as one resource reward of a smelt.
 /// </summary>
+[Serializable]
 public class TypeAndValue
 {
     public int attriType;

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 namespace ProtoHint
 {
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1172_HintRemoveNotifyMessage")]
@@ -18,6 +16,6 @@ namespace ProtoHint
 
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 	}
 }

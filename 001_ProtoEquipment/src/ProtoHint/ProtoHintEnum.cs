@@ -1,7 +1,7 @@
 namespace ProtoHint
 {
 	/// <summary>
-	/// Command numbers of the Hint messages that the dispatch code reads; each is worth the number in its name.
+	/// Command numbers of the Hint (red point) messages that the dispatch code reads; each is worth the number in its name.
 	/// </summary>
 	[global::ProtoBuf.ProtoContract(Name=@"ProtoHint")]
 	public enum ProtoHint
