@@ -921,7 +921,7 @@ public sealed class GameMainUnionManager
         // boss page opens.
         if (SceneType.FactionLogic == SteinSceneManager.GetInstance().CurSceneData.sceneType)
         {
-            XBPlayerCharacter player = RoleCharacter.GetInstance();
+            RoleCharacter player = RoleCharacter.GetInstance();
             NavSession ns = new NavSession(UnityEngine.Vector3.zero, NavSession.NavFlag.Worship, "-1", resp.point.npcId);
             player.AutoGotoPos(ns);
         }

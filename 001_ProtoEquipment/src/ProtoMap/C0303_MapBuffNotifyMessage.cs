@@ -7,10 +7,10 @@ namespace ProtoMap
 	{
 		public C0303_MapBuffNotifyMessage() {}
 
-		private int _mapBuffItem = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"mapBuffItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int mapBuffItem
+		private ProtoRole.MapBuffItem _mapBuffItem = null;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"mapBuffItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoRole.MapBuffItem mapBuffItem
 		{
 			get { return _mapBuffItem; }
 			set { _mapBuffItem = value; }
