@@ -647,8 +647,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					break;
 				case NavSession.NavFlag.Worship:
 				case NavSession.NavFlag.HallWorship:
-					XBActorCharacter npc = XBCharacterManager.GetInstance().FindNpcBySpriteId(nav.npcid, XBActorType.Npc);
-					RoleCharacter.GetInstance().SetTarget(npc);
+					RoleCharacter.GetInstance().SetTarget(XBCharacterManager.GetInstance().FindNpcBySpriteId(nav.npcid, XBActorType.Npc));
 					break;
 				case NavSession.NavFlag.Treasure:
 					SteinModuleManager.GetInstance().CallModule(7, 26, 2);
@@ -908,7 +907,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         });
         XBSkillInfo skillInfo = RolePlayer.GetSkillList(GameRolePlayer.SkillListType.NormalSkill).GetSkill(500);
         //加载飞行道具特效
-        var pJumpEffect = FXManager.GetInstance().StartFX(FXType.Common, "22950", this, null, FXLayerType.Hit, default(Vector3), null, null);
+        var pJumpEffect = FXManager.GetInstance().StartFX(FXType.Common, "22950", this, null, 9, default(Vector3), null, null);
         try
         {
             SteinModuleManager.GetInstance().HideOrShowUI(ModuleId.MOUDLE_MAIN, 0, false);
@@ -989,7 +988,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         RolePlayer.SetMount(shapeItem);
         RideOn(shapeItem);
         //加载飞行道具特效
-        var pJumpEffect = FXManager.GetInstance().StartFX(FXType.Common, "22951", this, null, FXLayerType.Hit, new Vector3());
+        var pJumpEffect = FXManager.GetInstance().StartFX(FXType.Common, "22951", this, null, 9, new Vector3());
         var subscription = Messenger.Default.Subscribe("Jump", (XBSkillMessageArgs messageArgs) =>
         {
             var destination = messageArgs.Get<Vector3>("destination");
@@ -1696,15 +1695,15 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 
 
 		RolePlayer.AddSkill(nType, newSkill);
-		// Preloading skips only the PhoneConfig_Heigh setting.
-		if (SettingsData.GetInstance ().PhoneConfig != PhoneConfigType.PhoneConfig_Heigh) 
+		// Preloading skips only the highest phone tier (3).
+		if (SettingsData.GetInstance ().PhoneConfig != 3) 
 		{
 			LoadRoleRes ( SteinResType.EFFECT, newSkill.attackFx, newSkill.effectResName, newSkill.bulletFxRes, newSkill.skillAreaFxRes, newSkill.beHitFxRes);
 		}
 	}
 	public void AddEquipSkillEffect(XBSkillInfo newEquipSkill)
 	{
-		if (SettingsData.GetInstance ().PhoneConfig != PhoneConfigType.PhoneConfig_Heigh) 
+		if (SettingsData.GetInstance ().PhoneConfig != 3) 
 		{
 			LoadRoleRes ( SteinResType.EFFECT, newEquipSkill.attackFx, newEquipSkill.effectResName, newEquipSkill.bulletFxRes, newEquipSkill.skillAreaFxRes, newEquipSkill.beHitFxRes);
 		}

@@ -176,7 +176,7 @@ public class SteinModuleManager : IHFUpdateListener, IUpdateListener
         }
     }
 
-    public void CallModule(int moduleId, int operation, object param)
+    public void CallModule(int moduleId, int operation, object param = null)
     {
         ASteinModuleBase targetModule = GetModule(moduleId);
         if (targetModule != null)
