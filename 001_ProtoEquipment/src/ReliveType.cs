@@ -1,0 +1,6 @@
+/// <summary>
+/// Kind of a revive option, as the server numbers it (ReviveItem.type).
+/// </summary>
+public enum ReliveType
+{
+}
