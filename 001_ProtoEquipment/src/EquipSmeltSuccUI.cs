@@ -184,7 +184,7 @@ public class EquipDecomSuccUI : ASteinUIBase {
         // has closed.
         bool isGuiding = PlayerGuideManager.GetInstance().GuideIsOpen((int)GuideListType.Guide_EquipForge,(int)GuideType.StepType_End);
         if(isGuiding) {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.MODULE_GUIDE, (int)GuideCMD.GuideCMD_guideOpen,null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, (int)GuideCMD.GuideCMD_guideOpen,null);
 
         }
     }

@@ -764,13 +764,13 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().RefreshFellowActiveInfo(pMsg);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Partner, 1, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 1, pMsg);
             // The fellow is fetched after RefreshFellowActiveInfo, so the popup shows the newly
             // activated state.
             if (pMsg.show)
             {
                 PartnerBaseItem item = FellowManager.GetInst().GetFellow(pMsg.partnerId);
-                SteinModuleManager.GetInstance().OpenUI(ModuleType.Activity, 1, item);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 1, item);
             }
         }
     }
@@ -784,7 +784,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().RefreshFellowUpgradeInfo(pMsg);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Partner, 2, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 2, pMsg);
         }
     }
 
@@ -797,8 +797,8 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().RefreshFellowStar(pMsg);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Partner, 3, pMsg);
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.Partner, 22, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 3, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 22, pMsg);
         }
     }
 
@@ -811,7 +811,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().UpdateFellowBattleActive(pMsg);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Partner, 41, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 41, null);
         }
     }
 
@@ -824,7 +824,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().UpdateFellowBattle(pMsg);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Partner, 40, pMsg.battleGroupItem);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 40, pMsg.battleGroupItem);
             // Only the other manager changes inside this loop. FellowIDList is cleared after the
             // loop ends, so enumerating its Keys stays valid.
             foreach (var v in RoleCharacter.GetInstance().CharacterModel.FellowIDList.Keys)
@@ -860,7 +860,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().UpdateSkill(pMsg.partnerId, pMsg.skillItem,pMsg.battleScore);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Partner, 16, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 16, pMsg);
         }
     }
 
@@ -872,7 +872,7 @@ public sealed class GameMain2Manager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Partner, 15, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 15, pMsg);
         }
     }
 
@@ -885,13 +885,13 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().ForgetSkill(pMsg.partnerId, pMsg.indexId, pMsg.battleScore);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Partner, 17, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 17, null);
         }
     }
 
     private void ProcessPartnerReborn(C0745_PartnerRebirthRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.Partner, 6, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 6, pMsg);
     }
 
     private void PrcessPartnerRebornConfirm(C0746_PartnerRebirthAffirmRespMessage pMsg)
@@ -924,7 +924,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().RefreshStudySkill(pMsg);            
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Partner, 7, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 7, null);
         }
     }
 
@@ -945,13 +945,13 @@ public sealed class GameMain2Manager
             return;
         }
         FellowManager.GetInst().mAbility = msg.addProbability;
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleType.Partner, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Partner, 10, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 10, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.Partner, 1, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 1, msg);
         }
         // Travel flags are cleared and rebuilt from the slots only after the panel call above.
         // During that call, fellows still carry their previous travel flags.
@@ -978,12 +978,12 @@ public sealed class GameMain2Manager
         {
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(ModuleType.Partner, 11, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 11, msg);
     }
 
     private void ProcessParnterTribePanel(C1860_PartnerTribePanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.Partner, 9, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 9, msg);
     }
 
     private void ProcessParnterTribeAward(C1861_PartnerTribeBoxRespMessage msg)
@@ -993,7 +993,7 @@ public sealed class GameMain2Manager
         {
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(ModuleType.Partner, 18, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 18, msg);
     }
 
     private void ProcessParnterTribePrestigeAdd(C1862_PartnerTribePrestigeAddNotifyMessage msg)
@@ -1006,8 +1006,8 @@ public sealed class GameMain2Manager
             return;
         }
         //【羁绊】若UI开着的时候收到该协议，就记下来，在UI关了时候再显示对话框
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleType.Partner, 10) ||
-            SteinModuleManager.GetInstance().IsOpen(ModuleType.Partner, 11))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 10) ||
+            SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 11))
         {
             // Only the latest level-up message is kept. A second one arriving while these panels
             // are open replaces the first.
@@ -1015,7 +1015,7 @@ public sealed class GameMain2Manager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleType.MainCityNew, 121, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 121, msg);
         }
     }
     #endregion
@@ -1063,7 +1063,7 @@ public sealed class GameMain2Manager
         if (AnQiManager.GetInst().mAnQiList.Count == 0)
         {
             //没有法宝 开启UI为合成
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.Anqi, 0, "2");
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID, 0, "2");
         }
         AnQiManager.GetInst().RefreshBookMenu(pMsg);
     }
@@ -1071,7 +1071,7 @@ public sealed class GameMain2Manager
     private void ProcessAnQiMenuMak(C0825_AnqiMenuMakePanelRespMessage pMsg)
     {
         AnQiManager.GetInst().RefreshMenuMake(pMsg);
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.Anqi, 4, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID, 4, pMsg);
     }
 
     private void ProcessAnQiMake(C0826_AnqiMakeRespMessage pMsg)
@@ -1101,7 +1101,7 @@ public sealed class GameMain2Manager
     private void ProcessAnQiWearPanel(C0828_AnqiWearPanelRespMessage pMsg)
     {
         AnQiManager.GetInst().RefreshWearanel(pMsg);
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.Anqi, 3, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID, 3, pMsg);
 
     }
 
@@ -1126,12 +1126,12 @@ public sealed class GameMain2Manager
 
     private void ProcessAnQiHandBook(C0838_AnqiCollectPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.Anqi, 6, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID, 6, pMsg);
     }
 
     private void ProcessAnQiATTR(C0839_AnqiHelpAttrPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.Anqi, 7, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID, 7, pMsg);
     }
 
     #endregion
@@ -1153,7 +1153,7 @@ public sealed class GameMain2Manager
         if (notify.guide)
         {
             // The argument has the form "<index>_0", e.g. skill index 3 gives "3_0".
-            SteinModuleManager.GetInstance().CallModule(ModuleType.FightControl, 16, string.Format("{0}_{1}", notify.index, 0));
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 16, string.Format("{0}_{1}", notify.index, 0));
         }
         else
         {
@@ -1167,14 +1167,14 @@ public sealed class GameMain2Manager
                 itemIcon.content = skill;
                 skill.unlearned = false; //取消未学习状态
                 SteinModuleManager.GetInstance()
-                    .CallModule(CustomModuleCommand.Create(ModuleType.FightControl, 1, itemIcon) as AModuleCommandBase);
+                    .CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 1, itemIcon) as AModuleCommandBase);
                 // && short-circuits, so ShowSKillKillGuide is called only in the StartGameInst
                 // scene and only for a skill whose cooldown is above 0. Reordering the conditions
                 // would call it, and show any guide it shows, in other cases too.
                 if (SteinSceneManager.GetInstance().sceneType == SceneType.StartGameInst &&
                     skill.cdTime > 0 && !PlayerGuideManager.GetInstance().ShowSKillKillGuide(notify.index))
                 {
-                    SteinModuleManager.GetInstance().CallModule(ModuleType.FightControl, 16, string.Format("{0}_{1}", notify.index, 0));
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 16, string.Format("{0}_{1}", notify.index, 0));
                 }
             }
         }
@@ -1194,7 +1194,7 @@ public sealed class GameMain2Manager
             RoleCharacter.GetInstance().RolePlayer.mEquipSkillList.RemoveSkill(pMsg.skillId);
         }
 
-        SteinModuleManager.GetInstance().CallModule(ModuleType.FightControl, 17, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 17, null);
     }
 
     private void ProcessSkillAddMessage(ProtoAnqi.C0834_AnqiSkillAddNotifyMessage pMsg)
@@ -1212,7 +1212,7 @@ public sealed class GameMain2Manager
         }
         RoleCharacter.GetInstance().RolePlayer.mEquipSkillList.AddSkill(skillinfo);
         RoleCharacter.GetInstance().AddEquipSkillEffect(skillinfo);
-        SteinModuleManager.GetInstance().CallModule(ModuleType.FightControl, 17, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 17, null);
 
         if (SteinSceneManager.GetInstance().sceneType == SceneType.StartGameInst)
         {
@@ -1240,9 +1240,9 @@ public sealed class GameMain2Manager
         
         // The fight control panel is refreshed only when it is open. The single add and the update
         // handlers refresh it unconditionally.
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleType.FightControl, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleType.FightControl, 17, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 17, null);
         }
     }
 
@@ -1262,7 +1262,7 @@ public sealed class GameMain2Manager
             }
             RoleCharacter.GetInstance().RolePlayer.mEquipSkillList.AddSkill(skillinfo);
         }
-        SteinModuleManager.GetInstance().CallModule(ModuleType.FightControl, 17, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 17, null);
     }
 
     #endregion
@@ -1286,7 +1286,7 @@ public sealed class GameMain2Manager
         {
             // On success, the info text goes to both the chat module and the main city. On
             // failure, it is only shown as an alert.
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Chat, 23,notify.info);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 23,notify.info);
             SteinModuleManager.GetInstance().CallModule(ModuleType.MainCity, 15, notify.info);
             
         }
@@ -1344,7 +1344,7 @@ public sealed class GameMain2Manager
     {
         // Kept on ChatMessageManager as well as being passed to the panel that opens.
         ChatMessageManager.GetInstance().mMsg1806 = notify;
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.Chat,8,notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID,8,notify);
     }
 
     public void PrcessChatRemovePlayer(C1815_ChatClearNotifyMessage pMsg)
@@ -1366,7 +1366,7 @@ public sealed class GameMain2Manager
         {
             // Stored only on success. A failed enter leaves the previous mMsg1810 in place.
             ChatMessageManager.GetInstance().mMsg1810 = notify;
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Chat, 30, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 30, notify);
         }
     }
 
@@ -1390,7 +1390,7 @@ public sealed class GameMain2Manager
             // The stored anchor list was emptied just before this call, so the chat module sees no
             // anchors after leaving. If no 1812 response was ever stored, there is nothing to
             // empty.
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Chat, 32, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 32, notify);
         }
     }
 
@@ -1401,7 +1401,7 @@ public sealed class GameMain2Manager
     private void ProcessChatRoomAnchorRespMessage(C1812_ChatRoomAnchorRespMessage notify)
     {
         ChatMessageManager.GetInstance().mMsg1812 = notify;
-        SteinModuleManager.GetInstance().CallModule(ModuleType.Chat, 31, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 31, notify);
     }
 
     /// <summary>
@@ -1410,7 +1410,7 @@ public sealed class GameMain2Manager
     /// <param name="notify"></param>
     private void ProcessChatRoomAnchorJoinRespMessage(C1813_ChatRoomAnchorJoinNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(ModuleType.Chat, 36, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 36, notify);
     }
     #endregion
     #region【技能信息的处理】
@@ -1423,7 +1423,7 @@ public sealed class GameMain2Manager
             GeniusManager.GetInstance().InitSkill(notify.skillItem);
             if (!notify.notOpenUi)
             {
-                SteinModuleManager.GetInstance().OpenUI(ModuleType.Skill, 1, notify.type);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSkillUnLock.MODULE_ID, 1, notify.type);
             }
         }
     }
@@ -1444,7 +1444,7 @@ public sealed class GameMain2Manager
                     IconUpdateItem cellitem = new IconUpdateItem();
                     cellitem.index = skillinfo.index;
                     cellitem.content = skillinfo;
-                    SteinModuleManager.GetInstance().CallModule(ModuleType.FightControl, 1, cellitem);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 1, cellitem);
                 }
             }
             
@@ -1562,24 +1562,24 @@ public sealed class GameMain2Manager
         // not marked used.
         LifeSkillManager.GetInst().SetGatherData(resp.mineLeftItems[0]);
         LifeSkillManager.GetInst().SetGatherData(resp.mineLeftItems[1]);
-        if (!SteinModuleManager.GetInstance().IsOpen(ModuleType.LifeSkill, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLifeSkill.MODULE_ID, 0))
         {
             if (resp.ext == 0)
             {
-                SteinModuleManager.GetInstance().OpenUI(ModuleType.LifeSkill, 0, resp.type);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLifeSkill.MODULE_ID, 0, resp.type);
             }
             else
             {
                 // With ext set, type 1 opens the panel with 10 and any other type opens it with
                 // 11. With ext 0, the raw type is passed.
-                SteinModuleManager.GetInstance().OpenUI(ModuleType.LifeSkill, 0, resp.type == 1 ? 10 : 11);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLifeSkill.MODULE_ID, 0, resp.type == 1 ? 10 : 11);
             }
         }
         else
         {
             // An already open panel is refreshed with the stored gather data for this type instead
             // of being opened again.
-            SteinModuleManager.GetInstance().CallModule(ModuleType.LifeSkill, 10, LifeSkillManager.GetInst().GetGather(resp.type));
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLifeSkill.MODULE_ID, 10, LifeSkillManager.GetInst().GetGather(resp.type));
         }
     }
     private void ProcessPlayGatherAction(C0978_LifeMineNotifyMessage notify)
@@ -1633,7 +1633,7 @@ public sealed class GameMain2Manager
             return;
         }
         bool ret= LifeSkillManager.GetInst().UpdateGatherLevelup(resp.levelItem);
-        SteinModuleManager.GetInstance().CallModule(ModuleType.LifeSkill, 13, resp.levelItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLifeSkill.MODULE_ID, 13, resp.levelItem);
         // Mine types below 3 also refresh the role's battle power display.
         if (resp.levelItem.mineType < 3)
         {
@@ -1643,13 +1643,13 @@ public sealed class GameMain2Manager
     private void ProcessLifeSkillMake(C0976_LifeMakeInfoRespMessage resp)
     {
         LifeSkillManager.GetInst().SetMakeData(resp);
-        if (!SteinModuleManager.GetInstance().IsOpen(ModuleType.LifeSkill, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLifeSkill.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.LifeSkill, 0, resp.type);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLifeSkill.MODULE_ID, 0, resp.type);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleType.LifeSkill, 11, resp);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLifeSkill.MODULE_ID, 11, resp);
         }
     }
     private void ProcessLifeMakingThingResp(C0977_LifeMakeRespMessage resp)
@@ -1660,7 +1660,7 @@ public sealed class GameMain2Manager
             return;
         }
         LifeSkillManager.GetInst().UpdateMakeLevelup(resp.levelItem);
-        SteinModuleManager.GetInstance().CallModule(ModuleType.LifeSkill, 12, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLifeSkill.MODULE_ID, 12, resp);
 
     }
     private void ProcessLifeGatherResultResp(C0973_LifeMineRespMessage resp)
@@ -1716,7 +1716,7 @@ public sealed class GameMain2Manager
             // Add, so the added entry is also marked for battle.
             SoulManager.GetInstance().Add(pMsg.shapeItem);
             SteinGUIManager.GetInstance().CloseUIWhenEnterInstance();
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.Activity, 4, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 4, pMsg);
             SoulManager.GetInstance().UpdateFight(pMsg.instanceId);
         }
 
@@ -1768,7 +1768,7 @@ public sealed class GameMain2Manager
         {
             return;
         }
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.Activity, 1,pMsg.shapeItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 1,pMsg.shapeItem);
     }
 
     private void ProcessSoulResolvePreview(C2923_ShapeShiftingResolveViewRespMessage msg)
@@ -1909,7 +1909,7 @@ public sealed class GameMain2Manager
         HelpData data = new HelpData();
         data.setTitle(ManualLangCommon.GetString(319));
         data.setDes(msg.detail);
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.Help, 0, data);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, data);
     }
 
     private void ProcessShapeShiftingElixirPanel(C2951_ShapeShiftingElixirPanelRespMessage msg)
@@ -2207,7 +2207,7 @@ public sealed class GameMain2Manager
         else
         {
             DanYaoManager.GetInstance().UpdateUseResp(resp);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Danyao, 10, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineDanYao.MODULE_ID, 10, null);
         }
     }
 
@@ -2220,7 +2220,7 @@ public sealed class GameMain2Manager
         else
         {
             DanYaoManager.GetInstance().SetData(resp.elixirDataItem);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Danyao, 10, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineDanYao.MODULE_ID, 10, null);
         }
     }
 
@@ -2232,7 +2232,7 @@ public sealed class GameMain2Manager
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.Danyao, 0, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineDanYao.MODULE_ID, 0, null);
         }
     }
 
@@ -2245,7 +2245,7 @@ public sealed class GameMain2Manager
         HelpData data = new HelpData();
         data.setTitle(ManualLangCommon.GetString(319));
         data.setDes(resp.desc);
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.Help, 0, data);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, data);
     }
 
     private void ProcessTombKingMatch(C0283_MeleeApplyRespMessage resp)
@@ -2254,24 +2254,24 @@ public sealed class GameMain2Manager
         // Type 1 is the only value that goes on to the match screens. Any other value shows the
         // text only.
         if (resp.type != 1) return;
-        SteinModuleManager.GetInstance().CallModule(ModuleType.TombKing, 10, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing.MODULE_ID, 10, resp);
         MatchData data = new MatchData();
         data.mType = resp.darkType;
         data.mName = ManualLangCommon.GetString(94032);
-        SteinModuleManager.GetInstance().CallModule(ModuleType.MainCityNew, 67, data);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 67, data);
     }
 
     private void ProcessTombKingCancelMatch(C0284_MeleeApplyCancelRespMessage resp)
     {
         AlertHelper.Text(resp.info);
         // Runs regardless of outcome; the server text is the only sign of failure.
-        SteinModuleManager.GetInstance().CallModule(ModuleType.TombKing, 11, resp);
-        SteinModuleManager.GetInstance().CallModule(ModuleType.MainCityNew, 68, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing.MODULE_ID, 11, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
     }
 
     private void ProcessTombKingRankNotify(C0285_MeleeRankNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.TombKing, 2, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 2, notify);
     }
 
 	private void ProcessTombKingCurRankNotify(C0286_MeleeRankRespMessage resp)
@@ -2279,23 +2279,23 @@ public sealed class GameMain2Manager
         // Auto fight is switched off before the final ranking opens, but only when the match is
         // over.
         if (resp.over) { AutoFightManager.GetInst().SetAutoFightState(false, false); }
-		SteinModuleManager.GetInstance().OpenUI(ModuleType.TombKing, 3, resp);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 3, resp);
 	}
 
     private void ProcessTombKingLook(C0281_MeleeRewardPanelRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.TombKing, 1, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 1, resp);
     }
 
     private void ProcessTombKingPanel(C0280_MeleePanelRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI((ModuleType.TombKing), 0, resp);
+        SteinModuleManager.GetInstance().OpenUI((XBModuleDefine.DefineTombKing.MODULE_ID), 0, resp);
     }
 
     private void ProcessTombKingTips(C0287_MeleeEnterNotifyMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.TombKing, 4, resp);
-        SteinModuleManager.GetInstance().CallModule(ModuleType.MainCityNew, 68, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 4, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
     }
 
     #endregion
@@ -2303,25 +2303,25 @@ public sealed class GameMain2Manager
     #region【方尖碑乱斗】
     private void ProcessTombKingMainPanel(C2100_FourSeasPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.TombKing2, 0, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 0, msg);
     }
 
     private void ProcessTombKingRankMorePanel(C2101_FourSeasRankMoreRespMessage msg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleType.TombKing2, 11))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTombKing2.MODULE_ID, 11))
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleType.TombKing2, 13, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing2.MODULE_ID, 13, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.TombKing2, 11, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 11, msg);
         }
     }
 
     private void ProcessTombKingMatchSuccess(C2102_FourSeasMatchNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.TombKing2, 5, msg);
-        SteinModuleManager.GetInstance().CallModule(ModuleType.MainCityNew, 68, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 5, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
     }
 
     private void ProcessTombKingResult(C2103_FourSeasPhaseResultNotifyMessage msg)
@@ -2331,40 +2331,40 @@ public sealed class GameMain2Manager
             if (msg.status == 1)
             {
                 //输了
-                SteinModuleManager.GetInstance().OpenUI(ModuleType.TombKing2, 12, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 12, msg);
             }
         }
         else
         {
             //显示通知
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.TombKing2, 8, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 8, msg);
         }
         // Runs for every phase result, whatever was opened above.
-        SteinModuleManager.GetInstance().CallModule(ModuleType.MainCityNew, 68, null);
-        SteinModuleManager.GetInstance().CloseUI(ModuleType.TombKing2, 6);
-        SteinModuleManager.GetInstance().CloseUI(ModuleType.Battle, 15);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 6);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, 15);
     }
 
     private void ProcessTombKingAwardPanel(C2104_FourSeasRewardInfoRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.TombKing2, 10, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 10, msg);
     }
 
     private void ProcessTombKing1V1Result(C2105_FourSeasPre1V1ResultNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.TombKing2, 7, msg);
-        SteinModuleManager.GetInstance().CloseUI(ModuleType.TombKing2, 6);
-        SteinModuleManager.GetInstance().CloseUI(ModuleType.Battle, 15);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 7, msg);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 6);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, 15);
     }
 
     private void ProcessTombKingHistoryPanel(C2106_FourSeasHistoryRankRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.TombKing2, 9, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 9, msg);
     }
 
     private void ProcessTombKingFinalKill(C2107_FourSeasScoreNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(ModuleType.TombKing2, 15, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing2.MODULE_ID, 15, msg);
     }
     #endregion
 
@@ -2390,7 +2390,7 @@ public sealed class GameMain2Manager
             // 1360 notification has no list to add to.
             PetsManager.GetInst().notifyMessage.items.Add(notify.item);
             PetsManager.GetInst().IntrenCompar();
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.Activity, 1, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 1, notify);
             // Auto-deploy applies only while no pet is fighting. Any entry with state 1 ends the
             // handler here.
             for (int i = 0; i < PetsManager.GetInst().MImmortaleList.Count; i++)
@@ -2441,8 +2441,8 @@ public sealed class GameMain2Manager
                 OnPetsFightInfoChangeInvoke(RoleCharacter.GetInstance().RolePlayer.RoleId, val.name,
                 notify.instanceId, val.upgradeItem.upgradeLevel);
             }
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 4, notify.instanceId); ;
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 5, null); ;
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePets.MODULE_ID, 4, notify.instanceId); ;
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePets.MODULE_ID, 5, null); ;
         }
     }
 
@@ -2455,8 +2455,8 @@ public sealed class GameMain2Manager
         else
         {
             PetsManager.GetInst().RefreshImmortalStar(notify);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 4, notify.item.instanceId);
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.Immortal, XBModuleDefine.DefinePets.UI_START_UP, notify.item); ;
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePets.MODULE_ID, 4, notify.item.instanceId);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePets.MODULE_ID, XBModuleDefine.DefinePets.UI_START_UP, notify.item); ;
         }
     }
 
@@ -2511,7 +2511,7 @@ public sealed class GameMain2Manager
 
             }
            
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 4, notify.instanceId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePets.MODULE_ID, 4, notify.instanceId);
         }
     }
 
@@ -2523,7 +2523,7 @@ public sealed class GameMain2Manager
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.Immortal, 2, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePets.MODULE_ID, 2, notify);
         }
     }
 
@@ -2536,7 +2536,7 @@ public sealed class GameMain2Manager
         else
         {
             PetsManager.GetInst().RefreshImmortalRebirth(notify);           
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 4, notify.instanceId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePets.MODULE_ID, 4, notify.instanceId);
         }
     }
 
@@ -2548,7 +2548,7 @@ public sealed class GameMain2Manager
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.Immortal, 2, notify);             
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePets.MODULE_ID, 2, notify);             
         }
     }
 
@@ -2562,7 +2562,7 @@ public sealed class GameMain2Manager
         {
             PetsManager.GetInst().RefreshImmortalResolve(notify);
             OPenGiftBoxManager.GetInstance().InitmCell(CommonTools.GetItemCell(notify.liteItem));
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.OPenGiftBox, 0, null);            
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, 0, null);            
         }
     }
 
@@ -2590,7 +2590,7 @@ public sealed class GameMain2Manager
             {
                 PetsManager.GetInst().mNewDic.Add(notify.instanceId, item);
             }
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal,1);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePets.MODULE_ID,1);
         }
     }
 
@@ -2616,8 +2616,8 @@ public sealed class GameMain2Manager
             {
                 PetsManager.GetInst().mNewDic.Remove(notify.item.instanceId);
             }
-           SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 2);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 1);
+           SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePets.MODULE_ID, 2);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePets.MODULE_ID, 1);
         }
     }
 
@@ -2639,7 +2639,7 @@ public sealed class GameMain2Manager
                 notify.instanceId, val.upgradeItem.upgradeLevel);
             }
             PetsManager.GetInst().SetCurPets(val);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Immortal, 3,notify.name);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePets.MODULE_ID, 3,notify.name);
         }
     }
     #endregion

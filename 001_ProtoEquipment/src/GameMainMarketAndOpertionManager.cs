@@ -83,7 +83,7 @@ public  sealed class GameMainMarketAndOpertionManager
 
                         if (msg.status == 1)
                         {
-                            SteinModuleManager.GetInstance().CallModule(ModuleType.VIP, ModuleFunc.ModuleFunc_Shop_VIP_BAG_RESP, msg);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVip.MODULE_ID, ModuleFunc.ModuleFunc_Shop_VIP_BAG_RESP, msg);
                         }
                     }
                     break;
@@ -415,9 +415,9 @@ public  sealed class GameMainMarketAndOpertionManager
         // is left as is and gets no new data.
         if (notify.shopType == 0)//普通商店
         {
-            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ))
             {
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ, notify);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ, notify);
             }            
         }
         else if (notify.shopType == 2 || notify.shopType == 1)//外联商店 / 累充商店
@@ -468,14 +468,14 @@ public  sealed class GameMainMarketAndOpertionManager
         {
             // The secret shop opens with the data the first time. After that the open panel is
             // refreshed through the response call.
-            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ))
             {
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOP, ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ, notify);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ, notify);
             }
             else
             {
                 //打开面板
-                SteinModuleManager.GetInstance().CallModule((int)ModuleType.SHOP, ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_RESP, notify);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_RESP, notify);
             }
         }
     }
@@ -494,7 +494,7 @@ public  sealed class GameMainMarketAndOpertionManager
         
         // The re-request and currency refresh happen only while the item shop or secret shop panel
         // is open.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ) || SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ))
         {
             //商店5和6不用发送请求
             if (notify.shopId != 5 && notify.shopId != 6)
@@ -502,13 +502,13 @@ public  sealed class GameMainMarketAndOpertionManager
                 CommonTools.SendShopReq((int)notify.shopId, notify.itemId);
             }
             //刷新货币
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_REFRESH_CURRENCY,  null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_REFRESH_CURRENCY,  null);
         }
 
         //如果是快速购买界面打开，则关闭购买界面
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_QUICK_VIEW_SELL_BUY_EQIP_REQ))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_QUICK_VIEW_SELL_BUY_EQIP_REQ))
         {
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_QUICK_VIEW_SELL_BUY_EQIP_REQ, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_QUICK_VIEW_SELL_BUY_EQIP_REQ, null);
         }
 
         // The callback fires only when the reply carries buyTimes and a listener is set. It
@@ -519,7 +519,7 @@ public  sealed class GameMainMarketAndOpertionManager
             this.HandleShopBuyRespInvok(notify.itemId, notify.buyTimes.buyedTimes);
         }
         //购买成功，发送消息通知
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_QUICK_VIEW_BUY_EQIP, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_QUICK_VIEW_BUY_EQIP, notify);
     
     }
 
@@ -535,9 +535,9 @@ public  sealed class GameMainMarketAndOpertionManager
             // On success a fixed language string is shown instead of the server message.
             AlertHelper.Text(ManualLangCommon.GetString(348), 3f);
             //关贤者结晶提示弹窗
-            if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_GET_SECRET_EQUIP))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_GET_SECRET_EQUIP))
             {
-                SteinModuleManager.GetInstance().CloseUI((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_GET_SECRET_EQUIP, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_GET_SECRET_EQUIP, null);
             }
 
         }
@@ -579,7 +579,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // such as 1 or above 10, opens nothing.
         if (msg.panelType == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady, msg);
         }
         else if (msg.panelType == 2)
         {
@@ -587,45 +587,45 @@ public  sealed class GameMainMarketAndOpertionManager
         }
         else if (msg.panelType == 3 || (msg.panelType >= 6 && msg.panelType <= 10))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady, msg);
         }
 
         else if (msg.panelType == 4)
         { //部队充值
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Open, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Open, msg);
         }
         else if (msg.panelType == 5)
         { //限时寻宝抽奖
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady, msg);
         }
        
     }
     //红点消失
     private void ProcessOperatingRedClear(C2812_MarketHintRemoveNotifyMessage msg) {
         //活动列表红点
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListRadClear, msg.marketId );
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListRadClear, msg.marketId );
         //限时活动红点
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRedClear, msg.marketId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityRedClear, msg.marketId);
         //部队充值
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.CarnivalRewardFuncListRedPointClear, msg.marketId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.CarnivalRewardFuncListRedPointClear, msg.marketId);
     }
 
     //基金
     private void ProcessOperatingFundPanel(C2816_MarketFundDetailRespMessage msg) {
         // The callback reset and currency update run before the list check. Only opening the fund
         // panel requires the activity list to be open.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady))
             return;
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFund, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncFund, msg);
     }
     //基金领取返回
     private void ProcessOperatingFundGet(C2817_MarketFundReceiveRespMessage msg) {
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFundGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncFundGetSucc, msg);
     }
     //兑换
     private void ProcessOperatingExchangePanel(C2818_MarketExchangeDetailRespMessage msg) {
@@ -634,32 +634,32 @@ public  sealed class GameMainMarketAndOpertionManager
         // goes to the regular branch below.
         if (msg.baseItem.panelType == 1 || msg.baseItem.panelType == 3 || (msg.baseItem.panelType >= 6 && msg.baseItem.panelType <= 10))
         {
-            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
                 return;
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
             // uiType 1 selects the consumable variant and any other value selects the plain one.
             // The regular branch below tests uiType 0 instead, so the same value can pick
             // different screens in the two branches.
             if (msg.uiType == 1)//消耗型消车
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityBuyCarConsume, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityBuyCarConsume, msg);
             else
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityBuyCar, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityBuyCar, msg);
         }
         else
         {
             // In the regular branch the callback reset and currency update run before the list
             // check. They take effect even when the exchange panel is not opened.
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady))
                 return;
             // uiType 0 opens the exchange panel and any other value opens the exchange store.
             if (msg.uiType == 0)
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncExchange, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncExchange, msg);
             else
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncExchangeStore, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncExchangeStore, msg);
         }
     }
     //兑换领取
@@ -669,36 +669,36 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityExchangeRefreshNumber, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityExchangeRefreshNumber, msg);
         // This routing mirrors the panel choice: uiType 0 goes to the exchange receiver and
         // anything else goes to the store receiver. The limited-activity count refresh above runs
         // for both.
         if (msg.uiType == 0)
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncExchangeGetSucc, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncExchangeGetSucc, msg);
         else
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncExchangeStoreGetSucc, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncExchangeStoreGetSucc, msg);
     }
 
     //目标
     private void ProcessOperatingTargetPanel(C2820_MarketTargetDetailRespMessage msg) {
         // The target panel is shown only when one of the three list screens is open. When the
         // glory list is open it takes precedence over the other two.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) &&
-            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady) &&
-            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) &&
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady) &&
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if(SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryRankingTarget, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryRankingTarget, msg);
         else{
             // login is tested before hasShape, so a reply with both flags opens the login panel.
             if (msg.login)
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListLoginReq, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListLoginReq, msg);
             else if (msg.hasShape)//有展示形象
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListShapeReq, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListShapeReq, msg);
             else
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTarget, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTarget, msg);
         }
            
     }
@@ -709,14 +709,14 @@ public  sealed class GameMainMarketAndOpertionManager
             return;
         // On success the three receivers are called in this order: target claimed, drop check,
         // then the model refresh.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListTargetGetSucc, msg);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListDropCheckPanel, msg);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListTargetGetSuccModle, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListTargetGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListDropCheckPanel, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListTargetGetSuccModle, msg);
         // The show-role panel opens only for login targets, only while the activity list is open,
         // and only when the login item has a non-empty image id.
         if (msg.login)
         {
-            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady))
                 return;
             if (msg.loginItem != null && !string.IsNullOrEmpty(msg.loginItem.imageId))//真人
                 SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOWROLE, (int)ModuleFunc.ModuleFunc_ShowRole_OPEN, msg);
@@ -727,34 +727,34 @@ public  sealed class GameMainMarketAndOpertionManager
     private void ProcessOperatingGetBackPanel(C2822_MarketBulletinDetailRespMessage msg) {
         // The same order as the fund panel: state is reset first, then the panel opens only while
         // the activity list is up.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady))
             return;
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGetBack, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGetBack, msg);
     }
     //领取回归奖励
     private void ProcessOperatingGetBack(C2823_MarketOldUserReceiveRespMessage msg) {
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncBackGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncBackGetSucc, msg);
     }
     //月末豪礼
     private void ProcessOperatingMonthCard(C2824_MarketMonthCardDetailRespMessage msg) {
         // The same reset-then-check order.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady))
             return;
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncMonthCard, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncMonthCard, msg);
     }
     //月末领取
     private void ProcessOperatingMonthCardAward(C2825_MarketMonthCardRecevieRespMessage msg) {
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncMonthCardGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncMonthCardGetSucc, msg);
     }
     //主题活动
     private void ProcessOperatingThemeActicties(C2851_MarketThemesRespMessage resp)
@@ -766,7 +766,7 @@ public  sealed class GameMainMarketAndOpertionManager
             SteinModuleManager.GetInstance().CloseUI((int)ModuleType.ALLACTIVITY, (int)AllActivitesFunc.OpenAllActivityPanel, null);
         }
 
-        SteinModuleManager.GetInstance().OpenUI( (int)ModuleType.OPERATING,(int)OperatingFunc.OperatingFuncActivitiesClose , resp );
+        SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineOperating.MODULE_ID,(int)OperatingFunc.OperatingFuncActivitiesClose , resp );
     }
     //首充礼包
     private void ProcessOperatingFirstRecharge(C2826_MarketChargeFirstDetailRespMessage msg) {
@@ -776,12 +776,12 @@ public  sealed class GameMainMarketAndOpertionManager
     //超值回馈
     private void ProcessOperatingRechargeGiftPanel(C2827_MarketChargeDailyDetailRespMessage msg) {
         // Either the regular list or the limited list is enough to show this panel.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) &&
-            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) &&
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncRechargeGift, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncRechargeGift, msg);
     }
     //首充领取
     private void ProcessOperatingFirstAward(C2828_MarketChargeFirstAwardRespMessage msg) {
@@ -795,25 +795,25 @@ public  sealed class GameMainMarketAndOpertionManager
     //联盟红包
     private void ProcessUnionRedPacket(C2829_MarketRedPacketDetailRespMessage msg) {
         // No list check is made here. The red-packet panel opens whenever the reply arrives.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncRedPacket, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncRedPacket, msg);
     }
 
     //限时运营活动目标
     private void ProcessLimitActivityGoalPanel(C2831_MarketGoalDetailRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && 
-            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady) &&
-            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && 
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady) &&
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
         // The glory list takes precedence here too. Without it the limited goal panel opens, even
         // if only the regular list is open.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGlorySpecialTarget, msg);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGlorySpecialTarget, msg);
         else
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityGoal, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityGoal, msg);
     }
     //限时活动目标领取
     private void ProcessLimitActivityGoalGetAward(C2832_MarketGoalRewardRespMessage msg)
@@ -824,17 +824,17 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityGoalTargetGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityGoalTargetGetSucc, msg);
     }
     //限时活动多目标达成
     private void ProcessLimitActivityReachPanel(C2833_MarketMultiTargetDetailRespMessage msg)
     {
         // Currency is updated before the callback reset here, the reverse of most panels. No list
         // check is made, so the panel opens regardless.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityMultiTargetReach, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityMultiTargetReach, msg);
     }
     //限时活动多目标达成领取
     private void ProcessLimitActivityReachGetAward(C2834_MarketMultiTargetRewardRespMessage msg)
@@ -845,16 +845,16 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityReachGetAward, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityReachGetAward, msg);
     }
     //限时超级大礼
     private void ProcessLimitActivityBigGiftPanel(C2835_MarketChargeGiftDetailRespMessage msg)
     {
         // There is no list check and no callback reset here. Only the timer call and the
         // refresh-time cancel run before opening.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityBigGift, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityBigGift, msg);
     }
     //限时超级大礼领取
     private void ProcessLimitActivityBigGiftGetAward(C2836_MarketChargeGiftRewardRespMessage msg)
@@ -864,44 +864,44 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityBigGiftGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityBigGiftGetSucc, msg);
     }
     //限时淘宝活动
     private void ProcessLimitActivityRafflePanel(C2840_MarketTaobaoPanelRespMessage msg)
     {
         // The currency bar is updated only while the limited list is open. The callback reset,
         // refresh-time cancel and panel open always run.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRaffle, msg);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityRaffle, msg);
     }
 
     //限时淘宝停止转圈
     private void ProcessLimitActivityRaffleStop(C2841_MarketTaobaoStopPlaceRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRaffleStop, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityRaffleStop, msg);
     }
 
     //限时消费排行
     private void ProcessLimitActivityRanking(C2845_MarketConsumeRankPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
         // The currency call is passed null here, while other panels pass baseItem.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, null);
 
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRank, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityRank, msg);
     }
     //限时团购活动
     private void ProcessLimitActivityGroupPurchase(C2846_GroupBuyDetailRespMessage msg)
     {
         // The reset goes to the group-buy module, but the refresh-time cancel still goes to the
         // operating module using the activity's shape.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.GROUPBUY, XBModuleDefine.DefineGroupOnActivity.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.GROUPBUY, XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGroupOnActivity.MODULE_ID, XBModuleDefine.DefineGroupOnActivity.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGroupOnActivity.MODULE_ID, XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE, msg);
     }
     //限时团购活动购买
     private void ProcessLimitActivityGroupPurchaseBuy(C2847_GroupBuyBuyRespMessage msg)
@@ -912,7 +912,7 @@ public  sealed class GameMainMarketAndOpertionManager
         {
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.GROUPBUY, XBModuleDefine.DefineGroupOnActivity.GROUP_PURCHASE_BUY, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGroupOnActivity.MODULE_ID, XBModuleDefine.DefineGroupOnActivity.GROUP_PURCHASE_BUY, msg);
     }
     //情人节
     private void ProcessLimitActivityValentinePanel(C2848_GalaDetailRespMessage msg)
@@ -938,11 +938,11 @@ public  sealed class GameMainMarketAndOpertionManager
         // opened one at a time. Each of the three detail handlers closes the other two before
         // opening its own. They act only while the Function_Open container is up, so a late reply
         // never opens a stray panel.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Open))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Open))
         {
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Close, null);
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_Close, null);
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Outdate, msg);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Close, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_Close, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Outdate, msg);
         }
 
     }
@@ -951,7 +951,7 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // The day detail goes to GR_Function_Close as a call, not an open. Nothing happens if that
         // panel is not already showing.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_Close, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_Close, msg);
     }
     //领取单天奖励返回
     private void ProcessOperatingCarnivaRewardReach(C2854_ReachRewardRespMessage msg)
@@ -961,7 +961,7 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_ReachAward_Done, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_ReachAward_Done, msg);
     }
     //领取超值回馈七日奖励返回
     private void ProcessOperatingCarnivaRewardReachTotal(C2855_ReachTotalRewardRespMessage msg)
@@ -973,30 +973,30 @@ public  sealed class GameMainMarketAndOpertionManager
         {
             AlertHelper.Text(msg.info, 3f);
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_TotalAward_Done, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_TotalAward_Done, msg);
     }
     //每日目标返回
     private void ProcessOperatingCarnivaRewardPracticeDetail(C2856_PracticeDetailRespMessage msg)
     {
         // Same rotation as the overview handler. Here Function_Close is the panel being opened,
         // and Function_Outdate and GR_Function_Close are the ones closed first.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Open))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Open))
         {
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Outdate, null);
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_Close, null);
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Close, msg);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Outdate, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_Close, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Close, msg);
         }
 
     }
     //div内容version4.2.0
     private void ProcessOperatingCarnivaRewardPracticeItemDetail(C2857_PracticeItemDetailRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_PracticeKill_Done, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_PracticeKill_Done, msg);
     }
     //div内容version4.3.0
     private void ProcessOperatingCarnivaRewardPracticeItemDetail1(C2858_PracticeGuildDetailRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Join_Done, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Join_Done, msg);
     }
     //领取每日目标奖励返回
     private void ProcessOperatingCarnivaRewardPracticeReward(C2859_PracticeRewardRespMessage msg)
@@ -1006,18 +1006,18 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Kill_Done, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Kill_Done, msg);
 
     }
     //连续登录领取
     private void ProcessOperatingTargetPanel2(C2860_MarketLoginTotalDetailRespMessage msg)
     {
         // The same reset-then-check order.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady))
             return;
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTarget2, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTarget2, msg);
 
     }
     //连续登陆领取返回
@@ -1026,31 +1026,31 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListTargetGetSucc, msg);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListDropCheckPanel, msg);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListTargetGetSuccModle, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListTargetGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListDropCheckPanel, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListTargetGetSuccModle, msg);
     }
     //部队充值
     private void ProcessOperatingDropMore(C2865_MarketDropMoreDetailRespMessage msg)
     {
         // Either list being open allows the panel. Otherwise the reply is dropped before any
         // reset.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListDropMore, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListDropMore, msg);
     }
     //达标之路
     private void ProcessArmyRankPathPanel(C2869_ReachLevelRespMessage msg)
     {
         // Same rotation again. GR_Function_Close is the panel opened here, after Function_Outdate
         // and Function_Close are closed.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Open))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Open))
         {
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Outdate, null);
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.Function_Close, null);
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_Close, msg);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Outdate, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Close, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_Close, msg);
         }
 
     }
@@ -1059,10 +1059,10 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Item detail is forwarded only while the GR_Function_Close panel from the path handler is
         // open. Otherwise it is dropped.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_Close))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_Close))
         {
 
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.GR_Function_ReachDetail_Done, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_ReachDetail_Done, msg);
 
         }
 
@@ -1072,38 +1072,38 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // The currency update sits in the else of the gate, so it runs only when one of the lists
         // is open. The reset and open that follow are reached only in that case too.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
         else
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityTreasureHunt, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityTreasureHunt, msg);
     }
     //限时寻宝悬赏物
     private void ProcessLimitTreasureHuntGOODSITEM(C2872_XunBaoSelectPanelRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityTreasureHuntGOODSITEM, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityTreasureHuntGOODSITEM, msg);
     }
     //限时寻宝锁定悬赏
     private void ProcessLimitLockGOODSITEM(C2873_XunBaoSelectOpRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityLockGOODSITEM, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityLockGOODSITEM, msg);
     }
     //快速寻宝进入
     private void ProcessLimitXunBaoPrepare(C2874_XunBaoPrepareRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityXunBaoPrepare, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityXunBaoPrepare, msg);
     }
     //寻宝完成面板确认
     private void ProcessLimitXunBaoDone(C2875_XunBaoDoneRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityXunBaoDone, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityXunBaoDone, msg);
     }
 
 
@@ -1115,7 +1115,7 @@ public  sealed class GameMainMarketAndOpertionManager
         HelpData helpData = new HelpData();
         helpData.setTitle(ManualLangCommon.GetString(319));
         helpData.setDes(pMsg.desc);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.HELP, (int)ModuleFunc.ModuleFunc_Help_OPEN, helpData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, (int)ModuleFunc.ModuleFunc_Help_OPEN, helpData);
     }
 
 
@@ -1124,27 +1124,27 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Like most limited-activity replies, this is dropped unless the regular or limited list
         // is open.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         // Currency is called with null, as in the ranking and flop panels.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, null);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingLimitActivityRankingGoods, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingLimitActivityRankingGoods, msg);
     }
     //代币排行界面展示奖品信息
     private void ProcessRankingGoodsItem(C2881_TokenRankRewardInfoRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRandGoodsItem, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityRandGoodsItem, msg);
     }
     //代币排行
     private void ProcessShopGoodsItem(C2891_MarketShopBuyRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitGrandShop, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitGrandShop, msg);
     }
 
     //幸运翻牌
@@ -1152,35 +1152,35 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Dropped unless a list is open, so a flop reply arriving after the list closes has no
         // effect.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
 
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, null);
 
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLuckyFlip, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLuckyFlip, msg);
     }
     //幸运翻牌随机
     private void ProcessFlopReset(C2886_FlopResetRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFlopReset, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncFlopReset, msg);
     }
     //幸运翻牌确认
     private void ProcessFlopPrepare(C2887_FlopPrepareRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFlopPrepare, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncFlopPrepare, msg);
     }
     //幸运翻牌完成
     private void ProcessFlopDone(C2888_FlopDoneRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFlopDone, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncFlopDone, msg);
     }
 
     //限时商品抢购
@@ -1188,22 +1188,22 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Dropped unless a list is open. After that the timer, callback and currency are reset
         // before the panel opens.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityFlashScale, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityFlashScale, msg);
     }
     
     //召唤石
     private void ProcessCallStonePanel(C2895_CallDetailRespMessage msg)
     {
         // No list check is made, so this panel opens whenever the reply arrives.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallStone, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallStone, msg);
     }
     //召唤石领取条件奖励
     private void ProcessCallStoneAward(C2896_CallCondRewardRespMessage msg)
@@ -1211,7 +1211,7 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallStoneAward, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallStoneAward, msg);
     }
     //召唤石领取进度奖励
     private void ProcessCallStoneProgressAward(C2897_CallProgressRewardRespMessage msg)
@@ -1219,7 +1219,7 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallStoneProgressAward, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallStoneProgressAward, msg);
     }
 
     //新品商城
@@ -1227,12 +1227,12 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Dropped unless a list is open. After that the timer, callback and currency are reset
         // before the panel opens.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallNews, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallNews, msg);
     }
     //新品购买
     private void ProcessCallNewestBuy(C2901_NewestBuyRespMessage msg)
@@ -1241,7 +1241,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // Success is read from result here as well.
         if (msg.result != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallNewsBuy, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallNewsBuy, msg);
     }
     //End
 }

@@ -450,13 +450,13 @@ public class GameQuestManager
                     ShowOrHideNpcCharacterHud(RoleCharacter.GetInstance(), false);
                 }
                 character.AnimReset();
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Quest, (int)QuestUIType.QuestInfo, this);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo, this);
                 RoleCharacter.GetInstance().FaceTo(character.GetTransform.position);
                 character.FaceTo(RoleCharacter.GetInstance().GetTransform.position);
             break;
             // Any other state closes the quest panel instead of opening it.
             default:
-                SteinModuleManager.GetInstance().CloseUI((int)ModuleType.Quest, (int)QuestUIType.QuestInfo);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo);
             break;
         }
     }
@@ -510,9 +510,9 @@ public class GameQuestManager
                     NpcFunctionType type = actor.npcFunctionType;
                     if (type == NpcFunctionType.WIDGET_LIFE)
                     {
-                        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.Quest, (int)QuestUIType.ChatDailog))
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.ChatDailog))
                         {
-                            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Quest, (int)QuestUIType.ChatDailog);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.ChatDailog);
                         }
                         if (ShowOrHideNpcCharacterHud != null)
                         {
@@ -786,7 +786,7 @@ public class GameQuestManager
         {
             curSelectNpcCharacter = null;
             curQuestId = roleQuest.questId;
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Quest, (int)QuestUIType.QuestInfo, this);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo, this);
             return;
         }
 
@@ -826,13 +826,13 @@ public class GameQuestManager
             {
                 Debug.Log("没有此npc的数据" + npcid);
                 curQuestId = roleQuest.questId;
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Quest, (int)QuestUIType.QuestInfo, this);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo, this);
                 return;
             }
             if ( CommonTools.IsArrive ( new Vector3 ( _npcSpriteViewData.mapX, 0, _npcSpriteViewData.mapZ ), RoleCharacter.GetInstance ().GetTransform.position, 2, 0 ) == true )
             {
                 curQuestId = roleQuest.questId;
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Quest, (int)QuestUIType.QuestInfo, this);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo, this);
                 return;
             }
 
@@ -1183,19 +1183,19 @@ public class GameQuestManager
                 switch (_item.value)
                 {
                     case 1:
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Backpack, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.equipTab);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.equipTab);
                         break;
                     case 2:
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Backpack, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.gemTab);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.gemTab);
                         break;
                     case 3:
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Backpack, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.matTab);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.matTab);
                         break;
                     case 5:
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Backpack, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.consumTab);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.consumTab);
                         break;
                     case 6:
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Backpack, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.tpTab);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.tpTab);
                         break;
                     case 8:
                         SteinModuleManager.GetInstance().OpenUI((int)ModuleType.PlayExpand, (int)PlayExpandUIType.MinPanel, "1");
@@ -1252,11 +1252,11 @@ public class GameQuestManager
                         // otherwise. Case 14 does the same with tab 2.
                         if (FellowManager.GetInst().mFellowList.Find(o => o.active) != null)
                         {
-                            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Fellow, (int)FellowUIType.BigPanel, 1);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)FellowUIType.BigPanel, 1);
                         }
                         else
                         {
-                            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Fellow, (int)FellowUIType.BigPanel, 0);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)FellowUIType.BigPanel, 0);
                         }
                         break;
                     case 12:
@@ -1265,11 +1265,11 @@ public class GameQuestManager
                     case 14:
                         if (FellowManager.GetInst().mFellowList.Find(o => o.active) != null)
                         {
-                            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Fellow, (int)FellowUIType.BigPanel, 2);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)FellowUIType.BigPanel, 2);
                         }
                         else
                         {
-                            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Fellow, (int)FellowUIType.BigPanel, 0);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)FellowUIType.BigPanel, 0);
                         }
                         break;
                     case 15:
@@ -1307,7 +1307,7 @@ public class GameQuestManager
                     case 19:
                         if (SoulManager.GetInstance().GetCanStarUpSoulList().Count > 0)
                         {
-                            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Soul, (int)SoulUIType.SoulPackage, (int)SoulTabType.StarMethodTab);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulUIType.SoulPackage, (int)SoulTabType.StarMethodTab);
                         }
                         else
                         {
@@ -1328,7 +1328,7 @@ public class GameQuestManager
                         GameServerHelper.GetInstance().SendMessage(godWeapon);
                         break;
                     case 22:
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Backpack, (int)BackpackUIType.BackpackPackQuest, 3);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)BackpackUIType.BackpackPackQuest, 3);
                         break;
                 }
                 break;
@@ -1431,7 +1431,7 @@ public class GameQuestManager
                 RoleCharacter.GetInstance().AutoGotoPos(cameraSession);
                 break;
             case (int)QuestCondType.LINGTIAN_COMPOSE_SEED:       //灵田配种
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Guild, (int)GuildUIType.Farm_ComposeSeed, roleQuest.questBaseItem.questId);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)GuildUIType.Farm_ComposeSeed, roleQuest.questBaseItem.questId);
                 break;
             case (int)QuestCondType.GOTO_ACTIVE_ORGAN:
 
@@ -1503,15 +1503,15 @@ public class GameQuestManager
                 break;
             case 37:
             case 38:
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Soul, (int)SoulUIType.SoulPackage, 5);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulUIType.SoulPackage, 5);
                 break;
             case (int)QuestCondType.SOUL_REBOOT:
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Soul, (int)SoulUIType.SoulPackage);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulUIType.SoulPackage);
                 break;
             case (int)QuestCondType.SOUL_REFINE:
                 if (SoulManager.GetInstance().GetSoulCount() > 0)
                 {
-                    SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Soul, (int)SoulUIType.SoulPackage, (int)SoulTabType.RefinTab);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulUIType.SoulPackage, (int)SoulTabType.RefinTab);
                 }
                 else
                 {
@@ -1526,7 +1526,7 @@ public class GameQuestManager
                 GameServerHelper.GetInstance().SendMessage(helpManmachineMsg);
                 break;
             case (int)QuestCondType.PARTNER_LIST:
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Fellow, (int)FellowUIType.BigPanel, 1);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)FellowUIType.BigPanel, 1);
                 break;
             case (int)QuestCondType.MARKET_LOOK:
                 SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Market, (int)MarketUIType.Panel, (int)MarketPanelType.Shop);
@@ -1649,7 +1649,7 @@ public class GameQuestManager
         {
             curSelectNpcCharacter = null;
             curQuestId = roleQuest.questId;
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Quest, (int)QuestUIType.QuestInfo, this);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo, this);
             return;
         }
         //1.在本地图接某个Npc 不在本地图 可能需要跳转。寻路到增加的接任务寻路接口
@@ -1673,13 +1673,13 @@ public class GameQuestManager
             {
                 Debug.Log("没有此npc的数据"+npcid);
                 curQuestId = roleQuest.questId;
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Quest, (int)QuestUIType.QuestInfo, this);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo, this);
                 return;
             }
             if (CommonTools.IsArrive(new Vector3(_npcSpriteViewData.mapX, 0, _npcSpriteViewData.mapZ), RoleCharacter.GetInstance().GetTransform.position, 2, 0))
             {
                 curQuestId = roleQuest.questId;
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Quest, (int)QuestUIType.QuestInfo 
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo 
                                                         , this);
                 return;
             }
@@ -2008,7 +2008,7 @@ public class GameQuestManager
                 }
                 // The payload is the quest id and 0 joined by an underscore; for example, 1203
                 // becomes 1203_0.
-                SteinModuleManager.GetInstance().CallModule((int)ModuleType.Quest, (int)QuestCallType.UpdateQuestUse, roleQuestList[i].questId + "_" + 0);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestCallType.UpdateQuestUse, roleQuestList[i].questId + "_" + 0);
             }
         }
         return -1;
@@ -2092,13 +2092,13 @@ public class GameQuestManager
                     if (navMonsterId != null && navMonsterId == talkingNpc)
                     {
                         //自动寻路引发的传送
-                        SteinModuleManager.GetInstance().CallModule((int)ModuleType.Quest, (int)QuestCallType.SetQuestRuning, roleQuestList[i].questId);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestCallType.SetQuestRuning, roleQuestList[i].questId);
                         return;
                     }
                     if (string.IsNullOrEmpty(navMonsterId) && !string.IsNullOrEmpty(talkingNpc) && RoleCharacter.GetInstance().Target.CharacterId == talkingNpc)
                     {
                         //手动点选目标引发的传送，兼容处理
-                        SteinModuleManager.GetInstance().CallModule((int)ModuleType.Quest, (int)QuestCallType.SetQuestRuning, roleQuestList[i].questId);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestCallType.SetQuestRuning, roleQuestList[i].questId);
                         return;
                     }
                     break;

@@ -246,11 +246,11 @@ public class LiuDaoLunHuiUI : ASteinUIBase
 
         if (isInTeam)
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.Team_Simple, (int)TeamUpdateType.MemberUpdate);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, (int)TeamUpdateType.MemberUpdate);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.Team_Simple, (int)TeamUpdateType.MemberUpdate, true);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, (int)TeamUpdateType.MemberUpdate, true);
         }
     }
 
