@@ -363,7 +363,7 @@ public sealed class GameMainManager
                 case (int)ProtoGoods.ProtoGoods.C0513_DeleteBatchRespMessage:
                     // Closes base game panel 31 after a batch delete response; the payload is
                     // never read.
-                    SteinModuleManager.GetInstance().CloseUI((int)ModuleDef.EnumSteinModuleDef.EModuleBaseGame, 31);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 31);
                     break;
             //道具使用冷却时间    
                 case (int)ProtoGoods.ProtoGoods.C0520_GoodsUseCoolDownTimeNotify:
@@ -933,28 +933,28 @@ public sealed class GameMainManager
                 //红包
                 case (int)ProtoRedPackets.ProtoRedPackets.C0720_RedPacketsPanelResp:
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleRedPacket, 
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 
                         (int)Module_RedPacket.EnumPanelRedPacketMain, 
                         notification.GetData<C0720_RedPacketsPanelRespMessage>());
                 }
                     break;
                 case (int)ProtoRedPackets.ProtoRedPackets.C0723_RedPacketsRobResp:
                 {
-                        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleRedPacket,
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID,
                         (int)Module_RedPacket.EnumPanelRedPacketGet,
                         notification.GetData<C0723_RedPacketsRobRespMessage>());
                 }
                     break;
                 case (int)ProtoRedPackets.ProtoRedPackets.C0721_RedPacketsGiveResp:
                 {
-                        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleRedPacket,
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID,
                         (int)Module_RedPacket.EnumPanelRedPacketHistory,
                         notification.GetData<C0721_RedPacketsGiveRespMessage>());
                 }
                     break;
                 case (int)ProtoRedPackets.ProtoRedPackets.C0722_RedPacketsGiveNotify:
                 {
-                        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleRedPacket,
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID,
                         (int)Module_RedPacket.EnumSelfLeftTimes,
                         notification.GetData<C0722_RedPacketsGiveNotifyMessage>());
                 }
@@ -1041,7 +1041,7 @@ public sealed class GameMainManager
                     // whenever it is non-empty, on success or failure.
                     if (msg.result == (int)EResultType.ResultOK)
                     {
-                        SteinModuleManager.GetInstance().CloseUI((int)EnumSteinModuleDef.EModuleBaseGame, 90);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 90);
                         RoleCharacter.GetInstance().RolePlayer.ChangeName(msg.roleName);
                     }
                     if (!string.IsNullOrEmpty(msg.info))
@@ -1054,7 +1054,7 @@ public sealed class GameMainManager
                 case (int)ProtoRole.ProtoRole.C1564_RolePopupResp:
                 {
                     // Opens base game panel 90, the same panel a successful C1563 closes.
-                    SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleBaseGame, 90);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 90);
                 }
                     break;
                 case (int) ProtoRole.ProtoRole.C1566_GuideActiveResp:
@@ -1165,7 +1165,7 @@ public sealed class GameMainManager
             }break;
             case (int) ProtoQueen.ProtoQueen.C0940_QueenDataNotifyMessage:
             {   //王座数据基础通知，仅自动重置时发送
-                SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleQueen,
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHuangfei.MODULE_ID,
                     (int) EditorModule_Queen.EEmMessageTypeC0940,
                     notification.GetData<C0940_QueenDataNotifyMessage>());
             }
@@ -1178,14 +1178,14 @@ public sealed class GameMainManager
                 break;
             case (int) ProtoQueen.ProtoQueen.C0942_QueenFeelRespMessage:
             {   //个人关系变更请求回调
-                SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleQueen,
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHuangfei.MODULE_ID,
                     (int) EditorModule_Queen.EEmMessageTypeC0942,
                     notification.GetData<C0942_QueenFeelRespMessage>());
             }
                 break;
             case (int) ProtoQueen.ProtoQueen.C0943_QueenGiftRespMessage:
             {   //列表赠送回调
-                SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleQueen,
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHuangfei.MODULE_ID,
                     (int) EditorModule_Queen.EEmMessageTypeC0943,
                     notification.GetData<C0943_QueenGiftRespMessage>());
             }
@@ -1438,9 +1438,9 @@ public sealed class GameMainManager
         // The menu data is refreshed first. Base game command 10 is sent only while the base game
         // main panel is open.
         RoleHeadFunctionManager.GetInst().RefreshActiveMenuList(pMsg);
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleBaseGame, (int)Module_BaseGame.EnumPanelBaseGame))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)Module_BaseGame.EnumPanelBaseGame))
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleBaseGame, 10, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 10, null);
         }
     }
     //  权限开启
@@ -1449,7 +1449,7 @@ public sealed class GameMainManager
         var menuItem = pMsg.menuItem;
         RoleHeadFunctionManager.GetInst().UpdateActiveMenuList(pMsg);
         // Command 18 is sent after the list update on every menu update.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleBaseGame,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
             18, null);
         // showUnlockUI takes priority. When both flags are set, only the new-function panel
         // appears and popup is left untouched.
@@ -1463,7 +1463,7 @@ public sealed class GameMainManager
             // superiorMenuId is stored in subFunctionId.
             info.subFunctionId = menuItem.superiorMenuId;
             info.flyType = (int)EnumFunctionFlyType.FLYTYPE_MENU;
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleBaseGame,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
                 (int)Module_BaseGame.EnumPanelNewFunctionOpen, info);
         }
         else if (menuItem.popup)
@@ -1498,12 +1498,12 @@ public sealed class GameMainManager
     {
         RoleHeadFunctionManager.GetInst().RemoveItemInActiveMenuList(pMsg);
         // Command 19 follows every removal.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleBaseGame, 19, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 19, null);
     }
 
     private void ProcessActiveMenuHint(C0154_MenuTipsNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleBaseGame,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
             (int) Module_BaseGame.EnumPanelMenuTips, pMsg);
     }
 
@@ -1520,7 +1520,7 @@ public sealed class GameMainManager
         // A null detail skips both module calls.
         if (resp.detail != null)
         {
-            SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleSearchShop,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSearchShop.MODULE_ID,
                 (int) Module_SearchShop.EnumCPanelSearchShopBase1, resp.detail);
             SteinModuleManager.GetInstance().CallModule(79, 1, null);
         }
@@ -1540,7 +1540,7 @@ public sealed class GameMainManager
     /// <param name="resp"></param>
     private void ProcessSearchShopPanel(C1030_ExplorePanelRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleSearchShop,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSearchShop.MODULE_ID,
             (int) Module_SearchShop.EnumPanelSearchShopMain, resp);
     }
 
@@ -1559,7 +1559,7 @@ public sealed class GameMainManager
 
     private void ProcessSearchShopRewardPreview(C1033_ExploreRewardPreviewRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleSearchShop,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSearchShop.MODULE_ID,
             (int) Module_SearchShop.EnumPanelSearchShopRewardPreview, resp);
     }
     #endregion
@@ -1570,7 +1570,7 @@ public sealed class GameMainManager
         // Only funType 1 is handled; any other funType is ignored.
         if (c0020_StrNotifyMessage.funType == 1)
         {
-            SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleBillboard,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeaderBoard.MODULE_ID,
                 (int) Module_Billboard.EnumBillBoardPanel, c0020_StrNotifyMessage);
             // Auto fight is switched on only after the billboard opens and only when beAuto is
             // set. It is never switched off here.
@@ -1848,33 +1848,33 @@ public sealed class GameMainManager
             // picks the first.
             if( pDetail.puzzlePicItem.row > 0 && pDetail.puzzlePicItem.col > 0)
             {
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleGame, 
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 
                     (int)Module_Game.EnumPanelQuestGamePictureStitchingPanel2, new CausualGameInfo(pDetail, pGame));
             }
             else
             {
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleGame,
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
                 (int)Module_Game.EnumPanelQuestGamePictureStitching, new CausualGameInfo(pDetail, pGame));
             }
         }
         else if (pDetail.puzzleWordItem != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleGame,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
                 (int)Module_Game.EnumPanelQuestGameScramblingPanel, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.findingFaultItem != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleGame,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
                 (int)Module_Game.EnumPanelQuestGameDifferencePanel, new CausualGameInfo(pDetail, pGame));
         }
         else if (!string.IsNullOrEmpty(pDetail.puzzleLockData))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleQpc,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
                 (int)Module_Qpc.EnumPanelQuestGameTaskPuzzleLock, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.movePicItem != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleGame,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
                 (int)Module_Game.EnumPanelQuestGameSlidingPuzzle, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.scratchResId != 0)
@@ -1883,38 +1883,38 @@ public sealed class GameMainManager
             // cards.
             if(pDetail.scratchResId == 800)
             {
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleGame,
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
                 (int)Module_Game.EnumPanelQuestGameJigsawPanel, new CausualGameInfo(pDetail, pGame));
             }
             else
             {
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleGame,
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
                 (int)Module_Game.EnumPanelQuestGameScratchingCards, new CausualGameInfo(pDetail, pGame));
             }
         }
         else if (pDetail.changingResId != 0)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleGame,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
                 (int)Module_Game.CPanelQuestGameChange, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.findingPointItem != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleGame, 
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 
                 (int)Module_Game.EnumPanelQuestGameFindPointPanel, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.matchPicItem != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleQpc,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
                 (int)Module_Qpc.EnumPanelQuestGameTaskMatchPicPanel, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.oneStrokeItem != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleGame,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
                 (int)Module_Game.EnumPanelQuestGameOneStroke, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.gestureCrossItem != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleGame,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
                 (int)Module_Game.EnumPanelQuestGameClick, new CausualGameInfo(pDetail, pGame));
         }
     }
@@ -1953,7 +1953,7 @@ public sealed class GameMainManager
 
     private void ProcessSpeedUpMessage(C0010_SpeedUpDecideRespMessage resp)
     {
-        SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleBaseGame, (int)Module_BaseGame.EnumCPanelBaseGame50, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)Module_BaseGame.EnumCPanelBaseGame50, resp);
     }
 
     public void ProcessShowTipsMessage(C0006_PopupNotifyMessage resp)
@@ -2069,7 +2069,7 @@ public sealed class GameMainManager
         {
             if (msg.effectId > 0)
             {
-                SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleBaseGame,
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
                     (int) Module_BaseGame.EnumPanelEffect, msg.effectId);
             }
         }
@@ -2146,7 +2146,7 @@ public sealed class GameMainManager
         // happens.
         if (resp.tokenId > 0 || resp.forceOpenUI)
         {
-            SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleBaseGame,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID,
                 (int) Module_BaseGame.EnumPanelProceed, resp);
             if (SteinModuleManager.GetInstance().IsOpen(10, 1))
             {
@@ -2216,7 +2216,7 @@ public sealed class GameMainManager
             }
             else resp.panelId = 0;
             SteinModuleManager.GetInstance().OpenUI(resp.moduleId, resp.panelId);
-        }else if (resp.moduleId == (int)EnumSteinModuleDef.EModuleVip) {
+        }else if (resp.moduleId == XBModuleDefine.DefineVip.MODULE_ID) {
             VipModule.OpenVipMain();
         }else if (resp.moduleId == 45)
         {
@@ -2268,7 +2268,7 @@ public sealed class GameMainManager
                     // The six-soul tab requires at least one soul; otherwise a tip is shown.
                     if (SoulManager.GetInstance().GetSoulCount() > 0)
                     {
-                        SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleSoul,
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID,
                             (int) Module_Soul.EnumPanelSoul, (int) SoulTabType.SixSoul);
                     }
                     else
@@ -2282,7 +2282,7 @@ public sealed class GameMainManager
                     {
                         if (SoulManager.GetInstance().GetCanElixirUpSoulList().Count > 0)
                         {
-                            SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleSoul,
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID,
                                 (int) Module_Soul.EnumPanelSoul, (int) SoulTabType.ElixirType);
                         }
                         else
@@ -2295,11 +2295,11 @@ public sealed class GameMainManager
                     }
                     break;
                 case 2:
-                    SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleSoul,
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID,
                         (int) Module_Soul.EnumPanelSoul, (int) SoulTabType.VainType);
                     break;
                 case 3:
-                    SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleSoul,
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID,
                         (int) Module_Soul.EnumPanelSoul, (int) SoulTabType.ImmortalType);
                     break;
             }
@@ -2313,7 +2313,7 @@ public sealed class GameMainManager
             }
             else
             {
-                SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleLung, (int)Module_Lung.EnumPanelLungCard, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, (int)Module_Lung.EnumPanelLungCard, null);
                 C0870_SeancePanelReqMessage msgs = new C0870_SeancePanelReqMessage();
                 Notification nMsgs = GameServerHelper.GetInstance().GetMessage((int)870);
                 nMsgs.SetData(msgs);
@@ -2328,14 +2328,14 @@ public sealed class GameMainManager
                 switch (resp.panelId)
                 {
                     case 0:
-                        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleAnQi,
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
                             (int) Module_AnQi.EnumPanelAnQiMain, "0");
                         break;
                     case 1:
                         if (FunctionDataManager.GetInstance().GetFunState(FunctionDataManager.FAQI_LINGSHI) ==
                             EnumFunctionState.Open)
                         {
-                            SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleAnQi,
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
                                 (int) Module_AnQi.EnumPanelAnQiMain, "1");
                         }
                         else
@@ -2348,7 +2348,7 @@ public sealed class GameMainManager
                         if (FunctionDataManager.GetInstance().GetFunState(FunctionDataManager.FAQI_CAST) ==
                             EnumFunctionState.Open)
                         {
-                            SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleAnQi,
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
                                 (int) Module_AnQi.EnumPanelAnQiMain, "3");
                         }
                         else
@@ -2358,7 +2358,7 @@ public sealed class GameMainManager
 
                         break;
                     default:
-                        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleAnQi,
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
                             (int) Module_AnQi.EnumPanelAnQiMain, resp.panelId.ToString());
                         break;
                 }
@@ -2368,7 +2368,7 @@ public sealed class GameMainManager
                 switch (resp.panelId)
                 {
                     case 2:
-                        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleAnQi,
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
                             (int) Module_AnQi.EnumPanelAnQiMain, "2");
                         break;
                     default:
@@ -2379,10 +2379,10 @@ public sealed class GameMainManager
         }else if (resp.moduleId == (int)ModuleDef.EnumSteinModuleDef.EModuleWushuang)
         {
             SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleWushuang, (int)Module_WuShuang.EnumPanelWushuangPanel, resp.panelId);
-        }else if (resp.moduleId == (int)ModuleDef.EnumSteinModuleDef.EModuleFashion)
+        }else if (resp.moduleId == XBModuleDefine.DefineShape.MODULE_ID)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, (int)Module_Fashion.EnumPanelCharacterFashionMain, resp.panelId);
-        }else if (resp.moduleId == (int)ModuleDef.EnumSteinModuleDef.EModuleGodWeapon)
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumPanelCharacterFashionMain, resp.panelId);
+        }else if (resp.moduleId == XBModuleDefine.DefineGodWeapon.MODULE_ID)
         {
             GodWeaponManager.GetInstance().OpenFunction(resp.panelId);
         }else if (resp.moduleId == 26)
@@ -2401,14 +2401,14 @@ public sealed class GameMainManager
                     break;
             }
             
-        }else if (resp.moduleId == (int)ModuleDef.EnumSteinModuleDef.EModuleTransit)
+        }else if (resp.moduleId == XBModuleDefine.DefineTransit.MODULE_ID)
         {
             switch (resp.panelId)
             {
                 case 0:
                     // Skipped while the transit panel is open. Otherwise the panel is not opened
                     // here; only C2630 is requested.
-                    if(SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleTransit, (int)Module_Transit.EnumPanelTransitMain))
+                    if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTransit.MODULE_ID, (int)Module_Transit.EnumPanelTransitMain))
                         return;
                     C2630_TransitPanelReqMessage msg = new C2630_TransitPanelReqMessage();
                     Notification message = GameServerHelper.GetInstance().GetMessage((int)Message.C2630_TransitPanelReq);
@@ -2449,7 +2449,7 @@ public sealed class GameMainManager
 
     private void ProcessHuangYePanel(C0700_AlmanacPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleHuangye, (int)Module_Huangye.EnumPanelHuangyeMain, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHuangYe.MODULE_ID, (int)Module_Huangye.EnumPanelHuangyeMain, pMsg);
     }
 
     
@@ -2831,7 +2831,7 @@ public sealed class GameMainManager
         // The base game is notified at most once per message, not once per item.
         if (needNoticeUi)
         {
-            SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleBaseGame,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
                 (int) Module_BaseGame.EnumCPanelBaseGame25, null);
         }
     }
@@ -2878,13 +2878,13 @@ public sealed class GameMainManager
     {
         // type 1 refreshes panel 1 only while it is open, type 0 opens it, and other types are
         // ignored.
-        if (notify.type == 1 && SteinModuleManager.GetInstance().GetOpennedUi((int) EnumSteinModuleDef.EModuleMainRole, 1) != null)
+        if (notify.type == 1 && SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1) != null)
         {
-            SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleMainRole, 6, false);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeadingRole.MODULE_ID, 6, false);
         }
         else if(notify.type == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleMainRole, 1, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1, notify);
         }
     }
 
@@ -2903,8 +2903,8 @@ public sealed class GameMainManager
         // Both main role panels close only on ResultOK; info shows either way.
         if (msg.result != (int) EResultType.ResultOK)
             return;
-        SteinModuleManager.GetInstance().CloseUI((int) EnumSteinModuleDef.EModuleMainRole, 1);
-        SteinModuleManager.GetInstance().CloseUI((int) EnumSteinModuleDef.EModuleMainRole, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0);
     }
 
     private void ProcessHeadChange(C1661_RoleHeadChangeRespMessage msg)
@@ -2917,22 +2917,22 @@ public sealed class GameMainManager
         {
             RoleCharacter.GetInstance().RolePlayer.HeadIcon = msg.HeadIcon;
         }
-        SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleBaseGame, (int) Module_BaseGame.EnumPanelBaseGame220, null);
-        if (SteinModuleManager.GetInstance().IsOpen((int) EnumSteinModuleDef.EModuleMainRole, 1))
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int) Module_BaseGame.EnumPanelBaseGame220, null);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleMainRole,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeadingRole.MODULE_ID,
                 (int) Module_MainRole.EnumCPanelMainRointMain9, null);
         }
     }
 
     private void ProcessHeadActive(C1662_RoleHeadActiveRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleTitle, (int)Module_Title.EnumPanelHeadReplaceTips, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, (int)Module_Title.EnumPanelHeadReplaceTips, msg);
     }
 
     private void ProcessHeadList(C1660_RoleHeadListRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleMainRole,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID,
             (int) Module_MainRole.EnumPanelMainRointMain4, msg);
     }
 
@@ -2962,7 +2962,7 @@ public sealed class GameMainManager
         
         //--发送消息
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(
-           (int)EnumSteinModuleDef.EModuleMainRole,
+           XBModuleDefine.DefineLeadingRole.MODULE_ID,
            (int)Module_MainRole.EnumCompanelMainRole1, notify));
 
         var cha = SteinCharacterManager.GetInstance().FindCharacter(RoleCharacter.GetInstance().CharacterType,
@@ -2998,7 +2998,7 @@ public sealed class GameMainManager
 
         //--发送消息
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(
-            (int)EnumSteinModuleDef.EModuleMainRole,
+            XBModuleDefine.DefineLeadingRole.MODULE_ID,
            (int)Module_MainRole.EnumCompanelMainRole2, notify));
 
         //---自己角色
@@ -3050,7 +3050,7 @@ public sealed class GameMainManager
 
     private void ProcessShareNotify(C1300_ShareEventNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleShareQueRen,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID,
         (int) Module_ShareQueRen.EnumPanelShareQueRenPanel, pMsg);
     }
 
@@ -3063,7 +3063,7 @@ public sealed class GameMainManager
 
     private void ProcessFashionDetailRespMessage(C0611_FashionPanelRespMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, (int)Module_Fashion.EnumCPanelFashionCharacterShow2, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCPanelFashionCharacterShow2, notify);
     }
 
     private void ProcessFashionBuyMessage(C0612_FashionActivateRespMessage notify)
@@ -3073,7 +3073,7 @@ public sealed class GameMainManager
             return;
         // Activation sets level 1 with the server's expiry.
         FashionDataManager.GetInstance().SetLevel(notify.id, 1,notify.expiredTime);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, (int)Module_Fashion.EnumCPanelFashionCharacterShow3, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCPanelFashionCharacterShow3, notify);
     }
 
     private void ProcessFashionWearOrDoffRespMessage(C0613_FashionWearRespMessage notify)
@@ -3086,7 +3086,7 @@ public sealed class GameMainManager
         FashionDataManager.GetInstance().SetWear(notify.doffId, 0);
         FashionDataManager.GetInstance().mMsg0610.curTrainConsumeItem = notify.trainConsumeItem;
         FashionDataManager.GetInstance().CheckRed();
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, (int)Module_Fashion.EnumCompanelFashion1, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCompanelFashion1, notify);
     }
 
     private void ProcessFashionUpgradePanel(C0614_FashionLevelUpRespMessage notify)
@@ -3098,14 +3098,14 @@ public sealed class GameMainManager
         FashionDataManager.GetInstance().SetLevel(notify.id, notify.newLevel, 0);
         FashionDataManager.GetInstance().mMsg0610.curTrainConsumeItem = notify.newTrainConsumeItem;
         FashionDataManager.GetInstance().CheckRed();
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, (int)Module_Fashion.EnumCPanelFashionCharacterShow4, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCPanelFashionCharacterShow4, notify);
     }
 
     private void ProcessFashionTryTimeout(C0616_FashionExpiredNotifyMessage notify)
     {
         // An expired fashion drops to level 0.
         FashionDataManager.GetInstance().SetLevel(notify.id, 0, 0);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, (int)Module_Fashion.EnumCPanelFashionCharacterShow5, notify.id);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCPanelFashionCharacterShow5, notify.id);
     }
 
     private void ProcessOperatingGetMoneyPanel(C1750_LuckyPanelRespMessage pMsg)
@@ -3165,19 +3165,19 @@ public sealed class GameMainManager
         }
         // The fashion main panel opens first when closed. Then sub panel 1 opens, or is refreshed
         // with command 22 if already open.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleFashion,
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID,
             (int)Module_Fashion.EnumPanelCharacterFashionMain))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleFashion,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID,
                (int)Module_Fashion.EnumPanelCharacterFashionMain);
         }
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, 1))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, 1, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 1, notify);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, 22, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 22, notify);
         }
         // Without goods data the train info uses goods id 0 and maxNum as the count.
         if(notify.goodsItem == null || notify.goodsItem.commonItem == null)
@@ -3203,9 +3203,9 @@ public sealed class GameMainManager
         {
             SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleFashionGain, (int)Module_FashionGain.EnumPanelFashionGain, notify);
             MountManager.GetInst().SetActive(notify.newShapeId, 0);
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, 25, notify.newShapeId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.newShapeId);
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID,
             (int)Module_Fashion.EnumCParaPanelFashionWharfList, notify);
     }
     
@@ -3221,7 +3221,7 @@ public sealed class GameMainManager
         if (!notify.success)
             return;
         MountManager.GetInst().mCurID = notify.id;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, (int)Module_Fashion.EnumCPanelFashionMountMainData,notify.id );
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCPanelFashionMountMainData,notify.id );
     }
 
     private void ProcessMountShapeActiveMessage(C0754_MountShapeActivateRespMessage notify)
@@ -3233,7 +3233,7 @@ public sealed class GameMainManager
         SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleFashionGain,
             notify.trainItem.type == 0 ? 1 : 2, notify);
         MountManager.GetInst().SetActive(notify.id, notify.expiredTime);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, 25, notify.id);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.id);
         // hasMount is only ever set to true here.
         if (!RoleCharacter.GetInstance().hasMount) RoleCharacter.GetInstance().hasMount = true;
     }
@@ -3375,19 +3375,19 @@ public sealed class GameMainManager
             AlertHelper.Text(ManualLangCommon.GetString(330004), 3);
             return;
         }
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleFashion,
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID,
             (int)Module_Fashion.EnumPanelCharacterFashionMain))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleFashion,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID,
                (int)Module_Fashion.EnumPanelCharacterFashionMain);
         }
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, 1))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, 1, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 1, notify);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, 22, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 22, notify);
         }
         if (notify.goodsItem == null || notify.goodsItem.commonItem == null)
         {
@@ -3414,9 +3414,9 @@ public sealed class GameMainManager
             SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleFashionGain,
             (int)Module_FashionGain.EnumPanelFashionGain, notify);
             WingManager.GetInst().SetActive(notify.newShapeId, 0);
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, 25, notify.newShapeId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.newShapeId);
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID,
             (int)Module_Fashion.EnumCParaPanelFashionWharfList, notify);
     }
 
@@ -3432,7 +3432,7 @@ public sealed class GameMainManager
         if (!notify.success)
             return;
         WingManager.GetInst().mCurID = notify.id;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, (int)Module_Fashion.EnumCPanelFashionMountMainData, notify.id);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCPanelFashionMountMainData, notify.id);
     }
 
     /// <summary>
@@ -3446,7 +3446,7 @@ public sealed class GameMainManager
         SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleFashionGain,
             notify.trainItem.type == 0 ? 1 : 2, notify);
         WingManager.GetInst().SetActive(notify.id, notify.expiredTime);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion, 25, notify.id);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.id);
     }
 
     #region 衣橱
@@ -3462,7 +3462,7 @@ public sealed class GameMainManager
         AlertHelper.Text(msg.info, 3);
         if (msg.result != (int)EResultType.ResultOK) return;
         WardrobeManager.GetInst().UpdateUpgrade(msg);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFashion,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID,
             (int)Module_Fashion.EnumCCFashionWardrobeUpgrade, msg.upgradeItem);
     }
 
@@ -3482,7 +3482,7 @@ public sealed class GameMainManager
 
     private void ProcessWardrobeAttri(C1424_WardrobeAttrPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleFashion,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID,
             (int)Module_Fashion.EnumPanelWardrobeAttriView, msg);
     }
 
@@ -3502,7 +3502,7 @@ public sealed class GameMainManager
 
     private void ProcessQueenPanel(C0941_QueenDataRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleQueen,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHuangfei.MODULE_ID,
             (int) Module_Queen.EnumPanelQueen, resp);
     }
 
@@ -3514,7 +3514,7 @@ public sealed class GameMainManager
     private void ProcessRoleLevelMax(C0485_RoleMaxLevelNotifyMessage msg)
     {
         // The same text goes to base game command 38 and to the chat as a system message.
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleBaseGame, 38, msg.info);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 38, msg.info);
         ChatMessageManager.GetInstance().AddSystemMessage(msg.info);
     }
 
@@ -3560,12 +3560,12 @@ public sealed class GameMainManager
             {
                 // If either fellow behaviour panel is open, the level-up is parked in mHeartUp
                 // instead of opening the new-function panel now.
-                if(!SteinModuleManager.GetInstance().IsOpen((int) EnumSteinModuleDef.EModuleFellow,
+                if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID,
                     (int) Module_Fellow.EnumPanelFellowBhvResult) &&
-                   !SteinModuleManager.GetInstance().IsOpen((int) EnumSteinModuleDef.EModuleFellow,
+                   !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID,
                        (int) Module_Fellow.EnumPanelFellowBhvFeed))
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleBaseGame,
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
                         (int)Module_BaseGame.EnumPanelNewFunctionOpen, msg.items);
                 }
                 else
@@ -3576,7 +3576,7 @@ public sealed class GameMainManager
         }
         NpcRelationManager.GetInstance().UpdateNpc(id, value);
         FellowManager.GetInst().UpdateRelationValue(id, value);
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleFellow,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID,
             (int) Module_Fellow.EnumCommonPanelNPC2, msg.items);
     }
 
@@ -3593,7 +3593,7 @@ public sealed class GameMainManager
     private void ProcessNpcRelationDialog(C1774_RelationshipDialogRespMessage msg)
     {
         // The panel is told in every case; dialog state is stored only on success.
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleFellow,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID,
             (int) Module_Fellow.EnumCPanelFellowProgress, msg);
         if(!msg.success) return;
         NpcRelationManager.GetInstance().mCurDialog = msg.desc;
@@ -3605,7 +3605,7 @@ public sealed class GameMainManager
         // seq 0 or less is ignored.
         if(msg.seq <= 0) return;
         NpcRelationManager.GetInstance().SaveNewDialog(msg.id, msg.seq, msg.index);
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleFellow,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID,
             (int) Module_Fellow.EnumCPanelFellowProgress1, msg);
         // Save runs after the UI call and persists the dialog recorded by SaveNewDialog.
         NpcRelationManager.GetInstance().Save();
@@ -3618,13 +3618,13 @@ public sealed class GameMainManager
 
     private void ProcessNpcRelationRank(C1778_RelationshipRankRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleFellow, (int)Module_Fellow.EnumPanelFellowRankList, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)Module_Fellow.EnumPanelFellowRankList, msg);
     }
 
     private void ProcessNpcRelationGiftList(C1776_RelationshipGiftListRespMessage msg)
     {
         NpcRelationManager.GetInstance().AddGiftList(msg.giftList);
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleFellow,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID,
             (int) Module_Fellow.EnumCommonPanelNPC4, null);
     }
 
@@ -3721,9 +3721,9 @@ public sealed class GameMainManager
     private void ProcessRoleBuffListMessage(C0313_RoleBuffListRespMessage notify)
     {
         // Opens only when closed; a response arriving while the panel is open is dropped.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleBaseGame, (int)Module_BaseGame.EnumCPanelBaseGame3))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)Module_BaseGame.EnumCPanelBaseGame3))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleBaseGame, (int)Module_BaseGame.EnumCPanelBaseGame3, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)Module_BaseGame.EnumCPanelBaseGame3, notify);
         }
     }
     #endregion
@@ -3755,7 +3755,7 @@ public sealed class GameMainManager
         // Success refreshes the list and shows a fixed text; failure shows the server info.
         if (msg.success)
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EnumSteinModuleDef.EModuleAward,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineAward.MODULE_ID,
                                                                     (int)Module_Award.EnumCPanelAwardList, msg));
             AlertHelper.Text(ManualLangCommon.GetString(351), 3);
         }
@@ -3768,14 +3768,14 @@ public sealed class GameMainManager
     //通知UI打开标签
     private void ProcessAwardTab(C1017_RewardOpenNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleAward, 40, msg.functionId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 40, msg.functionId);
     }
 
     private void ProcessAchievementTIP(C1018_RewardAchieveReachNotifyMessage msg)
     {
         // The same AchievementItem is built either way. It refreshes the tips panel when open and
         // opens it otherwise.
-        if (SteinModuleManager.GetInstance().IsOpen((int)EnumSteinModuleDef.EModuleAward, (int)Module_Award.EnumPanelAchievementTips))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumPanelAchievementTips))
         {
             AchievementItem pAchie = new AchievementItem
             {
@@ -3783,7 +3783,7 @@ public sealed class GameMainManager
                 Title = msg.title,
                 Details = msg.details
             };
-            SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleAward, (int)Module_Award.EnumCPanelAchievementTips, pAchie);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelAchievementTips, pAchie);
         }
         else
         {
@@ -3793,7 +3793,7 @@ public sealed class GameMainManager
                 Title = msg.title,
                 Details = msg.details
             };
-            SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleAward, (int)Module_Award.EnumPanelAchievementTips, pAchie);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumPanelAchievementTips, pAchie);
         }
     }
     
@@ -3806,7 +3806,7 @@ public sealed class GameMainManager
     //升级有礼 
 
     private void ProcessUpgradeMessage(C1013_RewardLevelPanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleAward, (int)Module_Award.EnumCPanelUpgrade, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelUpgrade, msg);
     }
 
     //领回界面
@@ -3817,7 +3817,7 @@ public sealed class GameMainManager
         // C0983.
         if (msg.result == (int)(EnumResultType.ResultOk))
         {
-            SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleAward, (int)Module_Award.EnumCPanelFallBack3, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelFallBack3, msg);
         }
         else
         {
@@ -3830,7 +3830,7 @@ public sealed class GameMainManager
         
         if (msg.result == (int)(EnumResultType.ResultOk))
         {
-            SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleAward, (int)Module_Award.EnumCPanelFallBack4, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelFallBack4, msg);
         }
         else
         {
@@ -3843,7 +3843,7 @@ public sealed class GameMainManager
     private void ProcessOffLineGetExpMessage(C0981_OfflineExpReceiveRespMessage msg) {
         if (msg.result == (int)EnumResultType.ResultOk)
         {
-            SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleAward, (int)Module_Award.EnumCPanelFallBack2, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelFallBack2, msg);
         }
         else
         {
@@ -3853,29 +3853,29 @@ public sealed class GameMainManager
 
     private void ProcessRetrieveMessage(C0983_RecoveryPanelRespMessage msg) {
         // Panel data overload; see the C0984 one above.
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleAward, (int)Module_Award.EnumCPanelFallBack1, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelFallBack1, msg);
     }
 
     private void ProcessOffLineMessage(C0980_OfflineExpPanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleAward, (int)Module_Award.EnumCPanelFallBack, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelFallBack, msg);
     }
 
     //奖励大厅在线奖励
 
     private void ProcessOnlineMessage(C1014_RewardOnlinePanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleAward, (int)Module_Award.EnumCPanelPlayRewards, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelPlayRewards, msg);
     }
 
     //兑换码
 
     private void ProcessExchangMessage(C1015_RewardCodePanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleAward, (int)Module_Award.EnumCPanelExchange, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelExchange, msg);
     }
 
     //成就
 
     private void ProcessAchieveMessage(C1016_RewardAchievePanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleAward, 19, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 19, msg);
     }
 
     private void ProcessOtherPlayerRankChanged(C0773_GradeInfoNotifyMessage notify)
@@ -3900,13 +3900,13 @@ public sealed class GameMainManager
         // The manager, panel, own role grade and sprite update in that order, and the close
         // command goes last.
         ArmyRankManager.GetInst().curArmyRankID = resp.curGradeId;
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleArmy,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineArmyRank.MODULE_ID,
             (int) Module_Army.EnumPanelArmyUp, resp);
         RoleCharacter.GetInstance().RolePlayer.setRoleGrade(resp.curGradeId);
         ASteinCharacterBase currentPlayer = SteinCharacterManager.GetInstance()
             .FindCharacter(RoleCharacter.GetInstance().CharacterType, RoleCharacter.GetInstance().CharacterId);
         SteinCharacterManager.GetInstance().UpdateOneSprite(currentPlayer);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleArmy,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineArmyRank.MODULE_ID,
             (int)Module_Army.EnumCPanelArmyUpClose, resp.curGradeId);
     }
 
@@ -3914,12 +3914,12 @@ public sealed class GameMainManager
     {
         // When closed, main role panel 0 opens on the ARMY tab first, and the rank panel opens
         // after it.
-        if (!SteinModuleManager.GetInstance().IsOpen((int) ModuleDef.EnumSteinModuleDef.EModuleMainRole, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleMainRole,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID,
                 0, (int) RoleMainType.ARMY);
         }
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleArmy,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineArmyRank.MODULE_ID,
             (int) Module_Army.EnumPanelArmyRank, resp);
     }
 
@@ -4045,9 +4045,9 @@ public sealed class GameMainManager
             return;
         }
         // Forwarded only while the card panel is open.
-        if(SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleLung, (int)Module_Lung.EnumCPanelLungCard))
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLungCard.MOUDLE_ID, (int)Module_Lung.EnumCPanelLungCard))
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleLung,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID,
                 10, msg);
         }
     }
@@ -4061,7 +4061,7 @@ public sealed class GameMainManager
         }
         // The stored level updates before the panel refresh.
         LungCardInfoManager.GetInstance().UpdateCardItemLevel(msg.groupId, msg.puzzleStrengthenAttrItem.strengthenLevel);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleLung, 
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
             11, msg);
     }
     
@@ -4075,19 +4075,19 @@ public sealed class GameMainManager
 
     private void ProcessPuzzleTotalAttrInfo(C0883_PuzzleAllAttrRespMessage resp)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleLung, 
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
             (int)Module_Lung.EnumCommonCPanelLungCard16, resp);
     }
 
     private void ProcessPuzzleToNotetoBar(C0884_PuzzlePointLevelUpRespMessage resp)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleLung, 
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
             (int)Module_Lung.EnumCommonCPanelLungCard17, resp);
     }
 
     private void ProcessBuySeanceTen(C0872_SeanceBuyNumRespMessage resp)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleLung, 
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
             (int)Module_Lung.EnumCommonCPanelLungCard18, resp);
     }
 
@@ -4098,13 +4098,13 @@ public sealed class GameMainManager
             AlertHelper.Text(resp.info, 3);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleLung, 
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
             (int)Module_Lung.EnumCommonCPanelLungCard14, resp);
     }
 
     private void ProcessSeancePanelData(C0870_SeancePanelRespMessage resp)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleLung, 
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
             (int)Module_Lung.EnumCommonCPanelLungCard13, resp);
     }
 
@@ -4116,13 +4116,13 @@ public sealed class GameMainManager
     {
         // When panel 7 is open it is refreshed with command 2 and nothing else runs. When closed,
         // SetCloseUI runs before it opens.
-        if(SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleAward, 7))
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, 7))
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleAward, 2, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 2, msg);
             return;
         }
         AwardDataManager.GetInstance().SetCloseUI();
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleAward,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID,
             7, msg);
     }
     
@@ -4130,7 +4130,7 @@ public sealed class GameMainManager
     {
         if (msg.result == (int)EResultType.ResultOK)
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleAward, 1, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 1, msg);
         }
         else
         {
@@ -4143,7 +4143,7 @@ public sealed class GameMainManager
         if (msg.result == (int)EResultType.ResultOK)
         {
             AlertHelper.Text(ManualLangCommon.GetString(351), 3);
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleAward, 5, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 5, msg);
         }
         else
         {
@@ -4250,7 +4250,7 @@ public sealed class GameMainManager
 
     private void ProcessLookOther(C1510_LookRoleRespMessage msg) 
     {
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleLookInfo,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
             (int) Module_LookInfo.EnumPanelRollLook, msg);
     }
 
@@ -4260,7 +4260,7 @@ public sealed class GameMainManager
         if (msg.result != (int) EResultType.ResultOK)
         {
             AlertHelper.Text(msg.info, 3);
-            SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleLookInfo,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID,
                 (int) Module_LookInfo.EnumCCPanelRollLook1, msg.info);
             return;
         }
@@ -4277,7 +4277,7 @@ public sealed class GameMainManager
         {
             SoulManager.GetInstance().suitdiclook.Add(msg.elixirLoogItem.elixirSuitItem[i].suitId, msg.elixirLoogItem.elixirSuitItem[i]);
         }
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleLookInfo,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
             (int) Module_LookInfo.EnumPanelRollLookSoul, msg);
     }
 
@@ -4286,10 +4286,10 @@ public sealed class GameMainManager
         if (msg.result != (int) EResultType.ResultOK)
         {
             AlertHelper.Text(msg.info, 3);
-            SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleLookInfo, (int) Module_LookInfo.EnumCCPanelRollLook1, msg.info);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, (int) Module_LookInfo.EnumCCPanelRollLook1, msg.info);
             return;
         }
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleLookInfo,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
             (int) Module_LookInfo.EnumPanelLookFellow, msg);
     }
 
@@ -4298,10 +4298,10 @@ public sealed class GameMainManager
         if (msg.result != (int) EResultType.ResultOK)
         {
             AlertHelper.Text(msg.info, 3);
-            SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleLookInfo, (int) Module_LookInfo.EnumCCPanelRollLook1, msg.info);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, (int) Module_LookInfo.EnumCCPanelRollLook1, msg.info);
             return;
         }
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleLookInfo, 
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID, 
             (int)Module_LookInfo.EnumPanelLookFaQi, msg);
     }   
     
@@ -4310,10 +4310,10 @@ public sealed class GameMainManager
         if (msg.result != (int) EResultType.ResultOK)
         {
             AlertHelper.Text(msg.info, 3);
-            SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleLookInfo, (int) Module_LookInfo.EnumCCPanelRollLook1, msg.info);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, (int) Module_LookInfo.EnumCCPanelRollLook1, msg.info);
             return;
         }
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleLookInfo,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
             (int) Module_LookInfo.EnumPanelLookPets, msg);
     }
     
@@ -4333,12 +4333,12 @@ public sealed class GameMainManager
 
     private void ProcessStrongPanel(C1555_StrongPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleStronger, (int)Module_Stronger.EnumPanelStrongerMain, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineImproveSelf.MODULE_ID, (int)Module_Stronger.EnumPanelStrongerMain, msg);
     }
 
     private void ProcessStrongDetail(C1556_StrongCategoryDetailRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleStronger,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineImproveSelf.MODULE_ID,
             0, msg);
     }
 
@@ -4348,18 +4348,18 @@ public sealed class GameMainManager
 
     private void ProcessCarnivalReach(C0929_CarnivalReachRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleCarnival, (int)Module_Carnival.EnumCParaPanelCarnivalEventTypeChange,msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)Module_Carnival.EnumCParaPanelCarnivalEventTypeChange,msg);
     }
 
     private void ProcessCarnivalPanel(C0930_CarnivalPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleCarnival,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID,
             (int) Module_Carnival.EnumPanelCarnivalMain, msg);
     }
 
     private void ProcessCarnivalDetail(C0931_CarnivalDetailRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleCarnival,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID,
             (int) Module_Carnival.EnumCParaPanelCarnivalFlushData, msg);
     }
 
@@ -4368,7 +4368,7 @@ public sealed class GameMainManager
         AlertHelper.Text(msg.info, 3);
         if (msg.type != (int) EResultType.ResultOK)
             return;
-        SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleCarnival,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID,
             (int) Module_Carnival.EnumCParaPanelFlushCarnivalGetAward, msg);
     }
 
@@ -4377,13 +4377,13 @@ public sealed class GameMainManager
         AlertHelper.Text(msg.info, 3);
         if (msg.type != (int) EResultType.ResultOK)
             return;
-        SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleCarnival,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID,
             (int) Module_Carnival.EnumCParaPanelCarnivalGetsAward, msg);
     }
 
     private void ProcessCarnivalRankPanel(C0934_CarnivalRankRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleCarnival,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID,
            (int) Module_Carnival.EnumPanelCarnivalRank, msg);
     }
 
@@ -4489,7 +4489,7 @@ public sealed class GameMainManager
         else
         {
             AlertHelper.Text(msg.info, 3);
-            SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleSoul,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID,
                 (int) Module_Soul.EnumCPanelSoulmainCmd, null);
         }
     }
@@ -4562,7 +4562,7 @@ public sealed class GameMainManager
 
     private void ProcessDivinePanel(C1752_LuckyDivinePanelRespMessage c1752_LuckyDivinePanelRespMessage)
     {
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleGame,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
             14, c1752_LuckyDivinePanelRespMessage);
     }
     #endregion
@@ -4576,7 +4576,7 @@ public sealed class GameMainManager
             AlertHelper.Text(msg.info, 3);
             return;
         }
-        SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleGame,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
             15, msg);
     }
 
@@ -4586,23 +4586,23 @@ public sealed class GameMainManager
 
     private void ProcessGoldHeroPanel(C1600_GoldHeroPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleGoldHero, (int)Module_GoldHero.EnumPanelGoldHeroAnswer, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)Module_GoldHero.EnumPanelGoldHeroAnswer, msg);
     }
     private void ProcessGoldHeroNumUpdate(C1601_GoldHeroRoleNumRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleGoldHero, (int)Module_GoldHero.EnumCCCGoldHeroAnswerConversionPeople, msg.roleNum);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)Module_GoldHero.EnumCCCGoldHeroAnswerConversionPeople, msg.roleNum);
     }
     private void ProcessGoldHeroQuestion(C1602_GoldHeroQuestionNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleGoldHero, (int)Module_GoldHero.EnumCCCGoldHeroAnswerConversationA, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)Module_GoldHero.EnumCCCGoldHeroAnswerConversationA, msg);
     }
     private void ProcessGoldHeroAnswer(C1603_GoldHeroAnswerNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleGoldHero, (int)Module_GoldHero.EnumCCCGoldHeroAnswerConversationB, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)Module_GoldHero.EnumCCCGoldHeroAnswerConversationB, msg);
     }
     private void ProcessGoldHeroHelp(C1604_GoldHeroDescRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleGoldHero, (int)Module_GoldHero.EnumCCPanelGoldHeroAnswer2, msg.desc);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)Module_GoldHero.EnumCCPanelGoldHeroAnswer2, msg.desc);
     }
 
     #endregion
@@ -4635,19 +4635,19 @@ public sealed class GameMainManager
     
     private void ProcessOpenGamble(C1746_SicboPanelRespMessage pmsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleGame, (int)Module_Game.EnumPanelQuestGameBet666, pmsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, (int)Module_Game.EnumPanelQuestGameBet666, pmsg);
     }
     private void ProcessGamble(C1747_SicboPrepareRespMessage pmsg)
     {
         // Requires the bet panel to be open when C1747 arrives; the result goes to that open
         // QuestGameBet666 instance.
-        var gamble = SteinModuleManager.GetInstance().GetOpennedUi((int) EnumSteinModuleDef.EModuleGame,
+        var gamble = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
             (int) Module_Game.EnumPanelQuestGameBet666) as QuestGameBet666;
         gamble.Result(pmsg);
     }
     private void ProcessOpenGambleTips(C1748_SicboDoneRespMessage pmsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleGame,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
             (int) Module_Game.EnumPanelQuestGameBet666Reward, pmsg);
     }
     #endregion
@@ -4766,7 +4766,7 @@ public sealed class GameMainManager
         MatchData pData = new MatchData();
         pData.mType = msg.darkType;
         pData.mName = ManualLangCommon.GetString(95213);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleBaseGame,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
             (int)Module_BaseGame.EnumCPanelBaseGame67, pData);
     }
 
@@ -4775,7 +4775,7 @@ public sealed class GameMainManager
         // The matching indicator stops (command 68) whatever the result, and open panels are told
         // false.
         AlertHelper.Text(msg.info, 3);
-        SteinModuleManager.GetInstance().CallModule((int)EnumSteinModuleDef.EModuleBaseGame, (int)Module_BaseGame.EnumCPanelBaseGame68, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)Module_BaseGame.EnumCPanelBaseGame68, null);
         if( SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
              (int)Module_TeamBattle.EnumPanelTeamBattleInstructions))
         {
@@ -4827,7 +4827,7 @@ public sealed class GameMainManager
                 (int)Module_TeamBattle.EnumPanelTeamBattleInstructions);
         }
         // The matching indicator stops before the battle panel opens.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleBaseGame, 
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 
             (int)Module_BaseGame.EnumCPanelBaseGame68, null);
         SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
             (int)Module_TeamBattle.EnumCPanelTeamBattleInstructions5, msg);
@@ -4882,22 +4882,22 @@ public sealed class GameMainManager
         GoldOrderManager.GetInstance().SetPay(msg.openGold);
         GoldOrderManager.GetInstance().SetActivityID(msg.id);
         GoldOrderManager.GetInstance().SetQuestGroupID(msg.questGroupId);
-        if (!SteinModuleManager.GetInstance().IsOpen((int) EnumSteinModuleDef.EModuleGoldOrder,
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,
             (int) Module_GoldOrder.EnumPanelGoldOrderMain))
         {
-            SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleGoldOrder,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
                 (int) Module_GoldOrder.EnumPanelGoldOrderMain,msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleGoldOrder,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID,
                 11,msg);
         }
     }
 
     public void ProcessGoldOrderRewardList(C1631_GoldOrderRewardListRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleGoldOrder,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID,
             12,msg);
     }
 
@@ -4910,27 +4910,27 @@ public sealed class GameMainManager
         }
         else if (msg.type == (int)EResultType.ResultOK)
         {
-            SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleGoldOrder,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID,
                 (int) Module_GoldOrder.EnumCPanelGoldOrderRewardSucceed,msg.level);
         }
     }
 
     public void ProcessGoldOrderRewardPreview(C1633_GoldOrderLookRewardRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int) EnumSteinModuleDef.EModuleGoldOrder,
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,
             (int) Module_GoldOrder.EnumPanelGoldOrderRewardPreview))
         {
-            SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleGoldOrder,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
                 (int) Module_GoldOrder.EnumPanelGoldOrderRewardPreview,msg);
         }
     }
 
     public void ProcessGoldOrderUpgradePanel(C1634_GoldOrderUpgradePanelRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int) EnumSteinModuleDef.EModuleGoldOrder,
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,
             (int) Module_GoldOrder.EnumPanelGoldOrderUpgradePreview))
         {
-            SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleGoldOrder,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
                 (int) Module_GoldOrder.EnumPanelGoldOrderUpgradePreview,msg);
         }
     }
@@ -4945,20 +4945,20 @@ public sealed class GameMainManager
         }
         else if (msg.type == (int)EResultType.ResultOK)
         {
-            SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleGoldOrder, 
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID, 
                 (int)Module_GoldOrder.EnumCPanelGoldOrderUpgradeSucceed, true);
             C1630_GoldOrderPanelReqMessage msg2 = new C1630_GoldOrderPanelReqMessage();
             Notification message = GameServerHelper.GetInstance().GetMessage((int)1630);
             message.SetData(msg2);
             GameServerHelper.GetInstance().SendMessage(message);
         }    
-        SteinModuleManager.GetInstance().CloseUI((int) EnumSteinModuleDef.EModuleGoldOrder,
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
             (int) Module_GoldOrder.EnumPanelGoldOrderUpgradePreview);
     }
 
     public void ProcessGoldOrderLevelUpPanel(C1636_GoldOrderUpLevelPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleGoldOrder,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
             (int)Module_GoldOrder.EnumPanelGoldOrderLevelUpPreview,msg);
     }
 
@@ -4977,13 +4977,13 @@ public sealed class GameMainManager
             message.SetData(msg2);
             GameServerHelper.GetInstance().SendMessage(message);    
         }
-        SteinModuleManager.GetInstance().CloseUI((int) EnumSteinModuleDef.EModuleGoldOrder,
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
             (int) Module_GoldOrder.EnumPanelGoldOrderLevelUpPreview);
     }
 
     public void ProcessGoldOrderQuestPanel(C1638_GoldOrderQuestPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleGoldOrder, 
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID, 
             (int)Module_GoldOrder.EnumCPanelGoldOrderTascList, msg);
     }
 
@@ -4996,7 +4996,7 @@ public sealed class GameMainManager
         }
         else if (msg.type == (int)EResultType.ResultOK)
         {
-            SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleGoldOrder,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID,
                 14,msg.condId);
         }
     }
@@ -5007,7 +5007,7 @@ public sealed class GameMainManager
         AlertHelper.Text(msg.info, 3);
         if (msg.type == (int)EResultType.ResultOK)
         {
-            SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleGoldOrder,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID,
                 15, false);
         }
     }
