@@ -363,7 +363,7 @@ public sealed class GameMainUnionManager
     {
         if (notify.success)
         {
-            if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionApplicationListPage))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionApplicationListPage))
             {
                 // The type values sent in C1701 must match the switch in
                 // ProcessUnionListRespMessage: 0 is the guild list, 1 is alliances and 2 is
@@ -378,7 +378,7 @@ public sealed class GameMainUnionManager
             }
             // Runs on success whether or not the alliance page was open, passing the allied
             // guild's name.
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.GuildAllianceSetSucceed, notify.guildAllyName);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildAllianceSetSucceed, notify.guildAllyName);
         }
         else
         {
@@ -391,7 +391,7 @@ public sealed class GameMainUnionManager
     {
         if (notify.success)
         {
-            if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionApplicationListPage))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionApplicationListPage))
             {
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
@@ -403,7 +403,7 @@ public sealed class GameMainUnionManager
 
             // Dissolving an alliance reports success with an empty name, unlike the apply and
             // one-key replies.
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.GuildAllianceSetSucceed,string.Empty);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildAllianceSetSucceed,string.Empty);
         }
         else
         {
@@ -418,7 +418,7 @@ public sealed class GameMainUnionManager
         {
             // Same refresh as the one-key reply: page 1 of type 1, only when the alliance page is
             // open.
-            if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionApplicationListPage))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionApplicationListPage))
             {
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
@@ -427,7 +427,7 @@ public sealed class GameMainUnionManager
                 chat_notify1.SetData<ProtoGuild.C1701_GuildListReqMessage>(list_msg);
                 GameServerHelper.GetInstance().SendMessage(chat_notify1);
             }
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.GuildAllianceSetSucceed, notify.guildAllyName);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildAllianceSetSucceed, notify.guildAllyName);
         }
         else
         {
@@ -442,7 +442,7 @@ public sealed class GameMainUnionManager
         {
             // Page 3 gets the whole reply and only while the war list page is open. Page 2 always
             // gets the enemy guild name.
-            if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionWarListPage))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionWarListPage))
             {
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
@@ -451,9 +451,9 @@ public sealed class GameMainUnionManager
                 chat_notify1.SetData<ProtoGuild.C1701_GuildListReqMessage>(list_msg);
                 GameServerHelper.GetInstance().SendMessage(chat_notify1);
 
-                SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.GuildDeclareWarSetSucceedPage3, notify);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildDeclareWarSetSucceedPage3, notify);
             }
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.GuildDeclareWarSetSucceedPage2, notify.guildWarName);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildDeclareWarSetSucceedPage2, notify.guildWarName);
         }
         else
         {
@@ -467,7 +467,7 @@ public sealed class GameMainUnionManager
         if (notify.success)
         {
             // Refreshes page 1 of type 2, the declared-war list.
-            if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionWarListPage))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionWarListPage))
             {
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
@@ -478,7 +478,7 @@ public sealed class GameMainUnionManager
             }
 
             // Removal reports success with an empty name.
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.GuildDeclareWarSetSucceedPage2, string.Empty);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildDeclareWarSetSucceedPage2, string.Empty);
         }
         else
         {
@@ -496,7 +496,7 @@ public sealed class GameMainUnionManager
         {
             UnionInfoManager.GetInstance().builditems.Add(notify.buildItems[i].buildId, notify.buildItems[i]);
         }
-        SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionMainRefeashBuild, notify.buildItems);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainRefeashBuild, notify.buildItems);
     }
 
     //获取建筑升级返回
@@ -506,20 +506,20 @@ public sealed class GameMainUnionManager
         {
             // The HALL and YUANLIN level-up panels open only when canLevelUp is set. Other
             // building ids update the cache and funds without a panel.
-            if (notify.buildItem.buildId == (int)BuildID.HALL && notify.canLevelUp) SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionMainUpDateSkillShow, notify);
-            if (notify.buildItem.buildId == (int)BuildID.YUANLIN && notify.canLevelUp) SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionMainUpDateComPletShow, notify);
+            if (notify.buildItem.buildId == (int)BuildID.HALL && notify.canLevelUp) SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainUpDateSkillShow, notify);
+            if (notify.buildItem.buildId == (int)BuildID.YUANLIN && notify.canLevelUp) SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainUpDateComPletShow, notify);
 
             // Replaces the cached entry for this building and stores the funds that came with it.
             UnionInfoManager.GetInstance().builditems[notify.buildItem.buildId] = notify.buildItem;
             UnionInfoManager.GetInstance().mGuildFunds = notify.guildFunds;
             // GetOpennedUi gives null when the main page is not open or is another type, so the
             // reward state is updated only on an open UnionMainUI1.
-            UnionMainUI1 UnionMain = SteinModuleManager.GetInstance().GetOpennedUi((int)UIModuleList.Guild, (int)UIPageList.UnionMainPage) as UnionMainUI1;
+            UnionMainUI1 UnionMain = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage) as UnionMainUI1;
             if (UnionMain != null)
             {
                 UnionMain.UpdateRewardState(notify.buildItem.buildId, notify.buildItem);
             }
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionMainUpdateFuns, notify.guildFunds);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainUpdateFuns, notify.guildFunds);
         }
         // Runs whether or not buildItem was present, so failureInfo is shown on every reply.
         AlertHelper.Text(notify.failureInfo, 3.0f);
@@ -528,13 +528,13 @@ public sealed class GameMainUnionManager
     private void ProcessGuildFunsUPRespRefreshMsg(ProtoGuild.C1767_GuildFundsNotifyMessage notify)
     {
         UnionInfoManager.GetInstance().mGuildFunds = notify.funds;
-        SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionMainUpdateFuns, notify.funds);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainUpdateFuns, notify.funds);
     }
 
     //获取公会改名响应
     private void ProcessGuildRenameRefreshMsg(ProtoGuild.C1768_GuildRenameRespMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Guild, (int)UIPageList.UnionRenamePage, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionRenamePage, notify);
     }
 
     //获取公会改名成功
@@ -542,8 +542,8 @@ public sealed class GameMainUnionManager
     {
         if (notify.success)
         {
-            SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.Guild, (int)UIPageList.UnionRenamePage);
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionRenameSucceed,notify.UnionName);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionRenamePage);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionRenameSucceed,notify.UnionName);
         }
         else
         {
@@ -565,7 +565,7 @@ public sealed class GameMainUnionManager
         // msg.info is shown before this check, so it appears on both outcomes.
         if (msg.status == 1) return; //如果状态1就是失败不执行下面
 
-        SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionApplicationCondition, msg.open);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionApplicationCondition, msg.open);
     }
 
     //回复公会信息
@@ -580,13 +580,13 @@ public sealed class GameMainUnionManager
 
         // The first reply opens the main page with its data. Later replies refresh the page
         // already open instead of opening a second one.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionMainPage))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Guild, (int)UIPageList.UnionMainPage, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage, notify);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionMainPageInfo, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainPageInfo, notify);
         }
     }
 
@@ -599,33 +599,33 @@ public sealed class GameMainUnionManager
         {
             case 0://工会列表
 
-                if (!SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionListPage))
+                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage))
                 {
-                    SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Guild, (int)UIPageList.UnionListPage, notify);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage, notify);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionListPage, notify);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionListPage, notify);
                 }
                 break;
             case 1://工会同盟   
-                if (!SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionApplicationListPage))
+                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionApplicationListPage))
                 {
-                    SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Guild, (int)UIPageList.UnionApplicationListPage, notify);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionApplicationListPage, notify);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionApplicationListPageCall, notify);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionApplicationListPageCall, notify);
                 }
                 break;
             case 2://工会宣战
-                if (!SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionWarListPage))
+                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionWarListPage))
                 {
-                    SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Guild, (int)UIPageList.UnionWarListPage, notify);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionWarListPage, notify);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionWarListPageCall, notify);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionWarListPageCall, notify);
                 }
                 break;
             default:
@@ -646,15 +646,15 @@ public sealed class GameMainUnionManager
         }
         AlertHelper.Text(ManualLangCommon.GetString((int)UIGuildMode.Create_Succeed), 3.0f);
         //关闭自身
-        if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionCreateSetPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionCreateSetPage))
         {
-            SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.Guild, (int)UIPageList.UnionCreateSetPage);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionCreateSetPage);
         }
 
-        if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionListPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage))
         {
             //关闭列表页面
-            SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.Guild, (int)UIPageList.UnionListPage);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage);
         }
         ProtoGuild.C1700_GuildDetailReqMessage msg = new ProtoGuild.C1700_GuildDetailReqMessage();
         Notification notify2 = GameServerHelper.GetInstance().GetMessage(1700);
@@ -683,7 +683,7 @@ public sealed class GameMainUnionManager
     private void ProcessUnionMemberRespMessage(ProtoGuild.C1704_GuildMembersRespMessage notify)
     {
         UnionInfoManager.GetInstance().mPositonID = notify.myPositionId;
-        SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionMemberList, notify.items);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMemberList, notify.items);
     }
 
     //回复工会申请
@@ -697,7 +697,7 @@ public sealed class GameMainUnionManager
         if (!notify.flag)
         {
             AlertHelper.Text(ManualLangCommon.GetString((int)UIGuildMode.Applocation_Succeed), 3.0f);
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionListFriendUI, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionListFriendUI, notify);
         }
         else
         {
@@ -707,10 +707,10 @@ public sealed class GameMainUnionManager
             SDKConnecterRoot.QuerySDKGroup(RoleCharacter.GetInstance().RolePlayer.getRoleGuild);
             // Details are requested only when the list page was open. Otherwise no main page is
             // opened here.
-            if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionListPage))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage))
             {
                 //发送请求公会详情协议 用完关闭自身
-                SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.Guild, (int)UIPageList.UnionListPage);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage);
                 ProtoGuild.C1700_GuildDetailReqMessage msg = new ProtoGuild.C1700_GuildDetailReqMessage();
                 Notification notify2 = GameServerHelper.GetInstance().GetMessage(1700);
                 notify2.SetData<ProtoGuild.C1700_GuildDetailReqMessage>(msg);
@@ -735,13 +735,13 @@ public sealed class GameMainUnionManager
         RoleCharacter.GetInstance().RolePlayer.setRoleGuildId(string.Empty);
         RoleCharacter.GetInstance().PlayerModel.SetUnionInfo(string.Empty);
         SDKConnecterRoot.QuerySDKGroup(string.Empty);
-        if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionMemberPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMemberPage))
         {
-            SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.Guild, (int)UIPageList.UnionMemberPage);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMemberPage);
         }
-        if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionMainPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage))
         {
-            SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.Guild, (int)UIPageList.UnionMainPage);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage);
         }
     }
 
@@ -790,13 +790,13 @@ public sealed class GameMainUnionManager
 
     private void ProcessUnionDonatePanelMsg(ProtoGuild.C1709_GuildDonatePanelRespMessage notify)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionDonateListPage))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionDonateListPage))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Guild, (int)UIPageList.UnionDonateListPage, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionDonateListPage, notify);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionDonateMessage, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionDonateMessage, notify);
         }
     }
 
@@ -813,7 +813,7 @@ public sealed class GameMainUnionManager
             }
             
             UnionInfoManager.GetInstance().mGuildFunds = notify.funds;
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionMainUpdateFuns, notify.funds);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainUpdateFuns, notify.funds);
 
             // The donation panel is re-requested after a successful donation. Its reply reaches
             // ProcessUnionDonatePanelMsg, which refreshes the page if it is already open.
@@ -845,13 +845,13 @@ public sealed class GameMainUnionManager
     //任务单
     private void ProcessUnionTaskMsg(ProtoGuild.C1713_GuildQuestPanelRespMessage notify)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionTaskListPage))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionTaskListPage))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Guild, (int)UIPageList.UnionTaskListPage, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionTaskListPage, notify);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionTaskRefreshChou, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionTaskRefreshChou, notify);
         }
     }
 
@@ -875,7 +875,7 @@ public sealed class GameMainUnionManager
 
     private void ProcessUnionMessageMsg(ProtoGuild.C1715_GuildMessagePanelRespMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionInMessage, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionInMessage, notify);
     }
 
     private void ProcessUnionJoinReplyMsg(ProtoGuild.C1716_GuildReplyJoinRespMessage notify)
@@ -895,8 +895,8 @@ public sealed class GameMainUnionManager
 
             // newNumber is passed as a string, and the alliance result is reported with the ally
             // name.
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionListInVitationOperation, notify.newNumber.ToString());
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.GuildAllianceSetSucceed, notify.guildAllyName);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionListInVitationOperation, notify.newNumber.ToString());
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildAllianceSetSucceed, notify.guildAllyName);
         }
     }
 
@@ -905,7 +905,7 @@ public sealed class GameMainUnionManager
     {
         // Detail is requested only while the main page is open. Otherwise this notice has no
         // effect.
-        if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionMainPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage))
         {
             ProtoGuild.C1700_GuildDetailReqMessage req = new ProtoGuild.C1700_GuildDetailReqMessage();
             Notification notify1 = GameServerHelper.GetInstance().GetMessage(1700);
@@ -927,31 +927,31 @@ public sealed class GameMainUnionManager
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Guild, (int)UIPageList.UnionBossPage, resp);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionBossPage, resp);
         }
     }
 
     private void ProcessUnionPositionSetPanel(ProtoGuild.C1722_GuildAppointPanelRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Guild, (int)UIPageList.UnionPositionSetPage, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionPositionSetPage, resp);
     }   
 
     private void ProcessUnionOtherViewMsg(ProtoGuild.C1723_GuildDetailRespMessage resp)
     {
-        if ( SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionListPage)
-            || SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.GuildResfight, (int)UIPageList.UnionResFightListPage))//没有UnionListPage界面开着就不去冲界面，UnionListPage也决定了在列表界面点的查看详情
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Guild, (int)UIPageList.UnionDetailOtherPlyaer, resp);
+        if ( SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage)
+            || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightListPage))//没有UnionListPage界面开着就不去冲界面，UnionListPage也决定了在列表界面点的查看详情
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionDetailOtherPlyaer, resp);
     }
 
     private void ProcessUnionOneKey(ProtoGuild.C1724_GuildJoinOneKeyRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Guild, (int)UIModuleCallList.UnionListRefreshPage, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionListRefreshPage, msg);
     }
 
     //工会条件查看
     private void ProcessUnionConditionList(ProtoGuild.C1726_GuildCondRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Guild, (int)UIPageList.UnionConditionSetPage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionConditionSetPage, msg);
     }
 
     //工会条件设置
@@ -990,27 +990,27 @@ public sealed class GameMainUnionManager
 
         // The altar page opens first, then the NPC id from the reply is recorded in
         // WorshipManager.
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Worship, (int)UIPageList.WorshipAlterPage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipAlterPage, msg);
         WorshipManager.GetInstance().AddNpcId(msg.npcId);
     }
 
     private void ProcessWorshipDatInfo(ProtoWorship.C1572_WorshipDataNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Worship, (int)UIPageList.WorshipTemplePage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipTemplePage, msg);
     }
 
     private void ProcessWorshipBOSSDatInfo(ProtoWorship.C1590_GuildBossListNotifyMessage msg)
     {
         // If the boss page is already open, the temple page is closed before the boss page is
         // opened again with the new list.
-        if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Worship, (int)UIPageList.WorshipBossPage))
-            SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.Worship, (int)UIPageList.WorshipTemplePage);
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Worship, (int)UIPageList.WorshipBossPage, msg);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipBossPage))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipTemplePage);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipBossPage, msg);
     }
 
     void ProcessWorshipPopupDatInfo(ProtoWorship.C1575_WorshipPopupNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Worship, (int)UIPageList.WorshipResultPage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipResultPage, msg);
     }
 
     void ProcessWorshipBOSSUpDateDatInfo(ProtoWorship.C1591_GuildBossChangeStateNotifyMessage msg)
@@ -1022,7 +1022,7 @@ public sealed class GameMainUnionManager
     {
         // Exp is pushed only into an open WorshipTempleUI. With no temple page open the update is
         // dropped.
-        WorshipTempleUI worship = SteinModuleManager.GetInstance().GetOpennedUi((int)UIModuleList.Worship, (int)UIPageList.WorshipTemplePage) as WorshipTempleUI;
+        WorshipTempleUI worship = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipTemplePage) as WorshipTempleUI;
         if (worship != null)
         {
             worship.SetEXP(msg.worshipDataItem);
@@ -1049,9 +1049,9 @@ public sealed class GameMainUnionManager
         if (1 == msg.result)
         {
             AlertHelper.Text(msg.info, 3.0f);
-            if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Maps, (int)UIPageList.MapsFolder))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSmallMap.MODULE_ID, (int)UIPageList.MapsFolder))
             {
-                SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.Maps, (int)UIPageList.MapsFolder);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, (int)UIPageList.MapsFolder);
             }
         }
         else
@@ -1062,11 +1062,11 @@ public sealed class GameMainUnionManager
 
     private void ProcessUnionResFightPanel(ProtoGuildRob.C1580_GuildRobPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.GuildResfight, (int)UIPageList.UnionResFightListPage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightListPage, pMsg);
     }
     private void ProcessUnionResFightReward(ProtoGuildRob.C1581_GuildRobRewardPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.GuildResfight, (int)UIPageList.UnionResFightRewardPage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightRewardPage, pMsg);
     }
     void ProcessUnionResFightInfo(ProtoGuildRob.C1583_GuildRobDescRespMessage pMsg)
     {
@@ -1074,24 +1074,24 @@ public sealed class GameMainUnionManager
         // Uses the same title string id as the type 0 branch of ProcessUnionFightHelp.
         data.setTitle(ManualLangCommon.GetString(319));
         data.setDes(pMsg.desc);
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Help, (int)UIPageList.SimpleHelp, data);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, (int)UIPageList.SimpleHelp, data);
     }
 
     void ProcessUnionResFightInBattle(ProtoGuildRob.C1584_GuildRobScoreRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.GuildResfight, (int)UIPageList.UnionResFightBattlePage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightBattlePage, pMsg);
     }
 
     void ProcessGuildRobQuest(ProtoGuildRob.C1585_GuildRobQuestNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.GuildResfight, (int)UIPageList.UnionResFightBOSSPage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightBOSSPage, pMsg);
     }
 
     void ProcessGuildRobBossRefresh(ProtoGuildRob.C1586_GuildRobBossRefreshNotifyMessage pMsg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.GuildResfight, (int)UIPageList.UnionResFightBOSSPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightBOSSPage))
         {
-            UnionResFightBOSSUI bossUI = SteinModuleManager.GetInstance().GetOpennedUi((int)UIModuleList.GuildResfight, (int)UIPageList.UnionResFightBOSSPage) as UnionResFightBOSSUI;
+            UnionResFightBOSSUI bossUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightBOSSPage) as UnionResFightBOSSUI;
             // The IsOpen check comes first, and the page is expected to be a UnionResFightBOSSUI
             // when it is open.
             bossUI.SetBossMessage(pMsg.bossItem);    
@@ -1140,18 +1140,18 @@ public sealed class GameMainUnionManager
 
     void ProcessUnionAuctionRecord(ProtoBid.C0355_BidRecordsRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Auction, (int)UIPageList.AuctionRecord, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionAuction.MODULE_ID, (int)UIPageList.AuctionRecord, pMsg);
     }
     #endregion
 
     #region 公会战逻辑
     private void ProcessUnionFightPanel(ProtoGuildWar.C0780_GuildWarPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.GuildFight, (int)UIPageList.UnionFightListPage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightListPage, pMsg);
     }
     void ProcessUnionFightBetPanel(ProtoGuildWar.C0781_GuildWarGamblePanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.GuildFight, (int)UIPageList.UnionFightBetSetPage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightBetSetPage, pMsg);
     }
     void ProcessUnionFightBetRequest(ProtoGuildWar.C0782_GuildWarGambleRespMessage pMsg)
     {
@@ -1159,9 +1159,9 @@ public sealed class GameMainUnionManager
         // so a success that carries text shows it too.
         if (1 == pMsg.flag)
         {
-            SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.GuildFight, (int)UIPageList.UnionFightBetSetPage);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightBetSetPage);
             // The success call gets the whole reply.
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.GuildFight, (int)UIModuleCallList.UnionFightBetSucceed, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIModuleCallList.UnionFightBetSucceed, pMsg);
         }
         //投注失败的情况
         if (pMsg.info.Length > 1)
@@ -1183,18 +1183,18 @@ public sealed class GameMainUnionManager
         // the info and own-result pages before opening the overall result page.
         if (-1==pMsg.type)//个人通知
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.GuildFight, (int)UIPageList.UnionFightOwnResultPage, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightOwnResultPage, pMsg);
         }
         else
         {
-            SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.GuildFight, (int)UIPageList.UnionFightInfoPage);
-            SteinModuleManager.GetInstance().CloseUI((int)UIModuleList.GuildFight, (int)UIPageList.UnionFightOwnResultPage);
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.GuildFight, (int)UIPageList.UnionFightResultPage, pMsg);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightInfoPage);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightOwnResultPage);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightResultPage, pMsg);
         }
     }
     void ProcessUnionFightStateNotify(ProtoGuildWar.C0785_GuildWarNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)UIModuleList.GuildFight, (int)UIModuleCallList.UnionFightNextOpenTime, pMsg);        
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIModuleCallList.UnionFightNextOpenTime, pMsg);        
     }
     void ProcessUnionFightEnterNotify(ProtoGuildWar.C0786_GuildWarEnterNotifyMessage pMsg)
     {
@@ -1209,7 +1209,7 @@ public sealed class GameMainUnionManager
         AlertHelper.ShowAlert();
         // The prompt appears whether or not the war list is open. The panel is re-requested only
         // when the list page is open, and the reply reopens it through ProcessUnionFightPanel.
-        if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.GuildFight, (int)UIPageList.UnionFightListPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightListPage))
         {
             ProtoGuildWar.C0780_GuildWarPanelReqMessage msg = new ProtoGuildWar.C0780_GuildWarPanelReqMessage();
             Notification notify = GameServerHelper.GetInstance().GetMessage(780);
@@ -1230,11 +1230,11 @@ public sealed class GameMainUnionManager
     }
     void ProcessUnionFightTimer(ProtoGuildWar.C0787_GuildWarTimeNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)UIModuleList.GuildFight, (int)UIModuleCallList.UnionFightTimer, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIModuleCallList.UnionFightTimer, pMsg);
     }
     void ProcessUnionFightFlag(ProtoGuildWar.C0788_GuildWarBannerNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)UIModuleList.GuildFight, (int)UIModuleCallList.UnionFightPoint, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIModuleCallList.UnionFightPoint, pMsg);
     }
     void ProcessUnionFightHelp(ProtoGuildWar.C0790_GuildWarDescRespMessage pMsg)
     {
@@ -1246,12 +1246,12 @@ public sealed class GameMainUnionManager
             HelpData data = new HelpData();
             data.setTitle(ManualLangCommon.GetString(319));
             data.setDes(pMsg.desc);
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Help, (int)UIPageList.SimpleHelp, data);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, (int)UIPageList.SimpleHelp, data);
         }
         else
         {
             UnionInfoManager.GetInstance().mRule = pMsg.desc;
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.GuildFight, (int)UIPageList.UnionFightReplayPage, pMsg.desc);        
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightReplayPage, pMsg.desc);        
         }
     }
 
@@ -1267,18 +1267,18 @@ public sealed class GameMainUnionManager
     {
         // The main page is opened with this reply when it is not yet open. Only when it is already
         // open does the same reply open the castle list page.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Guild, (int)UIPageList.UnionMainPage))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage))
         {//用于第一面板请求返回工会信息时将唯一实例保存
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Guild, (int)UIPageList.UnionMainPage, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Castle, (int)UIPageList.UnionCastleListPage, msg);                        
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIPageList.UnionCastleListPage, msg);                        
         }
     }
     void ProcessUnionCityFightBattleButtons(ProtoGuildBattle.C1821_GuildBattleButtonRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Castle, (int)UIModuleCallList.UnionCastleBtnStatus, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleBtnStatus, msg);
     }
     void ProcessUnionCityFightDeclare(ProtoGuildBattle.C1822_GuildBattleDeclareRespMessage msg)
     {
@@ -1306,12 +1306,12 @@ public sealed class GameMainUnionManager
         else
         {
             // The whole reply is forwarded.
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Castle, (int)UIModuleCallList.UnionCastleMessageFrame, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleMessageFrame, msg);
         }
     }
     void ProcessUnionCityFightBattleInfo(ProtoGuildBattle.C1825_GuildBattleInfoNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Castle, (int)UIModuleCallList.UnionCastleBoomInfo, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleBoomInfo, msg);
     }
     /// <summary>
     /// Shared by C1826, C1827 and C1828, so the parameter is object. The realtime page is opened
@@ -1321,22 +1321,22 @@ public sealed class GameMainUnionManager
     /// </summary>
     void ProcessUnionCityFightShowHint(object msg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Castle, (int)UIPageList.UnionCastleRealTimePage))
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Castle, (int)UIModuleCallList.UnionCastleRealTime, msg);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIPageList.UnionCastleRealTimePage))
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleRealTime, msg);
         else
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Castle, (int)UIPageList.UnionCastleRealTimePage, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIPageList.UnionCastleRealTimePage, msg);
 
         ProtoGuildBattle.C1826_GuildBattlePillarNotifyMessage msg1 = msg as ProtoGuildBattle.C1826_GuildBattlePillarNotifyMessage;
         if (msg1 != null)
         {
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Castle, (int)UIModuleCallList.UnionCastleBattleResult, msg1);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleBattleResult, msg1);
         }
     }
     void ProcessUnionCityFightResult(ProtoGuildBattle.C1830_GuildBattleResultNotifyMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)UIModuleList.Castle, (int)UIModuleCallList.UnionCastleFinalResult))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleFinalResult))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Castle, (int)UIModuleCallList.UnionCastleFinalResult, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleFinalResult, msg);
         }
     }
     void ProcessUnionCityFightGetReward(ProtoGuildBattle.C1831_GuildBattleRewardRespMessage msg)
@@ -1344,7 +1344,7 @@ public sealed class GameMainUnionManager
         // type 1 marks the reward button as taken. Other types show the server's text.
         if (1 == msg.type)
         {
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleList.Castle, (int)UIModuleCallList.UnionCastleRewardBtnSucceed, null);            
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleRewardBtnSucceed, null);            
         }
         else
         {
@@ -1357,27 +1357,27 @@ public sealed class GameMainUnionManager
     /// <param name="pMsg"></param>
     void ProcessUnionCityFightMap(ProtoGuildBattle.C1829_GuildBattleSmallMapRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.GuildCastle, (int)UIPageList.UnionCastleMapPage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFightMap.MODULE_ID, (int)UIPageList.UnionCastleMapPage, pMsg);
     }
     #endregion
 
     #region 工会争霸战
     void ProcessUnionSoulMain(ProtoGuildTower.C1300_GuildTowerPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.StrongHold, (int)UIPageList.UnionSoulMainPage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, (int)UIPageList.UnionSoulMainPage, msg);
     }
     void ProcessUnionSoul(ProtoGuildTower.C1302_GuildTowerInfoNotifyMessage msg)
     {        
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.StrongHold, (int)UIPageList.UnionSoulPage, msg);      
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, (int)UIPageList.UnionSoulPage, msg);      
     }
     void ProcessUnionSoulRefreshData(ProtoGuildTower.C1303_GuildTowerRankNotifyMessage msg)
     {
         // The tower rank update only refreshes the module and opens no page.
-        SteinModuleManager.GetInstance().CallModule((int)UIModuleList.StrongHold, (int)UIModuleCallList.UnionSoulRefreshData, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionSoul.MODULE_ID, (int)UIModuleCallList.UnionSoulRefreshData, msg);
     }
     void ProcessUnionSoulResult(ProtoGuildTower.C1304_GuildTowerResultNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.StrongHold, (int)UIPageList.UnionSoulResultPage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, (int)UIPageList.UnionSoulResultPage, msg);
         // Besides opening the result page, a tower result always switches auto fight off.
         AutoFightManager.GetInst().SetAutoFightState(false, false);
     }

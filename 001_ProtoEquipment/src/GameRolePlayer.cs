@@ -1026,7 +1026,7 @@ public sealed class GameRolePlayer : XBPlayer
             itemManager.InvokeItemsUpdate();
 
         if (hasEquipmentUpdate)
-            SteinModuleManager.GetInstance().CallModule((int)UIModule.Inventory, (int)InventoryCommands.UIUpdate, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)InventoryCommands.UIUpdate, null);
 
         // A failure here is logged so that the Get_Goods popup handling below still runs.
         try
