@@ -68,7 +68,7 @@ public  sealed class GameMainMarketAndOpertionManager
                 // The VIP panel reply is forwarded without a status check.
                 case VipCmd_S.CMD_990_RESP:
                     //VIP面板返回
-                    SteinModuleManager.GetInstance().CallModule(ModuleType.CDKEYVIP, ModuleFunc.ModuleFunc_CDKeyVip_CTR_PANEL_RESP, notification.GetData<C0990_VipPanelRespMessage>());
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVip.MODULE_ID, ModuleFunc.ModuleFunc_CDKeyVip_CTR_PANEL_RESP, notification.GetData<C0990_VipPanelRespMessage>());
                     break;
                 // This id has no action, but it is still marked used.
                 case VipCmd_S.CMD_991_RESP:
@@ -448,13 +448,13 @@ public  sealed class GameMainMarketAndOpertionManager
             {
                 // If the VIP shop panel is open it is refreshed in place, otherwise it is opened
                 // with this reply.
-                if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.CDKEYVIP, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_SHOP_OPEN))
+                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineVip.MODULE_ID, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_SHOP_OPEN))
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)ModuleType.CDKEYVIP, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_SHOP_RESP, notify);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVip.MODULE_ID, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_SHOP_RESP, notify);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI((int)ModuleType.CDKEYVIP, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_SHOP_OPEN, notify);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineVip.MODULE_ID, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_SHOP_OPEN, notify);
                 }
             }
 
@@ -566,7 +566,7 @@ public  sealed class GameMainMarketAndOpertionManager
     private void ProcessShopGiftInfo(C0474_ShopGiftInfoRespMessage notify)
     {
         // Opened without an IsOpen check, so each reply calls OpenUI again.
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.CDKEYVIP, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_UNION_GIFT_PRIVILEGE, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineVip.MODULE_ID, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_UNION_GIFT_PRIVILEGE, notify);
     }
     //End
 

@@ -1081,7 +1081,7 @@ public class GameQuestManager
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)ModuleType.Map, (int)MapCallType.Continent);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, (int)MapCallType.Continent);
                 }
                 break;
             case (int)QuestCondType.HELP_NPC_KILL:

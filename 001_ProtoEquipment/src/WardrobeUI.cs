@@ -142,7 +142,7 @@ public class WardrobeUI: ASteinUIBase
     /// </summary>
     public void OnClickUpgrade()
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleType.UI, (int)UIModuleID.WardrobeUpgradeUI, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, XBModuleDefine.DefineShape.UI_WARDROBE_UPGRADE, null);
     }
 
     /// <summary>
@@ -175,7 +175,7 @@ public class WardrobeUI: ASteinUIBase
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.UI, (int)UIModuleID.WardrobeDetailUI, data);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, (int)UIModuleID.WardrobeDetailUI, data);
         }
     }
 
