@@ -204,7 +204,7 @@ public class BossHomeUI : ASteinUIBase
     {
         // Opens the Effects view with the same message object. RefreshFightTime(pMsg) later writes
         // the bought times back into it.
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleID.BossHome, (int)BossHomeMsgDef.Effects, mPanelMsg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineBossHome.MODULE_ID, (int)BossHomeMsgDef.Effects, mPanelMsg);
     }
 
     //更新键BOSS总挑战次数

@@ -503,8 +503,8 @@ public class CommonGoodsTipsUI : ASteinUIBase
 						SendGoodsUseMessage(mUseCount);
 						SteinModuleManager.GetInstance().CallModule(ModuleID.VERVEACTION, (int)VerveActionMethod.OPEN_WANTED, cellData.goodsId);
 						SelfClose(null);
-						SteinModuleManager.GetInstance().CloseUI(ModuleID.SOUL, (int)SoulMethod.CLOSE_COMPOSEUI, null);
-						SteinModuleManager.GetInstance().CloseUI(ModuleID.SOUL, (int)SoulMethod.CLOSE_SOUL_SMALL, null);
+						SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulMethod.CLOSE_COMPOSEUI, null);
+						SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulMethod.CLOSE_SOUL_SMALL, null);
 					}
 					else
 					{
@@ -544,10 +544,10 @@ public class CommonGoodsTipsUI : ASteinUIBase
 				}
 				break;
 			case 200013:
-				SteinModuleManager.GetInstance().CallModule(ModuleID.SOUL, (int)SoulMethod.DECOMP_SOUL, cell);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulMethod.DECOMP_SOUL, cell);
 				break;
 			case 45509:
-				SteinModuleManager.GetInstance().OpenUI(ModuleID.AUCTION, (int)AuctionFunction.OPEN_SELL_PANEL, cell);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, (int)AuctionFunction.OPEN_SELL_PANEL, cell);
 				break;
 			case 200018:
 				SendMoveGoodsMessage(1);
@@ -595,11 +595,11 @@ public class CommonGoodsTipsUI : ASteinUIBase
 	{
 		ProtoChat.C1801_ChatSendReqMessage resp = new ProtoChat.C1801_ChatSendReqMessage();
 		resp.text = true;
-		if (SteinModuleManager.GetInstance().IsOpen(ModuleID.CHAT, (int)ChatFunction.OPEN_CHATSYSTEM))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, (int)ChatFunction.OPEN_CHATSYSTEM))
 		{
-			resp.channelType = (SteinModuleManager.GetInstance().GetOpennedUi(ModuleID.CHAT, (int)ChatFunction.OPEN_CHATSYSTEM) as ChatSystemMainUI).mCurChannel;
+			resp.channelType = (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineChatSystem.MODULE_ID, (int)ChatFunction.OPEN_CHATSYSTEM) as ChatSystemMainUI).mCurChannel;
 		}
-		else if (SteinModuleManager.GetInstance().IsOpen(ModuleID.FRIEND, (int)FriendFunction.FRIEND_ID))
+		else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, (int)FriendFunction.FRIEND_ID))
 		{
 			resp.channelType = ChatConst.FriendChatChannelType;
 		}
@@ -617,9 +617,9 @@ public class CommonGoodsTipsUI : ASteinUIBase
 		goodsKind + "," + cell.instanceId + "," + cell.data.goodsId;
 		resp.linkItem.content = CommonTools.GetColorByQuality(cell.data.qualityType) + "[" + cell.data.name + "]";
 
-		if (SteinModuleManager.GetInstance().IsOpen(ModuleID.CHAT, (int)ChatFunction.OPEN_CHATSYSTEM))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, (int)ChatFunction.OPEN_CHATSYSTEM))
 		{
-			ChatSystemMainUI chatMainUI = SteinModuleManager.GetInstance().GetOpennedUi(ModuleID.CHAT, (int)ChatFunction.OPEN_CHATSYSTEM) as ChatSystemMainUI;
+			ChatSystemMainUI chatMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineChatSystem.MODULE_ID, (int)ChatFunction.OPEN_CHATSYSTEM) as ChatSystemMainUI;
 			if (chatMainUI != null && chatMainUI.mCurChannel == ChatConst.PrivateChatChannelType && chatMainUI.mPrivateCurPlayerChat != null)
 			{
 				// In a private chat the target is the other party: the receiver when the current
@@ -629,9 +629,9 @@ public class CommonGoodsTipsUI : ASteinUIBase
 					chatMainUI.mPrivateCurPlayerChat.recver.roleId : chatMainUI.mPrivateCurPlayerChat.sender.roleId;
 			}
 		}
-		else if (SteinModuleManager.GetInstance().IsOpen(ModuleID.FRIEND, (int)FriendFunction.FRIEND_ID))
+		else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, (int)FriendFunction.FRIEND_ID))
 		{
-			FriendMainUI friendUI = SteinModuleManager.GetInstance().GetOpennedUi(ModuleID.FRIEND, (int)FriendFunction.FRIEND_ID) as FriendMainUI;
+			FriendMainUI friendUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, (int)FriendFunction.FRIEND_ID) as FriendMainUI;
 			if (friendUI != null && friendUI.mCurFriend != null && friendUI.mCurFriend.baseItem != null)
 			{
 				resp.targetRoleId = friendUI.mCurFriend.baseItem.id;

@@ -1698,7 +1698,7 @@ public static class CommonTools
     {
         switch (moduleID)
         {
-            case (int)ModuleID.MALL:
+            case (int)XBModuleDefine.DefineShop.MODULE_ID:
                 // Panel 0 opens the top shop, and any other panel opens the gift shop.
                 if (panelId == 0)
                 {
@@ -1709,8 +1709,8 @@ public static class CommonTools
                     SendShopReq(ShopConstants.shop_Gift);
                 }
                 break;
-            case (int)ModuleID.Outfit:
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleID.Outfit, 0, panelId);
+            case (int)XBModuleDefine.DefineOutfitProcess.MODULE_ID:
+                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, panelId);
                 break;
             // Module 13 is not opened itself; panel 0 of module 44 opens instead.
             case 13:
@@ -2048,7 +2048,7 @@ public static class CommonTools
         SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleID.GenraleInfo, (int)GeneralInfoCommand.PANEL_GeneralInfo, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(14, 21, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(56, 2, isShow);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)ModuleID.MainCity, (int)MainCityCommand.BROADCAST, isShow));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineMainMenu.MODULE_ID, (int)MainCityCommand.BROADCAST, isShow));
         SteinModuleManager.GetInstance().HideOrShowUI(14, 26, isShow);
     }
 
@@ -2056,7 +2056,7 @@ public static class CommonTools
     {
         // Hiding affects only the task and chat panels. Showing reopens panel (8, 1) depending on
         // the scene's team and task flags.
-        SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleID.TASK, 1, isShow && (SteinSceneManager.GetInstance().showTask || SteinSceneManager.GetInstance().showTeam));
+        SteinModuleManager.GetInstance().HideOrShowUI((int)XBModuleDefine.DefineQuest.MODULE_ID, 1, isShow && (SteinSceneManager.GetInstance().showTask || SteinSceneManager.GetInstance().showTeam));
         SteinModuleManager.GetInstance().HideOrShowUI(21, 1, isShow && SteinSceneManager.GetInstance().showChat);
         if (isShow)
         {
@@ -2069,7 +2069,7 @@ public static class CommonTools
             else if (SteinSceneManager.GetInstance().showTeam && !SteinSceneManager.GetInstance().showTask && TeamlistManager.GetInstance().teammateList() != null && TeamlistManager.GetInstance().teammateList().Count > 0 && !SteinModuleManager.GetInstance().IsOpen(8, 1))
             {
                 SteinModuleManager.GetInstance().OpenUI(8, 1, null);
-                SteinModuleManager.GetInstance().CallModule((int)ModuleID.TASK, (int)TaskCommand.TASK_TEAM_PANEL_OPEN, null);
+                SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)TaskCommand.TASK_TEAM_PANEL_OPEN, null);
             }
             // 都显示 看客户端设置
             else if (SteinSceneManager.GetInstance().showTeam && SteinSceneManager.GetInstance().showTask)
@@ -2081,7 +2081,7 @@ public static class CommonTools
                     if (!SteinModuleManager.GetInstance().IsOpen(8, 1))
                     {
                         SteinModuleManager.GetInstance().OpenUI(8, 1, null);
-                        SteinModuleManager.GetInstance().CallModule((int)ModuleID.TASK, (int)TaskCommand.TASK_TEAM_PANEL_OPEN, null);
+                        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)TaskCommand.TASK_TEAM_PANEL_OPEN, null);
                     }
                 }
                 else

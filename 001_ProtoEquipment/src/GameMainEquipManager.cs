@@ -174,7 +174,7 @@ public sealed class GameMainEquipManager
                     break;
                 case ProtocolId.SM_EQUIP_EQUIPMENTGEMUPGRADEINFONOTIFY:
                     // The gem-upgrade notify opens its window directly with the message.
-                    SteinModuleManager.GetInstance().OpenUI(ModuleID.OUTFIT, UIWindowID.INLAYUPDATE, notification.GetData<C0566_EquipmentGemUpgradeInfoNotifyMessage>());
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.INLAYUPDATE, notification.GetData<C0566_EquipmentGemUpgradeInfoNotifyMessage>());
                     break;
 
                 
@@ -247,13 +247,13 @@ public sealed class GameMainEquipManager
         GodWeaponManager.GetInstance().CurrentGodWeapon.FengLingItem.tokenAndGoodsItem = msg.tokenAndGoodsItem;
 
         // The main window is opened once. Later panel replies refresh the open window instead.
-        if (!SteinModuleManager.GetInstance().IsOpen(ModuleID.GODWEAPON, UIWindowID.GODWEAPON_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, UIWindowID.GODWEAPON_MAIN))
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleID.GODWEAPON, UIWindowID.GODWEAPON_MAIN, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, UIWindowID.GODWEAPON_MAIN, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleID.GODWEAPON, ModuleCommand.GODWEAPON_EQUAL_REFRESH, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_EQUAL_REFRESH, msg);
         }
     }
 
@@ -267,7 +267,7 @@ public sealed class GameMainEquipManager
         {
             SteinModuleManager.GetInstance().OpenUI(ModuleID.BUILDING, UIWindowID.BUILD_UNLOCK, GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.godWeaponId));
 
-            SteinModuleManager.GetInstance().CallModule(ModuleID.MAINUI, ModuleCommand.MAINUI_GOD_WEAPON_NOTICE);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, ModuleCommand.MAINUI_GOD_WEAPON_NOTICE);
         }
     }
 
@@ -285,7 +285,7 @@ public sealed class GameMainEquipManager
         GodWeaponManager.GetInstance().CurrentGodWeapon.BattleScore = msg.battleScore;
         GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponAttrs = msg.fenglingItem.attrItems;
 
-        SteinModuleManager.GetInstance().CallModule(ModuleID.GODWEAPON, ModuleCommand.GODWEAPON_FENGLING_REFRESH, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_FENGLING_REFRESH, msg);
 
         // Red points are refreshed after the screen update, from the values written above.
         GodWeaponManager.GetInstance().RefreshRedPoint();
@@ -327,7 +327,7 @@ public sealed class GameMainEquipManager
 
         }
 
-        SteinModuleManager.GetInstance().CallModule(ModuleID.GODWEAPON, ModuleCommand.GODWEAPON_STAGE_REFRESH, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_STAGE_REFRESH, msg);
 
         GodWeaponManager.GetInstance().RefreshRedPoint();
     }
@@ -343,7 +343,7 @@ public sealed class GameMainEquipManager
         // The server's persistTime is passed on with the activated id.
         GodWeaponManager.GetInstance().GodWeaponActive(msg.godWeaponId, msg.persistTime);
 
-        SteinModuleManager.GetInstance().CallModule(ModuleID.GODWEAPON, ModuleCommand.GODWEAPON_ACTIVE_REFRESH, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_ACTIVE_REFRESH, msg);
 
         SteinModuleManager.GetInstance().OpenUI(ModuleID.BUILDING, UIWindowID.BUILD_UNLOCK, GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.godWeaponId));
     }
@@ -358,7 +358,7 @@ public sealed class GameMainEquipManager
 
         GodWeaponManager.GetInstance().GodWeaponWear(msg.godWeaponId);
 
-        SteinModuleManager.GetInstance().CallModule(ModuleID.GODWEAPON, ModuleCommand.GODWEAPON_WEAR_REFRESH, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_WEAR_REFRESH, msg);
     }
 
     private void ProcessGodWeaponTimeOut(C1436_GodWeaponTimeOutNotifyMessage msg)
@@ -371,7 +371,7 @@ public sealed class GameMainEquipManager
 
             GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.shapeIds[i]).active = false;
 
-            SteinModuleManager.GetInstance().CallModule(ModuleID.GODWEAPON, ModuleCommand.GODWEAPON_WEAR_REFRESH);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_WEAR_REFRESH);
         }
     }
 
@@ -395,14 +395,14 @@ public sealed class GameMainEquipManager
             GodWeaponManager.GetInstance().GetGodWeaponItemByID(item.godWeaponId).active = msg.shapeTimeItems[i].active;
         }
 
-        SteinModuleManager.GetInstance().CallModule(ModuleID.GODWEAPON, ModuleCommand.GODWEAPON_LIMIT_REFRESH);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_LIMIT_REFRESH);
     }
 
     //请求单件装备强化装备回调
     private void ProcessOutfitStrengthDataMessage(C0540_EquipmentStrengthenInfoRespMessage notify)
     {
         // The strengthen info is forwarded unchanged to the outfit screen.
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create<ModuleID,ModuleCommand>(ModuleID.OUTFIT, ModuleCommand.OUTFIT_STRENGTHEN_REQUEST, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_STRENGTHEN_REQUEST, notify));
     }
 
     //请求装备一键强化装备回调
@@ -410,8 +410,8 @@ public sealed class GameMainEquipManager
     {
         // The detail is shown only while the quick-strengthen window is open; otherwise it is
         // dropped.
-        if (!SteinModuleManager.GetInstance().IsOpen(ModuleID.OUTFIT, UIWindowID.OUTFIT_QUICKLY)) return;
-        SteinModuleManager.GetInstance().OpenUI(ModuleID.OUTFIT, UIWindowID.STRENGTHEN_SHOW, notify);
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.OUTFIT_QUICKLY)) return;
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.STRENGTHEN_SHOW, notify);
     }
 
     //请求装备强化回调
@@ -436,7 +436,7 @@ public sealed class GameMainEquipManager
             Notification netInfo = GameServerHelper.GetInstance().GetMessage(ProtocolId.SM_GET_EQUIPMENT_STRENGTHENINFOREQ);
             netInfo.SetData<C0540_EquipmentStrengthenInfoReqMessage>(message);
             GameServerHelper.GetInstance().SendMessage(netInfo);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create<ModuleID, ModuleCommand>(ModuleID.OUTFIT, ModuleCommand.OUTFIT_STRENGTH_ONE_KEY_INFO_STOP, notify.faceBlack));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_STRENGTH_ONE_KEY_INFO_STOP, notify.faceBlack));
             return;
         }
 
@@ -482,7 +482,7 @@ public sealed class GameMainEquipManager
             equipData.UpdateStrengthInfo(notify.newStrengthenLevel, notify.newAttrItems, notify.strengthenConsume);
             // The change command runs before score and maxStarLevel are written. Anything reading
             // them during that call sees the previous values.
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create<ModuleID, ModuleCommand>(ModuleID.OUTFIT, ModuleCommand.OUTFIT_STRENGTH_INFO_CHANGED, null));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_STRENGTH_INFO_CHANGED, null));
             RoleCharacter.GetInstance().NotifyTockenAndGoodsChange();
             equipData.score = notify.newBattleSocre;
             // A newMaxStarLevel of 0 or less keeps the cached maximum unchanged.
@@ -492,7 +492,7 @@ public sealed class GameMainEquipManager
             // A god-weapon equipment item also refreshes the god weapon screen.
             if (equipData is GodWeaponEquipmentData)
             {
-                SteinModuleManager.GetInstance().CallModule(ModuleID.GODWEAPON, ModuleCommand.GODWEAPON_EQUIPMENT_INFO_REFRESH);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_EQUIPMENT_INFO_REFRESH);
             }
         }
     }
@@ -500,7 +500,7 @@ public sealed class GameMainEquipManager
     //请求装备升阶手上部分回调
     private void ProcessOutfitUpGradeDataMessage(C0542_EquipmentPolishInfoRespMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create<ModuleID, ModuleCommand>(ModuleID.OUTFIT, ModuleCommand.OUTFIT_UP_INFO_RESULT, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_UP_INFO_RESULT, notify));
     }
 
     //请求装备升阶回调
@@ -509,7 +509,7 @@ public sealed class GameMainEquipManager
 
         // The polish result goes to the screen before the success check, so the screen also
         // receives failures. Cached properties and score change only on success.
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create<ModuleID,ModuleCommand>(ModuleID.OUTFIT,ModuleCommand.OUTFIT_UP_FULL_INFO, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID,ModuleCommand.OUTFIT_UP_FULL_INFO, notify));
 
         if (!notify.success)
             return;
@@ -545,7 +545,7 @@ public sealed class GameMainEquipManager
     //请求装备精炼回调
     private void ProcessOutfitPrecisionDataMessage(C0569_EquipmentStarPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create<ModuleID, ModuleCommand>(ModuleID.OUTFIT, ModuleCommand.EQUIP_REFINE_PANEL_RESP, pMsg));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.EQUIP_REFINE_PANEL_RESP, pMsg));
     }
     //請求装备精炼回调
     private void ProcessOutfitPrecisionExcuteMessage(C0570_EquipmentStarExecuteRespMessage pMsg)
@@ -561,7 +561,7 @@ public sealed class GameMainEquipManager
             GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponEquipmentData.UpdatePrecisionInfo(pMsg.newLevel, pMsg.newRate, pMsg.newBattleScore);
             GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponEquipmentData.starEffectID = pMsg.newEffectId;
 
-            SteinModuleManager.GetInstance().CallModule(ModuleID.GODWEAPON,ModuleCommand.GODWEAPON_EQUIPMENT_INFO_REFRESH);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID,ModuleCommand.GODWEAPON_EQUIPMENT_INFO_REFRESH);
         }
         else
         {
@@ -595,7 +595,7 @@ public sealed class GameMainEquipManager
         }
         // Both branches end with the refine-response refresh and a token and goods change notice,
         // even when no cell was found.
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create<ModuleID, ModuleCommand>(ModuleID.OUTFIT, ModuleCommand.EQUIP_REFINE_RESP));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.EQUIP_REFINE_RESP));
         RoleCharacter.GetInstance().NotifyTockenAndGoodsChange();
 
     }
@@ -609,7 +609,7 @@ public sealed class GameMainEquipManager
         if (resp.newConsumes.Count != 0 || resp.newBattleScore != 0)
             GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponEquipmentData.UpdateBlessInfo(resp.newLuck, resp.newBattleScore, resp.newConsumes, resp.prec);
 
-        SteinModuleManager.GetInstance().CallModule(ModuleID.GODWEAPON, ModuleCommand.GODWEAPON_EQUIPMENT_BLESS, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_EQUIPMENT_BLESS, resp);
 
 
     }
@@ -623,7 +623,7 @@ public sealed class GameMainEquipManager
         if(GodWeaponManager.GetInstance().CurrentGodWeapon!=null)
         GodWeaponManager.GetInstance().CurrentGodWeapon.LuckInfo = string.Format("[ffffff]" + resp.info, "2f803c");
 
-        SteinModuleManager.GetInstance().CallModule(ModuleID.GODWEAPON, ModuleCommand.GODWEAPON_EQUIPMENT_BLESS_HINT, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_EQUIPMENT_BLESS_HINT, resp);
     }
     //百炼成神回调
     private void ProcessOutfitGodStrengthReqMessage(C0573_EquipmentGodRespMessage pMsg)
@@ -636,7 +636,7 @@ public sealed class GameMainEquipManager
         if (pMsg.success != 1)
             return;
 
-        SteinModuleManager.GetInstance().CallModule(ModuleID.OUTFIT, ModuleCommand.OUTFIT_GODSTRENGTH, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_GODSTRENGTH, pMsg);
     }
     private void ProcessOutfitGodStrengthCastMessage(C0574_EquipmentGodCastingRespMessage pMsg)
     {
@@ -648,13 +648,13 @@ public sealed class GameMainEquipManager
         }
         if (pMsg.success != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(ModuleID.OUTFIT, ModuleCommand.OUTFIT_GODSTRENGTH_CAST, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_GODSTRENGTH_CAST, pMsg);
     }
 
     //装备进阶界面消耗信息
     private void ProcessOutfitGodFlyPanel(C0576_EquipmentUpgradePanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(ModuleID.OUTFIT, ModuleCommand.OUTFIT_GODEQUIP_FLY, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_GODEQUIP_FLY, msg);
     }
     //进阶响应
     private void ProcessOutfitGodFly(C0577_EquipmentUpgradeRespMessage msg)
@@ -665,7 +665,7 @@ public sealed class GameMainEquipManager
         if (msg.success != 1)
             return;
 
-        SteinModuleManager.GetInstance().CallModule(ModuleID.OUTFIT, ModuleCommand.OUTFIT_GODEQUIP_FLY_STEPON);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_GODEQUIP_FLY_STEPON);
     }
     //推动消耗
     private void ProcessOutfitGodFlyConsume(C0578_EquipmentUpgradeNotifyMessage msg)
@@ -703,8 +703,8 @@ public sealed class GameMainEquipManager
             return;
         }
         // The gem-upgrade window is closed before the success command goes to the outfit screen.
-        SteinModuleManager.GetInstance().CloseUI(ModuleID.OUTFIT, UIWindowID.INLAYUPDATE);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create<ModuleID, ModuleCommand>(ModuleID.OUTFIT, ModuleCommand.OUTFIT_INLAY_MAISAIC_SUCC, notify));
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.INLAYUPDATE);
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_INLAY_MAISAIC_SUCC, notify));
         RoleCharacter.GetInstance().NotifyTockenAndGoodsChange();
         // For god-weapon equipment the god weapon's own score is updated. For other items the
         // item's score is updated.
@@ -749,7 +749,7 @@ public sealed class GameMainEquipManager
             return;
         }
         // Only the hole index is passed to the screen; scores are updated below.
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create<ModuleID, ModuleCommand>(ModuleID.OUTFIT, ModuleCommand.OUTFIT_INLAY_EXCISE_SUCC, notify.holeIndex));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_INLAY_EXCISE_SUCC, notify.holeIndex));
         RoleCharacter.GetInstance().NotifyTockenAndGoodsChange();
 
         if (notify.positionType == 12)
@@ -787,17 +787,17 @@ public sealed class GameMainEquipManager
     //装备制作的通知
     private void ProcessMakePhase(C1340_EquipmentMakePhaseRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(ModuleID.OUTFIT, ModuleCommand.OUTFIT_MAKE_PHASE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_PHASE, msg);
     }
 
     private void ProcessMakePhaseAndQuality(C1342_EquipmentMakeSecondRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(ModuleID.OUTFIT, ModuleCommand.OUTFIT_MAKE_PHASE_QUALITY, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_PHASE_QUALITY, msg);
     }
 
     private void ProcessMakeMode1(C1341_EquipmentMakeFirstRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(ModuleID.OUTFIT, ModuleCommand.OUTFIT_MAKE_PHASE_PART, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_PHASE_PART, msg);
     }
 
     private void ProcessMakeMode2(C1343_EquipmentMakeQualityRespMessage msg)
@@ -806,12 +806,12 @@ public sealed class GameMainEquipManager
         // CHOOSE_MAKE is open, and are otherwise dropped.
         if (msg.entranceId == 1)
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleID.OUTFIT, UIWindowID.OUTFIT_CHOOSE, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.OUTFIT_CHOOSE, msg);
         }
         else
         {
-            if (SteinModuleManager.GetInstance().IsOpen(ModuleID.OUTFIT, UIWindowID.CHOOSE_MAKE))
-                SteinModuleManager.GetInstance().CallModule(ModuleID.OUTFIT, ModuleCommand.OUTFIT_MAKE_QUALITY, msg);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.CHOOSE_MAKE))
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_QUALITY, msg);
         }
         
     }
@@ -829,7 +829,7 @@ public sealed class GameMainEquipManager
         if (msg.type != 1)
             return;
 
-        SteinModuleManager.GetInstance().CallModule(ModuleID.OUTFIT, ModuleCommand.OUTFIT_MAKE_DONE);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_DONE);
     }
 
     private void ProgressMakeProgress(C1347_EquipmentMakeCanDoRespMessage msg)
@@ -840,7 +840,7 @@ public sealed class GameMainEquipManager
         if (msg.type != 1)
             return;
 
-        SteinModuleManager.GetInstance().CallModule(ModuleID.OUTFIT, ModuleCommand.OUTFIT_MAKE_PROGRESS);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_PROGRESS);
     }
 
     private void ProcessMakeGodEquipList(C1349_EquipmentMakeUpgradeDataNotifyMessage msg)
@@ -858,7 +858,7 @@ public sealed class GameMainEquipManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleID.OUTFIT, ModuleCommand.OUTFIT_MAKE_GODEQUIP_REFRESH);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_GODEQUIP_REFRESH);
         }
     }
     
@@ -866,7 +866,7 @@ public sealed class GameMainEquipManager
     void ProcessEquipmentInheritMessage(C0549_EquipmentInheritNotifyMessage notify)
     {
         // The inherit notice opens the replace window with the message.
-        SteinModuleManager.GetInstance().OpenUI(ModuleID.EQUIPMENT, UIWindowID.BAG_EQUIPREPLACED, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.BAG_EQUIPREPLACED, notify);
     }
 
     //处理装备熔炼
@@ -898,8 +898,8 @@ public sealed class GameMainEquipManager
             data.itemCell.Add(itemCell);
         }
         // The reward window opens before the bag is told to update.
-        SteinModuleManager.GetInstance().OpenUI(ModuleID.MAINUI, UIWindowID.BAG_EQUIPSMELTGET, data);
-        SteinModuleManager.GetInstance().CallModule(ModuleID.MAINUI, ModuleCommand.UPDATE_BAGEQUIP_SMELT);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, UIWindowID.BAG_EQUIPSMELTGET, data);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, ModuleCommand.UPDATE_BAGEQUIP_SMELT);
     }
     //处理星魂归还
     void ProcessEquipStarReturn(C0564_EquipmentStarReturnRespMessage notify)
@@ -909,24 +909,24 @@ public sealed class GameMainEquipManager
             // On failure the server's failInfo is shown and any open confirmation window is
             // closed.
             AlertHelper.Text(notify.failInfo);
-            if(SteinModuleManager.GetInstance().IsOpen(ModuleID.EQUIPMENT,UIWindowID.RECOVERYCONFIRMATION))
-                  SteinModuleManager.GetInstance().CloseUI(ModuleID.EQUIPMENT,UIWindowID.RECOVERYCONFIRMATION);
+            if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID,UIWindowID.RECOVERYCONFIRMATION))
+                  SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID,UIWindowID.RECOVERYCONFIRMATION);
         }
         // confirm == false means the server wants the player to confirm first. The confirmation
         // window is opened if it is absent, the STRONG window is closed, and nothing else happens.
         // This check runs after the failure branch, so it also applies to failed replies.
         if (notify.confirm == false)
         {
-            if (!SteinModuleManager.GetInstance().IsOpen(ModuleID.EQUIPMENT, UIWindowID.RECOVERYCONFIRMATION))
-                  SteinModuleManager.GetInstance().OpenUI(ModuleID.EQUIPMENT, UIWindowID.RECOVERYCONFIRMATION, notify);
-            if (SteinModuleManager.GetInstance().IsOpen(ModuleID.EQUIPMENT,UIWindowID.STRONG))
-                SteinModuleManager.GetInstance().CloseUI(ModuleID.EQUIPMENT, UIWindowID.STRONG);
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.RECOVERYCONFIRMATION))
+                  SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.RECOVERYCONFIRMATION, notify);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID,UIWindowID.STRONG))
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.STRONG);
             return;       
         }
         else
         {
-            if(SteinModuleManager.GetInstance().IsOpen(ModuleID.EQUIPMENT,UIWindowID.RECOVERYCONFIRMATION))
-              SteinModuleManager.GetInstance().CloseUI(ModuleID.EQUIPMENT, UIWindowID.RECOVERYCONFIRMATION);
+            if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID,UIWindowID.RECOVERYCONFIRMATION))
+              SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.RECOVERYCONFIRMATION);
         }
 
         // Only the role bag is searched for the item. Its refine level, rate, score and effect are
@@ -947,13 +947,13 @@ public sealed class GameMainEquipManager
         if (notify.targetRoleId == 0)
         {
             SuitManager.GetInstance().AddSuit(notify);
-            SteinModuleManager.GetInstance().CallModule(ModuleID.EQUIPMENT, ModuleCommand.SUIT_INFO_POINT_REFRESH);
-            SteinModuleManager.GetInstance().CallModule(ModuleID.OUTFIT, ModuleCommand.OUTFIT_SUIT_ACTIVATE, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.SUIT_INFO_POINT_REFRESH);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_SUIT_ACTIVATE, notify);
         }
         else
         {
             SuitManager.GetInstance().UpdateLookEquipmentSuitInfo(notify);
-            SteinModuleManager.GetInstance().CallModule(ModuleID.EQUIPMENT, ModuleCommand.SUIT_INFO_POINT_LOOK_REFRESH);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.SUIT_INFO_POINT_LOOK_REFRESH);
             return;
         }
     }
@@ -971,9 +971,9 @@ public sealed class GameMainEquipManager
     void ProcessEquipmentLightInfoMessage(C0562_EquipmentLightDetailsRespMessage resp)
     {
         // Light details are dropped unless the pickup window is open.
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleID.MAINUI, UIWindowID.EQUIP_PICKUP))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, UIWindowID.EQUIP_PICKUP))
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleID.MAINUI, ModuleCommand.EQUIPMENT_UPDATELIGHTINFO, resp);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, ModuleCommand.EQUIPMENT_UPDATELIGHTINFO, resp);
         }
     }
     //拾取装备处理转发点亮消耗类型信息指令
@@ -983,16 +983,16 @@ public sealed class GameMainEquipManager
         // open.
         RoleCharacter.GetInstance().RolePlayer.equipmentmanager.effId = notify.effectId;
         RoleCharacter.GetInstance().RolePlayer.equipmentmanager.SetLightUpLevel(notify.lights);
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleID.MAINUI, UIWindowID.EQUIP_PICKUP))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, UIWindowID.EQUIP_PICKUP))
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleID.MAINUI, ModuleCommand.EQUIPMENT_LIGHTINFO, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, ModuleCommand.EQUIPMENT_LIGHTINFO, null);
         }
     }
     //拾取装备来自福袋的点亮消息
     void ProcessEquipmentLightPanelMessage(C0563_EquipmentLightPanelNotifyMessage notify)
     {
         // A light panel notify always opens the pickup frame.
-        SteinModuleManager.GetInstance().OpenUI(ModuleID.BAG, UIWindowID.EQUIP_PICKUP_FRAME, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, UIWindowID.EQUIP_PICKUP_FRAME, notify);
     }
 
     //查询上商城合成的消息返回
@@ -1013,7 +1013,7 @@ public sealed class GameMainEquipManager
         // A status of 1 means success. The text is shown for every status.
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(ModuleID.STORE, ModuleCommand.UPDATE_SHOP_SYNTHESIS_RESULT);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, ModuleCommand.UPDATE_SHOP_SYNTHESIS_RESULT);
     }
 
     //道具自动使用

@@ -237,13 +237,13 @@ public sealed class GameMainQuestManager
                         var msg = notification.GetData<C0591_QuestSecretPanelRespMessage>();
                         // The first secret-panel reply opens the secret UI. Later replies, while
                         // it is open, open the practice UI instead.
-                        if (!SteinModuleManager.GetInstance().IsOpen(ModuleID.TreasureBox, (int)QuestModuleCommand.OpenQuestSecretUI))
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.OpenQuestSecretUI))
                         {
-                            SteinModuleManager.GetInstance().OpenUI(ModuleID.TreasureBox, (int)QuestModuleCommand.OpenQuestSecretUI, msg);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.OpenQuestSecretUI, msg);
                         }
                         else
                         {
-                            SteinModuleManager.GetInstance().OpenUI(ModuleID.TreasureBox, (int)QuestModuleCommand.OpenQuestSecretPracticeUI, msg);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.OpenQuestSecretPracticeUI, msg);
                         }
                     }
                     break;
@@ -252,7 +252,7 @@ public sealed class GameMainQuestManager
                         var msg = notification.GetData<C0590_QuestSecretRefreshRespMessage>();
                         if (msg.success)
                         {
-                            SteinModuleManager.GetInstance().CallModule(ModuleID.TreasureBox, (int)QuestModuleCommand.PracticeSecretRefresh, msg);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.PracticeSecretRefresh, msg);
                         }
                         else
                         {
@@ -266,9 +266,9 @@ public sealed class GameMainQuestManager
 
                         // Relation panel data is forwarded only while the relationship module is
                         // open. Otherwise it is discarded.
-                        if (SteinModuleManager.GetInstance().IsOpen(ModuleID.RelationShip))
+                        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID))
                         {
-                            SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, 27, msg);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 27, msg);
                         }
                     }
                     break;
@@ -405,11 +405,11 @@ public sealed class GameMainQuestManager
         {
             Debug.Log(notify.failureInfo);
             AlertHelper.Text(notify.failureInfo);
-            SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
             return;
         }
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleID.TreasureBox, (int)QuestModuleCommand.OpenQuestSecretUI))
-            SteinModuleManager.GetInstance().CloseUI(ModuleID.TreasureBox, (int)QuestModuleCommand.OpenQuestSecretUI);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.OpenQuestSecretUI))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.OpenQuestSecretUI);
         GameRolePlayer rolePlayer = RoleCharacter.GetInstance().RolePlayer;
         // The accepted quest is removed from the can-accept list and any earlier copy with the
         // same id is removed before it is added. Re-accepting therefore never leaves two entries.
@@ -429,12 +429,12 @@ public sealed class GameMainQuestManager
                 rolePlayer.questManager.JudgeUseGoodsQuest(notify.otherQuest[i], true);
             }
 
-        SteinModuleManager.GetInstance().OpenUI(ModuleID.Quest, (int)QuestModuleCommand.OpenRoleQuestUI);
-		SteinModuleManager.GetInstance().OpenUI (ModuleID.Quest,(int)QuestModuleCommand.OpenReceiveQuestEffectUI,string.Format("{0}_{1}",(int)QuestType.Common,notify.roleQuest.questBaseItem.effectId));
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenRoleQuestUI);
+		SteinModuleManager.GetInstance().OpenUI (XBModuleDefine.DefineQuest.MODULE_ID,(int)QuestModuleCommand.OpenReceiveQuestEffectUI,string.Format("{0}_{1}",(int)QuestType.Common,notify.roleQuest.questBaseItem.effectId));
 		
-		if (SteinModuleManager.GetInstance().IsOpen(ModuleID.RelationShip))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID))
         {
-            SteinModuleManager.GetInstance().UnloadModule(ModuleID.RelationShip);
+            SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineFriend.MODULE_ID);
         }
 
         switch (notify.roleQuest.questBaseItem.questCondType)
@@ -481,7 +481,7 @@ public sealed class GameMainQuestManager
 
         rolePlayer.questManager.roleQuestUpdateInvoke(rolePlayer.questManager);
 
-        SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
 
 
         // Only one follow-up runs after an accept. The order of priority is cutscene, then
@@ -498,7 +498,7 @@ public sealed class GameMainQuestManager
         else if (notify.roleQuest.questBaseItem.acceptItem.noticeItem != null)
         {
 			PlayerGuideManager.GetInstance().PlayAccpetQuestGuide(notify.roleQuest.questId);
-			SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
             SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText, 
                 notify.roleQuest.questBaseItem.acceptItem.noticeItem);
         }
@@ -540,7 +540,7 @@ public sealed class GameMainQuestManager
                 }
 				if(notify.roleQuest.questBaseItem.type == (int)QuestType.relation)
 				{
-					SteinModuleManager.GetInstance().CallModule(ModuleID.TreasureBox, (int)QuestModuleCommand.OpenQuestSecretUIOnQuest, notify.roleQuest.questId);
+					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.OpenQuestSecretUIOnQuest, notify.roleQuest.questId);
 				}
 			}
         }
@@ -587,7 +587,7 @@ public sealed class GameMainQuestManager
                             if (tempQuest.questBaseItem.type == (int)QuestType.COMMERCIAL)
                             {
                                 if (FunctionDataManager.GetInstance().IsOpen(FunctionDataManager.TASK_RUNSHOP))
-                                    SteinModuleManager.GetInstance().OpenUI(ModuleID.RelationShip, (int)QuestModuleCommand.OpenSumQuestUI, tempQuest.questBaseItem.type);
+                                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenSumQuestUI, tempQuest.questBaseItem.type);
                                 return;
                             }
                             else
@@ -651,7 +651,7 @@ public sealed class GameMainQuestManager
                     case 5:
                         if (tempQuest.state == (int)QuestStatus.Complete)
                         {
-                            SteinModuleManager.GetInstance().CallModule(ModuleID.Quest, (int)QuestModuleCommand.OpenSecretTaskEffUI, string.Format("{0}_{1}", tempQuest.questId, 1));
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenSecretTaskEffUI, string.Format("{0}_{1}", tempQuest.questId, 1));
                             // This return skips the trailing refresh, but the same secret-task
                             // effect call is made here first.
                             return;
@@ -698,9 +698,9 @@ public sealed class GameMainQuestManager
         }
         // Mirrors the new state and first-condition progress into the open union-boss fight panel
         // so its quest list stays in sync.
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleID.UnionBoss,(int)UnionBossModule.ResBossFight))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID,(int)UnionBossModule.ResBossFight))
         {
-            UnionResFightBOSSUI ui = SteinModuleManager.GetInstance().GetOpennedUi(ModuleID.UnionBoss, (int)UnionBossModule.ResBossFight) as UnionResFightBOSSUI;
+            UnionResFightBOSSUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UnionBossModule.ResBossFight) as UnionResFightBOSSUI;
             for (int i = 0; i < ui.msg.questItems.Count; i++)
             {
                 if (ui.msg.questItems[i].questId == tempQuest.questId)
@@ -711,8 +711,8 @@ public sealed class GameMainQuestManager
             }
             ui.UpQuest(ui.msg);
         }
-        SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.UpdateTaskTimer, tempQuest.questId);
-        SteinModuleManager.GetInstance().CallModule(ModuleID.Quest, (int)QuestModuleCommand.OpenSecretTaskEffUI, string.Format("{0}_{1}", tempQuest.questId, 1));
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.UpdateTaskTimer, tempQuest.questId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenSecretTaskEffUI, string.Format("{0}_{1}", tempQuest.questId, 1));
     }
 
 
@@ -804,7 +804,7 @@ public sealed class GameMainQuestManager
             RoleCharacter.GetInstance().RolePlayer.questManager.addCanAccepteQuest(notify.canAcceptQuestList[i], true);
         }
 
-        SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
         // The update event is fired with null here, unlike other paths that pass the quest
         // manager.
         RoleCharacter.GetInstance().RolePlayer.questManager.roleQuestUpdateInvoke(null);
@@ -817,14 +817,14 @@ public sealed class GameMainQuestManager
         // Stores the new count for the quest type. The repeat-quest panel is refreshed only if it
         // is open.
         RoleCharacter.GetInstance().RolePlayer.questManager.UpdateBasicItem(notify.questType, notify.newValue);
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleID.RelationShip, (int)QuestModuleCommand.OpenSumQuestUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenSumQuestUI))
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.SumQuestTimeChange, notify.questType);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.SumQuestTimeChange, notify.questType);
         }
     }
     void ProcessOpenSumPanelQuest(C0450_QuestOpenPanelNotifyMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI(ModuleID.RelationShip, (int) QuestModuleCommand.OpenSumQuestUI, resp.questType);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, (int) QuestModuleCommand.OpenSumQuestUI, resp.questType);
     }
     void ProcessSumQuestRoleAccept(C0451_QuestRepeatPanelRespMessage notify)
     {
@@ -844,15 +844,15 @@ public sealed class GameMainQuestManager
         RoleCharacter.GetInstance().RolePlayer.questManager.RemoveQuestById(notify.item.questId);
         RoleCharacter.GetInstance().RolePlayer.questManager.addCanAccepteQuest(notify.item, false);
 
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleID.RelationShip, (int)QuestModuleCommand.OpenSumQuestUI))
-            SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.SumQuestAccept, notify);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenSumQuestUI))
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.SumQuestAccept, notify);
         if (notify.item != null)
         {
             // The secret-task effect plays only when the re-offered quest is the same one that was
             // dropped.
             if (notify.questId == notify.item.questId)
             {
-                SteinModuleManager.GetInstance().CallModule(ModuleID.Quest, (int)QuestModuleCommand.OpenSecretTaskEffUI, string.Format("{0}_{1}", notify.item.questId, 1));
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenSecretTaskEffUI, string.Format("{0}_{1}", notify.item.questId, 1));
             }
         }
     }
@@ -863,11 +863,11 @@ public sealed class GameMainQuestManager
         // refreshed.
         if (resp.openChest)
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.OpenSumQuestAwardUI,null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenSumQuestAwardUI,null);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.ChangeSumQuestLuckyValue, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.ChangeSumQuestLuckyValue, null);
         }
     }
     void ProcessBusinessHelpOther(C0597_QuestBusinessHelpRespMessage resp)
@@ -879,7 +879,7 @@ public sealed class GameMainQuestManager
         }
         // After helping another player, the gold-order panel is re-requested from the server if it
         // is open, so it shows fresh data.
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleID.GoldOrder, (int)GoldOrderModuleComand.OpenBusinessInitialUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModuleComand.OpenBusinessInitialUI))
         {
             C1638_GoldOrderQuestPanelReqMessage msg = new C1638_GoldOrderQuestPanelReqMessage()
             {
@@ -890,12 +890,12 @@ public sealed class GameMainQuestManager
             GameServerHelper.GetInstance().SendMessage(_n);
         }
 
-        SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.OpenBusinessRewardUI, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenBusinessRewardUI, resp);
 
     }
     void ProcessBusinessRewardData(C0592_QuestBusinessRewardNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.UpdateBusinessRewardData, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.UpdateBusinessRewardData, notify);
 
     }
     void ProcessBusinessRewardBack(C0594_QuestBusinessRewardRespMessage resp)
@@ -905,7 +905,7 @@ public sealed class GameMainQuestManager
             AlertHelper.Text(resp.failureInfo);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.CloseBusinessRewardData);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.CloseBusinessRewardData);
 
     }
     void ProcessBusinessAskHelp(C0596_QuestBusinessRecourseRespMessage resp)
@@ -915,24 +915,24 @@ public sealed class GameMainQuestManager
             AlertHelper.Text(resp.failureInfo);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.UpdateBusinessSelfData, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.UpdateBusinessSelfData, resp);
     }
     void ProcessBusinessHelp(C0598_QuestBusinessHelpPanelRespMessage resp)
     {
         if (resp.force)
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleID.RelationShip, (int)QuestModuleCommand.OpenSumQuestUI, resp);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenSumQuestUI, resp);
         }
         else
-            SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.OpenBusinessTryMore, resp);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenBusinessTryMore, resp);
     }
     void ProcessBusinessDataBack(C0599_QuestBusinessDataRespMessage resp)
     {
-        SumQuestUI ui = SteinModuleManager.GetInstance().GetOpennedUi(ModuleID.RelationShip, (int)QuestModuleCommand.OpenSumQuestUI) as SumQuestUI;
+        SumQuestUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenSumQuestUI) as SumQuestUI;
         // Trade data is shown only while the repeat-quest panel is open on the gold-order tab.
         // Otherwise it is dropped.
         if (ui == null || ui.curTpyeClick != (int)QuestType.GOLD_ORDER) return;
-        SteinModuleManager.GetInstance().OpenUI(ModuleID.RelationShip, (int)QuestModuleCommand.OpenBusinessOnlyGo, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenBusinessOnlyGo, resp);
     }
     //放弃任务
     void ProcessQuestGiveUp(C0453_QuestGiveUpRespMessage resp)
@@ -942,7 +942,7 @@ public sealed class GameMainQuestManager
         RoleQuestItem item = RoleCharacter.GetInstance().RolePlayer.questManager.FindQuestById(resp.questId);
         if (item.questBaseItem.type == (int)QuestType.relation)
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleID.TreasureBox, (int)QuestModuleCommand.CancelXuanshang, resp);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.CancelXuanshang, resp);
         }
         RoleCharacter.GetInstance().RolePlayer.questManager.RemoveQuestById(resp.questId);
         
@@ -961,14 +961,14 @@ public sealed class GameMainQuestManager
         if (!notify.success)
         {
             AlertHelper.Text(notify.failureInfo);
-            SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
             return;
         }
         // In the union-boss panel, the handed-in quest is set to state 4. When a follow-up quest
         // is offered, it is set to state 3.
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleID.UnionBoss, (int)UnionBossModule.ResBossFight))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UnionBossModule.ResBossFight))
         {
-            UnionResFightBOSSUI ui = SteinModuleManager.GetInstance().GetOpennedUi(ModuleID.UnionBoss, (int)UnionBossModule.ResBossFight) as UnionResFightBOSSUI;
+            UnionResFightBOSSUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UnionBossModule.ResBossFight) as UnionResFightBOSSUI;
             for (int i = 0; i < ui.msg.questItems.Count; i++)
             {
                 if (notify.quest != null)
@@ -1014,7 +1014,7 @@ public sealed class GameMainQuestManager
             if (curItem.questBaseItem.type == (int)QuestType.COMMERCIAL)
             {
                 mePlayer.questManager.SetQuestState(notify.questId, (int)QuestStatus.Deliver);
-                SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.RemoveSearchEff, notify.questId);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.RemoveSearchEff, notify.questId);
                 return;
             }
             
@@ -1029,7 +1029,7 @@ public sealed class GameMainQuestManager
                 mePlayer.questManager.AddQuest(notify.otherQuest[i]);
                 mePlayer.questManager.JudgeUseGoodsQuest(notify.otherQuest[i], true);
             }
-        SteinModuleManager.GetInstance().OpenUI(ModuleID.Quest,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID,
             (int) QuestModuleCommand.OpenRewardUI, string.Format("{0}_{1}", 1, 0));
 
         // notify.quest is the next quest in the chain. It is only offered as can-accept here and
@@ -1040,31 +1040,31 @@ public sealed class GameMainQuestManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
         }
-        SteinModuleManager.GetInstance().OpenUI(ModuleID.Quest, (int)QuestModuleCommand.OpenRoleQuestUI);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenRoleQuestUI);
 
         mePlayer.questManager.roleQuestUpdateInvoke(mePlayer.questManager);
 
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleID.RelationShip, (int) QuestModuleCommand.OpenSumQuestUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, (int) QuestModuleCommand.OpenSumQuestUI))
         {
             if(notify.quest!=null)
-                SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.SumQuestDeliver, notify.quest.type);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.SumQuestDeliver, notify.quest.type);
             else
-                SteinModuleManager.GetInstance().CallModule(ModuleID.RelationShip, (int)QuestModuleCommand.SumQuestDeliver, curItem.questBaseItem.type);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.SumQuestDeliver, curItem.questBaseItem.type);
         }
 
         // A hand-in guide or an open interaction panel takes priority. Only the NPC panel is
         // closed and nothing is auto-pathed.
         if (PlayerGuideManager.GetInstance().PlayDeliverQuestGuide(curQuestId) || SteinModuleManager.GetInstance().IsOpen(ModuleID.Interaction))
         {
-            SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
         }
         else
         {
             if (notify.quest == null)
             {
-                SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                 // With no follow-up quest, the first extra quest, if any, is auto-pathed.
                 // Non-leaders follow instead when it is a mail quest.
                 if (notify.otherQuest.Count > 0)
@@ -1087,14 +1087,14 @@ public sealed class GameMainQuestManager
                 && notify.quest.type != (int)QuestType.Branch
                 && notify.quest.type != 7)
             {
-                SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                 return;
             }
 
             // No automatic chaining happens inside copy-logic scenes.
             if (SteinSceneManager.GetInstance().sceneType == SceneType.CopyLogic)
             {
-                SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                 return;
             }
 
@@ -1105,14 +1105,14 @@ public sealed class GameMainQuestManager
                 if (notify.quest.acceptItem.call)
                 {
                     mePlayer.questManager.curQuestId = notify.quest.questId;
-                    SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                     SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText,
                         mePlayer.questManager);
                 }
                 else
                 {
                     mePlayer.questManager.sendAcceptQuestMessage(notify.quest.questId);
-                    SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                     if (curItem.questBaseItem.submitItem.movieId != 0)
                     {
                         CinemaManager.instance.Execute(curItem.questBaseItem.submitItem.movieId);
@@ -1121,11 +1121,11 @@ public sealed class GameMainQuestManager
                     {
                         SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText,
                             curItem.questBaseItem.submitItem);
-                        SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                     }
                     else if (curItem.questBaseItem.submitItem.noticeItem != null)
                     {
-                        SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                         SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText,
                             curItem.questBaseItem.submitItem.noticeItem);
                     }
@@ -1138,7 +1138,7 @@ public sealed class GameMainQuestManager
                 if (SteinModuleManager.GetInstance().IsOpen(ModuleID.CompleteSalution)
                     || SteinModuleManager.GetInstance().IsOpen(ModuleID.Talk))
                 {
-                    SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                     return;
                 }
 
@@ -1152,11 +1152,11 @@ public sealed class GameMainQuestManager
                 {
                     SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText,
                         curItem.questBaseItem.submitItem);
-                    SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                 }
                 else if (curItem.questBaseItem.submitItem.noticeItem != null)
                 {
-                    SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                     SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText,
                         curItem.questBaseItem.submitItem.noticeItem);
                 }
@@ -1168,7 +1168,7 @@ public sealed class GameMainQuestManager
                     bool judge = mePlayer.questManager.GetQuestNpc(mePlayer.Character.GetTransform.position, notify.quest.questId, notify.quest.acceptItem.npcId);
                     if (!judge)
                     {
-                        SteinModuleManager.GetInstance().CloseUI(ModuleID.Quest, (int)QuestModuleCommand.OpenNPCQuestUI);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                         mePlayer.questManager.ProcessQuest(notify.quest.questId);
                     }
                 }
@@ -1229,7 +1229,7 @@ public sealed class GameMainQuestManager
     void ProcessNPCFunction(C0447_NpcFunctionDataListRespMessage msgback)
     {
         // Ignored while the accept panel is already open, so it is not reopened on top of itself.
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleID.Quest, (int)QuestModuleCommand.OpenAcceptedQuestUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenAcceptedQuestUI))
             return;
         ASteinCharacterBase t = SteinCharacterManager.GetInstance().FindCharacter((int)SpriteType.Sprite_XBNPC, msgback.npcId.ToString());
         if (t == null)
@@ -1241,7 +1241,7 @@ public sealed class GameMainQuestManager
         // arrive after the player has walked off are dropped.
         if (CommonTools.IsArrive(t.GetTransform.position, RoleCharacter.GetInstance().GetTransform.position, 2.0f, (t.CharacterModel as XBActor).Radius))
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleID.Quest, (int)QuestModuleCommand.OpenAcceptedQuestUI, msgback);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenAcceptedQuestUI, msgback);
         }
     }
 

@@ -25,7 +25,7 @@ public class GroupOnActivityModule : ASteinModuleBase
         switch (operation)
         {
             case 10:
-                SteinModuleManager.GetInstance().CloseUI((int)SteinModuleDefine.ModuleID.GROUPONACTIVITY_MODULE,(int)XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE);
+                SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineGroupOnActivity.MODULE_ID,(int)XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE);
                 break;
             case 11:
                 GroupOnActivityGroupPurchaseUI ui = GetOpennedUi((int)XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE) as GroupOnActivityGroupPurchaseUI;
