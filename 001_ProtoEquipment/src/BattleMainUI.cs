@@ -378,8 +378,8 @@ public class BattleMainUI : ASteinUIBase
         // Hides the shared UI and the main module and opens activity UI 7. OnStop reverses all
         // three, so the two must stay paired.
         CommonTools.ShowOrHideUI(false);
-        SteinModuleManager.GetInstance().HideOrShowUI((UInt16)ModuleId.MODULE_ID_MAIN, 0, false);
-        SteinModuleManager.GetInstance().OpenUI((UInt16)ModuleId.MODULE_ID_ACTIVITY, 7, this);
+        SteinModuleManager.GetInstance().HideOrShowUI((UInt16)XBModuleDefine.DefineRoleHead.MODULE_ID, 0, false);
+        SteinModuleManager.GetInstance().OpenUI((UInt16)XBModuleDefine.DefineActivity.MODULE_ID, 7, this);
     }
 
     public override void OnCloseComplete()
@@ -390,8 +390,8 @@ public class BattleMainUI : ASteinUIBase
     public override void OnStop(object param = null)
     {
         CommonTools.ShowOrHideUI(true);
-        SteinModuleManager.GetInstance().HideOrShowUI((UInt16)ModuleId.MODULE_ID_MAIN, 0, true);
-        SteinModuleManager.GetInstance().CloseUI((UInt16)ModuleId.MODULE_ID_ACTIVITY, 7, null);
+        SteinModuleManager.GetInstance().HideOrShowUI((UInt16)XBModuleDefine.DefineRoleHead.MODULE_ID, 0, true);
+        SteinModuleManager.GetInstance().CloseUI((UInt16)XBModuleDefine.DefineActivity.MODULE_ID, 7, null);
         // Each timer is unsubscribed before it is stopped, so no late tick reaches this closed
         // screen.
         if (mMatchTimer != null)
@@ -699,7 +699,7 @@ public class BattleMainUI : ASteinUIBase
         hall.statueInfo.mapId, hall.statueInfo.npcId, 0, hall.statueInfo.shortcut, null), 0
         );
         base.SelfClose();
-        SteinModuleManager.GetInstance().CloseUI((UInt16)ModuleId.MODULE_ID_MAIN, 0);
+        SteinModuleManager.GetInstance().CloseUI((UInt16)XBModuleDefine.DefineRoleHead.MODULE_ID, 0);
     }
 
     #region 战力排行

@@ -97,7 +97,7 @@ public class CarnivalBtnItem : ASUIItemBase
         mToggle.value = true;
         // The main screen must be open UI 0 of the CARNIVAL module. Otherwise the cast gives null
         // and the next line fails.
-        var ui = SteinModuleManager.GetInstance().GetModule(ModuleId.CARNIVAL).GetOpennedUi(0) as CarnivalMainUI;
+        var ui = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineCarnival.MODULE_ID).GetOpennedUi(0) as CarnivalMainUI;
         ui.mReachRed.SetActive(m_pItemData.hasHint);
         ui.mShopID = m_pItemData.shopId;
         // Only a positive shopId shows the shop button; 0 or less hides it.
@@ -488,7 +488,7 @@ public class CarnivalMainUI : ASteinUIBase
         {
             mTw.style = UITweener.Style.Once;
         }
-        SteinModuleManager.GetInstance().OpenUI(ModuleId.CARNIVAL, ModuleChildId.CarnivalAllAwardUI, mMsg0930);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalAllAwardUI, mMsg0930);
         if (!mMsg0930.award && mMsg0930.curReachCount >= mMsg0930.maxReachCount)
         {
             ProtoCarnival.C0932_CarnivalAwardReqMessage msg = new ProtoCarnival.C0932_CarnivalAwardReqMessage();
@@ -615,7 +615,7 @@ public class CarnivalMainUI : ASteinUIBase
         mMsg0930.award = true;
         mAllTargetProgressBar.Value = 1;
         mAllTargetProgress.text = ManualLangCommon.GetString(471);
-        SteinModuleManager.GetInstance().CallModule(ModuleId.CARNIVAL, ModuleChildId.CarnivalAllAwardUI, mMsg0930);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalAllAwardUI, mMsg0930);
     }
 
     /// <summary>

@@ -60,7 +60,7 @@ public class CarnivalRewardTableItem : ASUIItemBase
             SteinModuleManager.GetInstance().CallModule(ModuleId.LinglongTiandi, ModuleChildId.LinglongTiandi_OpenChid, marketId);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(ModuleId.CARNIVAL, ModuleBehaviour.SHOW, marketId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleBehaviour.SHOW, marketId);
     }
 
     /// <summary>
@@ -166,7 +166,7 @@ public class CarnivalRewardTitleItem : ASUIItemBase
     {
         if (mReach.open)
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleId.CARNIVAL, ModuleBehaviour.SELECT, mReach.id);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleBehaviour.SELECT, mReach.id);
         }
     }
 
@@ -255,7 +255,7 @@ public class CarnivaRewardUI : ASteinUIBase
         TableContain.SetContents(mMsgC2810.marketList.ToArray());
         // selectId 0 means nothing is chosen yet, so the first market is shown. For example,
         // selectId 0 with a first marketId of 7 shows market 7.
-        SteinModuleManager.GetInstance().CallModule(ModuleId.CARNIVAL, ModuleBehaviour.SHOW, mMsgC2810.selectId == 0 ? mMsgC2810.marketList[0].marketId : mMsgC2810.selectId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleBehaviour.SHOW, mMsgC2810.selectId == 0 ? mMsgC2810.marketList[0].marketId : mMsgC2810.selectId);
 
     }
     public override void OnOpenBegin()
@@ -279,9 +279,9 @@ public class CarnivaRewardUI : ASteinUIBase
     {
         base.OnCloseComplete();
 
-        SteinModuleManager.GetInstance().CloseUI(ModuleId.CARNIVAL, ModuleChildId.CarnivalSheetRewardInfo);
-        SteinModuleManager.GetInstance().CloseUI(ModuleId.CARNIVAL, ModuleChildId.CarnivalSheetRewardAwardUI);
-        SteinModuleManager.GetInstance().CloseUI(ModuleId.CARNIVAL, ModuleChildId.CarnivalSheetRewardReachUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalSheetRewardInfo);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalSheetRewardAwardUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalSheetRewardReachUI);
 
     }
 
@@ -301,9 +301,9 @@ public class CarnivaRewardUI : ASteinUIBase
             return;
         }
         // The child sheets show the previous market, so they are closed before switching.
-        SteinModuleManager.GetInstance().CloseUI(ModuleId.CARNIVAL, ModuleChildId.CarnivalSheetRewardInfo);
-        SteinModuleManager.GetInstance().CloseUI(ModuleId.CARNIVAL, ModuleChildId.CarnivalSheetRewardAwardUI);
-        SteinModuleManager.GetInstance().CloseUI(ModuleId.CARNIVAL, ModuleChildId.CarnivalSheetRewardReachUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalSheetRewardInfo);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalSheetRewardAwardUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalSheetRewardReachUI);
         // Every tab is visited. The matching tab is selected, which sends 2811, and all others are
         // deselected. If no tab matches, all are deselected and selectId stays as it was.
         var len = TableContain.container.Count;

@@ -2048,7 +2048,7 @@ public static class CommonTools
         SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleID.GenraleInfo, (int)GeneralInfoCommand.PANEL_GeneralInfo, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(14, 21, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(56, 2, isShow);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineMainMenu.MODULE_ID, (int)MainCityCommand.BROADCAST, isShow));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)MainCityCommand.BROADCAST, isShow));
         SteinModuleManager.GetInstance().HideOrShowUI(14, 26, isShow);
     }
 

@@ -267,7 +267,7 @@ public sealed class GameMainEquipManager
         {
             SteinModuleManager.GetInstance().OpenUI(ModuleID.BUILDING, UIWindowID.BUILD_UNLOCK, GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.godWeaponId));
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, ModuleCommand.MAINUI_GOD_WEAPON_NOTICE);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, ModuleCommand.MAINUI_GOD_WEAPON_NOTICE);
         }
     }
 
@@ -898,8 +898,8 @@ public sealed class GameMainEquipManager
             data.itemCell.Add(itemCell);
         }
         // The reward window opens before the bag is told to update.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, UIWindowID.BAG_EQUIPSMELTGET, data);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, ModuleCommand.UPDATE_BAGEQUIP_SMELT);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, UIWindowID.BAG_EQUIPSMELTGET, data);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, ModuleCommand.UPDATE_BAGEQUIP_SMELT);
     }
     //处理星魂归还
     void ProcessEquipStarReturn(C0564_EquipmentStarReturnRespMessage notify)
@@ -971,9 +971,9 @@ public sealed class GameMainEquipManager
     void ProcessEquipmentLightInfoMessage(C0562_EquipmentLightDetailsRespMessage resp)
     {
         // Light details are dropped unless the pickup window is open.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, UIWindowID.EQUIP_PICKUP))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, UIWindowID.EQUIP_PICKUP))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, ModuleCommand.EQUIPMENT_UPDATELIGHTINFO, resp);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, ModuleCommand.EQUIPMENT_UPDATELIGHTINFO, resp);
         }
     }
     //拾取装备处理转发点亮消耗类型信息指令
@@ -983,9 +983,9 @@ public sealed class GameMainEquipManager
         // open.
         RoleCharacter.GetInstance().RolePlayer.equipmentmanager.effId = notify.effectId;
         RoleCharacter.GetInstance().RolePlayer.equipmentmanager.SetLightUpLevel(notify.lights);
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, UIWindowID.EQUIP_PICKUP))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, UIWindowID.EQUIP_PICKUP))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, ModuleCommand.EQUIPMENT_LIGHTINFO, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, ModuleCommand.EQUIPMENT_LIGHTINFO, null);
         }
     }
     //拾取装备来自福袋的点亮消息

@@ -579,7 +579,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // such as 1 or above 10, opens nothing.
         if (msg.panelType == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady, msg);
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN, msg);
         }
         else if (msg.panelType == 2)
         {
@@ -587,7 +587,7 @@ public  sealed class GameMainMarketAndOpertionManager
         }
         else if (msg.panelType == 3 || (msg.panelType >= 6 && msg.panelType <= 10))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady, msg);
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, msg);
         }
 
         else if (msg.panelType == 4)
@@ -603,9 +603,9 @@ public  sealed class GameMainMarketAndOpertionManager
     //红点消失
     private void ProcessOperatingRedClear(C2812_MarketHintRemoveNotifyMessage msg) {
         //活动列表红点
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListRadClear, msg.marketId );
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.CLEAR_RED, msg.marketId );
         //限时活动红点
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRedClear, msg.marketId);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_CLEAR_RED, msg.marketId);
         //部队充值
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.CARNIVALREWARD, (int)CarnivalRewardFunc.CarnivalRewardFuncListRedPointClear, msg.marketId);
     }
@@ -616,16 +616,16 @@ public  sealed class GameMainMarketAndOpertionManager
         // panel requires the activity list to be open.
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN))
             return;
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFund, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_FUND, msg);
     }
     //基金领取返回
     private void ProcessOperatingFundGet(C2817_MarketFundReceiveRespMessage msg) {
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFundGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.GET_FUND, msg);
     }
     //兑换
     private void ProcessOperatingExchangePanel(C2818_MarketExchangeDetailRespMessage msg) {
@@ -634,7 +634,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // goes to the regular branch below.
         if (msg.baseItem.panelType == 1 || msg.baseItem.panelType == 3 || (msg.baseItem.panelType >= 6 && msg.baseItem.panelType <= 10))
         {
-            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
                 return;
             SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
             SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
@@ -653,13 +653,13 @@ public  sealed class GameMainMarketAndOpertionManager
             // check. They take effect even when the exchange panel is not opened.
             SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
             SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN))
                 return;
             // uiType 0 opens the exchange panel and any other value opens the exchange store.
             if (msg.uiType == 0)
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncExchange, msg);
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_EXCHANGE, msg);
             else
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncExchangeStore, msg);
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_SHOP, msg);
         }
     }
     //兑换领取
@@ -669,22 +669,22 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityExchangeRefreshNumber, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_EXCHANGE, msg);
         // This routing mirrors the panel choice: uiType 0 goes to the exchange receiver and
         // anything else goes to the store receiver. The limited-activity count refresh above runs
         // for both.
         if (msg.uiType == 0)
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncExchangeGetSucc, msg);
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.EXCHANGE, msg);
         else
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncExchangeStoreGetSucc, msg);
+            SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.SHOP_BUY, msg);
     }
 
     //目标
     private void ProcessOperatingTargetPanel(C2820_MarketTargetDetailRespMessage msg) {
         // The target panel is shown only when one of the three list screens is open. When the
         // glory list is open it takes precedence over the other two.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) &&
-            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady) &&
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) &&
+            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN) &&
             !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
             return;
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
@@ -694,11 +694,11 @@ public  sealed class GameMainMarketAndOpertionManager
         else{
             // login is tested before hasShape, so a reply with both flags opens the login panel.
             if (msg.login)
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListLoginReq, msg);
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_SIGN, msg);
             else if (msg.hasShape)//有展示形象
                 SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListShapeReq, msg);
             else
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTarget, msg);
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_TARGET, msg);
         }
            
     }
@@ -709,14 +709,14 @@ public  sealed class GameMainMarketAndOpertionManager
             return;
         // On success the three receivers are called in this order: target claimed, drop check,
         // then the model refresh.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListTargetGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.GET_TARGET, msg);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListDropCheckPanel, msg);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListTargetGetSuccModle, msg);
         // The show-role panel opens only for login targets, only while the activity list is open,
         // and only when the login item has a non-empty image id.
         if (msg.login)
         {
-            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN))
                 return;
             if (msg.loginItem != null && !string.IsNullOrEmpty(msg.loginItem.imageId))//真人
                 SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOWROLE, (int)ModuleFunc.ModuleFunc_ShowRole_OPEN, msg);
@@ -729,9 +729,9 @@ public  sealed class GameMainMarketAndOpertionManager
         // the activity list is up.
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN))
             return;
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGetBack, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_GETBACK, msg);
     }
     //领取回归奖励
     private void ProcessOperatingGetBack(C2823_MarketOldUserReceiveRespMessage msg) {
@@ -745,16 +745,16 @@ public  sealed class GameMainMarketAndOpertionManager
         // The same reset-then-check order.
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN))
             return;
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncMonthCard, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MONTH_CARD, msg);
     }
     //月末领取
     private void ProcessOperatingMonthCardAward(C2825_MarketMonthCardRecevieRespMessage msg) {
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncMonthCardGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.MONTH_CARD_AWARD, msg);
     }
     //主题活动
     private void ProcessOperatingThemeActicties(C2851_MarketThemesRespMessage resp)
@@ -776,12 +776,12 @@ public  sealed class GameMainMarketAndOpertionManager
     //超值回馈
     private void ProcessOperatingRechargeGiftPanel(C2827_MarketChargeDailyDetailRespMessage msg) {
         // Either the regular list or the limited list is enough to show this panel.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) &&
-            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) &&
+            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncRechargeGift, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_RECHARGE_GIFT, msg);
     }
     //首充领取
     private void ProcessOperatingFirstAward(C2828_MarketChargeFirstAwardRespMessage msg) {
@@ -796,14 +796,14 @@ public  sealed class GameMainMarketAndOpertionManager
     private void ProcessUnionRedPacket(C2829_MarketRedPacketDetailRespMessage msg) {
         // No list check is made here. The red-packet panel opens whenever the reply arrives.
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncRedPacket, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_UNION_RED, msg);
     }
 
     //限时运营活动目标
     private void ProcessLimitActivityGoalPanel(C2831_MarketGoalDetailRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && 
-            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady) &&
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && 
+            !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN) &&
             !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
             return;
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
@@ -813,7 +813,7 @@ public  sealed class GameMainMarketAndOpertionManager
         if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
             SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncGlorySpecialTarget, msg);
         else
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityGoal, msg);
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_GOAL, msg);
     }
     //限时活动目标领取
     private void ProcessLimitActivityGoalGetAward(C2832_MarketGoalRewardRespMessage msg)
@@ -824,7 +824,7 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityGoalTargetGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_GOAL_GET_AWARD, msg);
     }
     //限时活动多目标达成
     private void ProcessLimitActivityReachPanel(C2833_MarketMultiTargetDetailRespMessage msg)
@@ -834,7 +834,7 @@ public  sealed class GameMainMarketAndOpertionManager
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityMultiTargetReach, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_REACH, msg);
     }
     //限时活动多目标达成领取
     private void ProcessLimitActivityReachGetAward(C2834_MarketMultiTargetRewardRespMessage msg)
@@ -845,7 +845,7 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityReachGetAward, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_REACH_GET_AWARD, msg);
     }
     //限时超级大礼
     private void ProcessLimitActivityBigGiftPanel(C2835_MarketChargeGiftDetailRespMessage msg)
@@ -854,7 +854,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // refresh-time cancel run before opening.
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityBigGift, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_RECHARGE_BIG_GIFT, msg);
     }
     //限时超级大礼领取
     private void ProcessLimitActivityBigGiftGetAward(C2836_MarketChargeGiftRewardRespMessage msg)
@@ -864,23 +864,23 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityBigGiftGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_RECHARGE_BIG_GIFT_GET_AWARD, msg);
     }
     //限时淘宝活动
     private void ProcessLimitActivityRafflePanel(C2840_MarketTaobaoPanelRespMessage msg)
     {
         // The currency bar is updated only while the limited list is open. The callback reset,
         // refresh-time cancel and panel open always run.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRaffle, msg);
+            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_RAFFLE, msg);
     }
 
     //限时淘宝停止转圈
     private void ProcessLimitActivityRaffleStop(C2841_MarketTaobaoStopPlaceRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRaffleStop, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_RAFFLE_STOP, msg);
     }
 
     //限时消费排行
@@ -892,7 +892,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // The currency call is passed null here, while other panels pass baseItem.
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, null);
 
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRank, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_RANKING, msg);
     }
     //限时团购活动
     private void ProcessLimitActivityGroupPurchase(C2846_GroupBuyDetailRespMessage msg)
@@ -1015,7 +1015,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // The same reset-then-check order.
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN))
             return;
         SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTarget2, msg);
 
@@ -1026,7 +1026,7 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListTargetGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.GET_TARGET, msg);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListDropCheckPanel, msg);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListTargetGetSuccModle, msg);
     }
@@ -1035,11 +1035,11 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Either list being open allows the panel. Otherwise the reply is dropped before any
         // reset.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListDropMore, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_DROP_MORE, msg);
     }
     //达标之路
     private void ProcessArmyRankPathPanel(C2869_ReachLevelRespMessage msg)
@@ -1072,38 +1072,38 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // The currency update sits in the else of the gate, so it runs only when one of the lists
         // is open. The reset and open that follow are reached only in that case too.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         else
             SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityTreasureHunt, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_TREASUREHUNT, msg);
     }
     //限时寻宝悬赏物
     private void ProcessLimitTreasureHuntGOODSITEM(C2872_XunBaoSelectPanelRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityTreasureHuntGOODSITEM, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_TREASUREHUNTGOODS, msg);
     }
     //限时寻宝锁定悬赏
     private void ProcessLimitLockGOODSITEM(C2873_XunBaoSelectOpRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityLockGOODSITEM, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_LOCKGOODS, msg);
     }
     //快速寻宝进入
     private void ProcessLimitXunBaoPrepare(C2874_XunBaoPrepareRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityXunBaoPrepare, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_PREPARE, msg);
     }
     //寻宝完成面板确认
     private void ProcessLimitXunBaoDone(C2875_XunBaoDoneRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityXunBaoDone, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_DONE, msg);
     }
 
 
@@ -1124,7 +1124,7 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Like most limited-activity replies, this is dropped unless the regular or limited list
         // is open.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
@@ -1135,14 +1135,14 @@ public  sealed class GameMainMarketAndOpertionManager
     //代币排行界面展示奖品信息
     private void ProcessRankingGoodsItem(C2881_TokenRankRewardInfoRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityRandGoodsItem, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_RANKING_GOODSITEM, msg);
     }
     //代币排行
     private void ProcessShopGoodsItem(C2891_MarketShopBuyRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitGrandShop, msg);
     }
@@ -1152,35 +1152,35 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Dropped unless a list is open, so a flop reply arriving after the list closes has no
         // effect.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
 
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, null);
 
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLuckyFlip, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LUCKY_FLOP, msg);
     }
     //幸运翻牌随机
     private void ProcessFlopReset(C2886_FlopResetRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFlopReset, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_FLOP_RESET, msg);
     }
     //幸运翻牌确认
     private void ProcessFlopPrepare(C2887_FlopPrepareRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFlopPrepare, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_FLOP_PREPARE, msg);
     }
     //幸运翻牌完成
     private void ProcessFlopDone(C2888_FlopDoneRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncFlopDone, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.LIMIT_FLOP_DONE, msg);
     }
 
     //限时商品抢购
@@ -1188,12 +1188,12 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Dropped unless a list is open. After that the timer, callback and currency are reset
         // before the panel opens.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityFlashScale, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_FLASHhSALE, msg);
     }
     
     //召唤石
@@ -1203,7 +1203,7 @@ public  sealed class GameMainMarketAndOpertionManager
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallStone, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_CALL_STONE, msg);
     }
     //召唤石领取条件奖励
     private void ProcessCallStoneAward(C2896_CallCondRewardRespMessage msg)
@@ -1211,7 +1211,7 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallStoneAward, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.CALL_STONE_AWARD, msg);
     }
     //召唤石领取进度奖励
     private void ProcessCallStoneProgressAward(C2897_CallProgressRewardRespMessage msg)
@@ -1219,7 +1219,7 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallStoneProgressAward, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.CALL_STONE_PROGRESS_AWARD, msg);
     }
 
     //新品商城
@@ -1227,12 +1227,12 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Dropped unless a list is open. After that the timer, callback and currency are reset
         // before the panel opens.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncTimer, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallNews, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.UI_NEWS_Preferential, msg);
     }
     //新品购买
     private void ProcessCallNewestBuy(C2901_NewestBuyRespMessage msg)
@@ -1241,7 +1241,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // Success is read from result here as well.
         if (msg.result != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)OperatingFunc.OperatingFuncCallNewsBuy, msg);
+        SteinModuleManager.GetInstance().CallModule((int)ModuleType.OPERATING, (int)XBModuleDefine.DefineOperating.OPERATING_NEWES_BUY, msg);
     }
     //End
 }

@@ -462,7 +462,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             case NavSession.NavFlag.GuideJump:
                 {
                     //Recover the view
-                    SteinModuleManager.GetInstance().CallModule((int)ModuleId.MOUDLE_MAIN, (int)CustomModuleCommand.XIANSHU_MAIN_VIEWRECOVER, true);
+                    SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)CustomModuleCommand.XIANSHU_MAIN_VIEWRECOVER, true);
                     //Close the panel
                     if (PlayerGuideManager.GetInstance().GuideIsOpen((int)PreGuideId.JumpSkill, 1))
                     {
@@ -705,8 +705,8 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					SteinGUIManager.GetInstance().CloseUIWhenEnterInstance();
 					
 					SteinModuleManager.GetInstance().CallModule(7, 37);
-					SteinModuleManager.GetInstance().CallModule((int)ModuleId.MOUDLE_MAIN, (int)CustomModuleCommand.XIANSHU_MAIN_VIEWRECOVER, true);
-					SteinModuleManager.GetInstance().CallModule((int)ModuleId.MOUDLE_MAIN, 15, (int)PreGuideId.JumpSkill);
+					SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)CustomModuleCommand.XIANSHU_MAIN_VIEWRECOVER, true);
+					SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, 15, (int)PreGuideId.JumpSkill);
 					break;
 				case NavSession.NavFlag.TaskJump:
 					var questItem = RolePlayer.questManager.FindQuestById(nav.taskId);
@@ -910,7 +910,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         var pJumpEffect = FXManager.GetInstance().StartFX(FXType.Common, "22950", this, null, 9, default(Vector3), null, null);
         try
         {
-            SteinModuleManager.GetInstance().HideOrShowUI(ModuleId.MOUDLE_MAIN, 0, false);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, false);
             for (int i = 0; i < wayPoints.Count; i++)
             {
                 var jumpTime = Time.realtimeSinceStartup;
@@ -957,7 +957,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             {
                 FXManager.GetInstance().RemoveEffect(pJumpEffect);
             }
-            SteinModuleManager.GetInstance().HideOrShowUI(ModuleId.MOUDLE_MAIN, 0, true);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, true);
             subscription.Dispose();
             promise.SetResult(true, true);
         }
@@ -996,7 +996,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         });
         try
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleId.MOUDLE_MAIN, (int)CustomModuleCommand.XIANSHU_MAIN_HIDEROLEINFO, false);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)CustomModuleCommand.XIANSHU_MAIN_HIDEROLEINFO, false);
             SteinSceneCamManager.GetInstance().RoleCamera.AutoManualRotate(45);
             for (int i = 0; i < wayPoints.Count; i++)
             {
@@ -1059,7 +1059,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
                 SendMountRideReq(false);
             }
             RideOff();
-            SteinModuleManager.GetInstance().CallModule((int)ModuleId.MOUDLE_MAIN, (int)CustomModuleCommand.XIANSHU_MAIN_HIDEROLEINFO, true);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)CustomModuleCommand.XIANSHU_MAIN_HIDEROLEINFO, true);
             SteinSceneCamManager.GetInstance().StopAutoRotateCamera();
             subscription.Dispose();
             promise.SetResult(true, true);

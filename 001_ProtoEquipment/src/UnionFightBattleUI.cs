@@ -386,7 +386,7 @@ public class UnionFightBattleUI : ASteinUIBase
         }
         else
 	    {
-		    SteinModuleManager.GetInstance().OpenUI((int)ModuleId.NOTICEMAIN, (int)FunctionId.DESCRIPTION, UnionInfoManager.GetInstance().mRule);
+		    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGameNotice.MODULE_ID, (int)FunctionId.DESCRIPTION, UnionInfoManager.GetInstance().mRule);
 	    }
     }
 }
