@@ -55,157 +55,157 @@ public sealed class GameMainEquipManager
             // 1348.
             switch (-notification.CommandId)
             {
-                case ProtocolId.SM_SYNTHESIS_GOODSSYNTHESISRESP:
+                case 523:
                     ProcessSynthesisItems(notification.GetData<C0523_GoodsMixFormulaRespMessage>());
                     break;
-                case ProtocolId.SM_SYNTHESIS_GOODSMIXREXECRESP:
+                case 524:
                     ProcessSynthesisResult(notification.GetData<C0524_GoodsMixExecRespMessage>());
                     break;
-                case ProtocolId.SM_SYNTHESIS_GOODSAUTOUSENOTIFY:
+                case 526:
                     ProcessGoodsAutoUse(notification.GetData<C0526_GoodsAutoUseNotifyMessage>());
                     break;
-                case ProtocolId.SM_SYNTHESIS_FORMULABASEGEMLIST:
+                case 527:
                     ProcessGoodsBaseGem(notification.GetData<C0527_GoodsBaseGemListNotifyMessage>());
                     break;
-                case ProtocolId.SM_SYNTHESIS_SHAPEVIEWRESP:
+                case 528:
                     ProcessShapeView(notification.GetData<C0528_GoodsShapeRespMessage>());
                     break;
-                case ProtocolId.SM_EQUIP_ASKWEARNOTIFY:
+                case 560:
                     ProcessEquipmentAskWearNotifyMessage(notification.GetData<C0560_EquipmentAskWearNotifyMessage>());
                     break;
-                case ProtocolId.SM_EQUIP_LIGHTNOTIFY:
+                case 561:
                     ProcessEquipmentLightNotifyMessage(notification.GetData<C0561_EquipmentLightNotifyMessage>());
                     break;
-                case ProtocolId.SM_EQUIP_LIGHTDETAILSRESP:
+                case 562:
                     ProcessEquipmentLightInfoMessage(notification.GetData<C0562_EquipmentLightDetailsRespMessage>());
                     break;
-                case ProtocolId.SM_EQUIP_LIGHTPANELNOTIFY:
+                case 563:
                     ProcessEquipmentLightPanelMessage(notification.GetData<C0563_EquipmentLightPanelNotifyMessage>());
                     break;
-                case ProtocolId.SM_GODWEAPON_PANELRESP:
+                case 1430:
                     ProcessGodWeaponPanel(notification.GetData<C1430_GodWeaponPanelRespMessage>());
                     break;
-                case ProtocolId.SM_GODWEAPON_DATANOTIFY:
+                case 1431:
                     ProcessGodWeaponData(notification.GetData<C1431_GodWeaponDataNotifyMessage>());
                     break;
-                case ProtocolId.SM_GODWEAPON_FENGLINGRESP:
+                case 1432:
                     ProcessGodWeaponFengling(notification.GetData<C1432_GodWeaponFenglingRespMessage>());
                     break;
-                case ProtocolId.SM_GODWEAPON_STAGERESP:
+                case 1433:
                     ProcessGodWeaponStage(notification.GetData<C1433_GodWeaponStageRespMessage>());
                     break;
-                case ProtocolId.SM_GODWEAPON_SHAPEACTIVERESP:
+                case 1434:
                     ProcessGodWeaponActive(notification.GetData<C1434_GodWeaponShapeActiveRespMessage>());
                     break;
-                case ProtocolId.SM_GODWEAPON_SHAPEWEARRESP:
+                case 1435:
                     ProcessGodWeaponWear(notification.GetData<C1435_GodWeaponShapeWearRespMessage>());
                     break;
-                case ProtocolId.SM_GODWEAPON_TIMEOUTNOTIFY:
+                case 1436:
                     ProcessGodWeaponTimeOut(notification.GetData<C1436_GodWeaponTimeOutNotifyMessage>());
                     break;
-                case ProtocolId.SM_GODWEAPON_SHAPETIMERESP:
+                case 1437:
                     ProcessGodWeaponShapeTime(notification.GetData<C1437_GodWeaponShapePanelRespMessage>());
                     break;
-                case ProtocolId.SM_EQUIP_STARRETURNRESP:
+                case 564:
                     ProcessEquipStarReturn(notification.GetData<C0564_EquipmentStarReturnRespMessage>());
                     break;
-                case ProtocolId.SM_EQUIP_EQUIPMENTSUITINFORESP:
+                case 565:
                     ProcessSuitInfo(notification.GetData<C0565_EquipmentSuitInfoRespMessage>());
                     break;
-                case ProtocolId.SM_EQUIP_INHERITNOTIFY:
+                case 549:
                     ProcessEquipmentInheritMessage(notification.GetData<C0549_EquipmentInheritNotifyMessage>());
                     break;
-                case ProtocolId.SM_EQUIP_GOODSSMELTRESP:
+                case 548:
                     ProcessEquipSmeltDataMessage(notification.GetData<C0548_GoodsSmeltRespMessage>()); 
                     break;
-                case ProtocolId.SM_EQUIP_EQUIPPOLISHINFORESP:
+                case 542:
                     ProcessOutfitUpGradeDataMessage(notification.GetData<C0542_EquipmentPolishInfoRespMessage>()); 
                     break;
-                case ProtocolId.SM_EQUIP_EQUIPPOLISHRESP:
+                case 543:
                     ProcessOutfitAfterUpGradeDataMessage(notification.GetData<C0543_EquipmentPolishRespMessage>());   
                     break;
-                case ProtocolId.SM_EQUIP_EQUIPMENTSTARPANELRESP:
+                case 569:
                     ProcessOutfitPrecisionDataMessage(notification.GetData<C0569_EquipmentStarPanelRespMessage>());
                     break;
-                case ProtocolId.SM_EQUIP_EQUIPMENTSTAREXECUTERESP:
+                case 570:
                     ProcessOutfitPrecisionExcuteMessage(notification.GetData<C0570_EquipmentStarExecuteRespMessage>());
                     break;
                     //神器祝福
-                case ProtocolId.SM_EQUIP_EQUIPMENTLUCKEXECUTERESP:
+                case 572:
                     ProcessOutfitBlessMessage(notification.GetData<C0572_EquipmentLuckExecuteRespMessage>()); 
                     break;
-                case ProtocolId.SM_EQUIP_EQUIPMENTLUCKPANELNOTIFY:
+                case 571:
                     ProcessOutfitBlessPanelMessage(notification.GetData<C0571_EquipmentLuckPanelRespMessage>()); 
                     break;
-                case ProtocolId.Sm_EQUIP_GODEQUIPEXECUTERESP:
+                case 573:
                     ProcessOutfitGodStrengthReqMessage(notification.GetData<C0573_EquipmentGodRespMessage>());
                     break;
-                case ProtocolId.Sm_EQUIP_GODEQUIPCASTINGRESP:
+                case 574:
                     ProcessOutfitGodStrengthCastMessage(notification.GetData<C0574_EquipmentGodCastingRespMessage>());
                     break;
-                case ProtocolId.Sm_EQUIP_EQUIPMENTUPGRADEPANELRESP:
+                case 576:
                     ProcessOutfitGodFlyPanel(notification.GetData<C0576_EquipmentUpgradePanelRespMessage>());
                     break;
-                case ProtocolId.Sm_EQUIP_EQUIPMENTUPGRADERESP:
+                case 577:
                     ProcessOutfitGodFly(notification.GetData<C0577_EquipmentUpgradeRespMessage>());
                     break;
-                case ProtocolId.Sm_EQUIP_GODEQUIPCONSUMEPANELNOTIFY:
+                case 578:
                     ProcessOutfitGodFlyConsume(notification.GetData<C0578_EquipmentUpgradeNotifyMessage>());
                     break;
                     //镶嵌
-                case ProtocolId.SM_EQUIPMENT_GEMCONSUMERESP:
+                case 545:
                     ProcessOutfitInlayCostDataMessage(notification.GetData<C0545_EquipmentGemConsumeRespMessage>()); 
                     break;
-                case ProtocolId.SM_EQUIPMENT_GEMMOSAICRESP:
+                case 546:
                     ProcessOutfitInlayMosaicDataMessage(notification.GetData<C0546_EquipmentGemMosaicRespMessage>()); 
                     break;
-                case ProtocolId.SM_EQUIPMENT_GEMEXCISERESP:
+                case 547:
                     ProcessOutfitInlayExciseDataMessage(notification.GetData<C0547_EquipmentGemExciseRespMessage>()); 
                     break;
-                case ProtocolId.SM_EQUIPMENT_EQUIPMENTSTRENGTHENRESP:
+                case 541:
                     ProcessOutfitStrengthMessage(notification.GetData<C0541_EquipmentStrengthenRespMessage>());
                     break;
                     
-                case ProtocolId.SM_EQUIPMENT_EQUIPMENTSTRENGTHENDETAILNOTIFY:
+                case 544:
                     ProcessOutfitStrengthManyMessage(notification.GetData<C0544_EquipmentStrengthenDetailNotifyMessage>());
                     break;
-                case ProtocolId.SM_EQUIP_EQUIPSTRENGTHENINFORESP:
+                case 540:
                     ProcessOutfitStrengthDataMessage(notification.GetData<C0540_EquipmentStrengthenInfoRespMessage>());
                     break;
-                case ProtocolId.SM_EQUIP_EQUIPMENTGEMUPGRADEINFONOTIFY:
+                case 566:
                     // The gem-upgrade notify opens its window directly with the message.
                     SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.INLAYUPDATE, notification.GetData<C0566_EquipmentGemUpgradeInfoNotifyMessage>());
                     break;
 
                 
-                case ProtocolId.SM_EQUIPMAKE_EQUIPMENTMAKEPHASERESP:
+                case 1340:
                     ProcessMakePhase(notification.GetData<C1340_EquipmentMakePhaseRespMessage>()); 
                     break;
-                case ProtocolId.SM_EQUIPMAKE_EQUIPMENTMAKESECONDRESP:
+                case 1342:
                     ProcessMakePhaseAndQuality(notification.GetData<C1342_EquipmentMakeSecondRespMessage>()); 
                     break;
-                case ProtocolId.SM_EQUIPMAKE_EQUIPMENTMAKEFIRSTRESP:
+                case 1341:
                     ProcessMakeMode1(notification.GetData<C1341_EquipmentMakeFirstRespMessage>()); 
                     break;
-                case ProtocolId.SM_EQUIPMAKE_EQUIPMENTMAKEQUALITYRESP:
+                case 1343:
                     ProcessMakeMode2(notification.GetData<C1343_EquipmentMakeQualityRespMessage>()); 
                     break;
-                case ProtocolId.SM_EQUIPMAKE_EQUIPMENTMAKEDORESP:
+                case 1344:
                     ProcessMakeResult(notification.GetData<C1344_EquipmentMakeDoRespMessage>()); 
                     break;
-                case ProtocolId.SM_EQUIPMAKE_EQUIPMENTMAKEDATANOTIFY:
+                case 1346:
                     ProcessMakeRedData(notification.GetData<C1346_EquipmentMakeDataNotifyMessage>()); 
                     break;
-                case ProtocolId.SM_EQUIPMAKE_EQUIPMENTMAKECANDORESP:
+                case 1347:
                 // A literal 1348 shares this branch with the can-do reply, so its payload is also
                 // decoded as C1347_EquipmentMakeCanDoRespMessage.
                 case 1348:
                     ProgressMakeProgress(notification.GetData<C1347_EquipmentMakeCanDoRespMessage>());
                     break;
-                case ProtocolId.SM_EQUIPMAKE_EQUIPMENTMAKEUPGRADEDATANOTIFY:
+                case 1349:
                     ProcessMakeGodEquipList(notification.GetData<C1349_EquipmentMakeUpgradeDataNotifyMessage>());
                     break;
-                case ProtocolId.SM_EQUIPMAKE_EQUIPMENTMAKEUPGRADERESP:
+                case 1350:
                     ProcessMakeUpagradeGod(notification.GetData<C1350_EquipmentMakeUpgradeRespMessage>());
                     break;
 
@@ -433,7 +433,7 @@ public sealed class GameMainEquipManager
             message.goodsInstanceId = notify.goodsInstanceId;
             message.positionType = notify.positionType;
             // The request reuses the strengthen-info protocol id and is sent right away.
-            Notification netInfo = GameServerHelper.GetInstance().GetMessage(ProtocolId.SM_GET_EQUIPMENT_STRENGTHENINFOREQ);
+            Notification netInfo = GameServerHelper.GetInstance().GetMessage(540);
             netInfo.SetData<C0540_EquipmentStrengthenInfoReqMessage>(message);
             GameServerHelper.GetInstance().SendMessage(netInfo);
             SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_STRENGTH_ONE_KEY_INFO_STOP, notify.faceBlack));

@@ -98,253 +98,253 @@ public  sealed class GameMainMarketAndOpertionManager
                     }
                     break;
 
-                case MarketCmd_S.CMD_2848_RESP:
+                case 2848:
                     //情人节
                     ProcessLimitActivityValentinePanel(notification.GetData<C2848_GalaDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2849_RESP:
+                case 2849:
                     //情人节 积分信息
                     ProcessLimitActivityValentineAwardInfo(notification.GetData<C2849_GalaScoreAwardInfoRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2850_RESP:
+                case 2850:
                     //情人节 购买
                     ProcessLimitActivityValentineBuy(notification.GetData<C2850_GalaBuyRespMessage>());
                     break;
 
-                case MarketCmd_S.CMD_2810_RESP:
+                case 2810:
                     ProcessOperatingList(notification.GetData<C2810_MarketListRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2812_RESP:
+                case 2812:
                     ProcessOperatingRedClear(notification.GetData<C2812_MarketHintRemoveNotifyMessage>());
                     break;
-                case MarketCmd_S.CMD_2816_RESP:
+                case 2816:
                     //基金
                     ProcessOperatingFundPanel(notification.GetData<C2816_MarketFundDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2817_RESP:
+                case 2817:
                     //基金领取
                     ProcessOperatingFundGet(notification.GetData<C2817_MarketFundReceiveRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2818_RESP:
+                case 2818:
                     //兑换
                     ProcessOperatingExchangePanel(notification.GetData<C2818_MarketExchangeDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2819_RESP:
+                case 2819:
                     //兑换领取
                     ProcessOperatingExchange(notification.GetData<C2819_MarketExchangeRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2820_RESP:
+                case 2820:
                     //目标
                     ProcessOperatingTargetPanel(notification.GetData<C2820_MarketTargetDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2821_RESP:
+                case 2821:
                     //目标领取
                     ProcessOperatingTargetGet(notification.GetData<C2821_MarketTargetReceiveRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2822_RESP:
+                case 2822:
                     //回归豪礼
                     ProcessOperatingGetBackPanel(notification.GetData<C2822_MarketBulletinDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2823_RESP:
+                case 2823:
                     //回归领取
                     ProcessOperatingGetBack(notification.GetData<C2823_MarketOldUserReceiveRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2824_RESP:
+                case 2824:
                     //月卡
                     ProcessOperatingMonthCard(notification.GetData<C2824_MarketMonthCardDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2825_RESP:
+                case 2825:
                     //月卡领取
                     ProcessOperatingMonthCardAward(notification.GetData<C2825_MarketMonthCardRecevieRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2851_RESP:
+                case 2851:
                     //主题活动
                     ProcessOperatingThemeActicties(notification.GetData<C2851_MarketThemesRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2826_RESP:
+                case 2826:
                     //首充
                     ProcessOperatingFirstRecharge(notification.GetData<C2826_MarketChargeFirstDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2827_RESP:
+                case 2827:
                     //超值回馈
                     ProcessOperatingRechargeGiftPanel(notification.GetData<C2827_MarketChargeDailyDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2828_RESP:
+                case 2828:
                     //首充领取
                     ProcessOperatingFirstAward(notification.GetData<C2828_MarketChargeFirstAwardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2829_RESP:
+                case 2829:
                     //联盟红包
                     ProcessUnionRedPacket(notification.GetData<C2829_MarketRedPacketDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2831_RESP:
+                case 2831:
                     //目标
                     ProcessLimitActivityGoalPanel(notification.GetData<C2831_MarketGoalDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2832_RESP:
+                case 2832:
                     //目标领取
                     ProcessLimitActivityGoalGetAward(notification.GetData<C2832_MarketGoalRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2833_RESP:
+                case 2833:
                     //多目标达成
                     ProcessLimitActivityReachPanel(notification.GetData<C2833_MarketMultiTargetDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2834_RESP:
+                case 2834:
                     //多目标达成领取
                     ProcessLimitActivityReachGetAward(notification.GetData<C2834_MarketMultiTargetRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2835_RESP:
+                case 2835:
                     //超级大礼
                     ProcessLimitActivityBigGiftPanel(notification.GetData<C2835_MarketChargeGiftDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2836_RESP:
+                case 2836:
                     //超级大礼领取
                     ProcessLimitActivityBigGiftGetAward(notification.GetData<C2836_MarketChargeGiftRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2840_RESP:
+                case 2840:
                     //淘宝活动
                     ProcessLimitActivityRafflePanel(notification.GetData<C2840_MarketTaobaoPanelRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2841_RESP:
+                case 2841:
                     //淘宝活动抽奖停止
                     ProcessLimitActivityRaffleStop(notification.GetData<C2841_MarketTaobaoStopPlaceRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2845_RESP:
+                case 2845:
                     //消费排行
                     ProcessLimitActivityRanking(notification.GetData<C2845_MarketConsumeRankPanelRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2846_RESP:
+                case 2846:
                     //团购
                     ProcessLimitActivityGroupPurchase(notification.GetData<C2846_GroupBuyDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2847_RESP:
+                case 2847:
                     //团购购买
                     ProcessLimitActivityGroupPurchaseBuy(notification.GetData<C2847_GroupBuyBuyRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2852_RESP:
+                case 2852:
                     //超值回馈总览面板
                     ProcessOperatingCarnivaRewardPanel(notification.GetData<C2852_ReachDayRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2853_RESP:
+                case 2853:
                     //领取单天返回面板
                     ProcessOperatingCarnivaRewardDayDetail(notification.GetData<C2853_ReachDayDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2854_RESP:
+                case 2854:
                     //领取单天奖励返回
                     ProcessOperatingCarnivaRewardReach(notification.GetData<C2854_ReachRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2855_RESP:
+                case 2855:
                     //领取超值回馈七日奖励返回
                     ProcessOperatingCarnivaRewardReachTotal(notification.GetData<C2855_ReachTotalRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2856_RESP:
+                case 2856:
                     //每日目标返回
                     ProcessOperatingCarnivaRewardPracticeDetail(notification.GetData<C2856_PracticeDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2857_RESP:
+                case 2857:
                     //div内容version4.2.0
                     ProcessOperatingCarnivaRewardPracticeItemDetail(notification.GetData<C2857_PracticeItemDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2858_RESP:
+                case 2858:
                     //div内容version4.3.0
                     ProcessOperatingCarnivaRewardPracticeItemDetail1(notification.GetData<C2858_PracticeGuildDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2859_RESP:
+                case 2859:
                     //领取每日目标奖励返回
                     ProcessOperatingCarnivaRewardPracticeReward(notification.GetData<C2859_PracticeRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2860_RESP:
+                case 2860:
                     //连续登陆活动
                     ProcessOperatingTargetPanel2(notification.GetData<C2860_MarketLoginTotalDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2861_RESP:
+                case 2861:
                     //连续登陆领取
                     ProcessOperatingTargetGet2(notification.GetData<C2861_MarketLoginTotalReceiveRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2865_RESP:
+                case 2865:
                     //部队充值面板返回数据
                     ProcessOperatingDropMore(notification.GetData<C2865_MarketDropMoreDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2869_RESP:
+                case 2869:
                     //达标之路返回数据
                     ProcessArmyRankPathPanel(notification.GetData<C2869_ReachLevelRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2870_RESP:
+                case 2870:
                     //单个达标信息返回
                     ProcessArmyRankPathItem(notification.GetData<C2870_ReachLevelDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2871_RESP:
+                case 2871:
                     //限时寻宝
                     ProcessLimitTreasureHunt(notification.GetData<C2871_XunBaoDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2872_RESP:
+                case 2872:
                     //限时寻宝悬赏物
                     ProcessLimitTreasureHuntGOODSITEM(notification.GetData<C2872_XunBaoSelectPanelRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2873_RESP:
+                case 2873:
                     //限时悬赏锁定
                     ProcessLimitLockGOODSITEM(notification.GetData<C2873_XunBaoSelectOpRespMessage>());
                     break;
-                case  MarketCmd_S.CMD_2874_RESP:
+                case  2874:
                     //寻宝前界面确认
                     ProcessLimitXunBaoPrepare(notification.GetData<C2874_XunBaoPrepareRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2875_RESP:
+                case 2875:
                     //寻宝完成界面确认
                     ProcessLimitXunBaoDone(notification.GetData<C2875_XunBaoDoneRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2813_RESP:
+                case 2813:
                     //活动规则返回
                     ProcessRaffleRespRule(notification.GetData<C2813_MarketIntroduceRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2880_RESP:
+                case 2880:
                     //代币排行商店开启
                     ProcessOpneRankingUI(notification.GetData<C2880_TokenRankDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2881_RESP:
+                case 2881:
                     ProcessRankingGoodsItem(notification.GetData<C2881_TokenRankRewardInfoRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2891_RESP:
+                case 2891:
                     //商店购买获得代币
                     ProcessShopGoodsItem(notification.GetData<C2891_MarketShopBuyRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2885_RESP:
+                case 2885:
                     //幸运翻牌
                     ProcessLuckyFlopUI(notification.GetData<C2885_FlopDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2886_RESP:
+                case 2886:
                     //幸运翻牌刷新
                     ProcessFlopReset(notification.GetData<C2886_FlopResetRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2887_RESP:
+                case 2887:
                     //确认按钮
                     ProcessFlopPrepare(notification.GetData<C2887_FlopPrepareRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2888_RESP:
+                case 2888:
                     //幸运翻牌奖励提示框
                     ProcessFlopDone(notification.GetData<C2888_FlopDoneRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2890_RESP:
+                case 2890:
                     //限时市场抢购
                     ProcessFlashScale(notification.GetData<C2890_MarketShopPanelRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2895_RESP:
+                case 2895:
                     //召唤石
                     ProcessCallStonePanel(notification.GetData<C2895_CallDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2896_RESP:
+                case 2896:
                     //召唤石领取奖励
                     ProcessCallStoneAward(notification.GetData<C2896_CallCondRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2897_RESP:
+                case 2897:
                     //召唤石达标领取
                     ProcessCallStoneProgressAward(notification.GetData<C2897_CallProgressRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2900_RESP:
+                case 2900:
                     //新品商城
                     ProcessCallNewsDetail(notification.GetData<C2900_NewestDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2901_RESP:
+                case 2901:
                     //新品商城购买
                     ProcessCallNewestBuy(notification.GetData<C2901_NewestBuyRespMessage>());
                     break;
