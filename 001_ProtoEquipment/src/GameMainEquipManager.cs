@@ -174,7 +174,7 @@ public sealed class GameMainEquipManager
                     break;
                 case 566:
                     // The gem-upgrade notify opens its window directly with the message.
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.INLAYUPDATE, notification.GetData<C0566_EquipmentGemUpgradeInfoNotifyMessage>());
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_INLAY_LEVELUP, notification.GetData<C0566_EquipmentGemUpgradeInfoNotifyMessage>());
                     break;
 
                 
@@ -247,9 +247,9 @@ public sealed class GameMainEquipManager
         GodWeaponManager.GetInstance().CurrentGodWeapon.FengLingItem.tokenAndGoodsItem = msg.tokenAndGoodsItem;
 
         // The main window is opened once. Later panel replies refresh the open window instead.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, UIWindowID.GODWEAPON_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, UIWindowID.GODWEAPON_MAIN, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.UI_MAIN, msg);
         }
         else
         {
@@ -411,7 +411,7 @@ public sealed class GameMainEquipManager
         // The detail is shown only while the quick-strengthen window is open; otherwise it is
         // dropped.
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.OUTFIT_QUICKLY)) return;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.STRENGTHEN_SHOW, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTHFIVERESP, notify);
     }
 
     //请求装备强化回调
@@ -703,7 +703,7 @@ public sealed class GameMainEquipManager
             return;
         }
         // The gem-upgrade window is closed before the success command goes to the outfit screen.
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.INLAYUPDATE);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_INLAY_LEVELUP);
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_INLAY_MAISAIC_SUCC, notify));
         RoleCharacter.GetInstance().NotifyTockenAndGoodsChange();
         // For god-weapon equipment the god weapon's own score is updated. For other items the
@@ -806,11 +806,11 @@ public sealed class GameMainEquipManager
         // CHOOSE_MAKE is open, and are otherwise dropped.
         if (msg.entranceId == 1)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.OUTFIT_CHOOSE, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAKE, msg);
         }
         else
         {
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.CHOOSE_MAKE))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAKE))
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_QUALITY, msg);
         }
         
@@ -919,8 +919,8 @@ public sealed class GameMainEquipManager
         {
             if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.RECOVERYCONFIRMATION))
                   SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.RECOVERYCONFIRMATION, notify);
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID,UIWindowID.STRONG))
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.STRONG);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID,XBModuleDefine.DefineOutfitProcess.UI_STRENGTH))
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTH);
             return;       
         }
         else

@@ -149,7 +149,7 @@ public class UnionModule : ASteinModuleBase
                 mainui.SetUnionStartLbl();
             }
         }
-        if (operation == (int)UnionModuleCustomOperations.ONEKELV_DISABLED)
+        if (operation == (int)XBModuleDefine.DefineUnion.UI_GuideClose)
         {
            var listui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_LIST) as UnionListUI);
             if (listui != null)
@@ -178,7 +178,7 @@ public class UnionModule : ASteinModuleBase
             }
         }
 
-        if (operation == (int)UnionModuleCustomOperations.REFRESH_AUTO_AGREE)
+        if (operation == (int)XBModuleDefine.DefineUnion.SET_AUTO_AGREE)
         {
             var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
@@ -309,7 +309,7 @@ public class UnionModule : ASteinModuleBase
             {
                 mainui.SetName(param);
             }
-        }else if (operation == (int)UnionModuleCustomOperations.ONSHOW_CITY)
+        }else if (operation == (int)XBModuleDefine.DefineUnion.SHOW_CITY_TOGGLE)
         {
             var mainUI = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainUI != null)
