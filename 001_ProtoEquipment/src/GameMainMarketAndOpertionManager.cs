@@ -83,7 +83,7 @@ public  sealed class GameMainMarketAndOpertionManager
 
                         if (msg.status == 1)
                         {
-                            SteinModuleManager.GetInstance().CallModule(ModuleType.VIP, ModuleFunc.ModuleFunc_Shop_VIP_BAG_RESP, msg);
+                            SteinModuleManager.GetInstance().CallModule(ModuleType.VIP, XBModuleDefine.DefineVip.BUY_GIFT_RESULT, msg);
                         }
                     }
                     break;
@@ -415,9 +415,9 @@ public  sealed class GameMainMarketAndOpertionManager
         // is left as is and gets no new data.
         if (notify.shopType == 0)//普通商店
         {
-            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ))
+            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)XBModuleDefine.DefineShop.UI_MAIN))
             {
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ, notify);
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOP, (int)XBModuleDefine.DefineShop.UI_MAIN, notify);
             }            
         }
         else if (notify.shopType == 2 || notify.shopType == 1)//外联商店 / 累充商店
@@ -494,7 +494,7 @@ public  sealed class GameMainMarketAndOpertionManager
         
         // The re-request and currency refresh happen only while the item shop or secret shop panel
         // is open.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ) || SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ))
+        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)XBModuleDefine.DefineShop.UI_MAIN) || SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOP, (int)ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ))
         {
             //商店5和6不用发送请求
             if (notify.shopId != 5 && notify.shopId != 6)
@@ -1115,7 +1115,7 @@ public  sealed class GameMainMarketAndOpertionManager
         HelpData helpData = new HelpData();
         helpData.setTitle(ManualLangCommon.GetString(319));
         helpData.setDes(pMsg.desc);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.HELP, (int)ModuleFunc.ModuleFunc_Help_OPEN, helpData);
+        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.HELP, (int)XBModuleDefine.DefineHelp.UI_MAIN, helpData);
     }
 
 
