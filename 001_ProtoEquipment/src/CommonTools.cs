@@ -2227,17 +2227,17 @@ public static class CommonTools
         }
 
         //关闭UI
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.OrganCasualGames, 2);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.OrganCasualGames, 1);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.OrganCasualGames, 5);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.OrganCasualGames, 6);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.OrganCasualGames, 3);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.OrganCasualGames, 9);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.OrganCasualGames, 7);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.OrganCasualGames, 13);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.OrganCasualGames, 16);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.OrganCasualGames, 17);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.OrganCasualGames, 8);
+        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 2);
+        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 1);
+        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 5);
+        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 6);
+        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 3);
+        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 9);
+        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 7);
+        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 13);
+        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 16);
+        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 17);
+        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 8);
     }
 
     public static string GetEllipticalText(string text, int type)

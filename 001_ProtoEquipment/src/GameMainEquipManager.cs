@@ -1049,6 +1049,6 @@ public sealed class GameMainEquipManager
     private void ProcessShapeView(C0528_GoodsShapeRespMessage msg)
     {
         // The shape preview opens the full-view skin window.
-        SteinModuleManager.GetInstance().OpenUI(ModuleID.SKIN, UIWindowID.SKIN_FULLVIEW, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, UIWindowID.SKIN_FULLVIEW, msg);
     }
 }

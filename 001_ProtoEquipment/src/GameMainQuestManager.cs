@@ -492,14 +492,14 @@ public sealed class GameMainQuestManager
         }
         else if (!string.IsNullOrEmpty(notify.roleQuest.questBaseItem.acceptItem.picTitle))
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText,
                 notify.roleQuest.questBaseItem.acceptItem);
         }
         else if (notify.roleQuest.questBaseItem.acceptItem.noticeItem != null)
         {
 			PlayerGuideManager.GetInstance().PlayAccpetQuestGuide(notify.roleQuest.questId);
 			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
-            SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText, 
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText, 
                 notify.roleQuest.questBaseItem.acceptItem.noticeItem);
         }
         else
@@ -513,7 +513,7 @@ public sealed class GameMainQuestManager
             {
                 // While a Talk dialog is open, the rest of the auto handling is skipped. That
                 // includes the guild and relation module calls below.
-                if (SteinModuleManager.GetInstance().IsOpen(ModuleID.Talk))
+                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID))
                 {
                     return;
                 }
@@ -598,7 +598,7 @@ public sealed class GameMainQuestManager
                                     mePlayer.questManager.SendDeliverQuest(tempQuest.questId, tempQuest.questBaseItem.type,false,0);
                             }
                         }
-                        if (!SteinModuleManager.GetInstance().IsOpen(ModuleID.Talk))
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID))
                             mePlayer.questManager.ProcessQuest(tempQuest);
 
                         break;
@@ -612,7 +612,7 @@ public sealed class GameMainQuestManager
                         }
                         // Auto-pathing waits while a dialog or a cutscene is playing, so it does
                         // not interrupt them.
-                        if (!SteinModuleManager.GetInstance().IsOpen(ModuleID.Talk)
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID)
                             && !CinemaManager.instance.IsPlaying())
                             mePlayer.questManager.ProcessQuest(tempQuest);
                         mePlayer.questManager.AddTaskSearchEff(tempQuest);
@@ -635,7 +635,7 @@ public sealed class GameMainQuestManager
                                 // or during finger-click fighting.
                                 if (tempQuest.state == (int)QuestStatus.Complete
                                     && SteinSceneManager.GetInstance().sceneType != SceneType.CopyLogic
-                                    && !SteinModuleManager.GetInstance().IsOpen(ModuleID.Talk)
+                                    && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID)
                                     && !AutoFightManager.GetInst().IsFingerClickFight)
                                     mePlayer.questManager.ProcessQuest(tempQuest);
                             }
@@ -645,7 +645,7 @@ public sealed class GameMainQuestManager
                     case 20://飞刀达人 关闭
                         if (tempQuest.state == (int)QuestStatus.Complete)
                         {
-                            SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.CloseBroadCast, EnumFjdxStage.Close);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.CloseBroadCast, EnumFjdxStage.Close);
                         }
                         break;
                     case 5:
@@ -686,8 +686,8 @@ public sealed class GameMainQuestManager
                         {
                             if (tempQuest.state == (int)QuestStatus.Complete
                                 && SteinSceneManager.GetInstance().sceneType != SceneType.CopyLogic
-                                && !SteinModuleManager.GetInstance().IsOpen(ModuleID.Talk)
-                                && !SteinModuleManager.GetInstance().IsOpen(ModuleID.Character)
+                                && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID)
+                                && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID)
                                 && !SteinModuleManager.GetInstance().IsOpen(ModuleID.Bounty, 11))
                                 mePlayer.questManager.ProcessQuest(tempQuest);
                         }
@@ -1106,7 +1106,7 @@ public sealed class GameMainQuestManager
                 {
                     mePlayer.questManager.curQuestId = notify.quest.questId;
                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
-                    SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText,
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText,
                         mePlayer.questManager);
                 }
                 else
@@ -1119,14 +1119,14 @@ public sealed class GameMainQuestManager
                     }
                     else if (!string.IsNullOrEmpty(curItem.questBaseItem.submitItem.picTitle))
                     {
-                        SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText,
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText,
                             curItem.questBaseItem.submitItem);
                         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                     }
                     else if (curItem.questBaseItem.submitItem.noticeItem != null)
                     {
                         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
-                        SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText,
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText,
                             curItem.questBaseItem.submitItem.noticeItem);
                     }
                 }
@@ -1136,7 +1136,7 @@ public sealed class GameMainQuestManager
                 // If a completion or talk panel is already showing, the chain stops so it does not
                 // interrupt that panel.
                 if (SteinModuleManager.GetInstance().IsOpen(ModuleID.CompleteSalution)
-                    || SteinModuleManager.GetInstance().IsOpen(ModuleID.Talk))
+                    || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID))
                 {
                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                     return;
@@ -1150,14 +1150,14 @@ public sealed class GameMainQuestManager
                 }
                 else if (!string.IsNullOrEmpty(curItem.questBaseItem.submitItem.picTitle))
                 {
-                    SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText,
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText,
                         curItem.questBaseItem.submitItem);
                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
                 }
                 else if (curItem.questBaseItem.submitItem.noticeItem != null)
                 {
                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
-                    SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.BroadcastText,
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText,
                         curItem.questBaseItem.submitItem.noticeItem);
                 }
                 else
@@ -1250,17 +1250,17 @@ public sealed class GameMainQuestManager
 
     void ProcessTaskArchievePanel(C1780_GamePlayNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.OpenShowTaskArchieveUI, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.OpenShowTaskArchieveUI, msg);
     }
 
     void ProcessTaskArchieveUpdate(C1781_GamePlayModifyNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.RefreshTaskArchieveUI, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.RefreshTaskArchieveUI, msg);
     }
 
     void ProcessTaskArchieveClose(C1782_GamePlayRemoveNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(ModuleID.Broadcast, (int)EnumBroadcast.CloseTaskArchieveUI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.CloseTaskArchieveUI, null);
     }
 
     void ProcessTaskArchieveReceive(C1783_GamePlayReceiveRespMessage msg)
