@@ -83,7 +83,7 @@ public  sealed class GameMainMarketAndOpertionManager
 
                         if (msg.status == 1)
                         {
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVip.MODULE_ID, ModuleFunc.ModuleFunc_Shop_VIP_BAG_RESP, msg);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVip.MODULE_ID, XBModuleDefine.DefineVip.BUY_GIFT_RESULT, msg);
                         }
                     }
                     break;
@@ -98,253 +98,253 @@ public  sealed class GameMainMarketAndOpertionManager
                     }
                     break;
 
-                case MarketCmd_S.CMD_2848_RESP:
+                case 2848:
                     //情人节
                     ProcessLimitActivityValentinePanel(notification.GetData<C2848_GalaDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2849_RESP:
+                case 2849:
                     //情人节 积分信息
                     ProcessLimitActivityValentineAwardInfo(notification.GetData<C2849_GalaScoreAwardInfoRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2850_RESP:
+                case 2850:
                     //情人节 购买
                     ProcessLimitActivityValentineBuy(notification.GetData<C2850_GalaBuyRespMessage>());
                     break;
 
-                case MarketCmd_S.CMD_2810_RESP:
+                case 2810:
                     ProcessOperatingList(notification.GetData<C2810_MarketListRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2812_RESP:
+                case 2812:
                     ProcessOperatingRedClear(notification.GetData<C2812_MarketHintRemoveNotifyMessage>());
                     break;
-                case MarketCmd_S.CMD_2816_RESP:
+                case 2816:
                     //基金
                     ProcessOperatingFundPanel(notification.GetData<C2816_MarketFundDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2817_RESP:
+                case 2817:
                     //基金领取
                     ProcessOperatingFundGet(notification.GetData<C2817_MarketFundReceiveRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2818_RESP:
+                case 2818:
                     //兑换
                     ProcessOperatingExchangePanel(notification.GetData<C2818_MarketExchangeDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2819_RESP:
+                case 2819:
                     //兑换领取
                     ProcessOperatingExchange(notification.GetData<C2819_MarketExchangeRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2820_RESP:
+                case 2820:
                     //目标
                     ProcessOperatingTargetPanel(notification.GetData<C2820_MarketTargetDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2821_RESP:
+                case 2821:
                     //目标领取
                     ProcessOperatingTargetGet(notification.GetData<C2821_MarketTargetReceiveRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2822_RESP:
+                case 2822:
                     //回归豪礼
                     ProcessOperatingGetBackPanel(notification.GetData<C2822_MarketBulletinDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2823_RESP:
+                case 2823:
                     //回归领取
                     ProcessOperatingGetBack(notification.GetData<C2823_MarketOldUserReceiveRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2824_RESP:
+                case 2824:
                     //月卡
                     ProcessOperatingMonthCard(notification.GetData<C2824_MarketMonthCardDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2825_RESP:
+                case 2825:
                     //月卡领取
                     ProcessOperatingMonthCardAward(notification.GetData<C2825_MarketMonthCardRecevieRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2851_RESP:
+                case 2851:
                     //主题活动
                     ProcessOperatingThemeActicties(notification.GetData<C2851_MarketThemesRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2826_RESP:
+                case 2826:
                     //首充
                     ProcessOperatingFirstRecharge(notification.GetData<C2826_MarketChargeFirstDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2827_RESP:
+                case 2827:
                     //超值回馈
                     ProcessOperatingRechargeGiftPanel(notification.GetData<C2827_MarketChargeDailyDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2828_RESP:
+                case 2828:
                     //首充领取
                     ProcessOperatingFirstAward(notification.GetData<C2828_MarketChargeFirstAwardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2829_RESP:
+                case 2829:
                     //联盟红包
                     ProcessUnionRedPacket(notification.GetData<C2829_MarketRedPacketDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2831_RESP:
+                case 2831:
                     //目标
                     ProcessLimitActivityGoalPanel(notification.GetData<C2831_MarketGoalDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2832_RESP:
+                case 2832:
                     //目标领取
                     ProcessLimitActivityGoalGetAward(notification.GetData<C2832_MarketGoalRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2833_RESP:
+                case 2833:
                     //多目标达成
                     ProcessLimitActivityReachPanel(notification.GetData<C2833_MarketMultiTargetDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2834_RESP:
+                case 2834:
                     //多目标达成领取
                     ProcessLimitActivityReachGetAward(notification.GetData<C2834_MarketMultiTargetRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2835_RESP:
+                case 2835:
                     //超级大礼
                     ProcessLimitActivityBigGiftPanel(notification.GetData<C2835_MarketChargeGiftDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2836_RESP:
+                case 2836:
                     //超级大礼领取
                     ProcessLimitActivityBigGiftGetAward(notification.GetData<C2836_MarketChargeGiftRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2840_RESP:
+                case 2840:
                     //淘宝活动
                     ProcessLimitActivityRafflePanel(notification.GetData<C2840_MarketTaobaoPanelRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2841_RESP:
+                case 2841:
                     //淘宝活动抽奖停止
                     ProcessLimitActivityRaffleStop(notification.GetData<C2841_MarketTaobaoStopPlaceRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2845_RESP:
+                case 2845:
                     //消费排行
                     ProcessLimitActivityRanking(notification.GetData<C2845_MarketConsumeRankPanelRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2846_RESP:
+                case 2846:
                     //团购
                     ProcessLimitActivityGroupPurchase(notification.GetData<C2846_GroupBuyDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2847_RESP:
+                case 2847:
                     //团购购买
                     ProcessLimitActivityGroupPurchaseBuy(notification.GetData<C2847_GroupBuyBuyRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2852_RESP:
+                case 2852:
                     //超值回馈总览面板
                     ProcessOperatingCarnivaRewardPanel(notification.GetData<C2852_ReachDayRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2853_RESP:
+                case 2853:
                     //领取单天返回面板
                     ProcessOperatingCarnivaRewardDayDetail(notification.GetData<C2853_ReachDayDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2854_RESP:
+                case 2854:
                     //领取单天奖励返回
                     ProcessOperatingCarnivaRewardReach(notification.GetData<C2854_ReachRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2855_RESP:
+                case 2855:
                     //领取超值回馈七日奖励返回
                     ProcessOperatingCarnivaRewardReachTotal(notification.GetData<C2855_ReachTotalRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2856_RESP:
+                case 2856:
                     //每日目标返回
                     ProcessOperatingCarnivaRewardPracticeDetail(notification.GetData<C2856_PracticeDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2857_RESP:
+                case 2857:
                     //div内容version4.2.0
                     ProcessOperatingCarnivaRewardPracticeItemDetail(notification.GetData<C2857_PracticeItemDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2858_RESP:
+                case 2858:
                     //div内容version4.3.0
                     ProcessOperatingCarnivaRewardPracticeItemDetail1(notification.GetData<C2858_PracticeGuildDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2859_RESP:
+                case 2859:
                     //领取每日目标奖励返回
                     ProcessOperatingCarnivaRewardPracticeReward(notification.GetData<C2859_PracticeRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2860_RESP:
+                case 2860:
                     //连续登陆活动
                     ProcessOperatingTargetPanel2(notification.GetData<C2860_MarketLoginTotalDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2861_RESP:
+                case 2861:
                     //连续登陆领取
                     ProcessOperatingTargetGet2(notification.GetData<C2861_MarketLoginTotalReceiveRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2865_RESP:
+                case 2865:
                     //部队充值面板返回数据
                     ProcessOperatingDropMore(notification.GetData<C2865_MarketDropMoreDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2869_RESP:
+                case 2869:
                     //达标之路返回数据
                     ProcessArmyRankPathPanel(notification.GetData<C2869_ReachLevelRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2870_RESP:
+                case 2870:
                     //单个达标信息返回
                     ProcessArmyRankPathItem(notification.GetData<C2870_ReachLevelDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2871_RESP:
+                case 2871:
                     //限时寻宝
                     ProcessLimitTreasureHunt(notification.GetData<C2871_XunBaoDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2872_RESP:
+                case 2872:
                     //限时寻宝悬赏物
                     ProcessLimitTreasureHuntGOODSITEM(notification.GetData<C2872_XunBaoSelectPanelRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2873_RESP:
+                case 2873:
                     //限时悬赏锁定
                     ProcessLimitLockGOODSITEM(notification.GetData<C2873_XunBaoSelectOpRespMessage>());
                     break;
-                case  MarketCmd_S.CMD_2874_RESP:
+                case  2874:
                     //寻宝前界面确认
                     ProcessLimitXunBaoPrepare(notification.GetData<C2874_XunBaoPrepareRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2875_RESP:
+                case 2875:
                     //寻宝完成界面确认
                     ProcessLimitXunBaoDone(notification.GetData<C2875_XunBaoDoneRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2813_RESP:
+                case 2813:
                     //活动规则返回
                     ProcessRaffleRespRule(notification.GetData<C2813_MarketIntroduceRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2880_RESP:
+                case 2880:
                     //代币排行商店开启
                     ProcessOpneRankingUI(notification.GetData<C2880_TokenRankDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2881_RESP:
+                case 2881:
                     ProcessRankingGoodsItem(notification.GetData<C2881_TokenRankRewardInfoRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2891_RESP:
+                case 2891:
                     //商店购买获得代币
                     ProcessShopGoodsItem(notification.GetData<C2891_MarketShopBuyRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2885_RESP:
+                case 2885:
                     //幸运翻牌
                     ProcessLuckyFlopUI(notification.GetData<C2885_FlopDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2886_RESP:
+                case 2886:
                     //幸运翻牌刷新
                     ProcessFlopReset(notification.GetData<C2886_FlopResetRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2887_RESP:
+                case 2887:
                     //确认按钮
                     ProcessFlopPrepare(notification.GetData<C2887_FlopPrepareRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2888_RESP:
+                case 2888:
                     //幸运翻牌奖励提示框
                     ProcessFlopDone(notification.GetData<C2888_FlopDoneRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2890_RESP:
+                case 2890:
                     //限时市场抢购
                     ProcessFlashScale(notification.GetData<C2890_MarketShopPanelRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2895_RESP:
+                case 2895:
                     //召唤石
                     ProcessCallStonePanel(notification.GetData<C2895_CallDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2896_RESP:
+                case 2896:
                     //召唤石领取奖励
                     ProcessCallStoneAward(notification.GetData<C2896_CallCondRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2897_RESP:
+                case 2897:
                     //召唤石达标领取
                     ProcessCallStoneProgressAward(notification.GetData<C2897_CallProgressRewardRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2900_RESP:
+                case 2900:
                     //新品商城
                     ProcessCallNewsDetail(notification.GetData<C2900_NewestDetailRespMessage>());
                     break;
-                case MarketCmd_S.CMD_2901_RESP:
+                case 2901:
                     //新品商城购买
                     ProcessCallNewestBuy(notification.GetData<C2901_NewestBuyRespMessage>());
                     break;
@@ -415,9 +415,9 @@ public  sealed class GameMainMarketAndOpertionManager
         // is left as is and gets no new data.
         if (notify.shopType == 0)//普通商店
         {
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_MAIN))
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ, notify);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_MAIN, notify);
             }            
         }
         else if (notify.shopType == 2 || notify.shopType == 1)//外联商店 / 累充商店
@@ -494,7 +494,7 @@ public  sealed class GameMainMarketAndOpertionManager
         
         // The re-request and currency refresh happen only while the item shop or secret shop panel
         // is open.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_ITEM_REQ) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_MAIN) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ))
         {
             //商店5和6不用发送请求
             if (notify.shopId != 5 && notify.shopId != 6)
@@ -579,7 +579,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // such as 1 or above 10, opens nothing.
         if (msg.panelType == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN, msg);
         }
         else if (msg.panelType == 2)
         {
@@ -587,7 +587,7 @@ public  sealed class GameMainMarketAndOpertionManager
         }
         else if (msg.panelType == 3 || (msg.panelType >= 6 && msg.panelType <= 10))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, msg);
         }
 
         else if (msg.panelType == 4)
@@ -603,9 +603,9 @@ public  sealed class GameMainMarketAndOpertionManager
     //红点消失
     private void ProcessOperatingRedClear(C2812_MarketHintRemoveNotifyMessage msg) {
         //活动列表红点
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListRadClear, msg.marketId );
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLEAR_RED, msg.marketId );
         //限时活动红点
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityRedClear, msg.marketId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLEAR_RED, msg.marketId);
         //部队充值
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.CarnivalRewardFuncListRedPointClear, msg.marketId);
     }
@@ -616,16 +616,16 @@ public  sealed class GameMainMarketAndOpertionManager
         // panel requires the activity list to be open.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
             return;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncFund, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FUND, msg);
     }
     //基金领取返回
     private void ProcessOperatingFundGet(C2817_MarketFundReceiveRespMessage msg) {
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncFundGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.GET_FUND, msg);
     }
     //兑换
     private void ProcessOperatingExchangePanel(C2818_MarketExchangeDetailRespMessage msg) {
@@ -634,7 +634,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // goes to the regular branch below.
         if (msg.baseItem.panelType == 1 || msg.baseItem.panelType == 3 || (msg.baseItem.panelType >= 6 && msg.baseItem.panelType <= 10))
         {
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
                 return;
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
@@ -653,13 +653,13 @@ public  sealed class GameMainMarketAndOpertionManager
             // check. They take effect even when the exchange panel is not opened.
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
                 return;
             // uiType 0 opens the exchange panel and any other value opens the exchange store.
             if (msg.uiType == 0)
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncExchange, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_EXCHANGE, msg);
             else
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncExchangeStore, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_SHOP, msg);
         }
     }
     //兑换领取
@@ -669,22 +669,22 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityExchangeRefreshNumber, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_EXCHANGE, msg);
         // This routing mirrors the panel choice: uiType 0 goes to the exchange receiver and
         // anything else goes to the store receiver. The limited-activity count refresh above runs
         // for both.
         if (msg.uiType == 0)
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncExchangeGetSucc, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.EXCHANGE, msg);
         else
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncExchangeStoreGetSucc, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.SHOP_BUY, msg);
     }
 
     //目标
     private void ProcessOperatingTargetPanel(C2820_MarketTargetDetailRespMessage msg) {
         // The target panel is shown only when one of the three list screens is open. When the
         // glory list is open it takes precedence over the other two.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) &&
-            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady) &&
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) &&
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN) &&
             !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
@@ -694,11 +694,11 @@ public  sealed class GameMainMarketAndOpertionManager
         else{
             // login is tested before hasShape, so a reply with both flags opens the login panel.
             if (msg.login)
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListLoginReq, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_SIGN, msg);
             else if (msg.hasShape)//有展示形象
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListShapeReq, msg);
             else
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTarget, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_TARGET, msg);
         }
            
     }
@@ -709,14 +709,14 @@ public  sealed class GameMainMarketAndOpertionManager
             return;
         // On success the three receivers are called in this order: target claimed, drop check,
         // then the model refresh.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListTargetGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.GET_TARGET, msg);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListDropCheckPanel, msg);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListTargetGetSuccModle, msg);
         // The show-role panel opens only for login targets, only while the activity list is open,
         // and only when the login item has a non-empty image id.
         if (msg.login)
         {
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
                 return;
             if (msg.loginItem != null && !string.IsNullOrEmpty(msg.loginItem.imageId))//真人
                 SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOWROLE, (int)ModuleFunc.ModuleFunc_ShowRole_OPEN, msg);
@@ -729,9 +729,9 @@ public  sealed class GameMainMarketAndOpertionManager
         // the activity list is up.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
             return;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGetBack, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_GETBACK, msg);
     }
     //领取回归奖励
     private void ProcessOperatingGetBack(C2823_MarketOldUserReceiveRespMessage msg) {
@@ -745,16 +745,16 @@ public  sealed class GameMainMarketAndOpertionManager
         // The same reset-then-check order.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
             return;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncMonthCard, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MONTH_CARD, msg);
     }
     //月末领取
     private void ProcessOperatingMonthCardAward(C2825_MarketMonthCardRecevieRespMessage msg) {
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncMonthCardGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.MONTH_CARD_AWARD, msg);
     }
     //主题活动
     private void ProcessOperatingThemeActicties(C2851_MarketThemesRespMessage resp)
@@ -776,12 +776,12 @@ public  sealed class GameMainMarketAndOpertionManager
     //超值回馈
     private void ProcessOperatingRechargeGiftPanel(C2827_MarketChargeDailyDetailRespMessage msg) {
         // Either the regular list or the limited list is enough to show this panel.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) &&
-            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) &&
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncRechargeGift, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_RECHARGE_GIFT, msg);
     }
     //首充领取
     private void ProcessOperatingFirstAward(C2828_MarketChargeFirstAwardRespMessage msg) {
@@ -796,14 +796,14 @@ public  sealed class GameMainMarketAndOpertionManager
     private void ProcessUnionRedPacket(C2829_MarketRedPacketDetailRespMessage msg) {
         // No list check is made here. The red-packet panel opens whenever the reply arrives.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncRedPacket, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_UNION_RED, msg);
     }
 
     //限时运营活动目标
     private void ProcessLimitActivityGoalPanel(C2831_MarketGoalDetailRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && 
-            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady) &&
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && 
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN) &&
             !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
@@ -813,7 +813,7 @@ public  sealed class GameMainMarketAndOpertionManager
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGlorySpecialTarget, msg);
         else
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityGoal, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_GOAL, msg);
     }
     //限时活动目标领取
     private void ProcessLimitActivityGoalGetAward(C2832_MarketGoalRewardRespMessage msg)
@@ -824,7 +824,7 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityGoalTargetGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_GOAL_GET_AWARD, msg);
     }
     //限时活动多目标达成
     private void ProcessLimitActivityReachPanel(C2833_MarketMultiTargetDetailRespMessage msg)
@@ -834,7 +834,7 @@ public  sealed class GameMainMarketAndOpertionManager
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityMultiTargetReach, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_REACH, msg);
     }
     //限时活动多目标达成领取
     private void ProcessLimitActivityReachGetAward(C2834_MarketMultiTargetRewardRespMessage msg)
@@ -845,7 +845,7 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityReachGetAward, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_REACH_GET_AWARD, msg);
     }
     //限时超级大礼
     private void ProcessLimitActivityBigGiftPanel(C2835_MarketChargeGiftDetailRespMessage msg)
@@ -854,7 +854,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // refresh-time cancel run before opening.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityBigGift, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_RECHARGE_BIG_GIFT, msg);
     }
     //限时超级大礼领取
     private void ProcessLimitActivityBigGiftGetAward(C2836_MarketChargeGiftRewardRespMessage msg)
@@ -864,23 +864,23 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityBigGiftGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_RECHARGE_BIG_GIFT_GET_AWARD, msg);
     }
     //限时淘宝活动
     private void ProcessLimitActivityRafflePanel(C2840_MarketTaobaoPanelRespMessage msg)
     {
         // The currency bar is updated only while the limited list is open. The callback reset,
         // refresh-time cancel and panel open always run.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityRaffle, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_RAFFLE, msg);
     }
 
     //限时淘宝停止转圈
     private void ProcessLimitActivityRaffleStop(C2841_MarketTaobaoStopPlaceRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityRaffleStop, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_RAFFLE_STOP, msg);
     }
 
     //限时消费排行
@@ -892,7 +892,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // The currency call is passed null here, while other panels pass baseItem.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, null);
 
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityRank, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_RANKING, msg);
     }
     //限时团购活动
     private void ProcessLimitActivityGroupPurchase(C2846_GroupBuyDetailRespMessage msg)
@@ -1015,7 +1015,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // The same reset-then-check order.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
             return;
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTarget2, msg);
 
@@ -1026,7 +1026,7 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListTargetGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.GET_TARGET, msg);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListDropCheckPanel, msg);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListTargetGetSuccModle, msg);
     }
@@ -1035,11 +1035,11 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Either list being open allows the panel. Otherwise the reply is dropped before any
         // reset.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListDropMore, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_DROP_MORE, msg);
     }
     //达标之路
     private void ProcessArmyRankPathPanel(C2869_ReachLevelRespMessage msg)
@@ -1072,38 +1072,38 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // The currency update sits in the else of the gate, so it runs only when one of the lists
         // is open. The reset and open that follow are reached only in that case too.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         else
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityTreasureHunt, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_TREASUREHUNT, msg);
     }
     //限时寻宝悬赏物
     private void ProcessLimitTreasureHuntGOODSITEM(C2872_XunBaoSelectPanelRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityTreasureHuntGOODSITEM, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_TREASUREHUNTGOODS, msg);
     }
     //限时寻宝锁定悬赏
     private void ProcessLimitLockGOODSITEM(C2873_XunBaoSelectOpRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityLockGOODSITEM, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOCKGOODS, msg);
     }
     //快速寻宝进入
     private void ProcessLimitXunBaoPrepare(C2874_XunBaoPrepareRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityXunBaoPrepare, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_PREPARE, msg);
     }
     //寻宝完成面板确认
     private void ProcessLimitXunBaoDone(C2875_XunBaoDoneRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityXunBaoDone, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_DONE, msg);
     }
 
 
@@ -1115,7 +1115,7 @@ public  sealed class GameMainMarketAndOpertionManager
         HelpData helpData = new HelpData();
         helpData.setTitle(ManualLangCommon.GetString(319));
         helpData.setDes(pMsg.desc);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, (int)ModuleFunc.ModuleFunc_Help_OPEN, helpData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, (int)XBModuleDefine.DefineHelp.UI_MAIN, helpData);
     }
 
 
@@ -1124,7 +1124,7 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Like most limited-activity replies, this is dropped unless the regular or limited list
         // is open.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
@@ -1135,14 +1135,14 @@ public  sealed class GameMainMarketAndOpertionManager
     //代币排行界面展示奖品信息
     private void ProcessRankingGoodsItem(C2881_TokenRankRewardInfoRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityRandGoodsItem, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_RANKING_GOODSITEM, msg);
     }
     //代币排行
     private void ProcessShopGoodsItem(C2891_MarketShopBuyRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitGrandShop, msg);
     }
@@ -1152,35 +1152,35 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Dropped unless a list is open, so a flop reply arriving after the list closes has no
         // effect.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
 
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, null);
 
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLuckyFlip, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LUCKY_FLOP, msg);
     }
     //幸运翻牌随机
     private void ProcessFlopReset(C2886_FlopResetRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncFlopReset, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_FLOP_RESET, msg);
     }
     //幸运翻牌确认
     private void ProcessFlopPrepare(C2887_FlopPrepareRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncFlopPrepare, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_FLOP_PREPARE, msg);
     }
     //幸运翻牌完成
     private void ProcessFlopDone(C2888_FlopDoneRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncFlopDone, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_FLOP_DONE, msg);
     }
 
     //限时商品抢购
@@ -1188,12 +1188,12 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Dropped unless a list is open. After that the timer, callback and currency are reset
         // before the panel opens.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityFlashScale, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FLASHhSALE, msg);
     }
     
     //召唤石
@@ -1203,7 +1203,7 @@ public  sealed class GameMainMarketAndOpertionManager
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallStone, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_CALL_STONE, msg);
     }
     //召唤石领取条件奖励
     private void ProcessCallStoneAward(C2896_CallCondRewardRespMessage msg)
@@ -1211,7 +1211,7 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallStoneAward, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CALL_STONE_AWARD, msg);
     }
     //召唤石领取进度奖励
     private void ProcessCallStoneProgressAward(C2897_CallProgressRewardRespMessage msg)
@@ -1219,7 +1219,7 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallStoneProgressAward, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CALL_STONE_PROGRESS_AWARD, msg);
     }
 
     //新品商城
@@ -1227,12 +1227,12 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Dropped unless a list is open. After that the timer, callback and currency are reset
         // before the panel opens.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListReady) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityListReady))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallNews, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_NEWS_Preferential, msg);
     }
     //新品购买
     private void ProcessCallNewestBuy(C2901_NewestBuyRespMessage msg)
@@ -1241,7 +1241,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // Success is read from result here as well.
         if (msg.result != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallNewsBuy, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.OPERATING_NEWES_BUY, msg);
     }
     //End
 }
