@@ -1704,7 +1704,7 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
                     item.index = unlockSkillIndex;
                     item.content = info;
                     info.unlearned = false;
-                    Module.ProcessCustomCommand((int)SkillCustomCommandID.AddIconBuffer, item);
+                    Module.ProcessCustomCommand(XBModuleDefine.DefineVirtualJoystick.OP_UPDATE_ONE_BUTTON_ICON, item);
                 }
                 SkillGuideOcc();
             }
