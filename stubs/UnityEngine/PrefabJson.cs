@@ -4,7 +4,7 @@
 //     "components": [ { "type": "Namespace.TypeName", "enabled": true, "fields": { "text": "Hi", "width": 80, "target": "@Child/Label" } } ],
 //     "children": [ { "name": "Child", ... } ] }
 // A field value "@path" names an object in the same prefab (by path from the root; "@" alone is the root):
-// the object, its Transform or its component of the field's type. Arrays give vectors and colours, or lists.
+// the object, its Transform or its component of the field's type. Arrays give vectors and colours, or lists; objects give serializable classes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -77,7 +77,8 @@ namespace UnityEngine
         static bool NeedsRoot(object value, Type type)
         {
             if (value is string s && s.StartsWith("@")) return true;
-            if (value is List<object> list) foreach (object o in list) if (o is string e && e.StartsWith("@")) return true;
+            if (value is List<object> list) foreach (object o in list) if (NeedsRoot(o, null)) return true;
+            if (value is Dictionary<string, object> d) foreach (object o in d.Values) if (NeedsRoot(o, null)) return true;
             return false;
         }
 
@@ -112,6 +113,17 @@ namespace UnityEngine
                     foreach (object o in list) l.Add(ToValue(o, type.GetGenericArguments()[0], root));
                     return l;
                 }
+            }
+            // An object gives a serializable class: a new instance with the named fields set.
+            if (value is Dictionary<string, object> fields)
+            {
+                object o = Activator.CreateInstance(type);
+                foreach (var kv in fields)
+                {
+                    FieldInfo f = type.GetField(kv.Key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) ?? throw new InvalidDataException("prefab field not found: " + type.Name + "." + kv.Key);
+                    f.SetValue(o, ToValue(kv.Value, f.FieldType, root));
+                }
+                return o;
             }
             if (type.IsEnum) return value is string e ? Enum.Parse(type, e) : Enum.ToObject(type, Convert.ToInt64(value));
             if (type == typeof(object)) return value;
