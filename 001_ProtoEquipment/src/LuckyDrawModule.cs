@@ -37,7 +37,7 @@ public class LuckyDrawModule : ASteinModuleBase
                 OpenUI(XBModuleDefine.DefineLuckyDraw.Open_Reward, param);
                 break;
             case XBModuleDefine.DefineLuckyDraw.UI_HELP:
-                SteinModuleManager.GetInstance().OpenUI(30, 0, new HelpData(ManualLangCommon.GetString(319), param as C0937_LotteryRuleRespMessage));
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN, new HelpData(ManualLangCommon.GetString(319), param as C0937_LotteryRuleRespMessage));
                 break;
             case XBModuleDefine.DefineLuckyDraw.Ser_TurnTableDone:
                 if (table != null)

@@ -45,9 +45,6 @@ public class VirtualJoystickModule : ASteinModuleBase
             case XBModuleDefine.DefineVirtualJoystick.OP_SKillUnlock:
                 ui.PlaySkillUnlockEff((string)param);
                 break;
-            case XBModuleDefine.DefineVirtualJoystick.OP_SKILL_ADD_OR_DELETE:
-                ui.RefreshEquipSkillIcon();
-                break;
             case XBModuleDefine.DefineVirtualJoystick.OP_DisableMove:
                 ui.DisAbleMove();
                 break;
