@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Albenor.Commons.Network;
 using ProtoLottery;
 
 /// <summary>
