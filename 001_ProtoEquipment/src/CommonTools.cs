@@ -188,7 +188,7 @@ public static class CommonTools
     /// 16进制改RGB
     /// </summary>
     /// <returns>The to R.</returns>
-    public static Color HexToRGB(string hex)
+    public static Color HexToRGB(this string hex)
     {
         // The hex string must not be empty, because hex[0] is read first. NGUI colour tags are
         // accepted with their brackets: "[ff7800]" gives r=255, g=120, b=0 and a=255, which is (1,
@@ -1174,6 +1174,12 @@ public static class CommonTools
         cell.SetData(data);
         cell.isLock = false;
         return cell;
+    }
+
+    // As with TokenAndGoodsItem: true keeps goods and tokens (filter 0), false keeps goods only (filter 1).
+    public static List<ItemCell> GetItemCell(List<ProtoDrop.DropRewardItem> rewardList, bool isIncludeTokenType)
+    {
+        return GetItemCell(rewardList, isIncludeTokenType ? 0 : 1);
     }
 
     public static List<ItemCell> GetItemCell(List<ProtoDrop.DropRewardItem> rewardList, int type = 0)

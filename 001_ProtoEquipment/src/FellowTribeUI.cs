@@ -291,7 +291,7 @@ public class FellowTribeUI : ASteinUIBase
     {
       if (this.mMsg1860.baseItems[index].tribeId == respMessage.tribeId)
       {
-        this.mMsg1860.baseItems[index].tribeActive.boxStatus = (uint) 2;
+        this.mMsg1860.baseItems[index].tribeActive.boxStatus = 2;
         break;
       }
     }
@@ -299,7 +299,7 @@ public class FellowTribeUI : ASteinUIBase
     if (this.mTribe.tribeId != respMessage.tribeId)
       return;
     this.mAwardPanel.SetActive(false);
-    this.mTribe.tribeActive.boxStatus = (uint) 2;
+    this.mTribe.tribeActive.boxStatus = 2;
     this.mProgress.value = 1f * (float) this.mTribe.tribeActive.value / (float) this.mTribe.tribeActive.maxValue;
     this.mProgress.transform.Find("Value").GetComponent<UILabel>().text = string.Format("{0}/{1}", (object) this.mTribe.tribeActive.value, (object) this.mTribe.tribeActive.maxValue);
     this.mAwardBoxRed.SetActive((int) this.mTribe.tribeActive.boxStatus == 1);

@@ -878,9 +878,9 @@ public sealed class GameMainSceneManager
     {
         C0205_MapSwitchReqMessage c0205_MapSwitchReqMessage = new C0205_MapSwitchReqMessage();
         c0205_MapSwitchReqMessage.mapId = sceneId;
-        // Integer map coordinates are widened to double for the request.
-        c0205_MapSwitchReqMessage.x = (double)posX;
-        c0205_MapSwitchReqMessage.z = (double)posZ;
+        // Integer map coordinates are sent as the request's floats.
+        c0205_MapSwitchReqMessage.x = (float)posX;
+        c0205_MapSwitchReqMessage.z = (float)posZ;
         c0205_MapSwitchReqMessage.targetMapId = targetMapid;
         Notification message = GameServerHelper.GetInstance().GetMessage(205);
         message.SetData(c0205_MapSwitchReqMessage);

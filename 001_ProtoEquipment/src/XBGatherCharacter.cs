@@ -58,7 +58,7 @@ public class XBGatherCharacter : XBActorCharacter
         // A zero BornEffectId means no born effect.
         if (ActorModel.BornEffectId != 0)
         {
-            FXManager.GetInstance().StartFX(FXType.Common, ActorModel.BornEffectId.ToString(), this, null, (uint)GameLayerMask.RoleLayer, Vector3.zero, null, null);
+            FXManager.GetInstance().StartFX(FXType.Common, ActorModel.BornEffectId.ToString(), this, null, (int)GameLayerMask.RoleLayer, Vector3.zero, null, null);
         }
     }
     /// <summary>

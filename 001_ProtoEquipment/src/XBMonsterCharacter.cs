@@ -131,7 +131,7 @@ public class XBMonsterCharacter : XBActorCharacter
         // The effect plays only for the Monster actor type when haveDeathEffect is set.
         if (ActorModel.CharacterType == (int)XBActorType.Monster && haveDeathEffect)
         {
-            FXBase  mbase = FXManager.GetInstance().StartFX(FXType.Common, deathEffectId.ToString(), this, null, (uint)GameLayerMask.RoleLayer, Vector3.zero, null, null);
+            FXBase  mbase = FXManager.GetInstance().StartFX(FXType.Common, deathEffectId.ToString(), this, null, (int)GameLayerMask.RoleLayer, Vector3.zero, null, null);
         }
     }
 
@@ -195,7 +195,7 @@ public class XBMonsterCharacter : XBActorCharacter
         if (!SteinCharacterManager.GetInstance().IsMonsterInit(MonsterModel.RoleId))
         {
             SteinCharacterManager.GetInstance().AddInitMonster(MonsterModel.RoleId);
-            FXManager.GetInstance().StartFX(FXType.Common, MonsterModel.BornEffectId.ToString(), this, null, (uint)GameLayerMask.RoleLayer, Vector3.zero, null, null);
+            FXManager.GetInstance().StartFX(FXType.Common, MonsterModel.BornEffectId.ToString(), this, null, (int)GameLayerMask.RoleLayer, Vector3.zero, null, null);
             if (MonsterModel.BornActionId > 0)
             {
                 AnimPlayActionWithStr("t1", 1, 1);

@@ -122,7 +122,7 @@ public class SteinModuleManager : IHFUpdateListener, IUpdateListener
         return null;
     }
 
-    public void CloseUI(int moduleId, int uiId, object param = null)
+    public void CloseUI(int moduleId, int uiId = 0, object param = null)
     {
         // Closing a UI of an unloaded module does nothing and is not queued.
         ASteinModuleBase targetModule = GetModule(moduleId);

@@ -12,7 +12,7 @@ public class WidgetsOwner : MonoBehaviour
     /// <summary>
     /// 对象自行组装UI
     /// </summary>
-    public void AutoAssembleUI(bool isLua)
+    public void AutoAssembleUI(bool isLua = false)
     {      
         // The container is created on first use, so calling this again assembles the widgets again
         // into the same list.

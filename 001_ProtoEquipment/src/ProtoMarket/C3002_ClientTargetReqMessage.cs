@@ -55,10 +55,10 @@ namespace ProtoMarket
 			get { return _phoneType; }
 			set { _phoneType = value; }
 		}
-		private int _osType = default(int);
-		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"osType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int osType
+		private string _osType = "";
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"osType", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string osType
 		{
 			get { return _osType; }
 			set { _osType = value; }
@@ -79,10 +79,10 @@ namespace ProtoMarket
 			get { return _imei; }
 			set { _imei = value; }
 		}
-		private int _idfa = default(int);
-		[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"idfa", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int idfa
+		private string _idfa = "";
+		[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"idfa", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string idfa
 		{
 			get { return _idfa; }
 			set { _idfa = value; }
