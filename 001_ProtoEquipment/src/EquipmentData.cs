@@ -27,6 +27,7 @@ public class EquipmentData : ItemDataBase
     public int gemType;
     public int gemHoleNum;
     public int curLuck;
+    public bool canPresicion;
     public bool canBless;
     public bool isSuperGod;
     public bool isFly;
@@ -111,6 +112,7 @@ public class EquipmentData : ItemDataBase
         gemType = equip.gemType;
         gemHoleNum = equip.holeNum;
         curLuck = equip.luck;
+        canPresicion = equip.openStar;
         canBless = equip.openLuck;
         isSuperGod = equip.superGod;
         isFly = equip.upgrade;

@@ -537,6 +537,21 @@ public partial class RoleHeadUI : ASteinUIBase
     }
 
     /// <summary>
+    /// Sets the stage that a click on the button acts on: Close hides the button and stops a
+    /// pending timer; Positioning and Continue show it.
+    /// </summary>
+    public void SetFjdxObjState(EnumFjdxStage stage)
+    {
+        curFjdxStage = stage;
+        if (stage == EnumFjdxStage.Close && mFjdx_timer != null)
+        {
+            mFjdx_timer.StopTimer();
+            mFjdx_timer = null;
+        }
+        fjdxObj.SetActive(stage != EnumFjdxStage.Close);
+    }
+
+    /// <summary>
     /// Only the Positioning and Continue stages react to a click. Any other stage ignores it.
     /// </summary>
     private void Fjdx_Click(GameObject go)
