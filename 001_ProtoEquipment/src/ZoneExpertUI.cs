@@ -59,7 +59,7 @@ public class ZoneExpertUI : ASteinUIBase
             GameObject go = NGUITools.AddChild(grid.gameObject, item.gameObject);
             go.SetActive(true);
             ZoneCharmRankItem fri = go.AddComponent<ZoneCharmRankItem>();
-            fri.AutoAssembleUI(isOpenBgAnim: false);
+            fri.AutoAssembleUI(false);
             fri.SetContent(ServerData.items[i]);
             UIEventListener.Get(go).onClick = OnRank_item_Click;
 

@@ -823,6 +823,6 @@ public abstract class ASteinModuleBase
     /// </summary>
     /// <param name="operation"></param>
     /// <param name="param">Parameter.</param>
-    public abstract void ProcessCustomCommand(int operation, object param);
+    public abstract void ProcessCustomCommand(int operation, object param = null);
     protected abstract void RegistUIs();
 }

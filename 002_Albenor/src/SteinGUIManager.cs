@@ -350,7 +350,7 @@ public class SteinGUIManager : MonoBehaviour
         _layer.gameObject.SetActive(!isHide);
     }
 
-    public void HideMainDisplayer(bool isHide)
+    public void HideMainDisplayer(bool isHide = true)
     {
         UIDisplayer _displayer = GetDisplayer("Main");
         _displayer.gameObject.SetActive(!isHide);

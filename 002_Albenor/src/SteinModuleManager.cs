@@ -262,7 +262,7 @@ public class SteinModuleManager : IHFUpdateListener, IUpdateListener
     /// <param name="moduleId"></param>
     /// <param name="uiIndex"></param>
     /// <returns></returns>
-    public bool IsOpen(int moduleId, int uiIndex)
+    public bool IsOpen(int moduleId, int uiIndex = 0)
     {
         ASteinModuleBase pModule = GetModule(moduleId);
         if (pModule != null)
