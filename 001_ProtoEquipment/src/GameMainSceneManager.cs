@@ -308,7 +308,7 @@ public sealed class GameMainSceneManager
 		AlertHelper.ShowAlert();
 	}
 
-	public void OnExitBattle(object data)
+	public void OnExitBattle(object data = null)
 	{
 		GameMainRoleEnterManager.GetInstance().ResetJoinState();
 		GameServerHelper.GetInstance().Disconect();

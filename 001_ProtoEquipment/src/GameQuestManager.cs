@@ -306,7 +306,7 @@ public class GameQuestManager
     }
 
     //接取或者交付任务时是否能自动接取或忘记，从表格数据 和 onpc池 判断
-    public bool CanAutoAcceptOrDeliver(QuestBaseItem quest, bool bAccept)
+    public bool CanAutoAcceptOrDeliver(QuestBaseItem quest, bool bAccept = false)
     {
         //根据表格信息进行判断
         bool auto = GetBasicItemByType(quest.type).auto;

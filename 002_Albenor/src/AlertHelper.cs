@@ -70,7 +70,7 @@ public static class AlertHelper
 	/// 初始化Alert数据，Data为Alert回调中的返回参数
 	/// </summary>
 	/// <param name="Data"></param>
-	public static void InitAlert(object Data)
+	public static void InitAlert(object Data = null)
 	{
 		// Duration starts at 0, so a dialog has no countdown unless SetAlertButtonPositive or
 		// LoadingShow sets one.
@@ -116,7 +116,7 @@ public static class AlertHelper
 	/// </summary>
 	/// <param name="btnName"></param>
 	/// <param name="callbadk"></param>
-	public static void SetAlertButtonNegative(string btnName, AlertDelegate callbadk)
+	public static void SetAlertButtonNegative(string btnName, AlertDelegate callbadk = null)
 	{
 		// Keeps ThreeBtn if the neutral button was set first; otherwise it raises the dialog to
 		// TwoBtn.
@@ -224,7 +224,7 @@ public static class AlertHelper
 	/// The left button is positive and the right one is negative, and the negative setter must run
 	/// second so the result is TwoBtn.
 	/// </summary>
-	public static void openAlert(string title, string content, string lBtnName, AlertDelegate lCallback, string rBtnName, AlertDelegate rCallback)
+	public static void openAlert(string title, string content, string lBtnName, AlertDelegate lCallback, string rBtnName, AlertDelegate rCallback = null)
 	{
         InitAlert (null);
         SetAlertTitle (title);
