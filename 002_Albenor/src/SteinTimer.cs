@@ -45,7 +45,7 @@ public class SteinTimer : IHFUpdateListener
     }
 
     /// <summary>Starts over, dropping what was left of an earlier start.</summary>
-    public void StartTimer(float time, float interval = DEFAULT_INTERVAL)
+    public void StartTimer(float time = 0f, float interval = DEFAULT_INTERVAL)
     {
         if (!mInfinite)
         {
