@@ -73,7 +73,7 @@ public static class NGUIText
         return v;
     }
 
-    public static Color ParseColor(string text, int offset) { return ParseColor24(text, offset); }
+    public static Color ParseColor(string text, int offset = 0) { return ParseColor24(text, offset); }
 
     public static Color ParseColor24(string text, int offset)
     {
