@@ -66,6 +66,18 @@ public static class ObjectPoolManager
         }
     }
 
+    /// <summary>DestroyPooled after delay seconds of the player loop.</summary>
+    public static void DestroyPooled(GameObject go, float delay)
+    {
+        Albenor.Commons.Execution.Executors.RunOnCoroutineNoReturn(DestroyPooledLater(go, delay));
+    }
+
+    private static System.Collections.IEnumerator DestroyPooledLater(GameObject go, float delay)
+    {
+        yield return new WaitForSeconds(delay);
+        DestroyPooled(go);
+    }
+
     /// <summary>Destroys the kept instances of the prefab; those still in use are left alone.</summary>
     public static void DestroyPoolsByPrefab(GameObject prefab)
     {
