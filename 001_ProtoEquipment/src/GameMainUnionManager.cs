@@ -1161,7 +1161,7 @@ public sealed class GameMainUnionManager
         {
             SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightBetSetPage);
             // The success call gets the whole reply.
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIModuleCallList.UnionFightBetSucceed, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)XBModuleDefine.DefineUnionFight.OP_BET_STATE_CHANGE, pMsg);
         }
         //投注失败的情况
         if (pMsg.info.Length > 1)
@@ -1194,7 +1194,7 @@ public sealed class GameMainUnionManager
     }
     void ProcessUnionFightStateNotify(ProtoGuildWar.C0785_GuildWarNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIModuleCallList.UnionFightNextOpenTime, pMsg);        
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)XBModuleDefine.DefineUnionFight.OP_BATTLE_STATE_CHANGE, pMsg);        
     }
     void ProcessUnionFightEnterNotify(ProtoGuildWar.C0786_GuildWarEnterNotifyMessage pMsg)
     {
@@ -1230,11 +1230,11 @@ public sealed class GameMainUnionManager
     }
     void ProcessUnionFightTimer(ProtoGuildWar.C0787_GuildWarTimeNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIModuleCallList.UnionFightTimer, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)XBModuleDefine.DefineUnionFight.OP_BATTLE_TIMER, pMsg);
     }
     void ProcessUnionFightFlag(ProtoGuildWar.C0788_GuildWarBannerNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIModuleCallList.UnionFightPoint, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)XBModuleDefine.DefineUnionFight.OP_FLAG_STATE, pMsg);
     }
     void ProcessUnionFightHelp(ProtoGuildWar.C0790_GuildWarDescRespMessage pMsg)
     {
@@ -1278,7 +1278,7 @@ public sealed class GameMainUnionManager
     }
     void ProcessUnionCityFightBattleButtons(ProtoGuildBattle.C1821_GuildBattleButtonRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleBtnStatus, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.REFRESH_BATTLEBUTTONS, msg);
     }
     void ProcessUnionCityFightDeclare(ProtoGuildBattle.C1822_GuildBattleDeclareRespMessage msg)
     {
@@ -1306,12 +1306,12 @@ public sealed class GameMainUnionManager
         else
         {
             // The whole reply is forwarded.
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleMessageFrame, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.REFRESH_REPAIR, msg);
         }
     }
     void ProcessUnionCityFightBattleInfo(ProtoGuildBattle.C1825_GuildBattleInfoNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleBoomInfo, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.UI_BATTLE, msg);
     }
     /// <summary>
     /// Shared by C1826, C1827 and C1828, so the parameter is object. The realtime page is opened
@@ -1322,21 +1322,21 @@ public sealed class GameMainUnionManager
     void ProcessUnionCityFightShowHint(object msg)
     {
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIPageList.UnionCastleRealTimePage))
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleRealTime, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.SHOW_HINT, msg);
         else
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIPageList.UnionCastleRealTimePage, msg);
 
         ProtoGuildBattle.C1826_GuildBattlePillarNotifyMessage msg1 = msg as ProtoGuildBattle.C1826_GuildBattlePillarNotifyMessage;
         if (msg1 != null)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleBattleResult, msg1);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.REFRESH_PILLARINFO, msg1);
         }
     }
     void ProcessUnionCityFightResult(ProtoGuildBattle.C1830_GuildBattleResultNotifyMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleFinalResult))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.UI_RESULT))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleFinalResult, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.UI_RESULT, msg);
         }
     }
     void ProcessUnionCityFightGetReward(ProtoGuildBattle.C1831_GuildBattleRewardRespMessage msg)
@@ -1344,7 +1344,7 @@ public sealed class GameMainUnionManager
         // type 1 marks the reward button as taken. Other types show the server's text.
         if (1 == msg.type)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleRewardBtnSucceed, null);            
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.GET_REWARD, null);            
         }
         else
         {
@@ -1373,7 +1373,7 @@ public sealed class GameMainUnionManager
     void ProcessUnionSoulRefreshData(ProtoGuildTower.C1303_GuildTowerRankNotifyMessage msg)
     {
         // The tower rank update only refreshes the module and opens no page.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionSoul.MODULE_ID, (int)UIModuleCallList.UnionSoulRefreshData, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionSoul.MODULE_ID, (int)XBModuleDefine.DefineUnionSoul.REFRESH_DATA, msg);
     }
     void ProcessUnionSoulResult(ProtoGuildTower.C1304_GuildTowerResultNotifyMessage msg)
     {
