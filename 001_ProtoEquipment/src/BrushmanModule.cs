@@ -40,7 +40,7 @@ public class BrushmanModule : ASteinModuleBase
     {
         switch (operation)
         {
-            case (int)ModuleCommand.REFRESH_MAINUI_DATA:
+            case (int)XBModuleDefine.DefineBrushMan.UPDATE_ITEM_DATA:
                 {
                     BrushmanMainUI mainui = GetOpennedUi((int)XBModuleDefine.DefineBrushMan.UI_MAIN) as BrushmanMainUI;
                     if (mainui != null)
@@ -51,7 +51,7 @@ public class BrushmanModule : ASteinModuleBase
                     }
                     break;
                 }
-            case (int)ModuleCommand.ADDEXP_UPDATE:
+            case (int)XBModuleDefine.DefineBrushMan.UPDATE_EXP_DATA:
                 {
                     BrushmanMainUI mainui = GetOpennedUi((int)XBModuleDefine.DefineBrushMan.UI_MAIN) as BrushmanMainUI;
                     if (mainui != null)
@@ -60,7 +60,7 @@ public class BrushmanModule : ASteinModuleBase
                     }
                     break;
                 }
-            case (int)ModuleCommand.CLIP_ADDITEM:
+            case (int)XBModuleDefine.DefineBrushMan.UPDATE_Clip_Data:
                 {
                     BrushmanClipUI clipui = GetOpennedUi((int)XBModuleDefine.DefineBrushMan.UI_CLIP) as BrushmanClipUI;
                     if (clipui != null)

@@ -189,7 +189,7 @@ public class GetNewBrushManUI : ASteinUIBase
         else
         {
             this.SelfClose();
-            Module.ProcessCustomCommand((int)ModuleCommand.CLIP_ADDITEM, iceceptId);
+            Module.ProcessCustomCommand((int)XBModuleDefine.DefineBrushMan.UPDATE_Clip_Data, iceceptId);
             SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)EBrushManList.BRUSH_MAIN_CLIP, true);
         }
     }
