@@ -253,7 +253,7 @@ public sealed class GameMainEquipManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_EQUAL_REFRESH, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.GODWEAPON_REFRESH, msg);
         }
     }
 
@@ -285,7 +285,7 @@ public sealed class GameMainEquipManager
         GodWeaponManager.GetInstance().CurrentGodWeapon.BattleScore = msg.battleScore;
         GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponAttrs = msg.fenglingItem.attrItems;
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_FENGLING_REFRESH, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.FENGLING, msg);
 
         // Red points are refreshed after the screen update, from the values written above.
         GodWeaponManager.GetInstance().RefreshRedPoint();
@@ -327,7 +327,7 @@ public sealed class GameMainEquipManager
 
         }
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_STAGE_REFRESH, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.STAGE, msg);
 
         GodWeaponManager.GetInstance().RefreshRedPoint();
     }
@@ -343,7 +343,7 @@ public sealed class GameMainEquipManager
         // The server's persistTime is passed on with the activated id.
         GodWeaponManager.GetInstance().GodWeaponActive(msg.godWeaponId, msg.persistTime);
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_ACTIVE_REFRESH, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.Active, msg);
 
         SteinModuleManager.GetInstance().OpenUI(ModuleID.BUILDING, UIWindowID.BUILD_UNLOCK, GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.godWeaponId));
     }
@@ -358,7 +358,7 @@ public sealed class GameMainEquipManager
 
         GodWeaponManager.GetInstance().GodWeaponWear(msg.godWeaponId);
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_WEAR_REFRESH, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.Wear, msg);
     }
 
     private void ProcessGodWeaponTimeOut(C1436_GodWeaponTimeOutNotifyMessage msg)
@@ -371,7 +371,7 @@ public sealed class GameMainEquipManager
 
             GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.shapeIds[i]).active = false;
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_WEAR_REFRESH);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.Wear);
         }
     }
 
@@ -395,7 +395,7 @@ public sealed class GameMainEquipManager
             GodWeaponManager.GetInstance().GetGodWeaponItemByID(item.godWeaponId).active = msg.shapeTimeItems[i].active;
         }
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_LIMIT_REFRESH);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.SHAPE_TIME);
     }
 
     //请求单件装备强化装备回调
@@ -492,7 +492,7 @@ public sealed class GameMainEquipManager
             // A god-weapon equipment item also refreshes the god weapon screen.
             if (equipData is GodWeaponEquipmentData)
             {
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_EQUIPMENT_INFO_REFRESH);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.PROCESS_REFRESH);
             }
         }
     }
@@ -561,7 +561,7 @@ public sealed class GameMainEquipManager
             GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponEquipmentData.UpdatePrecisionInfo(pMsg.newLevel, pMsg.newRate, pMsg.newBattleScore);
             GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponEquipmentData.starEffectID = pMsg.newEffectId;
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID,ModuleCommand.GODWEAPON_EQUIPMENT_INFO_REFRESH);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID,XBModuleDefine.DefineGodWeapon.PROCESS_REFRESH);
         }
         else
         {
@@ -609,7 +609,7 @@ public sealed class GameMainEquipManager
         if (resp.newConsumes.Count != 0 || resp.newBattleScore != 0)
             GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponEquipmentData.UpdateBlessInfo(resp.newLuck, resp.newBattleScore, resp.newConsumes, resp.prec);
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_EQUIPMENT_BLESS, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.BLESS_RESP, resp);
 
 
     }
@@ -623,7 +623,7 @@ public sealed class GameMainEquipManager
         if(GodWeaponManager.GetInstance().CurrentGodWeapon!=null)
         GodWeaponManager.GetInstance().CurrentGodWeapon.LuckInfo = string.Format("[ffffff]" + resp.info, "2f803c");
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, ModuleCommand.GODWEAPON_EQUIPMENT_BLESS_HINT, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.BLESS_PANEL, resp);
     }
     //百炼成神回调
     private void ProcessOutfitGodStrengthReqMessage(C0573_EquipmentGodRespMessage pMsg)
