@@ -402,7 +402,7 @@ public sealed class GameMainEquipManager
     private void ProcessOutfitStrengthDataMessage(C0540_EquipmentStrengthenInfoRespMessage notify)
     {
         // The strengthen info is forwarded unchanged to the outfit screen.
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_STRENGTHEN_REQUEST, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UPDATE_DATA_STRENGTH, notify));
     }
 
     //请求装备一键强化装备回调
@@ -436,7 +436,7 @@ public sealed class GameMainEquipManager
             Notification netInfo = GameServerHelper.GetInstance().GetMessage(540);
             netInfo.SetData<C0540_EquipmentStrengthenInfoReqMessage>(message);
             GameServerHelper.GetInstance().SendMessage(netInfo);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_STRENGTH_ONE_KEY_INFO_STOP, notify.faceBlack));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_STRENGTH_FAILED, notify.faceBlack));
             return;
         }
 
@@ -482,7 +482,7 @@ public sealed class GameMainEquipManager
             equipData.UpdateStrengthInfo(notify.newStrengthenLevel, notify.newAttrItems, notify.strengthenConsume);
             // The change command runs before score and maxStarLevel are written. Anything reading
             // them during that call sees the previous values.
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_STRENGTH_INFO_CHANGED, null));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_STRENGTH_AFTER, null));
             RoleCharacter.GetInstance().NotifyTockenAndGoodsChange();
             equipData.score = notify.newBattleSocre;
             // A newMaxStarLevel of 0 or less keeps the cached maximum unchanged.
@@ -500,7 +500,7 @@ public sealed class GameMainEquipManager
     //请求装备升阶手上部分回调
     private void ProcessOutfitUpGradeDataMessage(C0542_EquipmentPolishInfoRespMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_UP_INFO_RESULT, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UPDATE_DATA_UPGRADE, notify));
     }
 
     //请求装备升阶回调
@@ -545,7 +545,7 @@ public sealed class GameMainEquipManager
     //请求装备精炼回调
     private void ProcessOutfitPrecisionDataMessage(C0569_EquipmentStarPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.EQUIP_REFINE_PANEL_RESP, pMsg));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UPDATE_DATA_PRECISION, pMsg));
     }
     //請求装备精炼回调
     private void ProcessOutfitPrecisionExcuteMessage(C0570_EquipmentStarExecuteRespMessage pMsg)
@@ -636,7 +636,7 @@ public sealed class GameMainEquipManager
         if (pMsg.success != 1)
             return;
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_GODSTRENGTH, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.STRENGTH_GOD_REQUEST, pMsg);
     }
     private void ProcessOutfitGodStrengthCastMessage(C0574_EquipmentGodCastingRespMessage pMsg)
     {
@@ -648,13 +648,13 @@ public sealed class GameMainEquipManager
         }
         if (pMsg.success != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_GODSTRENGTH_CAST, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.STRENGTH_GOD_SUCCESS, pMsg);
     }
 
     //装备进阶界面消耗信息
     private void ProcessOutfitGodFlyPanel(C0576_EquipmentUpgradePanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_GODEQUIP_FLY, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.FLY_GOD_REQUEST, msg);
     }
     //进阶响应
     private void ProcessOutfitGodFly(C0577_EquipmentUpgradeRespMessage msg)
@@ -665,7 +665,7 @@ public sealed class GameMainEquipManager
         if (msg.success != 1)
             return;
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_GODEQUIP_FLY_STEPON);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.FLY_GOD_SUCCESS);
     }
     //推动消耗
     private void ProcessOutfitGodFlyConsume(C0578_EquipmentUpgradeNotifyMessage msg)
@@ -787,17 +787,17 @@ public sealed class GameMainEquipManager
     //装备制作的通知
     private void ProcessMakePhase(C1340_EquipmentMakePhaseRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_PHASE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_PHASE_DATA, msg);
     }
 
     private void ProcessMakePhaseAndQuality(C1342_EquipmentMakeSecondRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_PHASE_QUALITY, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_QUALITY_DATA, msg);
     }
 
     private void ProcessMakeMode1(C1341_EquipmentMakeFirstRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_PHASE_PART, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_MODE1, msg);
     }
 
     private void ProcessMakeMode2(C1343_EquipmentMakeQualityRespMessage msg)
@@ -811,7 +811,7 @@ public sealed class GameMainEquipManager
         else
         {
             if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAKE))
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_QUALITY, msg);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_MODE2, msg);
         }
         
     }
@@ -829,7 +829,7 @@ public sealed class GameMainEquipManager
         if (msg.type != 1)
             return;
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_DONE);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_SUCCESS);
     }
 
     private void ProgressMakeProgress(C1347_EquipmentMakeCanDoRespMessage msg)
@@ -840,7 +840,7 @@ public sealed class GameMainEquipManager
         if (msg.type != 1)
             return;
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_PROGRESS);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_PROGRESS);
     }
 
     private void ProcessMakeGodEquipList(C1349_EquipmentMakeUpgradeDataNotifyMessage msg)
@@ -858,7 +858,7 @@ public sealed class GameMainEquipManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_MAKE_GODEQUIP_REFRESH);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UPGRADE_GOD_SUCCESS);
         }
     }
     
@@ -948,7 +948,7 @@ public sealed class GameMainEquipManager
         {
             SuitManager.GetInstance().AddSuit(notify);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.SUIT_INFO_POINT_REFRESH);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_SUIT_ACTIVATE, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.REFRESH_SUITINFO, notify);
         }
         else
         {
