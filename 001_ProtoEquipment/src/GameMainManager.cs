@@ -4883,10 +4883,10 @@ public sealed class GameMainManager
         GoldOrderManager.GetInstance().SetActivityID(msg.id);
         GoldOrderManager.GetInstance().SetQuestGroupID(msg.questGroupId);
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            (int) Module_GoldOrder.EnumPanelGoldOrderMain))
+            (int) XBModuleDefine.DefineGoldOrder.UI_MAIN))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-                (int) Module_GoldOrder.EnumPanelGoldOrderMain,msg);
+                (int) XBModuleDefine.DefineGoldOrder.UI_MAIN,msg);
         }
         else
         {
@@ -4911,27 +4911,27 @@ public sealed class GameMainManager
         else if (msg.type == (int)EResultType.ResultOK)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-                (int) Module_GoldOrder.EnumCPanelGoldOrderRewardSucceed,msg.level);
+                (int) XBModuleDefine.DefineGoldOrder.GET_REWARD,msg.level);
         }
     }
 
     public void ProcessGoldOrderRewardPreview(C1633_GoldOrderLookRewardRespMessage msg)
     {
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            (int) Module_GoldOrder.EnumPanelGoldOrderRewardPreview))
+            (int) XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-                (int) Module_GoldOrder.EnumPanelGoldOrderRewardPreview,msg);
+                (int) XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW,msg);
         }
     }
 
     public void ProcessGoldOrderUpgradePanel(C1634_GoldOrderUpgradePanelRespMessage msg)
     {
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            (int) Module_GoldOrder.EnumPanelGoldOrderUpgradePreview))
+            (int) XBModuleDefine.DefineGoldOrder.UI_BUY_ACTIVE))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-                (int) Module_GoldOrder.EnumPanelGoldOrderUpgradePreview,msg);
+                (int) XBModuleDefine.DefineGoldOrder.UI_BUY_ACTIVE,msg);
         }
     }
 
@@ -4946,20 +4946,20 @@ public sealed class GameMainManager
         else if (msg.type == (int)EResultType.ResultOK)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID, 
-                (int)Module_GoldOrder.EnumCPanelGoldOrderUpgradeSucceed, true);
+                (int)XBModuleDefine.DefineGoldOrder.SET_REWARDUPDATE_STATE, true);
             C1630_GoldOrderPanelReqMessage msg2 = new C1630_GoldOrderPanelReqMessage();
             Notification message = GameServerHelper.GetInstance().GetMessage((int)1630);
             message.SetData(msg2);
             GameServerHelper.GetInstance().SendMessage(message);
         }    
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            (int) Module_GoldOrder.EnumPanelGoldOrderUpgradePreview);
+            (int) XBModuleDefine.DefineGoldOrder.UI_BUY_ACTIVE);
     }
 
     public void ProcessGoldOrderLevelUpPanel(C1636_GoldOrderUpLevelPanelRespMessage msg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            (int)Module_GoldOrder.EnumPanelGoldOrderLevelUpPreview,msg);
+            (int)XBModuleDefine.DefineGoldOrder.UI_LEVELUP,msg);
     }
 
     public void ProcessGoldOrderLevelUpResult(C1637_GoldOrderUpLevelRespMessage msg)
@@ -4978,13 +4978,13 @@ public sealed class GameMainManager
             GameServerHelper.GetInstance().SendMessage(message);    
         }
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            (int) Module_GoldOrder.EnumPanelGoldOrderLevelUpPreview);
+            (int) XBModuleDefine.DefineGoldOrder.UI_LEVELUP);
     }
 
     public void ProcessGoldOrderQuestPanel(C1638_GoldOrderQuestPanelRespMessage msg)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID, 
-            (int)Module_GoldOrder.EnumCPanelGoldOrderTascList, msg);
+            (int)XBModuleDefine.DefineGoldOrder.REFRESH_QUESTPANEL, msg);
     }
 
     public void ProcessGoldOrderQuestComplete(C1639_GoldOrderQuestRespMessage msg)
