@@ -934,7 +934,7 @@ public sealed class GameMainManager
                 case (int)ProtoRedPackets.ProtoRedPackets.C0720_RedPacketsPanelResp:
                 {
                     SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 
-                        (int)Module_RedPacket.EnumPanelRedPacketMain, 
+                        (int)XBModuleDefine.DefineRedEnvalope.UI_MAIN, 
                         notification.GetData<C0720_RedPacketsPanelRespMessage>());
                 }
                     break;
@@ -1541,7 +1541,7 @@ public sealed class GameMainManager
     private void ProcessSearchShopPanel(C1030_ExplorePanelRespMessage resp)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSearchShop.MODULE_ID,
-            (int) Module_SearchShop.EnumPanelSearchShopMain, resp);
+            (int) XBModuleDefine.DefineSearchShop.UI_MAIN, resp);
     }
 
     /// <summary>
@@ -1560,7 +1560,7 @@ public sealed class GameMainManager
     private void ProcessSearchShopRewardPreview(C1033_ExploreRewardPreviewRespMessage resp)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSearchShop.MODULE_ID,
-            (int) Module_SearchShop.EnumPanelSearchShopRewardPreview, resp);
+            (int) XBModuleDefine.DefineSearchShop.UI_PREVIEW, resp);
     }
     #endregion
     
@@ -2329,14 +2329,14 @@ public sealed class GameMainManager
                 {
                     case 0:
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
-                            (int) Module_AnQi.EnumPanelAnQiMain, "0");
+                            (int) XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, "0");
                         break;
                     case 1:
                         if (FunctionDataManager.GetInstance().GetFunState(FunctionDataManager.FAQI_LINGSHI) ==
                             EnumFunctionState.Open)
                         {
                             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
-                                (int) Module_AnQi.EnumPanelAnQiMain, "1");
+                                (int) XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, "1");
                         }
                         else
                         {
@@ -2349,7 +2349,7 @@ public sealed class GameMainManager
                             EnumFunctionState.Open)
                         {
                             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
-                                (int) Module_AnQi.EnumPanelAnQiMain, "3");
+                                (int) XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, "3");
                         }
                         else
                         {
@@ -2359,7 +2359,7 @@ public sealed class GameMainManager
                         break;
                     default:
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
-                            (int) Module_AnQi.EnumPanelAnQiMain, resp.panelId.ToString());
+                            (int) XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, resp.panelId.ToString());
                         break;
                 }
             }
@@ -2369,7 +2369,7 @@ public sealed class GameMainManager
                 {
                     case 2:
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
-                            (int) Module_AnQi.EnumPanelAnQiMain, "2");
+                            (int) XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, "2");
                         break;
                     default:
                         AlertHelper.Text(ManualLangCommon.GetString(95173), 3);
@@ -2408,7 +2408,7 @@ public sealed class GameMainManager
                 case 0:
                     // Skipped while the transit panel is open. Otherwise the panel is not opened
                     // here; only C2630 is requested.
-                    if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTransit.MODULE_ID, (int)Module_Transit.EnumPanelTransitMain))
+                    if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTransit.MODULE_ID, (int)XBModuleDefine.DefineTransit.UI_MAIN))
                         return;
                     C2630_TransitPanelReqMessage msg = new C2630_TransitPanelReqMessage();
                     Notification message = GameServerHelper.GetInstance().GetMessage((int)Message.C2630_TransitPanelReq);
@@ -2449,7 +2449,7 @@ public sealed class GameMainManager
 
     private void ProcessHuangYePanel(C0700_AlmanacPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHuangYe.MODULE_ID, (int)Module_Huangye.EnumPanelHuangyeMain, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHuangYe.MODULE_ID, (int)XBModuleDefine.DefineHuangYe.UI_MAIN, pMsg);
     }
 
     
@@ -3775,7 +3775,7 @@ public sealed class GameMainManager
     {
         // The same AchievementItem is built either way. It refreshes the tips panel when open and
         // opens it otherwise.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumPanelAchievementTips))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.UI_Achievement_Tip))
         {
             AchievementItem pAchie = new AchievementItem
             {
@@ -3793,7 +3793,7 @@ public sealed class GameMainManager
                 Title = msg.title,
                 Details = msg.details
             };
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumPanelAchievementTips, pAchie);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.UI_Achievement_Tip, pAchie);
         }
     }
     
@@ -3901,7 +3901,7 @@ public sealed class GameMainManager
         // command goes last.
         ArmyRankManager.GetInst().curArmyRankID = resp.curGradeId;
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineArmyRank.MODULE_ID,
-            (int) Module_Army.EnumPanelArmyUp, resp);
+            (int) XBModuleDefine.DefineArmyRank.levelUp, resp);
         RoleCharacter.GetInstance().RolePlayer.setRoleGrade(resp.curGradeId);
         ASteinCharacterBase currentPlayer = SteinCharacterManager.GetInstance()
             .FindCharacter(RoleCharacter.GetInstance().CharacterType, RoleCharacter.GetInstance().CharacterId);
@@ -3920,7 +3920,7 @@ public sealed class GameMainManager
                 0, (int) RoleMainType.ARMY);
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineArmyRank.MODULE_ID,
-            (int) Module_Army.EnumPanelArmyRank, resp);
+            (int) XBModuleDefine.DefineArmyRank.UIMain, resp);
     }
 
     private void ProcessArmyRankData(C0770_GradeDataNotifyMessage notify)
@@ -4076,19 +4076,19 @@ public sealed class GameMainManager
     private void ProcessPuzzleTotalAttrInfo(C0883_PuzzleAllAttrRespMessage resp)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
-            (int)Module_Lung.EnumCommonCPanelLungCard16, resp);
+            (int)XBModuleDefine.DefineLungCard.UI_ShowTatalAttr, resp);
     }
 
     private void ProcessPuzzleToNotetoBar(C0884_PuzzlePointLevelUpRespMessage resp)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
-            (int)Module_Lung.EnumCommonCPanelLungCard17, resp);
+            (int)XBModuleDefine.DefineLungCard.UI_NotetoBarInfo, resp);
     }
 
     private void ProcessBuySeanceTen(C0872_SeanceBuyNumRespMessage resp)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
-            (int)Module_Lung.EnumCommonCPanelLungCard18, resp);
+            (int)XBModuleDefine.DefineLungCard.BuySeanceTenCount, resp);
     }
 
     private void ProcessLungFlushData(C0871_SeanceChoiceRespMessage resp)
@@ -4099,13 +4099,13 @@ public sealed class GameMainManager
             return;
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
-            (int)Module_Lung.EnumCommonCPanelLungCard14, resp);
+            (int)XBModuleDefine.DefineLungCard.UI_OptSceanFlushResp, resp);
     }
 
     private void ProcessSeancePanelData(C0870_SeancePanelRespMessage resp)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
-            (int)Module_Lung.EnumCommonCPanelLungCard13, resp);
+            (int)XBModuleDefine.DefineLungCard.UI_OptSceanPanelInfo, resp);
     }
 
     #endregion
@@ -4354,7 +4354,7 @@ public sealed class GameMainManager
     private void ProcessCarnivalPanel(C0930_CarnivalPanelRespMessage msg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID,
-            (int) Module_Carnival.EnumPanelCarnivalMain, msg);
+            (int) XBModuleDefine.DefineCarnival.UI_MAIN, msg);
     }
 
     private void ProcessCarnivalDetail(C0931_CarnivalDetailRespMessage msg)
@@ -4384,7 +4384,7 @@ public sealed class GameMainManager
     private void ProcessCarnivalRankPanel(C0934_CarnivalRankRespMessage msg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID,
-           (int) Module_Carnival.EnumPanelCarnivalRank, msg);
+           (int) XBModuleDefine.DefineCarnival.UI_RANK, msg);
     }
 
     #endregion
