@@ -1438,7 +1438,7 @@ public sealed class GameMainManager
         // The menu data is refreshed first. Base game command 10 is sent only while the base game
         // main panel is open.
         RoleHeadFunctionManager.GetInst().RefreshActiveMenuList(pMsg);
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)Module_BaseGame.EnumPanelBaseGame))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.UI_MAIN))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 10, null);
         }
@@ -1953,7 +1953,7 @@ public sealed class GameMainManager
 
     private void ProcessSpeedUpMessage(C0010_SpeedUpDecideRespMessage resp)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)Module_BaseGame.EnumCPanelBaseGame50, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPEEDUP, resp);
     }
 
     public void ProcessShowTipsMessage(C0006_PopupNotifyMessage resp)
@@ -2832,7 +2832,7 @@ public sealed class GameMainManager
         if (needNoticeUi)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
-                (int) Module_BaseGame.EnumCPanelBaseGame25, null);
+                (int) XBModuleDefine.DefineRoleHead.TREASURE_REFRESH, null);
         }
     }
 
@@ -2917,7 +2917,7 @@ public sealed class GameMainManager
         {
             RoleCharacter.GetInstance().RolePlayer.HeadIcon = msg.HeadIcon;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int) Module_BaseGame.EnumPanelBaseGame220, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int) XBModuleDefine.DefineRoleHead.REFRESH_HEAD, null);
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeadingRole.MODULE_ID,
@@ -3721,9 +3721,9 @@ public sealed class GameMainManager
     private void ProcessRoleBuffListMessage(C0313_RoleBuffListRespMessage notify)
     {
         // Opens only when closed; a response arriving while the panel is open is dropped.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)Module_BaseGame.EnumCPanelBaseGame3))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.BUFF_UI))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)Module_BaseGame.EnumCPanelBaseGame3, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.BUFF_UI, notify);
         }
     }
     #endregion
@@ -4767,7 +4767,7 @@ public sealed class GameMainManager
         pData.mType = msg.darkType;
         pData.mName = ManualLangCommon.GetString(95213);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
-            (int)Module_BaseGame.EnumCPanelBaseGame67, pData);
+            (int)XBModuleDefine.DefineRoleHead.MATCH_START, pData);
     }
 
     private void ProcessTeamBattleApplyCancel(C1614_TeamBattleApplyCancelRespMessage msg)
@@ -4775,7 +4775,7 @@ public sealed class GameMainManager
         // The matching indicator stops (command 68) whatever the result, and open panels are told
         // false.
         AlertHelper.Text(msg.info, 3);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)Module_BaseGame.EnumCPanelBaseGame68, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.MATCH_STOP, null);
         if( SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
              (int)Module_TeamBattle.EnumPanelTeamBattleInstructions))
         {
@@ -4828,7 +4828,7 @@ public sealed class GameMainManager
         }
         // The matching indicator stops before the battle panel opens.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 
-            (int)Module_BaseGame.EnumCPanelBaseGame68, null);
+            (int)XBModuleDefine.DefineRoleHead.MATCH_STOP, null);
         SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
             (int)Module_TeamBattle.EnumCPanelTeamBattleInstructions5, msg);
     }
