@@ -2381,7 +2381,7 @@ public sealed class GameMainManager
             SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleWushuang, (int)Module_WuShuang.EnumPanelWushuangPanel, resp.panelId);
         }else if (resp.moduleId == XBModuleDefine.DefineShape.MODULE_ID)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumPanelCharacterFashionMain, resp.panelId);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.UI_MAIN, resp.panelId);
         }else if (resp.moduleId == XBModuleDefine.DefineGodWeapon.MODULE_ID)
         {
             GodWeaponManager.GetInstance().OpenFunction(resp.panelId);
@@ -2921,7 +2921,7 @@ public sealed class GameMainManager
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeadingRole.MODULE_ID,
-                (int) Module_MainRole.EnumCPanelMainRointMain9, null);
+                (int) XBModuleDefine.DefineLeadingRole.HEAD_CHANGE_INVOKE, null);
         }
     }
 
@@ -2933,7 +2933,7 @@ public sealed class GameMainManager
     private void ProcessHeadList(C1660_RoleHeadListRespMessage msg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID,
-            (int) Module_MainRole.EnumPanelMainRointMain4, msg);
+            (int) XBModuleDefine.DefineLeadingRole.UI_HEAD_SWITCH_UI, msg);
     }
 
     private void ProcessTitleDataMessage(C0640_TitleRespMessage notify)
@@ -2963,7 +2963,7 @@ public sealed class GameMainManager
         //--发送消息
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(
            XBModuleDefine.DefineLeadingRole.MODULE_ID,
-           (int)Module_MainRole.EnumCompanelMainRole1, notify));
+           (int)XBModuleDefine.DefineLeadingRole.TITLE_WEAR, notify));
 
         var cha = SteinCharacterManager.GetInstance().FindCharacter(RoleCharacter.GetInstance().CharacterType,
             RoleCharacter.GetInstance().CharacterId);
@@ -2999,7 +2999,7 @@ public sealed class GameMainManager
         //--发送消息
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(
             XBModuleDefine.DefineLeadingRole.MODULE_ID,
-           (int)Module_MainRole.EnumCompanelMainRole2, notify));
+           (int)XBModuleDefine.DefineLeadingRole.TITLE_OFF, notify));
 
         //---自己角色
         var cha = SteinCharacterManager.GetInstance().FindCharacter(RoleCharacter.GetInstance().CharacterType,
@@ -3166,10 +3166,10 @@ public sealed class GameMainManager
         // The fashion main panel opens first when closed. Then sub panel 1 opens, or is refreshed
         // with command 22 if already open.
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID,
-            (int)Module_Fashion.EnumPanelCharacterFashionMain))
+            (int)XBModuleDefine.DefineShape.UI_MAIN))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID,
-               (int)Module_Fashion.EnumPanelCharacterFashionMain);
+               (int)XBModuleDefine.DefineShape.UI_MAIN);
         }
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID, 1))
         {
@@ -3376,10 +3376,10 @@ public sealed class GameMainManager
             return;
         }
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID,
-            (int)Module_Fashion.EnumPanelCharacterFashionMain))
+            (int)XBModuleDefine.DefineShape.UI_MAIN))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID,
-               (int)Module_Fashion.EnumPanelCharacterFashionMain);
+               (int)XBModuleDefine.DefineShape.UI_MAIN);
         }
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID, 1))
         {
@@ -3463,7 +3463,7 @@ public sealed class GameMainManager
         if (msg.result != (int)EResultType.ResultOK) return;
         WardrobeManager.GetInst().UpdateUpgrade(msg);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID,
-            (int)Module_Fashion.EnumCCFashionWardrobeUpgrade, msg.upgradeItem);
+            (int)XBModuleDefine.DefineShape.WARDROBE_LEVELUP, msg.upgradeItem);
     }
 
     private void ProcessWardrobeChange(C1422_WardrobeChangeRespMessage msg)
@@ -3483,7 +3483,7 @@ public sealed class GameMainManager
     private void ProcessWardrobeAttri(C1424_WardrobeAttrPanelRespMessage msg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID,
-            (int)Module_Fashion.EnumPanelWardrobeAttriView, msg);
+            (int)XBModuleDefine.DefineShape.UI_WARDROBE_ATTRI, msg);
     }
 
     private void ProcessWardrobeHelp(C1425_WardrobeHelpRespMessage msg)
@@ -4251,7 +4251,7 @@ public sealed class GameMainManager
     private void ProcessLookOther(C1510_LookRoleRespMessage msg) 
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
-            (int) Module_LookInfo.EnumPanelRollLook, msg);
+            (int) XBModuleDefine.DefineLookOther.UI_ROLE, msg);
     }
 
     private void ProcessLookOtherSoul(C1511_LookShapeShiftingRespMessage msg)
@@ -4261,7 +4261,7 @@ public sealed class GameMainManager
         {
             AlertHelper.Text(msg.info, 3);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID,
-                (int) Module_LookInfo.EnumCCPanelRollLook1, msg.info);
+                (int) XBModuleDefine.DefineLookOther.SHOW_DEFAULT, msg.info);
             return;
         }
 
@@ -4278,7 +4278,7 @@ public sealed class GameMainManager
             SoulManager.GetInstance().suitdiclook.Add(msg.elixirLoogItem.elixirSuitItem[i].suitId, msg.elixirLoogItem.elixirSuitItem[i]);
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
-            (int) Module_LookInfo.EnumPanelRollLookSoul, msg);
+            (int) XBModuleDefine.DefineLookOther.UI_SOUL, msg);
     }
 
     private void ProcessLookOtherFellow(C1512_LookPartnerRespMessage msg)
@@ -4286,11 +4286,11 @@ public sealed class GameMainManager
         if (msg.result != (int) EResultType.ResultOK)
         {
             AlertHelper.Text(msg.info, 3);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, (int) Module_LookInfo.EnumCCPanelRollLook1, msg.info);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, (int) XBModuleDefine.DefineLookOther.SHOW_DEFAULT, msg.info);
             return;
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
-            (int) Module_LookInfo.EnumPanelLookFellow, msg);
+            (int) XBModuleDefine.DefineLookOther.UI_FELLOW, msg);
     }
 
     private void ProcessLookOtherFaQi(C1513_LookAnqiRespMessage msg)
@@ -4298,11 +4298,11 @@ public sealed class GameMainManager
         if (msg.result != (int) EResultType.ResultOK)
         {
             AlertHelper.Text(msg.info, 3);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, (int) Module_LookInfo.EnumCCPanelRollLook1, msg.info);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, (int) XBModuleDefine.DefineLookOther.SHOW_DEFAULT, msg.info);
             return;
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID, 
-            (int)Module_LookInfo.EnumPanelLookFaQi, msg);
+            (int)XBModuleDefine.DefineLookOther.UI_FAQI, msg);
     }   
     
     private void ProcessLookOtherPets(C1514_LookImmortalRespMessage msg)
@@ -4310,11 +4310,11 @@ public sealed class GameMainManager
         if (msg.result != (int) EResultType.ResultOK)
         {
             AlertHelper.Text(msg.info, 3);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, (int) Module_LookInfo.EnumCCPanelRollLook1, msg.info);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, (int) XBModuleDefine.DefineLookOther.SHOW_DEFAULT, msg.info);
             return;
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
-            (int) Module_LookInfo.EnumPanelLookPets, msg);
+            (int) XBModuleDefine.DefineLookOther.UI_PETS, msg);
     }
     
     #endregion
@@ -4586,23 +4586,23 @@ public sealed class GameMainManager
 
     private void ProcessGoldHeroPanel(C1600_GoldHeroPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)Module_GoldHero.EnumPanelGoldHeroAnswer, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)XBModuleDefine.DefineMoneyHero.UI_MAIN, msg);
     }
     private void ProcessGoldHeroNumUpdate(C1601_GoldHeroRoleNumRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)Module_GoldHero.EnumCCCGoldHeroAnswerConversionPeople, msg.roleNum);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)XBModuleDefine.DefineMoneyHero.REFRESH_JOIN_NUM, msg.roleNum);
     }
     private void ProcessGoldHeroQuestion(C1602_GoldHeroQuestionNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)Module_GoldHero.EnumCCCGoldHeroAnswerConversationA, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)XBModuleDefine.DefineMoneyHero.REFRESH_QUESTION, msg);
     }
     private void ProcessGoldHeroAnswer(C1603_GoldHeroAnswerNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)Module_GoldHero.EnumCCCGoldHeroAnswerConversationB, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)XBModuleDefine.DefineMoneyHero.REFRESH_ANSWER, msg);
     }
     private void ProcessGoldHeroHelp(C1604_GoldHeroDescRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)Module_GoldHero.EnumCCPanelGoldHeroAnswer2, msg.desc);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)XBModuleDefine.DefineMoneyHero.SHOW_HELP, msg.desc);
     }
 
     #endregion
