@@ -1849,23 +1849,23 @@ public sealed class GameMainManager
             if( pDetail.puzzlePicItem.row > 0 && pDetail.puzzlePicItem.col > 0)
             {
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 
-                    (int)Module_Game.EnumPanelQuestGamePictureStitchingPanel2, new CausualGameInfo(pDetail, pGame));
+                    (int)XBModuleDefine.DefineQuestSmallGames.UI_TranTexture2, new CausualGameInfo(pDetail, pGame));
             }
             else
             {
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)Module_Game.EnumPanelQuestGamePictureStitching, new CausualGameInfo(pDetail, pGame));
+                (int)XBModuleDefine.DefineQuestSmallGames.UI_TranTexture, new CausualGameInfo(pDetail, pGame));
             }
         }
         else if (pDetail.puzzleWordItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)Module_Game.EnumPanelQuestGameScramblingPanel, new CausualGameInfo(pDetail, pGame));
+                (int)XBModuleDefine.DefineQuestSmallGames.UI_TranWord, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.findingFaultItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)Module_Game.EnumPanelQuestGameDifferencePanel, new CausualGameInfo(pDetail, pGame));
+                (int)XBModuleDefine.DefineQuestSmallGames.UI_FindDifferent, new CausualGameInfo(pDetail, pGame));
         }
         else if (!string.IsNullOrEmpty(pDetail.puzzleLockData))
         {
@@ -1884,12 +1884,12 @@ public sealed class GameMainManager
             if(pDetail.scratchResId == 800)
             {
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)Module_Game.EnumPanelQuestGameJigsawPanel, new CausualGameInfo(pDetail, pGame));
+                (int)XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket1, new CausualGameInfo(pDetail, pGame));
             }
             else
             {
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)Module_Game.EnumPanelQuestGameScratchingCards, new CausualGameInfo(pDetail, pGame));
+                (int)XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket, new CausualGameInfo(pDetail, pGame));
             }
         }
         else if (pDetail.changingResId != 0)
@@ -1910,7 +1910,7 @@ public sealed class GameMainManager
         else if (pDetail.oneStrokeItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)Module_Game.EnumPanelQuestGameOneStroke, new CausualGameInfo(pDetail, pGame));
+                (int)XBModuleDefine.DefineQuestSmallGames.UI_QuestOneLine, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.gestureCrossItem != null)
         {
@@ -4635,20 +4635,20 @@ public sealed class GameMainManager
     
     private void ProcessOpenGamble(C1746_SicboPanelRespMessage pmsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, (int)Module_Game.EnumPanelQuestGameBet666, pmsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, (int)XBModuleDefine.DefineQuestSmallGames.UI_Bet666, pmsg);
     }
     private void ProcessGamble(C1747_SicboPrepareRespMessage pmsg)
     {
         // Requires the bet panel to be open when C1747 arrives; the result goes to that open
         // QuestGameBet666 instance.
         var gamble = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-            (int) Module_Game.EnumPanelQuestGameBet666) as QuestGameBet666;
+            (int) XBModuleDefine.DefineQuestSmallGames.UI_Bet666) as QuestGameBet666;
         gamble.Result(pmsg);
     }
     private void ProcessOpenGambleTips(C1748_SicboDoneRespMessage pmsg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-            (int) Module_Game.EnumPanelQuestGameBet666Reward, pmsg);
+            (int) XBModuleDefine.DefineQuestSmallGames.UI_BetTip, pmsg);
     }
     #endregion
     
