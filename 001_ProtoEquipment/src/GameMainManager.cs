@@ -2269,7 +2269,7 @@ public sealed class GameMainManager
                     if (SoulManager.GetInstance().GetSoulCount() > 0)
                     {
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID,
-                            (int) Module_Soul.EnumPanelSoul, (int) SoulTabType.SixSoul);
+                            (int) XBModuleDefine.DefineSoul.UI_MAIN, (int) SoulTabType.SixSoul);
                     }
                     else
                         AlertHelper.Text(ManualLangCommon.GetString(1000832), 3);
@@ -2283,7 +2283,7 @@ public sealed class GameMainManager
                         if (SoulManager.GetInstance().GetCanElixirUpSoulList().Count > 0)
                         {
                             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID,
-                                (int) Module_Soul.EnumPanelSoul, (int) SoulTabType.ElixirType);
+                                (int) XBModuleDefine.DefineSoul.UI_MAIN, (int) SoulTabType.ElixirType);
                         }
                         else
                             AlertHelper.Text(ManualLangCommon.GetString(1000832), 3);
@@ -2296,11 +2296,11 @@ public sealed class GameMainManager
                     break;
                 case 2:
                     SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID,
-                        (int) Module_Soul.EnumPanelSoul, (int) SoulTabType.VainType);
+                        (int) XBModuleDefine.DefineSoul.UI_MAIN, (int) SoulTabType.VainType);
                     break;
                 case 3:
                     SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID,
-                        (int) Module_Soul.EnumPanelSoul, (int) SoulTabType.ImmortalType);
+                        (int) XBModuleDefine.DefineSoul.UI_MAIN, (int) SoulTabType.ImmortalType);
                     break;
             }
         }else if(resp.moduleId == 47)
@@ -3618,7 +3618,7 @@ public sealed class GameMainManager
 
     private void ProcessNpcRelationRank(C1778_RelationshipRankRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)Module_Fellow.EnumPanelFellowRankList, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)XBModuleDefine.DefineFellow.UI_NPC_RANK, msg);
     }
 
     private void ProcessNpcRelationGiftList(C1776_RelationshipGiftListRespMessage msg)
@@ -4348,7 +4348,7 @@ public sealed class GameMainManager
 
     private void ProcessCarnivalReach(C0929_CarnivalReachRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)Module_Carnival.EnumCParaPanelCarnivalEventTypeChange,msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REACH,msg);
     }
 
     private void ProcessCarnivalPanel(C0930_CarnivalPanelRespMessage msg)
@@ -4360,7 +4360,7 @@ public sealed class GameMainManager
     private void ProcessCarnivalDetail(C0931_CarnivalDetailRespMessage msg)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID,
-            (int) Module_Carnival.EnumCParaPanelCarnivalFlushData, msg);
+            (int) XBModuleDefine.DefineCarnival.CALL_DETAIL_SHOW, msg);
     }
 
     private void ProcessCarnivalAllAward(C0932_CarnivalAwardRespMessage msg)
@@ -4369,7 +4369,7 @@ public sealed class GameMainManager
         if (msg.type != (int) EResultType.ResultOK)
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID,
-            (int) Module_Carnival.EnumCParaPanelFlushCarnivalGetAward, msg);
+            (int) XBModuleDefine.DefineCarnival.CALL_ALL_AWARD, msg);
     }
 
     private void ProcessCarnivalReachAward(C0933_CarnivalReachAwardRespMessage msg)
@@ -4378,7 +4378,7 @@ public sealed class GameMainManager
         if (msg.type != (int) EResultType.ResultOK)
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID,
-            (int) Module_Carnival.EnumCParaPanelCarnivalGetsAward, msg);
+            (int) XBModuleDefine.DefineCarnival.CALL_REACH_AWARD, msg);
     }
 
     private void ProcessCarnivalRankPanel(C0934_CarnivalRankRespMessage msg)
