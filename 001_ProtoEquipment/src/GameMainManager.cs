@@ -934,7 +934,7 @@ public sealed class GameMainManager
                 case (int)ProtoRedPackets.ProtoRedPackets.C0720_RedPacketsPanelResp:
                 {
                     SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 
-                        (int)XBModuleDefine.DefineRedEnvalope.UI_MAIN, 
+                        (int)Module_RedPacket.EnumPanelRedPacketMain, 
                         notification.GetData<C0720_RedPacketsPanelRespMessage>());
                 }
                     break;
@@ -3756,7 +3756,7 @@ public sealed class GameMainManager
         if (msg.success)
         {
             SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineAward.MODULE_ID,
-                                                                    (int)Module_Award.EnumCPanelAwardList, msg));
+                                                                    (int)XBModuleDefine.DefineAward.OP_UPDATE_REWARD_STATE, msg));
             AlertHelper.Text(ManualLangCommon.GetString(351), 3);
         }
         else
@@ -3783,7 +3783,7 @@ public sealed class GameMainManager
                 Title = msg.title,
                 Details = msg.details
             };
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelAchievementTips, pAchie);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.UI_Add_Item, pAchie);
         }
         else
         {
@@ -3806,7 +3806,7 @@ public sealed class GameMainManager
     //升级有礼 
 
     private void ProcessUpgradeMessage(C1013_RewardLevelPanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelUpgrade, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OPEN_UI_GRADE, msg);
     }
 
     //领回界面
@@ -3817,7 +3817,7 @@ public sealed class GameMainManager
         // C0983.
         if (msg.result == (int)(EnumResultType.ResultOk))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelFallBack3, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.RetrieveCallBack, msg);
         }
         else
         {
@@ -3830,7 +3830,7 @@ public sealed class GameMainManager
         
         if (msg.result == (int)(EnumResultType.ResultOk))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelFallBack4, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OneKeyRetrieveCallBack, msg);
         }
         else
         {
@@ -3843,7 +3843,7 @@ public sealed class GameMainManager
     private void ProcessOffLineGetExpMessage(C0981_OfflineExpReceiveRespMessage msg) {
         if (msg.result == (int)EnumResultType.ResultOk)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelFallBack2, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.GetOffLineExpCallBack, msg);
         }
         else
         {
@@ -3853,23 +3853,23 @@ public sealed class GameMainManager
 
     private void ProcessRetrieveMessage(C0983_RecoveryPanelRespMessage msg) {
         // Panel data overload; see the C0984 one above.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelFallBack1, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OPEN_UI_RETRIEVE, msg);
     }
 
     private void ProcessOffLineMessage(C0980_OfflineExpPanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelFallBack, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OPEN_UI_OFFLINR, msg);
     }
 
     //奖励大厅在线奖励
 
     private void ProcessOnlineMessage(C1014_RewardOnlinePanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelPlayRewards, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OPEN_UI_ONLINE, msg);
     }
 
     //兑换码
 
     private void ProcessExchangMessage(C1015_RewardCodePanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)Module_Award.EnumCPanelExchange, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OPEN_UI_EXCHANGE, msg);
     }
 
     //成就
