@@ -1521,7 +1521,7 @@ public sealed class GameMainManager
         if (resp.detail != null)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSearchShop.MODULE_ID,
-                (int) Module_SearchShop.EnumCPanelSearchShopBase1, resp.detail);
+                (int) XBModuleDefine.DefineSearchShop.Op_Done, resp.detail);
             SteinModuleManager.GetInstance().CallModule(79, 1, null);
         }
         // The partner list and results are stored before DoActiveFellowRequest runs.
@@ -3907,7 +3907,7 @@ public sealed class GameMainManager
             .FindCharacter(RoleCharacter.GetInstance().CharacterType, RoleCharacter.GetInstance().CharacterId);
         SteinCharacterManager.GetInstance().UpdateOneSprite(currentPlayer);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineArmyRank.MODULE_ID,
-            (int)Module_Army.EnumCPanelArmyUpClose, resp.curGradeId);
+            (int)0, resp.curGradeId);
     }
 
     private void ProcessRolePlayerCurArmyRankData(C0771_GradeRespMessage resp)
