@@ -3577,7 +3577,7 @@ public sealed class GameMainManager
         NpcRelationManager.GetInstance().UpdateNpc(id, value);
         FellowManager.GetInst().UpdateRelationValue(id, value);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID,
-            (int) Module_Fellow.EnumCommonPanelNPC2, msg.items);
+            (int) XBModuleDefine.DefineFellow.NPC_RELATION_CHANGE, msg.items);
     }
 
     private void ProcessNpcRelationGift(C1773_RelationshipGiftSendRespMessage msg)
@@ -3594,7 +3594,7 @@ public sealed class GameMainManager
     {
         // The panel is told in every case; dialog state is stored only on success.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID,
-            (int) Module_Fellow.EnumCPanelFellowProgress, msg);
+            (int) XBModuleDefine.DefineFellow.NPC_RELATION_DIALOG_REFRESH, msg);
         if(!msg.success) return;
         NpcRelationManager.GetInstance().mCurDialog = msg.desc;
         NpcRelationManager.GetInstance().mCurOptions = msg.options;
@@ -3606,7 +3606,7 @@ public sealed class GameMainManager
         if(msg.seq <= 0) return;
         NpcRelationManager.GetInstance().SaveNewDialog(msg.id, msg.seq, msg.index);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID,
-            (int) Module_Fellow.EnumCPanelFellowProgress1, msg);
+            (int) XBModuleDefine.DefineFellow.NPC_RELATION_DIALOG_REPLY, msg);
         // Save runs after the UI call and persists the dialog recorded by SaveNewDialog.
         NpcRelationManager.GetInstance().Save();
     }
@@ -3625,7 +3625,7 @@ public sealed class GameMainManager
     {
         NpcRelationManager.GetInstance().AddGiftList(msg.giftList);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID,
-            (int) Module_Fellow.EnumCommonPanelNPC4, null);
+            (int) XBModuleDefine.DefineFellow.NPC_RELATION_GIFT_LIST, null);
     }
 
     private void ProcessHintListMessage(C1170_HintListRespMessage pMsg)
