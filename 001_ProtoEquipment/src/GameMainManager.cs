@@ -1571,7 +1571,7 @@ public sealed class GameMainManager
         if (c0020_StrNotifyMessage.funType == 1)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeaderBoard.MODULE_ID,
-                (int) Module_Billboard.EnumBillBoardPanel, c0020_StrNotifyMessage);
+                (int) XBModuleDefine.DefineLeaderBoard.UI_Main, c0020_StrNotifyMessage);
             // Auto fight is switched on only after the billboard opens and only when beAuto is
             // set. It is never switched off here.
             if (c0020_StrNotifyMessage.beAuto)
@@ -3051,7 +3051,7 @@ public sealed class GameMainManager
     private void ProcessShareNotify(C1300_ShareEventNotifyMessage pMsg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID,
-        (int) Module_ShareQueRen.EnumPanelShareQueRenPanel, pMsg);
+        (int) XBModuleDefine.DefineShare.UI_MAIN, pMsg);
     }
 
     private void ProcessFashionListRespMessage(C0610_FashionDataNotifyMessage notify)
@@ -3503,7 +3503,7 @@ public sealed class GameMainManager
     private void ProcessQueenPanel(C0941_QueenDataRespMessage resp)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHuangfei.MODULE_ID,
-            (int) Module_Queen.EnumPanelQueen, resp);
+            (int) XBModuleDefine.DefineHuangfei.UI_MAIN, resp);
     }
 
     private void ProcessBattleStateChangeMsg(C0484_RoleBattleStateNotifyMessage notify)
@@ -4333,7 +4333,7 @@ public sealed class GameMainManager
 
     private void ProcessStrongPanel(C1555_StrongPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineImproveSelf.MODULE_ID, (int)Module_Stronger.EnumPanelStrongerMain, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineImproveSelf.MODULE_ID, (int)XBModuleDefine.DefineImproveSelf.UI_MAIN, msg);
     }
 
     private void ProcessStrongDetail(C1556_StrongCategoryDetailRespMessage msg)
