@@ -1464,7 +1464,7 @@ public sealed class GameMainManager
             info.subFunctionId = menuItem.superiorMenuId;
             info.flyType = (int)EnumFunctionFlyType.FLYTYPE_MENU;
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
-                (int)Module_BaseGame.EnumPanelNewFunctionOpen, info);
+                (int)XBModuleDefine.DefineRoleHead.OP_OpenFunction, info);
         }
         else if (menuItem.popup)
         {
@@ -1504,7 +1504,7 @@ public sealed class GameMainManager
     private void ProcessActiveMenuHint(C0154_MenuTipsNotifyMessage pMsg)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
-            (int) Module_BaseGame.EnumPanelMenuTips, pMsg);
+            (int) XBModuleDefine.DefineRoleHead.MainFunctionHint, pMsg);
     }
 
     #region 探索市集
@@ -2070,7 +2070,7 @@ public sealed class GameMainManager
             if (msg.effectId > 0)
             {
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
-                    (int) Module_BaseGame.EnumPanelEffect, msg.effectId);
+                    (int) XBModuleDefine.DefineRoleHead.SHOW_SCENE_EFFECT, msg.effectId);
             }
         }
         else if (msg.type == 1)
@@ -3566,7 +3566,7 @@ public sealed class GameMainManager
                        (int) Module_Fellow.EnumPanelFellowBhvFeed))
                 {
                     SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
-                        (int)Module_BaseGame.EnumPanelNewFunctionOpen, msg.items);
+                        (int)XBModuleDefine.DefineRoleHead.OP_OpenFunction, msg.items);
                 }
                 else
                 {
