@@ -267,7 +267,7 @@ public sealed class GameMainEquipManager
         {
             SteinModuleManager.GetInstance().OpenUI(ModuleID.BUILDING, UIWindowID.BUILD_UNLOCK, GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.godWeaponId));
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, ModuleCommand.MAINUI_GOD_WEAPON_NOTICE);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.REFRESH_MENU);
         }
     }
 
