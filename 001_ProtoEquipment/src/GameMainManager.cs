@@ -3063,7 +3063,7 @@ public sealed class GameMainManager
 
     private void ProcessFashionDetailRespMessage(C0611_FashionPanelRespMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCPanelFashionCharacterShow2, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.FASHION_DETAIL, notify);
     }
 
     private void ProcessFashionBuyMessage(C0612_FashionActivateRespMessage notify)
@@ -3073,7 +3073,7 @@ public sealed class GameMainManager
             return;
         // Activation sets level 1 with the server's expiry.
         FashionDataManager.GetInstance().SetLevel(notify.id, 1,notify.expiredTime);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCPanelFashionCharacterShow3, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.FASHION_BUY, notify);
     }
 
     private void ProcessFashionWearOrDoffRespMessage(C0613_FashionWearRespMessage notify)
@@ -3086,7 +3086,7 @@ public sealed class GameMainManager
         FashionDataManager.GetInstance().SetWear(notify.doffId, 0);
         FashionDataManager.GetInstance().mMsg0610.curTrainConsumeItem = notify.trainConsumeItem;
         FashionDataManager.GetInstance().CheckRed();
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCompanelFashion1, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.FASHION_WEAR_OFF, notify);
     }
 
     private void ProcessFashionUpgradePanel(C0614_FashionLevelUpRespMessage notify)
@@ -3098,14 +3098,14 @@ public sealed class GameMainManager
         FashionDataManager.GetInstance().SetLevel(notify.id, notify.newLevel, 0);
         FashionDataManager.GetInstance().mMsg0610.curTrainConsumeItem = notify.newTrainConsumeItem;
         FashionDataManager.GetInstance().CheckRed();
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCPanelFashionCharacterShow4, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.FASHION_UPGRADE, notify);
     }
 
     private void ProcessFashionTryTimeout(C0616_FashionExpiredNotifyMessage notify)
     {
         // An expired fashion drops to level 0.
         FashionDataManager.GetInstance().SetLevel(notify.id, 0, 0);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCPanelFashionCharacterShow5, notify.id);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.FASHION_TRY_TIMEOUT, notify.id);
     }
 
     private void ProcessOperatingGetMoneyPanel(C1750_LuckyPanelRespMessage pMsg)
@@ -3206,7 +3206,7 @@ public sealed class GameMainManager
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.newShapeId);
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID,
-            (int)Module_Fashion.EnumCParaPanelFashionWharfList, notify);
+            (int)XBModuleDefine.DefineShape.TRAIN_RESULT, notify);
     }
     
     private void ProcessMountShapePanelMessage(C0752_MountShapePanelRespMessage notify)
@@ -3221,7 +3221,7 @@ public sealed class GameMainManager
         if (!notify.success)
             return;
         MountManager.GetInst().mCurID = notify.id;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCPanelFashionMountMainData,notify.id );
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.BOOK_WEAR,notify.id );
     }
 
     private void ProcessMountShapeActiveMessage(C0754_MountShapeActivateRespMessage notify)
@@ -3417,7 +3417,7 @@ public sealed class GameMainManager
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.newShapeId);
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID,
-            (int)Module_Fashion.EnumCParaPanelFashionWharfList, notify);
+            (int)XBModuleDefine.DefineShape.TRAIN_RESULT, notify);
     }
 
     private void ProcessWingShapePanelMessage(C0443_WingShapePanelRespMessage notify)
@@ -3432,7 +3432,7 @@ public sealed class GameMainManager
         if (!notify.success)
             return;
         WingManager.GetInst().mCurID = notify.id;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)Module_Fashion.EnumCPanelFashionMountMainData, notify.id);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.BOOK_WEAR, notify.id);
     }
 
     /// <summary>
