@@ -442,7 +442,7 @@ public sealed class GameMainUnionManager
         {
             // Page 3 gets the whole reply and only while the war list page is open. Page 2 always
             // gets the enemy guild name.
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionWarListPage))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_WAR))
             {
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
@@ -467,7 +467,7 @@ public sealed class GameMainUnionManager
         if (notify.success)
         {
             // Refreshes page 1 of type 2, the declared-war list.
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionWarListPage))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_WAR))
             {
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
@@ -514,7 +514,7 @@ public sealed class GameMainUnionManager
             UnionInfoManager.GetInstance().mGuildFunds = notify.guildFunds;
             // GetOpennedUi gives null when the main page is not open or is another type, so the
             // reward state is updated only on an open UnionMainUI1.
-            UnionMainUI1 UnionMain = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage) as UnionMainUI1;
+            UnionMainUI1 UnionMain = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1;
             if (UnionMain != null)
             {
                 UnionMain.UpdateRewardState(notify.buildItem.buildId, notify.buildItem);
@@ -534,7 +534,7 @@ public sealed class GameMainUnionManager
     //获取公会改名响应
     private void ProcessGuildRenameRefreshMsg(ProtoGuild.C1768_GuildRenameRespMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionRenamePage, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_RE_NAME_UI, notify);
     }
 
     //获取公会改名成功
@@ -542,7 +542,7 @@ public sealed class GameMainUnionManager
     {
         if (notify.success)
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionRenamePage);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_RE_NAME_UI);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionRenameSucceed,notify.UnionName);
         }
         else
@@ -580,9 +580,9 @@ public sealed class GameMainUnionManager
 
         // The first reply opens the main page with its data. Later replies refresh the page
         // already open instead of opening a second one.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN, notify);
         }
         else
         {
@@ -599,9 +599,9 @@ public sealed class GameMainUnionManager
         {
             case 0://工会列表
 
-                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage))
+                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_LIST))
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage, notify);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_LIST, notify);
                 }
                 else
                 {
@@ -619,9 +619,9 @@ public sealed class GameMainUnionManager
                 }
                 break;
             case 2://工会宣战
-                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionWarListPage))
+                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_WAR))
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionWarListPage, notify);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_WAR, notify);
                 }
                 else
                 {
@@ -646,15 +646,15 @@ public sealed class GameMainUnionManager
         }
         AlertHelper.Text(ManualLangCommon.GetString((int)UIGuildMode.Create_Succeed), 3.0f);
         //关闭自身
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionCreateSetPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_CREATE))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionCreateSetPage);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_CREATE);
         }
 
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_LIST))
         {
             //关闭列表页面
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_LIST);
         }
         ProtoGuild.C1700_GuildDetailReqMessage msg = new ProtoGuild.C1700_GuildDetailReqMessage();
         Notification notify2 = GameServerHelper.GetInstance().GetMessage(1700);
@@ -707,10 +707,10 @@ public sealed class GameMainUnionManager
             SDKConnecterRoot.QuerySDKGroup(RoleCharacter.GetInstance().RolePlayer.getRoleGuild);
             // Details are requested only when the list page was open. Otherwise no main page is
             // opened here.
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_LIST))
             {
                 //发送请求公会详情协议 用完关闭自身
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_LIST);
                 ProtoGuild.C1700_GuildDetailReqMessage msg = new ProtoGuild.C1700_GuildDetailReqMessage();
                 Notification notify2 = GameServerHelper.GetInstance().GetMessage(1700);
                 notify2.SetData<ProtoGuild.C1700_GuildDetailReqMessage>(msg);
@@ -735,13 +735,13 @@ public sealed class GameMainUnionManager
         RoleCharacter.GetInstance().RolePlayer.setRoleGuildId(string.Empty);
         RoleCharacter.GetInstance().PlayerModel.SetUnionInfo(string.Empty);
         SDKConnecterRoot.QuerySDKGroup(string.Empty);
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMemberPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_MEMBER))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMemberPage);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_MEMBER);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN);
         }
     }
 
@@ -790,9 +790,9 @@ public sealed class GameMainUnionManager
 
     private void ProcessUnionDonatePanelMsg(ProtoGuild.C1709_GuildDonatePanelRespMessage notify)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionDonateListPage))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_DONATE))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionDonateListPage, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_DONATE, notify);
         }
         else
         {
@@ -845,9 +845,9 @@ public sealed class GameMainUnionManager
     //任务单
     private void ProcessUnionTaskMsg(ProtoGuild.C1713_GuildQuestPanelRespMessage notify)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionTaskListPage))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_TASK))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionTaskListPage, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_TASK, notify);
         }
         else
         {
@@ -905,7 +905,7 @@ public sealed class GameMainUnionManager
     {
         // Detail is requested only while the main page is open. Otherwise this notice has no
         // effect.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN))
         {
             ProtoGuild.C1700_GuildDetailReqMessage req = new ProtoGuild.C1700_GuildDetailReqMessage();
             Notification notify1 = GameServerHelper.GetInstance().GetMessage(1700);
@@ -927,20 +927,20 @@ public sealed class GameMainUnionManager
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionBossPage, resp);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_Boss, resp);
         }
     }
 
     private void ProcessUnionPositionSetPanel(ProtoGuild.C1722_GuildAppointPanelRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionPositionSetPage, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_POSITION_SET_UI, resp);
     }   
 
     private void ProcessUnionOtherViewMsg(ProtoGuild.C1723_GuildDetailRespMessage resp)
     {
-        if ( SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionListPage)
-            || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightListPage))//没有UnionListPage界面开着就不去冲界面，UnionListPage也决定了在列表界面点的查看详情
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionDetailOtherPlyaer, resp);
+        if ( SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_LIST)
+            || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID, XBModuleDefine.DefineUnionResFight.UI_MAIN))//没有UnionListPage界面开着就不去冲界面，UnionListPage也决定了在列表界面点的查看详情
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_OTHER_VIEW, resp);
     }
 
     private void ProcessUnionOneKey(ProtoGuild.C1724_GuildJoinOneKeyRespMessage msg)
@@ -951,7 +951,7 @@ public sealed class GameMainUnionManager
     //工会条件查看
     private void ProcessUnionConditionList(ProtoGuild.C1726_GuildCondRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionConditionSetPage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_CONDITION_UI, msg);
     }
 
     //工会条件设置
@@ -996,16 +996,16 @@ public sealed class GameMainUnionManager
 
     private void ProcessWorshipDatInfo(ProtoWorship.C1572_WorshipDataNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipTemplePage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_Worship, msg);
     }
 
     private void ProcessWorshipBOSSDatInfo(ProtoWorship.C1590_GuildBossListNotifyMessage msg)
     {
         // If the boss page is already open, the temple page is closed before the boss page is
         // opened again with the new list.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipBossPage))
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipTemplePage);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipBossPage, msg);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_WorshipBoss))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_Worship);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_WorshipBoss, msg);
     }
 
     void ProcessWorshipPopupDatInfo(ProtoWorship.C1575_WorshipPopupNotifyMessage msg)
@@ -1022,7 +1022,7 @@ public sealed class GameMainUnionManager
     {
         // Exp is pushed only into an open WorshipTempleUI. With no temple page open the update is
         // dropped.
-        WorshipTempleUI worship = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipTemplePage) as WorshipTempleUI;
+        WorshipTempleUI worship = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_Worship) as WorshipTempleUI;
         if (worship != null)
         {
             worship.SetEXP(msg.worshipDataItem);
@@ -1062,11 +1062,11 @@ public sealed class GameMainUnionManager
 
     private void ProcessUnionResFightPanel(ProtoGuildRob.C1580_GuildRobPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightListPage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, XBModuleDefine.DefineUnionResFight.UI_MAIN, pMsg);
     }
     private void ProcessUnionResFightReward(ProtoGuildRob.C1581_GuildRobRewardPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightRewardPage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, XBModuleDefine.DefineUnionResFight.UI_REWARD, pMsg);
     }
     void ProcessUnionResFightInfo(ProtoGuildRob.C1583_GuildRobDescRespMessage pMsg)
     {
@@ -1074,24 +1074,24 @@ public sealed class GameMainUnionManager
         // Uses the same title string id as the type 0 branch of ProcessUnionFightHelp.
         data.setTitle(ManualLangCommon.GetString(319));
         data.setDes(pMsg.desc);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, (int)UIPageList.SimpleHelp, data);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN, data);
     }
 
     void ProcessUnionResFightInBattle(ProtoGuildRob.C1584_GuildRobScoreRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightBattlePage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, XBModuleDefine.DefineUnionResFight.UI_DETAIL, pMsg);
     }
 
     void ProcessGuildRobQuest(ProtoGuildRob.C1585_GuildRobQuestNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightBOSSPage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS, pMsg);
     }
 
     void ProcessGuildRobBossRefresh(ProtoGuildRob.C1586_GuildRobBossRefreshNotifyMessage pMsg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightBOSSPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID, XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS))
         {
-            UnionResFightBOSSUI bossUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UIPageList.UnionResFightBOSSPage) as UnionResFightBOSSUI;
+            UnionResFightBOSSUI bossUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS) as UnionResFightBOSSUI;
             // The IsOpen check comes first, and the page is expected to be a UnionResFightBOSSUI
             // when it is open.
             bossUI.SetBossMessage(pMsg.bossItem);    
@@ -1140,18 +1140,18 @@ public sealed class GameMainUnionManager
 
     void ProcessUnionAuctionRecord(ProtoBid.C0355_BidRecordsRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionAuction.MODULE_ID, (int)UIPageList.AuctionRecord, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionAuction.MODULE_ID, XBModuleDefine.DefineUnionAuction.UI_INFO, pMsg);
     }
     #endregion
 
     #region 公会战逻辑
     private void ProcessUnionFightPanel(ProtoGuildWar.C0780_GuildWarPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightListPage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_MAIN, pMsg);
     }
     void ProcessUnionFightBetPanel(ProtoGuildWar.C0781_GuildWarGamblePanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightBetSetPage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_BET_UI, pMsg);
     }
     void ProcessUnionFightBetRequest(ProtoGuildWar.C0782_GuildWarGambleRespMessage pMsg)
     {
@@ -1159,7 +1159,7 @@ public sealed class GameMainUnionManager
         // so a success that carries text shows it too.
         if (1 == pMsg.flag)
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightBetSetPage);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_BET_UI);
             // The success call gets the whole reply.
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIModuleCallList.UnionFightBetSucceed, pMsg);
         }
@@ -1209,7 +1209,7 @@ public sealed class GameMainUnionManager
         AlertHelper.ShowAlert();
         // The prompt appears whether or not the war list is open. The panel is re-requested only
         // when the list page is open, and the reply reopens it through ProcessUnionFightPanel.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightListPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_MAIN))
         {
             ProtoGuildWar.C0780_GuildWarPanelReqMessage msg = new ProtoGuildWar.C0780_GuildWarPanelReqMessage();
             Notification notify = GameServerHelper.GetInstance().GetMessage(780);
@@ -1246,7 +1246,7 @@ public sealed class GameMainUnionManager
             HelpData data = new HelpData();
             data.setTitle(ManualLangCommon.GetString(319));
             data.setDes(pMsg.desc);
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, (int)UIPageList.SimpleHelp, data);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN, data);
         }
         else
         {
@@ -1267,13 +1267,13 @@ public sealed class GameMainUnionManager
     {
         // The main page is opened with this reply when it is not yet open. Only when it is already
         // open does the same reply open the castle list page.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN))
         {//用于第一面板请求返回工会信息时将唯一实例保存
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionMainPage, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIPageList.UnionCastleListPage, msg);                        
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.UI_MAIN, msg);                        
         }
     }
     void ProcessUnionCityFightBattleButtons(ProtoGuildBattle.C1821_GuildBattleButtonRespMessage msg)
@@ -1321,10 +1321,10 @@ public sealed class GameMainUnionManager
     /// </summary>
     void ProcessUnionCityFightShowHint(object msg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIPageList.UnionCastleRealTimePage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.UI_BATTLE))
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIModuleCallList.UnionCastleRealTime, msg);
         else
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)UIPageList.UnionCastleRealTimePage, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.UI_BATTLE, msg);
 
         ProtoGuildBattle.C1826_GuildBattlePillarNotifyMessage msg1 = msg as ProtoGuildBattle.C1826_GuildBattlePillarNotifyMessage;
         if (msg1 != null)
@@ -1357,18 +1357,18 @@ public sealed class GameMainUnionManager
     /// <param name="pMsg"></param>
     void ProcessUnionCityFightMap(ProtoGuildBattle.C1829_GuildBattleSmallMapRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFightMap.MODULE_ID, (int)UIPageList.UnionCastleMapPage, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFightMap.MODULE_ID, XBModuleDefine.DefineUnionCityFightMap.UI_MAIN, pMsg);
     }
     #endregion
 
     #region 工会争霸战
     void ProcessUnionSoulMain(ProtoGuildTower.C1300_GuildTowerPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, (int)UIPageList.UnionSoulMainPage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, XBModuleDefine.DefineUnionSoul.UI_MAIN, msg);
     }
     void ProcessUnionSoul(ProtoGuildTower.C1302_GuildTowerInfoNotifyMessage msg)
     {        
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, (int)UIPageList.UnionSoulPage, msg);      
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, XBModuleDefine.DefineUnionSoul.UI_BATTLE, msg);      
     }
     void ProcessUnionSoulRefreshData(ProtoGuildTower.C1303_GuildTowerRankNotifyMessage msg)
     {
@@ -1377,7 +1377,7 @@ public sealed class GameMainUnionManager
     }
     void ProcessUnionSoulResult(ProtoGuildTower.C1304_GuildTowerResultNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, (int)UIPageList.UnionSoulResultPage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, XBModuleDefine.DefineUnionSoul.UI_RESULT, msg);
         // Besides opening the result page, a tower result always switches auto fight off.
         AutoFightManager.GetInst().SetAutoFightState(false, false);
     }
