@@ -13,21 +13,21 @@ public class BattleFieldModule : ASteinModuleBase
 	/// </summary>
 	protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)BattleFieldUIType.BattleFieldMainUI, "BattleFieldMainUI", typeof(BattleFieldMainUI), false));
-        RegistUI(new UIRegisttryData((int)BattleFieldUIType.BattleFieldUI, "BattleFieldUI", typeof(BattleFieldUI), false));
-        RegistUI(new UIRegisttryData((int)BattleFieldUIType.BattleFieldResult, "BattleFieldResult", typeof(BattleFieldResultUI), false));
-        RegistUI(new UIRegisttryData((int)BattleFieldUIType.KillUI, "KillUI", typeof(KillUI), false));
-        RegistUI(new UIRegisttryData((int)BattleFieldUIType.BattleFieldEnterUI, "BattleFieldEnterUI", typeof(BattleFieldEnterUI), false));
-        RegistUI(new UIRegisttryData((int)BattleFieldUIType.KillUI2, "KillUI2", typeof(KillUI2), false));
-        RegistUI(new UIRegisttryData((int)BattleFieldUIType.BattleFieldTipsUI, "BattleFieldVideoTip", typeof(BattleFieldTipsUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBattleField.UI_MAIN, "BattleFieldMainUI", typeof(BattleFieldMainUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBattleField.UI_BATTLE, "BattleFieldUI", typeof(BattleFieldUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBattleField.UI_RESULT, "BattleFieldResult", typeof(BattleFieldResultUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBattleField.UI_KILL, "KillUI", typeof(KillUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBattleField.UI_ENTER, "BattleFieldEnterUI", typeof(BattleFieldEnterUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBattleField.UI_KILL2, "KillUI2", typeof(KillUI2), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBattleField.UI_BATTLE_TIP, "BattleFieldVideoTip", typeof(BattleFieldTipsUI), false));
     }
 	
     public override void ProcessCustomCommand(int operation, object param)
     {
     	// Open screens are looked up on each command; a command for a screen that is not open is
     	// dropped.
-    	BattleFieldMainUI mainUI = GetOpennedUi((int)BattleFieldUIType.BattleFieldMainUI) as BattleFieldMainUI;
-    	BattleFieldUI battleFieldUI = GetOpennedUi((int)BattleFieldUIType.BattleFieldUI) as BattleFieldUI;
+    	BattleFieldMainUI mainUI = GetOpennedUi(XBModuleDefine.DefineBattleField.UI_MAIN) as BattleFieldMainUI;
+    	BattleFieldUI battleFieldUI = GetOpennedUi(XBModuleDefine.DefineBattleField.UI_BATTLE) as BattleFieldUI;
     	
         switch (operation)
         {
@@ -42,7 +42,7 @@ public class BattleFieldModule : ASteinModuleBase
         		} else {
         			// If the queue screen is closed, the entry countdown gets its own screen with
         			// the same C0793 message.
-        			SteinModuleManager.GetInstance().OpenUI(40, (int)BattleFieldUIType.BattleFieldEnterUI, param);
+        			SteinModuleManager.GetInstance().OpenUI(40, XBModuleDefine.DefineBattleField.UI_ENTER, param);
         		}
         		break;
         	case (int)BattleFieldCustomCommand.MATCH_BEGIN:

@@ -363,7 +363,7 @@ public sealed class GameMainUnionManager
     {
         if (notify.success)
         {
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionApplicationListPage))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_Alliance))
             {
                 // The type values sent in C1701 must match the switch in
                 // ProcessUnionListRespMessage: 0 is the guild list, 1 is alliances and 2 is
@@ -391,7 +391,7 @@ public sealed class GameMainUnionManager
     {
         if (notify.success)
         {
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionApplicationListPage))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_Alliance))
             {
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
@@ -418,7 +418,7 @@ public sealed class GameMainUnionManager
         {
             // Same refresh as the one-key reply: page 1 of type 1, only when the alliance page is
             // open.
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionApplicationListPage))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_Alliance))
             {
                 ProtoGuild.C1701_GuildListReqMessage list_msg = new ProtoGuild.C1701_GuildListReqMessage();
                 list_msg.pageIndex = 1;
@@ -609,9 +609,9 @@ public sealed class GameMainUnionManager
                 }
                 break;
             case 1://工会同盟   
-                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionApplicationListPage))
+                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_Alliance))
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIPageList.UnionApplicationListPage, notify);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_Alliance, notify);
                 }
                 else
                 {
@@ -990,7 +990,7 @@ public sealed class GameMainUnionManager
 
         // The altar page opens first, then the NPC id from the reply is recorded in
         // WorshipManager.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipAlterPage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_Main, msg);
         WorshipManager.GetInstance().AddNpcId(msg.npcId);
     }
 
@@ -1010,7 +1010,7 @@ public sealed class GameMainUnionManager
 
     void ProcessWorshipPopupDatInfo(ProtoWorship.C1575_WorshipPopupNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWorshi.MODULE_ID, (int)UIPageList.WorshipResultPage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_WorshipPopup, msg);
     }
 
     void ProcessWorshipBOSSUpDateDatInfo(ProtoWorship.C1591_GuildBossChangeStateNotifyMessage msg)
@@ -1183,13 +1183,13 @@ public sealed class GameMainUnionManager
         // the info and own-result pages before opening the overall result page.
         if (-1==pMsg.type)//个人通知
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightOwnResultPage, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_FIGHT_RESULT2, pMsg);
         }
         else
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightInfoPage);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightOwnResultPage);
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightResultPage, pMsg);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_BATTLE_UI);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_FIGHT_RESULT2);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_FIGHT_RESULT, pMsg);
         }
     }
     void ProcessUnionFightStateNotify(ProtoGuildWar.C0785_GuildWarNotifyMessage pMsg)

@@ -16,7 +16,7 @@ public class GameNoticeyModule : ASteinModuleBase
     protected override void RegistUIs()
     {
 
-        RegistUI(new UIRegisttryData((int)GameNoticeUIType.GameNoticeUI, "GameNotice",
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineGameNotice.UI_Main, "GameNotice",
                                          typeof(GameNoticeUI), false));
     }
     public bool AwardGray;
@@ -27,7 +27,7 @@ public class GameNoticeyModule : ASteinModuleBase
     /// </summary>
     public override void ProcessCustomCommand(int operation, object param)
     {
-        GameNoticeUI GameNoticeUI = GetOpennedUi((int)GameNoticeUIType.GameNoticeUI) as GameNoticeUI;
+        GameNoticeUI GameNoticeUI = GetOpennedUi(XBModuleDefine.DefineGameNotice.UI_Main) as GameNoticeUI;
         if (null == GameNoticeUI)
         {
             return;
