@@ -202,8 +202,8 @@ public class AuctionMainPanel : ASteinUIBase
             }
         }
 
-        Module.CloseUI((int)MarketUIType.MyBooth);
-        Module.CloseUI((int)MarketUIType.ViewBooth);
+        Module.CloseUI(XBModuleDefine.DefineAuction.UI_MyBoooths);
+        Module.CloseUI(XBModuleDefine.DefineAuction.UI_ViewBoothPanel);
     }
 
     private void ShowViewBoothPanel(UnityEngine.GameObject pObj)
@@ -227,9 +227,9 @@ public class AuctionMainPanel : ASteinUIBase
         SendMsg.SetData(QueryMessage);
         GameServerHelper.GetInstance().SendMessage(SendMsg);
 
-        if (SteinModuleManager.GetInstance().IsOpen((int)MainModuleType.Market, (int)MarketUIType.MyBooth))
+        if (SteinModuleManager.GetInstance().IsOpen((int)MainModuleType.Market, XBModuleDefine.DefineAuction.UI_MyBoooths))
         {
-            Module.CloseUI((int)MarketUIType.MyBooth);
+            Module.CloseUI(XBModuleDefine.DefineAuction.UI_MyBoooths);
         }
         // Search results are closed too, so switching tabs drops any active search.
         Module.CloseUI((int)MarketUIType.AuctionSearchResult);
@@ -246,9 +246,9 @@ public class AuctionMainPanel : ASteinUIBase
         SendMsg.SetData(request);
         GameServerHelper.GetInstance().SendMessage(SendMsg);
 
-        if (SteinModuleManager.GetInstance().IsOpen((int)MainModuleType.Market, (int)MarketUIType.ViewBooth))
+        if (SteinModuleManager.GetInstance().IsOpen((int)MainModuleType.Market, XBModuleDefine.DefineAuction.UI_ViewBoothPanel))
         {
-            Module.CloseUI((int)MarketUIType.ViewBooth);
+            Module.CloseUI(XBModuleDefine.DefineAuction.UI_ViewBoothPanel);
         }
         Module.CloseUI((int)MarketUIType.AuctionSearchResult);
     }
@@ -271,11 +271,11 @@ public class AuctionMainPanel : ASteinUIBase
     {
         if (mCurrentPanel == AuctionPanelType.MyBoothPanel)
         {
-            Module.CloseUI((int)MarketUIType.MyBooth);
+            Module.CloseUI(XBModuleDefine.DefineAuction.UI_MyBoooths);
         }
         else if (mCurrentPanel == AuctionPanelType.ViewBoothPanel)
         {
-            Module.CloseUI((int)MarketUIType.ViewBooth);
+            Module.CloseUI(XBModuleDefine.DefineAuction.UI_ViewBoothPanel);
         }
         else
         {

@@ -102,7 +102,7 @@ public class CommonShopUI : ASteinUIBase
         mMsg0470 = param as C0470_ShopInfoRespMessage;
         mNextFreshTime = mMsg0470.nextRefresh;
         //close the playGuide
-        SteinModuleManager.GetInstance().HideOrShowUI(ModelType.PlayerGuide, (int)PlayerGuideUIType.Guide, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(ModelType.PlayerGuide, XBModuleDefine.DefinePlayerGuide.UI_MAIN, false);
     }
     public override void OnOpenBegin()
     {
@@ -110,7 +110,7 @@ public class CommonShopUI : ASteinUIBase
     public override void OnStop(object param = null)
     {
         //open the playGuide
-        SteinModuleManager.GetInstance().HideOrShowUI(ModelType.PlayerGuide, (int)PlayerGuideUIType.Guide, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(ModelType.PlayerGuide, XBModuleDefine.DefinePlayerGuide.UI_MAIN, true);
     }
     protected override void ManualAssembleUI()
     {
@@ -312,7 +312,7 @@ public class CommonShopUI : ASteinUIBase
         RefreshShopData data = new RefreshShopData();
         data.ShopId = mMsg0470.shopId;
         data.TokenType = mMsg0470.refreshToken;
-        SteinModuleManager.GetInstance().OpenUI(ModelType.CommonShop, (int)CommonShopUIType.RefreshUI,data);
+        SteinModuleManager.GetInstance().OpenUI(ModelType.CommonShop, XBModuleDefine.DefineShop.UI_S_REFRESH,data);
     }
     public void OnClickBuyBtn(GameObject go)
     {

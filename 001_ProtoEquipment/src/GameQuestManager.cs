@@ -1183,19 +1183,19 @@ public class GameQuestManager
                 switch (_item.value)
                 {
                     case 1:
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.equipTab);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag, (int)BackpackTabEnum.equipTab);
                         break;
                     case 2:
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.gemTab);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag, (int)BackpackTabEnum.gemTab);
                         break;
                     case 3:
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.matTab);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag, (int)BackpackTabEnum.matTab);
                         break;
                     case 5:
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.consumTab);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag, (int)BackpackTabEnum.consumTab);
                         break;
                     case 6:
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)BackpackUIType.BackpackPackQuest, (int)BackpackTabEnum.tpTab);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag, (int)BackpackTabEnum.tpTab);
                         break;
                     case 8:
                         SteinModuleManager.GetInstance().OpenUI((int)ModuleType.PlayExpand, (int)PlayExpandUIType.MinPanel, "1");
@@ -1252,11 +1252,11 @@ public class GameQuestManager
                         // otherwise. Case 14 does the same with tab 2.
                         if (FellowManager.GetInst().mFellowList.Find(o => o.active) != null)
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)FellowUIType.BigPanel, 1);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN, 1);
                         }
                         else
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)FellowUIType.BigPanel, 0);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN, 0);
                         }
                         break;
                     case 12:
@@ -1265,11 +1265,11 @@ public class GameQuestManager
                     case 14:
                         if (FellowManager.GetInst().mFellowList.Find(o => o.active) != null)
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)FellowUIType.BigPanel, 2);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN, 2);
                         }
                         else
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)FellowUIType.BigPanel, 0);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN, 0);
                         }
                         break;
                     case 15:
@@ -1307,7 +1307,7 @@ public class GameQuestManager
                     case 19:
                         if (SoulManager.GetInstance().GetCanStarUpSoulList().Count > 0)
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulUIType.SoulPackage, (int)SoulTabType.StarMethodTab);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN, (int)SoulTabType.StarMethodTab);
                         }
                         else
                         {
@@ -1328,7 +1328,7 @@ public class GameQuestManager
                         GameServerHelper.GetInstance().SendMessage(godWeapon);
                         break;
                     case 22:
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)BackpackUIType.BackpackPackQuest, 3);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag, 3);
                         break;
                 }
                 break;
@@ -1503,15 +1503,15 @@ public class GameQuestManager
                 break;
             case 37:
             case 38:
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulUIType.SoulPackage, 5);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN, 5);
                 break;
             case (int)QuestCondType.SOUL_REBOOT:
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulUIType.SoulPackage);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN);
                 break;
             case (int)QuestCondType.SOUL_REFINE:
                 if (SoulManager.GetInstance().GetSoulCount() > 0)
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulUIType.SoulPackage, (int)SoulTabType.RefinTab);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN, (int)SoulTabType.RefinTab);
                 }
                 else
                 {
@@ -1526,7 +1526,7 @@ public class GameQuestManager
                 GameServerHelper.GetInstance().SendMessage(helpManmachineMsg);
                 break;
             case (int)QuestCondType.PARTNER_LIST:
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)FellowUIType.BigPanel, 1);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN, 1);
                 break;
             case (int)QuestCondType.MARKET_LOOK:
                 SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Market, (int)MarketUIType.Panel, (int)MarketPanelType.Shop);

@@ -126,7 +126,7 @@ public class GoodsItem : ASUIItemBase
     {
         // The dialog gets the goods data, and mShopId is passed on afterwards. Set it through
         // SetShopId before the tile can be clicked.
-        SteinModuleManager.GetInstance().OpenUI(ModelType.CommonShop,(int)CommonShopUIType.GoodBuy, mGoodsData);
+        SteinModuleManager.GetInstance().OpenUI(ModelType.CommonShop,XBModuleDefine.DefineShop.UI_BUY, mGoodsData);
         SteinModuleManager.GetInstance().CallModule(ModelType.CommonShop, 3, mShopId);
     }
     public void ClickGoodItem()

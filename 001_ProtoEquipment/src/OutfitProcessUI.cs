@@ -505,7 +505,7 @@ public class OutfitProcessUI : ASteinUIBase
                 break;
         }
         // Paired with the CloseUI in OnStop.
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleType.Outfit, (int)OutfitUIType.OutfitProcess, this);
+        SteinModuleManager.GetInstance().OpenUI((int)UIModuleType.Outfit, XBModuleDefine.DefineOutfitProcess.UI_MAIN, this);
         TriggerGuideEvent();//触发引导事件
 
         if (mFight != null)
@@ -541,7 +541,7 @@ public class OutfitProcessUI : ASteinUIBase
 
     public override void OnStop(object param)
     {
-        SteinModuleManager.GetInstance().CloseUI((int)UIModuleType.Outfit, (int)OutfitUIType.OutfitProcess, this);
+        SteinModuleManager.GetInstance().CloseUI((int)UIModuleType.Outfit, XBModuleDefine.DefineOutfitProcess.UI_MAIN, this);
         RoleCharacter.GetInstance().ActorModel.AttChangeEvt -= RefreshFight;
     }
 

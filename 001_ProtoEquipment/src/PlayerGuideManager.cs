@@ -810,7 +810,7 @@ public class PlayerGuideManager : ASteinDataForm
         GameServerHelper.GetInstance().SendMessage(notify);
         RoleCharacter.GetInstance().RolePlayer.StartGameInstSkillSpeDo(true);
         SteinModuleManager.GetInstance().OpenUI((int)FunctionUIEnum.COMMUNITYFUNCTIONS, (int)CommFuncType.ShowCommFuncUI, null);
-        SteinModuleManager.GetInstance().OpenUI((int)FunctionUIEnum.CHATUI, (int)ChatUIType.ShowChatPanelUI, null);
+        SteinModuleManager.GetInstance().OpenUI((int)FunctionUIEnum.CHATUI, XBModuleDefine.DefineChatSystem.UI_MAIN, null);
     }
 }
 

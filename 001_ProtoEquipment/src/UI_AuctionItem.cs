@@ -100,7 +100,7 @@ public class AuctionItem : ASUIItemBase
         if (mItemData != null)
         {
             // The listing passed here becomes AuctionBuyPanel's mItemData.
-            SteinModuleManager.GetInstance().OpenUI((int)MainModuleType.Market, (int)MarketUIType.AuctionBuy, mItemData);
+            SteinModuleManager.GetInstance().OpenUI((int)MainModuleType.Market, XBModuleDefine.DefineAuction.UI_BuyItemUI, mItemData);
         }
     }
 
