@@ -63,16 +63,16 @@ public class OperatingGoalUI : ASteinUIBase
         get
         {
             if (mMsg2831 == null || mMsg2831.baseItem == null)
-                return (int)MarketUIType.AllRunning;
+                return XBModuleDefine.DefineOperating.UI_MAIN;
             switch (mMsg2831.baseItem.panelType)
             {
-                case 0: return (int)MarketUIType.AllRunning;
+                case 0: return XBModuleDefine.DefineOperating.UI_MAIN;
                 case 2: return (int)MarketUIType.ActivityAssigned;
-                case 3: return (int)MarketUIType.RunningForReward;
+                case 3: return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
                 case 4: return (int)MarketUIType.DailyAssigned;
                 case 5: return (int)MarketUIType.OperatingPanel;
             }
-            return (int)MarketUIType.RunningForReward;
+            return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
         }
     }
 
