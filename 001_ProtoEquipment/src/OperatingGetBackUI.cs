@@ -79,8 +79,8 @@ public class OperatingGetBackUI : ASteinUIBase
                 case 0: return XBModuleDefine.DefineOperating.UI_MAIN;
                 case 2: return (int)MarketUIType.ActivityAssigned;
                 case 3: return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
-                case 4: return (int)MarketUIType.DailyAssigned;
-                case 5: return (int)MarketUIType.OperatingPanel;
+                case 4: return XBModuleDefine.DefineOperating.UI_MONTH_CARD;
+                case 5: return XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL;
             }
             return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
         }
