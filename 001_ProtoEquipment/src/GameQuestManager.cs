@@ -1177,7 +1177,7 @@ public class GameQuestManager
                 GameServerHelper.GetInstance().SendMessage(msgGrade);
                 break;
             case (int)QuestCondType.ACHIEVE_VIEW:
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Achieve, (int)AchieveUIType.AchievePanel, _item.value);
+                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Achieve, XBModuleDefine.DefineAward.UI_Achieve, _item.value);
                 break;
             case (int)QuestCondType.LIFESKILL:               //生活技能
                 switch (_item.value)
