@@ -155,12 +155,12 @@ public class AuctionMainPanel : ASteinUIBase
         // button can reopen it.
         mOpenRoleBag = false;
 
-        ASteinUIBase mRoleBagUI = SteinModuleManager.GetInstance().GetOpennedUi((int)MainModuleType.Roll, (int)RollUIType.RollPackage);
+        ASteinUIBase mRoleBagUI = SteinModuleManager.GetInstance().GetOpennedUi((int)MainModuleType.Roll, XBModuleDefine.DefineRoleBag.UI_RoleBag);
         if (mRoleBagUI != null)
         {
             mOpenRoleBag = true;
 
-            SteinModuleManager.GetInstance().CloseUI((int)MainModuleType.Roll, (int)RollUIType.RollPackage, null);
+            SteinModuleManager.GetInstance().CloseUI((int)MainModuleType.Roll, XBModuleDefine.DefineRoleBag.UI_RoleBag, null);
 
         }
 
@@ -263,7 +263,7 @@ public class AuctionMainPanel : ASteinUIBase
 
         if (mOpenRoleBag)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)MainModuleType.Roll, (int)RollUIType.RollPackage, null);
+            SteinModuleManager.GetInstance().OpenUI((int)MainModuleType.Roll, XBModuleDefine.DefineRoleBag.UI_RoleBag, null);
         }
     }
 
