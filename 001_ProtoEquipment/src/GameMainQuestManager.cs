@@ -54,7 +54,7 @@ public sealed class GameMainQuestManager
 
             switch (notification.CommandId)
             {
-                case Command.Guild_Quest_List_S_C:
+                case 430:
                     {
 
 
@@ -63,7 +63,7 @@ public sealed class GameMainQuestManager
 
                     }
                     break;
-                case Command.Guild_Quest_Accept_Resp_S_C:
+                case 432:
                     {
 
                         ProcessRoleAcceptQuest(notification.GetData<C0432_AcceptRoleQuestRespMessage>());
@@ -73,34 +73,34 @@ public sealed class GameMainQuestManager
                     break;
 
 
-                case Command.Guild_Quest_Update_S_C:
+                case 431:
                     {
 
                         ProcessRoleQuestUpdate(notification.GetData<C0431_UpdateRoleQuestNotifyMessage>());
                     }
                     break;
-                case Command.Guild_Quest_Npc_Notify_S_C:
+                case 434:
                     {
 
                         ProcessNpcQuestFlag(notification.GetData<C0434_UpdateNpcQuestFlagNotifyMessage>());
 
                     }
                     break;
-                case Command.Guild_Quest_Add_Notify_S_C:
+                case 435:
                     {
 
                         ProcessAddRoleAccept(notification.GetData<C0435_QuestCanAcceptNotifyMessage>());
 
                     }
                     break;
-                case Command.Guild_Quest_Update_Midnight_S_C:
+                case 595:
                     {
 
                         ProcessUpdateMidNight(notification.GetData<C0595_QuestMidnightNotifyMessage>());
                     }
                     break;
                 //  提交请求回复  
-                case Command.Guild_Quest_Deliver_Resp_S_C:
+                case 433:
 
                     {
                         // Deliver failures are caught here so the player sees an alert instead of
@@ -121,14 +121,14 @@ public sealed class GameMainQuestManager
                     }
                     break;
                 //放弃任务的回复
-                case Command.Guild_Quest_Give_Up_Resp_S_C:
+                case 453:
                     {
 
                         ProcessQuestGiveUp(notification.GetData<C0453_QuestGiveUpRespMessage>());
                         
                     }
                     break;
-                case Command.CollectNotifyAction:
+                case 436:
                     {
                         ProcessGather(notification.GetData<C0436_GatherRespMessage>());
 
@@ -136,7 +136,7 @@ public sealed class GameMainQuestManager
                     break;
 
                 //动态更新任务
-                case Command.Quest_Content_Update:
+                case 440:
                     {
                         ProcessQuestContentUpdate(notification.GetData<C0440_QuestAddedNotifyMessage>());
 
@@ -144,7 +144,7 @@ public sealed class GameMainQuestManager
                     break;
                     
                 //重复执行任务 
-                case Command.Guild_Quest_Open_Panel_C:
+                case 450:
                     {
                         ProcessOpenSumPanelQuest(notification.GetData<C0450_QuestOpenPanelNotifyMessage>());
                         
@@ -154,7 +154,7 @@ public sealed class GameMainQuestManager
 
 
                 //放弃领取 打开另一个任务 回复
-                case Command.Guild_Quest_Repeat_Panel_Resp_S_C:
+                case 451:
                     {
 
                         ProcessSumQuestRoleAccept(notification.GetData<C0451_QuestRepeatPanelRespMessage>());
@@ -162,7 +162,7 @@ public sealed class GameMainQuestManager
                     }
                     break;
                 //刷新次数
-                case Command.Guild_Quest_count_S_C:
+                case 449:
                     {
 
                         ProcessSumQuestCountTime(notification.GetData<C0449_QuestCountNotifyMessage>());
@@ -173,43 +173,43 @@ public sealed class GameMainQuestManager
 
                 //通天之路活动
                 //奖励 运营福利值
-                case Command.Guild_Quest_RingLuckValue_Notify_SC:
+                case 455:
                     {
                         ProcessRingLuckValue(notification.GetData<C0455_QuestRingLuckValueNotifyMessage>());
 
                     }
                     break;
-                case Command.Guild_Quest_BusinessDataResp:
+                case 599:
                     {
                         ProcessBusinessDataBack(notification.GetData<C0599_QuestBusinessDataRespMessage>());
 
                     }
                     break;
-                case Command.Guild_Quest_BusinessHelpResp:
+                case 598:
                     {
                         ProcessBusinessHelp(notification.GetData<C0598_QuestBusinessHelpPanelRespMessage>());
 
                     }
                     break;
-                case Command.Guild_Quest_BusinessRecourseResp:
+                case 596:
                     {
                         ProcessBusinessAskHelp(notification.GetData<C0596_QuestBusinessRecourseRespMessage>());
 
                     }
                     break;
-                case Command.Guild_Quest_BusinessRewardResp:
+                case 594:
                     {
                         ProcessBusinessRewardBack(notification.GetData<C0594_QuestBusinessRewardRespMessage>());
 
                     }
                     break;
-                case Command.Guild_Quest_BusinessHelpOther_S_C:
+                case 597:
                     {
                         ProcessBusinessHelpOther(notification.GetData<C0597_QuestBusinessHelpRespMessage>());
 
                     }
                     break;
-                case Command.Guild_Quest_BusinessReward_S_C:
+                case 592:
                     {
                         ProcessBusinessRewardData(notification.GetData<C0592_QuestBusinessRewardNotifyMessage>());
 
@@ -219,12 +219,12 @@ public sealed class GameMainQuestManager
 
 
 
-                case Command.CollectNotifyTask:
+                case 438:
                     {
                         ProcessPlayCollectAction(notification.GetData<C0438_GatherActionRespMessage>());
                     }
                     break;
-                case Command.Npc_Function_Data_List_S_C:
+                case 447:
                     {
 
                         ProcessNPCFunction(notification.GetData<C0447_NpcFunctionDataListRespMessage>());
@@ -232,27 +232,27 @@ public sealed class GameMainQuestManager
                     }
                     break;
 
-                case Command.Quest_Secret_Panel_Resp:
+                case 591:
                     {
                         var msg = notification.GetData<C0591_QuestSecretPanelRespMessage>();
                         // The first secret-panel reply opens the secret UI. Later replies, while
                         // it is open, open the practice UI instead.
-                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.OpenQuestSecretUI))
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.UI_MAIN))
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.OpenQuestSecretUI, msg);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.UI_MAIN, msg);
                         }
                         else
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.OpenQuestSecretPracticeUI, msg);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.UI_OPEN_EXTRA_REWARD_UI, msg);
                         }
                     }
                     break;
-                case Command.Quest_Secret_Refresh_Resp:
+                case 590:
                     {
                         var msg = notification.GetData<C0590_QuestSecretRefreshRespMessage>();
                         if (msg.success)
                         {
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.PracticeSecretRefresh, msg);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.UPDATE_DETAIL, msg);
                         }
                         else
                         {
@@ -260,19 +260,19 @@ public sealed class GameMainQuestManager
                         }
                     }
                     break;
-                case Command.Quest_Relation_Panel_Resp:
+                case 587:
                     {
                         var msg = notification.GetData<C0587_QuestRelationPanelRespMessage>();
 
                         // Relation panel data is forwarded only while the relationship module is
                         // open. Otherwise it is discarded.
-                        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID))
+                        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID))
                         {
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 27, msg);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, 27, msg);
                         }
                     }
                     break;
-                case Command.Quest_Secret_CompleteHonor_Resp:
+                case 589:
                     {
                         var msg = notification.GetData<C0589_QuestSecretCompleteHonorRespMessage>();
                         if (!msg.success)
@@ -284,22 +284,22 @@ public sealed class GameMainQuestManager
                     break;
 
                 //支线任务 start---------
-                case Command.Notify_TaskArchieve_Data:
+                case 1780:
                     {
                         ProcessTaskArchievePanel(notification.GetData<C1780_GamePlayNotifyMessage>());
                     }
                     break;
-                case Command.Notify_Cnt_Up_TaskArchieve:
+                case 1781:
                     {
                         ProcessTaskArchieveUpdate(notification.GetData<C1781_GamePlayModifyNotifyMessage>());
                     }
                     break;
-                case Command.Notify_Close_TaskArchieve:
+                case 1782:
                     {
                         ProcessTaskArchieveClose(notification.GetData<C1782_GamePlayRemoveNotifyMessage>());
                     }
                     break;
-                case Command.Resp_Reward:
+                case 1783:
                     {
                         ProcessTaskArchieveReceive(notification.GetData<C1783_GamePlayReceiveRespMessage>());
                     }
@@ -405,11 +405,11 @@ public sealed class GameMainQuestManager
         {
             Debug.Log(notify.failureInfo);
             AlertHelper.Text(notify.failureInfo);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
             return;
         }
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.OpenQuestSecretUI))
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.OpenQuestSecretUI);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.UI_MAIN))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.UI_MAIN);
         GameRolePlayer rolePlayer = RoleCharacter.GetInstance().RolePlayer;
         // The accepted quest is removed from the can-accept list and any earlier copy with the
         // same id is removed before it is added. Re-accepting therefore never leaves two entries.
@@ -429,12 +429,12 @@ public sealed class GameMainQuestManager
                 rolePlayer.questManager.JudgeUseGoodsQuest(notify.otherQuest[i], true);
             }
 
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenRoleQuestUI);
-		SteinModuleManager.GetInstance().OpenUI (XBModuleDefine.DefineQuest.MODULE_ID,(int)QuestModuleCommand.OpenReceiveQuestEffectUI,string.Format("{0}_{1}",(int)QuestType.Common,notify.roleQuest.questBaseItem.effectId));
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_SIMPLE);
+		SteinModuleManager.GetInstance().OpenUI (XBModuleDefine.DefineQuest.MODULE_ID,(int)XBModuleDefine.DefineQuest.QUEST_Complete,string.Format("{0}_{1}",(int)QuestType.Common,notify.roleQuest.questBaseItem.effectId));
 		
-		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID))
         {
-            SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineFriend.MODULE_ID);
+            SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID);
         }
 
         switch (notify.roleQuest.questBaseItem.questCondType)
@@ -467,7 +467,7 @@ public sealed class GameMainQuestManager
                     int _num = RoleCharacter.GetInstance().RolePlayer.GetItemNumByGoodsIdAndType(notify.roleQuest.roleQuestConditionItemList[0].goodsItem.goodsId);
                     if (_num >= notify.roleQuest.roleQuestConditionItemList[0].condNum)
                     {
-                        notify.roleQuest.state = (int)QuestStatus.Complete;
+                        notify.roleQuest.state = (int)QuestState.COMPLETED;
                     }
                 }
                 break;
@@ -481,7 +481,7 @@ public sealed class GameMainQuestManager
 
         rolePlayer.questManager.roleQuestUpdateInvoke(rolePlayer.questManager);
 
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
 
 
         // Only one follow-up runs after an accept. The order of priority is cutscene, then
@@ -492,14 +492,14 @@ public sealed class GameMainQuestManager
         }
         else if (!string.IsNullOrEmpty(notify.roleQuest.questBaseItem.acceptItem.picTitle))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice,
                 notify.roleQuest.questBaseItem.acceptItem);
         }
         else if (notify.roleQuest.questBaseItem.acceptItem.noticeItem != null)
         {
 			PlayerGuideManager.GetInstance().PlayAccpetQuestGuide(notify.roleQuest.questId);
-			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText, 
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice, 
                 notify.roleQuest.questBaseItem.acceptItem.noticeItem);
         }
         else
@@ -536,11 +536,11 @@ public sealed class GameMainQuestManager
                 }
                 if (notify.roleQuest.questBaseItem.type == (int)QuestType.GUILD)
                 {
-                    SteinModuleManager.GetInstance().CallModule(ModuleID.Guild_OtherInMode, (int)GuildOtherInModeCommand.GuildQuestAccpet, notify);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)XBModuleDefine.DefineUnion.UI_UNION_TASK, notify);
                 }
 				if(notify.roleQuest.questBaseItem.type == (int)QuestType.relation)
 				{
-					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.OpenQuestSecretUIOnQuest, notify.roleQuest.questId);
+					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.PREPARE, notify.roleQuest.questId);
 				}
 			}
         }
@@ -578,16 +578,16 @@ public sealed class GameMainQuestManager
             {
                 switch (tempQuest.questBaseItem.questCondType)
                 {
-                    case (int)QuestCondCategory.GATHER://做任务采集
+                    case (int)QuestCondType.GATHER://做任务采集
                         AlertHelper.Text(string.Format("{0}{1}/{2}", tempQuest.roleQuestConditionItemList[0].condDes, tempQuest.roleQuestConditionItemList[0].curCondNum, tempQuest.roleQuestConditionItemList[0].condNum));
-                        if (tempQuest.state == (int)QuestStatus.Complete)//可提交
+                        if (tempQuest.state == (int)QuestState.COMPLETED)//可提交
                         {
                             XBCharacterManager.GetInstance().RemoveGatherTemplateId(tempQuest.roleQuestConditionItemList[0].targetPointItems[0].npcId);
                             //跑商任务不自动提交
                             if (tempQuest.questBaseItem.type == (int)QuestType.COMMERCIAL)
                             {
                                 if (FunctionDataManager.GetInstance().IsOpen(FunctionDataManager.TASK_RUNSHOP))
-                                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenSumQuestUI, tempQuest.questBaseItem.type);
+                                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.UI_Main, tempQuest.questBaseItem.type);
                                 return;
                             }
                             else
@@ -602,9 +602,9 @@ public sealed class GameMainQuestManager
                             mePlayer.questManager.ProcessQuest(tempQuest);
 
                         break;
-                    case (int)QuestCondCategory.LOOK://看广告
-                    case (int)QuestCondCategory.CLOAD://看剧情
-                        if (tempQuest.state == (int)QuestStatus.Complete)//===可提交
+                    case (int)QuestCondType.ACTIVITY_SHOW://看广告
+                    case (int)QuestCondType.C_STORY://看剧情
+                        if (tempQuest.state == (int)QuestState.COMPLETED)//===可提交
                         {
                             mePlayer.questManager.RemoveSearchEff(tempQuest.questId);
                             if (mePlayer.questManager.GetBasicItemByType(tempQuest.questBaseItem.type).auto)
@@ -617,10 +617,10 @@ public sealed class GameMainQuestManager
                             mePlayer.questManager.ProcessQuest(tempQuest);
                         mePlayer.questManager.AddTaskSearchEff(tempQuest);
                         break;
-                    case (int)QuestCondCategory.DEFEAT://击败
-                    case (int)QuestCondCategory.COLLECT:
+                    case (int)QuestCondType.HELP_NPC_KILL://击败
+                    case (int)QuestCondType.SEARCH_GOODS:
                         AlertHelper.Text(string.Format("{0}{1}/{2}", tempQuest.roleQuestConditionItemList[0].condDes, tempQuest.roleQuestConditionItemList[0].curCondNum, tempQuest.roleQuestConditionItemList[0].condNum));
-                        if (tempQuest.state == (int)QuestStatus.Complete)//可提交
+                        if (tempQuest.state == (int)QuestState.COMPLETED)//可提交
                         {
                             if (mePlayer.questManager.CanAutoAcceptOrDeliver(tempQuest.questBaseItem))//===任务可自动提交 并且类型不是邮差
                             {
@@ -633,7 +633,7 @@ public sealed class GameMainQuestManager
                                 // When auto delivery is off, the player is pathed to hand in the
                                 // quest. This does not happen in copy-logic scenes, during dialogs
                                 // or during finger-click fighting.
-                                if (tempQuest.state == (int)QuestStatus.Complete
+                                if (tempQuest.state == (int)QuestState.COMPLETED
                                     && SteinSceneManager.GetInstance().sceneType != SceneType.CopyLogic
                                     && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID)
                                     && !AutoFightManager.GetInst().IsFingerClickFight)
@@ -643,22 +643,22 @@ public sealed class GameMainQuestManager
 
                         break;
                     case 20://飞刀达人 关闭
-                        if (tempQuest.state == (int)QuestStatus.Complete)
+                        if (tempQuest.state == (int)QuestState.COMPLETED)
                         {
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.CloseBroadCast, EnumFjdxStage.Close);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SET_FJDX, EnumFjdxStage.Close);
                         }
                         break;
                     case 5:
-                        if (tempQuest.state == (int)QuestStatus.Complete)
+                        if (tempQuest.state == (int)QuestState.COMPLETED)
                         {
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenSecretTaskEffUI, string.Format("{0}_{1}", tempQuest.questId, 1));
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.Opt_UpdateQuest, string.Format("{0}_{1}", tempQuest.questId, 1));
                             // This return skips the trailing refresh, but the same secret-task
                             // effect call is made here first.
                             return;
                         }
                         break;
                     case 28:
-                        if (tempQuest.state == (int)QuestStatus.Complete
+                        if (tempQuest.state == (int)QuestState.COMPLETED
                             && mePlayer.questManager.GetBasicItemByType(tempQuest.questBaseItem.type).auto)
                         {
                             // Delivery for condition type 28 is delayed through a coroutine so the
@@ -667,28 +667,28 @@ public sealed class GameMainQuestManager
                         }
                         break;
                     default:
-						if (tempQuest.state == (int)QuestStatus.Complete || tempQuest.state == (int)QuestStatus.Fail) {
+						if (tempQuest.state == (int)QuestState.COMPLETED || tempQuest.state == (int)QuestState.Failed) {
 						    // Guard quests that end in either Complete or Fail stop NPC following
 						    // and auto-fight. Otherwise the player would keep trailing the guarded
 						    // NPC.
-						    if (tempQuest.questBaseItem.questCondType == (int)QuestCondCategory.GUARD) {
+						    if (tempQuest.questBaseItem.questCondType == (int)QuestCondType.C_QTE_ESCORT) {
                                 AutoFollowNpcManager.GetInst().StopFollow();
                                 AutoFightManager.GetInst().SetAutoFightState(false, false);
                             }
                         }
 
-                        if (tempQuest.state == (int)QuestStatus.Complete &&
+                        if (tempQuest.state == (int)QuestState.COMPLETED &&
                             mePlayer.questManager.CanAutoAcceptOrDeliver(tempQuest.questBaseItem))
                         {
                             mePlayer.questManager.SendDeliverQuest(tempQuest.questId, tempQuest.questBaseItem.type,false,0);
                         }
                         else
                         {
-                            if (tempQuest.state == (int)QuestStatus.Complete
+                            if (tempQuest.state == (int)QuestState.COMPLETED
                                 && SteinSceneManager.GetInstance().sceneType != SceneType.CopyLogic
                                 && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID)
                                 && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID)
-                                && !SteinModuleManager.GetInstance().IsOpen(ModuleID.Bounty, 11))
+                                && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID, 11))
                                 mePlayer.questManager.ProcessQuest(tempQuest);
                         }
                         break;
@@ -698,9 +698,9 @@ public sealed class GameMainQuestManager
         }
         // Mirrors the new state and first-condition progress into the open union-boss fight panel
         // so its quest list stays in sync.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID,(int)UnionBossModule.ResBossFight))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID,(int)XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS))
         {
-            UnionResFightBOSSUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UnionBossModule.ResBossFight) as UnionResFightBOSSUI;
+            UnionResFightBOSSUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS) as UnionResFightBOSSUI;
             for (int i = 0; i < ui.msg.questItems.Count; i++)
             {
                 if (ui.msg.questItems[i].questId == tempQuest.questId)
@@ -711,8 +711,8 @@ public sealed class GameMainQuestManager
             }
             ui.UpQuest(ui.msg);
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.UpdateTaskTimer, tempQuest.questId);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenSecretTaskEffUI, string.Format("{0}_{1}", tempQuest.questId, 1));
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_UpdateQuest, tempQuest.questId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.Opt_UpdateQuest, string.Format("{0}_{1}", tempQuest.questId, 1));
     }
 
 
@@ -724,8 +724,8 @@ public sealed class GameMainQuestManager
     protected IEnumerator DoTaskCameraDeliver(RoleQuestItem pQuest)
     {
         yield return new WaitForSeconds(1.5f);
-        SteinModuleManager.GetInstance().CloseUI(ModuleID.Scene, (int)SceneModuleCommand.CloseCamaraTransformUI);
-        SteinModuleManager.GetInstance().CloseUI(ModuleID.Scene, (int)SceneModuleCommand.CloseFollowNpcNameTitle);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, (int)XBModuleDefine.DefineSceneLoading.UI_MAIN);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, (int)XBModuleDefine.DefineSceneLoading.FINER_TOUCH_UI);
 
         RoleCharacter.GetInstance().RolePlayer.questManager.SendDeliverQuest(pQuest.questId, pQuest.questBaseItem.type,false,0);
     }
@@ -804,7 +804,7 @@ public sealed class GameMainQuestManager
             RoleCharacter.GetInstance().RolePlayer.questManager.addCanAccepteQuest(notify.canAcceptQuestList[i], true);
         }
 
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
         // The update event is fired with null here, unlike other paths that pass the quest
         // manager.
         RoleCharacter.GetInstance().RolePlayer.questManager.roleQuestUpdateInvoke(null);
@@ -817,14 +817,14 @@ public sealed class GameMainQuestManager
         // Stores the new count for the quest type. The repeat-quest panel is refreshed only if it
         // is open.
         RoleCharacter.GetInstance().RolePlayer.questManager.UpdateBasicItem(notify.questType, notify.newValue);
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenSumQuestUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.UI_Main))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.SumQuestTimeChange, notify.questType);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_UpdateQuestCount, notify.questType);
         }
     }
     void ProcessOpenSumPanelQuest(C0450_QuestOpenPanelNotifyMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, (int) QuestModuleCommand.OpenSumQuestUI, resp.questType);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int) XBModuleDefine.DefineSumQuest.UI_Main, resp.questType);
     }
     void ProcessSumQuestRoleAccept(C0451_QuestRepeatPanelRespMessage notify)
     {
@@ -844,15 +844,15 @@ public sealed class GameMainQuestManager
         RoleCharacter.GetInstance().RolePlayer.questManager.RemoveQuestById(notify.item.questId);
         RoleCharacter.GetInstance().RolePlayer.questManager.addCanAccepteQuest(notify.item, false);
 
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenSumQuestUI))
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.SumQuestAccept, notify);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.UI_Main))
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_QuestResp, notify);
         if (notify.item != null)
         {
             // The secret-task effect plays only when the re-offered quest is the same one that was
             // dropped.
             if (notify.questId == notify.item.questId)
             {
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenSecretTaskEffUI, string.Format("{0}_{1}", notify.item.questId, 1));
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.Opt_UpdateQuest, string.Format("{0}_{1}", notify.item.questId, 1));
             }
         }
     }
@@ -863,11 +863,11 @@ public sealed class GameMainQuestManager
         // refreshed.
         if (resp.openChest)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenSumQuestAwardUI,null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_OpenBoxAnim,null);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.ChangeSumQuestLuckyValue, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_RefreshLuckValue, null);
         }
     }
     void ProcessBusinessHelpOther(C0597_QuestBusinessHelpRespMessage resp)
@@ -879,23 +879,23 @@ public sealed class GameMainQuestManager
         }
         // After helping another player, the gold-order panel is re-requested from the server if it
         // is open, so it shows fresh data.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModuleComand.OpenBusinessInitialUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_QUEST))
         {
             C1638_GoldOrderQuestPanelReqMessage msg = new C1638_GoldOrderQuestPanelReqMessage()
             {
                 questGroupId = GoldOrderManager.GetInstance().GetQuestGroupID()
             };
-            var _n = GameServerHelper.GetInstance().GetMessage(Command.Gold_Order_Quest_Panel_Req);
+            var _n = GameServerHelper.GetInstance().GetMessage(1638);
             _n.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(_n);
         }
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenBusinessRewardUI, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_BussinesHelpOtherBack, resp);
 
     }
     void ProcessBusinessRewardData(C0592_QuestBusinessRewardNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.UpdateBusinessRewardData, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_LoopRewardDataUpdate, notify);
 
     }
     void ProcessBusinessRewardBack(C0594_QuestBusinessRewardRespMessage resp)
@@ -905,7 +905,7 @@ public sealed class GameMainQuestManager
             AlertHelper.Text(resp.failureInfo);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.CloseBusinessRewardData);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_LoopRewardBack);
 
     }
     void ProcessBusinessAskHelp(C0596_QuestBusinessRecourseRespMessage resp)
@@ -915,24 +915,24 @@ public sealed class GameMainQuestManager
             AlertHelper.Text(resp.failureInfo);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.UpdateBusinessSelfData, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_BussinesAskHelpBack, resp);
     }
     void ProcessBusinessHelp(C0598_QuestBusinessHelpPanelRespMessage resp)
     {
         if (resp.force)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenSumQuestUI, resp);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.UI_Main, resp);
         }
         else
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenBusinessTryMore, resp);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_BussinesHelpPanel, resp);
     }
     void ProcessBusinessDataBack(C0599_QuestBusinessDataRespMessage resp)
     {
-        SumQuestUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenSumQuestUI) as SumQuestUI;
+        SumQuestUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.UI_Main) as SumQuestUI;
         // Trade data is shown only while the repeat-quest panel is open on the gold-order tab.
         // Otherwise it is dropped.
         if (ui == null || ui.curTpyeClick != (int)QuestType.GOLD_ORDER) return;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.OpenBusinessOnlyGo, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.UI_LoopShop, resp);
     }
     //放弃任务
     void ProcessQuestGiveUp(C0453_QuestGiveUpRespMessage resp)
@@ -942,7 +942,7 @@ public sealed class GameMainQuestManager
         RoleQuestItem item = RoleCharacter.GetInstance().RolePlayer.questManager.FindQuestById(resp.questId);
         if (item.questBaseItem.type == (int)QuestType.relation)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, (int)QuestModuleCommand.CancelXuanshang, resp);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.OP_OPEN_EXTRA_REWARD, resp);
         }
         RoleCharacter.GetInstance().RolePlayer.questManager.RemoveQuestById(resp.questId);
         
@@ -961,14 +961,14 @@ public sealed class GameMainQuestManager
         if (!notify.success)
         {
             AlertHelper.Text(notify.failureInfo);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
             return;
         }
         // In the union-boss panel, the handed-in quest is set to state 4. When a follow-up quest
         // is offered, it is set to state 3.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UnionBossModule.ResBossFight))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS))
         {
-            UnionResFightBOSSUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)UnionBossModule.ResBossFight) as UnionResFightBOSSUI;
+            UnionResFightBOSSUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS) as UnionResFightBOSSUI;
             for (int i = 0; i < ui.msg.questItems.Count; i++)
             {
                 if (notify.quest != null)
@@ -1005,7 +1005,7 @@ public sealed class GameMainQuestManager
             if (curItem.questBaseItem.type == (int)QuestType.GUILD)
             {
                 C1713_GuildQuestPanelReqMessage quest = new C1713_GuildQuestPanelReqMessage();
-                var _n = GameServerHelper.GetInstance().GetMessage(Command.Guild_Quest_Panel_Req_CS);
+                var _n = GameServerHelper.GetInstance().GetMessage(1713);
                 _n.SetData(quest);
                 GameServerHelper.GetInstance().SendMessage(_n);
             } 
@@ -1013,8 +1013,8 @@ public sealed class GameMainQuestManager
             // rest of the hand-in flow is skipped for them.
             if (curItem.questBaseItem.type == (int)QuestType.COMMERCIAL)
             {
-                mePlayer.questManager.SetQuestState(notify.questId, (int)QuestStatus.Deliver);
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.RemoveSearchEff, notify.questId);
+                mePlayer.questManager.SetQuestState(notify.questId, (int)QuestState.Deliver);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_DeliverLoopQuest, notify.questId);
                 return;
             }
             
@@ -1030,7 +1030,7 @@ public sealed class GameMainQuestManager
                 mePlayer.questManager.JudgeUseGoodsQuest(notify.otherQuest[i], true);
             }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID,
-            (int) QuestModuleCommand.OpenRewardUI, string.Format("{0}_{1}", 1, 0));
+            (int) XBModuleDefine.DefineQuest.QUEST_Complete, string.Format("{0}_{1}", 1, 0));
 
         // notify.quest is the next quest in the chain. It is only offered as can-accept here and
         // is accepted further below.
@@ -1040,31 +1040,31 @@ public sealed class GameMainQuestManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
         }
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenRoleQuestUI);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_SIMPLE);
 
         mePlayer.questManager.roleQuestUpdateInvoke(mePlayer.questManager);
 
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, (int) QuestModuleCommand.OpenSumQuestUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int) XBModuleDefine.DefineSumQuest.UI_Main))
         {
             if(notify.quest!=null)
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.SumQuestDeliver, notify.quest.type);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_DeliverQuest, notify.quest.type);
             else
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, (int)QuestModuleCommand.SumQuestDeliver, curItem.questBaseItem.type);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_DeliverQuest, curItem.questBaseItem.type);
         }
 
         // A hand-in guide or an open interaction panel takes priority. Only the NPC panel is
         // closed and nothing is auto-pathed.
-        if (PlayerGuideManager.GetInstance().PlayDeliverQuestGuide(curQuestId) || SteinModuleManager.GetInstance().IsOpen(ModuleID.Interaction))
+        if (PlayerGuideManager.GetInstance().PlayDeliverQuestGuide(curQuestId) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
         }
         else
         {
             if (notify.quest == null)
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
                 // With no follow-up quest, the first extra quest, if any, is auto-pathed.
                 // Non-leaders follow instead when it is a mail quest.
                 if (notify.otherQuest.Count > 0)
@@ -1087,14 +1087,14 @@ public sealed class GameMainQuestManager
                 && notify.quest.type != (int)QuestType.Branch
                 && notify.quest.type != 7)
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
                 return;
             }
 
             // No automatic chaining happens inside copy-logic scenes.
             if (SteinSceneManager.GetInstance().sceneType == SceneType.CopyLogic)
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
                 return;
             }
 
@@ -1105,28 +1105,28 @@ public sealed class GameMainQuestManager
                 if (notify.quest.acceptItem.call)
                 {
                     mePlayer.questManager.curQuestId = notify.quest.questId;
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText,
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice,
                         mePlayer.questManager);
                 }
                 else
                 {
                     mePlayer.questManager.sendAcceptQuestMessage(notify.quest.questId);
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
                     if (curItem.questBaseItem.submitItem.movieId != 0)
                     {
                         CinemaManager.instance.Execute(curItem.questBaseItem.submitItem.movieId);
                     }
                     else if (!string.IsNullOrEmpty(curItem.questBaseItem.submitItem.picTitle))
                     {
-                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText,
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice,
                             curItem.questBaseItem.submitItem);
-                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
                     }
                     else if (curItem.questBaseItem.submitItem.noticeItem != null)
                     {
-                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
-                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText,
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice,
                             curItem.questBaseItem.submitItem.noticeItem);
                     }
                 }
@@ -1135,10 +1135,10 @@ public sealed class GameMainQuestManager
             {
                 // If a completion or talk panel is already showing, the chain stops so it does not
                 // interrupt that panel.
-                if (SteinModuleManager.GetInstance().IsOpen(ModuleID.CompleteSalution)
+                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID)
                     || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID))
                 {
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
                     return;
                 }
 
@@ -1150,14 +1150,14 @@ public sealed class GameMainQuestManager
                 }
                 else if (!string.IsNullOrEmpty(curItem.questBaseItem.submitItem.picTitle))
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText,
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice,
                         curItem.questBaseItem.submitItem);
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
                 }
                 else if (curItem.questBaseItem.submitItem.noticeItem != null)
                 {
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.BroadcastText,
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice,
                         curItem.questBaseItem.submitItem.noticeItem);
                 }
                 else
@@ -1168,7 +1168,7 @@ public sealed class GameMainQuestManager
                     bool judge = mePlayer.questManager.GetQuestNpc(mePlayer.Character.GetTransform.position, notify.quest.questId, notify.quest.acceptItem.npcId);
                     if (!judge)
                     {
-                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenNPCQuestUI);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
                         mePlayer.questManager.ProcessQuest(notify.quest.questId);
                     }
                 }
@@ -1229,9 +1229,9 @@ public sealed class GameMainQuestManager
     void ProcessNPCFunction(C0447_NpcFunctionDataListRespMessage msgback)
     {
         // Ignored while the accept panel is already open, so it is not reopened on top of itself.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenAcceptedQuestUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk))
             return;
-        ASteinCharacterBase t = SteinCharacterManager.GetInstance().FindCharacter((int)SpriteType.Sprite_XBNPC, msgback.npcId.ToString());
+        ASteinCharacterBase t = SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Npc, msgback.npcId.ToString());
         if (t == null)
         {
             return;
@@ -1241,7 +1241,7 @@ public sealed class GameMainQuestManager
         // arrive after the player has walked off are dropped.
         if (CommonTools.IsArrive(t.GetTransform.position, RoleCharacter.GetInstance().GetTransform.position, 2.0f, (t.CharacterModel as XBActor).Radius))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestModuleCommand.OpenAcceptedQuestUI, msgback);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk, msgback);
         }
     }
 
@@ -1250,17 +1250,17 @@ public sealed class GameMainQuestManager
 
     void ProcessTaskArchievePanel(C1780_GamePlayNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.OpenShowTaskArchieveUI, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_SHOW, msg);
     }
 
     void ProcessTaskArchieveUpdate(C1781_GamePlayModifyNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.RefreshTaskArchieveUI, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_UPDATE, msg);
     }
 
     void ProcessTaskArchieveClose(C1782_GamePlayRemoveNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumBroadcast.CloseTaskArchieveUI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_CLOSE, null);
     }
 
     void ProcessTaskArchieveReceive(C1783_GamePlayReceiveRespMessage msg)

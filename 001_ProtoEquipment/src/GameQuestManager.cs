@@ -158,12 +158,12 @@ public class GameQuestManager
             // Main, soul, force-book help, formbook and team ghost quests, and type 1, stay in the
             // list even while still only acceptable.
             if (roleQuestList[i].state == QuestState.CanAccepted &&
-                    roleQuestList[i].questBaseItem.type != (int)QuestTypeEnum.MainQuest &&
+                    roleQuestList[i].questBaseItem.type != (int)QuestType.MainQuest &&
                     roleQuestList[i].questBaseItem.type != 1 &&
-                    roleQuestList[i].questBaseItem.type != (int)QuestTypeEnum.Soul &&
-                    roleQuestList[i].questBaseItem.type != (int)QuestTypeEnum.ForceBookHelpQuest &&
-                    roleQuestList[i].questBaseItem.type != (int)QuestTypeEnum.FormbookQuest &&
-                    roleQuestList[i].questBaseItem.type != (int)QuestTypeEnum.TeamGhostQuest)
+                    roleQuestList[i].questBaseItem.type != (int)QuestType.Soul &&
+                    roleQuestList[i].questBaseItem.type != (int)QuestType.ForceBookHelpQuest &&
+                    roleQuestList[i].questBaseItem.type != (int)QuestType.FormbookQuest &&
+                    roleQuestList[i].questBaseItem.type != (int)QuestType.TeamGhostQuest)
             {
                 roleQuestList.RemoveAt(i);
             }
@@ -237,7 +237,7 @@ public class GameQuestManager
     {
         for (int i = 0; i < roleQuestList.Count; i++)
         {
-            if (roleQuestList[i].questBaseItem.type == (int)QuestTypeEnum.MainQuest)
+            if (roleQuestList[i].questBaseItem.type == (int)QuestType.MainQuest)
             {
                 return roleQuestList[i];
             }
@@ -276,7 +276,7 @@ public class GameQuestManager
                 {
                     // Returns the first accepted quest whose collect condition targets this
                     // template id, or 0 when none does.
-                    if (roleQuestList[i].roleQuestConditionItemList[j].condType == (int)QuestEventType.COLLECT &&
+                    if (roleQuestList[i].roleQuestConditionItemList[j].condType == (int)QuestCondType.GATHER &&
                             roleQuestList[i].roleQuestConditionItemList[j].targetPointItems[k].npcId == getSpriteTempleteId)
                     {
                         return roleQuestList[i].questId;
@@ -365,11 +365,11 @@ public class GameQuestManager
 
     public int SortByTime(RoleQuestItem a, RoleQuestItem b)
     {
-        if (a.questBaseItem.type == (int)QuestTypeEnum.MainQuest)
+        if (a.questBaseItem.type == (int)QuestType.MainQuest)
         {
             return -1;
         }
-        else if (b.questBaseItem.type == (int)QuestTypeEnum.MainQuest)
+        else if (b.questBaseItem.type == (int)QuestType.MainQuest)
         {
             return 1;
         }
@@ -450,13 +450,13 @@ public class GameQuestManager
                     ShowOrHideNpcCharacterHud(RoleCharacter.GetInstance(), false);
                 }
                 character.AnimReset();
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo, this);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
                 RoleCharacter.GetInstance().FaceTo(character.GetTransform.position);
                 character.FaceTo(RoleCharacter.GetInstance().GetTransform.position);
             break;
             // Any other state closes the quest panel instead of opening it.
             default:
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
             break;
         }
     }
@@ -510,9 +510,9 @@ public class GameQuestManager
                     NpcFunctionType type = actor.npcFunctionType;
                     if (type == NpcFunctionType.WIDGET_LIFE)
                     {
-                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.ChatDailog))
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk))
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.ChatDailog);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk);
                         }
                         if (ShowOrHideNpcCharacterHud != null)
                         {
@@ -587,7 +587,7 @@ public class GameQuestManager
 
         switch (_conditionItem.condType)
         {
-            case (int)QuestEventType.NONE:
+            case (int)QuestCondType.NONE:
                 break;
             case 1:
             case 2:
@@ -607,7 +607,7 @@ public class GameQuestManager
                     result = _conditionItem.condDes + " " + _conditionItem.curCondNum + "/" + _conditionItem.condNum;
                 }
                 break;
-            case (int)QuestEventType.JUMP:
+            case (int)QuestCondType.JUMP:
                 if (quest.state == QuestState.Deliver)
                 {
                     result = quest.questBaseItem.completeDesc;
@@ -621,12 +621,12 @@ public class GameQuestManager
             case 11:
                 result =_conditionItem.condDes + " " + _conditionItem.curCondNum + "/" + _conditionItem.condNum;
                 break;
-            case (int)QuestEventType.GOODS:
+            case (int)QuestCondType.SEARCH_GOODS:
                 // Goods progress counts what the bag holds now, not curCondNum.
                 int num = RoleCharacter.GetInstance().RolePlayer.itemManager.GetItemNumByGoodsId(_conditionItem.goodsItem.goodsId);
                 result = ManualLangCommon.GetString(479) + " " + _conditionItem.goodsItem.name + " " + num + "/" + _conditionItem.condNum;
                 break;
-            case (int)QuestEventType.DAILY_ACTION:
+            case (int)QuestCondType.ACTIVITY_SHOW:
                 result = _conditionItem.condDes + " " + _conditionItem.curCondNum + "/" + _conditionItem.condNum;
                 break;
             default:
@@ -786,14 +786,14 @@ public class GameQuestManager
         {
             curSelectNpcCharacter = null;
             curQuestId = roleQuest.questId;
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo, this);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
             return;
         }
 
         // Only main and formbook quests without a submit NPC are delivered without a dialog. Other
         // NPC-less types continue to the lookup below.
         if ( string.IsNullOrEmpty ( npcid ) &&
-             ( roleQuest.questBaseItem.type == (int)QuestTypeEnum.MainQuest || roleQuest.questBaseItem.type == (int)QuestTypeEnum.FormbookQuest ))
+             ( roleQuest.questBaseItem.type == (int)QuestType.MainQuest || roleQuest.questBaseItem.type == (int)QuestType.FormbookQuest ))
         {
             SendDeliverQuest ( roleQuest.questId ,roleQuest.questBaseItem.type);
             return;
@@ -826,13 +826,13 @@ public class GameQuestManager
             {
                 Debug.Log("没有此npc的数据" + npcid);
                 curQuestId = roleQuest.questId;
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo, this);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
                 return;
             }
             if ( CommonTools.IsArrive ( new Vector3 ( _npcSpriteViewData.mapX, 0, _npcSpriteViewData.mapZ ), RoleCharacter.GetInstance ().GetTransform.position, 2, 0 ) == true )
             {
                 curQuestId = roleQuest.questId;
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo, this);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
                 return;
             }
 
@@ -866,7 +866,7 @@ public class GameQuestManager
         // too few sends the quest back to Accepted. The walk or panel below runs in both cases.
         if(roleQuest.roleQuestConditionItemList.Count > 0
           && roleQuest.roleQuestConditionItemList[0].condType == (int)QuestCondType.SEARCH_GOODS
-          && roleQuest.questBaseItem.type != (int)QuestTypeEnum.SceneQuest)
+          && roleQuest.questBaseItem.type != (int)QuestType.SceneQuest)
         {
             int num = RoleCharacter.GetInstance().RolePlayer.GetItemNumByGoodsIdAndType(roleQuest.roleQuestConditionItemList[0].goodsItem.goodsId, false);
             if(num >= roleQuest.roleQuestConditionItemList[0].condNum)
@@ -1081,13 +1081,13 @@ public class GameQuestManager
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, (int)MapCallType.Continent);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, (int)XBModuleDefine.DefineSmallMap.UI_WorldMap);
                 }
                 break;
             case (int)QuestCondType.HELP_NPC_KILL:
                 ProtoQuest.C0593_QuestCondHelpReqMessage reqMsg = new ProtoQuest.C0593_QuestCondHelpReqMessage();
                 reqMsg.questId = roleQuest.questId;
-                Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.questCond_help_req);
+                Notification msg = GameServerHelper.GetInstance().GetMessage(593);
                 (msg as IMessage).SetData(reqMsg);
                 GameServerHelper.GetInstance().SendMessage(msg);
                 break;
@@ -1139,7 +1139,7 @@ public class GameQuestManager
                     {
                         SendDeliverQuest( roleQuest.questId,roleQuest.questBaseItem.type);
                     }
-                    else if(roleQuest.questBaseItem.type != (int)QuestTypeEnum.SceneQuest)
+                    else if(roleQuest.questBaseItem.type != (int)QuestType.SceneQuest)
                     {
                         roleQuest.state = QuestState.Deliver;
                         ProcessQuest(roleQuest.questId);
@@ -1177,7 +1177,7 @@ public class GameQuestManager
                 GameServerHelper.GetInstance().SendMessage(msgGrade);
                 break;
             case (int)QuestCondType.ACHIEVE_VIEW:
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Achieve, XBModuleDefine.DefineAward.UI_Achieve, _item.value);
+                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Achieve, _item.value);
                 break;
             case (int)QuestCondType.LIFESKILL:               //生活技能
                 switch (_item.value)
@@ -1198,7 +1198,7 @@ public class GameQuestManager
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag, (int)BackpackTabEnum.tpTab);
                         break;
                     case 8:
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.PlayExpand, (int)PlayExpandUIType.MinPanel, "1");
+                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineLifeSkill.MODULE_ID, (int)XBModuleDefine.DefineLifeSkill.UI_BG, "1");
                         break;
                 }
                 break;
@@ -1235,7 +1235,7 @@ public class GameQuestManager
                         SteinModuleManager.GetInstance().OpenUI(11, 0, 4);
                         break;
                     case 8:     //静心问答
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Seance, (int)SeanceUIType.SimulationRank);
+                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAnswer.MODULE_ID, (int)XBModuleDefine.DefineAnswer.UI_MAIN);
                         Notification seanceNotification = GameServerHelper.GetInstance().GetMessage((int)ProtoCommon.UserShowCmd.SEANCE_PANEL);
                         C0870_SeancePanelReqMessage seanceMsg = new ProtoSeance.C0870_SeancePanelReqMessage();
                         (seanceNotification as IMessage).SetData(seanceMsg);
@@ -1260,7 +1260,7 @@ public class GameQuestManager
                         }
                         break;
                     case 12:
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Formbook, (int)FormUIType.FormFactionBookPanel);
+                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineSoul.MODULE_ID, (int)XBModuleDefine.DefineSoul.UI_BOOK);
                         break;
                     case 14:
                         if (FellowManager.GetInst().mFellowList.Find(o => o.active) != null)
@@ -1273,7 +1273,7 @@ public class GameQuestManager
                         }
                         break;
                     case 15:
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Ladder, (int)LadderUIType.Panel);
+                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAsynchronousArena.MODULE_ID, (int)XBModuleDefine.DefineAsynchronousArena.UI_MAIN);
                         break;
                     case 16:
                         Notification transitNotification = GameServerHelper.GetInstance().GetMessage((int)UserShowCmd.TRANSIT);
@@ -1284,7 +1284,7 @@ public class GameQuestManager
                     case 17:
                         ProtoQuest.C0593_QuestCondHelpReqMessage condHelpReqMsg = new ProtoQuest.C0593_QuestCondHelpReqMessage();
                         condHelpReqMsg.questId = roleQuest.questId;
-                        Notification condHelpMsg = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.questCond_help_req);
+                        Notification condHelpMsg = GameServerHelper.GetInstance().GetMessage(593);
                         (condHelpMsg as IMessage).SetData(condHelpReqMsg);
                         GameServerHelper.GetInstance().SendMessage(condHelpMsg);
                         break;
@@ -1431,7 +1431,7 @@ public class GameQuestManager
                 RoleCharacter.GetInstance().AutoGotoPos(cameraSession);
                 break;
             case (int)QuestCondType.LINGTIAN_COMPOSE_SEED:       //灵田配种
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)GuildUIType.Farm_ComposeSeed, roleQuest.questBaseItem.questId);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)XBModuleDefine.DefineUnion.UI_MAIN, roleQuest.questBaseItem.questId);
                 break;
             case (int)QuestCondType.GOTO_ACTIVE_ORGAN:
 
@@ -1469,7 +1469,7 @@ public class GameQuestManager
                 {
                     ProtoQuest.C0593_QuestCondHelpReqMessage helpReq = new ProtoQuest.C0593_QuestCondHelpReqMessage();
                     helpReq.questId = roleQuest.questId;
-                    Notification helpNf = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.questCond_help_req);
+                    Notification helpNf = GameServerHelper.GetInstance().GetMessage(593);
                     (helpNf as IMessage).SetData(helpReq);
                     GameServerHelper.GetInstance().SendMessage(helpNf);
                     break;
@@ -1482,7 +1482,7 @@ public class GameQuestManager
                 {
                     ProtoQuest.C0593_QuestCondHelpReqMessage helpReq = new ProtoQuest.C0593_QuestCondHelpReqMessage();
                     helpReq.questId = roleQuest.questId;
-                    Notification helpNf = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.questCond_help_req);
+                    Notification helpNf = GameServerHelper.GetInstance().GetMessage(593);
                     (helpNf as IMessage).SetData(helpReq);
                     GameServerHelper.GetInstance().SendMessage(helpNf);
                     break;
@@ -1492,7 +1492,7 @@ public class GameQuestManager
             case (int)QuestCondType.STUDYCORE_SHARE:
                 break;
             case (int)QuestCondType.BUILD_RELATION_OPEN:
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Relationship, (int)RelationshipUIType.Root, "master");
+                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFriend.MODULE_ID, (int)XBModuleDefine.DefineFriend.UI_MAIN, "master");
                 break;
             case (int)QuestCondType.CHAT_FRIEND:
             case (int)QuestCondType.CHAT_WORLD:
@@ -1521,7 +1521,7 @@ public class GameQuestManager
             case (int)QuestCondType.SOUL_BATTLE:
                 ProtoQuest.C0593_QuestCondHelpReqMessage manmachineReqMsg = new ProtoQuest.C0593_QuestCondHelpReqMessage();
                 manmachineReqMsg.questId = roleQuest.questId;
-                Notification helpManmachineMsg = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.questCond_help_req);
+                Notification helpManmachineMsg = GameServerHelper.GetInstance().GetMessage(593);
                 (helpManmachineMsg as IMessage).SetData(manmachineReqMsg);
                 GameServerHelper.GetInstance().SendMessage(helpManmachineMsg);
                 break;
@@ -1529,7 +1529,7 @@ public class GameQuestManager
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN, 1);
                 break;
             case (int)QuestCondType.MARKET_LOOK:
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Market, (int)MarketUIType.Panel, (int)MarketPanelType.Shop);
+                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_ActionMainUI, (int)MarketPanelType.Shop);
                 break;
             case (int)QuestCondType.NEWGIFT_SHOW:
             // Unlisted condition types fall back to the help request, the same message sent for
@@ -1537,7 +1537,7 @@ public class GameQuestManager
             default:
                 ProtoQuest.C0593_QuestCondHelpReqMessage helpReqMsg = new ProtoQuest.C0593_QuestCondHelpReqMessage();
                 helpReqMsg.questId = roleQuest.questId;
-                Notification helpMsg = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.questCond_help_req);
+                Notification helpMsg = GameServerHelper.GetInstance().GetMessage(593);
                 (helpMsg as IMessage).SetData(helpReqMsg);
                 GameServerHelper.GetInstance().SendMessage(helpMsg);
                 break;
@@ -1649,7 +1649,7 @@ public class GameQuestManager
         {
             curSelectNpcCharacter = null;
             curQuestId = roleQuest.questId;
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo, this);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
             return;
         }
         //1.在本地图接某个Npc 不在本地图 可能需要跳转。寻路到增加的接任务寻路接口
@@ -1673,13 +1673,13 @@ public class GameQuestManager
             {
                 Debug.Log("没有此npc的数据"+npcid);
                 curQuestId = roleQuest.questId;
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo, this);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
                 return;
             }
             if (CommonTools.IsArrive(new Vector3(_npcSpriteViewData.mapX, 0, _npcSpriteViewData.mapZ), RoleCharacter.GetInstance().GetTransform.position, 2, 0))
             {
                 curQuestId = roleQuest.questId;
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestUIType.QuestInfo 
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL 
                                                         , this);
                 return;
             }
@@ -1931,7 +1931,7 @@ public class GameQuestManager
         {
             return;
         }
-        if (item.questBaseItem.type == (int)QuestTypeEnum.SceneQuest)
+        if (item.questBaseItem.type == (int)QuestType.SceneQuest)
         {
             return;
         }
@@ -1983,7 +1983,7 @@ public class GameQuestManager
     {
         for (int i = 0; i < roleQuestList.Count; i++)
         {
-            if (roleQuestList[i].questBaseItem.type == (int)QuestTypeEnum.SceneQuest)
+            if (roleQuestList[i].questBaseItem.type == (int)QuestType.SceneQuest)
             {
                 continue;
             }
@@ -2008,7 +2008,7 @@ public class GameQuestManager
                 }
                 // The payload is the quest id and 0 joined by an underscore; for example, 1203
                 // becomes 1203_0.
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestCallType.UpdateQuestUse, roleQuestList[i].questId + "_" + 0);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.Opt_UpdateQuest, roleQuestList[i].questId + "_" + 0);
             }
         }
         return -1;
@@ -2092,13 +2092,13 @@ public class GameQuestManager
                     if (navMonsterId != null && navMonsterId == talkingNpc)
                     {
                         //自动寻路引发的传送
-                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestCallType.SetQuestRuning, roleQuestList[i].questId);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.Opt_ShowQuestDoing, roleQuestList[i].questId);
                         return;
                     }
                     if (string.IsNullOrEmpty(navMonsterId) && !string.IsNullOrEmpty(talkingNpc) && RoleCharacter.GetInstance().Target.CharacterId == talkingNpc)
                     {
                         //手动点选目标引发的传送，兼容处理
-                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)QuestCallType.SetQuestRuning, roleQuestList[i].questId);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.Opt_ShowQuestDoing, roleQuestList[i].questId);
                         return;
                     }
                     break;
@@ -2111,7 +2111,7 @@ public class GameQuestManager
         C0436_GatherReqMessage msg = new C0436_GatherReqMessage ();
         msg.questid = questId;
         msg.npcId = npcid;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.gather_req);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(436);
         (notification as IMessage).SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -2121,7 +2121,7 @@ public class GameQuestManager
     {
         ProtoQuest.C0437_ExplorationQuestReqMessage msg = new C0437_ExplorationQuestReqMessage ();
         msg.questId = questid;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.exploration_req);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(437);
         (notification as IMessage).SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -2132,7 +2132,7 @@ public class GameQuestManager
         msg.questId = questId;
         // The team flag is always false from this method.
         msg.team = false;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.accept_req);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(432);
         (notification as IMessage).SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -2141,7 +2141,7 @@ public class GameQuestManager
     {
         C0439_QuestNewQuestReqMessage msg = new C0439_QuestNewQuestReqMessage();
         msg.questType = type;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.invite_req);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(439);
         (notification as IMessage).SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -2150,7 +2150,7 @@ public class GameQuestManager
     {
         ProtoQuest.C0453_QuestGiveUpReqMessage msg = new C0453_QuestGiveUpReqMessage ();
         msg.questId = questid;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.give_up_req);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(453);
         (notification as IMessage).SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -2159,7 +2159,7 @@ public class GameQuestManager
     {
         ProtoCasualGames.C1735_CasualGamesNewReqMessage quest = new C1735_CasualGamesNewReqMessage();
         quest.id = questid;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.new_req);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1735);
         (notification as IMessage).SetData(quest);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -2169,7 +2169,7 @@ public class GameQuestManager
     {
         // Team ghost quests ignore doubleReward and optionTimes. They always send
         // QuestConstants.doubleSpend with param 0.
-        if (questType == (int)QuestTypeEnum.TeamGhostQuest )
+        if (questType == (int)QuestType.TeamGhostQuest )
         {
             IsDoubleSendDeliverQuest(questID, QuestConstants.doubleSpend, 0);//组队除魔，只走拒绝双倍的协议
         }
@@ -2187,7 +2187,7 @@ public class GameQuestManager
         req.doubleReward = doubleReward;
         req.param = optionTimes;
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.deliver_req);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(433);
         (notification as IMessage).SetData(req);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -2196,7 +2196,7 @@ public class GameQuestManager
     {
         C0452_QuestRefreshReqMessage msg = new C0452_QuestRefreshReqMessage ();
         msg.questType =questID;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.refresh_req);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(452);
         (notification as IMessage).SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -2205,7 +2205,7 @@ public class GameQuestManager
     {
         ProtoQuest.C0454_QuestCompleteDirectReqMessage msg = new C0454_QuestCompleteDirectReqMessage();
         msg.questId = questID;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.complete_direct_req);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(454);
         (notification as IMessage).SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -2216,7 +2216,7 @@ public class GameQuestManager
         // int.Parse throws on a null or non-numeric id. When called from npcController, that
         // exception is caught and logged there.
         msg.npcId = int.Parse(npcid);
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.npcFunction_req);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(447);
         (notification as IMessage).SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -2233,7 +2233,7 @@ public class GameQuestManager
         msg.target.y = (int)z;
         msg.target.shortcut = shortcut;
         msg.target.questId = questID;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCmdDefine.lookforpoint);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(236);
         (notification as IMessage).SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -2297,7 +2297,7 @@ public class GameQuestManager
         {
             // God weapon quests are always left out. The rest are included up to and including the
             // given level; for example, level 30 keeps openLevel 30 and drops 31.
-            if (BasicItemList[i].type == (int)QuestTypeEnum.GodWeaponQuest) continue;
+            if (BasicItemList[i].type == (int)QuestType.GodWeaponQuest) continue;
             if (BasicItemList[i].openLevel <= level)
             {
                 list.Add(BasicItemList[i]);

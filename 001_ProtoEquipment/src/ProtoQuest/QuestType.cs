@@ -20,6 +20,12 @@ namespace ProtoQuest
 		GUILD = 14,
 		relation = 15,
 		COMMERCIAL = 16,
-		GOLD_ORDER = 17
+		GOLD_ORDER = 17,
+		Soul = 18,
+		ForceBookHelpQuest = 19,
+		FormbookQuest = 20,
+		TeamGhostQuest = 21,
+		SceneQuest = 22,
+		GodWeaponQuest = 23
 	}
 }
