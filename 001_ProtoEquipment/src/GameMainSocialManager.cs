@@ -235,12 +235,12 @@ public sealed class GameMainSocialManager
                         if (!SteinModuleManager.GetInstance().IsOpen((int) XBModuleDefine.DefineFriend.MODULE_ID, 0))
                             SteinModuleManager.GetInstance()
                                 .OpenUI((int) XBModuleDefine.DefineFriend.MODULE_ID, 0);
-                        SteinModuleManager.GetInstance().OpenUI((int) SocietyModuleName.SpaceSysUI,
+                        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineZone.MODULE_ID,
                             1, c1205);
                     }
                     else
                     {
-                        SteinModuleManager.GetInstance().OpenUI((int) SocietyModuleName.SpaceSysUI,
+                        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineZone.MODULE_ID,
                             2, c1205);
                     }
                     break;
@@ -248,7 +248,7 @@ public sealed class GameMainSocialManager
                 case 1206:
                     C1206_FriendZoneGiftRecordRespMessage c1206 =
                         notification.GetData<C1206_FriendZoneGiftRecordRespMessage>();
-                    SteinModuleManager.GetInstance().OpenUI((int) SocietyModuleName.SpaceSysUI,
+                    SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineZone.MODULE_ID,
                         4, c1206);
                     break;
 
@@ -260,7 +260,7 @@ public sealed class GameMainSocialManager
                     break;
                 case 1198:
                     C1198_FriendZoneCharmRankRespMessage c1198 = notification.GetData<C1198_FriendZoneCharmRankRespMessage>();
-                    SteinModuleManager.GetInstance().OpenUI((int)SocietyModuleName.InteractiveSysUI,
+                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineRedEnvalope.MODULE_ID,
                         7, c1198);
                     break;
                 case 1197:
@@ -918,27 +918,27 @@ public sealed class GameMainSocialManager
     {
         // The tower panel is closed and reopened so that it always shows the data in this
         // response.
-        if (SteinModuleManager.GetInstance().IsOpen((int)SceneModuleName.TowerMatch, 0))
-            SteinModuleManager.GetInstance().CloseUI((int)SceneModuleName.TowerMatch, 0);
+        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineHeartTower.MODULE_ID, 0))
+            SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineHeartTower.MODULE_ID, 0);
 
-        SteinModuleManager.GetInstance().OpenUI((int)SceneModuleName.TowerMatch, 0, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHeartTower.MODULE_ID, 0, msg);
     }
     private void ProcessHeartTowerResultPanel(C1533_ClimbTeamRewardNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)SceneModuleName.TowerMatch, 1, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHeartTower.MODULE_ID, 1, msg);
     }
 
     private void ProcessHeartTowerStageInfoNotify(C1536_ClimbTeamLayerInfoNotifyMessage msg)
     {
         // The result panel is closed before the new layer's time and title reach the battle view.
-        if (SteinModuleManager.GetInstance().IsOpen((int)SceneModuleName.TowerMatch, 1))
-            SteinModuleManager.GetInstance().CloseUI((int)SceneModuleName.TowerMatch, 1);
+        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineHeartTower.MODULE_ID, 1))
+            SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineHeartTower.MODULE_ID, 1);
 
-        SteinModuleManager.GetInstance().CallModule((int)SceneModuleName.Battle, 63, msg.time);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, 63, msg.time);
         // For example, with curLayer 5 the title is the scene name, two spaces, "5", then text
         // 808.
         string str = SteinSceneManager.GetInstance().CurSceneName + "  " + msg.curLayer + ManualLangCommon.GetString(808);
-        SteinModuleManager.GetInstance().CallModule((int)SceneModuleName.Battle, 27, str);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, 27, str);
     }
 
     private void ProcessHeartTowerEntryNotify(C1537_ClimbTeamEntryNotifyMessage notify)
@@ -967,8 +967,8 @@ public sealed class GameMainSocialManager
         alertData.BtnName_Negative = ManualLangCommon.GetString(12005);
         // Close and reopen, so a newer entry prompt replaces any dialog still on screen in this
         // slot.
-        SteinModuleManager.GetInstance().CloseUI((int)SocietyModuleName.Social, 2);
-        SteinModuleManager.GetInstance().OpenUI((int)SocietyModuleName.Social, 2, alertData);
+        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2);
+        SteinModuleManager.GetInstance().OpenUI((int)SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, alertData);
     }
     #endregion
 
@@ -1034,8 +1034,8 @@ public sealed class GameMainSocialManager
                 alertData.BtnName_Positive = ManualLangCommon.GetString(12004);
                 // Close and reopen, as for the entry prompt, so the latest popup replaces any
                 // earlier one in this slot.
-                SteinModuleManager.GetInstance().CloseUI((int)SocietyModuleName.Social, 1);
-                SteinModuleManager.GetInstance().OpenUI((int)SocietyModuleName.Social, 1, alertData);
+                SteinModuleManager.GetInstance().CloseUI((int)SteinModuleCommon.BUILDIN_MODULE_DIALOG, 1);
+                SteinModuleManager.GetInstance().OpenUI((int)SteinModuleCommon.BUILDIN_MODULE_DIALOG, 1, alertData);
                 break;
             case 3:
                 Msdk.WGPlatform.Instance.WGOpenFullScreenWebViewWithJson(pMsg.json_str);

@@ -390,7 +390,7 @@ public class GameNoticeUI : ASteinUIBase
     {
         C1762_GameNoticeReceiveReqMessage _msg = new C1762_GameNoticeReceiveReqMessage();
         _msg.id = 0;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)MessageConst.CMSG_GAME_NOTICE_RECEIVE_REQ);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(1762);
         msg.SetData<C1762_GameNoticeReceiveReqMessage>(_msg);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -456,7 +456,7 @@ public class GameNoticeUI : ASteinUIBase
         if (msg.id == items[items.Count - 1].id)
         {
             C1761_GameNoticePanelReqMessage msgg = new C1761_GameNoticePanelReqMessage();
-            Notification msgText = GameServerHelper.GetInstance().GetMessage((int)MessageConst.CMSG_GAME_NOTICE_PANEL_REQ);
+            Notification msgText = GameServerHelper.GetInstance().GetMessage(1761);
             msgText.SetData<C1761_GameNoticePanelReqMessage>(msgg);
             GameServerHelper.GetInstance().SendMessage(msgText);
         }
@@ -740,7 +740,7 @@ public class GameNoticeUI : ASteinUIBase
             {
                 C1762_GameNoticeReceiveReqMessage _msg = new C1762_GameNoticeReceiveReqMessage();
                 _msg.id = gameNoticeItem.id;
-                Notification msg = GameServerHelper.GetInstance().GetMessage((int)MessageConst.CMSG_GAME_NOTICE_RECEIVE_REQ);
+                Notification msg = GameServerHelper.GetInstance().GetMessage(1762);
                 msg.SetData<C1762_GameNoticeReceiveReqMessage>(_msg);
                 GameServerHelper.GetInstance().SendMessage(msg);
             }

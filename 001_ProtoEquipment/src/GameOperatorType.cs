@@ -15,4 +15,6 @@ public enum GameOperatorType
     Tencent,
     OPERATOR_DOLPHIN,
     PlatModuleUsing,
+    TYPE_FEWAN,
+    TYPE_ANZHI_CHINA,
 }

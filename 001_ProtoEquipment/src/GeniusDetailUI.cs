@@ -132,8 +132,8 @@ public class GeniusGoodsListUI : ASteinUIBase
     {
     }
 
-    public override String DefaultLayer { get { return UILayerName.Main; } }
-    public override String Displayer { get { return UIDisplayerName.Main; } }
+    public override String DefaultLayer { get { return XBModuleDefine.LAYER_MAIN; } }
+    public override String Displayer { get { return XBModuleDefine.DISPLAYER_MAIN; } }
     public override UIAnimatorType OpenAnim
     {
         get { return UIAnimatorType.OPEN_ANIM_0; }

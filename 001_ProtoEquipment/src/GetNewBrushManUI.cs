@@ -72,14 +72,14 @@ public class GetNewBrushManUI : ASteinUIBase
             msg.type = 1;
             msg.id = IceceptItem.id;
             msg.gridId = 1;
-            Albenor.Commons.Network.Notification notifyReq = GameServerHelper.GetInstance().GetMessage((int)BrushManMsgList.CS_ROLE_ICECEPT_MERGE);
+            Albenor.Commons.Network.Notification notifyReq = GameServerHelper.GetInstance().GetMessage(425);
             notifyReq.SetData<C0425_RoleIceceptMergeReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(notifyReq);
         }
     
        // The clip screen is hidden during the reveal. ClickClose shows it again outside the guide
        // path.
-       SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)EBrushManList.BRUSH_MAIN_CLIP, false);
+       SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)XBModuleDefine.DefineBrushMan.UI_CLIP, false);
     }
     //控制获得说话出现的时间
     void HandleOnEffTimerEvent(SteinTimerEvent eventType, float[] paramArray)
@@ -182,15 +182,15 @@ public class GetNewBrushManUI : ASteinUIBase
         if (PlayerGuideManager.GetInstance().GuideIsOpen(1003, 5))
         {
             PlayerGuideManager.GetInstance().RemovePlayerGuideByIndex(1003);
-            Module.CloseUI((int)EBrushManList.BRUSH_MAIN_CLIP);
-            Module.OpenUI((int)EBrushManList.BRUSH_MAIN);
+            Module.CloseUI((int)XBModuleDefine.DefineBrushMan.UI_CLIP);
+            Module.OpenUI((int)XBModuleDefine.DefineBrushMan.UI_MAIN);
             this.SelfClose();
         }
         else
         {
             this.SelfClose();
             Module.ProcessCustomCommand((int)XBModuleDefine.DefineBrushMan.UPDATE_Clip_Data, iceceptId);
-            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)EBrushManList.BRUSH_MAIN_CLIP, true);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)XBModuleDefine.DefineBrushMan.UI_CLIP, true);
         }
     }
 

@@ -339,19 +339,19 @@ public class GetNewModel2UI : ASteinUIBase
                 // offset.
                 switch (RoleCharacter.GetInstance().RolePlayer.Career)
                 {
-                    case (int)PlayerCareerType.WoodElf:
+                    case (int)Career.WARRIOR:
                         txChar.model.transform.position -= new Vector3(0f, -0.64f, 44.3f);
                         break;
-                    case (int)PlayerCareerType.ExplorerElf:
+                    case (int)Career.FIGHTER:
                         txChar.model.transform.position -= new Vector3(0f, -0.65f, 47.8f);
                         break;
-                    case (int)PlayerCareerType.WaterElf:
+                    case (int)Career.ARCHER:
                         txChar.model.transform.position -= new Vector3(0f, -0.76f, 46.84f);
                         break;
-                    case (int)PlayerCareerType.FireElf:
+                    case (int)Career.WIZARD:
                         txChar.model.transform.position -= new Vector3(0f, -0.65f, 46.3f);
                         break;
-                    case (int)PlayerCareerType.SoilElf:
+                    case (int)Career.ISLANDER:
                         txChar.model.transform.position -= new Vector3(0f, -0.65f, 44.3f);
                         break;
                 }

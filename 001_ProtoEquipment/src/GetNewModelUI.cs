@@ -277,7 +277,7 @@ public class GetNewModelUI : ASteinUIBase
 							mNameBg.InitUpdate();
 							// The wing is shown on the player's own role model, with its Wing part
 							// replaced by the first shape item. The items list must not be empty.
-							SpriteProtoData spriteProtoData = SpriteProtoData.CreateRoleProtoData(bFromMe: false);
+							SpriteProtoData spriteProtoData = SpriteProtoData.CreateRoleProtoData(bHigh: false);
 							if (spriteProtoData.bodypartDic.ContainsKey("Wing"))
 							{
 								spriteProtoData.bodypartDic["Wing"] = mountTrainItem2.shapeItem.items[0].id.ToString();

@@ -127,7 +127,7 @@ public class GodWeaponBlessUI : ASteinUIBase
     {
         get
         {
-            return new int[] { UIConfig.GOD_WEAPON, 0 };
+            return new int[] { XBModuleDefine.DefineGodWeapon.MODULE_ID, 0 };
         }
     }
 
@@ -274,7 +274,7 @@ public class GodWeaponBlessUI : ASteinUIBase
     {
         get
         {
-            return UILayers.MAIN;
+            return XBModuleDefine.LAYER_MAIN;
         }
     }
 
@@ -282,7 +282,7 @@ public class GodWeaponBlessUI : ASteinUIBase
     {
         get
         {
-            return UIConfig.MAIN;
+            return XBModuleDefine.DISPLAYER_MAIN;
         }
     }
 
@@ -471,7 +471,7 @@ public class GodWeaponBlessUI : ASteinUIBase
     void RefreshGodWeaponInfo()
     {
         // The main god weapon UI may not be open, and then nothing is refreshed.
-        var godWeaponMainUI =  SteinModuleManager.GetInstance().GetOpennedUi(UIConfig.GOD_WEAPON, 0) as GodWeaponMainUI;
+        var godWeaponMainUI =  SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGodWeapon.MODULE_ID, 0) as GodWeaponMainUI;
         if(godWeaponMainUI!=null)
         {
             godWeaponMainUI.RefreshCommonInfo();
@@ -484,14 +484,14 @@ public class GodWeaponBlessUI : ASteinUIBase
         // item is god weapon equipment.
         if (mProcessData.itemData.data is GodWeaponEquipmentData)
         {
-            SteinModuleManager.GetInstance().OpenUI(UIConfig.HERO_PROPERTY, HeroPropertyConfig.BASIC_PROPERTY, new GodWeaponData[] { GodWeaponManager.GetInstance().CurrentGodWeapon });
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.GODWEAPON_TIP_UI, new GodWeaponData[] { GodWeaponManager.GetInstance().CurrentGodWeapon });
         }
     }
     public override void OnCloseBegin()
     {
         base.OnCloseBegin();
         // Hides the main UI's bless object as this panel closes.
-        var godWeaponMainUI = SteinModuleManager.GetInstance().GetOpennedUi(UIConfig.GOD_WEAPON, 0) as GodWeaponMainUI;
+        var godWeaponMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGodWeapon.MODULE_ID, 0) as GodWeaponMainUI;
         if (godWeaponMainUI != null)
         {
             godWeaponMainUI.ShowBlessObj(false);

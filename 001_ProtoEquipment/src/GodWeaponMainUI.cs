@@ -375,7 +375,7 @@ public class GodWeaponMainUI : ASteinUIBase
     void FenglingEvent(int eventOP, ASUIItemBase item)
     {
         //  滚动结束
-        if ((int)ASUIItemBase.ItemEventEnum.ROLL_END == eventOP)
+        if ((int)ItemEventOp.SetContent == eventOP)
         {
             bool lastFinish = true;
             for (int i = 0; i < mBallContainer.container.Count; i++)
@@ -833,7 +833,7 @@ public class GodWeaponMainUI : ASteinUIBase
             return;
         }
         ProtoGodWeapon.C1430_GodWeaponPanelReqMessage message = new ProtoGodWeapon.C1430_GodWeaponPanelReqMessage();
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)OpCodeProtoIdList.PROTO_C1430_GodWeaponPanelReq);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(1430);
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
 
@@ -886,7 +886,7 @@ public class GodWeaponMainUI : ASteinUIBase
             goodsInstanceId = GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponOutfitProcess.itemData.instanceId,
             positionType = (int)ProtoEquipment.EquipmentOutfitPostionType.PROTO_EQUIPMIENT_OUTFIT_POSTION_TYPE_GUIDE,
         };
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)OpCodeProtoIdList.PROTO_C0571_EquipmentLuckPanelReq);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(571);
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
 
@@ -924,7 +924,7 @@ public class GodWeaponMainUI : ASteinUIBase
     public void OnFenglingClick()
     {
         ProtoGodWeapon.C1432_GodWeaponFenglingReqMessage message = new ProtoGodWeapon.C1432_GodWeaponFenglingReqMessage();
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)OpCodeProtoIdList.PROTO_C1432_GodWeaponFenglingReq);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(1432);
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
         // Set when the request is sent, before any response arrives.
@@ -935,7 +935,7 @@ public class GodWeaponMainUI : ASteinUIBase
     public void OnTupoClick()
     {
         ProtoGodWeapon.C1433_GodWeaponStageReqMessage message = new ProtoGodWeapon.C1433_GodWeaponStageReqMessage();
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)OpCodeProtoIdList.PROTO_C1433_GodWeaponStageReq);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(1433);
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -952,7 +952,7 @@ public class GodWeaponMainUI : ASteinUIBase
             goodsInstanceId = GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponOutfitProcess.itemData.instanceId,
             positionType = (int)ProtoEquipment.EquipmentOutfitPostionType.PROTO_EQUIPMIENT_OUTFIT_POSTION_TYPE_GUIDE,
         };
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)OpCodeProtoIdList.PROTO_C0571_EquipmentLuckPanelReq);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(571);
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -140,7 +140,7 @@ public class GoldBodyMakeUI : ASteinUIBase
         C1348_EquipmentMakeSencondCanDoReqMessage message1348 = new C1348_EquipmentMakeSencondCanDoReqMessage();
         message1348.formulaId = mMsg1343.formulaId;
         message1348.qualityId = mMsg1343.qualityId;
-        message1348.containerType = (int)ItemContainerType.TakingupEquipment;
+        message1348.containerType = (int)GoodsContainerType.Outfit;
         message1348.strengthenMake = mIsStrength;
         Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)(1348));
         notify.SetData(message1348);
@@ -184,7 +184,7 @@ public class GoldBodyMakeUI : ASteinUIBase
             mProgressPanel.SetActive(false);
             SendMakeMessage();
             SelfClose();
-            SteinModuleManager.GetInstance().CallModule(AbelModuleWindow.BAG, (int)BagAbel.EQUIPPROGRESS, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.SHOW_ROLE, null);
         }
     }
 
@@ -193,7 +193,7 @@ public class GoldBodyMakeUI : ASteinUIBase
         C1345_EquipmentMakeSecondDoReqMessage message1345 = new C1345_EquipmentMakeSecondDoReqMessage();
         message1345.formulaId = mMsg1343.formulaId;
         message1345.qualityId = mMsg1343.qualityId;
-        message1345.containerType = (int)ItemContainerType.TakingupEquipment;
+        message1345.containerType = (int)GoodsContainerType.Outfit;
         message1345.strengthenMake = mIsStrength;
         Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)(1345));
         notify.SetData(message1345);

@@ -155,8 +155,8 @@ public class GoldOrderMainUI : ASteinUIBase
 
     private void OpenRewardPanel()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)GoldOrderModule.GoldOrderUI) == false)
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderUI, mParam);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER) == false)
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER, mParam);
         // The start message reaches the reward panel only on its first opening. It is cleared even
         // when the panel was already open, so a later return to tab 0 opens GoldOrderUI with null.
         mParam = null;
@@ -164,8 +164,8 @@ public class GoldOrderMainUI : ASteinUIBase
 
     private void OpenMissionPanel()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)GoldOrderModule.GoldOrderQuestUI) == false)
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderQuestUI, null);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)XBModuleDefine.DefineGoldOrder.UI_QUEST) == false)
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_QUEST, null);
     }
 
     /// <summary>
@@ -176,7 +176,7 @@ public class GoldOrderMainUI : ASteinUIBase
         C0470_ShopInfoReqMessage data = new C0470_ShopInfoReqMessage();
         data.shopId = GoldOrderManager.GetInstance().GetShopID();
 
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoIdDefine.C0470_ShopInfoReq);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(470);
         msg.SetData<C0470_ShopInfoReqMessage>(data);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -184,19 +184,19 @@ public class GoldOrderMainUI : ASteinUIBase
     private void CloseRewardPanel()
     {
         // Each close helper checks IsOpen first, so it can be called when its panel is not open.
-        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)GoldOrderModule.GoldOrderUI))
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderUI);
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER);
     }
 
     private void CloseMissionPanel()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)GoldOrderModule.GoldOrderQuestUI))
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderQuestUI);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)XBModuleDefine.DefineGoldOrder.UI_QUEST))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_QUEST);
     }
 
     private void CloseExchangePanel()
     {
-        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)GoldOrderModule.GoldOrderExchangeUI))
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderExchangeUI);
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)XBModuleDefine.DefineGoldOrder.UI_EXCHANGE))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_EXCHANGE);
     }
 }

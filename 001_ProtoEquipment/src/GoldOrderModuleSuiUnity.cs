@@ -24,9 +24,9 @@ public partial class GoldOrderModule : ASteinModuleBase
     public override void ProcessCustomCommand(int operation, object param)
     {
         // Panels are looked up on every call, so no reference to a closed panel is kept.
-        GoldOrderUI goldUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderUI) as GoldOrderUI;
-        GoldOrderQuestUI questUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderQuestUI) as GoldOrderQuestUI;
-        GoldOrderRewardPreviewUI previewUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)GoldOrderModule.GoldOrderRewardPreviewUI) as GoldOrderRewardPreviewUI;
+        GoldOrderUI goldUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER) as GoldOrderUI;
+        GoldOrderQuestUI questUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_QUEST) as GoldOrderQuestUI;
+        GoldOrderRewardPreviewUI previewUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW) as GoldOrderRewardPreviewUI;
 
         switch (operation)
         {

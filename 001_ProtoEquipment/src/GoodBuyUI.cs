@@ -70,11 +70,11 @@ public class GoodBuyUI : ASteinUIBase
     /// </summary>
     void ShowPlayGuide()
     {
-        if (!PlayerGuideManager.GetInstance().GuideIsOpen((int)GuideType.ShopBuy, (int)GuideStepType.ShopStep))
+        if (!PlayerGuideManager.GetInstance().GuideIsOpen((int)XBModuleDefine.DefinePlayerGuide.NPCShop, 4))
         {
             return;
         }
-        PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mConfirmBuy.widgetGo, ClickBuyBtn, (int)GuideType.ShopBuy, (int)GuideStepType.ShopStep);
+        PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mConfirmBuy.widgetGo, ClickBuyBtn, (int)XBModuleDefine.DefinePlayerGuide.NPCShop, 4);
     }
     public override void OnPostWidgetAssemble(WidgetBase widget)
     {
@@ -176,7 +176,7 @@ public class GoodBuyUI : ASteinUIBase
         msg.itemId = mGoodsData.itemId;
         msg.buyNumber = Convert.ToInt32(mGoodBuyNum.Text);
 
-        Notification sendNtf = GameServerHelper.GetInstance().GetMessage((int)ProtoIndexs.C0471_ShopGoodsBuyReq);
+        Notification sendNtf = GameServerHelper.GetInstance().GetMessage(471);
         sendNtf.SetData<C0471_ShopGoodsBuyReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(sendNtf);
     }

@@ -126,8 +126,8 @@ public class GoodsItem : ASUIItemBase
     {
         // The dialog gets the goods data, and mShopId is passed on afterwards. Set it through
         // SetShopId before the tile can be clicked.
-        SteinModuleManager.GetInstance().OpenUI(ModelType.CommonShop,XBModuleDefine.DefineShop.UI_BUY, mGoodsData);
-        SteinModuleManager.GetInstance().CallModule(ModelType.CommonShop, 3, mShopId);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID,XBModuleDefine.DefineShop.UI_BUY, mGoodsData);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, 3, mShopId);
     }
     public void ClickGoodItem()
     {

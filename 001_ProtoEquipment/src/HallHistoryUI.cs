@@ -273,7 +273,7 @@ public class HallHistoryUI : ASteinUIBase
         if (selfResp == null)
         {
             ProtoHallOfFame.C0715_HallOfFameMyRankReqMessage reqMsg = new ProtoHallOfFame.C0715_HallOfFameMyRankReqMessage();
-            var reqNotify = GameServerHelper.GetInstance().GetMessage((int)MessageTypes.MSG_C0715_HallOfFameMyRank);
+            var reqNotify = GameServerHelper.GetInstance().GetMessage(715);
             reqNotify.SetData(reqMsg);
             GameServerHelper.GetInstance().SendMessage(reqNotify);
         }
@@ -308,7 +308,7 @@ public class HallHistoryUI : ASteinUIBase
     {
         ProtoHallOfFame.C0714_HallOfFameHistoryRankReqMessage reqMsg = new ProtoHallOfFame.C0714_HallOfFameHistoryRankReqMessage();
         reqMsg.career = carea;
-        var reqNotify = GameServerHelper.GetInstance().GetMessage((int)MessageTypes.MSG_C0714_HallOfFameHistoryRank);
+        var reqNotify = GameServerHelper.GetInstance().GetMessage(714);
         reqNotify.SetData(reqMsg);
         GameServerHelper.GetInstance().SendMessage(reqNotify);
 

@@ -25,7 +25,7 @@ public class HelpGoodsUI : ASteinUIBase
     {
         get
         {
-            return UILayer.main;
+            return XBModuleDefine.LAYER_MAIN;
         }
     }
 

@@ -24,7 +24,7 @@ public class HelpUI : ASteinUIBase
     {
         get
         {
-            return UILayer.upon_main;
+            return XBModuleDefine.LAYER_UPON_MAIN;
         }
     }
 

@@ -165,7 +165,7 @@ public class HideAndSeekMainUI : ASteinUIBase
     public void OnClickEnter()
     {
         ProtoHideAndSeek.C1892_HideAndSeekEnterReqMessage msg = new ProtoHideAndSeek.C1892_HideAndSeekEnterReqMessage();
-        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(MessageDefine.PTC_C1892_ENTER_REQ);
+        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(1892);
         note.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(note);
     }
@@ -175,7 +175,7 @@ public class HideAndSeekMainUI : ASteinUIBase
         ProtoTeam.C2601_TeamListReqMessage msg = new ProtoTeam.C2601_TeamListReqMessage();
         msg.targetType = mMsg1890.teamTargetType;
         msg.targetId = mMsg1890.teamTargetId;
-        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(MessageDefine.PTC_C2601_TEAM_LIST_REQ);
+        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(2601);
         note.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(note);
         // The panel closes right after asking for teams that match this event's team target.
@@ -185,7 +185,7 @@ public class HideAndSeekMainUI : ASteinUIBase
     public void OnClickRank()
     {
         ProtoRank.C0810_RankLayoutReqMessage reqMsg = new ProtoRank.C0810_RankLayoutReqMessage();
-        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(MessageDefine.PTC_C0810_RANK_LAYOUT_REQ);
+        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(810);
         reqMsg.rankId = mMsg1890.rankId;
         note.SetData(reqMsg);
         GameServerHelper.GetInstance().SendMessage(note);
@@ -199,7 +199,7 @@ public class HideAndSeekMainUI : ASteinUIBase
     public void OnClickRankAward()
     {
         ProtoHideAndSeek.C1892_HideAndSeekEnterReqMessage msg = new ProtoHideAndSeek.C1892_HideAndSeekEnterReqMessage();
-        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(MessageDefine.PTC_C1898_RANK_REWARD_REQ);
+        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(1898);
         note.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(note);
     }

@@ -164,7 +164,7 @@ public class HideAndSeekResultUI : ASteinUIBase
     {
         // 离开房间
         ProtoMap.C0212_MapExitReqMessage msg212 = new ProtoMap.C0212_MapExitReqMessage();
-        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(MessageDefine.PTC_C0212_MAP_EXIT_REQ);
+        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(212);
         note.SetData(msg212);
         GameServerHelper.GetInstance().SendMessage(note);
         SelfClose();

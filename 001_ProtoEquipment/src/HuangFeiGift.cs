@@ -44,7 +44,7 @@ public class HuangFeiGift : ASteinUIBase
         // The three gift handlers differ only in the giftItems index they send.
         req.goodsId = mQueeGift.giftItems[0].goodsBaseItem.commonItem.goodsId;
 
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoDef.MsgID.C_QUEEN_GIFT);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(943);
         notification.SetData<ProtoQueen.C0943_QueenGiftReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -55,7 +55,7 @@ public class HuangFeiGift : ASteinUIBase
         req.queenId = HuangFeiManager.GetInst().Count;
         req.goodsId = mQueeGift.giftItems[1].goodsBaseItem.commonItem.goodsId;
 
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoDef.MsgID.C_QUEEN_GIFT);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(943);
         notification.SetData<ProtoQueen.C0943_QueenGiftReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -66,7 +66,7 @@ public class HuangFeiGift : ASteinUIBase
         req.queenId = HuangFeiManager.GetInst().Count;
         req.goodsId = mQueeGift.giftItems[2].goodsBaseItem.commonItem.goodsId;
 
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoDef.MsgID.C_QUEEN_GIFT);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(943);
         notification.SetData<ProtoQueen.C0943_QueenGiftReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -363,10 +363,10 @@ public class HudName : ACharacterHudItem
     private void EvilValueChangeEvt()
     {
         XBActor actor = owner.ActorModel;
-        string nameStr = ColorUtils.GetColorStr(ColorEnum.WHITE);
+        string nameStr = ColorUtils.GetColorStr(ColorUtils.ITEM_NAME_WHITE);
         if (RoleCharacter.GetInstance().RolePlayer.EvilValue >= 200)
         {
-            nameStr = ColorUtils.GetColorStr(ColorEnum.RED);
+            nameStr = ColorUtils.GetColorStr(ColorUtils.ITEM_NAME_RED);
         }
         nameLable.text = nameStr + actor.Name + "[-]";
     }
@@ -554,7 +554,7 @@ public class HudName : ACharacterHudItem
     /// </summary>
     private string GetNameColor(XBActor actor)
     {
-        string nameColor = ColorUtils.GetColorStr(ColorEnum.WHITE);
+        string nameColor = ColorUtils.GetColorStr(ColorUtils.ITEM_NAME_WHITE);
         if (actor.RoleId.Equals(RoleCharacter.GetInstance().RolePlayer.RoleId))
         {
             return "[ffff00]";
@@ -564,16 +564,16 @@ public class HudName : ACharacterHudItem
             case 0:
                 break;
             case 1:
-                nameColor = ColorUtils.GetColorStr(ColorEnum.BLUE);
+                nameColor = ColorUtils.GetColorStr(ColorUtils.ITEM_NAME_BLUE);
                 break;
             case 2:
-                nameColor = ColorUtils.GetColorStr(ColorEnum.RED);
+                nameColor = ColorUtils.GetColorStr(ColorUtils.ITEM_NAME_RED);
                 break;
             case 3:
-                nameColor = ColorUtils.GetColorStr(ColorEnum.GREEN);
+                nameColor = ColorUtils.GetColorStr(ColorUtils.ITEM_NAME_GREEN);
                 break;
             case 4:
-                nameColor = ColorUtils.GetColorStr(ColorEnum.YELLOW);
+                nameColor = ColorUtils.GetColorStr(ColorUtils.ITEM_NAME_GOLD);
                 break;
             case 20:
                 nameColor = "[ff9999]";
@@ -588,7 +588,7 @@ public class HudName : ACharacterHudItem
                 nameColor = "[cd0000]";
                 break;
             default:
-                nameColor = ColorUtils.GetColorStr(ColorEnum.WHITE);
+                nameColor = ColorUtils.GetColorStr(ColorUtils.ITEM_NAME_WHITE);
                 break;
         }
         return nameColor;

@@ -72,7 +72,7 @@ public class InstanceBeginTipUI : ASteinUIBase
     {
         get
         {
-            return UILayerConst.MAIN;
+            return XBModuleDefine.LAYER_MAIN;
         }
     }
 

@@ -42,7 +42,7 @@ public class InstanceBossTipUI : ASteinUIBase
     {
         get
         {
-            return UILayerConst.UNDER_MAIN;
+            return XBModuleDefine.LAYER_UNDER_MAIN;
         }
     }
 

@@ -44,7 +44,7 @@ public class InstanceMarriedAnswerUI : ASteinUIBase
     {
         get
         {
-            return UILayerConst.MAIN;
+            return XBModuleDefine.LAYER_MAIN;
         }
     }
 

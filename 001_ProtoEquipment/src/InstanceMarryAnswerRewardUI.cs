@@ -40,7 +40,7 @@ public class InstanceMarryAnswerRewardUI : ASteinUIBase
     {
         get
         {
-            return UILayerConst.MAIN;
+            return XBModuleDefine.LAYER_MAIN;
         }
     }
 

@@ -48,7 +48,7 @@ public class InstanceModule : ASteinModuleBase
                 }
                 break;
             case XBModuleDefine.DefineInstance.NEXT_SHIPMENT_MONSTER:
-                TowerInUI towerInUi = GetOpennedUi(UI.TOWER_IN_UI) as TowerInUI;
+                TowerInUI towerInUi = GetOpennedUi(XBModuleDefine.DefineInstance.TOWER_UI) as TowerInUI;
                 if(towerInUi != null)
                     towerInUi.ShowNextMonster(param as ProtoInstance.C0619_InstanceWaveNotifyMessage);
                 break;
@@ -106,13 +106,13 @@ public class InstanceModule : ASteinModuleBase
             case XBModuleDefine.DefineInstance.INSTANCE_PERSONALISE_INVINCIBLE_TIME:
                 ProtoInstance.C0676_InstancePersonaliseNotifyMessage personaliseNotifyMessage = param as ProtoInstance.C0676_InstancePersonaliseNotifyMessage;
                 // The tower screen is opened with the raw message as its param.
-                SteinModuleManager.GetInstance().OpenUI(Module.Instance, UI.TOWER_IN_UI, param);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.TOWER_UI, param);
                 break;
             case XBModuleDefine.DefineInstance.START_END_DUNGEON_TIMER:
                 break;            
             case XBModuleDefine.DefineInstance.MARRYANSER_WAITFORSTART:
             {                
-                InstanceMarriedAnswerUI ui = GetOpennedUi(UI.INSTANCE_MARRIED_ANSWER) as InstanceMarriedAnswerUI;
+                InstanceMarriedAnswerUI ui = GetOpennedUi(XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI) as InstanceMarriedAnswerUI;
                 // With the quiz screen closed the message is dropped; nothing keeps it for when
                 // the screen opens later.
                 if(ui == null)
@@ -125,7 +125,7 @@ public class InstanceModule : ASteinModuleBase
             }
             case XBModuleDefine.DefineInstance.MARRYANSER_REFRESHQUESTION:
             {                
-                InstanceMarriedAnswerUI ui = GetOpennedUi(UI.INSTANCE_MARRIED_ANSWER) as InstanceMarriedAnswerUI;
+                InstanceMarriedAnswerUI ui = GetOpennedUi(XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI) as InstanceMarriedAnswerUI;
                 if(ui == null)
                 {
                     return ;
@@ -136,7 +136,7 @@ public class InstanceModule : ASteinModuleBase
             }
             case XBModuleDefine.DefineInstance.MARRYANSER_QUESTIONRESULT:
             {
-                InstanceMarriedAnswerUI ui = GetOpennedUi(UI.INSTANCE_MARRIED_ANSWER) as InstanceMarriedAnswerUI;
+                InstanceMarriedAnswerUI ui = GetOpennedUi(XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI) as InstanceMarriedAnswerUI;
                 if(ui == null)
                 {
                     return ;
@@ -148,7 +148,7 @@ public class InstanceModule : ASteinModuleBase
             case XBModuleDefine.DefineInstance.INSTANCE_BOSSREFRESH_TIME_NOTIFY:
                 break;
             case XBModuleDefine.DefineInstance.INSTANCE_WEEK_UPDATE_DATA:
-                InstanceWeekUI weekui = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                InstanceWeekUI weekui = GetOpennedUi(XBModuleDefine.DefineInstance.UI_INSTANCE_WEEK) as InstanceWeekUI;
                 if(weekui == null)
                 {
                     return ;
@@ -158,12 +158,12 @@ public class InstanceModule : ASteinModuleBase
             // Auction data goes to both the auction screen and the week screen. Each is updated
             // only if open, and neither has to be.
             case XBModuleDefine.DefineInstance.INSTANCE_AUCTION:
-                InstanceAuctionUI auctionUi = GetOpennedUi(UI.INSTANCE_AUCTION_UI) as InstanceAuctionUI;
+                InstanceAuctionUI auctionUi = GetOpennedUi(XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION) as InstanceAuctionUI;
                 if(auctionUi != null)
                 {
                     auctionUi.UpdateAuction(param);
                 }
-                InstanceWeekUI weekUi = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                InstanceWeekUI weekUi = GetOpennedUi(XBModuleDefine.DefineInstance.UI_INSTANCE_WEEK) as InstanceWeekUI;
                 if(weekUi != null)
                 {
                     weekUi.UpdateAuction(param);
@@ -171,7 +171,7 @@ public class InstanceModule : ASteinModuleBase
                 break;            
             case XBModuleDefine.DefineInstance.INSTANCE_AUCTION_SHOW_BTN:
                 
-                InstanceWeekUI weekuiaa = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                InstanceWeekUI weekuiaa = GetOpennedUi(XBModuleDefine.DefineInstance.UI_INSTANCE_WEEK) as InstanceWeekUI;
                 if(weekuiaa == null)
                 {
                     return ;
@@ -185,7 +185,7 @@ public class InstanceModule : ASteinModuleBase
                 weekuiaa.ShowAuction(auctionId,goodsCount);
                 break;
             case XBModuleDefine.DefineInstance.INSTANCE_AUCTION_CLOSE:
-                InstanceWeekUI weekuiaa2 = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                InstanceWeekUI weekuiaa2 = GetOpennedUi(XBModuleDefine.DefineInstance.UI_INSTANCE_WEEK) as InstanceWeekUI;
                 if(weekuiaa2 == null)
                 {
                     return ;
@@ -193,7 +193,7 @@ public class InstanceModule : ASteinModuleBase
                 weekuiaa2.CloseAuction();
                 break;
             case XBModuleDefine.DefineInstance.INSTANCE_WEEK_RECUIT_CD:
-                InstanceWeekUI weekuiRecruit = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                InstanceWeekUI weekuiRecruit = GetOpennedUi(XBModuleDefine.DefineInstance.UI_INSTANCE_WEEK) as InstanceWeekUI;
                 if(weekuiRecruit == null)
                 {
                     return ;
@@ -203,7 +203,7 @@ public class InstanceModule : ASteinModuleBase
                 weekuiRecruit.StartRecruitCD(cd);
                 break;
             case XBModuleDefine.DefineInstance.INSTANCE_WEEK_REFRESH_FOLLOW:
-                InstanceWeekUI weekuiFollow = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                InstanceWeekUI weekuiFollow = GetOpennedUi(XBModuleDefine.DefineInstance.UI_INSTANCE_WEEK) as InstanceWeekUI;
                 if(weekuiFollow == null)
                 {
                     return ;
@@ -211,7 +211,7 @@ public class InstanceModule : ASteinModuleBase
                 weekuiFollow.RefreshFollow();
                 break;
             case XBModuleDefine.DefineInstance.INSTANCE_WEEK_CONTINUE_FIGHT:
-                InstanceWeekUI weekuiContinue = GetOpennedUi(UI.INSTANCE_WEEK_UI) as InstanceWeekUI;
+                InstanceWeekUI weekuiContinue = GetOpennedUi(XBModuleDefine.DefineInstance.UI_INSTANCE_WEEK) as InstanceWeekUI;
                 if(weekuiContinue == null)
                 {
                     return ;
@@ -220,17 +220,17 @@ public class InstanceModule : ASteinModuleBase
                 break;
             //匹配状态改变
             case XBModuleDefine.DefineInstance.MATCH_STATE:
-                CopyDetailUI copyui = (GetOpennedUi(UI.COPY_UI) as CopyDetailUI) as CopyDetailUI;
+                CopyDetailUI copyui = (GetOpennedUi(XBModuleDefine.DefineInstance.UI_COPY_DETAIL) as CopyDetailUI) as CopyDetailUI;
                 if(copyui != null)
                     copyui.ChangeMatchState(param);
 
-                CopyTeamDetailUI copyTeamui = (GetOpennedUi(UI.COPY_TEAM_UI) as CopyTeamDetailUI) as CopyTeamDetailUI;
+                CopyTeamDetailUI copyTeamui = (GetOpennedUi(XBModuleDefine.DefineInstance.UI_COPY_TEAM_DETAIL) as CopyTeamDetailUI) as CopyTeamDetailUI;
                 if(copyTeamui != null)
                     copyTeamui.ChangeMatchState(param);
                 
                 break;
             case XBModuleDefine.DefineInstance.COPY_DETAIL_MATCH:
-                CopyTeamDetailUI copyteamUi = GetOpennedUi(UI.COPY_TEAM_UI) as CopyTeamDetailUI;
+                CopyTeamDetailUI copyteamUi = GetOpennedUi(XBModuleDefine.DefineInstance.UI_COPY_TEAM_DETAIL) as CopyTeamDetailUI;
                 if(copyteamUi != null)
                     copyteamUi.RefreshGuide(param);
                 break;
@@ -251,20 +251,20 @@ public class InstanceModule : ASteinModuleBase
 
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData(UI.INSTANCE_TIP_UI,"count_down_tip",typeof(CountDownTipUI),false));
-        RegistUI(new UIRegisttryData(UI.INSTANCE_BEGIN_TIP_UI,"instance_begin_tip",typeof(InstanceBeginTipUI),false));
-        RegistUI(new UIRegisttryData(UI.COPY_UI,"CopyUI",typeof(CopyDetailUI),false));
-        RegistUI(new UIRegisttryData(UI.COPY_TEAM_UI,"CopyTeamUI",typeof(CopyTeamDetailUI),false));
-        RegistUI(new UIRegisttryData(UI.INSTANCE_RESULT_UI,"InstanceResultUI",typeof(InstanceResultUI),false));
-        RegistUI(new UIRegisttryData(UI.TOWER_IN_UI,"tower_in_ui",typeof(TowerInUI),false));
-        RegistUI(new UIRegisttryData(UI.INSTANCE_PHASE_UI,"InstancePhaseUI",typeof(InstancePhaseUI),false));
-        RegistUI(new UIRegisttryData(UI.INSTANCE_WEEK_UI,"InstanceWeekUI",typeof(InstanceWeekUI),false));
-        RegistUI(new UIRegisttryData(UI.INSTANCE_AUCTION_UI,"InstanceAuctionUI",typeof(InstanceAuctionUI),false));
-        RegistUI(new UIRegisttryData(UI.INSTANCE_AUCTION_COMPLETE_UI,"InstanceAuctionCompleteUI",typeof(InstanceAuctionCompleteUI),false));
-        RegistUI(new UIRegisttryData(UI.INSTANCE_WEEK_DEAD_UI,"InstanceWeekDeadUI",typeof(InstanceWeekDeadUI),false));
-        RegistUI(new UIRegisttryData(UI.INSTANCE_BOSS_TIP_UI,"BossTipUI",typeof(InstanceBossTipUI),false));
-        RegistUI(new UIRegisttryData(UI.INSTANCE_MARRIED_ANSWER,"MarriedAnswerUI",typeof(InstanceMarriedAnswerUI),false));
-        RegistUI(new UIRegisttryData(UI.INSTANCE_TOP_UI,"InstanceTopUI",typeof(InstanceTopUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.COUNT_DOWN_TIP_UI,"count_down_tip",typeof(CountDownTipUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.INSTANCE_BEGIN_TIP,"instance_begin_tip",typeof(InstanceBeginTipUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.UI_COPY_DETAIL,"CopyUI",typeof(CopyDetailUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.UI_COPY_TEAM_DETAIL,"CopyTeamUI",typeof(CopyTeamDetailUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.RESULT,"InstanceResultUI",typeof(InstanceResultUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.TOWER_UI,"tower_in_ui",typeof(TowerInUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.INSTANCE_PHASE_UI,"InstancePhaseUI",typeof(InstancePhaseUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.UI_INSTANCE_WEEK,"InstanceWeekUI",typeof(InstanceWeekUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION,"InstanceAuctionUI",typeof(InstanceAuctionUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION_COMPLETE,"InstanceAuctionCompleteUI",typeof(InstanceAuctionCompleteUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.UI_INSNTACE_WEEK_DEAD,"InstanceWeekDeadUI",typeof(InstanceWeekDeadUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.INSTANCE_BOSS_TIP_UI,"BossTipUI",typeof(InstanceBossTipUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI,"MarriedAnswerUI",typeof(InstanceMarriedAnswerUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineInstance.UI_INSTANCE_TOP,"InstanceTopUI",typeof(InstanceTopUI),false));
     }
 
     public override int ModuleID
@@ -309,7 +309,7 @@ public class InstanceModule : ASteinModuleBase
                 || SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.WanYao
                 || SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.Week)
             {
-                OpenUI(UI.INSTANCE_RESULT_UI, instanceResult);
+                OpenUI(XBModuleDefine.DefineInstance.RESULT, instanceResult);
             }
         }
     }

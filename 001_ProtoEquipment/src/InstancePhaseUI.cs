@@ -88,7 +88,7 @@ public class InstancePhaseUI : ASteinUIBase
     {
         base.OnCloseComplete();
         // Runs after every close, including the self-close at the end of the fade.
-        SteinModuleManager.GetInstance().CallModule(Module.GATHER,MessageType.MANUAL_LOGIC,null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID,XBModuleDefine.DefineQuest.TASK_REFRESH,null);
     }
 
     private void OnTweenComplete()

@@ -20,6 +20,11 @@ public class PlayerGuideManager : ASteinDataForm
     private static PlayerGuideManager mInstance;
 
     /// <summary>
+    /// Step of a tutorial that warns before entering (InstanceModule asks it of tutorial 2006).
+    /// </summary>
+    public const int WARNING = 1;
+
+    /// <summary>
     /// Working table: tutorial id to its steps. It is rebuilt from the master copy on each
     /// SavePlayedGuide, and steps are removed from it as they are shown, skipped or finished.
     /// </summary>

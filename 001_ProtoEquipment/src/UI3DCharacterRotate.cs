@@ -81,7 +81,7 @@ public class UI3DCharacterRotate : MonoBehaviour
 		}
 	}
 
-	public void SetRotate(float nYRoate,float nXRotate)
+	public void SetRotate(float nYRoate,float nXRotate = 0f)
 	{
 		yRotate = nYRoate;
 		xRotate = nXRotate;

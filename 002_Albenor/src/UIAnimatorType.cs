@@ -37,6 +37,7 @@ public enum UIAnimatorType
     Normal = ScaleToOne,
     NormalAnim = ScaleToOne,
     OPEN_ANIM_ = ScaleToOne,
+    OPEN_ANIM_0 = ScaleToOne,
     Open = ScaleToOne,
     OpenAndCloseMid = ScaleToOne,
     POPWINDOW = ScaleToOne,

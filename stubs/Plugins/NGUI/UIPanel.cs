@@ -141,7 +141,7 @@ public class UIPanel : UIRect
     public void RebuildAllDrawCalls() { }
     public void InitUpdate() { UpdateAnchors(); }
 
-    public static void RefreshAll() { }
+    public void RefreshAll() { }
 
     public static int CompareFunc(UIPanel a, UIPanel b) { return a.mDepth.CompareTo(b.mDepth); }
 
