@@ -2276,6 +2276,14 @@ public static class CommonTools
         return string.Empty;
     }
 
+    /// <summary>
+    /// The same shortening as GetEllipticalText(text, type): END_OF_LINE is type 1, MIDDLE type 2.
+    /// </summary>
+    public static string GetEllipticalText(this string text, UILabelExpand.FixedWidthTab.eEllipticalMode mode)
+    {
+        return GetEllipticalText(text, (int)mode);
+    }
+
     public static void WrapLabel(this UILabel label, string text, int type)
     {
         if (label == null)

@@ -374,26 +374,26 @@ public class GetNewModelUI : ASteinUIBase
 		if (mTitleSpr.spriteName == "shenbing")
 		{
 			mTxEffPar1 = new ParticleEffectProxy(mEffect1);
-			mTxEffPar1.SetAttachToPanel(bAttachToPanel: true);
+			mTxEffPar1.SetAttachToPanel(attachToPanel: true);
 			mTxEffPar1.SetScale(1f);
 			mTxEffPar1.Play(23341.ToString(), bLoop: false);
 		}
 		else if (mTitleSpr.spriteName == "faqi")
 		{
 			mTxEffPar1 = new ParticleEffectProxy(mEffect1);
-			mTxEffPar1.SetAttachToPanel(bAttachToPanel: true);
+			mTxEffPar1.SetAttachToPanel(attachToPanel: true);
 			mTxEffPar1.SetScale(1f);
 			mTxEffPar1.Play(23360.ToString(), bLoop: false);
 		}
 		else
 		{
 			mTxEffPar1 = new ParticleEffectProxy(mEffect1);
-			mTxEffPar1.SetAttachToPanel(bAttachToPanel: true);
+			mTxEffPar1.SetAttachToPanel(attachToPanel: true);
 			mTxEffPar1.SetScale(1f);
 			mTxEffPar1.Play(23361.ToString(), bLoop: false);
 		}
 		mTxEffPar = new ParticleEffectProxy(mEffect);
-		mTxEffPar.SetAttachToPanel(bAttachToPanel: true);
+		mTxEffPar.SetAttachToPanel(attachToPanel: true);
 		mTxEffPar.SetScale(1f);
 		mTxEffPar.Play(23362.ToString(), bLoop: false);
 		mTitleSpr.MakePixelPerfect();

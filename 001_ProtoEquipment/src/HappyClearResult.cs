@@ -196,7 +196,7 @@ public class HappyClearResult:ASteinUIBase {
 			SendQuitInstanceMsg();
 		}
 		else if(eventType==SteinTimerEvent.OnTick) {
-			mContinueLabel.text=CommonTools.Yellow+StringUtils.GetTimeStr(quitInstanceTimer.LeftTime,showMinute: false,showSingleTenSec: false,showHour: false)+ManualLangCommon.GetString(14014);
+			mContinueLabel.text=CommonTools.Yellow+StringUtils.GetTimeStr(quitInstanceTimer.LeftTime,isShowMimute: false,isShowDay: false,isShowHour: false)+ManualLangCommon.GetString(14014);
 		}
 	}
 	public void OnOpenExtraRewardUI() {

@@ -116,7 +116,7 @@ public class HuangFeiMain : ASteinUIBase
                 {
                     ProtoQueen.C0942_QueenFeelReqMessage m_Temp = new ProtoQueen.C0942_QueenFeelReqMessage();
                     m_Temp.queenId = m_Queeens.queenDataItem.queenId;
-                    Notification notification = GameServerHelper.GetInstance().GetMessage(942);
+                    Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(942);
                     notification.SetData<ProtoQueen.C0942_QueenFeelReqMessage>(m_Temp);
                     GameServerHelper.GetInstance().SendMessage(notification);
                 };

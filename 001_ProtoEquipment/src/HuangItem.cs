@@ -30,7 +30,7 @@ public class HuangItem : ASUIItemBase
                         // Adds 1 to id, mirroring queenid = queenId - 1 in HuangFeiMain, so the
                         // request carries the 1-based queenId.
                         m_Temp.queenId = GetComponent<HuangItem>().id+1;
-                        Notification notification = GameServerHelper.GetInstance().GetMessage(941);
+                        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(941);
                         notification.SetData<ProtoQueen.C0941_QueenDataReqMessage>(m_Temp);
                         GameServerHelper.GetInstance().SendMessage(notification);
                     };

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using PBMessage = Albenor.Commons.Network.Message;
-using SteinAlmanac;
 using Albenor.Commons.Network;
 
 

@@ -53,7 +53,7 @@ public class ImproveSelfButtonItem : ASUIItemBase {
 	public void OnBtnClick(GameObject pObj)
 	{
 		C1556_StrongCategoryDetailReqMessage data = new C1556_StrongCategoryDetailReqMessage();	
-		Notification notification = GameServerHelper.GetInstance().GetMessage(1556);
+		Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(1556);
 		data.categoryId = m_pItemData.categoryId;
 		notification.SetData(data);
 		GameServerHelper.GetInstance().SendMessage(notification);

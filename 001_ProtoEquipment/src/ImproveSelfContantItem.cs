@@ -137,7 +137,7 @@ public class ImproveSelfContantItem : ASUIItemBase {
 	public void OnGoToClick(GameObject pObj)
 	{
 		C1021_ProceedGoReqMessage data = new C1021_ProceedGoReqMessage();	
-		Notification notification = GameServerHelper.GetInstance().GetMessage(1021);
+		Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(1021);
 		data.goId = m_pItemData.goId; 
 		notification.SetData(data);
 		GameServerHelper.GetInstance().SendMessage(notification);

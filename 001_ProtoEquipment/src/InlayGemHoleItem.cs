@@ -82,8 +82,8 @@ public class InlayGemHoleItem : ASUIItemBase
         CommonTools.SetGemLevel(mGemLevel, mGem.mLevel);
 
         OutfitProcessGemInlayUI ui = SteinModuleManager.GetInstance().GetOpennedUi(
-            (int)ProcessModuleGameDefine.BaseModuleGameDefine_C.OutfitModuleGameDefine_ID,
-            (int)OutfitModuleGameDefine_C.GemInlayUiPage) as OutfitProcessGemInlayUI;
+            (int)XBModuleDefine.DefineOutfitProcess.MODULE_ID,
+            (int)XBModuleDefine.DefineOutfitProcess.UI_GEMINLAY) as OutfitProcessGemInlayUI;
 
         EquipmentData data = ui.outfitData;
 
@@ -180,7 +180,7 @@ public class InlayGemHoleItem : ASUIItemBase
         int curNum = RoleCharacter.GetInstance().RolePlayer.itemManager.GetItemNumByGoodsId(mGem.mGoodsID);
 
         //加上自动购买 我们不判断精灵币(如果背包不存在，他会自动购买)
-        bool canUpGrade = ((item.srcNum - 1) <= curNum && item.fee <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)ProtoCommon.XBActorCommonDefine.Tokens.XB_GEMMOSAIC));
+        bool canUpGrade = ((item.srcNum - 1) <= curNum && item.fee <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)TokenTypeEnum.Coin));
         // The bag needs one fewer gem than srcNum. For example, srcNum 3 passes with 2 owned. The
         // fee is checked against the XB_GEMMOSAIC token.
         if (canUpGrade)
@@ -211,7 +211,7 @@ public class InlayGemHoleItem : ASUIItemBase
         }
 
         //是否够钱
-        bool canMomont = gemConsumeItem.mGemmosaicConsume <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)XBActorCommonDefine.Tokens.XB_GEMMOSAIC);
+        bool canMomont = gemConsumeItem.mGemmosaicConsume <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)TokenTypeEnum.Coin);
         if (canMomont)
         {
             mPoint.SetActive(true);

@@ -228,7 +228,7 @@ public class InstanceWeekUI : ASteinUIBase
     /// </summary>
     private void AddPlayer(ASteinCharacterBase character)
     {
-        if (character.CharacterType != SteinCharacterType.CharacterType_XBActor)
+        if (character.CharacterType != (int)XBActorType.Player)
         {
             return;
         }
@@ -256,7 +256,7 @@ public class InstanceWeekUI : ASteinUIBase
     /// </summary>
     private void RemovePlayer(ASteinCharacterBase character)
     {
-        if (character.CharacterType != SteinCharacterType.CharacterType_XBActor)
+        if (character.CharacterType != (int)XBActorType.Player)
         {
             return;
         }

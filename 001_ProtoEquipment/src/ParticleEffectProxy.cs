@@ -41,9 +41,9 @@ public class ParticleEffectProxy
         get { return mIsDone; }
     }
 
-    public void SetAttachToPanel(bool bAttachToPanel)
+    public void SetAttachToPanel(bool attachToPanel)
     {
-        mAttachToPanel = bAttachToPanel;
+        mAttachToPanel = attachToPanel;
         ApplyRenderQueue();
     }
 

@@ -82,4 +82,9 @@ public abstract class WidgetBase
     {
         return widgetGo.GetComponent<T>();
     }
+
+    public Component GetComponent(System.Type type)
+    {
+        return widgetGo.GetComponent(type);
+    }
 }

@@ -5,9 +5,9 @@ namespace ProtoGoldOrder
 	{
 		public C1634_GoldOrderUpgradePanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoCommon.ShapeItem> _items = new global::System.Collections.Generic.List<global::ProtoCommon.ShapeItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoGoldOrder.GoldOrderUpgradeItem> _items = new global::System.Collections.Generic.List<global::ProtoGoldOrder.GoldOrderUpgradeItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoCommon.ShapeItem> items
+		public global::System.Collections.Generic.List<global::ProtoGoldOrder.GoldOrderUpgradeItem> items
 		{
 			get { return _items; }
 		}

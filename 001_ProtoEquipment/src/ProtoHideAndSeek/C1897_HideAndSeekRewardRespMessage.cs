@@ -39,9 +39,9 @@ namespace ProtoHideAndSeek
 			set { _leaveSeconds = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoPlayNotice.PlayItem> _play = new global::System.Collections.Generic.List<global::ProtoPlayNotice.PlayItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoHideAndSeek.HideAndSeekPlayerItem> _play = new global::System.Collections.Generic.List<global::ProtoHideAndSeek.HideAndSeekPlayerItem>();
 		[global::ProtoBuf.ProtoMember(5, Name=@"play", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoPlayNotice.PlayItem> play
+		public global::System.Collections.Generic.List<global::ProtoHideAndSeek.HideAndSeekPlayerItem> play
 		{
 			get { return _play; }
 		}

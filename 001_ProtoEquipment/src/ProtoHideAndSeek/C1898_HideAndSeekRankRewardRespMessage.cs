@@ -5,9 +5,9 @@ namespace ProtoHideAndSeek
 	{
 		public C1898_HideAndSeekRankRewardRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<string> _rewardInfo = new global::System.Collections.Generic.List<string>();
+		private readonly global::System.Collections.Generic.List<global::ProtoHideAndSeek.HideAndSeekRankRewardItem> _rewardInfo = new global::System.Collections.Generic.List<global::ProtoHideAndSeek.HideAndSeekRankRewardItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"rewardInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<string> rewardInfo
+		public global::System.Collections.Generic.List<global::ProtoHideAndSeek.HideAndSeekRankRewardItem> rewardInfo
 		{
 			get { return _rewardInfo; }
 		}
