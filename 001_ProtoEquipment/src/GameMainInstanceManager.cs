@@ -146,31 +146,31 @@ public sealed class GameMainInstanceManager
                     ProcessGuildAltarDps(notification.GetData<C1847_GuildAltarGuildRankNotifyMessage>());
                     break;
 
-				case ProtoMatchThree.C1736_MatchThreeNotifyMessage.COMMAND_ID:
+				case 1736:
 					ProcessMatchThreeNotify(notification.GetData<ProtoMatchThree.C1736_MatchThreeNotifyMessage>());
 					break;
-				case ProtoMatchThree.C1790_MatchThreePanelRespMessage.COMMAND_ID:
+				case 1790:
 					ProcessMatchThreePanel(notification.GetData<ProtoMatchThree.C1790_MatchThreePanelRespMessage>());
 					break;
-				case ProtoMatchThree.C1792_MatchThreeEnterNotifyMessage.COMMAND_ID:
+				case 1792:
 					ProcessMatchThreeEnter(notification.GetData<ProtoMatchThree.C1792_MatchThreeEnterNotifyMessage>());
 					break;
-				case ProtoMatchThree.C1793_MatchThreeChangeScoreNotifyMessage.COMMAND_ID:
+				case 1793:
 					ProcessMatchThreeScore(notification.GetData<ProtoMatchThree.C1793_MatchThreeChangeScoreNotifyMessage>());
 					break;
-				case ProtoMatchThree.C1794_MatchThreeFunctionRespMessage.COMMAND_ID:
+				case 1794:
 					ProcessMatchThreeCD(notification.GetData<ProtoMatchThree.C1794_MatchThreeFunctionRespMessage>());
 					break;
-				case ProtoMatchThree.C1795_MatchThreeResultNotifyMessage.COMMAND_ID:
+				case 1795:
 					ProcessMatchThreeResult(notification.GetData<ProtoMatchThree.C1795_MatchThreeResultNotifyMessage>());
 					break;
-				case ProtoMatchThree.C1796_MatchThreeApplyRespMessage.COMMAND_ID:
+				case 1796:
 					ProcessMatchThreeMatchApply(notification.GetData<ProtoMatchThree.C1796_MatchThreeApplyRespMessage>());
 					break;
-				case ProtoMatchThree.C1797_MatchThreeApplyCancelRespMessage.COMMAND_ID:
+				case 1797:
 					ProcessMatchThreeMatchCancle(notification.GetData<ProtoMatchThree.C1797_MatchThreeApplyCancelRespMessage>());
 					break;
-				case ProtoMatchThree.C1798_MatchThreeEnterNotifyMessage.COMMAND_ID:
+				case 1798:
 					ProcessMatchThreeEnterNotify(notification.GetData<ProtoMatchThree.C1798_MatchThreeEnterNotifyMessage>());
 					break;
 
@@ -227,9 +227,9 @@ public sealed class GameMainInstanceManager
         // countType 0 opens difficulty selection, and every other value, negative included, opens
         // the team panel.
         if (notify.countType == 0)
-            SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.OPEN_DIFFICULTYSELECTPANEL, notify);
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_COPY_DETAIL, notify);
         else
-            SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.OPEN_TEAMPANEL, notify);
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_COPY_TEAM_DETAIL, notify);
     }
 
     void ProcessInstanceEntryMessage(C0623_InstanceEnterRespMessage notify)
@@ -245,7 +245,7 @@ public sealed class GameMainInstanceManager
         // Only status 1 starts the instance. Any other value, 0 included, just shows info as an
         // alert.
         if (notify.status == 1)
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)ECommand.COMMAND_START_INSTANCE_HANDCARD, notify));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_RESTART, notify));
         else
             AlertHelper.Text(notify.info, 3.0f);
     }
@@ -277,7 +277,7 @@ public sealed class GameMainInstanceManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)ECommand.COMMAND_INSTANCE_SUCCESS, notify)); 
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_RESULT, notify)); 
         }
     }
 
@@ -290,7 +290,7 @@ public sealed class GameMainInstanceManager
         if (GameMainInstanceManager.GetInstance().mInstanceSuccessMsg != null
             && id == GameMainInstanceManager.GetInstance().mInstanceSuccessMsg.movieId)
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)ECommand.COMMAND_INSTANCE_SUCCESS, GameMainInstanceManager.GetInstance().mInstanceSuccessMsg));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_RESULT, GameMainInstanceManager.GetInstance().mInstanceSuccessMsg));
             // Cleared after use so a later movie end cannot show the same result again.
             GameMainInstanceManager.GetInstance().mInstanceSuccessMsg = null;
         }
@@ -299,46 +299,46 @@ public sealed class GameMainInstanceManager
     //波次
     private void ProcessInstanceWaveNofify(C0619_InstanceWaveNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.MODULE_INSTANCE, (int)ECommand.UI_COMMAND_WAVE, notify);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.INSTANCE_WAVE_COUNT_DOWN, notify);
     }
 
     //评分状态改变通知
     private void ProcessInstanceGradeStateChange(C0629_InstanceGradedUpdateNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)ECommand.COMMAND_INSTANCE_UPDATE_GRADE, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.GRADE_NOTIFY, notify));
     }
 
     private void ProcessInstanceEntryCountDownNotify(C0670_InstanceEntryCountDownNotifyMessage notify)
     {
         // Opening the match countdown is paired with the PVE pass-switch action, which is sent
         // with no payload.
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.OPEN_MATCHCOUNTDOWN, notify);
-        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.MODULE_PVE, (int)(ECommand.COMMAND_PVE_DO_PASS_SWITCH_ACTION), null);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.COUNT_DOWN_TIP_UI, notify);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)(XBModuleDefine.DefineRoleHead.PLAYTIME_STOP), null);
     }
 
     private void ProcessInstancePhaseNotify(C0669_InstancePhaseNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.MODULE_PVE, (int)ECommand.COMMAND_INSTANCE_PLAY_TIP, notify);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, notify);
     }
 
     private void ProcessInstanceEntryCanelNotify(C0672_InstanceTeamEntryCancelNotifyMessage notify)
     {
         AlertData alertData = new AlertData();
-        alertData.alertType = AlertType.INFORM;
+        alertData.alertType = AlertType.SingleBtn;
         alertData.content = notify.info;
         AlertManager.GetInstance().ShowAlert(alertData);
         // The alert is shown first and then the countdown is closed, so the player sees why entry
         // was cancelled.
-        SteinModuleManager.GetInstance().CloseUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CLOSE_MATCHCOUNTDOWN, null);
+        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.COUNT_DOWN_TIP_UI, null);
     }
 
     private void ProcessInstanceMatchMessage(C0673_InstanceMatchRespMessage notify)
     {
         // All three receivers get every match response, whatever matchState is, before the match
         // util is opened or closed.
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)ECommand.COMMAND_INSTANCE_PHOTO_SELECT, notify));
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.UPDATE_MATCHSTATE, notify));
-        SteinModuleManager.GetInstance().CallModule(MODULE_MATCH_STATE, (int)(EModuleInterfaceCommand.CMD_MATCH_THREE_WORLD_STATUS), notify);
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.MATCH_STATE, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.MATCH_STATE, notify));
+        SteinModuleManager.GetInstance().CallModule(MODULE_MATCH_STATE, (int)(XBModuleDefine.DefineHuangYe.UI_UNION_HUNTER_MATCH), notify);
         // matchState 1 opens the match util labelled with darkType and the instance name, and any
         // other value closes it.
         if (notify.matchState == 1)
@@ -346,11 +346,11 @@ public sealed class GameMainInstanceManager
             MatchData md = new MatchData();
             md.mType = notify.darkType;
             md.mName = notify.instanceName;
-            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHMAKE, (int)(EModuleInterfaceCommand.OPEN_MATCHUTIL), md);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)(XBModuleDefine.DefineRoleHead.MATCH_START), md);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHMAKE, (int)(EModuleInterfaceCommand.CLOSE_MATCHUTIL), null);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)(XBModuleDefine.DefineRoleHead.MATCH_STOP), null);
         }
     }
 
@@ -360,17 +360,17 @@ public sealed class GameMainInstanceManager
         // selection, and anything else opens the team panel.
         if (notify.countType == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.OPEN_DIFFICULTYSELECTPANEL, notify);
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_COPY_DETAIL, notify);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.OPEN_TEAMPANEL, notify);
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_COPY_TEAM_DETAIL, notify);
         }
     }
 
     private void ProcessCopyDetailGuide(C0674_InstanceBossInfoRespMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)(EModuleInterfaceCommand.READPIC_SELECT), notify);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)(XBModuleDefine.DefineInstance.COPY_DETAIL_MATCH), notify);
     }
 
     private void ProcessInstanceTowerUI(C0676_InstancePersonaliseNotifyMessage notify)
@@ -379,11 +379,11 @@ public sealed class GameMainInstanceManager
         // instance boss module everywhere else.
         if (SteinSceneManager.GetInstance().sceneType == SceneType.SANXIAO)
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_MATCHTHREE, CMD_MATCH_THREE_TOWER_INFO, notify));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineHappyClear.MODULE_ID, CMD_MATCH_THREE_TOWER_INFO, notify));
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)ECommand.COMMAND_TOWER_RESPECIAL_INFO, notify));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_PERSONALISE_INVINCIBLE_TIME, notify));
         }
 
     }
@@ -399,7 +399,7 @@ public sealed class GameMainInstanceManager
 			return;
 		}
 
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_ENHANCESTAR, (int)EModuleInterfaceCommand.OPEN_INSTANCETIP, notify);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineMarriage.MODULE_ID, (int)XBModuleDefine.DefineMarriage.UI_INSTANCE, notify);
     }
 
     private void ProcessInstanceGoal(C2050_InstanceHelpSyncNotifyMessage msg)
@@ -410,59 +410,59 @@ public sealed class GameMainInstanceManager
         {
             // Opens the panel on first sync and re-initialises it in place on later syncs, so it
             // is never opened twice.
-            if (!SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_INSTANCEGOAL, (int)EPanelDefine.INSTANCE_INIT))
+            if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL))
             {
-                SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEGOAL, (int)EPanelDefine.INSTANCE_INIT, msg);
+                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL, msg);
             }
             else
             {
 
-                SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEGOAL, (int)EModuleInterfaceCommand.INSTANCEGOAL_INIT, msg);
+                SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.GOAL_SHOW, msg);
             }
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEGOAL, (int)EModuleInterfaceCommand.INSTANCEGOAL_INIT, msg);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.GOAL_SHOW, msg);
         }
     }
 
 	private void ProcessInstanceGoalConditionUpdate(C2051_InstanceHelpUpdateNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEGOAL, (int)EModuleInterfaceCommand.INSTANCEGOAL_UPDATE, msg);
+		SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.GOAL_CONDITION_UPDATE, msg);
 	}
 
 	private void ProcessInstanceWeekData(C2053_InstanceStatDataRespMessage msg)
 	{
-        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_WEEK_DATA, msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_WEEK_UPDATE_DATA, msg);
 	}
 
 	private void ProcessInstanceAuctionPanel(C2054_InstanceAuctionPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_PANEL, msg);
+		SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION, msg);
         // The week data is refreshed without opening its own panel, right after the auction panel
         // is opened with the same message.
-        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_WEEK_DATA_WITHOUTOPEN, msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_AUCTION_SHOW_BTN, msg);
 	}
 
 	private void ProcessInstanceAuction(C2055_InstanceAuctionNotifyMessage msg)
 	{
 		// The auction module always receives the update first, even when the auction panel is
 		// closed.
-		SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION, msg);
+		SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_AUCTION, msg);
 
         // The result popup is touched only while the auction panel is open.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_PANEL))
+        if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION))
             return;
 
 		// An item in Auction status opens the result popup, and any other status closes it. A null
 		// currentItem throws here and is logged by OnMessageReceived.
 		if (msg.currentItem.status == (int)ERaidAuctionStatus.Auction)
 		{
-			SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_RESULT, msg);
+			SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION_COMPLETE, msg);
 		}
 		else
 		{
-			SteinModuleManager.GetInstance().CloseUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_RESULT, null);
+			SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION_COMPLETE, null);
 		}
 	}
 
@@ -470,10 +470,10 @@ public sealed class GameMainInstanceManager
 	{
 		// The module is told first, and then both the auction panel and its result popup are
 		// closed.
-		SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_CLOSE, null);
+		SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_AUCTION_CLOSE, null);
 
-		SteinModuleManager.GetInstance().CloseUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_PANEL, null);
-		SteinModuleManager.GetInstance().CloseUI((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_AUCTION_RESULT, null);
+		SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION, null);
+		SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION_COMPLETE, null);
 	}
 
 	private void ProcessInstanceWeekRecruit(C2058_InstanceSubsRespMessage msg)
@@ -484,7 +484,7 @@ public sealed class GameMainInstanceManager
 
 		if (msg.type != 1) return;
 
-		SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_INSTANCEBOSS, (int)EModuleInterfaceCommand.CMD_INSTANCE_WEEK_RECRUIT, msg.time);
+		SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_WEEK_RECUIT_CD, msg.time);
 	}
 
 
@@ -492,40 +492,40 @@ public sealed class GameMainInstanceManager
     {
         // Match-three notifies are dropped unless the main match-three panel is open. Nothing
         // queues them for later.
-        if (SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_MATCHTHREE, (int)EPanelDefine.MATCH_THREE_PANEL))
+        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)XBModuleDefine.DefineHappyClear.UI_BATTLE))
         {
-            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EModuleInterfaceCommand.CMD_MATCH_THREE_NOTIFY), pMsg);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_CLEAR_NOTIFY), pMsg);
         }
     }
     private void ProcessMatchThreePanel(ProtoMatchThree.C1790_MatchThreePanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EPanelDefine.MATCH_THREE_RANK), pMsg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.UI_MAIN), pMsg);
     }
     private void ProcessMatchThreeEnter(ProtoMatchThree.C1792_MatchThreeEnterNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EPanelDefine.MATCH_THREE_INIT), pMsg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.UI_BATTLE), pMsg);
     }
     private void ProcessMatchThreeScore(ProtoMatchThree.C1793_MatchThreeChangeScoreNotifyMessage pMsg)
     {
         // Score changes are dropped while the main panel is closed.
-        if (SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_MATCHTHREE, (int)EPanelDefine.MATCH_THREE_PANEL))
+        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)XBModuleDefine.DefineHappyClear.UI_BATTLE))
         {
-            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EModuleInterfaceCommand.CMD_MATCH_THREE_SCORE), pMsg);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_SCORE_NOTIFY), pMsg);
         }
     }
     private void ProcessMatchThreeCD(ProtoMatchThree.C1794_MatchThreeFunctionRespMessage pMsg)
     {
         // Skill updates are dropped while the main panel is closed.
-        if (SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_MATCHTHREE, (int)EPanelDefine.MATCH_THREE_PANEL))
+        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)XBModuleDefine.DefineHappyClear.UI_BATTLE))
         {
-            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EModuleInterfaceCommand.CMD_MATCH_THREE_SKILL), pMsg);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_CD_NOTIFY), pMsg);
         }
     }
     public void ProcessMatchThreeResult(ProtoMatchThree.C1795_MatchThreeResultNotifyMessage pMsg)
     {
         // Auto fight is switched off before the final panel opens.
         AutoFightManager.GetInst().SetAutoFightState(false, false);
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EPanelDefine.MATCH_THREE_FINAL), pMsg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.UI_RESULT), pMsg);
     }
 
     private void ProcessMatchThreeMatchApply(ProtoMatchThree.C1796_MatchThreeApplyRespMessage pMsg)
@@ -537,15 +537,15 @@ public sealed class GameMainInstanceManager
         }
         // Only success opens the match util and notifies the match-three module. Other results
         // stop after the alert.
-        if (pMsg.type == (int)ECommonResultState.ECRS_Success)
+        if (pMsg.type == (int)EResultType.ResultOK)
         {
             MatchData md = new MatchData();
             md.mType = pMsg.darkType;
             // The match util label comes from a localized string, not from the message.
             md.mName = ManualLangCommon.GetString(1001000, false);
-            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHMAKE, (int)(EModuleInterfaceCommand.OPEN_MATCHUTIL), md);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)(XBModuleDefine.DefineRoleHead.MATCH_START), md);
 
-            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EModuleInterfaceCommand.CMD_MATCH_THREE_APPLY), pMsg);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_MATCH_STATE_CHANGE), pMsg);
         }
     }
 
@@ -560,10 +560,10 @@ public sealed class GameMainInstanceManager
             AlertHelper.Text(pMsg.info, 3f);
         }
         // Only a successful cancel closes the match util.
-        if (pMsg.type == (int)ECommonResultState.ECRS_Success)
+        if (pMsg.type == (int)EResultType.ResultOK)
         {
-            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHMAKE, (int)(EModuleInterfaceCommand.CLOSE_MATCHUTIL), null);
-            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_MATCHTHREE, (int)(EModuleInterfaceCommand.CMD_MATCH_THREE_APPLY), pMsg);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)(XBModuleDefine.DefineRoleHead.MATCH_STOP), null);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_MATCH_STATE_CHANGE), pMsg);
         }
     }
 
@@ -576,7 +576,7 @@ public sealed class GameMainInstanceManager
     /// </summary>
     private void ProcessGuildAltarPanel(C1840_GuildAltarPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_GUILDALTAR, 0, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 0, msg);
     }
 
     /// <summary>
@@ -590,24 +590,24 @@ public sealed class GameMainInstanceManager
         {
             // When the national event panel is already open it is updated in place, otherwise it
             // is opened with this message.
-            if (SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_NATIONEVENT, (int)EPanelDefine.NATIONEVENT_PANEL))
+            if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineTombKing.MODULE_ID, (int)XBModuleDefine.DefineTombKing.UI_TOMBKING))
             {
-                SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_NATIONEVENT, (int)ECommand.COMMAND_NATIONEVENT_GUILDALTER, msg);
+                SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineTombKing.MODULE_ID, (int)XBModuleDefine.DefineTombKing.REFRESH_CHAOS, msg);
             }
             else
             {
-                SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_NATIONEVENT, (int)EPanelDefine.NATIONEVENT_PANEL, msg);
+                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineTombKing.MODULE_ID, (int)XBModuleDefine.DefineTombKing.UI_TOMBKING, msg);
             }
         }
         else
-            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_GUILDALTAR, (int)EModuleInterfaceCommand.CMD_GUILDALTAR_SELFINFO, msg);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, (int)XBModuleDefine.DefineUnionResPointFight.REFRESH_RANK, msg);
     }
     /// <summary>
     /// 祭坛奖励面板通知
     /// </summary>
     private void ProcessGuildAltarAward(C1843_GuildAltarRewardShowRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_GUILDALTAR, (int)EModuleInterfaceCommand.CMD_GUILDALTAR_AWARD, msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, (int)XBModuleDefine.DefineUnionResPointFight.REFRESH_AWARD, msg);
     }
     /// <summary>
     /// 祭坛战斗面板信息
@@ -616,29 +616,29 @@ public sealed class GameMainInstanceManager
     {
         // The altar battle panel and the boss-tip countdown open together, and the countdown gets
         // only msg.time.
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_GUILDALTAR, 1, msg);
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_BOSSTIP, (int)EModuleInterfaceCommand.OPEN_COUNTDOWN, msg.time);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 1, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.TOWER_UI, msg.time);
     }
     /// <summary>
     /// 祭坛战斗结算通知
     /// </summary>
     private void ProcessGuildAltarResult(C1845_GuildAltarResultNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_GUILDALTAR, 2, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 2, msg);
     }
     /// <summary>
     ///祭坛战斗结算通知(领取奖励)
     /// </summary>
     private void ProcessGuildAltarResult2(C1846_GuildAltarDayResultNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_GUILDALTAR, 3, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 3, msg);
     }
     /// <summary>
     /// 祭坛伤害排行通知
     /// </summary>
     private void ProcessGuildAltarDps(C1847_GuildAltarGuildRankNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_GUILDALTAR, (int)EModuleInterfaceCommand.CMD_GUILDALTAR_DPSRANK, msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, (int)XBModuleDefine.DefineUnionResPointFight.REFRESH_DPS, msg);
     }
 
     /// <summary>
@@ -646,35 +646,35 @@ public sealed class GameMainInstanceManager
     /// </summary>
     private void ProcessHideAndSeekPanel(C1890_HideAndSeekPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_HIDEANDSEEK, 0, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, 0, msg);
     }
     private void ProcessHideAndSeekHelp(C1891_HideAndSeekTipsRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_SHOW_TIP), msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.SHOW_HELP), msg);
     }
     private void ProcessHideAndSeekCloseTips(C1892_HideAndSeekEventInfoEndRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_CLOSE_TIPS), msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.CLOSE_TIPS), msg);
     }
 
     private void ProcessHideAndSeekReady(C1893_HideAndSeekReadyRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_READY), msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.UI_READY), msg);
     }
 
     private   void ProcessHideAndSeekUpdate(C1894_HideAndSeekInfoRespMessage msg)
     {
         // The panel is updated in place when it is open, otherwise it is opened with the same
         // message.
-        if (SteinModuleManager.GetInstance().IsOpen((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)EPanelDefine.HIDEANDSEEK_PANEL))
-            SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_UPDATE), msg);
+        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)XBModuleDefine.DefineHideAndSeek.UI_BATTLE))
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.UPDATE), msg);
         else
-            SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)EPanelDefine.HIDEANDSEEK_PANEL, msg);
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)XBModuleDefine.DefineHideAndSeek.UI_BATTLE, msg);
     }
 
     private void ProcessHideAndSeekEvent(C1895_HideAndSeekEventRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_EVENT), msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.SHOW_TIPS), msg);
     }
 
     private void ProcessHideAndSeekEvent3(C1896_HideAndSeekEvent3RespMessage msg)
@@ -684,16 +684,16 @@ public sealed class GameMainInstanceManager
 
     private void ProcessHideAndSeekResult(C1897_HideAndSeekRewardRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_RESULT), msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.UI_RESULT), msg);
     }
 
     private void ProcessHideAndSeekRankAwardPanel(C1898_HideAndSeekRankRewardRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_RANK_AWARD), msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.UI_RANK_AWARD), msg);
     }
 
     private void ProcessHideAndSeekUpdateNum(C1899_HideAndSeekNpcNumRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)EModuleDefine.TYPE_HIDEANDSEEK, (int)(EModuleInterfaceCommand.CMD_HIDEANDSEEK_NPC), msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.UPDATE_NUM), msg);
     }
 }
