@@ -261,7 +261,7 @@ public sealed class GameMainManager
                     {
                         C0032_PicViewNotifyMessage msg = notification.GetData<C0032_PicViewNotifyMessage>();
                         // picId is passed as the open argument of the picture panel.
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleForeground, (int)Module_Foreground.EnumModulePictureShowPanel, msg.picId);
+                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineActivity.MODULE_ID, (int)XBModuleDefine.DefineActivity.UI_SDK_PIC_INTRO, msg.picId);
                     }
                     break;
 
@@ -934,45 +934,45 @@ public sealed class GameMainManager
                 case (int)ProtoRedPackets.ProtoRedPackets.C0720_RedPacketsPanelResp:
                 {
                     SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 
-                        (int)Module_RedPacket.EnumPanelRedPacketMain, 
+                        (int)XBModuleDefine.DefineRedEnvalope.UI_MAIN, 
                         notification.GetData<C0720_RedPacketsPanelRespMessage>());
                 }
                     break;
                 case (int)ProtoRedPackets.ProtoRedPackets.C0723_RedPacketsRobResp:
                 {
                         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID,
-                        (int)Module_RedPacket.EnumPanelRedPacketGet,
+                        (int)XBModuleDefine.DefineRedEnvalope.UI_SEEGRANT,
                         notification.GetData<C0723_RedPacketsRobRespMessage>());
                 }
                     break;
                 case (int)ProtoRedPackets.ProtoRedPackets.C0721_RedPacketsGiveResp:
                 {
                         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID,
-                        (int)Module_RedPacket.EnumPanelRedPacketHistory,
+                        (int)XBModuleDefine.DefineRedEnvalope.UI_REDENVALOPE,
                         notification.GetData<C0721_RedPacketsGiveRespMessage>());
                 }
                     break;
                 case (int)ProtoRedPackets.ProtoRedPackets.C0722_RedPacketsGiveNotify:
                 {
                         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID,
-                        (int)Module_RedPacket.EnumSelfLeftTimes,
+                        (int)XBModuleDefine.DefineRedEnvalope.UI_REDENVALOPE,
                         notification.GetData<C0722_RedPacketsGiveNotifyMessage>());
                 }
                     break;
             // 充值
                 case (int)ProtoCharge.ProtoCharge.C2801_ChargeMoneyListRespMessage:
                 {
-                    if (SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleCharge, (int)Module_Charge.EnumPanelChargeMoneyList))
+                    if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefinePlaza.MODULE_ID, (int)XBModuleDefine.DefinePlaza.UI_MAIN))
                     {
-                        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleCharge,
-                        (int)Module_Charge.EnumChargeFlushDataSelf,
+                        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefinePlaza.MODULE_ID,
+                        (int)XBModuleDefine.DefinePlaza.REFRESH_RECHARGE,
                         notification.GetData<C2801_ChargeMoneyListRespMessage>());    
                         return;
                     }
                     else
                     {
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleCharge,
-                                                                (int)Module_Charge.EnumPanelChargeMoneyList,
+                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefinePlaza.MODULE_ID,
+                                                                (int)XBModuleDefine.DefinePlaza.UI_MAIN,
                                                                 notification.GetData<C2801_ChargeMoneyListRespMessage>());
                     }
                     
@@ -1105,7 +1105,7 @@ public sealed class GameMainManager
                     msg3002.imei = NORDEVEXGatewayCmdBase.imei;
                     msg3002.idfa = SystemInfo.deviceUniqueIdentifier;
                     msg3002.macAddress = NORDEVEXGatewayCmdBase.mac;
-                    Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)Message.C3002_ClientTargetReq);
+                    Notification nMsg = GameServerHelper.GetInstance().GetMessage(3002);
                     nMsg.SetData(msg3002);
                     GameServerHelper.GetInstance().SendMessage(nMsg);
                 }break;
@@ -1166,7 +1166,7 @@ public sealed class GameMainManager
             case (int) ProtoQueen.ProtoQueen.C0940_QueenDataNotifyMessage:
             {   //王座数据基础通知，仅自动重置时发送
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHuangfei.MODULE_ID,
-                    (int) EditorModule_Queen.EEmMessageTypeC0940,
+                    0,
                     notification.GetData<C0940_QueenDataNotifyMessage>());
             }
                 break;
@@ -1179,25 +1179,25 @@ public sealed class GameMainManager
             case (int) ProtoQueen.ProtoQueen.C0942_QueenFeelRespMessage:
             {   //个人关系变更请求回调
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHuangfei.MODULE_ID,
-                    (int) EditorModule_Queen.EEmMessageTypeC0942,
+                    1,
                     notification.GetData<C0942_QueenFeelRespMessage>());
             }
                 break;
             case (int) ProtoQueen.ProtoQueen.C0943_QueenGiftRespMessage:
             {   //列表赠送回调
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHuangfei.MODULE_ID,
-                    (int) EditorModule_Queen.EEmMessageTypeC0943,
+                    2,
                     notification.GetData<C0943_QueenGiftRespMessage>());
             }
                 break;
-            case (int) ProcategoryCol.C1500_CampPanelRespMessage:
+            case 1500:
             {   //立场界面
                 var resp = notification.GetData<C1500_CampPanelRespMessage>();
-                SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleCamp,
-                    (int) EmModuleCampPanel.EmCampPanel, resp);
+                SteinModuleManager.GetInstance().OpenUI(64,
+                    0, resp);
             }
                 break;
-            case (int) ProcategoryCol.C1502_CampChangedNotifyMessage:
+            case 1502:
             {   //立场变更通知
                 var resp = notification.GetData<C1502_CampChangedNotifyMessage>();
                 // roleType from the message selects the actor category. Actors that are not loaded
@@ -1462,7 +1462,7 @@ public sealed class GameMainManager
             info.functionId = menuItem.menuId;
             // superiorMenuId is stored in subFunctionId.
             info.subFunctionId = menuItem.superiorMenuId;
-            info.flyType = (int)EnumFunctionFlyType.FLYTYPE_MENU;
+            info.flyType = 3;
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
                 (int)XBModuleDefine.DefineRoleHead.OP_OpenFunction, info);
         }
@@ -1489,7 +1489,7 @@ public sealed class GameMainManager
     {
         var resp = new C0153_MenuFuncReqMessage();
         resp.menuId = mMenuOpenId;
-        Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)EnumMessage.C0153_MenuFuncReq);
+        Notification nMsg = GameServerHelper.GetInstance().GetMessage(153);
         nMsg.SetData(resp);
         GameServerHelper.GetInstance().SendMessage(nMsg);
     }
@@ -1553,8 +1553,8 @@ public sealed class GameMainManager
         HelpData msg = new HelpData();
         msg.setTitle(ManualLangCommon.GetString(73099));
         msg.setDes(resp.detail);
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleBaseTips,
-            (int) Module_BaseTips.EnumPanelHelpFrame, msg);
+        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineHelp.MODULE_ID,
+            (int) XBModuleDefine.DefineHelp.UI_MAIN, msg);
     }
 
     private void ProcessSearchShopRewardPreview(C1033_ExploreRewardPreviewRespMessage resp)
@@ -1589,7 +1589,7 @@ public sealed class GameMainManager
         // When the message's installed flag is set and both the SDK type and platform type 1
         // match, the page opens only if the platform app is installed. Otherwise a tip is shown
         // and nothing opens.
-        if (pMsg.weixinInstalled && SDKConnecterRoot.SDKType == GameOperatorType.EOT_TENCENT &&
+        if (pMsg.weixinInstalled && SDKConnecterRoot.SDKType == GameOperatorType.Tencent &&
             SDKConnecterRoot.sPlatformType == 1)
         {
             if (!WGPlatform.Instance.WGIsPlatformInstalled(ePlatform.ePlatform_Weixin))
@@ -1680,8 +1680,8 @@ public sealed class GameMainManager
             data.btnLabel = data.btnUrl = string.Empty;
         }
 
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleBaseTips,
-            (int) Module_BaseTips.EnumPanelHelpFrame, data);
+        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineHelp.MODULE_ID,
+            (int) XBModuleDefine.DefineHelp.UI_MAIN, data);
     }
 
     /// <summary>
@@ -1817,7 +1817,7 @@ public sealed class GameMainManager
     {
         // Acknowledges the chain to the server with C1251 before activating it locally.
         var resp =new C1251_OrganStartRecivedReqMessage();
-        var messages = GameServerHelper.GetInstance().GetMessage((int)Message.C1251_OrganStartRecivedReq);
+        var messages = GameServerHelper.GetInstance().GetMessage(1251);
         resp.chainId = pMsg.chainId;
         messages.SetData(resp);
         GameServerHelper.GetInstance().SendMessage(messages);
@@ -1869,13 +1869,13 @@ public sealed class GameMainManager
         }
         else if (!string.IsNullOrEmpty(pDetail.puzzleLockData))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)Module_Qpc.EnumPanelQuestGameTaskPuzzleLock, new CausualGameInfo(pDetail, pGame));
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestJiGuanSuo.MODULE_ID,
+                (int)XBModuleDefine.DefineQuestJiGuanSuo.UI_JiGuanSuo, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.movePicItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)Module_Game.EnumPanelQuestGameSlidingPuzzle, new CausualGameInfo(pDetail, pGame));
+                (int)XBModuleDefine.DefineQuestSmallGames.UI_TranTexture3, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.scratchResId != 0)
         {
@@ -1895,17 +1895,17 @@ public sealed class GameMainManager
         else if (pDetail.changingResId != 0)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)Module_Game.CPanelQuestGameChange, new CausualGameInfo(pDetail, pGame));
+                (int)XBModuleDefine.DefineQuestSmallGames.UI_QuestHastenParturition, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.findingPointItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 
-                (int)Module_Game.EnumPanelQuestGameFindPointPanel, new CausualGameInfo(pDetail, pGame));
+                (int)XBModuleDefine.DefineQuestSmallGames.UI_QuestEyesGame, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.matchPicItem != null)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)Module_Qpc.EnumPanelQuestGameTaskMatchPicPanel, new CausualGameInfo(pDetail, pGame));
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestJiGuanSuo.MODULE_ID,
+                (int)XBModuleDefine.DefineQuestJiGuanSuo.UI_TranTexture4, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.oneStrokeItem != null)
         {
@@ -1915,7 +1915,7 @@ public sealed class GameMainManager
         else if (pDetail.gestureCrossItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)Module_Game.EnumPanelQuestGameClick, new CausualGameInfo(pDetail, pGame));
+                (int)XBModuleDefine.DefineQuestSmallGames.UI_QuestBrushStroke, new CausualGameInfo(pDetail, pGame));
         }
     }
 
@@ -1965,10 +1965,10 @@ public sealed class GameMainManager
         data.duration = 0;
         data.BtnName_Positive = ManualLangCommon.GetString(12004);
         // Closing before opening makes the new AlertData replace any alert already in that panel.
-        SteinModuleManager.GetInstance().CloseUI((int) ModuleDef.EnumSteinModuleDef.EModuleAlert,
-            (int) Module_Alert.EnumPannelConfirmNormalBothNoBlock);
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleAlert,
-            (int) Module_Alert.EnumPannelConfirmNormalBothNoBlock, data);
+        SteinModuleManager.GetInstance().CloseUI(1000,
+            2);
+        SteinModuleManager.GetInstance().OpenUI(1000,
+            2, data);
     }
 
     private void ProcessShowSecMessage(C0008_AskUserNotifyMessage notify)
@@ -1995,17 +1995,17 @@ public sealed class GameMainManager
             data.BtnName_Negative = string.IsNullOrEmpty(notify.cancelName)
                 ? ManualLangCommon.GetString(12005)
                 : notify.cancelName;
-            SteinModuleManager.GetInstance().CloseUI((int) ModuleDef.EnumSteinModuleDef.EModuleAlert,
-                (int) Module_Alert.EnumPannelConfirmNormalBothNoBlock);
-            SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleAlert,
-                (int) Module_Alert.EnumPannelConfirmNormalBothNoBlock, data);
+            SteinModuleManager.GetInstance().CloseUI(1000,
+                2);
+            SteinModuleManager.GetInstance().OpenUI(1000,
+                2, data);
         }
         else
         {
-            SteinModuleManager.GetInstance().CloseUI((int) ModuleDef.EnumSteinModuleDef.EModuleAlert,
-                (int) Module_Alert.EnumPanelConfirmNormalOk);
-            SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleAlert,
-                (int) Module_Alert.EnumPanelConfirmNormalOk, data);
+            SteinModuleManager.GetInstance().CloseUI(1000,
+                1);
+            SteinModuleManager.GetInstance().OpenUI(1000,
+                1, data);
         }
     }
     
@@ -2120,8 +2120,8 @@ public sealed class GameMainManager
 
     private void ProcessUnexceptionPanel(C0017_UnexpectedNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleBaseTips,
-            (int) Module_BaseTips.EnumPanelUnexpectedFeedback, msg);
+        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineHelp.MODULE_ID,
+            (int) XBModuleDefine.DefineHelp.UI_UNEXCEPTION, msg);
     }
 
     private void ProcessUnexceptionReply(C0018_UnexpectedReplyRespMessage msg)
@@ -2130,8 +2130,8 @@ public sealed class GameMainManager
         // The feedback panel closes only on ResultOK; info shows in every case.
         if (msg.status != (int) EResultType.ResultOK)
             return;
-        SteinModuleManager.GetInstance().CloseUI((int) ModuleDef.EnumSteinModuleDef.EModuleBaseTips,
-            (int) Module_BaseTips.EnumPanelUnexpectedFeedback);
+        SteinModuleManager.GetInstance().CloseUI((int) XBModuleDefine.DefineHelp.MODULE_ID,
+            (int) XBModuleDefine.DefineHelp.UI_UNEXCEPTION);
     }
 
     public void ProcessEventCustomMessage(C0019_EventCustomNotifyMessage msg)
@@ -2147,7 +2147,7 @@ public sealed class GameMainManager
         if (resp.tokenId > 0 || resp.forceOpenUI)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID,
-                (int) Module_BaseGame.EnumPanelProceed, resp);
+                (int) XBModuleDefine.DefineRoleHead.GetItemMethod, resp);
             if (SteinModuleManager.GetInstance().IsOpen(10, 1))
             {
                 SteinModuleManager.GetInstance().CloseUI(10, 1);
@@ -2251,7 +2251,7 @@ public sealed class GameMainManager
             // 73/1, passing panelId only when some fellow is active and 0 otherwise.
             if (resp.panelId == 4)
             {
-                CommonTools.SendSearch((int) FriendType.MateList);
+                CommonTools.SendSearch(2);
             }
             else
             {
@@ -2313,7 +2313,7 @@ public sealed class GameMainManager
             }
             else
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, (int)Module_Lung.EnumPanelLungCard, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, (int)XBModuleDefine.DefineLungCard.UI_Psychic, null);
                 C0870_SeancePanelReqMessage msgs = new C0870_SeancePanelReqMessage();
                 Notification nMsgs = GameServerHelper.GetInstance().GetMessage((int)870);
                 nMsgs.SetData(msgs);
@@ -2376,9 +2376,9 @@ public sealed class GameMainManager
                         break;
                 }
             }
-        }else if (resp.moduleId == (int)ModuleDef.EnumSteinModuleDef.EModuleWushuang)
+        }else if (resp.moduleId == (int)XBModuleDefine.DefineSkillUnLock.MODULE_ID)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleWushuang, (int)Module_WuShuang.EnumPanelWushuangPanel, resp.panelId);
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineSkillUnLock.MODULE_ID, (int)XBModuleDefine.DefineSkillUnLock.SKILL_UI, resp.panelId);
         }else if (resp.moduleId == XBModuleDefine.DefineShape.MODULE_ID)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.UI_MAIN, resp.panelId);
@@ -2411,26 +2411,26 @@ public sealed class GameMainManager
                     if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTransit.MODULE_ID, (int)XBModuleDefine.DefineTransit.UI_MAIN))
                         return;
                     C2630_TransitPanelReqMessage msg = new C2630_TransitPanelReqMessage();
-                    Notification message = GameServerHelper.GetInstance().GetMessage((int)Message.C2630_TransitPanelReq);
+                    Notification message = GameServerHelper.GetInstance().GetMessage(2630);
                     message.SetData(msg);
                     GameServerHelper.GetInstance().SendMessage(message);
                     break;
                 
             }
-        }else if (resp.moduleId == (int) ModuleDef.EnumSteinModuleDef.EModuleIceberg)
+        }else if (resp.moduleId == (int) XBModuleDefine.DefineAuction.MOUDLE_ID)
         {
             // panelId 0 to 2 becomes the argument of the single iceberg panel; other values do
             // nothing.
             switch (resp.panelId)
             {
                 case 0:
-                    SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleIceberg, (int)Module_Iceberg.EnumPanelIceberg, 0);
+                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_ActionMainUI, 0);
                     break;
                 case 1:
-                    SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleIceberg, (int)Module_Iceberg.EnumPanelIceberg, 1);
+                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_ActionMainUI, 1);
                     break;
                 case 2:
-                    SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleIceberg, (int)Module_Iceberg.EnumPanelIceberg, 2);
+                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_ActionMainUI, 2);
                     break;
             }
         }
@@ -2721,8 +2721,8 @@ public sealed class GameMainManager
         {
             if (resp.blackScreen)
             {
-                SteinModuleManager.GetInstance().OpenUI((int) EnumSteinModuleDef.EModuleTransportation,
-                    (int) Module_Transportation.EnumPanelTransportation, resp);
+                SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineStory.MODULE_ID,
+                    (int) XBModuleDefine.DefineStory.UI_BALCK_SCREEN_ANIM_UI, resp);
             }
             else
             {
@@ -2781,7 +2781,7 @@ public sealed class GameMainManager
         C0502_SyncGoodsDataReqMessage req = new C0502_SyncGoodsDataReqMessage();
         req.containerType = (int)GoodsContainerType.RoleBag;
 
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)EnumMessage.C0502_SyncGoodsDataReq);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(502);
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -2893,8 +2893,8 @@ public sealed class GameMainManager
         HelpData msg = new HelpData();
         msg.setTitle(ManualLangCommon.GetString(270));
         msg.setDes(resp.worldLevelDetail);
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleBaseTips,
-            (int) Module_BaseTips.EnumPanelHelpFrame, msg);
+        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineHelp.MODULE_ID,
+            (int) XBModuleDefine.DefineHelp.UI_MAIN, msg);
     }
 
     private void ProcessCareerTrans(C1567_AlterCareerRespMessage msg)
@@ -2913,7 +2913,7 @@ public sealed class GameMainManager
         if (msg.result != (int) EResultType.ResultOK)
             return;
         // Only BODY_HEAD changes the stored HeadIcon; other head types still refresh the UI.
-        if (msg.HeadType == (int)RoleHeadType.BODY_HEAD)
+        if (msg.HeadType == 0)
         {
             RoleCharacter.GetInstance().RolePlayer.HeadIcon = msg.HeadIcon;
         }
@@ -2927,7 +2927,7 @@ public sealed class GameMainManager
 
     private void ProcessHeadActive(C1662_RoleHeadActiveRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, (int)Module_Title.EnumPanelHeadReplaceTips, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, (int)XBModuleDefine.DefineOpenGiftBox.UI_Head, msg);
     }
 
     private void ProcessHeadList(C1660_RoleHeadListRespMessage msg)
@@ -3132,15 +3132,15 @@ public sealed class GameMainManager
     {
         // Opens the panel when it is closed and refreshes it with EnumCPanelTeaChat1 when it is
         // open.
-        if (SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleDef.EnumSteinModuleDef.EModuleTeaChat, (int)Module_TeaChat.EnumPanelTeaChat) == null)
+        if (SteinModuleManager.GetInstance().GetOpennedUi((int)XBModuleDefine.DefineGameNotice.MODULE_ID, (int)XBModuleDefine.DefineGameNotice.UI_Main) == null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleTeaChat,
-                (int) Module_TeaChat.EnumPanelTeaChat, pMsg);
+            SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineGameNotice.MODULE_ID,
+                (int) XBModuleDefine.DefineGameNotice.UI_Main, pMsg);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleTeaChat,
-                (int) Module_TeaChat.EnumCPanelTeaChat1, pMsg);
+            SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineGameNotice.MODULE_ID,
+                (int) XBModuleDefine.DefineGameNotice.UI_GAMENOTICE_UPDATE, pMsg);
         }
     }
 
@@ -3150,8 +3150,8 @@ public sealed class GameMainManager
         AlertHelper.Text(pMsg.failureInfo, 3);
         if (pMsg.success)
         {
-            SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleTeaChat,
-                (int) Module_TeaChat.EnumCPanelTeaChat2, pMsg);
+            SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineGameNotice.MODULE_ID,
+                (int) XBModuleDefine.DefineGameNotice.UI_GAMENOTICE_REPLANT, pMsg);
         }
     }
 
@@ -3201,7 +3201,7 @@ public sealed class GameMainManager
         // expiry 0. The list refresh below runs either way.
         if(notify.trainItem != null) 
         {
-            SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleFashionGain, (int)Module_FashionGain.EnumPanelFashionGain, notify);
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, (int)XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL2, notify);
             MountManager.GetInst().SetActive(notify.newShapeId, 0);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.newShapeId);
         }
@@ -3230,7 +3230,7 @@ public sealed class GameMainManager
         if (!notify.success)
             return;
         // Gain panel 1 opens for trainItem.type 0 and panel 2 for any other type.
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleFashionGain,
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGamePlayUnLock.MODULE_ID,
             notify.trainItem.type == 0 ? 1 : 2, notify);
         MountManager.GetInst().SetActive(notify.id, notify.expiredTime);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.id);
@@ -3323,7 +3323,7 @@ public sealed class GameMainManager
             if(RoleCharacter.GetInstance().PlayerModel.playerMountShape.driverID.ToString().Equals(RoleCharacter.GetInstance().RolePlayer.RoleId))
             {
                 C0759_MountBusOutReqMessage req = new C0759_MountBusOutReqMessage();
-                Notification message = GameServerHelper.GetInstance().GetMessage((int) Message.C0759_MountBusOutReq);
+                Notification message = GameServerHelper.GetInstance().GetMessage(759);
                 message.SetData(req);
                 GameServerHelper.GetInstance().SendMessage(message);
             }
@@ -3411,8 +3411,8 @@ public sealed class GameMainManager
         }
         if (notify.trainItem != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleFashionGain,
-            (int)Module_FashionGain.EnumPanelFashionGain, notify);
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGamePlayUnLock.MODULE_ID,
+            (int)XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL2, notify);
             WingManager.GetInst().SetActive(notify.newShapeId, 0);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.newShapeId);
         }
@@ -3443,7 +3443,7 @@ public sealed class GameMainManager
         AlertHelper.Text(notify.info, 3);
         if (!notify.success)
             return;
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleFashionGain,
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGamePlayUnLock.MODULE_ID,
             notify.trainItem.type == 0 ? 1 : 2, notify);
         WingManager.GetInst().SetActive(notify.id, notify.expiredTime);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.id);
@@ -3494,8 +3494,8 @@ public sealed class GameMainManager
         HelpData p = new HelpData();
         p.setTitle(ManualLangCommon.GetString(836));
         p.setDes(WardrobeManager.GetInst().mHelpText);
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleBaseTips,
-        (int) Module_BaseTips.EnumPanelHelpFrame, p);
+        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineHelp.MODULE_ID,
+        (int) XBModuleDefine.DefineHelp.UI_MAIN, p);
     }
 
     #endregion
@@ -3561,9 +3561,9 @@ public sealed class GameMainManager
                 // If either fellow behaviour panel is open, the level-up is parked in mHeartUp
                 // instead of opening the new-function panel now.
                 if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID,
-                    (int) Module_Fellow.EnumPanelFellowBhvResult) &&
+                    (int) XBModuleDefine.DefineFellow.UI_NPC_DIALOG) &&
                    !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID,
-                       (int) Module_Fellow.EnumPanelFellowBhvFeed))
+                       (int) XBModuleDefine.DefineFellow.UI_NPC_GIFT))
                 {
                     SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
                         (int)XBModuleDefine.DefineRoleHead.OP_OpenFunction, msg.items);
@@ -3671,7 +3671,7 @@ public sealed class GameMainManager
             if (item.IsMailMessage)
             {
                 mail = true;
-            }else if (item.type == (int) BubbleInfoType.BubbleMate)
+            }else if (item.type == (int) MessageSystemManager.SystemMessageType.ApplyAddFriend)
             {
                 friend = true;
             }else if (item.type == 11)
@@ -3712,7 +3712,7 @@ public sealed class GameMainManager
         else
         {
             AlertData data = new AlertData();
-            data.alertType = AlertType.AlertWithConfirm;
+            data.alertType = AlertType.SingleBtn;
             data.content = notify.errorInfo;
             AlertManager.GetInstance().ShowAlert(data);
         }
@@ -3730,7 +3730,7 @@ public sealed class GameMainManager
 
     private void ProcessSpotGoldHand(C1730_AlchemyPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleHangDangShop, (int)Module_HangDangShop.EnumPanelHangDangShop, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineSpotGoldHand.MODULE_ID, (int)XBModuleDefine.DefineSpotGoldHand.UI_EXCHANGE_GOLD, msg);
     }
     private void ProcessSpotGoldHandSuccess(C1731_AlchemyExecuteRespMessage msg)
     {
@@ -3815,7 +3815,7 @@ public sealed class GameMainManager
         
         // There are two ProcessRetrieveMessage overloads; this one takes C0984, the other takes
         // C0983.
-        if (msg.result == (int)(EnumResultType.ResultOk))
+        if (msg.result == (int)(EResultType.ResultOK))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.RetrieveCallBack, msg);
         }
@@ -3828,7 +3828,7 @@ public sealed class GameMainManager
 
     private void ProcessOneKeyRetrieveMessage(C0985_RecoveryAllRespMessage msg) {
         
-        if (msg.result == (int)(EnumResultType.ResultOk))
+        if (msg.result == (int)(EResultType.ResultOK))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OneKeyRetrieveCallBack, msg);
         }
@@ -3841,7 +3841,7 @@ public sealed class GameMainManager
     //领取经验
 
     private void ProcessOffLineGetExpMessage(C0981_OfflineExpReceiveRespMessage msg) {
-        if (msg.result == (int)EnumResultType.ResultOk)
+        if (msg.result == (int)EResultType.ResultOK)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.GetOffLineExpCallBack, msg);
         }
@@ -3917,7 +3917,7 @@ public sealed class GameMainManager
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID,
-                0, (int) RoleMainType.ARMY);
+                0, 3);
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineArmyRank.MODULE_ID,
             (int) XBModuleDefine.DefineArmyRank.UIMain, resp);
@@ -3937,17 +3937,17 @@ public sealed class GameMainManager
     {
         // Ignored unless shop panel 0 is open. Then the booth panel opens, or is refreshed with
         // command 10 if already open.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleIcebergshop, 0))
+        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineAuction.MOUDLE_ID, 0))
         {
-            if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleIcebergshop,
-                (int)Module_Icebergshop.EnumPanelIceBergShopbooth))
+            if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
+                (int)XBModuleDefine.DefineAuction.UI_ViewBoothPanel))
             {
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleIcebergshop,
-                    (int)Module_Icebergshop.EnumPanelIceBergShopbooth, msg);
+                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
+                    (int)XBModuleDefine.DefineAuction.UI_ViewBoothPanel, msg);
             }
             else
             {
-                SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleIcebergshop,
+                SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
                      10, msg);
             }
         }
@@ -3965,8 +3965,8 @@ public sealed class GameMainManager
     private void ProcessAuctionNotifyOpenMessage(C0857_AuctionQueryNotifyMessage msg)
     {
         //打开冰山商店
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleIcebergshop,
-            (int) Module_Icebergshop.EnumPanelIceBergShop, msg.goodsId);
+        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineAuction.MOUDLE_ID,
+            (int) XBModuleDefine.DefineAuction.UI_ActionMainUI, msg.goodsId);
     }
 
     /// <summary>
@@ -3976,18 +3976,18 @@ public sealed class GameMainManager
     private void ProcessMySelfAuctionMessage(C0853_AuctionMyselfRespMessage msg)
     {
         // Same rule as ProcessViewBoothMessage, using the my-booth panel and command 11.
-        if (!SteinModuleManager.GetInstance().IsOpen((int) ModuleDef.EnumSteinModuleDef.EModuleIcebergshop, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen((int) XBModuleDefine.DefineAuction.MOUDLE_ID, 0))
             return;
 
         if (!SteinModuleManager.GetInstance()
-            .IsOpen((int) ModuleDef.EnumSteinModuleDef.EModuleIcebergshop, (int) Module_Icebergshop.EnumPanelMyBooth))
+            .IsOpen((int) XBModuleDefine.DefineAuction.MOUDLE_ID, (int) XBModuleDefine.DefineAuction.UI_MyBoooths))
         {
-            SteinModuleManager.GetInstance().OpenUI((int) ModuleDef.EnumSteinModuleDef.EModuleIcebergshop,
-                (int) Module_Icebergshop.EnumPanelMyBooth, msg);
+            SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineAuction.MOUDLE_ID,
+                (int) XBModuleDefine.DefineAuction.UI_MyBoooths, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleIcebergshop,
+            SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineAuction.MOUDLE_ID,
                 11, msg);
         }
     }
@@ -4000,8 +4000,8 @@ public sealed class GameMainManager
     {
         // failureInfo shows and the sell panel is called in every case.
         AlertHelper.Text(msg.failureInfo, 3);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleIcebergshop,
-            (int)Module_Icebergshop.EnumPCCpaneliceribershopSell,msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
+            (int)XBModuleDefine.DefineAuction.RefreshUpItemBooth,msg);
     }
 
     /// <summary>
@@ -4010,8 +4010,8 @@ public sealed class GameMainManager
     /// <param name="msg"></param>
     private void ProcessDownAuctionMessage(C0855_AuctionDownRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleIcebergshop,
-            (int)Module_Icebergshop.EnumPanelAuctionList1, msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
+            (int)XBModuleDefine.DefineAuction.RefreshDownBooth, msg);
     }
 
     /// <summary>
@@ -4020,8 +4020,8 @@ public sealed class GameMainManager
     /// <param name="msg"></param>
     private void ProcessBuyItemMessage(C0852_AuctionBuyRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleIcebergshop,
-            (int)Module_Icebergshop.EnumPanelBuy, msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
+            (int)XBModuleDefine.DefineAuction.RefeshBuyItem, msg);
     }
 
     /// <summary>
@@ -4030,8 +4030,8 @@ public sealed class GameMainManager
     /// <param name="msg"></param>
     private void ProcessAuctionYellMessage(C0856_AuctionYellRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleIcebergshop,
-            (int)Module_Icebergshop.EnumPaneliceBergShopTitle, msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
+            (int)XBModuleDefine.DefineAuction.RefreshYell, msg);
     }
     #endregion
 
@@ -4045,7 +4045,7 @@ public sealed class GameMainManager
             return;
         }
         // Forwarded only while the card panel is open.
-        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLungCard.MOUDLE_ID, (int)Module_Lung.EnumCPanelLungCard))
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLungCard.MOUDLE_ID, (int)XBModuleDefine.DefineLungCard.UI_Main))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID,
                 10, msg);
@@ -4398,15 +4398,15 @@ public sealed class GameMainManager
 
     private void ProcessHallHistoryRankSelf(C0715_HallOfFameMyRankRespMessage resp)
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleFamehall, 0))
+        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.Define1v1.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleFamehall, (int)Module_Famehall.EnumCPanelFamehallMainCParaHistoryRankData, resp);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.Define1v1.MODULE_ID, (int)XBModuleDefine.Define1v1.ARENA_RANK_INFO_NOTIFY, resp);
         }
     }
 
     private void ProcessHistoryHallPanelInfo(C0714_HallOfFameHistoryRankRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleFamehall, (int)Module_Famehall.EnumPanelFamehallMain, resp);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.Define1v1.MODULE_ID, (int)XBModuleDefine.Define1v1.UI_MAIN, resp);
     }
 
     #endregion
@@ -4420,8 +4420,8 @@ public sealed class GameMainManager
             AlertHelper.Text(msg.info, 3);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int) ModuleDef.EnumSteinModuleDef.EModuleCharge,
-            (int) Module_Charge.EnumChargeSdkPay, msg);
+        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefinePlaza.MODULE_ID,
+            (int) XBModuleDefine.DefinePlaza.REACHAGE_OPEN_SDKPAY, msg);
     }
 
     private void ProcessRechargePayCallBack(C2803_ChargeCallbackRespMessage msg)
@@ -4482,15 +4482,15 @@ public sealed class GameMainManager
         if (msg.status == (int) EResultType.ResultOK || msg.status == (int) EResultType.ResultMiddle)
         {
             SteinModuleManager.GetInstance().CallModule(
-                (int) EnumSteinModuleDef.EModuleIron,
-                (int) Module_Iron.EnumCPanelIron1,
+                (int) XBModuleDefine.DefineReincarnation.MODULE_ID,
+                (int) ModuleCustomComandType.GoldBodyPanelResp,
                 msg);
         }
         else
         {
             AlertHelper.Text(msg.info, 3);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID,
-                (int) Module_Soul.EnumCPanelSoulmainCmd, null);
+                (int) XBModuleDefine.DefineSoul.REFRESH_TOGGLE, null);
         }
     }
 
@@ -4501,20 +4501,20 @@ public sealed class GameMainManager
             AlertHelper.Text(msg.info, 3);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleIron, 
-            (int) Module_Iron.EnumCPanelIron2, msg);
+        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineReincarnation.MODULE_ID, 
+            (int) ModuleCustomComandType.GoldBodyUpDateItemDetail, msg);
     }
     
     private void ProcessGoldBodyUpAttribute(C1053_GoldBodyAttributeNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleIron, 
-            (int) Module_Iron.EnumCPanelIron4, msg);
+        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineReincarnation.MODULE_ID, 
+            (int) ModuleCustomComandType.GoldBodyAttributeNotify, msg);
     }
 
     private void ProcessGoldBodyDesc(C1054_GoldBodyDescRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleIron, 
-            (int) Module_Iron.EnumCPanelIron5, msg);
+        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineReincarnation.MODULE_ID, 
+            (int) ModuleCustomComandType.GoldBodyGetDescResp, msg);
     }
     private void ProcessGoldBodyInJectExp(C1055_GoldBodyInjectExpRespMessage msg)
     {
@@ -4523,13 +4523,13 @@ public sealed class GameMainManager
             AlertHelper.Text(msg.info, 3);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleIron,
-            (int) Module_Iron.EnumCPanelIron3, msg);
+        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineReincarnation.MODULE_ID,
+            (int) ModuleCustomComandType.GoldBodyUpDateContent, msg);
     }
 
     private void ProcessGoldBodyUpdateEquip(C1056_GoldBodyEquipUpgradeInfoNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleIron, (int) Module_Iron.EnumCPanelIron9, msg);
+        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineReincarnation.MODULE_ID, (int) ModuleCustomComandType.GoldBodyEquUpDateData, msg);
     }
 
     #endregion
@@ -4663,13 +4663,13 @@ public sealed class GameMainManager
         // Without checkBoxTips the single confirm opens; any text opens the double confirm.
         if (string.IsNullOrEmpty(msg.checkBoxTips))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleBaseTips,
-            (int)Module_BaseTips.EnumPanelSingleConfirm, msg);    
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID,
+            (int)XBModuleDefine.DefineHelp.UI_CONFIRM, msg);    
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleBaseTips,
-                (int)Module_BaseTips.EnumPanelDoubleConfirm, msg);    
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID,
+                (int)XBModuleDefine.DefineHelp.UI_CONFIRM_CHECK, msg);    
         }
     }
     /// <summary>
@@ -4678,8 +4678,8 @@ public sealed class GameMainManager
     /// <param name="msg"></param>
     private void ProcessConfirmCostPanel(C0012_ConfirmOptionsTokenNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleBaseTips,
-                (int)Module_BaseTips.EnumPanelTokenConfrim, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID,
+                (int)XBModuleDefine.DefineHelp.UI_CONFIRM_COST, msg);
     }
 
     /// <summary>
@@ -4688,8 +4688,8 @@ public sealed class GameMainManager
     /// <param name="msg"></param>
     private void ProcessConfirmPreviewGoodsPanel(C0013_ConfirmOptionsTokenAndGoodsNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleBaseTips,
-                (int)Module_BaseTips.EnumPanelShowItemConfirm, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID,
+                (int)XBModuleDefine.DefineHelp.UI_CONFIRM_PREVIEW_GOODS, msg);
     }
 
     /// <summary>
@@ -4699,8 +4699,8 @@ public sealed class GameMainManager
     private void ProcessConfirmCheckPanel(C0161_QuickBuyConfirmOptionsNotifyMessage msg)
     {
         // Quick-buy confirms always use the double confirm panel.
-        SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleBaseTips,
-            (int)Module_BaseTips.EnumPanelDoubleConfirm, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID,
+            (int)XBModuleDefine.DefineHelp.UI_CONFIRM_CHECK, msg);
     }
     #endregion
 
@@ -4726,21 +4726,21 @@ public sealed class GameMainManager
 
     private void ProcessTeamBattlePanel(C1610_TeamBattlePanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleTeamBattle,
-            (int)Module_TeamBattle.EnumPanelTeamBattleInstructions, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineWater.MODULE_ID,
+            (int)XBModuleDefine.DefineWater.UI_MAIN, msg);
     }
     private void ProcessTeamBattleRewardPanel(C1611_TeamBattleRewardPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)EnumSteinModuleDef.EModuleTeamBattle,
-            (int)Module_TeamBattle.EnumPanelTeamBattleRankPanel, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineWater.MODULE_ID,
+            (int)XBModuleDefine.DefineWater.UI_REWARD, msg);
     }
     private void ProcessTeamBattleDescPanel(C1612_TeamBattleDescPanelRespMessage msg)
     {
         HelpData helpData = new HelpData();
         helpData.setTitle(ManualLangCommon.GetString(319));
         helpData.setDes(msg.desc);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleBaseTips,
-            (int)Module_BaseTips.EnumPanelHelpFrame, helpData);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID,
+            (int)XBModuleDefine.DefineHelp.UI_MAIN, helpData);
     }
     private void ProcessTeamBattleDescPanel(C1613_TeamBattleApplyRespMessage msg)
     {
@@ -4751,17 +4751,17 @@ public sealed class GameMainManager
             AlertHelper.Text(msg.info, 3);
             return;
         }
-        if(SteinModuleManager.GetInstance().IsOpen((int) EnumSteinModuleDef.EModuleTeamBattle,
-            (int) Module_TeamBattle.EnumCPanelTeamBattlePanel7))
+        if(SteinModuleManager.GetInstance().IsOpen((int) XBModuleDefine.DefineWater.MODULE_ID,
+            (int) XBModuleDefine.DefineWater.UI_FINAL_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleTeamBattle,
-                (int) Module_TeamBattle.EnumCPanelTeamBattlePanel3, true);
+            SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineWater.MODULE_ID,
+                11, true);
         }
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-            (int)Module_TeamBattle.EnumPanelTeamBattleInstructions))
+        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineWater.MODULE_ID,
+            (int)XBModuleDefine.DefineWater.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-                (int)Module_TeamBattle.EnumCPanelTeamBattlePanel1, true);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineWater.MODULE_ID,
+                3, true);
         }
         MatchData pData = new MatchData();
         pData.mType = msg.darkType;
@@ -4776,24 +4776,24 @@ public sealed class GameMainManager
         // false.
         AlertHelper.Text(msg.info, 3);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.MATCH_STOP, null);
-        if( SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-             (int)Module_TeamBattle.EnumPanelTeamBattleInstructions))
+        if( SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineWater.MODULE_ID,
+             (int)XBModuleDefine.DefineWater.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-                (int)Module_TeamBattle.EnumCPanelTeamBattlePanel1, false);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineWater.MODULE_ID,
+                3, false);
         }
-        if(SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-            (int)Module_TeamBattle.EnumCPanelTeamBattlePanel7))
+        if(SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineWater.MODULE_ID,
+            (int)XBModuleDefine.DefineWater.UI_FINAL_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-                (int)Module_TeamBattle.EnumCPanelTeamBattlePanel3, false);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineWater.MODULE_ID,
+                11, false);
         }
     }
 
     private void ProcessTeamBattleScore(C1615_TeamBattleScoreNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int) EnumSteinModuleDef.EModuleFamehall,
-            (int) Module_Famehall.EnumCPaneFamehallMainCGuaranteeUpdate, msg);
+        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.Define1v1.MODULE_ID,
+            (int) XBModuleDefine.Define1v1.BATTLE_WATER, msg);
     }
 
     private void ProcessTeamBattleEnter(C1616_TeamBattleEnterNotifyMessage msg)
@@ -4820,54 +4820,54 @@ public sealed class GameMainManager
         {
             Battle1v1Data.GetInstance().mTargetRoleIDs.Add(msg.targetRoleIds[i].ToString());
         }
-        if( SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-            (int)Module_TeamBattle.EnumPanelTeamBattleInstructions))
+        if( SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineWater.MODULE_ID,
+            (int)XBModuleDefine.DefineWater.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-                (int)Module_TeamBattle.EnumPanelTeamBattleInstructions);
+            SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineWater.MODULE_ID,
+                (int)XBModuleDefine.DefineWater.UI_MAIN);
         }
         // The matching indicator stops before the battle panel opens.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 
             (int)XBModuleDefine.DefineRoleHead.MATCH_STOP, null);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-            (int)Module_TeamBattle.EnumCPanelTeamBattleInstructions5, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineWater.MODULE_ID,
+            (int)XBModuleDefine.DefineWater.UI_DOWN_TIP, msg);
     }
     private void ProcessTeamBattleResul(C1617_TeamBattleResultNotifyMessage msg)
     {
         // Auto fight is switched off before the end panel opens.
         AutoFightManager.GetInst().SetAutoFightState(false, true);
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-            (int)Module_TeamBattle.EnumPanelTeamBattleEnd, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineWater.MODULE_ID,
+            (int)XBModuleDefine.DefineWater.UI_RESULT, msg);
     }
 
     private void ProcessTeamBattleInspire(C1618_TeamBattleInspireRespMessage msg)
     {
         AlertHelper.Text(msg.info, 3);
         // The info text shows, and each open panel gets the response.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-       (int)Module_TeamBattle.EnumCPanelTeamBattlePanel7))
+        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineWater.MODULE_ID,
+       (int)XBModuleDefine.DefineWater.UI_FINAL_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-                (int)Module_TeamBattle.EnumCPanelTeamBattlePanel2, msg);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineWater.MODULE_ID,
+                10, msg);
         }
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-            (int)Module_TeamBattle.EnumPanelTeamBattleInstructions))
+        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineWater.MODULE_ID,
+            (int)XBModuleDefine.DefineWater.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineWater.MODULE_ID,
                 0, msg);
         }
     }
 
     private void ProcessTeamBattlePanelFinal(C1619_TeamBattlePanelFinalRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-            (int)Module_TeamBattle.EnumCPanelTeamBattlePanel7, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineWater.MODULE_ID,
+            (int)XBModuleDefine.DefineWater.UI_FINAL_MAIN, msg);
     }
 
     private void ProcessTeamBattleRoleRank(C1620_TeamBattleRoleRankRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleDef.EnumSteinModuleDef.EModuleTeamBattle,
-            (int)Module_TeamBattle.EnumCPanelTeamBattlePanel8, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineWater.MODULE_ID,
+            (int)XBModuleDefine.DefineWater.UI_BOARD_LIST, msg);
     }
 #endregion
 

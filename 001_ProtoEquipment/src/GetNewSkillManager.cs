@@ -25,6 +25,14 @@ public class GetNewSkillManager
 
     public int NewSKillIndex = 1;
 
+    /// <summary>
+    /// Skill indexes that the guide is pointed back to; Back is the starting index above.
+    /// </summary>
+    public enum UnlockSkill
+    {
+        Back = 1,
+    }
+
     private GetNewSkillManager()
     {
     }
