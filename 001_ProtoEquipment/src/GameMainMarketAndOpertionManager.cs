@@ -66,14 +66,14 @@ public  sealed class GameMainMarketAndOpertionManager
             {
 
                 // The VIP panel reply is forwarded without a status check.
-                case VipCmd_S.CMD_990_RESP:
+                case 990:
                     //VIP面板返回
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVip.MODULE_ID, ModuleFunc.ModuleFunc_CDKeyVip_CTR_PANEL_RESP, notification.GetData<C0990_VipPanelRespMessage>());
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlaza.MODULE_ID, XBModuleDefine.DefinePlaza.SWITCH_VIP, notification.GetData<C0990_VipPanelRespMessage>());
                     break;
                 // This id has no action, but it is still marked used.
-                case VipCmd_S.CMD_991_RESP:
+                case 991:
                     break;
-                case VipCmd_S.CMD_992_RESP:
+                case 992:
                     //领取Vip礼包返回
                     {
                         C0992_VipGiftReceiveRespMessage msg = notification.GetData<C0992_VipGiftReceiveRespMessage>();
@@ -87,7 +87,7 @@ public  sealed class GameMainMarketAndOpertionManager
                         }
                     }
                     break;
-                case VipCmd_S.CMD_993_RESP:
+                case 993:
                     //VIP等级改变通知
                     {
                         C0993_VipLevelNotifyMessage msg = notification.GetData<C0993_VipLevelNotifyMessage>();
@@ -348,24 +348,24 @@ public  sealed class GameMainMarketAndOpertionManager
                     //新品商城购买
                     ProcessCallNewestBuy(notification.GetData<C2901_NewestBuyRespMessage>());
                     break;
-                case StoreCmd_S.CMD_470_RESP:
+                case 470:
                     //商店数据返回
 
                     this.ProcessShopDataListMessage(notification.GetData<ProtoShop.C0470_ShopInfoRespMessage>());
                     break;
-                case StoreCmd_S.CMD_471_RESP:
+                case 471:
                     //购买商品返回
                     this.ProcessGoodBuyDataListMessage(notification.GetData<ProtoShop.C0471_ShopGoodsBuyRespMessage>());
                     break;
-                case StoreCmd_S.CMD_473_RESP:
+                case 473:
                     //商城界面
                     this.ProcessShopMallListMessage(notification.GetData<ProtoShop.C0473_ShopMallListRespMessage>());
                     break;
-                case StoreCmd_S.CMD_472_RESP:
+                case 472:
                     //神秘商店刷新
                     this.ProcessSecretShopRefreshMessage(notification.GetData<ProtoShop.C0472_ShopRefreshRespMessage>());
                     break;
-                case StoreCmd_S.CMD_474_RESP:
+                case 474:
                     this.ProcessShopGiftInfo(notification.GetData<ProtoShop.C0474_ShopGiftInfoRespMessage>());
                     break;
                
@@ -428,33 +428,33 @@ public  sealed class GameMainMarketAndOpertionManager
             {
                 // The mall container must be open before the scroll panel inside it. Hence this
                 // order.
-                if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOPPING_MALL, (int)ModuleFunc.ModuleFunc_Shopping_Mall_OPEN))
+                if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_ActionMainUI))
                 {
-                    SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOPPING_MALL, (int)ModuleFunc.ModuleFunc_Shopping_Mall_OPEN, ShoppMallType.Shop);
+                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_ActionMainUI, 1);
                 }
 
                 // The first reply opens the scroll panel with data. Later replies refresh the open
                 // panel through a call, so it is not opened twice.
-                if (!SteinModuleManager.GetInstance().IsOpen((int)ModuleType.SHOPPING_MALL, (int)ShopMallFunc.ShopMallFunc_Shop_UNION_EQIP_SCROLL_REQ))
+                if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_AUCTION_SHOP))
                 {
-                    SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOPPING_MALL, (int)ShopMallFunc.ShopMallFunc_Shop_UNION_EQIP_SCROLL_REQ, notify);
+                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_AUCTION_SHOP, notify);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)ModuleType.SHOPPING_MALL, (int)ShopMallFunc.ShopMallFunc_Shop_UNION_EQIP_SCroll_RESP, notify);
+                    SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.REFRESH_SHOP, notify);
                 }
             }
             else if (notify.entryType == 1)//老版商店
             {
                 // If the VIP shop panel is open it is refreshed in place, otherwise it is opened
                 // with this reply.
-                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineVip.MODULE_ID, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_SHOP_OPEN))
+                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlaza.MODULE_ID, (int)XBModuleDefine.DefinePlaza.UI_MAIN))
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVip.MODULE_ID, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_SHOP_RESP, notify);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlaza.MODULE_ID, (int)XBModuleDefine.DefinePlaza.REFRESH_PLAZA, notify);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineVip.MODULE_ID, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_SHOP_OPEN, notify);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePlaza.MODULE_ID, (int)XBModuleDefine.DefinePlaza.UI_MAIN, notify);
                 }
             }
 
@@ -468,14 +468,14 @@ public  sealed class GameMainMarketAndOpertionManager
         {
             // The secret shop opens with the data the first time. After that the open panel is
             // refreshed through the response call.
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_Common_Shop))
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ, notify);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_Common_Shop, notify);
             }
             else
             {
                 //打开面板
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_RESP, notify);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.Opt_UpdateShop, notify);
             }
         }
     }
@@ -494,7 +494,7 @@ public  sealed class GameMainMarketAndOpertionManager
         
         // The re-request and currency refresh happen only while the item shop or secret shop panel
         // is open.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_MAIN) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_SECRET_EQIP_SCROLL_REQ))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_MAIN) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_Common_Shop))
         {
             //商店5和6不用发送请求
             if (notify.shopId != 5 && notify.shopId != 6)
@@ -502,13 +502,13 @@ public  sealed class GameMainMarketAndOpertionManager
                 CommonTools.SendShopReq((int)notify.shopId, notify.itemId);
             }
             //刷新货币
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_REFRESH_CURRENCY,  null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.Opt_RefreshUpdateShop,  null);
         }
 
         //如果是快速购买界面打开，则关闭购买界面
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_QUICK_VIEW_SELL_BUY_EQIP_REQ))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_BUY))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_QUICK_VIEW_SELL_BUY_EQIP_REQ, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_BUY, null);
         }
 
         // The callback fires only when the reply carries buyTimes and a listener is set. It
@@ -519,7 +519,7 @@ public  sealed class GameMainMarketAndOpertionManager
             this.HandleShopBuyRespInvok(notify.itemId, notify.buyTimes.buyedTimes);
         }
         //购买成功，发送消息通知
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_QUICK_VIEW_BUY_EQIP, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.Opt_RefreshUpdateShop, notify);
     
     }
 
@@ -535,9 +535,9 @@ public  sealed class GameMainMarketAndOpertionManager
             // On success a fixed language string is shown instead of the server message.
             AlertHelper.Text(ManualLangCommon.GetString(348), 3f);
             //关贤者结晶提示弹窗
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_GET_SECRET_EQUIP))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_S_REFRESH))
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, (int)ModuleFunc.ModuleFunc_Shop_GET_SECRET_EQUIP, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_S_REFRESH, null);
             }
 
         }
@@ -566,7 +566,7 @@ public  sealed class GameMainMarketAndOpertionManager
     private void ProcessShopGiftInfo(C0474_ShopGiftInfoRespMessage notify)
     {
         // Opened without an IsOpen check, so each reply calls OpenUI again.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineVip.MODULE_ID, (int)ModuleFunc.ModuleFunc_CDKeyVip_CTR_UNION_GIFT_PRIVILEGE, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePlaza.MODULE_ID, (int)XBModuleDefine.DefinePlaza.UI_SHAPE_GIV, notify);
     }
     //End
 
@@ -583,7 +583,7 @@ public  sealed class GameMainMarketAndOpertionManager
         }
         else if (msg.panelType == 2)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleType.FRAGENT, (int)FragentFunc.FragmentFuncList, msg);
+            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGroupOnActivity.MODULE_ID, (int)XBModuleDefine.DefineGroupOnActivity.UI_MAIN, msg);
         }
         else if (msg.panelType == 3 || (msg.panelType >= 6 && msg.panelType <= 10))
         {
@@ -592,11 +592,11 @@ public  sealed class GameMainMarketAndOpertionManager
 
         else if (msg.panelType == 4)
         { //部队充值
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Open, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PANEL, msg);
         }
         else if (msg.panelType == 5)
         { //限时寻宝抽奖
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL, msg);
         }
        
     }
@@ -607,15 +607,15 @@ public  sealed class GameMainMarketAndOpertionManager
         //限时活动红点
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLEAR_RED, msg.marketId);
         //部队充值
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.CarnivalRewardFuncListRedPointClear, msg.marketId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_CLEAR_RED, msg.marketId);
     }
 
     //基金
     private void ProcessOperatingFundPanel(C2816_MarketFundDetailRespMessage msg) {
         // The callback reset and currency update run before the list check. Only opening the fund
         // panel requires the activity list to be open.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
             return;
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FUND, msg);
@@ -636,23 +636,23 @@ public  sealed class GameMainMarketAndOpertionManager
         {
             if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
                 return;
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
             // uiType 1 selects the consumable variant and any other value selects the plain one.
             // The regular branch below tests uiType 0 instead, so the same value can pick
             // different screens in the two branches.
             if (msg.uiType == 1)//消耗型消车
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityBuyCarConsume, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_EXCHANGEBOX, msg);
             else
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityBuyCar, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_EXCHANGE, msg);
         }
         else
         {
             // In the regular branch the callback reset and currency update run before the list
             // check. They take effect even when the exchange panel is not opened.
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
             if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
                 return;
             // uiType 0 opens the exchange panel and any other value opens the exchange store.
@@ -685,18 +685,18 @@ public  sealed class GameMainMarketAndOpertionManager
         // glory list is open it takes precedence over the other two.
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) &&
             !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN) &&
-            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryRankingTarget, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL))
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_RECSLL, msg);
         else{
             // login is tested before hasShape, so a reply with both flags opens the login panel.
             if (msg.login)
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_SIGN, msg);
             else if (msg.hasShape)//有展示形象
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListShapeReq, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_RECHARGE, msg);
             else
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_TARGET, msg);
         }
@@ -710,8 +710,8 @@ public  sealed class GameMainMarketAndOpertionManager
         // On success the three receivers are called in this order: target claimed, drop check,
         // then the model refresh.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.GET_TARGET, msg);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListDropCheckPanel, msg);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListTargetGetSuccModle, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.SIGN, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.RECHARGE_GET_AWARD, msg);
         // The show-role panel opens only for login targets, only while the activity list is open,
         // and only when the login item has a non-empty image id.
         if (msg.login)
@@ -719,7 +719,7 @@ public  sealed class GameMainMarketAndOpertionManager
             if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
                 return;
             if (msg.loginItem != null && !string.IsNullOrEmpty(msg.loginItem.imageId))//真人
-                SteinModuleManager.GetInstance().OpenUI((int)ModuleType.SHOWROLE, (int)ModuleFunc.ModuleFunc_ShowRole_OPEN, msg);
+                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, (int)XBModuleDefine.DefineGamePlayUnLock.UI_ShowLogin, msg);
         }
     }
 
@@ -727,8 +727,8 @@ public  sealed class GameMainMarketAndOpertionManager
     private void ProcessOperatingGetBackPanel(C2822_MarketBulletinDetailRespMessage msg) {
         // The same order as the fund panel: state is reset first, then the panel opens only while
         // the activity list is up.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
             return;
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_GETBACK, msg);
@@ -738,13 +738,13 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncBackGetSucc, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.GETBACK, msg);
     }
     //月末豪礼
     private void ProcessOperatingMonthCard(C2824_MarketMonthCardDetailRespMessage msg) {
         // The same reset-then-check order.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
             return;
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MONTH_CARD, msg);
@@ -761,17 +761,17 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // The all-activity panel is closed before the themed panel opens, so both are not shown at
         // once.
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleType.ALLACTIVITY, (int)AllActivitesFunc.OpenAllActivityPanel))
+        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineActivity.MODULE_ID, (int)XBModuleDefine.DefineActivity.UI_Main))
         {
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.ALLACTIVITY, (int)AllActivitesFunc.OpenAllActivityPanel, null);
+            SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineActivity.MODULE_ID, (int)XBModuleDefine.DefineActivity.UI_Main, null);
         }
 
-        SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineOperating.MODULE_ID,(int)OperatingFunc.OperatingFuncActivitiesClose , resp );
+        SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineOperating.MODULE_ID,(int)XBModuleDefine.DefineOperating.UI_ThemeActivtiies , resp );
     }
     //首充礼包
     private void ProcessOperatingFirstRecharge(C2826_MarketChargeFirstDetailRespMessage msg) {
         // The first top-up panel opens with no open-state check.
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.UNIONGIFT, (int)UnionGiftFunc.UnionGiftFuncOpen, msg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFristRecharge.MODULE_ID, (int)XBModuleDefine.DefineFristRecharge.UI_MAIN, msg);
     }
     //超值回馈
     private void ProcessOperatingRechargeGiftPanel(C2827_MarketChargeDailyDetailRespMessage msg) {
@@ -779,8 +779,8 @@ public  sealed class GameMainMarketAndOpertionManager
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) &&
             !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_RECHARGE_GIFT, msg);
     }
     //首充领取
@@ -789,13 +789,13 @@ public  sealed class GameMainMarketAndOpertionManager
         // This reply reports success in type rather than status. Only type 1 forwards the claim.
         if (msg.type != 1)//保证成功
             return;
-        SteinModuleManager.GetInstance().CallModule((int)ModuleType.UNIONGIFT, (int)UnionGiftFunc.UnionGiftFuncGetDayAwardSucc, msg);
+        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFristRecharge.MODULE_ID, (int)XBModuleDefine.DefineFristRecharge.RESET_UI, msg);
     }
 
     //联盟红包
     private void ProcessUnionRedPacket(C2829_MarketRedPacketDetailRespMessage msg) {
         // No list check is made here. The red-packet panel opens whenever the reply arrives.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_UNION_RED, msg);
     }
 
@@ -804,14 +804,14 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && 
             !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN) &&
-            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
         // The glory list takes precedence here too. Without it the limited goal panel opens, even
         // if only the regular list is open.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGloryActivityListReady))
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncGlorySpecialTarget, msg);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL))
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_RECSLL_GO, msg);
         else
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_GOAL, msg);
     }
@@ -831,9 +831,9 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Currency is updated before the callback reset here, the reverse of most panels. No list
         // check is made, so the panel opens regardless.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_REACH, msg);
     }
     //限时活动多目标达成领取
@@ -852,8 +852,8 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // There is no list check and no callback reset here. Only the timer call and the
         // refresh-time cancel run before opening.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_RECHARGE_BIG_GIFT, msg);
     }
     //限时超级大礼领取
@@ -872,9 +872,9 @@ public  sealed class GameMainMarketAndOpertionManager
         // The currency bar is updated only while the limited list is open. The callback reset,
         // refresh-time cancel and panel open always run.
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_RAFFLE, msg);
     }
 
@@ -886,11 +886,11 @@ public  sealed class GameMainMarketAndOpertionManager
     //限时消费排行
     private void ProcessLimitActivityRanking(C2845_MarketConsumeRankPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
         // The currency call is passed null here, while other panels pass baseItem.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, null);
 
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_RANKING, msg);
     }
@@ -900,7 +900,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // The reset goes to the group-buy module, but the refresh-time cancel still goes to the
         // operating module using the activity's shape.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGroupOnActivity.MODULE_ID, XBModuleDefine.DefineGroupOnActivity.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitActivityCancelRefreshTime, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGroupOnActivity.MODULE_ID, XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE, msg);
     }
     //限时团购活动购买
@@ -938,11 +938,11 @@ public  sealed class GameMainMarketAndOpertionManager
         // opened one at a time. Each of the three detail handlers closes the other two before
         // opening its own. They act only while the Function_Open container is up, so a late reply
         // never opens a stray panel.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Open))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Close, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_Close, null);
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Outdate, msg);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PRACTICE, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_DETAL, msg);
         }
 
     }
@@ -951,7 +951,7 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // The day detail goes to GR_Function_Close as a call, not an open. Nothing happens if that
         // panel is not already showing.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_Close, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_DAYDETAIL, msg);
     }
     //领取单天奖励返回
     private void ProcessOperatingCarnivaRewardReach(C2854_ReachRewardRespMessage msg)
@@ -961,7 +961,7 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_ReachAward_Done, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_REACH, msg);
     }
     //领取超值回馈七日奖励返回
     private void ProcessOperatingCarnivaRewardReachTotal(C2855_ReachTotalRewardRespMessage msg)
@@ -973,30 +973,30 @@ public  sealed class GameMainMarketAndOpertionManager
         {
             AlertHelper.Text(msg.info, 3f);
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_TotalAward_Done, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_REACHTOTAL, msg);
     }
     //每日目标返回
     private void ProcessOperatingCarnivaRewardPracticeDetail(C2856_PracticeDetailRespMessage msg)
     {
         // Same rotation as the overview handler. Here Function_Close is the panel being opened,
         // and Function_Outdate and GR_Function_Close are the ones closed first.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Open))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Outdate, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_Close, null);
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Close, msg);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_DETAL, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PRACTICE, msg);
         }
 
     }
     //div内容version4.2.0
     private void ProcessOperatingCarnivaRewardPracticeItemDetail(C2857_PracticeItemDetailRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_PracticeKill_Done, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_PRACTICEITEMDETAIL, msg);
     }
     //div内容version4.3.0
     private void ProcessOperatingCarnivaRewardPracticeItemDetail1(C2858_PracticeGuildDetailRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Join_Done, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_PRACTICEITEMDETAIL1, msg);
     }
     //领取每日目标奖励返回
     private void ProcessOperatingCarnivaRewardPracticeReward(C2859_PracticeRewardRespMessage msg)
@@ -1006,18 +1006,18 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Kill_Done, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_PRACTICE_REWARD_REACH, msg);
 
     }
     //连续登录领取
     private void ProcessOperatingTargetPanel2(C2860_MarketLoginTotalDetailRespMessage msg)
     {
         // The same reset-then-check order.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
             return;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTarget2, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_SIGN2, msg);
 
     }
     //连续登陆领取返回
@@ -1027,8 +1027,8 @@ public  sealed class GameMainMarketAndOpertionManager
         if (msg.status != 1)
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.GET_TARGET, msg);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListDropCheckPanel, msg);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncListTargetGetSuccModle, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.SIGN, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.RECHARGE_GET_AWARD, msg);
     }
     //部队充值
     private void ProcessOperatingDropMore(C2865_MarketDropMoreDetailRespMessage msg)
@@ -1037,8 +1037,8 @@ public  sealed class GameMainMarketAndOpertionManager
         // reset.
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_DROP_MORE, msg);
     }
     //达标之路
@@ -1046,11 +1046,11 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Same rotation again. GR_Function_Close is the panel opened here, after Function_Outdate
         // and Function_Close are closed.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Open))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Outdate, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.Function_Close, null);
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_Close, msg);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_DETAL, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PRACTICE, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH, msg);
         }
 
     }
@@ -1059,10 +1059,10 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Item detail is forwarded only while the GR_Function_Close panel from the path handler is
         // open. Otherwise it is dropped.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_Close))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH))
         {
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)CarnivalRewardFunc.GR_Function_ReachDetail_Done, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_ARMY_RANK_ITEM, msg);
 
         }
 
@@ -1075,8 +1075,8 @@ public  sealed class GameMainMarketAndOpertionManager
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         else
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_TREASUREHUNT, msg);
     }
     //限时寻宝悬赏物
@@ -1126,11 +1126,11 @@ public  sealed class GameMainMarketAndOpertionManager
         // is open.
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
         // Currency is called with null, as in the ranking and flop panels.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, null);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingLimitActivityRankingGoods, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_NEW_RANKING, msg);
     }
     //代币排行界面展示奖品信息
     private void ProcessRankingGoodsItem(C2881_TokenRankRewardInfoRespMessage msg)
@@ -1144,7 +1144,7 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncLimitGrandShop, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FLASHhSALE, msg);
     }
 
     //幸运翻牌
@@ -1155,9 +1155,9 @@ public  sealed class GameMainMarketAndOpertionManager
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, null);
 
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LUCKY_FLOP, msg);
     }
@@ -1190,9 +1190,9 @@ public  sealed class GameMainMarketAndOpertionManager
         // before the panel opens.
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FLASHhSALE, msg);
     }
     
@@ -1200,9 +1200,9 @@ public  sealed class GameMainMarketAndOpertionManager
     private void ProcessCallStonePanel(C2895_CallDetailRespMessage msg)
     {
         // No list check is made, so this panel opens whenever the reply arrives.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_CALL_STONE, msg);
     }
     //召唤石领取条件奖励
@@ -1229,9 +1229,9 @@ public  sealed class GameMainMarketAndOpertionManager
         // before the panel opens.
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncTimer, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCallBackClear, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingFunc.OperatingFuncCurrency, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_NEWS_Preferential, msg);
     }
     //新品购买
