@@ -265,7 +265,7 @@ public sealed class GameMainEquipManager
         // The unlock window and the main-UI notice appear only for a newly gained god weapon.
         if (msg.newGodWeapon == true)
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleID.BUILDING, UIWindowID.BUILD_UNLOCK, GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.godWeaponId));
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL, GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.godWeaponId));
 
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.REFRESH_MENU);
         }
@@ -322,7 +322,7 @@ public sealed class GameMainEquipManager
             if (GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponID != msg.godWeaponId)
             {
                 GodWeaponManager.GetInstance().GodWeaponActive(msg.godWeaponId);
-                SteinModuleManager.GetInstance().OpenUI(ModuleID.BUILDING, UIWindowID.BUILD_UNLOCK, GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.godWeaponId));
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL, GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.godWeaponId));
             }
 
         }
@@ -345,7 +345,7 @@ public sealed class GameMainEquipManager
 
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.Active, msg);
 
-        SteinModuleManager.GetInstance().OpenUI(ModuleID.BUILDING, UIWindowID.BUILD_UNLOCK, GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.godWeaponId));
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL, GodWeaponManager.GetInstance().GetGodWeaponItemByID(msg.godWeaponId));
     }
 
     private void ProcessGodWeaponWear(C1435_GodWeaponShapeWearRespMessage msg)
@@ -410,7 +410,7 @@ public sealed class GameMainEquipManager
     {
         // The detail is shown only while the quick-strengthen window is open; otherwise it is
         // dropped.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.OUTFIT_QUICKLY)) return;
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTHFIVERESP)) return;
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTHFIVERESP, notify);
     }
 
@@ -509,7 +509,7 @@ public sealed class GameMainEquipManager
 
         // The polish result goes to the screen before the success check, so the screen also
         // receives failures. Cached properties and score change only on success.
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID,ModuleCommand.OUTFIT_UP_FULL_INFO, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID,XBModuleDefine.DefineOutfitProcess.UPDATE_ATTR, notify));
 
         if (!notify.success)
             return;
@@ -595,7 +595,7 @@ public sealed class GameMainEquipManager
         }
         // Both branches end with the refine-response refresh and a token and goods change notice,
         // even when no cell was found.
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.EQUIP_REFINE_RESP));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_PRECISION_SUCCESS));
         RoleCharacter.GetInstance().NotifyTockenAndGoodsChange();
 
     }
@@ -704,7 +704,7 @@ public sealed class GameMainEquipManager
         }
         // The gem-upgrade window is closed before the success command goes to the outfit screen.
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_INLAY_LEVELUP);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_INLAY_MAISAIC_SUCC, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UPDATE_ITEM, notify));
         RoleCharacter.GetInstance().NotifyTockenAndGoodsChange();
         // For god-weapon equipment the god weapon's own score is updated. For other items the
         // item's score is updated.
@@ -749,7 +749,7 @@ public sealed class GameMainEquipManager
             return;
         }
         // Only the hole index is passed to the screen; scores are updated below.
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.OUTFIT_INLAY_EXCISE_SUCC, notify.holeIndex));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.REMOVE_ITEM, notify.holeIndex));
         RoleCharacter.GetInstance().NotifyTockenAndGoodsChange();
 
         if (notify.positionType == 12)
@@ -866,7 +866,7 @@ public sealed class GameMainEquipManager
     void ProcessEquipmentInheritMessage(C0549_EquipmentInheritNotifyMessage notify)
     {
         // The inherit notice opens the replace window with the message.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.BAG_EQUIPREPLACED, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.UI_EQUIPINHERIT, notify);
     }
 
     //处理装备熔炼
@@ -898,8 +898,8 @@ public sealed class GameMainEquipManager
             data.itemCell.Add(itemCell);
         }
         // The reward window opens before the bag is told to update.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, UIWindowID.BAG_EQUIPSMELTGET, data);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, ModuleCommand.UPDATE_BAGEQUIP_SMELT);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_DeCompress_Succ, data);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.DECOMPOSE_SUCCESS);
     }
     //处理星魂归还
     void ProcessEquipStarReturn(C0564_EquipmentStarReturnRespMessage notify)
@@ -909,24 +909,24 @@ public sealed class GameMainEquipManager
             // On failure the server's failInfo is shown and any open confirmation window is
             // closed.
             AlertHelper.Text(notify.failInfo);
-            if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID,UIWindowID.RECOVERYCONFIRMATION))
-                  SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID,UIWindowID.RECOVERYCONFIRMATION);
+            if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID,XBModuleDefine.DefineTips.STAR_RETURN_UI))
+                  SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID,XBModuleDefine.DefineTips.STAR_RETURN_UI);
         }
         // confirm == false means the server wants the player to confirm first. The confirmation
         // window is opened if it is absent, the STRONG window is closed, and nothing else happens.
         // This check runs after the failure branch, so it also applies to failed replies.
         if (notify.confirm == false)
         {
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.RECOVERYCONFIRMATION))
-                  SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.RECOVERYCONFIRMATION, notify);
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.STAR_RETURN_UI))
+                  SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.STAR_RETURN_UI, notify);
             if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID,XBModuleDefine.DefineOutfitProcess.UI_STRENGTH))
                 SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTH);
             return;       
         }
         else
         {
-            if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID,UIWindowID.RECOVERYCONFIRMATION))
-              SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, UIWindowID.RECOVERYCONFIRMATION);
+            if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID,XBModuleDefine.DefineTips.STAR_RETURN_UI))
+              SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.STAR_RETURN_UI);
         }
 
         // Only the role bag is searched for the item. Its refine level, rate, score and effect are
@@ -947,13 +947,13 @@ public sealed class GameMainEquipManager
         if (notify.targetRoleId == 0)
         {
             SuitManager.GetInstance().AddSuit(notify);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.SUIT_INFO_POINT_REFRESH);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.REFRESH_PROPERTY);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.REFRESH_SUITINFO, notify);
         }
         else
         {
             SuitManager.GetInstance().UpdateLookEquipmentSuitInfo(notify);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, ModuleCommand.SUIT_INFO_POINT_LOOK_REFRESH);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.REFRESH_LOOK_SUITINFO);
             return;
         }
     }
@@ -971,9 +971,9 @@ public sealed class GameMainEquipManager
     void ProcessEquipmentLightInfoMessage(C0562_EquipmentLightDetailsRespMessage resp)
     {
         // Light details are dropped unless the pickup window is open.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, UIWindowID.EQUIP_PICKUP))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, ModuleCommand.EQUIPMENT_UPDATELIGHTINFO, resp);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.Opt_LightUpInfo, resp);
         }
     }
     //拾取装备处理转发点亮消耗类型信息指令
@@ -983,16 +983,16 @@ public sealed class GameMainEquipManager
         // open.
         RoleCharacter.GetInstance().RolePlayer.equipmentmanager.effId = notify.effectId;
         RoleCharacter.GetInstance().RolePlayer.equipmentmanager.SetLightUpLevel(notify.lights);
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, UIWindowID.EQUIP_PICKUP))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, ModuleCommand.EQUIPMENT_LIGHTINFO, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.Opt_LightUpInfo2, null);
         }
     }
     //拾取装备来自福袋的点亮消息
     void ProcessEquipmentLightPanelMessage(C0563_EquipmentLightPanelNotifyMessage notify)
     {
         // A light panel notify always opens the pickup frame.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, UIWindowID.EQUIP_PICKUP_FRAME, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_LIGHT_UP, notify);
     }
 
     //查询上商城合成的消息返回
@@ -1013,7 +1013,7 @@ public sealed class GameMainEquipManager
         // A status of 1 means success. The text is shown for every status.
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, ModuleCommand.UPDATE_SHOP_SYNTHESIS_RESULT);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SYNTHESIS_SUC_RESULT);
     }
 
     //道具自动使用
@@ -1049,6 +1049,6 @@ public sealed class GameMainEquipManager
     private void ProcessShapeView(C0528_GoodsShapeRespMessage msg)
     {
         // The shape preview opens the full-view skin window.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, UIWindowID.SKIN_FULLVIEW, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePlaza.MODULE_ID, XBModuleDefine.DefinePlaza.UI_SHAPE_VIEW, msg);
     }
 }
