@@ -1287,7 +1287,7 @@ public sealed class GameMain2Manager
             // On success, the info text goes to both the chat module and the main city. On
             // failure, it is only shown as an alert.
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 23,notify.info);
-            SteinModuleManager.GetInstance().CallModule(ModuleType.MainCity, 15, notify.info);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 15, notify.info);
             
         }
         else
@@ -1307,11 +1307,11 @@ public sealed class GameMain2Manager
         //【头衔系统】因为头衔系统的数据增加了头衔的ID，为了兼容两个版本聊天-1玩家ID数据，
         //就修改一下这一个聊天消息的类型了，以前的软件没有做这个优化处理，会统一认为种类为本地聊天的，所以会像普通角色发出红色文本
         //从而把两种数据搞混，就会修改一下
-        if (notify.sender.roleId == (int)MasterType.MasterNull && notify.channelType == (int)ChatTagType.CHAT_LOCAL)
+        if (notify.sender.roleId == -1 && notify.channelType == (int)ChatMessageManager.ChannelType.AREA)
         {
             // The message object itself is changed before it is stored, so ChatMessageManager and
             // any later reader see the system channel.
-            notify.channelType = (int)ChatTagType.CHAT_SYS;
+            notify.channelType = (int)ChatMessageManager.ChannelType.SYSTEM;
         }
         
         ChatMessageManager.GetInstance().AddMessage(notify);
@@ -1621,7 +1621,7 @@ public sealed class GameMain2Manager
             nav.param = resp;
             nav.flag = NavSession.NavFlag.LifeSkillGather;
             nav.param2 = (cb.CharacterModel as XBGather).spriteType;
-            SteinModuleManager.GetInstance().OpenUI(ModuleType.MapHelper, 3, nav);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 3, nav);
         }
 
 	}
@@ -1637,7 +1637,7 @@ public sealed class GameMain2Manager
         // Mine types below 3 also refresh the role's battle power display.
         if (resp.levelItem.mineType < 3)
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleType.Role, 11, (int)RoleInfoType.BattlePowerRefresh2);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeadingRole.MODULE_ID, 11, (int)RoleInfoType.BattlePowerRefresh2);
         }
     }
     private void ProcessLifeSkillMake(C0976_LifeMakeInfoRespMessage resp)
@@ -1670,7 +1670,7 @@ public sealed class GameMain2Manager
         // as a failed gather. Success shows the server text and nothing else.
         if (resp.result == 0)
         {
-            SteinModuleManager.GetInstance().CloseUI(ModuleType.MapHelper, 3);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 3);
             SoulManager.GetInstance().AddGatherFailID(resp.roleId);//采集失败了
             return;
         }
@@ -1791,7 +1791,7 @@ public sealed class GameMain2Manager
     private void ProcessUpdateVerve(C2930_ShapeShiftingVerveUpgradeRespMessage msg)
     {
         // Only AC_FAILED stops the handler. Any other result code is treated as success.
-        if (msg.result == (int)ActResultCode.AC_FAILED)
+        if (msg.result == (int)EResultType.ResultFailed)
         {
             AlertHelper.Text(msg.info);
             return;
@@ -1831,7 +1831,7 @@ public sealed class GameMain2Manager
 
     private void ProcessVerve(C2933_ShapeShiftingVerveLightRespMessage msg)
     {
-        if (msg.result == (int)ActResultCode.AC_FAILED)
+        if (msg.result == (int)EResultType.ResultFailed)
         {
             AlertHelper.Text(msg.info);
             return;
