@@ -167,7 +167,7 @@ public class FellowTribeUI : ASteinUIBase
     if (this.mTxChar != null)
     {
       // The render unit is released so that the next open builds a fresh one in LoadModule.
-      UIRenderTextureMngr.Instance().RemoveUnit((RelyResBase) this.mTxChar);
+      UIRenderTextureMngr.Instance().RemoveUnit((RenderTextureUnit) this.mTxChar);
       this.mTxChar = (UIRenderPreviewModel) null;
     }
     SteinModuleManager.GetInstance().HideOrShowUI(73, 1, true);
@@ -336,7 +336,7 @@ public class FellowTribeUI : ASteinUIBase
     // The help text is a coloured heading with the current prestige exp, followed by the activity
     // detail text from the C1860 reply.
     helpData.setDes(string.Concat(new object[4]{ (object) "[C32E00]", (object) ManualLangCommon.GetString(73022), (object) this.mTribe.tribePrestige.nowExp, (object) "[-]\n" }) + this.mMsg1860.tribeActiveDetail);
-    SteinModuleManager.GetInstance().OpenUI(30, 0, (object) helpData, (System.Action<int>) null);
+    SteinModuleManager.GetInstance().OpenUI(30, 0, (object) helpData);
   }
 
   public void OnClickPrestigeAward()
@@ -383,7 +383,7 @@ public class FellowTribeUI : ASteinUIBase
     SpriteProtoData shapeData = SpriteProtoData.Create(shape.bipId.ToString(), shape.items, false);
     if (this.mTxChar == null)
     {
-      this.mTxChar = UIRenderTextureMngr.Instance().AddUnit<UIRenderPreviewModel>((RelyResBase) shapeData);
+      this.mTxChar = UIRenderTextureMngr.Instance().AddUnit<UIRenderPreviewModel>((object) shapeData);
       this.mTxChar.Enable();
       this.mModelTexture.mainTexture = this.mTxChar.texture;
       // The base position is captured once, so each member's offset is applied to it rather than
@@ -439,7 +439,7 @@ public class FellowTribeUI : ASteinUIBase
   {
     C1021_ProceedGoReqMessage data = new C1021_ProceedGoReqMessage();
     Notification message = GameServerHelper.GetInstance().GetMessage((ushort) 1021);
-    data.goId = 107U;
+    data.goId = 107;
     message.SetData<C1021_ProceedGoReqMessage>(data);
     GameServerHelper.GetInstance().SendMessage(message);
     this.SelfClose((object) null);

@@ -84,15 +84,15 @@ public class FieldBossInfoItem : ASUIItemBase
         mMapLabel.text = strPrefix + itemData.sceneName;
         // Only a LEADER bossType picks text 1000904 and shows the leader frame. Any other value
         // gets 1000905.
-        mTypeLabel.text = strPrefix + (itemData.bossType == (int)MonsterTypeEnum.LEADER ? ManualLangCommon.GetString(1000904) : ManualLangCommon.GetString(1000905));
+        mTypeLabel.text = strPrefix + (itemData.bossType == 1 ? ManualLangCommon.GetString(1000904) : ManualLangCommon.GetString(1000905));
 
-        NGUITools.SetActive(mLeaderFrame, itemData.bossType == (int)MonsterTypeEnum.LEADER);
+        NGUITools.SetActive(mLeaderFrame, itemData.bossType == 1);
     }
 
     public void OnClickSelect()
     {
         // Sends this row's data to the field boss module as SELECT_ITEM.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleNameEnum.FIELDBOSS, (int)FieldBossCommand.SELECT_ITEM, GetData());
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID, XBModuleDefine.DefineKillDevilOrder.UI_FieldBossOnClick, GetData());
     }
 
     public override void OnRemove()

@@ -233,7 +233,7 @@ public class FriendMsgItem : ASUIItemBase {
 							AlertHelper.openAlert(ManualLangCommon.GetString(60110), msg.linkItem.confirmContent, ManualLangCommon.GetString(12004), (o) => {
 								C1803_ChatClickLinkReqMessage ar = new C1803_ChatClickLinkReqMessage();
 								ar.linkItem = msg.linkItem;
-								Albenor.Commons.Network.Notification Ars = GameServerHelper.GetInstance().GetMessage((int)OperationType.NONE.C1803_CHAT_CLICK_LINK_REQ);
+								Albenor.Commons.Network.Notification Ars = GameServerHelper.GetInstance().GetMessage(1803);
 								Ars.SetData(ar);
 								GameServerHelper.GetInstance().SendMessage(Ars);
 							}, ManualLangCommon.GetString(12005), null);
@@ -247,7 +247,7 @@ public class FriendMsgItem : ASUIItemBase {
 					{
 						C1803_ChatClickLinkReqMessage ar = new C1803_ChatClickLinkReqMessage();
 						ar.linkItem = msg.linkItem;
-						Albenor.Commons.Network.Notification Ars = GameServerHelper.GetInstance().GetMessage((int)OperationType.NONE.C1803_CHAT_CLICK_LINK_REQ);
+						Albenor.Commons.Network.Notification Ars = GameServerHelper.GetInstance().GetMessage(1803);
 						Ars.SetData(ar);
 						GameServerHelper.GetInstance().SendMessage(Ars);
 					}

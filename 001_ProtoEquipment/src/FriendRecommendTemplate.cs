@@ -118,7 +118,7 @@ public class FriendRecommendTemplate : ASUIItemBase {
 	public void OnApplyClick()
 	{
 		C1203_FriendAddReqMessage fan = new C1203_FriendAddReqMessage();
-		Notification notify = GameServerHelper.GetInstance().GetMessage((int)OperationType.NONE.C1203_FRIEND_ADD_REQ);
+		Notification notify = GameServerHelper.GetInstance().GetMessage(1203);
 		// roleIds is a string field; this sends one id in text form.
 		fan.roleIds = item.baseItem.id.ToString();
 		notify.SetData(fan);

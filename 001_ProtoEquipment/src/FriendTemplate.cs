@@ -95,7 +95,7 @@ public override void OnPostWidgetAssemble ( WidgetBase widget ) {
 			this.mSDKCenter = widget.widgetGo ;
 			// Sends request 3504 carrying the current platform type.
 			UIEventListener.Get ( widget.widgetGo ).onClick = delegate ( GameObject o ) {
-				Notification notify = Albenor.Commons.Network.GameServerHelper.GetInstance ( ).GetMessage ( 3504 ) ;
+				Notification notify = GameServerHelper.GetInstance ( ).GetMessage ( 3504 ) ;
 				C3504_MsdkGoGameCenterIntroReqMessage data = new C3504_MsdkGoGameCenterIntroReqMessage ( ) ;
 				data.platformType = SDKConnecterRoot.sPlatformType ;
 				notify.SetData<C3504_MsdkGoGameCenterIntroReqMessage> ( data ) ;

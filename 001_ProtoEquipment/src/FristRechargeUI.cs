@@ -294,7 +294,7 @@ public class FirstRechargeGoods : ASUIItemBase
 
 
         // The bind mark shows only for NAMEDONLY items.
-        NGUITools.SetActive(bind.gameObject, mCell.data.bindType == (int)ItemBindType.NAMEDONLY); 
+        NGUITools.SetActive(bind.gameObject, mCell.data.bindType == 1); 
 
 
         NGUITools.SetActive(qualityFrame.gameObject, true);

@@ -192,7 +192,7 @@ public class FuShenBrushManItem : ASUIItemBase
         msg.type = 0;
         msg.id = IceceptItem.id;//上面的id
         msg.gridId = mGridId;
-        Notification notifyReq = GameServerHelper.GetInstance().GetMessage((int)BrushManMsgList.CS_ROLE_ICECEPT_MERGE);
+        Notification notifyReq = GameServerHelper.GetInstance().GetMessage(425);
         notifyReq.SetData<C0425_RoleIceceptMergeReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notifyReq);
     }

@@ -18,7 +18,7 @@ public class FunctionContainItem : ASUIItemBase
 
     public override void SetContentImpl(object content)
     {
-        var mod = SteinModuleManager.GetInstance().GetModule(CommonDefine.GAME_MODULE_MAIN);
+        var mod = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineRoleHead.MODULE_ID);
         var prefab = mod.LoadGameObject("function_item").EnsureComponent<FunctionItem>();
         mContain.SetPrefab(prefab);
 

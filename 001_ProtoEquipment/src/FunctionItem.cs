@@ -266,12 +266,12 @@ public class FunctionItem : ASUIItemBase, ILFUpdateListener
                 ActivityOpenInfo info = new ActivityOpenInfo();
                 info.pos = this.transform.position;
                 info.activityinfo = item.subItems;
-                SteinModuleManager.GetInstance().OpenUI(CommonDefine.GAME_MODULE_MAIN, EModuleUIType.ActivityTip, info);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SecMainFunction, info);
             }
             else
             {
                 SendGetDailyQuestInfo(item.item.menuId);
-                SteinModuleManager.GetInstance().CloseUI(CommonDefine.GAME_MODULE_MAIN, EModuleUIType.ActivityTip, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SecMainFunction, null);
             }
         }
         catch (System.Exception e)
@@ -301,7 +301,7 @@ public class FunctionItem : ASUIItemBase, ILFUpdateListener
             msg.platTokenItem.env = SDKConnecterRoot.sPlatformEnv;
         }
 
-        var protomsg = GameServerHelper.GetInstance().GetMessage((int)COM_CRUISE.CMSG_MENU_FUNC_REQ);
+        var protomsg = GameServerHelper.GetInstance().GetMessage(153);
         protomsg.SetData(msg);
 
         GameServerHelper.GetInstance().SendMessage(protomsg);

@@ -107,7 +107,7 @@ public class FundItem : ASUIItemBase
 		mMoney = 0;
 		for(int i = 0; i < list.Count; i ++)
 		{
-			if(list[i].data.type == ToolConfigData.ToolType.TYPE_TOKEN)
+			if(list[i].data.type == GoodsDataType.Token)
 			{
 				mMoney += list[i].count;
 				mMoneyType = list[i].data.goodsId;
@@ -121,7 +121,7 @@ public class FundItem : ASUIItemBase
 		msg.marketId = mOperatingID;
 		msg.level = mFund.level;
 
-		Notification notification = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2817_MarketFundReceiveReq);
+		Notification notification = GameServerHelper.GetInstance().GetMessage(2817);
         notification.SetData<ProtoMarket.C2817_MarketFundReceiveReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
 	}
