@@ -5,6 +5,15 @@ namespace ProtoBase
 	{
 		public C0010_SpeedUpDecideReqMessage() {}
 
+		private int _currentDateTime;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"currentDateTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int currentDateTime
+		{
+			get { return _currentDateTime; }
+			set { _currentDateTime = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -1,0 +1,21 @@
+namespace ProtoChild
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1928_ChildTravelAttributeOwnReqMessage")]
+	public class C1928_ChildTravelAttributeOwnReqMessage : global::ProtoBuf.IExtensible
+	{
+		public C1928_ChildTravelAttributeOwnReqMessage() {}
+
+		private string _id = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string id
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,21 @@
+namespace ProtoFriend
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1205_FriendZoneReqMessage")]
+	public class C1205_FriendZoneReqMessage : global::ProtoBuf.IExtensible
+	{
+		public C1205_FriendZoneReqMessage() {}
+
+		private string _roleId = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"roleId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string roleId
+		{
+			get { return _roleId; }
+			set { _roleId = value; }
+		}
+
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}
