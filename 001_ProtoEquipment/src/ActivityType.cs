@@ -24,4 +24,18 @@ public class ActivityType
     public const int Type_FourSea_Pre = 16;
 
     public const int Type_FourSea_Final = 17;
+
+    // Activity panel types that GameMainManager hands to the activity UI when the server asks it
+    // to open a panel. Nothing reads them back, so they are numbered in order of first use.
+    public const int AT_SPECIAL_BOSS = 1;
+
+    public const int AT_WORLD_BOSS = 2;
+
+    public const int AT_INTEND_SURFING = 3;
+
+    public const int AT_DAILY_ACTIVITY = 4;
+
+    public const int AT_ALL_ACTIVITY = 5;
+
+    public const int AT_BIG_CALENDAR = 6;
 }

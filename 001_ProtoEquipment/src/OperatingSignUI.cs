@@ -3,7 +3,6 @@ using UnityEngine;
 using Albenor.Commons.Network;
 using ProtoMarket;
 using ProtoCommon;
-using ProtoDetail;
 using ProtoGoodsCommon;
 using Ionic.Zlib;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using Albenor.Commons.Network;
 using ProtoMarket;
 using ProtoCommon;
-using ProtoDetail;
 using ProtoGoodsCommon;
 using Ionic.Zlib;
 

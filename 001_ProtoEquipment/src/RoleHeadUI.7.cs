@@ -873,7 +873,7 @@ public partial class RoleHeadUI : ASteinUIBase
 
     public void SendSpeedUpMsg()
     {
-        C0010_SpeedUpDecideReqMessage pMsg = new C0010_SpeedUpDecideReqMessage();
+        ProtoBase.C0010_SpeedUpDecideReqMessage pMsg = new ProtoBase.C0010_SpeedUpDecideReqMessage();
         pMsg.currentDateTime = mSpeedUpClientTime;
         Albenor.Commons.Network.Notification nf = GameServerHelper.GetInstance().GetMessage(10);
         nf.SetData<ProtoBase.C0010_SpeedUpDecideReqMessage>(pMsg);

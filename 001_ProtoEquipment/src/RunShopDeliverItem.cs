@@ -1,5 +1,4 @@
 using LormeZa;
-using ProtoManual;
 using System;
 using Albenor.Commons.Network;
 using UnityEngine;

@@ -30,7 +30,7 @@ public class SignInItem : ASUIItemBase
 	private GameObject mBgMaskgo;
 	private GameObject mEffectgo;
 
-	private SignItem mSignItem;
+	private ProtoSign.SignItem mSignItem;
 	private int mIndex;
 
 	private BoxCollider mClickBoxCollider;
@@ -44,7 +44,7 @@ public class SignInItem : ASUIItemBase
 
     public override void SetContentImpl(object content)
     {
-        mSignItem = content as SignItem;
+        mSignItem = content as ProtoSign.SignItem;
 
         if (mSignItem != null)
         {

@@ -12,5 +12,14 @@ namespace ProtoChat
 			public const int CHANNEL_GUILD = 3;
 			public const int CHANNEL_WORLD = 4;
 		}
+
+		/// <summary>
+		/// The role's ChangeFlag (RoleCharacter.ChangeFlag): NONE is the untransformed state that a
+		/// battle starts in (SGameStateBattle sets 0).
+		/// </summary>
+		public static class ChanageFlag
+		{
+			public const int NONE = 0;
+		}
 	}
 }

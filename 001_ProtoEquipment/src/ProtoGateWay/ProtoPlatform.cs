@@ -240,6 +240,69 @@ namespace ProtoGateWay
             set { _battleScore = value; }
         }
 
+        private bool _startFromGameCenter;
+        [ProtoMember(9, IsRequired = false, Name = @"startFromGameCenter", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [DefaultValue(default(bool))]
+        public bool startFromGameCenter
+        {
+            get { return _startFromGameCenter; }
+            set { _startFromGameCenter = value; }
+        }
+
+        private int _lastLoginDateSec;
+        [ProtoMember(10, IsRequired = false, Name = @"lastLoginDateSec", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int lastLoginDateSec
+        {
+            get { return _lastLoginDateSec; }
+            set { _lastLoginDateSec = value; }
+        }
+
+        private int _vipType;
+        [ProtoMember(11, IsRequired = false, Name = @"vipType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int vipType
+        {
+            get { return _vipType; }
+            set { _vipType = value; }
+        }
+
+        private bool _canSend;
+        [ProtoMember(12, IsRequired = false, Name = @"canSend", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [DefaultValue(default(bool))]
+        public bool canSend
+        {
+            get { return _canSend; }
+            set { _canSend = value; }
+        }
+
+        private bool _canRecv;
+        [ProtoMember(13, IsRequired = false, Name = @"canRecv", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [DefaultValue(default(bool))]
+        public bool canRecv
+        {
+            get { return _canRecv; }
+            set { _canRecv = value; }
+        }
+
+        private bool _canRecall;
+        [ProtoMember(14, IsRequired = false, Name = @"canRecall", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [DefaultValue(default(bool))]
+        public bool canRecall
+        {
+            get { return _canRecall; }
+            set { _canRecall = value; }
+        }
+
+        private string _openId = "";
+        [ProtoMember(15, IsRequired = false, Name = @"openId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [DefaultValue("")]
+        public string openId
+        {
+            get { return _openId; }
+            set { _openId = value; }
+        }
+
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -46,6 +46,14 @@ namespace ProtoGoodsCommon
 			set { _today = value; }
 		}
 
+		private global::ProtoGoodsCommon.GoodsAccItem _accItem = default(global::ProtoGoodsCommon.GoodsAccItem);
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"accItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.GoodsAccItem accItem
+		{
+			get { return _accItem; }
+			set { _accItem = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -24,6 +24,23 @@ namespace ProtoSign
 			set { _signState = value; }
 		}
 
+		private bool _sameDay;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"sameDay", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool sameDay
+		{
+			get { return _sameDay; }
+			set { _sameDay = value; }
+		}
+
+		private global::ProtoGoodsCommon.TokenAndGoodsItem _reward = default(global::ProtoGoodsCommon.TokenAndGoodsItem);
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"reward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.TokenAndGoodsItem reward
+		{
+			get { return _reward; }
+			set { _reward = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -59,10 +59,10 @@ namespace ProtoTanBao
 		{
 			get { return _rewardList; }
 		}
-		private ProtoMarryAnswer.C1078_MarryAnswerTotalResultNotifyMessage _ticketGoods;
+		private global::ProtoGoodsCommon.GoodsBaseNumItem _ticketGoods;
 		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"ticketGoods", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoMarryAnswer.C1078_MarryAnswerTotalResultNotifyMessage ticketGoods
+		public global::ProtoGoodsCommon.GoodsBaseNumItem ticketGoods
 		{
 			get { return _ticketGoods; }
 			set { _ticketGoods = value; }
