@@ -7,14 +7,6 @@ namespace ProtoMatchThree
 	{
 		public C1790_MatchThreePanelRespMessage() {}
 
-		private int _COMMAND_ID = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"COMMAND_ID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int COMMAND_ID
-		{
-			get { return _COMMAND_ID; }
-			set { _COMMAND_ID = value; }
-		}
 		private readonly global::System.Collections.Generic.List<MatchThreeRankRewardItem> _rewardItem = new global::System.Collections.Generic.List<MatchThreeRankRewardItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"rewardItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public global::System.Collections.Generic.List<MatchThreeRankRewardItem> rewardItem

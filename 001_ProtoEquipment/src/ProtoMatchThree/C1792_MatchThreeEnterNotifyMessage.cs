@@ -7,14 +7,6 @@ namespace ProtoMatchThree
 	{
 		public C1792_MatchThreeEnterNotifyMessage() {}
 
-		private int _COMMAND_ID = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"COMMAND_ID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int COMMAND_ID
-		{
-			get { return _COMMAND_ID; }
-			set { _COMMAND_ID = value; }
-		}
 		private readonly global::System.Collections.Generic.List<MatchThreeMonsterItem> _scoreItem = new global::System.Collections.Generic.List<MatchThreeMonsterItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"scoreItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public global::System.Collections.Generic.List<MatchThreeMonsterItem> scoreItem

@@ -7,14 +7,6 @@ namespace ProtoMatchThree
 	{
 		public C1797_MatchThreeApplyCancelRespMessage() {}
 
-		private int _COMMAND_ID = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"COMMAND_ID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int COMMAND_ID
-		{
-			get { return _COMMAND_ID; }
-			set { _COMMAND_ID = value; }
-		}
 		private string _info = "";
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue("")]
