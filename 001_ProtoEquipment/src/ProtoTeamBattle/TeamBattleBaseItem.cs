@@ -39,10 +39,9 @@ namespace ProtoTeamBattle
 			get { return _matchTime; }
 			set { _matchTime = value; }
 		}
-		private int _myItem = default(int);
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"myItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int myItem
+		private global::ProtoTeamBattle.TeamBattleMyItem _myItem = default(global::ProtoTeamBattle.TeamBattleMyItem);
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"myItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoTeamBattle.TeamBattleMyItem myItem
 		{
 			get { return _myItem; }
 			set { _myItem = value; }
