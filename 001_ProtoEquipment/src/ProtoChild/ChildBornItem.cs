@@ -23,10 +23,10 @@ namespace ProtoChild
 			set { _name = value; }
 		}
 
-		private string _totalTime = string.Empty;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"totalTime", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string totalTime
+		private int _totalTime;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"totalTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int totalTime
 		{
 			get { return _totalTime; }
 			set { _totalTime = value; }

@@ -63,10 +63,10 @@ namespace ProtoMap
 			get { return _headId; }
 			set { _headId = value; }
 		}
-		private string _headIcon = "";
-		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"headIcon", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string headIcon
+		private int _headIcon;
+		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"headIcon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int headIcon
 		{
 			get { return _headIcon; }
 			set { _headIcon = value; }

@@ -35,10 +35,10 @@ namespace ProtoMarket
 			get { return _curTokenItem; }
 			set { _curTokenItem = value; }
 		}
-		private C2859_PracticeRewardRespMessage _totalTokenItem;
+		private ProtoCommon.TokenTypeValueItem _totalTokenItem;
 		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"totalTokenItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public C2859_PracticeRewardRespMessage totalTokenItem
+		public ProtoCommon.TokenTypeValueItem totalTokenItem
 		{
 			get { return _totalTokenItem; }
 			set { _totalTokenItem = value; }

@@ -23,10 +23,10 @@ namespace ProtoMount
 			get { return _up; }
 			set { _up = value; }
 		}
-		private float _newNum = default(float);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newNum", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
-		[global::System.ComponentModel.DefaultValue(default(float))]
-		public float newNum
+		private int _newNum;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int newNum
 		{
 			get { return _newNum; }
 			set { _newNum = value; }

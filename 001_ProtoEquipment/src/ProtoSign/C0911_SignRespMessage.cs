@@ -15,10 +15,10 @@ namespace ProtoSign
 			get { return _sumSignNum; }
 			set { _sumSignNum = value; }
 		}
-		private ProtoPlot.C0961_PlotRoleModifyNotifyMessage _signRewardItem;
+		private SignRewardItem _signRewardItem;
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"signRewardItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoPlot.C0961_PlotRoleModifyNotifyMessage signRewardItem
+		public SignRewardItem signRewardItem
 		{
 			get { return _signRewardItem; }
 			set { _signRewardItem = value; }

@@ -27,10 +27,10 @@ namespace ProtoTrain
 			get { return _name; }
 			set { _name = value; }
 		}
-		private string _roleLevel = "";
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"roleLevel", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string roleLevel
+		private int _roleLevel;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"roleLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int roleLevel
 		{
 			get { return _roleLevel; }
 			set { _roleLevel = value; }

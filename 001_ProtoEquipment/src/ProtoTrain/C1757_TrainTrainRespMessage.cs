@@ -7,10 +7,10 @@ namespace ProtoTrain
 	{
 		public C1757_TrainTrainRespMessage() {}
 
-		private string _curExp = "";
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"curExp", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string curExp
+		private float _curExp;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"curExp", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		[global::System.ComponentModel.DefaultValue(default(float))]
+		public float curExp
 		{
 			get { return _curExp; }
 			set { _curExp = value; }
