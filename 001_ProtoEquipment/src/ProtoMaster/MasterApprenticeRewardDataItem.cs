@@ -7,7 +7,7 @@ namespace ProtoMaster
 	{
 		public MasterApprenticeRewardDataItem() {}
 
-		private int _score;
+		private int _score = default(int);
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[global::System.ComponentModel.DefaultValue(default(int))]
 		public int score

@@ -31,9 +31,9 @@ namespace ProtoQuest
 			get { return _effectId; }
 			set { _effectId = value; }
 		}
-		private readonly global::System.Collections.Generic.List<global::ProtoQuest.OtherEffectItem> _otherEffectItems = new global::System.Collections.Generic.List<global::ProtoQuest.OtherEffectItem>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"otherEffectItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoQuest.OtherEffectItem> otherEffectItems
+		private readonly global::System.Collections.Generic.List<OtherEffectItem> _otherEffectItems = new global::System.Collections.Generic.List<OtherEffectItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"otherEffectItems")]
+		public global::System.Collections.Generic.List<OtherEffectItem> otherEffectItems
 		{
 			get { return _otherEffectItems; }
 		}
