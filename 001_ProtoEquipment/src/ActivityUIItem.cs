@@ -320,7 +320,7 @@ public class ActivityUIItem : ASUIItemBase
         C4001_ActivityInfoReqMessage t_packet = new C4001_ActivityInfoReqMessage();
         t_packet.id = id;
 
-        Albenor.Commons.Network.Notification sendData = GameServerHelper.GetInstance().GetMessage(CommandID.C4001_ACTIVITYINFOREQ);
+        Albenor.Commons.Network.Notification sendData = GameServerHelper.GetInstance().GetMessage(4001);
         sendData.SetData(t_packet);
         GameServerHelper.GetInstance().SendMessage(sendData);
     }

@@ -208,7 +208,7 @@ public class AnQCastTipUI : ASteinUIBase
                     {
                         C0826_AnqiMakeReqMessage msgReq = new C0826_AnqiMakeReqMessage();
                         msgReq.anqiId = pmsg.anqiId;
-                        Notification msg = GameServerHelper.GetInstance().GetMessage((ushort)GameCmd.C0826_AnqiMakeReq);
+                        Notification msg = GameServerHelper.GetInstance().GetMessage(826);
                         msg.SetData(msgReq);
                         GameServerHelper.GetInstance().SendMessage(msg);
                        
@@ -232,7 +232,7 @@ public class AnQCastTipUI : ASteinUIBase
     {
         C0826_AnqiMakeReqMessage msgReq = new C0826_AnqiMakeReqMessage();
         msgReq.anqiId = pmsg.anqiId;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((ushort)GameCmd.C0826_AnqiMakeReq);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(826);
         msg.SetData(msgReq);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -401,7 +401,7 @@ public class AnQCastTipUI : ASteinUIBase
 
 
    /// <summary>
-   /// The slide tween restarts on every open. During guide step 3 of GuideTag_33, the guide targets
+   /// The slide tween restarts on every open. During step 3 of the anqi cast guide, the guide targets
    /// the refinery button and its callback sends the make request.
    /// </summary>
    public override void OnOpenComplete()
@@ -409,12 +409,12 @@ public class AnQCastTipUI : ASteinUIBase
        base.OnOpenComplete();
        gamepos.enabled = true;
        gamepos.ResetToBeginning();
-       if (PlayerGuideManager.GetInstance().GuideIsOpen((ushort)GuideTag.GuideTag_33, 3))
+       if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.Anqi_Cast, 3))
        {
            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mRefinery, delegate
            {
                OnRefineryClick(null);
-           }, (ushort)GuideTag.GuideTag_33, 3);
+           }, XBModuleDefine.DefinePlayerGuide.Anqi_Cast, 3);
            return;
        }
    }

@@ -163,7 +163,7 @@ public class AnQiAdornItem : ASUIItemBase
             // Reaching here means every material is held in full, so the shared plan red point is
             // raised too.
             m_Point.SetActive(true);
-            RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedTag.RedPoint_anqi_Plan, true);
+            RedPointSystem.GetInstance().OnRedPointNomrmalChange(64, true);
         }
         else
         {
@@ -197,7 +197,7 @@ public class AnQiAdornItem : ASUIItemBase
     {
         C0825_AnqiMenuMakePanelRespMessage msgReq = new C0825_AnqiMenuMakePanelRespMessage();
         msgReq.anqiId = item.anqiId;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((ushort)GameCmd.C0825_AnqiMenuMakePanel);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(825);
         msg.SetData(msgReq);
         GameServerHelper.GetInstance().SendMessage(msg);
 

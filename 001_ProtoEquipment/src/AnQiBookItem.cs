@@ -88,7 +88,7 @@ public class AnQiBookItem : ASUIItemBase
                             if (t < n)
                             {
                                 m_Point.SetActive(false);
-                                RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedTag.RedPoint_anqi_Plan, false);
+                                RedPointSystem.GetInstance().OnRedPointNomrmalChange(64, false);
                             }
                             else
                             {
@@ -98,7 +98,7 @@ public class AnQiBookItem : ASUIItemBase
                         if (m >= AnQiManager.GetInst().Hoodbookdate.menuItems[j].goodsItems.Count)
                         {
                             m_Point.SetActive(true);
-                            RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedTag.RedPoint_anqi_Plan, true);
+                            RedPointSystem.GetInstance().OnRedPointNomrmalChange(64, true);
                             return;
                         }
                         else
@@ -136,7 +136,7 @@ public class AnQiBookItem : ASUIItemBase
     {
             C0830_AnqiMenuTypeReqMessage msgReq = new C0830_AnqiMenuTypeReqMessage();
             msgReq.type = item.type;
-            Notification msg = GameServerHelper.GetInstance().GetMessage((ushort)GameCmd.C0830_AnqiMenuTypeReq);
+            Notification msg = GameServerHelper.GetInstance().GetMessage(830);
             msg.SetData(msgReq);
             GameServerHelper.GetInstance().SendMessage(msg);
     }

@@ -464,7 +464,7 @@ public partial class AnQiMainUI : ASteinUIBase
                 mCloseTip = widget.widgetGo;
                 UIEventListener.Get(widget.widgetGo).onClick = o =>
                 {
-                    SteinModuleManager.GetInstance().CloseUI(UIModuleDef.AnQiModule, UIPageDef.AnQiTip);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_Adorn_TIP);
                 };
                 break;
             case "ActiveUPGoodsBtn":
@@ -476,7 +476,7 @@ public partial class AnQiMainUI : ASteinUIBase
                     mUpLevelReq.oneKey = false;
                     // One-key and single level-up send the same message type, told apart only by
                     // oneKey.
-                    Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage((ushort)ProtoIndexes.C_ANQI_UPGREADE_REQ);
+                    Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage(821);
                     mMessage.SetData(mUpLevelReq);
                     GameServerHelper.GetInstance().SendMessage(mMessage);
                 };
@@ -488,7 +488,7 @@ public partial class AnQiMainUI : ASteinUIBase
                     ProtoAnqi.C0821_AnqiUpgradeReqMessage mUpLevelReq = new ProtoAnqi.C0821_AnqiUpgradeReqMessage();
                     mUpLevelReq.anqiId = AnQiManager.GetInst().GetCurAnQi().anqiId;
                     mUpLevelReq.oneKey = true;
-                    Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage((ushort)ProtoIndexes.C_ANQI_UPGREADE_REQ);
+                    Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage(821);
                     mMessage.SetData(mUpLevelReq);
                     GameServerHelper.GetInstance().SendMessage(mMessage);
                 };
@@ -520,7 +520,7 @@ public partial class AnQiMainUI : ASteinUIBase
                 {
                     ProtoAnqi.C0822_AnqiBreakReqMessage mBreakReq = new ProtoAnqi.C0822_AnqiBreakReqMessage();
                     mBreakReq.anqiId = AnQiManager.GetInst().GetCurAnQi().anqiId;
-                    Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage((ushort)ProtoIndexes.C_ANQI_BREAK_REQ);
+                    Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage(822);
                     mMessage.SetData(mBreakReq);
                     GameServerHelper.GetInstance().SendMessage(mMessage);
                 };
@@ -543,7 +543,7 @@ public partial class AnQiMainUI : ASteinUIBase
                 UIEventListener.Get(mbook).onClick = o =>
                 {
                     ProtoAnqi.C0838_AnqiCollectPanelReqMessage mBookReq = new ProtoAnqi.C0838_AnqiCollectPanelReqMessage();
-                    Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage((ushort)ProtoIndexes.C_ANQI_COLLECT_PANEL_REQ);
+                    Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage(838);
                     mMessage.SetData(mBookReq);
                     GameServerHelper.GetInstance().SendMessage(mMessage);
                 };
@@ -607,7 +607,7 @@ public partial class AnQiMainUI : ASteinUIBase
                 {
                     ProtoAnqi.C0827_AnqiCastReqMessage mCastReq = new ProtoAnqi.C0827_AnqiCastReqMessage();
                     mCastReq.anqiId = AnQiManager.GetInst().GetCurAnQi().anqiId;
-                    Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage((ushort)ProtoIndexes.C_ANQI_CAST_REQ);
+                    Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage(827);
                     mMessage.SetData(mCastReq);
                     GameServerHelper.GetInstance().SendMessage(mMessage);
                 };
@@ -790,14 +790,26 @@ public partial class AnQiMainUI : ASteinUIBase
     public void OnClickHelp(GameObject pObj)
     {
         ProtoAnqi.C0839_AnqiHelpAttrPanelReqMessage mOtherInfoReq = new ProtoAnqi.C0839_AnqiHelpAttrPanelReqMessage();
-        Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage((ushort)ProtoIndexes.C_ANQI_HELP_ATTR_PANEL_REQ);
+        Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage(839);
         mMessage.SetData(mOtherInfoReq);
+        GameServerHelper.GetInstance().SendMessage(mMessage);
+    }
+    /// <summary>
+    /// The activate button (and guide 10028 step 3, with null) asks the server to make the weapon
+    /// currently selected, as the cast tip's make button does.
+    /// </summary>
+    private void OnActiveGoodsClick(GameObject go)
+    {
+        ProtoAnqi.C0826_AnqiMakeReqMessage mMakeReq = new ProtoAnqi.C0826_AnqiMakeReqMessage();
+        mMakeReq.anqiId = AnQiManager.GetInst().GetCurAnQi().anqiId;
+        Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage(826);
+        mMessage.SetData(mMakeReq);
         GameServerHelper.GetInstance().SendMessage(mMessage);
     }
     private void OnEquipClick(GameObject go)
     {
         ProtoAnqi.C0828_AnqiWearPanelReqMessage mCharacterReq = new ProtoAnqi.C0828_AnqiWearPanelReqMessage();
-        Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage((ushort)ProtoIndexes.C_ANQI_WEAR_PANEL_REQ);
+        Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage(828);
         mMessage.SetData(mCharacterReq);
         GameServerHelper.GetInstance().SendMessage(mMessage);
     }
@@ -855,7 +867,7 @@ public partial class AnQiMainUI : ASteinUIBase
     {
         base.ManualAssembleUI();
         AnQiItem template = SteinGeneralUtils.EnsureComponent<AnQiItem>(Module.LoadGameObject("AnQiItem"));
-        template.SetModule(UIModuleDef.AnQiModule);
+        template.SetModule(XBModuleDefine.DefineAnQi.MODULE_ID);
         mItemPanelContainer.SetPrefab(template);
 
         AnQiAttributeItem template1 = SteinGeneralUtils.EnsureComponent<AnQiAttributeItem>(Module.LoadGameObject("AttributeItem"));
@@ -967,7 +979,7 @@ public partial class AnQiMainUI : ASteinUIBase
                 CastBtnClick();
                 break;
         }
-        SteinModuleManager.GetInstance().CloseUI(UIModuleDef.QualityModule, UIPageDef.HelpUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_HELP_TiP);
         // The cast tab starts disabled and is enabled only if some weapon has reached
         // castOpenLevel.
         mCastToggle.GetComponent<UIToggle>().enabled = false;
@@ -1074,7 +1086,7 @@ public partial class AnQiMainUI : ASteinUIBase
                         PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mCloseBtn, () =>
                         {
                             CloseBtnClick();
-                            SteinModuleManager.GetInstance().CloseUI(UIModuleDef.EquipModule, UIPageDef.EquipUi);
+                            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_MAIN);
                         }, 10028, 4);
                     }
             }, 10028, 3);
@@ -1196,7 +1208,7 @@ public partial class AnQiMainUI : ASteinUIBase
             UIRenderTextureMngr.Instance().RemoveUnit(mTxChar);
             mTxChar = null;
         }
-        SteinModuleManager.GetInstance().CloseUI(UIModuleDef.QualityModule, UIPageDef.HelpUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_HELP_TiP);
     }
 
     public override void OnStop(object param = null)
@@ -1251,11 +1263,11 @@ public partial class AnQiMainUI : ASteinUIBase
     public void CloseBtnClick()
     {
         SelfClose();
-        if (SteinModuleManager.GetInstance().IsOpen(UIModuleDef.AnQiModule, UIPageDef.AnQiTip))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_Adorn_TIP))
         {
-            SteinModuleManager.GetInstance().CloseUI(UIModuleDef.AnQiModule, UIPageDef.AnQiTip);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_Adorn_TIP);
         }
-        SteinModuleManager.GetInstance().CloseUI(UIModuleDef.QualityModule, UIPageDef.HelpUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_HELP_TiP);
     }
 
     private void OnToggleChange()
@@ -1296,8 +1308,8 @@ public partial class AnQiMainUI : ASteinUIBase
             mHandbook.SetActive(false);
             mCast.SetActive(false);
             mUNIVERSAL.SetActive(true);
-            SteinModuleManager.GetInstance().CloseUI(UIModuleDef.QualityModule, UIPageDef.HelpUI);
-            SteinModuleManager.GetInstance().CloseUI(UIModuleDef.AnQiModule, UIPageDef.AnQiTip);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_HELP_TiP);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_Adorn_TIP);
             RefereshAnqi();
         }
         else
@@ -1339,8 +1351,8 @@ public partial class AnQiMainUI : ASteinUIBase
                     mHandbook.SetActive(false);
                     mCast.SetActive(false);
                     mUNIVERSAL.SetActive(false);
-                    SteinModuleManager.GetInstance().CloseUI(UIModuleDef.QualityModule, UIPageDef.HelpUI);
-                    SteinModuleManager.GetInstance().CloseUI(UIModuleDef.AnQiModule, UIPageDef.AnQiTip);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_HELP_TiP);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_Adorn_TIP);
                     return;
                 }
             }
@@ -1379,10 +1391,10 @@ public partial class AnQiMainUI : ASteinUIBase
         // The handbook panel is shown only when the menu response arrives, through OnAnqiBookMenu
         // and SetHandBook.
         ProtoAnqi.C0824_AnqiMenuReqMessage mCharacterReq = new ProtoAnqi.C0824_AnqiMenuReqMessage();
-        Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage((ushort)ProtoIndexes.C_ANQI_MENU_REQ);
+        Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage(824);
         mMessage.SetData(mCharacterReq);
         GameServerHelper.GetInstance().SendMessage(mMessage);
-        SteinModuleManager.GetInstance().CloseUI(UIModuleDef.QualityModule, UIPageDef.HelpUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_HELP_TiP);
     }
 
     public void CastBtnClick()
@@ -1422,8 +1434,8 @@ public partial class AnQiMainUI : ASteinUIBase
                     // selection to the first eligible one.
                     SetCast();
                     ReferesCasthAnqi();
-                    SteinModuleManager.GetInstance().CloseUI(UIModuleDef.QualityModule, UIPageDef.HelpUI);
-                    SteinModuleManager.GetInstance().CloseUI(UIModuleDef.AnQiModule, UIPageDef.AnQiTip);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_HELP_TiP);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, XBModuleDefine.DefineAnQi.UI_Adorn_TIP);
                     return;
                 }
             }
@@ -1495,7 +1507,7 @@ public partial class AnQiMainUI : ASteinUIBase
         ProtoAnqi.C0831_AnqiMosaicAccReqMessage mMixMessage = new ProtoAnqi.C0831_AnqiMosaicAccReqMessage();
         mMixMessage.anqiId = AnQiManager.GetInst().GetCurAnQi().anqiId;
         mMixMessage.goodsInstanceId = mInsertGoodsInstanceID;
-        Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage((ushort)ProtoIndexes.C_ANQI_MOSAIC_ACC_REQ);
+        Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage(831);
         mMessage.SetData(mMixMessage);
         GameServerHelper.GetInstance().SendMessage(mMessage);
     }
@@ -1531,7 +1543,7 @@ public partial class AnQiMainUI : ASteinUIBase
             ProtoAnqi.C0832_AnqiExciseAccReqMessage mMixMessage = new ProtoAnqi.C0832_AnqiExciseAccReqMessage();
             mMixMessage.anqiId = AnQiManager.GetInst().GetCurAnQi().anqiId;
             mMixMessage.indexId = mPickIndex;
-            Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage((ushort)ProtoIndexes.C_ANQI_EXCISE_ACC_REQ);
+            Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage(832);
             mMessage.SetData(mMixMessage);
             GameServerHelper.GetInstance().SendMessage(mMessage);
         }
@@ -1617,7 +1629,7 @@ public partial class AnQiMainUI : ASteinUIBase
         ProtoAnqi.C0837_AnqiMixAccReqMessage mMixMessage = new ProtoAnqi.C0837_AnqiMixAccReqMessage();
         mMixMessage.anqiId = AnQiManager.GetInst().GetCurAnQi().anqiId;
         mMixMessage.indexId = mPickIndex;
-        Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage((ushort)ProtoIndexes.C_ANQI_MIX_ACC_REQ);
+        Albenor.Commons.Network.Notification mMessage = GameServerHelper.GetInstance().GetMessage(837);
         mMessage.SetData(mMixMessage);
         GameServerHelper.GetInstance().SendMessage(mMessage);
 

@@ -79,7 +79,7 @@ public class AnnoucementUI : ASteinUIBase
                     // This replaces the shared manager list rather than adding to it. An empty
                     // list closes the window, and a JSON parse error is caught below and also
                     // closes it.
-                    AnnoucementManager.AnnouManager.Annou = JsonMapper.ToObject< System.Collections.Generic.List<Annou>>(module.Contant);
+                    AnnoucementManager.AnnouManager.Annou = LitJson.JsonMapper.ToObject< System.Collections.Generic.List<Annou>>(module.Contant);
                     if (AnnoucementManager.AnnouManager.Annou.Count == 0)
                     {
                         SelfClose();
@@ -114,7 +114,7 @@ public class AnnoucementUI : ASteinUIBase
             if (nama.title == "MULTI-TABS")
             {
                 this.m_Panel.container.Clear();
-                AnnoucementManager.AnnouManager.Annou = JsonMapper.ToObject<System.Collections.Generic.List<Annou>>(nama.content);
+                AnnoucementManager.AnnouManager.Annou = LitJson.JsonMapper.ToObject<System.Collections.Generic.List<Annou>>(nama.content);
                 if (AnnoucementManager.AnnouManager.Annou.Count == 0)
                 {
                     SelfClose();

@@ -243,8 +243,8 @@ public class AnswerMainUI : ASteinUIBase
         base.OnOpenComplete();
 
         // Opening this panel closes the join panel and the function bar.
-        SteinModuleManager.GetInstance().CloseUI(ModuleIDDefines.ModuleId_QuestionAndAnswer, (int)UIDefines.StartQuestionUI);
-        SteinModuleManager.GetInstance().CloseUI(ModuleIDDefines.ModuleId_FuncBar, (int)UIDefines.FuncBarUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_Start);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SecMainFunction);
         var answerModule = Module as AnswerQuestionModule;
         // Shows a question that arrived while this panel was not yet open.
         if (answerModule.nextQuestion!=null)

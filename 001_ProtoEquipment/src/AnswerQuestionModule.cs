@@ -11,7 +11,7 @@ public class AnswerQuestionModule : ASteinModuleBase
     public object nextQuestion;
     public override void ProcessCustomCommand(int operation, object param)
     {
-        AnswerMainUI answerui = GetOpennedUi((int)UIDefines.AnswerMainUI) as AnswerMainUI;
+        AnswerMainUI answerui = GetOpennedUi(XBModuleDefine.DefineAnswer.UI_MAIN) as AnswerMainUI;
         switch (operation)
         {
             case XBModuleDefine.DefineAnswer.operRefreshNextQuestion:
@@ -30,7 +30,7 @@ public class AnswerQuestionModule : ASteinModuleBase
             // Panel data only refreshes a StartQuestionUI that is already open; otherwise it is
             // dropped.
             case XBModuleDefine.DefineAnswer.UI_Start_Refresh:
-                StartQuestionUI startquestionui =  GetOpennedUi((int)UIDefines.StartQuestionUI) as StartQuestionUI;
+                StartQuestionUI startquestionui =  GetOpennedUi(XBModuleDefine.DefineAnswer.UI_Start) as StartQuestionUI;
                 if (startquestionui!=null)
                 {
                     startquestionui.Refresh(param);
@@ -41,9 +41,9 @@ public class AnswerQuestionModule : ASteinModuleBase
     }
     protected override void RegistUIs()
     {
-        this.RegistUI(new UIRegisttryData((int)UIDefines.AnswerMainUI, "AnswerMainUI", typeof(AnswerMainUI), false));
-        this.RegistUI(new UIRegisttryData((int)UIDefines.AnswerResultUI, "AnswerResultUI", typeof(AnswerResultUI), false));
-        this.RegistUI(new UIRegisttryData((int)UIDefines.StartQuestionUI, "StartQuestionUI", typeof(StartQuestionUI), false));
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineAnswer.UI_MAIN, "AnswerMainUI", typeof(AnswerMainUI), false));
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineAnswer.UI_Reward, "AnswerResultUI", typeof(AnswerResultUI), false));
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineAnswer.UI_Start, "StartQuestionUI", typeof(StartQuestionUI), false));
     }
 
 

@@ -32,7 +32,7 @@ public class AnswerResultUI : ASteinUIBase
     {
         // The live panel is closed first, even when param is null, so the two screens never stay
         // open together.
-        Module.CloseUI((int)UIDefines.AnswerMainUI);
+        Module.CloseUI(XBModuleDefine.DefineAnswer.UI_MAIN);
 
         if (param == null)
         {

@@ -150,7 +150,7 @@ public class ArenaRankItem : ASUIItemBase
 
             // SetInfo must run first, because the opened menu reads this row's data from
             // PlayerOperationInfo.
-            SteinModuleManager.GetInstance().CallModule(SteinModuleManager.ModuleTypeId.RENDER, 22, true);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);
         }
 
     }

@@ -76,6 +76,6 @@ public class ArmyRankItem : ASUIItemBase
     public void OnClickSelect()
     {
         // Opens the detail screen with this row's grade data.
-        SteinModuleManager.GetInstance().CallModule(ModuleIDDefines.ModuleId_ArmyRank, ArmyRankDefine.UIId_ArmyRankDetailUI, _itemData);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineArmyRank.MODULE_ID, XBModuleDefine.DefineArmyRank.operClickItem, _itemData);
     }
 }

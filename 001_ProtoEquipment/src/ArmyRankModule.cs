@@ -43,7 +43,7 @@ public class ArmyRankModule : ASteinModuleBase
     protected override void RegistUIs()
     {
         // Slot ids 0 and 1 are the keys that GetOpennedUi and CloseUI use for these screens.
-        RegistUI(new Albenor.GameModule.UIRegisttryData(0, "ImmortalRankUI", typeof(ArmyRankUI), false));
-        RegistUI(new Albenor.GameModule.UIRegisttryData(1, "ImmortalRankSuccess", typeof(ArmyRankUpgradeSuccess), false));
+        RegistUI(new UIRegisttryData(0, "ImmortalRankUI", typeof(ArmyRankUI), false));
+        RegistUI(new UIRegisttryData(1, "ImmortalRankSuccess", typeof(ArmyRankUpgradeSuccess), false));
     }
 }

@@ -155,14 +155,14 @@ public partial class ArmyRankUI : ASteinUIBase
                     () => Goto(mNextItem.condItem[1].proceedId), 2007, 3);
             }
         }
-        if (PlayerGuideManager.GetInstance().GetPlayerGuide((int)PlayerGuideManager.GuideID.ARMYRANK_LEVELUP, (int)PlayerGuideManager.ModuleUIID.MODULEID_ARMYRANKLEVELUP) != null)
+        if (PlayerGuideManager.GetInstance().GetPlayerGuide(XBModuleDefine.DefinePlayerGuide.ArmyRankUpgrade, 1) != null)
         {
             // The upgrade guide starts only when no condition in the server response is unmet.
             var unfinished = mMsg0771.condItem.Find((o) => !o.result);
             if (unfinished == null)
             {
                 PlayerGuideManager.GetInstance().SetGuideConditionReached(PlayerGuideManager.GuideType.CustomClient, "6", true);
-                PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mUpgradeButton.gameObject, LevelUpBtnOnClick, (int)PlayerGuideManager.GuideID.ARMYRANK_LEVELUP, (int)PlayerGuideManager.ModuleUIID.MODULEID_ARMYRANKLEVELUP);
+                PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mUpgradeButton.gameObject, LevelUpBtnOnClick, XBModuleDefine.DefinePlayerGuide.ArmyRankUpgrade, 1);
             }
         }
     }
@@ -173,7 +173,7 @@ public partial class ArmyRankUI : ASteinUIBase
     /// </summary>
     public void OpenCloseGuide()
     {
-        PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mCloseBtn, CloseBtnOnClick, (int) PlayerGuideManager.GuideID.ARMYRANK_LEVELUP, (int) PlayerGuideManager.ModuleUIID.ARMYRANK_LEVELUP_BUTTON);
+        PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mCloseBtn, CloseBtnOnClick, XBModuleDefine.DefinePlayerGuide.ArmyRankUpgrade, 2);
     }
 
     public override void OnCloseComplete()
@@ -548,7 +548,7 @@ public partial class ArmyRankUI : ASteinUIBase
     public void Goto(int processId)
     {        
         ProtoProceed.C1021_ProceedGoReqMessage proceedGoReqMessage = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Notification notification = (Notification)GameServerHelper.GetInstance().GetMessage(Albenor.Network.Message.C1021_ProceedGoReq);
+        Notification notification = (Notification)GameServerHelper.GetInstance().GetMessage(1021);
         proceedGoReqMessage.goId = processId;
         notification.SetData(proceedGoReqMessage);
         GameServerHelper.GetInstance().SendMessage(notification);
@@ -562,7 +562,7 @@ public partial class ArmyRankUI : ASteinUIBase
     public void LevelUpBtnOnClick()
     {
         ProtoGrade.C0772_GradeLevelUpReqMessage msg = new ProtoGrade.C0772_GradeLevelUpReqMessage();
-        Notification notification = (Notification) GameServerHelper.GetInstance().GetMessage(Albenor.Network.Message.C0772_GradeLevelUpReq);
+        Notification notification = (Notification) GameServerHelper.GetInstance().GetMessage(772);
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

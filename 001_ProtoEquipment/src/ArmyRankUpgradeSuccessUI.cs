@@ -30,7 +30,7 @@ public class ArmyRankUpgradeSuccess : ASteinUIBase
     {
         // This popup only works while the army rank screen is open. Otherwise it closes itself
         // before param is read.
-        ArmyRankUI arUI = Module.GetOpennedUi((int)ModuleDefine.UITypeID.ARMY_RANK) as ArmyRankUI;
+        ArmyRankUI arUI = Module.GetOpennedUi(XBModuleDefine.DefineArmyRank.UIMain) as ArmyRankUI;
 
         if (arUI == null)
         {
@@ -167,7 +167,7 @@ public class ArmyRankUpgradeSuccess : ASteinUIBase
                 mCameraBtn.SetActive(false);
                 UIEventListener.Get(widget.widgetGo).onClick = delegate (GameObject o)
                 {
-                    SteinModuleManager.GetInstance().OpenUI((int)ModuleDefine.UITypeID.SHAREUI, 1);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 1);
                 };
                 break;
             default:
@@ -234,7 +234,7 @@ public class ArmyRankUpgradeSuccess : ASteinUIBase
         // 引导用
         if (PlayerGuideManager.GetInstance().GuideIsOpen(10032, 2))
         {
-            SteinModuleManager.GetInstance().CallModule(SteinModuleManager.ModuleTypeId.ACADEMYRECRUIT, 7);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeadingRole.MODULE_ID, 7);
         }      
     }
 

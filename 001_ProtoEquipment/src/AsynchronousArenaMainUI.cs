@@ -229,7 +229,7 @@ public class AsynchronousArenaMainUI : ASteinUIBase
 	private void DailyRewardReqMessage()
 	{
 		C0414_AsyncArenaDailyRewardReqMessage data = new C0414_AsyncArenaDailyRewardReqMessage();
-		Notification message = GameServerHelper.GetInstance().GetMessage(414);
+		Albenor.Commons.Network.Notification message = GameServerHelper.GetInstance().GetMessage(414);
 		message.SetData(data);
 		GameServerHelper.GetInstance().SendMessage(message);
 	}
@@ -237,7 +237,7 @@ public class AsynchronousArenaMainUI : ASteinUIBase
 	private void AsyncArenaRankReqMessage()
 	{
 		C0415_AsyncArenaRankReqMessage data = new C0415_AsyncArenaRankReqMessage();
-		Notification message = GameServerHelper.GetInstance().GetMessage(415);
+		Albenor.Commons.Network.Notification message = GameServerHelper.GetInstance().GetMessage(415);
 		message.SetData(data);
 		GameServerHelper.GetInstance().SendMessage(message);
 	}
@@ -270,7 +270,7 @@ public class AsynchronousArenaMainUI : ASteinUIBase
 		this.mDoubleSelectObj.SetActive(this.selectDoubleReward);
 		C0418_AsyncArenaDoubleRewardReqMessage c0418_AsyncArenaDoubleRewardReqMessage = new C0418_AsyncArenaDoubleRewardReqMessage();
 		c0418_AsyncArenaDoubleRewardReqMessage.type = ((!this.selectDoubleReward) ? 0 : 1);
-		Notification message = GameServerHelper.GetInstance().GetMessage(418);
+		Albenor.Commons.Network.Notification message = GameServerHelper.GetInstance().GetMessage(418);
 		message.SetData(c0418_AsyncArenaDoubleRewardReqMessage);
 		GameServerHelper.GetInstance().SendMessage(message);
 	}
@@ -303,7 +303,7 @@ public class AsynchronousArenaMainUI : ASteinUIBase
 	public void ClickChangeBtn()
 	{
 		C0413_AsyncArenaRefReqMessage data = new C0413_AsyncArenaRefReqMessage();
-		Notification message = GameServerHelper.GetInstance().GetMessage(413);
+		Albenor.Commons.Network.Notification message = GameServerHelper.GetInstance().GetMessage(413);
 		message.SetData(data);
 		GameServerHelper.GetInstance().SendMessage(message);
 		// The button is disabled for 5 seconds after each refresh request, whether or not a

@@ -57,7 +57,7 @@ public class AuctionBackPackItem : ASUIItemBase
         {
             return;
         }
-        SteinModuleManager.GetInstance().OpenUI((int)MainModuleType.Market, XBModuleDefine.DefineAuction.UI_SureAdded, mCell);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_SureAdded, mCell);
     }
 
     public override void SetContentImpl(object content)

@@ -155,12 +155,12 @@ public class AuctionMainPanel : ASteinUIBase
         // button can reopen it.
         mOpenRoleBag = false;
 
-        ASteinUIBase mRoleBagUI = SteinModuleManager.GetInstance().GetOpennedUi((int)MainModuleType.Roll, XBModuleDefine.DefineRoleBag.UI_RoleBag);
+        ASteinUIBase mRoleBagUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag);
         if (mRoleBagUI != null)
         {
             mOpenRoleBag = true;
 
-            SteinModuleManager.GetInstance().CloseUI((int)MainModuleType.Roll, XBModuleDefine.DefineRoleBag.UI_RoleBag, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag, null);
 
         }
 
@@ -227,12 +227,12 @@ public class AuctionMainPanel : ASteinUIBase
         SendMsg.SetData(QueryMessage);
         GameServerHelper.GetInstance().SendMessage(SendMsg);
 
-        if (SteinModuleManager.GetInstance().IsOpen((int)MainModuleType.Market, XBModuleDefine.DefineAuction.UI_MyBoooths))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_MyBoooths))
         {
             Module.CloseUI(XBModuleDefine.DefineAuction.UI_MyBoooths);
         }
         // Search results are closed too, so switching tabs drops any active search.
-        Module.CloseUI((int)MarketUIType.AuctionSearchResult);
+        Module.CloseUI(XBModuleDefine.DefineAuction.UI_AUCTION_SHOP);
     }
     private void ShowMyBoothPanel(UnityEngine.GameObject pObj)
     {
@@ -246,11 +246,11 @@ public class AuctionMainPanel : ASteinUIBase
         SendMsg.SetData(request);
         GameServerHelper.GetInstance().SendMessage(SendMsg);
 
-        if (SteinModuleManager.GetInstance().IsOpen((int)MainModuleType.Market, XBModuleDefine.DefineAuction.UI_ViewBoothPanel))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_ViewBoothPanel))
         {
             Module.CloseUI(XBModuleDefine.DefineAuction.UI_ViewBoothPanel);
         }
-        Module.CloseUI((int)MarketUIType.AuctionSearchResult);
+        Module.CloseUI(XBModuleDefine.DefineAuction.UI_AUCTION_SHOP);
     }
 
     private void OnClickCloseBtn(UnityEngine.GameObject sender)
@@ -263,7 +263,7 @@ public class AuctionMainPanel : ASteinUIBase
 
         if (mOpenRoleBag)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)MainModuleType.Roll, XBModuleDefine.DefineRoleBag.UI_RoleBag, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag, null);
         }
     }
 
@@ -279,7 +279,7 @@ public class AuctionMainPanel : ASteinUIBase
         }
         else
         {
-            Module.CloseUI((int)MarketUIType.AuctionSearchResult);
+            Module.CloseUI(XBModuleDefine.DefineAuction.UI_AUCTION_SHOP);
         }
     }
 }

@@ -128,7 +128,7 @@ public class AuctionModule : ASteinModuleBase
                 if (null != ui)
                 {
                     ui.SetSelectedBtnById((int)param);
-                    ui.SendAuctionMessage(ui.mCurrentPage, string.Empty, (int)ui.mCurrentSortRule);
+                    ui.SendAuctionMessage(ui.mCurrentPage, string.Empty, (int)ui.mCurrentSortRule, true);
                 }
                 break;
             }

@@ -181,7 +181,7 @@ public class AuctionShopGoodsTemplate : ASUIItemBase
 
         // This must match the first check in IsCanBuy, so that a greyed entry and the countdown
         // appear together.
-        if (mGoodsData.itemState == (int)ShopItemState.SHOP_ITEM_STATE_LOCKED &&
+        if (mGoodsData.itemState == 1 &&
              mGoodsData.timeLengthSecond > 0)
         {
             mComingSoon.gameObject.SetActive(true);
@@ -212,7 +212,7 @@ public class AuctionShopGoodsTemplate : ASUIItemBase
             if (mGoodsData.rebate > 0)
             {
                 mRebateLabel.gameObject.SetActive(true);
-                if (GameLangDataForm.sCurLanguageIndex > (int)GameLangDataForm.ELanguageType.ELT_CHINESE)
+                if (GameLangDataForm.sCurLanguageIndex > 1)
                 {
                     mRebateLabel.text = string.Format(ManualLangCommon.GetString(825), 10 - mGoodsData.rebate);
                 }
@@ -235,7 +235,7 @@ public class AuctionShopGoodsTemplate : ASUIItemBase
     /// </summary>
     private bool IsCanBuy()
     {
-        if(mGoodsData.itemState == (int)ShopItemState.SHOP_ITEM_STATE_LOCKED &&
+        if(mGoodsData.itemState == 1 &&
             mGoodsData.timeLengthSecond > 0)
         {
             return false;

@@ -68,7 +68,7 @@ public class AuctionTitleItem : ASUIItemBase
     { 	
 		ViewBoothPanel.mCurrentAuctionType = mItemId;
 		isToggle = !isToggle;
-        SteinModuleManager.GetInstance().CallModule((int)SteinModuleEnum.UIClickEventModule, (int)UIClickEventModuleEnums.AuctionCLICKTITLEITEM_METHOD, mItemId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.ButtonClick, mItemId);
         
         if (isToggle)
         {
@@ -108,7 +108,7 @@ public class AuctionTitleItem : ASUIItemBase
         // The object name must be a numeric id, or Convert.ToInt32 throws FormatException.
         int type = System.Convert.ToInt32(go.name);
 		ViewBoothPanel.mCurrentAuctionType = type;
-        SteinModuleManager.GetInstance().CallModule((int)SteinModuleEnum.UIClickEventModule, (int)UIClickEventModuleEnums.AuctionCLICKTITLEITEM_METHOD, type);     
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.ButtonClick, type);     
     }
 
     IEnumerator YieldRePosition()

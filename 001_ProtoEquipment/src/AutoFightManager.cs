@@ -138,7 +138,7 @@ public class AutoFightManager
         GameRolePlayer player = RoleCharacter.GetInstance().RolePlayer;
         if ((float)player.CurHp / (float)player.MaxHp < Mathf.Min(0.9f, Setting.AutoRedDrugLifeValueRatio))
         {
-            List<ItemCell> list = player.itemManager.GetBloodOrBlueConsume(LormeZa.GoodsDataType.Consumable, 1);
+            List<ItemCell> list = player.itemManager.GetBloodOrBlueConsume(GoodsDataType.Consumable, 1);
             for (int i = 0; i < list.Count; i++)
             {
                 ComsumableGoodsData c = list[i].data as ComsumableGoodsData;
@@ -160,7 +160,7 @@ public class AutoFightManager
         GameRolePlayer player = RoleCharacter.GetInstance().RolePlayer;
         if ((float)player.CurHp / (float)player.MaxHp < Mathf.Min(0.9f, Setting.AutoInstantResumingDrugLifeValueRatio))
         {
-            List<ItemCell> list = RoleCharacter.GetInstance().RolePlayer.itemManager.GetBloodOrBlueConsume(LormeZa.GoodsDataType.Consumable, 5);
+            List<ItemCell> list = RoleCharacter.GetInstance().RolePlayer.itemManager.GetBloodOrBlueConsume(GoodsDataType.Consumable, 5);
             list.Sort((x, y) =>
             {
                 return (x.data as ComsumableGoodsData).qualityType.CompareTo((y.data as ComsumableGoodsData).qualityType);
@@ -284,7 +284,7 @@ public class AutoFightManager
                 {
                     if ((list[i] as XBSkillInfo).CDProgress <= 0)
                     {
-                        if (RoleCharacter.GetInstance().RolePlayer.HaveState(StateClass.STATE_SOUL) && (list[i] as XBSkillInfo).attackType != SKILL_ATTACK_TYPE.SKILL_TYPE_PHYATTACK)
+                        if (RoleCharacter.GetInstance().RolePlayer.HaveState(XBActorCommon.XB_ACTOR_STATE_SOUL) && (list[i] as XBSkillInfo).attackType != SKILL_ATTACK_TYPE.SKILL_TYPE_PHYATTACK)
                             continue;
                         RoleCharacter.GetInstance().CastMagicSpriteSkill(list[i] as XBSkillInfo, false);
                         return;
@@ -317,7 +317,7 @@ public class AutoFightManager
                 else
                 {
                     XBSkillInfo combatSkill = controller.combatSkillList.GetSkillByIndex(RoleCharacter.GetInstance().breakSkillIndex);
-                    if (combatSkill != null && RoleCharacter.GetInstance().RolePlayer.HaveState(StateClass.STATE_SOUL) && combatSkill.attackType != SKILL_ATTACK_TYPE.SKILL_TYPE_PHYATTACK)
+                    if (combatSkill != null && RoleCharacter.GetInstance().RolePlayer.HaveState(XBActorCommon.XB_ACTOR_STATE_SOUL) && combatSkill.attackType != SKILL_ATTACK_TYPE.SKILL_TYPE_PHYATTACK)
                     {
                         index = GetSkillIndex();
                     }
@@ -366,12 +366,12 @@ public class AutoFightManager
                 continue;
             if (!info.canAutoFight)
                 continue;
-            if (RoleCharacter.GetInstance().RolePlayer.HaveState(StateClass.STATE_SOUL) && info.attackType != SKILL_ATTACK_TYPE.SKILL_TYPE_PHYATTACK)
+            if (RoleCharacter.GetInstance().RolePlayer.HaveState(XBActorCommon.XB_ACTOR_STATE_SOUL) && info.attackType != SKILL_ATTACK_TYPE.SKILL_TYPE_PHYATTACK)
                 continue;
             if ((info.actionType == SKILL_ACTION_TYPE.ASSAULT || info.actionType == SKILL_ACTION_TYPE.BACK_STAB) && info.targetType == TARGET_TYPE.TARGET_TYPE_ENEMY)
             {
                 if (RoleCharacter.GetInstance().Target == null || RoleCharacter.GetInstance().Target.CharacterModel == null || RoleCharacter.GetInstance().Target.GetTransform == null
-                    || RoleCharacter.GetInstance().RoleCombatController.ChechObstacle(info) != ERROR_CODE.EC_SUCCESS)
+                    || RoleCharacter.GetInstance().RoleCombatController.ChechObstacle(info) != XBRoleCombatController.SKILL_CHECK_RESULT.OK)
                 {
                     continue;
                 }
@@ -476,10 +476,10 @@ public class AutoFightManager
         //如果没有开启自动拾取魂魄且不是任务指引
         if (!RoleCharacter.GetInstance().RolePlayer.settingsData.AutoGatherSoul)
         {
-            RoleQuest rq = RoleCharacter.GetInstance().RolePlayer.questManager.curExecuteQuest;
+            ProtoQuest.RoleQuestItem rq = RoleCharacter.GetInstance().RolePlayer.questManager.curExecuteQuest;
             if (rq == null ||
                rq.roleQuestConditionItemList.Count == 0 ||
-               rq.roleQuestConditionItemList[0].condType != org.telmenex.gitexample.CondType.Quest_Soul_Collect)
+               rq.roleQuestConditionItemList[0].condType != (int)ProtoQuest.QuestCondType.GATHER)
                 return false;
         }
         if (RoleCharacter.GetInstance().Target == null)

@@ -122,7 +122,7 @@ public class AutoFollowManager
         if (!Setting.AutoUseInstantResumingDrug || !sceneData.canMedicine) return;
         if ((float)player.CurHp / (float)player.MaxHp < Mathf.Min(0.9f, Setting.AutoInstantResumingDrugLifeValueRatio))
         {
-            List<ItemCell> list = RoleCharacter.GetInstance().RolePlayer.itemManager.GetBloodOrBlueConsume(LormeZa.GoodsDataType.Consumable, 5);
+            List<ItemCell> list = RoleCharacter.GetInstance().RolePlayer.itemManager.GetBloodOrBlueConsume(GoodsDataType.Consumable, 5);
             list.Sort((x, y) =>
             {
                 return (x.data as ComsumableGoodsData).qualityType.CompareTo((y.data as ComsumableGoodsData).qualityType);

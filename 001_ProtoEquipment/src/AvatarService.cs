@@ -96,7 +96,7 @@ public class AvatarService
     /// </summary>
     public IEnumerator DoLoadPictureFromCacheOrDownload(string roleId, Action<LoaderVo> callback)
     {
-        PictureUtils pictureUtil = new PictureUtils();
+        PictureUtils.PictureUtils pictureUtil = new PictureUtils.PictureUtils();
 
         Texture2D pTexture = pictureUtil.TryGetPicture(roleId, false);
         if (pTexture != null)

@@ -270,7 +270,7 @@ public class BabyEquipTipItem : ASUIItemBase {
             message.childId = BabyManager.GetInst().Id;
             message.goodsId = this.cell.instanceId;
             // The message id 1921 matches the number in the message class name.
-            Notification notify1 = GameServerHelper.GetInstance().GetMessage(1921);
+            Albenor.Commons.Network.Notification notify1 = GameServerHelper.GetInstance().GetMessage(1921);
             notify1.SetData(message);
             GameServerHelper.GetInstance().SendMessage(notify1);
         }
@@ -278,7 +278,7 @@ public class BabyEquipTipItem : ASUIItemBase {
             var message = new ProtoChild.C1922_ChildEquipmentDoffReqMessage();
             message.childId = BabyManager.GetInst().Id;
             message.conditionId = this.cell.data.secondType;
-            Notification notify1 = GameServerHelper.GetInstance().GetMessage(1922);
+            Albenor.Commons.Network.Notification notify1 = GameServerHelper.GetInstance().GetMessage(1922);
             notify1.SetData(message);
             GameServerHelper.GetInstance().SendMessage(notify1);
         }
@@ -474,7 +474,7 @@ public class BabyEquipTipItem : ASUIItemBase {
         message.containerType = ContainerType;
         message.goodsInstanceId = cell.instanceId;
         // 0x1FC is 508, which matches the C0508 message class.
-        Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)0x1FC);
+        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)0x1FC);
         notify.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notify);
     }

@@ -359,7 +359,7 @@ public class SDKConnecterRoot : MonoBehaviour
     /// 发送自定义的游戏事件
     /// </summary>
     /// <param name="param">S.</param>
-    public static void CallSDKEvent(string[] param)
+    public static void CallSDKEvent(params string[] param)
 	{
         // Callers may be on any thread. sConnecter is read when the queued action runs on the main
         // thread, not at the moment of this call.
