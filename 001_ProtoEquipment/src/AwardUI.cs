@@ -28,13 +28,13 @@ public class AwardUI : ASteinUIBase
     {
         get
         {
-            return ManualLayerNames.MainLayer;
+            return XBModuleDefine.LAYER_MAIN;
         }
     }
    
     public override string Displayer
     {
-        get { return ManualDisplayerNames.Main; }
+        get { return XBModuleDefine.DISPLAYER_MAIN; }
     }
 
     public override bool FullScreen

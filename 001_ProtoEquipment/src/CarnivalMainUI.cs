@@ -448,11 +448,11 @@ public class CarnivalMainUI : ASteinUIBase
     {
         get
         {
-            return LayerManager.MAIN;
+            return XBModuleDefine.LAYER_MAIN;
         }
     }
 
-    public override string Displayer { get { return Displayers.MAIN; } }
+    public override string Displayer { get { return XBModuleDefine.DISPLAYER_MAIN; } }
 
     public override bool FullScreen
     {

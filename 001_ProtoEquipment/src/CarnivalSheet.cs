@@ -217,11 +217,11 @@ public class CarnivaRewardUI : ASteinUIBase
     {
         get
         {
-            return LayerManager.MAIN;
+            return XBModuleDefine.LAYER_MAIN;
         }
     }
 
-    public override string Displayer { get { return Displayers.MAIN; } }
+    public override string Displayer { get { return XBModuleDefine.DISPLAYER_MAIN; } }
     public override UIAnimatorType OpenAnim { get { return UIAnimatorType.FadeInOut; } }
     public override bool FullScreen { get { return true; } }
 

@@ -74,13 +74,13 @@ using ProtoCarnival;
 
 		public override string DefaultLayer {
 			get {
-				return UILayerUtils.LAYER_MAIN;
+				return XBModuleDefine.LAYER_MAIN;
 			}
 		}
 
 		public override string Displayer {
 			get {
-				return UIDisplayerHelper.DREP_MAIN;
+				return XBModuleDefine.DISPLAYER_MAIN;
 			}
 		}
 

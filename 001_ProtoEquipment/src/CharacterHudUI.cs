@@ -202,13 +202,13 @@ public class CharacterHudUI : ASteinUIBase {
 
 	public override string DefaultLayer {
 		get {
-			return UILayerUtils.LAYER_MAIN;
+			return XBModuleDefine.LAYER_MAIN;
 		}
 	}
 
 	public override string Displayer {
 		get {
-			return UIDisplayerHelper.DREP_OVERLAY;
+			return XBModuleDefine.DISPLAYER_SCENE_OVERLAY;
 		}
 	}
 

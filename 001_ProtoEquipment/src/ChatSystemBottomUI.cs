@@ -292,7 +292,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
 
     public override string DefaultLayer {
         get {
-            return LayerDefine.UnderMainPanel;
+            return XBModuleDefine.LAYER_UNDER_MAIN;
         }
     }
 

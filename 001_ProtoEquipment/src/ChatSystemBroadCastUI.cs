@@ -133,7 +133,7 @@ public class ChatSystemBroadCastUI : ASteinUIBase {
 
     public override string DefaultLayer {
         get {
-            return LayerDefine.UnderMainPanel;
+            return XBModuleDefine.LAYER_UNDER_MAIN;
         }
     }
 

@@ -270,7 +270,7 @@ public class CommonCurrencyHelper : MonoBehaviour {
             FightNum.text = RoleCharacter.GetInstance().RolePlayer.GetAtt(18).ToString();
         }
         if (qnNum != null) {
-            qnNum.text = MoneyManager.getInstance().GetMoneyValueByType((int)TokenData.Type.QiaoNeng).ToString();
+            qnNum.text = MoneyManager.getInstance().GetMoneyValueByType(TokenTypeEnum.CurSkillPoint).ToString();
         }
         if (vitalityNum != null) {
             vitalityNum.text = MoneyManager.getInstance().GetMoneyValueByType(6).ToString();
@@ -318,7 +318,7 @@ public class CommonCurrencyHelper : MonoBehaviour {
     public void OnIncreaseCoin() {
         C1730_AlchemyPanelReqMessage req = new C1730_AlchemyPanelReqMessage();
         req.obtainTokenType = 5;
-        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage((int)MessageTypeServer.MSG_TYPE_ALCHEMY_PANEL_REQ);
+        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(1730);
         note.SetData<C1730_AlchemyPanelReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(note);
     }
@@ -328,7 +328,7 @@ public class CommonCurrencyHelper : MonoBehaviour {
     /// </summary>
     public void OnIncreaseGold() {
         C2801_ChargeMoneyListReqMessage req = new C2801_ChargeMoneyListReqMessage();
-        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage((int)MessageTypeServer.MSG_TYPE_CHARGE_MONEY_LIST_REQ);
+        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(2801);
         note.SetData<C2801_ChargeMoneyListReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(note);
     }
@@ -336,7 +336,7 @@ public class CommonCurrencyHelper : MonoBehaviour {
     public void OnIncreaseSilver() {
         C1730_AlchemyPanelReqMessage req = new C1730_AlchemyPanelReqMessage();
         req.obtainTokenType = 3;
-        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage((int)MessageTypeServer.MSG_TYPE_ALCHEMY_PANEL_REQ);
+        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(1730);
         note.SetData<C1730_AlchemyPanelReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(note);
     }
@@ -347,20 +347,20 @@ public class CommonCurrencyHelper : MonoBehaviour {
     public void OnIncreaseBindGold() {
         C1730_AlchemyPanelReqMessage req = new C1730_AlchemyPanelReqMessage();
         req.obtainTokenType = 2;
-        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage((int)MessageTypeServer.MSG_TYPE_ALCHEMY_PANEL_REQ);
+        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(1730);
         note.SetData<C1730_AlchemyPanelReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(note);
     }
     public void OnIncreaseSkillPoint() {
-        SendWay((int)TokenData.Type.QiaoNeng);
+        SendWay(TokenTypeEnum.CurSkillPoint);
     }
 
     private void OnIncreaseUnion() {
-        SendWay((int)TokenData.Type.Union);
+        SendWay(TokenTypeEnum.GangHonor);
     }
 
     private void OnIncreaseVitality() {
-        SendWay((int)TokenData.Type.Vitality);
+        SendWay(TokenTypeEnum.Vitality);
     }
 
     /// <summary>
@@ -369,7 +369,7 @@ public class CommonCurrencyHelper : MonoBehaviour {
     private void SendWay(int type) {
         C1020_ProceedReqMessage req = new C1020_ProceedReqMessage();
         req.tokenId = type;
-        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage((int)MessageTypeServer.MSG_TYPE_PROCEED_REQ);
+        Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(1020);
         note.SetData<C1020_ProceedReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(note);
     }
@@ -433,12 +433,12 @@ public class CommonCurrencyHelper : MonoBehaviour {
                     LungCardNum.text = moneyNum.ToString();
                 }
                 break;
-            case (int)TokenData.Type.QiaoNeng:
+            case TokenTypeEnum.CurSkillPoint:
                 if (qnNum != null) {
                     qnNum.text = moneyNum.ToString();
                 }
                 break;
-            case (int)TokenData.Type.Vitality :
+            case TokenTypeEnum.Vitality :
                 if (vitalityNum != null) {
                     vitalityNum.text = moneyNum.ToString();
                 }

@@ -18,7 +18,7 @@ public class CommonTokenHelper : MonoBehaviour {
         {
             for (int i = 0; i < tokens.Count; i++)
             {
-                if (tokens[i] == (int)TokenType.AWARD_SILVER)
+                if (tokens[i] == TokenTypeEnum.Silver)
                 {
                     tokens.RemoveAt(i);
                     break;
@@ -59,18 +59,18 @@ public class CommonTokenHelper : MonoBehaviour {
 
             // Assigned rather than added, so calling Init again replaces the old handler.
             UIEventListener.Get(box.gameObject).onClick = delegate (GameObject o) {
-                if (curTocken == (int)TokenType.AWARD_GOLD)
+                if (curTocken == TokenTypeEnum.Gold)
                 {
                     C2801_ChargeMoneyListReqMessage req = new C2801_ChargeMoneyListReqMessage();
-                    Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage((int)MessageTypeServer.MSG_TYPE_CHARGE_MONEY_LIST_REQ);
+                    Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(2801);
                     note.SetData<C2801_ChargeMoneyListReqMessage>(req);
                     GameServerHelper.GetInstance().SendMessage(note);
                 }
-                else if (curTocken == (int)TokenType.AWARD_COIN)
+                else if (curTocken == TokenTypeEnum.Coin)
                 {
                     C1730_AlchemyPanelReqMessage req = new C1730_AlchemyPanelReqMessage();
                     req.obtainTokenType = 5;
-                    Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage((int)MessageTypeServer.MSG_TYPE_ALCHEMY_PANEL_REQ);
+                    Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(1730);
                     note.SetData<C1730_AlchemyPanelReqMessage>(req);
                     GameServerHelper.GetInstance().SendMessage(note);
                 }
@@ -78,7 +78,7 @@ public class CommonTokenHelper : MonoBehaviour {
                 {
                     C1020_ProceedReqMessage req = new C1020_ProceedReqMessage();
                     req.tokenId = curTocken;
-                    Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage((int)MessageTypeServer.MSG_TYPE_PROCEED_REQ);
+                    Albenor.Commons.Network.Notification note = GameServerHelper.GetInstance().GetMessage(1020);
                     note.SetData<C1020_ProceedReqMessage>(req);
                     GameServerHelper.GetInstance().SendMessage(note);
                 }

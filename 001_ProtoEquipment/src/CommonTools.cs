@@ -392,34 +392,34 @@ public static class CommonTools
         string ret = string.Empty;
         switch (type)
         {
-            case(int)PointType.GemCore_QIJIN:
+            case 1:
                 ret = ManualLangCommon.GetString(230005);
                 break;
-            case (int)PointType.GemCore_MIEJIN:
+            case 2:
                 ret = ManualLangCommon.GetString(230006);
                 break;
-            case (int)PointType.GemCore_LINGJIN:
+            case 3:
                 ret = ManualLangCommon.GetString(230007);
                 break;
-            case (int)PointType.GemCore_XIEJIN:
+            case 4:
                 ret = ManualLangCommon.GetString(230008);
                 break;
-            case (int)PointType.GemCore_TUJIN:
+            case 5:
                 ret = ManualLangCommon.GetString(230009);
                 break;
-            case (int)PointType.GemCore_DIJIN:
+            case 6:
                 ret = ManualLangCommon.GetString(230010);
                 break;
-            case (int)PointType.GemCore_SHENGJIN:
+            case 7:
                 ret = ManualLangCommon.GetString(230011);
                 break;
-            case (int)PointType.GemCore_QIUJIN:
+            case 8:
                 ret = ManualLangCommon.GetString(230012);
                 break;
-            case (int)PointType.GemCore_JIUJIN:
+            case 9:
                 ret = ManualLangCommon.GetString(230013);
                 break;
-            case (int)PointType.GemCore_JUJIN:
+            case 10:
                 ret = ManualLangCommon.GetString(230014);
                 break;
         }
@@ -1016,7 +1016,7 @@ public static class CommonTools
 
     public static string GetConsumeTextForCoin(int count, bool isBlack = false)
     {
-        int num = MoneyManager.getInstance().GetMoneyValueByType((int)MoneyTypeConstant.Copper);
+        int num = MoneyManager.getInstance().GetMoneyValueByType(TokenTypeEnum.Silver);
         string str = isBlack ? CommonTools.General : "[f9f4e0]";
         // This text puts the required amount first and then the copper held, so needing 500 with
         // 1200 held gives "500/1200" in the normal colour.
@@ -1042,7 +1042,7 @@ public static class CommonTools
         // A value of 0 or less shows string 737 after the name instead of a number.
         data.desc = GetTokenTypeName(type) + (value > 0 ? (" : " + value.ToString()) : (" : " + ManualLangCommon.GetString(737)));
         // Experience tokens are the only ones built with proceed set to false.
-        if (type == (int)TokenType.Token_Exp)
+        if (type == TokenTypeEnum.Exp)
         {
             data.proceed = false;
         }
@@ -1203,13 +1203,13 @@ public static class CommonTools
                     tempData.Add(cell);
                     break;
                 case 1:
-                    if (item.rewardType == (int)TokenType.Token_Goods)
+                    if (item.rewardType == TokenTypeEnum.Goods)
                     {
                         tempData.Add(cell);
                     }
                     break;
                 case 2:
-                    if (item.rewardType != (int)TokenType.Token_Goods)
+                    if (item.rewardType != TokenTypeEnum.Goods)
                     {
                         tempData.Add(cell);
                     }
@@ -1236,7 +1236,7 @@ public static class CommonTools
         ItemCell cell;
         // For goods rewards, rewardNum becomes the cell count. For any other reward type, the type
         // itself is treated as a token type.
-        if (item.rewardType == (int)TokenType.Token_Goods)
+        if (item.rewardType == TokenTypeEnum.Goods)
         {
             cell = GetItemCell(item.goodsBaseItem, item.rewardNum);
         }
@@ -1378,7 +1378,7 @@ public static class CommonTools
             return false;
         }
 
-        return mixConsume.mMixFee <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)MoneyTypeConstant.Copper);
+        return mixConsume.mMixFee <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.Silver);
     }
 
     public static void SetGrayButton(UISprite btnSpr, bool isGray)
@@ -1708,21 +1708,21 @@ public static class CommonTools
                 // Panel 0 opens the top shop, and any other panel opens the gift shop.
                 if (panelId == 0)
                 {
-                    SendShopReq(ShopConstants.shop_Top);
+                    SendShopReq(1);
                 }
                 else
                 {
-                    SendShopReq(ShopConstants.shop_Gift);
+                    SendShopReq(2);
                 }
                 break;
-            case (int)XBModuleDefine.DefineOutfitProcess.MODULE_ID:
-                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, panelId);
+            case (int)XBModuleDefine.DefineShape.MODULE_ID:
+                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineShape.MODULE_ID, 0, panelId);
                 break;
             // Module 13 is not opened itself; panel 0 of module 44 opens instead.
             case 13:
                 SteinModuleManager.GetInstance().OpenUI(44, 0, null);
                 break;
-            case (int)ModuleID.Mineral:
+            case (int)XBModuleDefine.DefineLifeSkill.MODULE_ID:
                 // Mineral panels 7 and 8 do nothing here.
                 switch (panelId)
                 {
@@ -1731,11 +1731,11 @@ public static class CommonTools
                     case 7:
                         break;
                     default:
-                        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)ModuleID.Mineral, (int)MineralCommand.Mineral_dispatchBaoZhu, null));
+                        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineLifeSkill.MODULE_ID, (int)XBModuleDefine.DefineLifeSkill.OPEN_GATHER, null));
                         break;
                 }
                 break;
-            case (int)ModuleID.Promot://进阶
+            case (int)XBModuleDefine.DefineArmyRank.MODULE_ID://进阶
                 // Advancement and national activity panels above 0 send a server request instead
                 // of opening a panel directly. For national activities, panelId is sent as the
                 // activity id.
@@ -1744,7 +1744,7 @@ public static class CommonTools
                 notigrade.SetData(message);
                 GameServerHelper.GetInstance().SendMessage(notigrade);
                 break;
-            case (int)ModuleID.NationalActivityModule:
+            case (int)XBModuleDefine.DefineActivity.MODULE_ID:
                 if (panelId == 0)
                 {
                     SteinModuleManager.GetInstance().OpenUI(moduleID, panelId);
@@ -2047,14 +2047,14 @@ public static class CommonTools
     {
         SteinModuleManager.GetInstance().HideOrShowUI(7, 0, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(2, 0, isShow);
-        SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleID.Fubenseized, (int)FubenseizedCommand.PANEL_InstanceZone, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_TOP, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(37, 1, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(7, 70, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(21, 1, isShow);
-        SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleID.GenraleInfo, (int)GeneralInfoCommand.PANEL_GeneralInfo, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(14, 21, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(56, 2, isShow);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)MainCityCommand.BROADCAST, isShow));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.OpenORClosePlayNotice, isShow));
         SteinModuleManager.GetInstance().HideOrShowUI(14, 26, isShow);
     }
 
@@ -2075,7 +2075,7 @@ public static class CommonTools
             else if (SteinSceneManager.GetInstance().showTeam && !SteinSceneManager.GetInstance().showTask && TeamlistManager.GetInstance().teammateList() != null && TeamlistManager.GetInstance().teammateList().Count > 0 && !SteinModuleManager.GetInstance().IsOpen(8, 1))
             {
                 SteinModuleManager.GetInstance().OpenUI(8, 1, null);
-                SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)TaskCommand.TASK_TEAM_PANEL_OPEN, null);
+                SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.TEAM_BTN, null);
             }
             // 都显示 看客户端设置
             else if (SteinSceneManager.GetInstance().showTeam && SteinSceneManager.GetInstance().showTask)
@@ -2087,7 +2087,7 @@ public static class CommonTools
                     if (!SteinModuleManager.GetInstance().IsOpen(8, 1))
                     {
                         SteinModuleManager.GetInstance().OpenUI(8, 1, null);
-                        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)TaskCommand.TASK_TEAM_PANEL_OPEN, null);
+                        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.TEAM_BTN, null);
                     }
                 }
                 else
@@ -2102,11 +2102,11 @@ public static class CommonTools
     {
         if (isOpen)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleID.ChatInBattle, 7, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_EVERYUI_CHAT, null);
         }
         else
         {
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleID.ChatInBattle, 7, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_EVERYUI_CHAT, null);
         }
     }
 
@@ -2117,26 +2117,26 @@ public static class CommonTools
             // Only these six layer bits are added or removed, and every other layer in the mask is
             // left as it is. Repeating the call changes nothing.
             SteinSceneCamManager.GetInstance().MainCamera._camera.cullingMask = SteinSceneCamManager.GetInstance().MainCamera._camera.cullingMask |
-                (1 << (int)(Layer.PLAYER)) |
-                (1 << (int)(Layer.PET)) |
-                (1 << (int)(Layer.NPC)) |
-                (1 << (int)(Layer.MONSTER)) |
-                (1 << (int)(Layer.IMAGE_PLAYER)) |
-                (1 << (int)(Layer.IMAGE_PET));
+                (1 << 23) |
+                (1 << 9) |
+                (1 << 8) |
+                (1 << 8) |
+                (1 << 28) |
+                (1 << 29);
         }
         else
         {
             SteinSceneCamManager.GetInstance().MainCamera._camera.cullingMask = SteinSceneCamManager.GetInstance().MainCamera._camera.cullingMask &
-                ~((1 << (int)(Layer.PLAYER)) |
-                (1 << (int)(Layer.PET)) |
-                (1 << (int)(Layer.NPC)) |
-                (1 << (int)(Layer.MONSTER)) |
-                (1 << (int)(Layer.IMAGE_PLAYER)) |
-                (1 << (int)(Layer.IMAGE_PET)));
+                ~((1 << 23) |
+                (1 << 9) |
+                (1 << 8) |
+                (1 << 8) |
+                (1 << 28) |
+                (1 << 29));
         }
     }
 
-    public static bool IsNumic(string text)
+    public static bool IsNumic(this string text)
     {
         if (string.IsNullOrEmpty(text))
         {

@@ -23,7 +23,7 @@ public class ConfirmPreviewGoodsUI : ASteinUIBase
     {
         get
         {
-            return UILayer.upon_main;
+            return XBModuleDefine.LAYER_UPON_MAIN;
         }
     }
 

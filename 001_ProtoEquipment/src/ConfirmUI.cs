@@ -15,7 +15,7 @@ public class ConfirmUI : ASteinUIBase
     {
         get
         {
-            return UILayer.Tip;
+            return XBModuleDefine.LAYER_TIPS;
         }
     }
     public override string Displayer

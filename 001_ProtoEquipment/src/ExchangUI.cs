@@ -26,13 +26,13 @@ public class ExchangUI : ASteinUIBase
     {
         get
         {
-            return ManualLayerNames.MainLayer;
+            return XBModuleDefine.LAYER_MAIN;
         }
     }
 
     public override string Displayer
     {
-        get { return ManualDisplayerNames.Main; }
+        get { return XBModuleDefine.DISPLAYER_MAIN; }
     }
     public override void OnStart(object param = null)
     {
