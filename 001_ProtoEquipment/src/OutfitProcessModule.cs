@@ -61,41 +61,41 @@ public class OutfitProcessModule : ASteinModuleBase
         }
         switch (operation)
         {
-            case (int)OutfitProcessHandleEnum.OutfitProcess_UpdateStrengthUI:
+            case XBModuleDefine.DefineOutfitProcess.UPDATE_DATA_STRENGTH:
                 if (outfitProcessStrengthUI != null) 
                 {
                     outfitProcessStrengthUI.RefreshStrengthUI(param as C0540_EquipmentStrengthenInfoRespMessage);
                 }
                 break;
-            case (int) OutfitProcessHandleEnum.OutfitProcess_Update_StrengthFailed:
+            case XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_STRENGTH_FAILED:
                 if (outfitProcessStrengthUI != null) 
                 {
                     outfitProcessStrengthUI.StrengthFailed((bool)param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_UpdateUpgradeUI:
+            case XBModuleDefine.DefineOutfitProcess.UPDATE_DATA_UPGRADE:
                 if (outfitProcessUpgradeUI != null)
                 {
                     outfitProcessUpgradeUI.Refresh_UpgradeUI(param as C0542_EquipmentPolishInfoRespMessage);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitIntensify_Basis:
+            case XBModuleDefine.DefineOutfitProcess.UPDATE_DATA:
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_Update_PrecisionUI:
+            case XBModuleDefine.DefineOutfitProcess.UPDATE_DATA_PRECISION:
                 if (outfitProcessPrecisionUI != null)
                 {
                     outfitProcessPrecisionUI.RefreshPrecisionUI(param as C0569_EquipmentStarPanelRespMessage);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitIntensify_Promote:
+            case XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_ITEM:
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitIntensify_ShowInlayGemInHole:
+            case XBModuleDefine.DefineOutfitProcess.UPDATE_ITEM:
                 if (outfitProcessGemInlayUI != null) 
                 {
                     outfitProcessGemInlayUI.ShowGemInHole(param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitIntensify_RemoveGemInHole:
+            case XBModuleDefine.DefineOutfitProcess.REMOVE_ITEM:
                 if (outfitProcessGemInlayUI != null) 
                 {
                     outfitProcessGemInlayUI.RemoveGemInHole(param);
@@ -103,7 +103,7 @@ public class OutfitProcessModule : ASteinModuleBase
                 break;
             // After an upgrade response the main hub's guide is closed as well, even when the
             // upgrade panel is not open.
-            case (int)OutfitProcessHandleEnum.OutfitProcess_Update_UpgradeDataAfterResp:
+            case XBModuleDefine.DefineOutfitProcess.UPDATE_ATTR:
                 if (outfitProcessUpgradeUI != null)
                 {
                     outfitProcessUpgradeUI.UpdateAfterUpgradeDataUI(param);
@@ -113,29 +113,29 @@ public class OutfitProcessModule : ASteinModuleBase
                     outfitProcessUI.PlayCloseGuide();
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_ShowUi_InModule:
+            case XBModuleDefine.DefineOutfitProcess.SWITCH_UI:
                 // param is a boxed int tab index, handled by OpenUI_InModule.
                 this.OpenUI_InModule((int)param);
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_RequestDataInStrength:
+            case XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_STRENGTH:
                 if (outfitProcessStrengthUI != null)
                 {
                     outfitProcessStrengthUI.RequestData(param as OutfitProcessData);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_RefreshStrengthSelectedUi:
+            case XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_UPGRADE:
                 if (outfitProcessUpgradeUI != null)
                 {
                     outfitProcessUpgradeUI.RefreshUpgradeOutfit(param as OutfitProcessData);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_RequestDataInPrecision:
+            case XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_PRECISION:
                 if (outfitProcessPrecisionUI != null)
                 {
                     outfitProcessPrecisionUI.RequestData(param as OutfitProcessData);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_RefreshInlaySelectedUi:
+            case XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_INLAY:
                 // Returning here has the same effect as break, because nothing follows the switch.
                 // FirstClickHole runs after RefreshInlayOutfit, on the outfit just set.
                 if (outfitProcessGemInlayUI == null)
@@ -145,52 +145,52 @@ public class OutfitProcessModule : ASteinModuleBase
                 outfitProcessGemInlayUI.RefreshInlayOutfit(param as OutfitProcessData);
                 outfitProcessGemInlayUI.FirstClickHole(-1);
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_RequestDataAFINTensify:
+            case XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_STRENGTH_AFTER:
                 if (outfitProcessStrengthUI != null)
                 {
                     outfitProcessStrengthUI.ReqRequestData();
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_RequestDataAFINDrecision:
+            case XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_PRECISION_SUCCESS:
                 if (outfitProcessPrecisionUI != null)
                 {
                     outfitProcessPrecisionUI.ReqRequestData();
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_PreciOnSucUnvailged:
+            case XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_PRECISION_FAIL:
                 if (outfitProcessPrecisionUI != null)
                 {
                     outfitProcessPrecisionUI.PrecisionFailed();
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_CloseOutfitProcessUI:
+            case XBModuleDefine.DefineOutfitProcess.CLOSEUI_INMODULE:
                 this.CloseUI_InModule();
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_ClosestrengthNewGuide:
+            case XBModuleDefine.DefineOutfitProcess.Opt_CloseGuide:
                 if (outfitProcessUI != null)
                 {
                     outfitProcessUI.PlayCloseGuide();
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitInlayNewGuide:
+            case XBModuleDefine.DefineOutfitProcess.Opt_GenInlay_Select:
                 if (outfitProcessGemInlayUI != null) 
                 {
                     outfitProcessGemInlayUI.NewGuideEvent();
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_Upgrade_AddChangePolish:
+            case XBModuleDefine.DefineOutfitProcess.Polish_Index_Select:
                 if (outfitProcessUpgradeUI != null) 
                 {
                     outfitProcessUpgradeUI.AddOrDelPolishIndex((int)param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_Upgrade_CloseUpgrade:
+            case XBModuleDefine.DefineOutfitProcess.Polish_Item_CanNot:
                 if (outfitProcessUpgradeUI != null) 
                 {
                     outfitProcessUpgradeUI.HidePolishAttr(true);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_Refresh_Synthsis_Data:
+            case XBModuleDefine.DefineOutfitProcess.UPDATE_DATA_SYNTHESISI:
                 if (outfitProcessSynthesisUI != null)
                 {
                     outfitProcessSynthesisUI.FreshPanelData(param);
@@ -198,7 +198,7 @@ public class OutfitProcessModule : ASteinModuleBase
                 break;
             // The success effect and the item list refresh happen only while the main hub is open.
             // The effect also needs the synthesis panel.
-            case (int)OutfitProcessHandleEnum.OutfitProcess_Refresh_Synthsis_Panels:
+            case XBModuleDefine.DefineOutfitProcess.SYNTHESIS_SUC_RESULT:
                 if (outfitProcessUI != null)
                 {
                     if (outfitProcessSynthesisUI != null)
@@ -208,71 +208,71 @@ public class OutfitProcessModule : ASteinModuleBase
                     outfitProcessUI.FreshSynthesisItems();
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_Synthsis_SelectedChange:
+            case XBModuleDefine.DefineOutfitProcess.SYNTHESIS_ITEMCLICK:
                 if (outfitProcessUI != null)
                 {
                     outfitProcessUI.SetClickedItem((int)param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_Outfit_Sythesis_Effect_Success:
+            case XBModuleDefine.DefineOutfitProcess.PLAY_EFFECT:
                 if (outfitProcessSynthesisUI != null)
                 {
                     outfitProcessSynthesisUI.PlayerOneSynthesisEffect();
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_MakePhases:
+            case XBModuleDefine.DefineOutfitProcess.MAKE_PHASE_DATA:
                 if (outfitProcessMakeUI != null) {
                     outfitProcessMakeUI.RefreshPhases(param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_MakeQuality:
+            case XBModuleDefine.DefineOutfitProcess.MAKE_QUALITY_DATA:
                 if (outfitProcessMakeUI != null) {
                     outfitProcessMakeUI.RefreshQuality(param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_MakeMode1:
+            case XBModuleDefine.DefineOutfitProcess.MAKE_MODE1:
                 if (outfitProcessMakeUI != null) {
                     outfitProcessMakeUI.RefreshMode1(param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_MakeMode2:
+            case XBModuleDefine.DefineOutfitProcess.MAKE_MODE2:
                 if (outfitProcessMakeUI != null) {
                     outfitProcessMakeUI.RefreshMode2(param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_MakeChange:
+            case XBModuleDefine.DefineOutfitProcess.MAKE_SET_CUR_EQUIP:
                 if (outfitProcessMakeUI != null) {
                     outfitProcessMakeUI.SetCurEquipName(param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_MakeRed:
+            case XBModuleDefine.DefineOutfitProcess.MAKE_SET_PHASE_QUALITY_FOCUS:
                 if (outfitProcessMakeUI != null) {
                     outfitProcessMakeUI.SetRedFocus((int)param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_MakePhaseChange:
+            case XBModuleDefine.DefineOutfitProcess.MAKE_SET_PHASE:
                 if (outfitProcessMakeUI != null) {
                     outfitProcessMakeUI.SetCurPhase(param, true);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_ProductChange:
+            case XBModuleDefine.DefineOutfitProcess.MAKE_SET_QUALITY:
                 if (outfitProcessMakeUI != null) {
                     outfitProcessMakeUI.SetCurQuality(param, true);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_StrengthChange:
+            case XBModuleDefine.DefineOutfitProcess.MAKE_SET_STRENGTH:
                 if (outfitProcessMakeUI != null) {
                     outfitProcessMakeUI.SetStrength((bool)param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_Success:
+            case XBModuleDefine.DefineOutfitProcess.MAKE_SUCCESS:
                 if (outfitProcessMakeUI != null) {
                     outfitProcessMakeUI.PlaySuccess();
                 }
                 break;
             // Progress starts on the make panel and on the gold-body make panel, each only if
             // open. The gold-body panel is not cached and is looked up on each call.
-            case (int)OutfitProcessHandleEnum.OutfitProcess_StartProgress:
+            case XBModuleDefine.DefineOutfitProcess.MAKE_PROGRESS:
                 if (outfitProcessMakeUI != null) {
                     outfitProcessMakeUI.StartProgress();
                 }
@@ -281,58 +281,58 @@ public class OutfitProcessModule : ASteinModuleBase
                     goldBodyMakeUI.StartProgress();
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_InitSuitData:
+            case XBModuleDefine.DefineOutfitProcess.REFRESH_SUITINFO:
                 if (outfitProcessPrecisionUI != null) {
                     outfitProcessPrecisionUI.RefreshEquipmentSuitInfo(param as C0565_EquipmentSuitInfoRespMessage);
                 }
                 break;
 
-            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessGodUpgrade:
+            case XBModuleDefine.DefineOutfitProcess.UPGRADE_GOD_REQUEST:
                 if (outfitProcessUpgradeGodUI != null)
                 {
                     outfitProcessUpgradeGodUI.Refresh(param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessGodUpgradeEffect:
+            case XBModuleDefine.DefineOutfitProcess.UPGRADE_GOD_SUCCESS:
                 if (outfitProcessUpgradeGodUI != null)
                 {
                     outfitProcessUpgradeGodUI.RefreshAfterSuccess();
                 }
                 break;
 
-            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessGodStrength:
+            case XBModuleDefine.DefineOutfitProcess.STRENGTH_GOD_REQUEST:
                 if (outfitProcessStrengthGodUI != null)
                 {
                     outfitProcessStrengthGodUI.Refresh(param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessGodStrengthEffect:
+            case XBModuleDefine.DefineOutfitProcess.STRENGTH_GOD_SUCCESS:
                 if (outfitProcessStrengthGodUI != null)
                 {
                     outfitProcessStrengthGodUI.RefreshAfterSuccess();
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_GodCurSelect:
+            case XBModuleDefine.DefineOutfitProcess.UPGRADE_GOD_SELECT:
                 if (outfitProcessStrengthGodUI != null)
                 {
                     outfitProcessStrengthGodUI.RefreshSelect(param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessFlyGodData:
+            case XBModuleDefine.DefineOutfitProcess.FLY_GOD_REQUEST:
                 var flyGodUI = GetOpennedUi(17) as OutfitProcessFlyGodUI;
                 if (flyGodUI != null)
                 {
                     flyGodUI.Refresh(param);
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessFlyGodEffect:
+            case XBModuleDefine.DefineOutfitProcess.FLY_GOD_SUCCESS:
                 var flyGodUI2 = GetOpennedUi(17) as OutfitProcessFlyGodUI;
                 if (flyGodUI2 != null)
                 {
                     flyGodUI2.RefreshAfterSuccess();
                 }
                 break;
-            case (int)OutfitProcessHandleEnum.OutfitProcess_ProcessFlyGodAfterFlyGod:
+            case XBModuleDefine.DefineOutfitProcess.FLY_GOD_SELECT:
                 var flyGodUI3 = GetOpennedUi(17) as OutfitProcessFlyGodUI;
                 if (flyGodUI3 != null)
                 {
