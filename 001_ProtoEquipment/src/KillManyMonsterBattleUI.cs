@@ -56,7 +56,7 @@ public class KillManyMonsterBattleUI : ASteinUIBase
                 UIEventListener.Get(widget.widgetGo).onClick = (o) =>
                 {
                     ProtoMonsterValley.C1883_MonsterValleyGoToBossReqMessage req = new ProtoMonsterValley.C1883_MonsterValleyGoToBossReqMessage();
-                    var msg = GameServerHelper.GetInstance().GetMessage(NetworkProtocols.C1883_MonsterValleyGoToBossReq);
+                    var msg = GameServerHelper.GetInstance().GetMessage(1883);
                     msg.SetData<ProtoMonsterValley.C1883_MonsterValleyGoToBossReqMessage>(req);
                     GameServerHelper.GetInstance().SendMessage(msg);
                 };

@@ -86,7 +86,7 @@ public class KillManyMonsterMainUI : ASteinUIBase
     public void OnGoClick()
     {
         var enterMsg = new ProtoMonsterValley.C1881_MonsterValleyEnterReqMessage();
-        var notification = GameServerHelper.GetInstance().GetMessage(NetworkProtocols.C1881_MonsterValleyEnterReq);
+        var notification = GameServerHelper.GetInstance().GetMessage(1881);
         notification.SetData<ProtoMonsterValley.C1881_MonsterValleyEnterReqMessage>(enterMsg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -119,7 +119,7 @@ public class LeadingRoleUI : ASteinUIBase
                 // time it is clicked.
                 UIEventListener.Get(widget.widgetGo).onClick = (obj) =>
                 {
-                    Notification centerMsg = GameServerHelper.GetInstance().GetMessage((int)MSDK.MsdkC2S2Message.MsdkGoGameCenterIntroReq);
+                    Albenor.Commons.Network.Notification centerMsg = GameServerHelper.GetInstance().GetMessage((int)MSDK.MsdkC2S2Message.MsdkGoGameCenterIntroReq);
                     ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage data = new ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage();
                     data.platformType = SDKConnecterRoot.sPlatformType;
                     centerMsg.SetData<ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage>(data);
@@ -289,7 +289,7 @@ public class LeadingRoleUI : ASteinUIBase
                 qqGoVipMsg.platTokenItem.pfkey = ClientUserData.CurUser.pfKey;
                 qqGoVipMsg.platTokenItem.ptType = SDKConnecterRoot.sPlatformType.ToString();
                 qqGoVipMsg.platTokenItem.env = SDKConnecterRoot.sPlatformEnv;
-                Notification msg = GameServerHelper.GetInstance().GetMessage(3503);
+                Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage(3503);
                 msg.SetData<ProtoMsdk.C3503_MsdkQQGoVipReqMessage>(qqGoVipMsg);
                 GameServerHelper.GetInstance().SendMessage(msg);
             };
@@ -419,7 +419,7 @@ public class LeadingRoleUI : ASteinUIBase
     {
         var message = new C1561_RoleChangeNameReqMessage();
         message.roleNewName = string.Empty;
-        Notification msg = GameServerHelper.GetInstance().GetMessage(1561);
+        Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage(1561);
         msg.SetData<C1561_RoleChangeNameReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -546,14 +546,14 @@ public class LeadingRoleUI : ASteinUIBase
         if (UnionInfoManager.GetInstance().hasData)
         {
             ProtoGuild.C1700_GuildDetailReqMessage message = new ProtoGuild.C1700_GuildDetailReqMessage();
-            Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoGuild.GuildMessageType.C_DETIAL);
+            Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoGuild.GuildMessageType.C_DETIAL);
             msg.SetData<ProtoGuild.C1700_GuildDetailReqMessage>(message);
             GameServerHelper.GetInstance().SendMessage(msg);
         }
         else
         {
             ProtoGuild.C1708_GuildPositionDataReqMessage m = new ProtoGuild.C1708_GuildPositionDataReqMessage();
-            Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoGuild.GuildMessageType.C_POSITION_DATA);
+            Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoGuild.GuildMessageType.C_POSITION_DATA);
             msg.SetData<ProtoGuild.C1708_GuildPositionDataReqMessage>(m);
             GameServerHelper.GetInstance().SendMessage(msg);
         }
@@ -562,7 +562,7 @@ public class LeadingRoleUI : ASteinUIBase
     public void OnClickTransit()
     {
         var trasitMsg = new ProtoTransit.C2630_TransitPanelReqMessage();
-        Notification transitMsg = GameServerHelper.GetInstance().GetMessage(2630);
+        Albenor.Commons.Network.Notification transitMsg = GameServerHelper.GetInstance().GetMessage(2630);
         transitMsg.SetData<ProtoTransit.C2630_TransitPanelReqMessage>(trasitMsg);
         GameServerHelper.GetInstance().SendMessage(transitMsg);
     }
@@ -737,7 +737,7 @@ public class LeadingRoleUI : ASteinUIBase
     private void OnHeadSwitch(GameObject pObj)
     {
         C1660_RoleHeadListReqMessage msg = new C1660_RoleHeadListReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage(1660);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(1660);
         notification.SetData<C1660_RoleHeadListReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -823,7 +823,7 @@ public class LeadingRoleUI : ASteinUIBase
     {
         //职业转换时 道具  而非转生
         C1567_AlterCareerReqMessage message = new C1567_AlterCareerReqMessage();
-        Notification msg = GameServerHelper.GetInstance().GetMessage(1567);
+        Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage(1567);
         msg.SetData<C1567_AlterCareerReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

@@ -93,7 +93,7 @@ public class LimitActivityRechargeBigGiftUI : ASteinUIBase {
 	public void OnClickAward(){
 		var req = new C2836_MarketChargeGiftRewardReqMessage ();
 		req.marketId = mMsg2835.baseItem.marketId;
-		var ntf = GameServerHelper.GetInstance ().GetMessage (ProtoIndexes.C2836_MarketChargeGiftRewardReq);
+		var ntf = GameServerHelper.GetInstance ().GetMessage (2836);
 		ntf.SetData< C2836_MarketChargeGiftRewardReqMessage > (req);
 		GameServerHelper.GetInstance ().SendMessage (ntf);
 	}

@@ -239,9 +239,9 @@ public class MSdkConnecter : SDKConnecterBase
 			case (int)Msdk.eFlag.eFlag_Succ:
                 // mLastSharePicType is set only by picture shares, so only those refresh the share
                 // panel, and only while it is open.
-                if (!string.IsNullOrEmpty(mLastSharePicType) && SteinModuleManager.GetInstance().IsOpen(SteinModuleConfig.UI_HOME_SHARE, SteinModuleConfig.INIT_HOME_SHARE))
+                if (!string.IsNullOrEmpty(mLastSharePicType) && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_SCREEN))
                 {
-                    SteinModuleManager.GetInstance().CallModule(SteinModuleConfig.UI_HOME_SHARE, SteinModuleConfig.INIT_HOME_SHARE, mLastSharePicType);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.OP_LAST_SHARE, mLastSharePicType);
                 }
 				AlertHelper.Text(ManualLangCommon.GetString(9028, false), 3);
                 //分享回调统计
@@ -312,7 +312,7 @@ public class MSdkConnecter : SDKConnecterBase
 			};
             alertData.BtnName_Positive = ManualLangCommon.GetString(9026, false);
             alertData.BtnName_Negative = ManualLangCommon.GetString(9027, false);
-            SteinModuleManager.GetInstance().OpenUI(SteinModuleConfig.UI_SDK_HintBox, SteinModuleConfig.INIT_SDK_HINTBOX, alertData);
+            SteinModuleManager.GetInstance().OpenUI(1000, 2, alertData);
 		}else if(wakeupRet.flag == (int)Msdk.eFlag.eFlag_NeedLogin) {
             //需要重新登录
             Msdk.WGPlatform.Instance.WGLogout();
@@ -384,7 +384,7 @@ public class MSdkConnecter : SDKConnecterBase
 		// Cleared so the name and picture getters return empty until a fresh relation callback
 		// arrives for this login.
 		mRelationRet = null;//relation每次一定是null
-		SteinModuleManager.GetInstance().OpenUI(SteinModuleConfig.UI_MAIN_LOADING, SteinModuleConfig.INIT_LOADING, null);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN, null);
 		// The notice check runs only on the first quick login of the process and is skipped while
 		// sChecking is set. When notices exist, the login is reported as failed and the notice UI
 		// replaces the auto-login.
@@ -394,7 +394,7 @@ public class MSdkConnecter : SDKConnecterBase
 				List<Msdk.NoticeInfo> msdkNoticeInfo = Msdk.WGPlatform.Instance.WGGetNoticeData("878");
 				if(msdkNoticeInfo != null && msdkNoticeInfo.Count > 0) {
 					OnLoginResult(false);
-					SteinModuleManager.GetInstance().OpenUI(SteinModuleConfig.UI_MAIN_LOADING, SteinModuleConfig.INIT_LOGIN_NOTICE, msdkNoticeInfo);
+					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_ANNOUCEMENT, msdkNoticeInfo);
 					return;
 				}
 			}
@@ -1365,23 +1365,23 @@ public class MSdkConnecter : SDKConnecterBase
         else if (SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.MAIN_MENU))
         {
             //说明停留在mainmenu页面，判断是否有选服界面，如果有那么已经切换到下一个账户登录。
-            if (SteinModuleManager.GetInstance().IsOpen(SteinModuleConfig.UI_MAIN_LOADING, SteinModuleConfig.INIT_CHARSEL)
-                || SteinModuleManager.GetInstance().IsOpen(SteinModuleConfig.UI_MAIN_LOADING, SteinModuleConfig.INIT_SVRSEL))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE)
+                || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_SELECT_SERVER))
             {
                 GameMainRoleEnterManager.GetInstance().ResetJoinState();//回到游戏内MAIN界面
                 GameServerHelper.GetInstance().Disconect();
-                SteinModuleManager.GetInstance().OpenUI(SteinModuleConfig.UI_MAIN_LOADING, 0, null);
-                SteinModuleManager.GetInstance().OpenUI(SteinModuleConfig.UI_MAIN_LOADING, SteinModuleConfig.INIT_LOADING, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 0, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN, null);
 
-                SteinModuleManager.GetInstance().CloseUI(SteinModuleConfig.UI_MAIN_LOADING, SteinModuleConfig.INIT_CHARSEL);
-                SteinModuleManager.GetInstance().CloseUI(SteinModuleConfig.UI_MAIN_LOADING, SteinModuleConfig.INIT_CHARSEL);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE);
                 //退回登录界面
                 (SteinGameCore.GetInstance().GameMainStateMachine.currentState as SClientStateMainMenu).BeginSDKLogin();
             }
-            else if (SteinModuleManager.GetInstance().IsOpen(SteinModuleConfig.UI_MAIN_LOADING, SteinModuleConfig.INIT_LOADING))
+            else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN))
             {
                 //登录loading界面，没有打开选服和选角界面时切换到登录界面
-                SteinModuleManager.GetInstance().CallModule(SteinModuleConfig.UI_MAIN_LOADING, 0, false);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 0, false);
             }
         }
         else
@@ -1524,7 +1524,7 @@ public class MSdkConnecter : SDKConnecterBase
 
         // After a real payment, not a token refresh, the money list is requested again if the
         // charge panel is open.
-        if (!refreshTocken && SteinModuleManager.GetInstance().IsOpen(SteinModuleConfig.UI_HOME_MAIN, SteinModuleConfig.INIT_MAIN_CHARGE))
+        if (!refreshTocken && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlaza.MODULE_ID, XBModuleDefine.DefinePlaza.UI_RECHARGE))
         {
             Executors.RunOnCoroutineNoReturn(SendChargemoneyDealy());
         }

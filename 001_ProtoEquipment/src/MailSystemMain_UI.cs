@@ -464,7 +464,7 @@ public class MailSystemMain_UI : ASteinUIBase
         string selectIDs = GetSelectMailIDs();
         if (string.IsNullOrEmpty(selectIDs)) { return; }
         ProtoMail.C1004_MailPickReqMessage pickReq = new ProtoMail.C1004_MailPickReqMessage();
-        Notification pickNotify = GameServerHelper.GetInstance().GetMessage((int)ProtoIndexDefineGlobal_V25.C1004_MailPickReq);
+        Notification pickNotify = GameServerHelper.GetInstance().GetMessage((int)1004);
         pickReq.mailIds = selectIDs;
         pickNotify.SetData(pickReq);
         GameServerHelper.GetInstance().SendMessage(pickNotify);
@@ -551,7 +551,7 @@ public class MailSystemMain_UI : ASteinUIBase
             return;
         }
         ProtoMail.C1003_MailDelReqMessage delReq = new ProtoMail.C1003_MailDelReqMessage();
-        Notification delNotify = GameServerHelper.GetInstance().GetMessage((int)ProtoIndexDefineGlobal_V25.C1003_MailDelReq);
+        Notification delNotify = GameServerHelper.GetInstance().GetMessage((int)1003);
         delReq.mailIds = selectIDs;
         delNotify.SetData(delReq);
         GameServerHelper.GetInstance().SendMessage(delNotify);
@@ -560,7 +560,7 @@ public class MailSystemMain_UI : ASteinUIBase
     private void SendGetNewMailList(int _pageIndex, int _pageSize)
     {
         ProtoMail.C1001_MailListReqMessage req = new ProtoMail.C1001_MailListReqMessage();
-        Notification notify = GameServerHelper.GetInstance().GetMessage((int)ProtoIndexDefineGlobal_V25.C1001_MailListReq); //最新一组邮件列表
+        Notification notify = GameServerHelper.GetInstance().GetMessage((int)1001); //最新一组邮件列表
         req.pageIndex = _pageIndex;
         req.pageSize = _pageSize;
         notify.SetData(req);

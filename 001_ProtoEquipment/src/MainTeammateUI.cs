@@ -180,7 +180,7 @@ public class MainTeammateUI : ASteinUIBase
         {
             targetType = 0,
         };
-        Notification msg = GameServerHelper.GetInstance().GetMessage(2601);
+        Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage(2601);
         msg.SetData(data);
         GameServerHelper.GetInstance().SendMessage(msg);
         // The team UI opens right away, without waiting for the reply to 2601.
@@ -329,14 +329,14 @@ public class MainTeammateUI : ASteinUIBase
                 {
                     follow = AutoFollowManager.GetInst().IsAutoFollow ? 0 : 1,
                 };
-                Notification notf = GameServerHelper.GetInstance().GetMessage(2615);
+                Albenor.Commons.Network.Notification notf = GameServerHelper.GetInstance().GetMessage(2615);
                 notf.SetData(msg);
                 GameServerHelper.GetInstance().SendMessage(notf);
             }
             else
             {
                 C2617_TeamTogetherReqMessage msg = new C2617_TeamTogetherReqMessage();
-                Notification notf = GameServerHelper.GetInstance().GetMessage(2617);
+                Albenor.Commons.Network.Notification notf = GameServerHelper.GetInstance().GetMessage(2617);
                 notf.SetData(msg);
                 GameServerHelper.GetInstance().SendMessage(notf);
             }
@@ -344,7 +344,7 @@ public class MainTeammateUI : ASteinUIBase
         else if (memberList.Count > 0)
         {
             C2617_TeamTogetherReqMessage msg = new C2617_TeamTogetherReqMessage();
-            Notification notf = GameServerHelper.GetInstance().GetMessage(2617);
+            Albenor.Commons.Network.Notification notf = GameServerHelper.GetInstance().GetMessage(2617);
             notf.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notf);
         }

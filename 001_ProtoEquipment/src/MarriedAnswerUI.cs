@@ -116,7 +116,7 @@ public class MarriedAnswerUI : ASteinUIBase
 
     private void SendAnswerRequest()
     {
-        var notification = GameServerHelper.GetInstance().GetMessage(NetworkProtocols.C1071_MarryAnswerEnterReq);
+        var notification = GameServerHelper.GetInstance().GetMessage(1071);
         var message = new ProtoMarryAnswer.C1071_MarryAnswerEnterReqMessage();
         notification.SetData<ProtoMarryAnswer.C1071_MarryAnswerEnterReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(notification);

@@ -144,7 +144,7 @@ public class NpcRelationDialogUI : ASteinUIBase
 		ProtoRelationship.C1774_RelationshipDialogReqMessage dialogReq = new ProtoRelationship.C1774_RelationshipDialogReqMessage();
 		dialogReq.id = mNpc.relationShipID;
 		dialogReq.seq = isload ? NpcRelationManager.GetInstance().mDialog.mSeq : 0;
-		Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)MessageCode.OPCODE_1774_S_C_RELATIONSHIP_DIALOG_REQ);
+		Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)1774);
 		notify.SetData(dialogReq);
 		GameServerHelper.GetInstance().SendMessage(notify);
 
@@ -417,7 +417,7 @@ public class NpcRelationDialogUI : ASteinUIBase
 		ProtoRelationship.C1775_RelationshipDialogReplyReqMessage msg = new ProtoRelationship.C1775_RelationshipDialogReplyReqMessage();
 		msg.id = mNpc.relationShipID;
 		msg.index = mDialogIndex;
-		Notification notify = GameServerHelper.GetInstance().GetMessage(MessageCode.OPCODE_1775_S_C_RELATIONSHIP_DIALOG_REPLY_REQ);
+		Notification notify = GameServerHelper.GetInstance().GetMessage(1775);
 		notify.SetData(msg);
 		GameServerHelper.GetInstance().SendMessage(notify);
 
@@ -477,7 +477,7 @@ public class NpcRelationDialogUI : ASteinUIBase
 		ProtoRelationship.C1774_RelationshipDialogReqMessage dialogReq = new ProtoRelationship.C1774_RelationshipDialogReqMessage();
 		dialogReq.id = mNpc.relationShipID;
 		dialogReq.seq = NpcRelationManager.GetInstance().mDialog.mSeq;
-		Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)MessageCode.OPCODE_1774_S_C_RELATIONSHIP_DIALOG_REQ);
+		Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)1774);
 		notify.SetData(dialogReq);
 		GameServerHelper.GetInstance().SendMessage(notify);
 	}

@@ -145,7 +145,7 @@ public class OperatingExchangeItem : ASUIItemBase
 		msg.marketId = mOperatingID;
 		msg.exchangeId = mExchange.exchangeId;
 
-		Notification notify = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2819_MarketExchangeReq);
+		Notification notify = GameServerHelper.GetInstance().GetMessage(2819);
 	    notify.SetData<ProtoMarket.C2819_MarketExchangeReqMessage>(msg);
 	    GameServerHelper.GetInstance().SendMessage(notify);
 	}

@@ -32,26 +32,26 @@ public class OperatingFlashSale : ASteinUIBase
 		get
 		{
 			if(mMsg2890 == null || mMsg2890.baseItem == null) 
-				return (int)ModuleUIIndex.Operating_UI_Basic;
+				return XBModuleDefine.DefineOperating.UI_MAIN;
 
 			switch(mMsg2890.baseItem.panelType)
 			{
 				case 0:
-					return (int)ModuleUIIndex.Operating_UI_Basic;
+					return XBModuleDefine.DefineOperating.UI_MAIN;
 
 				case 2:
-					return (int)ModuleUIIndex.Operating_UI_BPUI;
+					return 0;
 
 				case 3:
-					return (int)ModuleUIIndex.Operating_UI_ChooseUI;
+					return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
 
 				case 4:
-					return (int)ModuleUIIndex.Operating_UI_Party;
+					return XBModuleDefine.DefineOperating.UI_MONTH_CARD;
 
 				case 5:
-					return (int)ModuleUIIndex.Operating_UI_War;
+					return XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL;
 				default:
-					return (int)ModuleUIIndex.Operating_UI_ChooseUI;
+					return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
 			}
 		}
 	}
@@ -63,7 +63,7 @@ public class OperatingFlashSale : ASteinUIBase
     {
         get
         {
-            return new int[] { (int)ModuleUIIndex.Shop_UI_MarketPlace, ParentUIIndex};
+            return new int[] { XBModuleDefine.DefineOperating.MODULE_ID, ParentUIIndex};
         }
     }
 
@@ -105,7 +105,7 @@ public class OperatingFlashSale : ASteinUIBase
 		UIScrollView mScrollView = mContain.container.transform.parent.GetComponent<UIScrollView>();
 		mScrollView.gameObject.SetActive(true);
 
-		SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleUIIndex.Shop_UI_MarketPlace, (int)ModuleUIIndex.Shop_UI_BackBg, true);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, true);
 	}
 
 	public void RefreshBuyGoodsInfo(object param)

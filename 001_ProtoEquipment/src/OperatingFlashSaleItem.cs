@@ -179,7 +179,7 @@ public class OperatingFlashSaleItem : ASUIItemBase
 		msg.marketId = (OwnerModule.GetOpennedUi(XBModuleDefine.DefineOperating.UI_FLASHhSALE) as OperatingFlashSale).mMarketID;
 		msg.itemId = mGoodsItemInfo.itemId;
 		
-		Notification notification = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2891_MarketShopBuyReq);
+		Notification notification = GameServerHelper.GetInstance().GetMessage(2891);
         notification.SetData<ProtoMarket.C2891_MarketShopBuyReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
 	}

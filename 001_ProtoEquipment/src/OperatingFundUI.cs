@@ -125,26 +125,26 @@ public class OperatingFundUI : ASteinUIBase
 		get
 		{
 			if(mMsg2816 == null || mMsg2816.baseItem == null) 
-				return (int)ModuleUIIndex.Operating_UI_Basic;
+				return XBModuleDefine.DefineOperating.UI_MAIN;
 
 			switch(mMsg2816.baseItem.panelType)
 			{
 				case 0:
-					return (int)ModuleUIIndex.Operating_UI_Basic;
+					return XBModuleDefine.DefineOperating.UI_MAIN;
 
 				case 2:
-					return (int)ModuleUIIndex.Operating_UI_BPUI;
+					return 0;
 
 				case 3:
-					return (int)ModuleUIIndex.Operating_UI_ChooseUI;
+					return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
 
 				case 4:
-					return (int)ModuleUIIndex.Operating_UI_Party;
+					return XBModuleDefine.DefineOperating.UI_MONTH_CARD;
 
 				case 5:
-					return (int)ModuleUIIndex.Operating_UI_War;
+					return XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL;
 				default:
-					return (int)ModuleUIIndex.Operating_UI_ChooseUI;
+					return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
 			}
 		}
 	}
@@ -156,7 +156,7 @@ public class OperatingFundUI : ASteinUIBase
     {
         get
         {
-            return new int[] { (int)ModuleUIIndex.Shop_UI_MarketPlace, ParentUIIndex};
+            return new int[] { XBModuleDefine.DefineOperating.MODULE_ID, ParentUIIndex};
         }
     }
 
@@ -245,8 +245,8 @@ public class OperatingFundUI : ASteinUIBase
 				notify.SetData<ProtoCharge.C2805_ChargePrepBuyGoodsReqMessage> (msg);
 				GameServerHelper.GetInstance ().SendMessage (notify);
 
-				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int) (OperatingModuleUIIndex.CHECKUI), null);
-				SteinModuleManager.GetInstance().CloseUI((int) (ModuleUIIndex.Shop_UI_MarketPlace), (int) (ModuleUIIndex.Common_LoadingUI), null);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN, null);
 			}
 			else if(mMsg2816.chargeCode.productType == 3)
 			{
@@ -270,8 +270,8 @@ public class OperatingFundUI : ASteinUIBase
 		notify.SetData<ProtoCharge.C2801_ChargeMoneyListReqMessage>(msg);
 		GameServerHelper.GetInstance().SendMessage(notify);
 
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int) (OperatingModuleUIIndex.CHECKUI), null);
-		SteinModuleManager.GetInstance().CloseUI((int) (ModuleUIIndex.Shop_UI_MarketPlace), (int) (ModuleUIIndex.Common_LoadingUI), null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN, null);
 	}
 
 	public void RefreshBuySuccess()

@@ -77,7 +77,7 @@ public class OperatingGetBackUI : ASteinUIBase
             switch (mMsg2822.baseItem.panelType)
             {
                 case 0: return XBModuleDefine.DefineOperating.UI_MAIN;
-                case 2: return (int)MarketUIType.ActivityAssigned;
+                case 2: return 0;
                 case 3: return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
                 case 4: return XBModuleDefine.DefineOperating.UI_MONTH_CARD;
                 case 5: return XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL;
@@ -118,7 +118,7 @@ public class OperatingGetBackUI : ASteinUIBase
     {
         C2823_MarketOldUserReceiveReqMessage req = new C2823_MarketOldUserReceiveReqMessage();
         req.marketId = mMsg2822.baseItem.marketId;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)(MarketProtocol.CodeOldUserReceiveReq));
+        Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2823));
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

@@ -67,7 +67,7 @@ public class OperatingGoalUI : ASteinUIBase
             switch (mMsg2831.baseItem.panelType)
             {
                 case 0: return XBModuleDefine.DefineOperating.UI_MAIN;
-                case 2: return (int)MarketUIType.ActivityAssigned;
+                case 2: return 0;
                 case 3: return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
                 case 4: return XBModuleDefine.DefineOperating.UI_MONTH_CARD;
                 case 5: return XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL;

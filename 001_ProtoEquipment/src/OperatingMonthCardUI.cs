@@ -454,7 +454,7 @@ public class OperatingMonthCardUI : ASteinUIBase
         C2825_MarketMonthCardRecevieReqMessage msg = new C2825_MarketMonthCardRecevieReqMessage();
         msg.marketId = mMsg2824.baseItem.marketId;
         msg.cardId = card.cardId;
-        Notification req2825 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2825_MarketMonthCardRecevieReq);
+        Notification req2825 = GameServerHelper.GetInstance().GetMessage(2825);
         req2825.SetData<C2825_MarketMonthCardRecevieReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(req2825);
     }
@@ -514,7 +514,7 @@ public class OperatingMonthCardUI : ASteinUIBase
         C2825_MarketMonthCardRecevieReqMessage msg = new C2825_MarketMonthCardRecevieReqMessage();
         msg.marketId = mMsg2824.baseItem.marketId;
         msg.cardId = card.cardId;
-        Notification req2825 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2825_MarketMonthCardRecevieReq);
+        Notification req2825 = GameServerHelper.GetInstance().GetMessage(2825);
         req2825.SetData<C2825_MarketMonthCardRecevieReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(req2825);
     }
@@ -574,7 +574,7 @@ public class OperatingMonthCardUI : ASteinUIBase
         C2825_MarketMonthCardRecevieReqMessage msg = new C2825_MarketMonthCardRecevieReqMessage();
         msg.marketId = mMsg2824.baseItem.marketId;
         msg.cardId = card.cardId;
-        Notification req2825 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2825_MarketMonthCardRecevieReq);
+        Notification req2825 = GameServerHelper.GetInstance().GetMessage(2825);
         req2825.SetData<C2825_MarketMonthCardRecevieReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(req2825);
     }

@@ -233,7 +233,7 @@ public class OperatingNewPreferential : ASteinUIBase
         {
             C2901_NewestBuyReqMessage msg = new C2901_NewestBuyReqMessage();
             msg.marketId = mMsg2900.baseItem.marketId;
-            Notification req2901 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2901_NewestBuyReq);
+            Notification req2901 = GameServerHelper.GetInstance().GetMessage(2901);
             req2901.SetData<C2901_NewestBuyReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2901);
         }
