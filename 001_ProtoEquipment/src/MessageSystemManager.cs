@@ -3,6 +3,26 @@ using System.Collections.Generic;
 
 public partial class MessageSystemManager   {
 
+    /// <summary>
+    /// The type of a message-system entry (the bubble item's type from the server). Each type
+    /// shows the language string 4700NN of its number where it has one; 3 carries a team item,
+    /// and 11 raises the team alert.
+    /// </summary>
+    public enum SystemMessageType
+    {
+        CancelTeamInvite = 1,
+        ApplyAddFriend = 2,
+        BubbleTeamInvite = 3,
+        ApplyAddNionl = 4,
+        CancelUnionInvite = 5,
+        FastTeamSucessApply = 6,
+        FastTeamSucessInvite = 7,
+        AnonymityExpedition = 8,
+        GetRewardToGift = 9,
+        AddFriendById = 10,
+        TeamApply = 11,
+    }
+
     private static MessageSystemManager instance;
 
     public List<MessageSystemDataBase> MessageList = new List<MessageSystemDataBase>();

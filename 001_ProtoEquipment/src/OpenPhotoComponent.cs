@@ -99,11 +99,11 @@ public class OpenPhotoComponent : MonoBehaviour
         // A null texture does nothing and opens no UI.
         if (tempTexture != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)ManualUIConfig.UILAYER_LvManual, (int)ManualUIConfig.UIID.UPLoadTIPUI);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_UPLOAD_TIP);
 
             try
             {
-                SteinModuleManager.GetInstance().CloseUI((int)ManualUIConfig.UILAYER_LvManual, (int)ManualUIConfig.UIID.UPLoadTIPUI);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_UPLOAD_TIP);
 
                 // The caller's check decides whether cropping starts. On false only the tip UI is
                 // closed here.
@@ -130,7 +130,7 @@ public class OpenPhotoComponent : MonoBehaviour
 
                             byte[] UpBytes = tex2d.EncodeToJPG();
 
-                            SteinModuleManager.GetInstance().OpenUI((int)ManualUIConfig.UILAYER_LvManual, (int)ManualUIConfig.UIID.UPLoadTIPUI);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_UPLOAD_TIP);
 
                             StartCoroutine(ZoneServerRequeset.PostUpLoadPicture(RoleCharacter.GetInstance().RolePlayer.RoleId, UpBytes, this, (r) => {
 
@@ -156,8 +156,8 @@ public class OpenPhotoComponent : MonoBehaviour
 
                                     StartCoroutine(ZoneServerRequeset.RequestSetNewHead(RoleCharacter.GetInstance().RolePlayer.RoleId, Vector2.zero, size, (isSuccess, ver) =>
                                     {
-                                        SteinModuleManager.GetInstance().CloseUI((int)ManualUIConfig.UILAYER_LvManual, (int)ManualUIConfig.UIID.PlayerPicture_ClipArea);
-                                        SteinModuleManager.GetInstance().CloseUI((int)ManualUIConfig.UILAYER_LvManual, (int)ManualUIConfig.UIID.UPLoadTIPUI);
+                                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_CLIPPHOTO);
+                                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_UPLOAD_TIP);
 
                                         if (OnUpLoadFinish != null)
                                         {
@@ -167,25 +167,25 @@ public class OpenPhotoComponent : MonoBehaviour
                                 }
                                 else if (r == ZoneServerRequeset.EnumResult.FAIL || r == ZoneServerRequeset.EnumResult.TIMEOUT)
                                 {
-                                    SteinModuleManager.GetInstance().CloseUI((int)ManualUIConfig.UILAYER_LvManual, (int)ManualUIConfig.UIID.PlayerPicture_ClipArea);
-                                    SteinModuleManager.GetInstance().CloseUI((int)ManualUIConfig.UILAYER_LvManual, (int)ManualUIConfig.UIID.UPLoadTIPUI);
+                                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_CLIPPHOTO);
+                                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_UPLOAD_TIP);
                                 }
                             }));
                         }
                     });
 
-                    SteinModuleManager.GetInstance().OpenUI((int)ManualUIConfig.UILAYER_LvManual, (int)ManualUIConfig.UIID.PlayerPicture_ClipArea, clipInfo);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_CLIPPHOTO, clipInfo);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CloseUI((int)ManualUIConfig.UILAYER_LvManual, (int)ManualUIConfig.UIID.UPLoadTIPUI);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_UPLOAD_TIP);
                 }
             }
             catch
             {
                 // Any exception in the check or the crop setup only closes the tip UI and is not
                 // rethrown.
-                SteinModuleManager.GetInstance().CloseUI((int)ManualUIConfig.UILAYER_LvManual, (int)ManualUIConfig.UIID.UPLoadTIPUI);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_UPLOAD_TIP);
             }
         }
     }

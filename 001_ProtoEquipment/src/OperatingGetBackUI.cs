@@ -88,7 +88,7 @@ public class OperatingGetBackUI : ASteinUIBase
 
     public override int[] BackBgUI
     {
-        get { return new int[] { (int)UIType.Operating_DETAIL, ParentUIIndex }; }
+        get { return new int[] { XBModuleDefine.DefineOperating.MODULE_ID, ParentUIIndex }; }
     }
 
     public override void OnOpenBegin()

@@ -83,7 +83,7 @@ public class OperatingGoalItem : ASUIItemBase
         // Shows current over target, e.g. curValue 3 and goalValue 10 give "3/10".
         mProgress.text = string.Format("{0}/{1}", mGoal.curValue, mGoal.goalValue);
 
-        _moduleId = (int)UIType.Operating_DETAIL;
+        _moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
         OperatingGoods item = SteinGeneralUtils.EnsureComponent<OperatingGoods>(OwnerModule.LoadGameObject("GOODS_ITEM"));
         mContain.SetPrefab(item);
 
@@ -177,12 +177,12 @@ public class OperatingGoalItem : ASUIItemBase
                 msg.SetData(req);
                 GameServerHelper.GetInstance().SendMessage(msg);
 
-                OperatingGoalUI ui = SteinModuleManager.GetInstance().GetOpennedUi((int)UIType.Operating_DETAIL, GOAL_UI_INDEX) as OperatingGoalUI;
+                OperatingGoalUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineOperating.MODULE_ID, GOAL_UI_INDEX) as OperatingGoalUI;
                 if (ui != null)
                 {
                     //打开商城界面
-                    SteinModuleManager.GetInstance().CloseUI((int)UIType.Operating_DETAIL, ui.BackBgUI[1]);
-                    SteinModuleManager.GetInstance().CallModule((int)UIType.Operating_DETAIL, UI_EVENT_TYPE.SHOW, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, ui.BackBgUI[1]);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
                 }
             }
             else if (mGoal.chargeCode.productType == (int)MarketChargeProductType.Diamond)

@@ -78,7 +78,7 @@ public class OperatingGoalUI : ASteinUIBase
 
     public override int[] BackBgUI
     {
-        get { return new int[] { (int)UIType.Operating_DETAIL, ParentUIIndex }; }
+        get { return new int[] { XBModuleDefine.DefineOperating.MODULE_ID, ParentUIIndex }; }
     }
 
     public override void OnOpenBegin()
@@ -90,7 +90,7 @@ public class OperatingGoalUI : ASteinUIBase
         base.ManualAssembleUI();
 
         OperatingGoalItem item = SteinGeneralUtils.EnsureComponent<OperatingGoalItem>(base.Module.LoadGameObject("OPERATING_GOAL_ITEM"));
-        item.SetModule((int)UIType.Operating_DETAIL);
+        item.SetModule(XBModuleDefine.DefineOperating.MODULE_ID);
         mContain.SetPrefab(item);
     }
 

@@ -70,7 +70,7 @@ public class OperatingLuckyFlopUI : ASteinUIBase
 
     public override int[] BackBgUI
     {
-        get { return new int[] { (int)UIType.Operating_DETAIL, ParentUIIndex }; }
+        get { return new int[] { XBModuleDefine.DefineOperating.MODULE_ID, ParentUIIndex }; }
     }
 
     public override string DefaultLayer

@@ -357,8 +357,8 @@ public class OperatingMonthCardUI : ASteinUIBase
             GameServerHelper.GetInstance().SendMessage(req2805);
 
             mBuyAssertObj.SetActive(false);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN);
         };
 
         UIEventListener.Get(mBuyAssertContant.gameObject).onClick = (GameObject o) =>
@@ -440,8 +440,8 @@ public class OperatingMonthCardUI : ASteinUIBase
         }
 
         //某些购买项直接关闭运营界面, 如免费赠礼
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN);
     }
 
     /// <summary>
@@ -504,8 +504,8 @@ public class OperatingMonthCardUI : ASteinUIBase
         }
 
         //某些购买项直接关闭运营界面, 如免费赠礼
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN);
     }
 
     public void OnClickDrawBtn2()
@@ -564,8 +564,8 @@ public class OperatingMonthCardUI : ASteinUIBase
         }
 
         //某些购买项直接关闭运营界面, 如免费赠礼
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN);
     }
 
     public void OnClickDrawBtn3()

@@ -225,8 +225,8 @@ public class OperatingNewPreferential : ASteinUIBase
             req2805.SetData<C2805_ChargePrepBuyGoodsReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2805);
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN);
             SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_NEWS_Preferential);
         }
         else

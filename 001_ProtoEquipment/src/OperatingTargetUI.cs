@@ -78,7 +78,7 @@ public class OperatingTargetUI : ASteinUIBase
     {
         base.ManualAssembleUI();
         OperatingTargetItem prefab = SteinGeneralUtils.EnsureComponent<OperatingTargetItem>(this.Module.LoadGameObject("OPERATING_TARGET_ITEM"));
-        prefab.SetModule((int)ModuleMarket.MARKET_MODULE_ID.MODULE_ID);
+        prefab.SetModule(XBModuleDefine.DefineOperating.MODULE_ID);
         mContain.SetPrefab(prefab);
     }
     public override void OnOpenComplete()

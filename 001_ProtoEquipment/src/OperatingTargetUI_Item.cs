@@ -55,9 +55,9 @@ public class OperatingTargetItem : ASUIItemBase
         {
             mProgress.text = string.Format("{0}/{1}", mTarget.timesLimit.currentTimes, mTarget.timesLimit.maxTimes);
         }
-        _moduleId = (int)ModuleMarket.MARKET_MODULE_ID.MODULE_ID;
+        _moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
         OperatingTargetSubItem prefab = SteinGeneralUtils.EnsureComponent<OperatingTargetSubItem>(OwnerModule.LoadGameObject("OPERATING_TARGET_SUB_ITEM"));
-        prefab.SetModule((int)ModuleMarket.MARKET_MODULE_ID.MODULE_ID);
+        prefab.SetModule(XBModuleDefine.DefineOperating.MODULE_ID);
         mContain.SetPrefab(prefab);
         int itemCount = mTarget.rewardList.Count;
         mContain.SetContents(mTarget.rewardList.ToArray(), -1);
@@ -208,7 +208,7 @@ public class OperatingTargetSubItem : ASUIItemBase
 
     public override void SetContentImpl(object content)
     {
-        _moduleId = (int)ModuleMarket.MARKET_MODULE_ID.MODULE_ID;
+        _moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
         OperatingGoods prefab = SteinGeneralUtils.EnsureComponent<OperatingGoods>(OwnerModule.LoadGameObject("GOODS_ITEM"));
         mContain.SetPrefab(prefab);
         TokenAndGoodsItem _it = content as TokenAndGoodsItem;
@@ -232,7 +232,7 @@ public class OperatingTargetSubItem : ASUIItemBase
         mMsg2821.condId = mCondID;
         // rewardIndex is this reward's position in the row's reward list.
         mMsg2821.rewardIndex = id;
-        Notification notify = GameServerHelper.GetInstance().GetMessage((int)ModuleMarket.MARKET_MSG_HEAD.RECEIVE_TARGET_REQ);
+        Notification notify = GameServerHelper.GetInstance().GetMessage((int)2821);
         notify.SetData(mMsg2821);
         GameServerHelper.GetInstance().SendMessage(notify);
     }

@@ -88,7 +88,7 @@ public class OperatingUI : ASteinUIBase
         if (PlayerGuideManager.GetInstance().GuideIsOpen(2028, 3)) return;
         C0011_RoleEventReportReqMessage req = new C0011_RoleEventReportReqMessage();
         req.eventId = mMsg2810.closeEvent;
-        Notification notify = GameServerHelper.GetInstance().GetMessage((int)ModuleBase.CMD.EVENT_REPORT_REQ);
+        Notification notify = GameServerHelper.GetInstance().GetMessage(11);
         notify.SetData(req);
         GameServerHelper.GetInstance().SendMessage(notify);
     }
@@ -185,7 +185,7 @@ public class OperatingUI : ASteinUIBase
 
     public void OnClickClose()
     {
-        SteinModuleManager.GetInstance().CallModule((int)ModuleMarket.MARKET_MODULE_ID.MODULE_ID, 20);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 20);
         SelfClose();
     }
 
