@@ -15,4 +15,8 @@ public enum GameOperatorType
     Tencent,
     OPERATOR_DOLPHIN,
     PlatModuleUsing,
+    // A web build that logs out through its SDK (LanguaSwitchItem), and the build whose login
+    // screen offers scanning (LoginUI).
+    QHWWEB,
+    Net,
 }

@@ -45,8 +45,8 @@ public class LanguaSwitchItem : ASUIItemBase
         {
             yield return new WaitForSeconds(0.1f);
         }
-        SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.BATTLE);
-        SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.COMMON);
+        SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.Define1v1.MODULE_ID);
+        SteinModuleManager.GetInstance().UnloadModule(1000);
     }
 
     /// <summary>
@@ -70,11 +70,11 @@ public class LanguaSwitchItem : ASUIItemBase
         this.gameObject.SetActive(true);
 
         // Sea builds hide the LANGUA_CN row; TW builds hide every row whose id is above LANGUA_CN.
-        if (SDKConnecterRoot.sIsSea && id == (int)GameLanguageType.LANGUA_CN)
+        if (SDKConnecterRoot.sIsSea && id == 1)
         {
             this.gameObject.SetActive(false);
         }
-        else if (SDKConnecterRoot.sIsTW && id > (int)GameLanguageType.LANGUA_CN)
+        else if (SDKConnecterRoot.sIsTW && id > 1)
         {
             this.gameObject.SetActive(false);
         }
@@ -96,15 +96,15 @@ public class LanguaSwitchItem : ASUIItemBase
                 // language.
                 List<string> variants = new List<string>() { "unity3d", "common", GameLangDataForm.sLanguagesBundleVar[GameLangDataForm.sCurLanguageIndex] };
                 SteinResourceManager.GetInstance().Variants = variants;
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.SECENE);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineSceneLoading.MODULE_ID);
                 // BATTLE and COMMON are unloaded through UnLoadLater on a coroutine; the other
                 // modules are unloaded at once.
                 Albenor.Commons.Execution.Executors.RunOnCoroutine(UnLoadLater());
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.DIALOG);
-                SteinModuleManager.GetInstance().UnloadModule((int)GameModuleID.UI_COMMON);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineStory.MODULE_ID);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineTips.MODULE_ID);
 
                 SteinModuleManager.GetInstance().ClearAllCachModule();
-                SteinModuleManager.GetInstance().CallModule((int)GameModuleID.SECENE, (int)GameModuleOperation.Battle.N_OP_ENTER_NORMAL_MAP, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSceneLoading.MODULE_ID, XBModuleDefine.DefineSceneLoading.PreLoad, null);
                 PlayerPrefs.SetString("keyString", string.Empty);
 
                 AtlasManager.GetInstance().ReleasAllAtlas();
@@ -123,7 +123,7 @@ public class LanguaSwitchItem : ASUIItemBase
                 configuration.SetString("GameLanguage", GameLangDataForm.sCurLanguage);
                 configuration.Save();
                 SDKConnecterRoot.CallSDKSetLanguage(GameLangDataForm.sCurLanguage);
-                SteinModuleManager.GetInstance().GetModule((int)GameModuleID.LOGIN).ApplyLang();
+                SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineMainMenu.MODULE_ID).ApplyLang();
                 // QHWWEB builds log out through the SDK; all others return to the main screen
                 // through ReleaseTest.
                 if (SDKConnecterRoot.SDKType == GameOperatorType.QHWWEB)
@@ -137,7 +137,7 @@ public class LanguaSwitchItem : ASUIItemBase
             };
             data.BtnName_Positive = ManualLangCommon.GetString(12501);
             data.BtnName_Negative = ManualLangCommon.GetString(12502);
-            SteinModuleManager.GetInstance().OpenUI((int)GameModuleID.COMMON, (int)CommonUIType.CONFIRM, data);
+            SteinModuleManager.GetInstance().OpenUI(1000, 2, data);
         };
     }
 }

@@ -39,7 +39,7 @@ public class LevelupGeneralUI : ASteinUIBase
 	{
 		// COMMONDLL UI group 2 stays hidden until OnStop shows it again. Keep the two calls
 		// paired.
-		SteinModuleManager.GetInstance ().HideOrShowUI ((int)E_MODULEID.COMMONDLL, 2, false);
+		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, 2, false);
 		mEffect = new ParticleEffectProxy (mEffectObj);
 		mEffect.SetAttachToPanel(true);
 		mEffect.SetScale(1.0f);
@@ -66,7 +66,7 @@ public class LevelupGeneralUI : ASteinUIBase
 	
 	public override void OnStop (object param = null)
 	{
-		SteinModuleManager.GetInstance ().HideOrShowUI ((int)E_MODULEID.COMMONDLL, 2, true);
+		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, 2, true);
 		// Releases the particle effect made in OnStart. Clearing the field lets the next start
 		// create a fresh one.
 		mEffect.Stop();
@@ -78,7 +78,7 @@ public class LevelupGeneralUI : ASteinUIBase
 	{
 		base.OnCloseComplete ();
 		// The role module gets the LEVEL filter call only once closing has finished.
-		SteinModuleManager.GetInstance ().CallModule ((int)E_MODULEID.ROLE, (int)E_DISPLAY_FILTER.LEVEL, null);
+		SteinModuleManager.GetInstance ().CallModule (XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT, null);
 	}
 	
 	#region implemented abstract members of ASteinUIBase

@@ -38,7 +38,7 @@ public class LevelupUI : ASteinUIBase
 	{
 		// Hides COMMONDLL UI group 2 for the effect. OnStop shows it again, so the two calls must
 		// stay paired.
-		SteinModuleManager.GetInstance ().HideOrShowUI ((int)E_MODULEID.COMMONDLL, 2, false);
+		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, 2, false);
 		ProtoRole.C0483_LevelUpNotifyMessage msg = param as ProtoRole.C0483_LevelUpNotifyMessage;
 		mEffect = new ParticleEffectProxy (mEffectObj);
 		mEffect.SetAttachToPanel(true);
@@ -65,7 +65,7 @@ public class LevelupUI : ASteinUIBase
 	
 	public override void OnStop (object param = null)
 	{
-		SteinModuleManager.GetInstance ().HideOrShowUI ((int)E_MODULEID.COMMONDLL, 2, true);
+		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, 2, true);
 		// The effect is created in each OnStart. It is stopped, terminated and cleared here so the
 		// next start builds a new one.
 		mEffect.Stop();
@@ -77,7 +77,7 @@ public class LevelupUI : ASteinUIBase
 	{
 		base.OnCloseComplete ();
 		// Only after closing finishes is the role module called with the LEVEL filter.
-		SteinModuleManager.GetInstance ().CallModule ((int)E_MODULEID.ROLE, (int)E_DISPLAY_FILTER.LEVEL, null);
+		SteinModuleManager.GetInstance ().CallModule (XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT, null);
 	}
 	
 	#region implemented abstract members of ASteinUIBase

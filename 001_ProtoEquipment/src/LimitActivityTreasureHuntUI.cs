@@ -223,7 +223,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 	private void SetOption(int curTimes, ProtoGoodsCommon.GoodsLiteItem msg)
 	{
         mInfoLabel1.text = string.Format(ManualLangCommon.GetString(9041), msg.number);
-        if (GameLangDataForm.sCurLanguageIndex == GameLangDataForm.GLDLANG_EN)
+        if (GameLangDataForm.sCurLanguageIndex == 2)
         {
             // The label shows the next draw, curTimes + 1, with an English ordinal suffix. For
             // example, curTimes 1 gives "2nd" and curTimes 4 gives "5th".

@@ -85,7 +85,7 @@ public class LoginUI : ASteinUIBase
                         break;
                     case "SDKLoginBtn":
                         mSDKLoginButton = widget.widgetGo;
-                        mSDKLoginButton.SetActive(SDKConnecterRoot.SDKType != GameOperatorType.GCloud);
+                        mSDKLoginButton.SetActive(SDKConnecterRoot.SDKType != GameOperatorType.GP_MSDK);
                         mSDKLoginButton.GetComponent<UISprite>().spriteName = "login_button2";
                         mSDKLoginButton.GetComponent<UISprite>().MakePixelPerfect();
                         break;
@@ -142,11 +142,11 @@ public class LoginUI : ASteinUIBase
                         break;
                     case "msdk_Login":
                         mMsdkLoginObj = widget.widgetGo;
-                        mMsdkLoginObj.SetActive(SDKConnecterRoot.SDKType == GameOperatorType.GCloud);
+                        mMsdkLoginObj.SetActive(SDKConnecterRoot.SDKType == GameOperatorType.GP_MSDK);
                         break;
                     case "wxBtn":
                         mWXBtn = widget.widgetGo;
-                        if (SDKConnecterRoot.SDKType != GameOperatorType.GCloud)
+                        if (SDKConnecterRoot.SDKType != GameOperatorType.GP_MSDK)
                         {
                             mWXBtn.SetActive(false);
                         }
@@ -201,7 +201,7 @@ public class LoginUI : ASteinUIBase
                         mGuestBtn = widget.widgetGo;
                         mGuestBtn.SetActive(false);
                         // The guest button stays hidden except for GCloud on iPhone.
-                        if (SDKConnecterRoot.SDKType == GameOperatorType.GCloud && Application.platform == RuntimePlatform.IPhonePlayer)
+                        if (SDKConnecterRoot.SDKType == GameOperatorType.GP_MSDK && Application.platform == RuntimePlatform.IPhonePlayer)
                         {
                             mGuestBtn.SetActive(true);
                         }
@@ -292,7 +292,7 @@ public class LoginUI : ASteinUIBase
                         break;
                     case "confirmWXBtn":
                         mConfirmWXBtn = widget.widgetGo;
-                        if (SDKConnecterRoot.SDKType != GameOperatorType.GCloud)
+                        if (SDKConnecterRoot.SDKType != GameOperatorType.GP_MSDK)
                         {
                             mConfirmWXBtn.SetActive(false);
                         }
@@ -478,7 +478,7 @@ public class LoginUI : ASteinUIBase
     public bool CheckForbidLoginTime1()
     {
         // Only GCloud builds are throttled here; every other SDK type passes at once.
-        if (SDKConnecterRoot.SDKType != GameOperatorType.GCloud)
+        if (SDKConnecterRoot.SDKType != GameOperatorType.GP_MSDK)
         {
             return false;
         }
@@ -579,7 +579,7 @@ public class LoginUI : ASteinUIBase
             int ret = SDKConnecterRoot.CallGetEmulatorType();
             // Emulator type 2 or more on GCloud shows an alert first and sends the announcement
             // only after it is confirmed.
-            if (ret >= 2 && SDKConnecterRoot.SDKType == GameOperatorType.GCloud)
+            if (ret >= 2 && SDKConnecterRoot.SDKType == GameOperatorType.GP_MSDK)
             {
                 AlertHelper.openAlert(
                     ManualLangCommon.GetString(1001012),
@@ -630,8 +630,8 @@ public class LoginUI : ASteinUIBase
         }
 
         // Inside builds show the local register panel; other SDK types show the SDK login panel.
-        mRegsterRoot.SetActive( (!bShowLogin && (SDKConnecterRoot.SDKType == GameOperatorType.Inside)) );
-        mSDKLoginRoot.SetActive( (!bShowLogin && (SDKConnecterRoot.SDKType != GameOperatorType.Inside)) );
+        mRegsterRoot.SetActive( (!bShowLogin && (SDKConnecterRoot.SDKType == GameOperatorType.GP_DEVELOPMENT_SDK)) );
+        mSDKLoginRoot.SetActive( (!bShowLogin && (SDKConnecterRoot.SDKType != GameOperatorType.GP_DEVELOPMENT_SDK)) );
         mLoginRoot.SetActive(bShowLogin);
         mHelpTip.SetActive(true);
 
@@ -800,8 +800,8 @@ public class LoginUI : ASteinUIBase
         // Panels swap only while the login view is showing; the SDK logout runs in either case.
         if (mLoginRoot.activeInHierarchy)
         {
-            mRegsterRoot.SetActive((SDKConnecterRoot.SDKType == GameOperatorType.Inside));
-            mSDKLoginRoot.SetActive( (SDKConnecterRoot.SDKType != GameOperatorType.Inside) );
+            mRegsterRoot.SetActive((SDKConnecterRoot.SDKType == GameOperatorType.GP_DEVELOPMENT_SDK));
+            mSDKLoginRoot.SetActive( (SDKConnecterRoot.SDKType != GameOperatorType.GP_DEVELOPMENT_SDK) );
             mLoginRoot.SetActive(false);
             (Module as MainMenuModule).m_bShowLoginOrRegister = false;
         }
@@ -816,8 +816,8 @@ public class LoginUI : ASteinUIBase
         {
             if (!mLoginRoot.activeSelf)
             {
-                mRegsterRoot.SetActive((SDKConnecterRoot.SDKType == GameOperatorType.Inside));
-                mSDKLoginRoot.SetActive((SDKConnecterRoot.SDKType != GameOperatorType.Inside));
+                mRegsterRoot.SetActive((SDKConnecterRoot.SDKType == GameOperatorType.GP_DEVELOPMENT_SDK));
+                mSDKLoginRoot.SetActive((SDKConnecterRoot.SDKType != GameOperatorType.GP_DEVELOPMENT_SDK));
             }
         }
     }

@@ -54,7 +54,7 @@ public class MainMenuUI : ASteinUIBase
                 SteinGeneralUtils.EnsureComponent<ParticleEffectComp>(widget.widgetGo);
                 break;
             case DefineMainMenu.WIDGET_V18:
-                widget.widgetGo.SetActive(SDKConnecterRoot.sIsSea && GameLangDataForm.sCurLanguageIndex == (int)LANG_NAME.POLAND);
+                widget.widgetGo.SetActive(SDKConnecterRoot.sIsSea && GameLangDataForm.sCurLanguageIndex == 4);
                 break;
         }
     }

@@ -331,7 +331,7 @@ public class OutfitGodProcessUI : ASteinUIBase
 		this.mFlyGodToggle.value = false;
 		// With false, the current selection is kept instead of jumping to the first item.
 		FillStrengThEquipMent(false);
-		SteinModuleManager.GetInstance().OpenUI((int)UIModuleIndex.OUTFITPROCESS, (int)OutfitProcessIndex.OUTFITSTRENGTH, this.curOutfitProcessData); 
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTH_GOD, this.curOutfitProcessData); 
         
         // An empty list leaves currentOutfit null, but the loop body then never runs, so
         // instanceId is not read.
@@ -353,7 +353,7 @@ public class OutfitGodProcessUI : ASteinUIBase
         this.mUpgradeGodToggle.value = true;
         this.mFlyGodToggle.value = false;
 		FillStrengThEquipMent(true);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleIndex.OUTFITPROCESS, 9, (object)6));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, (object)6));
        
         for(int i=0;i<this.outfitContainer.container.Count;i++)
         {
@@ -373,7 +373,7 @@ public class OutfitGodProcessUI : ASteinUIBase
 		this.mUpgradeGodToggle.value = false;
 		this.mFlyGodToggle.value = true;
         FillStrengThEquipMent(false);
-		SteinModuleManager.GetInstance().OpenUI((int)UIModuleIndex.OUTFITPROCESS, (int)OutfitProcessIndex.OUTFITFLY , this.curOutfitProcessData);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_FLY_GOD , this.curOutfitProcessData);
         for(int i=0;i< this.outfitContainer.container.Count;i++)
         {
             OutfitProcessItem processItem = this.outfitContainer.container.GetItem(i) as OutfitProcessItem;
@@ -397,7 +397,7 @@ public class OutfitGodProcessUI : ASteinUIBase
 		{
 			OnStrengthGodSelect();
 			
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleIndex.OUTFITPROCESS, 70, (object)this.curOutfitProcessData));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 70, (object)this.curOutfitProcessData));
         } else if (this.curProcessType == 6) 
 		{
 			OnUpgradeGodSelect();
@@ -420,7 +420,7 @@ public class OutfitGodProcessUI : ASteinUIBase
 		{
 			curProcessType = 7;
 			FillStrengThEquipMent(true);
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleIndex.OUTFITPROCESS, 9, (object)7));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, (object)7));
 		}
 		
 
@@ -514,7 +514,7 @@ public class OutfitGodProcessUI : ASteinUIBase
 		{
 			curProcessType = 6;
 			FillStrengThEquipMent(true);
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleIndex.OUTFITPROCESS, 9, (object)6));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, (object)6));
 		}
 		
 	}
@@ -528,7 +528,7 @@ public class OutfitGodProcessUI : ASteinUIBase
         {
             this.curProcessType = 8; 
             FillStrengThEquipMent(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)UIModuleIndex.OUTFITPROCESS, 9, (object)8));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, (object)8));
         }
 
     }
@@ -568,16 +568,16 @@ public class OutfitGodProcessUI : ASteinUIBase
 	{
 		if (uiBase != null)
 		{
-			SteinModuleManager.GetInstance().CloseUI((int)UIModuleIndex.OUTFITPROCESS, uiBase.UIIndex, null);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, uiBase.UIIndex, null);
 		}
 	}
 
 	public void OnCloseBtnClick()
 	{
 		// All three panels are closed because any one of them may be open.
-		SteinModuleManager.GetInstance().CloseUI((int)UIModuleIndex.OUTFITPROCESS, (int)OutfitProcessIndex.OUTFITSTRENGTH, null);
-		SteinModuleManager.GetInstance().CloseUI((int)UIModuleIndex.OUTFITPROCESS, (int)OutfitProcessIndex.OUTFITUPDATE, null);
-		SteinModuleManager.GetInstance().CloseUI((int)UIModuleIndex.OUTFITPROCESS, (int)OutfitProcessIndex.OUTFITFLY, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTH_GOD, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_UPGRADE_GOD, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_FLY_GOD, null);
 		this.SelfClose();
 	}
 
