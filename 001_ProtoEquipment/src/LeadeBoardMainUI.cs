@@ -642,7 +642,7 @@ public class LeadeBoardMainUI : ASteinUIBase
             var poInfo = PlayerOperationInfo.GetInstance();
             poInfo.SetInfo(charid, role.roleName, gameObject.transform.localPosition);
             poInfo.m_nCareer = role.career;
-            SteinModuleManager.GetInstance().CallModule((int)ModuleType.Social, (int)SocialSubMethod.RetSocialScoreRank, true);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.CallPlayerOperationOpen, true);
         };
         Load3DCharacter(role, Texture);
     }

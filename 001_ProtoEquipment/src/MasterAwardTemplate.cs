@@ -76,7 +76,7 @@ public class MasterAwardTemplate : ASUIItemBase
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI((int)WindowID.MasterApprentice, (int)MasterApprenticeWindowEnum.DisplayItems, mCells);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER_AWARD, mCells);
         }        
     }
 

@@ -11,6 +11,16 @@ using ProtoTitle;
 /// </summary>
 public class MasterManager {
 	private static MasterManager mInstance;
+	/// <summary>
+	/// The values of mIdentity.
+	/// </summary>
+	public enum MasterIdentity
+	{
+		NONE = 0,
+		MASTER = 1,
+		APPRENTICE = 2,
+	}
+
 
 	public MasterMoralityItem mMorality;
 	public Dictionary<int, MasterMoralityTitleItem> mLevels;

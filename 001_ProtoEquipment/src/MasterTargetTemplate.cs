@@ -144,9 +144,9 @@ public class MasterTargetTemplate : ASUIItemBase
         GameServerHelper.GetInstance().SendMessage(tNotif);
 
         // 关闭奖励界面
-        SteinModuleManager.GetInstance().CloseUI((int)WindowID.MasterApprentice, (int)MasterApprenticeWindowEnum.AwardUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER_AWARD);
         // 关闭师徒面板
-        SteinModuleManager.GetInstance().CloseUI((int)WindowID.MasterApprentice, (int)MasterApprenticeWindowEnum.MainUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER);
     }
 
     // 领取
@@ -171,7 +171,7 @@ public class MasterTargetTemplate : ASUIItemBase
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI((int)WindowID.MasterApprentice, (int)MasterApprenticeWindowEnum.DisplayItems, tCells);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER_AWARD, tCells);
         }
     }
 }

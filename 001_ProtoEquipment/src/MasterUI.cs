@@ -417,13 +417,13 @@ public class MasterUI : ASteinUIBase
         {
             info.SetInfo(master.roleId, master.name, string.Empty, string.Empty, master.level, master.career, 1143, mMasterHead.transform.localPosition, mMasterCustomHead.uiTexture.mainTexture);
         }
-        SteinModuleManager.GetInstance().CallModule((int)UIDefine.ModuleEnum.CHAT, (int)UIDefine.CHAT.CHAT_RIGHTCLICK, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.CallPlayerOperationOpen, true);
     }
 
     // 师徒守则
     public void OnClickLevel()
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIDefine.ModuleEnum.MASTER, (int)UIDefine.MASTER.MASTER_HINT);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER_LEVEL);
     }
     // 师徒排行
     public void OnClickRank()
@@ -944,7 +944,7 @@ public class ApprenticeTemplate : ASUIItemBase
 		}
 		else
 		{
-            SteinModuleManager.GetInstance().CallModule((int)UIDefine.ModuleEnum.MASTER, (int)UIDefine.MASTER.MASTER_FOCUS, mApprentice);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.MASTER_TARGET_REFRESH, mApprentice);
         }
     }
     public void OnClickMenu()
@@ -959,7 +959,7 @@ public class ApprenticeTemplate : ASUIItemBase
         {
             info.SetInfo(mApprentice.roleId, mApprentice.name, string.Empty, string.Empty, mApprentice.level, mApprentice.career, 1143, this.gameObject.transform.localPosition, mRoleIcon.uiTexture.mainTexture);
         }
-        SteinModuleManager.GetInstance().CallModule((int)UIDefine.ModuleEnum.CHAT, (int)UIDefine.CHAT.CHAT_RIGHTCLICK, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.CallPlayerOperationOpen, true);
     }
 	#endregion
 }

@@ -7,10 +7,10 @@ namespace ProtoMaster
 	{
 		public MasterApprenticeRewardDataItem() {}
 
-		private float _score = default(float);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"score", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
-		[global::System.ComponentModel.DefaultValue(default(float))]
-		public float score
+		private int _score = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int score
 		{
 			get { return _score; }
 			set { _score = value; }
