@@ -612,10 +612,10 @@ public class LeadeBoardMainUI : ASteinUIBase
         msdkIcon.spriteName = CommonTools.GetSDKUserVipType(role.vipType);
         // The game-center badge is only shown on the QQ and WX platforms, and only for players who
         // started from a game center.
-        if (SDKConnecterRoot.sPlatformType == (int)ProtoEnum.MSDK_PLATFORM_TYPE.MSDK_PLATFORM_TYPE_QQ || SDKConnecterRoot.sPlatformType == (int)ProtoEnum.MSDK_PLATFORM_TYPE.MSDK_PLATFORM_TYPE_WX)
+        if (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ || SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin)
         {
             msdkCenter.gameObject.SetActive(role.startFromGameCenter);
-            msdkCenter.spriteName = SDKConnecterRoot.sPlatformType == (int)ProtoEnum.MSDK_PLATFORM_TYPE.MSDK_PLATFORM_TYPE_QQ ? "SDK_CENTER_QQ" : "SDK_CENTER_WX";
+            msdkCenter.spriteName = SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ ? "SDK_CENTER_QQ" : "SDK_CENTER_WX";
         }
         else
         {

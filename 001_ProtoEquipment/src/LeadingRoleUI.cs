@@ -108,7 +108,7 @@ public class LeadingRoleUI : ASteinUIBase
                 mMsdkIcon = widget.widgetGo.GetComponent<UISprite>();
                 // The platform VIP icon is shown only on the WX or QQ platform, and never while
                 // checking.
-                if (SDKConnecterRoot.sChecking || (SDKConnecterRoot.sPlatformType != CommonSdkPlatform.SDK_PLATFORM_WX && SDKConnecterRoot.sPlatformType != CommonSdkPlatform.SDK_PLATFORM_QQ))
+                if (SDKConnecterRoot.sChecking || (SDKConnecterRoot.sPlatformType != (int)Msdk.ePlatform.ePlatform_Weixin && SDKConnecterRoot.sPlatformType != (int)Msdk.ePlatform.ePlatform_QQ))
                 {
                     mMsdkIcon.gameObject.SetActive(false);
                 }
@@ -261,12 +261,12 @@ public class LeadingRoleUI : ASteinUIBase
         m_expBar.Value = player.CurExp*1.0f/player.NextLevelExp;
         mMsdkIcon.spriteName = CommonTools.GetSDKUserVipType1(SDKConnecterRoot.sPlateformUserVipType);
         if (!SDKConnecterRoot.sChecking &&
-            (SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_QQ || SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_WX))
+            (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ || SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin))
         {
             // WX always shows the game-center entry. QQ shows it only when sPlateformGameCenter is
             // set.
-            mMsdkCenter.gameObject.SetActive(SDKConnecterRoot.sPlateformGameCenter || SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_WX);
-            mMsdkCenter.spriteName = SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_QQ ? "SDK_CENTER_QQ" : "SDK_CENTER_WX";
+            mMsdkCenter.gameObject.SetActive(SDKConnecterRoot.sPlateformGameCenter || SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin);
+            mMsdkCenter.spriteName = SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ ? "SDK_CENTER_QQ" : "SDK_CENTER_WX";
         }
         else
         {
@@ -275,7 +275,7 @@ public class LeadingRoleUI : ASteinUIBase
 
         // Only QQ users whose VIP type is 1 or 5 get a click action. It sends the current account
         // tokens in a C3503 request.
-        if (SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_QQ &&
+        if (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ &&
             (SDKConnecterRoot.sPlateformUserVipType == 1 || SDKConnecterRoot.sPlateformUserVipType == 5))
         {
             UIEventListener.Get(mMsdkIcon.gameObject).onClick = (obj) =>
@@ -459,14 +459,14 @@ public class LeadingRoleUI : ASteinUIBase
       
         // Currency resource IDs passed as strings. Their order here is the display order.
         string[] money = new string[] {
-            ((int)MoneyResType.MONEY_BIND_DIAMOND).ToString(),
-            ((int)MoneyResType.MONEY_GAME_COIN).ToString(),
-            ((int)MoneyResType.MONEY_DIAMOND).ToString(),
-            ((int)MoneyResType.MONEY_RESUME_COIN).ToString(),
-            ((int)MoneyResType.MONEY_SWORD_RESOURCE).ToString(),
-            ((int)MoneyResType.MONEY_HONOUR).ToString(),//清理原有唐门荣耀货币 使用江湖威望货币
-            ((int)MoneyResType.MONEY_RACE_EXP).ToString(),
-            ((int)MoneyResType.MONEY_FEATS).ToString()
+            (TokenTypeEnum.RealBindGold).ToString(),
+            (TokenTypeEnum.Silver).ToString(),
+            (TokenTypeEnum.Gold).ToString(),
+            (TokenTypeEnum.Coin).ToString(),
+            (TokenTypeEnum.Honor).ToString(),
+            (TokenTypeEnum.Prestige).ToString(),//清理原有唐门荣耀货币 使用江湖威望货币
+            (TokenTypeEnum.Exp).ToString(),
+            (TokenTypeEnum.HallRank).ToString()
           
         };
         mMoneyContain.SetContents(money, -1);

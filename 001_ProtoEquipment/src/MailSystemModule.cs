@@ -38,9 +38,9 @@ public class MailSystemModule : ASteinModuleBase
     {
         // Unity's bool test on Object treats a destroyed UI as missing. The UI opens and the other
         // panels close only when GetUI already returns a live main UI.
-        if (!(this.GetUI((int)MailSystemUI.MAINUI) as MailSystemMain_UI))
+        if (!(this.GetUI(XBModuleDefine.DefineMailSystem.UI_MAIN) as MailSystemMain_UI))
         {
-            mMailMain_UI = this.GetUI((int)MailSystemUI.MAINUI) as MailSystemMain_UI;
+            mMailMain_UI = this.GetUI(XBModuleDefine.DefineMailSystem.UI_MAIN) as MailSystemMain_UI;
         }
         else
         {
@@ -63,7 +63,7 @@ public class MailSystemModule : ASteinModuleBase
             case 0:  //打开系统邮件
                 if (mMailMain_UI == null)
                 {
-                    mMailMain_UI = this.GetUI((int)MailSystemUI.MAINUI) as MailSystemMain_UI;
+                    mMailMain_UI = this.GetUI(XBModuleDefine.DefineMailSystem.UI_MAIN) as MailSystemMain_UI;
                     mMailMain_UI.UpdateMailItemList(param as ProtoMail.C1001_MailListRespMessage);
                 }
                 else
@@ -94,8 +94,8 @@ public class MailSystemModule : ASteinModuleBase
     }
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)MailSystemUI.MAINUI, "MailSystemMainUI", typeof(MailSystemMain_UI)));
-        RegistUI(new UIRegisttryData((int)MailSystemUI.DELECONFIRMUI, "DeleConfirmUI", typeof(MailSystemDeleConfirm_UI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineMailSystem.UI_MAIN, "MailSystemMainUI", typeof(MailSystemMain_UI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineMailSystem.UI_DELECONFIRM, "DeleConfirmUI", typeof(MailSystemDeleConfirm_UI)));
     }
 
     /// <summary>

@@ -52,13 +52,13 @@ public class MaririageSpualUI : ASteinUIBase
     {
         // The apply and autograph sub-panels are closed before this panel so they do not stay open
         // without it.
-        if (this.Module.GetOpennedUi(UIs.StandSpualApplyUI) != null)
+        if (this.Module.GetOpennedUi(XBModuleDefine.DefineMarriage.UI_Spousal) != null)
         {
-            this.Module.CloseUI(UIs.StandSpualApplyUI);
+            this.Module.CloseUI(XBModuleDefine.DefineMarriage.UI_Spousal);
         }
-        if (this.Module.GetOpennedUi(UIs.StandAutographUI) != null)
+        if (this.Module.GetOpennedUi(XBModuleDefine.DefineMarriage.UI_MarriageCertificate) != null)
         {
-            this.Module.CloseUI(UIs.StandAutographUI);
+            this.Module.CloseUI(XBModuleDefine.DefineMarriage.UI_MarriageCertificate);
         }
 
         SelfClose();
@@ -73,7 +73,7 @@ public class MaririageSpualUI : ASteinUIBase
         msg.SetData(data);
         GameServerHelper.GetInstance().SendMessage(msg);
 
-        Module.CloseUI(UIs.StandAutographUI);
+        Module.CloseUI(XBModuleDefine.DefineMarriage.UI_MarriageCertificate);
 
     }
 

@@ -65,7 +65,7 @@ public class MoneyHeroResultFinalUI : ASteinUIBase
         scale.ResetToBeginning();
         
         // Closes the per-answer screen in case it is still open when this one starts.
-        SteinModuleManager.GetInstance().CloseUI((int)GOLD_CAT_UI.GOLD_RESULT, (int)MoneyHeroResultModule.RESULT_UI, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMoneyHero.MODULE_ID, XBModuleDefine.DefineMoneyHero.UI_RESULT, null);
     }
     public override void OnOpenBegin()
     {

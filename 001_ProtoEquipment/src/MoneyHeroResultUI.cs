@@ -62,7 +62,7 @@ public class MoneyHeroResultUI : ASteinUIBase
 
         // The lucky-cat main UI is hidden while this full-screen result is up, and OnStop shows it
         // again.
-        SteinModuleManager.GetInstance().HideOrShowUI((int)GOLD_CAT_UI.LUCKY_MAIN, (int)LuckyCatMain.MAIN_UI, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineMoneyHero.MODULE_ID, XBModuleDefine.DefineMoneyHero.UI_MAIN, false);
     }
     public override void OnOpenBegin()
     {      
@@ -143,7 +143,7 @@ public class MoneyHeroResultUI : ASteinUIBase
 
     public override void OnStop(object param = null)
     {
-        SteinModuleManager.GetInstance().HideOrShowUI((int)GOLD_CAT_UI.LUCKY_MAIN, (int)LuckyCatMain.MAIN_UI, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineMoneyHero.MODULE_ID, XBModuleDefine.DefineMoneyHero.UI_MAIN, true);
     }
 
     #region button event
@@ -202,7 +202,7 @@ public class MoneyHeroResultUI : ASteinUIBase
     private void RefreshPass()
     {
         // Passes the same message on. The final screen's OnStart also closes this screen.
-        SteinModuleManager.GetInstance().OpenUI((int)GOLD_CAT_UI.GOLD_RESULT, (int)MoneyHeroResultModule.RESULT_FINAL_UI, mMsg1603);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMoneyHero.MODULE_ID, XBModuleDefine.DefineMoneyHero.UI_RESULT_FINAL, mMsg1603);
         SelfClose();
     }
 

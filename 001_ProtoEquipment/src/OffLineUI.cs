@@ -116,9 +116,9 @@ public class OffLineUI : ASteinUIBase
     public void Init()
     {
         numLabel.text = mData.totalExp.ToString();
-        qualitySprite.SetQuality(CommonTools.GetTokenTypeQuality((int)EnumTokenType.Rouge));
+        qualitySprite.SetQuality(CommonTools.GetTokenTypeQuality(TokenTypeEnum.Exp));
         iconSprite.mMakePerfect = true;
-        iconSprite.IconID = CommonTools.GetTokenTypeIcon((int)EnumTokenType.Rouge);
+        iconSprite.IconID = CommonTools.GetTokenTypeIcon(TokenTypeEnum.Exp);
         // Produces "label:time", with the time taken from ConvertToHMS3.
         offLineTimeLabel.text = string.Format("{0}:{1}", ManualLangCommon.GetString(44732), CommonTools.ConvertToHMS3(mData.offlineTime));
         mDoublePrice.text = mData.tokenValue.ToString();

@@ -122,12 +122,12 @@ public class OPenGiftBoxManager {
                 case (int)ProtoCommon.EUnitType.EUT_PARTNER:
                     {
                         ProtoPartner.PartnerBaseItem fellow = FellowManager.GetInst().GetFellow(activeId);
-                        SteinModuleManager.GetInstance().OpenUI((int)GOLD_CAT_UI.UNIT_ACTIVE, (int)UnitActiveModule.PARTNER_ACTIVE_UI, fellow);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL, fellow);
                     } break;
                 case (int)ProtoCommon.EUnitType.EUT_ANQI:
                     {
                         ProtoAnqi.AnqiDataItem anqi = AnQiManager.GetInst().GetAnQi(activeId);
-                        SteinModuleManager.GetInstance().OpenUI((int)GOLD_CAT_UI.UNIT_ACTIVE, (int)UnitActiveModule.ANQI_ACTIVE_UI, anqi);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL, anqi);
                     } break;
             }
         }

@@ -422,7 +422,7 @@ public class OutfitProcessItem : ASUIItemBase
                         GemConsumeItem consumeItem = OutfitDataManager.GetInstance().GetGemConsumeList().Find((o) => o.mGemLevel == gem.data.level);
                         if (consumeItem != null)
                         {
-                            bool isReachToken = consumeItem.mGemmosaicConsume <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)TockenType.BMoney);
+                            bool isReachToken = consumeItem.mGemmosaicConsume <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.Coin);
                             if (isReachToken)
                             {
                                 mPoint.SetActive(true);
@@ -441,7 +441,7 @@ public class OutfitProcessItem : ASUIItemBase
                     }
                     int num = RoleCharacter.GetInstance().RolePlayer.itemManager.GetItemNumByGoodsId(gem.goodsId);
                     //材料数量满足且绑定元宝满足
-                    if ((goodItem.srcNum - 1) <= num && goodItem.fee <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)TockenType.BMoney))
+                    if ((goodItem.srcNum - 1) <= num && goodItem.fee <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.Coin))
                     {
                         mPoint.SetActive(true);
                         return;
@@ -463,7 +463,7 @@ public class OutfitProcessItem : ASUIItemBase
                     {
                         continue;
                     }
-                    bool isReachToken = consumeItem.mGemmosaicConsume <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)TockenType.BMoney);
+                    bool isReachToken = consumeItem.mGemmosaicConsume <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.Coin);
                     if (isReachToken)
                     {
                         mPoint.SetActive(true);
