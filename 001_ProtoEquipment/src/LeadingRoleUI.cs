@@ -250,7 +250,7 @@ public class LeadingRoleUI : ASteinUIBase
         GameRolePlayer player = RoleCharacter.GetInstance().RolePlayer;
         // Fight power, name, ID, level and experience are written once here. After that, only the
         // events subscribed in OnOpenBegin keep them current.
-        m_fightLabel.text = player.GetAtt((int)SteinComConst.ATT_FIGHT_POINT).ToString();
+        m_fightLabel.text = player.GetAtt(18).ToString();
         m_nameLabel.text = player.Name;
         m_role_id.text = string.Format("ID: {0}", player.RoleId);
         m_levelLabel.text = ManualLangCommon.GetString((int)StaticLangConfigConst.UNION_SHOW_LEVEL, true) + player.Level.ToString();
@@ -389,9 +389,9 @@ public class LeadingRoleUI : ASteinUIBase
     {
         // Only a fight-point change updates the label; all other attribute changes are ignored
         // here.
-        if (type == (int)SteinComConst.ATT_FIGHT_POINT)
+        if (type == 18)
         {
-            m_fightLabel.text = RoleCharacter.GetInstance().RolePlayer.GetAtt((int)SteinComConst.ATT_FIGHT_POINT).ToString();
+            m_fightLabel.text = RoleCharacter.GetInstance().RolePlayer.GetAtt(18).ToString();
         }
     }
 

@@ -320,7 +320,7 @@ public class NewTowerUI : ASteinUIBase
             mAwardContain.container.Reposition();
         }
 
-        mFightLabel.text = RoleCharacter.GetInstance().RolePlayer.GetAtt((int)ProtoIdentity.OpType.BATTLE_SCORE).ToString();
+        mFightLabel.text = RoleCharacter.GetInstance().RolePlayer.GetAtt(18).ToString();
         mRecommendFightLabel.text = data.battleScore.ToString();
 
         ColorUtils.GraySprite(mSweepBtnSpr, !data.canSweep);

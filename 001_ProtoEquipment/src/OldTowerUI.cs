@@ -295,7 +295,7 @@ public class ClimbingTowerUI : ASteinUIBase
         mHighestGateObj.SetActive(info.maxLayer >= 1);
         mHighestGate.text = string.Format(ManualLangCommon.GetString(790, false), info.maxLayer);
 
-        mMyFight.text = RoleCharacter.GetInstance().RolePlayer.GetAtt((int)ProtoIdentity.OpType.BATTLE_SCORE).ToString();
+        mMyFight.text = RoleCharacter.GetInstance().RolePlayer.GetAtt(18).ToString();
 
         // Hidden up front so that only the paid branch below shows the price icon.
         mResetPriceIcon.gameObject.SetActive(false);

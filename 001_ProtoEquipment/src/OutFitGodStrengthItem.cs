@@ -157,10 +157,10 @@ public class OutFitGodStrengthItem : ASUIItemBase
         GameRolePlayer player = RoleCharacter.GetInstance().RolePlayer;
         ItemManager itemMng = player.itemManager;
         List<ItemCell> list = new List<ItemCell>();
-        list = itemMng.GetItemListByGoodsType(ProtoCommon.GoodsDataType.Equipment)
+        list = itemMng.GetItemListByGoodsType(GoodsDataType.Equipment)
                             .FindAll(o => !o.IsEmpty && (o.data as EquipmentData).isSuperGod);
         if (list.Count > 0)
-            SteinModuleManager.GetInstance().OpenUI((int)ProtoCommon.XBSharedCommandDefines.ModuleDefines.OUTFIT_MODULE_ID, (int)ProtoCommon.OutfitModuleGameDefine_C.GodProcessSelectUiPage, id);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTH_GOD_SELECT, id);
         else
             AlertHelper.Text(ManualLangCommon.GetString(1132), 3);
     }

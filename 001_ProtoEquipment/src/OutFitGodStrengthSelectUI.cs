@@ -53,7 +53,7 @@ public class OutFitGodStrengthSelectUI : ASteinUIBase
                     // Subscribed once, when the container widget is assembled.
                     mContainer.container.OnItemEvent += HandleOnSelect;
 
-                    pTemplate.SetModule((int)ProtoCommon.XBSharedCommandDefines.ModuleDefines.OUTFIT_MODULE_ID);
+                    pTemplate.SetModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID);
 				    mContainer.SetPrefab(pTemplate);
                 }
                 break; 
@@ -134,8 +134,8 @@ public class OutFitGodStrengthSelectUI : ASteinUIBase
             OutFitGodProcessSelectInfo pInfo = new OutFitGodProcessSelectInfo();
             pInfo.mItem = mSelectCell;
             pInfo.mIndex = mIndex;
-            SteinModuleManager.GetInstance().CallModule((int)ProtoCommon.XBSharedCommandDefines.ModuleDefines.OUTFIT_MODULE_ID,
-                (int)ProtoCommon.OutfitModuleGameDefine_C.GodProcessSelectUNIQUIE, pInfo);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID,
+                XBModuleDefine.DefineOutfitProcess.UPGRADE_GOD_SELECT, pInfo);
 
             SelfClose();
         }

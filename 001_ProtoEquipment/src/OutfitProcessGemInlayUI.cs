@@ -515,7 +515,7 @@ private GameObject mGemInlayRoot;
         // The reply is ignored only when it is for another item and its positionType is not
         // God_Second_Ring. Replies with that position type are applied to the current item even
         // when the ids differ.
-        if (!t_data.goodsInstanceId.Equals(currentOutfit.instanceId) && t_data.positionType != (int)EquipmentSecondType.God_Second_Ring) return;
+        if (!t_data.goodsInstanceId.Equals(currentOutfit.instanceId) && t_data.positionType != 12) return;
 
         GoodsEquipmentGemItem tGemItem = t_data.gemItem;
         outfitData.AddGemToGemList(tGemItem);
@@ -650,7 +650,7 @@ private GameObject mGemInlayRoot;
     {
         // Servers at or below oldProtoVersion get no request here; the confirm panel is filled
         // locally instead.
-        if (GameMainRoleEnterManager.GetInstance().mServerProtoVersion <= (int)ServerProtoVersionDefine.oldProtoVersion)
+        if (GameMainRoleEnterManager.GetInstance().mServerProtoVersion <= 12)
         {
             RefreshGemUpgradeConfirm();
         }
@@ -992,7 +992,7 @@ private GameObject mGemInlayRoot;
     {
         if (currentOutfit.data is GodWeaponEquipmentData)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIExtendModuleDefine.OutfitBagModule, (int)OutfitBagModule.UIID_GodWeaponTips, new GodWeaponData[] { GodWeaponManager.GetInstance().CurrentGodWeapon });
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.UI_MAIN, new GodWeaponData[] { GodWeaponManager.GetInstance().CurrentGodWeapon });
         }
         else
         {
@@ -1052,7 +1052,7 @@ private GameObject mGemInlayRoot;
     {
         get
         {
-            return new int[] { (int)UIModuleDefine.OutfitModule, (int)OutfitModule.UIID_OutfitBag };
+            return new int[] { XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN };
         }
 
     }

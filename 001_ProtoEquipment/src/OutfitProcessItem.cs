@@ -166,7 +166,7 @@ public class OutfitProcessItem : ASUIItemBase
             }
             else
             {
-                this._moduleId = (int)SteinModule.ID.Outfit;
+                this._moduleId = XBModuleDefine.DefineOutfitProcess.MODULE_ID;
                 OutfitSmallGemItem gemPrefab = SteinGeneralUtils.EnsureComponent<OutfitSmallGemItem>(this.OwnerModule.LoadGameObject("outfit_small_gem_item"));
                 this.mGems.SetPrefab(gemPrefab);
 
@@ -240,18 +240,18 @@ public class OutfitProcessItem : ASUIItemBase
     /// </summary>
     public void RefreshShow()
     {
-        _moduleId = (int)SteinModule.ID.Outfit;
+        _moduleId = XBModuleDefine.DefineOutfitProcess.MODULE_ID;
         // The process type comes from OutfitProcessUI if it is open, otherwise from
         // OutfitGodProcessUI, otherwise it is 0.
         int curProcessType = 0;
-        OutfitProcessUI outfitPro = this.OwnerModule.GetOpennedUi((int)SteinUI.ID.OutfitProcessUI) as OutfitProcessUI;
+        OutfitProcessUI outfitPro = this.OwnerModule.GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_MAIN) as OutfitProcessUI;
         if (outfitPro != null)
         {
             curProcessType = outfitPro.curProcessType;
         }
         else
         {
-            OutfitGodProcessUI outfitgod = this.OwnerModule.GetOpennedUi((int)SteinUI.ID.OutfitGodProcessUI) as OutfitGodProcessUI;
+            OutfitGodProcessUI outfitgod = this.OwnerModule.GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_MAIN_GOD) as OutfitGodProcessUI;
             if (outfitgod != null)
             {
                 curProcessType = outfitgod.curProcessType;
@@ -300,14 +300,14 @@ public class OutfitProcessItem : ASUIItemBase
         // without a case (1, 3, 4, …) never show it.
         mPoint.SetActive(false);
         int curProcessType = 0;
-        OutfitProcessUI outfitPro = this.OwnerModule.GetOpennedUi((int)SteinUI.ID.OutfitProcessUI) as OutfitProcessUI;
+        OutfitProcessUI outfitPro = this.OwnerModule.GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_MAIN) as OutfitProcessUI;
         if (outfitPro != null)
         {
             curProcessType = outfitPro.curProcessType;
         }
         else
         {
-            OutfitGodProcessUI outfitgod = this.OwnerModule.GetOpennedUi((int)SteinUI.ID.OutfitGodProcessUI) as OutfitGodProcessUI;
+            OutfitGodProcessUI outfitgod = this.OwnerModule.GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_MAIN_GOD) as OutfitGodProcessUI;
             if (outfitgod != null)
             {
                 curProcessType = outfitgod.curProcessType;
@@ -591,7 +591,7 @@ public class OutfitProcessItem : ASUIItemBase
         else //如果是宝石，打开详情，进行普通操作
         {
             base.InvokeItemEvent(1);
-            SteinModuleManager.GetInstance().CallModule((int)SteinModule.ID.Outfit, (int)OutfitModule.CallInterface.ShowTipsUIHandle, this.id);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.CLICK_TIP, this.id);
         }
     }
 
@@ -603,7 +603,7 @@ public class OutfitProcessItem : ASUIItemBase
         // weapon, not for this item.
         if (this.processData.itemData.data is GodWeaponEquipmentData)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)SteinModule.ID.GodWeapon, (int)GodWeaponUI.ID.GodWeaponMainUI, new GodWeaponData[] { GodWeaponManager.GetInstance().CurrentGodWeapon });
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.UI_MAIN, new GodWeaponData[] { GodWeaponManager.GetInstance().CurrentGodWeapon });
         }
         else
         {

@@ -169,12 +169,12 @@ public class OutfitProcessStrengthUI : ASteinUIBase
     /// </summary>
     public void PlayGuideEvent()
     {
-        if (PlayerGuideManager.GetInstance().GuideIsOpen(GuideModule.Equip, (int)EquipmentGuide.equipdetails))
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(1005, 4))
         {
             PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mBtnStength.gameObject,
                                                                  OnStrengthBtnClick,
-                                                                 GuideModule.Equip,
-                                                                 (int) EquipmentGuide.equipdetails);
+                                                                 1005,
+                                                                 4);
         }
     }
 
@@ -183,9 +183,9 @@ public class OutfitProcessStrengthUI : ASteinUIBase
     /// </summary>
     public void PlayGuideEvent2()
     {
-        if (PlayerGuideManager.GetInstance().GuideIsOpen(GuideModule.Equip, (int)EquipmentGuide.strengthSuccess))
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(1005, 5))
         {
-            Module.ProcessCustomCommand((int) EquipmentUICommand.StrengthSuccess, null);
+            Module.ProcessCustomCommand(XBModuleDefine.DefineOutfitProcess.Opt_CloseGuide, null);
         }
     }
 
@@ -488,8 +488,8 @@ public class OutfitProcessStrengthUI : ASteinUIBase
     {
         if(currentOutfit.data is GodWeaponEquipmentData )
         {
-            SteinModuleManager.GetInstance().OpenUI((int)SpriteModuleDef.BASE_FUNCTION_UI, 
-                                                    (int)BaseFunctionUIDef.GodWeaponBasicPropertyUI,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGodWeapon.MODULE_ID,
+                                                    XBModuleDefine.DefineGodWeapon.UI_MAIN,
                                                     new GodWeaponData[] { GodWeaponManager.GetInstance().CurrentGodWeapon});
             return;
         }
@@ -645,8 +645,8 @@ public class OutfitProcessStrengthUI : ASteinUIBase
         get
         {
             return new int[] {
-                (int)SpriteModuleDef.BASE_FUNCTION_BG_UI,
-                (int)BaseFunctionBgUIDef.OutfitProcessStrengthBgUI };
+                XBModuleDefine.DefineOutfitProcess.MODULE_ID,
+                XBModuleDefine.DefineOutfitProcess.UI_MAIN };
         }
     }
 

@@ -505,12 +505,12 @@ public class OutfitProcessUI : ASteinUIBase
                 break;
         }
         // Paired with the CloseUI in OnStop.
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleType.Outfit, XBModuleDefine.DefineOutfitProcess.UI_MAIN, this);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, this);
         TriggerGuideEvent();//触发引导事件
 
         if (mFight != null)
         {
-            mFight.text = (RoleCharacter.GetInstance().GetAtt((int)AttriType.FightPower)).ToString();
+            mFight.text = (RoleCharacter.GetInstance().GetAtt(18)).ToString();
         }
     }
 
@@ -541,7 +541,7 @@ public class OutfitProcessUI : ASteinUIBase
 
     public override void OnStop(object param)
     {
-        SteinModuleManager.GetInstance().CloseUI((int)UIModuleType.Outfit, XBModuleDefine.DefineOutfitProcess.UI_MAIN, this);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, this);
         RoleCharacter.GetInstance().ActorModel.AttChangeEvt -= RefreshFight;
     }
 
@@ -552,9 +552,9 @@ public class OutfitProcessUI : ASteinUIBase
     public override void OnCloseComplete()
     {
         base.OnCloseComplete();
-        if (SteinModuleManager.GetInstance().IsOpen((int)GodWeaponModuleType.GodWeapon, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CallModule((int)GodWeaponModuleType.GodWeapon, 1, null);//如果神器模块开启，刷新神器界面
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGodWeapon.MODULE_ID, 1, null);//如果神器模块开启，刷新神器界面
         }
         if (GodWeaponManager.GetInstance().UpdateGodWeaponAttribute != null)
         {
@@ -569,7 +569,7 @@ public class OutfitProcessUI : ASteinUIBase
     /// </summary>
     void RefreshFight(int type, int value)
     {
-        if (type != (int)AttriType.FightPower)
+        if (type != 18)
         {
             return;
         }

@@ -6,6 +6,6 @@ namespace ProtoAttribute
 	[global::ProtoBuf.ProtoContract(Name=@"AttriType")]
 	public enum AttriType
 	{
-		AttriType_WarriorValue = 0,
+		AttriType_WarriorValue = 18,
 	}
 }
