@@ -120,7 +120,7 @@ public class JsonTest : MonoBehaviour {
         }
         builder.Append("<sign-key>");
 
-        string md5TmpRet = MD5Algorithm.GetMD5LowerString(builder.ToString());
+        string md5TmpRet = PhotoUtils.GetMD5(builder.ToString());
         // Strips any hyphens from the digest string.
         var ret = md5TmpRet.Replace("-", string.Empty);
 

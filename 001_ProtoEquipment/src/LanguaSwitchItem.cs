@@ -46,7 +46,7 @@ public class LanguaSwitchItem : ASUIItemBase
             yield return new WaitForSeconds(0.1f);
         }
         SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.Define1v1.MODULE_ID);
-        SteinModuleManager.GetInstance().UnloadModule(1000);
+        SteinModuleManager.GetInstance().UnloadModule(SteinModuleCommon.BUILDIN_MODULE_DIALOG);
     }
 
     /// <summary>
@@ -137,7 +137,7 @@ public class LanguaSwitchItem : ASUIItemBase
             };
             data.BtnName_Positive = ManualLangCommon.GetString(12501);
             data.BtnName_Negative = ManualLangCommon.GetString(12502);
-            SteinModuleManager.GetInstance().OpenUI(1000, 2, data);
+            SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, data);
         };
     }
 }

@@ -43,7 +43,7 @@ public class LimitActivityRechargeBigGiftUI : ASteinUIBase {
 		get{ return "main";}
 	}
 	public override  string Displayer{
-		get{ return SteinUIGroupID.Main;}
+		get{ return XBModuleDefine.DISPLAYER_MAIN;}
 	}
 		
 	public override void OnStart (object param = null)
@@ -108,8 +108,8 @@ public class LimitActivityRechargeBigGiftUI : ASteinUIBase {
 	}
 
 	public void OnClickClose(){
-		SteinModuleManager.GetInstance ().CallModule (LimitActivityReachUI.ID, 60, null);
-		SteinModuleManager.GetInstance().CloseUI(LimitActivityReachUI.ID, 60, null);
+		SteinModuleManager.GetInstance ().CallModule (XBModuleDefine.DefineOperating.MODULE_ID, 60, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 60, null);
 	}
 
 	/// <summary>

@@ -136,13 +136,13 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
                 case 2:
                     return 0;
                 case 3:
-                    return((int)Module.ID.HUODONG);
+                    return(XBModuleDefine.DefineOperating.UI_LIMIT_MAIN);
                 case 4:
                     return 3;
                 case 5:
-                    return((int)Module.ID.SPECIAL_GIFT);
+                    return(XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL);
                 default:
-                    return((int)Module.ID.HUODONG);
+                    return(XBModuleDefine.DefineOperating.UI_LIMIT_MAIN);
             }
         }
     }
@@ -150,7 +150,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 	{
 		get
 		{
-            return new int[] { (int)Module.ID.HUODONG_POPUP, ParentUIIndex };
+            return new int[] { XBModuleDefine.DefineOperating.MODULE_ID, ParentUIIndex };
 		}
 	}
 
@@ -158,7 +158,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 	{
 		get
 		{
-			return Config.LAYER_MAIN;
+			return XBModuleDefine.LAYER_MAIN;
 		}
 	}
 
@@ -166,7 +166,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 	{
 		get 
 		{
-			return Config.DISPLAYER_MAIN;
+			return XBModuleDefine.DISPLAYER_MAIN;
 		}
 	}
 	/// <summary>
@@ -736,7 +736,7 @@ public class TreasureHuntGoodsItem : ASUIItemBase{
 	/// <param name="content">Content.</param>
 	public override void SetContentImpl(object content)
 	{
-        _moduleId = (int)Module.ID.HUODONG_POPUP;
+        _moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
         // Looks up the owning screen through the opened UI with id 73. ListPosItem is read from it
         // below.
         TreasureHunt=OwnerModule.GetOpennedUi(73) as LimitActivityTreasureHuntUI;

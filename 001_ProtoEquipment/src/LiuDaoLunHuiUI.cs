@@ -246,11 +246,11 @@ public class LiuDaoLunHuiUI : ASteinUIBase
 
         if (isInTeam)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, (int)TeamUpdateType.MemberUpdate);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, XBModuleDefine.DefineTeam.UI_MAIN);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, (int)TeamUpdateType.MemberUpdate, true);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, XBModuleDefine.DefineTeam.UI_MAIN, true);
         }
     }
 
@@ -328,7 +328,7 @@ public class LiuDaoLunHuiUI : ASteinUIBase
     public void RefreshAwardGet()
     {
         // Keeps the cached status in step with the claimed mark after a claim.
-        mMsg.status = (int)ActivityReward.RECEIVED;
+        mMsg.status = 2;
         mGet.SetActive(true);
         mRed.SetActive(false);
     }

@@ -636,7 +636,7 @@ public class LookOtherRoleUI : ASteinUIBase
         ProtoEquipment.C0565_EquipmentSuitInfoReqMessage msg = new ProtoEquipment.C0565_EquipmentSuitInfoReqMessage();
         msg.suitId = suitID;
         msg.targetRoleId = roleID;
-        Albenor.Commons.Network.Notification notif = GameServerHelper.GetInstance().GetMessage((int)EquipProtoType.C0565_EQUIPMENT_SUIT_INFO_REQ);
+        Albenor.Commons.Network.Notification notif = GameServerHelper.GetInstance().GetMessage((int)565);
         notif.SetData(msg);
         SuitManager.GetInstance().RequestSuitInfo(notif);
     }
@@ -663,7 +663,7 @@ public class LookOtherRoleUI : ASteinUIBase
         }
     }
 
-    void GrayLightUP(GameObject go, LightDetailsItem light)
+    void GrayLightUP(GameObject go, ProtoLook.EquipmentLightDetailsItem light)
     {
         go.SetActive(true);
         var light2 = go.transform.Find("Sprite2").GetComponent<UISprite>();

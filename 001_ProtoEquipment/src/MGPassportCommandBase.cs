@@ -77,7 +77,7 @@ public abstract class MGPassportCommandBase
 
         sb.Append(PASSPROT_SIGN_KEY);
 
-        string sign = MD5Algorithm.GetMD5LowerString(sb.ToString());
+        string sign = PhotoUtils.GetMD5(sb.ToString());
 
         return sign.Replace("-", string.Empty);
     }

@@ -312,7 +312,7 @@ public class MSdkConnecter : SDKConnecterBase
 			};
             alertData.BtnName_Positive = ManualLangCommon.GetString(9026, false);
             alertData.BtnName_Negative = ManualLangCommon.GetString(9027, false);
-            SteinModuleManager.GetInstance().OpenUI(1000, 2, alertData);
+            SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, alertData);
 		}else if(wakeupRet.flag == (int)Msdk.eFlag.eFlag_NeedLogin) {
             //需要重新登录
             Msdk.WGPlatform.Instance.WGLogout();

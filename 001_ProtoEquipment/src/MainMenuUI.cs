@@ -4,8 +4,8 @@ using static XBModuleDefine;
 
 public class MainMenuUI : ASteinUIBase
 {
-    public override string DefaultLayer { get { return DFAULT_LAYER.MAIN; } }
-    public override string Displayer { get { return DPlayer.Main; } }
+    public override string DefaultLayer { get { return XBModuleDefine.LAYER_MAIN; } }
+    public override string Displayer { get { return XBModuleDefine.DISPLAYER_MAIN; } }
 
     UITexture mTexture;
     GameObject mAnimator;

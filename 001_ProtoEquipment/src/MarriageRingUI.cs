@@ -22,12 +22,12 @@ public class MarriageRingUI : ASteinUIBase
     {
         // The ring-strength screen of the marriage module is closed first, so it and this panel
         // are never open at the same time.
-        if (SteinModuleManager.GetInstance().IsOpen(UIModules.MarriageModule, (int)MarridageState.RingStrength))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMarriage.MODULE_ID, XBModuleDefine.DefineMarriage.UI_RING_SELECT))
         {
-            SteinModuleManager.GetInstance().CloseUI(UIModules.MarriageModule, (int)MarridageState.RingStrength);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, XBModuleDefine.DefineMarriage.UI_RING_SELECT);
         }
 
-        m_pRingCell = RoleCharacter.GetInstance().RolePlayer.equipmentmanager.GetCell((int)EquipmentFirstType.Ring);
+        m_pRingCell = RoleCharacter.GetInstance().RolePlayer.equipmentmanager.GetCell(10);
         // With no ring cell or no ring data, the labels and property rows keep whatever they
         // showed before.
         if (m_pRingCell != null && m_pRingCell.data != null)
@@ -155,7 +155,7 @@ public class MarriageRingUI : ASteinUIBase
             containerType = GoodsContainerType.Outfit;
         }
 
-        SteinModuleManager.GetInstance().OpenUI(UIModules.GoodsModule, (int)GoodsState.Outfit, new OutfitProcessData(containerType, m_pRingCell, false));
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, new OutfitProcessData(containerType, m_pRingCell, false));
     }
     #endregion
 }

@@ -47,7 +47,7 @@ public abstract class NORDEVEXGatewayCmdBase
     {
         string requestParam = SimpleJson.SimpleJson.SerializeObject(paramDic);
         string appendString = string.Format(SIGN_FORMAT, CommandId, 13, ServerInfoHelper.CHANNEL_ID, requestParam, GATEWAY_SIGN_KEY);
-        string md5String = MD5Algorithm.GetMD5LowerString(appendString);
+        string md5String = PhotoUtils.GetMD5(appendString);
         md5String = md5String.Replace("-", string.Empty);
         return md5String;
     }

@@ -25,7 +25,7 @@ public class NorralioSdkConnecter : SDKConnecterBase, IMessageListener
 
     public override void CallSDKTerminate()
     {
-		SteinModuleManager.GetInstance().CloseUI(1000, 4);
+		SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 4);
 
 		if (mNetwork != null)
 		{
@@ -41,7 +41,7 @@ public class NorralioSdkConnecter : SDKConnecterBase, IMessageListener
 		switch (eventType)
 		{
 		case NetworkEventType.RegistErrorEvent:
-			SteinModuleManager.GetInstance().CallModule(1000, 2, false);
+			SteinModuleManager.GetInstance().CallModule(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, false);
 			InvokeOnSDKError(ManualLangCommon.GetString(1000583));
 			Debug.LogError("OnLoginResult Failed [" + eventType + "]");
 			break;
@@ -63,7 +63,7 @@ public class NorralioSdkConnecter : SDKConnecterBase, IMessageListener
 
     public override void CallSDKQuickLogin()
     {
-		SteinModuleManager.GetInstance().OpenUI(1000, 4, null);
+		SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 4, null);
 
 		if(ClientUserData.HaveLastUser)
 		{
@@ -99,7 +99,7 @@ public class NorralioSdkConnecter : SDKConnecterBase, IMessageListener
         message.SetContent(mCurCmd.ToString());
 
         SendMessage(message);
-		SteinModuleManager.GetInstance().CallModule(1000, 4, null);
+		SteinModuleManager.GetInstance().CallModule(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 4, null);
     }
 
     public override void CallSDKBuyProduct(string[] payParam)
@@ -253,7 +253,7 @@ public class NorralioSdkConnecter : SDKConnecterBase, IMessageListener
 		}
         else
         {
-			SteinModuleManager.GetInstance().CallModule(1000, 2, false);
+			SteinModuleManager.GetInstance().CallModule(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, false);
 			InvokeOnSDKError(registCmd.Error);
         }
     }
@@ -268,12 +268,12 @@ public class NorralioSdkConnecter : SDKConnecterBase, IMessageListener
         message.SetContent(MGPassportLogin.GetInstance().ToString());
 
         SendMessage(message);
-		SteinModuleManager.GetInstance().CallModule(1000, 4, null);
+		SteinModuleManager.GetInstance().CallModule(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 4, null);
     }
 
     protected void OnNoLastUser()
     {
-		SteinModuleManager.GetInstance().CallModule(1000, 2, false);
+		SteinModuleManager.GetInstance().CallModule(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, false);
     }
     
     protected string GenerateLoginResult()

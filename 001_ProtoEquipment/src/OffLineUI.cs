@@ -27,7 +27,7 @@ public class OffLineUI : ASteinUIBase
     {
         get
         {
-            return ManualLayerNames.MainLayer;
+            return XBModuleDefine.LAYER_MAIN;
         }
     }
 
@@ -35,7 +35,7 @@ public class OffLineUI : ASteinUIBase
     {
         get
         {
-            return ManualDisplayerNames.Main;
+            return XBModuleDefine.DISPLAYER_MAIN;
         }
     }
 

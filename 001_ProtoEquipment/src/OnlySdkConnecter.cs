@@ -79,7 +79,7 @@ public class OnlySdkConnecter : SDKConnecterBase
 
     public override void CallSDKQuickLogin()
     {
-		SteinModuleManager.GetInstance().OpenUI(1000, 4, null);
+		SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 4, null);
 		CallSDKLogin();
     }
 
@@ -89,7 +89,7 @@ public class OnlySdkConnecter : SDKConnecterBase
 #elif UNITY_ANDROID
 		m_JavaPlatform.CallStatic("Logout", mLoginParam);
 		m_JavaPlatform.CallStatic("LogIn", mLoginParam);
-		SteinModuleManager.GetInstance().CallModule(1000, 4, null);
+		SteinModuleManager.GetInstance().CallModule(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 4, null);
 #endif
 	}
 
