@@ -83,14 +83,14 @@ public class MethodTemplate : ASUIItemBase
 
         // The goods tips window is checked before the get-item window. goodsId stays 0 when
         // neither is open.
-        CommonGoodsTipsUI commonGoodsTipsUI = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleMenuID.COMMONMODULE, (int)CommonMenuType.COMMONGOODSTIPS_UI) as CommonGoodsTipsUI;
+        CommonGoodsTipsUI commonGoodsTipsUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.GOODS_UI) as CommonGoodsTipsUI;
         if (commonGoodsTipsUI != null)
         {
             goodsId = commonGoodsTipsUI.cell.data.goodsId;
         }
         else
         {
-            GetItemUI getItemUI = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleMenuID.PROGRESSMODULE, (int)ProgressMenuType.GETITEM_UI) as GetItemUI;
+            GetItemUI getItemUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.GetItemMethod) as GetItemUI;
 
             if (getItemUI != null)
             {
@@ -107,9 +107,9 @@ public class MethodTemplate : ASUIItemBase
         GameServerHelper.GetInstance().SendMessage(nt);
 
         UIDisplayer dis = SteinGUIManager.GetInstance().GetDisplayer("Main");
-        SteinUILayer mainuilayer = dis.GetLayer("main");
+        UI2DLayer mainuilayer = dis.GetLayer("main");
         // After sending, closes TIPS windows on the main layer, then the upper and tip main UIs.
-        mainuilayer.CloseAll((int)ModuleMenuID.TIPS);
+        mainuilayer.CloseAll(XBModuleDefine.DefineTips.MODULE_ID);
 
         SteinGUIManager.GetInstance().CloseUponMainUI();
 

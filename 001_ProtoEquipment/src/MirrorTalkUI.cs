@@ -137,11 +137,11 @@ public class MirrorTalkUI : ASteinUIBase
             // Accept or Complete appears only on the last line, depending on the quest state.
             if (mTalkInfoList.Count == mTalkNum + 1)
             {
-                if (mQuestState == (int)QuestState.CAN_BE_PICKUP)
+                if (mQuestState == ProtoQuest.QuestState.CanAccepted)
                 {
                     mAccept.SetActive(true);
                 }
-                else if (mQuestState == (int)QuestState.CAN_BE_SUBMIT)
+                else if (mQuestState == ProtoQuest.QuestState.COMPLETED)
                 {
                     mComplete.SetActive(true);
                 }
@@ -159,7 +159,7 @@ public class MirrorTalkUI : ASteinUIBase
         {
             // Past the last line, CAN_BE_PICKUP sends the accept request and CAN_BE_SUBMIT sends
             // the delivery. ACCEPT sends nothing and only closes.
-            if (mQuestState == (int)QuestState.CAN_BE_PICKUP)
+            if (mQuestState == ProtoQuest.QuestState.CanAccepted)
             {
                 var reqMessage = new ProtoQuest.C0432_AcceptRoleQuestReqMessage();
                 reqMessage.questId = mQuestManager.curQuest.questId;
@@ -167,7 +167,7 @@ public class MirrorTalkUI : ASteinUIBase
                 notification.SetData(reqMessage);
                 GameServerHelper.GetInstance().SendMessage(notification);
             }
-            else if (mQuestState == (int)QuestState.CAN_BE_SUBMIT)
+            else if (mQuestState == ProtoQuest.QuestState.COMPLETED)
             {
                 mQuestManager.SendDeliverQuest(mQuestManager.curQuest.questId, mQuestManager.curQuest.type);
             }
@@ -191,7 +191,7 @@ public class MirrorTalkUI : ASteinUIBase
         this.talkNpcRate = otherItem.npcTalkResRate;
 
         SpriteProtoData data;
-        data = data = SpriteProtoData.Create(otherItem.otherNpcItem.bipId.ToString(), otherItem.otherNpcItem.items, false,-1);
+        data = data = SpriteProtoData.Create(otherItem.otherNpcItem.bipId.ToString(), otherItem.otherNpcItem.items, false);
         if (this.mTxChar == null)
         {
             // The first call creates the render unit. Later calls reuse it and only change the
@@ -286,15 +286,15 @@ public class MirrorTalkUI : ASteinUIBase
         mTalkNum = 0;
         switch (mQuestState)
         {
-            case (int)QuestState.CAN_BE_PICKUP:
+            case ProtoQuest.QuestState.CanAccepted:
                 mTalkInfoList = questItem.questBaseItem.acceptItem.dialogItem;
                 break;
-            case (int)QuestState.CAN_BE_SUBMIT:
+            case ProtoQuest.QuestState.COMPLETED:
                 mTalkInfoList = questItem.questBaseItem.submitItem.dialogItem;
                 break;
             // ACCEPT leaves mTalkInfoList as it was. That is the list from an earlier opening, or
             // null, and null closes below.
-            case (int)QuestState.ACCEPT:
+            case ProtoQuest.QuestState.ACCEPT:
                 break;
             default:
                 SelfClose();
@@ -398,7 +398,7 @@ public class NPCFunctionItem : ASUIItemBase
             }
             reqMessage.npcId = int.Parse(RoleCharacter.GetInstance().Target.ActorModel.RoleId);
         }
-        var notification = GameServerHelper.GetInstance().GetMessage((ushort)Command.C0448_NpcFunctionLogicReq);
+        var notification = GameServerHelper.GetInstance().GetMessage((ushort)448);
         notification.SetData(reqMessage);
         GameServerHelper.GetInstance().SendMessage(notification);
 

@@ -149,7 +149,7 @@ public class ClimbingTowerUI : ASteinUIBase
         // The top bar and both modules hidden here are shown again in OnStop, so keep the two
         // lists in step.
         SteinModuleManager.GetInstance().HideOrShowUI(24, 0, false);//自定义顶栏
-        SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleID.CALLHERO, 0, false);//自定义顶栏
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, false);//自定义顶栏
 
         if (currencyHelper != null)
         {
@@ -183,7 +183,7 @@ public class ClimbingTowerUI : ASteinUIBase
         for (int i = 0; i < mContain.container.Count; i++)
         {
             ClimbingTowerGate temp = mContain.container.GetItem(i) as ClimbingTowerGate;
-            if (temp.mGate.layer == 5 && temp.mGate.state == (int)ProtoIdentity.ItemGetStatus.GET_GET)
+            if (temp.mGate.layer == 5 && temp.mGate.state == 1)
             {
                 PlayerGuideManager.GetInstance().SetGuideConditionReached(PlayerGuideManager.GuideType.CustomClient, "1", true);
                 PlayerGuideManager.GetInstance().NewPlayerGuideEvent(temp.gameObject, temp.OnClickBtn, 2043, 1);
@@ -205,7 +205,7 @@ public class ClimbingTowerUI : ASteinUIBase
         CommonTools.ShowOrHideUI(true);//开顶栏
         // Reverses the hiding done in OnOpenBegin.
         SteinModuleManager.GetInstance().HideOrShowUI(24, 0, true);//自定义顶栏
-        SteinModuleManager.GetInstance().HideOrShowUI((int)ModuleID.CALLHERO, 0, true);//自定义顶栏
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, true);//自定义顶栏
     }
 
     public override void OnCloseComplete()
@@ -436,7 +436,7 @@ public class ClimbingTowerGate : ASUIItemBase
     public void RefreshGet()
     {
         // Changes only the local state and visuals; no request is sent.
-        mGate.state = (int)ProtoIdentity.ItemGetStatus.GET_ALREADY_GET;
+        mGate.state = 2;
         RefreshState();
     }
 
@@ -445,21 +445,21 @@ public class ClimbingTowerGate : ASUIItemBase
         // States other than these three leave the icon, red dot and claimed mark as they were.
         switch (mGate.state)
         {
-            case (int)ProtoIdentity.ItemGetStatus.GET_NOT_ENOUGH:
+            case 0:
                 {
                     ColorUtils.GraySprite(mIconSpr, false);
                     mRed.gameObject.SetActive(false);
                     mGetted.gameObject.SetActive(false);
                     break;
                 }
-            case (int)ProtoIdentity.ItemGetStatus.GET_GET:
+            case 1:
                 {
                     ColorUtils.GraySprite(mIconSpr, false);
                     mRed.gameObject.SetActive(true);
                     mGetted.gameObject.SetActive(false);
                     break;
                 }
-            case (int)ProtoIdentity.ItemGetStatus.GET_ALREADY_GET:
+            case 2:
                 {
                     ColorUtils.GraySprite(mIconSpr, true);
                     mRed.gameObject.SetActive(false);
@@ -534,7 +534,7 @@ public class ClimbingTowerAwardGoods : ASUIItemBase
         mNum.text = mCell.count > 1 ? mCell.count.ToString() : string.Empty;
 
         // The lock shows for every bind type except unbound.
-        NGUITools.SetActive(mLock.gameObject, !(mCell.data.bindType == (int)ProtoIdentity.BindType.BIND_TYPE_UNBINDED));
+        NGUITools.SetActive(mLock.gameObject, !(mCell.data.bindType == 0));
         
         CommonTools.SetGoodsLevel(mLevel, mCell);
         CommonTools.SetGoodsEffect(mEffect, mCell.data.effectId);

@@ -5,9 +5,9 @@ namespace ProtoGuildRob
 	{
 		public C1584_GuildRobScoreRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<GuildRobRankItem> _items = new global::System.Collections.Generic.List<GuildRobRankItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<GuildRobRankItem> items
 		{
 			get { return _items; }
 		}

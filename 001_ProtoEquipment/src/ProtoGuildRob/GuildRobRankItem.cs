@@ -5,10 +5,10 @@ namespace ProtoGuildRob
 	{
 		public GuildRobRankItem() {}
 
-		private int _guildId;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"guildId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int guildId
+		private string _guildId = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"guildId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string guildId
 		{
 			get { return _guildId; }
 			set { _guildId = value; }

@@ -23,9 +23,9 @@ namespace ProtoGuildWar
 			set { _selfGuildName = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _selfItem = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"selfItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> selfItem
+		private readonly global::System.Collections.Generic.List<GuildWarRoleItem> _selfItem = new global::System.Collections.Generic.List<GuildWarRoleItem>();
+		[global::ProtoBuf.ProtoMember(3, Name=@"selfItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<GuildWarRoleItem> selfItem
 		{
 			get { return _selfItem; }
 		}
@@ -48,9 +48,9 @@ namespace ProtoGuildWar
 			set { _targetGuildName = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _targetItem = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(6, Name=@"targetItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> targetItem
+		private readonly global::System.Collections.Generic.List<GuildWarRoleItem> _targetItem = new global::System.Collections.Generic.List<GuildWarRoleItem>();
+		[global::ProtoBuf.ProtoMember(6, Name=@"targetItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<GuildWarRoleItem> targetItem
 		{
 			get { return _targetItem; }
 		}
