@@ -108,7 +108,7 @@ public class LeadingRoleUI : ASteinUIBase
                 mMsdkIcon = widget.widgetGo.GetComponent<UISprite>();
                 // The platform VIP icon is shown only on the WX or QQ platform, and never while
                 // checking.
-                if (SDKConnecterRoot.sChecking || (SDKConnecterRoot.sPlatformType != CommonSdkPlatform.SDK_PLATFORM_WX && SDKConnecterRoot.sPlatformType != CommonSdkPlatform.SDK_PLATFORM_QQ))
+                if (SDKConnecterRoot.sChecking || (SDKConnecterRoot.sPlatformType != (int)Msdk.ePlatform.ePlatform_Weixin && SDKConnecterRoot.sPlatformType != (int)Msdk.ePlatform.ePlatform_QQ))
                 {
                     mMsdkIcon.gameObject.SetActive(false);
                 }
@@ -119,7 +119,7 @@ public class LeadingRoleUI : ASteinUIBase
                 // time it is clicked.
                 UIEventListener.Get(widget.widgetGo).onClick = (obj) =>
                 {
-                    Notification centerMsg = GameServerHelper.GetInstance().GetMessage((int)MSDK.MsdkC2S2Message.MsdkGoGameCenterIntroReq);
+                    Albenor.Commons.Network.Notification centerMsg = GameServerHelper.GetInstance().GetMessage((int)MSDK.MsdkC2S2Message.MsdkGoGameCenterIntroReq);
                     ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage data = new ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage();
                     data.platformType = SDKConnecterRoot.sPlatformType;
                     centerMsg.SetData<ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage>(data);
@@ -250,7 +250,7 @@ public class LeadingRoleUI : ASteinUIBase
         GameRolePlayer player = RoleCharacter.GetInstance().RolePlayer;
         // Fight power, name, ID, level and experience are written once here. After that, only the
         // events subscribed in OnOpenBegin keep them current.
-        m_fightLabel.text = player.GetAtt((int)SteinComConst.ATT_FIGHT_POINT).ToString();
+        m_fightLabel.text = player.GetAtt(18).ToString();
         m_nameLabel.text = player.Name;
         m_role_id.text = string.Format("ID: {0}", player.RoleId);
         m_levelLabel.text = ManualLangCommon.GetString((int)StaticLangConfigConst.UNION_SHOW_LEVEL, true) + player.Level.ToString();
@@ -261,12 +261,12 @@ public class LeadingRoleUI : ASteinUIBase
         m_expBar.Value = player.CurExp*1.0f/player.NextLevelExp;
         mMsdkIcon.spriteName = CommonTools.GetSDKUserVipType1(SDKConnecterRoot.sPlateformUserVipType);
         if (!SDKConnecterRoot.sChecking &&
-            (SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_QQ || SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_WX))
+            (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ || SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin))
         {
             // WX always shows the game-center entry. QQ shows it only when sPlateformGameCenter is
             // set.
-            mMsdkCenter.gameObject.SetActive(SDKConnecterRoot.sPlateformGameCenter || SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_WX);
-            mMsdkCenter.spriteName = SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_QQ ? "SDK_CENTER_QQ" : "SDK_CENTER_WX";
+            mMsdkCenter.gameObject.SetActive(SDKConnecterRoot.sPlateformGameCenter || SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin);
+            mMsdkCenter.spriteName = SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ ? "SDK_CENTER_QQ" : "SDK_CENTER_WX";
         }
         else
         {
@@ -275,7 +275,7 @@ public class LeadingRoleUI : ASteinUIBase
 
         // Only QQ users whose VIP type is 1 or 5 get a click action. It sends the current account
         // tokens in a C3503 request.
-        if (SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_QQ &&
+        if (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ &&
             (SDKConnecterRoot.sPlateformUserVipType == 1 || SDKConnecterRoot.sPlateformUserVipType == 5))
         {
             UIEventListener.Get(mMsdkIcon.gameObject).onClick = (obj) =>
@@ -289,7 +289,7 @@ public class LeadingRoleUI : ASteinUIBase
                 qqGoVipMsg.platTokenItem.pfkey = ClientUserData.CurUser.pfKey;
                 qqGoVipMsg.platTokenItem.ptType = SDKConnecterRoot.sPlatformType.ToString();
                 qqGoVipMsg.platTokenItem.env = SDKConnecterRoot.sPlatformEnv;
-                Notification msg = GameServerHelper.GetInstance().GetMessage(3503);
+                Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage(3503);
                 msg.SetData<ProtoMsdk.C3503_MsdkQQGoVipReqMessage>(qqGoVipMsg);
                 GameServerHelper.GetInstance().SendMessage(msg);
             };
@@ -389,9 +389,9 @@ public class LeadingRoleUI : ASteinUIBase
     {
         // Only a fight-point change updates the label; all other attribute changes are ignored
         // here.
-        if (type == (int)SteinComConst.ATT_FIGHT_POINT)
+        if (type == 18)
         {
-            m_fightLabel.text = RoleCharacter.GetInstance().RolePlayer.GetAtt((int)SteinComConst.ATT_FIGHT_POINT).ToString();
+            m_fightLabel.text = RoleCharacter.GetInstance().RolePlayer.GetAtt(18).ToString();
         }
     }
 
@@ -419,7 +419,7 @@ public class LeadingRoleUI : ASteinUIBase
     {
         var message = new C1561_RoleChangeNameReqMessage();
         message.roleNewName = string.Empty;
-        Notification msg = GameServerHelper.GetInstance().GetMessage(1561);
+        Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage(1561);
         msg.SetData<C1561_RoleChangeNameReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -459,14 +459,14 @@ public class LeadingRoleUI : ASteinUIBase
       
         // Currency resource IDs passed as strings. Their order here is the display order.
         string[] money = new string[] {
-            ((int)MoneyResType.MONEY_BIND_DIAMOND).ToString(),
-            ((int)MoneyResType.MONEY_GAME_COIN).ToString(),
-            ((int)MoneyResType.MONEY_DIAMOND).ToString(),
-            ((int)MoneyResType.MONEY_RESUME_COIN).ToString(),
-            ((int)MoneyResType.MONEY_SWORD_RESOURCE).ToString(),
-            ((int)MoneyResType.MONEY_HONOUR).ToString(),//清理原有唐门荣耀货币 使用江湖威望货币
-            ((int)MoneyResType.MONEY_RACE_EXP).ToString(),
-            ((int)MoneyResType.MONEY_FEATS).ToString()
+            (TokenTypeEnum.RealBindGold).ToString(),
+            (TokenTypeEnum.Silver).ToString(),
+            (TokenTypeEnum.Gold).ToString(),
+            (TokenTypeEnum.Coin).ToString(),
+            (TokenTypeEnum.Honor).ToString(),
+            (TokenTypeEnum.Prestige).ToString(),//清理原有唐门荣耀货币 使用江湖威望货币
+            (TokenTypeEnum.Exp).ToString(),
+            (TokenTypeEnum.HallRank).ToString()
           
         };
         mMoneyContain.SetContents(money, -1);
@@ -546,14 +546,14 @@ public class LeadingRoleUI : ASteinUIBase
         if (UnionInfoManager.GetInstance().hasData)
         {
             ProtoGuild.C1700_GuildDetailReqMessage message = new ProtoGuild.C1700_GuildDetailReqMessage();
-            Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoGuild.GuildMessageType.C_DETIAL);
+            Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoGuild.GuildMessageType.C_DETIAL);
             msg.SetData<ProtoGuild.C1700_GuildDetailReqMessage>(message);
             GameServerHelper.GetInstance().SendMessage(msg);
         }
         else
         {
             ProtoGuild.C1708_GuildPositionDataReqMessage m = new ProtoGuild.C1708_GuildPositionDataReqMessage();
-            Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoGuild.GuildMessageType.C_POSITION_DATA);
+            Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoGuild.GuildMessageType.C_POSITION_DATA);
             msg.SetData<ProtoGuild.C1708_GuildPositionDataReqMessage>(m);
             GameServerHelper.GetInstance().SendMessage(msg);
         }
@@ -562,7 +562,7 @@ public class LeadingRoleUI : ASteinUIBase
     public void OnClickTransit()
     {
         var trasitMsg = new ProtoTransit.C2630_TransitPanelReqMessage();
-        Notification transitMsg = GameServerHelper.GetInstance().GetMessage(2630);
+        Albenor.Commons.Network.Notification transitMsg = GameServerHelper.GetInstance().GetMessage(2630);
         transitMsg.SetData<ProtoTransit.C2630_TransitPanelReqMessage>(trasitMsg);
         GameServerHelper.GetInstance().SendMessage(transitMsg);
     }
@@ -737,7 +737,7 @@ public class LeadingRoleUI : ASteinUIBase
     private void OnHeadSwitch(GameObject pObj)
     {
         C1660_RoleHeadListReqMessage msg = new C1660_RoleHeadListReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage(1660);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(1660);
         notification.SetData<C1660_RoleHeadListReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -823,7 +823,7 @@ public class LeadingRoleUI : ASteinUIBase
     {
         //职业转换时 道具  而非转生
         C1567_AlterCareerReqMessage message = new C1567_AlterCareerReqMessage();
-        Notification msg = GameServerHelper.GetInstance().GetMessage(1567);
+        Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage(1567);
         msg.SetData<C1567_AlterCareerReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

@@ -4,8 +4,8 @@ using static XBModuleDefine;
 
 public class MainMenuUI : ASteinUIBase
 {
-    public override string DefaultLayer { get { return DFAULT_LAYER.MAIN; } }
-    public override string Displayer { get { return DPlayer.Main; } }
+    public override string DefaultLayer { get { return XBModuleDefine.LAYER_MAIN; } }
+    public override string Displayer { get { return XBModuleDefine.DISPLAYER_MAIN; } }
 
     UITexture mTexture;
     GameObject mAnimator;
@@ -54,7 +54,7 @@ public class MainMenuUI : ASteinUIBase
                 SteinGeneralUtils.EnsureComponent<ParticleEffectComp>(widget.widgetGo);
                 break;
             case DefineMainMenu.WIDGET_V18:
-                widget.widgetGo.SetActive(SDKConnecterRoot.sIsSea && GameLangDataForm.sCurLanguageIndex == (int)LANG_NAME.POLAND);
+                widget.widgetGo.SetActive(SDKConnecterRoot.sIsSea && GameLangDataForm.sCurLanguageIndex == 4);
                 break;
         }
     }

@@ -357,8 +357,8 @@ public class OperatingMonthCardUI : ASteinUIBase
             GameServerHelper.GetInstance().SendMessage(req2805);
 
             mBuyAssertObj.SetActive(false);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN);
         };
 
         UIEventListener.Get(mBuyAssertContant.gameObject).onClick = (GameObject o) =>
@@ -440,8 +440,8 @@ public class OperatingMonthCardUI : ASteinUIBase
         }
 
         //某些购买项直接关闭运营界面, 如免费赠礼
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN);
     }
 
     /// <summary>
@@ -454,7 +454,7 @@ public class OperatingMonthCardUI : ASteinUIBase
         C2825_MarketMonthCardRecevieReqMessage msg = new C2825_MarketMonthCardRecevieReqMessage();
         msg.marketId = mMsg2824.baseItem.marketId;
         msg.cardId = card.cardId;
-        Notification req2825 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2825_MarketMonthCardRecevieReq);
+        Notification req2825 = GameServerHelper.GetInstance().GetMessage(2825);
         req2825.SetData<C2825_MarketMonthCardRecevieReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(req2825);
     }
@@ -504,8 +504,8 @@ public class OperatingMonthCardUI : ASteinUIBase
         }
 
         //某些购买项直接关闭运营界面, 如免费赠礼
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN);
     }
 
     public void OnClickDrawBtn2()
@@ -514,7 +514,7 @@ public class OperatingMonthCardUI : ASteinUIBase
         C2825_MarketMonthCardRecevieReqMessage msg = new C2825_MarketMonthCardRecevieReqMessage();
         msg.marketId = mMsg2824.baseItem.marketId;
         msg.cardId = card.cardId;
-        Notification req2825 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2825_MarketMonthCardRecevieReq);
+        Notification req2825 = GameServerHelper.GetInstance().GetMessage(2825);
         req2825.SetData<C2825_MarketMonthCardRecevieReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(req2825);
     }
@@ -564,8 +564,8 @@ public class OperatingMonthCardUI : ASteinUIBase
         }
 
         //某些购买项直接关闭运营界面, 如免费赠礼
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN);
     }
 
     public void OnClickDrawBtn3()
@@ -574,7 +574,7 @@ public class OperatingMonthCardUI : ASteinUIBase
         C2825_MarketMonthCardRecevieReqMessage msg = new C2825_MarketMonthCardRecevieReqMessage();
         msg.marketId = mMsg2824.baseItem.marketId;
         msg.cardId = card.cardId;
-        Notification req2825 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2825_MarketMonthCardRecevieReq);
+        Notification req2825 = GameServerHelper.GetInstance().GetMessage(2825);
         req2825.SetData<C2825_MarketMonthCardRecevieReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(req2825);
     }
