@@ -408,8 +408,8 @@ public class QuestItem : ASUIItemBase
             }
 
             // The module passes this quest id on to QuestUI.ResetQuestClick.
-            SteinModuleManager.GetInstance().CallModule((int)SteinConst.MODULEEnum.QUEST_MODULE,
-                (int)SteinConst.MODULEEVENENUM.ReleaseClick, mQuestItem.questId);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID,
+                (int)XBModuleDefine.DefineQuest.operatQuestClick, mQuestItem.questId);
         }
     }
 

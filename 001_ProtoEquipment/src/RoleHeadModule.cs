@@ -41,14 +41,14 @@ public class RoleHeadModule : ASteinModuleBase
     {
         // Looked up once for the cases that need it. Cases that work on other screens look those
         // up themselves.
-        RoleHeadUI roleHeadUI = GetOpennedUi((int)EnumUIDefine.RoleHead) as RoleHeadUI;
+        RoleHeadUI roleHeadUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
 
         switch (operation)
         {
             // 弹字
             case 0:
                 {
-                    PopupTextUI popupUI = GetOpennedUi((int)EnumUIDefine.PopupText) as PopupTextUI;
+                    PopupTextUI popupUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.POP_TEXT_UI) as PopupTextUI;
                     if (popupUI != null)
                     {
                         popupUI.PopItem(param);
@@ -184,7 +184,7 @@ public class RoleHeadModule : ASteinModuleBase
                     {
                         foreach (ProtoActivity.GameFunctionDataItem p in FunctionDataManager.GetInstance().funItemInfoList)
                         {
-                            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumRoleHeadFunction.AddSpecialUI, p);
+                            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, p);
                         }
                     }
                 }
@@ -265,12 +265,12 @@ public class RoleHeadModule : ASteinModuleBase
 
             case 22:
                 {
-                    OpenUI((int)EnumUIDefine.PlayOperation, param);
+                    OpenUI((int)XBModuleDefine.DefineRoleHead.PlayerOperationUI, param);
                     break;
                 }
             case 23:
                 {
-                    CloseUI((int)EnumUIDefine.PlayOperation, param);
+                    CloseUI((int)XBModuleDefine.DefineRoleHead.PlayerOperationUI, param);
                     break;
                 }
                 
@@ -290,14 +290,14 @@ public class RoleHeadModule : ASteinModuleBase
                     }
                     // Closing before opening rebuilds the treasure screen with the current goods
                     // id, even when it is already open.
-                    SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumUIDefine.Treasure, null);
-                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)EnumUIDefine.Treasure, mTreasureGoodsId);
+                    SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.TREASURE_UI, null);
+                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.TREASURE_UI, mTreasureGoodsId);
                     break;
                 }
 
             case 25:
                 {
-                    TreasureUI treasureUI = GetOpennedUi((int)EnumUIDefine.Treasure) as TreasureUI;
+                    TreasureUI treasureUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.TREASURE_UI) as TreasureUI;
 
                     if (treasureUI == null)
                     {
@@ -313,7 +313,7 @@ public class RoleHeadModule : ASteinModuleBase
 
             case 26:
                 {
-                    TreasureUI treasureUI = GetOpennedUi((int)EnumUIDefine.Treasure) as TreasureUI;
+                    TreasureUI treasureUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.TREASURE_UI) as TreasureUI;
 
                     if (treasureUI == null)
                     {
@@ -364,7 +364,7 @@ public class RoleHeadModule : ASteinModuleBase
             // 隐藏场景上其它角色的菜单
             case 28:
                 {
-                    RoleHeadUI roleheadUI = GetOpennedUi((int)EnumUIDefine.RoleHead) as RoleHeadUI;
+                    RoleHeadUI roleheadUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
 
                     if(roleheadUI == null)
                     {
@@ -379,7 +379,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
             case 36:
                 {
-                    RoleHeadUI roleheadUI = GetOpennedUi((int)EnumUIDefine.RoleHead) as RoleHeadUI;
+                    RoleHeadUI roleheadUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
 
                     if (roleheadUI == null)
                     {
@@ -398,10 +398,10 @@ public class RoleHeadModule : ASteinModuleBase
                     // opens the container with the effect name as its argument, and later requests
                     // play the effect directly on the open container.
                     string name = param.ToString();
-                    ASteinUIBase a = GetOpennedUi((int)EnumUIDefine.EffectContainer);
+                    ASteinUIBase a = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.EFFECT_UI);
                     if (a == null)
                     {
-                        OpenUI((int)EnumUIDefine.EffectContainer, name);
+                        OpenUI((int)XBModuleDefine.DefineRoleHead.EFFECT_UI, name);
                     }
                     else
                     {
@@ -413,7 +413,7 @@ public class RoleHeadModule : ASteinModuleBase
             // 显示换场景特效
             case 30:
                 {
-                    RoleHeadUI roleheadUI = GetOpennedUi((int) EnumUIDefine.RoleHead) as RoleHeadUI;
+                    RoleHeadUI roleheadUI = GetOpennedUi((int) XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
 
                     if (roleheadUI == null)
                     {
@@ -427,7 +427,7 @@ public class RoleHeadModule : ASteinModuleBase
 
             case 40:
                 {
-                    RoleHeadUI roleheadUI = GetOpennedUi((int)EnumUIDefine.RoleHead) as RoleHeadUI;
+                    RoleHeadUI roleheadUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
 
                     if (roleheadUI == null)
                     {
@@ -443,7 +443,7 @@ public class RoleHeadModule : ASteinModuleBase
             //收到加速回包
             case 50:
                 {
-                    RoleHeadUI roleheadUI = GetOpennedUi((int)EnumUIDefine.RoleHead) as RoleHeadUI;
+                    RoleHeadUI roleheadUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
 
                     if (roleheadUI == null)
                     {
@@ -540,10 +540,10 @@ public class RoleHeadModule : ASteinModuleBase
 
             // Uses its own lookup of the role head screen, but the effect is the same as the
             // shared roleHeadUI check.
-            case (int)EnumRoleHeadFunction.SceneSoulGuideCreated:
+            case (int)XBModuleDefine.DefineRoleHead.SoulGuide:
                 {
                     // 打开场景灵魂引导
-                    ASteinUIBase mainui = GetOpennedUi((int)EnumUIDefine.RoleHead);
+                    ASteinUIBase mainui = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_MAIN);
                     if (mainui != null)
                     {
                         (mainui as RoleHeadUI).SceneSoulGuide();
@@ -594,7 +594,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 成就任务
-            case (int)EnumRoleHeadFunction.TaskArchieveShow:
+            case (int)XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_SHOW:
                 {
                     if (roleHeadUI != null)
                     {
@@ -605,7 +605,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 更新成就任务
-            case (int)EnumRoleHeadFunction.TaskArchieveUpdate:
+            case (int)XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_UPDATE:
                 {
                     if (roleHeadUI != null)
                     {
@@ -618,7 +618,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 关闭任务成就
-            case (int)EnumRoleHeadFunction.TaskArchieveGameOver:
+            case (int)XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_CLOSE:
                 {
                     if (roleHeadUI != null)
                     {
@@ -628,7 +628,7 @@ public class RoleHeadModule : ASteinModuleBase
                     break;
                 }
 
-            case (int)EnumRoleHeadFunction.RefreshTransform:
+            case (int)XBModuleDefine.DefineRoleHead.REFRESH_TRANSFORM:
                 {
                     if (roleHeadUI != null)
                     {
@@ -639,7 +639,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 转职提示7
-            case (int)EnumRoleHeadFunction.AddSpecialUI:
+            case (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD:
                 {
                     if (roleHeadUI != null)
                     {
@@ -650,7 +650,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 当前特殊界面结束
-            case (int)EnumRoleHeadFunction.NextSpecialUI:
+            case (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT:
                 {
                     if (roleHeadUI != null)
                     {
@@ -661,9 +661,9 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 成就引导
-            case (int)EnumRoleHeadFunction.AchieveEventGuild:
+            case (int)XBModuleDefine.DefineRoleHead.Task_Achieve_CheckGuide:
                 {
-                    TaskAchieveUI taskAchieveUI = GetOpennedUi((int)EnumUIDefine.TaskAchieve) as TaskAchieveUI;
+                    TaskAchieveUI taskAchieveUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE) as TaskAchieveUI;
 
                     if (taskAchieveUI == null)
                     {
@@ -675,9 +675,9 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 灵魂收集
-            case (int)EnumRoleHeadFunction.PlayOrCloseGatherGuide:
+            case (int)XBModuleDefine.DefineRoleHead.SOUL_GATHER_UI:
                 {
-                    SoulGatherUI soulGatherUI = GetOpennedUi((int)EnumUIDefine.SoulGatherUI) as SoulGatherUI;
+                    SoulGatherUI soulGatherUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.SOUL_GATHER_UI) as SoulGatherUI;
                     if (soulGatherUI != null)
                     {
                         soulGatherUI.OnPlayGuide();
@@ -686,7 +686,7 @@ public class RoleHeadModule : ASteinModuleBase
                     break;
                 }
              // 神装部位
-            case (int)EnumRoleHeadFunction.RefreshEquip:
+            case (int)XBModuleDefine.DefineRoleHead.REFRESH_MENU:
                 {
                     if (roleHeadUI != null)
                     {
@@ -696,7 +696,7 @@ public class RoleHeadModule : ASteinModuleBase
                     break;
                 }
             // 刷新头像
-            case (int)EnumRoleHeadFunction.RefreshHead :
+            case (int)XBModuleDefine.DefineRoleHead.REFRESH_HEAD :
                 {
                     if (roleHeadUI != null)
                     {
@@ -706,7 +706,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 自动跳转采集移动的目标点
-            case (int)EnumRoleHeadFunction.AutoGotoGatherPos:
+            case (int)XBModuleDefine.DefineRoleHead.LIFESKILL_AUTO_GATHER:
                 {
                     if (roleHeadUI != null)
                     {
@@ -716,11 +716,11 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 藏宝图点击回调
-            case (int)EnumRoleHeadFunction.CancleGotoGatherPos:
+            case (int)XBModuleDefine.DefineRoleHead.TREASURE_AUTO:
                 {
                     // This acts on the treasure screen, not the role head screen, and simulates a
                     // click on its continue button.
-                    TreasureUI mTreasureUI = GetOpennedUi((int)EnumUIDefine.Treasure) as TreasureUI;
+                    TreasureUI mTreasureUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.TREASURE_UI) as TreasureUI;
                     if (mTreasureUI != null)
                     {
                         mTreasureUI.ContinueStateOnClick(null);
@@ -738,63 +738,63 @@ public class RoleHeadModule : ASteinModuleBase
         // Each entry gives a screen id, its asset name, its UI class and false. The commands above
         // can only reach screens that have an entry here. LevelUpWheel and LevelUpGeneralUI share
         // the asset name "LevelupUI" but use different classes.
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.RoleHead, "role_head_ui", typeof(RoleHeadUI), false));
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.PopupText, "pop_up_text_ui", typeof(PopupTextUI), false));
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.Bufff, "bufff_ui", typeof(BuffUI), false));
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.BossShout, "BossShoutUI", typeof(BossShoutUI), false));
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.SecondMenuSys, "SecondMenuSysUI", typeof(SecondMenuSysUI), false));
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.PKTypeSelect, "pvp_type_select_ui", typeof(PKTypeSelectUI), false));
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.GetFight, "GetFight", typeof(GetFight), false));
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.GetItemEqptUI, "GetItemUI", typeof(GetItemUI), false));
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.PlayNotice, "PlayNotice", typeof(PlayNoticeUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_MAIN, "role_head_ui", typeof(RoleHeadUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.POP_TEXT_UI, "pop_up_text_ui", typeof(PopupTextUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.BUFF_UI, "bufff_ui", typeof(BuffUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.BossShoutUI, "BossShoutUI", typeof(BossShoutUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.SecMainFunction, "SecondMenuSysUI", typeof(SecondMenuSysUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.PK_TYPE_SELECT_UI, "pvp_type_select_ui", typeof(PKTypeSelectUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.Fight, "GetFight", typeof(GetFight), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.GetItemMethod, "GetItemUI", typeof(GetItemUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.Play_Notice, "PlayNotice", typeof(PlayNoticeUI), false));
 
         // Opened by case 22 and closed by case 23.
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.PlayOperation, "PlayerOperationUI", typeof(PlayerOperationUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.PlayerOperationUI, "PlayerOperationUI", typeof(PlayerOperationUI), false));
         // 对藏宝图界面进行了改造
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.Treasure, "TreasureUINew", typeof(TreasureUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.TREASURE_UI, "TreasureUINew", typeof(TreasureUI), false));
 
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.ChapterTipsUI, "ChapterTipUI", typeof(ChapterTipUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_CHAPTER_TIP, "ChapterTipUI", typeof(ChapterTipUI), false));
         
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.JumpTargetUI, "JumpSelectUI", typeof(JumpTargetUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.JumpTargetUI, "JumpSelectUI", typeof(JumpTargetUI), false));
         //地图系统缩放按钮
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.MapBtnUI, "MapBtnUI", typeof(MapBtnUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.MAP_BTN_UI, "MapBtnUI", typeof(MapBtnUI), false));
         // Opened by case 29 with the scene effect name when the container is not yet open.
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.EffectContainer, "effectContaiiner", typeof(EffectUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.EFFECT_UI, "effectContaiiner", typeof(EffectUI), false));
 
         //起名UI
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.ReNamePanel, "ReNamePanel", typeof(NewNameUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.NEW_NAME_UI, "ReNamePanel", typeof(NewNameUI), false));
 
         // 副本中波次倒计时
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.InstanceWaveCountDown, "InstanceWaveCountDown", typeof(InstanceWaveCountDown), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.INSTANCE_WAVE_COUNT_DOWN, "InstanceWaveCountDown", typeof(InstanceWaveCountDown), false));
 
         // 遮蔽UI公共界面(为了满足遮蔽UI功能)
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.HideScreenUIPanel, "HideScreenUIPanel", typeof(HideScreenUIMask), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.HideScreenUIMask, "HideScreenUIPanel", typeof(HideScreenUIMask), false));
 
         // 成就任务面板
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.TaskAchieve, "TaskAchieveUI", typeof(TaskAchieveUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE, "TaskAchieveUI", typeof(TaskAchieveUI), false));
         // 成就任务武器技能
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.TaskAchieveSkill, "TaskArchieveSkillUI", typeof(TaskAchieveSkillUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE_SKILL, "TaskArchieveSkillUI", typeof(TaskAchieveSkillUI), false));
 
         // 右侧飘字
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.RightPlayHint, "PlayHintUI", typeof(PlayHintUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_PLAY_HINT, "PlayHintUI", typeof(PlayHintUI), false));
 
         // 轮盘等级提升
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.LevelUpWheel, "LevelupUI", typeof(LevelupUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_LEVELUP, "LevelupUI", typeof(LevelupUI), false));
 
         // 基础等级提升
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.LevelUpGeneralUI, "LevelupUI", typeof(LevelupGeneralUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_LEVELUP_GENERAL, "LevelupUI", typeof(LevelupGeneralUI), false));
 
         // 进入场景
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.EnterSceneUI, "EnterSceneUI", typeof(EnterSceneUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_ENTER_SCENE, "EnterSceneUI", typeof(EnterSceneUI), false));
 
         // 转职顶栏
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.PrestigeUpUI, "PrestigeUpUI", typeof(PrestigeUpUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_PRESTIGE_UP, "PrestigeUpUI", typeof(PrestigeUpUI), false));
 
         // 转职光效
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.LightUpUI, "LightUpUI", typeof(LightUpUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_LIGHT_UP, "LightUpUI", typeof(LightUpUI), false));
 
         // 灵魂收集UI
-        RegistUI(new UIRegisttryData((int)EnumUIDefine.SoulGatherUI, "SoulGatherUI", typeof(SoulGatherUI), false));
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.SOUL_GATHER_UI, "SoulGatherUI", typeof(SoulGatherUI), false));
 
 
 

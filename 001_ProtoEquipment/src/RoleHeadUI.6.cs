@@ -16,7 +16,7 @@ public partial class RoleHeadUI : ASteinUIBase
     /// </summary>
     private void SetTaskArchieveGuide100Percent()
     {
-        var guideUI = SteinModuleManager.GetInstance().GetOpennedUi((int)gameSteinUIModuleOperation.EGameModuleID_Guide, (int)GuideModuleOperation.SHOW_GUIDE) as GuideMainUI;
+        var guideUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefinePlayerGuide.MODULE_ID, XBModuleDefine.DefinePlayerGuide.UI_MAIN) as GuideMainUI;
         if (guideUI != null)
         {
             var spt = guideUI.mCloneObjParent.GetComponentInChildren<UILabel>();
@@ -59,7 +59,7 @@ public partial class RoleHeadUI : ASteinUIBase
     /// </summary>
     void ShowBossView()
     {
-         SteinModuleManager.GetInstance().CallModule((int)gameSteinUIModuleOperation.EGameModuleID_Scene,(int)(gameSceneModuleOperation.EGameSceneOperation_HideObjEffect), RoleCharacter.GetInstance());
+         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_REMOVE_CHARACTER, RoleCharacter.GetInstance());
          RoleCharacter.GetInstance().CharacterView._mainCreatureView.gameObject.SetActive(false);
 
         mBossViewGuide.SetActive(true);
@@ -74,7 +74,7 @@ public partial class RoleHeadUI : ASteinUIBase
         // needs a target object, so its callback is empty.
         TweenPosition.Begin(RoleCharacter.GetInstance().ViewTrans.gameObject, 5.0f, new Vector3(80,21.7f,41.4f)).onFinished.Add(new EventDelegate(ShowBossGuide1));
         PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mBossViewGuide.transform.Find("view").gameObject, () => 
-        { }, (int)gameSteinUIModuleOperation.EGameModuleID_BossViewGuide, 1);
+        { }, XBModuleDefine.DefinePlayerGuide.ShowBoss, 1);
 
         
     }
@@ -83,7 +83,7 @@ public partial class RoleHeadUI : ASteinUIBase
     {
         // The generic guide panel is closed so it does not sit over the boss-view overlay during
         // steps 2 to 4.
-        SteinModuleManager.GetInstance().CloseUI((int)gameSteinUIModuleOperation.EGameModuleID_Guide, (int)GuideModuleOperation.SHOW_GUIDE);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, XBModuleDefine.DefinePlayerGuide.UI_MAIN);
         PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mBossViewGuide.transform.Find("view").gameObject, () =>
         {
             TweenPosition tp = TweenPosition.Begin(RoleCharacter.GetInstance().ViewTrans.gameObject, 1f, new Vector3(84, 20, 29));
@@ -91,7 +91,7 @@ public partial class RoleHeadUI : ASteinUIBase
             // cleared to make sure only the next step runs when this tween ends.
             tp.onFinished.Clear();
             tp.onFinished.Add(new EventDelegate(ShowBossGuide2));            
-        }, (int)gameSteinUIModuleOperation.EGameModuleID_BossViewGuide, 2);
+        }, XBModuleDefine.DefinePlayerGuide.ShowBoss, 2);
     }
 
     void ShowBossGuide2()
@@ -101,7 +101,7 @@ public partial class RoleHeadUI : ASteinUIBase
             TweenPosition tp = TweenPosition.Begin(RoleCharacter.GetInstance().ViewTrans.gameObject, 1f, new Vector3(76.9f, 17.4f, 20.3f));
             tp.onFinished.Clear();
             tp.onFinished.Add(new EventDelegate(ShowBossGuide3));
-        }, (int)gameSteinUIModuleOperation.EGameModuleID_BossViewGuide, 3);
+        }, XBModuleDefine.DefinePlayerGuide.ShowBoss, 3);
     }
 
     void ShowBossGuide3()
@@ -113,8 +113,8 @@ public partial class RoleHeadUI : ASteinUIBase
         {
             RoleCharacter.GetInstance().ViewTrans.position = roleOrignPos;
             RoleCharacter.GetInstance().CharacterView._mainCreatureView.gameObject.SetActive(true);
-            SteinModuleManager.GetInstance().CallModule((int)gameSteinUIModuleOperation.EGameModuleID_Scene, (int)(gameSceneModuleOperation.EGameSceneOperation_ShowObjEffect), RoleCharacter.GetInstance());
-        }, (int)gameSteinUIModuleOperation.EGameModuleID_BossViewGuide, 4);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_ADD_CHARACTER, RoleCharacter.GetInstance());
+        }, XBModuleDefine.DefinePlayerGuide.ShowBoss, 4);
     }
 
     /// <summary>
@@ -168,13 +168,13 @@ public partial class RoleHeadUI : ASteinUIBase
     public void GuideOpenRoleMenu()
     {
         menuFunctionBg.SetActive(true);
-        SteinModuleManager.GetInstance().CallModule((int)TaskModuleOperation.RC_TASK_ARROW, (int)TaskUIOperation.RC_TASK_ARROW_SETACTIVE, false);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_BTN, false);
         mTransformation.SetActive(false);
         menuFunctionBtn.GetComponent<Collider>().enabled = false;
         TweenRotation.Begin(menuFunctionBtn.transform.GetChild(0).gameObject, 0.1f, Quaternion.Euler(Vector3.forward * -45));
         NGUITools.SetActive(menuFucctionRoot, true);
 
-        List<ProtoActivity.GameFunctionDataItem> iList = FunctionDataManager.GetInstance().GetOpenFunctionListByType((int)FunctionType.GameFunctionType_MainFunction);
+        List<ProtoActivity.GameFunctionDataItem> iList = FunctionDataManager.GetInstance().GetOpenFunctionListByType((1 << 3));
         int index = 0;
         int x = 0;
         // fakeY is the row index within each column x, restarting at 0 when x changes. Example: x
@@ -222,15 +222,15 @@ public partial class RoleHeadUI : ASteinUIBase
         /// 判断是哪一个功能正在引导，执行对应功能引导
         switch (guideIndex)
         {
-            case (int)PlayerGuideSystem.PlayerGuideIndex_Multy:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_WMDZIN:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_GOBETTER:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_MakeFriends:
+            case XBModuleDefine.DefinePlayerGuide.FashionEquip:
+            case XBModuleDefine.DefinePlayerGuide.Function_Damon:
+            case XBModuleDefine.DefinePlayerGuide.GodWeapon:
+            case XBModuleDefine.DefinePlayerGuide.CallSoul:
                 {
                     // 操作实例：判断这个指引下是否有第三步操作，接下去引导流程会怎么样，右侧传值分别为：（想要引导到的物体，执行物体的方法，模块ID，功能属性）
-                    if (PlayerGuideManager.GetInstance().GuideIsOpen(guideIndex, (int)FunctionAttribute.FunctionAttribute_RoleMenu)) //判断方式
+                    if (PlayerGuideManager.GetInstance().GuideIsOpen(guideIndex, 3)) //判断方式
                     {
-                        var tmpData = PlayerGuideManager.GetInstance().GetPlayerGuide(guideIndex, (int)FunctionAttribute.FunctionAttribute_RoleMenu);
+                        var tmpData = PlayerGuideManager.GetInstance().GetPlayerGuide(guideIndex, 3);
                         // tmpData.value must be an integer function id string; int.Parse throws on
                         // anything else.
                         RoleHeadMenu_Item GuideObj = GetMainMenuItemGuideObj(int.Parse(tmpData.value), menuFunctionContainer);
@@ -243,35 +243,35 @@ public partial class RoleHeadUI : ASteinUIBase
                         }
                         //强制相应item显示指引
                         GuideObj.ShowOrHideIcon(true);
-                        PlayerGuideManager.GetInstance().NewPlayerGuideEvent(GuideObj.gameObject, GuideObj.MenuItemClick, guideIndex, (int)FunctionAttribute.FunctionAttribute_RoleMenu);//指引第一步
+                        PlayerGuideManager.GetInstance().NewPlayerGuideEvent(GuideObj.gameObject, GuideObj.MenuItemClick, guideIndex, 3);//指引第一步
                     }
                 }
                 break;
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerEnpower:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerSeal:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerSoul:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerTrw:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerFind:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerPT:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_Weapon:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerLV:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerIGf:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerIGFs:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerDstyGet:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerGetTrw:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerSecret:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_MystryGift:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_DailyActivation:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_WMDZ:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_Client:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerSacredTrial:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_Newman_Zang_TU1:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_Newman_Zang_TU2:
-            case (int)PlayerGuideSystem.PlayerGuideIndex_HmerVIT:
+            case XBModuleDefine.DefinePlayerGuide.EquipStrength:
+            case XBModuleDefine.DefinePlayerGuide.AnQi:
+            case XBModuleDefine.DefinePlayerGuide.SoulUpgrade:
+            case XBModuleDefine.DefinePlayerGuide.EquipPrecision:
+            case XBModuleDefine.DefinePlayerGuide.EquipGemInlay:
+            case XBModuleDefine.DefinePlayerGuide.SkillLevelUp:
+            case XBModuleDefine.DefinePlayerGuide.EquipUpgrade:
+            case XBModuleDefine.DefinePlayerGuide.SkillTalent:
+            case XBModuleDefine.DefinePlayerGuide.MountShapeUI:
+            case XBModuleDefine.DefinePlayerGuide.Wing:
+            case XBModuleDefine.DefinePlayerGuide.LifeMake_Gather:
+            case XBModuleDefine.DefinePlayerGuide.LifeMake_Make:
+            case XBModuleDefine.DefinePlayerGuide.Soul_JiePo:
+            case XBModuleDefine.DefinePlayerGuide.PlayerFriendAdv:
+            case XBModuleDefine.DefinePlayerGuide.Anqi_Active:
+            case XBModuleDefine.DefinePlayerGuide.SoulMix:
+            case XBModuleDefine.DefinePlayerGuide.SoulMix2:
+            case XBModuleDefine.DefinePlayerGuide.IntroduceMarriage:
+            case XBModuleDefine.DefinePlayerGuide.PlayerFriend:
+            case XBModuleDefine.DefinePlayerGuide.EquipMake:
+            case XBModuleDefine.DefinePlayerGuide.Fellow_Help_Fight:
                 {
-                    if (PlayerGuideManager.GetInstance().GuideIsOpen(guideIndex, (int)FunctionAttribute.FunctionAttribute_MainMenu))
+                    if (PlayerGuideManager.GetInstance().GuideIsOpen(guideIndex, 2))
                     {
-                        var tmpData = PlayerGuideManager.GetInstance().GetPlayerGuide(guideIndex, (int)FunctionAttribute.FunctionAttribute_MainMenu);
+                        var tmpData = PlayerGuideManager.GetInstance().GetPlayerGuide(guideIndex, 2);
                         RoleHeadMenu_Item GuideObj = GetMainMenuItemGuideObj(int.Parse(tmpData.value), menuFunctionContainer);
                         if (GuideObj == null)
                         {
@@ -280,7 +280,7 @@ public partial class RoleHeadUI : ASteinUIBase
                         }
                         //强制相应item显示指引
                         GuideObj.ShowOrHideIcon(true);
-                        PlayerGuideManager.GetInstance().NewPlayerGuideEvent(GuideObj.gameObject, GuideObj.MenuItemClick, guideIndex, (int)FunctionAttribute.FunctionAttribute_MainMenu);
+                        PlayerGuideManager.GetInstance().NewPlayerGuideEvent(GuideObj.gameObject, GuideObj.MenuItemClick, guideIndex, 2);
                     }
                 }
                 break;
@@ -392,15 +392,15 @@ public partial class RoleHeadUI : ASteinUIBase
         if (curTargetModel.IsBoss)
         {
             NGUITools.SetActive(bossObj, true);
-            SteinModuleManager.GetInstance().CallModule((int)gameSteinUIModuleOperation.EGameModuleID_InstanceActivityTask, (int)InstaceActivityModuleOperation.SHOWORHIDE_HEADUI_BLOOD, false);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_PANEL_SHOW, false);
             // Bosses use the boss head instead of the normal target head.
             NGUITools.SetActive(targetHeadRoot, false);
             ShowBossHead(curTargetModel);
         }
-        else if (curTargetModel.CharacterType == (int)ActorTypeSteinEnum.ActorType_Role)
+        else if (curTargetModel.CharacterType == (int)XBActorType.Role)
         {
             NGUITools.SetActive(targetHeadRoot, true);
-            if (curTargetModel.CharacterType == (int)ActorTypeSteinEnum.ActorType_Role)
+            if (curTargetModel.CharacterType == (int)XBActorType.Role)
             {
                 // The circular avatar prefab is loaded and instantiated once, as a sibling of
                 // selectIcon, and reused for later targets.
@@ -430,7 +430,7 @@ public partial class RoleHeadUI : ASteinUIBase
                 });
             }
             NGUITools.SetActive(bossObj, false);
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleMonsterHead.EGameModuleID_UIMonsterHeadView, (int)RoleHeadView.MessageHeadUIindexer.SHOWORHIDE_HEADUI, true);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_SHOW_HIDE_HUD, true);
             if (SteinSceneManager.GetInstance().showMenu && !RoleCharacter.GetInstance().IsGiveExp)
             {
                 functionRootObj.SetActive(true);
@@ -450,7 +450,7 @@ public partial class RoleHeadUI : ASteinUIBase
         {
             // Targets that are neither bosses nor player roles hide the target head.
             NGUITools.SetActive(bossObj, false);
-            SteinModuleManager.GetInstance().CallModule((int)UIModuleMonsterHead.EGameModuleID_UIMonsterHeadView, (int)RoleHeadView.MessageHeadUIindexer.SHOWORHIDE_HEADUI, true);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_SHOW_HIDE_HUD, true);
             NGUITools.SetActive(targetHeadRoot, false);
         }
     }
@@ -486,7 +486,7 @@ public partial class RoleHeadUI : ASteinUIBase
         info.SetInfo(curTargetModel, targetHeadRoot.transform.localPosition + Vector3.left * 250);
         info.m_pIcon = selectIcon.IconID.ToString();
 
-        SteinModuleManager.GetInstance().CallModule((int)SocialManagementOperation.EGameModuleID_SocialManagement, (int)SMModuleOperation.SHOW_OTHER_PLAYER_INFO, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.CallPlayerOperationOpen, true);
     }
 
     public void OnClickAngleView()
@@ -566,7 +566,7 @@ public partial class RoleHeadUI : ASteinUIBase
     {
         // Sends an empty map-exit request.
         ProtoMap.C0212_MapExitReqMessage msg = new ProtoMap.C0212_MapExitReqMessage();
-        Albenor.Commons.Network.Notification rtMsg = GameServerHelper.GetInstance().GetMessage((int)ProtoDefine.MessageDefine.C0212_MapExitReq);
+        Albenor.Commons.Network.Notification rtMsg = GameServerHelper.GetInstance().GetMessage(212);
         rtMsg.SetData<ProtoMap.C0212_MapExitReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(rtMsg);
     }
@@ -622,16 +622,16 @@ public partial class RoleHeadUI : ASteinUIBase
         // The character panel does not open in the StartGameInst scene.
         if (SteinSceneManager.GetInstance().sceneType != SceneType.StartGameInst)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)CharacterOperation.EGameModuleID_CharacterModuleOperation, (int)CharacterModuleOperation.CHARACTER_ROLE_MESSAGE, 0);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_BG, 0);
         }
     }
 
     private void OpenRoleMenuClick(GameObject pObj)
     {
         // An open resume guide is marked done before the menu opens.
-        if (SteinModuleManager.GetInstance().IsOpen((int)gameSteinUIModuleOperation.EGameModuleID_Guide, (int)GuideModuleOperation.RESUME_GUIDE))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, XBModuleDefine.DefinePlayerGuide.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int)gameSteinUIModuleOperation.EGameModuleID_Guide, (int)GuideModuleOperation.DONE_GUIDE_MODULEID, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, XBModuleDefine.DefinePlayerGuide.Oper_InterClose, null);
         }
         OpenRoleMenu();
     }
@@ -645,7 +645,7 @@ public partial class RoleHeadUI : ASteinUIBase
         // ShowOtherUIBeforeRoleMenu read it to decide between open and closed state.
         bCloseRoleMenu = false;
         menuFunctionBg.SetActive(true);
-        SteinModuleManager.GetInstance().CallModule((int)TaskModuleOperation.RC_TASK_ARROW, (int)TaskUIOperation.RC_TASK_ARROW_SETACTIVE, false);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_BTN, false);
         mTransformation.SetActive(false);
         menuFunctionBtn.GetComponent<Collider>().enabled = false;
         TweenRotation.Begin(menuFunctionBtn.transform.GetChild(0).gameObject, 0.1f, Quaternion.Euler(new Vector3(0, 0, 45)));
@@ -654,9 +654,9 @@ public partial class RoleHeadUI : ASteinUIBase
         // shows it again.
         if (SteinSceneManager.GetInstance().sceneType == SceneType.SANXIAO)
         {
-            SteinModuleManager.GetInstance().CallModule((int)CompeteModuleOperation.CompeteModuleOperation_ModuleID, (int)CompeteModuleOperation.CompeteModuleOperation_CountDownUI, false);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.OP_HIDE_SHOW_FUNC, false);
         }
-        List<ProtoActivity.GameFunctionDataItem> iList = FunctionDataManager.GetInstance().GetOpenFunctionListByType((int)FunctionType.GameFunctionType_MainFunction);
+        List<ProtoActivity.GameFunctionDataItem> iList = FunctionDataManager.GetInstance().GetOpenFunctionListByType((1 << 3));
         int index = 0;
         int x = 0;
         foreach (ProtoActivity.GameFunctionDataItem item in iList)
@@ -693,7 +693,7 @@ public partial class RoleHeadUI : ASteinUIBase
         {
             return;
         }
-        List<ProtoActivity.GameFunctionDataItem> iList = FunctionDataManager.GetInstance().GetOpenFunctionListByType((int)FunctionType.GameFunctionType_MainFunction);
+        List<ProtoActivity.GameFunctionDataItem> iList = FunctionDataManager.GetInstance().GetOpenFunctionListByType((1 << 3));
         int index = 0;
         int x = 0;
         foreach (ProtoActivity.GameFunctionDataItem item in iList)
@@ -743,26 +743,26 @@ public partial class RoleHeadUI : ASteinUIBase
     public void ShowHideRoleMenu(bool bShow, bool updateTaskAndTeam = true)
     {
         // The team list stays hidden while the main-city panel is open.
-        if (SteinModuleManager.GetInstance().IsOpen((int)gameSteinUIModuleOperation.EGameModuleID_MainCityScene, (int)MainCitySenceModuleOperation.MainCitySceneModuleOperation_ShowPanel))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SecMainFunction))
         {
-            SteinModuleManager.GetInstance().HideOrShowUI((int)gameSteinUIModuleOperation.EGameModuleID_TeamList, (int)StatuslistModuleOperation.SHOW_TEAM_LIST, false);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, false);
         }
         else
         {
-            SteinModuleManager.GetInstance().HideOrShowUI((int)gameSteinUIModuleOperation.EGameModuleID_TeamList, (int)StatuslistModuleOperation.SHOW_TEAM_LIST, bShow && (SteinSceneManager.GetInstance().showTask || SteinSceneManager.GetInstance().showTeam)); 
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, bShow && (SteinSceneManager.GetInstance().showTask || SteinSceneManager.GetInstance().showTeam)); 
         }
 
         // The task arrow shows only when showing, with the menu closed and no quest jump in
         // progress.
-        SteinModuleManager.GetInstance().CallModule((int)TaskModuleOperation.RC_TASK_ARROW, (int)TaskUIOperation.RC_TASK_ARROW_SETACTIVE, bShow && bCloseRoleMenu && !RoleCharacter.GetInstance().QuestJump);
-        if (SteinModuleManager.GetInstance().IsOpen((int)gameSteinUIModuleOperation.EGameModuleID_EntranceSelectorGuide, (int)EntranceSelectorGuideModuleOperation.CURRENT_GUIDE_INDEX))
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_BTN, bShow && bCloseRoleMenu && !RoleCharacter.GetInstance().QuestJump);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, XBModuleDefine.DefinePlayerGuide.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int)gameSteinUIModuleOperation.EGameModuleID_EntranceSelectorGuide, (int)EntranceSelectorGuideModuleOperation.SHOW_OR_HIDE_GUIDE, bShow);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, XBModuleDefine.DefinePlayerGuide.Oper_Update, bShow);
         }
 
         if (SteinSceneManager.GetInstance().sceneType == SceneType.SANXIAO)
         {
-            SteinModuleManager.GetInstance().CallModule((int)CompeteModuleOperation.CompeteModuleOperation_ModuleID, (int)CompeteModuleOperation.CompeteModuleOperation_CountDownUI, bShow);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.OP_HIDE_SHOW_FUNC, bShow);
         }
         // When hiding, only the surrounding UI is changed; the menu's own objects keep their
         // state.
@@ -776,7 +776,7 @@ public partial class RoleHeadUI : ASteinUIBase
             menuFunctionBg.SetActive(false);
             // The transform button returns only if mShowTransform is set, no cutscene is running,
             // no quest jump is in progress and the scene allows soul.
-            mTransformation.SetActive(mShowTransform && RoleCharacter.GetInstance().ChangeFlag != (int)ChangeFlagEnum.ChangeFlagEnum_CutScene && !RoleCharacter.GetInstance().QuestJump && SteinSceneManager.GetInstance().CurSceneData.canSoul);
+            mTransformation.SetActive(mShowTransform && RoleCharacter.GetInstance().ChangeFlag != 1 && !RoleCharacter.GetInstance().QuestJump && SteinSceneManager.GetInstance().CurSceneData.canSoul);
             menuFunctionBtn.GetComponent<Collider>().enabled = true;
             NGUITools.SetActive(menuFucctionRoot, false);
             menuFunctionBtn.transform.GetChild(0).gameObject.transform.localRotation = Quaternion.Euler(Vector3.zero);
@@ -801,36 +801,36 @@ public partial class RoleHeadUI : ASteinUIBase
         // teammates, otherwise the status list.
         if (!SteinSceneManager.GetInstance().showTeam && SteinSceneManager.GetInstance().showTask)
         {
-            if (!SteinModuleManager.GetInstance().IsOpen((int)gameSteinUIModuleOperation.EGameModuleID_Statuslist, (int)StatuslistModuleOperation.SHOW_STATUS))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE))
             {
-                SteinModuleManager.GetInstance().OpenUI((int)gameSteinUIModuleOperation.EGameModuleID_Statuslist, (int)StatuslistModuleOperation.SHOW_STATUS, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, null);
             }
         }
         else if (SteinSceneManager.GetInstance().showTeam && !SteinSceneManager.GetInstance().showTask)
         {
-            if (TeamlistManager.GetInstance().teammateList() != null && TeamlistManager.GetInstance().teammateList().Count > 0 && !SteinModuleManager.GetInstance().IsOpen((int)gameSteinUIModuleOperation.EGameModuleID_TeamList, (int)StatuslistModuleOperation.SHOW_TEAM_LIST))
+            if (TeamlistManager.GetInstance().teammateList() != null && TeamlistManager.GetInstance().teammateList().Count > 0 && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE))
             {
-                SteinModuleManager.GetInstance().OpenUI((int)gameSteinUIModuleOperation.EGameModuleID_TeamList, (int)StatuslistModuleOperation.SHOW_TEAM_LIST, null);
-                SteinModuleManager.GetInstance().CallModule((int)gameSteinUIModuleOperation.EGameModuleID_TeamList, (int)StatuslistModuleOperation.UPDATE_TEAM_LIST, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_REFRESH, null);
             }
-            else if (SteinModuleManager.GetInstance().IsOpen((int)gameSteinUIModuleOperation.EGameModuleID_TeamList, (int)StatuslistModuleOperation.SHOW_TEAM_LIST))
+            else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE))
             {
-                SteinModuleManager.GetInstance().CallModule((int)gameSteinUIModuleOperation.EGameModuleID_TeamList, (int)StatuslistModuleOperation.UPDATE_TEAM_LIST, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_REFRESH, null);
             }
         }
         else if(SteinSceneManager.GetInstance().showTeam && SteinSceneManager.GetInstance().showTask)
         {
             if (CommonTools.s_bShowTeam && TeamlistManager.GetInstance().teammateList().Count > 0)
             {
-                    if (!SteinModuleManager.GetInstance().IsOpen((int)gameSteinUIModuleOperation.EGameModuleID_TeamList, (int)StatuslistModuleOperation.SHOW_TEAM_LIST))
+                    if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE))
                     {
-                        SteinModuleManager.GetInstance().OpenUI((int)gameSteinUIModuleOperation.EGameModuleID_TeamList, (int)StatuslistModuleOperation.SHOW_TEAM_LIST);
-                        SteinModuleManager.GetInstance().CallModule((int)gameSteinUIModuleOperation.EGameModuleID_TeamList, (int)StatuslistModuleOperation.UPDATE_TEAM_LIST, null);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_REFRESH, null);
                     }
             }
-            else if (!SteinModuleManager.GetInstance().IsOpen((int)gameSteinUIModuleOperation.EGameModuleID_Statuslist, (int)StatuslistModuleOperation.SHOW_STATUS))
+            else if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE))
             {
-                SteinModuleManager.GetInstance().OpenUI((int)gameSteinUIModuleOperation.EGameModuleID_Statuslist, (int)StatuslistModuleOperation.SHOW_STATUS);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE);
             }
         }
     }
@@ -900,13 +900,13 @@ public partial class RoleHeadUI : ASteinUIBase
             if (RoleCharacter.GetInstance().InCombat)
             {
                 AlertData ad = new AlertData();
-                ad.alertType = AlertType.info;
+                ad.alertType = AlertType.Text;
                 ad.content = ManualLangCommon.GetString(714, false);
                 AlertManager.GetInstance().ShowAlert(ad);
                 return;
             }
 
-            if (RoleCharacter.GetInstance().HaveState((int)StateEnum.State_RepelFlash))
+            if (RoleCharacter.GetInstance().HaveState(XBActorCommon.XB_ACTOR_STATE_HIT_TO_BACK))
             {
                 AlertHelper.Text(ManualLangCommon.GetString(715, false), 3f);
                 return;
@@ -937,7 +937,7 @@ public partial class RoleHeadUI : ASteinUIBase
         int PkTypeInSceneData = SteinSceneManager.GetInstance().CurSceneData.pkType;
         if (PkTypeInSceneData == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)SocialManagementOperation.EGameModuleID_SocialManagement, (int)SMModuleOperation.SHOW_PK_SELECT_UI, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.PK_TYPE_SELECT_UI, null);
         }
         else
         {
@@ -962,7 +962,7 @@ public partial class RoleHeadUI : ASteinUIBase
 
     private void OnAttChangeText(int type, int value)
     {
-        if (type == (int)ECreatureAttributeEnum.EAttr_FightForce)
+        if (type == 18)
         {
             SetFightPowerText(value);
         }
@@ -979,7 +979,7 @@ public partial class RoleHeadUI : ASteinUIBase
     {
         // The VIP label is hidden for levels of 0 or less, or when the server protocol version is
         // not above CURRENT_VERSION. Level 5 shows as "V5".
-        if (curValue <= 0 || GameMainRoleEnterManager.GetInstance().mServerProtoVersion <= (int)GlobalDefinePb.Constant.CURRENT_VERSION)
+        if (curValue <= 0 || GameMainRoleEnterManager.GetInstance().mServerProtoVersion <= 12)
         {
             vipText.gameObject.SetActive(false);
             return;
@@ -1015,7 +1015,7 @@ public partial class RoleHeadUI : ASteinUIBase
         Debug.LogFormat("OnImproveSelfClick 变强按下");
         // Sends an empty strong-panel request.
         ProtoStrong.C1555_StrongPanelReqMessage msg = new ProtoStrong.C1555_StrongPanelReqMessage();
-        Albenor.Commons.Network.Notification rtMsg = GameServerHelper.GetInstance().GetMessage((int)ProtoDefine.MessageDefine.C1555_StrongPanelReq);
+        Albenor.Commons.Network.Notification rtMsg = GameServerHelper.GetInstance().GetMessage(1555);
         rtMsg.SetData<ProtoStrong.C1555_StrongPanelReqMessage>(msg);
 
         Debug.LogFormat("OnImproveSelfClick 变强准备发送消息");
@@ -1026,7 +1026,7 @@ public partial class RoleHeadUI : ASteinUIBase
     public void OnRoleBgClick()
     {
         //端点打开个人信息界面接口
-        SteinModuleManager.GetInstance().OpenUI((int)CharacterOperation.EGameModuleID_CharacterModuleOperation, (int)CharacterModuleOperation.CHARACTER_ROLE_STATUSINFO, 1);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_BG, 1);
     }
 
     /// <summary>
