@@ -18,7 +18,7 @@ public partial class RoleHeadUI : ASteinUIBase
         base.OnPostWidgetAssemble(widget);
         switch (widget.data.type)
         {
-            case AlbenorUIWidgetType.LABLE:
+            case SteinUIWidgetType.LABLE:
                 // The cast happens before the name check, so every LABLE widget must be an
                 // SUILableWidget, even one with an unlisted name. SPRITE and BUTTON widgets follow
                 // the same rule.
@@ -69,7 +69,7 @@ public partial class RoleHeadUI : ASteinUIBase
 
                 }
                 break;
-            case AlbenorUIWidgetType.PROGRESSBAR:
+            case SteinUIWidgetType.ProgressBar:
                 switch (widget.widgetGo.name)
                 {
                     case "hp_bar":
@@ -142,7 +142,7 @@ public partial class RoleHeadUI : ASteinUIBase
                         break;
                 }
                 break;
-            case AlbenorUIWidgetType.SPRITE:
+            case SteinUIWidgetType.SPRITE:
                 SUISpriteWidget spriteWidget = (SUISpriteWidget)widget;
                 switch (widget.widgetGo.name)
                 {
@@ -174,7 +174,7 @@ public partial class RoleHeadUI : ASteinUIBase
                         break;
                 }
                 break;
-            case AlbenorUIWidgetType.CONTAINER:
+            case SteinUIWidgetType.CONTAINER:
                 switch (widget.widgetGo.name)
                 {
                     case "function_list":
@@ -204,7 +204,7 @@ public partial class RoleHeadUI : ASteinUIBase
                         break;
                 }
                 break;
-            case AlbenorUIWidgetType.OTHERWIDGET:
+            case SteinUIWidgetType.GameObject:
                 switch (widget.widgetGo.name)
                 {
                     case "GG":
@@ -460,7 +460,7 @@ public partial class RoleHeadUI : ASteinUIBase
                         break;
                 }
                 break;
-            case AlbenorUIWidgetType.BUTTON:
+            case SteinUIWidgetType.BUTTON:
                 SUIButtonWidget buttonWidget = (SUIButtonWidget)widget;
                 switch (widget.widgetGo.name)
                 {
@@ -668,8 +668,8 @@ public partial class RoleHeadUI : ASteinUIBase
     /// </summary>
     private void UpdateMenuOpen()
     {
-        if (!(AlbenorSceneManager.GetInstance().sceneType == SceneType.MainCity ||
-             AlbenorSceneManager.GetInstance().sceneType == SceneType.Instance))
+        if (!(SteinSceneManager.GetInstance().sceneType == SceneType.MainCity ||
+             SteinSceneManager.GetInstance().sceneType == SceneType.Instance))
         {
             return;
         }
@@ -677,7 +677,7 @@ public partial class RoleHeadUI : ASteinUIBase
         MenuItem menuItem = null;
         // If any UI is open on the main layer, the flag stays set and the check is retried on a
         // later call. Once it passes, the flag is cleared in one go.
-        if (RoleHeadFunctionManager.GetInst().mNeedRefreshOpenMenu && AlbenorGUIManager.GetInstance().GetDisplayer("Main").GetLayer("main").GetLayerUICount() == 0)
+        if (RoleHeadFunctionManager.GetInst().mNeedRefreshOpenMenu && SteinGUIManager.GetInstance().GetDisplayer("Main").GetLayer("main").GetLayerUICount() == 0)
         {
             RoleHeadFunctionManager.GetInst().mNeedRefreshOpenMenu = false;
 

@@ -46,7 +46,7 @@ public partial class RoleHeadUI : ASteinUIBase
         }
         else if (SteinSceneManager.GetInstance().clickMap)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIMapping.WorldMap);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_WorldMap);
         }
         else
         {
@@ -228,9 +228,9 @@ public partial class RoleHeadUI : ASteinUIBase
                 }
             }
             else if (SteinSceneManager.GetInstance().sceneType == SceneType.FactionWar &&
-                SteinModuleManager.GetInstance().IsOpen((int)UIMapping.UnionFight, (int)SubUiIndex.UnionFight_BattleField))
+                SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_BATTLE_UI))
             {
-                UnionFightBattleUI battleUi = SteinModuleManager.GetInstance().GetOpennedUi((int)UIMapping.UnionFight, (int)SubUiIndex.UnionFight_BattleField) as UnionFightBattleUI;
+                UnionFightBattleUI battleUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_BATTLE_UI) as UnionFightBattleUI;
                 if (battleUi != null && !string.IsNullOrEmpty(battleUi.m_pFlagerID))
                 {
                     targetPlayer = XBCharacterManager.GetInstance().FindCharacter(XBActorType.Player, battleUi.m_pFlagerID);
@@ -470,54 +470,54 @@ public partial class RoleHeadUI : ASteinUIBase
         C0483_LevelUpNotifyMessage notify1 = param as C0483_LevelUpNotifyMessage;
         if (notify1 != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIMapping.LevelUpEffect, (int)SubUiIndex.ShowNotify, notify1);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_LEVELUP, notify1);
             return;
         }
         QuestStateItem notify2 = param as QuestStateItem;
         if (notify2 != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIMapping.TaskEffect, (int)SubUiIndex.TaskComplete, notify2);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.UI_Chapter, notify2);
             return;
         }
         GameQuestManager notify3 = param as GameQuestManager;
         if (notify3 != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIMapping.TaskEffect, (int)SubUiIndex.TaskPush, notify3);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, notify3);
             return;
         }
         QuestStateNoticeItem notify4 = param as QuestStateNoticeItem;
         if (notify4 != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIMapping.TaskEffect, (int)SubUiIndex.TaskUpdate, notify4);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER, notify4);
             return;
         }
         GameFunctionDataItem notify5 = param as GameFunctionDataItem;
         if (notify5 != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIMapping.HelpEffect, 0, notify5);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, XBModuleDefine.DefineGamePlayUnLock.UI_MAIN, notify5);
         }
         C0669_InstancePhaseNotifyMessage notify6 = param as C0669_InstancePhaseNotifyMessage;
         if (notify6 != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIMapping.InstanceResult, (int)SubUiIndex.InstanceStep, notify6);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_PHASE_UI, notify6);
             return;
         }
         string notify7 = param as string;
         if (notify7 != null && notify7.Equals("EnterScene"))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIMapping.LevelUpEffect, (int)SubUiIndex.EnterScene);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_ENTER_SCENE);
             return;
         }
         C1862_PartnerTribePrestigeAddNotifyMessage notify8 = param as C1862_PartnerTribePrestigeAddNotifyMessage;
         if (notify8 != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIMapping.LevelUpEffect, (int)SubUiIndex.PartnerTribePrestige, notify8);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_PRESTIGE_UP, notify8);
             return;
         }
         IntPairItem notify9 = param as IntPairItem;
         if (notify9 != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)UIMapping.GuildEffect, (int)SubUiIndex.UpdateTribeLevel, notify9);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_LEVELUP_GENERAL, notify9);
             return;
         }
     }
@@ -654,7 +654,7 @@ public partial class RoleHeadUI : ASteinUIBase
 
     public void firstBtnOnClick()
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIMapping.Chat);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_MAIN);
     }
 
     public void ShowBossHead(XBActor character)
@@ -851,7 +851,7 @@ public partial class RoleHeadUI : ASteinUIBase
         {
             NGUITools.SetActive(bossObj, false);
             bossIndicatorObj.SetActive(false);
-            SteinModuleManager.GetInstance().CallModule((int)UIMapping.TaskTip, (int)SubUiIndex.BossInfo, true);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_PANEL_SHOW, true);
         }
 
         // The function row returns only when the scene shows menus and IsGiveExp is false.
@@ -989,10 +989,10 @@ public partial class RoleHeadUI : ASteinUIBase
                     PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mTaskArchievePanel.gameObject,
                         () =>
                         {
-                            SteinModuleManager.GetInstance().CallModule((int)UIMapping.TaskEffect, (int)SubUiIndex.TaskComplete, guideIndex);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.Task_Achieve_CheckGuide, guideIndex);
                         }, guideIndex, 2);
 
-                    var UI = SteinModuleManager.GetInstance().GetOpennedUi((int)UIMapping.NewBeginnerGuide, (int)SubUiIndex.Selection) as GuideMainUI;
+                    var UI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefinePlayerGuide.MODULE_ID, XBModuleDefine.DefinePlayerGuide.UI_MAIN) as GuideMainUI;
                     if (UI != null)
                     {
                         // Highlights the first UIIcon under the selection guide's clone parent.
