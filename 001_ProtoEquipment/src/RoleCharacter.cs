@@ -264,7 +264,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             return;
         }
 
-        if (SteinModuleManager.GetInstance().IsOpen(39, 0) || SteinModuleManager.GetInstance().IsOpen(ModuleId.MOUDLE_SOULINSTANCE))
+        if (SteinModuleManager.GetInstance().IsOpen(39, 0) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN))
         {
             return;
         }
@@ -335,7 +335,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         if (nav.flag != NavSession.NavFlag.AutoFollow) { AutoFollowManager.GetInst().SetAutoFollowState(false); }
         IsCrossMap = false;
 
-        SteinModuleManager.GetInstance().CallModule(ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_HIDEORSHOW);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.operatBreakProgress);
 
         //如果是同场景同地图
         if (nav.mapid.ToString().Equals(SteinSceneManager.GetInstance().CurSceneId) || nav.mapid.Equals("-1"))
@@ -382,7 +382,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
                 if (nav.flag == NavSession.NavFlag.AutoFollow) { AutoFollowManager.GetInst().StopAutoFollowState(); }
 				nav.rightFlag = nav.flag;
 				nav.flag = NavSession.NavFlag.WorldTrans;
-				SteinModuleManager.GetInstance().OpenUI( (int)ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENWORLDTRANS, nav);
+				SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, nav);
                 return;
             }
             crossMapNav = nav;
@@ -411,7 +411,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         {
             if (TransformPointManager.GetInstance().GetCrossMapCount() > 1 || !CommonTools.IsArrive(GetTransform.position, nav.dest, 50, 0f))
             {
-                if (SteinModuleManager.GetInstance().IsOpen(ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENWORLDTRANS))
+                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress))
                 {
                     return;
                 }
@@ -419,7 +419,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
                 IsCrossMap = false;
 				nav.rightFlag = nav.flag;
 				nav.flag = NavSession.NavFlag.WorldTrans;
-				SteinModuleManager.GetInstance().OpenUI ( (int)ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENWORLDTRANS, nav);
+				SteinModuleManager.GetInstance().OpenUI ( XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, nav);
                 return;
             }
         }
@@ -462,11 +462,11 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             case NavSession.NavFlag.GuideJump:
                 {
                     //Recover the view
-                    SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)CustomModuleCommand.XIANSHU_MAIN_VIEWRECOVER, true);
+                    SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.ViewAngleChange, true);
                     //Close the panel
-                    if (PlayerGuideManager.GetInstance().GuideIsOpen((int)PreGuideId.JumpSkill, 1))
+                    if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.JumpSkill, 1))
                     {
-                        PlayerGuideManager.GetInstance().RemovePlayerGuideByIndex((int)PreGuideId.JumpSkill);
+                        PlayerGuideManager.GetInstance().RemovePlayerGuideByIndex(XBModuleDefine.DefinePlayerGuide.JumpSkill);
                     }
 
                     return;
@@ -578,7 +578,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					break;
 			case NavSession.NavFlag.TaskKill:
 				AutoFightManager.GetInst().SetAutoFightState(true);
-				SteinModuleManager.GetInstance().CallModule(ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENQUESTPANEL, nav.taskId);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.Opt_ShowQuestDoing, nav.taskId);
 				break;
 				case NavSession.NavFlag.TaskCamera:
 					SendMountRideReq(false);
@@ -587,7 +587,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 				case NavSession.NavFlag.TaskGather:
 					SendMountRideReq(false);
 					TpMoveController.SetMoveState(SteinMoveState.Idle);
-					SteinModuleManager.GetInstance().OpenUI( (int)ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENWORLDTRANS, navSession);
+					SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, navSession);
 					break;
                 case NavSession.NavFlag.TaskSearch:
                 {
@@ -599,13 +599,13 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					nav.param2 = 3f;
 					SendMountRideReq(false);
 					
-					SteinModuleManager.GetInstance().OpenUI( (int)ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENWORLDTRANS, nav);
+					SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, nav);
 					break;
                 }
 				case NavSession.NavFlag.BattleField:
 					if (BattleFieldManager.GetInst().FindCryStoalOwner((string)nav.param))
 					{
-						SteinModuleManager.GetInstance().OpenUI( (int)ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENWORLDTRANS, navSession);
+						SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, navSession);
 					}
 					break;
 				case NavSession.NavFlag.Chest:
@@ -632,7 +632,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					}
 					if (nav.taskId > 0)
 					{
-						SteinModuleManager.GetInstance().CallModule(ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENQUESTPANEL, nav.taskId);
+						SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.Opt_ShowQuestDoing, nav.taskId);
 					}
 					AutoFightManager.GetInst().SetAutoFightState(true);
 					break;
@@ -643,7 +643,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					RolePlayer.questManager.ProcessArrived(nav.taskId, nav.npcid);
 					break;
 				case NavSession.NavFlag.KillDevilOrder:
-					SteinModuleManager.GetInstance().OpenUI( (int)ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENWORLDTRANS, navSession);
+					SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, navSession);
 					break;
 				case NavSession.NavFlag.Worship:
 				case NavSession.NavFlag.HallWorship:
@@ -656,7 +656,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 				case NavSession.NavFlag.NormalGather:
                 case NavSession.NavFlag.SoulGather:
 					//晶石
-					 SteinModuleManager.GetInstance().OpenUI( (int)ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENWORLDTRANS, navSession);
+					 SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, navSession);
 					break;
 				case NavSession.NavFlag.LifeSkillGather:
 					//生活技能
@@ -705,8 +705,8 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					SteinGUIManager.GetInstance().CloseUIWhenEnterInstance();
 					
 					SteinModuleManager.GetInstance().CallModule(7, 37);
-					SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)CustomModuleCommand.XIANSHU_MAIN_VIEWRECOVER, true);
-					SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, 15, (int)PreGuideId.JumpSkill);
+					SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.ViewAngleChange, true);
+					SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, 15, XBModuleDefine.DefinePlayerGuide.JumpSkill);
 					break;
 				case NavSession.NavFlag.TaskJump:
 					var questItem = RolePlayer.questManager.FindQuestById(nav.taskId);
@@ -996,7 +996,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         });
         try
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)CustomModuleCommand.XIANSHU_MAIN_HIDEROLEINFO, false);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SHOW_HIDE_ROLE_HEAD, false);
             SteinSceneCamManager.GetInstance().RoleCamera.AutoManualRotate(45);
             for (int i = 0; i < wayPoints.Count; i++)
             {
@@ -1059,7 +1059,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
                 SendMountRideReq(false);
             }
             RideOff();
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)CustomModuleCommand.XIANSHU_MAIN_HIDEROLEINFO, true);
+            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SHOW_HIDE_ROLE_HEAD, true);
             SteinSceneCamManager.GetInstance().StopAutoRotateCamera();
             subscription.Dispose();
             promise.SetResult(true, true);
@@ -1152,7 +1152,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 
         if (rolePlayerMoveByDir != null &&isJoyStick)
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_HIDEORSHOW);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.operatBreakProgress);
         }
         //自动战斗暂停
         if (AutoFightManager.GetInst().IsAutoFight&&isJoyStick)
@@ -1197,7 +1197,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             {
 
                 StartSearch = true;
-                if (!SteinModuleManager.GetInstance().IsOpen(ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENWORLDTRANS))
+                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress))
                 {
                     //寻找任务现在的目标点，开始寻找动画
                     ProtoQuest.RoleQuestItem questItem = GetInstance().RolePlayer.questManager.FindQuestById(questId);
@@ -1205,7 +1205,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
                     ProtoCommon.PointItem point = GetInstance().RolePlayer.questManager.GetTargetSearchEffectPointItem(conditionItem);
 
                     NavSession nav = new NavSession(new Vector3(point.x, 0, point.y), NavSession.NavFlag.TaskSearch, point.mapId, null, questItem.questBaseItem.questId, point.shortcut);
-                    SteinModuleManager.GetInstance().OpenUI((int)ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENWORLDTRANS, nav);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, nav);
                 }
             }
         }
@@ -1355,7 +1355,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
                 nav.param = buff.remainTime;
                 nav.param2 = Time.realtimeSinceStartup;
 				nav.taskId = -1;
-                SteinModuleManager.GetInstance().OpenUI( (int)ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_OPENWORLDTRANS, nav);
+                SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, nav);
             }
             else if (type == BuffChangeType.Remove)
             {
@@ -1453,7 +1453,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
     }
     void PlayQuestGuide()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleId.MOUDLE_SOULINSTANCE))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN))
         {
             return;
         }
@@ -2227,7 +2227,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         }
         else if (SteinSceneManager.GetInstance().sceneType == SceneType.Week)
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleId.MOUDLE_BOSSRESPAWN, (int)CustomModuleCommand.BOSSRESPAWN_ALERTWINDOWTIP_SHOW, ManualLangCommon.GetString(450031));
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSNTACE_WEEK_DEAD, ManualLangCommon.GetString(450031));
         }
 
         //关闭自动寻径
@@ -2271,7 +2271,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
                 }
             }
         }
-        SteinModuleManager.GetInstance().CloseUI(ModuleId.MOUDLE_BOSSRESPAWN, (int)CustomModuleCommand.BOSSRESPAWN_ALERTWINDOWTIP_SHOW);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSNTACE_WEEK_DEAD);
     }
 
     public void SendMountRideReq(bool state)
@@ -2333,7 +2333,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 		{
 			if (rolePlayerMoveByDir != null)
 			{
-				SteinModuleManager.GetInstance().CallModule(ModuleId.MOUDLE_AUTOFIND, (int)CustomModuleCommand.FIND_HIDEORSHOW);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.operatBreakProgress);
 			}
 			SetPos(resp.x, resp.z);
 			SetDir(resp.dir);
@@ -2346,7 +2346,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 				SteinSceneCamManager.GetInstance().RoleCamera.x = SteinSceneCamManager.GetInstance().RoleCamera.lookTarget.rotation.eulerAngles.y;
 			}
 			
-			SteinModuleManager.GetInstance().CallModule(ModuleId.MOUDLE_BOSSRESPAWN, (int)CustomModuleCommand.BOSSRESPAWN_ALERTWINDOWTIP_CLOSE);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_WEEK_CONTINUE_FIGHT);
 		}
 
 		

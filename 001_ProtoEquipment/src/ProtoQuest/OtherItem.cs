@@ -31,9 +31,9 @@ namespace ProtoQuest
 			get { return _effectId; }
 			set { _effectId = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _otherEffectItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"otherEffectItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> otherEffectItems
+		private readonly global::System.Collections.Generic.List<OtherEffectItem> _otherEffectItems = new global::System.Collections.Generic.List<OtherEffectItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"otherEffectItems")]
+		public global::System.Collections.Generic.List<OtherEffectItem> otherEffectItems
 		{
 			get { return _otherEffectItems; }
 		}
