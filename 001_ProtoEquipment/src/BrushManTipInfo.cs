@@ -10,7 +10,7 @@ public class BrushManTipInfo {
     public int type;
     public int anqiindex;
 
-    public BrushManTipInfo(ProtoAnqi.AnqiDataItem pAnqi, bool bSelf, int bType, int banqiindex) {
+    public BrushManTipInfo(ProtoAnqi.AnqiDataItem pAnqi, bool bSelf, int bType = 0, int banqiindex = 0) {
         anQiItem = pAnqi;
         self = bSelf;
         type = bType;

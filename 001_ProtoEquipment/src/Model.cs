@@ -65,6 +65,16 @@ public class Model
         TryInvokeLoadReady();
     }
 
+    /// <summary>
+    /// Puts one more body part on the skeleton of the last ChangeView, as a wardrobe change does.
+    /// </summary>
+    public void ChangeView(CreatureCorporalityElementData bodypart)
+    {
+        if (mView == null || bodypart == null)
+            return;
+        mView.ChangeBodypart(bodypart, true);
+    }
+
     public void SetLayer(int layer)
     {
         if (mView != null)

@@ -285,7 +285,7 @@ public class RoleBagUI : ASteinUIBase
     public void OnClickCloseTips()
     {
         ShowTipsPanel(false);
-        SteinModuleManager.GetInstance().CloseUI(UimoduleRes.RoleBag, UimoduleResPageType.DisplayPage);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.OUTFIT_UI);
         
     }
 
@@ -500,8 +500,8 @@ public class RoleBagUI : ASteinUIBase
         {
             return new int[]
             {
-                (int)UimoduleRes.MainBackground,
-                (int)UimoduleResPageType.MainPage
+                XBModuleDefine.DefineRoleBag.MODULE_ID,
+                XBModuleDefine.DefineRoleBag.UI_BG
             };
         }
     }
@@ -538,10 +538,10 @@ public class RoleBagUI : ASteinUIBase
             {
                 RoleCharacter.GetInstance().RolePlayer.BagType = (int)BagGoodsType.Equipment;
 
-                SteinModuleManager.GetInstance().CloseUI(UimoduleRes.RoleBag, UimoduleResPageType.MainPage);
-                SteinModuleManager.GetInstance().CloseUI(UimoduleRes.RoleBag, UimoduleResPageType.DisplayPage);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.OUTFIT_UI);
 
-                base.Module.OpenUI((int)UimoduleRes.BagExtend, null);
+                base.Module.OpenUI(XBModuleDefine.DefineRoleBag.UI_EXTENDGOODSCELL, null);
             }
         }
         else if (eventOp == 1)
@@ -673,8 +673,8 @@ public class RoleBagUI : ASteinUIBase
 
         // While this full-screen bag is open, the main background function page and the main menu
         // are closed.
-        SteinModuleManager.GetInstance().CloseUI(UimoduleRes.MainBackground, UimoduleResPageType.FuncPage);
-        SteinModuleManager.GetInstance().CloseUI(UimoduleRes.MainMenu, UimoduleResPageType.DisplayPage);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SecMainFunction);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MainFunctionList);
 
         mRolePanel.SetActive(true);
         isScale = true;
@@ -853,7 +853,7 @@ public class RoleBagUI : ASteinUIBase
 
         roleBagContainer.container.Clear();
 
-        SteinModuleManager.GetInstance().CloseUI(UimoduleRes.MainUIHintInfo, UimoduleResPageType.Tips);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MainFunctionHint);
 
         if (tidyTimer != null)
             tidyTimer.StopTimer();
@@ -876,9 +876,9 @@ public class RoleBagUI : ASteinUIBase
             UIRenderTextureMngr.Instance().RemoveUnit(txChar);
             txChar = null;
         }
-        if (SteinModuleManager.GetInstance().IsOpen(UimoduleRes.MainUILeftBottomBtns, UimoduleResPageType.MainPage))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule(UimoduleRes.MainUILeftBottomBtns, UimoduleResPageType.DisplayPage,null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.REFRESH_MENU,null);
         }
         BrushManDataManager.GetInstance().fushenDataEvt -= RefreshFaqi;
 
@@ -1053,7 +1053,7 @@ public class RoleBagUI : ASteinUIBase
     //全部
     public void OnShowAll()
     {
-        UIFuncAudioManager.GetInstance().Play((int)UIFuncAudio.OpenUI);
+        UIFuncAudioManager.GetInstance().Play(UIAudioDefine.COMMON_SWITCH_TAP);
         curBagType = BagGoodsType.All;
         UpdateBag();
     }
@@ -1061,14 +1061,14 @@ public class RoleBagUI : ASteinUIBase
     //仅装备
     public void OnShowEquipment()
     {
-        UIFuncAudioManager.GetInstance().Play((int)UIFuncAudio.OpenUI);
+        UIFuncAudioManager.GetInstance().Play(UIAudioDefine.COMMON_SWITCH_TAP);
         curBagType = BagGoodsType.Equipment;
         UpdateBag();
     }
 
     public void OnShowGem()
     {
-        UIFuncAudioManager.GetInstance().Play((int)UIFuncAudio.OpenUI);
+        UIFuncAudioManager.GetInstance().Play(UIAudioDefine.COMMON_SWITCH_TAP);
         curBagType = BagGoodsType.Gem;
         UpdateBag();
     }
@@ -1076,7 +1076,7 @@ public class RoleBagUI : ASteinUIBase
     //仅消耗品
     public void OnShowOthers()
     {
-        UIFuncAudioManager.GetInstance().Play((int)UIFuncAudio.OpenUI);
+        UIFuncAudioManager.GetInstance().Play(UIAudioDefine.COMMON_SWITCH_TAP);
         curBagType = BagGoodsType.Others;
         UpdateBag();
     }
@@ -1409,7 +1409,7 @@ public class RoleBagUI : ASteinUIBase
             return;
         }
         
-        SteinModuleManager.GetInstance().OpenUI(UimoduleRes.RoleBag, UimoduleResPageType.Tips
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.BrushMan_UI
                 ,new  BrushManTipInfo(mFaqi,true));
     }
 
@@ -1446,7 +1446,7 @@ public class RoleBagUI : ASteinUIBase
         var godWeapon = GodWeaponManager.GetInstance().CurrentGodWeapon;
         if (godWeapon != null)
         {
-            SteinModuleManager.GetInstance().OpenUI(UimoduleRes.RoleBag, UimoduleResPageType.GodWeaponTips,new GodWeaponData[]{godWeapon});
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.GODWEAPON_TIP_UI,new GodWeaponData[]{godWeapon});
         }
     }
 
