@@ -39,10 +39,10 @@ public class PlayerGuideManager : ASteinDataForm
     /// </summary>
     private int[] taskGuidIDs =
     {
-        (int) FunctionGuide.GUIDE_2045_FIRST_KILL, (int) FunctionGuide.GUIDE_2052_ATTR_POINT,
-        (int) FunctionGuide.GUIDE_2053_WINTER_GIFT, (int) FunctionGuide.GUIDE_2055_NEW_GROUND,
-        (int) FunctionGuide.GUIDE_2057_SKILL_POINT, (int) FunctionGuide.GUIDE_2058_EQUIP_GIFT,
-        (int) FunctionGuide.GUIDE_2059_NEW_LESSON
+        XBModuleDefine.DefinePlayerGuide.Movie, XBModuleDefine.DefinePlayerGuide.Movie2,
+        XBModuleDefine.DefinePlayerGuide.Movie3, XBModuleDefine.DefinePlayerGuide.Movie4,
+        XBModuleDefine.DefinePlayerGuide.Movie6, XBModuleDefine.DefinePlayerGuide.Movie7,
+        XBModuleDefine.DefinePlayerGuide.Movie8
     };
 
     /// <summary>
@@ -388,7 +388,7 @@ public class PlayerGuideManager : ASteinDataForm
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)FunctionUIEnum.GUIDE, (int)GuideFuncType.NpcTalk, guideIndex);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.NewPlayerGuide, guideIndex);
                 }
                 break;
                 // 招募特殊引导
@@ -400,7 +400,7 @@ public class PlayerGuideManager : ASteinDataForm
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)FunctionUIEnum.GUIDE, (int)GuideFuncType.NpcTalk, guideIndex);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.NewPlayerGuide, guideIndex);
                 }
                 break;
 
@@ -457,7 +457,7 @@ public class PlayerGuideManager : ASteinDataForm
             case 1010:
             case 1011:
             case 3011:
-                SteinModuleManager.GetInstance().CallModule((int)FunctionUIEnum.GUIDE, (int)GuideFuncType.NpcTalk, guideIndex);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.NewPlayerGuide, guideIndex);
                 break;
 
                 // 背包实物物品类
@@ -468,24 +468,24 @@ public class PlayerGuideManager : ASteinDataForm
                 {
                     RemovePlayerGuideByIndex(guideIndex);
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen((int)FunctionUIEnum.QUESTMAIN, 100))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, 100))
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)FunctionUIEnum.QUESTMAIN, (int)QuestFuncType.EnableGuide, null);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.Task_Achieve_CheckGuide, null);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)FunctionUIEnum.GUIDE, (int)GuideFuncType.NpcTalk, guideIndex);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.NewPlayerGuide, guideIndex);
                 }
                 break;
 
             case 2023:
-                SteinModuleManager.GetInstance().UnloadModule((int)FunctionUIEnum.CINEMA);
-                SteinModuleManager.GetInstance().CallModule((int)FunctionUIEnum.GUIDE, (int)GuideFuncType.NpcTalk, guideIndex);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineStory.MODULE_ID);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.NewPlayerGuide, guideIndex);
                 break;
 
                 // 菜单引导1
             case 1012:
-                SteinModuleManager.GetInstance().CallModule((int)FunctionUIEnum.MAINMENU, (int)MainMenuFuncType.MenuGuide, guideIndex);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_DefaultMoveGuide, guideIndex);
                 break;
 
             case 1000:
@@ -518,7 +518,7 @@ public class PlayerGuideManager : ASteinDataForm
             case 10043:
             case 10050:
             case 1014:
-                SteinModuleManager.GetInstance().CallModule((int)FunctionUIEnum.OBJCLICKGUIDE, (int)ObjClickGuideType.ObjClickGuide,guideIndex);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.operatPlayerGuide,guideIndex);
                 break;
 
             case 2005:
@@ -554,7 +554,7 @@ public class PlayerGuideManager : ASteinDataForm
             case 10022:
             case 10023:
             case 1002:
-                SteinModuleManager.GetInstance().CallModule((int)FunctionUIEnum.MAINMENU, (int)MainMenuFuncType.TransferGuide, guideIndex);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_DefaultSkillGuide, guideIndex);
                 break;
 
                 // 获得技能引导
@@ -582,7 +582,7 @@ public class PlayerGuideManager : ASteinDataForm
                     }
                     else
                     {
-                        SteinModuleManager.GetInstance().OpenUI((int)FunctionUIEnum.SKILLBAG, (int)SkillBagFuncType.ShowBagSkillPanel, null);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSkillUnLock.MODULE_ID, XBModuleDefine.DefineSkillUnLock.SKILL_UI, null);
                         break;
                     }
                 }
@@ -595,9 +595,9 @@ public class PlayerGuideManager : ASteinDataForm
 
                 // 开启徽章
             case 10031:
-                if (SteinModuleManager.GetInstance().IsOpen((int)FunctionUIEnum.HUVEMAIN, 10))
+                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 10))
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)FunctionUIEnum.HUVEMAIN, (int)HuveFuncType.HuveGuide, null);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.GUIDE_NPC_GIFT_CLOSE, null);
                 }
                 else
                 {
@@ -608,7 +608,7 @@ public class PlayerGuideManager : ASteinDataForm
             case 10051:
                 break;
             case 10058:
-                SteinModuleManager.GetInstance().CallModule((int)FunctionUIEnum.GUIDE, (int)GuideFuncType.UIFunctionGuide, guideIndex);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.OP_XianMoJing_Tip_Guide, guideIndex);
                 break;
 
         }
@@ -661,14 +661,14 @@ public class PlayerGuideManager : ASteinDataForm
             return;
         }
         // The ride tutorial moves the player itself, so movement is not stopped for it.
-        if (guideIndex != (int) FunctionGuide.GUIDE_2005_RIDE)
+        if (guideIndex != XBModuleDefine.DefinePlayerGuide.JumpSkill)
         {
             RoleCharacter.GetInstance().StopMove();
         }
 
         // Tutorial 1001 keeps its step and is not reported, so it can show again. Every other step
         // is removed first so it shows only once.
-        if (guideIndex != (int) FunctionGuide.GUIDE_1001_INJUREY_STATE)
+        if (guideIndex != XBModuleDefine.DefinePlayerGuide.Quest_GuideIdle)
         {
             RemovePlayerGuideByStep(guideIndex, step);
             SendPlayedGuideID(guideIndex);
@@ -702,19 +702,19 @@ public class PlayerGuideManager : ASteinDataForm
     {
         // Step 2 of the wing tutorial waits on an item. If function 15 is not open, the whole
         // tutorial is skipped and reported as done.
-        PlayerGuideData data = GetPlayerGuide((int)FunctionGuide.GUIDE_2028_LVUP_WING, 2);
+        PlayerGuideData data = GetPlayerGuide(XBModuleDefine.DefinePlayerGuide.Wing, 2);
         if (data != null && data.conditionID.Equals(goodsId))
         {
             if (FunctionDataManager.GetInstance().GetFunState(15) != EnumFunctionState.Open)
             {
                 // 功能没开启则引导直接过
-                RemovePlayerGuideByIndex((int)FunctionGuide.GUIDE_2028_LVUP_WING);
-                SendPlayedGuideID((int)FunctionGuide.GUIDE_2028_LVUP_WING);
+                RemovePlayerGuideByIndex(XBModuleDefine.DefinePlayerGuide.Wing);
+                SendPlayedGuideID(XBModuleDefine.DefinePlayerGuide.Wing);
                 return;
             }
 
             SetGuideConditionReached(GuideType.GetGoods, goodsId);
-            SteinModuleManager.GetInstance().UnloadModule((int)FunctionUIEnum.BAGITEMINFO);
+            SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineTips.MODULE_ID);
         }
         else
         {
@@ -809,8 +809,8 @@ public class PlayerGuideManager : ASteinDataForm
         notify.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notify);
         RoleCharacter.GetInstance().RolePlayer.StartGameInstSkillSpeDo(true);
-        SteinModuleManager.GetInstance().OpenUI((int)FunctionUIEnum.COMMUNITYFUNCTIONS, (int)CommFuncType.ShowCommFuncUI, null);
-        SteinModuleManager.GetInstance().OpenUI((int)FunctionUIEnum.CHATUI, XBModuleDefine.DefineChatSystem.UI_MAIN, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_MAIN, null);
     }
 }
 
