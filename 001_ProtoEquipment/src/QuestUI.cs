@@ -197,15 +197,15 @@ public class QuestUI : ASteinUIBase
 
         // The panel stays hidden while the main UI exists but is inactive; otherwise it shows and
         // notifies MAINTOWN_MENU.
-        if (SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleIDConfig.MAIN, 0) != null
-            && SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleIDConfig.MAIN, 0).gameObject.activeSelf == false)
+        if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN) != null
+            && SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN).gameObject.activeSelf == false)
         {
             gameObject.SetActive(false);
         }
         else
         {
             gameObject.SetActive(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)ModuleIDConfig.MAINTOWN_MENU, 36, true));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SHOW_ROLE_HEAD, true));
         }
 
         // Replays the chapter message cached on the module.
@@ -233,14 +233,14 @@ public class QuestUI : ASteinUIBase
 
     private void OnModuleUIOpenInvoke(ASteinModuleBase pModule, ASteinUIBase pUI)
     {
-        if (pModule.ModuleID == (int)ModuleIDConfig.MAINTOWN_MENU && pUI.UIIndex == 4)
+        if (pModule.ModuleID == XBModuleDefine.DefineRoleHead.MODULE_ID && pUI.UIIndex == 4)
         {
         }
     }
 
     private void OnModuleUICloseInvoke(int nModule, int uiIndex)
     {
-        if (nModule == (int)ModuleIDConfig.MAINTOWN_MENU && uiIndex == 4)
+        if (nModule == XBModuleDefine.DefineRoleHead.MODULE_ID && uiIndex == 4)
         {
         }
     }
@@ -259,7 +259,7 @@ public class QuestUI : ASteinUIBase
             AlertHelper.Text(ManualLangCommon.GetString(1001088), 3f);
             return;
         }
-        if (RoleCharacter.GetInstance().HaveState((int)RoleStates.LOGIN_NO_WARNING_STATE))
+        if (RoleCharacter.GetInstance().HaveState(XBActorCommon.XB_ACTOR_STATE_GIVE_EXP))
         {
             AlertHelper.Text(ManualLangCommon.GetString(274), 3f);
             return;
@@ -281,7 +281,7 @@ public class QuestUI : ASteinUIBase
         {
             mTeamBtn.Set(false);
             mTaskBtn.Set(true);
-            SteinModuleManager.GetInstance().OpenUI((int)ModuleIDConfig.QUEST, (int)UIIndexInQuest.TASK_TIPS, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.UI_Main, null);
         }
     }
 
@@ -336,7 +336,7 @@ public class QuestUI : ASteinUIBase
     { 
         ProtoTeam.C2601_TeamListReqMessage msg = new ProtoTeam.C2601_TeamListReqMessage();
         msg.targetType = 1;//pk
-        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)ProtoID_Common.ProtoIDC2S_TEAM.C2601_TEAM_LIST_REQ);
+        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(2601);
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);
     }
@@ -352,8 +352,8 @@ public class QuestUI : ASteinUIBase
             if (leader.roleID.ToString() != RoleCharacter.GetInstance().PlayerModel.RoleId)
             {
                 ProtoTeam.C2615_TeamFollowReqMessage msg = new ProtoTeam.C2615_TeamFollowReqMessage();
-                msg.follow = AutoFollowManager.GetInst().IsAutoFollow ? (int)Albenor.XKGame.FollowType.Follow_Not : (int)Albenor.XKGame.FollowType.Follow_Exec;
-                Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)ProtoID_Common.ProtoIDC2S_TEAM.C2615_TEAM_FOLLOW_REQ);
+                msg.follow = AutoFollowManager.GetInst().IsAutoFollow ? 0 : 1;
+                Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(2615);
                 req.SetData(msg);
                 GameServerHelper.GetInstance().SendMessage(req);
             }
@@ -361,7 +361,7 @@ public class QuestUI : ASteinUIBase
             {
                 //归队 
                 ProtoTeam.C2617_TeamTogetherReqMessage msg = new ProtoTeam.C2617_TeamTogetherReqMessage();
-                Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)ProtoID_Common.ProtoIDC2S_TEAM.C2617_TEAM_TOGETHER_REQ);
+                Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(2617);
                 req.SetData(msg);
                 GameServerHelper.GetInstance().SendMessage(req);
             }
@@ -372,7 +372,7 @@ public class QuestUI : ASteinUIBase
             {
                 //归队 
                 ProtoTeam.C2617_TeamTogetherReqMessage msg = new ProtoTeam.C2617_TeamTogetherReqMessage();
-                Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)ProtoID_Common.ProtoIDC2S_TEAM.C2617_TEAM_TOGETHER_REQ);
+                Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(2617);
                 req.SetData(msg);
                 GameServerHelper.GetInstance().SendMessage(req);
             }
@@ -841,11 +841,11 @@ public class QuestUI : ASteinUIBase
         {
             if (mIsShowCityFight)
             {
-                SteinModuleManager.GetInstance().CallModule((int)ModuleIDConfig.EVENT, (int)UIIndexInEvent.CITYFIGHT_TEAMINFO, false);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, UnionCityFightModule.CMD_SHOW_BATTLE_INFO, false);
             }
             if (mIsShowYaoxian)
             {
-                SteinModuleManager.GetInstance().CallModule((int)ModuleIDConfig.ACTIVITY, (int)UIIndexInActivity.YAOXIAN_HEAD_INFO, false);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineActivity.MODULE_ID, XBModuleDefine.DefineActivity.YAOXIAN_GOAL_SHOW, false);
             }
         }
         OnTeamLeaderChange(TeamlistManager.GetInstance().GetTeamLeader());
@@ -966,7 +966,7 @@ public class QuestUI : ASteinUIBase
             {
                 // Every matching head is updated; the label below changes only for the role
                 // itself.
-                ht.mFollow.SetActive(msg.follow == (int)Albenor.XKGame.FollowType.Follow_Exec);
+                ht.mFollow.SetActive(msg.follow == 1);
             }
         }
         ////////////////////follow
@@ -978,7 +978,7 @@ public class QuestUI : ASteinUIBase
             }
             else
             {
-                mFollowLabel.text = ManualLangCommon.GetString(msg.follow == (int)Albenor.XKGame.FollowType.Follow_Exec ? 20003 : 20001);
+                mFollowLabel.text = ManualLangCommon.GetString(msg.follow == 1 ? 20003 : 20001);
             }
         }
     }
@@ -1324,7 +1324,7 @@ public class QuestUI : ASteinUIBase
         mTeamBtn.value = false;
         mGoalBtn.value = true;
         SendTeamListReq();
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleIDConfig.TEAM_MARK, (int)UIIndexInTeamMark.TEAM_PANEL, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, XBModuleDefine.DefineTeam.UI_MAIN, null);
     }
 
     /// <summary>
@@ -1343,7 +1343,7 @@ public class QuestUI : ASteinUIBase
             return;
         }
 
-        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleIDConfig.MJ, (int)UIIndexInMJ.KEY_STONE))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_CALL_STONE))
         {
             return;
         }
@@ -1410,7 +1410,7 @@ public class QuestUI : ASteinUIBase
                 break;
             case ((int)ProtoEnum.HelpCondType.HELP_COND_TYPE_ORAGN_STRENGTH):
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)ModuleIDConfig.MAINTOWN_MENU, (int)UIIndexInMainTownMenu.ORGANASCENDINFO, null);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.Opt_Click_OrganBtn, null);
                 }
                 break;
             default:
@@ -1505,7 +1505,7 @@ public class QuestUI : ASteinUIBase
 
         mTeamBtn.Set(false);
 
-        SteinModuleManager.GetInstance().CallModule((int)ModuleIDConfig.EVENT, (int)UIIndexInEvent.CITYFIGHT_TEAMINFO, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, UnionCityFightModule.CMD_SHOW_BATTLE_INFO, true);
     }
 
     /// <summary>
@@ -1536,7 +1536,7 @@ public class QuestUI : ASteinUIBase
 
         mTeamPanel.SetActive(false);
 
-        SteinModuleManager.GetInstance().CallModule((int)ModuleIDConfig.ACTIVITY, (int)UIIndexInActivity.YAOXIAN_HEAD_INFO, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineActivity.MODULE_ID, XBModuleDefine.DefineActivity.YAOXIAN_GOAL_SHOW, true);
     }
 
     public void OnHideYaoxian()
