@@ -15,4 +15,7 @@ public enum GameOperatorType
     Tencent,
     OPERATOR_DOLPHIN,
     PlatModuleUsing,
+    OperatorType_91,
+    GameOperatorType_Stein_window,
+    Vellavan,
 }

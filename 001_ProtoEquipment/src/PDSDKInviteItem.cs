@@ -75,7 +75,7 @@ public class PDSDKInviteItem : ASUIItemBase
                 ProtoFriend.C1281_FriendPDSdkInviteGetRewardReqMessage msg = new ProtoFriend.C1281_FriendPDSdkInviteGetRewardReqMessage();
                 msg.id = mItem.id;
                 
-                Albenor.Commons.Network.Notification n = GameServerHelper.GetInstance().GetMessage((int)ENDMessageType.Get_Friend_PdSdkInvite_Reward_Request);
+                Albenor.Commons.Network.Notification n = GameServerHelper.GetInstance().GetMessage(1281);
                 n.SetData(msg);
                 GameServerHelper.GetInstance().SendMessage(n);
             };

@@ -73,7 +73,7 @@ public class PDSDKInviteUI : ASteinUIBase
                         ProtoFriend.C1282_FriendPDSdkInviteInputCodeReqMessage msg = new ProtoFriend.C1282_FriendPDSdkInviteInputCodeReqMessage();
                         msg.inviteCode = mMyInviteInput.value;
                         
-                        Albenor.Commons.Network.Notification n = GameServerHelper.GetInstance().GetMessage((int)ENDMessageType.Friend_PdSdkInvite_InputCode_Request);
+                        Albenor.Commons.Network.Notification n = GameServerHelper.GetInstance().GetMessage(1282);
                         n.SetData(msg);
                         GameServerHelper.GetInstance().SendMessage(n);
                     };

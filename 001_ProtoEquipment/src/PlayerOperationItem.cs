@@ -141,7 +141,7 @@ public class PlayerOperationItem : ASUIItemBase {
     public void OnClickRecal()
     {
         var message = new C2623_TeamForceChangeLeaderReqMessage();
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C2623_TeamForceChangeLeaderReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(2623);
         message.initiatorRoleId = RoleCharacter.GetInstance().RolePlayer.RoleId;
         msg.SetData(message);
         GameServerHelper.GetInstance().SendMessage(msg);
@@ -150,7 +150,7 @@ public class PlayerOperationItem : ASUIItemBase {
     public void OnClickRideMe()
     {
         var message = new C0758_MountBusReqMessage();
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C0758_MountBusReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(758);
         message.invite = true;
         message.roleId = PlayerOperationInfo.GetInstance().m_pID;
         msg.SetData(message);
@@ -171,7 +171,7 @@ public class PlayerOperationItem : ASUIItemBase {
     {
         var message = new C2611_TeamInviteReqMessage();
         message.tarRoleId = PlayerOperationInfo.GetInstance().m_pID;
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C2611_TeamInviteReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(2611);
         msg.SetData(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -180,7 +180,7 @@ public class PlayerOperationItem : ASUIItemBase {
     {
         var message = new C2607_TeamChangeLeaderReqMessage();
         message.memberId = PlayerOperationInfo.GetInstance().m_pID;
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C2607_TeamChangeLeaderReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(2607);
         msg.SetData(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -189,7 +189,7 @@ public class PlayerOperationItem : ASUIItemBase {
     {
         var message = new C2606_TeamKickMemberReqMessage();
         message.memberId = PlayerOperationInfo.GetInstance().m_pID;
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C2606_TeamKickMemberReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(2606);
         msg.SetData(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -229,7 +229,7 @@ public class PlayerOperationItem : ASUIItemBase {
                 {
                     //拉黑变举报
                     var message = new C1290_ReportReqMessage();
-                    var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1290_ReportReqMessage);
+                    var msg = GameServerHelper.GetInstance().GetMessage(1290);
                     message.roleId = PlayerOperationInfo.GetInstance().m_pID;
                     msg.SetData(message);
                     GameServerHelper.GetInstance().SendMessage(msg);
@@ -299,7 +299,7 @@ public class PlayerOperationItem : ASUIItemBase {
     {
         var message = new C1741_TransferAskReqMessage();
         message.targetRoleId = PlayerOperationInfo.GetInstance().m_pID;
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1741_TransferAskReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1741);
         msg.SetData(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -417,7 +417,7 @@ public class PlayerOperationItem : ASUIItemBase {
     {
         // No target id is set; this request carries no fields.
         var message = new C1324_MarrySummonReqMessage();
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C1324_MarrySummonReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(1324);
         msg.SetData(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -425,7 +425,7 @@ public class PlayerOperationItem : ASUIItemBase {
     public void OnClickMaster(int type)
     {
         var message = new C2944_MasterApprenticeApplyReqMessage();
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageId.C2944_MasterApprenticeApplyReqMessage);
+        var msg = GameServerHelper.GetInstance().GetMessage(2944);
         message.type = type;
         message.roleId = PlayerOperationInfo.GetInstance().m_pID;
         msg.SetData(message);

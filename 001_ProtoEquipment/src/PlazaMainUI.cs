@@ -411,7 +411,7 @@ public class PlazaMainUI : ASteinUIBase
 
 	public void RefreshRecharge(object param)
 	{
-		mRechargeBtn.Set();
+		mRechargeBtn.Set(true);
 		mRechargePanel.SetActive(true);
 		mPlazaPanel.SetActive(false);
 		mMsg2801 = (param as C2801_ChargeMoneyListRespMessage);
@@ -512,7 +512,7 @@ public class PlazaMainUI : ASteinUIBase
 		mMsg0470 = (param as C0470_ShopInfoRespMessage);
 		mRechargePanel.SetActive(false);
 		mPlazaPanel.SetActive(true);
-		mPlazaBtn.Set();
+		mPlazaBtn.Set(true);
 		mShopContain.container.Clear();
 		for (int num = 0; num < GameMainMarketAndOpertionManager.GetInstance().mShopGroups.Count; num++)
 		{
@@ -538,7 +538,7 @@ public class PlazaMainUI : ASteinUIBase
 			ShopTypeTemplate shopTypeTemplate = mShopContain.container.GetItem(i) as ShopTypeTemplate;
 			if (shopTypeTemplate.mGroup.shopId == mMsg0470.shopId)
 			{
-				shopTypeTemplate.mBtn.Set();
+				shopTypeTemplate.mBtn.Set(true);
 				// Remembers which category toggle matches the current shop.
 				mLastToggle = shopTypeTemplate.mBtn;
 				break;
@@ -559,7 +559,7 @@ public class PlazaMainUI : ASteinUIBase
 		if (mMsg0470.locationGoodsId <= 0)
 		{
 			PlazaItemUI plazaItemUI = container.container.GetItem(0) as PlazaItemUI;
-			plazaItemUI.ClickGoodItem();
+			plazaItemUI.ClickGoodItem(null);
 			return;
 		}
 		for (int j = 0; j < mMsg0470.shopItemInfoItemList.Count; j++)
@@ -570,7 +570,7 @@ public class PlazaMainUI : ASteinUIBase
 				continue;
 			}
 			PlazaItemUI plazaItemUI2 = container.container.GetItem(j) as PlazaItemUI;
-			plazaItemUI2.ClickGoodItem();
+			plazaItemUI2.ClickGoodItem(null);
 			// Items with an index below 8 leave the list scrolled to the top.
 			if (j < 8)
 			{
@@ -592,7 +592,7 @@ public class PlazaMainUI : ASteinUIBase
 		// This is reached when locationGoodsId matches no item in the list, and it falls back to
 		// the first item.
 		PlazaItemUI plazaItemUI3 = container.container.GetItem(0) as PlazaItemUI;
-		plazaItemUI3.ClickGoodItem();
+		plazaItemUI3.ClickGoodItem(null);
 	}
 
 	public void SetRefreshTime()

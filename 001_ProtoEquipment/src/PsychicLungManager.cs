@@ -622,7 +622,7 @@ public class LungPsychicUI : ASteinUIBase
     {
         var req = new C0470_ShopInfoReqMessage();
         req.shopId = LungCardInfoManager.GetInstance().ShopId;
-        var notification = GameServerHelper.GetInstance().GetMessage(ProtocolIDDefine.C0470_SHOP_INFO_REQ);
+        var notification = GameServerHelper.GetInstance().GetMessage(470);
         notification.SetData(req);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -146,7 +146,7 @@ public class QuestGameOverUI : ASteinUIBase
     {
         C1734_CasualGamesCompleteReqMessage reqMessage = new C1734_CasualGamesCompleteReqMessage();
         reqMessage.id = questid;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((short)MessageTypes.MSG_C1734_CASUALGAMES_COMPLETE);
+        Notification msg = GameServerHelper.GetInstance().GetMessage((short)1734);
         msg.SetData<C1734_CasualGamesCompleteReqMessage>(reqMessage);
 
         GameServerHelper.GetInstance().SendMessage(msg);

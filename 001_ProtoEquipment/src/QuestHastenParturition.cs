@@ -235,7 +235,7 @@ public class QuestHastenParturition : ASteinUIBase
     {
         ProtoCasualGames.C1734_CasualGamesCompleteReqMessage reqMessage = new ProtoCasualGames.C1734_CasualGamesCompleteReqMessage();
         reqMessage.id = mGameId;
-        Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage((short)ProtoBuf.MessageTypes.MSG_C1734_CASUALGAMES_COMPLETE);
+        Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage((short)1734);
         msg.SetData<ProtoCasualGames.C1734_CasualGamesCompleteReqMessage>(reqMessage);
         GameServerHelper.GetInstance().SendMessage(msg);
         SelfClose();

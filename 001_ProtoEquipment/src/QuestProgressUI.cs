@@ -156,7 +156,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
 
                 timeTotal = (float)nav.param;
                 typeLabel.Text = ManualLangCommon.GetString(273, false);
-                SteinModuleManager.GetInstance().CallModule(SystemType.SYS_TYPE_MAIN, 17, false);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 17, false);
                 break;
             case NavSession.NavFlag.GiveExp:
                 RoleCharacter.GetInstance().AnimCollect(false);
@@ -184,7 +184,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 else if ((nav.param as OrganTriger).mOrganPhaseItem.moveToItem.btActId == -2)
                 {
                     //封印特效
-                    gatherSoulEffect = FXManager.GetInstance().StartFX(FXType.Common, "22960", RoleCharacter.GetInstance(), null, FXAttachPoint.FX_ATTACH_POINT_SPINE3, Vector3.zero);
+                    gatherSoulEffect = FXManager.GetInstance().StartFX(FXType.Common, "22960", RoleCharacter.GetInstance(), null, 9, Vector3.zero);
                     RoleCharacter.GetInstance().AnimPlayActionWithStr("FengYin", 0, 1);
                 }
                 else if ((nav.param as OrganTriger).mOrganPhaseItem.moveToItem.btActId > 10)
@@ -219,7 +219,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 mEvent = progress.completeEvent;
                 // This part of the main UI stays hidden while the bar runs and is shown again on
                 // completion.
-                SteinModuleManager.GetInstance().HideOrShowUI(SystemType.SYS_TYPE_MAIN, 24, false);
+                SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 24, false);
                 break;
             case NavSession.NavFlag.LifeSkillGather:
                 timeTotal = 3f;
@@ -329,7 +329,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                             break;
                         }
                         ASteinCharacterBase creature = SteinCharacterManager.GetInstance().FindCharacterByTemplateIdAndPos(
-                            (int)XBCharacterTemplateId.XB_TEMPLATE_GATHER, RoleCharacter.GetInstance().GetTransform.position, item2.roleQuestConditionItemList[0].targetPointItems[0].npcId);
+                            (int)XBActorType.Gather, RoleCharacter.GetInstance().GetTransform.position, item2.roleQuestConditionItemList[0].targetPointItems[0].npcId);
                         if (creature != null)
                         {
                             creature.PlayViewEffect(item2.roleQuestConditionItemList[0].otherItem.effectId.ToString());
@@ -355,7 +355,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 timeTotal = 3;
                 typeLabel.Text = ManualLangCommon.GetString(277, false);
                 ShowGatherEffect(true);
-                SteinModuleManager.GetInstance().CallModule(SystemType.SYS_TYPE_MAIN, 17, false);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 17, false);
                 break;
             case NavSession.NavFlag.SoulGather:
                 XBActorCharacter gatherCharacter = XBCharacterManager.GetInstance().FindCharacter(XBActorType.Gather, nav.npcid);
@@ -375,24 +375,24 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 timeTotal = (float)nav.param;  //XB_GATHER_SOULGATHER
 
                 typeLabel.Text = ManualLangCommon.GetString(277, false);
-                SteinModuleManager.GetInstance().CallModule(SystemType.SYS_TYPE_MAIN, 17, false);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 17, false);
 
                 if (gatherCharacter != null)
                 {
                     // The player lacks the vitality for this gather, so the bar closes before any
                     // effect or animation starts. The start request above has already been sent.
                     if ((int)(gatherCharacter.ActorModel as XBGather).vitality
-                        > RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)AttributeType.ATT_TYPE_VITALITY))
+                        > RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.Vitality))
                     {
                         CloseSelf();
                         return;
                     }
                 }
                 
-                gatherSoulEffect = FXManager.GetInstance().StartFX(FXType.Common, "22175", RoleCharacter.GetInstance(), null, FXAttachPoint.FX_ATTACH_POINT_SPINE3, Vector3.zero);
+                gatherSoulEffect = FXManager.GetInstance().StartFX(FXType.Common, "22175", RoleCharacter.GetInstance(), null, 9, Vector3.zero);
                 if (gatherCharacter != null && gatherCharacter.ViewTrans != null)
                 {
-                    gatherSoulEffect1 = FXManager.GetInstance().StartFX(FXType.Common, "22176", gatherCharacter, RoleCharacter.GetInstance(), FXAttachPoint.FX_ATTACH_POINT_SPINE3, Vector3.zero);
+                    gatherSoulEffect1 = FXManager.GetInstance().StartFX(FXType.Common, "22176", gatherCharacter, RoleCharacter.GetInstance(), 9, Vector3.zero);
                 }
                 // Xihun plays only when ChangeFlag is 0.
                 if (RoleCharacter.GetInstance().ChangeFlag == 0)
@@ -404,7 +404,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 timeTotal = 3;
                 typeLabel.Text = ManualLangCommon.GetString(277, false);
                 ShowGatherEffect(true);
-                SteinModuleManager.GetInstance().CallModule(SystemType.SYS_TYPE_MAIN, 17, false);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 17, false);
                 break;
         }
     }
@@ -500,7 +500,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
             return;
         }
         ASteinCharacterBase gather = SteinCharacterManager.GetInstance().FindCharacterByTemplateIdAndPos(
-            (int)XBCharacterTemplateId.XB_TEMPLATE_GATHER, RoleCharacter.GetInstance().GetTransform.position, item.roleQuestConditionItemList[0].targetPointItems[0].npcId);
+            (int)XBActorType.Gather, RoleCharacter.GetInstance().GetTransform.position, item.roleQuestConditionItemList[0].targetPointItems[0].npcId);
         if (item.roleQuestConditionItemList[0].otherItem != null
             && show)
         {
@@ -645,7 +645,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 Notification setNotification = GameServerHelper.GetInstance().GetMessage(15);
                 setNotification.SetData<ProtoBase.C0015_LoadingCompleteReqMessage>(compelete);
                 GameServerHelper.GetInstance().SendMessage(setNotification);
-                SteinModuleManager.GetInstance().HideOrShowUI(SystemType.SYS_TYPE_MAIN, 24, true);
+                SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 24, true);
                 // The next treasure step starts only when treasure auto mode is on.
                 if (RoleCharacter.GetInstance().mIsTreasureAuto)
                 {
@@ -695,7 +695,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
     void SendCapturLoot()
     {
         ProtoSportsBattle.C0733_SportsBattleLootReqMessage req = new ProtoSportsBattle.C0733_SportsBattleLootReqMessage();
-        ASteinCharacterBase me = SteinCharacterManager.GetInstance().FindCharacterByPos((int)XBCharacterTemplateId.XB_TEMPLATE_NPC, RoleCharacter.GetInstance().GetTransform.position);
+        ASteinCharacterBase me = SteinCharacterManager.GetInstance().FindCharacterByPos((int)XBActorType.Npc, RoleCharacter.GetInstance().GetTransform.position);
         if (me != null)
         {
             req.npcId = me.CharacterModel.RoleId;
@@ -891,7 +891,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
     IEnumerator AutoNextGather()
     {
         yield return new WaitForSeconds(1.0f);
-        SteinModuleManager.GetInstance().CallModule(SystemType.SYS_TYPE_MAIN, 210, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 210, null);
     }
     /// <summary>
     /// Waits 1 s after completion before starting the next treasure step.
@@ -899,7 +899,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
     IEnumerator AutoNextTreasure()
     {
         yield return new WaitForSeconds(1.0f);
-        SteinModuleManager.GetInstance().CallModule(SystemType.SYS_TYPE_MAIN, 211, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 211, null);
     }
 
 

@@ -335,7 +335,7 @@ public class QuestScratchTicket : ASteinUIBase
     {
         C1734_CasualGamesCompleteReqMessage reqMessage = new C1734_CasualGamesCompleteReqMessage();
         reqMessage.id = mGameId;
-        Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage((short)ProtoBuf.MessageTypes.MSG_C1734_CASUALGAMES_COMPLETE);
+        Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage((short)1734);
         msg.SetData<C1734_CasualGamesCompleteReqMessage>(reqMessage);
         GameServerHelper.GetInstance().SendMessage(msg);
         SelfClose();

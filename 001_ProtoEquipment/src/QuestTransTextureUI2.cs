@@ -371,7 +371,7 @@ public class QuestTransTextureUI2 : ASteinUIBase {
 	void SendCompleteQuest(){
 		C1734_CasualGamesCompleteReqMessage reqMessage = new C1734_CasualGamesCompleteReqMessage();
 		reqMessage.id = gameid;
-		Notification msg = GameServerHelper.GetInstance().GetMessage((int)MessageId.CasualGamesCompleteReq);
+		Notification msg = GameServerHelper.GetInstance().GetMessage(1734);
 		msg.SetData<C1734_CasualGamesCompleteReqMessage>(reqMessage);
 		GameServerHelper.GetInstance().SendMessage(msg);
 		SelfClose();

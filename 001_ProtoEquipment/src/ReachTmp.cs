@@ -79,7 +79,7 @@ public class ReachTmp :ASUIItemBase {
 		var req = new C2834_MarketMultiTargetRewardReqMessage ();
 		req.marketId = set.mMsg2833.baseItem.marketId;
 		req.condValue = mItem.condValue;
-		var msg = GameServerHelper.GetInstance ().GetMessage (ProtoIndexes.C2834_MarketMultiTargetRewardReq);
+		var msg = GameServerHelper.GetInstance ().GetMessage (2834);
 		msg.SetData< C2834_MarketMultiTargetRewardReqMessage > (req);
 		GameServerHelper.GetInstance ().SendMessage (msg);
 	}

@@ -59,37 +59,37 @@ public class RecallAwardUI : ASteinUIBase
         {
             if (mMsg2820 == null || mMsg2820.baseItem == null)
             {
-                return (int)RecallParentModule.ModuleParentIndex.MAIN_INTRODUCE;
+                return XBModuleDefine.DefineOperating.UI_MAIN;
             }
             else
             {
                 switch (mMsg2820.baseItem.panelType)
                 {
                     case 0:
-                        return (int)RecallParentModule.ModuleParentIndex.MAIN_INTRODUCE;
+                        return XBModuleDefine.DefineOperating.UI_MAIN;
                     case 2:
-                        return (int)RecallParentModule.ModuleParentIndex.MAIN_REWARD;
+                        return 0;
                     case 3:
-                        return (int)RecallParentModule.ModuleParentIndex.MAIN_ACC;
+                        return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
                     case 4:
-                        return (int)RecallParentModule.ModuleParentIndex.MAIN_EXCHANGE;
+                        return XBModuleDefine.DefineOperating.UI_MONTH_CARD;
                     case 5:
-                        return (int)RecallParentModule.ModuleParentIndex.MAIN_SENIORACC;
+                        return XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL;
                     default:
-                        return (int)RecallParentModule.ModuleParentIndex.MAIN_ACC;
+                        return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
                 }
             }
         }
     }
 
-    public override int[] BackBgUI { get { return new int[] { (int)ParentModuleID.ThisModuleID, (int)RecallParentModule.ModuleParentIndex.MAIN_SENIORACC }; } }
+    public override int[] BackBgUI { get { return new int[] { XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL }; } }
 
 
     protected override void ManualAssembleUI()
     {
         base.ManualAssembleUI();
         RecallTARGETItem item = base.Module.LoadGameObject("RECALL_TARGET_ITEM").EnsureComponent<RecallTARGETItem>();
-        item.SetModule((int)ParentModuleID.ThisModuleID);
+        item.SetModule(XBModuleDefine.DefineOperating.MODULE_ID);
         mContain.SetPrefab(item);
     }
 
@@ -228,9 +228,9 @@ public class RecallTARGETItem : ASUIItemBase
             mProgress.text = string.Format("{0}/{1}",mTarget.timesLimit.currentTimes,mTarget.timesLimit.maxTimes);
         }
 
-        _moduleId = (int)ParentModuleID.ThisModuleID;
+        _moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
         RecallTargetSubItem item = base.OwnerModule.LoadGameObject("RECALL_TARGET_SUB_ITEM").EnsureComponent<RecallTargetSubItem>();
-        item.SetModule((int)ParentModuleID.ThisModuleID);
+        item.SetModule(XBModuleDefine.DefineOperating.MODULE_ID);
         mContain.SetPrefab(item);
         int rewardCount = mTarget.rewardList.Count;
             mContain.SetContents(mTarget.rewardList.ToArray());
@@ -399,7 +399,7 @@ public class RecallTargetSubItem : ASUIItemBase
 
     public override void SetContentImpl(object content)
     {
-        _moduleId = (int)ParentModuleID.ThisModuleID;
+        _moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
         OperatingGoods goods = base.OwnerModule.LoadGameObject("GOODS_ITEM").EnsureComponent<OperatingGoods>();
         mContain.SetPrefab(goods);
 

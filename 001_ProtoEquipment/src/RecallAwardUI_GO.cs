@@ -59,37 +59,37 @@ public class RecallAwardUI_GO : ASteinUIBase
         {
             if (mMsg2831 == null || mMsg2831.baseItem == null)
             {
-                return (int)RecallParentModule.ModuleParentIndex.MAIN_INTRODUCE;
+                return XBModuleDefine.DefineOperating.UI_MAIN;
             }
             else
             {
                 switch (mMsg2831.baseItem.panelType)
                 {
                     case 0:
-                        return (int)RecallParentModule.ModuleParentIndex.MAIN_INTRODUCE;
+                        return XBModuleDefine.DefineOperating.UI_MAIN;
                     case 2:
-                        return (int)RecallParentModule.ModuleParentIndex.MAIN_REWARD;
+                        return 0;
                     case 3:
-                        return (int)RecallParentModule.ModuleParentIndex.MAIN_ACC;
+                        return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
                     case 4:
-                        return (int)RecallParentModule.ModuleParentIndex.MAIN_EXCHANGE;
+                        return XBModuleDefine.DefineOperating.UI_MONTH_CARD;
                     case 5:
-                        return (int)RecallParentModule.ModuleParentIndex.MAIN_SENIORACC;
+                        return XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL;
                     default:
-                        return (int)RecallParentModule.ModuleParentIndex.MAIN_ACC;
+                        return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
                 }
             }
         }
     }
 
-    public override int[] BackBgUI { get { return new int[] { (int)ParentModuleID.ThisModuleID, (int)RecallParentModule.ModuleParentIndex.MAIN_SENIORACC }; } }
+    public override int[] BackBgUI { get { return new int[] { XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL }; } }
 
 
     protected override void ManualAssembleUI()
     {
         base.ManualAssembleUI();
         RecallAwardItem_GO item = base.Module.LoadGameObject("RECALL_AWARD_ITEM").EnsureComponent<RecallAwardItem_GO>();
-        item.SetModule((int)ParentModuleID.ThisModuleID);
+        item.SetModule(XBModuleDefine.DefineOperating.MODULE_ID);
         mContain.SetPrefab(item);
     }
 
@@ -192,7 +192,7 @@ public class RecallAwardUI_GO : ASteinUIBase
             mDesc.text = mGoal.name;
             mProgress.text = string.Format("{0}/{1}", mGoal.curValue, mGoal.goalValue);
 
-            _moduleId = (int)ParentModuleID.ThisModuleID;
+            _moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
             OperatingGoods goods =
                 base.OwnerModule.LoadGameObject("GOODS_ITEM").EnsureComponent<OperatingGoods>();
             mContain.SetPrefab(goods);

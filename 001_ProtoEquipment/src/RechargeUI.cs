@@ -150,7 +150,7 @@ public class RechargeUI : ASteinUIBase
 		else
 		{
 			C2806_ChargeHelpReqMessage c2806_ChargeHelpReqMessage = new C2806_ChargeHelpReqMessage();
-			c2806_ChargeHelpReqMessage.tokenItem = new PlatformTokenItem();
+			c2806_ChargeHelpReqMessage.tokenItem = new ProtoCommon.PlatformTokenItem();
 			c2806_ChargeHelpReqMessage.tokenItem.openkey = ClientUserData.CurUser.accessToken;
 			c2806_ChargeHelpReqMessage.tokenItem.refreshToken = ClientUserData.CurUser.refreshToken;
 			c2806_ChargeHelpReqMessage.tokenItem.payToken = ClientUserData.CurUser.payToken;
