@@ -141,7 +141,7 @@ public class QuestTypeItem : ASUIItemBase
         questTypeCon.widgetGo.SetActive(true);
         IsOpened = true;
         selectObj.SetActive(true);
-        OwnerModule.ProcessCustomCommand((int)MessageDefine.QuestSwithOpenType, questType);
+        OwnerModule.ProcessCustomCommand(XBModuleDefine.DefineSumQuest.Opt_QuestTypeItemClick, questType);
         FillContainer();
     }
 
@@ -161,7 +161,7 @@ public class QuestTypeItem : ASUIItemBase
                 // tells the module there is nothing to show.
                 if (questList == null || questList.Count <= 0)
                 {
-                    this.OwnerModule.ProcessCustomCommand((int)MessageDefine.QuestSwithOpenTypeToNothing, null);
+                    this.OwnerModule.ProcessCustomCommand(XBModuleDefine.DefineSumQuest.Opt_QuestTypeCloseTree, null);
                     return;
                 }
                 questTypeCon.SetContents(questList.ToArray());
@@ -176,11 +176,11 @@ public class QuestTypeItem : ASUIItemBase
             case (int)QuestType.Everydate:
                 if (questList.Count > 0)
                 {
-                    OwnerModule.ProcessCustomCommand((int)MessageDefine.QuestClickItem, questList[0].questId);
+                    OwnerModule.ProcessCustomCommand(XBModuleDefine.DefineSumQuest.Opt_QuestSingleItemClick, questList[0].questId);
                 }
                 else
                 {
-                    OwnerModule.ProcessCustomCommand((int)MessageDefine.QuestOpenYclState, null);
+                    OwnerModule.ProcessCustomCommand(XBModuleDefine.DefineSumQuest.Opt_QuestUnAcceptTeam, null);
                 }
                 break;
 
@@ -193,7 +193,7 @@ public class QuestTypeItem : ASUIItemBase
                 }
                 else if (questList.Count > 0)
                 {
-                    OwnerModule.ProcessCustomCommand((int)MessageDefine.QuestClickItem, questList[0].questId);
+                    OwnerModule.ProcessCustomCommand(XBModuleDefine.DefineSumQuest.Opt_QuestSingleItemClick, questList[0].questId);
                 }
                 break;
         }
@@ -216,7 +216,7 @@ public class QuestTypeItem : ASUIItemBase
         questTypeCon.container.Clear();
         questTypeCon.widgetGo.SetActive(false);
         selectObj.SetActive(false);
-        if (isForceReset) OwnerModule.ProcessCustomCommand((int)MessageDefine.QuestCloseYclState, null);
+        if (isForceReset) OwnerModule.ProcessCustomCommand(XBModuleDefine.DefineSumQuest.Opt_ShowDefault, null);
 
     }
 
