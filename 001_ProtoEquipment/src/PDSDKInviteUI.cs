@@ -6,7 +6,7 @@ public class PDSDKInviteUI : ASteinUIBase
     public override int[] BackBgUI
 	{
         // Going back from this window returns to the main UI.
-        get { return new int[] { (int)WindowID.Main, (int)MainWindowEnum.MainUIID }; }
+        get { return new int[] { XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN }; }
 	}
 
     public override void OnOpenBegin()
@@ -19,10 +19,10 @@ public class PDSDKInviteUI : ASteinUIBase
 
         // On open, these main sub-windows are closed so they do not stay on screen with this
         // panel.
-        SteinModuleManager.GetInstance().CloseUI((int)WindowID.Main, (int)MainWindowEnum.TopUI);
-        SteinModuleManager.GetInstance().CloseUI((int)WindowID.Main, (int)MainWindowEnum.FellowUIID);
-        SteinModuleManager.GetInstance().CloseUI((int)WindowID.Main, (int)MainWindowEnum.RechargeUI);
-        SteinModuleManager.GetInstance().CloseUI((int)WindowID.Main, (int)MainWindowEnum.MailUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SDK_FRIEND);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIL_MAIN);
     }
 
     public override void OnCloseComplete()

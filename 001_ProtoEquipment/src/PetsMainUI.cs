@@ -292,7 +292,7 @@ public class PetsMainUI : ASteinUIBase
 		}
 		mBarEffect.SetAttachToPanel(true);
 		mBarEffect.SetScale(1f);
-		mBarEffect.Play(((int)ParInstID.ParInstID_23347).ToString(), false);          
+		mBarEffect.Play((23347).ToString(), false);          
 	}
 	//设置名字
 	public void SetMyName(string name)
@@ -722,19 +722,19 @@ public class PetsMainUI : ASteinUIBase
 		// clears the effect.
 		switch (immortalBaseItem.quality) {
 		case 4:
-			CommonTools.SetGoodsEffect (m_Risingeffect, (int)ParInstID.ParInstID_23493);
+			CommonTools.SetGoodsEffect (m_Risingeffect, 23493);
 			break;
 
 		case 5:
-			CommonTools.SetGoodsEffect (m_Risingeffect, (int)ParInstID.ParInstID_23492);
+			CommonTools.SetGoodsEffect (m_Risingeffect, 23492);
 			break;
 
 		case 6:
-			CommonTools.SetGoodsEffect (m_Risingeffect, (int)ParInstID.ParInstID_23491);
+			CommonTools.SetGoodsEffect (m_Risingeffect, 23491);
 			break;
 
 		case 7:
-			CommonTools.SetGoodsEffect (m_Risingeffect, (int)ParInstID.ParInstID_23494);
+			CommonTools.SetGoodsEffect (m_Risingeffect, 23494);
 			break;
 
 		default:
@@ -936,7 +936,7 @@ public class PetsMainUI : ASteinUIBase
 		}
 		effectProxy.SetAttachToPanel(true);
 		effectProxy.SetScale(1f);
-		effectProxy.Play(((int)ParInstID.ParInstID_23263).ToString(), false);
+		effectProxy.Play((23263).ToString(), false);
 
 		UIFuncAudioManager.GetInstance().Play(206);
 	}

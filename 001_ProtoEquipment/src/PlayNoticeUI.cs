@@ -84,15 +84,15 @@ public class PlayNotcieManager
                     if (mCurrentPlayItem != item)
                     {
                         // 先即关闭
-                        if (SteinModuleManager.GetInstance().IsOpen((int)ModuleMenuID.PROGRESSMODULE, 0))
+                        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, 0))
                         {                            
-                            SteinModuleManager.GetInstance().CallModule((int)ModuleMenuID.PROGRESSMODULE, (int)ProgressMenuType.PLAY_NOTCICE_UI);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.OpenORClosePlayNotice);
                         }
 
                         PlayNoticeUIData data = new PlayNoticeUIData();
                         data.PlayItem = item;
                         data.IsAnimation = true;
-                        SteinModuleManager.GetInstance().CallModule((int)ModuleMenuID.PROGRESSMODULE, (int)ProgressMenuType.PLAY_NOTCICE_UI, data);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.OpenORClosePlayNotice, data);
 
                         mCurrentPlayItem = item;
                     }
@@ -111,9 +111,9 @@ public class PlayNotcieManager
 
             if (!mIsHavePlayItem)
             {
-                if (SteinModuleManager.GetInstance().IsOpen((int)ModuleMenuID.PROGRESSMODULE, 0))
+                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, 0))
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)ModuleMenuID.PROGRESSMODULE, (int)ProgressMenuType.PLAY_NOTCICE_UI);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.OpenORClosePlayNotice);
                 }
 
                 mCurrentPlayItem = null;
@@ -139,7 +139,7 @@ public class PlayNotcieManager
             PlayNoticeUIData data = new PlayNoticeUIData();
             data.PlayItem = mCurrentPlayItem;
             data.IsAnimation = false;
-            SteinModuleManager.GetInstance().CallModule((int)ModuleMenuID.PROGRESSMODULE, (int)ProgressMenuType.PLAY_NOTCICE_UI, data);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.OpenORClosePlayNotice, data);
         }
         else
         {

@@ -110,12 +110,12 @@ public class QuestChapterUI : ASteinUIBase
             mParticle = null;
         }
 
-        SteinModuleManager.GetInstance().HideOrShowUI((int)UIModule.UIMenuType.UNI, (int)UIModule.UIBase.Menu.GameMenu.Unity.GameMenuType.DIALOG, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, true);
     }
 
     public override void OnStop(object param)
     {
-        SteinModuleManager.GetInstance().CallModule((int)UIModule.UIMenuType.UNI, (int)UIModule.UIBase.Menu.GameMenu.Unity.GameMenuType.DESIGNATED_MSG, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.operatGuideQuestIdle, null);
     }
 
     /// <summary>
@@ -123,7 +123,7 @@ public class QuestChapterUI : ASteinUIBase
     /// </summary>
     public override void OnStart(object param)
     {
-        SteinModuleManager.GetInstance().HideOrShowUI((int)UIModule.UIMenuType.UNI, (int)UIModule.UIBase.Menu.GameMenu.Unity.GameMenuType.DIALOG, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, false);
 
         // A null param fills four fixed lines and leaves the title label text as it was.
         if (param == null)
@@ -275,7 +275,7 @@ public class QuestChapterUI : ASteinUIBase
                             mTimer3.OnSteinTimerEvent += HandleSteinTimerEvent3;
                         }
                         mTimer3.StartTimer(0.5f, 0f);
-                        SteinModuleManager.GetInstance().HideOrShowUI((int)UIModule.UIMenuType.UNI, (int)UIModule.UIBase.Menu.GameMenu.Unity.GameMenuType.DIALOG, true);
+                        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, true);
                     }
                 }
                 break;

@@ -86,8 +86,8 @@ public class QuestGoodsItem : ASUIItemBase
         {
             // Opens the gold tip first, then closes the gold shop, both with 5 as the second
             // argument.
-            SteinModuleManager.GetInstance().OpenUI((int)UIModule.UIBase.MenuBase.GameMenuType.GOLDNORMALTIP, 5);
-            SteinModuleManager.GetInstance().CloseUI((int)UIModule.UIBase.MenuBase.GameMenuType.GOLDSHOP, 5);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, 5);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, 5);
         }
     }
 }

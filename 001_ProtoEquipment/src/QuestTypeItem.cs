@@ -79,7 +79,7 @@ public class QuestTypeItem : ASUIItemBase
             }
             else if (questItem.type == (int)QuestType.DropQuest)
             {
-                pointObj.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint((int)NormalPointType.Quest_RunShop));
+                pointObj.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint(FunctionDataManager.TASK_RUNSHOP));
                 // Removing before adding keeps a re-bound row from holding the handler twice.
                 // OnRemove drops it again.
                 RedPointSystem.GetInstance().onNormalPointChangeInvoke -= OnRedPointChangeInVoke;
@@ -105,9 +105,9 @@ public class QuestTypeItem : ASUIItemBase
 
     public void OnRedPointChangeInVoke(int id, int uiID, bool bAdd)
     {
-        if (id == (int)NormalPointType.Quest_RunShop && pointObj != null)
+        if (id == FunctionDataManager.TASK_RUNSHOP && pointObj != null)
         {
-            pointObj.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint((int)NormalPointType.Quest_RunShop));
+            pointObj.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint(FunctionDataManager.TASK_RUNSHOP));
         }
     }
 

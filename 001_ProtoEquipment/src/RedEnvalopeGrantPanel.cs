@@ -95,30 +95,30 @@ public class RedEnvalopeGrantPanel : ASteinUIBase
     void Init()
     {
         titleLabel.text = ManualLangCommon.GetString(1000650);
-        moneyLabel.text = string.Format(ManualLangCommon.GetString(ManualLangCommon._1000651),mData.totalMoney);
+        moneyLabel.text = string.Format(ManualLangCommon.GetString(1000651),mData.totalMoney);
         contentLabel.text = mData.condContent;
         // selectType chooses the targets: 1 is world, 0 is guild, -1 is guild and world with guild
         // preselected, 2 is team, 3 is the current map. Any other value leaves the list empty.
         popupList.Clear();
         if (mData.selectType == 1)
         {
-            popupList.AddItem(ManualLangCommon.GetString(ManualLangCommon._1000652), EnumGrantTarget.World);
-            popupList.value = ManualLangCommon.GetString(ManualLangCommon._1000652);
+            popupList.AddItem(ManualLangCommon.GetString(1000652), EnumGrantTarget.World);
+            popupList.value = ManualLangCommon.GetString(1000652);
         }
         else if(mData.selectType == 0)
         {
-            popupList.AddItem(ManualLangCommon.GetString(ManualLangCommon._1000653), EnumGrantTarget.Guild);
-            popupList.value = ManualLangCommon.GetString(ManualLangCommon._1000653);
+            popupList.AddItem(ManualLangCommon.GetString(1000653), EnumGrantTarget.Guild);
+            popupList.value = ManualLangCommon.GetString(1000653);
         }
         else if (mData.selectType == -1)
         {
-            popupList.AddItem(ManualLangCommon.GetString(ManualLangCommon._1000653), EnumGrantTarget.Guild);
-            popupList.AddItem(ManualLangCommon.GetString(ManualLangCommon._1000652), EnumGrantTarget.World);
-            popupList.value = ManualLangCommon.GetString(ManualLangCommon._1000653);
+            popupList.AddItem(ManualLangCommon.GetString(1000653), EnumGrantTarget.Guild);
+            popupList.AddItem(ManualLangCommon.GetString(1000652), EnumGrantTarget.World);
+            popupList.value = ManualLangCommon.GetString(1000653);
         } 
         else if (mData.selectType == 2) {
-            popupList.AddItem(ManualLangCommon.GetString(ManualLangCommon._63017), EnumGrantTarget.Team);
-            popupList.value = ManualLangCommon.GetString(ManualLangCommon._63017);
+            popupList.AddItem(ManualLangCommon.GetString(63017), EnumGrantTarget.Team);
+            popupList.value = ManualLangCommon.GetString(63017);
         }
         else if (mData.selectType == 3)
         {

@@ -89,11 +89,11 @@ public class RedEnvalopeInfoPanel : ASteinUIBase
         if (mData is ProtoRedPackets.RedPacketsHistoryItem)
         {
             ProtoRedPackets.RedPacketsHistoryItem data = mData as ProtoRedPackets.RedPacketsHistoryItem;
-            titleLabel.text = string.Format("{0}{1}", RoleCharacter.GetInstance().RolePlayer.Name, ManualLangCommon.GetString(ManualLangCommon._69004));
+            titleLabel.text = string.Format("{0}{1}", RoleCharacter.GetInstance().RolePlayer.Name, ManualLangCommon.GetString(69004));
             label002.text = data.condContent;
             // Arguments in order: received count, maximum count, money received, total money. For
             // example 3, 10, 150, 500 describe three of ten shares, worth 150 of 500.
-            label001.text = string.Format(ManualLangCommon.GetString(ManualLangCommon._1000654),
+            label001.text = string.Format(ManualLangCommon.GetString(1000654),
                 data.redPacketsDataItem.receiveNum, data.redPacketsDataItem.maxNum, data.redPacketsDataItem.receiveMoney, data.redPacketsDataItem.totalMoney);
             receiveItems = data.redPacketsDataItem.receiveItems;
         }
@@ -102,7 +102,7 @@ public class RedEnvalopeInfoPanel : ASteinUIBase
             ProtoRedPackets.C0723_RedPacketsRobRespMessage data = mData as ProtoRedPackets.C0723_RedPacketsRobRespMessage;
             receiveItems = data.redPacketsDataItem.receiveItems;
             label001.text = data.info;
-            label002.text = string.Format(ManualLangCommon.GetString(ManualLangCommon._1000654),
+            label002.text = string.Format(ManualLangCommon.GetString(1000654),
                 data.redPacketsDataItem.receiveNum, data.redPacketsDataItem.maxNum, data.redPacketsDataItem.receiveMoney, data.redPacketsDataItem.totalMoney);
         }
         // Clears the old rows first, so opening the panel again does not stack a second set.

@@ -149,7 +149,7 @@ public class RedEnvalopeMainUI : ASteinUIBase
     void Other()
     {
        // Arguments: maxGem, then the display name of the token type.
-       tipLabel.text = string.Format(ManualLangCommon.GetString(ManualLangCommon._1000655),
+       tipLabel.text = string.Format(ManualLangCommon.GetString(1000655),
            RedEnvalopeCenter.Instance.ServerData.maxGem,
            CommonTools.GetTokenTypeSmallName(RedEnvalopeCenter.Instance.ServerData.tokenType)
            );

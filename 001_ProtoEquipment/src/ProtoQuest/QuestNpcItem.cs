@@ -7,10 +7,10 @@ namespace ProtoQuest
 	{
 		public QuestNpcItem() {}
 
-		private ProtoMarry.C1230_MarryRingListRespMessage _otherNpcItem;
+		private ProtoCommon.ShapeItem _otherNpcItem;
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"otherNpcItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoMarry.C1230_MarryRingListRespMessage otherNpcItem
+		public ProtoCommon.ShapeItem otherNpcItem
 		{
 			get { return _otherNpcItem; }
 			set { _otherNpcItem = value; }
@@ -23,10 +23,10 @@ namespace ProtoQuest
 			get { return _npcTalkResRate; }
 			set { _npcTalkResRate = value; }
 		}
-		private float _npcTalkResHeight = default(float);
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"npcTalkResHeight", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
-		[global::System.ComponentModel.DefaultValue(default(float))]
-		public float npcTalkResHeight
+		private int _npcTalkResHeight = default(int);
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"npcTalkResHeight", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int npcTalkResHeight
 		{
 			get { return _npcTalkResHeight; }
 			set { _npcTalkResHeight = value; }
