@@ -19,4 +19,7 @@ public enum GameOperatorType
     // screen offers scanning (LoginUI).
     QHWWEB,
     Net,
+    OperatorType_91,
+    GameOperatorType_Stein_window,
+    Vellavan,
 }
