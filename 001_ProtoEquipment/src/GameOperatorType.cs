@@ -15,4 +15,10 @@ public enum GameOperatorType
     Tencent,
     OPERATOR_DOLPHIN,
     PlatModuleUsing,
+    QQGLOBAL,
+    WU_KUAI,
+    garsario,
+    CyroZa,
+    PDSDK,
+    AnySDK,
 }

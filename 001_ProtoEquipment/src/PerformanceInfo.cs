@@ -14,6 +14,7 @@ public class PerformanceInfo
     public int ScreenResolution;
     public int CameraDistanceType;
     public int FarRoleClip;
+    public int FarCameraClip;
     public bool ShowShadow;
     public bool ShowDazzle;
     public bool ShowNpc;

@@ -110,7 +110,7 @@ public class SystemSettingUI : ASteinUIBase
 		base.OnOpenComplete();
 
 		InitData ();
-        if(SDKConnecterRoot.SDKType == GameOperatorType.QQ)
+        if(SDKConnecterRoot.SDKType == GameOperatorType.Tencent)
         {
             InitSystemInfo();
         }
@@ -462,7 +462,7 @@ public class SystemSettingUI : ASteinUIBase
 					break;
 				case "SwitchLanguage":
 					UIEventListener.Get (widget.widgetGo).onClick = (o) => {
-						SteinModuleManager.GetInstance ().OpenUI (48, (int)CommonPanelID.LANGUAGE_SWITCH_PANEL);
+						SteinModuleManager.GetInstance ().OpenUI (48, XBModuleDefine.DefineSystemSetting.UI_LANGUAGE);
 					};
 					break;
 				case "AccoutBind":
@@ -471,7 +471,7 @@ public class SystemSettingUI : ASteinUIBase
 					// hides it after binding.
 					widget.widgetGo.SetActive (SDKConnecterRoot.sIsSea && SDKConnecterRoot.GetUserType ().Equals("guest"));
 					UIEventListener.Get (widget.widgetGo).onClick = (o) => {
-						SteinModuleManager.GetInstance ().OpenUI (48, (int)CommonPanelID.ACCOUNT_BIND_PANEL);
+						SteinModuleManager.GetInstance ().OpenUI (48, XBModuleDefine.DefineSystemSetting.UI_ACOUNTBIND);
 					};
 					break;
 				case "AutoGatherLevelTxt":
@@ -578,11 +578,11 @@ public class SystemSettingUI : ASteinUIBase
 				}
 			}
 
-			SteinModuleManager.GetInstance().CallModule ((int)SteinModuleType.MODULE_ID_FELLOW,
-				(int)FellowCallId.GET_FELLOW_COME,
+			SteinModuleManager.GetInstance().CallModule (XBModuleDefine.DefineFellow.MODULE_ID,
+				XBModuleDefine.DefineFellow.CALL_FELLOW_FIGHT,
 				null);
-			SteinModuleManager.GetInstance().CallModule ((int)SteinModuleType.MODULE_ID_HORSE,
-				(int)HorseCallId.GET_HORSE_COME,
+			SteinModuleManager.GetInstance().CallModule (XBModuleDefine.DefineShape.MODULE_ID,
+				XBModuleDefine.DefineShape.SHAPE_SWITCH,
 				null);
 		}
 	}
@@ -931,7 +931,7 @@ public class SystemSettingUI : ASteinUIBase
 		if(setting.ShowNPC != !value)
 		{
 			setting.ShowNPC = !value;
-			List<ASteinCharacterBase> npcSet = SteinCharacterManager.GetInstance().FindCharacterListByType((int)ASteinCharacterType.NPC);
+			List<ASteinCharacterBase> npcSet = SteinCharacterManager.GetInstance().FindCharacterListByType((int)XBActorType.Npc);
 			if(npcSet == null || npcSet.Count <= 0)
 				return;
 			foreach(ASteinCharacterBase npc in npcSet)
@@ -957,7 +957,7 @@ public class SystemSettingUI : ASteinUIBase
 		if(setting.ShowPlayer != !value)
 		{
 			setting.ShowPlayer = !value;
-			List<ASteinCharacterBase> playerSet = SteinCharacterManager.GetInstance().FindCharacterListByType((int)ASteinCharacterType.PLAYER);
+			List<ASteinCharacterBase> playerSet = SteinCharacterManager.GetInstance().FindCharacterListByType((int)XBActorType.Player);
 			if(playerSet == null || playerSet.Count <= 0)
 				return;
 			// Players are only hidden here. Unmasking stores the setting and leaves current views
@@ -1142,8 +1142,8 @@ public class SystemSettingUI : ASteinUIBase
 		// The chat show panel is closed only when the flag really changes while that panel is
 		// open.
 		if (RoleCharacter.GetInstance ().RolePlayer.settingsData.ChatShowLanguage != !value &&
-			SteinModuleManager.GetInstance().IsOpen(21, (int)ChatPanelID.CHAT_SHOW_PANEL)) {
-			SteinModuleManager.GetInstance().CloseUI(21, (int)ChatPanelID.CHAT_SHOW_PANEL);
+			SteinModuleManager.GetInstance().IsOpen(21, XBModuleDefine.DefineChatSystem.UI_MAIN)) {
+			SteinModuleManager.GetInstance().CloseUI(21, XBModuleDefine.DefineChatSystem.UI_MAIN);
 		}
 		RoleCharacter.GetInstance ().RolePlayer.settingsData.ChatShowLanguage= !value;
 	}
