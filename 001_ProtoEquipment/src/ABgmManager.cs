@@ -13,4 +13,7 @@ public abstract class ABgmManager : MonoBehaviour
     public abstract void CrossFade(int bgmId);
 
     public abstract void Pause();
+
+    /// <summary>Resumes the track that Pause stopped, unless music is off.</summary>
+    public abstract void UnPause();
 }

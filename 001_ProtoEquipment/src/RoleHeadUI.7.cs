@@ -677,6 +677,32 @@ public partial class RoleHeadUI : ASteinUIBase
         }
     }
 
+    /// <summary>
+    /// With no red potion (goods 220000), the instance id is cleared, the icon is grayed and the
+    /// count is hidden, so a click goes to the shop.
+    /// </summary>
+    public void RefreshDrug()
+    {
+        ItemCell cell = RoleCharacter.GetInstance().RolePlayer.itemManager.GetItemByGoodsId(220000);
+        if (cell == null)
+        {
+            mDrugInstanceID = string.Empty;
+            ColorUtils.GraySprite(mDrugSpr, true);
+            mDrugNumLabel.gameObject.SetActive(false);
+        }
+        else
+        {
+            cell.OnItemCoolDownEvt = OnDrugCoolDown;
+            ComsumableGoodsData goodsData = cell.data as ComsumableGoodsData;
+            mDrugCD = goodsData.applyIntervalTime;
+            mDrugRemainCD = goodsData.leftTime;
+            mDrugInstanceID = cell.instanceId;
+            ColorUtils.GraySprite(mDrugSpr, false);
+            mDrugNumLabel.gameObject.SetActive(true);
+            mDrugNumLabel.text = cell.count.ToString();
+        }
+    }
+
     //蓝药
     public void OnClickDrug2()
     {
@@ -789,7 +815,7 @@ public partial class RoleHeadUI : ASteinUIBase
     private void OnUnionResFightDetail(GameObject pObj)
     {
         C1584_GuildRobScoreReqMessage pMsg = new C1584_GuildRobScoreReqMessage();
-        var Notification = GameServerHelper.GetInstance().GetMessage((int)EGuildRobReqProtoID.GUILDROB_SCORE_REQ);
+        var Notification = GameServerHelper.GetInstance().GetMessage(1584);
         Notification.SetData<C1584_GuildRobScoreReqMessage>(pMsg);
         GameServerHelper.GetInstance().SendMessage(Notification);
     }
@@ -955,7 +981,7 @@ public partial class RoleHeadUI : ASteinUIBase
         guideObj.SetActive(true);
 
         // Guide 2033 is removed only when it is open at step four.
-        if (PlayerGuideManager.GetInstance().GuideIsOpen(2033, PlayerGuideStep.StepFour))//技能书开始动画播放
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(2033, 4))//技能书开始动画播放
             PlayerGuideManager.GetInstance().RemovePlayerGuideByIndex(2033);
     }
 

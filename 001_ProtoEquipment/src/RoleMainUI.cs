@@ -85,7 +85,7 @@ public class RoleMainUI : ASteinUIBase
 
         // Registers this view with the role main module under ViewAnchor. OnStop sends the
         // matching CloseUI.
-        SteinModuleManager.GetInstance().OpenUI((int)SteinModuleType.ROLEMAIN_MODULE, (byte)RoleMainEvents.ViewAnchor, this);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_BG, this);
 
         NewPlayGuideEvent();
     }
@@ -94,16 +94,16 @@ public class RoleMainUI : ASteinUIBase
     {
         // Only while step 2 of the grade guide is active, the guide points at the grade tab and
         // uses OnClickGrade as its action.
-        if (PlayerGuideManager.GetInstance().GuideIsOpen(UIPlayerGuideEvent.GradeSystem, (UInt32)EnumPlayerGuideStep.Step2))
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.ArmyRankUpgrade, 2))
         {
-            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mGradeToggle.gameObject, OnClickGrade, UIPlayerGuideEvent.GradeSystem, (UInt32)EnumPlayerGuideStep.Step2);
+            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mGradeToggle.gameObject, OnClickGrade, XBModuleDefine.DefinePlayerGuide.ArmyRankUpgrade, 2);
         }
     }
     public void OpenCloseGuide()
     {
-        if (PlayerGuideManager.GetInstance().GuideIsOpen(UICommon.Common_UIModule_CloseBtn, (UInt32)EnumPlayerGuideStep.Step2))
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.Oper_InterClose, 2))
         {
-            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mCloseBtn, () => { OnClickClose(); }, UICommon.Common_UIModule_CloseBtn, (UInt32)EnumPlayerGuideStep.Step2);
+            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mCloseBtn, () => { OnClickClose(); }, XBModuleDefine.DefinePlayerGuide.Oper_InterClose, 2);
         }
     }
     public override void OnPostWidgetAssemble(WidgetBase widget)
@@ -164,7 +164,7 @@ public class RoleMainUI : ASteinUIBase
 
     public override void OnStop(object param = null)
     {
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.ROLEMAIN_MODULE, (byte)RoleMainEvents.ViewAnchor, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_BG, null);
     }
 
     public void OnClickClose()
@@ -179,9 +179,9 @@ public class RoleMainUI : ASteinUIBase
     /// </summary>
     public void CloseAllSub()
     {
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.TITLE_MODULE, (byte)TitleEvents.CloseAll, null);
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.ROLE_MODULE, (byte)RoleEvents.CloseAll, null);
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.GRADE_MODULE, (byte)RoleAttrEvents.CloseAll, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_TITLE, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_MAIN, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineArmyRank.MODULE_ID, XBModuleDefine.DefineArmyRank.UIMain, null);
         SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.FAIRYMETHOD_MODULE, (byte)FairyMethodEvent.Clearn, null);
     }
 
@@ -211,7 +211,7 @@ public class RoleMainUI : ASteinUIBase
         mCurrencyHelper.Init(new List<int> { (int)ProtoToken.TokenType.TOKEN_TYPE_TONG_QIAN2, (int)ProtoToken.TokenType.TOKEN_TYPE_TOKEN, (int)ProtoToken.TokenType.TOKEN_TYPE_BIND_POINT, (int)ProtoToken.TokenType.TOKEN_TYPE_JIN_YUAN_BAO });
         mTitleLabel.text = ManualLangCommon.GetString(190106);
         mTitleToggle.Set(true);
-        SteinModuleManager.GetInstance().OpenUI((int)SteinModuleType.TITLE_MODULE);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_TITLE);
     }
 
     /// <summary>

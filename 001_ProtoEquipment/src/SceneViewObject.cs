@@ -386,12 +386,12 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
                             if (m.shader.name.Equals("NatureManufacture Shaders/Water River"))
                             {
                                 m.shader = Shader.Find("NatureManufacture Shaders/Water River No GrabPass");
-                                Debug.LogWarning("replace water!!");
+                                UnityEngine.Debug.LogWarning("replace water!!");
                             }
                             else if (m.shader.name.Equals("NatureManufacture Shaders/Ice Shader Specular Lake Translucency"))
                             {
                                 m.shader = Shader.Find("NatureManufacture Shaders/Ice Shader Specular Lake Translucency CustomGrab");
-                                Debug.LogWarning("replace ice!!");
+                                UnityEngine.Debug.LogWarning("replace ice!!");
                             }
                         }
                         else
@@ -399,12 +399,12 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
                             if (m.shader.name.Equals("NatureManufacture Shaders/Water River"))
                             {
                                 m.shader = Shader.Find("NatureManufacture Shaders/Water River CustomGrab");
-                                Debug.LogWarning("replace water!!");
+                                UnityEngine.Debug.LogWarning("replace water!!");
                             }
                             else if (m.shader.name.Equals("NatureManufacture Shaders/Ice Shader Specular Lake Translucency"))
                             {
                                 m.shader = Shader.Find("NatureManufacture Shaders/Ice Shader Specular Lake Translucency CustomGrab");
-                                Debug.LogWarning("replace ice!!");
+                                UnityEngine.Debug.LogWarning("replace ice!!");
                             }
                         }
                     }
@@ -487,11 +487,11 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
             RenderSettings.skybox.shader = Shader.Find(RenderSettings.skybox.shader.name);
         }
         sw.Stop();
-        Debug.Log("设置shader 耗时" + sw.ElapsedMilliseconds);
+        UnityEngine.Debug.Log("设置shader 耗时" + sw.ElapsedMilliseconds);
     }
     protected void InitPathfinding(GameObject meshGo,GameObject meshGo2)
     {
-        Debug.LogFormat("0 InitPathfinding 0");
+        UnityEngine.Debug.LogFormat("0 InitPathfinding 0");
         MeshCollider mc = meshGo.GetComponent<MeshCollider>();
         Mesh mesh = null != mc ? mc.sharedMesh : null;
         // The obstacle layer is applied only when the object has a MeshCollider with a mesh
@@ -499,7 +499,7 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
         if (null == mc || null == mesh)
             return;
 
-        Debug.LogFormat("0 InitPathfinding 1");
+        UnityEngine.Debug.LogFormat("0 InitPathfinding 1");
         meshGo.layer = (int)GameLayer.Obstacle;
     }
 
@@ -709,7 +709,7 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
         }
         catch (Exception e)
         {
-            Debug.LogError(e.ToString());
+            UnityEngine.Debug.LogError(e.ToString());
         }
         UpdateSceneProgress(1f);
         done = true;
@@ -725,12 +725,12 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
         try
         {
             string sceneId = string.Empty;
-            // The loop repeats whenever CurSceneData.sceneLoadRes changes during loading. In a
+            // The loop repeats whenever CurSceneData.sceneRes changes during loading. In a
             // do-while loop, each continue jumps to the condition, which is true at that point, so
             // loading restarts with the new scene id.
             do
             {
-                sceneId = SteinSceneManager.GetInstance().CurSceneData.sceneLoadRes;
+                sceneId = SteinSceneManager.GetInstance().CurSceneData.sceneRes;
                 float loadBeginTime = Time.realtimeSinceStartup;
                 // The begin and end SDK events carry the scene id. The end event also carries the
                 // seconds elapsed since loadBeginTime.
@@ -775,7 +775,7 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
                         // after 0.1 seconds.
                         if (!updateResult.Result)
                         {
-                            Debug.LogWarning("更新资源失败.");
+                            UnityEngine.Debug.LogWarning("更新资源失败.");
                             yield return UpdaterManager.GetInstance().DelayQuit(0.1f);
                             yield break;
                         }
@@ -784,7 +784,7 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
 
                 // Each continue below discards this attempt when the requested scene changed
                 // during the previous step.
-                if (sceneId != SteinSceneManager.GetInstance().CurSceneData.sceneLoadRes)
+                if (sceneId != SteinSceneManager.GetInstance().CurSceneData.sceneRes)
                 {
                     continue;
                 }
@@ -809,7 +809,7 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
                 }
                 yield return BundleResources.GetResources().UnloadAssetBundle();
 
-                if (sceneId != SteinSceneManager.GetInstance().CurSceneData.sceneLoadRes)
+                if (sceneId != SteinSceneManager.GetInstance().CurSceneData.sceneRes)
                 {
                     continue;
                 }
@@ -843,7 +843,7 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
 
                 float totalTime = Time.realtimeSinceStartup - startTime;
                 int totalFrame = Time.frameCount - frame;
-                Debug.LogFormat("Load AssetBundle Completed: totalTime:{0} totalFrame:{1} FPS:{2} ", totalTime, totalFrame, totalFrame / totalTime);
+                UnityEngine.Debug.LogFormat("Load AssetBundle Completed: totalTime:{0} totalFrame:{1} FPS:{2} ", totalTime, totalFrame, totalFrame / totalTime);
 
                 // A bundle load error ends loading with a dialog that quits the application. done
                 // is still set by the finally block.
@@ -853,7 +853,7 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
                     {
                         Executors.RunOnCoroutineNoReturn(DelayQuit(0.5f));
                     });
-                    Debug.LogWarningFormat("加载场景 [{0}] 失败.Error：{1}", sceneId, result.Error);
+                    UnityEngine.Debug.LogWarningFormat("加载场景 [{0}] 失败.Error：{1}", sceneId, result.Error);
                     yield break;
                 }
 
@@ -861,7 +861,7 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
 
                 UpdateBundleProgress(1);
 
-                if (sceneId != SteinSceneManager.GetInstance().CurSceneData.sceneLoadRes)
+                if (sceneId != SteinSceneManager.GetInstance().CurSceneData.sceneRes)
                 {
                     continue;
                 }
@@ -903,8 +903,8 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
                 }
                 totalTime = Time.realtimeSinceStartup - startTime;
                 totalFrame = Time.frameCount - frame;
-                Debug.LogFormat("Load Scene Completed: totalTime:{0} totalFrame:{1} FPS:{2} ", totalTime, totalFrame, totalFrame / totalTime);
-                if (sceneId != SteinSceneManager.GetInstance().CurSceneData.sceneLoadRes)
+                UnityEngine.Debug.LogFormat("Load Scene Completed: totalTime:{0} totalFrame:{1} FPS:{2} ", totalTime, totalFrame, totalFrame / totalTime);
+                if (sceneId != SteinSceneManager.GetInstance().CurSceneData.sceneRes)
                 {
                     continue;
                 }
@@ -925,7 +925,7 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
                 ReplaceShader();
                 yield return null;
 
-                if (sceneId != SteinSceneManager.GetInstance().CurSceneData.sceneLoadRes)
+                if (sceneId != SteinSceneManager.GetInstance().CurSceneData.sceneRes)
                 {
                     continue;
                 }
@@ -939,10 +939,10 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
                 }
                 catch (Exception e)
                 {
-                    Debug.LogError(e.ToString());
+                    UnityEngine.Debug.LogError(e.ToString());
                 }
                 UpdateSceneProgress(1f);
-            } while (sceneId != SteinSceneManager.GetInstance().CurSceneData.sceneLoadRes);
+            } while (sceneId != SteinSceneManager.GetInstance().CurSceneData.sceneRes);
         }
         finally
         {
@@ -1086,7 +1086,7 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
                 // LoadDynamicBlockRes.
                 if (!string.IsNullOrEmpty(r.Error))
                 {
-                    Debug.LogWarningFormat("加载特效 [{0}] 失败.Error：{1}", curData.effectId, r.Error);
+                    UnityEngine.Debug.LogWarningFormat("加载特效 [{0}] 失败.Error：{1}", curData.effectId, r.Error);
                     return;
                 }
                 GameObject obj = GameObject.Instantiate(r.Result);

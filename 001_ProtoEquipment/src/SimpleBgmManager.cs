@@ -48,4 +48,10 @@ public class SimpleBgmManager : ABgmManager
     {
         mSource.Pause();
     }
+
+    public override void UnPause()
+    {
+        if (PlayBgmFlag)
+            mSource.UnPause();
+    }
 }
