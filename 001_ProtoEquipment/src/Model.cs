@@ -65,6 +65,14 @@ public class Model
         TryInvokeLoadReady();
     }
 
+    /// <summary>
+    /// Changes only the body parts, on the skeleton of the last ChangeView.
+    /// </summary>
+    public void ChangeView(Dictionary<string, string> bodyparts)
+    {
+        ChangeView(bipName, bodyparts);
+    }
+
     public void SetLayer(int layer)
     {
         if (mView != null)

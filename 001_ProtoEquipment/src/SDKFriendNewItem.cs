@@ -59,7 +59,7 @@ public class SDKFriendNewItem : ASUIItemBase
         mSDKIcon.spriteName = CommonTools.GetSDKUserVipType(mSDKFriendItem.vipType);
         // Only on WeChat with vipType 10 does the badge become clickable and show a text alert.
         // Otherwise its collider is disabled, so a handler set for an earlier row cannot fire.
-        if (SDKConnecterRoot.sPlatformType == (int)EMSDKChannelType.WeChat && mSDKFriendItem.vipType == 10)
+        if (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin && mSDKFriendItem.vipType == 10)
         {
             BoxCollider tCollider = SteinGeneralUtils.EnsureComponent<BoxCollider>(mSDKIcon.gameObject);
             tCollider.enabled = true;
@@ -121,27 +121,27 @@ public class SDKFriendNewItem : ASUIItemBase
         // The confirm text differs for WeChat and other platforms. Invitation happens only after
         // confirming.
         AlertHelper.openAlert(ManualLangCommon.GetString(191002), 
-                              ManualLangCommon.GetString(SDKConnecterRoot.sPlatformType == (int)EMSDKChannelType.WeChat ? 9061 : 9062), 
+                              ManualLangCommon.GetString(SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin ? 9061 : 9062), 
                               ManualLangCommon.GetString(12501), (object param) => 
         {
-            if (SDKConnecterRoot.sPlatformType == (int)EMSDKChannelType.WeChat)
+            if (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin)
             {
                 ProtoFriend.C1192_FriendInviteNewFriendReqMessage tMessage = new ProtoFriend.C1192_FriendInviteNewFriendReqMessage();
                 tMessage.accessToken = ClientUserData.CurUser.accessToken;
                 tMessage.inviteeId = mSDKFriendItem.sopenId;
                 // This requires SDKFriendUI to be open, because marketId and wxModelId come from
                 // its cached message.
-                tMessage.marketId = (SteinModuleManager.GetInstance().GetOpennedUi((int)WindowID.Main, (int)MainWindowEnum.SDKFriendUIID) as SDKFriendUI).m_pSDKFriendNewMsg.marketId;
-                tMessage.wxModelId = (SteinModuleManager.GetInstance().GetOpennedUi((int)WindowID.Main, (int)MainWindowEnum.SDKFriendUIID) as SDKFriendUI).m_pSDKFriendNewMsg.wxModelId;
-                Albenor.Commons.Network.Notification tNotif = GameServerHelper.GetInstance().GetMessage((int)ENDMessageType.Friend_InviteNewFriend_Request);
+                tMessage.marketId = (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SDK_FRIEND) as SDKFriendUI).m_pSDKFriendNewMsg.marketId;
+                tMessage.wxModelId = (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SDK_FRIEND) as SDKFriendUI).m_pSDKFriendNewMsg.wxModelId;
+                Albenor.Commons.Network.Notification tNotif = GameServerHelper.GetInstance().GetMessage(1192);
                 tNotif.SetData(tMessage);
                 GameServerHelper.GetInstance().SendMessage(tNotif);
             }
-            else if (SDKConnecterRoot.sPlatformType == (int)EMSDKChannelType.QQ)
+            else if (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ)
             {
                 // QQ requests role info instead of sending an invite. Other platforms do nothing
                 // after confirming.
-                GameMainSocialManager.GetInstance().RequestMsdkRoleInfo((int)EMSDKMessageID.MSDK_ROLE_INFO, 0, 0, mSDKFriendItem.sopenId);
+                GameMainSocialManager.GetInstance().RequestMsdkRoleInfo(4, 0, 0, mSDKFriendItem.sopenId);
             }
         },
         ManualLangCommon.GetString(12502));

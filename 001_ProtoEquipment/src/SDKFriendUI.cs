@@ -341,7 +341,7 @@ public class SDKFriendUI : ASteinUIBase
 	{
 		get
 		{
-			return new int[]{ (int)EModuleID.ModuleFriend, (int)EModuleFriendLayer.LayerFriend };
+			return new int[]{ XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN };
 		}
 	}
 
@@ -356,10 +356,10 @@ public class SDKFriendUI : ASteinUIBase
 
 
 		// Opening this panel closes the other friend layers.
-		SteinModuleManager.GetInstance().CloseUI((int)EModuleID.ModuleFriend, (int)EModuleFriendLayer.LayerPushGift);
-		SteinModuleManager.GetInstance().CloseUI((int)EModuleID.ModuleFriend, (int)EModuleFriendLayer.LayerPushApply);
-		SteinModuleManager.GetInstance().CloseUI((int)EModuleID.ModuleFriend, (int)EModuleFriendLayer.LayerRemoveFriend);
-		SteinModuleManager.GetInstance().CloseUI((int)EModuleID.ModuleFriend, (int)EModuleFriendLayer.LayerSend);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_GIFT_HINT);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_ADD);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SECOND_CONFIRM);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SENT_FLOWER);
 	}
 
 	public override void OnCloseComplete()

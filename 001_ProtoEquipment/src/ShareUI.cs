@@ -376,17 +376,17 @@ public class ShareUI : ASteinUIBase
 			// Bit 23 (8388608) is switched together with the Player and Baby actors. Clearing it
 			// uses the inverted bit, so the other layers are kept.
 			SteinSceneCamManager.GetInstance().MainCamera._camera.cullingMask |= (1 << 23);
-			SteinModuleManager.GetInstance().CallModule((int)ModuleID.ActorView, (int)ActorView.SubType.ShowHide,
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_SHOW_HUD_BY_TYPE,
 				XBActorType.Player);
-			SteinModuleManager.GetInstance().CallModule((int)ModuleID.ActorView, (int)ActorView.SubType.ShowHide,
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_SHOW_HUD_BY_TYPE,
 				XBActorType.Baby);
 		}
 		else
 		{
 			SteinSceneCamManager.GetInstance().MainCamera._camera.cullingMask &= ~(1 << 23);
-			SteinModuleManager.GetInstance().CallModule((int)ModuleID.ActorView, (int)ActorView.SubType.Hide,
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_HIDE_HUD_BY_TYPE,
 				XBActorType.Player);
-			SteinModuleManager.GetInstance().CallModule((int)ModuleID.ActorView, (int)ActorView.SubType.Hide,
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_HIDE_HUD_BY_TYPE,
 				XBActorType.Baby);
 		}
 		// The depth-of-field switch is inverted: a false mOffonToggle means depth of field is on.
@@ -402,13 +402,13 @@ public class ShareUI : ASteinUIBase
 		if (sprite.isVisible)
 		{
 			SteinSceneCamManager.GetInstance().MainCamera._camera.cullingMask |= (1 << 28);
-			SteinModuleManager.GetInstance().CallModule((int)ModuleID.ActorView, (int)ActorView.SubType.ShowHide,
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_SHOW_HUD_BY_TYPE,
 				XBActorType.Npc);
 		}
 		else
 		{
 			SteinSceneCamManager.GetInstance().MainCamera._camera.cullingMask &= ~(1 << 28);
-			SteinModuleManager.GetInstance().CallModule((int)ModuleID.ActorView, (int)ActorView.SubType.Hide,
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_HIDE_HUD_BY_TYPE,
 				XBActorType.Npc);
 		}
 		if (!mOffonToggle.value)
@@ -422,13 +422,13 @@ public class ShareUI : ASteinUIBase
 		if (sprite.isVisible)
 		{
 			SteinSceneCamManager.GetInstance().MainCamera._camera.cullingMask |= (1 << 29);
-			SteinModuleManager.GetInstance().CallModule((int)ModuleID.ActorView, (int)ActorView.SubType.ShowHide,
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_SHOW_HUD_BY_TYPE,
 				XBActorType.Monster);
 		}
 		else
 		{
 			SteinSceneCamManager.GetInstance().MainCamera._camera.cullingMask &= ~(1 << 29);
-			SteinModuleManager.GetInstance().CallModule((int)ModuleID.ActorView, (int)ActorView.SubType.Hide,
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_HIDE_HUD_BY_TYPE,
 				XBActorType.Monster);
 		}
 		if (!mOffonToggle.value)
@@ -446,7 +446,7 @@ public class ShareUI : ASteinUIBase
 		UISprite sprite = obj.transform.Find("Check").GetComponent<UISprite>();
 		sprite.gameObject.SetActive(!sprite.isVisible);
 		// Passes the new check state to the name and title switch. Reset forces it back on.
-		SteinModuleManager.GetInstance().CallModule((int)ModuleID.ActorView, (int)ActorView.SubType.OnOffNameTitle,
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_SHOW_HIDE_HUD,
 			sprite.isVisible);
 	}
 
@@ -638,7 +638,7 @@ public class ShareUI : ASteinUIBase
 				RoleCharacter.GetInstance().RolePlayer.Character.AnimCollect(true);
 				break;
 			case "3":
-				RoleCharacter.GetInstance().AnimPlayActionWithStr("DuJie", 1, ActorHelper.ActionType.Magic);
+				RoleCharacter.GetInstance().AnimPlayActionWithStr("DuJie", 1, 1);
 				break;
 			case "4":
 				RoleCharacter.GetInstance().RolePlayer.Character.AnimDie(0);
@@ -743,7 +743,7 @@ public class ShareUI : ASteinUIBase
 		// Runs whether or not the pose reset above ran.
 		RoleCharacter.GetInstance().ReCheckWater();
 		
-		SteinModuleManager.GetInstance().CallModule((int) ModuleID.ActorView, (int) ActorView.SubType.OnOffNameTitle,
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_SHOW_HIDE_HUD,
 			true);
 	}
 

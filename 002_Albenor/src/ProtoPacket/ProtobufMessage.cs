@@ -74,6 +74,12 @@ public static class ProtobufMessageExtensions {
 			message.Buffer = memoryStream.ToArray();
 		}
 	}
+
+	/// <summary>Same as SetData on IMessage, handing the notification back so it can be sent in one call.</summary>
+	public static Albenor.Commons.Network.Notification SetData<T>(this Albenor.Commons.Network.Notification message, T data) {
+		SetData<T>((IMessage)message, data);
+		return message;
+	}
 	
 	public static T GetData<T>(this IMessage message) where T : class {
 		try {
