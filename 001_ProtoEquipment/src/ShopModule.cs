@@ -15,21 +15,21 @@ public class ShopModule : ASteinModuleBase
         CommonShopUI commonui = this.GetOpennedUi(XBModuleDefine.DefineShop.UI_Common_Shop) as CommonShopUI;
         switch (operation)
         {
-            case (int)OpType.UpdateShop:
+            case XBModuleDefine.DefineShop.Opt_UpdateShop:
                 if (commonui != null)
                 {
                     commonui.UpdateShop(param);
                 }
                 break;
             //直接刷新
-            case (int)OpType.RefshUpdateShop:
+            case XBModuleDefine.DefineShop.Opt_RefreshUpdateShop:
                 if (commonui != null)
                 {
                     commonui.UpdateShopdata(param);
                 }
                 break;
             //打开购买界面
-            case (int)OpType.OpenBuyCommonUI:
+            case XBModuleDefine.DefineShop.Opt_OpenBuyCommonUI:
                 GoodBuyUI tempUI;
                 tempUI = this.GetOpennedUi(XBModuleDefine.DefineShop.UI_BUY) as GoodBuyUI;
                 if (tempUI != null)
@@ -37,7 +37,7 @@ public class ShopModule : ASteinModuleBase
                     tempUI.SetShopID(param);
                 }
                 break;
-            case (int)OpType.PlayCloseUIGuide:
+            case XBModuleDefine.DefineShop.Opt_GuideClose:
                 ShopUI shopUI = this.GetOpennedUi(XBModuleDefine.DefineShop.UI_MAIN) as ShopUI;
                 if (shopUI != null)
                 {

@@ -83,16 +83,16 @@ public class ShopUI : ASteinUIBase
         // If the role bag was open, it is closed while the shop is up and reopened in
         // OnCloseComplete.
         mOpenRoleBag = false;
-        ASteinUIBase baseUI = SteinModuleManager.GetInstance().GetOpennedUi(ModuleName.MODULE_ROLE, UIName.ROLE_BAG);
+        ASteinUIBase baseUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag);
         if (baseUI != null)
         {
             mOpenRoleBag = true;
-            SteinModuleManager.GetInstance().CloseUI(ModuleName.MODULE_ROLE, UIName.ROLE_BAG);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag);
         }
 
         currencyHelper.Init(mMsg0470.showTokenTypes);
         InitBagData();
-        SteinModuleManager.GetInstance().OpenUI(ModuleName.MODULE_SIT, MsgConstants.SIT_RECORD_SPRITE_INFO, this);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.Opt_GuideClose, this);
         ShowPlayGuide();
     }
 
@@ -193,8 +193,8 @@ public class ShopUI : ASteinUIBase
 
         SetItemInContainer(true);
     }
-    public override String DefaultLayer { get { return UILayerName.Main; } }
-    public override String Displayer { get { return UIDisplayerName.Main; } }
+    public override String DefaultLayer { get { return XBModuleDefine.LAYER_MAIN; } }
+    public override String Displayer { get { return XBModuleDefine.DISPLAYER_MAIN; } }
     public override Boolean FullScreen { get { return true; } }
     public override UIAnimatorType OpenAnim
     {
@@ -205,7 +205,7 @@ public class ShopUI : ASteinUIBase
     {
         RoleCharacter.GetInstance().RolePlayer.itemManager.itemsUpdateEvt -= HandleRoleBagUpdateEvt;
         RoleCharacter.GetInstance().RolePlayer.itemManager.itemNumChangeEvt -= HandleItemNumChangeEvt;
-        SteinModuleManager.GetInstance().CloseUI(ModuleName.MODULE_SIT, MsgConstants.SIT_RECORD_SPRITE_INFO);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.Opt_GuideClose);
         roleBagContainer.container.Clear();
     }
 
@@ -215,12 +215,12 @@ public class ShopUI : ASteinUIBase
 
         if (mOpenRoleBag)
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleName.MODULE_ROLE, UIName.ROLE_BAG);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag);
         }
 
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleName.FIRST_DIALOG, UIName.ORIGIN_VIEW))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, XBModuleDefine.DefinePlayerGuide.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleName.FIRST_DIALOG, FirstDialogManager.MSG_OP_FIRSTDIALOG_GUIDE);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, XBModuleDefine.DefinePlayerGuide.Oper_Update);
         }
     }
 
@@ -231,14 +231,14 @@ public class ShopUI : ASteinUIBase
     private void HandleOnBagGridItemEvent(Int32 eventOp, ASUIItemBase item)
     {
         var goodsItem = item.GetData() as ItemCell;
-        if ((BagGridEventOp)eventOp == BagGridEventOp.Select)
+        if ((ShopBagOp)eventOp == ShopBagOp.SingleClickItem)
         {
             if (!GoodsIDs.ContainsKey(goodsItem.instanceId))
             {
                 GoodsIDs.Add(goodsItem.instanceId, goodsItem);
             }
         }
-        else if ((BagGridEventOp)eventOp == BagGridEventOp.UnSelect)
+        else if ((ShopBagOp)eventOp == ShopBagOp.SingleClickUpItem)
         {
             if (GoodsIDs.ContainsKey(goodsItem.instanceId))
             {
@@ -407,13 +407,13 @@ public class ShopUI : ASteinUIBase
 
     void GuideClose()
     {
-        SteinModuleManager.GetInstance().CloseUI(ModuleName.MODULE_ROLE, UIName.ROLE_BAG);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag);
         ClickCloaseBtn();
     }
 
     public void ClickCloaseBtn()
     {
-        SteinModuleManager.GetInstance().CloseUI(ModuleName.SHOP, UIName.SHOP_SELL_UI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_MAIN);
     }
 
     /// <summary>

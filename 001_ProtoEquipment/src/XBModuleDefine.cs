@@ -578,6 +578,9 @@ public class XBModuleDefine
         public const int UI_S_REFRESH = 4;
         public const int UI_Common_Shop = 7;
         public const int Opt_GuideClose = 8;
+        public const int Opt_UpdateShop = 10;
+        public const int Opt_RefreshUpdateShop = 11;
+        public const int Opt_OpenBuyCommonUI = 12;
         public const int OP_PRELOAD = 999;
     }
 
