@@ -40,7 +40,7 @@ public class ShopTypeTemplate : ASUIItemBase
 	{
 		// Undoes the subscription made in SetContentImpl, so a removed tab is no longer called
 		// back. Removing a delegate that was never added does nothing.
-		RedPointSystem.GetInstance().onNormalPointChangeInvoke -= new OnRedPointChangeDelegate(this.OnRedPointChangeInVoke);
+		RedPointSystem.GetInstance().onNormalPointChangeInvoke -= new System.Action<int, int, bool>(this.OnRedPointChangeInVoke);
 	}
 
 	public override void SetContentImpl(object content)
@@ -58,7 +58,7 @@ public class ShopTypeTemplate : ASUIItemBase
 		// read just above.
 		if (this.mGroup.hintType > 0)
 		{
-			RedPointSystem.GetInstance().onNormalPointChangeInvoke += new OnRedPointChangeDelegate(this.OnRedPointChangeInVoke);
+			RedPointSystem.GetInstance().onNormalPointChangeInvoke += new System.Action<int, int, bool>(this.OnRedPointChangeInVoke);
 		}
 		this.mBtn.Set(false);
 	}

@@ -248,18 +248,18 @@ public class SkillUI : ASteinUIBase
     {
         // The skill-screen guide step takes priority. At most one guide step is registered per
         // open.
-        if (PlayerGuideManager.GetInstance().GuideIsOpen((int)PlayerGuideWindowEnum.ID_SkillUI, 3))
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.SkillLevelUp, 3))
         {
-            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mUpgradBtn.widgetGo, ClickUpgrade, (int)PlayerGuideWindowEnum.ID_SkillUI, 3);
+            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mUpgradBtn.widgetGo, ClickUpgrade, XBModuleDefine.DefinePlayerGuide.SkillLevelUp, 3);
             return;
         }
-        if (PlayerGuideManager.GetInstance().GuideIsOpen((int)PlayerGuideWindowEnum.ID_Genius, 3))
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.SkillTalent, 3))
         {
             PlayerGuideManager.GetInstance().NewPlayerGuideEvent(geniusToggle.gameObject, delegate
             {
                 geniusToggle.value = true;
                 OnShowGenius();
-            }, (int)PlayerGuideWindowEnum.ID_Genius, 3);
+            }, XBModuleDefine.DefinePlayerGuide.SkillTalent, 3);
             return;
         }
     }
@@ -718,7 +718,7 @@ public class SkillUI : ASteinUIBase
     {
         for (int i = 0; i < mCurSkillInfo.item.Count; i++)
         {
-            if (mCurSkillInfo.item[i].rewardType == (int)CommonSourceDefine.RewardType.RewardTypeItem)
+            if (mCurSkillInfo.item[i].rewardType == 11)
             {
                 ItemCell item = CommonTools.GetItemCell(mCurSkillInfo.item[i]);
                 TipsUtils.OpenTips(TipsSource.SecretShop, item);
@@ -832,13 +832,13 @@ public class SkillUI : ASteinUIBase
         try
         {
             LoadEffect();
-            if (PlayerGuideManager.GetInstance().GuideIsOpen((int)PlayerGuideWindowEnum.ID_SkillUI, 4))
+            if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.SkillLevelUp, 4))
             {
                 PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mCloseBtn.widgetGo, delegate
               {
                   ClickClose();
                   SteinModuleManager.GetInstance().CallModule(7, 37);
-              }, (int)PlayerGuideWindowEnum.ID_SkillUI, 4);
+              }, XBModuleDefine.DefinePlayerGuide.SkillLevelUp, 4);
                 return;
             }
         }
@@ -1265,7 +1265,7 @@ public class SkillUI : ASteinUIBase
                 {
                     for (int j = 0; j < skillList[i].item.Count; j++)
                     {
-                        if (skillList[i].item[j].rewardType != (int)CommonSourceDefine.RewardType.RewardTypeItem)
+                        if (skillList[i].item[j].rewardType != 11)
                         {
                             if (skillList[i].item[j].rewardNum > RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(skillList[i].item[j].rewardType))
                             {

@@ -366,7 +366,7 @@ using ProtoQuest;
             playerMenuObj.SetActive(false);
             tempItem.selectObj.SetActive(false);
             C1719_GuildInviteReqMessage msg = new C1719_GuildInviteReqMessage();
-            Notification noti = GameServerHelper.GetInstance().GetMessage((int)MessageConstant.GAME_GUILD_GUILD_INVITE_REQ);
+            Notification noti = GameServerHelper.GetInstance().GetMessage(1719);
             // Every menu action uses tempItem, the row last selected in NearPlayerItemOnClick.
             msg.roleId = tempItem.roleId;
             noti.SetData<C1719_GuildInviteReqMessage>(msg);
@@ -383,7 +383,7 @@ using ProtoQuest;
             {
                 C2611_TeamInviteReqMessage msg = new C2611_TeamInviteReqMessage();
                 msg.tarRoleId = tempItem.roleId;
-                Notification noti = GameServerHelper.GetInstance().GetMessage((int)MessageConstant.GAME_TEAM_INVITE_REQ);
+                Notification noti = GameServerHelper.GetInstance().GetMessage(2611);
                 noti.SetData<C2611_TeamInviteReqMessage>(msg);
                 GameServerHelper.GetInstance().SendMessage(noti);
             }
@@ -398,7 +398,7 @@ using ProtoQuest;
             playerMenuObj.SetActive(false);
             tempItem.selectObj.SetActive(false);
             C1203_FriendAddReqMessage msg = new C1203_FriendAddReqMessage();
-            Notification noti = GameServerHelper.GetInstance().GetMessage((int)MessageConstant.GAME_FRIEND_FRIEND_ADD_REQ);
+            Notification noti = GameServerHelper.GetInstance().GetMessage(1203);
             // The friend request takes role ids as a string.
             msg.roleIds = tempItem.roleId.ToString();
             noti.SetData<C1203_FriendAddReqMessage>(msg);
@@ -1336,7 +1336,7 @@ using ProtoQuest;
         public void SendMsgToGetLineInfo()
         {
             C0208_MapInfoReqMessage msg = new C0208_MapInfoReqMessage();
-            Notification noti = GameServerHelper.GetInstance().GetMessage((int)MessageConstant.GAME_MAP_MAP_INFO_REQ);
+            Notification noti = GameServerHelper.GetInstance().GetMessage(208);
             noti.SetData<C0208_MapInfoReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(noti);
         }
@@ -1347,7 +1347,7 @@ using ProtoQuest;
         public void SendGetNearPlayerInfo()
         {
             C0226_MapNearPlayerReqMessage msg = new C0226_MapNearPlayerReqMessage();
-            Notification noti = GameServerHelper.GetInstance().GetMessage((int)MessageConstant.GAME_MAP_NEAR_PLAYER_REQ);
+            Notification noti = GameServerHelper.GetInstance().GetMessage(226);
             noti.SetData<C0226_MapNearPlayerReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(noti);
         }

@@ -20,15 +20,15 @@ public class SmallMapModule : ASteinModuleBase
         SmallMapMainUI smallMapMainUI = null;
         switch (operation)
         {
-            case (int)SmallMap.ESmallMapOp.ShowMonsterPos:
-                smallMapMainUI = GetOpennedUi((int)SmallMap.SmallMapUIID.MonitorSmaillMap) as SmallMapMainUI;
+            case XBModuleDefine.DefineSmallMap.OP_SHOW_MONSTER_POS:
+                smallMapMainUI = GetOpennedUi(XBModuleDefine.DefineSmallMap.UI_MAIN) as SmallMapMainUI;
                 if (smallMapMainUI != null)
                 {
                     smallMapMainUI.ShowMonsterPos(param);
                 }
                 break;
-            case (int)SmallMap.ESmallMapOp.ResetCurLineState:
-                smallMapMainUI = GetOpennedUi((int)SmallMap.SmallMapUIID.MonitorSmaillMap) as SmallMapMainUI;
+            case XBModuleDefine.DefineSmallMap.OP_RESET_LINE_STATE:
+                smallMapMainUI = GetOpennedUi(XBModuleDefine.DefineSmallMap.UI_MAIN) as SmallMapMainUI;
                 if (smallMapMainUI != null)
                 {
                     smallMapMainUI.RestCurLineState(param);
@@ -37,19 +37,19 @@ public class SmallMapModule : ASteinModuleBase
                 break;
             // WorldMapUI holds the scene id picked before the confirm popup, so the teleport is
             // sent from there.
-            case (int)SmallMap.ESmallMapOp.SendTrans:
-                var worldMap = GetOpennedUi((int)SmallMap.SmallMapUIID.WorldMap) as WorldMapUI;
+            case XBModuleDefine.DefineSmallMap.OP_SEND_TRANS:
+                var worldMap = GetOpennedUi(XBModuleDefine.DefineSmallMap.UI_WorldMap) as WorldMapUI;
                 if (worldMap != null)
                 {
                     worldMap.SendTrans();
                 }
                 break;
             // This unloads the whole SmallMap module and every UI registered below.
-            case (int)SmallMap.ESmallMapOp.UnloadModule:
+            case XBModuleDefine.DefineSmallMap.UI_Terminate:
                 SteinModuleManager.GetInstance().UnloadModule((int)XBModuleDefine.DefineSmallMap.MODULE_ID);
                 break;
-            case (int)SmallMap.ESmallMapOp.ShowNearPlayer:
-                smallMapMainUI = GetOpennedUi((int)SmallMap.SmallMapUIID.MonitorSmaillMap) as SmallMapMainUI;
+            case XBModuleDefine.DefineSmallMap.UI_NearPlayer:
+                smallMapMainUI = GetOpennedUi(XBModuleDefine.DefineSmallMap.UI_MAIN) as SmallMapMainUI;
                 smallMapMainUI.ShowNearPlayer(param);
                 break;
 
@@ -64,9 +64,9 @@ public class SmallMapModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)SmallMap.SmallMapUIID.MonitorSmaillMap, "SmallMapUI", typeof(SmallMapMainUI), false));
-        RegistUI(new UIRegisttryData((int)SmallMap.SmallMapUIID.WorldMap, "WorldMapUI", typeof(WorldMapUI), false));
-        RegistUI(new UIRegisttryData((int)SmallMap.SmallMapUIID.WorldConfirm, "WorldConfirmUI", typeof(WorldConfirmUI), false));
-        RegistUI(new UIRegisttryData((int)SmallMap.SmallMapUIID.PeriodEvent, "PeriodEvent", typeof(PeriodEvent), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineSmallMap.UI_MAIN, "SmallMapUI", typeof(SmallMapMainUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineSmallMap.UI_WorldMap, "WorldMapUI", typeof(WorldMapUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineSmallMap.UI_WorldTransConfirm, "WorldConfirmUI", typeof(WorldConfirmUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineSmallMap.UI_Period, "PeriodEvent", typeof(PeriodEvent), false));
     }
 }

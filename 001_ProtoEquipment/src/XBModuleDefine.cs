@@ -868,6 +868,10 @@ public class XBModuleDefine
         public const int UI_Terminate = 10;
         public const int UI_NearPlayer = 11;
         public const int UI_Period = 12;
+
+        public const int OP_SHOW_MONSTER_POS = 1;
+        public const int OP_SEND_TRANS = 2;
+        public const int OP_RESET_LINE_STATE = 3;
     }
 
     /// <summary>
