@@ -704,7 +704,7 @@ public partial class RoleHeadUI : ASteinUIBase
 	{
         // The fight indicator stays hidden while the player is transformed, though the bounce
         // below still runs.
-        if (RoleCharacter.GetInstance().ActorModel.HaveFlag(FlagType.Transform))
+        if (RoleCharacter.GetInstance().ActorModel.HaveFlag(XBActorCommon.FLAG_ACTOR_TRANSFORM))
         {
             autoFightObj.SetActive(false);
         }

@@ -932,7 +932,7 @@ public class RoleTargetSelecter : ITargetSelecter
         if (RoleCharacter.GetInstance().RolePlayer.settingsData.AutoGatherSoul
             || (RoleCharacter.GetInstance().RolePlayer.questManager.curExecuteQuest != null 
                 && RoleCharacter.GetInstance().RolePlayer.questManager.curExecuteQuest.roleQuestConditionItemList.Count > 0 
-                && RoleCharacter.GetInstance().RolePlayer.questManager.curExecuteQuest.roleQuestConditionItemList[0].condType == (int)XBQuestConstDefineTable.ACTIVE_TYPE_ENUM.ACTIVE_TYPE_GATHER_TARGET)
+                && RoleCharacter.GetInstance().RolePlayer.questManager.curExecuteQuest.roleQuestConditionItemList[0].condType == (int)ProtoQuest.QuestCondType.GATHER)
             )
         {
             XBCharacterManager.GetInstance().FindCharacterListByType(XBActorType.Gather, gathers);
@@ -954,7 +954,7 @@ public class RoleTargetSelecter : ITargetSelecter
                 float fDis = 0f;
                 if ((RoleCharacter.GetInstance().RolePlayer.questManager.curExecuteQuest != null
                     && RoleCharacter.GetInstance().RolePlayer.questManager.curExecuteQuest.roleQuestConditionItemList.Count > 0 
-                    && RoleCharacter.GetInstance().RolePlayer.questManager.curExecuteQuest.roleQuestConditionItemList[0].condType == (int)XBQuestConstDefineTable.ACTIVE_TYPE_ENUM.ACTIVE_TYPE_GATHER_TARGET))
+                    && RoleCharacter.GetInstance().RolePlayer.questManager.curExecuteQuest.roleQuestConditionItemList[0].condType == (int)ProtoQuest.QuestCondType.GATHER))
                 {
                     //不需要其他计算
                 }

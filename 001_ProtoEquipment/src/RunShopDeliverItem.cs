@@ -129,12 +129,12 @@ public class RunShopDeliverItem : ASUIItemBase
 
                 switch (item.state)
                 {
-                    case (int)RoleQuestState.AlreadyGetQuest:
+                    case ProtoQuest.QuestState.Deliver:
                         deliverObj.SetActive(true);
                         gatherObj.SetActive(false);
                         finishObj.SetActive(false);
                         break;
-                    case (int)RoleQuestState.All_COMPELET:
+                    case ProtoQuest.QuestState.DELIVER_OVERTIME:
                         gatherObj.SetActive(false);
                         deliverObj.SetActive(false);
                         finishObj.SetActive(true);
@@ -187,12 +187,12 @@ public class RunShopDeliverItem : ASUIItemBase
 
             switch (item.state)
             {
-                case (int)RoleQuestState.AlreadyGetQuest:
+                case ProtoQuest.QuestState.Deliver:
                     getHelpObj.SetActive(false);
                     deliverObj.SetActive(true);
                     finishObj.SetActive(false);
                     break;
-                case (int)RoleQuestState.All_COMPELET:
+                case ProtoQuest.QuestState.DELIVER_OVERTIME:
                     getHelpObj.SetActive(false);
                     deliverObj.SetActive(false);
                     finishObj.SetActive(true);
@@ -247,7 +247,7 @@ public class RunShopDeliverItem : ASUIItemBase
 
                     // Once the quest is AlreadyGetQuest, the label shows the full count (5/5) and
                     // the dot, even when fewer items are held.
-                    if (item.state == (int)RoleQuestState.AlreadyGetQuest)
+                    if (item.state == ProtoQuest.QuestState.Deliver)
                     {
                         this.desLbl.text = CommonTools.General_Black + (string.Format("{0} ({1}/{2})", ic.data.name, ic.count, ic.count));
                         mDeliverPoint.SetActive(true);
@@ -273,15 +273,15 @@ public class RunShopDeliverItem : ASUIItemBase
         LoopQuestUI tip = (LoopQuestUI)OwnerModule.GetOpennedUi(1);
         if (tip.IsGetReaward() == true)
         {
-            AlertHelper.Text(ManualLangCommon.GetString((int)CSIDManual.CSID_58112), 3);
+            AlertHelper.Text(ManualLangCommon.GetString(58112), 3);
             return;
         }
 
         // The quest is processed before the quest, run shop and treasure map panels are closed.
         RoleCharacter.GetInstance().RolePlayer.questManager.ProcessQuest(questID);
-        SteinModuleManager.GetInstance().CloseUI((int)SteinUIType.Quest, (int)UIType.QuestMainUI);
-        SteinModuleManager.GetInstance().CloseUI((int)SteinUIType.Quest, (int)UIType.QuestRunShopUI);
-        SteinModuleManager.GetInstance().CloseUI((int)SteinUIType.BagProduct, (int)UIType.BagTreasureMap);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.UI_Main);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.UI_LoopShop);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTreasure.MODULE_ID, XBModuleDefine.DefineTreasure.UI_MAIN);
     }
 
     public void GetHelpBtnOnClck()
@@ -289,7 +289,7 @@ public class RunShopDeliverItem : ASUIItemBase
         LoopQuestUI tip = (LoopQuestUI)OwnerModule.GetOpennedUi(1);
         if (tip.IsGetReaward() == true)
         {
-            AlertHelper.Text(ManualLangCommon.GetString((int)CSIDManual.CSID_58112), 3);
+            AlertHelper.Text(ManualLangCommon.GetString(58112), 3);
             return;
         }
 
@@ -371,7 +371,7 @@ public class RunShopDeliverItem : ASUIItemBase
                 isComplete = false;
                 desLbl.text = CommonTools.General_Black + string.Format("{0} [ff0000]({1}/{2})", ic.data.name, items, ic.count);
 
-                if (item.state == (int)RoleQuestState.AlreadyGetQuest)
+                if (item.state == ProtoQuest.QuestState.Deliver)
                 {
                     desLbl.text = CommonTools.General_Black + (string.Format("{0} ({1}/{2})", ic.data.name, ic.count, ic.count));
                     mDeliverPoint.SetActive(true);
@@ -399,7 +399,7 @@ public class RunShopDeliverItem : ASUIItemBase
     protected override void OnInit()
     {
         base.OnInit();
-        base.SetModule((int)SteinUIType.Quest);
+        base.SetModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID);
     }
 
     public void DeliverBtnOnClick()
@@ -407,7 +407,7 @@ public class RunShopDeliverItem : ASUIItemBase
         LoopQuestUI tip = (LoopQuestUI)OwnerModule.GetOpennedUi(1);
         if (tip.IsGetReaward() == true)
         {
-            AlertHelper.Text(ManualLangCommon.GetString((int)CSIDManual.CSID_58112), 3);
+            AlertHelper.Text(ManualLangCommon.GetString(58112), 3);
             return;
         }
 

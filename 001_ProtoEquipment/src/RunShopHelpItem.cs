@@ -74,7 +74,7 @@ public class RunShopHelpItem : ASUIItemBase
     protected override void OnInit()
     {
         base.OnInit();
-        base.SetModule((int)SteinUIType.Quest);
+        base.SetModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID);
         GameObject pernfab = base.LoadGameObject("RunShopHelpGoodsItem");
         rewardCon.SetPrefab(SteinGeneralUtils.EnsureComponent<RunShopHelpGoodsItem>(pernfab));
         // The row subscribes at init and unsubscribes in OnRemove, so it refreshes while the

@@ -78,7 +78,7 @@ public class SoulGatherUI : ASteinUIBase
 				UIEventListener.Get(widget.widgetGo).onClick = o =>
 				{
 					var req = new ProtoActivity.C4021_ActivityImmortalMapManaSupplementReqMessage();
-					var msg = GameServerHelper.GetInstance().GetMessage((int)GameServerMessage.C4021_ACTIVITY_IMMORTAL_MAGIC_MANA_SUPPLEMENT_REQ);
+					var msg = GameServerHelper.GetInstance().GetMessage(4021);
 					msg.SetData(req);
 					GameServerHelper.GetInstance().SendMessage(msg);
 				};
