@@ -36,7 +36,7 @@ public class SceneLoadingModule : ASteinModuleBase
             // ItemDragController becomes null and removes the preview.
             case 1:
                 {
-                    FingerTouchUI lfingerUi = GetOpennedUi((int)Sys_Loading.UI.FingerUI) as FingerTouchUI;
+                    FingerTouchUI lfingerUi = GetOpennedUi(XBModuleDefine.DefineSceneLoading.FINER_TOUCH_UI) as FingerTouchUI;
                     // Ignored while the finger overlay is not open.
                     if (lfingerUi != null)
                     {
@@ -54,8 +54,8 @@ public class SceneLoadingModule : ASteinModuleBase
 
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)Sys_Loading.UI.LoadingUI, "SceneLoadingUI", typeof(SceneLoadingUI), false));
-        RegistUI(new UIRegisttryData((int)Sys_Loading.UI.FingerUI, "finger_touch_ui", typeof(FingerTouchUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineSceneLoading.UI_MAIN, "SceneLoadingUI", typeof(SceneLoadingUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineSceneLoading.FINER_TOUCH_UI, "finger_touch_ui", typeof(FingerTouchUI), false));
     }
     #endregion
 }

@@ -166,7 +166,7 @@ public class ScreenUI : ASteinUIBase
 
         SteinGUIManager.GetInstance().HideMainDisplayer(false);
 
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShare.MODULE_ID, (int)ShareModuleUI.Share))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_MAIN))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.OP_BACK_FROM_SCREEN, null);
         }
@@ -325,7 +325,7 @@ public class ScreenUI : ASteinUIBase
         //请求活动信息
         C1734_CasualGamesCompleteReqMessage req = new C1734_CasualGamesCompleteReqMessage();
         req.id = 0;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)EMessage._C1734_CasualGamesCompleteReqMessage);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(1734);
         msg.SetData<C1734_CasualGamesCompleteReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(msg);
 

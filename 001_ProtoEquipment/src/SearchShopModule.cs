@@ -15,10 +15,10 @@ public class SearchShopModule : ASteinModuleBase {
     /// </summary>
     public override void ProcessCustomCommand(int operation, object param)
     {
-        SearchShopMainUI mSim = GetOpennedUi((int)searchShopUI.main) as SearchShopMainUI;
+        SearchShopMainUI mSim = GetOpennedUi(XBModuleDefine.DefineSearchShop.UI_MAIN) as SearchShopMainUI;
         switch (operation)
         {
-            case (int)searchShopOPid.UpdateUI:
+            case XBModuleDefine.DefineSearchShop.Op_Done:
                 {
                     if (mSim != null)
                     {
@@ -31,8 +31,8 @@ public class SearchShopModule : ASteinModuleBase {
     protected override void RegistUIs()
     {
         // Registers the main panel and the reward preview panel.
-        RegistUI(new UIRegisttryData((int)searchShopUI.main, "SearchShopUI", typeof(SearchShopMainUI), false));
-        RegistUI(new UIRegisttryData((int)searchShopUI.preview, "SearchShopPreviewUI", typeof(SearchShopPreviewUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineSearchShop.UI_MAIN, "SearchShopUI", typeof(SearchShopMainUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineSearchShop.UI_PREVIEW, "SearchShopPreviewUI", typeof(SearchShopPreviewUI), false));
     }
 
 }

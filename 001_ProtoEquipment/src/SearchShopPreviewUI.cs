@@ -19,12 +19,12 @@ public class SearchShopPreviewUI : ASteinUIBase
 	//下面2个属性的值手动修改DIS窗口才不会关掉
 	public override string DefaultLayer
 	{
-		get { return UILayer.main.ToString("F"); }
+		get { return XBModuleDefine.LAYER_MAIN; }
 	}
 	
 	public override string Displayer
 	{
-		get { return UIPanelDisplayer.Main.ToString("F"); }
+		get { return XBModuleDefine.DISPLAYER_MAIN; }
 	}
 	
 	public override void OnOpenBegin()

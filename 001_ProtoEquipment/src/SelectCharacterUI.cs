@@ -13,8 +13,8 @@ using static XBModuleDefine;
 /// </summary>
 public class SelectCharacterUI : ASteinUIBase
 {
-    public override string DefaultLayer { get { return DFAULT_LAYER.MAIN; } }
-    public override string Displayer { get { return DPlayer.Main; } }
+    public override string DefaultLayer { get { return XBModuleDefine.LAYER_MAIN; } }
+    public override string Displayer { get { return XBModuleDefine.DISPLAYER_MAIN; } }
 
     string[] m_pRoleCameras = new string[] { "Camera1Idel", "Camera2Idel", "Camera3Idel", "Camera4Idel", "Camera5Idel" };
     string[] m_pRolePos = new string[6] { "Position", "Position", "Position", "Position", "Position", "Position" };
@@ -54,7 +54,7 @@ public class SelectCharacterUI : ASteinUIBase
             case DefineSelectCharacter.WIDGET_ROLE_CONTAINER:
                 roleContainer = widget as ContainerWidget;
                 break;
-            case DefineCreateCharacter.WIDGET_CAREER_ATTR3:
+            case DefineSelectCharacter.WIDGET_CAREER_ATTR3:
                 carearAttr3 = widget.widgetGo.GetComponent<UILabel>();
                 break;
             case DefineSelectCharacter.WIDGET_ROLE_INFO:
@@ -377,7 +377,7 @@ public class SelectCharacterUI : ASteinUIBase
                     // Every material of the part is moved to the Transparent queue (3000). Reading
                     // materials gives this renderer its own copies, so shared materials are left
                     // unchanged.
-                    mater.renderQueue = (int)RenderQueue.Transparent;
+                    mater.renderQueue = (int)UnityEngine.Rendering.RenderQueue.Transparent;
                 }
             }
         }

@@ -46,7 +46,7 @@ public class ServerMemberItem : ASUIItemBase
 			// The player info has to be filled in before the Team module is called, because the
 			// inspect view reads it.
 			info.SetInfo(mMember.roleId, mMember.roleName, string.Empty, string.Empty, 0, mMember.career, OPERATION_INSPECT, Vector3.zero, null);
-			SteinModuleManager.GetInstance().CallModule((int)SteinModule.Team, (int)SteinOperation.Inspect, true);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.CallPlayerOperationOpen, true);
 		}
 	}
 }

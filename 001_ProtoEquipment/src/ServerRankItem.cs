@@ -77,7 +77,7 @@ public class ServerRankItem : ASUIItemBase
 		notification.SetData(send);
 		GameServerHelper.GetInstance().SendMessage(notification);
 
-		SteinModuleManager.GetInstance().CallModule((int)SteinModule.Arena, XBModuleDefine.Define1v1.SET_1V1_SERVER_NAME, mServer.serverName);
-		SteinModuleManager.GetInstance().CallModule((int)SteinModule.Arena, XBModuleDefine.Define1v1.SET_1V1_SERVER_ORDER, id + 1);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.SET_1V1_SERVER_NAME, mServer.serverName);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.SET_1V1_SERVER_ORDER, id + 1);
 	}
 }

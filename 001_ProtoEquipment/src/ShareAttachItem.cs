@@ -62,7 +62,7 @@ public class ShareAttachItem : MonoBehaviour
         gameObject.transform.parent = null;
         Destroy(gameObject);
         // Removing a sticker also closes ScreenUI.
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShare.MODULE_ID, (int)ShareModuleUI.ScreenUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_SCREEN);
     }
 
     void OnRotateDrag(GameObject pObj, Vector2 nDelta)

@@ -18,7 +18,7 @@ public class ShareModule : ASteinModuleBase
         {
             //关闭右边列表
             case XBModuleDefine.DefineShare.OP_BACK_FROM_SCREEN:
-                ShareUI openShareUI = this.GetOpennedUi((int)ShareModuleUI.Share) as ShareUI;
+                ShareUI openShareUI = this.GetOpennedUi(XBModuleDefine.DefineShare.UI_MAIN) as ShareUI;
                 if (openShareUI != null)
                 {
                     openShareUI.BackFromScreen();
@@ -27,7 +27,7 @@ public class ShareModule : ASteinModuleBase
 
             //To分享模块 获取最后一次分享的类型
             case XBModuleDefine.DefineShare.OP_LAST_SHARE:
-                ScreenUI openScreenUI = this.GetOpennedUi((int)ShareModuleUI.ScreenUI) as ScreenUI;
+                ScreenUI openScreenUI = this.GetOpennedUi(XBModuleDefine.DefineShare.UI_SCREEN) as ScreenUI;
                 if (openScreenUI != null)
                 {
                     openScreenUI.LastShareDown(param as string);
@@ -38,8 +38,8 @@ public class ShareModule : ASteinModuleBase
 
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)ShareModuleUI.Share, "ShareUI", typeof(ShareUI), false));
-        RegistUI(new UIRegisttryData((int)ShareModuleUI.ScreenUI, "ScreenUI", typeof(ScreenUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineShare.UI_MAIN, "ShareUI", typeof(ShareUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineShare.UI_SCREEN, "ScreenUI", typeof(ScreenUI), false));
     }
     public override int ModuleID { get { return XBModuleDefine.DefineShare.MODULE_ID; } }
     /// <summary>

@@ -218,7 +218,7 @@ public class SkillUnLockMainUI : ASteinUIBase
         {
             effectProxy_Compound = new ParticleEffectProxy(obj_1);
         }
-        effectProxy_Compound.Play(EffectIDValue.DownComoundSuccess23267.ToString(), false);
+        effectProxy_Compound.Play(23267.ToString(), false);
     }
 
     /// <summary>

@@ -280,6 +280,7 @@ public class XBModuleDefine
         public const string WIDGET_UN_SELECT_CAREA = "UnSelectCarea";
         public const string WIDGET_SELECT_NAME = "SelectName";
         public const string WIDGET_UN_SELECT_NAME = "UnSelectName";
+        public const string WIDGET_CAREER_ATTR3 = "CareaAttr3";
     }
 
     /// <summary>
