@@ -73,6 +73,18 @@ public class Model
         ChangeView(bipName, bodyparts);
     }
 
+    /// <summary>
+    /// Changes one body part, on the skeleton of the last ChangeView.
+    /// </summary>
+    public void ChangeView(CreatureCorporalityElementData bodypart)
+    {
+        if (mView == null || bodypart == null)
+            return;
+        mPendingParts = 1;
+        mView.ChangeBodypart(bodypart, true);
+        TryInvokeLoadReady();
+    }
+
     public void SetLayer(int layer)
     {
         if (mView != null)

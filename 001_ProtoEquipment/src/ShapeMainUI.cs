@@ -45,7 +45,7 @@ public class ShapeMainUI : ASteinUIBase
     {
         base.OnOpenComplete();
         mCurrencyHelper.Init();
-        mFightLabel.text = RoleCharacter.GetInstance().GetAtt((int)ActorAttributeType.AT_BATTLE).ToString();
+        mFightLabel.text = RoleCharacter.GetInstance().GetAtt(XBActorCommon.PropertyDefine.PROPERTY_BATTLE_SCORE).ToString();
         // All toggles are cleared first so only the tab picked below ends up set.
         mFashionToggle.Set(false);
         mWingToggle.Set(false);

@@ -126,7 +126,7 @@ public class ShapeModule : ASteinModuleBase
 				break;
             // Refreshes both the upgrade panel with the new item and the wardrobe main panel, each
             // only if it is open.
-            case (int)GameHelper.WardrobeOperation.RefreshUpgradeUiEvent:
+            case XBModuleDefine.DefineShape.WARDROBE_LEVELUP:
                 WardrobeUpgradeUI wardrobeUpgradeUI = base.GetOpennedUi(WARDROBE_UPGRADE) as WardrobeUpgradeUI;
                 if (wardrobeUpgradeUI != null)
                 {

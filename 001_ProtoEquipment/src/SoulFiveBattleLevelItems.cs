@@ -54,7 +54,7 @@ public class SoulFiveBattleLevelItems : ASUIItemBase
         mBtn.GetComponent<UnityEngine.BoxCollider>().enabled = mLevelItem.open;
 
         // SoulFiveBattleMainUI must be open, because the result of the cast is used directly.
-        ShapeShiftingBattleMonsterItem xMonster = (OwnerModule.GetOpennedUi((int)SoulFiveBattleUIID.SoulFiveBattleMainUI) as SoulFiveBattleMainUI).GetMonsterInfo();
+        ShapeShiftingBattleMonsterItem xMonster = (OwnerModule.GetOpennedUi(XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN) as SoulFiveBattleMainUI).GetMonsterInfo();
         // With no monster, the element sprite keeps its previous value.
         if (xMonster != null)
         {
@@ -85,6 +85,6 @@ public class SoulFiveBattleLevelItems : ASUIItemBase
     }
     private void OnBgClick(UnityEngine.GameObject pObj)
     {
-        InvokeItemEvent((int)EUIEventTypes.Click);
+        InvokeItemEvent((int)ItemEvent.Select);
     }
 }

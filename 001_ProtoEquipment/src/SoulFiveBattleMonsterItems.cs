@@ -97,6 +97,6 @@ public class SoulFiveBattleMonsterItems : ASUIItemBase
     }
     private void OnBgClick(UnityEngine.GameObject pObj)
     {
-        InvokeItemEvent((int)EUIEventTypes.Click);
+        InvokeItemEvent((int)ItemEvent.Select);
     }
 }

@@ -243,7 +243,7 @@ public class SoulFiveBookUI : ASteinUIBase
         }
 
         // An empty list still opens the dialog, which then shows its no-attribute hint.
-        SteinModuleManager.GetInstance().OpenUI(UIModuleIndex.SoulModule, (int)SoulModule.UIIndex.BookAttrUI, attrModelList);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_BOOK_ATTR, attrModelList);
     }
 
     /// <summary>
@@ -255,7 +255,7 @@ public class SoulFiveBookUI : ASteinUIBase
         req.forceOpenUI = true;
         req.goodsId = mCurrentFiveItem.goId;
 
-        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage((int)ProtoCmd.M2GS_GotoProceed);
+        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage(1020);
         notify.SetData<ProtoProceed.C1020_ProceedReqMessage>(req);
 
         GameServerHelper.GetInstance().SendMessage(notify);
@@ -576,7 +576,7 @@ public class SoulFiveBookUI : ASteinUIBase
         ProtoShapeShifting.C2936_ShapeShiftingFivePanelReqMessage req = new ProtoShapeShifting.C2936_ShapeShiftingFivePanelReqMessage();
         req.fiveType = fiveType;
 
-        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage((int)ProtoCmd.M2GS_SHAPE_SHIFTING_FIVE_PANEL);
+        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage(2936);
         notify.SetData<ProtoShapeShifting.C2936_ShapeShiftingFivePanelReqMessage>(req);
 
         GameServerHelper.GetInstance().SendMessage(notify);

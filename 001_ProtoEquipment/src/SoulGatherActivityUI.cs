@@ -190,11 +190,11 @@ public class SoulGatherActivityUI : ASteinUIBase
     /// </summary>
     private void OnPlayGuide()
     {
-        if (PlayerGuideManager.GetInstance().GuideIsOpen(NewbieGuideType.GOTO_SUMMSOULS_PANEL, NewbieGuideCondition.DefaultIsZeroStep))
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.CallSoul, 0))
         {
             PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mGotoBtn.gameObject, () => {
                 OnClickGoto(null);
-            }, NewbieGuideType.GOTO_SUMMSOULS_PANEL, NewbieGuideCondition.DefaultIsZeroStep);
+            }, XBModuleDefine.DefinePlayerGuide.CallSoul, 0);
         }
     }
 }

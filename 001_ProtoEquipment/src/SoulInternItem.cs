@@ -66,7 +66,7 @@ public class SoulInternItem : ASUIItemBase
     public void OnActivateClick(GameObject go)
     {
         // Opens the activation page and passes the whole elixir item as its parameter.
-        SteinModuleManager.GetInstance().OpenUI(Module.MSoul, MSoul.Page_Internat, mitem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_INTERNAL_ACT, mitem);
     }
 
     public override void SetContentImpl(object content)
@@ -167,7 +167,7 @@ public class SoulInternItem : ASUIItemBase
         _Inter.dec = _dec;
         // Type 0 makes SoulInternalUI show string 95235.
         _Inter.type = 0;
-        SteinModuleManager.GetInstance().OpenUI(Module.MSoul, MSoul.Act_InterTip, _Inter);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_INTERNAL, _Inter);
     }
 
     /// <summary>
@@ -283,7 +283,7 @@ public class SoulInternItem : ASUIItemBase
     /// </summary>
     public void OnSelect()
     {
-        var UI = SteinModuleManager.GetInstance().GetOpennedUi(Module.MSoul, MSoul.Main) as SoulMainUI;
+        var UI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN) as SoulMainUI;
         if (UI != null)
         {
             UI.SetInterObj(mitem.active, mitem.elixirId);

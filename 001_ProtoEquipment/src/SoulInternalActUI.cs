@@ -245,7 +245,7 @@ public class SoulInternalActUI : ASteinUIBase
         if (pmsg.condItems[0].targetGoId != 0)
         {
             ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-            Albenor.Commons.Network.Notification ntf = GameServerHelper.GetInstance().GetMessage((int)ProtoCmd.M2GS_PROCEED_GO);
+            Albenor.Commons.Network.Notification ntf = GameServerHelper.GetInstance().GetMessage(1021);
             msg.goId = pmsg.condItems[0].targetGoId;
             ntf.SetData<ProtoProceed.C1021_ProceedGoReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(ntf);
@@ -259,7 +259,7 @@ public class SoulInternalActUI : ASteinUIBase
     {
 
         ProtoShapeShifting.C2953_ShapeShiftingElixirActiveReqMessage msg = new ProtoShapeShifting.C2953_ShapeShiftingElixirActiveReqMessage();
-        Albenor.Commons.Network.Notification ntf = GameServerHelper.GetInstance().GetMessage((int)ProtoCmd.M2GS_SHAPE_SHIFTING_ELIXIR_ACTIVE);
+        Albenor.Commons.Network.Notification ntf = GameServerHelper.GetInstance().GetMessage(2953);
         msg.elixirId = pmsg.elixirId;
         ntf.SetData<ProtoShapeShifting.C2953_ShapeShiftingElixirActiveReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(ntf);

@@ -123,7 +123,7 @@ public class SoulItem : ASUIItemBase
             return;
         }
         mBtn.Set(true);
-        SteinModuleManager.GetInstance().CallModule(Module.MSoul, MSoul.Act_Info, mSoul);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.SOUL_SELECT, mSoul);
     }
 
     public void RefreshState()

@@ -61,7 +61,7 @@ public class SoulYuanBookItem : ASUIItemBase
         ColorUtils.GraySprite(mSprite, !mFiveItem.active);
     }
 
-    public void OnSelect(GameObject go)
+    public void OnSelect(GameObject go = null)
     {
         InvokeItemEvent((int)ItemEvent.Select);
     }

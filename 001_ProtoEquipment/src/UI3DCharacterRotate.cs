@@ -81,6 +81,12 @@ public class UI3DCharacterRotate : MonoBehaviour
 		}
 	}
 
+	/// <summary>Turns to nYRoate around the vertical axis and keeps the current tilt.</summary>
+	public void SetRotate(float nYRoate)
+	{
+		SetRotate(nYRoate, xRotate);
+	}
+
 	public void SetRotate(float nYRoate,float nXRotate)
 	{
 		yRotate = nYRoate;
