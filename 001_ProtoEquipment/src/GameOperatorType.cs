@@ -22,4 +22,10 @@ public enum GameOperatorType
     OperatorType_91,
     GameOperatorType_Stein_window,
     Vellavan,
+    QQGLOBAL,
+    WU_KUAI,
+    garsario,
+    CyroZa,
+    PDSDK,
+    AnySDK,
 }
