@@ -58,7 +58,7 @@ public class TaskTmp : ASUIItemBase {
 	/// </summary>
 	public void OnClickGoto(){
 		var req = new C1021_ProceedGoReqMessage ();
-		var msg = GameServerHelper.GetInstance ().GetMessage (ProtoIndexes.C1021_ProceedGoReq);
+		var msg = GameServerHelper.GetInstance ().GetMessage (1021);
 		req.goId = mItem.forwardId;
 		msg.SetData< C1021_ProceedGoReqMessage > (req);
 		GameServerHelper.GetInstance().SendMessage(msg);

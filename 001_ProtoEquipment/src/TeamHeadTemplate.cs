@@ -238,7 +238,7 @@ public class TeamHeadTemplate : ASUIItemBase
     {
         var cs = new C0758_MountBusReqMessage();
 
-        Notification notif = GameServerHelper.GetInstance().GetMessage((int)MountProtoEnum.MOUNTBUSREQ);
+        Notification notif = GameServerHelper.GetInstance().GetMessage(758);
         cs.invite = false;
         cs.roleId = this.roleID;
         notif.SetData<C0758_MountBusReqMessage>(cs);

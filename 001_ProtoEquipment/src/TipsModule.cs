@@ -240,7 +240,7 @@ public class SuitManager
         C0565_EquipmentSuitInfoReqMessage request = new C0565_EquipmentSuitInfoReqMessage();
         request.suitId = suitID;
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage(EquipmentMessage.EquipmentSuitInfoReq);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(565);
         notification.SetData<C0565_EquipmentSuitInfoReqMessage>(request);
 
         // Queued rather than sent; it goes out on the next polling tick of an open outfit tip.
@@ -340,7 +340,7 @@ public class TipsUtils {
             ProtoGoods.C0507_GoodsBaseInfoReqMessage request = new ProtoGoods.C0507_GoodsBaseInfoReqMessage();
             request.goodsId = cell.data.goodsId;
 
-            Notification notification = GameServerHelper.GetInstance().GetMessage(GoodsMessage.GoodsBaseInfoRsp);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(507);
             notification.SetData<ProtoGoods.C0507_GoodsBaseInfoReqMessage>(request);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -375,7 +375,7 @@ public class TipsUtils {
 					request.tipsSource = (int)source;
 					// The cast holds because the type was checked to be Equipment.
 					request.roleId = ((EquipmentData)cell.data).PlayerID;
-					Notification notification = GameServerHelper.GetInstance().GetMessage(GoodsMessage.GoodsEquipmentDetailRsp);
+					Notification notification = GameServerHelper.GetInstance().GetMessage(515);
 					notification.SetData<ProtoGoods.C0515_GoodsEquipmentDetailReqMessage>(request);
 					GameServerHelper.GetInstance().SendMessage(notification);
 				}

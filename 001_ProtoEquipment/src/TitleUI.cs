@@ -549,7 +549,7 @@ public class TitleUI : ASteinUIBase
     {
         C0641_TitleWearReqMessage req = new C0641_TitleWearReqMessage();
         req.titleId = mSelectTitleID;
-        Notification notry = GameServerHelper.GetInstance().GetMessage((int)TitleNetDefine.C0641_TitleWearReq);
+        Notification notry = GameServerHelper.GetInstance().GetMessage(641);
         notry.SetData<C0641_TitleWearReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(notry);
     }
@@ -559,7 +559,7 @@ public class TitleUI : ASteinUIBase
     {
         C0644_TitleCanelReqMessage req = new C0644_TitleCanelReqMessage();
         req.titleId = mSelectTitleID;
-        Notification notry = GameServerHelper.GetInstance().GetMessage((int)TitleNetDefine.C0644_TitleCanelReq);
+        Notification notry = GameServerHelper.GetInstance().GetMessage(644);
         notry.SetData<C0644_TitleCanelReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(notry);
     }

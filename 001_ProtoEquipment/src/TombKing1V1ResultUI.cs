@@ -176,7 +176,7 @@ public class TombKing1V1ResultUI:ASteinUIBase
     public void OnClickLeave()
     {
         ProtoMap.C0212_MapExitReqMessage message = new ProtoMap.C0212_MapExitReqMessage();
-        Albenor.Commons.Network.Notification notiMessage = GameServerHelper.GetInstance().GetMessage((int)ProtoIndex_PB.C0212_MapExitError);
+        Albenor.Commons.Network.Notification notiMessage = GameServerHelper.GetInstance().GetMessage(212);
         notiMessage.SetData<ProtoMap.C0212_MapExitReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(notiMessage);
 

@@ -174,7 +174,7 @@ public class TombKing2InFightRankUI : ASteinUIBase
         // The screen closes before the map exit request is sent. No reply is awaited here.
         SelfClose();
         C0212_MapExitReqMessage req = new C0212_MapExitReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoIndex.C0212_MapExitReqMessage);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(212);
         notification.SetData(req);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

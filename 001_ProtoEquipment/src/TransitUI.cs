@@ -599,7 +599,7 @@ public class TransitUI : ASteinUIBase
     {
         // Sent with no fields set and without waiting for a reply.
         C1555_StrongPanelReqMessage reqMessage = new C1555_StrongPanelReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage(MessageID.ID_C1555_StrongPanelReq);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1555);
         notification.SetData<C1555_StrongPanelReqMessage>(reqMessage);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -630,7 +630,7 @@ public class TransitUI : ASteinUIBase
     {
         ProtoTeam.C2601_TeamListReqMessage reqMessage = new ProtoTeam.C2601_TeamListReqMessage();
         reqMessage.targetType = ProtoTeam.TeamTargetTypeDefine.PATH;
-        Notification notification = GameServerHelper.GetInstance().GetMessage(MessageID.ID_C2601_TeamListReq);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(2601);
         notification.SetData<ProtoTeam.C2601_TeamListReqMessage>(reqMessage);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -642,7 +642,7 @@ public class TransitUI : ASteinUIBase
     public void OnTransferClick()
     {
         C2631_TransitTransferReqMessage reqMessage = new C2631_TransitTransferReqMessage();
-        Request request = GameServerHelper.GetInstance().GetRequest(MessageID.ID_C2631_TransitTransferReq);
+        Request request = GameServerHelper.GetInstance().GetRequest(2631);
         request.SetData<C2631_TransitTransferReqMessage>(reqMessage);
         GameServerHelper.GetInstance().Connector.Request(request).Callbackable().OnCallback((ar) =>
         {

@@ -199,7 +199,7 @@ public class TreasureGoodItem : ASUIItemBase
                 message.locationGoodsId = Data.goods.item.commonItem.goodsId;
             }
 
-            Notification notification = GameServerHelper.GetInstance().GetMessage((int)MessageTypes.MSG_C_S_SHOP_INFO_REQ);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(470);
             notification.SetData<C0470_ShopInfoReqMessage>(message);
             GameServerHelper.GetInstance().SendMessage(notification);
         } else

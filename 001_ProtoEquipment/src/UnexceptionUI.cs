@@ -135,7 +135,7 @@ public class UnexceptionUI : ASteinUIBase
                     break;
             }
         }
-        Notification request = GameServerHelper.GetInstance().GetMessage(NetMessageCommand.COMMON_UNEXCEPTRIONE_REPLINY_REQ);
+        Notification request = GameServerHelper.GetInstance().GetMessage(18);
         request.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(request);
     }

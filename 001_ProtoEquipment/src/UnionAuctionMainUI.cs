@@ -189,7 +189,7 @@ public class UnionAuctionMainUI : ASteinUIBase
     void OnSaleRecordClick(UnityEngine.GameObject pObj)
     {
         var msg = new ProtoBid.C0355_BidRecordsReqMessage();
-        var notification = GameServerHelper.GetInstance().GetMessage((int)ProtoBidCPId.C0355_BIDRECORDSREQ);
+        var notification = GameServerHelper.GetInstance().GetMessage(355);
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -201,7 +201,7 @@ public class UnionAuctionMainUI : ASteinUIBase
     void OnMyPayClick(UnityEngine.GameObject pObj)
     {
         var msg = new ProtoBid.C0353_BidSelfBidInfoReqMessage();
-        var notification = GameServerHelper.GetInstance().GetMessage((int)ProtoBidCPId.C0353_BIDSELFBIDINFOREQ);
+        var notification = GameServerHelper.GetInstance().GetMessage(353);
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -263,7 +263,7 @@ public class UnionAuctionMainUI : ASteinUIBase
         // that reply as a full replacement.
         msg.curPage = 0;
         msg.menuId = UnionAuctionManager.GetInstance().SearchMsg.menuId;
-        var notification = GameServerHelper.GetInstance().GetMessage((int)ProtoBidCPId.C0351_BIDQUERYREQ);
+        var notification = GameServerHelper.GetInstance().GetMessage(351);
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
 
@@ -305,7 +305,7 @@ public class UnionAuctionMainUI : ASteinUIBase
         ProtoBid.C0351_BidQueryReqMessage msg = new ProtoBid.C0351_BidQueryReqMessage();
         msg.curPage = curPage;
         msg.menuId = UnionAuctionManager.GetInstance().SearchMsg.menuId;
-        var notification = GameServerHelper.GetInstance().GetMessage((int)ProtoBidCPId.C0351_BIDQUERYREQ);
+        var notification = GameServerHelper.GetInstance().GetMessage(351);
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -71,7 +71,7 @@ public class UnionAuctionTitleItem : ASUIItemBase
             C0351_BidQueryReqMessage msg = new C0351_BidQueryReqMessage();
             msg.curPage = 0;
             msg.menuId = mItemInfo.id;
-            Notification data = GameServerHelper.GetInstance().GetMessage((int)ProtoExportHelper.PROTOCOL.C0351_BidQueryReq);
+            Notification data = GameServerHelper.GetInstance().GetMessage(351);
             data.SetData<C0351_BidQueryReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(data);
             
@@ -94,7 +94,7 @@ public class UnionAuctionTitleItem : ASUIItemBase
         C0351_BidQueryReqMessage msg = new C0351_BidQueryReqMessage();
         msg.curPage = 0;
         msg.menuId = Index;
-        Notification data = GameServerHelper.GetInstance().GetMessage((int)ProtoExportHelper.PROTOCOL.C0351_BidQueryReq);
+        Notification data = GameServerHelper.GetInstance().GetMessage(351);
         data.SetData<C0351_BidQueryReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(data);
     }

@@ -276,7 +276,7 @@ public class UnionCityFightBattleUI: ASteinUIBase
     {
         // The request carries no fields.
         C1725_GuildSummonMembersReqMessage msg = new C1725_GuildSummonMembersReqMessage();
-        Notification data = GameServerHelper.GetInstance().GetMessage((int)ProtoExportHelper.PROTOCOL.C1725_GuildSummonMembersReq);
+        Notification data = GameServerHelper.GetInstance().GetMessage(1725);
         data.SetData<C1725_GuildSummonMembersReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(data);
     }

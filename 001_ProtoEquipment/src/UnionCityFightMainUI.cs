@@ -263,7 +263,7 @@ public class UnionCityFightMainUI:ASteinUIBase
 	/// </summary>
 	private void GetBattleButtonState(){
 		ProtoGuildBattle.C1821_GuildBattleButtonReqMessage request = new ProtoGuildBattle.C1821_GuildBattleButtonReqMessage();
-		Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoIndex.C_1821_GUILD_BATTLE_BUTTON);
+		Notification notification = GameServerHelper.GetInstance().GetMessage(1821);
 		notification.SetData(request);
 		GameServerHelper.GetInstance().SendMessage(notification);
 	}
@@ -371,7 +371,7 @@ public class UnionCityFightMainUI:ASteinUIBase
 	}
 	public void OnRepairBtn(){
 		ProtoGuildBattle.C1824_GuildBattleRepairReqMessage request = new ProtoGuildBattle.C1824_GuildBattleRepairReqMessage();
-		Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoIndex.C_1824_GUILD_BATTLE_REPAIR);
+		Notification notification = GameServerHelper.GetInstance().GetMessage(1824);
 		notification.SetData(request);
 		GameServerHelper.GetInstance().SendMessage(notification);
 	}
@@ -385,14 +385,14 @@ public class UnionCityFightMainUI:ASteinUIBase
 		ProtoGuildBattle.C1823_GuildBattleEnterReqMessage request = new ProtoGuildBattle.C1823_GuildBattleEnterReqMessage();
 		// Enter type 1 means defence, and type 0 (OnAttackClick) means attack.
 		request.type = 1;
-		Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoIndex.C_1823_GUILD_BATTLE_ENTER);
+		Notification notification = GameServerHelper.GetInstance().GetMessage(1823);
 		notification.SetData(request);
 		GameServerHelper.GetInstance().SendMessage(notification);
 	}
 	public void OnAttackClick(){
 		ProtoGuildBattle.C1823_GuildBattleEnterReqMessage request = new ProtoGuildBattle.C1823_GuildBattleEnterReqMessage();
 		request.type = 0;
-		Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoIndex.C_1823_GUILD_BATTLE_ENTER);
+		Notification notification = GameServerHelper.GetInstance().GetMessage(1823);
 		notification.SetData(request);
 		GameServerHelper.GetInstance().SendMessage(notification);
 	}
@@ -401,13 +401,13 @@ public class UnionCityFightMainUI:ASteinUIBase
 		// Declares on the city selected by the last panel refresh, not on a slot the player
 		// clicked.
 		request.id = mPaneData.id;
-		Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoIndex.C_1822_GUILD_BATTLE_DECLARE);
+		Notification notification = GameServerHelper.GetInstance().GetMessage(1822);
 		notification.SetData(request);
 		GameServerHelper.GetInstance().SendMessage(notification);
 	}
 	public void OnGetBtnClick(){
 		ProtoGuildBattle.C1831_GuildBattleRewardReqMessage request = new ProtoGuildBattle.C1831_GuildBattleRewardReqMessage();
-		Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoIndex.C_1831_GUILD_BATTLE_REWARD);
+		Notification notification = GameServerHelper.GetInstance().GetMessage(1831);
 		notification.SetData(request);
 		GameServerHelper.GetInstance().SendMessage(notification);
 	}

@@ -134,7 +134,7 @@ public class UnionCityFightResultUI:ASteinUIBase
 	private void SendQuitInstanceMsg()
 	{
 		ProtoMap.C0212_MapExitReqMessage r = new ProtoMap.C0212_MapExitReqMessage();
-		Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoIndex.C_0212_MAP_EXIT);
+		Notification notification = GameServerHelper.GetInstance().GetMessage(212);
 		notification.SetData(r);
 		GameServerHelper.GetInstance().SendMessage(notification);
 

@@ -41,7 +41,7 @@ public class UnionCityFight_CityItem : MonoBehaviour
         {
             C1820_GuildBattlePanelReqMessage msg = new C1820_GuildBattlePanelReqMessage();
             msg.selectedId = mItem.id;
-            Notification data = GameServerHelper.GetInstance().GetMessage((int)ProtoExportHelper.PROTOCOL.C1820_GuildBattlePanelReq);
+            Notification data = GameServerHelper.GetInstance().GetMessage(1820);
             data.SetData<C1820_GuildBattlePanelReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(data);
         }

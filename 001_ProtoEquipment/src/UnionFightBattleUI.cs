@@ -310,7 +310,7 @@ public class UnionFightBattleUI : ASteinUIBase
     {
    
         C0789_GuildWarScoreReqMessage pMsg = new C0789_GuildWarScoreReqMessage();
-        Notification pNotify = GameServerHelper.GetInstance().GetMessage((int)MessageID.MSGID_C0789_GUILDWAR_SCORE_REQ);
+        Notification pNotify = GameServerHelper.GetInstance().GetMessage(789);
         pNotify.SetData<C0789_GuildWarScoreReqMessage>(pMsg);
         GameServerHelper.GetInstance().SendMessage(pNotify);
     }
@@ -380,7 +380,7 @@ public class UnionFightBattleUI : ASteinUIBase
         {
             C0790_GuildWarDescReqMessage pMsg = new C0790_GuildWarDescReqMessage();
             pMsg.type = 1; 
-            Notification pNotify = GameServerHelper.GetInstance().GetMessage((int)MessageID.MSGID_C0790_GUILDWAR_DESC_REQ);
+            Notification pNotify = GameServerHelper.GetInstance().GetMessage(790);
             pNotify.SetData<C0790_GuildWarDescReqMessage>(pMsg);
             GameServerHelper.GetInstance().SendMessage(pNotify);
         }

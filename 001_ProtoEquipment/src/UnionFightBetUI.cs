@@ -259,7 +259,7 @@ public class UnionFightBetUI : ASteinUIBase
     private void OnBet4(GameObject pObj)
     {
         C0782_GuildWarGambleReqMessage pMsg = new C0782_GuildWarGambleReqMessage();
-        Notification pNotify = GameServerHelper.GetInstance().GetMessage((int)MessageID.MSGID_C0782_GUILDWAR_GAMBLE_REQ);
+        Notification pNotify = GameServerHelper.GetInstance().GetMessage(782);
         pMsg.guildId = m_pMsg.guildId;
         // The type must match the gambleItems type whose cost and rewards are shown on the "4"
         // widgets.
@@ -271,7 +271,7 @@ public class UnionFightBetUI : ASteinUIBase
     private void OnBet1(GameObject pObj)
     {
         C0782_GuildWarGambleReqMessage pMsg = new C0782_GuildWarGambleReqMessage();
-        Notification pNotify = GameServerHelper.GetInstance().GetMessage((int)MessageID.MSGID_C0782_GUILDWAR_GAMBLE_REQ);
+        Notification pNotify = GameServerHelper.GetInstance().GetMessage(782);
         pMsg.guildId = m_pMsg.guildId;
         // Type 2 corresponds to the option shown on the "1" widgets.
         pMsg.type = 2;

@@ -214,7 +214,7 @@ public class UnionMessageTemplate : ASUIItemBase
         data.type = messageItem.type;
         data.agree = true;
 
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)GameServerProto.PBGameLogicMsg.GUILD_REPLY_JOIN_REQ);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(1716);
         notification.SetData(data);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -226,7 +226,7 @@ public class UnionMessageTemplate : ASUIItemBase
         data.type = messageItem.type;
         data.agree = false;
 
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)GameServerProto.PBGameLogicMsg.GUILD_REPLY_JOIN_REQ);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(1716);
         notification.SetData(data);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

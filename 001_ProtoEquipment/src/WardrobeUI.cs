@@ -151,7 +151,7 @@ public class WardrobeUI: ASteinUIBase
     public void OnClickAttri()
     {
         C1424_WardrobeAttrPanelReqMessage message = new C1424_WardrobeAttrPanelReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage(MessageTypeID.C1424_WardrobeAttrPanelReqMessage);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1424);
         notification.SetData<C1424_WardrobeAttrPanelReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -169,7 +169,7 @@ public class WardrobeUI: ASteinUIBase
         {
             C1423_WardrobeUnlockReqMessage message = new C1423_WardrobeUnlockReqMessage();
             message.indexId = data.indexId;
-            Notification notification = GameServerHelper.GetInstance().GetMessage(MessageTypeID.C1423_WardrobeUnlockReqMessage);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(1423);
             notification.SetData<C1423_WardrobeUnlockReqMessage>(message);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -213,7 +213,7 @@ public class WardrobeUI: ASteinUIBase
     public void OnClickHelp()
     {
         C1425_WardrobeHelpReqMessage message = new C1425_WardrobeHelpReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage(MessageTypeID.C1425_WardrobeHelpReqMessage);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1425);
         notification.SetData<C1425_WardrobeHelpReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -202,7 +202,7 @@ public class WardrobeUpgradeUI: ASteinUIBase
     {
         // The request carries no fields.
         C1421_WardrobeUpgradeReqMessage message = new C1421_WardrobeUpgradeReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage(MessageTypeID.C1421_WardrobeUpgradeReqMessage);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1421);
         notification.SetData<C1421_WardrobeUpgradeReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -145,14 +145,14 @@ public class WaterFinalMainUI : ASteinUIBase
     public void OnClickRankListBtn(GameObject gameObject)
     {
         C1620_TeamBattleRoleRankReqMessage reqMsg = new C1620_TeamBattleRoleRankReqMessage();
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C1620_TEAMBATTLE_ROLERANK_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(1620);
         notice.SetData(reqMsg);
         GameServerHelper.GetInstance().SendMessage(notice);
     }
     public void OnClickRankBtn(GameObject gameObject)
     {
         C1611_TeamBattleRewardPanelReqMessage reqMsg = new C1611_TeamBattleRewardPanelReqMessage();
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C1611_TEAMBATTLE_REWARDPANEL_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(1611);
         // Type 2 marks the request as coming from the final panel; WaterMain sends 1.
         reqMsg.type = 2;
         notice.SetData(reqMsg);
@@ -162,7 +162,7 @@ public class WaterFinalMainUI : ASteinUIBase
     public void OnClickHelpBtn(GameObject gameObject)
     {
         C1612_TeamBattleDescPanelReqMessage description = new C1612_TeamBattleDescPanelReqMessage();
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C1612_TEAMBATTLE_DESCPANEL_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(1612);
         description.type = 2;
         notice.SetData(description);
         GameServerHelper.GetInstance().SendMessage(notice);
@@ -173,7 +173,7 @@ public class WaterFinalMainUI : ASteinUIBase
         C0470_ShopInfoReqMessage reqMsg = new C0470_ShopInfoReqMessage();
         // Requires pmsg, which only OnStart assigns.
         reqMsg.shopId = pmsg.baseItem.shopId;
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C0470_SHOP_INFO_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(470);
         notice.SetData(reqMsg);
         GameServerHelper.GetInstance().SendMessage(notice);
     }
@@ -201,7 +201,7 @@ public class WaterFinalMainUI : ASteinUIBase
     public void OnClickInspireBtn(GameObject gameObject)
     {
         C1618_TeamBattleInspireReqMessage progressReqMsg = new C1618_TeamBattleInspireReqMessage();
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C1618_TEAMBATTLE_INSPIRE_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(1618);
         notice.SetData(progressReqMsg);
         GameServerHelper.GetInstance().SendMessage(notice);
     }

@@ -148,7 +148,7 @@ public class WaterMain : ASteinUIBase
     public void OnClickRankBtn(GameObject gameObject)
     {
         C1611_TeamBattleRewardPanelReqMessage reqMsg = new C1611_TeamBattleRewardPanelReqMessage();
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C1611_TEAMBATTLE_REWARDPANEL_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(1611);
         // Type 1 asks for this panel's reward list; the final panel sends 2 for its own.
         reqMsg.type = 1;
         notice.SetData(reqMsg);
@@ -158,7 +158,7 @@ public class WaterMain : ASteinUIBase
     public void OnClickHelpBtn(GameObject gameObject)
     {
         C1612_TeamBattleDescPanelReqMessage description = new C1612_TeamBattleDescPanelReqMessage();
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C1612_TEAMBATTLE_DESCPANEL_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(1612);
         description.type = 1;
         notice.SetData(description);
         GameServerHelper.GetInstance().SendMessage(notice);
@@ -169,7 +169,7 @@ public class WaterMain : ASteinUIBase
         C0470_ShopInfoReqMessage reqMsg = new C0470_ShopInfoReqMessage();
         // Needs pmsg from OnStart; a click before OnStart would dereference null.
         reqMsg.shopId = pmsg.baseItem.shopId;
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C0470_SHOP_INFO_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(470);
         notice.SetData(reqMsg);
         GameServerHelper.GetInstance().SendMessage(notice);
     }
@@ -198,7 +198,7 @@ public class WaterMain : ASteinUIBase
     public void OnClickInspireBtn(GameObject gameObject)
     {
         C1618_TeamBattleInspireReqMessage progressReqMsg = new C1618_TeamBattleInspireReqMessage();
-        var notice = GameServerHelper.GetInstance().GetMessage(ProtoID.C1618_TEAMBATTLE_INSPIRE_REQ);
+        var notice = GameServerHelper.GetInstance().GetMessage(1618);
         notice.SetData(progressReqMsg);
         GameServerHelper.GetInstance().SendMessage(notice);
     }

@@ -217,7 +217,7 @@ public class WaterResultUI : ASteinUIBase
         // The exit request is sent before the board closes, so closing this screen always leaves
         // the battle map.
         ProtoMap.C0212_MapExitReqMessage msg = new ProtoMap.C0212_MapExitReqMessage();
-        var message = GameServerHelper.GetInstance().GetMessage((int)MPMID.C0212_MapExitReq);
+        var message = GameServerHelper.GetInstance().GetMessage(212);
         message.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(message);
         SelfClose();

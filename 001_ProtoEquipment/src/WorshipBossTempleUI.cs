@@ -46,7 +46,7 @@ public class WorshipBossTempleUI : ASteinUIBase
                 UIEventListener.Get(widget.widgetGo).onClick = o =>
                     {
                         ProtoGuild.C1725_GuildSummonMembersReqMessage msg = new ProtoGuild.C1725_GuildSummonMembersReqMessage();
-                        var messsage = GameServerHelper.GetInstance().GetMessage((int)MPMID.C1725_GuildSummonMembersReq);
+                        var messsage = GameServerHelper.GetInstance().GetMessage(1725);
                         messsage.SetData(msg);
                         GameServerHelper.GetInstance().SendMessage(messsage);
                     };
@@ -56,7 +56,7 @@ public class WorshipBossTempleUI : ASteinUIBase
                 UIEventListener.Get(widget.widgetGo).onClick = o =>
                     {
                         ProtoRank.C0810_RankLayoutReqMessage msg = new ProtoRank.C0810_RankLayoutReqMessage();
-                        var messsage = GameServerHelper.GetInstance().GetMessage((int)MPMID.C0810_RankLayoutReq);
+                        var messsage = GameServerHelper.GetInstance().GetMessage(810);
                         // Reads rankid at click time, so it uses the value from the latest
                         // ResetBoss.
                         msg.rankId = this.rankid;

@@ -120,7 +120,7 @@ public class WorshipMainUI : ASteinUIBase
                 // activityId.
                 C4010_ActivityFindEnterReqMessage pmsg = new C4010_ActivityFindEnterReqMessage();
                 pmsg.activityId = activityId;
-                var notification = GameServerHelper.GetInstance().GetMessage((int)MsgID.C4010ActivityFindEnterReq);
+                var notification = GameServerHelper.GetInstance().GetMessage(4010);
                 notification.SetData<C4010_ActivityFindEnterReqMessage>(pmsg);
                 GameServerHelper.GetInstance().SendMessage(notification);
             }

@@ -30,7 +30,7 @@ public class WorshipTempleTipUI : ASteinUIBase
                         // same role and worship type.
                         pmsg2.roleName = pmsg.roleName;
                         pmsg2.type = pmsg.type;
-                        var notification = GameServerHelper.GetInstance().GetMessage((int)MsgID.C1576WorshipAppreciationReq);
+                        var notification = GameServerHelper.GetInstance().GetMessage(1576);
                         notification.SetData<C1576_WorshipAppreciationReqMessage>(pmsg2);
                         GameServerHelper.GetInstance().SendMessage(notification);
                         SelfClose();
@@ -89,7 +89,7 @@ public class WorshipTempleTipUI : ASteinUIBase
             C1576_WorshipAppreciationReqMessage pmsg2 = new C1576_WorshipAppreciationReqMessage();
             pmsg2.roleName = pmsg.roleName;
             pmsg2.type = pmsg.type;
-            var notification = GameServerHelper.GetInstance().GetMessage((int)MsgID.C1576WorshipAppreciationReq);
+            var notification = GameServerHelper.GetInstance().GetMessage(1576);
             notification.SetData<C1576_WorshipAppreciationReqMessage>(pmsg2);
             GameServerHelper.GetInstance().SendMessage(notification);
             SelfClose();

@@ -35,7 +35,7 @@ public class WorshipTempleUI : ASteinUIBase
                 UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o)
                     {
                         C1725_GuildSummonMembersReqMessage pmsg = new C1725_GuildSummonMembersReqMessage();
-                        var notification = GameServerHelper.GetInstance().GetMessage((int)MsgID.C1725GuildSummonMembersReq);
+                        var notification = GameServerHelper.GetInstance().GetMessage(1725);
                         notification.SetData<C1725_GuildSummonMembersReqMessage>(pmsg);
                         GameServerHelper.GetInstance().SendMessage(notification);
                     };
@@ -48,7 +48,7 @@ public class WorshipTempleUI : ASteinUIBase
                         // The temple button sends type 1 and the petals button sends type 2.
                         // Otherwise the two requests are the same.
                         wpmsg.type = 1;
-                        var notification = GameServerHelper.GetInstance().GetMessage((int)MsgID.C1570WorshipReq);
+                        var notification = GameServerHelper.GetInstance().GetMessage(1570);
                         notification.SetData<C1570_WorshipReqMessage>(wpmsg);
                         GameServerHelper.GetInstance().SendMessage(notification);
                     };
@@ -59,7 +59,7 @@ public class WorshipTempleUI : ASteinUIBase
                     {
                         C1570_WorshipReqMessage wpmsg = new C1570_WorshipReqMessage();
                         wpmsg.type = 2;
-                        var notification = GameServerHelper.GetInstance().GetMessage((int)MsgID.C1570WorshipReq);
+                        var notification = GameServerHelper.GetInstance().GetMessage(1570);
                         notification.SetData<C1570_WorshipReqMessage>(wpmsg);
                         GameServerHelper.GetInstance().SendMessage(notification);
                     };

@@ -77,7 +77,7 @@ public class XBAssaultSkill : XBCastingSkillBase
 
 	protected override void SendSkillMessage()
     {
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageConst.C0300_SkillApplyReq);
+        var msg = GameServerHelper.GetInstance().GetMessage(300);
         var data = new ProtoSkill.C0300_SkillApplyReqMessage();
         // For enemy-target skills, a target is sent only if it is really an enemy. Otherwise id 0
         // and type 0 mean no target.

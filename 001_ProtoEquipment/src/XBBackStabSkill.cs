@@ -84,7 +84,7 @@ public class XBBackStabSkill : XBCastingSkillBase
 
     protected override void SendSkillMessage()
     {
-        var msg = GameServerHelper.GetInstance().GetMessage(MessageConst.C0300_SkillApplyReq);
+        var msg = GameServerHelper.GetInstance().GetMessage(300);
         var data = new ProtoSkill.C0300_SkillApplyReqMessage();
         if (null != skillInfo && skillInfo.targetType == TARGET_TYPE.TARGET_TYPE_ENEMY)
         {

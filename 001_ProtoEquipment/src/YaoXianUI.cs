@@ -133,7 +133,7 @@ public class YaoXianUI : ASteinUIBase
         message.targetType = mTargetType;
         message.targetId = mTargetID;
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage(((int)ProtoIndexs.C2601_TEAM_LIST_REQ));
+        Notification notification = GameServerHelper.GetInstance().GetMessage((2601));
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
 

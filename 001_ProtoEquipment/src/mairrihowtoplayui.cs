@@ -79,7 +79,7 @@ public class MairriHowtoPlayUI : ASteinUIBase {
     /// </summary>
     public void OnMarriageClick(GameObject g) {
         var msg = new C1242_MarriagePanelReqMessage();
-        var notifaction = GameServerHelper.GetInstance().GetMessage((int)MarryMsgType.C1242_MARRIAGE_PANEL_REQ);
+        var notifaction = GameServerHelper.GetInstance().GetMessage(1242);
         notifaction.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notifaction);
     }

@@ -42,7 +42,7 @@ public class MairriInvitationCardUI : ASteinUIBase {
     public void OnGotoClose() {
         // Sends a condition help request for the quest id given on open; the card stays open.
         ProtoQuest.C0593_QuestCondHelpReqMessage itemReq = new ProtoQuest.C0593_QuestCondHelpReqMessage();
-        var req = GameServerHelper.GetInstance().GetMessage((int)QuestMsgType.C0593_QUEST_COND_HELP_REQ);
+        var req = GameServerHelper.GetInstance().GetMessage(593);
         itemReq.questId = this.mQuestID;
         req.SetData(itemReq);
         GameServerHelper.GetInstance().SendMessage(req);

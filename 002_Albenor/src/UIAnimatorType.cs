@@ -23,6 +23,7 @@ public enum UIAnimatorType
 
     ACTION_SCALE = ScaleToOne,
     ANIM = ScaleToOne,
+    ANIM5 = ScaleToOne,
     CENTER = ScaleToOne,
     CLICK_SHOW = ScaleToOne,
     COMMON_SCALE = ScaleToOne,
@@ -55,6 +56,7 @@ public enum UIAnimatorType
     TWEEN = ScaleToOne,
     UIANIM_MIDDLE = ScaleToOne,
     UIANI_MIDDLE = ScaleToOne,
+    UIANI_MIDDLE2BIG = ScaleToOne,
     UIAnimatorScale = ScaleToOne,
     UIAnimatorTypeWindowDuangOpen = ScaleToOne,
     UIScaleAnimation = ScaleToOne,
