@@ -10,6 +10,9 @@ public enum GameOperatorType
     GP_SAMSUNG_SDK,
     GP_HUAWEI_SDK,
     GP_MSDK,
+    // The MSDK connecter signs in through QQ and WeChat (SDKConnecterRoot.sPlatformType holds which).
+    GameOperatorTypePlatform = GP_MSDK,
+    TXWX = GP_MSDK,
     GP_DALDEREX_SDK,
     Google,
     Tencent,

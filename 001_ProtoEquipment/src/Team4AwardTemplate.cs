@@ -29,7 +29,7 @@ public class Team4AwardTemplate : ASUIItemBase
 
     public override void SetContentImpl(object content)
     {
-        _moduleId = (int)ModuleID.SkyArenaModuleID;
+        _moduleId = XBModuleDefine.Define1v1.MODULE_ID;
         BattleGoodsTemplate item = SteinGeneralUtils.EnsureComponent<BattleGoodsTemplate>(OwnerModule.LoadGameObject("GOODS_ITEM"));
         mContain.SetPrefab(item);
         ProtoMeleeFour.RewardItem msg = content as ProtoMeleeFour.RewardItem;

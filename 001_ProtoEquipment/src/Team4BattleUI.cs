@@ -133,7 +133,7 @@ public class Team4BattleUI : ASteinUIBase
 			return;
 		}
 
-		SteinModuleManager.GetInstance().OpenUI((int)SteinModule.PK, (int)SteinOperation.Team4BattleTip);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_BATTLE_MELEEFOUR);
 	}
 
 	public override void OnStop(object param = null)

@@ -187,10 +187,10 @@ public class TitleUI : ASteinUIBase
     {
         base.OnOpenComplete();
         SteinModuleManager.GetInstance().CloseUI(11, 1, null);
-        SteinModuleManager.GetInstance().CloseUI((int)EUIID.EUID_Role, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0, null);
         SteinModuleManager.GetInstance().CloseUI(47, 1, null);
         mRoleName.text = RoleCharacter.GetInstance().ActorModel.Name;
-        mFightingValue.text = RoleCharacter.GetInstance().GetAtt((int)AttType.AT_FC).ToString();
+        mFightingValue.text = RoleCharacter.GetInstance().GetAtt(18).ToString();
         RefreshAll();
         RefreshCur();
 

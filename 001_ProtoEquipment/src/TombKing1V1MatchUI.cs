@@ -96,7 +96,7 @@ public class TombKing1V1MatchUI:ASteinUIBase
             {
                 // Score comes from the message, while name, icon and power come from the local
                 // player.
-                RefeshPlayer(mLeft, player.RoleId, player.Name, temp.score, player.Icon,player.GetAtt((int)AttrDef.Power), player.Career);
+                RefeshPlayer(mLeft, player.RoleId, player.Name, temp.score, player.Icon,player.GetAtt(18), player.Career);
             }
         }
 
@@ -107,7 +107,7 @@ public class TombKing1V1MatchUI:ASteinUIBase
         mVs.SetActive(false);
         // Hides the main UI. OnStop shows it again.
         CommonTools.ShowOrHideUI(false);
-        SteinModuleManager.GetInstance().CloseUI(SteinModule.TombKing);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing.MODULE_ID);
 
         // Reused while the screen is open. OnStop terminates it and clears the field, so the next
         // start makes a new one.

@@ -86,7 +86,7 @@ public class TombKing1V1ResultUI:ASteinUIBase
             mWinPart.SetActive(true);
 
             PlayWinEffect();
-            UIFuncAudioManager.GetInstance().Play(UIFuncAudioID.FUNCTION_18008);
+            UIFuncAudioManager.GetInstance().Play(18008);
         }
         else
         {

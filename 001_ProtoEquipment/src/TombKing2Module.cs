@@ -29,19 +29,19 @@ public class TombKing2Module : ASteinModuleBase
         TombKing2MainUI main = GetOpennedUi(XBModuleDefine.DefineTombKing2.UI_MAIN) as TombKing2MainUI;
         switch (operation)
         {
-            case (int)TombKing2Operation.Match:
+            case XBModuleDefine.DefineTombKing2.REFRESH_Match:
                 if (main != null)
                 {
                     main.MatchResp(param);
                 }
                 break;
-            case (int)TombKing2Operation.CancelMatch:
+            case XBModuleDefine.DefineTombKing2.REFRESH_CancelMatch:
                 if (main != null)
                 {
                     main.CancelMatch(param);
                 }
                 break;
-            case (int)TombKing2Operation.SetTips:
+            case XBModuleDefine.DefineTombKing2.REFRESH_PlayDes:
                 if (main != null)
                 {
                     // SetTips needs a string param, because the cast throws on any other type.

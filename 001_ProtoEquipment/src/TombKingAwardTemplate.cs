@@ -30,7 +30,7 @@ public class TombKingAwardTemplate:ASUIItemBase
         {
             // The module is set before LoadGameObject. On failure the error is only logged, and
             // mContain keeps no prefab.
-            base.SetModule(SteinModule.TombKing);
+            base.SetModule(XBModuleDefine.DefineTombKing.MODULE_ID);
             GameObject goaward = LoadGameObject("TombKingGoodsItem");
             mContain.SetPrefab((TombKingGoodsItem)SteinGeneralUtils.EnsureComponent<TombKingGoodsItem>(goaward));
         }

@@ -425,7 +425,7 @@ public class MapEffectInfo
                 return;
             }
             answerView2 = GameObject.Instantiate(r.Result) as GameObject;
-            NGUITools.SetLayer(answerView2, (int)ENodeLayerConf.Avatars);
+            NGUITools.SetLayer(answerView2, (int)GameLayerMask.RoleLayer);
             answerView2.transform.SetParent(SteinSceneManager.GetInstance().EffectNode, false);
             RaycastHit pRay;
             // The ray starts at height 400 and goes down 500 units, so it can hit ground between y

@@ -432,7 +432,7 @@ public class TransitUI : ASteinUIBase
 
                 mPlatEffect.SetAttachToPanel(true);
                 mPlatEffect.SetScale(1f);
-                mPlatEffect.Play(XBEffectInfo.XBEffectId_23318.ToString(), false);
+                mPlatEffect.Play(23318.ToString(), false);
                 break;
 
             case "TalentlInfo":
@@ -587,7 +587,7 @@ public class TransitUI : ASteinUIBase
             needShow = false;
         }
 
-        RedPointSystem.GetInstance().OnRedPointNomrmalChange(ServerPushRedPointType.ROLE_TRANSIT, needShow);
+        RedPointSystem.GetInstance().OnRedPointNomrmalChange(88, needShow);
     }
 
 
@@ -619,9 +619,9 @@ public class TransitUI : ASteinUIBase
         // The list request is sent even when the team panel is already open. Only the opening is
         // skipped.
         SendTeamListReq();
-        if (!SteinModuleManager.GetInstance().IsOpen(ModuleConst.COMPARE_TEAM_PANEL))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTeam.MODULE_ID))
         {
-            SteinModuleManager.GetInstance().OpenUI(ModuleConst.COMPARE_TEAM_PANEL);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID);
         }
     }
 

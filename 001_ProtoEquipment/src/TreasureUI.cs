@@ -316,7 +316,7 @@ public class TreasureUI : ASteinUIBase
 
         AudioManager.GetInstance().CombatAudioManager.StopNpcSound();
 
-        base.Module.CloseUI(GameStateMainCity.GUID_GETEXPTIP);
+        base.Module.CloseUI(XBModuleDefine.DefineRoleHead.GetItemMethod);
     }
 
     public void refresh(object param = null)

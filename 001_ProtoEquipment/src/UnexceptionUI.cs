@@ -42,7 +42,7 @@ public class UnexceptionUI : ASteinUIBase
     {
         get
         {
-            return UILayer.main;
+            return "main";
         }
     }
     public override string Displayer

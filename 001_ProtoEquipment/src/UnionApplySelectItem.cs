@@ -40,7 +40,7 @@ public class UnionApplySelectItem : ASUIItemBase
 
         // The condition currently set (the window's mMsg.condId) gets S_Button10 and the others
         // get S_Button9. If the window isn't open, every entry uses S_Button9.
-        UnionApplySelectUI window = OwnerModule.GetOpennedUi((int)UIConstant.UNION_APPLY_SELECTUI) as UnionApplySelectUI;
+        UnionApplySelectUI window = OwnerModule.GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_CONDITION_UI) as UnionApplySelectUI;
         if (window != null)
         {
             if (window.mMsg.condId == mConditionItem.condId)
@@ -62,6 +62,6 @@ public class UnionApplySelectItem : ASUIItemBase
     public void OnBtnClick(GameObject pObj)
     {
         // Applying the choice is left to the owning window, which listens for SUB1.
-        InvokeItemEvent((int)EventOp.SUB1);
+        InvokeItemEvent(ASUIItemBase.ITEM_EVENT_CLICK);
     }
 }

@@ -70,7 +70,7 @@ public class UnionApplySelectUI : ASteinUIBase
     /// </summary>
     private void HandleOnApplyItemClick(int eventOp, ASUIItemBase item)
     {
-        if (eventOp == (int)EventOp.SUB1)
+        if (eventOp == ASUIItemBase.ITEM_EVENT_CLICK)
         {
             UnionApplySelectItem checkItem = item as UnionApplySelectItem;
 

@@ -64,7 +64,7 @@ public class UnionCityFightBattleUI: ASteinUIBase
     {
         // Only click events count. Selection is exclusive: the clicked pillar is selected and all
         // others are deselected.
-        if (eventOp != (int)SuiItemEventType.ItemEventType_Click)
+        if (eventOp != ASUIItemBase.ITEM_EVENT_CLICK)
             return;
 
         UnionCityFight_pillarItem pillarItem = item as UnionCityFight_pillarItem;

@@ -110,7 +110,7 @@ public class UnionCityFight_pillarItem : ASUIItemBase
         {
             // mapY is used as the world Z coordinate, with Y set to 0.
             RoleCharacter.GetInstance().AutoGotoPos(new NavSession(new Vector3(pillarItem.mapX, 0, pillarItem.mapY), NavSession.NavFlag.AutoFight, "-1"), 0);
-            InvokeItemEvent((int)SuiItemEventType.ItemEventType_Click);
+            InvokeItemEvent(ASUIItemBase.ITEM_EVENT_CLICK);
         }
     }
 

@@ -282,7 +282,7 @@ public class UnionFightBattleUI : ASteinUIBase
                             m_pEffect = new ParticleEffectProxy(gameObject);
                             m_pEffect.SetAttachToPanel(true);
                         }
-                        m_pEffect.Play(((Int32)EffectCommonId.TIMER).ToString(), false); 
+                        m_pEffect.Play(((Int32)23469).ToString(), false); 
                     }
                 }
 
@@ -386,7 +386,7 @@ public class UnionFightBattleUI : ASteinUIBase
         }
         else
 	    {
-		    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGameNotice.MODULE_ID, (int)FunctionId.DESCRIPTION, UnionInfoManager.GetInstance().mRule);
+		    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_FIGHT_RULE, UnionInfoManager.GetInstance().mRule);
 	    }
     }
 }

@@ -285,15 +285,15 @@ public class UnionListUI : ASteinUIBase
     public void OnCloseClick()
     {
 		SelfClose ();
-		if (SteinModuleManager.GetInstance ().IsOpen (UIConst.Union_List, UIConst.UIType.Tips)) {
-			SteinModuleManager.GetInstance().CloseUI(UIConst.Union_List, UIConst.UIType.Tips);
+		if (SteinModuleManager.GetInstance ().IsOpen (XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_TIP)) {
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_TIP);
 		}
     }
 
     public void OnCreateClick()
     {
         // 创建公会
-		Module.OpenUI (UIConst.Union_Create,notify.goods);
+		Module.OpenUI (XBModuleDefine.DefineUnion.UI_UNION_CREATE,notify.goods);
     }
 
     public void OnSearchClick()
@@ -366,7 +366,7 @@ public class UnionListUI : ASteinUIBase
 			GameServerHelper.GetInstance ().SendMessage (req);
 		}
 
-		SteinModuleManager.GetInstance().CallModule(UIConst.Union, UIConst.UIType.View);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.UNION_LIST_REFRESH_JOIN_APPLY);
 	}
 
 	private void OnScrollviewFinished()

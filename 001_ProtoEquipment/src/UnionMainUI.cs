@@ -38,7 +38,7 @@ public class UnionMainUI : ASteinUIBase
 	{
 		HelpData data = new HelpData();
 		data.setTitle ( ManualLangCommon.GetString(319));
-		SteinModuleManager.GetInstance ().OpenUI (UIConst.AlertHelp,0,data);
+		SteinModuleManager.GetInstance ().OpenUI (XBModuleDefine.DefineHelp.MODULE_ID,0,data);
 
 	}
 	public override void OnStart(object param = null)
@@ -47,7 +47,7 @@ public class UnionMainUI : ASteinUIBase
 		// read them. RefreshUI repeats the same copy and must stay in step with this.
 		this.notify = param as C1700_GuildDetailRespMessage;
 
-		UnionModule mod = SteinModuleManager.GetInstance().GetModule(UIConst.Union) as UnionModule;
+		UnionModule mod = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineUnion.MODULE_ID) as UnionModule;
 		mod.unionName = this.notify.name;
 		mod.unionCamp = this.notify.campId;
 		mod.unionLevel = this.notify.level;
@@ -111,7 +111,7 @@ public class UnionMainUI : ASteinUIBase
 	{
 		this.notify = param as C1700_GuildDetailRespMessage;
 
-		UnionModule mod = SteinModuleManager.GetInstance().GetModule(UIConst.Union) as UnionModule;
+		UnionModule mod = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineUnion.MODULE_ID) as UnionModule;
 		mod.unionName = this.notify.name;
 		mod.unionCamp = this.notify.campId;
 		mod.unionLevel = this.notify.level;
@@ -126,7 +126,7 @@ public class UnionMainUI : ASteinUIBase
 		// does not show old data.
 		if(SteinModuleManager.GetInstance().IsOpen(60,1))
 		{
-			SteinModuleManager.GetInstance ().CallModule (UIConst.Union, 2,notify);
+			SteinModuleManager.GetInstance ().CallModule (XBModuleDefine.DefineUnion.MODULE_ID, 2,notify);
 		}
 	}
 	public void peoplePlus1(object param)
@@ -174,8 +174,8 @@ public class UnionMainUI : ASteinUIBase
 				NGUITools.SetActive (levelClosed, false);
 				NGUITools.SetActive (closed, false);
                 // Only open functions with id 1 (donate) or id 2 (message) can show a red dot.
-                if ((notify.functionItems[i].id == 1 && RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointSystemType.FuncDonate)) ||
-                    (notify.functionItems[i].id == 2 && RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointSystemType.FuncMessage)))
+                if ((notify.functionItems[i].id == 1 && RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointNormalType.RedPointTypeGuildApply)) ||
+                    (notify.functionItems[i].id == 2 && RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointNormalType.RedPointTypeGuildFunc)))
                         NGUITools.SetActive (point, true);
 				else
 					NGUITools.SetActive (point, false);
@@ -234,7 +234,7 @@ public class UnionMainUI : ASteinUIBase
 		if (item.id == 2) 
 		{
 			// The message red point is cleared on click, before the request is sent.
-			RedPointSystem.GetInstance().OnRedPointNomrmalChange((int)RedPointSystemType.FuncMessage, false, null);
+			RedPointSystem.GetInstance().OnRedPointNomrmalChange((int)RedPointNormalType.RedPointTypeGuildFunc, false, null);
 		}
 
 		// With no confirm text, the request is sent at once. Otherwise the id waits in mFunctionID
@@ -428,7 +428,7 @@ public class UnionMainUI : ASteinUIBase
 
     public void OnViewClick()//查看公会
     {
-		base.Module.OpenUI (UIConst.Union_View,notify);
+		base.Module.OpenUI (XBModuleDefine.DefineUnion.UI_UNION_INFO,notify);
     }
 
     public void OnUnionListClick()//公会列表
@@ -482,7 +482,7 @@ public class UnionMainUI : ASteinUIBase
 	//公会留言
 	public void OnMessageClick()
 	{
-		base.Module.OpenUI (UIConst.Union_Message);
+		base.Module.OpenUI (XBModuleDefine.DefineUnion.UI_UNION_MESSAGE);
 		//发送公会留言消息
 		C1715_GuildMessagePanelReqMessage msg = new C1715_GuildMessagePanelReqMessage();
 

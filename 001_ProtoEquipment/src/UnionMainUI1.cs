@@ -301,7 +301,7 @@ public class UnionMainUI1 : ASteinUIBase
 				{
 					// The panel is requested only when the city fight UI is not already open, so
 					// repeated clicks do not resend it.
-					if (!SteinModuleManager.GetInstance().IsOpen(SteinModuleEnum.eSteinModuleCityFight, 0))
+					if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, 0))
 					{
 						C1820_GuildBattlePanelReqMessage msg = new C1820_GuildBattlePanelReqMessage();
 						msg.selectedId = (int)CityFightRecomState.SignUp;
@@ -333,7 +333,7 @@ public class UnionMainUI1 : ASteinUIBase
                     HelpData temp = new HelpData();
                     temp.setTitle(ManualLangCommon.GetString(319));
                     temp.setDes(ManualLangCommon.GetString(60219));
-                    SteinModuleManager.GetInstance().OpenUI(SteinModuleEnum.eSteinModuleHelpTips, 0, temp);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, temp);
 				};
 				break;
 			case "allianceLabel":
@@ -359,7 +359,7 @@ public class UnionMainUI1 : ASteinUIBase
                     HelpData temp = new HelpData();
                     temp.setTitle(ManualLangCommon.GetString(319));
                     temp.setDes(ManualLangCommon.GetString(60232));
-                    SteinModuleManager.GetInstance().OpenUI(SteinModuleEnum.eSteinModuleHelpTips, 0, temp);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, temp);
 				};
 				break;
             case "constructionHelp":
@@ -371,7 +371,7 @@ public class UnionMainUI1 : ASteinUIBase
                     // The help text comes from notify, so the detail must have arrived before this
                     // is clicked.
                     temp.setDes(notify.buildDetail);
-                    SteinModuleManager.GetInstance().OpenUI(SteinModuleEnum.eSteinModuleHelpTips, 0, temp);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, temp);
 				};
 				break;
 			case "warLabel":
@@ -458,7 +458,7 @@ public class UnionMainUI1 : ASteinUIBase
 					}
 					else if(type == 1)
 					{
-						if (SDKConnecterRoot.sPlatformType == PlatFormType.PLATFORM_ISOS)
+						if (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin)
 						{
 							AlertHelper.openAlert(ManualLangCommon.GetString(191002),ManualLangCommon.GetString(9055),ManualLangCommon.GetString(12501),(x)=>
 							{
@@ -466,7 +466,7 @@ public class UnionMainUI1 : ASteinUIBase
 								
 							},ManualLangCommon.GetString(12502),null);
 						}
-						else if(SDKConnecterRoot.sPlatformType == PlatFormType.PLATFORM_ISAN)
+						else if(SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ)
 						{
 							QQGroupBindQuery((int)CityFightBindQQGroupType.wakeUp);
 						}
@@ -503,7 +503,7 @@ public class UnionMainUI1 : ASteinUIBase
 				// evaluated once, at assembly.
 				m_RewardsBtn.SetActive(!SDKConnecterRoot.sChecking 
 				                       && SDKConnecterRoot.SDKType == GameOperatorType.GameOperatorTypePlatform
-				                       && SDKConnecterRoot.sPlatformType == PlatFormType.PLATFORM_ISOS
+				                       && SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin
 				                       && GameMainRoleEnterManager.GetInstance().mServerProtoVersion > 11);
 				UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o)
 				{
@@ -553,7 +553,7 @@ public class UnionMainUI1 : ASteinUIBase
 				UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o)
 				{
 					//打开消息菜单
-					base.Module.OpenUI(SteinModuleEnum.eSteinModuleUnionMessage, null);
+					base.Module.OpenUI(XBModuleDefine.DefineUnion.UI_UNION_MESSAGE, null);
 					C1715_GuildMessagePanelReqMessage _msg = new C1715_GuildMessagePanelReqMessage();
 					Albenor.Commons.Network.Notification notifi = GameServerHelper.GetInstance().GetMessage(1715);
 					notifi.SetData<C1715_GuildMessagePanelReqMessage>(_msg);
@@ -870,7 +870,7 @@ public class UnionMainUI1 : ASteinUIBase
 			// Only status 5 clears HasGuild. After that the message, member and activity tabs show
 			// an alert and switch back to the city tab.
 			HasGuild = cityFightInfo.status != 5;
-			SteinModuleManager.GetInstance().OpenUI(SteinModuleEnum.eSteinModuleCityFight, 0, cityFightInfo);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, 0, cityFightInfo);
 			m_message_widget.GetComponent<UIToggle>().Set(false);
 			m_activity_widget.GetComponent<UIToggle>().Set(false);
 			m_member_widget.GetComponent<UIToggle>().Set(false);
@@ -969,10 +969,10 @@ public class UnionMainUI1 : ASteinUIBase
 		InvokePeopleChange();
 		if (!SDKConnecterRoot.sChecking)
 		{
-			if (SDKConnecterRoot.sPlatformType == PlatFormType.PLATFORM_ISAN || SDKConnecterRoot.sPlatformType == PlatFormType.PLATFORM_ISOS)
+			if (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ || SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin)
 			{
 				m_group.SetActive(true);
-				groupNameLabel.text = SDKConnecterRoot.sPlatformType == PlatFormType.PLATFORM_ISAN ? ManualLangCommon.GetString(1001106) : ManualLangCommon.GetString(1001107);
+				groupNameLabel.text = SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ ? ManualLangCommon.GetString(1001106) : ManualLangCommon.GetString(1001107);
 				string group = string.Empty;
 				int type = SDKConnecterRoot.GetSDKGroupState(out group);
 				m_groupLabel.text = group;
@@ -995,11 +995,11 @@ public class UnionMainUI1 : ASteinUIBase
                             m_createButton.SetActive(true);
                             UIEventListener.Get(m_createButton).onClick = delegate(GameObject o)
                             {
-                                if (SDKConnecterRoot.sPlatformType == PlatFormType.PLATFORM_ISAN)
+                                if (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ)
                                 {
                                     QQGroupBindQuery((int)CityFightBindQQGroupType.createAndBind);
                                 }
-                                else if (SDKConnecterRoot.sPlatformType == PlatFormType.PLATFORM_ISOS)
+                                else if (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin)
                                 {
                                     SDKConnecterRoot.CreateSDKGroup(notify.id, notify.name, ServerInfoHelper.GetInstance().CurServer.ServerId);
                                 }
@@ -1010,7 +1010,7 @@ public class UnionMainUI1 : ASteinUIBase
                     case 1:
                         if (UnionInfoManager.GetInstance().mPositonID == 0)
                         {
-                            if (SDKConnecterRoot.sPlatformType == PlatFormType.PLATFORM_ISAN  || SDKConnecterRoot.sPlatformType == PlatFormType.PLATFORM_ISOS)
+                            if (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ  || SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin)
                             {
                                 m_UnBindButton.SetActive(true);
                                 UIEventListener.Get(m_UnBindButton).onClick = delegate(GameObject o)
@@ -1027,7 +1027,7 @@ public class UnionMainUI1 : ASteinUIBase
                     case 2:
                         // The unbind button here is Android only. Every other case with state 2,
                         // including position 0 on iOS, gets the join button.
-                        if (UnionInfoManager.GetInstance().mPositonID == 0 && SDKConnecterRoot.sPlatformType == PlatFormType.PLATFORM_ISAN)
+                        if (UnionInfoManager.GetInstance().mPositonID == 0 && SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ)
                         {
                             m_UnBindButton.SetActive(true);
                             UIEventListener.Get(m_UnBindButton).onClick = delegate(GameObject o)
@@ -1315,7 +1315,7 @@ public class UnionMainUI1 : ASteinUIBase
 
 	private void CloseUnionCityFight()
 	{
-        SteinModuleManager.GetInstance().CloseUI(SteinModuleEnum.eSteinModuleCityFight, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, 0);
 	}
 	public void Construction(object param)
 	{

@@ -25,7 +25,7 @@ public class UnionSoulModule : ASteinModuleBase
         // Operation 10 carries a rank list. It only reaches the info screen if that screen is
         // open; otherwise it is dropped.
         case 10:
-            UnionSoulUI ui1 = GetOpennedUi((int)UnionSoulUILevel.INFO) as UnionSoulUI;
+            UnionSoulUI ui1 = GetOpennedUi(XBModuleDefine.DefineUnionSoul.UI_BATTLE) as UnionSoulUI;
             if (ui1 != null) {
                 ui1.RefreshLeft(param);
             }
@@ -35,9 +35,9 @@ public class UnionSoulModule : ASteinModuleBase
 
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int) UnionSoulUILevel.MAIN, "UnionSoulMainUI", typeof (UnionSoulMainUI),isDestroy:false));
-        RegistUI(new UIRegisttryData((int) UnionSoulUILevel.INFO, "UnionSoulUI", typeof (UnionSoulUI),isDestroy:false));
-        RegistUI(new UIRegisttryData((int) UnionSoulUILevel.RESULT, "UnionSoulResultUI", typeof (UnionSoulResultUI), isDestroy: false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnionSoul.UI_MAIN, "UnionSoulMainUI", typeof (UnionSoulMainUI),isLua:false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnionSoul.UI_BATTLE, "UnionSoulUI", typeof (UnionSoulUI),isLua:false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineUnionSoul.UI_RESULT, "UnionSoulResultUI", typeof (UnionSoulResultUI), isLua: false));
     }
 }
 /// <summary>
@@ -140,6 +140,6 @@ public class UnionSoulTypeTemplate : ASUIItemBase
 
     public void OnClickSelect()
     {
-        InvokeItemEvent((int)ToggleEventType.UNION_SOUL_TYPE_SELECT);
+        InvokeItemEvent(ASUIItemBase.ITEM_EVENT_CLICK);
     }
 }

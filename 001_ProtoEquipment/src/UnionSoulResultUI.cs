@@ -66,11 +66,11 @@ public class UnionSoulResultUI : ASteinUIBase
     }
 
     public override string DefaultLayer{
-        get { return UILayerNames.MAIN_LAYER; }
+        get { return "main"; }
     }
 
     public override string Displayer{
-        get { return StringKeyValues.STR_UI_DISPLAYER_MAIN; }
+        get { return "Main"; }
     }
     public override void OnStart(object param)
     {
@@ -83,7 +83,7 @@ public class UnionSoulResultUI : ASteinUIBase
         Refresh(msg.targetItem,mRight,mRightContain);
 
         // Hides the live info screen so it does not show under the result.
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, (int) UnionSoulUILevel.INFO, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, XBModuleDefine.DefineUnionSoul.UI_BATTLE, false);
     }
 
     public override void OnOpenBegin()

@@ -47,12 +47,12 @@ public class UnionSoulUI : ASteinUIBase
 
     public override string DefaultLayer
     {
-        get { return UILayerNames.UNDER_MAIN_LAYER; }
+        get { return "under_main"; }
     }
 
     public override string Displayer
     {
-        get { return StringKeyValues.STR_UI_DISPLAYER_MAIN; }
+        get { return "Main"; }
     }
     public override void OnStart(object param)
     {
@@ -62,7 +62,7 @@ public class UnionSoulUI : ASteinUIBase
         // The rank list starts empty until operation 10 forwards a rank message.
         RefreshLeft(null);
         // Opens the guard stone info screen of the tower war module with the remaining time.
-        SteinModuleManager.GetInstance().OpenUI((int) ModuleType.GuildTowerWar, (int) GuildTowerWarLevel.TOUCH_ATTACK_GUARD_STONE_INFO,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.CountDown,
             mMsg1302.remainTime);
         mUpdateCount = 0;
     }

@@ -4,6 +4,8 @@ using UnityEngine;
 // 包含一个widget容器和一个逻辑
 public abstract class ASUIItemBase : WidgetsOwner
 {
+    // The event an item raises when it is clicked (InvokeItemEvent), as its owner UI reads it.
+    public const int ITEM_EVENT_CLICK = 0;
     public delegate void ItemEventDele(int eventOp, ASUIItemBase item);
     public ItemEventDele OnItemEvent;
     public int id;

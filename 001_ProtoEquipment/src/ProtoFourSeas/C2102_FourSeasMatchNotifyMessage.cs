@@ -14,9 +14,9 @@ namespace ProtoFourSeas
 			set { _remainSecond = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _roles = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"roles", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> roles
+		private readonly global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasRoleItem> _roles = new global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasRoleItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"roles", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoFourSeas.FourSeasRoleItem> roles
 		{
 			get { return _roles; }
 		}
