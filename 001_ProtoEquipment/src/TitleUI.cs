@@ -187,10 +187,10 @@ public class TitleUI : ASteinUIBase
     {
         base.OnOpenComplete();
         SteinModuleManager.GetInstance().CloseUI(11, 1, null);
-        SteinModuleManager.GetInstance().CloseUI((int)EUIID.EUID_Role, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0, null);
         SteinModuleManager.GetInstance().CloseUI(47, 1, null);
         mRoleName.text = RoleCharacter.GetInstance().ActorModel.Name;
-        mFightingValue.text = RoleCharacter.GetInstance().GetAtt((int)AttType.AT_FC).ToString();
+        mFightingValue.text = RoleCharacter.GetInstance().GetAtt(18).ToString();
         RefreshAll();
         RefreshCur();
 
@@ -549,7 +549,7 @@ public class TitleUI : ASteinUIBase
     {
         C0641_TitleWearReqMessage req = new C0641_TitleWearReqMessage();
         req.titleId = mSelectTitleID;
-        Notification notry = GameServerHelper.GetInstance().GetMessage((int)TitleNetDefine.C0641_TitleWearReq);
+        Notification notry = GameServerHelper.GetInstance().GetMessage(641);
         notry.SetData<C0641_TitleWearReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(notry);
     }
@@ -559,7 +559,7 @@ public class TitleUI : ASteinUIBase
     {
         C0644_TitleCanelReqMessage req = new C0644_TitleCanelReqMessage();
         req.titleId = mSelectTitleID;
-        Notification notry = GameServerHelper.GetInstance().GetMessage((int)TitleNetDefine.C0644_TitleCanelReq);
+        Notification notry = GameServerHelper.GetInstance().GetMessage(644);
         notry.SetData<C0644_TitleCanelReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(notry);
     }
