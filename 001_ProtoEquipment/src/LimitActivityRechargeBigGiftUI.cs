@@ -43,7 +43,7 @@ public class LimitActivityRechargeBigGiftUI : ASteinUIBase {
 		get{ return "main";}
 	}
 	public override  string Displayer{
-		get{ return SteinUIGroupID.Main;}
+		get{ return XBModuleDefine.DISPLAYER_MAIN;}
 	}
 		
 	public override void OnStart (object param = null)
@@ -93,7 +93,7 @@ public class LimitActivityRechargeBigGiftUI : ASteinUIBase {
 	public void OnClickAward(){
 		var req = new C2836_MarketChargeGiftRewardReqMessage ();
 		req.marketId = mMsg2835.baseItem.marketId;
-		var ntf = GameServerHelper.GetInstance ().GetMessage (ProtoIndexes.C2836_MarketChargeGiftRewardReq);
+		var ntf = GameServerHelper.GetInstance ().GetMessage (2836);
 		ntf.SetData< C2836_MarketChargeGiftRewardReqMessage > (req);
 		GameServerHelper.GetInstance ().SendMessage (ntf);
 	}
@@ -108,8 +108,8 @@ public class LimitActivityRechargeBigGiftUI : ASteinUIBase {
 	}
 
 	public void OnClickClose(){
-		SteinModuleManager.GetInstance ().CallModule (LimitActivityReachUI.ID, 60, null);
-		SteinModuleManager.GetInstance().CloseUI(LimitActivityReachUI.ID, 60, null);
+		SteinModuleManager.GetInstance ().CallModule (XBModuleDefine.DefineOperating.MODULE_ID, 60, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 60, null);
 	}
 
 	/// <summary>

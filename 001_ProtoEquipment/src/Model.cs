@@ -65,6 +65,26 @@ public class Model
         TryInvokeLoadReady();
     }
 
+    /// <summary>
+    /// Changes only the body parts, on the skeleton of the last ChangeView.
+    /// </summary>
+    public void ChangeView(Dictionary<string, string> bodyparts)
+    {
+        ChangeView(bipName, bodyparts);
+    }
+
+    /// <summary>
+    /// Changes one body part, on the skeleton of the last ChangeView.
+    /// </summary>
+    public void ChangeView(CreatureCorporalityElementData bodypart)
+    {
+        if (mView == null || bodypart == null)
+            return;
+        mPendingParts = 1;
+        mView.ChangeBodypart(bodypart, true);
+        TryInvokeLoadReady();
+    }
+
     public void SetLayer(int layer)
     {
         if (mView != null)

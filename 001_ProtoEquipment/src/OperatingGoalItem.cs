@@ -83,7 +83,7 @@ public class OperatingGoalItem : ASUIItemBase
         // Shows current over target, e.g. curValue 3 and goalValue 10 give "3/10".
         mProgress.text = string.Format("{0}/{1}", mGoal.curValue, mGoal.goalValue);
 
-        _moduleId = (int)UIType.Operating_DETAIL;
+        _moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
         OperatingGoods item = SteinGeneralUtils.EnsureComponent<OperatingGoods>(OwnerModule.LoadGameObject("GOODS_ITEM"));
         mContain.SetPrefab(item);
 
@@ -157,7 +157,7 @@ public class OperatingGoalItem : ASUIItemBase
         C2832_MarketGoalRewardReqMessage req = new C2832_MarketGoalRewardReqMessage();
         req.marketId = (OwnerModule.GetOpennedUi(GOAL_UI_INDEX) as OperatingGoalUI).mOperatingID;
         req.condId = mGoal.condId;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)(MarketProtocol.CodeGoalRewardReq));
+        Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2832));
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -173,16 +173,16 @@ public class OperatingGoalItem : ASUIItemBase
             {
                 C2805_ChargePrepBuyGoodsReqMessage req = new C2805_ChargePrepBuyGoodsReqMessage();
                 req.requestCode = mGoal.chargeCode;
-                Notification msg = GameServerHelper.GetInstance().GetMessage((int)(ChargeProtocol.CodePrepBuyGoodsReq));
+                Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2805));
                 msg.SetData(req);
                 GameServerHelper.GetInstance().SendMessage(msg);
 
-                OperatingGoalUI ui = SteinModuleManager.GetInstance().GetOpennedUi((int)UIType.Operating_DETAIL, GOAL_UI_INDEX) as OperatingGoalUI;
+                OperatingGoalUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineOperating.MODULE_ID, GOAL_UI_INDEX) as OperatingGoalUI;
                 if (ui != null)
                 {
                     //打开商城界面
-                    SteinModuleManager.GetInstance().CloseUI((int)UIType.Operating_DETAIL, ui.BackBgUI[1]);
-                    SteinModuleManager.GetInstance().CallModule((int)UIType.Operating_DETAIL, UI_EVENT_TYPE.SHOW, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, ui.BackBgUI[1]);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
                 }
             }
             else if (mGoal.chargeCode.productType == (int)MarketChargeProductType.Diamond)
@@ -190,7 +190,7 @@ public class OperatingGoalItem : ASUIItemBase
                 C2905_MarketConsumeReqMessage req = new C2905_MarketConsumeReqMessage();
                 req.marketId = mGoal.marketId;
                 req.requestCode = mGoal.chargeCode.requestCode;
-                Notification msg = GameServerHelper.GetInstance().GetMessage((int)(MarketProtocol.CodeConsumeReq));
+                Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2905));
                 msg.SetData(req);
                 GameServerHelper.GetInstance().SendMessage(msg);
             }
@@ -199,7 +199,7 @@ public class OperatingGoalItem : ASUIItemBase
         {
             //走forwardId
             C1021_ProceedGoReqMessage req = new C1021_ProceedGoReqMessage();
-            Notification msg = GameServerHelper.GetInstance().GetMessage((int)(RootProtocol.GntGo_1021));
+            Notification msg = GameServerHelper.GetInstance().GetMessage((int)(1021));
             req.goId = (int)mGoal.forwardId;
             msg.SetData(req);
             GameServerHelper.GetInstance().SendMessage(msg);

@@ -67,7 +67,7 @@ public class OperatingGoalUI : ASteinUIBase
             switch (mMsg2831.baseItem.panelType)
             {
                 case 0: return XBModuleDefine.DefineOperating.UI_MAIN;
-                case 2: return (int)MarketUIType.ActivityAssigned;
+                case 2: return 0;
                 case 3: return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
                 case 4: return XBModuleDefine.DefineOperating.UI_MONTH_CARD;
                 case 5: return XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL;
@@ -78,7 +78,7 @@ public class OperatingGoalUI : ASteinUIBase
 
     public override int[] BackBgUI
     {
-        get { return new int[] { (int)UIType.Operating_DETAIL, ParentUIIndex }; }
+        get { return new int[] { XBModuleDefine.DefineOperating.MODULE_ID, ParentUIIndex }; }
     }
 
     public override void OnOpenBegin()
@@ -90,7 +90,7 @@ public class OperatingGoalUI : ASteinUIBase
         base.ManualAssembleUI();
 
         OperatingGoalItem item = SteinGeneralUtils.EnsureComponent<OperatingGoalItem>(base.Module.LoadGameObject("OPERATING_GOAL_ITEM"));
-        item.SetModule((int)UIType.Operating_DETAIL);
+        item.SetModule(XBModuleDefine.DefineOperating.MODULE_ID);
         mContain.SetPrefab(item);
     }
 
