@@ -136,13 +136,13 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
                 case 2:
                     return 0;
                 case 3:
-                    return((int)Module.ID.HUODONG);
+                    return(XBModuleDefine.DefineOperating.UI_LIMIT_MAIN);
                 case 4:
                     return 3;
                 case 5:
-                    return((int)Module.ID.SPECIAL_GIFT);
+                    return(XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL);
                 default:
-                    return((int)Module.ID.HUODONG);
+                    return(XBModuleDefine.DefineOperating.UI_LIMIT_MAIN);
             }
         }
     }
@@ -150,7 +150,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 	{
 		get
 		{
-            return new int[] { (int)Module.ID.HUODONG_POPUP, ParentUIIndex };
+            return new int[] { XBModuleDefine.DefineOperating.MODULE_ID, ParentUIIndex };
 		}
 	}
 
@@ -158,7 +158,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 	{
 		get
 		{
-			return Config.LAYER_MAIN;
+			return XBModuleDefine.LAYER_MAIN;
 		}
 	}
 
@@ -166,7 +166,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 	{
 		get 
 		{
-			return Config.DISPLAYER_MAIN;
+			return XBModuleDefine.DISPLAYER_MAIN;
 		}
 	}
 	/// <summary>
@@ -223,7 +223,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 	private void SetOption(int curTimes, ProtoGoodsCommon.GoodsLiteItem msg)
 	{
         mInfoLabel1.text = string.Format(ManualLangCommon.GetString(9041), msg.number);
-        if (GameLangDataForm.sCurLanguageIndex == GameLangDataForm.GLDLANG_EN)
+        if (GameLangDataForm.sCurLanguageIndex == 2)
         {
             // The label shows the next draw, curTimes + 1, with an English ordinal suffix. For
             // example, curTimes 1 gives "2nd" and curTimes 4 gives "5th".
@@ -282,7 +282,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 		 }
 		 C2874_XunBaoPrepareReqMessage send = new C2874_XunBaoPrepareReqMessage(); 
 		 send.marketId = mMsg2871.baseItem.marketId;
-		 Notification msg = GameServerHelper.GetInstance().GetMessage((int)MessageTypeDefine.CommonService_XunBaoPrepareReqMessage);
+		 Notification msg = GameServerHelper.GetInstance().GetMessage((int)2874);
 		 msg.SetData(send);
 		 GameServerHelper.GetInstance().SendMessage(msg);
 	}
@@ -290,7 +290,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 		C2813_MarketIntroduceReqMessage send = new C2813_MarketIntroduceReqMessage(); 
 		send.marketId = mMsg2871.baseItem.marketId;
 
-		Notification msg = GameServerHelper.GetInstance().GetMessage((int)MessageTypeDefine.CommonService_MarketIntroduceReqMessage);
+		Notification msg = GameServerHelper.GetInstance().GetMessage((int)2813);
 		msg.SetData(send);
 		GameServerHelper.GetInstance().SendMessage(msg);
 	}
@@ -304,7 +304,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 		C2872_XunBaoSelectPanelReqMessage send = new C2872_XunBaoSelectPanelReqMessage(); 
 		send.marketId = mMsg2871.baseItem.marketId;
 			
-		Notification msg = GameServerHelper.GetInstance().GetMessage((int)MessageTypeDefine.CommonService_XunBaoSelectPanelReqMessage);
+		Notification msg = GameServerHelper.GetInstance().GetMessage((int)2872);
 		msg.SetData(send);
 		GameServerHelper.GetInstance().SendMessage(msg);
 		// When the panel is open, it scales its width to 0 in 0.02s and only then deactivates it
@@ -462,7 +462,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
         yield return new WaitForSeconds(1);
         C2875_XunBaoDoneReqMessage req = new C2875_XunBaoDoneReqMessage();
         req.marketId = mMsg2871.baseItem.marketId;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)MessageTypeDefine.CommonService_XunBaoDoneReqMessage);
+        Notification msg = GameServerHelper.GetInstance().GetMessage((int)2875);
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -602,7 +602,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 		// to LockGoodsItem.
 		send.opType=1;
 		send.selectIdStr = mStrPosItem;
-		Notification msg = GameServerHelper.GetInstance().GetMessage((int)MessageTypeDefine.CommonService_XunBaoSelectOpReqMessage);
+		Notification msg = GameServerHelper.GetInstance().GetMessage((int)2873);
 		msg.SetData(send);
 		GameServerHelper.GetInstance().SendMessage(msg);			
 	}
@@ -613,7 +613,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 		send.marketId = mMsg2871.baseItem.marketId;
 		send.opType=2;
 		send.selectIdStr = mStrPosItem;
-		Notification msg = GameServerHelper.GetInstance().GetMessage((int)MessageTypeDefine.CommonService_XunBaoSelectOpReqMessage);
+		Notification msg = GameServerHelper.GetInstance().GetMessage((int)2873);
 		msg.SetData(send);
 		GameServerHelper.GetInstance().SendMessage(msg);
 	}
@@ -736,7 +736,7 @@ public class TreasureHuntGoodsItem : ASUIItemBase{
 	/// <param name="content">Content.</param>
 	public override void SetContentImpl(object content)
 	{
-        _moduleId = (int)Module.ID.HUODONG_POPUP;
+        _moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
         // Looks up the owning screen through the opened UI with id 73. ListPosItem is read from it
         // below.
         TreasureHunt=OwnerModule.GetOpennedUi(73) as LimitActivityTreasureHuntUI;

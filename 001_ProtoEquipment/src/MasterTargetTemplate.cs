@@ -137,23 +137,23 @@ public class MasterTargetTemplate : ASUIItemBase
     {
         // The go request is sent first, then the award and main windows are closed.
         ProtoProceed.C1021_ProceedGoReqMessage tMessage = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Albenor.Commons.Network.Notification tNotif = GameServerHelper.GetInstance().GetMessage((int)ENDMessageType.Proceed_Go_Request);
+        Albenor.Commons.Network.Notification tNotif = GameServerHelper.GetInstance().GetMessage((int)1021);
 
         tMessage.goId = mTarget.targetGoId;
         tNotif.SetData(tMessage);
         GameServerHelper.GetInstance().SendMessage(tNotif);
 
         // 关闭奖励界面
-        SteinModuleManager.GetInstance().CloseUI((int)WindowID.MasterApprentice, (int)MasterApprenticeWindowEnum.AwardUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER_AWARD);
         // 关闭师徒面板
-        SteinModuleManager.GetInstance().CloseUI((int)WindowID.MasterApprentice, (int)MasterApprenticeWindowEnum.MainUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER);
     }
 
     // 领取
     public void OnClickGet()
     {
         ProtoMaster.C2947_MasterApprenticeTargetReceiveReqMessage tMessage = new ProtoMaster.C2947_MasterApprenticeTargetReceiveReqMessage();
-        Albenor.Commons.Network.Notification tNotif = GameServerHelper.GetInstance().GetMessage((int)ENDMessageType.Master_Apprentice_Target_Receive_Request);
+        Albenor.Commons.Network.Notification tNotif = GameServerHelper.GetInstance().GetMessage((int)2947);
         tMessage.targetId = mTarget.targetId;
         tNotif.SetData(tMessage);
         GameServerHelper.GetInstance().SendMessage(tNotif);
@@ -171,7 +171,7 @@ public class MasterTargetTemplate : ASUIItemBase
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI((int)WindowID.MasterApprentice, (int)MasterApprenticeWindowEnum.DisplayItems, tCells);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER_AWARD, tCells);
         }
     }
 }

@@ -225,15 +225,15 @@ public class OperatingNewPreferential : ASteinUIBase
             req2805.SetData<C2805_ChargePrepBuyGoodsReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2805);
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)(OperatingActivityRechargeUI.UIType.RechargePanel), null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)OperatingActivityMainUI.UIType.Welfare);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN);
             SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_NEWS_Preferential);
         }
         else
         {
             C2901_NewestBuyReqMessage msg = new C2901_NewestBuyReqMessage();
             msg.marketId = mMsg2900.baseItem.marketId;
-            Notification req2901 = GameServerHelper.GetInstance().GetMessage(ProtoIndexes.C2901_NewestBuyReq);
+            Notification req2901 = GameServerHelper.GetInstance().GetMessage(2901);
             req2901.SetData<C2901_NewestBuyReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(req2901);
         }

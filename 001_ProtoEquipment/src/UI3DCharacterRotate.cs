@@ -81,7 +81,13 @@ public class UI3DCharacterRotate : MonoBehaviour
 		}
 	}
 
-	public void SetRotate(float nYRoate,float nXRotate = 0f)
+	/// <summary>Turns to nYRoate around the vertical axis and keeps the current tilt.</summary>
+	public void SetRotate(float nYRoate)
+	{
+		SetRotate(nYRoate, xRotate);
+	}
+
+	public void SetRotate(float nYRoate,float nXRotate)
 	{
 		yRotate = nYRoate;
 		xRotate = nXRotate;
