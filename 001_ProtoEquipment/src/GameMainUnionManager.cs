@@ -290,7 +290,7 @@ public sealed class GameMainUnionManager
                 case 763:
                     // The body of C0763 is not read. Any such message opens the Longyu module with
                     // page 0.
-                    SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Longyu, 0);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePractice.MODULE_ID, 0);
                     break;
                 case 1820:
                     ProcessUnionCityFightPanel(notification.GetData<ProtoGuildBattle.C1820_GuildBattlePanelRespMessage>());
@@ -378,7 +378,7 @@ public sealed class GameMainUnionManager
             }
             // Runs on success whether or not the alliance page was open, passing the allied
             // guild's name.
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildAllianceSetSucceed, notify.guildAllyName);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.PEOPLE_ALLIANCE_REFRESH, notify.guildAllyName);
         }
         else
         {
@@ -403,7 +403,7 @@ public sealed class GameMainUnionManager
 
             // Dissolving an alliance reports success with an empty name, unlike the apply and
             // one-key replies.
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildAllianceSetSucceed,string.Empty);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.PEOPLE_ALLIANCE_REFRESH,string.Empty);
         }
         else
         {
@@ -427,7 +427,7 @@ public sealed class GameMainUnionManager
                 chat_notify1.SetData<ProtoGuild.C1701_GuildListReqMessage>(list_msg);
                 GameServerHelper.GetInstance().SendMessage(chat_notify1);
             }
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildAllianceSetSucceed, notify.guildAllyName);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.PEOPLE_ALLIANCE_REFRESH, notify.guildAllyName);
         }
         else
         {
@@ -451,9 +451,9 @@ public sealed class GameMainUnionManager
                 chat_notify1.SetData<ProtoGuild.C1701_GuildListReqMessage>(list_msg);
                 GameServerHelper.GetInstance().SendMessage(chat_notify1);
 
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildDeclareWarSetSucceedPage3, notify);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionWarModuleCostomOperations.WAR_ONEKEY_REFRESH, notify);
             }
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildDeclareWarSetSucceedPage2, notify.guildWarName);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.PEOPLE_WAR_REFRESH, notify.guildWarName);
         }
         else
         {
@@ -478,7 +478,7 @@ public sealed class GameMainUnionManager
             }
 
             // Removal reports success with an empty name.
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildDeclareWarSetSucceedPage2, string.Empty);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.PEOPLE_WAR_REFRESH, string.Empty);
         }
         else
         {
@@ -496,7 +496,7 @@ public sealed class GameMainUnionManager
         {
             UnionInfoManager.GetInstance().builditems.Add(notify.buildItems[i].buildId, notify.buildItems[i]);
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainRefeashBuild, notify.buildItems);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.STRUCT_REFRESH, notify.buildItems);
     }
 
     //获取建筑升级返回
@@ -506,8 +506,8 @@ public sealed class GameMainUnionManager
         {
             // The HALL and YUANLIN level-up panels open only when canLevelUp is set. Other
             // building ids update the cache and funds without a panel.
-            if (notify.buildItem.buildId == (int)BuildID.HALL && notify.canLevelUp) SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainUpDateSkillShow, notify);
-            if (notify.buildItem.buildId == (int)BuildID.YUANLIN && notify.canLevelUp) SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainUpDateComPletShow, notify);
+            if (notify.buildItem.buildId == (int)BuildID.HALL && notify.canLevelUp) SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)XBModuleDefine.DefineUnion.UI_MAIN, notify);
+            if (notify.buildItem.buildId == (int)BuildID.YUANLIN && notify.canLevelUp) SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)XBModuleDefine.DefineUnion.UI_MAIN, notify);
 
             // Replaces the cached entry for this building and stores the funds that came with it.
             UnionInfoManager.GetInstance().builditems[notify.buildItem.buildId] = notify.buildItem;
@@ -519,7 +519,7 @@ public sealed class GameMainUnionManager
             {
                 UnionMain.UpdateRewardState(notify.buildItem.buildId, notify.buildItem);
             }
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainUpdateFuns, notify.guildFunds);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.MONEY_REFRESH, notify.guildFunds);
         }
         // Runs whether or not buildItem was present, so failureInfo is shown on every reply.
         AlertHelper.Text(notify.failureInfo, 3.0f);
@@ -528,7 +528,7 @@ public sealed class GameMainUnionManager
     private void ProcessGuildFunsUPRespRefreshMsg(ProtoGuild.C1767_GuildFundsNotifyMessage notify)
     {
         UnionInfoManager.GetInstance().mGuildFunds = notify.funds;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainUpdateFuns, notify.funds);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.MONEY_REFRESH, notify.funds);
     }
 
     //获取公会改名响应
@@ -543,7 +543,7 @@ public sealed class GameMainUnionManager
         if (notify.success)
         {
             SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_RE_NAME_UI);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionRenameSucceed,notify.UnionName);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.CHANGE_NAME,notify.UnionName);
         }
         else
         {
@@ -554,7 +554,7 @@ public sealed class GameMainUnionManager
     //删除公会战宣战的小喇叭
     void ProcessKillUI2(ProtoGuildWar.C0801_GuildWarPutBannerNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.RealtimeMessage, (int)UIPageList.RoundBtnWorldMessage, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.UI_KILL2, msg);
     }
 
     //加入公会是否允许
@@ -565,7 +565,7 @@ public sealed class GameMainUnionManager
         // msg.info is shown before this check, so it appears on both outcomes.
         if (msg.status == 1) return; //如果状态1就是失败不执行下面
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionApplicationCondition, msg.open);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)XBModuleDefine.DefineUnion.SET_AUTO_AGREE, msg.open);
     }
 
     //回复公会信息
@@ -586,7 +586,7 @@ public sealed class GameMainUnionManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainPageInfo, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.MAIN_REFRESH, notify);
         }
     }
 
@@ -605,7 +605,7 @@ public sealed class GameMainUnionManager
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionListPage, notify);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.UNION_LIST_REFRESH, notify);
                 }
                 break;
             case 1://工会同盟   
@@ -615,7 +615,7 @@ public sealed class GameMainUnionManager
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionApplicationListPageCall, notify);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.ALLIANCE_LIST_REFRESH, notify);
                 }
                 break;
             case 2://工会宣战
@@ -625,7 +625,7 @@ public sealed class GameMainUnionManager
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionWarListPageCall, notify);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionWarModuleCostomOperations.WAR_LIST_REFRESH, notify);
                 }
                 break;
             default:
@@ -683,7 +683,7 @@ public sealed class GameMainUnionManager
     private void ProcessUnionMemberRespMessage(ProtoGuild.C1704_GuildMembersRespMessage notify)
     {
         UnionInfoManager.GetInstance().mPositonID = notify.myPositionId;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMemberList, notify.items);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.MEMBER_REFRESH, notify.items);
     }
 
     //回复工会申请
@@ -697,7 +697,7 @@ public sealed class GameMainUnionManager
         if (!notify.flag)
         {
             AlertHelper.Text(ManualLangCommon.GetString((int)UIGuildMode.Applocation_Succeed), 3.0f);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionListFriendUI, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.UNION_LIST_REFRESH_JOIN_APPLY, notify);
         }
         else
         {
@@ -796,7 +796,7 @@ public sealed class GameMainUnionManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionDonateMessage, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.DONATE_REFRESH, notify);
         }
     }
 
@@ -813,7 +813,7 @@ public sealed class GameMainUnionManager
             }
             
             UnionInfoManager.GetInstance().mGuildFunds = notify.funds;
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionMainUpdateFuns, notify.funds);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.MONEY_REFRESH, notify.funds);
 
             // The donation panel is re-requested after a successful donation. Its reply reaches
             // ProcessUnionDonatePanelMsg, which refreshes the page if it is already open.
@@ -851,7 +851,7 @@ public sealed class GameMainUnionManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionTaskRefreshChou, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)XBModuleDefine.DefineUnion.UI_UNION_TASK, notify);
         }
     }
 
@@ -875,7 +875,7 @@ public sealed class GameMainUnionManager
 
     private void ProcessUnionMessageMsg(ProtoGuild.C1715_GuildMessagePanelRespMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionInMessage, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.MESSAGE_REFRESH, notify);
     }
 
     private void ProcessUnionJoinReplyMsg(ProtoGuild.C1716_GuildReplyJoinRespMessage notify)
@@ -895,8 +895,8 @@ public sealed class GameMainUnionManager
 
             // newNumber is passed as a string, and the alliance result is reported with the ally
             // name.
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionListInVitationOperation, notify.newNumber.ToString());
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.GuildAllianceSetSucceed, notify.guildAllyName);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.ONLINE_PLUS1, notify.newNumber.ToString());
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.PEOPLE_ALLIANCE_REFRESH, notify.guildAllyName);
         }
     }
 
@@ -945,7 +945,7 @@ public sealed class GameMainUnionManager
 
     private void ProcessUnionOneKey(ProtoGuild.C1724_GuildJoinOneKeyRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UIModuleCallList.UnionListRefreshPage, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)UnionModuleCustomOperations.ONEKEY_REFRESH, msg);
     }
 
     //工会条件查看
@@ -965,7 +965,7 @@ public sealed class GameMainUnionManager
     //工会BOSS战斗提示
     private void ProcessUnionBossBattleTip(ProtoGuild.C1729_GuildBossTipsNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Fight, (int)UIFightMode.Layer_Union_Boss_Battle_Des, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_BOSS_TIP_UI, msg);
     }
 
     //工会管理变化通知
@@ -1049,9 +1049,9 @@ public sealed class GameMainUnionManager
         if (1 == msg.result)
         {
             AlertHelper.Text(msg.info, 3.0f);
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSmallMap.MODULE_ID, (int)UIPageList.MapsFolder))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_WorldMap))
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, (int)UIPageList.MapsFolder);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_WorldMap);
             }
         }
         else
@@ -1251,13 +1251,13 @@ public sealed class GameMainUnionManager
         else
         {
             UnionInfoManager.GetInstance().mRule = pMsg.desc;
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)UIPageList.UnionFightReplayPage, pMsg.desc);        
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_FIGHT_RULE, pMsg.desc);        
         }
     }
 
     private void ProcessLongyuDataMessage(ProtoArtifact.C0760_ArtifactDataNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIModuleList.Longyu, (int)UIPageList.LongyuMainPage, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePractice.MODULE_ID, XBModuleDefine.DefinePractice.UI_MAIN, notify);
     }
     #endregion
 
