@@ -63,7 +63,7 @@ public class OutFitGodStrengthSelectItem : ASUIItemBase
         mQuality.GetComponent<UIToggle>().Set(false);
         UIEventListener.Get(mQuality.gameObject).onClick = (o) =>
         {
-            InvokeItemEvent((int)EquipSelectItemEvent.noChange);
+            InvokeItemEvent(0);
         };
 
     }

@@ -582,7 +582,7 @@ using ProtoGoods;
             for (int j = 0; j < cells.Count; j++)
             {
                 //装备货币.
-                if (cells[j].data.type == GoodsType.TOKEN)
+                if (cells[j].data.type == GoodsDataType.Token)
                 {
                     if (RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(cells[j].data.goodsId) < cells[j].count)
                     {
@@ -627,7 +627,7 @@ using ProtoGoods;
             for (int j = 0; j < cells.Count; j++)
             {
                 //装备货币.
-                if (cells[j].data.type == GoodsType.TOKEN)
+                if (cells[j].data.type == GoodsDataType.Token)
                 {
                     if (RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(cells[j].data.goodsId) < cells[j].count)
                     {

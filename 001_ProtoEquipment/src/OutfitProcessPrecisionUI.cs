@@ -325,7 +325,7 @@ public class OutfitProcessPrecisionUI : ASteinUIBase
         }
 
         //不是强化大师+龙装不能进行精通
-        if (outfitData.qualityType < (int)EquipmentQuality.GodOutfit && notify.positionType != 12)
+        if (outfitData.qualityType < 3 && notify.positionType != 12)
         {
             mNoPrecisionTip.SetActive(true);
             mPrecisionMask.SetActive(true);

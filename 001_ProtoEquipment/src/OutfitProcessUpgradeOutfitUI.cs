@@ -361,7 +361,7 @@ public class OutfitProcessUpgradeUI : ASteinUIBase
             {
                 case 0:
                     mConsume1.gameObject.SetActive(true);
-                    if (itemCell.data.type == GoodsType.GOODS_TYPE_TOKEN)
+                    if (itemCell.data.type == GoodsDataType.Token)
                     {
                         mConsume1.SetTypeValue(itemCell.data.goodsId, itemCell.count);
                     }
@@ -372,7 +372,7 @@ public class OutfitProcessUpgradeUI : ASteinUIBase
                     break;
                 case 1:
                     mConsume2.gameObject.SetActive(true);
-                    if (itemCell.data.type == GoodsType.GOODS_TYPE_TOKEN)
+                    if (itemCell.data.type == GoodsDataType.Token)
                     {
                         mConsume2.SetTypeValue(itemCell.data.goodsId, itemCell.count);
                     }

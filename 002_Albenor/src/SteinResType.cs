@@ -36,6 +36,7 @@ public enum SteinResType
     Texture,
     Textures,
     UI,
+    UI2D,
     UIPrefab,
     UIRes,
     UITEXTURE,

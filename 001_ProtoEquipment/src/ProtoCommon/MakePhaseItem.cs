@@ -5,9 +5,9 @@ namespace ProtoCommon
 	{
 		public MakePhaseItem() {}
 
-		private readonly global::System.Collections.Generic.List<int> _makePhaseGoodsItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"makePhaseGoodsItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> makePhaseGoodsItems
+		private readonly global::System.Collections.Generic.List<global::ProtoCommon.MakePhaseGoodsItem> _makePhaseGoodsItems = new global::System.Collections.Generic.List<global::ProtoCommon.MakePhaseGoodsItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"makePhaseGoodsItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoCommon.MakePhaseGoodsItem> makePhaseGoodsItems
 		{
 			get { return _makePhaseGoodsItems; }
 		}
