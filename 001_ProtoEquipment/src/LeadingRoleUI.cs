@@ -4,7 +4,6 @@ using ProtoBuf;
 using System.Collections.Generic;
 using ProtoAttri;
 using System.Linq;
-using SDK;
 using ProtoCommon;
 /// <summary>
 /// Character-info screen. OnStart must receive the C1101 attribute-panel response. OnOpenComplete
@@ -119,14 +118,14 @@ public class LeadingRoleUI : ASteinUIBase
                 // time it is clicked.
                 UIEventListener.Get(widget.widgetGo).onClick = (obj) =>
                 {
-                    Albenor.Commons.Network.Notification centerMsg = GameServerHelper.GetInstance().GetMessage((int)MSDK.MsdkC2S2Message.MsdkGoGameCenterIntroReq);
+                    Albenor.Commons.Network.Notification centerMsg = GameServerHelper.GetInstance().GetMessage((int)3504);
                     ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage data = new ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage();
                     data.platformType = SDKConnecterRoot.sPlatformType;
                     centerMsg.SetData<ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage>(data);
                     GameServerHelper.GetInstance().SendMessage(centerMsg);
                 };
                 //非MSDK平台不显示
-                if (SDKConnecterRoot.SDKType != SDK.GameOperatorType.MSDK_KEY)
+                if (SDKConnecterRoot.SDKType != GameOperatorType.GP_MSDK)
                 {
                     // The "MSDKLabel" sibling is hidden for any SDK type other than MSDK.
                     widget.widgetGo.transform.parent.Find("MSDKLabel").gameObject.SetActive(false);
@@ -714,7 +713,7 @@ public class LeadingRoleUI : ASteinUIBase
             pass = isPass,
             isSelectAndClip = true
         };
-        SteinModuleManager.GetInstance().OpenUI((int)UI_CONF_ID.UI_PLAYER_PICTURE, (int)ui_player_picture_group_name.LEADING_ROLE, info);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_PICTURE, info);
     }
 
     /// <summary>

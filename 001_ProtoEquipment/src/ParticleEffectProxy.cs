@@ -41,9 +41,9 @@ public class ParticleEffectProxy
         get { return mIsDone; }
     }
 
-    public void SetAttachToPanel(bool attach)
+    public void SetAttachToPanel(bool attachToPanel)
     {
-        mAttachToPanel = attach;
+        mAttachToPanel = attachToPanel;
         ApplyRenderQueue();
     }
 

@@ -266,7 +266,7 @@ public class SDKConnecterRoot : MonoBehaviour
     /// <summary>
     /// 调用SDK检查权限
     /// </summary>
-    public static bool CheckPermision(string permission,string param)
+    public static bool CheckPermision(string permission,string param = null)
     {
         return sConnecter.CheckPermission(permission, param);
     }
@@ -282,7 +282,7 @@ public class SDKConnecterRoot : MonoBehaviour
 	/// <summary>
 	/// 调用扫描
 	/// </summary>
-	public static void CallSDKScan (string param)
+	public static void CallSDKScan (string param = null)
 	{
         sConnecter.CallSDKScan (param);
 	}
@@ -359,7 +359,7 @@ public class SDKConnecterRoot : MonoBehaviour
     /// 发送自定义的游戏事件
     /// </summary>
     /// <param name="param">S.</param>
-    public static void CallSDKEvent(string[] param)
+    public static void CallSDKEvent(params string[] param)
 	{
         // Callers may be on any thread. sConnecter is read when the queued action runs on the main
         // thread, not at the moment of this call.
