@@ -93,21 +93,21 @@ public class MarriageManager
             // empty goods list goes straight to the token check.
             if (pmsg.liteItem.goodses.Count != 0 && pmsg.liteItem.goodses[0].number < RoleCharacter.GetInstance().RolePlayer.GetItemNumByGoodsIdAndType(pmsg.liteItem.goodses[0].goodsId, false, false))
             {
-                RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedPointType.Marry, true);
+                RedPointSystem.GetInstance().OnRedPointNomrmalChange(20, true);
                 return;
             }
 
             // Only the first token entry is compared, using the same strict rule.
             if (pmsg.liteItem.tokens[0].num < RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(pmsg.liteItem.tokens[0].type))
             {
-                RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedPointType.Marry, true);
+                RedPointSystem.GetInstance().OnRedPointNomrmalChange(20, true);
                 return;
             }
 
         }
         // Every path that did not return early clears the dot, so it goes off once the conditions
         // stop holding.
-        RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedPointType.Marry, false);
+        RedPointSystem.GetInstance().OnRedPointNomrmalChange(20, false);
     }
 
     /// <summary>
