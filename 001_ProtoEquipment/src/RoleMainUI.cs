@@ -56,7 +56,7 @@ public class RoleMainUI : ASteinUIBase
     public override void OnOpenComplete()
     {
         base.OnOpenComplete();
-        mCurrencyHelper.Init(new List<int> { (int)ProtoToken.TokenType.TOKEN_TYPE_TONG_QIAN2, (int)ProtoToken.TokenType.TOKEN_TYPE_TOKEN, (int)ProtoToken.TokenType.TOKEN_TYPE_BIND_POINT, (int)ProtoToken.TokenType.TOKEN_TYPE_JIN_YUAN_BAO });
+        mCurrencyHelper.Init(new List<int> { (int)TokenTypeEnum.Silver, (int)TokenTypeEnum.Coin, (int)TokenTypeEnum.RealBindGold, (int)TokenTypeEnum.Gold });
 
         // Every toggle is cleared first because each OnClick method returns early when its toggle
         // is already on. Without this, a tab left on would never send its request.
@@ -85,7 +85,7 @@ public class RoleMainUI : ASteinUIBase
 
         // Registers this view with the role main module under ViewAnchor. OnStop sends the
         // matching CloseUI.
-        SteinModuleManager.GetInstance().OpenUI((int)SteinModuleType.ROLEMAIN_MODULE, (byte)RoleMainEvents.ViewAnchor, this);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.SHOW_ROLE, this);
 
         NewPlayGuideEvent();
     }
@@ -94,16 +94,16 @@ public class RoleMainUI : ASteinUIBase
     {
         // Only while step 2 of the grade guide is active, the guide points at the grade tab and
         // uses OnClickGrade as its action.
-        if (PlayerGuideManager.GetInstance().GuideIsOpen(UIPlayerGuideEvent.GradeSystem, (UInt32)EnumPlayerGuideStep.Step2))
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.ArmyRankUpgrade, 2))
         {
-            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mGradeToggle.gameObject, OnClickGrade, UIPlayerGuideEvent.GradeSystem, (UInt32)EnumPlayerGuideStep.Step2);
+            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mGradeToggle.gameObject, OnClickGrade, XBModuleDefine.DefinePlayerGuide.ArmyRankUpgrade, 2);
         }
     }
     public void OpenCloseGuide()
     {
-        if (PlayerGuideManager.GetInstance().GuideIsOpen(UICommon.Common_UIModule_CloseBtn, (UInt32)EnumPlayerGuideStep.Step2))
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.Oper_InterClose, 2))
         {
-            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mCloseBtn, () => { OnClickClose(); }, UICommon.Common_UIModule_CloseBtn, (UInt32)EnumPlayerGuideStep.Step2);
+            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mCloseBtn, () => { OnClickClose(); }, XBModuleDefine.DefinePlayerGuide.Oper_InterClose, 2);
         }
     }
     public override void OnPostWidgetAssemble(WidgetBase widget)
@@ -164,7 +164,7 @@ public class RoleMainUI : ASteinUIBase
 
     public override void OnStop(object param = null)
     {
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.ROLEMAIN_MODULE, (byte)RoleMainEvents.ViewAnchor, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.SHOW_ROLE, null);
     }
 
     public void OnClickClose()
@@ -179,9 +179,9 @@ public class RoleMainUI : ASteinUIBase
     /// </summary>
     public void CloseAllSub()
     {
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.TITLE_MODULE, (byte)TitleEvents.CloseAll, null);
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.ROLE_MODULE, (byte)RoleEvents.CloseAll, null);
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.GRADE_MODULE, (byte)RoleAttrEvents.CloseAll, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_TITLE, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_MAIN, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineArmyRank.MODULE_ID, XBModuleDefine.DefineArmyRank.UIMain, null);
         SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.FAIRYMETHOD_MODULE, (byte)FairyMethodEvent.Clearn, null);
     }
 
@@ -192,7 +192,7 @@ public class RoleMainUI : ASteinUIBase
     {
         // Returns when the tab is already selected, so repeated clicks do not resend request 1101.
         if (mRoleToggle.value) return;
-        mCurrencyHelper.Init(new List<int> { (int)ProtoToken.TokenType.TOKEN_TYPE_TONG_QIAN2, (int)ProtoToken.TokenType.TOKEN_TYPE_TOKEN, (int)ProtoToken.TokenType.TOKEN_TYPE_BIND_POINT, (int)ProtoToken.TokenType.TOKEN_TYPE_JIN_YUAN_BAO });
+        mCurrencyHelper.Init(new List<int> { (int)TokenTypeEnum.Silver, (int)TokenTypeEnum.Coin, (int)TokenTypeEnum.RealBindGold, (int)TokenTypeEnum.Gold });
         mTitleLabel.text = ManualLangCommon.GetString(293);
         mRoleToggle.Set(true);
 
@@ -208,10 +208,10 @@ public class RoleMainUI : ASteinUIBase
     public void OnClickTitle()
     {
         if (mTitleToggle.value) return;
-        mCurrencyHelper.Init(new List<int> { (int)ProtoToken.TokenType.TOKEN_TYPE_TONG_QIAN2, (int)ProtoToken.TokenType.TOKEN_TYPE_TOKEN, (int)ProtoToken.TokenType.TOKEN_TYPE_BIND_POINT, (int)ProtoToken.TokenType.TOKEN_TYPE_JIN_YUAN_BAO });
+        mCurrencyHelper.Init(new List<int> { (int)TokenTypeEnum.Silver, (int)TokenTypeEnum.Coin, (int)TokenTypeEnum.RealBindGold, (int)TokenTypeEnum.Gold });
         mTitleLabel.text = ManualLangCommon.GetString(190106);
         mTitleToggle.Set(true);
-        SteinModuleManager.GetInstance().OpenUI((int)SteinModuleType.TITLE_MODULE);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_TITLE);
     }
 
     /// <summary>
@@ -220,7 +220,7 @@ public class RoleMainUI : ASteinUIBase
     public void OnClickGrade()
     {
         if (mGradeToggle.value) return;
-        mCurrencyHelper.Init(new List<int> { (int)ProtoToken.TokenType.TOKEN_TYPE_TONG_QIAN2, (int)ProtoToken.TokenType.TOKEN_TYPE_TOKEN, (int)ProtoToken.TokenType.TOKEN_TYPE_BIND_POINT, (int)ProtoToken.TokenType.TOKEN_TYPE_JIN_YUAN_BAO });
+        mCurrencyHelper.Init(new List<int> { (int)TokenTypeEnum.Silver, (int)TokenTypeEnum.Coin, (int)TokenTypeEnum.RealBindGold, (int)TokenTypeEnum.Gold });
 
         // This check runs after the currency bar is set but before the toggle is selected. A
         // locked grade system shows alert 10100 with 3, and leaves the current tab and title label
@@ -247,7 +247,7 @@ public class RoleMainUI : ASteinUIBase
         if (mFairyMethodToggle.value) return;
         // The fairy method bar swaps BIND_POINT for JIN_HUA_ZHI in the third slot. The title label
         // is not changed here; RefreshTitle can set it.
-        mCurrencyHelper.Init(new List<int> { (int)ProtoToken.TokenType.TOKEN_TYPE_TONG_QIAN2, (int)ProtoToken.TokenType.TOKEN_TYPE_TOKEN, (int)ProtoToken.TokenType.TOKEN_TYPE_JIN_HUA_ZHI, (int)ProtoToken.TokenType.TOKEN_TYPE_JIN_YUAN_BAO });
+        mCurrencyHelper.Init(new List<int> { (int)TokenTypeEnum.Silver, (int)TokenTypeEnum.Coin, (int)TokenTypeEnum.Essence, (int)TokenTypeEnum.Gold });
         mFairyMethodToggle.Set(true);
 
         SteinModuleManager.GetInstance().CallModule((int)SteinModuleType.FAIRYMETHOD_MODULE, (byte)FairyMethodEvent.Open, false);

@@ -5,9 +5,9 @@ namespace ProtoGuildRob
 	{
 		public C1584_GuildRobScoreRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<GuildRobRankItem> _items = new global::System.Collections.Generic.List<GuildRobRankItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoGuildRob.GuildRobRankItem> _items = new global::System.Collections.Generic.List<global::ProtoGuildRob.GuildRobRankItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<GuildRobRankItem> items
+		public global::System.Collections.Generic.List<global::ProtoGuildRob.GuildRobRankItem> items
 		{
 			get { return _items; }
 		}

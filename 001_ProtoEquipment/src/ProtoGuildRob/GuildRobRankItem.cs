@@ -5,7 +5,7 @@ namespace ProtoGuildRob
 	{
 		public GuildRobRankItem() {}
 
-		private string _guildId = "";
+		private string _guildId = string.Empty;
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"guildId", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue("")]
 		public string guildId
