@@ -146,7 +146,7 @@ public class LifeComposeItem : ASUIItemBase
         // module with this item.
         mUnSelectBG.SetActive(false);
         mSelectBG.SetActive(true);
-        SteinModuleManager.GetInstance().CallModule((int)EUIID.EUID_LifeCompose, 16, this);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLifeSkill.MODULE_ID, XBModuleDefine.DefineLifeSkill.Opt_Compose_Data, this);
     }
 
     public void OnClickIcon()

@@ -13,7 +13,7 @@ public class MasterClimbRewardContainerItem : ASUIItemBase
     protected override void OnInit()
     {
         base.OnInit();
-        this.SetModule((int)GameModule.MasterClimb);
+        this.SetModule(XBModuleDefine.DefineClimbingTower.MODULE_ID);
 
         mRewardContianer.container.Clear();
         SimpleGoodsItem template = SteinGeneralUtils.EnsureComponent<SimpleGoodsItem>(LoadGameObject("simple_goods_item"));

@@ -3,6 +3,13 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+    /// <summary>Static batching merges meshes for drawing; with no renderer behind the stand-in there is
+    /// nothing to merge, so the objects stay as they are.</summary>
+    public static class StaticBatchingUtility
+    {
+        public static void Combine(GameObject[] gos, GameObject staticBatchRoot) { }
+    }
+
     public static class Graphics
     {
         public static void Blit(Texture source, RenderTexture dest) { }
