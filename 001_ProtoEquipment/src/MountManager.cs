@@ -201,7 +201,7 @@ public class MountManager {
                 }
             }
         }
-        RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedPointType.MOUNT_NORMAL, flag);
+        RedPointSystem.GetInstance().OnRedPointNomrmalChange(12, flag);
     }
 
 	/// <summary>
