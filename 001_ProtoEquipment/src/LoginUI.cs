@@ -79,7 +79,7 @@ public class LoginUI : ASteinUIBase
                 {
                     case "PlayButton":
                         ParticleEffectProxy effectOBB = new ParticleEffectProxy(widget.widgetGo);
-                        effectOBB.SetAttachToPanel(attachToPanel: true);
+                        effectOBB.SetAttachToPanel(bAttachToPanel: true);
                         effectOBB.SetScale(1.0f);
                         effectOBB.Play((23368).ToString(), false);
                         break;

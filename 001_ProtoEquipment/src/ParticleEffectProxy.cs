@@ -41,9 +41,9 @@ public class ParticleEffectProxy
         get { return mIsDone; }
     }
 
-    public void SetAttachToPanel(bool attachToPanel)
+    public void SetAttachToPanel(bool bAttachToPanel)
     {
-        mAttachToPanel = attachToPanel;
+        mAttachToPanel = bAttachToPanel;
         ApplyRenderQueue();
     }
 
