@@ -484,7 +484,7 @@ public class LeadingRoleUI : ASteinUIBase
         }
         else
         {
-            mTitleLabel.text = ManualLangCommon.GetString((int)StaticLangConfigConst.ITEM_TITLE, true);
+            mTitleLabel.text = ManualLangCommon.GetString(ManualLangCommon.TITLE, true);
             m_titleDisplay.SetActive(true);
             m_titleLabel2.effectStyle = UILabel.Effect.Outline8;
             // The three colours are parsed as 24-bit hex strings starting at offset 0.

@@ -136,7 +136,7 @@ public class OperatingGoalItem : ASUIItemBase
                     // Without a charge code, Go is shown only when there is a forwardId to travel
                     // to.
                     mGoBtn.SetActive(mGoal.forwardId > 0);
-                    mGoBtn.GetComponentInChildren<UILabel>().text = ManualLangCommon.GetString((int)PROTOCOL_STRING_DEFINE.GO);
+                    mGoBtn.GetComponentInChildren<UILabel>().text = ManualLangCommon.GetString(ManualLangCommon.TIPS_BTN_GO);
                 }
                 break;
             case 1://可领取
