@@ -43,7 +43,7 @@ public class LevelupGeneralUI : ASteinUIBase
 		mEffect = new ParticleEffectProxy (mEffectObj);
 		mEffect.SetAttachToPanel(true);
 		mEffect.SetScale(1.0f);
-		mEffect.Play(((int)xi.common.VfxGeneral.VFX_UPGRADE).ToString(), false);
+		mEffect.Play((23294).ToString(), false);
 		mPanel.gameObject.SetActive(false);
 		// The method name is a string here. Renaming Close stops the panel from closing on its
 		// own.

@@ -43,7 +43,7 @@ public class LevelupUI : ASteinUIBase
 		mEffect = new ParticleEffectProxy (mEffectObj);
 		mEffect.SetAttachToPanel(true);
 		mEffect.SetScale(1.0f);
-		mEffect.Play(((int)xi.common.VfxGeneral.VFX_UPGRADE).ToString(), false);
+		mEffect.Play((23294).ToString(), false);
 		mPanel.gameObject.SetActive(false);
 		// Invoke finds the method by name, so renaming Close silently breaks the timed close.
 		Invoke ("Close", 1.5f);

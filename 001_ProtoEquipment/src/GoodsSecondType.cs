@@ -1,0 +1,10 @@
+/// <summary>
+/// Second types of material goods that the outfit workshop opens on a tab of their own: the
+/// strengthening gem opens the strength tab, the deoxidizing material the recast tab. The goods
+/// table is not shipped, so these kinds have values of their own here.
+/// </summary>
+public enum GoodsSecondType
+{
+    MaterialGem = 1510201,
+    MaterialDeoxydize = 1510202,
+}
