@@ -6,7 +6,7 @@ using Albenor.Commons.Bundles;
 /// A UI effect shown under a parent object. Play loads the effect prefab "Effect/&lt;id&gt;"
 /// asynchronously and instantiates it under the parent with the scale, panel render queue and
 /// active state set before or after the call; isDone and particle tell when the instance is in.
-/// Replaying the same id restarts the loaded instance; loop makes its particle systems loop;
+/// Replaying the same id restarts the loaded instance; bLoop makes its particle systems loop;
 /// Terminate destroys it.
 /// </summary>
 public class ParticleEffectProxy
@@ -67,12 +67,12 @@ public class ParticleEffectProxy
             mParticle.SetActive(active);
     }
 
-    public void Play(string effectId, bool loop = false)
+    public void Play(string effectId, bool bLoop = false)
     {
         if (string.IsNullOrEmpty(effectId) || mParent == null)
             return;
         mTerminated = false;
-        mLoop = loop;
+        mLoop = bLoop;
         if (mParticle != null && effectId == mEffectId)
         {
             PlayEffAnim();
