@@ -571,7 +571,7 @@ public class OutfitTipsItem : ASUIItemBase
         }
         else if (SteinModuleManager.GetInstance().IsOpen(26, 1))
         {
-            chatSendReq.channelType = (int)ChatChannelType.PRIVATE;
+            chatSendReq.channelType = (int)ChatMessageManager.ChannelType.PRIVATE;
         }
 
         chatSendReq.content = string.Empty;
@@ -593,7 +593,7 @@ public class OutfitTipsItem : ASUIItemBase
         if (SteinModuleManager.GetInstance().IsOpen(21, 0))
         {
             ChatSystemMainUI chatUI = SteinModuleManager.GetInstance().GetOpennedUi(21, 0) as ChatSystemMainUI;
-            if (chatUI != null && chatUI.mCurChannel == (int)ChatChannelType.PRIVATE && chatUI.mPrivateCurPlayerChat != null)
+            if (chatUI != null && chatUI.mCurChannel == (int)ChatMessageManager.ChannelType.PRIVATE && chatUI.mPrivateCurPlayerChat != null)
             {
                 // In a private conversation the target is the other party: the receiver when the
                 // local player sent the last message, otherwise the sender.

@@ -83,7 +83,7 @@ public class ParticleEffectProxy
         mEffectId = effectId;
         mIsDone = false;
         int serial = ++mLoadSerial;
-        IAsyncResult<GameObject> result = BundleResources.GetResources().LoadAssetAsync<GameObject>(SteinResType.Effect.ToString() + "/" + effectId);
+        Albenor.Commons.Bundles.IAsyncResult<GameObject> result = BundleResources.GetResources().LoadAssetAsync<GameObject>(SteinResType.Effect.ToString() + "/" + effectId);
         result.OnCallback((r) =>
         {
             if (serial != mLoadSerial || mTerminated)

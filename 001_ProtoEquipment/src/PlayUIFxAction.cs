@@ -24,7 +24,7 @@ internal class PlayUIFxAction : ActionBase
     public override void Start()
     {
         base.Start();
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)SteinModuleCommand.Story, (int)XBModuleSubCommand.STORY_UIFX, new UIfxAction(resId,pos)));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineStory.MODULE_ID, XBModuleDefine.DefineStory.PLAY_FX, new UIfxAction(resId,pos)));
 
        Finish();
     }

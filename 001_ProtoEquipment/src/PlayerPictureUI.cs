@@ -180,7 +180,7 @@ public class PlayerPictureUI : ASteinUIBase
             // false, because the shown texture still belongs to this UI after cropping.
             clipInfo.releasePicNow = false;
             clipInfo.OnClipCompletion(OnHeadUpLoad);
-            SteinModuleManager.GetInstance().OpenUI((int)ManualUIConfig.UILAYER_LvManual, (int)ManualUIConfig.UIID.PlayerPicture_ClipArea, clipInfo); 
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_CLIPPHOTO, clipInfo); 
         }
         else
         {
@@ -200,7 +200,7 @@ public class PlayerPictureUI : ASteinUIBase
     {
         StartCoroutine(ZoneServerRequeset.RequestSetNewHead(RoleCharacter.GetInstance().RolePlayer.RoleId, leftTopPos, rightBottomPos, (isSuccess,ver) => 
         {
-            SteinModuleManager.GetInstance().CloseUI((int)ManualUIConfig.UILAYER_LvManual, (int)ManualUIConfig.UIID.PlayerPicture_ClipArea); 
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_CLIPPHOTO); 
         }));       
     }
 

@@ -203,7 +203,7 @@ public class LungPsychicUI : ASteinUIBase
             case "Help":
                 UIEventListener.Get(widget.widgetGo).onClick = (GameObject o) => {
                     C0026_FunctionDescReqMessage req = new C0026_FunctionDescReqMessage();
-                    req.funcName = FunctionOpenDescType.SEANCE_DETAIL.ToString();
+                    req.funcName = "SEANCE_DETAIL";
                     var notification = GameServerHelper.GetInstance().GetMessage(26);
                     notification.SetData(req);
                     GameServerHelper.GetInstance().SendMessage(notification);

@@ -342,7 +342,7 @@ public class QuestBrushStroke : ASteinUIBase
         yield return new WaitForSeconds(1.8f);
         mUITex.transform.parent.GetComponent<TweenAlpha>().enabled = true;
         yield return new WaitForSeconds(1.2f);
-        CommonTools.SendCompleteQuest(mGameId,organGame);
+        CommonTools.SendCompleteQuest(mGameId,organGame,true,true);
     }
 
     private ParticleEffectProxy mRoleEffec4;

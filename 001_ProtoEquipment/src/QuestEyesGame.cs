@@ -183,7 +183,7 @@ public class QuestEyesGame : ASteinUIBase
             mQuestGameOverStr.titleInfo = ManualLangCommon.GetString(95131);//游戏胜利
             mQuestGameOverStr.tipsInfo = ManualLangCommon.GetString(95128);//你真是明察可爱秋毫啊！！
             mQuestGameOverStr.finishState = 1;//成功
-            Module.OpenUI((int)EViewIndex.UI_GameOver, mQuestGameOverStr);
+            Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, mQuestGameOverStr);
         }
         else
         {
@@ -200,7 +200,7 @@ public class QuestEyesGame : ASteinUIBase
                 mQuestGameOverStr.finishState = 0;
                 mQuestGameOverStr.titleInfo = ManualLangCommon.GetString(95132);
                 mQuestGameOverStr.tipsInfo = ManualLangCommon.GetString(95129);
-                Module.OpenUI((int)EViewIndex.UI_GameOver, mQuestGameOverStr);
+                Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, mQuestGameOverStr);
             }
         }
     }

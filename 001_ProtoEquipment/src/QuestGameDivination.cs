@@ -146,7 +146,7 @@ public class QuestGameDivination : ASteinUIBase
             HelpData data = new HelpData();
             data.setTitle(ManualLangCommon.GetString(95168));
             data.setDes(pmsg.desc);
-            SteinModuleManager.GetInstance().OpenUI((int)MODULE.TIP_DESC, 0, data);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, data);
     }
 
 
@@ -340,7 +340,7 @@ public class QuestGameDivination : ASteinUIBase
             mLightEffect1.Terminate();
             mLightEffect1 = null;
         }
-        SteinModuleManager.GetInstance().HideOrShowUI((int)MODULE.UI_USER_INFO, 2, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 2, true);
 
     }
     private float talkNpcRate = 0;

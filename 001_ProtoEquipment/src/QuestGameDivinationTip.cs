@@ -141,7 +141,7 @@ public class QuestGameDivinationTip : ASteinUIBase
         if (PlayerGuideManager.GetInstance().GuideIsOpen(10050, 4))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuestSmallGames.MODULE_ID
-                , (int)MODULE_QUEST_INTERFACE.GAME_DIVINE_BET, null);
+                , XBModuleDefine.DefineQuestSmallGames.OP_Divination_CLOSE, null);
         }
     }
 }

@@ -387,7 +387,7 @@ public class QuestItem : ASUIItemBase
             AutoFollowManager.GetInst().StopAutoFollowState();
             AutoFollowNpcManager.GetInst().StopFollow();
             // While this guide step is open, the quest is not processed here.
-            if (!PlayerGuideManager.GetInstance().GuideIsOpen((int)Config.STEP_DETAIL.Q_P1, (int)Config.TARGET.Q_SINGLE))
+            if (!PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.DianJiRenWu, 1))
             {
                 RoleCharacter.GetInstance().RolePlayer.questManager.ProcessQuest(mQuestItem.questId);
             }

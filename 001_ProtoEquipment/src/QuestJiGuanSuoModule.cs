@@ -16,9 +16,9 @@ public class QuestJiGuanSuoModule : ASteinModuleBase
     protected override void RegistUIs()
     {
         //注册管理界面
-        RegistUI(new UIRegisttryData((int)SteinModuleMapping.UIMapping_QuestJiGuansUI, "JiGuanSuoUI", typeof(QuestJiGuanSuoUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestJiGuanSuo.UI_JiGuanSuo, "JiGuanSuoUI", typeof(QuestJiGuanSuoUI), false));
         //真气动画界面
-        RegistUI(new UIRegisttryData((int)SteinModuleMapping.UIMapping_QuestTranTextureUI4, "QuestTranTextureUI4", typeof(QuestTransTextureUI4), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestJiGuanSuo.UI_TranTexture4, "QuestTranTextureUI4", typeof(QuestTransTextureUI4), false));
 
     }
     public override int ModuleID

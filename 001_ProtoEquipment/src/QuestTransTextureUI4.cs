@@ -291,7 +291,7 @@ public class QuestTransTextureUI4 : ASteinUIBase
                 // finishState is 0 in this branch, so string 68003 is used.
                 questGameOverStr.tipsInfo = ManualLangCommon.GetString(questGameOverStr.finishState == 1 ? 68002 : 68003);
             }
-            this.Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, questGameOverStr, false, false);
+            this.Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, questGameOverStr);
         }
     }
 

@@ -64,11 +64,11 @@ public class RankContentItem : ASUIItemBase,IWrapUpdate
 			
 		// The game-centre button shows only on QQ or Weixin while sChecking is false, and then
 		// only for rows flagged startFromGameCenter. It is hidden everywhere else.
-		if(!SDKConnecterRoot.sChecking && (SDKConnecterRoot.sPlatformType == (int)SDKType.QQ || 
-			SDKConnecterRoot.sPlatformType == (int)SDKType.Weixin))
+		if(!SDKConnecterRoot.sChecking && (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ || 
+			SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin))
                 {
                 mMsdkCenter.gameObject.SetActive(mCurrentItemData.mDetailItem.startFromGameCenter);
-                mMsdkCenter.GetComponent<UISprite>().spriteName = SDKConnecterRoot.sPlatformType == (int)SDKType.QQ ? "SDK_CENTER_QQ" : "SDK_CENTER_WX";
+                mMsdkCenter.GetComponent<UISprite>().spriteName = SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ ? "SDK_CENTER_QQ" : "SDK_CENTER_WX";
             }
             else
             {
@@ -167,7 +167,7 @@ public class RankContentItem : ASUIItemBase,IWrapUpdate
 
         currentPlayer.m_nCareer = mCurrentItemData.mDetailItem.career;
 
-        SteinModuleManager.GetInstance().CallModule((int)ModuleIDSetting.PlayerOperaion, (int)PlayerOperationType.OpenOpreationUI, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.CallPlayerOperationOpen, true);
     }
 
     public void UpdateItem(System.Object param)

@@ -52,11 +52,11 @@ public class RankContentItemTwo : ASUIItemBase, IWrapUpdate
 
             // Same rule as RankContentItem: the button appears only on QQ or Weixin outside
             // sChecking, and only for rows flagged startFromGameCenter.
-            if (!SDKConnecterRoot.sChecking && (SDKConnecterRoot.sPlatformType == (int)SDKType.QQ ||
-                SDKConnecterRoot.sPlatformType == (int)SDKType.Weixin))
+            if (!SDKConnecterRoot.sChecking && (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ ||
+                SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin))
             {
                 mMsdkCenter.gameObject.SetActive(mCurrentItemDataTwo.mDetailItem_2.startFromGameCenter);
-                mMsdkCenter.GetComponent<UISprite>().spriteName = SDKConnecterRoot.sPlatformType == (int)SDKType.QQ ? "SDK_CENTER_QQ" : "SDK_CENTER_WX";
+                mMsdkCenter.GetComponent<UISprite>().spriteName = SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ ? "SDK_CENTER_QQ" : "SDK_CENTER_WX";
             }
             else
             {
@@ -125,7 +125,7 @@ public class RankContentItemTwo : ASUIItemBase, IWrapUpdate
 
         currentPlayer.m_nCareer = mCurrentItemDataTwo.mDetailItem_2.career;
 
-        SteinModuleManager.GetInstance().CallModule((int)ModuleIDSetting.PlayerOperaion, (int)PlayerOperationType.OpenOpreationUI, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.CallPlayerOperationOpen, true);
     }
 
     public void UpdateItem(System.Object param)

@@ -5,4 +5,8 @@ using UnityEngine;
 /// </summary>
 public class RankSubItemTwo : ASUIItemBase
 {
+    // The row shows no content of its own.
+    public override void SetContentImpl(object content)
+    {
+    }
 }

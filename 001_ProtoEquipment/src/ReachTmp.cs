@@ -44,12 +44,12 @@ public class ReachTmp :ASUIItemBase {
 	{
 		gameObject.SetActive (true);
 		mItem = content as MarketMultiTargetRewardItem;
-		_moduleId = LimitActivityReachUI.ID;
+		_moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
 
 		// The goods prefab is loaded and assigned again on every content refresh, not once at
 		// assembly.
 		LimitActivityGoods item = SteinGeneralUtils.EnsureComponent<LimitActivityGoods> (OwnerModule.LoadGameObject ("LIMIT_GOODS_ITEM"));
-		item.SetModule(LimitActivityReachUI.ID);
+		item.SetModule(XBModuleDefine.DefineOperating.MODULE_ID);
 		mContain.SetPrefab (item);
 
 		List<ItemCell> items = CommonTools.GetItemCell (mItem.tokenGoodsItem,true);
@@ -60,7 +60,7 @@ public class ReachTmp :ASUIItemBase {
 			mContain.container.Reposition ();
 		}
 
-		mDesc.text = CommonTools.General_Black + string.Format(ManualLangCommon.GetString(756),mItem.condValue+CommonTools.GetTokenTypeName(TokenTypes.TOKEN_GRAYZENKELBORZ));
+		mDesc.text = CommonTools.General_Black + string.Format(ManualLangCommon.GetString(756),mItem.condValue+CommonTools.GetTokenTypeName(TokenTypeEnum.Gold));
 		mNotReach.gameObject.SetActive (mItem.rewardState == 0);
 		mGetBtn.SetActive (mItem.rewardState == 1);
 		mGetted.gameObject.SetActive (mItem.rewardState == 2);
@@ -73,7 +73,7 @@ public class ReachTmp :ASUIItemBase {
 	public void  OnClickGet(){
 		if (mItem == null || mItem.rewardState != 1)
 			return;
-		var set = SteinModuleManager.GetInstance ().GetOpennedUi (LimitActivityReachUI.ID, 63) as LimitActivityReachUI;
+		var set = SteinModuleManager.GetInstance ().GetOpennedUi (XBModuleDefine.DefineOperating.MODULE_ID, 63) as LimitActivityReachUI;
 		if (set == null)
 			return;
 		var req = new C2834_MarketMultiTargetRewardReqMessage ();

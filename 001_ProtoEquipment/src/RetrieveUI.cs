@@ -41,7 +41,7 @@ public class RetrieveUI : ASteinUIBase
 
     public override int[] BackBgUI
     {
-        get { return new[] {XBModuleDefine.DefineAward.MODULE_ID, (int) AwardOperateType.OPEN_CUSTOM_PANEL}; }
+        get { return new[] {XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Award}; }
     }
 
     public override void OnOpenBegin()

@@ -59,7 +59,7 @@ public class RoleAttrTemplate : ASUIItemBase
 
     private void OnClickAttrItem(GameObject go)
     {
-        InvokeItemEvent((int)EnumRoleAttrEvent.ItemEnum.Item_Open);
+        InvokeItemEvent(0);
     }
 
     public override void SetContentImpl(object content)
@@ -72,7 +72,7 @@ public class RoleAttrTemplate : ASUIItemBase
 
         // Only the token2 row follows live balance changes. Refresh then overwrites the value with
         // CurSoul, and OnRemove drops the handler.
-        if (mAttri.attrType == (int)DynAttributeType.token2)
+        if (mAttri.attrType == XBActorCommon.PropertyDefine.ATTR_SOUL)
         {
             RoleCharacter.GetInstance().tokenAndGoodsChangeSimpleEvt += Refresh;       
         }

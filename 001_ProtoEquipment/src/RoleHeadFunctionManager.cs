@@ -233,8 +233,8 @@ public class RoleHeadFunctionManager
         
         // Group n covers priorities from n*Wide up to (n+1)*Wide - 1, upper bound excluded. Only
         // parents are tested, and the result keeps the list's sort order.
-        int lowLimit = priority * (int)EnumMenuPriority.Wide;
-        int hightLimit = (priority+1) * (int)EnumMenuPriority.Wide;
+        int lowLimit = priority * 100;
+        int hightLimit = (priority+1) * 100;
 
         for (int i = 0; i < activeMenuList.Count; i ++)
         {

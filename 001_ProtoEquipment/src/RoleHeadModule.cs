@@ -223,7 +223,7 @@ public class RoleHeadModule : ASteinModuleBase
                 {
                     // Until the gather function is open, the tip is always shown and param is not
                     // read. Once it is open, param must be a boxed bool.
-                    if (FunctionDataManager.GetInstance().GetFunState((int)FunctionData.FunctionIndex.FunctionIndexGather) == EnumFunctionState.Open)
+                    if (FunctionDataManager.GetInstance().GetFunState(XBModuleDefine.DefineLifeSkill.MODULE_ID) == EnumFunctionState.Open)
                     {
                         roleHeadUI.ShowOrHideGatherTip((bool)param);
                     }

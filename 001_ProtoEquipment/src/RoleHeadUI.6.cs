@@ -962,7 +962,7 @@ public partial class RoleHeadUI : ASteinUIBase
 
     private void OnAttChangeText(int type, int value)
     {
-        if (type == 18)
+        if (type == XBActorCommon.PropertyDefine.PROPERTY_BATTLE_SCORE)
         {
             SetFightPowerText(value);
         }

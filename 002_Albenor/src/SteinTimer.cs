@@ -64,6 +64,17 @@ public class SteinTimer : IHFUpdateListener
         SDevidedUpdater.RemoveUpdateListener(this);
     }
 
+    /// <summary>Ends a running count now: stops and reports End, as when its time is used up.</summary>
+    public void OnTimeUp()
+    {
+        if (!mCounting)
+        {
+            return;
+        }
+        StopTimer();
+        Fire(SteinTimerEvent.End);
+    }
+
     /// <summary>Stops reporting; StartTimer starts a new count.</summary>
     public void Pause()
     {

@@ -15,9 +15,9 @@ namespace ProtoMarket
 			get { return _baseItem; }
 			set { _baseItem = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ProtoRank.RankLayoutItem> _rankItems = new global::System.Collections.Generic.List<ProtoRank.RankLayoutItem>();
+		private readonly global::System.Collections.Generic.List<TokenRankRankItem> _rankItems = new global::System.Collections.Generic.List<TokenRankRankItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"rankItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoRank.RankLayoutItem> rankItems
+		public global::System.Collections.Generic.List<TokenRankRankItem> rankItems
 		{
 			get { return _rankItems; }
 		}
