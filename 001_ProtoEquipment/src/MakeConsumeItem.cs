@@ -8,7 +8,7 @@ public class MakeConsumeItem : ASUIItemBase {
     private UILabel mCount;
     private UISprite mQuality;
 
-    ItemCell mCell;
+    public ItemCell mCell;
 
     public override void OnPostWidgetAssemble(WidgetBase widget) {
         base.OnPostWidgetAssemble(widget);

@@ -308,7 +308,7 @@ public class ReincarnationUI : ASteinUIBase
         SetVitalityData();
         //设置提升比率
         mPyRate.text = string.Format(ManualLangCommon.GetString(84009), GoldBodyPanelMsg.ypRate);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleID.RackFormulaModule, (int)RackFormulaModule.RackFormulaModuleTips, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_GOLDBODY_MAKE, null);
 
         // The effect proxy is reused across openings and only created when OnCloseComplete has
         // cleared it.
@@ -330,11 +330,11 @@ public class ReincarnationUI : ASteinUIBase
         ReincarnationGoods reincarnation = Module.LoadGameObject("EQUIP_ITEM").EnsureComponent<ReincarnationGoods>();
         equipementContainer.SetPrefab(reincarnation);
 
-        AttriTemplate attriTemplate = Module.LoadGameObject("AttrTemplate").EnsureComponent<AttriTemplate>();
+        AttrItem attriTemplate = Module.LoadGameObject("AttrTemplate").EnsureComponent<AttrItem>();
         mAttriContainer.SetPrefab(attriTemplate);
 
         mConsumeContainer.container.Clear();
-        ConsumeGoods consumeGoods = Module.LoadGameObject("ConsumeItem").EnsureComponent<ConsumeGoods>();
+        MakeConsumeItem consumeGoods = Module.LoadGameObject("ConsumeItem").EnsureComponent<MakeConsumeItem>();
         mConsumeContainer.SetPrefab(consumeGoods);
 
         ReincarnationItem reincarnationItem = Module.LoadGameObject("ReincarnationItem").EnsureComponent<ReincarnationItem>();
@@ -403,7 +403,7 @@ public class ReincarnationUI : ASteinUIBase
         // without a cell are skipped.
         for (int i = 0; i < mConsumeContainer.container.Count; i++)
         {
-           ConsumeGoods item =  mConsumeContainer.container.GetItem(i) as ConsumeGoods;
+           MakeConsumeItem item =  mConsumeContainer.container.GetItem(i) as MakeConsumeItem;
            if (item.mCell != null)
            {
                item.SetContent(item.mCell);
@@ -456,7 +456,7 @@ public class ReincarnationUI : ASteinUIBase
     {
         // Only YP changes matter here. Every slot item is redrawn, and the detail panel is rebuilt
         // for the selected slot.
-        if ((AttriType)type == AttriType.YP)
+        if (type == TokenTypeEnum.GoldBodyVigour)
         {
             GoldBodyPanelMsg.currentYp = value;
 
