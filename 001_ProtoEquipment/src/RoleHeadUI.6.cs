@@ -1026,7 +1026,7 @@ public partial class RoleHeadUI : ASteinUIBase
     public void OnRoleBgClick()
     {
         //端点打开个人信息界面接口
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_BG, 1);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_BG, 1);
     }
 
     /// <summary>
