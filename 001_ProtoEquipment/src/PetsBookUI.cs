@@ -314,7 +314,7 @@ public class PetsBookUI : ASteinUIBase
 		}
 		// The model was just replaced, so the rotator must point at the new transform.
 		this.mModelRotate.target = this.mTxChar.model.transform;
-		ModelUnit modelUnit = this.mTxChar.model;
+		Model modelUnit = this.mTxChar.model;
 		// Shifts the model down by y/100 + 0.2 and back 46.5 along z. For example, y = 30 moves it
 		// down 0.5.
 		modelUnit.transform.position = modelUnit.transform.position - new Vector3(0f, (float)this.immortalBaseItem.y / 100f + 0.2f, 46.5f);
