@@ -66,13 +66,23 @@ public class Model
     }
 
     /// <summary>
-    /// Puts one more body part on the skeleton of the last ChangeView, as a wardrobe change does.
+    /// Changes only the body parts, on the skeleton of the last ChangeView.
+    /// </summary>
+    public void ChangeView(Dictionary<string, string> bodyparts)
+    {
+        ChangeView(bipName, bodyparts);
+    }
+
+    /// <summary>
+    /// Changes one body part, on the skeleton of the last ChangeView.
     /// </summary>
     public void ChangeView(CreatureCorporalityElementData bodypart)
     {
         if (mView == null || bodypart == null)
             return;
+        mPendingParts = 1;
         mView.ChangeBodypart(bodypart, true);
+        TryInvokeLoadReady();
     }
 
     public void SetLayer(int layer)

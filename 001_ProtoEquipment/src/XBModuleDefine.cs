@@ -280,6 +280,7 @@ public class XBModuleDefine
         public const string WIDGET_UN_SELECT_CAREA = "UnSelectCarea";
         public const string WIDGET_SELECT_NAME = "SelectName";
         public const string WIDGET_UN_SELECT_NAME = "UnSelectName";
+        public const string WIDGET_CAREER_ATTR3 = "CareaAttr3";
     }
 
     /// <summary>
@@ -578,6 +579,9 @@ public class XBModuleDefine
         public const int UI_S_REFRESH = 4;
         public const int UI_Common_Shop = 7;
         public const int Opt_GuideClose = 8;
+        public const int Opt_UpdateShop = 10;
+        public const int Opt_RefreshUpdateShop = 11;
+        public const int Opt_OpenBuyCommonUI = 12;
         public const int OP_PRELOAD = 999;
     }
 
@@ -865,6 +869,10 @@ public class XBModuleDefine
         public const int UI_Terminate = 10;
         public const int UI_NearPlayer = 11;
         public const int UI_Period = 12;
+
+        public const int OP_SHOW_MONSTER_POS = 1;
+        public const int OP_SEND_TRANS = 2;
+        public const int OP_RESET_LINE_STATE = 3;
     }
 
     /// <summary>

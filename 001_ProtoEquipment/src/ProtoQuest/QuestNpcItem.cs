@@ -7,10 +7,10 @@ namespace ProtoQuest
 	{
 		public QuestNpcItem() {}
 
-		private ProtoCommon.ShapeItem _otherNpcItem;
+		private global::ProtoCommon.ShapeItem _otherNpcItem;
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"otherNpcItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public ProtoCommon.ShapeItem otherNpcItem
+		public global::ProtoCommon.ShapeItem otherNpcItem
 		{
 			get { return _otherNpcItem; }
 			set { _otherNpcItem = value; }
