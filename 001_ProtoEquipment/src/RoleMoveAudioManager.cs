@@ -23,6 +23,11 @@ public class RoleMoveAudioManager : UIFuncAudioManager
         return mInstance;
     }
 
+    // Replaces UIFuncAudioManager's Start, which would make this the UI sound manager instance.
+    void Start()
+    {
+    }
+
     public void PlaySound(int resid, bool loop)
     {
         if (!AudioManager.GetInstance().PlayAudioFlag)
