@@ -86,7 +86,7 @@ public class QuestGoodsItem : ASUIItemBase
         {
             // Opens the gold tip first, then closes the gold shop, both with 5 as the second
             // argument.
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, 5);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, 5);
             SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, 5);
         }
     }
