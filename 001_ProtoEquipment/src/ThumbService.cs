@@ -89,7 +89,7 @@ public class ThumbService : IDisposable
     /// </summary>
     public IEnumerator DoLoadPictureFromCacheOrDownload(string roleId, Action<LoaderVo> callback)
     {
-        PictureUtils pictureUtil = new PictureUtils();
+        PictureUtils.PictureUtils pictureUtil = new PictureUtils.PictureUtils();
 
         Texture2D pTexture = pictureUtil.TryGetPicture(roleId, true);
         if (pTexture != null)

@@ -33,7 +33,7 @@ public class TowerModule : ASteinModuleBase
 		switch (operation) 
 		{
 			case 10:
-				List<RewardItem> tItems = param as List<RewardItem>;
+				List<ProtoClimb.RewardItem> tItems = param as List<ProtoClimb.RewardItem>;
 				if (tUi != null)
 				{
 					tUi.RefreshGates(tItems);

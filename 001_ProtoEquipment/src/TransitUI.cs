@@ -621,7 +621,7 @@ public class TransitUI : ASteinUIBase
         SendTeamListReq();
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTeam.MODULE_ID))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, XBModuleDefine.DefineTeam.UI_MAIN);
         }
     }
 

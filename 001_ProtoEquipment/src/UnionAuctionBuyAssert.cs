@@ -139,7 +139,7 @@ public class UnionAuctionBuyAssert : ASteinUIBase
 		{
 			ProtoBid.C0352_BidBidReqMessage c0352_BidBidReqMessage = new ProtoBid.C0352_BidBidReqMessage();
 			Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(352);
-			c0352_BidBidReqMessage.type = 1u;
+			c0352_BidBidReqMessage.type = 1;
 			c0352_BidBidReqMessage.uniqueId = mBuyInfo.mItem.uniqueId;
 			c0352_BidBidReqMessage.offerPrice = mBuyInfo.mItem.bidPrice;
 			notification.SetData(c0352_BidBidReqMessage);
@@ -150,7 +150,7 @@ public class UnionAuctionBuyAssert : ASteinUIBase
 			ProtoBid.C0352_BidBidReqMessage c0352_BidBidReqMessage2 = new ProtoBid.C0352_BidBidReqMessage();
 			Albenor.Commons.Network.Notification notification2 = GameServerHelper.GetInstance().GetMessage(352);
 			c0352_BidBidReqMessage2.uniqueId = mBuyInfo.mItem.uniqueId;
-			c0352_BidBidReqMessage2.type = 2u;
+			c0352_BidBidReqMessage2.type = 2;
 			c0352_BidBidReqMessage2.offerPrice = mBuyInfo.mItem.fixPrice;
 			notification2.SetData(c0352_BidBidReqMessage2);
 			GameServerHelper.GetInstance().SendMessage(notification2);

@@ -145,7 +145,7 @@ public class UnionMemberTemplate : ASUIItemBase
         PlayerOperationInfo operationInfo = PlayerOperationInfo.GetInstance();
         // PlayerOperationInfo is filled before the module call, so whatever CallModule opens can
         // read this member.
-        operationInfo.SetInfo((object)memberItem, Vector3.zero);
+        operationInfo.SetInfo(memberItem, Vector3.zero);
         SteinModuleManager.GetInstance().CallModule(7, 22, true);
     }
 }

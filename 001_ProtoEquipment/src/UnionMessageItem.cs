@@ -114,7 +114,7 @@ public class UnionMessageItem : ASUIItemBase
             return;
         }
         PlayerOperationInfo operationInfo = PlayerOperationInfo.GetInstance();
-        operationInfo.SetInfo((object)memberItem, Vector3.zero);
+        operationInfo.SetInfo(memberItem, Vector3.zero);
         SteinModuleManager.GetInstance().CallModule(7, 22, true);
     }
 }

@@ -191,7 +191,7 @@ public class UnionWarListUI : ASteinUIBase
 		ProtoGuild.C1701_GuildListReqMessage m = new ProtoGuild.C1701_GuildListReqMessage
 		{
 			pageIndex = notify.curPage,
-			type = 2u
+			type = 2
 		};
 		Notification notification = GameServerHelper.GetInstance().GetMessage(1701);
 		notification.SetData(m);
@@ -301,7 +301,7 @@ public class UnionWarListUI : ASteinUIBase
 			ProtoGuild.C1701_GuildListReqMessage m = new ProtoGuild.C1701_GuildListReqMessage
 			{
 				pageIndex = 1,
-				type = 2u
+				type = 2
 			};
 			Notification notification = GameServerHelper.GetInstance().GetMessage(1701);
 			notification.SetData(m);
@@ -311,7 +311,7 @@ public class UnionWarListUI : ASteinUIBase
 		ProtoGuild.C1701_GuildListReqMessage m2 = new ProtoGuild.C1701_GuildListReqMessage
 		{
 			pageIndex = 1,
-			type = 2u,
+			type = 2,
 			name = searchInput.value
 		};
 		Notification notification2 = GameServerHelper.GetInstance().GetMessage(1701);
@@ -329,7 +329,7 @@ public class UnionWarListUI : ASteinUIBase
 			ProtoGuild.C1701_GuildListReqMessage m = new ProtoGuild.C1701_GuildListReqMessage
 			{
 				pageIndex = notify.curPage - 1,
-				type = 2u
+				type = 2
 			};
 			Notification notification = GameServerHelper.GetInstance().GetMessage(1701);
 			notification.SetData(m);
@@ -347,7 +347,7 @@ public class UnionWarListUI : ASteinUIBase
 			ProtoGuild.C1701_GuildListReqMessage m = new ProtoGuild.C1701_GuildListReqMessage
 			{
 				pageIndex = notify.curPage + 1,
-				type = 2u
+				type = 2
 			};
 			Notification notification = GameServerHelper.GetInstance().GetMessage(1701);
 			notification.SetData(m);
@@ -369,7 +369,7 @@ public class UnionWarListUI : ASteinUIBase
 			ProtoGuild.C1701_GuildListReqMessage m = new ProtoGuild.C1701_GuildListReqMessage
 			{
 				pageIndex = 1,
-				type = 2u
+				type = 2
 			};
 			Notification notification = GameServerHelper.GetInstance().GetMessage(1701);
 			notification.SetData(m);
@@ -379,7 +379,7 @@ public class UnionWarListUI : ASteinUIBase
 		ProtoGuild.C1701_GuildListReqMessage m2 = new ProtoGuild.C1701_GuildListReqMessage
 		{
 			pageIndex = 1,
-			type = 2u,
+			type = 2,
 			name = notify.guildWarName
 		};
 		Notification notification2 = GameServerHelper.GetInstance().GetMessage(1701);
@@ -411,7 +411,7 @@ public class UnionWarListUI : ASteinUIBase
 		ProtoGuild.C1701_GuildListReqMessage m = new ProtoGuild.C1701_GuildListReqMessage
 		{
 			pageIndex = page,
-			type = 2u
+			type = 2
 		};
 		Notification notification = GameServerHelper.GetInstance().GetMessage(1701);
 		notification.SetData(m);

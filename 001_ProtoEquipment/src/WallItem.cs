@@ -57,10 +57,10 @@ public class WallItem : ASUIItemBase {
         {
             return;
         }
-            // Shows the player's info offset 250 units to the left, then opens the mail module's
-            // MailFell child.
+            // Shows the player's info offset 250 units to the left, then opens the player operation
+            // panel for it.
             PlayerOperationInfo.GetInstance().SetInfo(item, Vector3.left * 250);
-        SteinModuleManager.GetInstance().CallModule(UIModules.Mail, (int)MailChildModule.MailFell, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.CallPlayerOperationOpen, true);
     }
 
     public override void SetContentImpl(object content)
@@ -81,7 +81,7 @@ public class WallItem : ASUIItemBase {
         }
         // Requires MarriageRequestUI to be open. The item moves under the slot "Mind" plus indexId
         // (indexId 3 gives "Mind3"), and its local position is zeroed to sit on that slot.
-        transform.parent = ((WidgetBase)(OwnerModule.GetOpennedUi((int)MarridageState.MarriageRequestUI) as MarriageRequestUI).mMall).widgetGo.transform.Find("Mind" + item.indexId);
+        transform.parent = ((WidgetBase)(OwnerModule.GetOpennedUi(XBModuleDefine.DefineMarriage.UI_Marriage) as MarriageRequestUI).mMall).widgetGo.transform.Find("Mind" + item.indexId);
         transform.localPosition = Vector3.zero;
 
         UpdateHead(mIcon, item.career, item.roleId.ToString(), item.headIcon);
@@ -92,7 +92,7 @@ public class WallItem : ASUIItemBase {
     protected override void OnInit()
     {
         base.OnInit();
-        SetModule(UIModules.MarriageModule);
+        SetModule(XBModuleDefine.DefineMarriage.MODULE_ID);
     }
     #endregion
 

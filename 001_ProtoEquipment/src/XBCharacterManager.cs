@@ -1681,7 +1681,7 @@ public sealed class XBCharacterManager : IUpdateListener
 			// Type 3 drops this role's cached picture and its avatar and thumbnail URLs.
 			if (msg.type == 3)
 			{
-				PictureUtils.RemovePictureByID(msg.roleId.ToString());
+				PictureUtils.PictureUtils.RemovePictureByID(msg.roleId.ToString());
 				AvatarService.RemoveRoleUrlDic(msg.roleId.ToString());
 				ThumbService.RemoveRoleUrlDic(msg.roleId.ToString());
 			}

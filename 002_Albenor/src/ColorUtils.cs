@@ -165,7 +165,7 @@ public class ColorUtils
         return "F6C436";
     }
 
-    public static void GraySprite(UIWidget widget, bool isGray)
+    public static void GraySprite(UIWidget widget, bool isGray = true)
     {
         if ((Object)widget == (Object)null)
         {

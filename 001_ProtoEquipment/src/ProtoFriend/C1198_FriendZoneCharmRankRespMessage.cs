@@ -23,9 +23,9 @@ namespace ProtoFriend
 			set { _desc = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoMap.NearPlayerItem> _items = new global::System.Collections.Generic.List<global::ProtoMap.NearPlayerItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoFriend.FriendZoneCharmRankItem> _items = new global::System.Collections.Generic.List<global::ProtoFriend.FriendZoneCharmRankItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoMap.NearPlayerItem> items
+		public global::System.Collections.Generic.List<global::ProtoFriend.FriendZoneCharmRankItem> items
 		{
 			get { return _items; }
 		}

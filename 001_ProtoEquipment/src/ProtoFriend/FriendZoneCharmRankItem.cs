@@ -59,6 +59,15 @@ namespace ProtoFriend
 			set { _value = value; }
 		}
 
+		private int _headIcon;
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"headIcon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int headIcon
+		{
+			get { return _headIcon; }
+			set { _headIcon = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -5,9 +5,9 @@ namespace ProtoGuildAltar
 	{
 		public C1845_GuildAltarResultNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _guildItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"guildItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> guildItems
+		private readonly global::System.Collections.Generic.List<global::ProtoGuildAltar.GuildAltarGuildResultItem> _guildItems = new global::System.Collections.Generic.List<global::ProtoGuildAltar.GuildAltarGuildResultItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"guildItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGuildAltar.GuildAltarGuildResultItem> guildItems
 		{
 			get { return _guildItems; }
 		}
@@ -30,9 +30,9 @@ namespace ProtoGuildAltar
 			set { _name = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _roleItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"roleItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> roleItems
+		private readonly global::System.Collections.Generic.List<global::ProtoGuildAltar.GuildAltarRoleResultItem> _roleItems = new global::System.Collections.Generic.List<global::ProtoGuildAltar.GuildAltarRoleResultItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"roleItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGuildAltar.GuildAltarRoleResultItem> roleItems
 		{
 			get { return _roleItems; }
 		}

@@ -5,9 +5,9 @@ namespace ProtoGuildAltar
 	{
 		public C1846_GuildAltarDayResultNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _items = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> items
+		private readonly global::System.Collections.Generic.List<global::ProtoGuildAltar.GuildAltarRankItem> _items = new global::System.Collections.Generic.List<global::ProtoGuildAltar.GuildAltarRankItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGuildAltar.GuildAltarRankItem> items
 		{
 			get { return _items; }
 		}

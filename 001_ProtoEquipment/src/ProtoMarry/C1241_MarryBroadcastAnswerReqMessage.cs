@@ -7,10 +7,10 @@ namespace ProtoMarry
 	{
 		public C1241_MarryBroadcastAnswerReqMessage() {}
 
-		private int _roleId = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"roleId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int roleId
+		private string _roleId = string.Empty;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"roleId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string roleId
 		{
 			get { return _roleId; }
 			set { _roleId = value; }

@@ -7,10 +7,10 @@ namespace ProtoTeam
 	{
 		public C2622_TeamApplyConfirmReqMessage() {}
 
-		private int _needConfirm = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"needConfirm", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int needConfirm
+		private bool _needConfirm = default(bool);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"needConfirm", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(default(bool))]
+		public bool needConfirm
 		{
 			get { return _needConfirm; }
 			set { _needConfirm = value; }

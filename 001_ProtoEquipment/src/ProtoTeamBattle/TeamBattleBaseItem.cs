@@ -39,10 +39,10 @@ namespace ProtoTeamBattle
 			get { return _matchTime; }
 			set { _matchTime = value; }
 		}
-		private int _myItem = default(int);
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"myItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int myItem
+		private TeamBattleMyItem _myItem = null;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"myItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public TeamBattleMyItem myItem
 		{
 			get { return _myItem; }
 			set { _myItem = value; }

@@ -127,7 +127,7 @@ public class UIScrollView : MonoBehaviour
     }
 
     /// <summary>Moves the content so that (x, y) in 0..1 is the part shown: (0, 0) the top-left end, (1, 1) the bottom-right end.</summary>
-    public virtual void SetDragAmount(float x, float y, bool updateScrollbars)
+    public virtual void SetDragAmount(float x, float y, bool updateScrollbars = false)
     {
         if (panel == null) return;
         DisableSpring();

@@ -48,6 +48,16 @@ namespace Telvorio.Protocols.Outgoing
 			toJson.Add ("sign", string.Empty);
 		}
 		
+		// A successful PIN login keeps the user id and token, as MGGatewayLogin does.
+		protected override void InternalHandleCallback ()
+		{
+			if( IsSuccess )
+			{
+				ClientUserData.CurUser.userId = mCallbackJson["userId"].ToString();
+				ClientUserData.CurUser.authToken = mCallbackJson["tokenId"].ToString();
+			}
+		}
+
 		protected override short CommandId 
 		{
 			get

@@ -33,6 +33,12 @@ namespace Telvorio.Protocols.Outgoing
 			toJson.Add ("userId", ClientUserData.CurUser.userId );
 		}
 		
+		// The reply carries the server areas, as the login reply does.
+		protected override void InternalHandleCallback ()
+		{
+			ServerInfoHelper.GetInstance().RefreshServerAreas( mCallbackJson["areas"] as JsonArray);
+		}
+
 		protected override short CommandId {
 			get {
 				return 5010;
