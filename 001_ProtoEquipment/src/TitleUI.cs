@@ -190,7 +190,7 @@ public class TitleUI : ASteinUIBase
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0, null);
         SteinModuleManager.GetInstance().CloseUI(47, 1, null);
         mRoleName.text = RoleCharacter.GetInstance().ActorModel.Name;
-        mFightingValue.text = RoleCharacter.GetInstance().GetAtt(18).ToString();
+        mFightingValue.text = RoleCharacter.GetInstance().GetAtt(XBActorCommon.PropertyDefine.PROPERTY_BATTLE_SCORE).ToString();
         RefreshAll();
         RefreshCur();
 

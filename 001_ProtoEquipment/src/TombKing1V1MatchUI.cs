@@ -96,7 +96,7 @@ public class TombKing1V1MatchUI:ASteinUIBase
             {
                 // Score comes from the message, while name, icon and power come from the local
                 // player.
-                RefeshPlayer(mLeft, player.RoleId, player.Name, temp.score, player.Icon,player.GetAtt(18), player.Career);
+                RefeshPlayer(mLeft, player.RoleId, player.Name, temp.score, player.Icon,player.GetAtt(XBActorCommon.PropertyDefine.PROPERTY_BATTLE_SCORE), player.Career);
             }
         }
 

@@ -100,7 +100,7 @@ public class AuctionItem : ASUIItemBase
         if (mItemData != null)
         {
             // The listing passed here becomes AuctionBuyPanel's mItemData.
-            SteinModuleManager.GetInstance().OpenUI((int)MainModuleType.Market, XBModuleDefine.DefineAuction.UI_BuyItemUI, mItemData);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_BuyItemUI, mItemData);
         }
     }
 

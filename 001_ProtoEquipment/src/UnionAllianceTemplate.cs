@@ -184,9 +184,9 @@ public class UnionAllianceTemplate : ASUIItemBase
     /// </summary>
     private void CloseGuide()
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)SteinModuleDefines.Module.Union, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI((int)SteinModuleDefines.Module.Union, 0);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, 0);
             PlayerGuideManager.GetInstance().RemovePlayerGuideByIndex(1011);
         }
     }

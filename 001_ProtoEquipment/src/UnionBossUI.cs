@@ -62,7 +62,7 @@ public class UnionBossUI : ASteinUIBase
         SetUnionStartLbl();
         // The HUD and Task UI hidden here are shown again in OnStop, so keep both calls paired.
         CommonTools.ShowOrHideUI(false);
-        SteinModuleManager.GetInstance().HideOrShowUI((int)SteinModuleDefines.Module.Task, 0, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 0, false);
     }
 
     public void SetUnionStartLbl()
@@ -169,7 +169,7 @@ public class UnionBossUI : ASteinUIBase
                 NavSession.NavFlag.Worship,
                 pointitem.mapId,
                 pointitem.npcId,
-                shortcut: pointitem.shortcut), 0f);
+                shortCut: pointitem.shortcut), 0f);
         }
         else
         {
@@ -181,8 +181,8 @@ public class UnionBossUI : ASteinUIBase
         }
         SelfClose(null);
 
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleDefines.Module.Task, 0);
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleDefines.Module.UserInfo, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0);
     }
 
     protected override void ManualAssembleUI()
@@ -212,7 +212,7 @@ public class UnionBossUI : ASteinUIBase
     public override void OnStop(object param = null)
     {
         CommonTools.ShowOrHideUI(true);
-        SteinModuleManager.GetInstance().HideOrShowUI((int)SteinModuleDefines.Module.Task, 0, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 0, true);
 
         if (mEffect != null)
         {

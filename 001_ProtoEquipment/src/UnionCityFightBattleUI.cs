@@ -135,8 +135,8 @@ public class UnionCityFightBattleUI: ASteinUIBase
 
     public void RefreshUnionCityFightBattleInfo(C1825_GuildBattleInfoNotifyMessage msg)
     {
-        mUnionLabel.text = ManualLangCommon.GetString((int)MsgID.Common_Union, true) + "[2DCF39]" +
-            string.Format(string.IsNullOrEmpty(msg.guildName) ? ManualLangCommon.GetString((int)MsgID.Blank) : msg.guildName);
+        mUnionLabel.text = ManualLangCommon.GetString(ManualLangCommon.UNION_LABEL_0, true) + "[2DCF39]" +
+            string.Format(string.IsNullOrEmpty(msg.guildName) ? ManualLangCommon.GetString(1000921) : msg.guildName);
 
         // The end countdown only starts once the start countdown finishes, so the wait is
         // subtracted. Example: time 60 and remainTime 660 give a 60 s start countdown, then a 600
@@ -220,7 +220,7 @@ public class UnionCityFightBattleUI: ASteinUIBase
         }
         // The label is rewritten on every timer event. LeftTime is cut to whole seconds and shown
         // as minutes and seconds.
-        mTimeLabel.text = string.Format(ManualLangCommon.GetString((int)MsgID.UnionCityFight_UI_PreRemainTime),
+        mTimeLabel.text = string.Format(ManualLangCommon.GetString(1000923),
             CommonTools.ConvertToMinSec((int)mRemainStartTimer.LeftTime));
     }
 
@@ -236,7 +236,7 @@ public class UnionCityFightBattleUI: ASteinUIBase
                 break;
         }
 
-        mTimeLabel.text = string.Format(ManualLangCommon.GetString((int)MsgID.UnionCityFight_UI_RemainTime),
+        mTimeLabel.text = string.Format(ManualLangCommon.GetString(1000922),
             CommonTools.ConvertToMinSec((int)mRemainEndTimer.LeftTime));
     }
 

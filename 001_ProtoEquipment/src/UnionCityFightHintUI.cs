@@ -97,7 +97,7 @@ public class UnionCityFightHintUI : ASteinUIBase
             NGUITools.SetActive(mDeadObj, false);
             NGUITools.SetActive(mTipObj, false);
 
-            mPillarLabel.text = string.Format(ManualLangCommon.GetString((int)MsgID.UnionCityFight_UI_Occupied),
+            mPillarLabel.text = string.Format(ManualLangCommon.GetString(1000924),
                 pillarMsg.item.guildName, pillarMsg.item.npcName);
             // iconId is used directly as the sprite name.
             mPillarHeadSprite.spriteName = pillarMsg.iconId;
@@ -111,7 +111,7 @@ public class UnionCityFightHintUI : ASteinUIBase
             NGUITools.SetActive(mDeadObj, true);
             NGUITools.SetActive(mTipObj, false);
 
-            mDeadLabel.text = string.Format(ManualLangCommon.GetString((int)MsgID.UnionCityFight_UI_killedPillar),
+            mDeadLabel.text = string.Format(ManualLangCommon.GetString(1000925),
                 deadMsg.guildName, deadMsg.npcName);
             mDeadHeadSprite.spriteName = deadMsg.iconId;
             return;

@@ -92,8 +92,8 @@ public class UnionRedEnvelopeTemplate : ASUIItemBase
 
     public void OnClickBuyConfirm(object data)
     {
-        // Drug and Token products send the prepared purchase request. Then the CHONGZHIS tab of
-        // module 72 opens and the left navigation and operating windows close.
+        // Drug and Token products send the prepared purchase request. Then module 72 closes its
+        // sub screens, and the left navigation and operating windows close.
         if ((mPacket.chargeCode.productType == (int)ChargeProductType.Drug) || (mPacket.chargeCode.productType == (int)ChargeProductType.Token))
         {
             C2805_ChargePrepBuyGoodsReqMessage mMessage = new C2805_ChargePrepBuyGoodsReqMessage();
@@ -102,9 +102,9 @@ public class UnionRedEnvelopeTemplate : ASUIItemBase
             msgReq.SetData(mMessage);
             GameServerHelper.GetInstance().SendMessage(msgReq);
 
-            SteinModuleManager.GetInstance().CallModule(72, (int)(LeftNavAbel.CHONGZHIS), null);
-            SteinModuleManager.GetInstance().CloseUI(72, AbelModuleWindow.LEFTNAV, null);
-            SteinModuleManager.GetInstance().CloseUI(72, AbelModuleWindow.OPERATING, null);
+            SteinModuleManager.GetInstance().CallModule(72, (int)(XBModuleDefine.DefineOperating.CLOSE_UI), null);
+            SteinModuleManager.GetInstance().CloseUI(72, XBModuleDefine.DefineOperating.UI_MAIN, null);
+            SteinModuleManager.GetInstance().CloseUI(72, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, null);
         }
         else if (mPacket.chargeCode.productType == (int)ChargeProductType.Get)
         {
@@ -115,9 +115,9 @@ public class UnionRedEnvelopeTemplate : ASUIItemBase
             msgReq.SetData(mMessage);
             GameServerHelper.GetInstance().SendMessage(msgReq);
 
-            SteinModuleManager.GetInstance().CallModule(72, (int)(LeftNavAbel.CHONGZHIS), null);
-            SteinModuleManager.GetInstance().CloseUI(72, AbelModuleWindow.LEFTNAV, null);
-            SteinModuleManager.GetInstance().CloseUI(72, AbelModuleWindow.OPERATING, null);
+            SteinModuleManager.GetInstance().CallModule(72, (int)(XBModuleDefine.DefineOperating.CLOSE_UI), null);
+            SteinModuleManager.GetInstance().CloseUI(72, XBModuleDefine.DefineOperating.UI_MAIN, null);
+            SteinModuleManager.GetInstance().CloseUI(72, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, null);
         }
         else if (mPacket.chargeCode.productType == (int)ChargeProductType.TokenByGoods)
         {

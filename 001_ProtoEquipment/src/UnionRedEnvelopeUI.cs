@@ -57,16 +57,16 @@ public class UnionRedEnvelopeUI : ASteinUIBase
         {
             if (mMsg2829 == null || mMsg2829.baseItem == null)
             {
-                return AbelModuleWindow.LEFTNAV;
+                return XBModuleDefine.DefineOperating.UI_MAIN;
             }
             switch (mMsg2829.baseItem.panelType)
             {
-                case (int)RedEnvelopeSource.LeftNav: return AbelModuleWindow.LEFTNAV;
-                case (int)RedEnvelopeSource.Operating: return AbelModuleWindow.OPERATING;
-                case (int)RedEnvelopeSource.Union: return AbelModuleWindow.UNIONHALL;
-                case (int)RedEnvelopeSource.Pk: return AbelModuleWindow.PKHALL;
-                case (int)RedEnvelopeSource.Personal: return AbelModuleWindow.PERSONALINTERFIACE;
-                default: return AbelModuleWindow.OPERATING;
+                case (int)RedEnvelopeSource.LeftNav: return XBModuleDefine.DefineOperating.UI_MAIN;
+                case (int)RedEnvelopeSource.Operating: return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
+                case (int)RedEnvelopeSource.Union: return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
+                case (int)RedEnvelopeSource.Pk: return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
+                case (int)RedEnvelopeSource.Personal: return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
+                default: return XBModuleDefine.DefineOperating.UI_LIMIT_MAIN;
             }
         }
     }
@@ -75,7 +75,7 @@ public class UnionRedEnvelopeUI : ASteinUIBase
         get
         {
             // Order is the main background first, then the source window.
-            return new int[] { AbelModuleWindow.MAINBACKGROUND, ParentUIIndex };
+            return new int[] { XBModuleDefine.DefineOperating.MODULE_ID, ParentUIIndex };
         }
     }
 

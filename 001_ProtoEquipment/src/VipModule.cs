@@ -28,7 +28,7 @@ public class VipModule : ASteinModuleBase
             // Operation 10 is the gift receive response. It refreshes the main screen only if that
             // screen is open.
             case 10:
-                VipView vipMainUI = GetOpennedUi((int)VipLevel.MAIN) as VipView;
+                VipView vipMainUI = GetOpennedUi(XBModuleDefine.DefineVip.UI_MAIN) as VipView;
                 if (vipMainUI != null)
                 {
                     C0992_VipGiftReceiveRespMessage _HttpMsg = param as C0992_VipGiftReceiveRespMessage;
@@ -40,7 +40,7 @@ public class VipModule : ASteinModuleBase
     }
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)VipLevel.MAIN, "VipMainUI", typeof(VipView), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineVip.UI_MAIN, "VipMainUI", typeof(VipView), false));
     }
 
     public static void OpenVipMain()

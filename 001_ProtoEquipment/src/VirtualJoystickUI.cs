@@ -2138,7 +2138,7 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
     /// </summary>
     private void OnDrugCoolDown(ItemCell pCell)
     {
-        if (pCell != null && pCell.data != null && pCell.data.secondType == (int)GoodsDataSubType.Blood)
+        if (pCell != null && pCell.data != null && pCell.data.secondType == 1)
         {
             var t_drugData = pCell.data as ComsumableGoodsData;
             this.mDrugRemainCD = t_drugData.leftTime;
@@ -2149,7 +2149,7 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
     public void RefreshDrug()
     {
         // Only the first blood potion found is shown and used.
-        var t_drugs = RoleCharacter.GetInstance().RolePlayer.itemManager.GetBloodOrBlueConsume(GoodsDataType.Consumable, (int)GoodsDataSubType.Blood);
+        var t_drugs = RoleCharacter.GetInstance().RolePlayer.itemManager.GetBloodOrBlueConsume(GoodsDataType.Consumable, 1);
         if (t_drugs.Count > 0)
         {
             var t_drug = t_drugs[0];

@@ -175,7 +175,7 @@ public class WardrobeUI: ASteinUIBase
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, (int)UIModuleID.WardrobeDetailUI, data);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, XBModuleDefine.DefineShape.UI_WARDROBE_SELECT, data);
         }
     }
 

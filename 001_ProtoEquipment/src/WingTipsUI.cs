@@ -72,7 +72,7 @@ public class WingTipsUI : ASteinUIBase
 
         outfitName.text = CommonTools.GetColorByQuality(mWing.quality) + mWing.name;
         // The type line always shows the wing slot name; it is not read from the item.
-        outfitType.text = CommonTools.GetPosName((int)XBActorCommon.PropertyDefine.EnumSubBagLattice.WING);
+        outfitType.text = CommonTools.GetPosName(11);
 
         icon.IconID = mWing.iconId;
         CommonTools.SetQuality(frame, mWing.quality);

@@ -52,7 +52,7 @@ public class WorshipMainUI : ASteinUIBase
 
         // The top bar is hidden while this panel is open, and OnStop shows it again. Keep the two
         // calls paired.
-        SteinModuleManager.GetInstance().HideOrShowUI((int)REModule.TopBarUI,0,false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID,0,false);
     }
 
     public override void OnOpenBegin()
@@ -73,7 +73,7 @@ public class WorshipMainUI : ASteinUIBase
 
     public override void OnStop(object param = null)
     {
-        SteinModuleManager.GetInstance().HideOrShowUI((int)REModule.TopBarUI,0,true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID,0,true);
 
         CommonTools.ShowOrHideUI(true);
 	}
@@ -112,7 +112,7 @@ public class WorshipMainUI : ASteinUIBase
                 // The point's y becomes the world z, and height is 0.
                 RoleCharacter.GetInstance().AutoGotoPos(new NavSession(new Vector3(point.x, 0,point.y), NavSession.NavFlag.Npc, point.mapId, point.npcId, 0, point.shortcut), 0f);
                 SelfClose();
-                SteinModuleManager.GetInstance().CloseUI((int)REModule.MainUI);//跨界后关闭主界面点鼓面界面
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID);//跨界后关闭主界面点鼓面界面
             }
             else
             {

@@ -111,7 +111,7 @@ public class WorshipTempleItem : ASUIItemBase
         }
         // Runs whether or not this cell matched, so the kill count is recomputed on every update.
         // It needs the temple panel to be open.
-        WorshipBossTempleUI worshipBossTempleUI = SteinModuleManager.GetInstance().GetOpennedUi((int)GameModuleID.WorshipBossTempleUI, XBModuleDefine.DefineWorshi.UI_WorshipBoss) as WorshipBossTempleUI;
+        WorshipBossTempleUI worshipBossTempleUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_WorshipBoss) as WorshipBossTempleUI;
         worshipBossTempleUI.IsOver();
     }
 

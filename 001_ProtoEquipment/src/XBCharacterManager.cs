@@ -1208,7 +1208,7 @@ public sealed class XBCharacterManager : IUpdateListener
 		actor.characterData.notShowShape = viewData.notShowShape;
 		actor.characterData.notSelect = viewData.notSelect;
 		
-		actor.SetAtt((int)ROLE_ATT.ROLE_ATT_COND, viewData.state);
+		actor.SetAtt(XBActorCommon.PropertyDefine.PROPERTY_STATE, viewData.state);
 		
 		actor.setRoleGrade(viewData.gradeId);
 		
@@ -1547,7 +1547,7 @@ public sealed class XBCharacterManager : IUpdateListener
 			{
 				foreach (var itme in attchange.attriList)
 				{
-					if (itme.attriType == (int)ROLE_ATT.ROLE_ATT_COMBAT_POWER)
+					if (itme.attriType == XBActorCommon.PropertyDefine.PROPERTY_BATTLE_SCORE)
 					{
 						// While this UI is in the FengLing state, a combat power change for the
 						// local role is held back. The previously held message is applied, this
@@ -1576,7 +1576,7 @@ public sealed class XBCharacterManager : IUpdateListener
 		{
 			character.SetAtt(item.attriType, item.attriValue);
 			
-			if (item.attriType == (int)ROLE_ATT.ROLE_ATT_COMBAT_POWER)
+			if (item.attriType == XBActorCommon.PropertyDefine.PROPERTY_BATTLE_SCORE)
 			{
 				if (RoleCharacter.GetInstance().PlayerModel.RoleId.Equals(attchange.roleId.ToString()))
 				{

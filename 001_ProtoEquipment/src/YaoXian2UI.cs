@@ -140,7 +140,7 @@ public class YaoXian2UI : ASteinUIBase
         {
             PointItem item = mMsg.point;
             RoleCharacter.GetInstance().AutoGotoPos(new NavSession(Vector3.zero, NavSession.NavFlag.Npc,
-                item.mapId, item.npcId, (int)AddBattleReasonType.ADD_BATTLE_NONE, item.shortcut), 0);
+                item.mapId, item.npcId, 0, item.shortcut), 0);
             SelfClose();
             SteinModuleManager.GetInstance().CloseUI(24, 0);
         }
