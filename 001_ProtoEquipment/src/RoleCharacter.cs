@@ -16,6 +16,9 @@ using Albenor.Commons.Network;
  * */
 public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 {
+    // Skill slot of the mount skill, beside the roll (30) and fly (40) slots; a mount cast may
+    // interrupt a skill that has not started yet (XBRoleCombatController).
+    public const int MOUNT_SKILL_INDEX = 50;
     public string TaskKillMonstId;
     //时间控制
 

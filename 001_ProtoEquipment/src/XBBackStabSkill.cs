@@ -101,7 +101,7 @@ public class XBBackStabSkill : XBCastingSkillBase
         }
         else
         {
-            if (target != null && (target.CharacterType == XBActorType.Role || target.CharacterType == XBActorType.Monster || target.CharacterType == XBActorType.Robot))
+            if (target != null && (target.CharacterType == (int)XBActorType.Role || target.CharacterType == (int)XBActorType.Monster || target.CharacterType == (int)XBActorType.Robot))
             {
                 data.targetRoleId = int.Parse(target.CharacterId);
                 data.targetRoleType = target.CharacterType;

@@ -21,7 +21,10 @@ public abstract class XBCastingSkillBase : IDisposable
             FiredOrHit,
             PostAttack,
             MotionFinished,
-            Done
+            Done,
+            // From the finished motion on, a result that arrives ends the skill (XBNormalCastingSkill
+            // reads the same ordinal, 4).
+            PostResultExecuted = MotionFinished
         }
 
         private XBActorCharacter _caster;
@@ -205,13 +208,13 @@ public abstract class XBCastingSkillBase : IDisposable
                 {
                     // ICECEPT skills play their own action only while the role's ChangeFlag is
                     // ROLE_CHANGE_FALSE. Otherwise Attack0 is played.
-                    if (caster is RoleCharacter && RoleCharacter.GetInstance().ChangeFlag == (int)ROLE_CHANGE_FLAG.ROLE_CHANGE_FALSE)
+                    if (caster is RoleCharacter && RoleCharacter.GetInstance().ChangeFlag == 0)
                     {
                         caster.AnimPlayAction(skillInfo.actionID);
                     }
                     else
                     {
-                        caster.AnimPlayAction((int)DefaultActionID.Attack0);
+                        caster.AnimPlayAction(0);
                     }
                 }
                 else
@@ -596,7 +599,7 @@ public abstract class XBCastingSkillBase : IDisposable
             // Misses are left out of partial hits. They appear only on the final, unsplit item.
             foreach (XBSkillResultItem.DisplayFont origionFont in origin.fontList)
             {
-                if (origionFont.type == (int)DisplayValueType.DIT_MISS)
+                if (origionFont.type == XBSkillResultItem.COLOR_TYPE_SPECIAL)
                 {
                     continue;
                 }
@@ -738,7 +741,7 @@ public abstract class XBCastingSkillBase : IDisposable
                 if (FXManager.GetInstance().CanAddBigEffect() || caster is RoleCharacter)
                 {
                     FXBase effect = FXManager.GetInstance().StartFX(FXType.Common, skillInfo.skillAreaFxRes, target, null,
-                 (int)SCENE_SLOT_TYPE.SLOT_ATTACK_FX, default(Vector3), null, null);
+                 9, default(Vector3), null, null);
 
                     if (effect != null)
                     {
@@ -1083,11 +1086,11 @@ public abstract class XBCastingSkillBase : IDisposable
                     // 所有开关施法前触发的fx和前摇结束fx都更正为头顶
                     if (caster is RoleCharacter && skillInfo != null && (skillInfo.skillObtainMethod == SKILL_OBTAIN_TYPE.ICECEPT || skillInfo.skillObtainMethod == SKILL_OBTAIN_TYPE.SHAPE))
                     {
-                        effect = FXManager.GetInstance().StartFX(FXType.Common, skillInfo.effectResName, caster, null, (int)SCENE_SLOT_TYPE.SLOT_TARGETS_HEAD, default(Vector3), null, null);
+                        effect = FXManager.GetInstance().StartFX(FXType.Common, skillInfo.effectResName, caster, null, 9, default(Vector3), null, null);
                     }
                     else
                     {
-                        effect = FXManager.GetInstance().StartFX(FXType.Common, skillInfo.effectResName, caster, null, (int)SCENE_SLOT_TYPE.SLOT_ATTACK_FX, default(Vector3), null, null);
+                        effect = FXManager.GetInstance().StartFX(FXType.Common, skillInfo.effectResName, caster, null, 9, default(Vector3), null, null);
                     }
                 }
 
@@ -1130,7 +1133,7 @@ public abstract class XBCastingSkillBase : IDisposable
                         Vector3 pos = LormeZa.Move.MoveUtils.GetGroundPos(new Vector3(item.mapX, 0, item.mapZ), LayerMask.GetMask("RuntimeTerrain"));
                        
                         FXBase effect = FXManager.GetInstance().StartFX(FXType.Common, skillInfo.skillAreaFxRes, null, null,
-                                                (int)SCENE_SLOT_TYPE.SLOT_ATTACK_FX, pos, null, null);
+                                                9, pos, null, null);
                         if (effect != null)
                         {
                             effect.EffectViewEvent += HandleEffectViewEvent;
@@ -1145,11 +1148,11 @@ public abstract class XBCastingSkillBase : IDisposable
                         FXBase effect;
                         if (caster is RoleCharacter && skillInfo != null && (skillInfo.skillObtainMethod == SKILL_OBTAIN_TYPE.ICECEPT || skillInfo.skillObtainMethod == SKILL_OBTAIN_TYPE.SHAPE))
                         {
-                            effect = FXManager.GetInstance().StartFX(FXType.Common, skillInfo.skillAreaFxRes, target, null, (int)SCENE_SLOT_TYPE.SLOT_TARGETS_HEAD, default(Vector3), null, null);
+                            effect = FXManager.GetInstance().StartFX(FXType.Common, skillInfo.skillAreaFxRes, target, null, 9, default(Vector3), null, null);
                         }
                         else
                         {
-                            effect = FXManager.GetInstance().StartFX(FXType.Common, skillInfo.skillAreaFxRes, target, null, (int)SCENE_SLOT_TYPE.SLOT_ATTACK_FX, default(Vector3), null, null);
+                            effect = FXManager.GetInstance().StartFX(FXType.Common, skillInfo.skillAreaFxRes, target, null, 9, default(Vector3), null, null);
                         }
 
                         if (effect != null)
@@ -1171,7 +1174,7 @@ public abstract class XBCastingSkillBase : IDisposable
                             {
                                 XBFakeTarget effectFakeTarget = caster.GetActorFakeTarget(false, skillInfo.actionType == SKILL_ACTION_TYPE.ASSAULT);
                                 FXBase effect = FXManager.GetInstance().StartFX(FXType.Common, skillInfo.skillAreaFxRes, effectFakeTarget, null,
-                                    (int)SCENE_SLOT_TYPE.SLOT_ATTACK_FX, default(Vector3), null, null);
+                                    9, default(Vector3), null, null);
 
                                 if (effect != null)
                                 {
@@ -1218,7 +1221,7 @@ public abstract class XBCastingSkillBase : IDisposable
                 if (FXManager.GetInstance().CanAddBigEffect() || caster is RoleCharacter)
                 {
                     FXBase effect = FXManager.GetInstance().StartFX(FXType.Common, skillInfo.attackFx, caster, null,
-                                        (int)SCENE_SLOT_TYPE.SLOT_ATTACK_FX, default(Vector3), null, null);
+                                        9, default(Vector3), null, null);
 
                     if (effect != null)
                     {
@@ -1284,7 +1287,7 @@ public abstract class XBCastingSkillBase : IDisposable
                     SteinSceneCamManager.GetInstance().ChangeView(caster, skillInfo.followBoneName, skillInfo.followBoneFocus);
                     if (skillInfo.followBoneFocus)
                     {
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Sys_26_ScreenEffect, (int)SystemID.BloodInfo);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.HideScreenUIMask);
                     }
                 }
             }
@@ -1300,7 +1303,7 @@ public abstract class XBCastingSkillBase : IDisposable
             if (IsRoleCastingSkill)
             {
                 SteinSceneCamManager.GetInstance().ChangeView(caster, string.Empty, false);
-                SteinModuleManager.GetInstance().CloseUI((int)ModuleType.Sys_26_ScreenEffect, (int)SystemID.BloodInfo);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.HideScreenUIMask);
             }
         }
 
@@ -1357,7 +1360,7 @@ public abstract class XBCastingSkillBase : IDisposable
                         NavSession session = new NavSession();
                         session.flag = NavSession.NavFlag.Spellcaster;
                         session.param = skillInfo.duration;
-                        SteinModuleManager.GetInstance().OpenUI((int)ModuleType.Sys_27_TipContent, (int)SystemID.CastingProgress, session);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, session);
                     }
                 }
             }
@@ -1370,7 +1373,7 @@ public abstract class XBCastingSkillBase : IDisposable
                 return;
             }
             mShowProgress = false;
-            SteinModuleManager.GetInstance().CloseUI((int)ModuleType.Sys_27_TipContent, (int)SystemID.CastingProgress);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress);
         }
 
         protected void EnableShake()

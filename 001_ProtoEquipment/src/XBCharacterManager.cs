@@ -1540,7 +1540,7 @@ public sealed class XBCharacterManager : IUpdateListener
 			return;
 		}
 		
-		GodWeaponMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleEnum.GodWeaponMainUI, 0) as GodWeaponMainUI;
+		GodWeaponMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.UI_MAIN) as GodWeaponMainUI;
 		if (ui != null && GodWeaponManager.GetInstance().IsInFengLing)
 		{
 			if (RoleCharacter.GetInstance().PlayerModel.RoleId.Equals(attchange.roleId.ToString()))
@@ -1583,7 +1583,7 @@ public sealed class XBCharacterManager : IUpdateListener
 					if (RoleHeadData.fightVaule < item.attriValue)
 					{
 						int[] values = {(int)item.attriValue, RoleHeadData.fightVaule};
-						SteinModuleManager.GetInstance().OpenUI((int)ModuleEnum.MainCityUI, (int)GUIEntity.Extend_Value, values);
+						SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.Fight, values);
 					}
 					
 					RoleHeadData.fightVaule = item.attriValue;

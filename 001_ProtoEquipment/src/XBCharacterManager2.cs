@@ -178,14 +178,14 @@ public sealed class XBCharacterManager2 {
                 AlertHelper.Sprite(1, "a+" + notify.addExp, null, 3);
             }
 
-            SteinModuleManager.GetInstance().CallModule((int)SteinModuleID.CharacterInformationModule, 121, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 121, notify);
             UIFuncAudioManager.GetInstance().Play(239);
 
             // The effect and the SDK event happen only when the actor is a RoleCharacter. The
             // event fields are read from the RoleCharacter singleton.
             if (actor is RoleCharacter)
             {
-                FXManager.GetInstance().StartFX(FXType.Common, "22171", actor, null, (int)RenderQueueLayers.Effect);
+                FXManager.GetInstance().StartFX(FXType.Common, "22171", actor, null, 9);
 
                 JsonData jd = new JsonData();
                 jd["RoleId"] = RoleCharacter.GetInstance().ActorModel.RoleId;
@@ -504,12 +504,12 @@ public sealed class XBCharacterManager2 {
             // The integer overload of Random.Range excludes its maximum, so the facing is 0 to 7.
             newSpriteViewData.dir = UnityEngine.Random.Range(0, 8);
             newSpriteViewData.spriteRadius = newChestItem.spriteRadius;
-            newSpriteViewData.forceRelation = (int)RoleRelation.MOSHEU_STATUS;
+            newSpriteViewData.forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_EMPTY;
             newSpriteViewData.moveSpeed = newChestItem.times;
 
             newSpriteViewData.roleId = newChestItem.chestInstanceId;
             newSpriteViewData.roleName = newChestItem.chestName;
-            newSpriteViewData.sex = (int)HumanSex.MAN;
+            newSpriteViewData.sex = 0;
             newSpriteViewData.spriteTempletId = string.Empty;
             newSpriteViewData.bipResId = newChestItem.shapeItem.bipId;
 
@@ -562,7 +562,7 @@ public sealed class XBCharacterManager2 {
                 navSession.flag = NavSession.NavFlag.Chest;
                 navSession.param = (XBCharacterManager.GetInstance().mInternalManager.FindCharacter((int)XBActorType.Box, chestID.ToString()) as XBChestCharacter).collectTime;
                 navSession.taskId = chestID;
-                SteinModuleManager.GetInstance().OpenUI((int)SteinModuleID.ProgressModule, (int)ProgressModulePropertyID.NavCollect, navSession);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, navSession);
             }
             else
             {
@@ -879,10 +879,10 @@ public sealed class XBCharacterManager2 {
                     RoleCharacter.GetInstance().TransformView(string.Empty, outwardItems, notify.effectId.ToString());
                 }
 
-                SteinModuleManager.GetInstance().CallModule((int)SteinModuleID.SkillModule, (int)SkillModulePropertyID.SET_SKILL_PANEL_ENABLE, true);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_ShowOrHideSkillObj, true);
                 List<IIconContent> newIconConfig = RoleCharacter.GetInstance().RolePlayer.GetSkillList(GameRolePlayer.SkillListType.NormalSkill).GetIconConfig();
-                SteinModuleManager.GetInstance().CallModule((int)SteinModuleID.SkillModule, (int)SkillModulePropertyID.RESET_SKILL_DATA, newIconConfig);
-                SteinModuleManager.GetInstance().CallModule((int)SteinModuleID.CharacterInformationModule, (int)CharacterInformationAgent.UPDATE_ATTACK_DEFFENCE_TYPE, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_UPDATE_BUTTONS, newIconConfig);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.REFRESH_TRANSFORM, null);
 
                 RoleCharacter.GetInstance().RolePlayer.ChangeActiveSkillList(GameRolePlayer.SkillListType.NormalSkill);
                
@@ -935,10 +935,10 @@ public sealed class XBCharacterManager2 {
                 }
                 RoleCharacter.GetInstance().TransformView(fightSoul.shapeItem.bipId.ToString(), outwardItems, notify.effectId.ToString());
 
-                SteinModuleManager.GetInstance().CallModule((int)SteinModuleID.SkillModule, (int)SkillModulePropertyID.SET_SKILL_PANEL_ENABLE, true);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_ShowOrHideSkillObj, true);
                 List<IIconContent> newIconConfig = RoleCharacter.GetInstance().RolePlayer.GetSkillList(GameRolePlayer.SkillListType.TransformSkill).GetIconConfig();
-                SteinModuleManager.GetInstance().CallModule((int)SteinModuleID.SkillModule, (int)SkillModulePropertyID.RESET_SKILL_DATA, newIconConfig);
-                SteinModuleManager.GetInstance().CallModule((int)SteinModuleID.CharacterInformationModule, (int)CharacterInformationAgent.UPDATE_ATTACK_DEFFENCE_TYPE, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_UPDATE_BUTTONS, newIconConfig);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.REFRESH_TRANSFORM, null);
                 
                 RoleCharacter.GetInstance().RolePlayer.ChangeActiveSkillList(GameRolePlayer.SkillListType.TransformSkill);
             }
@@ -969,7 +969,7 @@ public sealed class XBCharacterManager2 {
 
                 RoleCharacter.GetInstance().RolePlayer.ChangeActiveSkillList(GameRolePlayer.SkillListType.TaskSkill);
                 List<IIconContent> newIconConfig = taskSkillList.GetIconConfig();
-                SteinModuleManager.GetInstance().CallModule((int)SteinModuleID.SkillModule, (int)SkillModulePropertyID.RESET_SKILL_DATA, newIconConfig);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_UPDATE_BUTTONS, newIconConfig);
             }
             else
             {
@@ -994,10 +994,10 @@ public sealed class XBCharacterManager2 {
 
                     RoleCharacter.GetInstance().RolePlayer.ChangeActiveSkillList(GameRolePlayer.SkillListType.TaskSkill);
                     List<IIconContent> newIconConfig = taskSkillList.GetIconConfig();
-                    SteinModuleManager.GetInstance().CallModule((int)SteinModuleID.SkillModule, (int)SkillModulePropertyID.RESET_SKILL_DATA, newIconConfig);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_UPDATE_BUTTONS, newIconConfig);
                     SteinSceneCamManager.GetInstance()._roleCamera.TweenCameraNormalDistanceToFar();
                 }
-                SteinModuleManager.GetInstance().CallModule((int)SteinModuleID.CharacterInformationModule, (int)CharacterInformationAgent.UPDATE_ATTACK_DEFFENCE_TYPE, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.REFRESH_TRANSFORM, null);
             }
         }
         else
@@ -1008,7 +1008,7 @@ public sealed class XBCharacterManager2 {
             if (!string.IsNullOrEmpty(notify.roleName) && character != null)
             {
                 character.ActorModel.ChangeName(notify.roleName);
-                AModuleCommandBase command = CustomModuleCommand.Create((int)SteinModuleID.HUDHeadModule, (int)HUDHeadModulePropertyID.HEAD_CHANGE_NAME, string.Format("{0}&{1}&{2}", character.ActorModel.RoleId, notify.roleName, (int)HpType.TYPE_NONE));
+                AModuleCommandBase command = CustomModuleCommand.Create(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_SET_SCREEN_PLAYERNAME, string.Format("{0}&{1}&{2}", character.ActorModel.RoleId, notify.roleName, (int)XBActorType.Player));
                 SteinModuleManager.GetInstance().CallModule(command);
             }
             character.ChangeView(spriteProtoData, character.ActorModel.ShowCharacterFlag);
@@ -1031,7 +1031,7 @@ public sealed class XBCharacterManager2 {
             {
                 if (!string.IsNullOrEmpty(notify.effectId.ToString()))
                 {
-                    FXManager.GetInstance().StartFX(FXType.Common, notify.effectId.ToString(), character, null, (int)RenderQueueLayers.Effect);
+                    FXManager.GetInstance().StartFX(FXType.Common, notify.effectId.ToString(), character, null, 9);
                 }
             }
             character.ActorModel.transformAction = notify.actionId;

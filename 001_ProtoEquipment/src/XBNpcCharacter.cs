@@ -97,11 +97,11 @@ public class XBNpcCharacter : XBActorCharacter
         // in range sends neither.
         if (show && mInView)
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((uint)SCMDT.ACTOR, (uint)ACommand.ACTOR_EnterView, this));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_ADD_CHARACTER, this));
         }
         else if (!mInView)
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((uint)SCMDT.ACTOR, (uint)ACommand.ACTOR_LeaveView, this));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_REMOVE_CHARACTER, this));
         }
     }
 

@@ -1037,7 +1037,7 @@ public class XBRoleCombatController : XBCombatController
             if (RoleCharacter.GetInstance().RolePlayer.mEquipSkillList.Contains(skillid))
             {
                 XBSkillInfo skillInfo = RoleCharacter.GetInstance().RolePlayer.mEquipSkillList.GetSkill(skillid);
-                SteinModuleManager.GetInstance().OpenUI(ModuleID.MOD8_Figure, (int)Mod8_Figure_CMD.MOD8_Figure_CLICK_SKILL, skillInfo);//显示SKILL详细
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.UI_SKILLNAME, skillInfo);//显示SKILL详细
 
                 foreach (SkillResultItem item in resp.resultList)
                 {

@@ -26,12 +26,12 @@ public class ZoneModule:ASteinModuleBase
 	/// </summary>
 	protected override void RegistUIs ()
 	{
-		RegistUI(new UIRegisttryData((int) UIIDDefine.FriendZoneMe, "MyZone", typeof(ZoneMeUI)));
-		RegistUI(new UIRegisttryData((int) UIIDDefine.FriendZoneOther, "FriendZone", typeof(ZoneFriendUI)));
-		RegistUI(new UIRegisttryData((int) UIIDDefine.PhotoTipsUI, "PhotoTips", typeof(PlayerPictureUI)));
-		RegistUI(new UIRegisttryData((int) UIIDDefine.ZoneInfoUI, "InfoTips", typeof(ZoneInfoUI)));
-		RegistUI(new UIRegisttryData((int) UIIDDefine.UpLoadUI,"UpLoadTip",typeof(UpLoadTip)));
-		RegistUI(new UIRegisttryData((int) UIIDDefine.ZoneClipArea,"ClipArea",typeof(ZoneClipArea)));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineZone.UI_ZONE_MY, "MyZone", typeof(ZoneMeUI)));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineZone.UI_ZONE_FRIEND, "FriendZone", typeof(ZoneFriendUI)));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineZone.UI_ZONE_PICTURE, "PhotoTips", typeof(PlayerPictureUI)));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineZone.UI_ZONE_INFO, "InfoTips", typeof(ZoneInfoUI)));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineZone.UI_ZONE_UPLOAD_TIP,"UpLoadTip",typeof(UpLoadTip)));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineZone.UI_ZONE_CLIPPHOTO,"ClipArea",typeof(ZoneClipArea)));
 	}
 	#endregion
 

@@ -61,7 +61,7 @@ namespace LormeZa.Move
             return position;
         }
 
-        public static Vector3 GetGroundPos(Vector3 pos, int groundMask, float centerOffset)
+        public static Vector3 GetGroundPos(Vector3 pos, int groundMask, float centerOffset = 0f)
         {
             RaycastHit hit;
             // The ray only sees ground up to 5 units above pos. An exact zero y instead starts it

@@ -1,0 +1,10 @@
+/// <summary>
+/// Language ids of the zone feed's entry texts (ZoneStateItem). The language table is not shipped,
+/// so these ids are the client's own.
+/// </summary>
+public static class LanguageCommonIDDefine
+{
+    public const int ZONE_DETAIL_SIGNNATURE_HERE = 1500201;
+    public const int ZONE_DETAIL_SCHOOL_COMES_FROM = 1500202;
+    public const int ZONE_DETAIL_HERE_IS_HIS_PHOTO = 1500203;
+}
