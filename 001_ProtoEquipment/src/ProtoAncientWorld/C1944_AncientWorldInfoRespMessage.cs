@@ -21,9 +21,9 @@ namespace ProtoAncientWorld
 			set { _lastLayer = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<string> _tokens = new global::System.Collections.Generic.List<string>();
+		private readonly global::System.Collections.Generic.List<AncientWorldTokenItem> _tokens = new global::System.Collections.Generic.List<AncientWorldTokenItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"tokens", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<string> tokens
+		public global::System.Collections.Generic.List<AncientWorldTokenItem> tokens
 		{
 			get { return _tokens; }
 		}

@@ -29,10 +29,10 @@ namespace ProtoTanBao
 			get { return _tanBaoLucky; }
 			set { _tanBaoLucky = value; }
 		}
-		private string _tanBaoTime = "";
-		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"tanBaoTime", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string tanBaoTime
+		private int _tanBaoTime;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"tanBaoTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int tanBaoTime
 		{
 			get { return _tanBaoTime; }
 			set { _tanBaoTime = value; }

@@ -46,10 +46,10 @@ namespace ProtoTanBao
 			set { _rewardId = value; }
 		}
 
-		private string _times = "";
-		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"times", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string times
+		private int _times;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"times", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int times
 		{
 			get { return _times; }
 			set { _times = value; }
