@@ -18,4 +18,17 @@ public enum GameOperatorType
     Tencent,
     OPERATOR_DOLPHIN,
     PlatModuleUsing,
+    // A web build that logs out through its SDK (LanguaSwitchItem), and the build whose login
+    // screen offers scanning (LoginUI).
+    QHWWEB,
+    Net,
+    OperatorType_91,
+    GameOperatorType_Stein_window,
+    Vellavan,
+    QQGLOBAL,
+    WU_KUAI,
+    garsario,
+    CyroZa,
+    PDSDK,
+    AnySDK,
 }

@@ -4,7 +4,6 @@ using ProtoBuf;
 using System.Collections.Generic;
 using ProtoAttri;
 using System.Linq;
-using SDK;
 using ProtoCommon;
 /// <summary>
 /// Character-info screen. OnStart must receive the C1101 attribute-panel response. OnOpenComplete
@@ -108,7 +107,7 @@ public class LeadingRoleUI : ASteinUIBase
                 mMsdkIcon = widget.widgetGo.GetComponent<UISprite>();
                 // The platform VIP icon is shown only on the WX or QQ platform, and never while
                 // checking.
-                if (SDKConnecterRoot.sChecking || (SDKConnecterRoot.sPlatformType != CommonSdkPlatform.SDK_PLATFORM_WX && SDKConnecterRoot.sPlatformType != CommonSdkPlatform.SDK_PLATFORM_QQ))
+                if (SDKConnecterRoot.sChecking || (SDKConnecterRoot.sPlatformType != (int)Msdk.ePlatform.ePlatform_Weixin && SDKConnecterRoot.sPlatformType != (int)Msdk.ePlatform.ePlatform_QQ))
                 {
                     mMsdkIcon.gameObject.SetActive(false);
                 }
@@ -119,14 +118,14 @@ public class LeadingRoleUI : ASteinUIBase
                 // time it is clicked.
                 UIEventListener.Get(widget.widgetGo).onClick = (obj) =>
                 {
-                    Notification centerMsg = GameServerHelper.GetInstance().GetMessage((int)MSDK.MsdkC2S2Message.MsdkGoGameCenterIntroReq);
+                    Albenor.Commons.Network.Notification centerMsg = GameServerHelper.GetInstance().GetMessage((int)3504);
                     ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage data = new ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage();
                     data.platformType = SDKConnecterRoot.sPlatformType;
                     centerMsg.SetData<ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage>(data);
                     GameServerHelper.GetInstance().SendMessage(centerMsg);
                 };
                 //非MSDK平台不显示
-                if (SDKConnecterRoot.SDKType != SDK.GameOperatorType.MSDK_KEY)
+                if (SDKConnecterRoot.SDKType != GameOperatorType.GP_MSDK)
                 {
                     // The "MSDKLabel" sibling is hidden for any SDK type other than MSDK.
                     widget.widgetGo.transform.parent.Find("MSDKLabel").gameObject.SetActive(false);
@@ -250,7 +249,7 @@ public class LeadingRoleUI : ASteinUIBase
         GameRolePlayer player = RoleCharacter.GetInstance().RolePlayer;
         // Fight power, name, ID, level and experience are written once here. After that, only the
         // events subscribed in OnOpenBegin keep them current.
-        m_fightLabel.text = player.GetAtt((int)SteinComConst.ATT_FIGHT_POINT).ToString();
+        m_fightLabel.text = player.GetAtt(18).ToString();
         m_nameLabel.text = player.Name;
         m_role_id.text = string.Format("ID: {0}", player.RoleId);
         m_levelLabel.text = ManualLangCommon.GetString((int)StaticLangConfigConst.UNION_SHOW_LEVEL, true) + player.Level.ToString();
@@ -261,12 +260,12 @@ public class LeadingRoleUI : ASteinUIBase
         m_expBar.Value = player.CurExp*1.0f/player.NextLevelExp;
         mMsdkIcon.spriteName = CommonTools.GetSDKUserVipType1(SDKConnecterRoot.sPlateformUserVipType);
         if (!SDKConnecterRoot.sChecking &&
-            (SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_QQ || SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_WX))
+            (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ || SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin))
         {
             // WX always shows the game-center entry. QQ shows it only when sPlateformGameCenter is
             // set.
-            mMsdkCenter.gameObject.SetActive(SDKConnecterRoot.sPlateformGameCenter || SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_WX);
-            mMsdkCenter.spriteName = SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_QQ ? "SDK_CENTER_QQ" : "SDK_CENTER_WX";
+            mMsdkCenter.gameObject.SetActive(SDKConnecterRoot.sPlateformGameCenter || SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_Weixin);
+            mMsdkCenter.spriteName = SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ ? "SDK_CENTER_QQ" : "SDK_CENTER_WX";
         }
         else
         {
@@ -275,7 +274,7 @@ public class LeadingRoleUI : ASteinUIBase
 
         // Only QQ users whose VIP type is 1 or 5 get a click action. It sends the current account
         // tokens in a C3503 request.
-        if (SDKConnecterRoot.sPlatformType == CommonSdkPlatform.SDK_PLATFORM_QQ &&
+        if (SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ &&
             (SDKConnecterRoot.sPlateformUserVipType == 1 || SDKConnecterRoot.sPlateformUserVipType == 5))
         {
             UIEventListener.Get(mMsdkIcon.gameObject).onClick = (obj) =>
@@ -289,7 +288,7 @@ public class LeadingRoleUI : ASteinUIBase
                 qqGoVipMsg.platTokenItem.pfkey = ClientUserData.CurUser.pfKey;
                 qqGoVipMsg.platTokenItem.ptType = SDKConnecterRoot.sPlatformType.ToString();
                 qqGoVipMsg.platTokenItem.env = SDKConnecterRoot.sPlatformEnv;
-                Notification msg = GameServerHelper.GetInstance().GetMessage(3503);
+                Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage(3503);
                 msg.SetData<ProtoMsdk.C3503_MsdkQQGoVipReqMessage>(qqGoVipMsg);
                 GameServerHelper.GetInstance().SendMessage(msg);
             };
@@ -389,9 +388,9 @@ public class LeadingRoleUI : ASteinUIBase
     {
         // Only a fight-point change updates the label; all other attribute changes are ignored
         // here.
-        if (type == (int)SteinComConst.ATT_FIGHT_POINT)
+        if (type == 18)
         {
-            m_fightLabel.text = RoleCharacter.GetInstance().RolePlayer.GetAtt((int)SteinComConst.ATT_FIGHT_POINT).ToString();
+            m_fightLabel.text = RoleCharacter.GetInstance().RolePlayer.GetAtt(18).ToString();
         }
     }
 
@@ -419,7 +418,7 @@ public class LeadingRoleUI : ASteinUIBase
     {
         var message = new C1561_RoleChangeNameReqMessage();
         message.roleNewName = string.Empty;
-        Notification msg = GameServerHelper.GetInstance().GetMessage(1561);
+        Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage(1561);
         msg.SetData<C1561_RoleChangeNameReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -459,14 +458,14 @@ public class LeadingRoleUI : ASteinUIBase
       
         // Currency resource IDs passed as strings. Their order here is the display order.
         string[] money = new string[] {
-            ((int)MoneyResType.MONEY_BIND_DIAMOND).ToString(),
-            ((int)MoneyResType.MONEY_GAME_COIN).ToString(),
-            ((int)MoneyResType.MONEY_DIAMOND).ToString(),
-            ((int)MoneyResType.MONEY_RESUME_COIN).ToString(),
-            ((int)MoneyResType.MONEY_SWORD_RESOURCE).ToString(),
-            ((int)MoneyResType.MONEY_HONOUR).ToString(),//清理原有唐门荣耀货币 使用江湖威望货币
-            ((int)MoneyResType.MONEY_RACE_EXP).ToString(),
-            ((int)MoneyResType.MONEY_FEATS).ToString()
+            (TokenTypeEnum.RealBindGold).ToString(),
+            (TokenTypeEnum.Silver).ToString(),
+            (TokenTypeEnum.Gold).ToString(),
+            (TokenTypeEnum.Coin).ToString(),
+            (TokenTypeEnum.Honor).ToString(),
+            (TokenTypeEnum.Prestige).ToString(),//清理原有唐门荣耀货币 使用江湖威望货币
+            (TokenTypeEnum.Exp).ToString(),
+            (TokenTypeEnum.HallRank).ToString()
           
         };
         mMoneyContain.SetContents(money, -1);
@@ -485,7 +484,7 @@ public class LeadingRoleUI : ASteinUIBase
         }
         else
         {
-            mTitleLabel.text = ManualLangCommon.GetString((int)StaticLangConfigConst.ITEM_TITLE, true);
+            mTitleLabel.text = ManualLangCommon.GetString(ManualLangCommon.TITLE, true);
             m_titleDisplay.SetActive(true);
             m_titleLabel2.effectStyle = UILabel.Effect.Outline8;
             // The three colours are parsed as 24-bit hex strings starting at offset 0.
@@ -546,14 +545,14 @@ public class LeadingRoleUI : ASteinUIBase
         if (UnionInfoManager.GetInstance().hasData)
         {
             ProtoGuild.C1700_GuildDetailReqMessage message = new ProtoGuild.C1700_GuildDetailReqMessage();
-            Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoGuild.GuildMessageType.C_DETIAL);
+            Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoGuild.GuildMessageType.C_DETIAL);
             msg.SetData<ProtoGuild.C1700_GuildDetailReqMessage>(message);
             GameServerHelper.GetInstance().SendMessage(msg);
         }
         else
         {
             ProtoGuild.C1708_GuildPositionDataReqMessage m = new ProtoGuild.C1708_GuildPositionDataReqMessage();
-            Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoGuild.GuildMessageType.C_POSITION_DATA);
+            Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage((int)ProtoGuild.GuildMessageType.C_POSITION_DATA);
             msg.SetData<ProtoGuild.C1708_GuildPositionDataReqMessage>(m);
             GameServerHelper.GetInstance().SendMessage(msg);
         }
@@ -562,7 +561,7 @@ public class LeadingRoleUI : ASteinUIBase
     public void OnClickTransit()
     {
         var trasitMsg = new ProtoTransit.C2630_TransitPanelReqMessage();
-        Notification transitMsg = GameServerHelper.GetInstance().GetMessage(2630);
+        Albenor.Commons.Network.Notification transitMsg = GameServerHelper.GetInstance().GetMessage(2630);
         transitMsg.SetData<ProtoTransit.C2630_TransitPanelReqMessage>(trasitMsg);
         GameServerHelper.GetInstance().SendMessage(transitMsg);
     }
@@ -714,7 +713,7 @@ public class LeadingRoleUI : ASteinUIBase
             pass = isPass,
             isSelectAndClip = true
         };
-        SteinModuleManager.GetInstance().OpenUI((int)UI_CONF_ID.UI_PLAYER_PICTURE, (int)ui_player_picture_group_name.LEADING_ROLE, info);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_PICTURE, info);
     }
 
     /// <summary>
@@ -737,7 +736,7 @@ public class LeadingRoleUI : ASteinUIBase
     private void OnHeadSwitch(GameObject pObj)
     {
         C1660_RoleHeadListReqMessage msg = new C1660_RoleHeadListReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage(1660);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(1660);
         notification.SetData<C1660_RoleHeadListReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -823,7 +822,7 @@ public class LeadingRoleUI : ASteinUIBase
     {
         //职业转换时 道具  而非转生
         C1567_AlterCareerReqMessage message = new C1567_AlterCareerReqMessage();
-        Notification msg = GameServerHelper.GetInstance().GetMessage(1567);
+        Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage(1567);
         msg.SetData<C1567_AlterCareerReqMessage>(message);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

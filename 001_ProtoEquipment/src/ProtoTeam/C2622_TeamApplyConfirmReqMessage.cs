@@ -7,7 +7,7 @@ namespace ProtoTeam
 	{
 		public C2622_TeamApplyConfirmReqMessage() {}
 
-		private bool _needConfirm = default(bool);
+		private bool _needConfirm;
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"needConfirm", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(default(bool))]
 		public bool needConfirm

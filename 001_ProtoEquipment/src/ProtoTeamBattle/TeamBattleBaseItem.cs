@@ -39,10 +39,9 @@ namespace ProtoTeamBattle
 			get { return _matchTime; }
 			set { _matchTime = value; }
 		}
-		private TeamBattleMyItem _myItem = null;
+		private global::ProtoTeamBattle.TeamBattleMyItem _myItem = default(global::ProtoTeamBattle.TeamBattleMyItem);
 		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"myItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue(null)]
-		public TeamBattleMyItem myItem
+		public global::ProtoTeamBattle.TeamBattleMyItem myItem
 		{
 			get { return _myItem; }
 			set { _myItem = value; }

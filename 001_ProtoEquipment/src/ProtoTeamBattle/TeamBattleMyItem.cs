@@ -14,9 +14,9 @@ namespace ProtoTeamBattle
 			set { _desc = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<TeamBattleHeadItem> _items = new global::System.Collections.Generic.List<TeamBattleHeadItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoTeamBattle.TeamBattleHeadItem> _items = new global::System.Collections.Generic.List<global::ProtoTeamBattle.TeamBattleHeadItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<TeamBattleHeadItem> items
+		public global::System.Collections.Generic.List<global::ProtoTeamBattle.TeamBattleHeadItem> items
 		{
 			get { return _items; }
 		}
