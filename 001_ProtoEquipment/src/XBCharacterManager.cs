@@ -1208,7 +1208,7 @@ public sealed class XBCharacterManager : IUpdateListener
 		actor.characterData.notShowShape = viewData.notShowShape;
 		actor.characterData.notSelect = viewData.notSelect;
 		
-		actor.SetAtt((int)ROLE_ATT.ROLE_ATT_COND, viewData.state);
+		actor.SetAtt(XBActorCommon.PropertyDefine.PROPERTY_STATE, viewData.state);
 		
 		actor.setRoleGrade(viewData.gradeId);
 		
@@ -1540,14 +1540,14 @@ public sealed class XBCharacterManager : IUpdateListener
 			return;
 		}
 		
-		GodWeaponMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleEnum.GodWeaponMainUI, 0) as GodWeaponMainUI;
+		GodWeaponMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGodWeapon.MODULE_ID, XBModuleDefine.DefineGodWeapon.UI_MAIN) as GodWeaponMainUI;
 		if (ui != null && GodWeaponManager.GetInstance().IsInFengLing)
 		{
 			if (RoleCharacter.GetInstance().PlayerModel.RoleId.Equals(attchange.roleId.ToString()))
 			{
 				foreach (var itme in attchange.attriList)
 				{
-					if (itme.attriType == (int)ROLE_ATT.ROLE_ATT_COMBAT_POWER)
+					if (itme.attriType == XBActorCommon.PropertyDefine.PROPERTY_BATTLE_SCORE)
 					{
 						// While this UI is in the FengLing state, a combat power change for the
 						// local role is held back. The previously held message is applied, this
@@ -1576,14 +1576,14 @@ public sealed class XBCharacterManager : IUpdateListener
 		{
 			character.SetAtt(item.attriType, item.attriValue);
 			
-			if (item.attriType == (int)ROLE_ATT.ROLE_ATT_COMBAT_POWER)
+			if (item.attriType == XBActorCommon.PropertyDefine.PROPERTY_BATTLE_SCORE)
 			{
 				if (RoleCharacter.GetInstance().PlayerModel.RoleId.Equals(attchange.roleId.ToString()))
 				{
 					if (RoleHeadData.fightVaule < item.attriValue)
 					{
 						int[] values = {(int)item.attriValue, RoleHeadData.fightVaule};
-						SteinModuleManager.GetInstance().OpenUI((int)ModuleEnum.MainCityUI, (int)GUIEntity.Extend_Value, values);
+						SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.Fight, values);
 					}
 					
 					RoleHeadData.fightVaule = item.attriValue;
@@ -1681,7 +1681,7 @@ public sealed class XBCharacterManager : IUpdateListener
 			// Type 3 drops this role's cached picture and its avatar and thumbnail URLs.
 			if (msg.type == 3)
 			{
-				PictureUtils.RemovePictureByID(msg.roleId.ToString());
+				PictureUtils.PictureUtils.RemovePictureByID(msg.roleId.ToString());
 				AvatarService.RemoveRoleUrlDic(msg.roleId.ToString());
 				ThumbService.RemoveRoleUrlDic(msg.roleId.ToString());
 			}

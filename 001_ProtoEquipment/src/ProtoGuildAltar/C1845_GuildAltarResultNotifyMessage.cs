@@ -30,9 +30,9 @@ namespace ProtoGuildAltar
 			set { _name = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _roleItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(4, Name=@"roleItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> roleItems
+		private readonly global::System.Collections.Generic.List<global::ProtoGuildAltar.GuildAltarRoleResultItem> _roleItems = new global::System.Collections.Generic.List<global::ProtoGuildAltar.GuildAltarRoleResultItem>();
+		[global::ProtoBuf.ProtoMember(4, Name=@"roleItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGuildAltar.GuildAltarRoleResultItem> roleItems
 		{
 			get { return _roleItems; }
 		}
