@@ -67,7 +67,7 @@ public class AwardUI : ASteinUIBase
         RoleCharacter.GetInstance().ActorModel.AttChangeEvt -= RefreshFight;
         table.container.Clear();
 
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleEnums.EnumMainModule.ActivityIconPanel,(int)MainEnums.EnumMainIconType.Award);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAward.MODULE_ID,XBModuleDefine.DefineAward.UI_AwardItemMsg);
        
 
         if (mLightEffect != null)
@@ -111,11 +111,11 @@ public class AwardUI : ASteinUIBase
             currencyHelper.Init();
 
         }
-        SteinModuleManager.GetInstance().OpenUI((int)ModuleEnums.EnumMainModule.ActivityIconPanel,(int)MainEnums.EnumMainIconType.Award,this);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID,XBModuleDefine.DefineAward.UI_AwardItemMsg,this);
         
         if (mFight != null)
         {
-            mFight.text = RoleCharacter.GetInstance().GetAtt((int)RoleEnums.EnumRoleAttributeType.Fight).ToString();
+            mFight.text = RoleCharacter.GetInstance().GetAtt(XBActorCommon.PropertyDefine.PROPERTY_BATTLE_SCORE).ToString();
         }
 
         // The proxy is created once per open and reused; OnStop terminates it and sets it to null.
@@ -236,7 +236,7 @@ public class AwardUI : ASteinUIBase
    /// </summary>
    public void RefreshFight(int type,int value)
    {
-       if (type != (int)RoleEnums.EnumRoleAttributeType.Fight)
+       if (type != XBActorCommon.PropertyDefine.PROPERTY_BATTLE_SCORE)
        {
            return;
        }
@@ -256,11 +256,11 @@ public class AwardUI : ASteinUIBase
    {
        base.OnCloseComplete();
 
-       if (SteinModuleManager.GetInstance().IsOpen((int)ModuleEnums.EnumMainModule.MainFeatures,
-          (int)MainEnums.EnumMainComponent.MainIconPanel))
+       if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID,
+          XBModuleDefine.DefineRoleHead.UI_MAIN))
        {
-           SteinModuleManager.GetInstance().CallModule((int)ModuleEnums.EnumMainModule.MainFeatures,
-              (int)ModuleEnums.EnumMainFeaturesCmd.ShowMainIconPanel);
+           SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
+              XBModuleDefine.DefineRoleHead.FunctionRefresh);
        }
    }
 }

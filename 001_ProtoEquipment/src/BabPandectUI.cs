@@ -95,7 +95,7 @@ public class BabPandectUI : ASteinUIBase
             // one is active.
             UIEventListener.Get(m_Storehouse.gameObject).onClick = delegate(GameObject o)
             {
-                SteinModuleManager.GetInstance().OpenUI(99, (int)UScene.EQUIP_INFO,pmsg.finallyItem.attributeItem);
+                SteinModuleManager.GetInstance().OpenUI(99, XBModuleDefine.DefineBaby.UI_BABY_WeaponInfo,pmsg.finallyItem.attributeItem);
             };
         }
 
@@ -117,7 +117,7 @@ public class BabPandectUI : ASteinUIBase
             {
                 ProtoGoods.C0507_GoodsBaseInfoReqMessage req = new ProtoGoods.C0507_GoodsBaseInfoReqMessage();
                 req.goodsId = pmsg.finallyItem.goodsItem.goodsId;
-                Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage((int)GHConst.C0507_GoodsBaseInfoReqMessage);
+                Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage(507);
                 notify.SetData(req);
                 GameServerHelper.GetInstance().SendMessage(notify);
             };

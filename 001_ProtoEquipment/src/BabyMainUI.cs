@@ -1131,7 +1131,7 @@ public class BabyMainUI : ASteinUIBase
         {
             tokenId = 6,
         };
-        var notification = GameServerHelper.GetInstance().GetMessage((int)MessageId.C1020_ProceedReq);
+        var notification = GameServerHelper.GetInstance().GetMessage(1020);
         notification.SetData(req);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -81,12 +81,12 @@ public class BabyManager
                 SteinModuleManager.GetInstance().CallModule(BabyModule.MODULEID, (int)XBModuleDefine.DefineBaby.CALL_REFRESH_MAIN, null);
             }
             else 
-                if (SteinModuleManager.GetInstance().IsOpen(63, (int)RoleUIDefine.CHARACTER_UI_MAINUI))
+                if (SteinModuleManager.GetInstance().IsOpen(63, XBModuleDefine.DefineMarriage.UI_MAIN))
             {
                 //关闭人物界面标签
-                if (SteinModuleManager.GetInstance().IsOpen(63, (int)RoleUIDefine.CHARACTER_UI_COMMONTAB))
+                if (SteinModuleManager.GetInstance().IsOpen(63, XBModuleDefine.DefineMarriage.UI_BASIC))
                 {
-                    SteinModuleManager.GetInstance().CloseUI(63, (int)RoleUIDefine.CHARACTER_UI_COMMONTAB, null);
+                    SteinModuleManager.GetInstance().CloseUI(63, XBModuleDefine.DefineMarriage.UI_BASIC, null);
                 }
                 //打开玩具主界面
                 SteinModuleManager.GetInstance().OpenUI(BabyModule.MODULEID, (int)XBModuleDefine.DefineBaby.UI_MAIN, null);
@@ -104,7 +104,7 @@ public class BabyManager
             if (pMsg.success && pMsg.pregnancy)
             {
                 var msg = new C1901_ChildPanelReqMessage();
-                var notification = GameServerHelper.GetInstance().GetMessage((int)MessageManager.CC1901_ChildPanelReqMessage);
+                var notification = GameServerHelper.GetInstance().GetMessage(1901);
                 msg.id = string.Empty;
                 notification.SetData(msg);
                 GameServerHelper.GetInstance().SendMessage(notification);
@@ -168,7 +168,7 @@ public class BabyManager
         {
             var msg = new C1901_ChildPanelReqMessage();
             msg.id = Id;
-            var notification = GameServerHelper.GetInstance().GetMessage((int)MessageManager.CC1901_ChildPanelReqMessage);
+            var notification = GameServerHelper.GetInstance().GetMessage(1901);
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
 
@@ -193,7 +193,7 @@ public class BabyManager
 
             var msg = new C1901_ChildPanelReqMessage();
             msg.id = pMsg.childItem.id;
-            var notification = GameServerHelper.GetInstance().GetMessage((int)MessageManager.CC1901_ChildPanelReqMessage);
+            var notification = GameServerHelper.GetInstance().GetMessage(1901);
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
 
@@ -291,7 +291,7 @@ public class BabyManager
             {
                 var msg = new C1901_ChildPanelReqMessage();
                 msg.id = pMsg.id;
-                var notification = GameServerHelper.GetInstance().GetMessage((int)MessageManager.CC1901_ChildPanelReqMessage);
+                var notification = GameServerHelper.GetInstance().GetMessage(1901);
                 notification.SetData(msg);
                 GameServerHelper.GetInstance().SendMessage(notification);
             }
@@ -328,7 +328,7 @@ public class BabyManager
                 item.shapeItem = pMsg.newShapeItem;
 
             var msg = new C1901_ChildPanelReqMessage();
-            var notification = GameServerHelper.GetInstance().GetMessage((int)MessageManager.CC1901_ChildPanelReqMessage);
+            var notification = GameServerHelper.GetInstance().GetMessage(1901);
             msg.id = pMsg.id;
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
@@ -461,7 +461,7 @@ public class BabyManager
             {
                 var msg = new C1901_ChildPanelReqMessage();
                 msg.id = pMsg.id;
-                var notification = GameServerHelper.GetInstance().GetMessage((int)MessageManager.CC1901_ChildPanelReqMessage);
+                var notification = GameServerHelper.GetInstance().GetMessage(1901);
                 notification.SetData(msg);
                 GameServerHelper.GetInstance().SendMessage(notification);
 

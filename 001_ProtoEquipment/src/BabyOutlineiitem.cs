@@ -111,7 +111,7 @@ public class BabyOutlineiitem : ASUIItemBase
 
         // Requires the appearance screen to be open. Otherwise m_MainUI is null and the lines
         // below throw.
-        m_MainUI = SteinModuleManager.GetInstance().GetOpennedUi((int)EnumModule.ModuleEnum.BabySystem, (int)EnumModule.BabyMainUI.BabyChangeAppear) as BabyMainUI;
+        m_MainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_MAIN) as BabyMainUI;
 		m_Template = content as ChildShapeTemplateItem;
         m_Icon.IconID = m_Template.iconId;
         m_laber.text = string.Empty;

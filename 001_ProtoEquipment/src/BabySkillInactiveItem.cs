@@ -88,7 +88,7 @@ public class BabySkillInactiveItem : ASUIItemBase
                     // pSkill is a local, so the click opens the skill read during this refresh.
                     UIEventListener.Get(m_Bg.gameObject).onClick = (o) =>
                     {
-                        SteinModuleManager.GetInstance().OpenUI((int)EnumModule.ModuleEnum.BabySystem, (int)EnumModule.BabyMainUI.BabySkillOptionUI, pSkill);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_SKILL_UI, pSkill);
                     };
                 }
                 else

@@ -40,7 +40,7 @@ public class BabySkillItem : ASUIItemBase {
         // item at click time.
         UIEventListener.Get(m_Bg.gameObject).onClick = (o) =>
         {
-            SteinModuleManager.GetInstance().OpenUI((int)EnumModule.ModuleEnum.BabySystem, (int)EnumModule.BabyMainUI.BabySkillOptionUI,item);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_SKILL_UI,item);
         };
     }
 

@@ -126,7 +126,7 @@ public class BattleFieldManager
 			    }
             }
 		}
-        SteinModuleManager.GetInstance().CallModule(40, (int)BattleFieldCustomCommand.UPDATA_MEMBER_ITEM, null);
+        SteinModuleManager.GetInstance().CallModule(40, XBModuleDefine.DefineBattleField.OperationAddOrRemovePlayer, null);
     }
     
     public void SetStartMatchTime()

@@ -31,12 +31,12 @@ public class BattleFieldModule : ASteinModuleBase
     	
         switch (operation)
         {
-        	case (int)BattleFieldCustomCommand.REFRESH_SCORE:
+        	case XBModuleDefine.DefineBattleField.REFRESH_SCORE:
         		if (battleFieldUI != null) {
             		battleFieldUI.RefreshScore(param);
             	}
         		break;
-        	case (int)BattleFieldCustomCommand.REFRESH_ENTER_SUCCESS:
+        	case XBModuleDefine.DefineBattleField.ENTER_TIMEOUT:
         		if (mainUI != null) {
         			mainUI.RefreshEnterSuccess(param);
         		} else {
@@ -45,17 +45,17 @@ public class BattleFieldModule : ASteinModuleBase
         			SteinModuleManager.GetInstance().OpenUI(40, XBModuleDefine.DefineBattleField.UI_ENTER, param);
         		}
         		break;
-        	case (int)BattleFieldCustomCommand.MATCH_BEGIN:
+        	case XBModuleDefine.DefineBattleField.MATCH_SUCCESS:
         		if (mainUI != null) {
         			mainUI.SetMatch(true);
         		}
         		break;
-        	case (int)BattleFieldCustomCommand.MATCH_CANCEL:
+        	case XBModuleDefine.DefineBattleField.MATCH_CANCEL:
         		if (mainUI != null) {
         			mainUI.SetMatch(false);
         		}
         		break;
-        	case (int)BattleFieldCustomCommand.TRY_GUIDE_EVENT_MATCH:
+        	case XBModuleDefine.DefineBattleField.OP_GUIDE_MATCH:
         		if (mainUI != null) {
         			mainUI.TryGuideEventMatch();
         		}

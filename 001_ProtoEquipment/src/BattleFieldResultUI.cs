@@ -161,12 +161,12 @@ public class BattleFieldResultUI : ASteinUIBase
             if (mMsg0794.type == 0)  //战败
             {
                 mMsg0794.targetItem.Sort(CompareScore);
-                mMsg0794.targetItem[0].flag = (int)RewardUIELite.eFlagState.FailureMvp;
+                mMsg0794.targetItem[0].flag = 2;
             }
             else  //胜利
             {
                 mMsg0794.selfItem.Sort(CompareScore);
-                mMsg0794.selfItem[0].flag = (int)RewardUIELite.eFlagState.WinMvp;
+                mMsg0794.selfItem[0].flag = 1;
                 // The camera button starts hidden in OnPostWidgetAssemble and is shown only after
                 // a win.
                 mCameraBtn.SetActive(true);
@@ -241,7 +241,7 @@ public class BattleFieldResultUI : ASteinUIBase
         C0212_MapExitReqMessage req = new C0212_MapExitReqMessage();
 
         ProtoMap.C0212_MapExitReqMessage objectAsT = req as ProtoMap.C0212_MapExitReqMessage;
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)Command.MapExitReqCommand);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(212);
         ((Albenor.Commons.Network.IMessage)notification).SetData<ProtoMap.C0212_MapExitReqMessage>(objectAsT);
         GameServerHelper.GetInstance().SendMessage(notification);
 
@@ -613,7 +613,7 @@ public class BattleFieldResultItem : ASUIItemBase
         {
             mScore3.gameObject.SetActive(false);
             mMvp.gameObject.SetActive(true);
-            mMvpIcon.spriteName = mData.flag == (int)RewardUIELite.eFlagState.WinMvp ? "P_mvpl" : "P_mvph";
+            mMvpIcon.spriteName = mData.flag == 1 ? "P_mvpl" : "P_mvph";
         }
     }
 
@@ -624,8 +624,8 @@ public class BattleFieldResultItem : ASUIItemBase
     public void RefreshBattleData(bool isSelf)
     {
         // _moduleId is set before OwnerModule is used to find the open result board.
-        _moduleId = (int)eModuleMap.BattleField;
-        BattleFieldResultUI ui = OwnerModule.GetOpennedUi((int)BattleFieldMode.eBattlefieldLayer.BattleFieldResultLayer) as BattleFieldResultUI;
+        _moduleId = XBModuleDefine.DefineBattleField.MODULE_ID;
+        BattleFieldResultUI ui = OwnerModule.GetOpennedUi(XBModuleDefine.DefineBattleField.UI_RESULT) as BattleFieldResultUI;
         float r = isSelf ? ui.GetPercent(1, mData.attack) : ui.GetPercentTarget(1, mData.attack);
         // The fraction becomes a two-decimal percentage: 0.2468 shows as "24.68%".
         mScore1.text = (r * 100).ToString("F2") + "%";
@@ -645,11 +645,11 @@ public class BattleFieldResultItem : ASUIItemBase
         req.roleId = mData.roleId;
 
         C0805_BattlefieldLikeReqMessage objectAsT = req as C0805_BattlefieldLikeReqMessage;
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)Command.BattlefieldLikeReqCommand);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(805);
         ((Albenor.Commons.Network.IMessage)notification).SetData<C0805_BattlefieldLikeReqMessage>(objectAsT);
         GameServerHelper.GetInstance().SendMessage(notification);
 
         //隐藏点赞按钮
-        InvokeItemEvent((int)ContainerWidget.eContainEventOp.NtfInvokItemEvent);
+        InvokeItemEvent(0);
     }
 }

@@ -120,7 +120,7 @@ public class BattleItem : ASUIItemBase
             if(RoleCharacter.GetInstance().RolePlayer.RoleId.Equals(mRoleID))
             {
                 ProtoRole.C0313_RoleBuffListReqMessage msg = new ProtoRole.C0313_RoleBuffListReqMessage();
-                Notification notification = GameServerHelper.GetInstance().GetMessage(GameServerOpCode.ROLE_BUFF_LIST_REQ);
+                Notification notification = GameServerHelper.GetInstance().GetMessage(313);
                 notification.SetData(msg);
                 GameServerHelper.GetInstance().SendMessage(notification);
             }

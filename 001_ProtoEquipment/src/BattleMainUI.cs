@@ -290,7 +290,7 @@ public class BattleMainUI : ASteinUIBase
                     UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o) {
                         // Hands the cached info response to the calibration UI, so it is null if
                         // the screen was opened without one.
-                        SteinModuleManager.GetInstance().OpenUI((UInt16)ModuleId.MODULE_ID_CALIBARTION, 3, mMsg0687); 
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_OWN_INFO, mMsg0687); 
                     };
                 }
                 break;
@@ -445,7 +445,7 @@ public class BattleMainUI : ASteinUIBase
         if (mMsg0683 == null)
         {
             C0683_ArenaSeasonRewardReqMessage msg = new C0683_ArenaSeasonRewardReqMessage();
-            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)Command.C0683_ArenaSeasonRewardReq);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(683);
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -617,7 +617,7 @@ public class BattleMainUI : ASteinUIBase
         // repeats every EXCEPTION_TIME while matching.
         C0680_DarkDoorStateReqMessage msg = new C0680_DarkDoorStateReqMessage();
         msg.type = mMsg0687.arenaType;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)Command.C0680_DarkDoorStateReq);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(680);
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
         mExceptionTimer.StartTimer(EXCEPTION_TIME, 0);
@@ -721,7 +721,7 @@ public class BattleMainUI : ASteinUIBase
             mRankMyInfo1.gameObject.SetActive(true);
             mRankMyInfo2.gameObject.SetActive(true);
             mRankMyInfo1.text = string.Format(ManualLangCommon.GetString(721), mMsg0714.roleRank);
-            mRankMyInfo2.text = string.Format(ManualLangCommon.GetString(722)+":", RoleCharacter.GetInstance().ActorModel.GetTokenAtt((ushort)AttrItemIndex.VAL_PRY_BATTLE_POWER).ToString());
+            mRankMyInfo2.text = string.Format(ManualLangCommon.GetString(722)+":", RoleCharacter.GetInstance().ActorModel.GetAtt(XBActorCommon.PropertyDefine.PROPERTY_BATTLE_SCORE).ToString());
             mRankMyBtn.gameObject.SetActive(true);
         }
         else

@@ -227,7 +227,7 @@ public class BattleResultUI : ASteinUIBase
         public void OnClickClose ( )
         {
             ProtoMap.C0212_MapExitReqMessage msg = new ProtoMap.C0212_MapExitReqMessage ( ) ;
-            Notification notification = GameServerHelper.GetInstance ( ).GetMessage ( GameServerOpCode.MAP_EXIT ) ;
+            Notification notification = GameServerHelper.GetInstance ( ).GetMessage ( 212 ) ;
             notification.SetData ( msg ) ;
             GameServerHelper.GetInstance ( ).SendMessage ( notification ) ;
             SelfClose ( ) ;

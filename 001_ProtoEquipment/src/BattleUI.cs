@@ -242,14 +242,14 @@ public class BattleUI : ASteinUIBase
         /// </summary>
         public void RefreshWateFig ( object param )
         {
-            if ( SteinModuleManager.GetInstance ( ).IsOpen ( ( int )ENUM_MODULE_ID.TEAM_BATTLE , ( int )ENUM_TEAM_BATTLE_UI_LIST.ETBUI_TARGGET_INFO ) )
+            if ( SteinModuleManager.GetInstance ( ).IsOpen ( XBModuleDefine.DefineQuest.MODULE_ID , XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL ) )
             {
-                SteinModuleManager.GetInstance ( ).CloseUI ( ( int )ENUM_MODULE_ID.TEAM_BATTLE , ( int )ENUM_TEAM_BATTLE_UI_LIST.ETBUI_TARGGET_INFO ) ;
+                SteinModuleManager.GetInstance ( ).CloseUI ( XBModuleDefine.DefineQuest.MODULE_ID , XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL ) ;
             }
 
-            if ( SteinModuleManager.GetInstance ( ).IsOpen ( ( int )ENUM_MODULE_ID.TEAM_BATTLE , ( int )ENUM_TEAM_BATTLE_UI_LIST.ETBUI_TEAM_INFO ) )
+            if ( SteinModuleManager.GetInstance ( ).IsOpen ( XBModuleDefine.DefineQuest.MODULE_ID , XBModuleDefine.DefineQuest.QUEST_SIMPLE ) )
             {
-                SteinModuleManager.GetInstance ( ).CloseUI ( ( int )ENUM_MODULE_ID.TEAM_BATTLE , ( int )ENUM_TEAM_BATTLE_UI_LIST.ETBUI_TEAM_INFO ) ;
+                SteinModuleManager.GetInstance ( ).CloseUI ( XBModuleDefine.DefineQuest.MODULE_ID , XBModuleDefine.DefineQuest.QUEST_SIMPLE ) ;
             }
 
             var msg = param as ProtoTeamBattle.C1615_TeamBattleScoreNotifyMessage ;

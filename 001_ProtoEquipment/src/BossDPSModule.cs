@@ -1,3 +1,4 @@
+using SteinGate;
 /// <summary>
 /// Routes numbered commands to whichever registered screen is open. A command whose screen is
 /// closed is dropped.

@@ -150,7 +150,7 @@ public class BossDpsMainUI : ASteinUIBase
             {
                 ProtoActivity.C0469_ActivityInfoReqMessage request = new ProtoActivity.C0469_ActivityInfoReqMessage();
                 request.activityId = 5;
-                Notification msg = GameServerHelper.GetInstance().GetMessage((int)MessageTypeID.ACTIVITY_INFO_REQ_MSG);
+                Notification msg = GameServerHelper.GetInstance().GetMessage(469);
                 msg.SetData(request);
                 GameServerHelper.GetInstance().SendMessage(msg);
             }

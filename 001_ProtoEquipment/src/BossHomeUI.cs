@@ -171,7 +171,7 @@ public class BossHomeUI : ASteinUIBase
         var msg = new ProtoActivity.C0583_ActivityBossHomeEnterReqMessage();
         // The enter request always targets the current boss at index 1.
         msg.indexId = mPanelMsg.bossHomeItem[1].indexId;
-        var reqMsg = GameServerHelper.GetInstance().GetMessage((short)ProtocolDefine.MSG_ACTIVITY_C0583_ActivityBossHomeEnterReqMessage);
+        var reqMsg = GameServerHelper.GetInstance().GetMessage(583);
         reqMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(reqMsg);
         // The request is sent every time. The panel closes only while attempts remain (curNum
@@ -187,7 +187,7 @@ public class BossHomeUI : ASteinUIBase
     private void OnTipsClick(GameObject pObj)
     {
         var msg = new ProtoActivity.C0585_ActivityBossHomeDetailReqMessage();
-        var reqMsg = GameServerHelper.GetInstance().GetMessage((short)ProtocolDefine.MSG_ACTIVITY_C0585_ActivityBossHomeDetailReqMessage);
+        var reqMsg = GameServerHelper.GetInstance().GetMessage(585);
         reqMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(reqMsg);
     }
@@ -195,7 +195,7 @@ public class BossHomeUI : ASteinUIBase
     private void OnViewRewardsClick(GameObject pObj)
     {
         var msg = new ProtoActivity.C0581_ActivityHomeBossRewardReqMessage();
-        var reqMsg = GameServerHelper.GetInstance().GetMessage((short)ProtocolDefine.MSG_ACTIVITY_C0581_ActivityHomeBossRewardReqMessage);
+        var reqMsg = GameServerHelper.GetInstance().GetMessage(581);
         reqMsg.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(reqMsg);
     }
@@ -204,7 +204,7 @@ public class BossHomeUI : ASteinUIBase
     {
         // Opens the Effects view with the same message object. RefreshFightTime(pMsg) later writes
         // the bought times back into it.
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineBossHome.MODULE_ID, (int)BossHomeMsgDef.Effects, mPanelMsg);
+        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineBossHome.MODULE_ID, XBModuleDefine.DefineBossHome.UI_FIGHT_TIME_BUY, mPanelMsg);
     }
 
     //更新键BOSS总挑战次数

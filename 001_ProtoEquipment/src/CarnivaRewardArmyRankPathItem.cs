@@ -106,7 +106,7 @@ public class CarnivalRewardArmyRankItem : ASUIItemBase
         // m2869Msg, which supplies the market id.
         if (mTitleItem.open)
         {
-            CarnivaRewardArmyRankPathUI ui = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleConst.Carnival, (int)CarnivalMainUI.ModuleUIs._ArmyRankPath) as CarnivaRewardArmyRankPathUI;
+            CarnivaRewardArmyRankPathUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH) as CarnivaRewardArmyRankPathUI;
             if (ui != null && ui.m2869Msg != null)
             {
                 ProtoMarket.C2853_ReachDetailReqMessage protoMsg = new ProtoMarket.C2853_ReachDetailReqMessage();
@@ -197,7 +197,7 @@ public class CarnivalRewardArmyRankPathItem : ASUIItemBase
 
     public void OnClickGet(GameObject pObj)
     {
-        CarnivaRewardArmyRankPathUI ui = SteinModuleManager.GetInstance().GetOpennedUi((int)ModuleConst.Carnival, (int)CarnivalMainUI.ModuleUIs._ArmyRankPath) as CarnivaRewardArmyRankPathUI;
+        CarnivaRewardArmyRankPathUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH) as CarnivaRewardArmyRankPathUI;
         // Both stored replies are required: 2869 supplies the market id and 2870 the path id.
         // Clicks before both arrive are ignored.
         if (ui != null && ui.m2869Msg != null && ui.m2870Msg!=null)
@@ -224,7 +224,7 @@ public class CarnivalRewardArmyRankPathItem : ASUIItemBase
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);
         // Closes the window registered as 3 after the jump request.
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleConst.Carnival, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, 3, null);
     }
 }
 #endregion
@@ -286,7 +286,7 @@ public class CarnivalRewardDayDetailItem : ASUIItemBase
         mProgress.text = ManualLangCommon.GetString(94038, true) + mReach.star;
         SetBtn(mReach.rewardState);
 
-        _moduleId = CarnivalMainUI.MODULE_ID;
+        _moduleId = XBModuleDefine.DefineCarnival.MODULE_ID;
 
 
         CarnivalGoodsItem pCarnivalGoodsItem = SteinGeneralUtils.EnsureComponent<CarnivalGoodsItem>(OwnerModule.LoadGameObject("Carnival_reward_item"));
@@ -335,7 +335,7 @@ public class CarnivalRewardDayDetailItem : ASUIItemBase
         msg.goId = mReach.forwardId;
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleConst.Carnival, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, 3, null);
     }
 }
 #endregion
@@ -392,7 +392,7 @@ public class CarnivalRewardPracticeDetailItem : ASUIItemBase
         mProgress.text = ManualLangCommon.GetString(744, true) + mReach.num;
         SetBtn(mReach.rewardState);
 
-        _moduleId = CarnivalMainUI.MODULE_ID;
+        _moduleId = XBModuleDefine.DefineCarnival.MODULE_ID;
 
 
         CarnivalGoodsItem pCarnivalGoodsItem = SteinGeneralUtils.EnsureComponent<CarnivalGoodsItem>(OwnerModule.LoadGameObject("Carnival_reward_item"));
@@ -440,7 +440,7 @@ public class CarnivalRewardPracticeDetailItem : ASUIItemBase
         msg.goId = mReach.forwardId;
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleConst.Carnival, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, 3, null);
     }
 
     /// <summary>
@@ -505,7 +505,7 @@ public class CarnivalRewardPracticeDetailItem1 : ASUIItemBase
         mLevel.text = mReach.level.ToString();
         mBattleScore.text = mReach.battleScore.ToString();
         mGuildName.text = mReach.guildName;
-        _moduleId = CarnivalMainUI.MODULE_ID;
+        _moduleId = XBModuleDefine.DefineCarnival.MODULE_ID;
 
 
         CarnivalGoodsItem pCarnivalGoodsItem = SteinGeneralUtils.EnsureComponent<CarnivalGoodsItem>(OwnerModule.LoadGameObject("Carnival_reward_item"));

@@ -359,7 +359,7 @@ public class CarnivalMainUI : ASteinUIBase
                     pEffect = new ParticleEffectProxy(widget.widgetGo);
                 }
                 pEffect.SetAttachToPanel(true);
-                pEffect.Play(EffectId.UI_GOODSALE.ToString(), false);
+                pEffect.Play("UI_GOODSALE", false);
                 pEffect.SetActive(true);
                 break;
         }
@@ -431,7 +431,7 @@ public class CarnivalMainUI : ASteinUIBase
             first.OnClickBtn();
         }
         txEffect = new ParticleEffectProxy(mAllTargetPanel);
-        txEffect.Play(EffectId.UI_JIANGLIJINGLING.ToString(), false);
+        txEffect.Play("UI_JIANGLIJINGLING", false);
     }
 
     public override void OnStop(object param = null)
@@ -488,7 +488,7 @@ public class CarnivalMainUI : ASteinUIBase
         {
             mTw.style = UITweener.Style.Once;
         }
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalAllAwardUI, mMsg0930);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_TARGET, mMsg0930);
         if (!mMsg0930.award && mMsg0930.curReachCount >= mMsg0930.maxReachCount)
         {
             ProtoCarnival.C0932_CarnivalAwardReqMessage msg = new ProtoCarnival.C0932_CarnivalAwardReqMessage();
@@ -615,7 +615,7 @@ public class CarnivalMainUI : ASteinUIBase
         mMsg0930.award = true;
         mAllTargetProgressBar.Value = 1;
         mAllTargetProgress.text = ManualLangCommon.GetString(471);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalAllAwardUI, mMsg0930);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_ALL_AWARD, mMsg0930);
     }
 
     /// <summary>

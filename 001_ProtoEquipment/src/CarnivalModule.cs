@@ -40,7 +40,7 @@ public class CarnivalModule : ASteinModuleBase
     public override void ProcessCustomCommand(int operation, object param)
     {
         // All windows are looked up before the switch, and any of them is null when not open.
-        CarnivalMainUI pMainUI = GetOpennedUi((int)CarnivalMainUI.ModuleUIs._Main) as CarnivalMainUI;
+        CarnivalMainUI pMainUI = GetOpennedUi(XBModuleDefine.DefineCarnival.UI_MAIN) as CarnivalMainUI;
 
         CarnivaRewardUI reward = GetOpennedUi(3) as CarnivaRewardUI;
         CarnivaRewardDetalUI rewardBuy = GetOpennedUi(4) as CarnivaRewardDetalUI;
@@ -72,7 +72,7 @@ public class CarnivalModule : ASteinModuleBase
                 {
                     // The target window is looked up only for this reply, and the reply is dropped
                     // when that window is closed.
-                    CarnivalTargetUI target = GetOpennedUi((int)CarnivalMainUI.ModuleUIs._Target) as CarnivalTargetUI;
+                    CarnivalTargetUI target = GetOpennedUi(XBModuleDefine.DefineCarnival.UI_TARGET) as CarnivalTargetUI;
                     if (target!=null)
                     {
                         target.Refresh(param as ProtoCarnival.C0930_CarnivalPanelRespMessage);

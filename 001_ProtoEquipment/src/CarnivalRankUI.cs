@@ -30,7 +30,7 @@ public class CarnivalRankItem : ASUIItemBase
         mRank = content as ProtoCarnival.CarnivalRankItem;
         mName.text = mRank.desc;
 
-        _moduleId = CarnivalMainUI.MODULE_ID;
+        _moduleId = XBModuleDefine.DefineCarnival.MODULE_ID;
 
         // EnsureComponent attaches CarnivalGoodsItem to the loaded prefab if it lacks one. This
         // runs on every fill.

@@ -53,7 +53,7 @@ public class CarnivalReachItem : ASUIItemBase
         mProgress.text = (mReach.curValue >= mReach.reachValue ? "[3d2200]" : "[ff0000]") + mReach.curValue + "/" + mReach.reachValue;
         SetBtn(mReach.goId, mReach.award);
 
-        _moduleId = CarnivalMainUI.MODULE_ID;
+        _moduleId = XBModuleDefine.DefineCarnival.MODULE_ID;
 
 
         CarnivalGoodsItem pCarnivalGoodsItem = SteinGeneralUtils.EnsureComponent<CarnivalGoodsItem>(base.OwnerModule.LoadGameObject("Carnival_reward_item"));
@@ -85,7 +85,7 @@ public class CarnivalReachItem : ASUIItemBase
     public void OnClickGet()
     {
         // The main window must be open, because its mItemID is read below without a null check.
-        CarnivalMainUI carnivalMainUI = SteinModuleManager.GetInstance().GetModule((int)ModuleConst.Carnival).GetOpennedUi((int)CarnivalMainUI.ModuleUIs._Main) as CarnivalMainUI;
+        CarnivalMainUI carnivalMainUI = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineCarnival.MODULE_ID).GetOpennedUi(XBModuleDefine.DefineCarnival.UI_MAIN) as CarnivalMainUI;
         ProtoCarnival.C0933_CarnivalReachAwardReqMessage protoMsg = new ProtoCarnival.C0933_CarnivalReachAwardReqMessage();
         Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)(933));
         protoMsg.itemId = carnivalMainUI.mItemID;//活动ID
@@ -102,6 +102,6 @@ public class CarnivalReachItem : ASUIItemBase
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);
         // The main window, id 0, is closed after the jump request is sent.
-        SteinModuleManager.GetInstance().CloseUI((int)ModuleConst.Carnival, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, 0, null);
     }
 }

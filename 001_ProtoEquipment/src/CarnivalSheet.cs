@@ -55,12 +55,12 @@ public class CarnivalRewardTableItem : ASUIItemBase
     {
         // While the LinglongTiandi main screen is open, the tab click goes there instead. The
         // return keeps CARNIVAL SHOW from also being called.
-        if (SteinModuleManager.GetInstance().IsOpen(ModuleId.LinglongTiandi, ModuleChildId.LinglongTiandi_Main))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
         {
-            SteinModuleManager.GetInstance().CallModule(ModuleId.LinglongTiandi, ModuleChildId.LinglongTiandi_OpenChid, marketId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_REWARD_SELECTMARKETID, marketId);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleBehaviour.SHOW, marketId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_REWARD_SELECTMARKETID, marketId);
     }
 
     /// <summary>
@@ -166,7 +166,7 @@ public class CarnivalRewardTitleItem : ASUIItemBase
     {
         if (mReach.open)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleBehaviour.SELECT, mReach.id);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_REWARD_SELECTDAY, mReach.id);
         }
     }
 
@@ -255,7 +255,7 @@ public class CarnivaRewardUI : ASteinUIBase
         TableContain.SetContents(mMsgC2810.marketList.ToArray());
         // selectId 0 means nothing is chosen yet, so the first market is shown. For example,
         // selectId 0 with a first marketId of 7 shows market 7.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleBehaviour.SHOW, mMsgC2810.selectId == 0 ? mMsgC2810.marketList[0].marketId : mMsgC2810.selectId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_REWARD_SELECTMARKETID, mMsgC2810.selectId == 0 ? mMsgC2810.marketList[0].marketId : mMsgC2810.selectId);
 
     }
     public override void OnOpenBegin()
@@ -279,9 +279,9 @@ public class CarnivaRewardUI : ASteinUIBase
     {
         base.OnCloseComplete();
 
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalSheetRewardInfo);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalSheetRewardAwardUI);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalSheetRewardReachUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_DETAL);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_PRACTICE);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH);
 
     }
 
@@ -301,9 +301,9 @@ public class CarnivaRewardUI : ASteinUIBase
             return;
         }
         // The child sheets show the previous market, so they are closed before switching.
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalSheetRewardInfo);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalSheetRewardAwardUI);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, ModuleChildId.CarnivalSheetRewardReachUI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_DETAL);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_PRACTICE);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH);
         // Every tab is visited. The matching tab is selected, which sends 2811, and all others are
         // deselected. If no tab matches, all are deselected and selectId stays as it was.
         var len = TableContain.container.Count;

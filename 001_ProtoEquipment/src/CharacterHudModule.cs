@@ -7,7 +7,7 @@ public class CharacterHudModule : ASteinModuleBase {
 
 	public override string ModuleName {
 		get {
-			return ManualUIModuleDef.MODULENAME_CHARACTERHUD;
+			return "CharacterHud";
 		}
 	}
 
@@ -111,7 +111,7 @@ public class CharacterHudModule : ASteinModuleBase {
 
 	protected override void RegistUIs ()
 	{
-		RegistUI (new UIRegisttryData (XBModuleDefine.DefineCharacterHud.UI_MAIN, ModuleRes.UI_CHARACTER_HUD_UI,
+		RegistUI (new UIRegisttryData (XBModuleDefine.DefineCharacterHud.UI_MAIN, "CharacterHudUI",
 		                               typeof(CharacterHudUI), false));
 	}
 }

@@ -40,13 +40,13 @@ public class CharacterHudUI : ASteinUIBase {
 		base.OnPostWidgetAssemble (widget);
 		switch(widget.widgetGo.name)
 		{
-		case ManualUIWidget.ScreenBlurTexture:
+		case "ScreenBlurTexture":
 			mScreenBlurTexture = widget.widgetGo.GetComponent<UITexture> ();
 			// Stays hidden until SetScreenBlur gets a texture.
 			mScreenBlurTexture.shader = Shader.Find("Unlit/Transparent Colored RenderTexture Opaque");
 			mScreenBlurTexture.enabled = false;
 			break;
-		case ManualUIWidget.Fps :
+		case "Fps" :
 			mFpsLabel = widget.widgetGo.GetComponent<UILabel> ();
 			// The FPS label is shown only with a local gateway; Update checks the same flag before
 			// counting.
@@ -137,7 +137,7 @@ public class CharacterHudUI : ASteinUIBase {
 				ASteinCharacterBase player = XBCharacterManager.GetInstance().GetValidActor(XBActorType.Player, roleID.ToString());
 				if(player != null && hudname != null && player.CharacterModel != null) {
 					PartnerBaseItem model = FellowManager.GetInst().GetFellow(partnerID);
-					hudname.nameLable.text = string.Format(ManualLangCommon.GetString((int)ManualConstStringCommon.ConstString.XBCHARACTERMANAGER_ONGELVELINVOKE, false), player.CharacterModel.Name, model.partnerName, level.ToString(), CommonTools.GetColorByQuality(model.quality), CommonTools.GetColorByFellowLevel(level));
+					hudname.nameLable.text = string.Format(ManualLangCommon.GetString(73034, false), player.CharacterModel.Name, model.partnerName, level.ToString(), CommonTools.GetColorByQuality(model.quality), CommonTools.GetColorByFellowLevel(level));
 				}
 			}
 		}
@@ -152,7 +152,7 @@ public class CharacterHudUI : ASteinUIBase {
 			HudName hudname = mSceneHudContainerDic[(int)XBActorType.Baby][roleID].GetHunName();
 			ASteinCharacterBase player = XBCharacterManager.GetInstance().GetValidActor(XBActorType.Player, roleID);
 			if(player != null && hudname != null && player.CharacterModel != null) {
-				hudname.nameLable.text = string.Format(ManualLangCommon.GetString((int)ManualConstStringCommon.ConstString.GAME_MAIN_HUD_UI_BABYAPPELLATION, false),string.Empty,player.CharacterModel.Name,name,level.ToString());
+				hudname.nameLable.text = string.Format(ManualLangCommon.GetString(63947, false),string.Empty,player.CharacterModel.Name,name,level.ToString());
 			}
 		}
 	}
@@ -169,7 +169,7 @@ public class CharacterHudUI : ASteinUIBase {
 				HudName hudname = mSceneHudContainerDic[(int)XBActorType.Baby][str].GetHunName();
 				ASteinCharacterBase player = XBCharacterManager.GetInstance().GetValidActor(XBActorType.Player, roleID);
 				if(player != null && hudname != null && player.CharacterModel != null) {
-					hudname.nameLable.text = string.Format(ManualLangCommon.GetString((int)ManualConstStringCommon.ConstString.GAME_MAIN_HUD_UI_BABYAPPELLATION, false),string.Empty,player.CharacterModel.Name,name,level.ToString());
+					hudname.nameLable.text = string.Format(ManualLangCommon.GetString(63947, false),string.Empty,player.CharacterModel.Name,name,level.ToString());
 				}
 			}
 
@@ -265,7 +265,7 @@ public class CharacterHudUI : ASteinUIBase {
 		}
 		// The prefab is loaded on first use and shared with loot HUDs.
 		if(mContainerPrefab == null) {
-			mContainerPrefab = LoadObject(ModuleRes.HUD_CONTAINER) as GameObject;
+			mContainerPrefab = LoadObject("HudContainer") as GameObject;
 		}
 
 		// Pooled object; it is given back with DestroyPooled when the HUD is removed.
@@ -409,8 +409,8 @@ public class CharacterHudUI : ASteinUIBase {
 		}
 		SceneHudContainer container = mSceneHudContainerDic[character.CharacterType][character.CharacterId];
 		// Only the name plate and the quest flag are refreshed.
-		container.UpdateItem(HudTypeDef.CharacterNamePlate, character);
-		container.UpdateItem(HudTypeDef.NpcQuestFlag, character);
+		container.UpdateItem("name", character);
+		container.UpdateItem("questFlag", character);
 	}
 
 	//显示隐藏对应的头顶信息
@@ -511,7 +511,7 @@ public class CharacterHudUI : ASteinUIBase {
 
 	public void AddLootSceneHud(LootItem loot) {
 		if(mContainerPrefab == null) {
-			mContainerPrefab = LoadObject(ModuleRes.HUD_CONTAINER) as GameObject;
+			mContainerPrefab = LoadObject("HudContainer") as GameObject;
 		}
 
 		GameObject go = ObjectPoolManager.CreatePooled (this.mContainerPrefab, Vector3.zero, Quaternion.identity);
@@ -607,22 +607,22 @@ public class CharacterHudUI : ASteinUIBase {
 	/// </summary>
 	private string GetNameColor(XBActor actor)
 	{
-		string color = ColorUtils.GetColorStr (ColorDef.COLOR_WHITE);
+		string color = ColorUtils.GetColorStr (ColorUtils.ITEM_NAME_WHITE);
 		switch(actor.characterData.hudNameColorType)
 		{
 		case 0:
 			break;
 		case 1:
-			color = ColorUtils.GetColorStr (ColorDef.COLOR_YELLOW);
+			color = ColorUtils.GetColorStr (ColorUtils.ITEM_NAME_GOLD);
 			break;
 		case 2:
-			color = ColorUtils.GetColorStr (ColorDef.COLOR_RED);
+			color = ColorUtils.GetColorStr (ColorUtils.ITEM_NAME_RED);
 			break;
 		case 3:
-			color = ColorUtils.GetColorStr (ColorDef.COLOR_BLUE);
+			color = ColorUtils.GetColorStr (ColorUtils.ITEM_NAME_BLUE);
 			break;
 		case 4:
-			color = ColorUtils.GetColorStr (ColorDef.COLOR_GREEN);
+			color = ColorUtils.GetColorStr (ColorUtils.ITEM_NAME_GREEN);
 			break;
 		case 20:
 			color = "[ff9999]";
@@ -637,7 +637,7 @@ public class CharacterHudUI : ASteinUIBase {
 			color = "[cd0000]";
 			break;
 		default:
-			color = ColorUtils.GetColorStr (ColorDef.COLOR_WHITE);
+			color = ColorUtils.GetColorStr (ColorUtils.ITEM_NAME_WHITE);
 			break;
 		}
 		return color;

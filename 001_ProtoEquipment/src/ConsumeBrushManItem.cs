@@ -235,7 +235,7 @@ public class ConsumeBrushManItem : ASUIItemBase
             // Type 1 sends only the item id. FuShenBrushManItem sends type 0 with a gridId.
             msg.type = 1;
             msg.id = Consumeitem.IceceptItem.id;//上面的id
-            Albenor.Commons.Network.Notification notifyReq = GameServerHelper.GetInstance().GetMessage((int)BrushManMsgList.CS_ROLE_ICECEPT_MERGE);
+            Albenor.Commons.Network.Notification notifyReq = GameServerHelper.GetInstance().GetMessage(425);
             notifyReq.SetData<C0425_RoleIceceptMergeReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(notifyReq);
         }
@@ -279,9 +279,9 @@ public class ConsumeBrushManItem : ASUIItemBase
     private void LongPress()
     {
         // Guard needed because LongPress repeats every tick while the press is held.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)EBrushManList.BRUSHMANEXPLAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBrushMan.MODULE_ID, XBModuleDefine.DefineBrushMan.UI_TIP))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)EBrushManList.BRUSHMANEXPLAIN, Consumeitem);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBrushMan.MODULE_ID, XBModuleDefine.DefineBrushMan.UI_TIP, Consumeitem);
         }
     }
 }

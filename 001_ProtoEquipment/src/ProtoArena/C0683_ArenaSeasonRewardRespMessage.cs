@@ -14,9 +14,9 @@ namespace ProtoArena
 			set { _season = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _seasonRewardItem = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"seasonRewardItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> seasonRewardItem
+		private readonly global::System.Collections.Generic.List<ArenaSeasonRewardItem> _seasonRewardItem = new global::System.Collections.Generic.List<ArenaSeasonRewardItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"seasonRewardItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ArenaSeasonRewardItem> seasonRewardItem
 		{
 			get { return _seasonRewardItem; }
 		}

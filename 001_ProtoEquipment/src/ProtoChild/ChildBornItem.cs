@@ -23,10 +23,9 @@ namespace ProtoChild
 			set { _name = value; }
 		}
 
-		private string _totalTime = string.Empty;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"totalTime", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string totalTime
+		private float _totalTime;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"totalTime", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+		public float totalTime
 		{
 			get { return _totalTime; }
 			set { _totalTime = value; }

@@ -14,9 +14,9 @@ namespace ProtoChild
 			set { _marryLevel = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<int> _methodItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"methodItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> methodItems
+		private readonly global::System.Collections.Generic.List<ChildFertilizationMethodItem> _methodItems = new global::System.Collections.Generic.List<ChildFertilizationMethodItem>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"methodItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ChildFertilizationMethodItem> methodItems
 		{
 			get { return _methodItems; }
 		}
