@@ -282,7 +282,7 @@ public class UnionFightBattleUI : ASteinUIBase
                             m_pEffect = new ParticleEffectProxy(gameObject);
                             m_pEffect.SetAttachToPanel(true);
                         }
-                        m_pEffect.Play(((Int32)EffectCommonId.TIMER).ToString(), false); 
+                        m_pEffect.Play(((Int32)23469).ToString(), false); 
                     }
                 }
 
@@ -310,7 +310,7 @@ public class UnionFightBattleUI : ASteinUIBase
     {
    
         C0789_GuildWarScoreReqMessage pMsg = new C0789_GuildWarScoreReqMessage();
-        Notification pNotify = GameServerHelper.GetInstance().GetMessage((int)MessageID.MSGID_C0789_GUILDWAR_SCORE_REQ);
+        Notification pNotify = GameServerHelper.GetInstance().GetMessage(789);
         pNotify.SetData<C0789_GuildWarScoreReqMessage>(pMsg);
         GameServerHelper.GetInstance().SendMessage(pNotify);
     }
@@ -380,13 +380,13 @@ public class UnionFightBattleUI : ASteinUIBase
         {
             C0790_GuildWarDescReqMessage pMsg = new C0790_GuildWarDescReqMessage();
             pMsg.type = 1; 
-            Notification pNotify = GameServerHelper.GetInstance().GetMessage((int)MessageID.MSGID_C0790_GUILDWAR_DESC_REQ);
+            Notification pNotify = GameServerHelper.GetInstance().GetMessage(790);
             pNotify.SetData<C0790_GuildWarDescReqMessage>(pMsg);
             GameServerHelper.GetInstance().SendMessage(pNotify);
         }
         else
 	    {
-		    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGameNotice.MODULE_ID, (int)FunctionId.DESCRIPTION, UnionInfoManager.GetInstance().mRule);
+		    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_FIGHT_RULE, UnionInfoManager.GetInstance().mRule);
 	    }
     }
 }

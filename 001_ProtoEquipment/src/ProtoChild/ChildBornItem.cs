@@ -23,9 +23,10 @@ namespace ProtoChild
 			set { _name = value; }
 		}
 
-		private float _totalTime;
-		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"totalTime", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
-		public float totalTime
+		private int _totalTime;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"totalTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int totalTime
 		{
 			get { return _totalTime; }
 			set { _totalTime = value; }
