@@ -25,7 +25,7 @@ public class AddExpMainUI : ASteinUIBase
     public override void OnStart(object param = null)
     {
         PopItem(param);
-        UIFuncAudioManager.GetInstance().Play(Audio_UIType.TianShuAdd);
+        UIFuncAudioManager.GetInstance().Play(UIAudioDefine.MESSAGE);
     }
 
     public override void OnOpenBegin()

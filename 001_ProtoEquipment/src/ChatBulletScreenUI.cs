@@ -148,7 +148,7 @@ public class ChatBulletScreenUI : ASteinUIBase {
 
         bulletLabel.UpdateNGUIText();
 
-        ChatContent cc = ChatMessageManager.GetInstance().GetMessageContent(msg, 2000, 22);
+        ChatContent cc = ChatMessageManager.GetInstance().GetMessageContent(msg, 2000, 22, bulletLabel.spacingY);
 
         bulletLabel.text = cc.mText;
         bulletLabel.fontSize = cc.fontSize;

@@ -57,7 +57,7 @@ public class ChatGoodsIconItem : ASUIItemBase
         // Content must be an ItemCell. The lines below read mItemCell.data.
         mItemCell = content as ItemCell;
         //已绑定
-        mBind.SetActive(mItemCell.data.bindType != (sbyte)EBindType.EBINDTYPE_NONE);
+        mBind.SetActive(mItemCell.data.bindType != 0);
         //设置品质
         CommonTools.SetQuality(mQuality, mItemCell.data.qualityType);
         //设置图标
@@ -71,7 +71,7 @@ public class ChatGoodsIconItem : ASUIItemBase
         }
         else
         {
-            mBody.SetActive(mItemCell.data.containerType == (int)ContainerType.BAG_TYPE_EQUIPGWEARED);
+            mBody.SetActive(mItemCell.data.containerType == (int)GoodsContainerType.Outfit);
         }
         CommonTools.SetChipFlag(mChip, mItemCell);
         CommonTools.SetGoodsLevel(mLevel, mItemCell);

@@ -498,7 +498,7 @@ public class ChatMessageItem : ASUIItemBase
         }
 
         // 不弹窗,直接发送
-        if (link.type == ChatLinkType.CHAT_LINK_TYPE_EQUIP || link.type == ChatLinkType.CHAT_LINK_TYPE_ARCANA)
+        if (link.type == 11 || link.type == 12)
         {
             SendLinkMsg(null);
         }

@@ -349,7 +349,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
     }
 
     public void OnClickChat() {
-        SteinModuleManager.GetInstance().OpenUI(ModuleUI.MODULE_ID_CHATSYSTEM, 0);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 0);
     }
 
     /// <summary>
@@ -369,8 +369,8 @@ public class ChatSystemBottomUI : ASteinUIBase {
         } else {
             mIsAudioPressed = false;
             // Releasing while the audio hint is open hands the release to the AUDIO_MAN handler.
-            if (SteinModuleManager.GetInstance().IsOpen(ModuleUI.MODULE_ID_CHATSYSTEM, (int)ModuleChatUI.AUDIO_HINT)) {
-                SteinModuleManager.GetInstance().CallModule(ModuleUI.MODULE_ID_CHATSYSTEM, (int)ModuleChatUI.AUDIO_MAN, null);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_VOICE)) {
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.CHAT_STOP_RECORD, null);
             }
         }
     }
@@ -378,7 +378,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
     public void StartAudio() {
         if (mIsAudioPressed) {
             MessageData msg = ChatMessageManager.GetInstance().GetMessageData(mCurChannel);
-            Module.OpenUI((int)ModuleChatUI.AUDIO_HINT, msg);
+            Module.OpenUI(XBModuleDefine.DefineChatSystem.UI_VOICE, msg);
         } else {
             ChangeChannel();
         }
@@ -420,7 +420,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
 
     public void OnClickFriend() {
         C1201_FriendPanelReqMessage mes = new C1201_FriendPanelReqMessage();
-        Albenor.Commons.Network.Notification n = GameServerHelper.GetInstance().GetMessage(MessageTypeProto.Friend.FriendPanelReq);
+        Albenor.Commons.Network.Notification n = GameServerHelper.GetInstance().GetMessage(1201);
         n.SetData<C1201_FriendPanelReqMessage>(mes);
         GameServerHelper.GetInstance().SendMessage(n);
     }
@@ -577,7 +577,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
             //施法中
             if (RoleCharacter.GetInstance().InCombat) {
                 AlertData _alert = new AlertData();
-                _alert.alertType = AlertType.AlertType_Hide;
+                _alert.alertType = AlertType.Text;
                 _alert.content = ManualLangCommon.GetString(714);
                 AlertManager.GetInstance().ShowAlert(_alert);
                 return;
@@ -618,7 +618,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
     }
 
     public void OnClickBag() {
-        SteinModuleManager.GetInstance().OpenUI(ModuleUI.MODULE_ID_BAG, 0, 1);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 0, 1);
     }
 
     public void OnClickCamera() {
@@ -628,7 +628,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
             return;
         }
 
-        SteinModuleManager.GetInstance().OpenUI(ModuleUI.MODULE_ID_SCREENSHORT, 0);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 0);
     }
 
     /// <summary>
@@ -704,7 +704,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
     /// </summary>
     void OnModuleUIOpenInvoke(ASteinModuleBase pModule, ASteinUIBase pUI) {
         if ((pModule.ModuleID == 7 && pUI.UIIndex == 4)
-            || (pModule.ModuleID == ModuleUI.MODULE_ID_MAIN && pUI.UIIndex == (int)MainUI.MAIN)) {
+            || (pModule.ModuleID == XBModuleDefine.DefineRoleHead.MODULE_ID && pUI.UIIndex == XBModuleDefine.DefineRoleHead.UI_MAIN)) {
             mAnchor1.SetActive(false);
             mAnchor2.transform.localPosition = mAnchor2TaragePos;
         }
@@ -712,7 +712,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
 
     void OnModuleUICloseInvoke(int nModule, int uiIndex) {
         if ((nModule == 7 && uiIndex == 4)
-            || (nModule == ModuleUI.MODULE_ID_MAIN && uiIndex == (int)MainUI.MAIN)) {
+            || (nModule == XBModuleDefine.DefineRoleHead.MODULE_ID && uiIndex == XBModuleDefine.DefineRoleHead.UI_MAIN)) {
             mAnchor1.SetActive(true);
             mAnchor2.transform.localPosition = mAnchor2OriPos;
         }

@@ -25,7 +25,7 @@ public class ClimbingTowerModule : ASteinModuleBase
         {
             // The classic tower panel takes priority. The new tower panel gets the gate list only
             // when ClimbingTowerUI is not open, so only one of them is refreshed.
-            case (int)ModeMessages.InnerMsg_RefreshGate:
+            case XBModuleDefine.DefineClimbingTower.REFRESH_GATES:
                 {
                     ClimbingTowerUI ui = GetOpennedUi(XBModuleDefine.DefineClimbingTower.UI_MAIN) as ClimbingTowerUI;
                     // The cast uses 'as', so a payload of any other type reaches RefreshGates as
@@ -45,7 +45,7 @@ public class ClimbingTowerModule : ASteinModuleBase
                     }
                     break;
                 }
-            case (int)ModeMessages.InnerMsg_RefreshInfo:
+            case XBModuleDefine.DefineClimbingTower.REFRESH_RESET:
                 {
                     ClimbingTowerUI ui = GetOpennedUi(XBModuleDefine.DefineClimbingTower.UI_MAIN) as ClimbingTowerUI;
                     ProtoClimb.PanelItem item = param as ProtoClimb.PanelItem;
@@ -56,7 +56,7 @@ public class ClimbingTowerModule : ASteinModuleBase
                     
                     break;
                 }
-            case (int)ModeMessages.InnerMsg_RefreshFellow:
+            case XBModuleDefine.DefineClimbingTower.REFRESH_MODEL:
                 {
                     ClimbingTowerUI ui = GetOpennedUi(XBModuleDefine.DefineClimbingTower.UI_MAIN) as ClimbingTowerUI;
                     ProtoClimb.RightItem item = param as ProtoClimb.RightItem;
@@ -68,7 +68,7 @@ public class ClimbingTowerModule : ASteinModuleBase
                 }
             // The payload is passed on uncast, so NewTowerUI.RefreshDetail decides what type it
             // accepts.
-            case (int)ModeMessages.InnerMsg_RefreshDetail:
+            case XBModuleDefine.DefineClimbingTower.REFRESH_NEW_DETAIL:
                 {
                     NewTowerUI ui = GetOpennedUi(XBModuleDefine.DefineClimbingTower.UI_NEW) as NewTowerUI;
                     if (ui != null)
@@ -77,7 +77,7 @@ public class ClimbingTowerModule : ASteinModuleBase
                     }
                     break;
                 }
-            case (int)ModeMessages.InnerMsg_RefreshPanelInfo:
+            case XBModuleDefine.DefineClimbingTower.REFRESH_NEW_RESET:
                 {
                     NewTowerUI ui = GetOpennedUi(XBModuleDefine.DefineClimbingTower.UI_NEW) as NewTowerUI;
                     if (ui != null)

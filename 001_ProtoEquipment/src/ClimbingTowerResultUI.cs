@@ -135,7 +135,7 @@ public class ClimbingTowerResultUI : ASteinUIBase
         GameServerHelper.GetInstance().SendMessage(notification);
 
         SelfClose(null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleIndex.HomeUIModule, (int)HomeModuleMessages.InnerMsg_OpenHome, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.FunctionRefresh, null);
     }
 
     /// <summary>
@@ -158,7 +158,7 @@ public class ClimbingTowerResultUI : ASteinUIBase
 
         // After sending continue, this closes and opens home the same way Leave does.
         SelfClose(null);
-        SteinModuleManager.GetInstance().CallModule((int)ModuleIndex.HomeUIModule, (int)HomeModuleMessages.InnerMsg_OpenHome, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.FunctionRefresh, null);
     }
 
     #endregion
@@ -226,11 +226,11 @@ public class ClimbingTowerResultUI : ASteinUIBase
         // 老指导
         if (msg.continueWaitTime == 0 && msg.type == 1)
         {
-            PlayerGuideData guide = PlayerGuideManager.GetInstance().GetPlayerGuide((int)BaseGuide.GUIDE_ALL_CLIMING_RESULT, 1);
+            PlayerGuideData guide = PlayerGuideManager.GetInstance().GetPlayerGuide(XBModuleDefine.DefinePlayerGuide.GuiDongShiLianExit, 1);
             if (guide != null)
             {
-                PlayerGuideManager.GetInstance().SetGuideConditionReached(PlayerGuideManager.GuideType.CustomClient, ((int)CustomClientConditionValue.CCCV_CLIMING_RESULT).ToString(), true);
-                PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mLeaveBtn, OnClickLeave, (int)BaseGuide.GUIDE_ALL_CLIMING_RESULT, 1);
+                PlayerGuideManager.GetInstance().SetGuideConditionReached(PlayerGuideManager.GuideType.CustomClient, "12", true);
+                PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mLeaveBtn, OnClickLeave, XBModuleDefine.DefinePlayerGuide.GuiDongShiLianExit, 1);
 
                 
                 

@@ -122,7 +122,7 @@ public class ClimbingTowerSweepUI : ASteinUIBase
     {
         ProtoClimb.C0264_ClimbSweepRewardReqMessage body264 = new ProtoClimb.C0264_ClimbSweepRewardReqMessage();
         body264.id = mMsg0263.id;
-        body264.type = (int)UnlockCostType.UCT_MONEY;
+        body264.type = 1;
         Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(264);
         notification.SetData(body264);
         GameServerHelper.GetInstance().SendMessage(notification);
@@ -138,7 +138,7 @@ public class ClimbingTowerSweepUI : ASteinUIBase
     {
         ProtoClimb.C0264_ClimbSweepRewardReqMessage body264 = new ProtoClimb.C0264_ClimbSweepRewardReqMessage();
         body264.id = mMsg0263.id;
-        body264.type = (int)UnlockCostType.UCT_FREE;
+        body264.type = 0;
         Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(264);
         notification.SetData(body264);
         GameServerHelper.GetInstance().SendMessage(notification);

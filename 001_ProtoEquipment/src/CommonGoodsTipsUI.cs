@@ -230,7 +230,7 @@ public class CommonGoodsTipsUI : ASteinUIBase
             // Backpack tips hide both close buttons and sit 220 units left. Other sources centre
             // the panel and show the first close button.
             mPanel.transform.localPosition = new Vector3(-220f, mPanel.transform.localPosition.y, mPanel.transform.localPosition.z);
-            SteinModuleManager.GetInstance().CallModule(ModuleID.OTHERS, (int)OthersFunction.CLOSE_GUILDE, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 3, null);
         }
         else
         {
@@ -292,7 +292,7 @@ public class CommonGoodsTipsUI : ASteinUIBase
 		// Hidden so a later open does not show the previous item's get sources.
 		mGetInfo.SetActive(false);
 		// Runs on every stop, including for sources that never closed the guide.
-		SteinModuleManager.GetInstance().CallModule(ModuleID.OTHERS, (int)OthersFunction.OPEN_GUILDE, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 8, null);
 	}
 
 	/// <summary>
@@ -483,7 +483,7 @@ public class CommonGoodsTipsUI : ASteinUIBase
 				return;
 			case 200020:
 				ProtoProceed.C1021_ProceedGoReqMessage gotoMessage = new ProtoProceed.C1021_ProceedGoReqMessage();
-				Albenor.Commons.Network.Notification gotoNotification = GameServerHelper.GetInstance().GetMessage(ProtocolConst.MSG_C1021_PROCEED_GO);
+				Albenor.Commons.Network.Notification gotoNotification = GameServerHelper.GetInstance().GetMessage(1021);
 				gotoMessage.goId = cellData.GoID;
 				gotoMessage.goodsId = cellData.goodsId;
 				gotoNotification.SetData(gotoMessage);
@@ -501,10 +501,10 @@ public class CommonGoodsTipsUI : ASteinUIBase
 					if (SteinSceneManager.GetInstance().sceneType == default(SceneType) || SteinSceneManager.GetInstance().sceneType == SceneType.MainCity)
 					{
 						SendGoodsUseMessage(mUseCount);
-						SteinModuleManager.GetInstance().CallModule(ModuleID.VERVEACTION, (int)VerveActionMethod.OPEN_WANTED, cellData.goodsId);
+						SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.VERVE_GET_ITEM, cellData.goodsId);
 						SelfClose(null);
-						SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulMethod.CLOSE_COMPOSEUI, null);
-						SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulMethod.CLOSE_SOUL_SMALL, null);
+						SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_RESOLVE, null);
+						SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SKILL_INFO, null);
 					}
 					else
 					{
@@ -544,10 +544,10 @@ public class CommonGoodsTipsUI : ASteinUIBase
 				}
 				break;
 			case 200013:
-				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, (int)SoulMethod.DECOMP_SOUL, cell);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.RESOLVE_RPRVIEW, cell);
 				break;
 			case 45509:
-				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, (int)AuctionFunction.OPEN_SELL_PANEL, cell);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_SureAdded, cell);
 				break;
 			case 200018:
 				SendMoveGoodsMessage(1);
@@ -595,18 +595,18 @@ public class CommonGoodsTipsUI : ASteinUIBase
 	{
 		ProtoChat.C1801_ChatSendReqMessage resp = new ProtoChat.C1801_ChatSendReqMessage();
 		resp.text = true;
-		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, (int)ChatFunction.OPEN_CHATSYSTEM))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_MAIN))
 		{
-			resp.channelType = (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineChatSystem.MODULE_ID, (int)ChatFunction.OPEN_CHATSYSTEM) as ChatSystemMainUI).mCurChannel;
+			resp.channelType = (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_MAIN) as ChatSystemMainUI).mCurChannel;
 		}
-		else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, (int)FriendFunction.FRIEND_ID))
+		else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
 		{
-			resp.channelType = ChatConst.FriendChatChannelType;
+			resp.channelType = (int)ChatMessageManager.ChannelType.PRIVATE;
 		}
 
 		resp.content = string.Empty;
 		resp.linkItem = new ProtoChat.ChatRouteLinkItem();
-		resp.linkItem.type = ChatConst.LinkItemType_goods;
+		resp.linkItem.type = 11;
 		int goodsKind = 3;
 		EquipmentCell equip = RoleCharacter.GetInstance().RolePlayer.equipmentmanager.GetCellByInstanceId(cell.instanceId);
 		if (equip == null)
@@ -617,10 +617,10 @@ public class CommonGoodsTipsUI : ASteinUIBase
 		goodsKind + "," + cell.instanceId + "," + cell.data.goodsId;
 		resp.linkItem.content = CommonTools.GetColorByQuality(cell.data.qualityType) + "[" + cell.data.name + "]";
 
-		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, (int)ChatFunction.OPEN_CHATSYSTEM))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_MAIN))
 		{
-			ChatSystemMainUI chatMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineChatSystem.MODULE_ID, (int)ChatFunction.OPEN_CHATSYSTEM) as ChatSystemMainUI;
-			if (chatMainUI != null && chatMainUI.mCurChannel == ChatConst.PrivateChatChannelType && chatMainUI.mPrivateCurPlayerChat != null)
+			ChatSystemMainUI chatMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_MAIN) as ChatSystemMainUI;
+			if (chatMainUI != null && chatMainUI.mCurChannel == (int)ChatMessageManager.ChannelType.PRIVATE && chatMainUI.mPrivateCurPlayerChat != null)
 			{
 				// In a private chat the target is the other party: the receiver when the current
 				// player sent the last message, else the sender.
@@ -629,15 +629,15 @@ public class CommonGoodsTipsUI : ASteinUIBase
 					chatMainUI.mPrivateCurPlayerChat.recver.roleId : chatMainUI.mPrivateCurPlayerChat.sender.roleId;
 			}
 		}
-		else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, (int)FriendFunction.FRIEND_ID))
+		else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
 		{
-			FriendMainUI friendUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, (int)FriendFunction.FRIEND_ID) as FriendMainUI;
+			FriendMainUI friendUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 			if (friendUI != null && friendUI.mCurFriend != null && friendUI.mCurFriend.baseItem != null)
 			{
 				resp.targetRoleId = friendUI.mCurFriend.baseItem.id;
 			}
 		}
-		Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(ProtocolConst.MSG_C1801_CHAT_SEND);
+		Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(1801);
 		req.SetData(resp);
 		GameServerHelper.GetInstance().SendMessage(req);
 	}
@@ -650,7 +650,7 @@ public class CommonGoodsTipsUI : ASteinUIBase
 		ProtoGoods.C0508_GoodsMoveReqMessage resp = new ProtoGoods.C0508_GoodsMoveReqMessage();
 		resp.containerType = ContainerType;
 		resp.goodsInstanceId = cell.instanceId;
-		Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(ProtocolConst.MSG_C0508_GOODS_MOVE);
+		Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(508);
 		req.SetData(resp);
 		GameServerHelper.GetInstance().SendMessage(req);
 	}
@@ -668,7 +668,7 @@ public class CommonGoodsTipsUI : ASteinUIBase
         }
 
         //使用回城符判断
-        if (cell.data.type == GoodsDataType.Consumable && cell.data.secondType == (int)ConsumableGooodsType.RETURN_TOWN)
+        if (cell.data.type == GoodsDataType.Consumable && cell.data.secondType == 3)
         {
             if (SteinSceneManager.GetInstance().CurSceneData.notUseGiftGoods)//检测当前场景是不是不能用回城符
             {
@@ -717,7 +717,7 @@ public class CommonGoodsTipsUI : ASteinUIBase
         ProtoGoods.C0501_GoodsDoffWearEquipReqMessage req = new ProtoGoods.C0501_GoodsDoffWearEquipReqMessage();
         req.type = TakeOnType;
         req.goodsInstanceId = cell.instanceId;
-        Albenor.Commons.Network.Notification notifica = GameServerHelper.GetInstance().GetMessage(ProtocolConst.MSG_C0501_GOODS_DOFF_WEAR);
+        Albenor.Commons.Network.Notification notifica = GameServerHelper.GetInstance().GetMessage(501);
         notifica.SetData(req);
         GameServerHelper.GetInstance().SendMessage(notifica);
     }
@@ -732,7 +732,7 @@ public class CommonGoodsTipsUI : ASteinUIBase
         {
             ProtoAlchemy.C1730_AlchemyPanelReqMessage resp = new ProtoAlchemy.C1730_AlchemyPanelReqMessage();
             resp.obtainTokenType = cell.data.goodsId;
-            Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(ProtocolConst.MSG_C1730_ALCHEMY_PANEL);
+            Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(1730);
             req.SetData(resp);
             GameServerHelper.GetInstance().SendMessage(req);
             return;
@@ -740,7 +740,7 @@ public class CommonGoodsTipsUI : ASteinUIBase
 
         ProtoProceed.C1020_ProceedReqMessage message = new ProtoProceed.C1020_ProceedReqMessage();
         message.goodsId = cell.data.goodsId;
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(ProtocolConst.MSG_C1020_PROCEED);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(1020);
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -102,7 +102,7 @@ public class CommonShopUI : ASteinUIBase
         mMsg0470 = param as C0470_ShopInfoRespMessage;
         mNextFreshTime = mMsg0470.nextRefresh;
         //close the playGuide
-        SteinModuleManager.GetInstance().HideOrShowUI(ModelType.PlayerGuide, XBModuleDefine.DefinePlayerGuide.UI_MAIN, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, XBModuleDefine.DefinePlayerGuide.UI_MAIN, false);
     }
     public override void OnOpenBegin()
     {
@@ -110,7 +110,7 @@ public class CommonShopUI : ASteinUIBase
     public override void OnStop(object param = null)
     {
         //open the playGuide
-        SteinModuleManager.GetInstance().HideOrShowUI(ModelType.PlayerGuide, XBModuleDefine.DefinePlayerGuide.UI_MAIN, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, XBModuleDefine.DefinePlayerGuide.UI_MAIN, true);
     }
     protected override void ManualAssembleUI()
     {
@@ -312,7 +312,7 @@ public class CommonShopUI : ASteinUIBase
         RefreshShopData data = new RefreshShopData();
         data.ShopId = mMsg0470.shopId;
         data.TokenType = mMsg0470.refreshToken;
-        SteinModuleManager.GetInstance().OpenUI(ModelType.CommonShop, XBModuleDefine.DefineShop.UI_S_REFRESH,data);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_S_REFRESH,data);
     }
     public void OnClickBuyBtn(GameObject go)
     {
@@ -334,7 +334,7 @@ public class CommonShopUI : ASteinUIBase
         msg.shopId = mMsg0470.shopId;
         msg.itemId = mCurrentShopGoodsInfo.itemId;
         msg.buyNumber = mBuyCount;
-        Notification sendNtf = GameServerHelper.GetInstance().GetMessage((int)ProtoIndexs.C0471_ShopGoodsBuyReq);
+        Notification sendNtf = GameServerHelper.GetInstance().GetMessage(471);
         sendNtf.SetData<C0471_ShopGoodsBuyReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(sendNtf);
     }

@@ -51,7 +51,7 @@ public class ConfirmPreviewGoodsUI : ASteinUIBase
             message.originalCmd = pMsg.originalCmd;
             message.select = pMsg.confirm;
 
-            Notification request = GameServerHelper.GetInstance().GetMessage(NetMessageCommand.COMMON_CONFIRM_VOTE_REQ);
+            Notification request = GameServerHelper.GetInstance().GetMessage(5);
             request.SetData(message);
 
             GameServerHelper.GetInstance().SendMessage(request);

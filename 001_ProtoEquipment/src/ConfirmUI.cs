@@ -100,7 +100,7 @@ public class ConfirmUI : ASteinUIBase
         message.originalCmd = mMsg.originalCmd;
         message.select = mMsg.confirm;
 
-        Notification request = GameServerHelper.GetInstance().GetMessage(NetMessageCommand.COMMON_CONFIRM_VOTE_REQ);
+        Notification request = GameServerHelper.GetInstance().GetMessage(5);
         request.SetData(message);
 
         GameServerHelper.GetInstance().SendMessage(request);
@@ -119,7 +119,7 @@ public class ConfirmUI : ASteinUIBase
         C0005_ConfirmVoteReqMessage message = new C0005_ConfirmVoteReqMessage();
         message.originalCmd = mMsg.originalCmd;
         message.select = mMsg.cancel;
-        Notification request = GameServerHelper.GetInstance().GetMessage(NetMessageCommand.COMMON_CONFIRM_VOTE_REQ);
+        Notification request = GameServerHelper.GetInstance().GetMessage(5);
         request.SetData(message);
         GameServerHelper.GetInstance().SendMessage(request);
         SelfClose();

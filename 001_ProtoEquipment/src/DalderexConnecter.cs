@@ -20,7 +20,7 @@ public class DalderexConnecter : SDKConnecterBase
     public override void CallSDKInit()
     {
         ServerInfoHelper.CHANNEL_ID = 4510;
-        sPlatformEnv = ServerInfoHelper.GetInstance().PublishSetting.Index == 1 ? "msdk" : "msdktest";
+        SDKConnecterRoot.sPlatformEnv = ServerInfoHelper.GetInstance().PublishSetting.Index == 1 ? "msdk" : "msdktest";
         
 
         PDSDK.Instance.OnInitFailInvoke += OnInitFailInvoke;
@@ -76,10 +76,10 @@ public class DalderexConnecter : SDKConnecterBase
 
         //语言文档与jason
         Albenor.Commons.Configuration pConfig = Albenor.Commons.Configuration.GetGlobalConfiguration();
-        if (sIsSea)
+        if (SDKConnecterRoot.sIsSea)
         {
-            sIsSeaViVersion = SteinResourceManager.GetInstance().IsViVersion;
-            if (sIsSeaViVersion)
+            SDKConnecterRoot.sIsSeaViVersion = SteinResourceManager.GetInstance().IsViVersion;
+            if (SDKConnecterRoot.sIsSeaViVersion)
             {
                 GameLangDataForm.sCurLanguage = pConfig.GetString("GameLanguage", "vi");
             }
@@ -93,7 +93,7 @@ public class DalderexConnecter : SDKConnecterBase
             }
             GameLangDataForm.sTranslateEanble = true;
         }
-        else if (sIsTW)
+        else if (SDKConnecterRoot.sIsTW)
         {
             GameLangDataForm.sCurLanguage = pConfig.GetString("GameLanguage", "zh-hant");
             GameLangDataForm.sTranslateEanble = false;
@@ -104,11 +104,11 @@ public class DalderexConnecter : SDKConnecterBase
 
         if (GameLangDataForm.sCurLanguageIndex < 0)
         {
-            if (sIsSeaViVersion)
+            if (SDKConnecterRoot.sIsSeaViVersion)
             {
                 GameLangDataForm.sCurLanguageIndex = 4;
             }
-            else if (sIsSea)
+            else if (SDKConnecterRoot.sIsSea)
             {
                 GameLangDataForm.sCurLanguageIndex = 2;
             }
@@ -139,129 +139,129 @@ public class DalderexConnecter : SDKConnecterBase
         switch (mChannelID)
         {
             case "3010011002":
-                if (sIsSeaViVersion)
+                if (SDKConnecterRoot.sIsSeaViVersion)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4523;
                 }
-                else if (sIsSea)
+                else if (SDKConnecterRoot.sIsSea)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4521;
                 }
-                else if (sIsTW)
+                else if (SDKConnecterRoot.sIsTW)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4519;
                 }
                 break;
             case "3010011005":
-                if (sIsSeaViVersion)
+                if (SDKConnecterRoot.sIsSeaViVersion)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4516;
                 }
-				if (sIsTW)
+				if (SDKConnecterRoot.sIsTW)
 				{
 				    ServerInfoHelper.CHANNEL_ID = 4518;
 				}
                 break;
             case "3010021002":
-                if (sIsSeaViVersion)
+                if (SDKConnecterRoot.sIsSeaViVersion)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4522;
                 }
-                else if (sIsSea)
+                else if (SDKConnecterRoot.sIsSea)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4520;
                 }
-				else if (sIsTW)
+				else if (SDKConnecterRoot.sIsTW)
 				{
 					ServerInfoHelper.CHANNEL_ID = 4525;
 				}
                 break;
             case "3010021005":
-				if (sIsTW)
+				if (SDKConnecterRoot.sIsTW)
 				{
 					ServerInfoHelper.CHANNEL_ID = 4524;
 				}
                 break;
             case "3010011001":
-                if (sIsSeaViVersion)
+                if (SDKConnecterRoot.sIsSeaViVersion)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4516;
                 }
-                else if (sIsSea)
+                else if (SDKConnecterRoot.sIsSea)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4511;
                 }
-				else if (sIsTW)
+				else if (SDKConnecterRoot.sIsTW)
 				{
 					ServerInfoHelper.CHANNEL_ID = 4507;
 				}
                 break;
             case "3010021001":
-                if (sIsSeaViVersion)
+                if (SDKConnecterRoot.sIsSeaViVersion)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4515;
                 }
-                else if (sIsSea)
+                else if (SDKConnecterRoot.sIsSea)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4510;
                 }
-				else if (sIsTW)
+				else if (SDKConnecterRoot.sIsTW)
 				{
 					ServerInfoHelper.CHANNEL_ID = 4506;
 				}
                 break;
             case "3010081001":
-                if (sIsSeaViVersion)
+                if (SDKConnecterRoot.sIsSeaViVersion)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4517;
                 }
-                else if (sIsSea)
+                else if (SDKConnecterRoot.sIsSea)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4512;
                 }
-				else if (sIsTW)
+				else if (SDKConnecterRoot.sIsTW)
 				{
 					ServerInfoHelper.CHANNEL_ID = 4508;
 				}
                 break;
             case "3010031001":
-                if (sIsSeaViVersion)
+                if (SDKConnecterRoot.sIsSeaViVersion)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4514;
                 }
-                else if (sIsSea)
+                else if (SDKConnecterRoot.sIsSea)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4513;
                 }
-				else if (sIsTW)
+				else if (SDKConnecterRoot.sIsTW)
 				{
 					ServerInfoHelper.CHANNEL_ID = 4509;
 				}
                 break;
             case "3010071001":
-                if (sIsSeaViVersion)
+                if (SDKConnecterRoot.sIsSeaViVersion)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4514;
                 }
-                else if (sIsSea)
+                else if (SDKConnecterRoot.sIsSea)
 				{
                     ServerInfoHelper.CHANNEL_ID = 4513;
 				}
-				else if (sIsTW)
+				else if (SDKConnecterRoot.sIsTW)
 				{
 					ServerInfoHelper.CHANNEL_ID = 4509;
 				}
                 break;
             default:
-                if (sIsSeaViVersion)
+                if (SDKConnecterRoot.sIsSeaViVersion)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4515;
                 }
-                else if (sIsSea)
+                else if (SDKConnecterRoot.sIsSea)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4513;
                 }
-                else if (sIsTW)
+                else if (SDKConnecterRoot.sIsTW)
                 {
                     ServerInfoHelper.CHANNEL_ID = 4509;
                 }
@@ -508,7 +508,7 @@ public class DalderexConnecter : SDKConnecterBase
     public override void CallSDKSetLanguage(string language)
     {
         //只有选择其他语言时，才进行设置，原来的是不设置的
-        if (sIsSea)
+        if (SDKConnecterRoot.sIsSea)
         {
             PDSDK.Instance.setSDKLangue(language);
         }
@@ -521,11 +521,11 @@ public class DalderexConnecter : SDKConnecterBase
 
     public override string CallSDKGetCountry()
     {
-        if (sIsSea)
+        if (SDKConnecterRoot.sIsSea)
         {
             return PDSDK.Instance.getSysCountry();
         }
-        else if (sIsTW)
+        else if (SDKConnecterRoot.sIsTW)
         {
             return "TW";
         }

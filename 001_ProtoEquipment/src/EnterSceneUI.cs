@@ -83,7 +83,7 @@ public class EnterSceneUI : ASteinUIBase
         base.OnCloseComplete();
 
         // Once the banner has closed, the main module is asked to refresh the buff display.
-        SteinModuleManager.GetInstance().CallModule(CommonDefine.GAME_MODULE_MAIN, EModuleInteractType.FreshBuffUI);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.FunctionRefresh);
         
         if (mEffect != null)
         {

@@ -182,9 +182,9 @@ public class EquipDecomSuccUI : ASteinUIBase {
         base.OnCloseComplete();
         // If the equip-forge guide's end step is open, the guide module is called once this panel
         // has closed.
-        bool isGuiding = PlayerGuideManager.GetInstance().GuideIsOpen((int)GuideListType.Guide_EquipForge,(int)GuideType.StepType_End);
+        bool isGuiding = PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.EquipMake,(int)GuideType.StepType_End);
         if(isGuiding) {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, (int)GuideCMD.GuideCMD_guideOpen,null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 8,null);
 
         }
     }
@@ -199,7 +199,7 @@ public class EquipDecomSuccUI : ASteinUIBase {
         transform.localScale = Vector3.one*0.5f;
         TweenScale.Begin(gameObject, 0.2f, Vector3.one);
 
-        UIFuncAudioManager.GetInstance().Play((int)AudioKey.rongshen);
+        UIFuncAudioManager.GetInstance().Play(UIAudioDefine.LIFE_SKILL_SMELT);
     }
 
     protected override void ManualAssembleUI() {

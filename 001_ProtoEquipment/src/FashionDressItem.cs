@@ -120,7 +120,7 @@ public class FashionDressItem : ASUIItemBase
 	public void OnClickSelect()
 	{
 		//普通goods引发的事件
-		InvokeItemEvent((int)GoodsEvent.GoodsPressedEvent);
+		InvokeItemEvent(0);
 	}
 	/// <summary>
 	/// A null argument re-renders the stored mFashion.

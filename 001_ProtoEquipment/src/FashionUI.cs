@@ -125,7 +125,7 @@ public class FashionUI : ASteinUIBase {
                     // The request carries the current showEquipment value. The check mark changes
                     // only when OnShowEquipMentChange fires, not here.
                     reqData.open = RoleCharacter.GetInstance().showEquipment;
-                    Notification msg = GameServerHelper.GetInstance().GetMessage((int)MessageID.RoleChangeBodyPartReq);
+                    Notification msg = GameServerHelper.GetInstance().GetMessage(603);
                     msg.SetData(reqData);
                     GameServerHelper.GetInstance().SendMessage(msg);
                 };
@@ -250,8 +250,8 @@ public class FashionUI : ASteinUIBase {
         OnClickBuy();
         if (PlayerGuideManager.GetInstance().GuideIsOpen(2034, 5)) {
             PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mClothContain.widgetGo.transform.parent.gameObject,
-                                                                 () => SteinModuleManager.GetInstance().CallModule((int) ModuleID.EquipForge, 
-                                                                     (int) EquipForgeCallFuction.ShowUIWithEquipForgeTab, 2034 ), 
+                                                                 () => SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 
+                                                                     XBModuleDefine.DefineShape.PLAY_GUIDE, 2034 ), 
                                                                  2034, 5);
         }
     }
@@ -315,7 +315,7 @@ public class FashionUI : ASteinUIBase {
         // Wears the previewed shape, not necessarily the highest owned one.
         msg.shapeLevel = mCurFashionEffectLevel;
         Notification msg0 = GameServerHelper.GetInstance().GetMessage(
-                        (int)MessageID.FashionWearReq);
+                        613);
         msg0.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(msg0);
     }
@@ -325,7 +325,7 @@ public class FashionUI : ASteinUIBase {
         // id 0 asks the server to take the current outfit off. shapeLevel is left unset.
         msg.id = 0;
         Notification msg0 = GameServerHelper.GetInstance().GetMessage(
-                        (int)MessageID.FashionWearReq);
+                        613);
         msg0.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(msg0);
     }
@@ -335,7 +335,7 @@ public class FashionUI : ASteinUIBase {
         msg.id = mCurFashion.id;
         msg.goodsId = mUpgradeGoodsID;
         Notification msg0 = GameServerHelper.GetInstance().GetMessage(
-                        (int)MessageID.FashionActivateReq);
+                        612);
         msg0.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(msg0);
     }
@@ -348,7 +348,7 @@ public class FashionUI : ASteinUIBase {
         ProtoFashion.C0614_FashionLevelUpReqMessage msg = new ProtoFashion.C0614_FashionLevelUpReqMessage();
         msg.id = mCurFashion.id;
         Notification msg0 = GameServerHelper.GetInstance().GetMessage(
-                        (int)MessageID.FashionLevelUpReq);
+                        614);
         msg0.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(msg0);
     }
@@ -504,7 +504,7 @@ public class FashionUI : ASteinUIBase {
             msg2.id = msg.id;
             msg2.shapeLevel = 1;
             Notification msg0 = GameServerHelper.GetInstance().GetMessage(
-                            (int)MessageID.FashionWearReq);
+                            613);
             msg0.SetData(msg2);
             GameServerHelper.GetInstance().SendMessage(msg0);
         }
@@ -653,7 +653,7 @@ public class FashionUI : ASteinUIBase {
         ProtoFashion.C0611_FashionPanelReqMessage msg = new ProtoFashion.C0611_FashionPanelReqMessage();
         msg.id = fashionID;
         Notification msg0 = GameServerHelper.GetInstance().GetMessage(
-                        (int)MessageID.FashionPanelReq);
+                        611);
         msg0.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(msg0);
     }

@@ -157,7 +157,7 @@ public class FellowFightTemplate : ASUIItemBase
 
     public void OnClickSelect()
     {
-        this.InvokeItemEvent((int)FellowEvent.FellowSelect);
+        this.InvokeItemEvent(0);
     }
 
     public void UpdateState()

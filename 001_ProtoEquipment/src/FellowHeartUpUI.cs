@@ -178,7 +178,7 @@ public class FellowHeartUpUI : ASteinUIBase
             mTitleEffect = null;
         }
         // After this popup stops, the fellow module is asked to continue with ShowHeartOtherUI.
-        SteinModuleManager.GetInstance().CallModule((int)ModuleAgent.FELLOW_MODULE, (int)FellowEvent.ShowHeartOtherUI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_HEART_DETAIL, null);
     }
 
     public void OnClickClose()

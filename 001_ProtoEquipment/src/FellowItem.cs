@@ -74,7 +74,7 @@ public class FellowItem : ASUIItemBase
     public void Refresh()
     {
         mIcon.IconID = pFellow.iconId;
-        NGUITools.SetActive(mFight, pFellow.state == FellowState.FightState);
+        NGUITools.SetActive(mFight, pFellow.state == 1);
         ColorUtils.GraySprite(mIcon.UISprite, !pFellow.active);
         // The item with id 0 starts selected and toggled on.
         mSelectObj.SetActive(id == 0);
@@ -110,7 +110,7 @@ public class FellowItem : ASUIItemBase
 
     public void FellowSelectOnClick()
     {
-        this.InvokeItemEvent((int)FellowEvent.FellowSelect);
+        this.InvokeItemEvent(0);
     }
 
 
@@ -138,7 +138,7 @@ public class FellowItem : ASUIItemBase
     {
         PartnerBaseItem fellowitem = _itemData as PartnerBaseItem;
         ColorUtils.GraySprite(mIcon.UISprite, !fellowitem.active);
-        NGUITools.SetActive(mFight, fellowitem.state == FellowState.FightState);
+        NGUITools.SetActive(mFight, fellowitem.state == 1);
         bool bCheer = FellowManager.GetInst().IsInCheerList(fellowitem.partnerId);
         NGUITools.SetActive(mHelp, bCheer);   //助阵显示
 
@@ -217,7 +217,7 @@ public class FellowItem : ASUIItemBase
                         else
                         {
                             // Gold below the mixing fee means the goods cannot be composed.
-                            if (RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)ROLE_TOKEN.TOKEN_GOLD) < mixconsume.mMixFee)
+                            if (RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.Gold) < mixconsume.mMixFee)
                             {
                                 //金钱不够，说明不能合成
                                 mPoint.SetActive(false);

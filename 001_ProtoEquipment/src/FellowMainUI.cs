@@ -1434,7 +1434,7 @@ public class FellowMainUI : ASteinUIBase
     public void GroupContainerItemEvent(int eventOp, ASUIItemBase item)
     {
         // Ending a drag cancels any pending pick on both sides.
-        if (eventOp == (int)ASUIItemBase.ItemOp.Op_Drag_End)
+        if (eventOp == -1)
         {
             // 拖动结束了
             this.mSelectGroupIndex = -1;
@@ -2020,7 +2020,7 @@ public class FellowMainUI : ASteinUIBase
 
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
         Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1021);
-        msg.goId = (int)ProceedEnum.PartnerStudy;
+        msg.goId = 107;
         requestMsg.SetData<ProtoProceed.C1021_ProceedGoReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
         SelfClose(null);
@@ -2844,38 +2844,38 @@ public class FellowMainUI : ASteinUIBase
     public void PlayCloseGuide()
     {
         #region 引导关闭宠物界面
-        if (PlayerGuideManager.GetInstance().GuideIsOpen((int)NewPlayerGuide.THIRD_PARTNER, (int)ThirdPartnerGuideStep.CLOSE))
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.Function_Damon, 5))
         {
-            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mExitBtn.gameObject, OnClickClose, (int)NewPlayerGuide.THIRD_PARTNER, (int)ThirdPartnerGuideStep.CLOSE);
+            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mExitBtn.gameObject, OnClickClose, XBModuleDefine.DefinePlayerGuide.Function_Damon, 5);
         }
         #endregion
     }
     public void PlayActiveGuide()
     {
         #region 宠物获得
-        if (PlayerGuideManager.GetInstance().GuideIsOpen((int)NewPlayerGuide.THIRD_PARTNER, (int)ThirdPartnerGuideStep.ACTIVE))
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.Function_Damon, 4))
         {
-            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mSummonBtn.gameObject, OnClickSummon, (int)NewPlayerGuide.THIRD_PARTNER, (int)ThirdPartnerGuideStep.ACTIVE);
+            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mSummonBtn.gameObject, OnClickSummon, XBModuleDefine.DefinePlayerGuide.Function_Damon, 4);
         }
         #endregion
 
         #region 伙伴我的阵容
-        if (PlayerGuideManager.GetInstance().GuideIsOpen((int)NewPlayerGuide.FOURTEENTH, (int)FourteenthGroupGuide.MY_TEAM))
+        if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.Fellow_Help_Fight, 1))
         {
             // Each guide step registers the next one from its callback, and only while that next
             // step is still open.
             PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mGroupBtn.gameObject, () => {
                 OnClickGroup();
-                if (PlayerGuideManager.GetInstance().GuideIsOpen((int)NewPlayerGuide.FOURTEENTH, (int)FourteenthGroupGuide.FELLOW_MAIN_SELECT))
+                if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.Fellow_Help_Fight, 2))
                 {
                     PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mFellowContain2.widgetGo.transform.GetComponentInParent<UIPanel>().gameObject, () => {
-                        if (PlayerGuideManager.GetInstance().GuideIsOpen((int)NewPlayerGuide.FOURTEENTH, (int)FourteenthGroupGuide.FELLOW_GROUP_SELECT))
+                        if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.Fellow_Help_Fight, 3))
                         {
-                            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mGroupContain.widgetGo, () => {}, (int)NewPlayerGuide.FOURTEENTH, (int)FourteenthGroupGuide.FELLOW_GROUP_SELECT);
+                            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mGroupContain.widgetGo, () => {}, XBModuleDefine.DefinePlayerGuide.Fellow_Help_Fight, 3);
                         }
-                    }, (int)NewPlayerGuide.FOURTEENTH, (int)FourteenthGroupGuide.FELLOW_MAIN_SELECT);
+                    }, XBModuleDefine.DefinePlayerGuide.Fellow_Help_Fight, 2);
                 }
-            }, (int)NewPlayerGuide.FOURTEENTH, (int)FourteenthGroupGuide.MY_TEAM);
+            }, XBModuleDefine.DefinePlayerGuide.Fellow_Help_Fight, 1);
         }
         #endregion
     }

@@ -1043,7 +1043,7 @@ public class FellowManager
             continue;
           }
 
-          if (RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)RoleToken.TPrimaryStone) < consume.mMixFee)
+          if (RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.Gold) < consume.mMixFee)
           {
             continue;
           }

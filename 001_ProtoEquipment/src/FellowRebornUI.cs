@@ -160,7 +160,7 @@ public class FellowRebornUI : ASteinUIBase
         // the response carries a positive token amount.
         rebornMes.type = 0;
         Albenor.Commons.Network.Notification notification =
-            GameServerHelper.GetInstance().GetMessage((ushort) CcMessageDefine.C0746_PARTNERREBIRTHAFFIRM);
+            GameServerHelper.GetInstance().GetMessage((ushort) 746);
         notification.SetData(rebornMes);
         GameServerHelper.GetInstance().SendMessage(notification);
 
@@ -179,7 +179,7 @@ public class FellowRebornUI : ASteinUIBase
         rebornMes.partnerId = mMsg0745.partnerId;
         rebornMes.type = 1;
         Albenor.Commons.Network.Notification notification =
-            GameServerHelper.GetInstance().GetMessage( (ushort)CcMessageDefine.C0746_PARTNERREBIRTHAFFIRM );
+            GameServerHelper.GetInstance().GetMessage( (ushort)746 );
         notification.SetData( rebornMes );
         GameServerHelper.GetInstance().SendMessage( notification );
         SelfClose();

@@ -27,6 +27,14 @@ public class Model
         mView.OnBodypartReady += HandleOnBodypartReady;
     }
 
+    /// <summary>
+    /// The view the model is shown by, for effects that attach to the showcase character.
+    /// </summary>
+    public CreatureView view
+    {
+        get { return mView; }
+    }
+
     public Transform transform
     {
         get { return mView != null ? mView.transform : null; }

@@ -214,6 +214,8 @@ namespace UnityEngine
         public AnimationBlendMode blendMode { get; set; }
     }
 
+    public enum AnimationCullingType { AlwaysAnimate = 0, BasedOnRenderers = 1 }
+
     public sealed class Animation : Behaviour, IEnumerable
     {
         readonly List<AnimationState> m_states = new List<AnimationState>();
@@ -223,6 +225,7 @@ namespace UnityEngine
         public AnimationClip clip { get; set; }
         public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
+        public AnimationCullingType cullingType { get; set; }
         // No clip is sampled: a clip that does not loop plays for its length, then stops.
         public bool isPlaying { get { return Running(); } }
         bool Running()

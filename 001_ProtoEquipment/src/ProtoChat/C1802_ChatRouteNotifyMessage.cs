@@ -65,10 +65,9 @@ namespace ProtoChat
 			set { _text = value; }
 		}
 
-		private int _voiceData;
-		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"voiceData", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int voiceData
+		private byte[] _voiceData;
+		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"voiceData", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public byte[] voiceData
 		{
 			get { return _voiceData; }
 			set { _voiceData = value; }
