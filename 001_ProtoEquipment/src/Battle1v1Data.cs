@@ -86,7 +86,7 @@ public class Battle1v1Data {
     public void SetDivisionData(C0684_ArenaIntegralDataNotifyMessage msg) {
         mDivisions.Clear();
         for (int i = 0; i < msg.integralDataItems.Count; i++) {
-            ProtoRealTimeSports.IntegralDataItem item = msg.integralDataItems[i];
+            IntegralDataItem item = msg.integralDataItems[i];
             Division division = new Division();
             division.mType = item.phase;
             division.mName = item.name;

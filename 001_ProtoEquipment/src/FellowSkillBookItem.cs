@@ -80,7 +80,7 @@ public class FellowSkillBookItem : ASUIItemBase
 
     public void OnClickSelect()
     {
-        this.InvokeItemEvent((int)EnumFellowItemEvent.SelectItemEvent);
+        this.InvokeItemEvent(0);
     }
 
     #region 【事件】

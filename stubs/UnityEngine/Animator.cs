@@ -239,7 +239,6 @@ namespace UnityEngine
             return false;
         }
         public bool animatePhysics { get; set; }
-        public AnimatorCullingMode cullingType { get; set; }
         public int GetClipCount() { return m_states.Count; }
 
         public AnimationState this[string name] { get { return m_states.Find(s => s.name == name); } }

@@ -5,9 +5,9 @@ namespace ProtoArena
 	{
 		public C0684_ArenaIntegralDataNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoRealTimeSports.IntegralDataItem> _integralDataItems = new global::System.Collections.Generic.List<global::ProtoRealTimeSports.IntegralDataItem>();
+		private readonly global::System.Collections.Generic.List<IntegralDataItem> _integralDataItems = new global::System.Collections.Generic.List<IntegralDataItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"integralDataItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoRealTimeSports.IntegralDataItem> integralDataItems
+		public global::System.Collections.Generic.List<IntegralDataItem> integralDataItems
 		{
 			get { return _integralDataItems; }
 		}
