@@ -269,7 +269,7 @@ public class AutoFightManager
         }
         timeActionStart = 0;
 
-        if (RoleCharacter.GetInstance().HaveFlag(ActorFlag.ACTOR_FLAG_CARRY_YAN))
+        if (RoleCharacter.GetInstance().HaveFlag(XBActorCommon.FLAG_ACTOR_CARRY_YAN))
             return;
         if (XBRolePlayerSkillManager.GetInstance().IsJump)
             return;

@@ -106,7 +106,7 @@ public class AutoFollowManager
         SetTarget();
         if (m_pTeamLeader != null && m_pTeamLeader.Target != null)
         {
-            if (RoleCharacter.GetInstance().Target == m_pTeamLeader.Target && !m_pTeamLeader.Target.HaveFlag(ActorFlag.ACTOR_FLAG_IN_COMBAT))
+            if (RoleCharacter.GetInstance().Target == m_pTeamLeader.Target && !m_pTeamLeader.Target.HaveFlag(XBActorCommon.FLAG_ACTOR_IN_COMBAT))
             {
                 UseSkill();
             }
@@ -310,7 +310,7 @@ public class AutoFollowManager
             if (m_pTeamLeader.Target != null)
             {
                 if (m_pTeamLeader.Target.Relation == ACTOR_RELATION.ACTOR_RELATION_ENEMY
-                        && !m_pTeamLeader.Target.HaveFlag(ActorFlag.ACTOR_FLAG_IN_COMBAT))
+                        && !m_pTeamLeader.Target.HaveFlag(XBActorCommon.FLAG_ACTOR_IN_COMBAT))
                     RoleCharacter.GetInstance().SetTarget(m_pTeamLeaderTarget);
             }
             

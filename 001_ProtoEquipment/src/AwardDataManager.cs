@@ -368,7 +368,7 @@ public class AwardDataManager
 
         if (mRedPointList.Count > 0)
         {
-            RedPointSystem.GetInstance().OnRedPointNomrmalChange((int)EnumRedPointType.Award, true);
+            RedPointSystem.GetInstance().OnRedPointNomrmalChange(90, true);
         }
       
     }
@@ -394,7 +394,7 @@ public class AwardDataManager
 
         if (mRedPointList.Count == 0)
         {
-            RedPointSystem.GetInstance().OnRedPointNomrmalChange((int)EnumRedPointType.Award, false);
+            RedPointSystem.GetInstance().OnRedPointNomrmalChange(90, false);
         }
 
 

@@ -272,7 +272,7 @@ public class BrushManDataManager
                 }
             }
         }
-        RedPointSystem.GetInstance().OnRedPointNomrmalChange((int)RedPointID.Chip, hasRed);
+        RedPointSystem.GetInstance().OnRedPointNomrmalChange(91, hasRed);
     }
     #endregion
 }

@@ -1063,7 +1063,7 @@ public class ChatMessageManager
 
         if (mRedPointRoleList.Count > 0)
         {
-            RedPointSystem.GetInstance().OnRedPointNomrmalChange((int)RedPointSystem.Module.PrivateShow, true);
+            RedPointSystem.GetInstance().OnRedPointNomrmalChange(95, true);
         }
 
     }
@@ -1082,7 +1082,7 @@ public class ChatMessageManager
 
         if (mRedPointRoleList.Count == 0)
         {
-            RedPointSystem.GetInstance().OnRedPointNomrmalChange((int)RedPointSystem.Module.PrivateShow, false);
+            RedPointSystem.GetInstance().OnRedPointNomrmalChange(95, false);
         }
 
     }

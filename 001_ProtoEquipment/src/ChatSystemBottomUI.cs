@@ -322,9 +322,9 @@ public class ChatSystemBottomUI : ASteinUIBase {
         RefreshChannel();
         InitAnchor(null);
         RefreshAngleView();
-        mFriendPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointIDs.ADD_FRIEND_APPLY)
-            || RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointIDs.MORE_FRIEND_CONTACT)
-            || RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointIDs.FRIENDLIST_CONTACT));
+        mFriendPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint(92)
+            || RedPointSystem.GetInstance().IsNormalHavePoint(93)
+            || RedPointSystem.GetInstance().IsNormalHavePoint(94));
         ShowOrHideOther();
     }
 
@@ -691,10 +691,10 @@ public class ChatSystemBottomUI : ASteinUIBase {
     /// OnOpenComplete combines all three.
     /// </summary>
     public void OnRedPointChangeInVoke(int id, int uiID, bool bAdd) {
-        if (id == (int)RedPointIDs.ADD_FRIEND_APPLY) {
-            mFriendPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointIDs.ADD_FRIEND_APPLY));
-        } else if (id == (int)RedPointIDs.MORE_FRIEND_CONTACT || id == (int)RedPointIDs.FRIENDLIST_CONTACT) {
-            mFriendPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointIDs.MORE_FRIEND_CONTACT) || RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointIDs.FRIENDLIST_CONTACT));
+        if (id == 92) {
+            mFriendPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint(92));
+        } else if (id == 93 || id == 94) {
+            mFriendPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint(93) || RedPointSystem.GetInstance().IsNormalHavePoint(94));
         }
     }
 

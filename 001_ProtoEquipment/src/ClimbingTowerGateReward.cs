@@ -35,7 +35,7 @@ public class ClimbingTowerGateReward : ASUIItemBase
         }
 		
 		ProtoClimb.SweepRewardItem msg = content as ProtoClimb.SweepRewardItem;
-        mName.text = string.Format(ManualLangCommon.GetString((int)MapTowerContent.SC0800_2), msg.layer);
+        mName.text = string.Format(ManualLangCommon.GetString("SC0800_2"), msg.layer);
 
 		// _moduleId is assigned before OwnerModule loads the reward prefab below.
 		_moduleId = XBModuleDefine.DefineClimbingTower.MODULE_ID;

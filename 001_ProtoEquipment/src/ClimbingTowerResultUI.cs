@@ -173,16 +173,16 @@ public class ClimbingTowerResultUI : ASteinUIBase
         mIsEnd = msg.curLayer >= msg.maxLayer || msg.type != 1;
         if (msg.type == 1)
         {
-            mTitleLabel.text = msg.curLayer >= msg.maxLayer ? ManualLangCommon.GetString((int)MapTowerContent.SC0700_1) : string.Format(ManualLangCommon.GetString((int)MapTowerContent.SC0700_2), msg.curLayer, ManualLangCommon.GetString((int)MapTowerContent.SC0700_5));
+            mTitleLabel.text = msg.curLayer >= msg.maxLayer ? ManualLangCommon.GetString("SC0700_1") : string.Format(ManualLangCommon.GetString("SC0700_2"), msg.curLayer, ManualLangCommon.GetString("SC0700_5"));
             mFail.gameObject.SetActive(false);
         }
         else
         {
-            mTitleLabel.text = string.Format(ManualLangCommon.GetString((int)MapTowerContent.SC0700_2), msg.curLayer, ManualLangCommon.GetString((int)MapTowerContent.SC0700_6));
+            mTitleLabel.text = string.Format(ManualLangCommon.GetString("SC0700_2"), msg.curLayer, ManualLangCommon.GetString("SC0700_6"));
             mFail.gameObject.SetActive(true);
         }
         mLeaveBtn.SetActive(!mIsEnd);
-        mContinueLabel.text = mIsEnd ? ManualLangCommon.GetString(27200) : ManualLangCommon.GetString((int)MapTowerContent.SC0700_3);
+        mContinueLabel.text = mIsEnd ? ManualLangCommon.GetString(27200) : ManualLangCommon.GetString("SC0700_3");
         // With Leave hidden, Continue and the timeout label are centred at x 0; otherwise they
         // shift to x 200 to make room for Leave.
         mContinueBtn.transform.localPosition = mIsEnd ? new Vector3(0, -165.8f, 0) : new Vector3(200.0f, -165.8f, 0);
@@ -199,7 +199,7 @@ public class ClimbingTowerResultUI : ASteinUIBase
             // Ticks come every second over continueWaitTime seconds. The label is filled here so
             // it shows the full time before the first tick.
             mTimeout.StartTimer(msg.continueWaitTime, 1f);
-            mTimeoutLabel.text = string.Format(mIsEnd ? ManualLangCommon.GetString((int)CommenUI_TimeSpan.OPENCALENDAR_ACTIVITY_3) : ManualLangCommon.GetString((int)MapTowerContent.SC0700_4), msg.continueWaitTime);
+            mTimeoutLabel.text = string.Format(mIsEnd ? ManualLangCommon.GetString("OPENCALENDAR_ACTIVITY_3") : ManualLangCommon.GetString("SC0700_4"), msg.continueWaitTime);
         }
         else
         {
@@ -255,7 +255,7 @@ public class ClimbingTowerResultUI : ASteinUIBase
         {
             // The cast truncates, so 4.7 seconds left shows as 4.
             int time = (int)mTimeout.LeftTime;
-            mTimeoutLabel.text = string.Format(mIsEnd ? ManualLangCommon.GetString((int)CommenUI_TimeSpan.OPENCALENDAR_ACTIVITY_3) : ManualLangCommon.GetString((int)MapTowerContent.SC0700_4), time);
+            mTimeoutLabel.text = string.Format(mIsEnd ? ManualLangCommon.GetString("OPENCALENDAR_ACTIVITY_3") : ManualLangCommon.GetString("SC0700_4"), time);
         }
         else if (eventType == SteinTimerEvent.Ceiling)
         {

@@ -167,7 +167,7 @@ public class ClimbingTowerSweepUI : ASteinUIBase
         if (eventType == SteinTimerEvent.DotChanged)
         {
             int time = (int)mTimeout.LeftTime;
-            mTime.text = string.Format(ManualLangCommon.GetString((int)MapTowerContent.SC0800_6), mLayer, time);
+            mTime.text = string.Format(ManualLangCommon.GetString("SC0800_6"), mLayer, time);
         }
         else if (eventType == SteinTimerEvent.Ceiling)
         {
@@ -192,7 +192,7 @@ public class ClimbingTowerSweepUI : ASteinUIBase
         int begin = layer > 7 ? layer - 6 - 1 : 0;
         for (int i = begin; i < layer - 1; i++)
         {
-            tmp += string.Format(ManualLangCommon.GetString((int)MapTowerContent.SC0800_5), i + 1);
+            tmp += string.Format(ManualLangCommon.GetString("SC0800_5"), i + 1);
             if (i < layer - 1 - 1)
             {
                 tmp += "\n";
@@ -210,7 +210,7 @@ public class ClimbingTowerSweepUI : ASteinUIBase
         // gives way to the free claim.
         if (layer > mMsg0263.endLayer)
         {
-            mTime.text = ManualLangCommon.GetString((int)MapTowerContent.SC0800_3);
+            mTime.text = ManualLangCommon.GetString("SC0800_3");
             // The label rises 35 units for each padding line so it stays just under the list; for
             // example, layer 3 gives y 20, and layer 8 or more gives y -120.
             mTime.transform.localPosition = new Vector3(0, -120 + blank * 35, 0);
@@ -231,12 +231,12 @@ public class ClimbingTowerSweepUI : ASteinUIBase
             // directly.
             if (layer > 1)
             {
-                mTime.text = string.Format(ManualLangCommon.GetString((int)MapTowerContent.SC0800_6), mLayer, cd);
+                mTime.text = string.Format(ManualLangCommon.GetString("SC0800_6"), mLayer, cd);
                TweenPosition.Begin(mTime.gameObject, 0.3f, new Vector3(0, -120 + blank * 35, 0));
             }
             else
             {
-                mTime.text = string.Format(ManualLangCommon.GetString((int)MapTowerContent.SC0800_6), mLayer, cd);
+                mTime.text = string.Format(ManualLangCommon.GetString("SC0800_6"), mLayer, cd);
                 mTime.transform.localPosition = new Vector3(0, -120 + blank * 35, 0);
             }
             

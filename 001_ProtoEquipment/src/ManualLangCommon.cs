@@ -926,4 +926,18 @@ public class ManualLangCommon
 		}
 		return text;
 	}
+
+	/// <summary>
+	/// Looks the text up by its key in the language table instead of its id; a key the table does
+	/// not hold comes back as the key itself. isColon appends the separator as above.
+	/// </summary>
+	public static string GetString(string langKey, bool isColon = false)
+	{
+		string text = ((GameLangDataForm)GameUILangDataForm.GetInstance()).GetString(langKey);
+		if (isColon)
+		{
+			text += " :  ";
+		}
+		return text;
+	}
 }

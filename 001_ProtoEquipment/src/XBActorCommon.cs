@@ -116,10 +116,13 @@ public class XBActorCommon
     #region 状态标志位 Flag
     
     /// <summary>
-    /// Each flag is one bit and must stay distinct from the others. Bits 1-2, 5, 9-11 and 28 are
-    /// not assigned in this list.
+    /// Each flag is one bit and must stay distinct from the others. Bits 5, 9-11 and 28 are not
+    /// assigned in this list. The in-combat and escort-carrying bits that the auto fight and
+    /// follow managers test have no number in the client's files and take the free bits 1 and 2.
     /// </summary>
     public const int FLAG_IN_COPY = 1 << 0;                          //进入副本, cleared when the player's bip is ready
+    public const int FLAG_ACTOR_IN_COMBAT = 1 << 1;
+    public const int FLAG_ACTOR_CARRY_YAN = 1 << 2;
     public const int FLAG_INVISIBLE = 1 << 3;
 	public const int FLAG_SELECT_PRIORITY = 1 << 4;                  //选中优先级高，战斗状态中优选
 	public const int FLAG_FLY2 = 1 << 6;
