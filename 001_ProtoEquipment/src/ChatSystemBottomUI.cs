@@ -322,9 +322,9 @@ public class ChatSystemBottomUI : ASteinUIBase {
         RefreshChannel();
         InitAnchor(null);
         RefreshAngleView();
-        mFriendPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointIDs.ADD_FRIEND_APPLY)
-            || RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointIDs.MORE_FRIEND_CONTACT)
-            || RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointIDs.FRIENDLIST_CONTACT));
+        mFriendPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint(92)
+            || RedPointSystem.GetInstance().IsNormalHavePoint(93)
+            || RedPointSystem.GetInstance().IsNormalHavePoint(94));
         ShowOrHideOther();
     }
 
@@ -349,7 +349,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
     }
 
     public void OnClickChat() {
-        SteinModuleManager.GetInstance().OpenUI(ModuleUI.MODULE_ID_CHATSYSTEM, 0);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 0);
     }
 
     /// <summary>
@@ -369,8 +369,8 @@ public class ChatSystemBottomUI : ASteinUIBase {
         } else {
             mIsAudioPressed = false;
             // Releasing while the audio hint is open hands the release to the AUDIO_MAN handler.
-            if (SteinModuleManager.GetInstance().IsOpen(ModuleUI.MODULE_ID_CHATSYSTEM, (int)ModuleChatUI.AUDIO_HINT)) {
-                SteinModuleManager.GetInstance().CallModule(ModuleUI.MODULE_ID_CHATSYSTEM, (int)ModuleChatUI.AUDIO_MAN, null);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_VOICE)) {
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.CHAT_STOP_RECORD, null);
             }
         }
     }
@@ -378,7 +378,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
     public void StartAudio() {
         if (mIsAudioPressed) {
             MessageData msg = ChatMessageManager.GetInstance().GetMessageData(mCurChannel);
-            Module.OpenUI((int)ModuleChatUI.AUDIO_HINT, msg);
+            Module.OpenUI(XBModuleDefine.DefineChatSystem.UI_VOICE, msg);
         } else {
             ChangeChannel();
         }
@@ -420,7 +420,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
 
     public void OnClickFriend() {
         C1201_FriendPanelReqMessage mes = new C1201_FriendPanelReqMessage();
-        Albenor.Commons.Network.Notification n = GameServerHelper.GetInstance().GetMessage(MessageTypeProto.Friend.FriendPanelReq);
+        Albenor.Commons.Network.Notification n = GameServerHelper.GetInstance().GetMessage(1201);
         n.SetData<C1201_FriendPanelReqMessage>(mes);
         GameServerHelper.GetInstance().SendMessage(n);
     }
@@ -577,7 +577,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
             //施法中
             if (RoleCharacter.GetInstance().InCombat) {
                 AlertData _alert = new AlertData();
-                _alert.alertType = AlertType.AlertType_Hide;
+                _alert.alertType = AlertType.Text;
                 _alert.content = ManualLangCommon.GetString(714);
                 AlertManager.GetInstance().ShowAlert(_alert);
                 return;
@@ -618,7 +618,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
     }
 
     public void OnClickBag() {
-        SteinModuleManager.GetInstance().OpenUI(ModuleUI.MODULE_ID_BAG, 0, 1);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 0, 1);
     }
 
     public void OnClickCamera() {
@@ -628,7 +628,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
             return;
         }
 
-        SteinModuleManager.GetInstance().OpenUI(ModuleUI.MODULE_ID_SCREENSHORT, 0);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 0);
     }
 
     /// <summary>
@@ -691,10 +691,10 @@ public class ChatSystemBottomUI : ASteinUIBase {
     /// OnOpenComplete combines all three.
     /// </summary>
     public void OnRedPointChangeInVoke(int id, int uiID, bool bAdd) {
-        if (id == (int)RedPointIDs.ADD_FRIEND_APPLY) {
-            mFriendPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointIDs.ADD_FRIEND_APPLY));
-        } else if (id == (int)RedPointIDs.MORE_FRIEND_CONTACT || id == (int)RedPointIDs.FRIENDLIST_CONTACT) {
-            mFriendPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointIDs.MORE_FRIEND_CONTACT) || RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointIDs.FRIENDLIST_CONTACT));
+        if (id == 92) {
+            mFriendPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint(92));
+        } else if (id == 93 || id == 94) {
+            mFriendPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint(93) || RedPointSystem.GetInstance().IsNormalHavePoint(94));
         }
     }
 
@@ -704,7 +704,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
     /// </summary>
     void OnModuleUIOpenInvoke(ASteinModuleBase pModule, ASteinUIBase pUI) {
         if ((pModule.ModuleID == 7 && pUI.UIIndex == 4)
-            || (pModule.ModuleID == ModuleUI.MODULE_ID_MAIN && pUI.UIIndex == (int)MainUI.MAIN)) {
+            || (pModule.ModuleID == XBModuleDefine.DefineRoleHead.MODULE_ID && pUI.UIIndex == XBModuleDefine.DefineRoleHead.UI_MAIN)) {
             mAnchor1.SetActive(false);
             mAnchor2.transform.localPosition = mAnchor2TaragePos;
         }
@@ -712,7 +712,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
 
     void OnModuleUICloseInvoke(int nModule, int uiIndex) {
         if ((nModule == 7 && uiIndex == 4)
-            || (nModule == ModuleUI.MODULE_ID_MAIN && uiIndex == (int)MainUI.MAIN)) {
+            || (nModule == XBModuleDefine.DefineRoleHead.MODULE_ID && uiIndex == XBModuleDefine.DefineRoleHead.UI_MAIN)) {
             mAnchor1.SetActive(true);
             mAnchor2.transform.localPosition = mAnchor2OriPos;
         }
