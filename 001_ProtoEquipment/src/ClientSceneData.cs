@@ -5,7 +5,7 @@ using ProtoMap;
 /// What the client keeps of a map: GameMainSceneManager fills it from the server's MapBaseItem
 /// and SteinSceneManager copies it into the current scene's data when the scene changes.
 /// </summary>
-public class ClientSceneData
+public class ClientSceneData : IClientData
 {
     public string sceneId;
     public string sceneName;

@@ -86,7 +86,7 @@ public class SignInUI : ASteinUIBase{
 
         if (mMsdkSignIcon != null)
         {
-            mMsdkSignIcon.gameObject.SetActive(!string.IsNullOrEmpty(mPanelMsg.platFromDesc) && SDKConnecterRoot.sPlatformType == SDKConnecterRoot.PlatformType.PLATFORM_QQ);
+            mMsdkSignIcon.gameObject.SetActive(!string.IsNullOrEmpty(mPanelMsg.platFromDesc) && SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ);
         }
 
 		mItemManager = RoleCharacter.GetInstance().RolePlayer.itemManager;
@@ -269,7 +269,7 @@ public class SignInUI : ASteinUIBase{
 	void OnClickReceiveBtn(GameObject go)
 	{
 		C0912_SignRewardReqMessage msg = new C0912_SignRewardReqMessage();
-		Notification notify = GameServerHelper.GetInstance().GetMessage((int)GHConst.C0912_SignRewardReqMessage);
+		Notification notify = GameServerHelper.GetInstance().GetMessage(912);
 		notify.SetData(msg);
 		GameServerHelper.GetInstance().SendMessage(notify);
 	}
@@ -481,7 +481,7 @@ public class SignInUI : ASteinUIBase{
 			mCurrentIndex = data.Index;
 			C0911_SignReqMessage msg = new C0911_SignReqMessage();
 			msg.indexId = data.Index;
-			Notification notify = GameServerHelper.GetInstance().GetMessage((int)GHConst.C0911_SignReqMessage);
+			Notification notify = GameServerHelper.GetInstance().GetMessage(911);
 			notify.SetData(msg);
 			GameServerHelper.GetInstance().SendMessage(notify);
 		}
@@ -494,7 +494,7 @@ public class SignInUI : ASteinUIBase{
 	{
 		C0911_SignReqMessage msg = new C0911_SignReqMessage();
 		msg.indexId = mCurrentIndex;
-		Notification notify = GameServerHelper.GetInstance().GetMessage((int)GHConst.C0911_SignReqMessage);
+		Notification notify = GameServerHelper.GetInstance().GetMessage(911);
 		notify.SetData(msg);
 		GameServerHelper.GetInstance().SendMessage(notify);
 	}

@@ -122,13 +122,13 @@ public class SignItem : ASUIItemBase
             return;
         }
         // rewardIndex stays 0 because this cell shows only the first reward.
-        OperatingSignUI ui = SteinModuleManager.GetInstance().GetModule((int)ModuleMarket.MARKET_MODULE_ID.MODULE_ID).GetOpennedUi(10) as OperatingSignUI;
+        OperatingSignUI ui = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineOperating.MODULE_ID).GetOpennedUi(10) as OperatingSignUI;
         int marketID = ui.mMsg2820.baseItem.marketId;
         C2821_MarketTargetReceiveReqMessage mMsg2821 = new C2821_MarketTargetReceiveReqMessage();
         mMsg2821.marketId = marketID;
         mMsg2821.condId = mTarget.condId;
         mMsg2821.rewardIndex = 0;
-        Notification notify = GameServerHelper.GetInstance().GetMessage((int)ModuleMarket.MARKET_MSG_HEAD.RECEIVE_TARGET_REQ);
+        Notification notify = GameServerHelper.GetInstance().GetMessage(2821);
         notify.SetData(mMsg2821);
         GameServerHelper.GetInstance().SendMessage(notify);
     }

@@ -94,7 +94,7 @@ public class SimpleGoodsItem : ASUIItemBase
 
         if (mLock != null)
         {
-            NGUITools.SetActive(mLock.gameObject, cell.data.bindType != (int)CommGoodsBindType.NoBindType);
+            NGUITools.SetActive(mLock.gameObject, cell.data.bindType != 0);
         }
 
         CommonTools.SetGoodsLevel(mLevel, cell);

@@ -150,7 +150,7 @@ public class SquareDanceProgressUI : ASteinUIBase
 	{
         C1739_SquareDanceExitReqMessage message = new C1739_SquareDanceExitReqMessage();
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage(((int)ProtoIndexs.C1739_SQUARE_DANCE_EXIT_REQ));
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1739);
 		notification.SetData(message);
 		GameServerHelper.GetInstance().SendMessage(notification);  
 	}
@@ -159,7 +159,7 @@ public class SquareDanceProgressUI : ASteinUIBase
 	{
         C1745_SquareDanceInviteReqMessage message = new C1745_SquareDanceInviteReqMessage();
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage(((int)ProtoIndexs.C1745_SQUARE_DANCE_INVITE_REQ));
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1745);
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
         OnInvite();
@@ -187,7 +187,7 @@ public class SquareDanceProgressUI : ASteinUIBase
 
     void OnAttChangeText(int type, int value)
     {
-        if (type == (int)RoleFieldEnums.AttSpiritOff)
+        if (type == XBActorCommon.PropertyDefine.PROPERTY_STATE)
         {
             if (!RoleCharacter.GetInstance().HaveState((int)ProtoCommon.RoleState.ROLE_STATE_SQUAREDANCE))
             {

@@ -300,7 +300,7 @@ public class StartGameInstanceGoalUI : ASteinUIBase
             return;
         }
 
-        if (SteinModuleManager.GetInstance().IsOpen((int)SteinModuleType.RoleInfoModule, (int)SteinModuleMapping.UIMapping_RoleNewInfoUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_MAIN))
         {
             return;
         }

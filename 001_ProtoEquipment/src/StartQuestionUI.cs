@@ -123,7 +123,7 @@ public class StartQuestionUI : ASteinUIBase
             RoleCharacter.GetInstance().AutoGotoPos(new NavSession(new Vector3(point.x, 0, point.y), 
                 NavSession.NavFlag.Npc,point.mapId,point.npcId,0,point.shortcut));
             SelfClose();
-            SteinModuleManager.GetInstance().CloseUI(ModuleIDDefines.ModuleId_FuncBar, (int)UIDefines.FuncBarUI);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SecMainFunction);
             return;
         }
         ProtoActivity.C4010_ActivityFindEnterReqMessage msg = new ProtoActivity.C4010_ActivityFindEnterReqMessage();

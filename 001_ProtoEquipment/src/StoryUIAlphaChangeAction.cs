@@ -18,7 +18,7 @@ internal class StoryUIAlphaChangeAction : ActionBase
     public override void Start()
     {
         base.Start();
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)SteinModuleCommand.Story, (int)XBModuleSubCommand.STORY_ALPHA_CHANGE, new AlphaChangeData(targetValue,time)));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineStory.MODULE_ID, XBModuleDefine.DefineStory.CHANGE_ALPHA, new AlphaChangeData(targetValue,time)));
 
 		Finish();
     }

@@ -539,7 +539,7 @@ public class SumQuestUI : ASteinUIBase {
 				multiTaskRewardsDesc.text = item.timesAwardDesc;
 				// Extra rewards for repeated completions are shown only when the type defines
 				// them. Otherwise the union-build text keeps its previous value.
-				keyValuePairList tmpList = item.timesAwardShowItem;
+				List<ProtoGoodsCommon.GoodsLiteItem> tmpList = item.timesAwardShowItem;
 				List<ItemCell> tmpRewardsList = CommonTools.GetItemCell(tmpList); 
 				multiTaskRewardContainer.container.SetContents(tmpRewardsList.ToArray());
                 multiTaskRewardContainer.container.Reposition();
@@ -567,7 +567,7 @@ public class SumQuestUI : ASteinUIBase {
             {
                 mRelationExtraTaskRewardsObj.SetActive(true);
                 mRelationExtraTaskRewardsDesc.text = relationitem.timesAwardDesc;
-                keyValuePairList tmpList = relationitem.timesAwardShowItem;
+                List<ProtoGoodsCommon.GoodsLiteItem> tmpList = relationitem.timesAwardShowItem;
                 List<ItemCell> tmpRewardsList = CommonTools.GetItemCell(tmpList);
                 mRelationExtraTaskRewardContainer.container.SetContents(tmpRewardsList.ToArray());
                 mRelationExtraTaskRewardContainer.container.Reposition();

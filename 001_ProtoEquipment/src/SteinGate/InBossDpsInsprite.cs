@@ -49,7 +49,7 @@ namespace SteinGate
             mLeftTime.gameObject.SetActive(true);
             // Hides the INBOSS_TIME screen while this one is open. OnStop shows it again, so the
             // two calls must stay paired.
-            SteinModuleManager.GetInstance().HideOrShowUI(UIModuleType.Name.INBOSS_TIME, 1, false);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBossDPS.MODULE_ID, XBModuleDefine.DefineBossDPS.UI_IN_BOSSDPS, false);
         }
 
         public override void OnOpenBegin()
@@ -93,7 +93,7 @@ namespace SteinGate
 
         public override void OnStop(object param = null)
         {
-            SteinModuleManager.GetInstance().HideOrShowUI(UIModuleType.Name.INBOSS_TIME, 1, true);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBossDPS.MODULE_ID, XBModuleDefine.DefineBossDPS.UI_IN_BOSSDPS, true);
         }
         public void OnClickInsprite()
         {
