@@ -417,19 +417,19 @@ public class MasterUI : ASteinUIBase
         {
             info.SetInfo(master.roleId, master.name, string.Empty, string.Empty, master.level, master.career, 1143, mMasterHead.transform.localPosition, mMasterCustomHead.uiTexture.mainTexture);
         }
-        SteinModuleManager.GetInstance().CallModule((int)UIDefine.ModuleEnum.CHAT, (int)UIDefine.CHAT.CHAT_RIGHTCLICK, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.CallPlayerOperationOpen, true);
     }
 
     // 师徒守则
     public void OnClickLevel()
     {
-        SteinModuleManager.GetInstance().OpenUI((int)UIDefine.ModuleEnum.MASTER, (int)UIDefine.MASTER.MASTER_HINT);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER_LEVEL);
     }
     // 师徒排行
     public void OnClickRank()
     {
         ProtoRank.C0810_RankLayoutReqMessage msg = new ProtoRank.C0810_RankLayoutReqMessage();
-        Notification msgRpc = GameServerHelper.GetInstance().GetMessage((int)MsgIDDefine.C_0810_RankLayoutReqMessage);
+        Notification msgRpc = GameServerHelper.GetInstance().GetMessage((int)810);
         msg.rankId = MasterManager.GetInstance().mRankID;
         msgRpc.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(msgRpc);
@@ -739,7 +739,7 @@ public class MasterUI : ASteinUIBase
 			return;
 		}
 		ProtoMaster.C2946_MasterApprenticeGrowUpReqMessage msg = new ProtoMaster.C2946_MasterApprenticeGrowUpReqMessage();
-		Notification msgRpc = GameServerHelper.GetInstance().GetMessage((int)MsgIDDefine.C_2946_MasterApprenticeGrowUpReqMessage);
+		Notification msgRpc = GameServerHelper.GetInstance().GetMessage((int)2946);
 		// Progress is submitted for the focused apprentice. Nothing is sent before one has been
 		// focused.
 		msg.roleId = mFocusApp.roleId;
@@ -755,7 +755,7 @@ public class MasterUI : ASteinUIBase
 			return;
 		}
 		ProtoMaster.C2943_MasterApprenticeDisbandReqMessage msg = new ProtoMaster.C2943_MasterApprenticeDisbandReqMessage();
-		Notification msgRpc = GameServerHelper.GetInstance().GetMessage((int)MsgIDDefine.C_2943_MasterApprenticeDisbandReqMessage);
+		Notification msgRpc = GameServerHelper.GetInstance().GetMessage((int)2943);
 		// Leave puts the apprentice first and the master second. OnClickKickout sends the same
 		// message with the two ids swapped, and that order is the only difference between the two
 		// requests.
@@ -771,7 +771,7 @@ public class MasterUI : ASteinUIBase
             return;
         }
         ProtoMaster.C2943_MasterApprenticeDisbandReqMessage msg = new ProtoMaster.C2943_MasterApprenticeDisbandReqMessage();
-        Notification msgRpc = GameServerHelper.GetInstance().GetMessage((int)MsgIDDefine.C_2943_MasterApprenticeDisbandReqMessage);
+        Notification msgRpc = GameServerHelper.GetInstance().GetMessage((int)2943);
         // The master goes first here, the reverse of OnClickLeave.
         msg.roleIdA = mMsg2941.masterItem.roleId;
         msg.roleIdB = mFocusApp.roleId;
@@ -944,7 +944,7 @@ public class ApprenticeTemplate : ASUIItemBase
 		}
 		else
 		{
-            SteinModuleManager.GetInstance().CallModule((int)UIDefine.ModuleEnum.MASTER, (int)UIDefine.MASTER.MASTER_FOCUS, mApprentice);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.MASTER_TARGET_REFRESH, mApprentice);
         }
     }
     public void OnClickMenu()
@@ -959,7 +959,7 @@ public class ApprenticeTemplate : ASUIItemBase
         {
             info.SetInfo(mApprentice.roleId, mApprentice.name, string.Empty, string.Empty, mApprentice.level, mApprentice.career, 1143, this.gameObject.transform.localPosition, mRoleIcon.uiTexture.mainTexture);
         }
-        SteinModuleManager.GetInstance().CallModule((int)UIDefine.ModuleEnum.CHAT, (int)UIDefine.CHAT.CHAT_RIGHTCLICK, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.CallPlayerOperationOpen, true);
     }
 	#endregion
 }
