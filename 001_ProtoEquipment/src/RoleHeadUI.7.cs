@@ -1008,7 +1008,7 @@ public partial class RoleHeadUI : ASteinUIBase
 
         mDoubleExpPanel.SetActive(true);
 
-        ItemCell cell = CommonTools.GetItemCell(msg.doubleExpGoods, (int)EStripType.VALUE_1);
+        ItemCell cell = CommonTools.GetItemCell(msg.doubleExpGoods, 1);
         mDoubleExpGoodsID = cell.data.goodsId;
         
         UIIcon icon = mDoubleExpPanel.gameObject.transform.Find("ICON").GetComponent<UIIcon>();

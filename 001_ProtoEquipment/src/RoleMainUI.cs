@@ -182,7 +182,7 @@ public class RoleMainUI : ASteinUIBase
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_TITLE, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_MAIN, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineArmyRank.MODULE_ID, XBModuleDefine.DefineArmyRank.UIMain, null);
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleType.FAIRYMETHOD_MODULE, (byte)FairyMethodEvent.Clearn, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFairyMethod.MODULE_ID, XBModuleDefine.DefineFairyMethod.UI_MAIN, null);
     }
 
     /// <summary>
@@ -250,7 +250,7 @@ public class RoleMainUI : ASteinUIBase
         mCurrencyHelper.Init(new List<int> { (int)TokenTypeEnum.Silver, (int)TokenTypeEnum.Coin, (int)TokenTypeEnum.Essence, (int)TokenTypeEnum.Gold });
         mFairyMethodToggle.Set(true);
 
-        SteinModuleManager.GetInstance().CallModule((int)SteinModuleType.FAIRYMETHOD_MODULE, (byte)FairyMethodEvent.Open, false);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFairyMethod.MODULE_ID, XBModuleDefine.DefineFairyMethod.OP_OPEN, false);
     }
 
     public void RefreshTitle(string title)

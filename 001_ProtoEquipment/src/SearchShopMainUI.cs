@@ -42,11 +42,11 @@ public class SearchShopMainUI : ASteinUIBase {
         // challenge for its energy panel. Other groups do neither.
         if (resp.groupId == 2)
         {
-            SteinModuleManager.GetInstance().CallModule((int)Module_def.SYSTEM_ROLE_CHAMPIONSHIP, 42, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChampionship.MODULE_ID, 42, null);
         }
         else if (resp.groupId == 1)
         {
-            SteinModuleManager.GetInstance().CallModule((int)Module_def.SYSTEM_PARTNER_CHALLENGE, FellowInstanceModule.DISPLAY_ENERGY_PANEL, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePartnerChallenge.MODULE_ID, XBModuleDefine.DefinePartnerChallenge.OP_DISPLAY_ENERGY_PANEL, null);
         }
     }
 

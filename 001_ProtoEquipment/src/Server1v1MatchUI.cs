@@ -156,7 +156,7 @@ public class Server1v1MatchUI : ASteinUIBase
         CommonTools.SetCareerHead(icon, career, headIco);
 
         UILabel label = tf.Find("Info/LevelNameLabel").GetComponent<UILabel>();
-        label.text = string.Format(ManualLangCommon.GetString((uint)24401, false), (int)level) + "   " + (string)name;
+        label.text = string.Format(ManualLangCommon.GetString(24401, false), (int)level) + "   " + (string)name;
         label = tf.Find("Info/PowerLabel").GetComponent<UILabel>();
         label.text = power.ToString();
 

@@ -125,7 +125,7 @@ public class SimpleGoodsItem : ASUIItemBase
     /// </summary>
     public void OnShowTips()
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)GameModule.TengXun, (int)TengXunSubModule.TengXun_Task))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTengXun.MODULE_ID, XBModuleDefine.DefineTengXun.UI_TASK))
         {
             TipsUtils.OpenTips(TipsSource.AllNone, this.GetData() as ItemCell);
         }

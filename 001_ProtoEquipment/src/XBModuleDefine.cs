@@ -2818,4 +2818,29 @@ public class XBModuleDefine
     {
         public const int MODULE_ID = 118;
     }
+    /// <summary>
+    /// IDs 131-134: the fairy method, championship, partner challenge and Tencent privilege modules
+    /// that the role, search shop and goods screens open, call and test. No module class of this
+    /// client registers under them either.
+    /// </summary>
+    public class DefineFairyMethod
+    {
+        public const int MODULE_ID = 131;
+        public const int UI_MAIN = 0;
+        public const int OP_OPEN = 1;
+    }
+    public class DefineChampionship
+    {
+        public const int MODULE_ID = 132;
+    }
+    public class DefinePartnerChallenge
+    {
+        public const int MODULE_ID = 133;
+        public const int OP_DISPLAY_ENERGY_PANEL = 1;
+    }
+    public class DefineTengXun
+    {
+        public const int MODULE_ID = 134;
+        public const int UI_TASK = 1;
+    }
 }

@@ -234,7 +234,7 @@ public static class AlertHelper
         ShowAlert ();
     }
 
-    public static void openAlert(string title, string content, string btnName, AlertDelegate callback)
+    public static void openAlert(string title, string content, string btnName, AlertDelegate callback = null)
     {
         InitAlert(null);
         SetAlertTitle(title);

@@ -5,9 +5,9 @@ namespace ProtoActivity
 	{
 		public C4015_ActivityChestV2RankRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _item = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> item
+		private readonly global::System.Collections.Generic.List<ActivityChestV2RankItem> _item = new global::System.Collections.Generic.List<ActivityChestV2RankItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ActivityChestV2RankItem> item
 		{
 			get { return _item; }
 		}

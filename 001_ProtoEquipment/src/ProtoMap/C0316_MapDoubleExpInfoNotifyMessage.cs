@@ -7,11 +7,13 @@ namespace ProtoMap
 	{
 		public C0316_MapDoubleExpInfoNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<int> _doubleExpGoods = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(1, Name=@"doubleExpGoods", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> doubleExpGoods
+		private ProtoGoodsCommon.GoodsBaseItem _doubleExpGoods = null;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"doubleExpGoods", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.GoodsBaseItem doubleExpGoods
 		{
 			get { return _doubleExpGoods; }
+			set { _doubleExpGoods = value; }
 		}
 
 		private global::ProtoBuf.IExtension extensionObject;
