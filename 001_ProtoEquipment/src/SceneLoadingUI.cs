@@ -252,7 +252,7 @@ public class SceneLoadingUI : ASteinUIBase
             effectProxy = new ParticleEffectProxy(mLoadingEffect.widgetGo.gameObject);
         }
 
-        effectProxy.Play(((int)InterEffects.FU_BEN_JIA_ZAI).ToString(), false);
+        effectProxy.Play(26012.ToString(), false);
     }
 
     #endregion

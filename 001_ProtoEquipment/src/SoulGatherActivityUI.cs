@@ -67,8 +67,8 @@ public class SoulGatherActivityUI : ASteinUIBase
     {
         // Icon and label both come from the ManaValue token type, e.g. the token name, then ": ",
         // then manaValue.
-        mManaIcon.spriteName = CommonTools.GetTokenTypeSmallIcon((int)SystemTokenType.ManaValue);
-        mManaLabel.text = CommonTools.GetTokenTypeName((int)SystemTokenType.ManaValue) + ": " + mMsg.manaValue.ToString();
+        mManaIcon.spriteName = CommonTools.GetTokenTypeSmallIcon(TokenTypeEnum.Mana);
+        mManaLabel.text = CommonTools.GetTokenTypeName(TokenTypeEnum.Mana) + ": " + mMsg.manaValue.ToString();
         mDesc.text = mMsg.desc;
         // The model is loaded before the guide so that the guide starts with the panel fully
         // filled.

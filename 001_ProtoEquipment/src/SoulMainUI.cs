@@ -3271,7 +3271,7 @@ public class SoulMainUI : ASteinUIBase
     {
         if (SoulManager.GetInstance().mSelectInstanceID.Equals(SoulManager.GetInstance().mFightInstanceID))
         {
-            mAttrTabRedPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointHead.RED_POINT_HAED_SHAPE_SHIFTING_UPGRADE));
+            mAttrTabRedPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint(52));
         }
         else
         {
@@ -3283,7 +3283,7 @@ public class SoulMainUI : ASteinUIBase
     {
         if (SoulManager.GetInstance().mSelectInstanceID.Equals(SoulManager.GetInstance().mFightInstanceID))
         {
-            mStartTabRedPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointHead.RED_POINT_HAED_SHAPE_SHIFTING_QUALITY));
+            mStartTabRedPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint(53));
         }
         else
         {

@@ -265,7 +265,7 @@ public class StartGameInstanceGoalUI : ASteinUIBase
         }
         mFinishEffect.SetAttachToPanel(true);
         mFinishEffect.SetScale(1);
-        mFinishEffect.Play(((int)EffectID.Easy_Complete).ToString());
+        mFinishEffect.Play(26005.ToString());
 
 
         // Deactivating and then reactivating forces OnDisable and OnEnable on the rect's
