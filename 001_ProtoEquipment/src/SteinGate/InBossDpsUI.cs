@@ -26,7 +26,7 @@ namespace SteinGate
             rankItem = param as C0491_ActivityDpsHurtRankNotifyMessage;
             // Calls the UNDERINTERFACE module with true. OnStop makes the matching call with
             // false.
-            SteinModuleManager.GetInstance().CallModule(UIModuleType.Name.UNDERINTERFACE, 5, true);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 5, true);
             showAll();
 			
 		}
@@ -127,7 +127,7 @@ namespace SteinGate
 		
 		public override void OnStop(object param = null)
 		{
-            SteinModuleManager.GetInstance().CallModule(UIModuleType.Name.UNDERINTERFACE, 5, false);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 5, false);
 		}
 
         public void OnCloseClick()

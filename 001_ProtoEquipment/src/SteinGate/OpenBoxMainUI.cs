@@ -38,7 +38,7 @@ namespace SteinGate
             // Hides the general UI and the TEXT screen while this panel is up. OnStop restores
             // both.
             CommonTools.ShowOrHideUI(false);
-			SteinModuleManager.GetInstance().HideOrShowUI(UIModuleType.Name.TEXT, 0, false);
+			SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_MAIN, false);
         }
 
         public override void OnOpenBegin()
@@ -126,7 +126,7 @@ namespace SteinGate
         public override void OnStop(object param = null)
         {
             CommonTools.ShowOrHideUI(true);
-            SteinModuleManager.GetInstance().HideOrShowUI(UIModuleType.Name.TEXT, 0, true);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_MAIN, true);
             if (mEffect != null)
             {
                 mEffect.Stop();
@@ -149,7 +149,7 @@ namespace SteinGate
                 // The point's y becomes world z, with height 0.
                 RoleCharacter.GetInstance().AutoGotoPos(new NavSession(new Vector3(notify.point.x, 0, notify.point.y), NavSession.NavFlag.Npc, notify.point.mapId, notify.point.npcId, 0,notify.point.shortcut));
                 SelfClose(null);
-                SteinModuleManager.GetInstance().CloseUI(UIModuleType.Name.TEXT, 0, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_MAIN, null);
                 return;
             }
             C4010_ActivityFindEnterReqMessage mReq = new C4010_ActivityFindEnterReqMessage();
