@@ -117,7 +117,7 @@ public class BabPandectUI : ASteinUIBase
             {
                 ProtoGoods.C0507_GoodsBaseInfoReqMessage req = new ProtoGoods.C0507_GoodsBaseInfoReqMessage();
                 req.goodsId = pmsg.finallyItem.goodsItem.goodsId;
-                Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage((int)GHConst.C0507_GoodsBaseInfoReqMessage);
+                Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage(507);
                 notify.SetData(req);
                 GameServerHelper.GetInstance().SendMessage(notify);
             };

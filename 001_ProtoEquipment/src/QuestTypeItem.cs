@@ -134,7 +134,7 @@ public class QuestTypeItem : ASUIItemBase
             List<RoleQuestItem> list = RoleCharacter.GetInstance().RolePlayer.questManager.FindQuestByType(questType);
             if (list.Count <= 0)
             {
-                AlertHelper.Text(ManualLangCommon.GetString((int)CSIDManual.CSID_58020), 3);
+                AlertHelper.Text(ManualLangCommon.GetString(58020), 3);
                 return;
             }
         }
@@ -243,7 +243,7 @@ public class QuestTypeItem : ASUIItemBase
 
         QuestSingleItem questItem = SteinGeneralUtils.EnsureComponent<QuestSingleItem>(OwnerModule.LoadGameObject("QuestSingleItem"));
         questTypeCon.SetPrefab(questItem);
-        questItem.SetModule((int)SteinUIType.Quest);
+        questItem.SetModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID);
     }
     #endregion
 
