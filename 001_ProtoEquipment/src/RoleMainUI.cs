@@ -85,7 +85,7 @@ public class RoleMainUI : ASteinUIBase
 
         // Registers this view with the role main module under ViewAnchor. OnStop sends the
         // matching CloseUI.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.SHOW_ROLE, this);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_EVERYUI_CHAT, this);
 
         NewPlayGuideEvent();
     }
@@ -164,7 +164,7 @@ public class RoleMainUI : ASteinUIBase
 
     public override void OnStop(object param = null)
     {
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.SHOW_ROLE, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_EVERYUI_CHAT, null);
     }
 
     public void OnClickClose()

@@ -92,7 +92,7 @@ public class ShopUI : ASteinUIBase
 
         currencyHelper.Init(mMsg0470.showTokenTypes);
         InitBagData();
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.Opt_GuideClose, this);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_EVERYUI_CHAT, this);
         ShowPlayGuide();
     }
 
@@ -205,7 +205,7 @@ public class ShopUI : ASteinUIBase
     {
         RoleCharacter.GetInstance().RolePlayer.itemManager.itemsUpdateEvt -= HandleRoleBagUpdateEvt;
         RoleCharacter.GetInstance().RolePlayer.itemManager.itemNumChangeEvt -= HandleItemNumChangeEvt;
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.Opt_GuideClose);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_EVERYUI_CHAT);
         roleBagContainer.container.Clear();
     }
 
