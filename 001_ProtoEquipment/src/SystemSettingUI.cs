@@ -110,7 +110,7 @@ public class SystemSettingUI : ASteinUIBase
 		base.OnOpenComplete();
 
 		InitData ();
-        if(SDKConnecterRoot.SDKType == GameOperatorType.Tencent)
+        if(SDKConnecterRoot.SDKType == GameOperatorType.GP_MSDK)
         {
             InitSystemInfo();
         }
