@@ -265,7 +265,7 @@ public class StartGameInstanceGoalUI : ASteinUIBase
         }
         mFinishEffect.SetAttachToPanel(true);
         mFinishEffect.SetScale(1);
-        mFinishEffect.Play(((int)EffectID.Easy_Complete).ToString());
+        mFinishEffect.Play(26005.ToString());
 
 
         // Deactivating and then reactivating forces OnDisable and OnEnable on the rect's
@@ -300,7 +300,7 @@ public class StartGameInstanceGoalUI : ASteinUIBase
             return;
         }
 
-        if (SteinModuleManager.GetInstance().IsOpen((int)SteinModuleType.RoleInfoModule, (int)SteinModuleMapping.UIMapping_RoleNewInfoUI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_MAIN))
         {
             return;
         }
