@@ -214,7 +214,7 @@ public class FellowTribeUI : ASteinUIBase
         flag = true;
     }
     // The shared red point is on if any clan has a claimable box.
-    RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedPointType.Partner_Tribe, flag);
+    RedPointSystem.GetInstance().OnRedPointNomrmalChange(26, flag);
   }
 
   public void TagContainItemEvent(int eventOp, ASUIItemBase item)

@@ -1334,7 +1334,7 @@ public sealed class GameMain2Manager
         // Only the flag and the red point are set; the notification's contents are not read. The
         // records themselves arrive with case 1804.
         ChatMessageManager.GetInstance().mNeedOffLineMsg = true;
-        RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedPointType.Chat_OffLine, true);
+        RedPointSystem.GetInstance().OnRedPointNomrmalChange(96, true);
     }
     /// <summary>
     /// 喇叭信息

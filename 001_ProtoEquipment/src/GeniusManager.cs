@@ -544,7 +544,7 @@ public class GeniusManager
                 }
             }
         }
-        RedPointSystem.GetInstance().OnRedPointNomrmalChange((int)RedPointType.RPT_SKILL, b, null);
+        RedPointSystem.GetInstance().OnRedPointNomrmalChange(2, b, null);
     }
 
     public void OnTakentPointRefresh()
@@ -575,6 +575,6 @@ public class GeniusManager
             }
            
         }
-        RedPointSystem.GetInstance().OnRedPointNomrmalChange((int)RedPointType.RPT_SKILL_TALENT, isTakeRedpoint, null);
+        RedPointSystem.GetInstance().OnRedPointNomrmalChange(75, isTakeRedpoint, null);
      }
 }

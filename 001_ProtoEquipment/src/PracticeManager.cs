@@ -142,6 +142,6 @@ public class PracticeManager
 			}
 		}
 		// Always pushed, so the dot also clears when it is no longer affordable.
-		RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedPointType.ARTIFACT, a_isOpen, null);
+		RedPointSystem.GetInstance().OnRedPointNomrmalChange(97, a_isOpen, null);
 	}
 }

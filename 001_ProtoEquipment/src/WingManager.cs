@@ -295,10 +295,10 @@ public class WingManager
             }
         }
 
-        RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedPointType.Wing_shape, activateShape);
+        RedPointSystem.GetInstance().OnRedPointNomrmalChange(13, activateShape);
         // The training dot is always turned off here.
         bool l_bTrainRedDot = false;
-        RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedPointType.Wing_train, l_bTrainRedDot);
+        RedPointSystem.GetInstance().OnRedPointNomrmalChange(50, l_bTrainRedDot);
     }
 
     /// <summary>
