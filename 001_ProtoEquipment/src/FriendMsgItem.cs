@@ -243,7 +243,7 @@ public class FriendMsgItem : ASUIItemBase {
 					
 					// Among links without confirm, only team types send the click request; other
 					// types do nothing.
-					if (msg.linkItem.type == ChatLinkType.Team || msg.linkItem.type == ChatLinkType.TeamPractise)
+					if (msg.linkItem.type == 1 || msg.linkItem.type == 2)
 					{
 						C1803_ChatClickLinkReqMessage ar = new C1803_ChatClickLinkReqMessage();
 						ar.linkItem = msg.linkItem;

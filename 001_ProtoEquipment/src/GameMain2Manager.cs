@@ -1607,7 +1607,7 @@ public sealed class GameMain2Manager
         {
             return;
         }
-        ASteinCharacterBase cb = SteinCharacterManager.GetInstance().FindCharacter(SteinCharacterType.SimpleGather, resp.roleId);
+        ASteinCharacterBase cb = SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Gather, resp.roleId);
         if (cb == null)
         {
             return;

@@ -94,7 +94,7 @@ public class GoodBaByUIPanel : ASteinUIBase
         // object leaves its field null.
         switch (widget.data.type)
         {
-            case AlbenorUIWidgetType.SSUIWidgetType_LABEL:
+            case SteinUIWidgetType.Lable:
                 switch (widget.widgetGo.name)
                 {
                     case "PriceLabel":
@@ -111,7 +111,7 @@ public class GoodBaByUIPanel : ASteinUIBase
                         break;
                 }
                 break;
-            case AlbenorUIWidgetType.SSUIWidgetType_BUTTON:
+            case SteinUIWidgetType.Button:
                 switch (widget.widgetGo.name)
                 {
                     case "BuyButton":
@@ -128,7 +128,7 @@ public class GoodBaByUIPanel : ASteinUIBase
                         break;
                 }
                 break;
-            case AlbenorUIWidgetType.SSUIWidgetType_SPRITE:
+            case SteinUIWidgetType.Sprite:
                 switch (widget.widgetGo.name)
                 {
                     case "CoinSprite":
