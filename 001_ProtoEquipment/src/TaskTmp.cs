@@ -62,9 +62,9 @@ public class TaskTmp : ASUIItemBase {
 		req.goId = mItem.forwardId;
 		msg.SetData< C1021_ProceedGoReqMessage > (req);
 		GameServerHelper.GetInstance().SendMessage(msg);
-		SteinModuleManager.GetInstance ().CallModule(LimitActivityReachUI.ID,60,null);
-		SteinModuleManager.GetInstance().CallModule(LimitActivityReachUI.ID,20,null);
-		SteinModuleManager.GetInstance().CloseUI(LimitActivityReachUI.ID,60,null);
+		SteinModuleManager.GetInstance ().CallModule(XBModuleDefine.DefineOperating.MODULE_ID,60,null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID,20,null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID,60,null);
 
 	}
 }
