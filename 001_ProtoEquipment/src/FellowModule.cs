@@ -224,6 +224,7 @@ public class FellowModule : ASteinModuleBase
     protected override void RegistUIs()
     {
         RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_MAIN, "FellowMainUI", typeof (FellowMainUI), false));
+        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_GUIDE, "GetFriendUI", typeof (GetFriendUI), false));
         RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_SKILL_UI, "SkillInfo", typeof (FellowSkillInfoUI), false));
         RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_REBORN_UI, "FellowRebornUI", typeof (FellowRebornUI), false));
         RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_STUDY_UI, "FellowSkillStudyUI", typeof (FellowStudySkillUI), false));

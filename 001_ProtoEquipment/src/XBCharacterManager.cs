@@ -772,7 +772,7 @@ public sealed class XBCharacterManager : IUpdateListener
 	
 	private void ProcessPartnerGuide(C0740_PartnerGuideRespMessage resp)
 	{
-		SteinModuleManager.GetInstance().OpenUI((int)ModuleEnum.PETGUIDE,(int)GUIEntity.MODE_BASIC,resp);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID,XBModuleDefine.DefineFellow.UI_GUIDE,resp);
 	}
 	
 	public void Add(SpriteViewDataItem viewData)

@@ -2147,6 +2147,7 @@ public class XBModuleDefine
         public const int MODULE_ID = 73;
         public const string MODULE_NAME = "Fellow";
         public const int UI_MAIN = 1;
+        public const int UI_GUIDE = 2;
         public const int UI_SKILL_UI = 3;
         public const int UI_FIGHT_UI = 5;
         public const int UI_REBORN_UI = 6;
