@@ -2303,24 +2303,24 @@ public sealed class GameMain2Manager
     #region【方尖碑乱斗】
     private void ProcessTombKingMainPanel(C2100_FourSeasPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 0, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 0, msg);
     }
 
     private void ProcessTombKingRankMorePanel(C2101_FourSeasRankMoreRespMessage msg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTombKing2.MODULE_ID, 11))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTombKing.MODULE_ID, 11))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing2.MODULE_ID, 13, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing.MODULE_ID, 13, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 11, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 11, msg);
         }
     }
 
     private void ProcessTombKingMatchSuccess(C2102_FourSeasMatchNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 5, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 5, msg);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
     }
 
@@ -2331,40 +2331,40 @@ public sealed class GameMain2Manager
             if (msg.status == 1)
             {
                 //输了
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 12, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 12, msg);
             }
         }
         else
         {
             //显示通知
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 8, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 8, msg);
         }
         // Runs for every phase result, whatever was opened above.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 6);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing.MODULE_ID, 6);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, 15);
     }
 
     private void ProcessTombKingAwardPanel(C2104_FourSeasRewardInfoRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 10, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 10, msg);
     }
 
     private void ProcessTombKing1V1Result(C2105_FourSeasPre1V1ResultNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 7, msg);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 6);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 7, msg);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing.MODULE_ID, 6);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, 15);
     }
 
     private void ProcessTombKingHistoryPanel(C2106_FourSeasHistoryRankRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 9, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 9, msg);
     }
 
     private void ProcessTombKingFinalKill(C2107_FourSeasScoreNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing2.MODULE_ID, 15, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing.MODULE_ID, 15, msg);
     }
     #endregion
 
