@@ -36,11 +36,11 @@ public class GameNoticeyModule : ASteinModuleBase
         switch (operation)
         {
             // A claim response updates the received flags.
-            case (int)ProtoGameNotice.ProtoGameNotice.C1762_GameNoticeReceiveRespMessage:       //领取奖励返回
+            case XBModuleDefine.DefineGameNotice.UI_GAMENOTICE_REPLANT:       //领取奖励返回
                 GameNoticeUI.Receive(param);
                 break;
             // A panel response rebuilds the whole list.
-            case (int)ProtoGameNotice.ProtoGameNotice.C1761_GameNoticePanelRespMessage:         //收到打开界面返回
+            case XBModuleDefine.DefineGameNotice.UI_GAMENOTICE_UPDATE:        //收到打开界面返回
                 GameNoticeUI.UpUIData(param);
                 break;
             default:
