@@ -721,7 +721,7 @@ public class BattleMainUI : ASteinUIBase
             mRankMyInfo1.gameObject.SetActive(true);
             mRankMyInfo2.gameObject.SetActive(true);
             mRankMyInfo1.text = string.Format(ManualLangCommon.GetString(721), mMsg0714.roleRank);
-            mRankMyInfo2.text = string.Format(ManualLangCommon.GetString(722)+":", RoleCharacter.GetInstance().ActorModel.GetAtt(XBActorCommon.PropertyDefine.PROPERTY_BATTLE_SCORE).ToString());
+            mRankMyInfo2.text = string.Format(ManualLangCommon.GetString(722)+":", RoleCharacter.GetInstance().ActorModel.GetTokenAtt(TokenTypeEnum.Honor).ToString());
             mRankMyBtn.gameObject.SetActive(true);
         }
         else
