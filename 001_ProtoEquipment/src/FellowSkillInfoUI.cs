@@ -64,7 +64,7 @@ public class FellowSkillInfoUI : ASteinUIBase
             mIcon.IconID = skillItem.iconId;
             mName.text = CommonTools.GetColorByQuality(skillItem.quality) + skillItem.name;
             // A level below 1 shows no level text.
-            mLevel.text = skillItem.level >= 1 ? string.Format(ManualLangCommon.GetString("SkillLevelDesc"), skillItem.level.ToString()) : string.Empty;
+            mLevel.text = skillItem.level >= 1 ? string.Format(ManualLangCommon.GetString(EnumFellowLang.SkillLevelDesc), skillItem.level.ToString()) : string.Empty;
             mDesc.text = CommonTools.General + skillItem.detail;
             // Non-book skills use the quality sprite and the active label. Skill-book skills use a
             // circle tinted with the quality colour and the passive label. Only one of the two
@@ -73,14 +73,14 @@ public class FellowSkillInfoUI : ASteinUIBase
             {
                 mQuality.gameObject.SetActive(true);
                 CommonTools.SetQuality(mQuality, skillItem.quality);
-                mType.text = ManualLangCommon.GetString("SkillTypeActive");
+                mType.text = ManualLangCommon.GetString(EnumFellowLang.SkillTypeActive);
                 mQualityCircle.gameObject.SetActive(false);
             }
             else
             {
                 mQualityCircle.gameObject.SetActive(true);
                 mQualityCircle.color = CommonTools.HexToRGB(CommonTools.GetColorByQuality(skillItem.quality));
-                mType.text = ManualLangCommon.GetString("SkillTypePassive");
+                mType.text = ManualLangCommon.GetString(EnumFellowLang.SkillTypePassive);
                 mQuality.gameObject.SetActive(false);
             }
 
@@ -95,11 +95,11 @@ public class FellowSkillInfoUI : ASteinUIBase
             ProtoLook.LookSkillItem lookSkillItem = param as ProtoLook.LookSkillItem;
             mIcon.IconID = lookSkillItem.iconId;
             mName.text = CommonTools.GetColorByQuality(lookSkillItem.quality) + lookSkillItem.skillName;
-            mLevel.text = lookSkillItem.skillLevel >= 1 ? string.Format(ManualLangCommon.GetString("SkillLevelDesc"), lookSkillItem.skillLevel.ToString()) : string.Empty;
+            mLevel.text = lookSkillItem.skillLevel >= 1 ? string.Format(ManualLangCommon.GetString(EnumFellowLang.SkillLevelDesc), lookSkillItem.skillLevel.ToString()) : string.Empty;
             mDesc.text = CommonTools.General + lookSkillItem.detail;
             mQualityCircle.gameObject.SetActive(true);
             mQualityCircle.color = CommonTools.HexToRGB(CommonTools.GetColorByQuality(lookSkillItem.quality));
-            mType.text = ManualLangCommon.GetString("SkillTypePassive");
+            mType.text = ManualLangCommon.GetString(EnumFellowLang.SkillTypePassive);
             mQuality.gameObject.SetActive(false);
             var tween = mPanel.GetComponent<TweenAlpha>();
             tween.enabled = true;
