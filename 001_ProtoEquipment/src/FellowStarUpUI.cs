@@ -78,7 +78,7 @@ public class FellowStarUpUI : ASteinUIBase
         {
             mStar = 5;
             mStarMax = 10;
-            mDetailLabel.text = string.Format(ManualLangCommon.GetString("AddStarSkill"), mStar) + "\n" +
+            mDetailLabel.text = string.Format(ManualLangCommon.GetString(EnumFellowLang.AddStarSkill), mStar) + "\n" +
                                 ManualLangCommon.GetString(1001058);
             // Content is hidden and the mask disabled while the background height tween replays.
             // DelayRefresh reveals them 0.3 s later.
@@ -96,7 +96,7 @@ public class FellowStarUpUI : ASteinUIBase
         ProtoPartner.C0733_PartnerRisingStarRespMessage msg = param as ProtoPartner.C0733_PartnerRisingStarRespMessage;
         mStar = msg.starItem.starLevel;
         mStarMax = msg.starItem.starMaxLevel;
-        mDetailLabel.text = string.Format(ManualLangCommon.GetString("AddStarSkill"), msg.starItem.starLevel) + "\n" +
+        mDetailLabel.text = string.Format(ManualLangCommon.GetString(EnumFellowLang.AddStarSkill), msg.starItem.starLevel) + "\n" +
                             msg.upgradeItem.detail;
         mStarContain.widgetGo.SetActive(false);
         mMaskBtn.enabled = false;
