@@ -907,7 +907,7 @@ public partial class AnQiMainUI : ASteinUIBase
     public override void OnOpenComplete()
     {
         // UI 1 of this module is closed before the base open completes.
-        UIModule module = Module.GetOpennedUi(1);
+        ASteinUIBase module = Module.GetOpennedUi(1);
         if (module != null)
         {
             Module.CloseUI(1);

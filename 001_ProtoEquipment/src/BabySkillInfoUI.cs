@@ -18,11 +18,11 @@ public class BabySkillInfoUI : ASteinUIBase
 	public override void OnPostWidgetAssemble(WidgetBase widget)
 	{
         base.OnPostWidgetAssemble(widget);
-		AlbenorUIWidgetType type = widget.data.type;
+		SteinUIWidgetType type = widget.data.type;
 
 		// Only COMPONENT-type widgets are bound. Widgets of other types are ignored even when
 		// their name matches.
-		if (AlbenorUIWidgetType.SSUIWidgetType_COMPONENT == type)
+		if (SteinUIWidgetType.GameObject == type)
 		{
 
             switch (widget.widgetGo.name)

@@ -182,7 +182,7 @@ public class EquipDecomSuccUI : ASteinUIBase {
         base.OnCloseComplete();
         // If the equip-forge guide's end step is open, the guide module is called once this panel
         // has closed.
-        bool isGuiding = PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.EquipMake,(int)GuideType.StepType_End);
+        bool isGuiding = PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.EquipMake,3);
         if(isGuiding) {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 8,null);
 

@@ -156,8 +156,8 @@ public class SoulItem : ASUIItemBase
         }
         if (SoulMainUI.mToggleValue == 1)
         {
-            mPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointType.SoulMainUpgrade) ||
-                    RedPointSystem.GetInstance().IsNormalHavePoint((int)RedPointType.ChargeFirstSoulMainUpgrade));
+            mPoint.SetActive(RedPointSystem.GetInstance().IsNormalHavePoint(54) ||
+                    RedPointSystem.GetInstance().IsNormalHavePoint(55));
             return;
         }
         if (SoulMainUI.mToggleValue == 6)

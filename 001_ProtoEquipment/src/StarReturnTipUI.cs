@@ -112,7 +112,7 @@ public class StarReturnTipUI : ASteinUIBase
         req.goodsInstanceId = data.goodsInstanceId;
         req.confirm = true;
 
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(EquipmentMessage.EquipmentStarReturnRsp);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(564);
         notification.SetData<C0564_EquipmentStarReturnReqMessage>( req ); 
 
         GameServerHelper.GetInstance().SendMessage(notification);
