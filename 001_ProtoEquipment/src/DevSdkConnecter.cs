@@ -13,6 +13,7 @@ public class DevSdkConnecter : SDKConnecterBase
 
     public override void CallSDKInit()
     {
+        InvokeSDKInitResult(true);
     }
 
     public override void CallSDKTerminate()

@@ -1,5 +1,5 @@
 // Stands in for the Unity player's start: the first scene is not written, so this creates the scene's
-// objects (the start menu's view and the entry, SteinGameEntry) on the engine stand-in and runs the player loop.
+// objects (the start menu's view, the SDK object and the entry, SteinGameEntry) on the engine stand-in and runs the player loop.
 // Usage: Player [--frames N] [--seconds S]   (stops when the client quits, or after N frames / S seconds)
 using System;
 using System.Diagnostics;
@@ -25,6 +25,8 @@ static class Program
         GameObject mainMenu = Resources.Load<GameObject>("MainMenu");
         if (mainMenu != null)
             UnityEngine.Object.Instantiate(mainMenu).name = "MainMenu";
+        // The scene's SDK object: SDKConnecterRoot attaches the build's SDK adapter to itself in Awake.
+        new GameObject("SDKConnecterRoot").AddComponent<SDKConnecterRoot>();
         new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>();
         Stopwatch clock = Stopwatch.StartNew();
         for (int frame = 0; frame < frames && !PlayerLoopRunner.QuitRequested; frame++)

@@ -16,6 +16,7 @@ namespace UnityEngine
             if (!Directory.Exists(folder)) return null;
             string json = full + ".prefab.json";
             if (File.Exists(json)) return json;
+            if (File.Exists(full + ".asset.json")) return full + ".asset.json";
             foreach (string f in Directory.GetFiles(folder, stem + ".*"))
                 if (!f.EndsWith(".meta", StringComparison.OrdinalIgnoreCase) && Path.GetFileNameWithoutExtension(f) == stem) return f;
             return null;
@@ -28,6 +29,14 @@ namespace UnityEngine
             {
                 GameObject go = PrefabJson.Load(file);
                 return Fit(go, type, name);
+            }
+            // A ScriptableObject asset (Unity keeps its fields in a .asset file): its fields as JSON.
+            if (file.EndsWith(".asset.json", StringComparison.OrdinalIgnoreCase) && typeof(ScriptableObject).IsAssignableFrom(type))
+            {
+                var so = ScriptableObject.CreateInstance(type);
+                JsonUtility.FromJsonOverwrite(File.ReadAllText(file), so);
+                so.name = name.Substring(0, name.Length - ".asset.json".Length);
+                return so;
             }
             name = Path.GetFileNameWithoutExtension(file);
             string ext = Path.GetExtension(file).ToLowerInvariant();
