@@ -21,10 +21,10 @@ static class Program
         if (Environment.GetEnvironmentVariable("UNITY_PLATFORM") == null)
             Environment.SetEnvironmentVariable("UNITY_PLATFORM", "WindowsPlayer");
 
-        // The first scene holds the start menu's object beside the entry; its view ships as Resources/MainMenu.
-        GameObject mainMenu = Resources.Load<GameObject>("MainMenu");
-        if (mainMenu != null)
-            UnityEngine.Object.Instantiate(mainMenu).name = "MainMenu";
+        // The first scene's objects, each shipped as a view under Assets/Resources: the UI root (UI manager,
+        // camera, displayers), the scene camera and the start menu.
+        foreach (string name in new[] { "UI Root", "SceneCamera", "MainMenu" })
+            UnityEngine.Object.Instantiate(Resources.Load<GameObject>(name)).name = name;
         // The scene's SDK object: SDKConnecterRoot attaches the build's SDK adapter to itself in Awake.
         new GameObject("SDKConnecterRoot").AddComponent<SDKConnecterRoot>();
         new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>();
