@@ -24,10 +24,15 @@ static class Program
         // The first scene's objects, each shipped as a view under Assets/Resources: the UI root (UI manager,
         // camera, displayers), the scene camera and the start menu.
         foreach (string name in new[] { "UI Root", "SceneCamera", "MainMenu" })
-            UnityEngine.Object.Instantiate(Resources.Load<GameObject>(name)).name = name;
+        {
+            GameObject go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>(name));
+            go.name = name;
+            // The start menu goes with the first scene; the rest lives on through every scene load.
+            if (name != "MainMenu") UnityEngine.Object.DontDestroyOnLoad(go);
+        }
         // The scene's SDK object: SDKConnecterRoot attaches the build's SDK adapter to itself in Awake.
-        new GameObject("SDKConnecterRoot").AddComponent<SDKConnecterRoot>();
-        new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>();
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("SDKConnecterRoot").AddComponent<SDKConnecterRoot>().gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>().gameObject);
         Stopwatch clock = Stopwatch.StartNew();
         for (int frame = 0; frame < frames && !PlayerLoopRunner.QuitRequested; frame++)
         {
