@@ -44,13 +44,14 @@ public class ItemsJobTests
             return ProtoBuf.Serializer.Deserialize<T>(stream);
     }
 
-    static GoodsOperateItem Op(GoodsContainerType container, GoodsOperateType type, string id, int index, int count, int goodsId)
+    static GoodsOperateItem Op(GoodsContainerType container, GoodsOperateType type, string id, int index, int count, int goodsId,
+        GoodsDataType dataType = GoodsDataType.Consumable)
     {
         GoodsOperateItem op = new GoodsOperateItem { containerType = (int)container, type = (int)type, instanceGoodsId = id, index = index, count = count };
         if (goodsId != 0)
         {
             op.item = new GoodsBaseItem();
-            op.item.commonItem = new GoodsCommonItem { type = (int)GoodsDataType.Consumable, goodsId = goodsId, name = "goods" + goodsId };
+            op.item.commonItem = new GoodsCommonItem { type = (int)dataType, goodsId = goodsId, name = "goods" + goodsId };
         }
         return op;
     }
@@ -99,5 +100,139 @@ public class ItemsJobTests
         {
             Role.itemManager.itemsUpdateEvt -= onUpdate;
         }
+    }
+
+    // A warehouse item taken out moves into the bag at the given slot; the bag's requests ask for
+    // the bag container and use an item by its instance.
+    [Fact]
+    public void WarehouseItemMovesIntoTheBagAndBagRequestsGoOut()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.WareHouse, GoodsOperateType.Add, "w9", 4, 3, 3009));
+        Deliver(503, put);
+        C0503_GoodsOperateNotifyMessage take = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        take.items.Add(Op(GoodsContainerType.WareHouse, GoodsOperateType.Move, "w9", 6, 0, 0));
+        Deliver(503, take);
+
+        Assert.Null(Role.wareHouseManager.GetItemCellById("w9"));
+        ItemCell moved = Role.itemManager.GetItemCellById("w9");
+        Assert.Equal(6, moved.index);
+        Assert.Equal(3, moved.count);
+        Assert.Equal(3009, moved.data.goodsId);
+
+        GameMainManager.GetInstance().SendRequestGoodsListMessage();
+        Assert.Equal((int)GoodsContainerType.RoleBag, Sent<C0502_SyncGoodsDataReqMessage>(502).containerType);
+        Role.itemManager.SendGoodsUseMessage(2, "w9");
+        C0519_GoodsUseReqMessage use = Sent<C0519_GoodsUseReqMessage>(519);
+        Assert.Equal("w9", use.goodsInstanceId);
+        Assert.Equal(2, use.count);
+    }
+
+    // An expansion notice unlocks the next cells of the container it names.
+    [Fact]
+    public void ExpansionNoticeUnlocksCellsOfItsContainer()
+    {
+        SizeContainers();
+        int bag = Role.itemManager.cellCount, house = Role.wareHouseManager.cellCount;
+        Deliver(505, new C0505_BackpackExpansionNotifyMessage { containerType = (int)GoodsContainerType.RoleBag, addSize = 2 });
+        Assert.Equal(bag + 2, Role.itemManager.cellCount);
+        Assert.Equal(house, Role.wareHouseManager.cellCount);
+        Deliver(505, new C0505_BackpackExpansionNotifyMessage { containerType = (int)GoodsContainerType.WareHouse, addSize = 1 });
+        Assert.Equal(house + 1, Role.wareHouseManager.cellCount);
+    }
+
+    // A token change notice stores attribute tokens in the role and the money the UIs read.
+    [Fact]
+    public void TokenNoticeSetsTheMoneyTheUIsRead()
+    {
+        ProtoRole.C0480_ChangeTokenNotifyMessage notice = new ProtoRole.C0480_ChangeTokenNotifyMessage();
+        notice.tokenItemList.Add(new ProtoRole.TokenItem { tokenItemType = (int)ProtoRole.TokenItemType.ATTRIBUTE_ITEM, tokenType = TokenTypeEnum.Gold, tokenValue = 777 });
+        Deliver(480, notice);
+        Assert.Equal(777, MoneyManager.getInstance().GetMoneyValueByType(TokenTypeEnum.Gold));
+        Assert.Equal(777, Role.GetTokenAtt(TokenTypeEnum.Gold));
+    }
+
+    // A strengthen answer raises the level and score of the equipment in the bag; a "face black"
+    // answer changes nothing and asks for the same item's strengthen info again.
+    [Fact]
+    public void StrengthenAnswerUpdatesBagEquipmentOrAsksAgain()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "e1", 8, 1, 2001, GoodsDataType.Equipment));
+        Deliver(503, put);
+        EquipmentData equip = (EquipmentData)Role.itemManager.GetItemCellById("e1").data;
+
+        Deliver(541, new ProtoEquipment.C0541_EquipmentStrengthenRespMessage
+        {
+            success = true, goodsInstanceId = "e1", containerType = (int)GoodsContainerType.RoleBag,
+            newStrengthenLevel = 4, newBattleSocre = 1200, newMaxStarLevel = 6,
+        });
+        Assert.Equal(4, equip.curStrengthLevel);
+        Assert.Equal(1200, equip.score);
+        Assert.Equal(6, equip.maxStarLevel);
+
+        Deliver(541, new ProtoEquipment.C0541_EquipmentStrengthenRespMessage
+        {
+            success = true, faceBlack = true, goodsInstanceId = "e1", containerType = (int)GoodsContainerType.RoleBag,
+            positionType = 2, newStrengthenLevel = 9,
+        });
+        Assert.Equal(4, equip.curStrengthLevel);
+        ProtoEquipment.C0540_EquipmentStrengthenInfoReqMessage again = Sent<ProtoEquipment.C0540_EquipmentStrengthenInfoReqMessage>(540);
+        Assert.Equal("e1", again.goodsInstanceId);
+        Assert.Equal(2, again.positionType);
+    }
+
+    // The gem cost answer replaces the costs the inlay screen reads, by gem level.
+    [Fact]
+    public void GemCostAnswerReplacesTheInlayCosts()
+    {
+        ProtoEquipment.C0545_EquipmentGemConsumeRespMessage answer = new ProtoEquipment.C0545_EquipmentGemConsumeRespMessage();
+        answer.consumeItems.Add(new ProtoEquipment.EquipmentGemConsumeItem { level = 1, mosaicConsume = 10, exciseConsume = 5 });
+        answer.consumeItems.Add(new ProtoEquipment.EquipmentGemConsumeItem { level = 2, mosaicConsume = 20, exciseConsume = 8 });
+        answer.vipLevels.Add(3);
+        Deliver(545, answer);
+        Deliver(545, answer);
+
+        OutfitDataManager outfit = OutfitDataManager.GetInstance();
+        Assert.Equal(2, outfit.gemconsumelist.Count);
+        Assert.Equal(20, outfit.gemconsumelist[1].mGemmosaicConsume);
+        Assert.Equal(8, outfit.gemconsumelist[1].mGemexciseConsume);
+        Assert.Equal(new[] { 3 }, outfit.gemLockList.ToArray());
+    }
+
+    // A bought shop item is announced to the listener of buy answers with the times bought; the
+    // mall list answer is what the mall reads.
+    [Fact]
+    public void ShopBuyAnswerReachesItsListenerAndMallListIsKept()
+    {
+        GameMainMarketAndOpertionManager market = GameMainMarketAndOpertionManager.GetInstance();
+        List<int> heard = new List<int>();
+        market.HandleShopBuyRespInvok = (item, times) => { heard.Add(item); heard.Add(times); };
+        try
+        {
+            Deliver(471, new ProtoShop.C0471_ShopGoodsBuyRespMessage { state = 1, info = "ok", shopId = 5, itemId = 42, buyTimes = new ProtoShop.ShopBuyTimesItem { buyedTimes = 3 } });
+            Deliver(471, new ProtoShop.C0471_ShopGoodsBuyRespMessage { state = 0, info = "no", shopId = 5, itemId = 43, buyTimes = new ProtoShop.ShopBuyTimesItem { buyedTimes = 1 } });
+            Assert.Equal(new[] { 42, 3 }, heard.ToArray());
+        }
+        finally
+        {
+            market.HandleShopBuyRespInvok = null;
+        }
+
+        ProtoShop.C0473_ShopMallListRespMessage mall = new ProtoShop.C0473_ShopMallListRespMessage();
+        mall.shopList.Add(new ProtoShop.ShopMallItem());
+        Deliver(473, mall);
+        Assert.Single(market.mShopGroups);
+    }
+
+    // The normal shop's answer opens the shop window with it.
+    [Fact]
+    public void ShopAnswerOpensTheShop()
+    {
+        Deliver(470, new ProtoShop.C0470_ShopInfoRespMessage { state = 1, shopId = 1, shopType = 0 });
+        Assert.True(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_MAIN));
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_MAIN);
     }
 }
