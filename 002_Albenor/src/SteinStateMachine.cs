@@ -300,7 +300,7 @@ public class SteinStateMachine<T,STATE_TYPE> : IUpdateListener
 		if (_currentState != null)
 			_currentState.OnEnter(param);
 		
-		InvokeStateChangeEvent(_previousState, _currentState);
+		InvokeStateChangeEvent(_currentState, _previousState);
 	}
 
 	//从场景进入到玩家选择角色时的状态切换处理

@@ -31,13 +31,24 @@ static class Program
             if (name != "MainMenu") UnityEngine.Object.DontDestroyOnLoad(go);
         }
         // The scene's SDK object: SDKConnecterRoot attaches the build's SDK adapter to itself in Awake.
+        // The scene's root of the loaded scene views (SceneViewObject finds it by name).
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("SceneRoot"));
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SDKConnecterRoot").AddComponent<SDKConnecterRoot>().gameObject);
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>().gameObject);
         Stopwatch clock = Stopwatch.StartNew();
+        bool watching = false;
         for (int frame = 0; frame < frames && !PlayerLoopRunner.QuitRequested; frame++)
         {
             if (seconds > 0 && clock.Elapsed.TotalSeconds >= seconds) break;
             PlayerLoopRunner.Run(1);
+            // The log names each state the client's state machine enters (it is built on the first frame).
+            var machine = SteinGameCore.GetInstance().GameMainStateMachine;
+            if (!watching && machine != null)
+            {
+                watching = true;
+                Console.WriteLine("[Player] state: " + machine.currentState);
+                machine.StateChangeEvent += (entered, left, owner) => Console.WriteLine("[Player] state: " + entered);
+            }
         }
         return 0;
     }

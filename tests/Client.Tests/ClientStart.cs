@@ -4,7 +4,8 @@ using Xunit;
 
 /// <summary>
 /// Starts the client once, as stubs/Player does: the first scene's objects (UI root, scene camera, start menu, SDK
-/// object, SteinGameEntry) on the engine stand-in, then the player loop until the login menu is open.
+/// object, SteinGameEntry) on the engine stand-in, then the player loop until the client is in MAIN_MENU with its login
+/// menu (the main menu module's UI_MAIN, whose opening FIRSTLOAD waits for) open.
 /// </summary>
 public class ClientStartFixture
 {
@@ -21,19 +22,39 @@ public class ClientStartFixture
             // The start menu goes with the first scene; the rest lives on through every scene load.
             if (name != "MainMenu") UnityEngine.Object.DontDestroyOnLoad(go);
         }
+        // The scene's root of the loaded scene views (SceneViewObject finds it by name).
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("SceneRoot"));
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SDKConnecterRoot").AddComponent<SDKConnecterRoot>().gameObject);
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>().gameObject);
-        for (Frames = 0; Frames < 900 && !LoginOpen; Frames++)
+        for (Frames = 0; Frames < 900 && !(LoginOpen && SteinGameCore.GetInstance().CurState is SClientStateMainMenu); Frames++)
             PlayerLoopRunner.Frame();
     }
 
     public static bool LoginOpen
     {
-        get { return SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN); }
+        get { return SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN); }
     }
 }
 
 [CollectionDefinition("Client")]
 public class ClientCollection : ICollectionFixture<ClientStartFixture>
 {
+}
+
+[Collection("Client")]
+public class StartTests
+{
+    readonly ClientStartFixture client;
+
+    public StartTests(ClientStartFixture client)
+    {
+        this.client = client;
+    }
+
+    [Fact]
+    public void ClientStartsFromItsEntryToTheLoginMenu()
+    {
+        Assert.True(ClientStartFixture.LoginOpen, "login menu not open in MAIN_MENU after " + client.Frames + " frames");
+        Assert.Same(SClientStateMainMenu.GetInstance(), SteinGameCore.GetInstance().CurState);
+    }
 }
