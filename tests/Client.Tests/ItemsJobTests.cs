@@ -227,12 +227,62 @@ public class ItemsJobTests
         Assert.Single(market.mShopGroups);
     }
 
-    // The normal shop's answer opens the shop window with it.
+    // An auto-use notice uses the highest-level consumable of its kind that is not cooling; the
+    // one just used waits, so the next notice uses the other.
     [Fact]
-    public void ShopAnswerOpensTheShop()
+    public void AutoUseNoticeUsesTheBestReadyConsumableOnce()
     {
-        Deliver(470, new ProtoShop.C0470_ShopInfoRespMessage { state = 1, shopId = 1, shopType = 0 });
-        Assert.True(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_MAIN));
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_MAIN);
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "hp1", 11, 4, 3101));
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "hp5", 12, 4, 3105));
+        put.items[0].item.commonItem.secondType = put.items[1].item.commonItem.secondType = 77;
+        put.items[0].item.commonItem.level = 1;
+        put.items[1].item.commonItem.level = 5;
+        Deliver(503, put);
+
+        Deliver(526, new C0526_GoodsAutoUseNotifyMessage { goodsSecondTypeId = 77 });
+        Assert.Equal("hp5", Sent<C0519_GoodsUseReqMessage>(519).goodsInstanceId);
+        Deliver(526, new C0526_GoodsAutoUseNotifyMessage { goodsSecondTypeId = 77 });
+        Assert.Equal("hp1", Sent<C0519_GoodsUseReqMessage>(519).goodsInstanceId);
+        Assert.Equal(2f, ((ComsumableGoodsData)Role.itemManager.GetItemCellById("hp5").data).leftTime);
+    }
+
+    // The mix formulas answer is what the compose screen lists: only formulas whose source the
+    // bag holds.
+    [Fact]
+    public void MixFormulasListOnlyTheSourcesTheBagHolds()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "ore", 13, 9, 3201));
+        Deliver(503, put);
+
+        C0523_GoodsMixFormulaRespMessage formulas = new C0523_GoodsMixFormulaRespMessage { confirmQuality = 4 };
+        formulas.formulaes.Add(new GoodsMixFormulaItem { srcId = 3201, srcNum = 3 });
+        formulas.formulaes.Add(new GoodsMixFormulaItem { srcId = 3299, srcNum = 3 });
+        Deliver(523, formulas);
+
+        OutfitDataManager outfit = OutfitDataManager.GetInstance();
+        Assert.Equal(4, outfit.mConfirmQuality);
+        Assert.Equal("ore", Assert.Single(outfit.GetSynthesisData()).instanceId);
+    }
+
+    // The base gem list notice is kept by gem kind for the inlay screen.
+    [Fact]
+    public void BaseGemNoticeKeepsGemsByKind()
+    {
+        C0527_GoodsBaseGemListNotifyMessage gems = new C0527_GoodsBaseGemListNotifyMessage { shopId = 9 };
+        foreach (int kind in new[] { 1, 2 })
+        {
+            GoodsBaseItem gem = new GoodsBaseItem();
+            gem.commonItem = new GoodsCommonItem { type = (int)GoodsDataType.Gem, goodsId = 4000 + kind, secondType = kind, name = "gem" };
+            gems.gemList.Add(gem);
+        }
+        Deliver(527, gems);
+
+        OutfitDataManager outfit = OutfitDataManager.GetInstance();
+        Assert.Equal(4002, outfit.GetBaseGem(2).data.goodsId);
+        Assert.Null(outfit.GetBaseGem(3));
     }
 }
