@@ -285,4 +285,50 @@ public class ItemsJobTests
         Assert.Equal(4002, outfit.GetBaseGem(2).data.goodsId);
         Assert.Null(outfit.GetBaseGem(3));
     }
+
+    static void FramesUntil(System.Func<bool> done)
+    {
+        for (int i = 0; i < 60 && !done(); i++)
+            PlayerLoopRunner.Frame();
+        Assert.True(done());
+    }
+
+    // A star return first asks to confirm: the tip shows the server's text and the goods given
+    // back, its confirm button sends the confirmed request, and the confirmed answer closes the
+    // tip and sets the bag equipment's refine level and score.
+    [Fact]
+    public void StarReturnAsksToConfirmThenUpdatesTheEquipment()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "s1", 14, 1, 2002, GoodsDataType.Equipment));
+        Deliver(503, put);
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        int tips = XBModuleDefine.DefineTips.MODULE_ID, tip = XBModuleDefine.DefineTips.STAR_RETURN_UI;
+
+        ProtoEquipment.C0564_EquipmentStarReturnRespMessage ask = new ProtoEquipment.C0564_EquipmentStarReturnRespMessage
+        {
+            goodsInstanceId = "s1", success = true, confirm = false, detail = "two stars back",
+        };
+        ask.goodsLiteItems.Add(new GoodsLiteItem { bigType = (int)GoodsDataType.Consumable, goodsId = 5001, name = "star stone", number = 6 });
+        Deliver(564, ask);
+        FramesUntil(() => modules.IsOpen(tips, tip));
+        Transform view = modules.GetOpennedUi(tips, tip).transform;
+        Assert.EndsWith("two stars back", view.Find("tip_label").GetComponent<UILabel>().text);
+        Assert.Single(view.Find("item_container").GetComponentsInChildren<ActiviteGoodsTemplate>());
+
+        view.Find("confirm_btn").gameObject.SendMessage("OnClick");
+        ProtoEquipment.C0564_EquipmentStarReturnReqMessage confirmed = Sent<ProtoEquipment.C0564_EquipmentStarReturnReqMessage>(564);
+        Assert.Equal("s1", confirmed.goodsInstanceId);
+        Assert.True(confirmed.confirm);
+
+        Deliver(564, new ProtoEquipment.C0564_EquipmentStarReturnRespMessage
+        {
+            goodsInstanceId = "s1", success = true, confirm = true, newLevel = 3, newRate = 0.5f, newBattleScore = 900,
+        });
+        FramesUntil(() => !modules.IsOpen(tips, tip));
+        EquipmentData equip = (EquipmentData)Role.itemManager.GetItemCellById("s1").data;
+        Assert.Equal(3, equip.precisionLevel);
+        Assert.Equal(900, equip.score);
+    }
 }
