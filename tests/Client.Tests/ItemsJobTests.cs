@@ -129,6 +129,65 @@ public class ItemsJobTests
         Assert.Equal(2, use.count);
     }
 
+    // A count change records only a gain for the obtained-goods popup; a delete empties the cell.
+    [Fact]
+    public void CountChangeRecordsTheGainAndDeleteEmptiesTheCell()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "m1", 15, 3, 3401));
+        Deliver(503, put);
+        List<AddGoods> gained = GetGoods.GetInstance().mList;
+        gained.Clear();
+
+        C0503_GoodsOperateNotifyMessage more = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        more.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Modify, "m1", 15, 7, 0));
+        more.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Modify, "m1", 15, 5, 0));
+        Deliver(503, more);
+        Assert.Equal(5, Role.itemManager.GetItemCellById("m1").count);
+        Assert.Equal(4, Assert.Single(gained).mCount);
+
+        C0503_GoodsOperateNotifyMessage gone = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        gone.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Delete, "m1", 15, 0, 0));
+        Deliver(503, gone);
+        Assert.Null(Role.itemManager.GetItemCellById("m1"));
+        Assert.Null(Role.itemManager.GetItemCellByPos(15));
+        gained.Clear();
+    }
+
+    // Wearing a piece moves it from the bag to its slot; wearing another on that slot brings the
+    // worn one back into the bag cell the new one left.
+    [Fact]
+    public void WearingMovesEquipmentToItsSlotAndASwapReturnsTheOldPiece()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "sword1", 16, 1, 2101, GoodsDataType.Equipment));
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "sword2", 17, 1, 2102, GoodsDataType.Equipment));
+        put.items[0].item.commonItem.secondType = put.items[1].item.commonItem.secondType = 1;
+        Deliver(503, put);
+
+        GoodsOperateItem wear = Op(GoodsContainerType.RoleBag, GoodsOperateType.Move, "sword1", 0, 1, 0);
+        wear.toContainerType = (int)GoodsContainerType.Outfit;
+        C0503_GoodsOperateNotifyMessage first = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        first.items.Add(wear);
+        Deliver(503, first);
+        Assert.Null(Role.itemManager.GetItemCellById("sword1"));
+        Assert.Equal(2101, Role.equipmentmanager.GetCellByInstanceId("sword1").data.goodsId);
+
+        GoodsOperateItem swap = Op(GoodsContainerType.RoleBag, GoodsOperateType.Move, "sword2", 0, 1, 0);
+        swap.toContainerType = (int)GoodsContainerType.Outfit;
+        swap.toInstanceGoodsId = "sword1";
+        C0503_GoodsOperateNotifyMessage second = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        second.items.Add(swap);
+        Deliver(503, second);
+        Assert.Equal(2102, Role.equipmentmanager.GetCellByInstanceId("sword2").data.goodsId);
+        Assert.Null(Role.equipmentmanager.GetCellByInstanceId("sword1"));
+        ItemCell back = Role.itemManager.GetItemCellById("sword1");
+        Assert.Equal(17, back.index);
+        Assert.Equal(2101, back.data.goodsId);
+    }
+
     // An expansion notice unlocks the next cells of the container it names.
     [Fact]
     public void ExpansionNoticeUnlocksCellsOfItsContainer()
@@ -151,6 +210,12 @@ public class ItemsJobTests
         Deliver(480, notice);
         Assert.Equal(777, MoneyManager.getInstance().GetMoneyValueByType(TokenTypeEnum.Gold));
         Assert.Equal(777, Role.GetTokenAtt(TokenTypeEnum.Gold));
+
+        // A bonus item is only announced: the money held stays.
+        ProtoRole.C0480_ChangeTokenNotifyMessage bonus = new ProtoRole.C0480_ChangeTokenNotifyMessage();
+        bonus.tokenItemList.Add(new ProtoRole.TokenItem { tokenItemType = (int)ProtoRole.TokenItemType.BONUS_ITEM, tokenType = TokenTypeEnum.Gold, tokenValue = 50 });
+        Deliver(480, bonus);
+        Assert.Equal(777, MoneyManager.getInstance().GetMoneyValueByType(TokenTypeEnum.Gold));
     }
 
     // A strengthen answer raises the level and score of the equipment in the bag; a "face black"
