@@ -267,6 +267,31 @@ public class ItemsJobTests
         Assert.Equal(new[] { 3 }, outfit.gemLockList.ToArray());
     }
 
+    // The role's own suit answers are kept one per suit, the newest winning; an answer about
+    // another role is what the look-at tips read.
+    [Fact]
+    public void SuitAnswersAreKeptPerSuitAndAnotherRolesApart()
+    {
+        SuitManager suits = SuitManager.GetInstance();
+        suits.mSuits.Clear();
+        Deliver(565, new ProtoEquipment.C0565_EquipmentSuitInfoRespMessage { suitId = 7, suitName = "old" });
+        Deliver(565, new ProtoEquipment.C0565_EquipmentSuitInfoRespMessage { suitId = 8, suitName = "other" });
+        Deliver(565, new ProtoEquipment.C0565_EquipmentSuitInfoRespMessage { suitId = 7, suitName = "new" });
+        Deliver(565, new ProtoEquipment.C0565_EquipmentSuitInfoRespMessage { suitId = 9, suitName = "theirs", targetRoleId = 42 });
+
+        Assert.Equal(new[] { "new", "other" }, suits.mSuits.ConvertAll(x => x.suitName).ToArray());
+        Assert.Equal("theirs", suits.LookSuit.suitName);
+        suits.mSuits.Clear();
+    }
+
+    // A VIP level notice sets the role's VIP level.
+    [Fact]
+    public void VipLevelNoticeSetsTheRolesLevel()
+    {
+        Deliver(993, new ProtoVip.C0993_VipLevelNotifyMessage { vipLevel = 6 });
+        Assert.Equal(6, Role.VipLevel);
+    }
+
     // A bought shop item is announced to the listener of buy answers with the times bought; the
     // mall list answer is what the mall reads.
     [Fact]
