@@ -292,6 +292,35 @@ public class ItemsJobTests
         Assert.Equal(6, Role.VipLevel);
     }
 
+    // The god weapon notice makes the worn weapon current; a wear answer changes it, and a
+    // time-out notice ends the expired looks.
+    [Fact]
+    public void GodWeaponNoticeWearAndTimeOutKeepTheCurrentWeapon()
+    {
+        ProtoGodWeapon.C1431_GodWeaponDataNotifyMessage data = new ProtoGodWeapon.C1431_GodWeaponDataNotifyMessage
+        {
+            godWeaponId = 1, fenglingItem = new ProtoGodWeapon.GodWeaponFenglingItem(), luckInfo = "luck",
+        };
+        foreach (int id in new[] { 1, 2 })
+            data.godWeaponShapeItems.Add(new ProtoGodWeapon.GodWeaponShapeItem { godWeaponId = id, godweaponName = "weapon" + id, active = true, expiredTime = 60 });
+        Deliver(1431, data);
+        GodWeaponManager weapons = GodWeaponManager.GetInstance();
+        Assert.Equal(1, weapons.CurrentGodWeapon.GodWeaponID);
+        Assert.Equal("weapon1", weapons.CurrentGodWeapon.GodWeaponEquipmentData.name);
+
+        Deliver(1435, new ProtoGodWeapon.C1435_GodWeaponShapeWearRespMessage { success = 0, godWeaponId = 2 });
+        Assert.Equal(1, weapons.CurrentGodWeapon.GodWeaponID);
+        Deliver(1435, new ProtoGodWeapon.C1435_GodWeaponShapeWearRespMessage { success = 1, godWeaponId = 2 });
+        Assert.Equal(2, weapons.CurrentGodWeapon.GodWeaponID);
+
+        ProtoGodWeapon.C1436_GodWeaponTimeOutNotifyMessage timeOut = new ProtoGodWeapon.C1436_GodWeaponTimeOutNotifyMessage();
+        timeOut.shapeIds.Add(2);
+        Deliver(1436, timeOut);
+        Assert.False(weapons.GetGodWeaponItemByID(2).active);
+        Assert.Equal(0, weapons.GetGodWeaponItemByID(2).expiredTime);
+        Assert.True(weapons.GetGodWeaponItemByID(1).active);
+    }
+
     // A bought shop item is announced to the listener of buy answers with the times bought; the
     // mall list answer is what the mall reads.
     [Fact]
