@@ -321,6 +321,40 @@ public class ItemsJobTests
         Assert.True(weapons.GetGodWeaponItemByID(1).active);
     }
 
+    // A picked-up piece worth wearing is queued once for the wear prompt, under the notice's
+    // instance id.
+    [Fact]
+    public void AskWearNoticeQueuesThePieceOnce()
+    {
+        List<ItemCell> queued = GetNewEuuipmentManager.GetInstance().GetNewEuuipmentList;
+        queued.Clear();
+        GoodsBaseItem goods = new GoodsBaseItem();
+        goods.commonItem = new GoodsCommonItem { type = (int)GoodsDataType.Equipment, goodsId = 2201, name = "helm" };
+        Deliver(560, new ProtoEquipment.C0560_EquipmentAskWearNotifyMessage { instanceGoodsId = "h1", goods = goods });
+        Deliver(560, new ProtoEquipment.C0560_EquipmentAskWearNotifyMessage { instanceGoodsId = "h1", goods = goods });
+
+        ItemCell helm = Assert.Single(queued);
+        Assert.Equal("h1", helm.instanceId);
+        Assert.Equal(2201, helm.data.goodsId);
+        queued.Clear();
+    }
+
+    // The light notice keeps the worn set's light levels and effect, each notice replacing the last.
+    [Fact]
+    public void LightNoticeReplacesTheLightLevels()
+    {
+        ProtoEquipment.C0561_EquipmentLightNotifyMessage first = new ProtoEquipment.C0561_EquipmentLightNotifyMessage { effectId = 3 };
+        first.lights.Add(new ProtoEquipment.EquipmentLightItem { lightType = 1, lightLevel = 2 });
+        first.lights.Add(new ProtoEquipment.EquipmentLightItem { lightType = 2, lightLevel = 1 });
+        Deliver(561, first);
+        ProtoEquipment.C0561_EquipmentLightNotifyMessage second = new ProtoEquipment.C0561_EquipmentLightNotifyMessage { effectId = 4 };
+        second.lights.Add(new ProtoEquipment.EquipmentLightItem { lightType = 1, lightLevel = 3 });
+        Deliver(561, second);
+
+        Assert.Equal(4, Role.equipmentmanager.effId);
+        Assert.Equal(3, Assert.Single(Role.equipmentmanager.lightUpLevelArr).lightLevel);
+    }
+
     // A bought shop item is announced to the listener of buy answers with the times bought; the
     // mall list answer is what the mall reads.
     [Fact]
