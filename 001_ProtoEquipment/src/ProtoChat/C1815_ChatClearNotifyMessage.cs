@@ -5,10 +5,10 @@ namespace ProtoChat
 	{
 		public C1815_ChatClearNotifyMessage() {}
 
-		private int _speakerId;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"speakerId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int speakerId
+		private string _speakerId = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"speakerId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string speakerId
 		{
 			get { return _speakerId; }
 			set { _speakerId = value; }

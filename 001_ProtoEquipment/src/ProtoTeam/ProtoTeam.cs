@@ -141,7 +141,7 @@ namespace ProtoTeam
         }
 
         private int _currNum = 0;
-        [DefaultValue(0)]
+        [DefaultValue(0), ProtoMember(2, IsRequired=false, Name="currNum", DataFormat=DataFormat.TwosComplement)]
         public int currNum
         {
             get
@@ -169,7 +169,7 @@ namespace ProtoTeam
         }
 
         private int _targetType = 0;
-        [DefaultValue(0)]
+        [DefaultValue(0), ProtoMember(4, IsRequired=false, Name="targetType", DataFormat=DataFormat.TwosComplement)]
         public int targetType
         {
             get
@@ -183,7 +183,7 @@ namespace ProtoTeam
         }
 
         private int _targetId = 0;
-        [DefaultValue(0)]
+        [DefaultValue(0), ProtoMember(5, IsRequired=false, Name="targetId", DataFormat=DataFormat.TwosComplement)]
         public int targetId
         {
             get
@@ -197,7 +197,7 @@ namespace ProtoTeam
         }
 
         private int _indexId = 0;
-        [DefaultValue(0)]
+        [DefaultValue(0), ProtoMember(6, IsRequired=false, Name="indexId", DataFormat=DataFormat.TwosComplement)]
         public int indexId
         {
             get
@@ -211,7 +211,7 @@ namespace ProtoTeam
         }
 
         private int _teamLevel = 0;
-        [DefaultValue(0)]
+        [DefaultValue(0), ProtoMember(7, IsRequired=false, Name="teamLevel", DataFormat=DataFormat.TwosComplement)]
         public int teamLevel
         {
             get
@@ -335,7 +335,7 @@ namespace ProtoTeam
         }
 
         private TeamMemberOutwardItem _outwardItem = null;
-        [DefaultValue(null)]
+        [DefaultValue(null), ProtoMember(7, IsRequired=false, Name="outwardItem", DataFormat=DataFormat.Default)]
         public TeamMemberOutwardItem outwardItem
         {
             get
@@ -852,7 +852,7 @@ namespace ProtoTeam
         }
 
         private TeamItem _teamItem = null;
-        [DefaultValue(null)]
+        [DefaultValue(null), ProtoMember(4, IsRequired=false, Name="teamItem", DataFormat=DataFormat.Default)]
         public TeamItem teamItem
         {
             get
@@ -877,7 +877,7 @@ namespace ProtoTeam
     public class C2606_TeamKickMemberReqMessage : IExtensible
     {
         private int _memberId = 0;
-        [DefaultValue(0)]
+        [DefaultValue(0), ProtoMember(1, IsRequired=false, Name="memberId", DataFormat=DataFormat.TwosComplement)]
         public int memberId
         {
             get
@@ -958,7 +958,7 @@ namespace ProtoTeam
     public class C2608_TeamApplyNotifyMessage : IExtensible
     {
         private TeamMemberItem _teamMember = null;
-        [DefaultValue(null)]
+        [DefaultValue(null), ProtoMember(1, IsRequired=false, Name="teamMember", DataFormat=DataFormat.Default)]
         public TeamMemberItem teamMember
         {
             get
@@ -983,7 +983,7 @@ namespace ProtoTeam
     public class C2609_TeamDataNotifyMessage : IExtensible
     {
         private TeamItem _teamItem = null;
-        [DefaultValue(null)]
+        [DefaultValue(null), ProtoMember(1, IsRequired=false, Name="teamItem", DataFormat=DataFormat.Default)]
         public TeamItem teamItem
         {
             get
@@ -1008,7 +1008,7 @@ namespace ProtoTeam
     public class C2610_TeamMemberDataNotifyMessage : IExtensible
     {
         private int _memberId = 0;
-        [DefaultValue(0)]
+        [DefaultValue(0), ProtoMember(1, IsRequired=false, Name="memberId", DataFormat=DataFormat.TwosComplement)]
         public int memberId
         {
             get
@@ -1022,7 +1022,7 @@ namespace ProtoTeam
         }
 
         private int _memberLevel = 0;
-        [DefaultValue(0)]
+        [DefaultValue(0), ProtoMember(2, IsRequired=false, Name="memberLevel", DataFormat=DataFormat.TwosComplement)]
         public int memberLevel
         {
             get
@@ -1036,7 +1036,7 @@ namespace ProtoTeam
         }
 
         private int _curHp = 0;
-        [DefaultValue(0)]
+        [DefaultValue(0), ProtoMember(3, IsRequired=false, Name="curHp", DataFormat=DataFormat.TwosComplement)]
         public int curHp
         {
             get
@@ -1176,6 +1176,7 @@ namespace ProtoTeam
     public class C2613_TeamInviteFriendPanelRespMessage : IExtensible
     {
         private readonly List<FriendItem> _friendItem = new List<FriendItem>();
+        [ProtoMember(1, Name="friendItem", DataFormat=DataFormat.Default)]
         public List<FriendItem> friendItem
         {
             get
@@ -1340,7 +1341,7 @@ namespace ProtoTeam
         }
 
         private string _factionName = string.Empty;
-        [DefaultValue("")]
+        [DefaultValue(""), ProtoMember(6, IsRequired=false, Name="factionName", DataFormat=DataFormat.Default)]
         public string factionName
         {
             get
@@ -1397,7 +1398,7 @@ namespace ProtoTeam
     public class C2615_TeamFollowReqMessage : IExtensible
     {
         private int _follow = 0;
-        [DefaultValue(0)]
+        [DefaultValue(0), ProtoMember(1, IsRequired=false, Name="follow", DataFormat=DataFormat.TwosComplement)]
         public int follow
         {
             get

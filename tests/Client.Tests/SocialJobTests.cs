@@ -1,0 +1,280 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Albenor.Commons.Network;
+using UnityEngine;
+using ProtoChat;
+using ProtoTeam;
+using Xunit;
+
+/// <summary>
+/// The social jobs on the started client: chat, friends, mail and team messages handed by the game connection to
+/// their GameMain*Manager handler, and the requests those jobs send.
+/// </summary>
+[Collection("Client")]
+public class SocialJobTests
+{
+    const string Me = "7001";
+
+    public SocialJobTests(ClientStartFixture client)
+    {
+        RoleCharacter.GetInstance().RolePlayer.SetRoleId(Me);
+        GameServerHelper.GetInstance().ResetPreMsg();
+    }
+
+    // A server message as the connector hands it on: queued as received, dispatched on the next frame to the
+    // handlers that subscribed at start (GameServerHelper first, then the managers).
+    static void Deliver<T>(int commandId, T data)
+    {
+        Notification notification = new Notification(commandId);
+        notification.SetData(data);
+        object queue = typeof(DefaultConnector).GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(GameServerHelper.GetInstance().Connector);
+        lock (queue)
+            ((Queue<Notification>)queue).Enqueue(notification);
+        PlayerLoopRunner.Frame();
+    }
+
+    // The last message that GameServerHelper put on the connection: its command number and body.
+    static T LastSent<T>(int commandId)
+    {
+        GameServerHelper helper = GameServerHelper.GetInstance();
+        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+        Assert.Equal(commandId, (int)typeof(GameServerHelper).GetField("mPreMsgId", flags).GetValue(helper));
+        byte[] body = (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", flags).GetValue(helper);
+        Assert.NotNull(body);
+        using (MemoryStream stream = new MemoryStream(body))
+            return ProtoBuf.Serializer.Deserialize<T>(stream);
+    }
+
+    static C1802_ChatRouteNotifyMessage Chat(int channel, int sender, string content, int recver = 0)
+    {
+        C1802_ChatRouteNotifyMessage msg = new C1802_ChatRouteNotifyMessage { channelType = channel, content = content, text = true };
+        msg.sender = new ChatRoleItem { roleId = sender, roleName = "r" + sender, roleLevel = 10, career = 1 };
+        if (recver != 0)
+            msg.recver = new ChatRoleItem { roleId = recver, roleName = "r" + recver, roleLevel = 12, career = 2 };
+        return msg;
+    }
+
+    // 1802: a chat line is kept in the chat list; broadcasts go to their own list (a trumpet first); an area line
+    // that no role sent becomes a system line; a line with no sender or on a shielded channel is not kept.
+    [Fact]
+    public void ChatRouteNotifyKeepsLinesByChannel()
+    {
+        ChatMessageManager chat = ChatMessageManager.GetInstance();
+        chat.Clear();
+        chat.mShieldList.Clear();
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.WORLD, 5, "hello"));
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.BROADCAST, 6, "news"));
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.TRUMPET, 7, "loud"));
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.AREA, -1, "title"));
+        Deliver(-1802, new C1802_ChatRouteNotifyMessage { channelType = (int)ChatMessageManager.ChannelType.WORLD, content = "nobody" });
+        chat.mShieldList.Add((int)ChatMessageManager.ChannelType.TEAM);
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.TEAM, 8, "hidden"));
+        chat.mShieldList.Clear();
+
+        List<C1802_ChatRouteNotifyMessage> lines = chat.GetMessageList();
+        Assert.Equal(new[] { "hello", "news", "loud", "title" }, lines.ConvertAll(m => m.content).ToArray());
+        Assert.Equal((int)ChatMessageManager.ChannelType.SYSTEM, lines[3].channelType);
+        Assert.Equal(new[] { "loud", "news" }, chat.GetBroadcast().ConvertAll(m => m.content).ToArray());
+        chat.Clear();
+    }
+
+    // A private line lists the other party as a recent contact, first in the list: the sender of a line to me, the
+    // receiver of my own line; a contact already listed moves to the front and counts as online.
+    [Fact]
+    public void PrivateChatListsThePartnerFirstAmongRecentContacts()
+    {
+        ChatMessageManager.GetInstance().Clear();
+        List<ProtoFriend.FriendPanelItem> last = FriendManager.GetInstance().GetLast();
+        last.Clear();
+        int me = int.Parse(Me);
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, 11, "hi", me));
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, me, "yo", 12));
+        Assert.Equal(new[] { 12, 11 }, last.ConvertAll(f => f.baseItem.id).ToArray());
+        last[1].online = false;
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, 11, "again", me));
+        Assert.Equal(new[] { 11, 12 }, last.ConvertAll(f => f.baseItem.id).ToArray());
+        Assert.True(last[0].online);
+        Assert.Equal((int)EnumFriendRelationType.YourFans, last[0].type);
+        last.Clear();
+        ChatMessageManager.GetInstance().Clear();
+    }
+
+    // 1805 says offline lines wait (red point 96); the friend panel's answer then fetches them (1804); their answer
+    // adds each as a private line to me and lights the chat red point 95 per sender, which goes out with the last one.
+    [Fact]
+    public void OfflineChatIsFetchedWithTheFriendPanelAndMarksItsSenders()
+    {
+        ChatMessageManager chat = ChatMessageManager.GetInstance();
+        RedPointSystem points = RedPointSystem.GetInstance();
+        chat.Clear();
+        chat.mRedPointRoleList.Clear();
+        points.OnRedPointNomrmalChange(95, false);
+        points.OnRedPointNomrmalChange(96, false);
+
+        Deliver(-1805, new C1805_ChatHaveOfflineNotifyMessage());
+        Assert.True(chat.mNeedOffLineMsg);
+        Assert.True(points.IsNormalHavePoint(96));
+
+        ProtoFriend.C1201_FriendPanelRespMessage panel = new ProtoFriend.C1201_FriendPanelRespMessage();
+        panel.typeItems.Add(new ProtoFriend.FriendRelationTypeItem());
+        panel.typeItems.Add(new ProtoFriend.FriendRelationTypeItem());
+        Deliver(1201, panel);
+        Assert.NotNull(FriendManager.GetInstance().mType2);
+        LastSent<C1804_ChatFetchOfflineReqMessage>(1804);
+
+        C1804_ChatFetchOfflineRespMessage offline = new C1804_ChatFetchOfflineRespMessage();
+        offline.msgs.Add(new MsgItem { sender = new ChatRoleItem { roleId = 21, roleName = "a" }, content = "one" });
+        offline.msgs.Add(new MsgItem { sender = new ChatRoleItem { roleId = 22, roleName = "b" }, content = "two" });
+        Deliver(-1804, offline);
+        Assert.False(chat.mNeedOffLineMsg);
+        C1802_ChatRouteNotifyMessage first = chat.GetMessageList()[0];
+        Assert.Equal((int)ChatMessageManager.ChannelType.PRIVATE, first.channelType);
+        Assert.Equal(int.Parse(Me), first.recver.roleId);
+        Assert.Equal(new[] { "one", "two" }, chat.GetMessageList().ConvertAll(m => m.content).ToArray());
+        Assert.True(points.IsNormalHavePoint(95));
+        chat.RemovePoint(21);
+        Assert.True(points.IsNormalHavePoint(95));
+        chat.RemovePoint(22);
+        Assert.False(points.IsNormalHavePoint(95));
+        chat.Clear();
+        FriendManager.GetInstance().GetLast().Clear();
+    }
+
+    // 1815: the lines of a speaker who was cleared (blocked) leave the chat list; the others stay.
+    [Fact]
+    public void ChatClearRemovesTheSpeakersLines()
+    {
+        ChatMessageManager chat = ChatMessageManager.GetInstance();
+        chat.Clear();
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.WORLD, 31, "spam"));
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.WORLD, 32, "fine"));
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.AREA, 31, "more spam"));
+        Deliver(-1815, new C1815_ChatClearNotifyMessage { speakerId = "31" });
+        Assert.Equal(new[] { "fine" }, chat.GetMessageList().ConvertAll(m => m.content).ToArray());
+        chat.Clear();
+    }
+
+    // Sending a chat line: colour codes are stripped and, with translation off, it goes out as 1801 with no language.
+    [Fact]
+    public void ChatSendStripsColourCodesAndSendsTheLine()
+    {
+        C1801_ChatSendReqMessage req = new C1801_ChatSendReqMessage { channelType = 4, content = "[ff0000]red[-] and [00ff00ff]green", text = true, language = "xx" };
+        ChatMessageManager.GetInstance().SendLanguageInCheck(req);
+        C1801_ChatSendReqMessage sent = LastSent<C1801_ChatSendReqMessage>(1801);
+        Assert.Equal("red[-] and green", sent.content);
+        Assert.Equal(4, sent.channelType);
+        Assert.True(string.IsNullOrEmpty(sent.language));
+    }
+
+    // 1005: a new mail puts one mail entry in the message list; while it is there, more new mails add none.
+    [Fact]
+    public void NewMailNoticeKeepsOneMailEntry()
+    {
+        MessageSystemManager messages = MessageSystemManager.GetInstance();
+        messages.MessageList.RemoveAll(m => m.IsMailMessage);
+        Deliver(1005, new ProtoMail.C1005_MailNewNotifyMessage());
+        Assert.True(messages.HaveMailMessageYet());
+        Deliver(1005, new ProtoMail.C1005_MailNewNotifyMessage());
+        Assert.Single(messages.GetAllMessageList().FindAll(m => m.IsMailMessage));
+        messages.MessageList.RemoveAll(m => m.IsMailMessage);
+    }
+
+    static TeamMemberItem Member(int id, bool leader = false)
+    {
+        return new TeamMemberItem { memberId = id, memberName = "m" + id, leader = leader, memberLevel = 20, outwardItem = new TeamMemberOutwardItem { bipResId = id } };
+    }
+
+    static TeamItem Team(int id, params TeamMemberItem[] members)
+    {
+        TeamItem team = new TeamItem { teamId = id, currNum = members.Length, maxNum = 4, indexId = 1 };
+        team.teamMember.AddRange(members);
+        return team;
+    }
+
+    // 2602: a created team becomes mine (a failed create stores nothing); 2608: a joiner takes the first empty slot;
+    // 2607: the new leader is the only leader; 2610/2614: a member's level, HP and offline state follow; 2603: a
+    // teammate who leaves empties a slot and the rest move up; when I leave, I have no team.
+    [Fact]
+    public void TeamCreateJoinLeaderAndLeaveKeepMyTeam()
+    {
+        TeamlistManager teams = TeamlistManager.GetInstance();
+        teams.LeaveTeam(int.Parse(Me));
+        Deliver(-2602, new C2602_TeamCreateRespMessage { flag = 0, failInfo = "no", teamItem = Team(90, Member(int.Parse(Me), true)) });
+        Assert.False(teams.InTeam);
+
+        TeamItem created = Team(90, Member(int.Parse(Me), true));
+        created.teamMember.Add(new TeamMemberItem { memberId = -1 });
+        created.teamMember.Add(new TeamMemberItem { memberId = -1 });
+        Deliver(-2602, new C2602_TeamCreateRespMessage { flag = 1, teamItem = created });
+        Assert.True(teams.InTeam);
+        Assert.Equal(90, teams.MyTeam.teamID);
+        Assert.True(teams.isLeader());
+
+        Deliver(-2608, new C2608_TeamApplyNotifyMessage { teamMember = Member(41) });
+        Deliver(-2608, new C2608_TeamApplyNotifyMessage { teamMember = Member(42) });
+        Assert.Equal(new[] { 41, 42 }, teams.teammateList().ConvertAll(m => m.roleID).ToArray());
+        Assert.Equal(3, teams.GetMyTeamCurNum());
+
+        Deliver(-2607, new C2607_TeamChangeLeaderNotifyMessage { memberId = 41 });
+        Assert.Equal(41, teams.GetTeamLeader().roleID);
+        Assert.False(teams.isLeader());
+
+        Deliver(-2610, new C2610_TeamMemberDataNotifyMessage { memberId = 42, memberLevel = 33, curHp = 5, maxHp = 9 });
+        Deliver(-2614, new C2614_TeamMemberStateNotifyMessage { memberId = 42, offline = 1 });
+        TeamlistManager.TeamMemberInfo member42 = teams.teammateList().Find(m => m.roleID == 42);
+        Assert.Equal(33, member42.memberLevel);
+        Assert.Equal(5, member42.curHP);
+        Assert.True(member42.isOffLine);
+
+        Deliver(-2603, new C2603_TeamLeaveNotifyMessage { roleId = 41 });
+        Assert.Equal(new[] { int.Parse(Me), 42, -1 }, teams.MyTeam.teamMember.ConvertAll(m => m.roleID).ToArray());
+        Assert.Equal("m42", teams.MyTeam.teamMember[1].memberName);
+        Assert.False(teams.IsInTeamForRoleID("41"));
+
+        Deliver(-2603, new C2603_TeamLeaveNotifyMessage { roleId = int.Parse(Me) });
+        Assert.False(teams.InTeam);
+        Assert.Null(teams.MyTeam.teamMember);
+        Assert.Empty(teams.teammateList());
+    }
+
+    // 2601: the open teams are listed with their members' relations (a couple before a friend; a friend of
+    // relation 1 by sex, of relation 2 SiDang); a listed team that holds me becomes my team.
+    [Fact]
+    public void TeamListNamesRelationsAndFindsMyTeam()
+    {
+        TeamlistManager teams = TeamlistManager.GetInstance();
+        teams.LeaveTeam(int.Parse(Me));
+        TeamMemberItem couple = Member(51, true);
+        couple.couple = true;
+        couple.friend = true;
+        TeamMemberItem guiMi = Member(52);
+        guiMi.friend = true;
+        guiMi.relationType = 1;
+        guiMi.sex = 1;
+        TeamMemberItem siDang = Member(53);
+        siDang.friend = true;
+        siDang.relationType = 2;
+        C2601_TeamListRespMessage list = new C2601_TeamListRespMessage { targetType = 2, targetId = 7, needConfirm = true };
+        list.teamItem.Add(Team(80, couple, guiMi, siDang));
+        list.teamItem.Add(Team(81, Member(61, true), Member(int.Parse(Me))));
+        Deliver(-2601, list);
+
+        Assert.Equal(new[] { 80, 81 }, teams.TeamList.ConvertAll(t => t.teamID).ToArray());
+        Assert.Equal(new[] { TeamlistManager.Relation.Couple, TeamlistManager.Relation.GuiMi, TeamlistManager.Relation.SiDang },
+            teams.TeamList[0].teamMember.ConvertAll(m => m.relation).ToArray());
+        Assert.Equal("m51", teams.getLeaderNameByTeamID(80));
+        Assert.True(teams.InTeam);
+        Assert.Same(teams.TeamList[1], teams.MyTeam);
+        Assert.True(teams.TeamJoinConfirm);
+        Assert.Equal(7, teams.teamTargetID);
+
+        // A relation code from the friend screens: 1 picks by the member's sex, an unknown code keeps it.
+        teams.UpdateTeammateRelation(61, 2);
+        Assert.Equal(TeamlistManager.Relation.SiDang, teams.MyTeam.teamMember[0].relation);
+        teams.UpdateTeammateRelation(61, 9);
+        Assert.Equal(TeamlistManager.Relation.SiDang, teams.MyTeam.teamMember[0].relation);
+        teams.LeaveTeam(int.Parse(Me));
+    }
+}
