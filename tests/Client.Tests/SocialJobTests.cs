@@ -181,6 +181,73 @@ public class SocialJobTests
         messages.MessageList.RemoveAll(m => m.IsMailMessage);
     }
 
+    // The friend module's talk command asks for the friend panel (1201), opens it on recent chats and lists the contact.
+    [Fact]
+    public void FriendTalkCommandRequestsThePanelOnRecentChats()
+    {
+        FriendManager.GetInstance().GetLast().Clear();
+        ProtoFriend.FriendPanelItem friend = new ProtoFriend.FriendPanelItem { baseItem = new ProtoFriend.FriendBaseItem { id = 61, name = "pal" } };
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_TALK, friend);
+        // The module loads on its first call and then runs the command it was given.
+        for (int i = 0; i < 30 && FriendManager.GetInstance().mDefaultFocus != 2; i++)
+            PlayerLoopRunner.Frame();
+        LastSent<ProtoFriend.C1201_FriendPanelReqMessage>(1201);
+        Assert.Equal(2, FriendManager.GetInstance().mDefaultFocus);
+        Assert.Same(friend, FriendManager.GetInstance().GetLast()[0]);
+        FriendManager.GetInstance().GetLast().Clear();
+    }
+
+    // 1211 asks to confirm a friend's removal; the dialog's OK sends 1210 for that role, marked confirmed.
+    [Fact]
+    public void FriendRemovalConfirmSendsTheConfirmedRemoval()
+    {
+        Deliver(1211, new ProtoFriend.C1211_FriendRemoveConfirmNotifyMessage { roleId = 77, roleName = "old" });
+        GameMainSocialManager.GetInstance().SendRemoveFriendMsg(null);
+        ProtoFriend.C1210_FriendRemoveReqMessage sent = LastSent<ProtoFriend.C1210_FriendRemoveReqMessage>(1210);
+        Assert.Equal(77, sent.roleId);
+        Assert.True(sent.confirm);
+    }
+
+    // A friend relation change (1219) keeps the relation types and names the teammate's new relation; a removed
+    // friend (1210) is no relation any more, a failed removal changes nothing. 2609 gives my team.
+    [Fact]
+    public void FriendRelationChangesReachMyTeammates()
+    {
+        TeamlistManager teams = TeamlistManager.GetInstance();
+        teams.LeaveTeam(int.Parse(Me));
+        TeamMemberItem mate = Member(71);
+        mate.friend = true;
+        Deliver(-2609, new C2609_TeamDataNotifyMessage { teamItem = Team(95, Member(int.Parse(Me), true), mate) });
+        Assert.Equal(95, teams.MyTeam.teamID);
+        Assert.Equal(TeamlistManager.Relation.Friend, teams.teammateList()[0].relation);
+
+        ProtoFriend.C1219_FriendRelationNotifyMessage relation = new ProtoFriend.C1219_FriendRelationNotifyMessage { roleId = "71" };
+        relation.item = new ProtoFriend.FriendRelationItem { relationType = 2 };
+        relation.item.items.Add(new ProtoFriend.FriendRelationTypeItem { leftNumber = 3 });
+        relation.item.items.Add(new ProtoFriend.FriendRelationTypeItem { leftNumber = 4 });
+        Deliver(1219, relation);
+        Assert.Equal(4, FriendManager.GetInstance().mType2.leftNumber);
+        Assert.Equal(TeamlistManager.Relation.SiDang, teams.teammateList()[0].relation);
+
+        Deliver(1210, new ProtoFriend.C1210_FriendRemoveRespMessage { roleId = 71, success = false, info = "no" });
+        Assert.Equal(TeamlistManager.Relation.SiDang, teams.teammateList()[0].relation);
+        Deliver(1210, new ProtoFriend.C1210_FriendRemoveRespMessage { roleId = 71, success = true });
+        Assert.Equal(TeamlistManager.Relation.None, teams.teammateList()[0].relation);
+        teams.LeaveTeam(int.Parse(Me));
+    }
+
+    // The mail screen asks for the newest page (1001, page 0), and a later page by its index, ten mails a page.
+    [Fact]
+    public void MailListRequestsPagesOfTen()
+    {
+        FriendModule.ShowMailPanel();
+        ProtoMail.C1001_MailListReqMessage first = LastSent<ProtoMail.C1001_MailListReqMessage>(1001);
+        Assert.Equal(0, first.pageIndex);
+        Assert.Equal(10, first.pageSize);
+        FriendModule.RequestMailList(3);
+        Assert.Equal(3, LastSent<ProtoMail.C1001_MailListReqMessage>(1001).pageIndex);
+    }
+
     static TeamMemberItem Member(int id, bool leader = false)
     {
         return new TeamMemberItem { memberId = id, memberName = "m" + id, leader = leader, memberLevel = 20, outwardItem = new TeamMemberOutwardItem { bipResId = id } };
@@ -237,6 +304,28 @@ public class SocialJobTests
         Assert.False(teams.InTeam);
         Assert.Null(teams.MyTeam.teamMember);
         Assert.Empty(teams.teammateList());
+    }
+
+    // 2604: an accepted application of type 1 makes the answered team mine, type 0 or a refusal changes nothing;
+    // 2621: a changed target's index is kept only on success.
+    [Fact]
+    public void TeamApplyAndTargetAnswersChangeMyTeamOnSuccessOnly()
+    {
+        TeamlistManager teams = TeamlistManager.GetInstance();
+        teams.LeaveTeam(int.Parse(Me));
+        Deliver(-2604, new C2604_TeamApplyRespMessage { flag = 1, type = 0, teamItem = Team(70, Member(69, true), Member(int.Parse(Me))) });
+        Deliver(-2604, new C2604_TeamApplyRespMessage { flag = 0, type = 1, failInfo = "full", teamItem = Team(70, Member(69, true), Member(int.Parse(Me))) });
+        Assert.False(teams.InTeam);
+        Deliver(-2604, new C2604_TeamApplyRespMessage { flag = 1, type = 1, teamItem = Team(70, Member(69, true), Member(int.Parse(Me))) });
+        Assert.True(teams.InTeam);
+        Assert.Equal(69, teams.GetTeamLeader().roleID);
+        Assert.True(teams.IsInTeamForRoleID("69"));
+
+        Deliver(-2621, new C2621_TeamChangeTargetRespMessage { flag = 0, indexId = 5, failInfo = "no" });
+        Assert.Equal(1, teams.MyTeam.indexID);
+        Deliver(-2621, new C2621_TeamChangeTargetRespMessage { flag = 1, indexId = 5 });
+        Assert.Equal(5, teams.MyTeam.indexID);
+        teams.LeaveTeam(int.Parse(Me));
     }
 
     // 2601: the open teams are listed with their members' relations (a couple before a friend; a friend of
