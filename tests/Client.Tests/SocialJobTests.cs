@@ -328,6 +328,27 @@ public class SocialJobTests
         teams.LeaveTeam(int.Parse(Me));
     }
 
+    // Auto-follow: the request (2615, follow 1); its accepted answer turns following on and, with no leader in sight,
+    // asks where the leader is (2619); an answer with no map stops following and tells the server (2615, follow 0).
+    [Fact]
+    public void TeamFollowRequestAnswerAndLostLeader()
+    {
+        AutoFollowManager follow = AutoFollowManager.GetInst();
+        TeamlistManager.GetInstance().LeaveTeam(int.Parse(Me));
+        follow.AutoFollow();
+        Assert.Equal(1, LastSent<C2615_TeamFollowReqMessage>(2615).follow);
+
+        Deliver(-2615, new C2615_TeamFollowRespMessage { status = 0, follow = 1, info = "no" });
+        Assert.False(follow.IsAutoFollow);
+        Deliver(-2615, new C2615_TeamFollowRespMessage { status = 1, follow = 1, info = "ok" });
+        Assert.True(follow.IsAutoFollow);
+        LastSent<C2619_TeamFollowWhereLeaderReqMessage>(2619);
+
+        Deliver(-2619, new C2619_TeamFollowWhereLeaderRespMessage { mapId = "" });
+        Assert.False(follow.IsAutoFollow);
+        Assert.Equal(0, LastSent<C2615_TeamFollowReqMessage>(2615).follow);
+    }
+
     // 2601: the open teams are listed with their members' relations (a couple before a friend; a friend of
     // relation 1 by sex, of relation 2 SiDang); a listed team that holds me becomes my team.
     [Fact]
