@@ -80,6 +80,27 @@ public class SocialJobTests
         chat.Clear();
     }
 
+    // A chat line's layout for the chat screens: it wraps at the width (the short form cuts with "..."), and a role's
+    // "#NNN" becomes face NNN at its place on the line, while on the system channel it stays text.
+    [Fact]
+    public void ChatLineLayoutWrapsAndPlacesFaces()
+    {
+        ChatMessageManager chat = ChatMessageManager.GetInstance();
+        ChatContent wrapped = chat.GetMessageContent(Chat((int)ChatMessageManager.ChannelType.WORLD, 5, "abcdefghijklmno"), 100, 20, 4);
+        Assert.Equal("abcdefghij\nklmno", wrapped.mText);
+        Assert.Null(wrapped.mFaces);
+        Assert.Equal("abcdefghij...", chat.GetMessageShortContent(Chat((int)ChatMessageManager.ChannelType.WORLD, 5, "abcdefghijklmno"), 100, 20, 4).mText);
+
+        ChatContent face = chat.GetMessageContent(Chat((int)ChatMessageManager.ChannelType.WORLD, 5, "hi#012"), 200, 20, 4);
+        ChatFace only = Assert.Single(face.mFaces);
+        Assert.Equal(12, only.mID);
+        Assert.Equal(40f, only.mPos.x);
+        Assert.DoesNotContain("#012", face.mText);
+        ChatContent system = chat.GetMessageContent(Chat((int)ChatMessageManager.ChannelType.SYSTEM, 5, "hi#012"), 200, 20, 4);
+        Assert.Null(system.mFaces);
+        Assert.Equal("hi#012", system.mText);
+    }
+
     // A private line lists the other party as a recent contact, first in the list: the sender of a line to me, the
     // receiver of my own line; a contact already listed moves to the front and counts as online.
     [Fact]
@@ -99,6 +120,27 @@ public class SocialJobTests
         Assert.Equal((int)EnumFriendRelationType.YourFans, last[0].type);
         last.Clear();
         ChatMessageManager.GetInstance().Clear();
+    }
+
+    // The private-chat screen's lists: recent partners newest first, one entry each (a line to them and from them is
+    // one partner); the lines with one partner; and my own recent lines.
+    [Fact]
+    public void RecentPrivatePartnersAreOneEntryEach()
+    {
+        ChatMessageManager chat = ChatMessageManager.GetInstance();
+        chat.Clear();
+        int me = int.Parse(Me);
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, 11, "a", me));
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, me, "b", 11));
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.WORLD, 14, "w", 0));
+        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, 12, "c", me));
+
+        List<C1802_ChatRouteNotifyMessage> partners = chat.GetMyNearPlayer();
+        Assert.Equal(new[] { "c", "b" }, partners.ConvertAll(m => m.content).ToArray());
+        Assert.Equal(new[] { "a", "b" }, chat.GetMyNearPlayerMsg(partners[1]).ConvertAll(m => m.content).ToArray());
+        Assert.Equal(new[] { "b" }, chat.GetMyNearMsg().ConvertAll(m => m.content).ToArray());
+        chat.Clear();
+        FriendManager.GetInstance().GetLast().Clear();
     }
 
     // 1805 says offline lines wait (red point 96); the friend panel's answer then fetches them (1804); their answer
