@@ -56,7 +56,8 @@ public sealed class GameMainSocialManager
         bool used = true;
         try
         {
-            switch (notification.CommandId)
+            // Answers and notices arrive under the negated command number, as for the other managers.
+            switch (-notification.CommandId)
             {
                     #region 排行榜
 

@@ -22,8 +22,9 @@ public class SocialJobTests
         GameServerHelper.GetInstance().ResetPreMsg();
     }
 
-    // A server message as the connector hands it on: queued as received, dispatched on the next frame to the
-    // handlers that subscribed at start (GameServerHelper first, then the managers).
+    // A server message as the connector hands it on (under the negated command number, as the server sends it):
+    // queued as received, dispatched on the next frame to the handlers that subscribed at start (GameServerHelper
+    // first, then the managers).
     static void Deliver<T>(int commandId, T data)
     {
         Notification notification = new Notification(commandId);
@@ -162,7 +163,7 @@ public class SocialJobTests
         ProtoFriend.C1201_FriendPanelRespMessage panel = new ProtoFriend.C1201_FriendPanelRespMessage();
         panel.typeItems.Add(new ProtoFriend.FriendRelationTypeItem());
         panel.typeItems.Add(new ProtoFriend.FriendRelationTypeItem());
-        Deliver(1201, panel);
+        Deliver(-1201, panel);
         Assert.NotNull(FriendManager.GetInstance().mType2);
         LastSent<C1804_ChatFetchOfflineReqMessage>(1804);
 
@@ -216,9 +217,9 @@ public class SocialJobTests
     {
         MessageSystemManager messages = MessageSystemManager.GetInstance();
         messages.MessageList.RemoveAll(m => m.IsMailMessage);
-        Deliver(1005, new ProtoMail.C1005_MailNewNotifyMessage());
+        Deliver(-1005, new ProtoMail.C1005_MailNewNotifyMessage());
         Assert.True(messages.HaveMailMessageYet());
-        Deliver(1005, new ProtoMail.C1005_MailNewNotifyMessage());
+        Deliver(-1005, new ProtoMail.C1005_MailNewNotifyMessage());
         Assert.Single(messages.GetAllMessageList().FindAll(m => m.IsMailMessage));
         messages.MessageList.RemoveAll(m => m.IsMailMessage);
     }
@@ -243,7 +244,7 @@ public class SocialJobTests
     [Fact]
     public void FriendRemovalConfirmSendsTheConfirmedRemoval()
     {
-        Deliver(1211, new ProtoFriend.C1211_FriendRemoveConfirmNotifyMessage { roleId = 77, roleName = "old" });
+        Deliver(-1211, new ProtoFriend.C1211_FriendRemoveConfirmNotifyMessage { roleId = 77, roleName = "old" });
         GameMainSocialManager.GetInstance().SendRemoveFriendMsg(null);
         ProtoFriend.C1210_FriendRemoveReqMessage sent = LastSent<ProtoFriend.C1210_FriendRemoveReqMessage>(1210);
         Assert.Equal(77, sent.roleId);
@@ -267,13 +268,13 @@ public class SocialJobTests
         relation.item = new ProtoFriend.FriendRelationItem { relationType = 2 };
         relation.item.items.Add(new ProtoFriend.FriendRelationTypeItem { leftNumber = 3 });
         relation.item.items.Add(new ProtoFriend.FriendRelationTypeItem { leftNumber = 4 });
-        Deliver(1219, relation);
+        Deliver(-1219, relation);
         Assert.Equal(4, FriendManager.GetInstance().mType2.leftNumber);
         Assert.Equal(TeamlistManager.Relation.SiDang, teams.teammateList()[0].relation);
 
-        Deliver(1210, new ProtoFriend.C1210_FriendRemoveRespMessage { roleId = 71, success = false, info = "no" });
+        Deliver(-1210, new ProtoFriend.C1210_FriendRemoveRespMessage { roleId = 71, success = false, info = "no" });
         Assert.Equal(TeamlistManager.Relation.SiDang, teams.teammateList()[0].relation);
-        Deliver(1210, new ProtoFriend.C1210_FriendRemoveRespMessage { roleId = 71, success = true });
+        Deliver(-1210, new ProtoFriend.C1210_FriendRemoveRespMessage { roleId = 71, success = true });
         Assert.Equal(TeamlistManager.Relation.None, teams.teammateList()[0].relation);
         teams.LeaveTeam(int.Parse(Me));
     }
