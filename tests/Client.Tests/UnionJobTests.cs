@@ -1,0 +1,212 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Albenor.Commons.Network;
+using UnityEngine;
+using Xunit;
+
+// Guild, marriage, master, fellow, baby, pet and mount jobs of the started client: a server message is queued
+// on GameServerHelper's connector as its receive thread queues it, and the player loop hands it to the
+// GameMain*Manager that subscribed at the start. Requests are read from GameServerHelper's record of the last
+// message it sent.
+[Collection("Client")]
+public class UnionJobTests
+{
+    public UnionJobTests(ClientStartFixture client)
+    {
+        GameServerHelper.GetInstance().ResetPreMsg();
+    }
+
+    static Notification Deliver(int commandId, object data)
+    {
+        Notification notification = new Notification(commandId);
+        using (MemoryStream body = new MemoryStream())
+        {
+            ProtoBuf.Serializer.NonGeneric.Serialize(body, data);
+            notification.Buffer = body.ToArray();
+        }
+        object connector = GameServerHelper.GetInstance().Connector;
+        var queue = (Queue<Notification>)connector.GetType().GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
+        lock (queue)
+            queue.Enqueue(notification);
+        PlayerLoopRunner.Frame();
+        return notification;
+    }
+
+    static T Sent<T>(int commandId)
+    {
+        GameServerHelper helper = GameServerHelper.GetInstance();
+        FieldInfo id = typeof(GameServerHelper).GetField("mPreMsgId", BindingFlags.NonPublic | BindingFlags.Instance);
+        FieldInfo buffer = typeof(GameServerHelper).GetField("mPreMsgBuffer", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.NotNull(buffer.GetValue(helper));
+        Assert.Equal(commandId, (int)id.GetValue(helper));
+        using (MemoryStream body = new MemoryStream((byte[])buffer.GetValue(helper)))
+            return ProtoBuf.Serializer.Deserialize<T>(body);
+    }
+
+    static bool NothingSent
+    {
+        get { return typeof(GameServerHelper).GetField("mPreMsgBuffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameServerHelper.GetInstance()) == null; }
+    }
+
+    // GameMainUnionManager: the guild detail reply keeps the player's position and the guild's funds.
+    [Fact]
+    public void GuildDetailReplyKeepsPositionAndFunds()
+    {
+        Assert.True(Deliver(1700, new ProtoGuild.C1700_GuildDetailRespMessage { myPositionId = 3, funds = 1200 }).Used);
+        Assert.Equal(3, UnionInfoManager.GetInstance().mPositonID);
+        Assert.Equal(1200, UnionInfoManager.GetInstance().mGuildFunds);
+    }
+
+    // A created guild becomes the role's guild and its details are asked for; a refused one changes nothing.
+    [Fact]
+    public void GuildCreateReplyJoinsTheRoleAndAsksForDetailsOnlyOnSuccess()
+    {
+        GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
+        Deliver(1702, new ProtoGuild.C1702_GuildCreateRespMessage { success = false, failureInfo = "taken", guildId = "g1" });
+        Assert.NotEqual("g1", role.getRoleGuild);
+        Assert.True(NothingSent);
+
+        Deliver(1702, new ProtoGuild.C1702_GuildCreateRespMessage { success = true, guildId = "g7", guildName = "Oak" });
+        Assert.Equal("g7", role.getRoleGuild);
+        Sent<ProtoGuild.C1700_GuildDetailReqMessage>(1700);
+    }
+
+    // The build list replaces the cached buildings; a level-up reply replaces one and the funds; the funds notice sets them.
+    [Fact]
+    public void GuildBuildRepliesKeepTheBuildingsAndFunds()
+    {
+        UnionInfoManager.GetInstance().builditems[99] = new ProtoGuild.GuildBuildItem { buildId = 99 };
+        ProtoGuild.C1765_GuildBuildRespMessage list = new ProtoGuild.C1765_GuildBuildRespMessage();
+        list.buildItems.Add(new ProtoGuild.GuildBuildItem { buildId = 1, curlv = 1 });
+        list.buildItems.Add(new ProtoGuild.GuildBuildItem { buildId = 2, curlv = 1 });
+        Deliver(1765, list);
+        Assert.Equal(new[] { 1, 2 }, UnionInfoManager.GetInstance().builditems.Keys.OrderBy(k => k).ToArray());
+
+        Deliver(1766, new ProtoGuild.C1766_GuildBuildUpRespMessage { success = true, guildFunds = 40, buildItem = new ProtoGuild.GuildBuildItem { buildId = 2, curlv = 2 } });
+        Assert.Equal(2, UnionInfoManager.GetInstance().builditems[2].curlv);
+        Assert.Equal(40, UnionInfoManager.GetInstance().mGuildFunds);
+
+        Deliver(1767, new ProtoGuild.C1767_GuildFundsNotifyMessage { funds = 75 });
+        Assert.Equal(75, UnionInfoManager.GetInstance().mGuildFunds);
+    }
+
+    // Guild auction: page 0 replaces the result, a later page adds only the lots not yet listed, a failed query keeps it.
+    [Fact]
+    public void GuildAuctionQueryPagesMergeWithoutRepeatsAndAFailureKeepsThem()
+    {
+        Deliver(351, Query(0, 1, "a", "b"));
+        Deliver(351, Query(1, 1, "b", "c"));
+        Deliver(351, Query(0, 2, "x"));
+        ProtoBid.C0351_BidQueryRespMessage kept = UnionAuctionManager.GetInstance().SearchMsg;
+        Assert.Equal(1, kept.curPage);
+        Assert.Equal(new[] { "a", "b", "c" }, kept.queryItems.Select(q => q.uniqueId).ToArray());
+    }
+
+    static ProtoBid.C0351_BidQueryRespMessage Query(int page, int result, params string[] lots)
+    {
+        ProtoBid.C0351_BidQueryRespMessage query = new ProtoBid.C0351_BidQueryRespMessage { curPage = page, result = result, maxPage = 3 };
+        foreach (string lot in lots)
+            query.queryItems.Add(new ProtoBid.BidQueryItem { uniqueId = lot });
+        return query;
+    }
+
+    // GameMainMarriageManager: the wish data notice is kept whole; a wish reply replaces the current value but not the maximum.
+    [Fact]
+    public void MarriageWishRepliesKeepTheCurrentValueUnderTheNotifiedMaximum()
+    {
+        Deliver(1336, new ProtoMarry.C1336_MarryFuckDataNotifyMessage { curFuckTimes = 1, maxFuckTimes = 5 });
+        Deliver(1236, new ProtoMarry.C1236_MarryFuckRespMessage { success = false, newTimes = 4 });
+        Assert.Equal(1, MarriageManager.GetInst().Pmsg.curFuckTimes);
+        Deliver(1236, new ProtoMarry.C1236_MarryFuckRespMessage { success = true, newTimes = 2 });
+        Assert.Equal(2, MarriageManager.GetInst().Pmsg.curFuckTimes);
+        Assert.Equal(5, MarriageManager.GetInst().Pmsg.maxFuckTimes);
+    }
+
+    // Children: the list notice is kept; a birth adds the child and asks for its panel.
+    [Fact]
+    public void ChildBornNotifyAddsTheChildAndAsksForItsPanel()
+    {
+        ProtoChild.C1900_ChildDataListNotifyMessage list = new ProtoChild.C1900_ChildDataListNotifyMessage();
+        list.childItems.Add(new ProtoChild.ChildBaseItem { id = "c1", level = 3 });
+        Deliver(1900, list);
+        Assert.Equal(3, BabyManager.GetInst().GetBaby("c1").level);
+
+        Deliver(1906, new ProtoChild.C1906_ChildBornNotifyMessage { childItem = new ProtoChild.ChildBaseItem { id = "c2", level = 1 } });
+        Assert.NotNull(BabyManager.GetInst().GetBaby("c2"));
+        Assert.Equal("c2", Sent<ProtoChild.C1901_ChildPanelReqMessage>(1901).id);
+    }
+
+    // GameMainSocialManager: the master/apprentice notice sorts targets from tasks and keeps the titles by level.
+    [Fact]
+    public void MasterNoticeSplitsTargetsFromTasksAndKeepsTitlesByLevel()
+    {
+        ProtoMaster.C2940_MasterApprenticeNotifyMessage notice = new ProtoMaster.C2940_MasterApprenticeNotifyMessage { rankId = 4 };
+        notice.titleItems.Add(new ProtoMaster.MasterMoralityTitleItem { teacherLevel = 2, teacherName = "Sage" });
+        notice.targetDataItem.Add(new ProtoMaster.MasterApprenticeTargetDataItem { targetId = 1, type = 0 });
+        notice.targetDataItem.Add(new ProtoMaster.MasterApprenticeTargetDataItem { targetId = 2, type = 1 });
+        notice.targetDataItem.Add(new ProtoMaster.MasterApprenticeTargetDataItem { targetId = 3, type = 2 });
+        Deliver(2940, notice);
+        MasterManager master = MasterManager.GetInstance();
+        Assert.Equal(4, master.mRankID);
+        Assert.Equal(new[] { 1 }, master.mTargets.Select(t => t.targetId).ToArray());
+        Assert.Equal(new[] { 2, 3 }, master.mTasks.Select(t => t.targetId).ToArray());
+        Assert.Equal("Sage", master.GetMorality(2).teacherName);
+        Assert.Null(master.GetMorality(1));
+    }
+
+    // GameMain2Manager (answers under the negated number): the partner notice becomes the fellow list.
+    [Fact]
+    public void PartnerBaseNotifyBecomesTheFellowList()
+    {
+        ProtoPartner.C0730_PartnerBaseNotifyMessage notice = new ProtoPartner.C0730_PartnerBaseNotifyMessage { maxSelect = 3 };
+        notice.baseItems.Add(new ProtoPartner.PartnerBaseItem { partnerId = 11 });
+        Assert.True(Deliver(-730, notice).Used);
+        Assert.Equal(11, FellowManager.GetInst().GetFellow(11).partnerId);
+    }
+
+    // Pets: the base notice fills the catalogue by type and lists the pets in state, star and level order.
+    [Fact]
+    public void ImmortalBaseNotifySortsPetsAndSplitsTheCatalogue()
+    {
+        ProtoImmortal.C1360_ImmortalBaseNotifyMessage notice = new ProtoImmortal.C1360_ImmortalBaseNotifyMessage();
+        notice.baseItems.Add(new ProtoImmortal.ImmortalBaseItem { id = 1, type = 0 });
+        notice.baseItems.Add(new ProtoImmortal.ImmortalBaseItem { id = 2, type = 1 });
+        notice.items.Add(Pet("low", 0, 1, 5));
+        notice.items.Add(Pet("star", 0, 2, 1));
+        notice.items.Add(Pet("out", 1, 0, 1));
+        Assert.True(Deliver(-1360, notice).Used);
+        PetsManager pets = PetsManager.GetInst();
+        Assert.Equal(new[] { "out", "star", "low" }, pets.MImmortaleList.Select(p => p.instanceId).ToArray());
+        Assert.Equal(2, pets.GetInternBase(2).id);
+        Assert.True(RoleCharacter.GetInstance().CharacterModel.PetsIDList.ContainsKey("out"));
+    }
+
+    static ProtoImmortal.ImmortalItem Pet(string instanceId, int state, int star, int level)
+    {
+        return new ProtoImmortal.ImmortalItem
+        {
+            id = 1, instanceId = instanceId, state = state,
+            starItem = new ProtoImmortal.ImmortalStarDataItem { starLevel = star },
+            upgradeItem = new ProtoImmortal.ImmortalUpgradeItem { upgradeLevel = level, goods = new ProtoGoodsCommon.GoodsLiteItem { goodsId = 5, number = 1 } },
+        };
+    }
+
+    // GameMainManager: the mount panel keeps the shapes, the training list in level order, and the worn shape.
+    [Fact]
+    public void MountShapePanelKeepsShapesAndTheTrainingListInLevelOrder()
+    {
+        ProtoMount.C0752_MountShapePanelRespMessage panel = new ProtoMount.C0752_MountShapePanelRespMessage { curShapeId = 1 };
+        panel.items.Add(new ProtoMount.MountShapeItem { id = 3, activateLevel = 6 });
+        panel.items.Add(new ProtoMount.MountShapeItem { id = 1, activateLevel = 0 });
+        panel.items.Add(new ProtoMount.MountShapeItem { id = 2, activateLevel = 3 });
+        panel.items.Add(new ProtoMount.MountShapeItem { id = 9, activateLevel = 0 });
+        Assert.True(Deliver(-752, panel).Used);
+        MountManager mounts = MountManager.GetInst();
+        Assert.Equal(1, mounts.mCurID);
+        Assert.Equal(4, mounts.GetList().Count);
+        Assert.Equal(new[] { 1, 2, 3 }, mounts.GetTrainList().Select(s => s.id).ToArray());
+        Assert.Equal(2, mounts.GetTrainShape(4).id);
+    }
+}
