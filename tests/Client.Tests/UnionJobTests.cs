@@ -209,4 +209,72 @@ public class UnionJobTests
         Assert.Equal(new[] { 1, 2, 3 }, mounts.GetTrainList().Select(s => s.id).ToArray());
         Assert.Equal(2, mounts.GetTrainShape(4).id);
     }
+
+    // A bid reply updates the lot's prices; a fixed-price buy (opType 2) takes the lot off the list; a failed one changes nothing.
+    [Fact]
+    public void GuildAuctionBidRepliesUpdateOrRemoveTheLot()
+    {
+        Deliver(351, Query(0, 1, "a", "b"));
+        Deliver(352, new ProtoBid.C0352_BidBidRespMessage { result = 2, opType = 2, uniqueId = "a" });
+        Deliver(352, new ProtoBid.C0352_BidBidRespMessage { result = 1, opType = 1, uniqueId = "a", curPrice = 30, bidPrice = 35 });
+        Deliver(352, new ProtoBid.C0352_BidBidRespMessage { result = 1, opType = 2, uniqueId = "b" });
+        ProtoBid.BidQueryItem lot = Assert.Single(UnionAuctionManager.GetInstance().SearchMsg.queryItems);
+        Assert.Equal("a", lot.uniqueId);
+        Assert.Equal(30, lot.curPrice);
+        Assert.Equal(35, lot.bidPrice);
+    }
+
+    // Babies: an infant's care reply sets the current child's dimension within 0..max; another child's reply is ignored.
+    [Fact]
+    public void InfantCareReplyClampsTheCurrentChildsDimension()
+    {
+        ProtoChild.ChildInfantItem infant = new ProtoChild.ChildInfantItem();
+        infant.dimensionItems.Add(new ProtoChild.ChildInfantDimensionItem { curValue = 10, maxValue = 100 });
+        infant.dimensionItems.Add(new ProtoChild.ChildInfantDimensionItem { curValue = 5, maxValue = 50 });
+        Deliver(1901, new ProtoChild.C1901_ChildPanelRespMessage { success = true, id = "c1", infantItem = infant });
+        Deliver(1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 0, newValue = 120 });
+        Deliver(1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 1, newValue = -5, newNannyTimeLeft = 60 });
+        Deliver(1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c9", addType = 0, newValue = 7 });
+        Deliver(1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 5, newValue = 7 });
+        ProtoChild.ChildInfantItem kept = BabyManager.GetInst().Infant;
+        Assert.Equal(100, kept.dimensionItems[0].curValue);
+        Assert.Equal(0, kept.dimensionItems[1].curValue);
+        Assert.Equal(60, kept.operateCD);
+    }
+
+    // The master list is asked for by name; asking for masters below the notified level sends nothing.
+    [Fact]
+    public void MasterListRequestIsRefusedBelowTheMasterLevel()
+    {
+        Deliver(2940, new ProtoMaster.C2940_MasterApprenticeNotifyMessage { masterLevel = RoleCharacter.GetInstance().RolePlayer.Level + 1 });
+        MasterManager.GetInstance().SendList(0, 1, "Ann");
+        Assert.True(NothingSent);
+        MasterManager.GetInstance().SendList(1, 1, "Ann");
+        ProtoMaster.C2945_MasterApprenticeListReqMessage sent = Sent<ProtoMaster.C2945_MasterApprenticeListReqMessage>(2945);
+        Assert.Equal(1, sent.type);
+        Assert.Equal("Ann", sent.roleName);
+    }
+
+    // Shape shifting: the notice keeps the souls by instance and the one in state 1 fights.
+    [Fact]
+    public void ShapeShiftingNoticeKeepsTheSoulsAndTheFightingOne()
+    {
+        ProtoShapeShifting.C2910_ShapeShiftingNotifyMessage notice = new ProtoShapeShifting.C2910_ShapeShiftingNotifyMessage { verveItem = new ProtoShapeShifting.ShapeShiftingVerveItem { level = 2 } };
+        notice.shapeShiftingItems.Add(new ProtoShapeShifting.ShapeShiftingItem { instanceId = "s1", quality = 1 });
+        ProtoShapeShifting.ShapeShiftingItem fighting = new ProtoShapeShifting.ShapeShiftingItem
+        {
+            instanceId = "s2", quality = 2, state = 1,
+            upgradeItem = new ProtoShapeShifting.ShapeShiftingUpgradeItem { upgradeLevel = 3, upgradeMaxLevel = 3 },
+            qualityItem = new ProtoShapeShifting.ShapeShiftingQualityItem(),
+        };
+        fighting.shapeSkillItemList.Add(new ProtoSkill.RoleSkillItem { skillId = 501 });
+        fighting.skillGroupPolicyItem = new ProtoSkill.SkillGroupPolicyItem { skillId = 501 };
+        fighting.skillGroupPolicyItem.skillGroupItems.Add(new ProtoSkill.SkillGroupItem { skillId = 501 });
+        notice.shapeShiftingItems.Add(fighting);
+        Assert.True(Deliver(-2910, notice).Used);
+        Assert.Equal(2, SoulManager.GetInstance().GetSoulCount());
+        Assert.Equal("s2", SoulManager.GetInstance().mFightInstanceID);
+        Assert.Equal(1, SoulManager.GetInstance().GetSoul("s1").quality);
+        Assert.NotNull(RoleCharacter.GetInstance().RolePlayer.GetSkillList(GameRolePlayer.SkillListType.TransformSkill).GetSkill(501));
+    }
 }

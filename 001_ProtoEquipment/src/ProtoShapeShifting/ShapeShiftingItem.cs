@@ -185,6 +185,7 @@ namespace ProtoShapeShifting
             set { this._state = value; }
         }
 
+        [ProtoMember(19, Name="shapeSkillItemList", DataFormat=DataFormat.Default)]
         public List<ProtoSkill.RoleSkillItem> shapeSkillItemList
         {
             get { return this._shapeSkillItemList; }
