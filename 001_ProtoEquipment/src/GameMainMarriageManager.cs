@@ -52,6 +52,7 @@ public sealed class GameMainMarriageManager
     }
 
     /// <summary>
+    /// Command IDs arrive negated from the server, so case 1230 handles -1230.
     /// Only command IDs listed in the switch are marked used; any other ID falls to default and
     /// stays unmarked. MarkUsed sits inside the try after the switch. A message whose GetData or
     /// handler throws is therefore logged but never marked used.
@@ -61,7 +62,7 @@ public sealed class GameMainMarriageManager
         try
         {
             bool used = true;
-            switch (notification.CommandId)
+            switch (-notification.CommandId)
             {
                 case 1230:
                     ProcessMarriageRingListMessage(notification.GetData<C1230_MarryRingListRespMessage>());

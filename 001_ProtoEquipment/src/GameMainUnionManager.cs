@@ -43,7 +43,8 @@ public sealed class GameMainUnionManager
         GameServerHelper.GetInstance().Connector.MessageReceived -= OnMessageReceived;
     }
     /// <summary>
-    /// Runs for every message the connector raises and routes it by CommandId. A notification is
+    /// Runs for every message the connector raises and routes it by CommandId, which the server
+    /// negates (case 1700 handles command id -1700). A notification is
     /// marked used only when an ID below matched and its handler returned without throwing. An
     /// unlisted ID leaves isUsed false, so MarkUsed is never called for it.
     /// </summary>
@@ -53,7 +54,7 @@ public sealed class GameMainUnionManager
         {
             bool isUsed = true;
 
-            switch (notification.CommandId)
+            switch (-notification.CommandId)
             {
                 case 801:
                     ProcessKillUI2(notification.GetData<ProtoGuildWar.C0801_GuildWarPutBannerNotifyMessage>());

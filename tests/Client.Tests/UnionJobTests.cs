@@ -8,8 +8,9 @@ using Xunit;
 
 // Guild, marriage, master, fellow, baby, pet and mount jobs of the started client: a server message is queued
 // on GameServerHelper's connector as its receive thread queues it, and the player loop hands it to the
-// GameMain*Manager that subscribed at the start. Requests are read from GameServerHelper's record of the last
-// message it sent.
+// GameMain*Manager that subscribed at the start. The server negates the command number of what it sends
+// (stubs/GameServer); GameMainSocialManager still reads it unnegated. Requests are read from GameServerHelper's
+// record of the last message it sent.
 [Collection("Client")]
 public class UnionJobTests
 {
@@ -54,7 +55,7 @@ public class UnionJobTests
     [Fact]
     public void GuildDetailReplyKeepsPositionAndFunds()
     {
-        Assert.True(Deliver(1700, new ProtoGuild.C1700_GuildDetailRespMessage { myPositionId = 3, funds = 1200 }).Used);
+        Assert.True(Deliver(-1700, new ProtoGuild.C1700_GuildDetailRespMessage { myPositionId = 3, funds = 1200 }).Used);
         Assert.Equal(3, UnionInfoManager.GetInstance().mPositonID);
         Assert.Equal(1200, UnionInfoManager.GetInstance().mGuildFunds);
     }
@@ -64,11 +65,11 @@ public class UnionJobTests
     public void GuildCreateReplyJoinsTheRoleAndAsksForDetailsOnlyOnSuccess()
     {
         GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
-        Deliver(1702, new ProtoGuild.C1702_GuildCreateRespMessage { success = false, failureInfo = "taken", guildId = "g1" });
+        Deliver(-1702, new ProtoGuild.C1702_GuildCreateRespMessage { success = false, failureInfo = "taken", guildId = "g1" });
         Assert.NotEqual("g1", role.getRoleGuild);
         Assert.True(NothingSent);
 
-        Deliver(1702, new ProtoGuild.C1702_GuildCreateRespMessage { success = true, guildId = "g7", guildName = "Oak" });
+        Deliver(-1702, new ProtoGuild.C1702_GuildCreateRespMessage { success = true, guildId = "g7", guildName = "Oak" });
         Assert.Equal("g7", role.getRoleGuild);
         Sent<ProtoGuild.C1700_GuildDetailReqMessage>(1700);
     }
@@ -81,14 +82,14 @@ public class UnionJobTests
         ProtoGuild.C1765_GuildBuildRespMessage list = new ProtoGuild.C1765_GuildBuildRespMessage();
         list.buildItems.Add(new ProtoGuild.GuildBuildItem { buildId = 1, curlv = 1 });
         list.buildItems.Add(new ProtoGuild.GuildBuildItem { buildId = 2, curlv = 1 });
-        Deliver(1765, list);
+        Deliver(-1765, list);
         Assert.Equal(new[] { 1, 2 }, UnionInfoManager.GetInstance().builditems.Keys.OrderBy(k => k).ToArray());
 
-        Deliver(1766, new ProtoGuild.C1766_GuildBuildUpRespMessage { success = true, guildFunds = 40, buildItem = new ProtoGuild.GuildBuildItem { buildId = 2, curlv = 2 } });
+        Deliver(-1766, new ProtoGuild.C1766_GuildBuildUpRespMessage { success = true, guildFunds = 40, buildItem = new ProtoGuild.GuildBuildItem { buildId = 2, curlv = 2 } });
         Assert.Equal(2, UnionInfoManager.GetInstance().builditems[2].curlv);
         Assert.Equal(40, UnionInfoManager.GetInstance().mGuildFunds);
 
-        Deliver(1767, new ProtoGuild.C1767_GuildFundsNotifyMessage { funds = 75 });
+        Deliver(-1767, new ProtoGuild.C1767_GuildFundsNotifyMessage { funds = 75 });
         Assert.Equal(75, UnionInfoManager.GetInstance().mGuildFunds);
     }
 
@@ -96,9 +97,9 @@ public class UnionJobTests
     [Fact]
     public void GuildAuctionQueryPagesMergeWithoutRepeatsAndAFailureKeepsThem()
     {
-        Deliver(351, Query(0, 1, "a", "b"));
-        Deliver(351, Query(1, 1, "b", "c"));
-        Deliver(351, Query(0, 2, "x"));
+        Deliver(-351, Query(0, 1, "a", "b"));
+        Deliver(-351, Query(1, 1, "b", "c"));
+        Deliver(-351, Query(0, 2, "x"));
         ProtoBid.C0351_BidQueryRespMessage kept = UnionAuctionManager.GetInstance().SearchMsg;
         Assert.Equal(1, kept.curPage);
         Assert.Equal(new[] { "a", "b", "c" }, kept.queryItems.Select(q => q.uniqueId).ToArray());
@@ -116,10 +117,10 @@ public class UnionJobTests
     [Fact]
     public void MarriageWishRepliesKeepTheCurrentValueUnderTheNotifiedMaximum()
     {
-        Deliver(1336, new ProtoMarry.C1336_MarryFuckDataNotifyMessage { curFuckTimes = 1, maxFuckTimes = 5 });
-        Deliver(1236, new ProtoMarry.C1236_MarryFuckRespMessage { success = false, newTimes = 4 });
+        Deliver(-1336, new ProtoMarry.C1336_MarryFuckDataNotifyMessage { curFuckTimes = 1, maxFuckTimes = 5 });
+        Deliver(-1236, new ProtoMarry.C1236_MarryFuckRespMessage { success = false, newTimes = 4 });
         Assert.Equal(1, MarriageManager.GetInst().Pmsg.curFuckTimes);
-        Deliver(1236, new ProtoMarry.C1236_MarryFuckRespMessage { success = true, newTimes = 2 });
+        Deliver(-1236, new ProtoMarry.C1236_MarryFuckRespMessage { success = true, newTimes = 2 });
         Assert.Equal(2, MarriageManager.GetInst().Pmsg.curFuckTimes);
         Assert.Equal(5, MarriageManager.GetInst().Pmsg.maxFuckTimes);
     }
@@ -130,10 +131,10 @@ public class UnionJobTests
     {
         ProtoChild.C1900_ChildDataListNotifyMessage list = new ProtoChild.C1900_ChildDataListNotifyMessage();
         list.childItems.Add(new ProtoChild.ChildBaseItem { id = "c1", level = 3 });
-        Deliver(1900, list);
+        Deliver(-1900, list);
         Assert.Equal(3, BabyManager.GetInst().GetBaby("c1").level);
 
-        Deliver(1906, new ProtoChild.C1906_ChildBornNotifyMessage { childItem = new ProtoChild.ChildBaseItem { id = "c2", level = 1 } });
+        Deliver(-1906, new ProtoChild.C1906_ChildBornNotifyMessage { childItem = new ProtoChild.ChildBaseItem { id = "c2", level = 1 } });
         Assert.NotNull(BabyManager.GetInst().GetBaby("c2"));
         Assert.Equal("c2", Sent<ProtoChild.C1901_ChildPanelReqMessage>(1901).id);
     }
@@ -156,7 +157,7 @@ public class UnionJobTests
         Assert.Null(master.GetMorality(1));
     }
 
-    // GameMain2Manager (answers under the negated number): the partner notice becomes the fellow list.
+    // GameMain2Manager: the partner notice becomes the fellow list.
     [Fact]
     public void PartnerBaseNotifyBecomesTheFellowList()
     {
@@ -214,10 +215,10 @@ public class UnionJobTests
     [Fact]
     public void GuildAuctionBidRepliesUpdateOrRemoveTheLot()
     {
-        Deliver(351, Query(0, 1, "a", "b"));
-        Deliver(352, new ProtoBid.C0352_BidBidRespMessage { result = 2, opType = 2, uniqueId = "a" });
-        Deliver(352, new ProtoBid.C0352_BidBidRespMessage { result = 1, opType = 1, uniqueId = "a", curPrice = 30, bidPrice = 35 });
-        Deliver(352, new ProtoBid.C0352_BidBidRespMessage { result = 1, opType = 2, uniqueId = "b" });
+        Deliver(-351, Query(0, 1, "a", "b"));
+        Deliver(-352, new ProtoBid.C0352_BidBidRespMessage { result = 2, opType = 2, uniqueId = "a" });
+        Deliver(-352, new ProtoBid.C0352_BidBidRespMessage { result = 1, opType = 1, uniqueId = "a", curPrice = 30, bidPrice = 35 });
+        Deliver(-352, new ProtoBid.C0352_BidBidRespMessage { result = 1, opType = 2, uniqueId = "b" });
         ProtoBid.BidQueryItem lot = Assert.Single(UnionAuctionManager.GetInstance().SearchMsg.queryItems);
         Assert.Equal("a", lot.uniqueId);
         Assert.Equal(30, lot.curPrice);
@@ -231,11 +232,11 @@ public class UnionJobTests
         ProtoChild.ChildInfantItem infant = new ProtoChild.ChildInfantItem();
         infant.dimensionItems.Add(new ProtoChild.ChildInfantDimensionItem { curValue = 10, maxValue = 100 });
         infant.dimensionItems.Add(new ProtoChild.ChildInfantDimensionItem { curValue = 5, maxValue = 50 });
-        Deliver(1901, new ProtoChild.C1901_ChildPanelRespMessage { success = true, id = "c1", infantItem = infant });
-        Deliver(1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 0, newValue = 120 });
-        Deliver(1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 1, newValue = -5, newNannyTimeLeft = 60 });
-        Deliver(1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c9", addType = 0, newValue = 7 });
-        Deliver(1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 5, newValue = 7 });
+        Deliver(-1901, new ProtoChild.C1901_ChildPanelRespMessage { success = true, id = "c1", infantItem = infant });
+        Deliver(-1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 0, newValue = 120 });
+        Deliver(-1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 1, newValue = -5, newNannyTimeLeft = 60 });
+        Deliver(-1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c9", addType = 0, newValue = 7 });
+        Deliver(-1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 5, newValue = 7 });
         ProtoChild.ChildInfantItem kept = BabyManager.GetInst().Infant;
         Assert.Equal(100, kept.dimensionItems[0].curValue);
         Assert.Equal(0, kept.dimensionItems[1].curValue);
