@@ -256,15 +256,38 @@ public class UnionJobTests
         Assert.Equal("Ann", sent.roleName);
     }
 
-    // Shape shifting: the notice keeps the souls by instance and the one in state 1 fights.
+    // Shape shifting: the notice keeps the souls by instance and the one in state 1 fights, with its skills.
     [Fact]
     public void ShapeShiftingNoticeKeepsTheSoulsAndTheFightingOne()
+    {
+        Assert.True(Deliver(-2910, SoulNotice()).Used);
+        Assert.Equal(2, SoulManager.GetInstance().GetSoulCount());
+        Assert.Equal("s2", SoulManager.GetInstance().mFightInstanceID);
+        Assert.Equal(1, SoulManager.GetInstance().GetSoul("s1").quality);
+        Assert.NotNull(RoleCharacter.GetInstance().RolePlayer.GetSkillList(GameRolePlayer.SkillListType.TransformSkill).GetSkill(501));
+    }
+
+    // Transforming asks for the fighting soul's other state; the reply sets the state that the next request turns back.
+    [Fact]
+    public void SoulTransformRequestsTheOtherStateOfTheFightingSoul()
+    {
+        Deliver(-2910, SoulNotice());
+        SoulManager.GetInstance().SendChangeSoul();
+        ProtoShapeShifting.C2913_ShapeShiftingReqMessage on = Sent<ProtoShapeShifting.C2913_ShapeShiftingReqMessage>(2913);
+        Assert.Equal("s2", on.instanceId);
+        Assert.Equal(1, on.state);
+        Deliver(-2913, new ProtoShapeShifting.C2913_ShapeShiftingRespMessage { result = 1, state = 1 });
+        SoulManager.GetInstance().SendChangeSoul();
+        Assert.Equal(0, Sent<ProtoShapeShifting.C2913_ShapeShiftingReqMessage>(2913).state);
+    }
+
+    static ProtoShapeShifting.C2910_ShapeShiftingNotifyMessage SoulNotice()
     {
         ProtoShapeShifting.C2910_ShapeShiftingNotifyMessage notice = new ProtoShapeShifting.C2910_ShapeShiftingNotifyMessage { verveItem = new ProtoShapeShifting.ShapeShiftingVerveItem { level = 2 } };
         notice.shapeShiftingItems.Add(new ProtoShapeShifting.ShapeShiftingItem { instanceId = "s1", quality = 1 });
         ProtoShapeShifting.ShapeShiftingItem fighting = new ProtoShapeShifting.ShapeShiftingItem
         {
-            instanceId = "s2", quality = 2, state = 1,
+            instanceId = "s2", quality = 2, state = 1, shapePersistTime = 600000,
             upgradeItem = new ProtoShapeShifting.ShapeShiftingUpgradeItem { upgradeLevel = 3, upgradeMaxLevel = 3 },
             qualityItem = new ProtoShapeShifting.ShapeShiftingQualityItem(),
         };
@@ -272,10 +295,55 @@ public class UnionJobTests
         fighting.skillGroupPolicyItem = new ProtoSkill.SkillGroupPolicyItem { skillId = 501 };
         fighting.skillGroupPolicyItem.skillGroupItems.Add(new ProtoSkill.SkillGroupItem { skillId = 501 });
         notice.shapeShiftingItems.Add(fighting);
-        Assert.True(Deliver(-2910, notice).Used);
-        Assert.Equal(2, SoulManager.GetInstance().GetSoulCount());
-        Assert.Equal("s2", SoulManager.GetInstance().mFightInstanceID);
-        Assert.Equal(1, SoulManager.GetInstance().GetSoul("s1").quality);
-        Assert.NotNull(RoleCharacter.GetInstance().RolePlayer.GetSkillList(GameRolePlayer.SkillListType.TransformSkill).GetSkill(501));
+        return notice;
+    }
+
+    // Leaving the guild clears the role's guild; a refused leave keeps it.
+    [Fact]
+    public void GuildLeaveReplyClearsTheRolesGuildOnlyOnSuccess()
+    {
+        GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
+        role.setRoleGuildId("g5");
+        Deliver(-1707, new ProtoGuild.C1707_GuildLeaveRespMessage { success = false, failureInfo = "leader" });
+        Assert.Equal("g5", role.getRoleGuild);
+        Deliver(-1707, new ProtoGuild.C1707_GuildLeaveRespMessage { success = true });
+        Assert.Equal(string.Empty, role.getRoleGuild);
+    }
+
+    // The rank table decides what a rank may do; a rank not in it may do nothing.
+    [Fact]
+    public void GuildRankTableGrantsOnlyTheListedRights()
+    {
+        ProtoGuild.C1708_GuildPositionDataRespMessage ranks = new ProtoGuild.C1708_GuildPositionDataRespMessage();
+        ranks.item.Add(new ProtoGuild.GuildPositionDataItem { id = 1, name = "Leader", demise = true, appoint = true });
+        ranks.item.Add(new ProtoGuild.GuildPositionDataItem { id = 4, name = "Member" });
+        Deliver(-1708, ranks);
+        UnionInfoManager union = UnionInfoManager.GetInstance();
+        Assert.True(union.IsDemise(1));
+        Assert.True(union.IsGrade(1));
+        Assert.False(union.IsDemise(4));
+        Assert.False(union.IsGrade(9));
+        Assert.Equal("Member", union.getPosNameById(4));
+    }
+
+    // A donation sets the funds and asks for the donation panel again.
+    [Fact]
+    public void GuildDonateReplySetsFundsAndAsksForThePanel()
+    {
+        Deliver(-1710, new ProtoGuild.C1710_GuildDonateRespMessage { success = true, funds = 310, info = "a^b" });
+        Assert.Equal(310, UnionInfoManager.GetInstance().mGuildFunds);
+        Sent<ProtoGuild.C1709_GuildDonatePanelReqMessage>(1709);
+    }
+
+    // The partner skill-book list is asked for until it has arrived.
+    [Fact]
+    public void PartnerBookListIsAskedForUntilItArrives()
+    {
+        FellowManager.GetInst().RequestBookList();
+        Sent<ProtoPartner.C0749_PartnerStudySkillBookReqMessage>(749);
+        Deliver(-749, new ProtoPartner.C0749_PartnerStudySkillBookRespMessage());
+        GameServerHelper.GetInstance().ResetPreMsg();
+        FellowManager.GetInst().RequestBookList();
+        Assert.True(NothingSent);
     }
 }
