@@ -346,4 +346,45 @@ public class UnionJobTests
         FellowManager.GetInst().RequestBookList();
         Assert.True(NothingSent);
     }
+
+    // Activating a fellow marks it active at upgrade level 1 and makes it the current one; a refusal changes nothing.
+    [Fact]
+    public void PartnerActivateReplyActivatesTheFellowAtLevelOne()
+    {
+        ProtoPartner.C0730_PartnerBaseNotifyMessage notice = new ProtoPartner.C0730_PartnerBaseNotifyMessage();
+        notice.baseItems.Add(new ProtoPartner.PartnerBaseItem { partnerId = 21, upgradeItem = new ProtoPartner.PartnerUpgradeItem { upgradeLevel = 0 }, starItem = new ProtoPartner.PartnerStarItem() });
+        Deliver(-730, notice);
+        Deliver(-731, new ProtoPartner.C0731_PartnerActiveRespMessage { result = 2, partnerId = 21, info = "no stone" });
+        Assert.False(FellowManager.GetInst().GetFellow(21).active);
+        Deliver(-731, new ProtoPartner.C0731_PartnerActiveRespMessage { result = 1, partnerId = 21, battleScore = 900, state = 1 });
+        ProtoPartner.PartnerBaseItem fellow = FellowManager.GetInst().GetFellow(21);
+        Assert.True(fellow.active);
+        Assert.Equal(1, fellow.upgradeItem.upgradeLevel);
+        Assert.Equal(900, fellow.battleScore);
+    }
+
+    // Activating a mount shape marks it active and, when none is worn, wears it.
+    [Fact]
+    public void MountActivateReplyWearsTheFirstActivatedShape()
+    {
+        ProtoMount.C0752_MountShapePanelRespMessage panel = new ProtoMount.C0752_MountShapePanelRespMessage { curShapeId = 0 };
+        panel.items.Add(new ProtoMount.MountShapeItem { id = 4, activateLevel = 2 });
+        panel.items.Add(new ProtoMount.MountShapeItem { id = 5, activateLevel = 3 });
+        Deliver(-752, panel);
+        Deliver(-754, new ProtoMount.C0754_MountShapeActivateRespMessage { success = true, id = 5, expiredTime = 0, trainItem = new ProtoMount.MountActiveOrTrainItem() });
+        Deliver(-754, new ProtoMount.C0754_MountShapeActivateRespMessage { success = true, id = 4, expiredTime = 0, trainItem = new ProtoMount.MountActiveOrTrainItem() });
+        Assert.True(MountManager.GetInst().GetShape(4).activate);
+        Assert.Equal(5, MountManager.GetInst().mCurID);
+        Assert.True(RoleCharacter.GetInstance().hasMount);
+    }
+
+    // The guild war description is kept as the help text (type 0) or as the rules (other types).
+    [Fact]
+    public void GuildWarDescriptionIsKeptAsHelpOrRules()
+    {
+        Deliver(-790, new ProtoGuildWar.C0790_GuildWarDescRespMessage { type = 0, desc = "how" });
+        Deliver(-790, new ProtoGuildWar.C0790_GuildWarDescRespMessage { type = 1, desc = "rules" });
+        Assert.Equal("how", UnionInfoManager.GetInstance().mHelp);
+        Assert.Equal("rules", UnionInfoManager.GetInstance().mRule);
+    }
 }
