@@ -52,7 +52,8 @@ public sealed class GameMainQuestManager
         {
             bool processed = true;
 
-            switch (notification.CommandId)
+            // Server messages arrive under the negated command number, as in the other managers.
+            switch (-notification.CommandId)
             {
                 case 430:
                     {
