@@ -32,12 +32,17 @@ public class QuestJobTests
     static T Sent<T>(int command)
     {
         GameServerHelper helper = GameServerHelper.GetInstance();
-        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-        Assert.Equal(command, (int)typeof(GameServerHelper).GetField("mPreMsgId", flags).GetValue(helper));
-        byte[] bytes = (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", flags).GetValue(helper);
+        Assert.Equal(command, (int)typeof(GameServerHelper).GetField("mPreMsgId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(helper));
+        byte[] bytes = SentBytes();
+        Assert.NotNull(bytes);
         helper.ResetPreMsg();
         using (MemoryStream ms = new MemoryStream(bytes))
             return ProtoBuf.Serializer.Deserialize<T>(ms);
+    }
+
+    static byte[] SentBytes()
+    {
+        return (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameServerHelper.GetInstance());
     }
 
     static GameQuestManager Quests
@@ -75,5 +80,111 @@ public class QuestJobTests
         Assert.Equal(QuestState.CanAccepted, Quests.FindQuestById(102).state);
         Assert.Equal("branch", Quests.GetBasicItemByType(2).name);
         Assert.Equal(7, Quests.RingChestLuckValue);
+    }
+
+    // An accept answer moves the quest from can-accept to held, once, and tells the quest
+    // listeners; a refused accept leaves the list as it was.
+    [Fact]
+    public void AcceptAnswerHoldsTheQuestOnceAndARefusalChangesNothing()
+    {
+        Deliver(430, new C0430_RoleQuestListNotifyMessage { canAcceptQuestList = { Base(201, 12) } });
+        int heard = 0;
+        GameRoleQuestUpdate listener = m => heard++;
+        Quests.roleQuestEvent += listener;
+        try
+        {
+            Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = false, failureInfo = "no", roleQuest = Held(201, 12, QuestState.Accepted) });
+            Assert.Equal(QuestState.CanAccepted, Quests.FindQuestById(201).state);
+
+            RoleQuestItem accepted = Held(201, 12, QuestState.Accepted);
+            accepted.questBaseItem.acceptItem = new QuestStateItem();
+            Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = true, roleQuest = accepted });
+            Assert.Single(Quests.roleQuestList.FindAll(q => q.questId == 201));
+            Assert.Equal(QuestState.Accepted, Quests.FindQuestById(201).state);
+            Assert.Equal(1, heard);
+        }
+        finally
+        {
+            Quests.roleQuestEvent -= listener;
+        }
+    }
+
+    // Progress of a held quest comes in an update; one that reaches "ready to hand in" (the
+    // server's 1; 3 is accepted) is handed in at once when its type delivers by itself. Updates of
+    // quests not held are ignored.
+    [Fact]
+    public void UpdateCarriesProgressAndAutoDeliversAFinishedQuest()
+    {
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.basicItemList.Add(new QuestBasicItem { type = 2, auto = true });
+        list.roleQuestItemList.Add(Held(301, 2, 3));
+        Deliver(430, list);
+        GameServerHelper.GetInstance().ResetPreMsg();
+
+        Deliver(431, new C0431_UpdateRoleQuestNotifyMessage { questId = 301, state = 3, curCondNum = 2, condNum = 5 });
+        Assert.Equal(2, Quests.FindQuestById(301).roleQuestConditionItemList[0].curCondNum);
+        Deliver(431, new C0431_UpdateRoleQuestNotifyMessage { questId = 999, state = QuestState.COMPLETED });
+        Assert.Null(Quests.FindQuestById(999));
+        Assert.Null(SentBytes());
+
+        Deliver(431, new C0431_UpdateRoleQuestNotifyMessage { questId = 301, state = 1, curCondNum = 5, condNum = 5 });
+        C0433_DeliverRoleQuestReqMessage deliver = Sent<C0433_DeliverRoleQuestReqMessage>(433);
+        Assert.Equal(301, deliver.questId);
+        Assert.False(deliver.doubleReward);
+    }
+
+    // Giving a quest up drops it and tells the listeners; the midnight reset replaces every
+    // quest of the listed types with the server's new ones.
+    [Fact]
+    public void GiveUpDropsTheQuestAndMidnightReplacesWholeTypes()
+    {
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.roleQuestItemList.Add(Held(401, 5, QuestState.Accepted));
+        list.roleQuestItemList.Add(Held(402, 6, QuestState.Accepted));
+        list.roleQuestItemList.Add(Held(403, 6, QuestState.Accepted));
+        Deliver(430, list);
+        int heard = 0;
+        GameRoleQuestUpdate listener = m => heard++;
+        Quests.roleQuestEvent += listener;
+        try
+        {
+            Deliver(453, new C0453_QuestGiveUpRespMessage { questId = 401 });
+            Assert.Null(Quests.FindQuestById(401));
+            Assert.Equal(1, heard);
+
+            C0595_QuestMidnightNotifyMessage midnight = new C0595_QuestMidnightNotifyMessage();
+            midnight.questTypeList.Add(6);
+            midnight.roleQuestItemList.Add(Held(404, 6, QuestState.Accepted));
+            Deliver(595, midnight);
+            Assert.Equal(new[] { 404 }, Quests.FindQuestByType(6).ConvertAll(q => q.questId).ToArray());
+            Assert.Equal(2, heard);
+        }
+        finally
+        {
+            Quests.roleQuestEvent -= listener;
+        }
+    }
+
+    // Accepting sends the quest id without the team flag; a team-ghost quest is handed in with the
+    // standing double-reward choice and no option count, whatever the caller asked.
+    [Fact]
+    public void AcceptAndDeliverRequestsCarryTheQuest()
+    {
+        GameServerHelper.GetInstance().ResetPreMsg();
+        Quests.sendAcceptQuestMessage(77);
+        C0432_AcceptRoleQuestReqMessage accept = Sent<C0432_AcceptRoleQuestReqMessage>(432);
+        Assert.Equal(77, accept.questId);
+        Assert.False(accept.team);
+
+        Quests.SendDeliverQuest(78, (int)QuestType.TeamGhostQuest, !QuestConstants.doubleSpend, 3);
+        C0433_DeliverRoleQuestReqMessage ghost = Sent<C0433_DeliverRoleQuestReqMessage>(433);
+        Assert.Equal(78, ghost.questId);
+        Assert.Equal(QuestConstants.doubleSpend, ghost.doubleReward);
+        Assert.Equal(0, ghost.param);
+
+        Quests.SendDeliverQuest(79, 2, true, 3);
+        C0433_DeliverRoleQuestReqMessage plain = Sent<C0433_DeliverRoleQuestReqMessage>(433);
+        Assert.True(plain.doubleReward);
+        Assert.Equal(3, plain.param);
     }
 }
