@@ -187,4 +187,82 @@ public class QuestJobTests
         Assert.True(plain.doubleReward);
         Assert.Equal(3, plain.param);
     }
+
+    // The repeat-quest panel's answer drops the quest given back and lists the offered one as
+    // can-accept, without accepting it by itself.
+    [Fact]
+    public void RepeatPanelAnswerSwapsTheDroppedQuestForTheOffer()
+    {
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.basicItemList.Add(new QuestBasicItem { type = 7, auto = true });
+        list.roleQuestItemList.Add(Held(501, 7, 3));
+        list.roleQuestItemList.Add(Held(502, 7, 3));
+        Deliver(430, list);
+        GameServerHelper.GetInstance().ResetPreMsg();
+
+        Deliver(451, new C0451_QuestRepeatPanelRespMessage { questId = 501, questType = 7, item = Base(503, 7) });
+        Assert.Null(Quests.FindQuestById(501));
+        Assert.NotNull(Quests.FindQuestById(502));
+        Assert.Equal(QuestState.CanAccepted, Quests.FindQuestById(503).state);
+        Assert.Null(SentBytes());
+
+        // No quest id: every quest of the type goes.
+        Deliver(451, new C0451_QuestRepeatPanelRespMessage { questId = 0, questType = 7, item = Base(504, 7) });
+        Assert.Equal(new[] { 504 }, Quests.FindQuestByType(7).ConvertAll(q => q.questId).ToArray());
+    }
+
+    // The VIP level notice sets the role's level and tells its listeners; the panel request names
+    // the level it claims.
+    [Fact]
+    public void VipLevelNoticeSetsTheRoleLevelAndThePanelRequestNamesALevel()
+    {
+        GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
+        List<int> heard = new List<int>();
+        SteinIntDele listener = v => heard.Add(v);
+        role.OnVipChange += listener;
+        try
+        {
+            Deliver(993, new ProtoVip.C0993_VipLevelNotifyMessage { vipLevel = 6 });
+            Assert.Equal(6, role.VipLevel);
+            Assert.Equal(new[] { 6 }, heard.ToArray());
+        }
+        finally
+        {
+            role.OnVipChange -= listener;
+        }
+
+        GameServerHelper.GetInstance().ResetPreMsg();
+        VipServerRequest.SendVipPanelReq(4);
+        Assert.Equal(4, Sent<ProtoVip.C0990_VipPanelReqMessage>(990).vipLevel);
+    }
+
+    // The reward functions notice is kept for the award hub, which lists the functions open at
+    // the role's level, in the server's order.
+    [Fact]
+    public void RewardFunctionsAreKeptAndListedUpToTheRoleLevel()
+    {
+        ProtoReward.C1010_RewardFunctionNotifyMessage notify = new ProtoReward.C1010_RewardFunctionNotifyMessage();
+        notify.items.Add(new ProtoReward.RewardDataItem { ids = 3, openLevel = 1, name = "sign" });
+        notify.items.Add(new ProtoReward.RewardDataItem { ids = 4, openLevel = 31, name = "online" });
+        notify.items.Add(new ProtoReward.RewardDataItem { ids = 5, openLevel = 30, name = "level" });
+        Deliver(1010, notify);
+        RoleCharacter.GetInstance().RolePlayer.SetLevel(30);
+
+        AwardDataManager awards = AwardDataManager.GetInstance();
+        Assert.Equal(3, awards.RewardServerData.items.Count);
+        awards.AwardTypeDivide();
+        awards.AwardTypeDivide();
+        Assert.Equal(new[] { "sign", "level" }, awards.functionList.ConvertAll(f => f.Name).ToArray());
+        Assert.Equal(5, awards.functionList[1].UI_Type);
+    }
+
+    // A battlefield praise is shown and also kept in the chat as a system message.
+    [Fact]
+    public void BattlefieldPraiseGoesIntoTheChatAsASystemMessage()
+    {
+        Deliver(805, new ProtoBattlefield.C0805_BattlefieldLikeNotifyMessage { info = "praised" });
+        ProtoChat.C1802_ChatRouteNotifyMessage last = ChatMessageManager.GetInstance().GetMessageList().FindLast(m => m.content == "praised");
+        Assert.NotNull(last);
+        Assert.Equal((int)ChatMessageManager.ChannelType.SYSTEM, last.channelType);
+    }
 }
