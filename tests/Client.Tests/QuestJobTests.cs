@@ -265,4 +265,49 @@ public class QuestJobTests
         Assert.NotNull(last);
         Assert.Equal((int)ChatMessageManager.ChannelType.SYSTEM, last.channelType);
     }
+
+    // The count and added-content notices change the entry of their quest type and tell its
+    // listeners; the ring luck notice keeps the new luck value. The quest panel then lists the
+    // types open at the role's level, god-weapon quests never.
+    [Fact]
+    public void TypeNoticesChangeTheTypeEntryThatThePanelListsByLevel()
+    {
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.basicItemList.Add(new QuestBasicItem { type = 8, openLevel = 20, curTime = 1 });
+        list.basicItemList.Add(new QuestBasicItem { type = 9, openLevel = 21 });
+        list.basicItemList.Add(new QuestBasicItem { type = (int)QuestType.GodWeaponQuest, openLevel = 1 });
+        Deliver(430, list);
+        List<int> heard = new List<int>();
+        Quests.OnUpdateQuestBasicItem = t => heard.Add(t);
+        try
+        {
+            Deliver(449, new C0449_QuestCountNotifyMessage { questType = 8, newValue = 4 });
+            Deliver(440, new C0440_QuestAddedNotifyMessage { questType = 8, addedContent = "more" });
+            Deliver(455, new C0455_QuestRingLuckValueNotifyMessage { newValue = 12 });
+        }
+        finally
+        {
+            Quests.OnUpdateQuestBasicItem = null;
+        }
+        Assert.Equal(4, Quests.GetBasicItemByType(8).curTime);
+        Assert.Equal("more", Quests.GetBasicItemByType(8).addedContent);
+        Assert.Equal(new[] { 8, 8 }, heard.ToArray());
+        Assert.Equal(12, Quests.RingChestLuckValue);
+
+        Assert.Equal(new[] { 8 }, Quests.GetRightBasicItemList(20).ConvertAll(b => b.type).ToArray());
+        Assert.Equal(new[] { 8, 9 }, Quests.GetRightBasicItemList(21).ConvertAll(b => b.type).ToArray());
+    }
+
+    // A cross-server 1v1 match keeps the opponent for the match screen, which reads it on opening.
+    [Fact]
+    public void OneVsOneMatchKeepsTheOpponentForTheMatchScreen()
+    {
+        ProtoArena.C0699_ArenaDarkTargetDataNotifyMessage match = new ProtoArena.C0699_ArenaDarkTargetDataNotifyMessage { countDown = 5 };
+        match.targetItem = new ProtoArena.ArenaRoleItem { roleId = 88, roleName = "rival" };
+        Notification n = Deliver(699, match);
+        Assert.True(n.Used);
+        ProtoArena.C0699_ArenaDarkTargetDataNotifyMessage kept = Battle1v1Data.GetInstance().mMsg0699;
+        Assert.Equal("rival", kept.targetItem.roleName);
+        Assert.Equal(5, kept.countDown);
+    }
 }
