@@ -3,7 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using Albenor.Commons.Network;
+using ProtoAttri;
+using ProtoCommon;
 using ProtoMap;
+using ProtoSkill;
 using UnityEngine;
 using Xunit;
 
@@ -45,5 +48,78 @@ public class WorldJobTests
 
         Push(206, new C0206_SpriteViewLeaveNotifyMessage { spriteId = 5001, roleType = (int)XBActorType.Monster });
         Assert.False(characters.HaveCharacter((int)XBActorType.Monster, "5001"));
+    }
+
+    static XBActorCharacter SpawnMonster(int id, float x, float z)
+    {
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = id, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = x, mapZ = z, moveSpeed = 60000, curHp = 100, maxHp = 100 } });
+        PlayerLoopRunner.Frame();
+        return (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, id.ToString());
+    }
+
+    static void Remove(int id)
+    {
+        Push(206, new C0206_SpriteViewLeaveNotifyMessage { spriteId = id, roleType = (int)XBActorType.Monster });
+    }
+
+    // Another sprite's walk (200) moves it towards the point over frames, its stop (213) ends it
+    // where the server says (walking there when it is far off); a walk for a sprite still waiting to spawn is kept and walked once it spawns.
+    [Fact]
+    public void WalkSyncMovesASpriteAndStopPlacesIt()
+    {
+        XBActorCharacter wolf = SpawnMonster(5002, 10f, 10f);
+        Vector3 start = wolf.GetTransform.position;
+        Push(200, new C0200_WalkSynchMoveRespMessage { roleId = 5002, roleType = (int)XBActorType.Monster, mapX = 20f, mapZ = 10f });
+        for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
+        Vector3 now = wolf.GetTransform.position;
+        Assert.True(now.x > start.x && now.x < 20f, "walking: " + start + now);
+        Assert.True(wolf.IsMoving);
+
+        Push(213, new C0213_WalkSynchStopRespMessage { roleId = 5002, roleType = (int)XBActorType.Monster, mapX = 15f, mapZ = 12f });
+        for (int i = 0; i < 100 && wolf.IsMoving; i++) PlayerLoopRunner.Frame();
+        Assert.False(wolf.IsMoving);
+        // It stops at the last corner it passed, within one frame's step.
+        Assert.True(Vector3.Distance(new Vector3(15f, 0f, 12f), wolf.GetTransform.position) < 0.25f, wolf.GetTransform.position.ToString());
+        Remove(5002);
+
+        // Queued and moved before it spawns: it spawns at its place and then walks to the end point.
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5003, roleType = (int)XBActorType.Monster, mapX = 0f, mapZ = 0f, moveSpeed = 60000 } });
+        XBCharacterManager.GetInstance().Pause();
+        Push(200, new C0200_WalkSynchMoveRespMessage { roleId = 5003, roleType = (int)XBActorType.Monster, mapX = 6.2f, mapZ = 0f });
+        Assert.True(XBCharacterManager.GetInstance().GetViewDataFromWaiting((int)XBActorType.Monster, 5003).moveToEnd);
+        XBCharacterManager.GetInstance().Resume();
+        PlayerLoopRunner.Frame();
+        ASteinCharacterBase late = SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5003");
+        Assert.True(late.IsMoving);
+        Remove(5003);
+    }
+
+    // Attribute changes (400) land on the sprite; its death (601) kills it and clears the role's target.
+    [Fact]
+    public void AttributeChangeSetsHpAndDeathKillsTheSpriteAndDropsTheTarget()
+    {
+        XBActorCharacter wolf = SpawnMonster(5004, 3f, 3f);
+        RoleCharacter.GetInstance().SetTarget(wolf);
+        Push(400, new C0400_AttriChangeRespMessage { roleId = 5004, roleType = (int)XBActorType.Monster,
+            attriList = { new AttriTypeValueItem { attriType = XBActorCommon.PropertyDefine.ATT_HP, attriValue = 40 } } });
+        Assert.Equal(40, wolf.ActorModel.CurHp);
+
+        Push(601, new C0601_DeathNotifyMessage { roleId = 5004, roleType = (int)XBActorType.Monster });
+        Assert.True(wolf.IsDead);
+        Assert.Null(RoleCharacter.GetInstance().Target);
+        Remove(5004);
+    }
+
+    // A skill's effect (301) shows each number on the sprite it hit; a zero is not shown.
+    [Fact]
+    public void SkillEffectShowsTheDamageNumbersOnTheSpriteHit()
+    {
+        XBActorCharacter wolf = SpawnMonster(5005, 4f, 4f);
+        List<int> shown = new List<int>();
+        wolf.OnAttChangeText += (type, size, value, caster) => shown.Add(value);
+        Push(301, new C0301_SkillApplyEffectShowRespMessage { roleFontList = { new RoleAttributeFontItem { roleId = 5005, roleType = (int)XBActorType.Monster,
+            fontList = { new FontItem { type = XBSkillResultItem.COLOR_TYPE_NORMAL, value = 37 }, new FontItem { type = XBSkillResultItem.COLOR_TYPE_NORMAL, value = 0 } } } } });
+        Assert.Equal(new[] { 37 }, shown.ToArray());
+        Remove(5005);
     }
 }
