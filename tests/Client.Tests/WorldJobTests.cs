@@ -122,4 +122,71 @@ public class WorldJobTests
         Assert.Equal(new[] { 37 }, shown.ToArray());
         Remove(5005);
     }
+
+    // Changing line (310, state 1) clears every other sprite, spawned or waiting, and keeps the role;
+    // a refused change only tells why.
+    [Fact]
+    public void ChangingLineClearsEveryOtherSpriteButTheRole()
+    {
+        SpawnMonster(5006, 2f, 2f);
+        Push(310, new C0310_ChangeMapLineRespMessage { state = 0, info = "busy" });
+        Assert.True(SteinCharacterManager.GetInstance().HaveCharacter((int)XBActorType.Monster, "5006"));
+
+        XBCharacterManager.GetInstance().Pause();
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5007, roleType = (int)XBActorType.Monster } });
+        Push(310, new C0310_ChangeMapLineRespMessage { state = 1 });
+        XBCharacterManager.GetInstance().Resume();
+        PlayerLoopRunner.Frame();
+        Assert.False(SteinCharacterManager.GetInstance().HaveCharacter((int)XBActorType.Monster, "5006"));
+        Assert.False(SteinCharacterManager.GetInstance().HaveCharacter((int)XBActorType.Monster, "5007"));
+        Assert.Same(RoleCharacter.GetInstance(), SteinCharacterManager.GetInstance().FindCharacter(RoleCharacter.GetInstance().CharacterId));
+    }
+
+    static MapJumpPointDataItem JumpPoint(string map, float x, params string[] targets)
+    {
+        MapJumpPointDataItem item = new MapJumpPointDataItem { mapId = map, pointMapX = x, pointMapZ = 1f };
+        foreach (string t in targets) item.targetList.Add(new MapJumpPointTargetItem { targetMapId = t });
+        return item;
+    }
+
+    // The jump points (207) are the world's map links: a trip to another map heads first for the
+    // point on this map that starts a chain of links to it; no chain, or the same map, gives (-1,-1,-1).
+    [Fact]
+    public void JumpPointsGiveTheFirstPointOfTheRouteToAnotherMap()
+    {
+        C0207_MapJumpPointDataNotifyMessage points = new C0207_MapJumpPointDataNotifyMessage();
+        points.mapJumpPointDataItemList.Add(JumpPoint("1", 10f, "9"));
+        points.mapJumpPointDataItemList.Add(JumpPoint("1", 20f, "2"));
+        points.mapJumpPointDataItemList.Add(JumpPoint("2", 30f, "1", "3"));
+        points.mapJumpPointDataItemList.Add(JumpPoint("9", 40f, "1"));
+        Push(207, points);
+        TransformPointManager jumps = TransformPointManager.GetInstance();
+
+        Assert.Equal(new Vector3(20f, 0f, 1f), jumps.GetMapJumpPointForCrossMap("1", "3"));
+        Assert.Equal(2, jumps.GetCrossMapCount());
+        Assert.Equal("2", jumps.GetNextTargetMap());
+        Assert.Equal(new Vector3(30f, 0f, 1f), jumps.GetMapJumpPointForCrossMap("2", "9"));
+        Assert.Equal(-Vector3.one, jumps.GetMapJumpPointForCrossMap("3", "1"));
+        Assert.Equal(-Vector3.one, jumps.GetMapJumpPointForCrossMap("1", "1"));
+    }
+
+    // A path search (215) to a point on this map ("-1") makes the role walk there by itself after a short
+    // delay; on arrival the auto-walk ends.
+    [Fact]
+    public void PathSearchWalksTheRoleToThePointAndEndsOnArrival()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        Vector3 start = role.GetTransform.position;
+        Vector3 dest = start + new Vector3(4f, 0f, 3f);
+        Push(215, new C0215_PathToPointSearchNotifyMessage { pointItem = new PathSearchPointItem { which = 29,
+            point = new PointItem { mapId = "-1", x = dest.x, y = dest.z } } });
+        Assert.False(role.IsAutoFindRoadState);
+        for (int i = 0; i < 30 && !role.IsAutoFindRoadState; i++) PlayerLoopRunner.Frame();
+        Assert.True(role.IsAutoFindRoadState);
+        Assert.True(role.IsMoving);
+
+        for (int i = 0; i < 300 && role.IsAutoFindRoadState; i++) PlayerLoopRunner.Frame();
+        Assert.False(role.IsAutoFindRoadState);
+        Assert.True(Vector3.Distance(dest, role.GetTransform.position) < 1.5f, role.GetTransform.position.ToString());
+    }
 }
