@@ -1,0 +1,192 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using Albenor.Commons.Network;
+using ProtoAttri;
+using ProtoCommon;
+using ProtoMap;
+using ProtoSkill;
+using UnityEngine;
+using Xunit;
+
+[Collection("Client")]
+public class WorldJobTests
+{
+    public WorldJobTests(ClientStartFixture client)
+    {
+        // The scene itself is art and is not loaded; the role joins the character manager as the
+        // first scene's LoadComplete has it join (GameMainRoleEnterManager.HandleOnFirstSceneLoadEvent).
+        if (RoleCharacter.GetInstance().ViewTrans == null)
+            XBCharacterManager.GetInstance().Add(RoleCharacter.GetInstance());
+    }
+
+    // A server push as the connector hands it on: queued under the negated command number, then
+    // dispatched to every subscribed GameMain*/XB* manager on the next frame.
+    static void Push<T>(int command, T data)
+    {
+        Notification n = new Notification(-command);
+        n.SetData(data);
+        DefaultConnector connector = (DefaultConnector)GameServerHelper.GetInstance().Connector;
+        Queue<Notification> queue = (Queue<Notification>)typeof(DefaultConnector)
+            .GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
+        lock (queue) queue.Enqueue(n);
+        PlayerLoopRunner.Frame();
+    }
+
+    [Fact]
+    public void MonsterEnteringViewIsQueuedThenCreatedAndLeavingRemovesIt()
+    {
+        SteinCharacterManager characters = SteinCharacterManager.GetInstance();
+        SpriteViewDataItem monster = new SpriteViewDataItem { roleId = 5001, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = 300, mapZ = 400, level = 3 };
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = monster });
+        Assert.Equal(monster.roleId, XBCharacterManager.GetInstance().GetViewDataFromWaiting((int)XBActorType.Monster, 5001).roleId);
+        PlayerLoopRunner.Frame();
+        ASteinCharacterBase wolf = characters.FindCharacter((int)XBActorType.Monster, "5001");
+        Assert.NotNull(wolf);
+        Assert.Equal("wolf", wolf.CharacterModel.Name);
+
+        Push(206, new C0206_SpriteViewLeaveNotifyMessage { spriteId = 5001, roleType = (int)XBActorType.Monster });
+        Assert.False(characters.HaveCharacter((int)XBActorType.Monster, "5001"));
+    }
+
+    static XBActorCharacter SpawnMonster(int id, float x, float z)
+    {
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = id, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = x, mapZ = z, moveSpeed = 60000, curHp = 100, maxHp = 100 } });
+        PlayerLoopRunner.Frame();
+        return (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, id.ToString());
+    }
+
+    static void Remove(int id)
+    {
+        Push(206, new C0206_SpriteViewLeaveNotifyMessage { spriteId = id, roleType = (int)XBActorType.Monster });
+    }
+
+    // Another sprite's walk (200) moves it towards the point over frames, its stop (213) ends it
+    // where the server says (walking there when it is far off); a walk for a sprite still waiting to spawn is kept and walked once it spawns.
+    [Fact]
+    public void WalkSyncMovesASpriteAndStopPlacesIt()
+    {
+        XBActorCharacter wolf = SpawnMonster(5002, 10f, 10f);
+        Vector3 start = wolf.GetTransform.position;
+        Push(200, new C0200_WalkSynchMoveRespMessage { roleId = 5002, roleType = (int)XBActorType.Monster, mapX = 20f, mapZ = 10f });
+        for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
+        Vector3 now = wolf.GetTransform.position;
+        Assert.True(now.x > start.x && now.x < 20f, "walking: " + start + now);
+        Assert.True(wolf.IsMoving);
+
+        Push(213, new C0213_WalkSynchStopRespMessage { roleId = 5002, roleType = (int)XBActorType.Monster, mapX = 15f, mapZ = 12f });
+        for (int i = 0; i < 100 && wolf.IsMoving; i++) PlayerLoopRunner.Frame();
+        Assert.False(wolf.IsMoving);
+        // It stops at the last corner it passed, within one frame's step.
+        Assert.True(Vector3.Distance(new Vector3(15f, 0f, 12f), wolf.GetTransform.position) < 0.25f, wolf.GetTransform.position.ToString());
+        Remove(5002);
+
+        // Queued and moved before it spawns: it spawns at its place and then walks to the end point.
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5003, roleType = (int)XBActorType.Monster, mapX = 0f, mapZ = 0f, moveSpeed = 60000 } });
+        XBCharacterManager.GetInstance().Pause();
+        Push(200, new C0200_WalkSynchMoveRespMessage { roleId = 5003, roleType = (int)XBActorType.Monster, mapX = 6.2f, mapZ = 0f });
+        Assert.True(XBCharacterManager.GetInstance().GetViewDataFromWaiting((int)XBActorType.Monster, 5003).moveToEnd);
+        XBCharacterManager.GetInstance().Resume();
+        PlayerLoopRunner.Frame();
+        ASteinCharacterBase late = SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5003");
+        Assert.True(late.IsMoving);
+        Remove(5003);
+    }
+
+    // Attribute changes (400) land on the sprite; its death (601) kills it and clears the role's target.
+    [Fact]
+    public void AttributeChangeSetsHpAndDeathKillsTheSpriteAndDropsTheTarget()
+    {
+        XBActorCharacter wolf = SpawnMonster(5004, 3f, 3f);
+        RoleCharacter.GetInstance().SetTarget(wolf);
+        Push(400, new C0400_AttriChangeRespMessage { roleId = 5004, roleType = (int)XBActorType.Monster,
+            attriList = { new AttriTypeValueItem { attriType = XBActorCommon.PropertyDefine.ATT_HP, attriValue = 40 } } });
+        Assert.Equal(40, wolf.ActorModel.CurHp);
+
+        Push(601, new C0601_DeathNotifyMessage { roleId = 5004, roleType = (int)XBActorType.Monster });
+        Assert.True(wolf.IsDead);
+        Assert.Null(RoleCharacter.GetInstance().Target);
+        Remove(5004);
+    }
+
+    // A skill's effect (301) shows each number on the sprite it hit; a zero is not shown.
+    [Fact]
+    public void SkillEffectShowsTheDamageNumbersOnTheSpriteHit()
+    {
+        XBActorCharacter wolf = SpawnMonster(5005, 4f, 4f);
+        List<int> shown = new List<int>();
+        wolf.OnAttChangeText += (type, size, value, caster) => shown.Add(value);
+        Push(301, new C0301_SkillApplyEffectShowRespMessage { roleFontList = { new RoleAttributeFontItem { roleId = 5005, roleType = (int)XBActorType.Monster,
+            fontList = { new FontItem { type = XBSkillResultItem.COLOR_TYPE_NORMAL, value = 37 }, new FontItem { type = XBSkillResultItem.COLOR_TYPE_NORMAL, value = 0 } } } } });
+        Assert.Equal(new[] { 37 }, shown.ToArray());
+        Remove(5005);
+    }
+
+    // Changing line (310, state 1) clears every other sprite, spawned or waiting, and keeps the role;
+    // a refused change only tells why.
+    [Fact]
+    public void ChangingLineClearsEveryOtherSpriteButTheRole()
+    {
+        SpawnMonster(5006, 2f, 2f);
+        Push(310, new C0310_ChangeMapLineRespMessage { state = 0, info = "busy" });
+        Assert.True(SteinCharacterManager.GetInstance().HaveCharacter((int)XBActorType.Monster, "5006"));
+
+        XBCharacterManager.GetInstance().Pause();
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5007, roleType = (int)XBActorType.Monster } });
+        Push(310, new C0310_ChangeMapLineRespMessage { state = 1 });
+        XBCharacterManager.GetInstance().Resume();
+        PlayerLoopRunner.Frame();
+        Assert.False(SteinCharacterManager.GetInstance().HaveCharacter((int)XBActorType.Monster, "5006"));
+        Assert.False(SteinCharacterManager.GetInstance().HaveCharacter((int)XBActorType.Monster, "5007"));
+        Assert.Same(RoleCharacter.GetInstance(), SteinCharacterManager.GetInstance().FindCharacter(RoleCharacter.GetInstance().CharacterId));
+    }
+
+    static MapJumpPointDataItem JumpPoint(string map, float x, params string[] targets)
+    {
+        MapJumpPointDataItem item = new MapJumpPointDataItem { mapId = map, pointMapX = x, pointMapZ = 1f };
+        foreach (string t in targets) item.targetList.Add(new MapJumpPointTargetItem { targetMapId = t });
+        return item;
+    }
+
+    // The jump points (207) are the world's map links: a trip to another map heads first for the
+    // point on this map that starts a chain of links to it; no chain, or the same map, gives (-1,-1,-1).
+    [Fact]
+    public void JumpPointsGiveTheFirstPointOfTheRouteToAnotherMap()
+    {
+        C0207_MapJumpPointDataNotifyMessage points = new C0207_MapJumpPointDataNotifyMessage();
+        points.mapJumpPointDataItemList.Add(JumpPoint("1", 10f, "9"));
+        points.mapJumpPointDataItemList.Add(JumpPoint("1", 20f, "2"));
+        points.mapJumpPointDataItemList.Add(JumpPoint("2", 30f, "1", "3"));
+        points.mapJumpPointDataItemList.Add(JumpPoint("9", 40f, "1"));
+        Push(207, points);
+        TransformPointManager jumps = TransformPointManager.GetInstance();
+
+        Assert.Equal(new Vector3(20f, 0f, 1f), jumps.GetMapJumpPointForCrossMap("1", "3"));
+        Assert.Equal(2, jumps.GetCrossMapCount());
+        Assert.Equal("2", jumps.GetNextTargetMap());
+        Assert.Equal(new Vector3(30f, 0f, 1f), jumps.GetMapJumpPointForCrossMap("2", "9"));
+        Assert.Equal(-Vector3.one, jumps.GetMapJumpPointForCrossMap("3", "1"));
+        Assert.Equal(-Vector3.one, jumps.GetMapJumpPointForCrossMap("1", "1"));
+    }
+
+    // A path search (215) to a point on this map ("-1") makes the role walk there by itself after a short
+    // delay; on arrival the auto-walk ends.
+    [Fact]
+    public void PathSearchWalksTheRoleToThePointAndEndsOnArrival()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        Vector3 start = role.GetTransform.position;
+        Vector3 dest = start + new Vector3(4f, 0f, 3f);
+        Push(215, new C0215_PathToPointSearchNotifyMessage { pointItem = new PathSearchPointItem { which = 29,
+            point = new PointItem { mapId = "-1", x = dest.x, y = dest.z } } });
+        Assert.False(role.IsAutoFindRoadState);
+        for (int i = 0; i < 30 && !role.IsAutoFindRoadState; i++) PlayerLoopRunner.Frame();
+        Assert.True(role.IsAutoFindRoadState);
+        Assert.True(role.IsMoving);
+
+        for (int i = 0; i < 300 && role.IsAutoFindRoadState; i++) PlayerLoopRunner.Frame();
+        Assert.False(role.IsAutoFindRoadState);
+        Assert.True(Vector3.Distance(dest, role.GetTransform.position) < 1.5f, role.GetTransform.position.ToString());
+    }
+}
