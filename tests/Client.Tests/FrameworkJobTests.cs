@@ -99,4 +99,48 @@ public class FrameworkJobTests
             points.ClearRedPointList();
         }
     }
+
+    // The settings screen changes settings and saves: the changed names are published once, the
+    // blob is written under "UserSetting" through PlayerPrefsHelper and the next load reads it back;
+    // an unreadable blob loads the device's defaults.
+    [Fact]
+    public void ChangedSettingsArePublishedOnceSavedAndReadBackWhileAnUnreadableEntryGivesDefaults()
+    {
+        SettingsData settings = SettingsData.GetInstance();
+        // Defaults taken from the device are still unsaved on a first start.
+        settings.Save();
+        bool music = settings.MusicEnable;
+        string room = settings.RoomID;
+        List<List<string>> published = new List<List<string>>();
+        IDisposable subscription = Messenger.Default.Subscribe<SettingChangedMessage>(m => published.Add(new List<string>(m.Names)));
+        try
+        {
+            settings.MusicEnable = !music;
+            settings.RoomID = "room-7";
+            settings.MusicEnable = !music;
+            settings.Save();
+            settings.Save();
+            Assert.Equal(new[] { "MusicEnable", "RoomID" }, Assert.Single(published));
+
+            SettingsData loaded = SettingsData.LoadData();
+            Assert.NotSame(settings, loaded);
+            Assert.Equal(!music, loaded.MusicEnable);
+            Assert.Equal("room-7", loaded.RoomID);
+
+            HexStrMessage broken = SteinObjectPoolManager.GetFromPool<HexStrMessage>();
+            broken.InitAsSendMessage();
+            broken.writeUTF("not a settings blob");
+            PlayerPrefsHelper.SaveMessage("UserSetting", broken);
+            SettingsData defaults = SettingsData.LoadData();
+            Assert.True(defaults.MusicEnable);
+            Assert.Equal(string.Empty, defaults.RoomID);
+        }
+        finally
+        {
+            subscription.Dispose();
+            settings.MusicEnable = music;
+            settings.RoomID = room;
+            settings.Save();
+        }
+    }
 }
