@@ -1,11 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Net;
+using System.Threading;
 using Albenor.Commons.Network;
+using GameServer;
+using ProtoLogin;
 using ProtoBase;
 using ProtoHint;
 using UnityEngine;
 using Xunit;
+using IAsyncResult = Albenor.Commons.Asynchronous.IAsyncResult;
 
 [Collection("Client")]
 public class FrameworkJobTests
@@ -141,6 +146,105 @@ public class FrameworkJobTests
             settings.MusicEnable = music;
             settings.RoomID = room;
             settings.Save();
+        }
+    }
+
+    // The client's own game connection (GameServerHelper's connector) logged in to the stand-in
+    // server with a gateway token, as LoginUI's connect does.
+    static GameServerStandIn ConnectClient()
+    {
+        GameServerStandIn server = new GameServerStandIn();
+        server.Start(0);
+        using (WebClient web = new WebClient())
+        {
+            web.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+            string data = Uri.EscapeDataString("{\"passportId\":\"frame\",\"passwd\":\"pw\"}");
+            string reply = web.UploadString("http://127.0.0.1:" + server.Port + "/service/5212/13/4501",
+                "commandId=5212&appId=13&channelId=4501&data=" + data + "&sign=");
+            ClientUserData.CurUser.authToken = LitJson.JsonMapper.ToObject(reply)["tokenId"].ToString();
+        }
+        ClientUserData.CurUser.serverId = "1";
+        IAsyncResult connect = GameServerHelper.GetInstance().Connector.Connect("127.0.0.1", server.Port, 5000);
+        FramesUntil(() => connect.IsDone);
+        Assert.Null(connect.Exception);
+        Assert.Equal(1, Assert.IsType<C0101_UserLoginRespMessage>(GameServerHelper.GetInstance().LoginResp).type);
+        return server;
+    }
+
+    static void Disconnect(GameServerStandIn server)
+    {
+        GameServerHelper.GetInstance().Disconect();
+        server.Stop();
+        Frames(2);
+    }
+
+    // The clock sync: InitClock sends the client's clock, the server's reply resets the server
+    // time that the game reads; the connector's heartbeat is a clock request whose reply gives
+    // GameServerHelper.PingTime.
+    [Fact]
+    public void ClockSyncTakesTheServersTimeAndTheHeartbeatsReplyGivesThePing()
+    {
+        GameServerStandIn server = ConnectClient();
+        try
+        {
+            ClockManager.GetInstance().InitClock(1000, 0, 0);
+            Assert.True(ClockManager.GetInstance().GetCurServerTime() < new DateTime(1971, 1, 1));
+            FramesUntil(() => ClockManager.GetInstance().GetCurServerTime().Year > 1971);
+            Assert.InRange((ClockManager.GetInstance().GetCurServerTime() - DateTime.UtcNow).TotalSeconds, -5, 5);
+
+            // The connector sends a heartbeat once nothing is sent within its interval; the reply is
+            // handed on only at the next frame, so the ping counts the time until then.
+            IConnector connector = GameServerHelper.GetInstance().Connector;
+            connector.HeartbeatInterval = 100;
+            GameServerHelper.GetInstance().ResetPreMsg();
+            ClockManager.GetInstance().SendSyncMessage();
+            Thread.Sleep(400);
+            Frames(1);
+            connector.HeartbeatInterval = 0;
+            Assert.InRange(GameServerHelper.GetInstance().PingTime, 1, 400);
+        }
+        finally
+        {
+            Disconnect(server);
+        }
+    }
+
+    // A repeat of the message sent last (same command and bytes) within 300 ms is dropped, such as a
+    // second click; other bytes go out, and after ResetPreMsg the repeat goes out too.
+    [Fact]
+    public void RepeatedSendIsDroppedUnlessItsBytesDifferOrTheGuardIsReset()
+    {
+        GameServerStandIn server = ConnectClient();
+        DefaultConnector connector = (DefaultConnector)GameServerHelper.GetInstance().Connector;
+        List<long> echoed = new List<long>();
+        MessageHandler count = (c, n) =>
+        {
+            if (n.CommandId == -2)
+                lock (echoed) echoed.Add(n.GetData<C0002_ClockRespMessage>().reqClock);
+        };
+        connector.MessageReceivedInBackground += count;
+        try
+        {
+            Action<long> send = clock =>
+            {
+                Notification message = GameServerHelper.GetInstance().GetMessage(2);
+                message.SetData(new C0002_ClockReqMessage { reqClock = clock });
+                GameServerHelper.GetInstance().SendMessage(message);
+            };
+            send(11);
+            send(11);
+            send(12);
+            send(12);
+            GameServerHelper.GetInstance().ResetPreMsg();
+            send(12);
+            Thread.Sleep(300);
+            lock (echoed)
+                Assert.Equal(new long[] { 11, 12, 12 }, echoed);
+        }
+        finally
+        {
+            connector.MessageReceivedInBackground -= count;
+            Disconnect(server);
         }
     }
 }
