@@ -99,22 +99,32 @@ namespace UnityEngine
             return !t.IsAbstract && !t.IsInterface && t.IsSerializable;
         }
 
-        static object Remap(object value, Dictionary<Object, Object> map)
+        static object Remap(object value, Dictionary<Object, Object> map, int depth = 0)
         {
             if (value is Object o) return map.TryGetValue(o, out Object mapped) ? mapped : o;
             if (value is Array array)
             {
                 var copy = (Array)array.Clone();
-                for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map), i);
+                for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map, depth), i);
                 return copy;
             }
             if (value is IList list && value.GetType().IsGenericType)
             {
                 var copy = (IList)Activator.CreateInstance(value.GetType());
-                foreach (object item in list) copy.Add(Remap(item, map));
+                foreach (object item in list) copy.Add(Remap(item, map, depth));
                 return copy;
             }
             Type t = value?.GetType();
+            // A serializable class of the project's is kept by value, as Unity's serializer does (to its depth of 10).
+            if (t != null && t.IsClass && !t.IsGenericType && t.IsSerializable && !(value is Delegate) && t.Assembly != typeof(Object).Assembly
+                && t.Assembly != typeof(string).Assembly && depth < 10)
+            {
+                object copy = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(t);
+                for (Type type = t; type != typeof(object); type = type.BaseType)
+                    foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        f.SetValue(copy, f.IsNotSerialized ? f.GetValue(value) : Remap(f.GetValue(value), map, depth + 1));
+                return copy;
+            }
             if (t != null && t.IsGenericType && t.Namespace == "System.Collections.Generic" && value is IEnumerable)
                 return Activator.CreateInstance(t, value);
             return value;

@@ -238,13 +238,64 @@ public class FrameworkJobTests
             GameServerHelper.GetInstance().ResetPreMsg();
             send(12);
             Thread.Sleep(300);
+            // Background handlers run on pool threads, in no set order.
             lock (echoed)
+            {
+                echoed.Sort();
                 Assert.Equal(new long[] { 11, 12, 12 }, echoed);
+            }
         }
         finally
         {
             connector.MessageReceivedInBackground -= count;
             Disconnect(server);
         }
+    }
+
+    // The message GameServerHelper last sent, as its repeat guard keeps it.
+    static Notification LastSent()
+    {
+        GameServerHelper helper = GameServerHelper.GetInstance();
+        BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+        byte[] buffer = (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", flags).GetValue(helper);
+        if (buffer == null)
+            return null;
+        return new Notification((int)typeof(GameServerHelper).GetField("mPreMsgId", flags).GetValue(helper), buffer);
+    }
+
+    static void Click(ASteinUIBase ui, string path)
+    {
+        ui.transform.Find(path).gameObject.SendMessage("OnClick");
+    }
+
+    // C0008: the server asks the player; the two-button dialog shows the question with its button
+    // names, and the button pressed answers with C0009 carrying that button's parameter. A button
+    // without a parameter closes the dialog and sends nothing.
+    [Fact]
+    public void ServerQuestionOpensATwoButtonDialogWhoseButtonsAnswerWithTheirParameter()
+    {
+        GameServerHelper.GetInstance().ResetPreMsg();
+        Deliver(8, new C0008_AskUserNotifyMessage { type = 4, tips = "Join the raid?", confirmName = "Join", confirmParameter = "raid-9" });
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        ASteinUIBase dialog = SteinModuleManager.GetInstance().GetOpennedUi(1000, 2);
+        Assert.Equal("[2A3439]Join the raid?", dialog.transform.Find("content").GetComponent<UILabel>().text);
+        Assert.Equal("Join", dialog.transform.Find("confirmBtnObj/positive/positive_text").GetComponent<UILabel>().text);
+        Assert.Equal(ManualLangCommon.GetString(12005), dialog.transform.Find("negtive/negtive_text").GetComponent<UILabel>().text);
+
+        Click(dialog, "confirmBtnObj/positive");
+        FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        Notification answer = LastSent();
+        Assert.Equal(9, answer.CommandId);
+        C0009_UserAnswerReqMessage sent = answer.GetData<C0009_UserAnswerReqMessage>();
+        Assert.Equal(4, sent.type);
+        Assert.True(sent.confirm);
+        Assert.Equal("raid-9", sent.parameter);
+
+        GameServerHelper.GetInstance().ResetPreMsg();
+        Deliver(8, new C0008_AskUserNotifyMessage { type = 4, tips = "Leave?", confirmParameter = "leave" });
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        Click(SteinModuleManager.GetInstance().GetOpennedUi(1000, 2), "negtive");
+        FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        Assert.Null(LastSent());
     }
 }
