@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Net;
 using System.Threading;
@@ -297,5 +298,49 @@ public class FrameworkJobTests
         Click(SteinModuleManager.GetInstance().GetOpennedUi(1000, 2), "negtive");
         FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
         Assert.Null(LastSent());
+    }
+
+    class UIEvents : IUIEventListener
+    {
+        public readonly List<string> Heard = new List<string>();
+        public void OnUIEnterForground(int moduleId, int uiIndex) { Heard.Add("open " + moduleId + "/" + uiIndex); }
+        public void OnUIEnterbackground(int moduleId, int uiIndex) { Heard.Add("close " + moduleId + "/" + uiIndex); }
+    }
+
+    // The loading overlay (as the game connection shows it): a module's UI event listeners hear it
+    // open and close; it closes itself after its time, yet a new overlay waits for LoadingClose.
+    [Fact]
+    public void LoadingOverlayClosesOnItsTimerAndOpensAgainOnlyAfterLoadingClose()
+    {
+        UIEvents listener = new UIEvents();
+        SteinModuleManager.GetInstance().AddUIEventListener(1000, listener);
+        try
+        {
+            AlertHelper.LoadingClose();
+            AlertHelper.LoadingShow(0.5f);
+            FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 4));
+            FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 4));
+            // (Each close reaches the listeners twice: once from the UI's own background event and
+            // once more from the module's close handler.)
+            Assert.Equal(new[] { "open 1000/4", "close 1000/4" }, listener.Heard.Distinct());
+
+            AlertHelper.LoadingShow(0);
+            Frames(5);
+            Assert.False(SteinModuleManager.GetInstance().IsOpen(1000, 4));
+
+            AlertHelper.LoadingClose();
+            AlertHelper.LoadingShow(0);
+            FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 4));
+            Frames(60);
+            Assert.True(SteinModuleManager.GetInstance().IsOpen(1000, 4));
+            AlertHelper.LoadingClose();
+            FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 4));
+            Assert.Equal(2, listener.Heard.Count(e => e == "open 1000/4"));
+            Assert.Equal("close 1000/4", listener.Heard.Last());
+        }
+        finally
+        {
+            SteinModuleManager.GetInstance().RemoveUIEventListener(1000, listener);
+        }
     }
 }
