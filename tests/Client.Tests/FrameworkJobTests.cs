@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Net;
@@ -342,5 +343,46 @@ public class FrameworkJobTests
         {
             SteinModuleManager.GetInstance().RemoveUIEventListener(1000, listener);
         }
+    }
+
+    // The UI text: the language's UI text file (GameLangManager's name for it) is read into
+    // GameUILangDataForm as the client data manager does, and ManualLangCommon reads an id in the
+    // current language's column; an id without text in that column, or not in the file, reads as
+    // the id itself.
+    [Fact]
+    public void UiTextIsReadFromTheLanguageFileInTheCurrentLanguagesColumn()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "lang-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(root, XMLDataHolder.DATA_FOLDER));
+        File.WriteAllText(Path.Combine(root, XMLDataHolder.DATA_FOLDER, GameLangManager.GetInstance().GetPrefix() + "UI.xml"),
+            "<root>\n<item ID=\"90001\" nameStr=\"sc-ok\" nameStrTW=\"tc-ok\" nameStrEN=\"en-ok\" nameStrTH=\"\" nameStrVI=\"\"/>\n</root>");
+        string before = Environment.GetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH");
+        int language = GameLangDataForm.sCurLanguageIndex;
+        Action load = () =>
+        {
+            XMLDataHolder holder = new XMLDataHolder();
+            Assert.True(holder.Load(GameLangManager.GetInstance().GetPrefix() + "UI.xml"));
+            GameUILangDataForm.GetInstance().Init(holder);
+        };
+        try
+        {
+            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", root);
+            load();
+            GameLangDataForm.sCurLanguageIndex = 0;
+            Assert.Equal("sc-ok", ManualLangCommon.GetString(90001));
+            GameLangDataForm.sCurLanguageIndex = 2;
+            Assert.Equal("en-ok :  ", ManualLangCommon.GetString(90001, true));
+            GameLangDataForm.sCurLanguageIndex = 3;
+            Assert.Equal("90001", ManualLangCommon.GetString(90001));
+            Assert.Equal("90002", ManualLangCommon.GetString(90002));
+        }
+        finally
+        {
+            GameLangDataForm.sCurLanguageIndex = language;
+            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", before);
+            load();
+            Directory.Delete(root, true);
+        }
+        Assert.Equal("90001", ManualLangCommon.GetString(90001));
     }
 }
