@@ -301,6 +301,25 @@ public class FrameworkJobTests
         Assert.Null(LastSent());
     }
 
+    // A question with a time limit: the dialog's timer on the loop counts down on the confirm
+    // button, and at zero the dialog presses it itself, answering with the confirm parameter.
+    [Fact]
+    public void TimedServerQuestionConfirmsItselfWhenItsTimeRunsOut()
+    {
+        GameServerHelper.GetInstance().ResetPreMsg();
+        Deliver(8, new C0008_AskUserNotifyMessage { type = 6, tips = "Accept the duel?", confirmName = "Accept", confirmParameter = "duel-3", cancelParameter = "no", confirmTimeout = 0.5f });
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        UILabel confirm = SteinModuleManager.GetInstance().GetOpennedUi(1000, 2).transform.Find("confirmBtnObj/positive/positive_text").GetComponent<UILabel>();
+        Assert.StartsWith("Accept(", confirm.text);
+        Assert.Null(LastSent());
+
+        FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        C0009_UserAnswerReqMessage sent = LastSent().GetData<C0009_UserAnswerReqMessage>();
+        Assert.Equal(6, sent.type);
+        Assert.True(sent.confirm);
+        Assert.Equal("duel-3", sent.parameter);
+    }
+
     class UIEvents : IUIEventListener
     {
         public readonly List<string> Heard = new List<string>();
