@@ -320,6 +320,26 @@ public class FrameworkJobTests
         Assert.Equal("duel-3", sent.parameter);
     }
 
+    // C0006: a server notice opens the same dialog as a notice: titled, with one dismiss button in
+    // place of the confirm button; dismissing closes it and answers nothing.
+    [Fact]
+    public void ServerNoticeOpensTheDialogWithOnlyItsDismissButton()
+    {
+        GameServerHelper.GetInstance().ResetPreMsg();
+        Deliver(6, new C0006_PopupNotifyMessage { title = "Maintenance", content = "Back at noon" });
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        ASteinUIBase dialog = SteinModuleManager.GetInstance().GetOpennedUi(1000, 2);
+        Assert.Equal("Maintenance", dialog.transform.Find("title").GetComponent<UILabel>().text);
+        Assert.Equal("[2A3439]Back at noon", dialog.transform.Find("content").GetComponent<UILabel>().text);
+        Assert.False(dialog.transform.Find("confirmBtnObj").gameObject.activeSelf);
+        Assert.True(dialog.transform.Find("showtips").gameObject.activeSelf);
+        Assert.Equal(ManualLangCommon.GetString(12004), dialog.transform.Find("showtips/showtips_text").GetComponent<UILabel>().text);
+
+        Click(dialog, "showtips");
+        FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        Assert.Null(LastSent());
+    }
+
     class UIEvents : IUIEventListener
     {
         public readonly List<string> Heard = new List<string>();
