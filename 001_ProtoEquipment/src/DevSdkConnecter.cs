@@ -95,8 +95,7 @@ public class DevSdkConnecter : SDKConnecterBase
 
     public override void CallSDKGameEvent(string[] dParam)
     {
-        // dParam needs at least four entries, or the indexing throws.
-        Debug.Log("CallSDKGameEvent" + dParam[0] + dParam[1] + dParam[2] + dParam[3]);
+        Debug.Log("CallSDKGameEvent" + string.Concat(dParam));
     }
 
     public override void CallSDKTrackLevelUpEvent(int newLevel)
