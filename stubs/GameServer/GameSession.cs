@@ -71,7 +71,7 @@ namespace GameServer
             return null;
         }
 
-        /// <summary>type 1 with the account's roles on the chosen server; type 2 for a token the gateway did not hand out.</summary>
+        /// <summary>type 1 with the account's roles on the chosen server and the classes open to new roles; type 2 for a token the gateway did not hand out.</summary>
         private C0101_UserLoginRespMessage Login(C0101_UserLoginReqMessage req)
         {
             C0101_UserLoginRespMessage resp = new C0101_UserLoginRespMessage();
@@ -88,6 +88,9 @@ namespace GameServer
             resp.maxRoleNum = ServerState.MaxRoleNum;
             resp.heartbeatSecond = 15;
             resp.channelUserId = account.UserId;
+            // Every class the client's create form offers (XB_ACTOR_CLASS 0-5) is open to both sexes.
+            for (int career = 0; career < 6; career++)
+                resp.careerOpen.Add(new CareerOpenInfoItem { career = career, male = true, female = true });
             AddRoles(resp.roleList);
             return resp;
         }
