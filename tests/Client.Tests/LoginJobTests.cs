@@ -1,17 +1,34 @@
 using System;
-using System.Collections.Generic;
 using System.Threading;
 using Albenor.Commons.Network;
 using GameServer;
+using ProtoLogin;
 using UnityEngine;
 using Xunit;
 using static XBModuleDefine;
+using IAsyncResult = Albenor.Commons.Asynchronous.IAsyncResult;
 
 [Collection("Client")]
-public class LoginJobTests
+public class LoginJobTests : IDisposable
 {
+    // The gateway address the client reads (application.android.properties.txt) is 127.0.0.1:8600;
+    // the server list it hands out names this same port for the game connection.
+    readonly GameServerStandIn server = new GameServerStandIn();
+
     public LoginJobTests(ClientStartFixture client)
     {
+        server.Start(GameServerStandIn.DefaultPort);
+    }
+
+    // Back at the login menu, as leaving the game for the main menu leaves the client.
+    public void Dispose()
+    {
+        GameServerHelper.GetInstance().Disconect();
+        server.Stop();
+        GameMainRoleEnterManager.GetInstance().ResetJoinState();
+        if (!IsOpen(DefineMainMenu.UI_MAIN))
+            SteinModuleManager.GetInstance().OpenUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_MAIN, null);
+        FramesUntil(() => IsOpen(DefineMainMenu.UI_MAIN));
     }
 
     static void FramesUntil(Func<bool> done, int seconds = 10)
@@ -46,71 +63,116 @@ public class LoginJobTests
     static void LoginSceneLoaded()
     {
         SClientStateMainMenu menu = SClientStateMainMenu.GetInstance();
-        if (menu.m_pSceneCameraList.ContainsKey("Camera5"))
-            return;
-        Transform info = new GameObject("8888_chuangjian_info").transform;
-        // Kept through the empty scene that the stand-in loads in the login scene's place.
-        UnityEngine.Object.DontDestroyOnLoad(info.gameObject);
-        Transform cameras = new GameObject("Cameras").transform;
-        cameras.parent = info;
-        Transform holder = new GameObject("Camera5").transform;
-        holder.parent = cameras;
-        GameObject camera = new GameObject("Camera");
-        camera.transform.parent = holder;
-        menu.m_pSceneCameraList.Add("Camera5", camera.AddComponent<Camera>());
+        GameObject info = GameObject.Find("8888_chuangjian_info");
+        if (info == null)
+        {
+            info = new GameObject("8888_chuangjian_info");
+            // Kept through the empty scenes that the stand-in loads in the scenes' place.
+            UnityEngine.Object.DontDestroyOnLoad(info);
+            Transform cameras = new GameObject("Cameras").transform;
+            cameras.parent = info.transform;
+            Transform holder = new GameObject("Camera5").transform;
+            holder.parent = cameras;
+            GameObject camera = new GameObject("Camera");
+            camera.transform.parent = holder;
+            menu.m_pSceneCameraList["Camera5"] = camera.AddComponent<Camera>();
+        }
         while (menu.m_pRoleModes.Count < 6)
         {
             Model model = new Model();
-            model.transform.parent = info;
+            model.transform.parent = info.transform;
             menu.m_pRoleModes.Add(model);
         }
     }
 
     // The login scene's load ends by calling the main menu module's OP_PRELOAD_FINISH
-    // (SClientStateMainMenu.OnActorModelLoadReady); the test joins the job at that same command.
+    // (SClientStateMainMenu.OnActorModelLoadReady); the test joins the job at that same command: the
+    // SDK's quick login opens the account form and logs in at the gateway.
     static LoginUI PreloadFinished()
     {
         LoginSceneLoaded();
+        ClientUserData.CurUser.authToken = null;
         SteinModuleManager.GetInstance().CallModule(DefineMainMenu.MODULE_ID, DefineMainMenu.OP_PRELOAD_FINISH, null);
-        FramesUntil(() => IsOpen(DefineMainMenu.UI_LOGIN));
+        FramesUntil(() => IsOpen(DefineMainMenu.UI_LOGIN) && !string.IsNullOrEmpty(ClientUserData.CurUser.authToken));
         return Opened<LoginUI>(DefineMainMenu.UI_LOGIN);
     }
 
-    // The whole job: the SDK's quick login opens the account form and logs in at the gateway (a token
-    // and the server list), the form's play button connects to the listed server with the login in the
-    // handshake, no roles opens the create form, whose create button sends C0103; the created role is
+    // The whole job: the quick login's gateway answer gives the token and the server list, which the
+    // account form shows; its play button connects to the listed server with the login in the
+    // handshake; no roles opens the create form, whose create button sends C0103; the created role is
     // entered at once (C0104) and its answer leaves the login screens for the role's map.
     [Fact]
     public void LoginCreatesARoleAndEntersItsMap()
     {
-        // The gateway address the client reads (application.android.properties.txt) is 127.0.0.1:8600.
-        GameServerStandIn server = new GameServerStandIn();
-        server.Start(GameServerStandIn.DefaultPort);
+        LoginUI login = PreloadFinished();
+        Assert.Equal("127.0.0.1:8600", ServerInfoHelper.GetInstance().CurServer.ServerName);
+        FramesUntil(() => login.transform.Find("Login").gameObject.activeSelf);
+        Assert.Equal("127.0.0.1:8600", login.transform.Find("cur_server_text").GetComponent<UILabel>().text);
+
+        Click(login, "PlayButton");
+        FramesUntil(() => IsOpen(DefineMainMenu.CREATE_ROLE));
+        Assert.Equal(6, GameMainRoleEnterManager.GetInstance().careaOpenList.Count);
+        CreateCharacterUI create = Opened<CreateCharacterUI>(DefineMainMenu.CREATE_ROLE);
+        create.transform.Find("name_bg").GetComponent<UIInput>().value = "Ayla";
+        Click(create, "start_game_btn");
+
+        FramesUntil(() => GameMainRoleEnterManager.GetInstance().IsJoinStateInGame());
+        Assert.NotEqual(0, ClientUserData.CurUser.roleId);
+        Assert.Equal("Ayla", RoleCharacter.GetInstance().RolePlayer.Name);
+        Assert.Null(SteinModuleManager.GetInstance().GetModule(DefineMainMenu.MODULE_ID));
+    }
+
+    // A role made earlier on the same account (here over a connection of its own with the client's
+    // token), so that the client's login lists it.
+    void RoleMadeElsewhere(string name)
+    {
+        DefaultConnector connector = DefaultConnector.Create();
+        connector.HeartbeatInterval = 0;
+        connector.Decoder = new ProtobufMessageDecoder();
+        connector.Encoder = new ProtobufMessageEncoder();
+        connector.Handshake += (c, channel) =>
+        {
+            Notification login = new Notification(101);
+            login.SetData(new C0101_UserLoginReqMessage { tokenId = ClientUserData.CurUser.authToken, serverId = "1" });
+            channel.Write(login);
+            channel.Flush();
+            channel.Read();
+        };
+        bool created = false;
+        connector.MessageReceived += (c, n) => created |= n.CommandId == -103;
         try
         {
-            ClientUserData.CurUser.authToken = null;
-            LoginUI login = PreloadFinished();
-            FramesUntil(() => !string.IsNullOrEmpty(ClientUserData.CurUser.authToken));
-            Assert.Equal("127.0.0.1:8600", ServerInfoHelper.GetInstance().CurServer.ServerName);
-            FramesUntil(() => login.transform.Find("Login").gameObject.activeSelf);
-            Assert.Equal("127.0.0.1:8600", login.transform.Find("cur_server_text").GetComponent<UILabel>().text);
-
-            Click(login, "PlayButton");
-            FramesUntil(() => IsOpen(DefineMainMenu.CREATE_ROLE));
-            Assert.Equal(6, GameMainRoleEnterManager.GetInstance().careaOpenList.Count);
-            CreateCharacterUI create = Opened<CreateCharacterUI>(DefineMainMenu.CREATE_ROLE);
-            create.transform.Find("name_bg").GetComponent<UIInput>().value = "Ayla";
-            Click(create, "start_game_btn");
-
-            FramesUntil(() => GameMainRoleEnterManager.GetInstance().IsJoinStateInGame());
-            Assert.NotEqual(0, ClientUserData.CurUser.roleId);
-            Assert.Equal("Ayla", RoleCharacter.GetInstance().RolePlayer.Name);
-            Assert.Null(SteinModuleManager.GetInstance().GetModule(DefineMainMenu.MODULE_ID));
+            IAsyncResult connect = connector.Connect("127.0.0.1", server.Port, 5000);
+            FramesUntil(() => connect.IsDone);
+            Notification create = new Notification(103);
+            create.SetData(new C0103_RoleCreateReqMessage { roleName = name, sex = 1, career = 3 });
+            connector.Send(create);
+            FramesUntil(() => created);
         }
         finally
         {
-            GameServerHelper.GetInstance().Disconect();
-            server.Stop();
+            connector.Shutdown();
         }
+    }
+
+    // An account with a role: the login reply's role list opens role select, which shows the role
+    // and, on its enter button, enters it (C0104) without creating one.
+    [Fact]
+    public void LoginWithARoleListsItOnRoleSelectWhoseEnterEntersIt()
+    {
+        LoginUI login = PreloadFinished();
+        RoleMadeElsewhere("Brin");
+
+        Click(login, "PlayButton");
+        FramesUntil(() => IsOpen(DefineMainMenu.SELECT_ROLE));
+        UserRoleItem role = Assert.Single(GameMainRoleEnterManager.GetInstance().userRoleList);
+        Assert.Equal("Brin", role.roleName);
+        SelectCharacterUI select = Opened<SelectCharacterUI>(DefineMainMenu.SELECT_ROLE);
+        Assert.Contains(select.GetComponentsInChildren<UILabel>(true), l => l.text.StartsWith("Brin\n"));
+
+        Click(select, "EnterButton");
+        FramesUntil(() => GameMainRoleEnterManager.GetInstance().IsJoinStateInGame());
+        Assert.Equal(role.roleId, ClientUserData.CurUser.roleId);
+        Assert.Equal("Brin", RoleCharacter.GetInstance().RolePlayer.Name);
     }
 }
