@@ -25,4 +25,17 @@ public class ComsumableGoodsData : ItemDataBase
     {
         type = GoodsDataType.Consumable;
     }
+
+    /// <summary>
+    /// Takes the cooldown group, cooldown time and auto-use flag from the goods' food item.
+    /// </summary>
+    public override void Init(ProtoGoodsCommon.GoodsBaseItem item)
+    {
+        base.Init(item);
+        if (item == null || item.foodItem == null)
+            return;
+        coolingTimeType = item.foodItem.coolDownId;
+        applyIntervalTime = item.foodItem.coolDownTime;
+        isAutoUse = item.foodItem.autoUse;
+    }
 }

@@ -188,6 +188,28 @@ public class ItemsJobTests
         Assert.Equal(2101, back.data.goodsId);
     }
 
+    // A cooldown notice cools the bag's consumables of its group, for the time it names or, for
+    // none, the goods' own interval; other groups stay ready.
+    [Fact]
+    public void CooldownNoticeCoolsTheConsumablesOfItsGroup()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "red", 18, 2, 3501));
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "blue", 19, 2, 3502));
+        put.items[0].item.foodItem = new GoodsFoodItem { coolDownId = 3, coolDownTime = 12 };
+        put.items[1].item.foodItem = new GoodsFoodItem { coolDownId = 4, coolDownTime = 8 };
+        Deliver(503, put);
+        ComsumableGoodsData red = (ComsumableGoodsData)Role.itemManager.GetItemCellById("red").data;
+        ComsumableGoodsData blue = (ComsumableGoodsData)Role.itemManager.GetItemCellById("blue").data;
+
+        Deliver(520, new C0520_GoodsUseCoolDownTimeNotifyMessage { coolDownId = 3, coolDownTime = 5 });
+        Assert.Equal(5f, red.leftTime);
+        Assert.Equal(0f, blue.leftTime);
+        Deliver(520, new C0520_GoodsUseCoolDownTimeNotifyMessage { coolDownId = 4, coolDownTime = -1 });
+        Assert.Equal(8f, blue.leftTime);
+    }
+
     // An expansion notice unlocks the next cells of the container it names.
     [Fact]
     public void ExpansionNoticeUnlocksCellsOfItsContainer()
@@ -353,6 +375,33 @@ public class ItemsJobTests
 
         Assert.Equal(4, Role.equipmentmanager.effId);
         Assert.Equal(3, Assert.Single(Role.equipmentmanager.lightUpLevelArr).lightLevel);
+    }
+
+    // The auction notice sets the price range a sale may ask, by token; a token it does not
+    // name, or a server before proto version 12, gets the default range.
+    [Fact]
+    public void AuctionNoticeSetsThePriceRangeOfSales()
+    {
+        ProtoAuction.C0850_AuctionInfoNotifyMessage info = new ProtoAuction.C0850_AuctionInfoNotifyMessage();
+        info.prices.Add(new ProtoAuction.AuctionPriceItem { tokenType = TokenTypeEnum.Gold, minRatio = 0.8f, maxRatio = 1.5f });
+        Deliver(850, info);
+        AuctionManager auction = AuctionManager.GetInstance();
+        GameMainRoleEnterManager enter = GameMainRoleEnterManager.GetInstance();
+        int version = enter.mServerProtoVersion;
+        try
+        {
+            enter.mServerProtoVersion = 12;
+            Assert.Equal(80, auction.GetMinPrice(TokenTypeEnum.Gold, 100));
+            Assert.Equal(150, auction.GetMaxPrice(TokenTypeEnum.Gold, 100));
+            Assert.Equal(50, auction.GetMinPrice(TokenTypeEnum.Silver, 100));
+            Assert.Equal(2, auction.GetMinPrice(TokenTypeEnum.Silver, 3));
+            enter.mServerProtoVersion = 11;
+            Assert.Equal(200, auction.GetMaxPrice(TokenTypeEnum.Gold, 100));
+        }
+        finally
+        {
+            enter.mServerProtoVersion = version;
+        }
     }
 
     // A bought shop item is announced to the listener of buy answers with the times bought; the

@@ -54,6 +54,14 @@ namespace ProtoGoodsCommon
 			set { _accItem = value; }
 		}
 
+		private global::ProtoGoodsCommon.GoodsFoodItem _foodItem = default(global::ProtoGoodsCommon.GoodsFoodItem);
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"foodItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoGoodsCommon.GoodsFoodItem foodItem
+		{
+			get { return _foodItem; }
+			set { _foodItem = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
