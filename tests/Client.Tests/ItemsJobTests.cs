@@ -210,6 +210,34 @@ public class ItemsJobTests
         Assert.Equal(8f, blue.leftTime);
     }
 
+    // A bag cell's tips first fetch goods lacking their text; equipment whose slot is worn asks
+    // the server for the comparison by instance.
+    [Fact]
+    public void BagTipsFetchMissingTextAndAskToCompareWithTheWornPiece()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "herb", 4, 1, 3601));
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "ring0", 5, 1, 2301, GoodsDataType.Equipment));
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "ring1", 7, 1, 2302, GoodsDataType.Equipment));
+        put.items[1].item.commonItem.secondType = put.items[2].item.commonItem.secondType = 5;
+        put.items[2].item.commonItem.desc = "a ring";
+        Deliver(503, put);
+        GoodsOperateItem wear = Op(GoodsContainerType.RoleBag, GoodsOperateType.Move, "ring0", 0, 1, 0);
+        wear.toContainerType = (int)GoodsContainerType.Outfit;
+        C0503_GoodsOperateNotifyMessage worn = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        worn.items.Add(wear);
+        Deliver(503, worn);
+
+        TipsUtils.OpenTips(TipsSource.RoleBackPack, Role.itemManager.GetItemCellById("herb"));
+        Assert.Equal(3601, Sent<C0507_GoodsBaseInfoReqMessage>(507).goodsId);
+        TipsUtils.OpenTips(TipsSource.RoleBackPack, Role.itemManager.GetItemCellById("ring1"));
+        C0515_GoodsEquipmentDetailReqMessage compare = Sent<C0515_GoodsEquipmentDetailReqMessage>(515);
+        Assert.Equal("ring1", compare.goodsInstanceId);
+        Assert.Equal(0, compare.goodsId);
+        Assert.Equal((int)TipsSource.RoleBackPack, compare.tipsSource);
+    }
+
     // An expansion notice unlocks the next cells of the container it names.
     [Fact]
     public void ExpansionNoticeUnlocksCellsOfItsContainer()
