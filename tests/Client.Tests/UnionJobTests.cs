@@ -74,6 +74,19 @@ public class UnionJobTests
         Sent<ProtoGuild.C1700_GuildDetailReqMessage>(1700);
     }
 
+    // Joining: the guild applied to (kept when the join is sent) becomes the role's guild only when the reply says joined.
+    [Fact]
+    public void GuildJoinReplyJoinsTheAppliedGuildOnlyWhenAccepted()
+    {
+        GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
+        role.setRoleGuildId(string.Empty);
+        UnionInfoManager.GetInstance().SetAddGuildId("g3");
+        Deliver(-1706, new ProtoGuild.C1706_GuildJoinRespMessage { success = true, flag = false });
+        Assert.Equal(string.Empty, role.getRoleGuild);
+        Deliver(-1706, new ProtoGuild.C1706_GuildJoinRespMessage { success = true, flag = true, guildName = "Ash" });
+        Assert.Equal("g3", role.getRoleGuild);
+    }
+
     // The build list replaces the cached buildings; a level-up reply replaces one and the funds; the funds notice sets them.
     [Fact]
     public void GuildBuildRepliesKeepTheBuildingsAndFunds()
