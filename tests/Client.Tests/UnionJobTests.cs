@@ -8,9 +8,8 @@ using Xunit;
 
 // Guild, marriage, master, fellow, baby, pet and mount jobs of the started client: a server message is queued
 // on GameServerHelper's connector as its receive thread queues it, and the player loop hands it to the
-// GameMain*Manager that subscribed at the start. The server negates the command number of what it sends
-// (stubs/GameServer); GameMainSocialManager still reads it unnegated. Requests are read from GameServerHelper's
-// record of the last message it sent.
+// GameMain*Manager that subscribed at the start, under the negated command number as the server sends it.
+// Requests are read from GameServerHelper's record of the last message it sent.
 [Collection("Client")]
 public class UnionJobTests
 {
@@ -161,7 +160,7 @@ public class UnionJobTests
         notice.targetDataItem.Add(new ProtoMaster.MasterApprenticeTargetDataItem { targetId = 1, type = 0 });
         notice.targetDataItem.Add(new ProtoMaster.MasterApprenticeTargetDataItem { targetId = 2, type = 1 });
         notice.targetDataItem.Add(new ProtoMaster.MasterApprenticeTargetDataItem { targetId = 3, type = 2 });
-        Deliver(2940, notice);
+        Deliver(-2940, notice);
         MasterManager master = MasterManager.GetInstance();
         Assert.Equal(4, master.mRankID);
         Assert.Equal(new[] { 1 }, master.mTargets.Select(t => t.targetId).ToArray());
@@ -260,7 +259,7 @@ public class UnionJobTests
     [Fact]
     public void MasterListRequestIsRefusedBelowTheMasterLevel()
     {
-        Deliver(2940, new ProtoMaster.C2940_MasterApprenticeNotifyMessage { masterLevel = RoleCharacter.GetInstance().RolePlayer.Level + 1 });
+        Deliver(-2940, new ProtoMaster.C2940_MasterApprenticeNotifyMessage { masterLevel = RoleCharacter.GetInstance().RolePlayer.Level + 1 });
         MasterManager.GetInstance().SendList(0, 1, "Ann");
         Assert.True(NothingSent);
         MasterManager.GetInstance().SendList(1, 1, "Ann");
