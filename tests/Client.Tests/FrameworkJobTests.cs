@@ -1,0 +1,427 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Net;
+using System.Threading;
+using Albenor.Commons.Network;
+using GameServer;
+using ProtoLogin;
+using ProtoBase;
+using ProtoHint;
+using UnityEngine;
+using Xunit;
+using IAsyncResult = Albenor.Commons.Asynchronous.IAsyncResult;
+
+[Collection("Client")]
+public class FrameworkJobTests
+{
+    public FrameworkJobTests(ClientStartFixture client)
+    {
+    }
+
+    // A notification from the server as the connector's reading thread queues it: the next frame's
+    // Update hands it to GameServerHelper and the GameMain*Manager handlers, in their order.
+    static void Deliver<T>(int commandId, T message)
+    {
+        Notification notification = new Notification(-commandId);
+        notification.SetData(message);
+        object connector = GameServerHelper.GetInstance().Connector;
+        var queue = (Queue<Notification>)connector.GetType()
+            .GetField("receivedQueue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(connector);
+        lock (queue)
+            queue.Enqueue(notification);
+        PlayerLoopRunner.Frame();
+    }
+
+    static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+            PlayerLoopRunner.Frame();
+    }
+
+    static void FramesUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++)
+        {
+            PlayerLoopRunner.Frame();
+            System.Threading.Thread.Sleep(2);
+        }
+        Assert.True(done(), "timed out");
+    }
+
+    static List<string> ShownLabels(GameObject root)
+    {
+        List<string> texts = new List<string>();
+        foreach (UILabel label in root.GetComponentsInChildren<UILabel>(false))
+            texts.Add(label.text);
+        return texts;
+    }
+
+    // C0003: GameMainManager toasts the tip; the dialog module loads with its bundle, opens the toast
+    // UI, and a second tip arriving while it is open is queued on that UI instead of reopening it.
+    [Fact]
+    public void ServerTipOpensTheToastAndASecondTipJoinsTheOpenToast()
+    {
+        Deliver(3, new C0003_TipNotifyMessage { msgContext = "Bag is full" });
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 0));
+        ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
+        FramesUntil(() => ShownLabels(toast.gameObject).Contains("Bag is full"));
+
+        Deliver(3, new C0003_TipNotifyMessage { msgContext = "Not enough gold" });
+        Assert.Same(toast, SteinModuleManager.GetInstance().GetOpennedUi(1000, 0));
+        FramesUntil(() => ShownLabels(toast.gameObject).Contains("Not enough gold"));
+    }
+
+    // C1170 lists the server's points, C1171 adds one, C1172 removes one: RedPointSystem tells its
+    // listeners of each point that flips, and a point the client lit itself stays lit when the
+    // server's list no longer holds it.
+    [Fact]
+    public void ServerHintsLightAndClearRedPointsBesideTheClientsOwn()
+    {
+        RedPointSystem points = RedPointSystem.GetInstance();
+        List<string> heard = new List<string>();
+        Action<int, int, bool> listener = (id, ui, lit) => heard.Add(id + (lit ? "+" : "-"));
+        points.onNormalPointChangeInvoke += listener;
+        try
+        {
+            points.OnRedPointNomrmalChange(9102, true);
+            C1170_HintListRespMessage list = new C1170_HintListRespMessage();
+            list.hintIds.AddRange(new[] { 9101, 9102 });
+            Deliver(1170, list);
+            Assert.True(points.IsNormalHavePoint(9101));
+            Deliver(1171, new C1171_HintAddNotifyMessage { hintId = 9103 });
+            Deliver(1172, new C1172_HintRemoveNotifyMessage { hintId = 9101 });
+
+            // A new list replaces the earlier one: 9103 goes out, 9102 stays the client's.
+            Deliver(1170, new C1170_HintListRespMessage());
+            Assert.Equal(new[] { "9102+", "9101+", "9103+", "9101-", "9103-" }, heard);
+            Assert.True(points.IsNormalHavePoint(9102));
+            Assert.False(points.IsNormalHavePoint(9103));
+        }
+        finally
+        {
+            points.onNormalPointChangeInvoke -= listener;
+            points.ClearRedPointList();
+        }
+    }
+
+    // The settings screen changes settings and saves: the changed names are published once, the
+    // blob is written under "UserSetting" through PlayerPrefsHelper and the next load reads it back;
+    // an unreadable blob loads the device's defaults.
+    [Fact]
+    public void ChangedSettingsArePublishedOnceSavedAndReadBackWhileAnUnreadableEntryGivesDefaults()
+    {
+        SettingsData settings = SettingsData.GetInstance();
+        // Defaults taken from the device are still unsaved on a first start.
+        settings.Save();
+        bool music = settings.MusicEnable;
+        string room = settings.RoomID;
+        List<List<string>> published = new List<List<string>>();
+        IDisposable subscription = Messenger.Default.Subscribe<SettingChangedMessage>(m => published.Add(new List<string>(m.Names)));
+        try
+        {
+            settings.MusicEnable = !music;
+            settings.RoomID = "room-7";
+            settings.MusicEnable = !music;
+            settings.Save();
+            settings.Save();
+            Assert.Equal(new[] { "MusicEnable", "RoomID" }, Assert.Single(published));
+
+            SettingsData loaded = SettingsData.LoadData();
+            Assert.NotSame(settings, loaded);
+            Assert.Equal(!music, loaded.MusicEnable);
+            Assert.Equal("room-7", loaded.RoomID);
+
+            HexStrMessage broken = SteinObjectPoolManager.GetFromPool<HexStrMessage>();
+            broken.InitAsSendMessage();
+            broken.writeUTF("not a settings blob");
+            PlayerPrefsHelper.SaveMessage("UserSetting", broken);
+            SettingsData defaults = SettingsData.LoadData();
+            Assert.True(defaults.MusicEnable);
+            Assert.Equal(string.Empty, defaults.RoomID);
+        }
+        finally
+        {
+            subscription.Dispose();
+            settings.MusicEnable = music;
+            settings.RoomID = room;
+            settings.Save();
+        }
+    }
+
+    // The client's own game connection (GameServerHelper's connector) logged in to the stand-in
+    // server with a gateway token, as LoginUI's connect does.
+    static GameServerStandIn ConnectClient()
+    {
+        GameServerStandIn server = new GameServerStandIn();
+        server.Start(0);
+        using (WebClient web = new WebClient())
+        {
+            web.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+            string data = Uri.EscapeDataString("{\"passportId\":\"frame\",\"passwd\":\"pw\"}");
+            string reply = web.UploadString("http://127.0.0.1:" + server.Port + "/service/5212/13/4501",
+                "commandId=5212&appId=13&channelId=4501&data=" + data + "&sign=");
+            ClientUserData.CurUser.authToken = LitJson.JsonMapper.ToObject(reply)["tokenId"].ToString();
+        }
+        ClientUserData.CurUser.serverId = "1";
+        IAsyncResult connect = GameServerHelper.GetInstance().Connector.Connect("127.0.0.1", server.Port, 5000);
+        FramesUntil(() => connect.IsDone);
+        Assert.Null(connect.Exception);
+        Assert.Equal(1, Assert.IsType<C0101_UserLoginRespMessage>(GameServerHelper.GetInstance().LoginResp).type);
+        return server;
+    }
+
+    static void Disconnect(GameServerStandIn server)
+    {
+        GameServerHelper.GetInstance().Disconect();
+        server.Stop();
+        Frames(2);
+    }
+
+    // The clock sync: InitClock sends the client's clock, the server's reply resets the server
+    // time that the game reads; the connector's heartbeat is a clock request whose reply gives
+    // GameServerHelper.PingTime.
+    [Fact]
+    public void ClockSyncTakesTheServersTimeAndTheHeartbeatsReplyGivesThePing()
+    {
+        GameServerStandIn server = ConnectClient();
+        try
+        {
+            ClockManager.GetInstance().InitClock(1000, 0, 0);
+            Assert.True(ClockManager.GetInstance().GetCurServerTime() < new DateTime(1971, 1, 1));
+            FramesUntil(() => ClockManager.GetInstance().GetCurServerTime().Year > 1971);
+            Assert.InRange((ClockManager.GetInstance().GetCurServerTime() - DateTime.UtcNow).TotalSeconds, -5, 5);
+
+            // The connector sends a heartbeat once nothing is sent within its interval; the reply is
+            // handed on only at the next frame, so the ping counts the time until then.
+            IConnector connector = GameServerHelper.GetInstance().Connector;
+            connector.HeartbeatInterval = 100;
+            GameServerHelper.GetInstance().ResetPreMsg();
+            ClockManager.GetInstance().SendSyncMessage();
+            Thread.Sleep(400);
+            Frames(1);
+            connector.HeartbeatInterval = 0;
+            Assert.InRange(GameServerHelper.GetInstance().PingTime, 1, 400);
+        }
+        finally
+        {
+            Disconnect(server);
+        }
+    }
+
+    // A repeat of the message sent last (same command and bytes) within 300 ms is dropped, such as a
+    // second click; other bytes go out, and after ResetPreMsg the repeat goes out too.
+    [Fact]
+    public void RepeatedSendIsDroppedUnlessItsBytesDifferOrTheGuardIsReset()
+    {
+        GameServerStandIn server = ConnectClient();
+        DefaultConnector connector = (DefaultConnector)GameServerHelper.GetInstance().Connector;
+        List<long> echoed = new List<long>();
+        MessageHandler count = (c, n) =>
+        {
+            if (n.CommandId == -2)
+                lock (echoed) echoed.Add(n.GetData<C0002_ClockRespMessage>().reqClock);
+        };
+        connector.MessageReceivedInBackground += count;
+        try
+        {
+            Action<long> send = clock =>
+            {
+                Notification message = GameServerHelper.GetInstance().GetMessage(2);
+                message.SetData(new C0002_ClockReqMessage { reqClock = clock });
+                GameServerHelper.GetInstance().SendMessage(message);
+            };
+            send(11);
+            send(11);
+            send(12);
+            send(12);
+            GameServerHelper.GetInstance().ResetPreMsg();
+            send(12);
+            Thread.Sleep(300);
+            // Background handlers run on pool threads, in no set order.
+            lock (echoed)
+            {
+                echoed.Sort();
+                Assert.Equal(new long[] { 11, 12, 12 }, echoed);
+            }
+        }
+        finally
+        {
+            connector.MessageReceivedInBackground -= count;
+            Disconnect(server);
+        }
+    }
+
+    // The message GameServerHelper last sent, as its repeat guard keeps it.
+    static Notification LastSent()
+    {
+        GameServerHelper helper = GameServerHelper.GetInstance();
+        BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+        byte[] buffer = (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", flags).GetValue(helper);
+        if (buffer == null)
+            return null;
+        return new Notification((int)typeof(GameServerHelper).GetField("mPreMsgId", flags).GetValue(helper), buffer);
+    }
+
+    static void Click(ASteinUIBase ui, string path)
+    {
+        ui.transform.Find(path).gameObject.SendMessage("OnClick");
+    }
+
+    // C0008: the server asks the player; the two-button dialog shows the question with its button
+    // names, and the button pressed answers with C0009 carrying that button's parameter. A button
+    // without a parameter closes the dialog and sends nothing.
+    [Fact]
+    public void ServerQuestionOpensATwoButtonDialogWhoseButtonsAnswerWithTheirParameter()
+    {
+        GameServerHelper.GetInstance().ResetPreMsg();
+        Deliver(8, new C0008_AskUserNotifyMessage { type = 4, tips = "Join the raid?", confirmName = "Join", confirmParameter = "raid-9" });
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        ASteinUIBase dialog = SteinModuleManager.GetInstance().GetOpennedUi(1000, 2);
+        Assert.Equal("[2A3439]Join the raid?", dialog.transform.Find("content").GetComponent<UILabel>().text);
+        Assert.Equal("Join", dialog.transform.Find("confirmBtnObj/positive/positive_text").GetComponent<UILabel>().text);
+        Assert.Equal(ManualLangCommon.GetString(12005), dialog.transform.Find("negtive/negtive_text").GetComponent<UILabel>().text);
+
+        Click(dialog, "confirmBtnObj/positive");
+        FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        Notification answer = LastSent();
+        Assert.Equal(9, answer.CommandId);
+        C0009_UserAnswerReqMessage sent = answer.GetData<C0009_UserAnswerReqMessage>();
+        Assert.Equal(4, sent.type);
+        Assert.True(sent.confirm);
+        Assert.Equal("raid-9", sent.parameter);
+
+        GameServerHelper.GetInstance().ResetPreMsg();
+        Deliver(8, new C0008_AskUserNotifyMessage { type = 4, tips = "Leave?", confirmParameter = "leave" });
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        Click(SteinModuleManager.GetInstance().GetOpennedUi(1000, 2), "negtive");
+        FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        Assert.Null(LastSent());
+    }
+
+    // A question with a time limit: the dialog's timer on the loop counts down on the confirm
+    // button, and at zero the dialog presses it itself, answering with the confirm parameter.
+    [Fact]
+    public void TimedServerQuestionConfirmsItselfWhenItsTimeRunsOut()
+    {
+        GameServerHelper.GetInstance().ResetPreMsg();
+        Deliver(8, new C0008_AskUserNotifyMessage { type = 6, tips = "Accept the duel?", confirmName = "Accept", confirmParameter = "duel-3", cancelParameter = "no", confirmTimeout = 0.5f });
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        UILabel confirm = SteinModuleManager.GetInstance().GetOpennedUi(1000, 2).transform.Find("confirmBtnObj/positive/positive_text").GetComponent<UILabel>();
+        Assert.StartsWith("Accept(", confirm.text);
+        Assert.Null(LastSent());
+
+        FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        C0009_UserAnswerReqMessage sent = LastSent().GetData<C0009_UserAnswerReqMessage>();
+        Assert.Equal(6, sent.type);
+        Assert.True(sent.confirm);
+        Assert.Equal("duel-3", sent.parameter);
+    }
+
+    // C0006: a server notice opens the same dialog as a notice: titled, with one dismiss button in
+    // place of the confirm button; dismissing closes it and answers nothing.
+    [Fact]
+    public void ServerNoticeOpensTheDialogWithOnlyItsDismissButton()
+    {
+        GameServerHelper.GetInstance().ResetPreMsg();
+        Deliver(6, new C0006_PopupNotifyMessage { title = "Maintenance", content = "Back at noon" });
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        ASteinUIBase dialog = SteinModuleManager.GetInstance().GetOpennedUi(1000, 2);
+        Assert.Equal("Maintenance", dialog.transform.Find("title").GetComponent<UILabel>().text);
+        Assert.Equal("[2A3439]Back at noon", dialog.transform.Find("content").GetComponent<UILabel>().text);
+        Assert.False(dialog.transform.Find("confirmBtnObj").gameObject.activeSelf);
+        Assert.True(dialog.transform.Find("showtips").gameObject.activeSelf);
+        Assert.Equal(ManualLangCommon.GetString(12004), dialog.transform.Find("showtips/showtips_text").GetComponent<UILabel>().text);
+
+        Click(dialog, "showtips");
+        FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
+        Assert.Null(LastSent());
+    }
+
+    class UIEvents : IUIEventListener
+    {
+        public readonly List<string> Heard = new List<string>();
+        public void OnUIEnterForground(int moduleId, int uiIndex) { Heard.Add("open " + moduleId + "/" + uiIndex); }
+        public void OnUIEnterbackground(int moduleId, int uiIndex) { Heard.Add("close " + moduleId + "/" + uiIndex); }
+    }
+
+    // The loading overlay (as the game connection shows it): a module's UI event listeners hear it
+    // open and close; it closes itself after its time, yet a new overlay waits for LoadingClose.
+    [Fact]
+    public void LoadingOverlayClosesOnItsTimerAndOpensAgainOnlyAfterLoadingClose()
+    {
+        UIEvents listener = new UIEvents();
+        SteinModuleManager.GetInstance().AddUIEventListener(1000, listener);
+        try
+        {
+            AlertHelper.LoadingClose();
+            AlertHelper.LoadingShow(0.5f);
+            FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 4));
+            FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 4));
+            // (Each close reaches the listeners twice: once from the UI's own background event and
+            // once more from the module's close handler.)
+            Assert.Equal(new[] { "open 1000/4", "close 1000/4" }, listener.Heard.Distinct());
+
+            AlertHelper.LoadingShow(0);
+            Frames(5);
+            Assert.False(SteinModuleManager.GetInstance().IsOpen(1000, 4));
+
+            AlertHelper.LoadingClose();
+            AlertHelper.LoadingShow(0);
+            FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 4));
+            Frames(60);
+            Assert.True(SteinModuleManager.GetInstance().IsOpen(1000, 4));
+            AlertHelper.LoadingClose();
+            FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 4));
+            Assert.Equal(2, listener.Heard.Count(e => e == "open 1000/4"));
+            Assert.Equal("close 1000/4", listener.Heard.Last());
+        }
+        finally
+        {
+            SteinModuleManager.GetInstance().RemoveUIEventListener(1000, listener);
+        }
+    }
+
+    // The UI text: the language's UI text file (GameLangManager's name for it) is read into
+    // GameUILangDataForm as the client data manager does, and ManualLangCommon reads an id in the
+    // current language's column; an id without text in that column, or not in the file, reads as
+    // the id itself.
+    [Fact]
+    public void UiTextIsReadFromTheLanguageFileInTheCurrentLanguagesColumn()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "lang-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(root, XMLDataHolder.DATA_FOLDER));
+        File.WriteAllText(Path.Combine(root, XMLDataHolder.DATA_FOLDER, GameLangManager.GetInstance().GetPrefix() + "UI.xml"),
+            "<root>\n<item ID=\"90001\" nameStr=\"sc-ok\" nameStrTW=\"tc-ok\" nameStrEN=\"en-ok\" nameStrTH=\"\" nameStrVI=\"\"/>\n</root>");
+        string before = Environment.GetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH");
+        int language = GameLangDataForm.sCurLanguageIndex;
+        Action load = () =>
+        {
+            XMLDataHolder holder = new XMLDataHolder();
+            Assert.True(holder.Load(GameLangManager.GetInstance().GetPrefix() + "UI.xml"));
+            GameUILangDataForm.GetInstance().Init(holder);
+        };
+        try
+        {
+            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", root);
+            load();
+            GameLangDataForm.sCurLanguageIndex = 0;
+            Assert.Equal("sc-ok", ManualLangCommon.GetString(90001));
+            GameLangDataForm.sCurLanguageIndex = 2;
+            Assert.Equal("en-ok :  ", ManualLangCommon.GetString(90001, true));
+            GameLangDataForm.sCurLanguageIndex = 3;
+            Assert.Equal("90001", ManualLangCommon.GetString(90001));
+            Assert.Equal("90002", ManualLangCommon.GetString(90002));
+        }
+        finally
+        {
+            GameLangDataForm.sCurLanguageIndex = language;
+            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", before);
+            load();
+            Directory.Delete(root, true);
+        }
+        Assert.Equal("90001", ManualLangCommon.GetString(90001));
+    }
+}
