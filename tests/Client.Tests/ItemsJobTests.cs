@@ -299,6 +299,58 @@ public class ItemsJobTests
         Assert.Equal(2, again.positionType);
     }
 
+    // A polish answer replaces a worn piece's extra attributes and score; a failed one leaves them.
+    [Fact]
+    public void PolishAnswerReplacesTheWornPiecesExtraAttributes()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "belt", 9, 1, 2401, GoodsDataType.Equipment));
+        put.items[0].item.commonItem.secondType = 7;
+        Deliver(503, put);
+        GoodsOperateItem wear = Op(GoodsContainerType.RoleBag, GoodsOperateType.Move, "belt", 0, 1, 0);
+        wear.toContainerType = (int)GoodsContainerType.Outfit;
+        C0503_GoodsOperateNotifyMessage worn = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        worn.items.Add(wear);
+        Deliver(503, worn);
+
+        ProtoEquipment.C0543_EquipmentPolishRespMessage polish = new ProtoEquipment.C0543_EquipmentPolishRespMessage
+        {
+            success = true, goodsInstanceId = "belt", containerType = (int)GoodsContainerType.Outfit, newBattleSocre = 640,
+        };
+        polish.items.Add(new ProtoCommon.AttributeWithStarItem { type = 3, value = 45, star = 2 });
+        Deliver(543, polish);
+        EquipmentData belt = (EquipmentData)Role.equipmentmanager.GetCellByInstanceId("belt").data;
+        Assert.Equal(640, belt.score);
+        Assert.Equal(45, Assert.Single(belt.attList).value);
+
+        polish.success = false;
+        polish.newBattleSocre = 1;
+        Deliver(543, polish);
+        Assert.Equal(640, belt.score);
+    }
+
+    // A refine answer for the god weapon's position goes to the current god weapon's equipment.
+    [Fact]
+    public void RefineAnswerForTheGodWeaponPositionRefinesTheCurrentWeapon()
+    {
+        ProtoGodWeapon.C1431_GodWeaponDataNotifyMessage data = new ProtoGodWeapon.C1431_GodWeaponDataNotifyMessage
+        {
+            godWeaponId = 5, fenglingItem = new ProtoGodWeapon.GodWeaponFenglingItem(), luckInfo = "",
+        };
+        data.godWeaponShapeItems.Add(new ProtoGodWeapon.GodWeaponShapeItem { godWeaponId = 5, godweaponName = "spear" });
+        Deliver(1431, data);
+
+        Deliver(570, new ProtoEquipment.C0570_EquipmentStarExecuteRespMessage
+        {
+            success = true, positionType = GodWeaponManager.GODWEAPON_POSITIONTYPE, newLevel = 4, newRate = 0.25f, newBattleScore = 3000, newEffectId = 17,
+        });
+        GodWeaponEquipmentData weapon = GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponEquipmentData;
+        Assert.Equal(4, weapon.precisionLevel);
+        Assert.Equal(3000, weapon.score);
+        Assert.Equal(17, weapon.starEffectID);
+    }
+
     // The gem cost answer replaces the costs the inlay screen reads, by gem level.
     [Fact]
     public void GemCostAnswerReplacesTheInlayCosts()
