@@ -351,6 +351,29 @@ public class ItemsJobTests
         Assert.Equal(17, weapon.starEffectID);
     }
 
+    // The make data notice decides the make screen's red points: a piece on a listed position can
+    // go up a phase while the role's level and money cover the hinted make.
+    [Fact]
+    public void MakeDataNoticeMarksPiecesThatCanGoUpAPhase()
+    {
+        ProtoCommon.MakeGoodsHintItem hint = new ProtoCommon.MakeGoodsHintItem { level = 10, materialItem = new ProtoCommon.MakeGoodsMaterialItem() };
+        hint.materialItem.tokens.Add(new ProtoCommon.TokenTypeValueItem { type = TokenTypeEnum.Silver, num = 100 });
+        ProtoCommon.MakePhaseItem phases = new ProtoCommon.MakePhaseItem { type = 3 };
+        phases.makePhaseGoodsItems.Add(new ProtoCommon.MakePhaseGoodsItem { phase = 2, makeGoodsHintItem = hint });
+        ProtoEquipmentMake.C1346_EquipmentMakeDataNotifyMessage data = new ProtoEquipmentMake.C1346_EquipmentMakeDataNotifyMessage();
+        data.items.Add(phases);
+        Deliver(1346, data);
+
+        OutfitDataManager outfit = OutfitDataManager.GetInstance();
+        Role.SetLevel(20);
+        MoneyManager.getInstance().UpdateMoney(TokenTypeEnum.Silver, 150);
+        Assert.Equal(20000, outfit.IsMakeRed(3, 10, 1));
+        Assert.Equal(0, outfit.IsMakeRed(4, 10, 1));
+        Assert.Equal(0, outfit.IsMakeRed(3, 10, 2));
+        MoneyManager.getInstance().UpdateMoney(TokenTypeEnum.Silver, 99);
+        Assert.Equal(0, outfit.IsMakeRed(3, 10, 1));
+    }
+
     // The gem cost answer replaces the costs the inlay screen reads, by gem level.
     [Fact]
     public void GemCostAnswerReplacesTheInlayCosts()

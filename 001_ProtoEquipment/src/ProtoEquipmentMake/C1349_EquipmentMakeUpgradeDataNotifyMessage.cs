@@ -5,13 +5,11 @@ namespace ProtoEquipmentMake
 	{
 		public C1349_EquipmentMakeUpgradeDataNotifyMessage() {}
 
-		private int _items;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int items
+		private readonly global::System.Collections.Generic.List<global::ProtoEquipmentMake.MakeUpgradeItem> _items = new global::System.Collections.Generic.List<global::ProtoEquipmentMake.MakeUpgradeItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoEquipmentMake.MakeUpgradeItem> items
 		{
 			get { return _items; }
-			set { _items = value; }
 		}
 
 		private global::ProtoBuf.IExtension extensionObject;
