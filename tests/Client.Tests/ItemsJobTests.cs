@@ -102,6 +102,25 @@ public class ItemsJobTests
         }
     }
 
+    // A refresh of the bag alone empties the bag before filling it and keeps the warehouse.
+    [Fact]
+    public void BagRefreshEmptiesTheBagAndKeepsTheWarehouse()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "old", 10, 1, 3701));
+        put.items.Add(Op(GoodsContainerType.WareHouse, GoodsOperateType.Add, "kept", 5, 2, 3702));
+        Deliver(503, put);
+
+        C0503_GoodsOperateNotifyMessage refresh = new C0503_GoodsOperateNotifyMessage { cleanContainerType = (int)GoodsContainerType.RoleBag };
+        refresh.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "new", 1, 1, 3703));
+        Deliver(503, refresh);
+
+        Assert.Null(Role.itemManager.GetItemCellById("old"));
+        Assert.Equal(1, Role.itemManager.itemCount);
+        Assert.Equal(2, Role.wareHouseManager.GetItemCellById("kept").count);
+    }
+
     // A warehouse item taken out moves into the bag at the given slot; the bag's requests ask for
     // the bag container and use an item by its instance.
     [Fact]
