@@ -393,6 +393,26 @@ public class ItemsJobTests
         Assert.Equal(0, outfit.IsMakeRed(3, 10, 1));
     }
 
+    // Inlaying and removing a gem give the bag piece the answer's new score; a failed inlay
+    // leaves it.
+    [Fact]
+    public void GemInlayAndRemovalAnswersSetTheNewScore()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "amulet", 0, 1, 2501, GoodsDataType.Equipment));
+        Deliver(503, put);
+        EquipmentData amulet = (EquipmentData)Role.itemManager.GetItemCellById("amulet").data;
+        int bag = (int)GoodsContainerType.RoleBag;
+
+        Deliver(546, new ProtoEquipment.C0546_EquipmentGemMosaicRespMessage { success = true, goodsInstanceId = "amulet", containerType = bag, newBattleSocre = 510 });
+        Assert.Equal(510, amulet.score);
+        Deliver(546, new ProtoEquipment.C0546_EquipmentGemMosaicRespMessage { success = false, goodsInstanceId = "amulet", containerType = bag, newBattleSocre = 1 });
+        Assert.Equal(510, amulet.score);
+        Deliver(547, new ProtoEquipment.C0547_EquipmentGemExciseRespMessage { success = true, goodsInstanceId = "amulet", containerType = bag, holeIndex = 1, newBattleSocre = 470 });
+        Assert.Equal(470, amulet.score);
+    }
+
     // The gem cost answer replaces the costs the inlay screen reads, by gem level.
     [Fact]
     public void GemCostAnswerReplacesTheInlayCosts()
