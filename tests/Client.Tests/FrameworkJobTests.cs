@@ -320,8 +320,9 @@ public class FrameworkJobTests
         Assert.Equal("duel-3", sent.parameter);
     }
 
-    // C0006: a server notice opens the same dialog as a notice: titled, with one dismiss button in
-    // place of the confirm button; dismissing closes it and answers nothing.
+    // C0006: a server notice opens the same dialog as a notice, in the dialog displayer's layer above
+    // the main UI: titled, with one dismiss button in place of the confirm button; dismissing
+    // closes it into the displayer's close layer and answers nothing.
     [Fact]
     public void ServerNoticeOpensTheDialogWithOnlyItsDismissButton()
     {
@@ -329,6 +330,7 @@ public class FrameworkJobTests
         Deliver(6, new C0006_PopupNotifyMessage { title = "Maintenance", content = "Back at noon" });
         FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 2));
         ASteinUIBase dialog = SteinModuleManager.GetInstance().GetOpennedUi(1000, 2);
+        Assert.Equal("Dialog/upon_main", dialog.transform.parent.parent.name + "/" + dialog.transform.parent.name);
         Assert.Equal("Maintenance", dialog.transform.Find("title").GetComponent<UILabel>().text);
         Assert.Equal("[2A3439]Back at noon", dialog.transform.Find("content").GetComponent<UILabel>().text);
         Assert.False(dialog.transform.Find("confirmBtnObj").gameObject.activeSelf);
@@ -338,6 +340,8 @@ public class FrameworkJobTests
         Click(dialog, "showtips");
         FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
         Assert.Null(LastSent());
+        Assert.Equal("Dialog/close", dialog.transform.parent.parent.name + "/" + dialog.transform.parent.name);
+        Assert.False(dialog.gameObject.activeSelf);
     }
 
     class UIEvents : IUIEventListener
