@@ -51,6 +51,34 @@ public class FrameworkJobTests
         Assert.True(done(), "timed out");
     }
 
+    // Reads a client data file into its form as the client data manager does, from a folder holding
+    // the given text, then (in restore) from the shipped file again.
+    static void WithFormData(ASteinDataForm form, string file, string xml, Action body)
+    {
+        string root = Path.Combine(Path.GetTempPath(), "frame-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(root, XMLDataHolder.DATA_FOLDER));
+        File.WriteAllText(Path.Combine(root, XMLDataHolder.DATA_FOLDER, file), xml);
+        string before = Environment.GetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH");
+        Action load = () =>
+        {
+            XMLDataHolder holder = new XMLDataHolder();
+            Assert.True(holder.Load(file));
+            form.Init(holder);
+        };
+        try
+        {
+            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", root);
+            load();
+            body();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", before);
+            load();
+            Directory.Delete(root, true);
+        }
+    }
+
     static List<string> ShownLabels(GameObject root)
     {
         List<string> texts = new List<string>();
@@ -76,35 +104,44 @@ public class FrameworkJobTests
 
     // C1170 lists the server's points, C1171 adds one, C1172 removes one: RedPointSystem tells its
     // listeners of each point that flips, and a point the client lit itself stays lit when the
-    // server's list no longer holds it.
+    // server's list no longer holds it. RedPoint.xml ties points to a menu function, whose dot
+    // shows while any of its points is lit.
     [Fact]
     public void ServerHintsLightAndClearRedPointsBesideTheClientsOwn()
     {
         RedPointSystem points = RedPointSystem.GetInstance();
         List<string> heard = new List<string>();
         Action<int, int, bool> listener = (id, ui, lit) => heard.Add(id + (lit ? "+" : "-"));
+        Action<int, bool> menu = (id, lit) => heard.Add("menu" + id + (lit ? "+" : "-"));
         points.onNormalPointChangeInvoke += listener;
-        try
+        points.onMenuPointChangeInvoke += menu;
+        WithFormData(points, "RedPoint.xml", "<root>\n<item id=\"9101\" menuId=\"77\" uiId=\"3\"/>\n<item id=\"9103\" menuId=\"77\" uiId=\"4\"/>\n</root>", () =>
         {
-            points.OnRedPointNomrmalChange(9102, true);
-            C1170_HintListRespMessage list = new C1170_HintListRespMessage();
-            list.hintIds.AddRange(new[] { 9101, 9102 });
-            Deliver(1170, list);
-            Assert.True(points.IsNormalHavePoint(9101));
-            Deliver(1171, new C1171_HintAddNotifyMessage { hintId = 9103 });
-            Deliver(1172, new C1172_HintRemoveNotifyMessage { hintId = 9101 });
+            try
+            {
+                points.OnRedPointNomrmalChange(9102, true);
+                C1170_HintListRespMessage list = new C1170_HintListRespMessage();
+                list.hintIds.AddRange(new[] { 9101, 9102 });
+                Deliver(1170, list);
+                Assert.True(points.IsMenuFunctionHavePoint(77));
+                Deliver(1171, new C1171_HintAddNotifyMessage { hintId = 9103 });
+                Deliver(1172, new C1172_HintRemoveNotifyMessage { hintId = 9101 });
+                Assert.True(points.IsMenuFunctionHavePoint(77));
 
-            // A new list replaces the earlier one: 9103 goes out, 9102 stays the client's.
-            Deliver(1170, new C1170_HintListRespMessage());
-            Assert.Equal(new[] { "9102+", "9101+", "9103+", "9101-", "9103-" }, heard);
-            Assert.True(points.IsNormalHavePoint(9102));
-            Assert.False(points.IsNormalHavePoint(9103));
-        }
-        finally
-        {
-            points.onNormalPointChangeInvoke -= listener;
-            points.ClearRedPointList();
-        }
+                // A new list replaces the earlier one: 9103 goes out, 9102 stays the client's.
+                Deliver(1170, new C1170_HintListRespMessage());
+                Assert.Equal(new[] { "9102+", "9101+", "menu77+", "9103+", "menu77+", "9101-", "menu77-", "9103-", "menu77-" }, heard);
+                Assert.True(points.IsNormalHavePoint(9102));
+                Assert.False(points.IsNormalHavePoint(9103));
+                Assert.False(points.IsMenuFunctionHavePoint(77));
+            }
+            finally
+            {
+                points.onNormalPointChangeInvoke -= listener;
+                points.onMenuPointChangeInvoke -= menu;
+                points.ClearRedPointList();
+            }
+        });
     }
 
     // The settings screen changes settings and saves: the changed names are published once, the
@@ -395,37 +432,25 @@ public class FrameworkJobTests
     [Fact]
     public void UiTextIsReadFromTheLanguageFileInTheCurrentLanguagesColumn()
     {
-        string root = Path.Combine(Path.GetTempPath(), "lang-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(Path.Combine(root, XMLDataHolder.DATA_FOLDER));
-        File.WriteAllText(Path.Combine(root, XMLDataHolder.DATA_FOLDER, GameLangManager.GetInstance().GetPrefix() + "UI.xml"),
-            "<root>\n<item ID=\"90001\" nameStr=\"sc-ok\" nameStrTW=\"tc-ok\" nameStrEN=\"en-ok\" nameStrTH=\"\" nameStrVI=\"\"/>\n</root>");
-        string before = Environment.GetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH");
         int language = GameLangDataForm.sCurLanguageIndex;
-        Action load = () =>
+        WithFormData(GameUILangDataForm.GetInstance(), GameLangManager.GetInstance().GetPrefix() + "UI.xml",
+            "<root>\n<item ID=\"90001\" nameStr=\"sc-ok\" nameStrTW=\"tc-ok\" nameStrEN=\"en-ok\" nameStrTH=\"\" nameStrVI=\"\"/>\n</root>", () =>
         {
-            XMLDataHolder holder = new XMLDataHolder();
-            Assert.True(holder.Load(GameLangManager.GetInstance().GetPrefix() + "UI.xml"));
-            GameUILangDataForm.GetInstance().Init(holder);
-        };
-        try
-        {
-            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", root);
-            load();
-            GameLangDataForm.sCurLanguageIndex = 0;
-            Assert.Equal("sc-ok", ManualLangCommon.GetString(90001));
-            GameLangDataForm.sCurLanguageIndex = 2;
-            Assert.Equal("en-ok :  ", ManualLangCommon.GetString(90001, true));
-            GameLangDataForm.sCurLanguageIndex = 3;
-            Assert.Equal("90001", ManualLangCommon.GetString(90001));
-            Assert.Equal("90002", ManualLangCommon.GetString(90002));
-        }
-        finally
-        {
-            GameLangDataForm.sCurLanguageIndex = language;
-            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", before);
-            load();
-            Directory.Delete(root, true);
-        }
+            try
+            {
+                GameLangDataForm.sCurLanguageIndex = 0;
+                Assert.Equal("sc-ok", ManualLangCommon.GetString(90001));
+                GameLangDataForm.sCurLanguageIndex = 2;
+                Assert.Equal("en-ok :  ", ManualLangCommon.GetString(90001, true));
+                GameLangDataForm.sCurLanguageIndex = 3;
+                Assert.Equal("90001", ManualLangCommon.GetString(90001));
+                Assert.Equal("90002", ManualLangCommon.GetString(90002));
+            }
+            finally
+            {
+                GameLangDataForm.sCurLanguageIndex = language;
+            }
+        });
         Assert.Equal("90001", ManualLangCommon.GetString(90001));
     }
 }
