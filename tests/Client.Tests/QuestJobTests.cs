@@ -1,0 +1,313 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Albenor.Commons.Network;
+using ProtoQuest;
+using UnityEngine;
+using Xunit;
+
+[Collection("Client")]
+public class QuestJobTests
+{
+    public QuestJobTests(ClientStartFixture client)
+    {
+    }
+
+    // A server message as the connector hands it on: queued under the negated command number and
+    // dispatched to the managers' handlers on the next frame.
+    static Notification Deliver<T>(int command, T message)
+    {
+        Notification n = new Notification(-command);
+        n.SetData(message);
+        object connector = GameServerHelper.GetInstance().Connector;
+        Queue<Notification> queue = (Queue<Notification>)typeof(DefaultConnector)
+            .GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
+        lock (queue)
+            queue.Enqueue(n);
+        PlayerLoopRunner.Frame();
+        return n;
+    }
+
+    // The last request GameServerHelper put on the connector.
+    static T Sent<T>(int command)
+    {
+        GameServerHelper helper = GameServerHelper.GetInstance();
+        Assert.Equal(command, (int)typeof(GameServerHelper).GetField("mPreMsgId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(helper));
+        byte[] bytes = SentBytes();
+        Assert.NotNull(bytes);
+        helper.ResetPreMsg();
+        using (MemoryStream ms = new MemoryStream(bytes))
+            return ProtoBuf.Serializer.Deserialize<T>(ms);
+    }
+
+    static byte[] SentBytes()
+    {
+        return (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameServerHelper.GetInstance());
+    }
+
+    static GameQuestManager Quests
+    {
+        get { return RoleCharacter.GetInstance().RolePlayer.questManager; }
+    }
+
+    static QuestBaseItem Base(int id, int type)
+    {
+        return new QuestBaseItem { questId = id, type = type, questName = "q" + id, submitItem = new QuestStateItem() };
+    }
+
+    static RoleQuestItem Held(int id, int type, int state)
+    {
+        RoleQuestItem item = new RoleQuestItem { questId = id, state = state, questBaseItem = Base(id, type) };
+        item.roleQuestConditionItemList.Add(new RoleQuestConditionItem { condNum = 5 });
+        return item;
+    }
+
+    // The quest list is a snapshot: the held and can-accept quests replace what the manager held.
+    [Fact]
+    public void QuestListNotifyReplacesTheHeldQuests()
+    {
+        Quests.AddQuest(Held(999, 2, 2));
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.basicItemList.Add(new QuestBasicItem { type = 2, name = "branch" });
+        list.roleQuestItemList.Add(Held(101, 2, 2));
+        list.canAcceptQuestList.Add(Base(102, 2));
+        list.ringValue = 7;
+        Notification n = Deliver(430, list);
+
+        Assert.True(n.Used);
+        Assert.Null(Quests.FindQuestById(999));
+        Assert.Equal(2, Quests.FindQuestById(101).state);
+        Assert.Equal(QuestState.CanAccepted, Quests.FindQuestById(102).state);
+        Assert.Equal("branch", Quests.GetBasicItemByType(2).name);
+        Assert.Equal(7, Quests.RingChestLuckValue);
+    }
+
+    // An accept answer moves the quest from can-accept to held, once, and tells the quest
+    // listeners; a refused accept leaves the list as it was.
+    [Fact]
+    public void AcceptAnswerHoldsTheQuestOnceAndARefusalChangesNothing()
+    {
+        Deliver(430, new C0430_RoleQuestListNotifyMessage { canAcceptQuestList = { Base(201, 12) } });
+        int heard = 0;
+        GameRoleQuestUpdate listener = m => heard++;
+        Quests.roleQuestEvent += listener;
+        try
+        {
+            Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = false, failureInfo = "no", roleQuest = Held(201, 12, QuestState.Accepted) });
+            Assert.Equal(QuestState.CanAccepted, Quests.FindQuestById(201).state);
+
+            RoleQuestItem accepted = Held(201, 12, QuestState.Accepted);
+            accepted.questBaseItem.acceptItem = new QuestStateItem();
+            Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = true, roleQuest = accepted });
+            Assert.Single(Quests.roleQuestList.FindAll(q => q.questId == 201));
+            Assert.Equal(QuestState.Accepted, Quests.FindQuestById(201).state);
+            Assert.Equal(1, heard);
+        }
+        finally
+        {
+            Quests.roleQuestEvent -= listener;
+        }
+    }
+
+    // Progress of a held quest comes in an update; one that reaches "ready to hand in" (the
+    // server's 1; 3 is accepted) is handed in at once when its type delivers by itself. Updates of
+    // quests not held are ignored.
+    [Fact]
+    public void UpdateCarriesProgressAndAutoDeliversAFinishedQuest()
+    {
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.basicItemList.Add(new QuestBasicItem { type = 2, auto = true });
+        list.roleQuestItemList.Add(Held(301, 2, 3));
+        Deliver(430, list);
+        GameServerHelper.GetInstance().ResetPreMsg();
+
+        Deliver(431, new C0431_UpdateRoleQuestNotifyMessage { questId = 301, state = 3, curCondNum = 2, condNum = 5 });
+        Assert.Equal(2, Quests.FindQuestById(301).roleQuestConditionItemList[0].curCondNum);
+        Deliver(431, new C0431_UpdateRoleQuestNotifyMessage { questId = 999, state = QuestState.COMPLETED });
+        Assert.Null(Quests.FindQuestById(999));
+        Assert.Null(SentBytes());
+
+        Deliver(431, new C0431_UpdateRoleQuestNotifyMessage { questId = 301, state = 1, curCondNum = 5, condNum = 5 });
+        C0433_DeliverRoleQuestReqMessage deliver = Sent<C0433_DeliverRoleQuestReqMessage>(433);
+        Assert.Equal(301, deliver.questId);
+        Assert.False(deliver.doubleReward);
+    }
+
+    // Giving a quest up drops it and tells the listeners; the midnight reset replaces every
+    // quest of the listed types with the server's new ones.
+    [Fact]
+    public void GiveUpDropsTheQuestAndMidnightReplacesWholeTypes()
+    {
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.roleQuestItemList.Add(Held(401, 5, QuestState.Accepted));
+        list.roleQuestItemList.Add(Held(402, 6, QuestState.Accepted));
+        list.roleQuestItemList.Add(Held(403, 6, QuestState.Accepted));
+        Deliver(430, list);
+        int heard = 0;
+        GameRoleQuestUpdate listener = m => heard++;
+        Quests.roleQuestEvent += listener;
+        try
+        {
+            Deliver(453, new C0453_QuestGiveUpRespMessage { questId = 401 });
+            Assert.Null(Quests.FindQuestById(401));
+            Assert.Equal(1, heard);
+
+            C0595_QuestMidnightNotifyMessage midnight = new C0595_QuestMidnightNotifyMessage();
+            midnight.questTypeList.Add(6);
+            midnight.roleQuestItemList.Add(Held(404, 6, QuestState.Accepted));
+            Deliver(595, midnight);
+            Assert.Equal(new[] { 404 }, Quests.FindQuestByType(6).ConvertAll(q => q.questId).ToArray());
+            Assert.Equal(2, heard);
+        }
+        finally
+        {
+            Quests.roleQuestEvent -= listener;
+        }
+    }
+
+    // Accepting sends the quest id without the team flag; a team-ghost quest is handed in with the
+    // standing double-reward choice and no option count, whatever the caller asked.
+    [Fact]
+    public void AcceptAndDeliverRequestsCarryTheQuest()
+    {
+        GameServerHelper.GetInstance().ResetPreMsg();
+        Quests.sendAcceptQuestMessage(77);
+        C0432_AcceptRoleQuestReqMessage accept = Sent<C0432_AcceptRoleQuestReqMessage>(432);
+        Assert.Equal(77, accept.questId);
+        Assert.False(accept.team);
+
+        Quests.SendDeliverQuest(78, (int)QuestType.TeamGhostQuest, !QuestConstants.doubleSpend, 3);
+        C0433_DeliverRoleQuestReqMessage ghost = Sent<C0433_DeliverRoleQuestReqMessage>(433);
+        Assert.Equal(78, ghost.questId);
+        Assert.Equal(QuestConstants.doubleSpend, ghost.doubleReward);
+        Assert.Equal(0, ghost.param);
+
+        Quests.SendDeliverQuest(79, 2, true, 3);
+        C0433_DeliverRoleQuestReqMessage plain = Sent<C0433_DeliverRoleQuestReqMessage>(433);
+        Assert.True(plain.doubleReward);
+        Assert.Equal(3, plain.param);
+    }
+
+    // The repeat-quest panel's answer drops the quest given back and lists the offered one as
+    // can-accept, without accepting it by itself.
+    [Fact]
+    public void RepeatPanelAnswerSwapsTheDroppedQuestForTheOffer()
+    {
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.basicItemList.Add(new QuestBasicItem { type = 7, auto = true });
+        list.roleQuestItemList.Add(Held(501, 7, 3));
+        list.roleQuestItemList.Add(Held(502, 7, 3));
+        Deliver(430, list);
+        GameServerHelper.GetInstance().ResetPreMsg();
+
+        Deliver(451, new C0451_QuestRepeatPanelRespMessage { questId = 501, questType = 7, item = Base(503, 7) });
+        Assert.Null(Quests.FindQuestById(501));
+        Assert.NotNull(Quests.FindQuestById(502));
+        Assert.Equal(QuestState.CanAccepted, Quests.FindQuestById(503).state);
+        Assert.Null(SentBytes());
+
+        // No quest id: every quest of the type goes.
+        Deliver(451, new C0451_QuestRepeatPanelRespMessage { questId = 0, questType = 7, item = Base(504, 7) });
+        Assert.Equal(new[] { 504 }, Quests.FindQuestByType(7).ConvertAll(q => q.questId).ToArray());
+    }
+
+    // The VIP level notice sets the role's level and tells its listeners; the panel request names
+    // the level it claims.
+    [Fact]
+    public void VipLevelNoticeSetsTheRoleLevelAndThePanelRequestNamesALevel()
+    {
+        GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
+        List<int> heard = new List<int>();
+        SteinIntDele listener = v => heard.Add(v);
+        role.OnVipChange += listener;
+        try
+        {
+            Deliver(993, new ProtoVip.C0993_VipLevelNotifyMessage { vipLevel = 6 });
+            Assert.Equal(6, role.VipLevel);
+            Assert.Equal(new[] { 6 }, heard.ToArray());
+        }
+        finally
+        {
+            role.OnVipChange -= listener;
+        }
+
+        GameServerHelper.GetInstance().ResetPreMsg();
+        VipServerRequest.SendVipPanelReq(4);
+        Assert.Equal(4, Sent<ProtoVip.C0990_VipPanelReqMessage>(990).vipLevel);
+    }
+
+    // The reward functions notice is kept for the award hub, which lists the functions open at
+    // the role's level, in the server's order.
+    [Fact]
+    public void RewardFunctionsAreKeptAndListedUpToTheRoleLevel()
+    {
+        ProtoReward.C1010_RewardFunctionNotifyMessage notify = new ProtoReward.C1010_RewardFunctionNotifyMessage();
+        notify.items.Add(new ProtoReward.RewardDataItem { ids = 3, openLevel = 1, name = "sign" });
+        notify.items.Add(new ProtoReward.RewardDataItem { ids = 4, openLevel = 31, name = "online" });
+        notify.items.Add(new ProtoReward.RewardDataItem { ids = 5, openLevel = 30, name = "level" });
+        Deliver(1010, notify);
+        RoleCharacter.GetInstance().RolePlayer.SetLevel(30);
+
+        AwardDataManager awards = AwardDataManager.GetInstance();
+        Assert.Equal(3, awards.RewardServerData.items.Count);
+        awards.AwardTypeDivide();
+        awards.AwardTypeDivide();
+        Assert.Equal(new[] { "sign", "level" }, awards.functionList.ConvertAll(f => f.Name).ToArray());
+        Assert.Equal(5, awards.functionList[1].UI_Type);
+    }
+
+    // A battlefield praise is shown and also kept in the chat as a system message.
+    [Fact]
+    public void BattlefieldPraiseGoesIntoTheChatAsASystemMessage()
+    {
+        Deliver(805, new ProtoBattlefield.C0805_BattlefieldLikeNotifyMessage { info = "praised" });
+        ProtoChat.C1802_ChatRouteNotifyMessage last = ChatMessageManager.GetInstance().GetMessageList().FindLast(m => m.content == "praised");
+        Assert.NotNull(last);
+        Assert.Equal((int)ChatMessageManager.ChannelType.SYSTEM, last.channelType);
+    }
+
+    // The count and added-content notices change the entry of their quest type and tell its
+    // listeners; the ring luck notice keeps the new luck value. The quest panel then lists the
+    // types open at the role's level, god-weapon quests never.
+    [Fact]
+    public void TypeNoticesChangeTheTypeEntryThatThePanelListsByLevel()
+    {
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.basicItemList.Add(new QuestBasicItem { type = 8, openLevel = 20, curTime = 1 });
+        list.basicItemList.Add(new QuestBasicItem { type = 9, openLevel = 21 });
+        list.basicItemList.Add(new QuestBasicItem { type = (int)QuestType.GodWeaponQuest, openLevel = 1 });
+        Deliver(430, list);
+        List<int> heard = new List<int>();
+        Quests.OnUpdateQuestBasicItem = t => heard.Add(t);
+        try
+        {
+            Deliver(449, new C0449_QuestCountNotifyMessage { questType = 8, newValue = 4 });
+            Deliver(440, new C0440_QuestAddedNotifyMessage { questType = 8, addedContent = "more" });
+            Deliver(455, new C0455_QuestRingLuckValueNotifyMessage { newValue = 12 });
+        }
+        finally
+        {
+            Quests.OnUpdateQuestBasicItem = null;
+        }
+        Assert.Equal(4, Quests.GetBasicItemByType(8).curTime);
+        Assert.Equal("more", Quests.GetBasicItemByType(8).addedContent);
+        Assert.Equal(new[] { 8, 8 }, heard.ToArray());
+        Assert.Equal(12, Quests.RingChestLuckValue);
+
+        Assert.Equal(new[] { 8 }, Quests.GetRightBasicItemList(20).ConvertAll(b => b.type).ToArray());
+        Assert.Equal(new[] { 8, 9 }, Quests.GetRightBasicItemList(21).ConvertAll(b => b.type).ToArray());
+    }
+
+    // A cross-server 1v1 match keeps the opponent for the match screen, which reads it on opening.
+    [Fact]
+    public void OneVsOneMatchKeepsTheOpponentForTheMatchScreen()
+    {
+        ProtoArena.C0699_ArenaDarkTargetDataNotifyMessage match = new ProtoArena.C0699_ArenaDarkTargetDataNotifyMessage { countDown = 5 };
+        match.targetItem = new ProtoArena.ArenaRoleItem { roleId = 88, roleName = "rival" };
+        Notification n = Deliver(699, match);
+        Assert.True(n.Used);
+        ProtoArena.C0699_ArenaDarkTargetDataNotifyMessage kept = Battle1v1Data.GetInstance().mMsg0699;
+        Assert.Equal("rival", kept.targetItem.roleName);
+        Assert.Equal(5, kept.countDown);
+    }
+}
