@@ -8,6 +8,7 @@ using System.Threading;
 using Albenor.Commons.Network;
 using GameServer;
 using ProtoLogin;
+using ProtoRole;
 using ProtoBase;
 using ProtoHint;
 using UnityEngine;
@@ -452,5 +453,36 @@ public class FrameworkJobTests
             }
         });
         Assert.Equal("90001", ManualLangCommon.GetString(90001));
+    }
+
+    // Tutorials: C0330 hands over the tutorials already played; C1566 reports a client condition,
+    // which arms the steps of the tutorial waiting on it and reports that tutorial played (C0330).
+    // A played tutorial neither triggers nor is reported again.
+    [Fact]
+    public void GuideConditionArmsItsTutorialAndReportsItPlayedOnlyOnce()
+    {
+        PlayerGuideManager guides = PlayerGuideManager.GetInstance();
+        WithFormData(guides, "guide.xml", "<root>\n<item Id=\"9501\" STEP=\"1\" Type=\"15\" ConditionID=\"77\"/>\n"
+            + "<item Id=\"9501\" STEP=\"2\" Type=\"15\" ConditionID=\"77\"/>\n<item Id=\"9502\" STEP=\"1\" Type=\"15\" ConditionID=\"78\"/>\n</root>", () =>
+        {
+            C0330_RoleNewbieGuideNotifyMessage played = new C0330_RoleNewbieGuideNotifyMessage();
+            played.guideList.Add(9502);
+            Deliver(330, played);
+            Assert.False(guides.GuideIsOpen(9501, 1));
+
+            GameServerHelper.GetInstance().ResetPreMsg();
+            Deliver(1566, new ProtoPlayNotice.C1566_GuideActiveRespMessage { conditionValue = "77" });
+            Assert.True(guides.GuideIsOpen(9501, 1));
+            Assert.True(guides.GuideIsOpen(9501, 2));
+            Assert.Equal(330, LastSent().CommandId);
+            Assert.Equal(9501, LastSent().GetData<C0330_RoleNewbieGuideReqMessage>().guideId);
+
+            GameServerHelper.GetInstance().ResetPreMsg();
+            Deliver(1566, new ProtoPlayNotice.C1566_GuideActiveRespMessage { conditionValue = "78" });
+            Assert.False(guides.GuideIsExit(9502, 1));
+            Deliver(1566, new ProtoPlayNotice.C1566_GuideActiveRespMessage { conditionValue = "77" });
+            Assert.Null(LastSent());
+        });
+        Deliver(330, new C0330_RoleNewbieGuideNotifyMessage());
     }
 }
