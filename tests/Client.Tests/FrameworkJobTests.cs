@@ -47,7 +47,7 @@ public class FrameworkJobTests
         for (int i = 0; i < 300 && !done(); i++)
         {
             PlayerLoopRunner.Frame();
-            System.Threading.Thread.Sleep(2);
+            Thread.Sleep(2);
         }
         Assert.True(done(), "timed out");
     }
