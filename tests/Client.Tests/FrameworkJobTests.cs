@@ -235,13 +235,14 @@ public class FrameworkJobTests
             // The connector sends a heartbeat once nothing is sent within its interval; the reply is
             // handed on only at the next frame, so the ping counts the time until then.
             IConnector connector = GameServerHelper.GetInstance().Connector;
-            connector.HeartbeatInterval = 100;
+            // A send wakes the connector's sending thread, which then waits the new interval.
+            connector.HeartbeatInterval = 300;
             GameServerHelper.GetInstance().ResetPreMsg();
             ClockManager.GetInstance().SendSyncMessage();
-            Thread.Sleep(400);
+            Thread.Sleep(450);
             Frames(1);
             connector.HeartbeatInterval = 0;
-            Assert.InRange(GameServerHelper.GetInstance().PingTime, 1, 400);
+            Assert.InRange(GameServerHelper.GetInstance().PingTime, 20, 300);
         }
         finally
         {
