@@ -199,6 +199,27 @@ public class SocialJobTests
         chat.Clear();
     }
 
+    // Chat rooms: a successful enter (1810) is kept, a refused one keeps the last; the anchors' answer (1812) is kept and
+    // leaving the room (1811) empties its anchors, a refused leave does not.
+    [Fact]
+    public void ChatRoomEnterAnchorsAndLeave()
+    {
+        ChatMessageManager chat = ChatMessageManager.GetInstance();
+        Deliver(-1810, new C1810_ChatRoomEnterRespMessage { result = 1, info = "in" });
+        Deliver(-1810, new C1810_ChatRoomEnterRespMessage { result = 2, info = "full" });
+        Assert.Equal("in", chat.mMsg1810.info);
+
+        C1812_ChatRoomAnchorRespMessage anchors = new C1812_ChatRoomAnchorRespMessage();
+        anchors.anchors.Add(new ChatAnchorItem());
+        anchors.anchors.Add(new ChatAnchorItem());
+        Deliver(-1812, anchors);
+        Assert.Equal(2, chat.mMsg1812.anchors.Count);
+        Deliver(-1811, new C1811_ChatRoomExitRespMessage { result = 0, info = "no" });
+        Assert.Equal(2, chat.mMsg1812.anchors.Count);
+        Deliver(-1811, new C1811_ChatRoomExitRespMessage { result = 1 });
+        Assert.Empty(chat.mMsg1812.anchors);
+    }
+
     // Sending a chat line: colour codes are stripped and, with translation off, it goes out as 1801 with no language.
     [Fact]
     public void ChatSendStripsColourCodesAndSendsTheLine()
