@@ -413,6 +413,23 @@ public class SocialJobTests
         Assert.Equal(0, LastSent<C2615_TeamFollowReqMessage>(2615).follow);
     }
 
+    // 2616: a member's follow state reaches my team through the team module; mine says whether I follow.
+    [Fact]
+    public void TeamFollowStatusMarksTheFollower()
+    {
+        TeamlistManager teams = TeamlistManager.GetInstance();
+        teams.LeaveTeam(int.Parse(Me));
+        Deliver(-2609, new C2609_TeamDataNotifyMessage { teamItem = Team(96, Member(81, true), Member(int.Parse(Me))) });
+        Assert.False(teams.isFollow);
+        Deliver(-2616, new C2616_TeamFollowStatusNotifyMessage { roleId = int.Parse(Me), follow = 1 });
+        // The team module loads on its first call and then runs the commands it was given.
+        for (int i = 0; i < 30 && !teams.isFollow; i++)
+            PlayerLoopRunner.Frame();
+        Assert.True(teams.isFollow);
+        Assert.Equal(0, teams.GetTeamLeader().follow);
+        teams.LeaveTeam(int.Parse(Me));
+    }
+
     // 2601: the open teams are listed with their members' relations (a couple before a friend; a friend of
     // relation 1 by sex, of relation 2 SiDang); a listed team that holds me becomes my team.
     [Fact]
