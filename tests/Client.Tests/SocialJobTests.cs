@@ -430,6 +430,33 @@ public class SocialJobTests
         teams.LeaveTeam(int.Parse(Me));
     }
 
+    // The team goals that role enter hands on: items of one goal merge into one goal with a level range each; my goals
+    // are those I am level enough for; a goal's team index is found by its range's lowest level.
+    [Fact]
+    public void TeamGoalsMergeRangesAndKeepMineByLevel()
+    {
+        TeamBaseManager goals = TeamBaseManager.GetInstance();
+        goals.ClearTeamInfo();
+        RoleCharacter.GetInstance().RolePlayer.SetLevel(40);
+        List<TeamBaseItem> items = new List<TeamBaseItem>
+        {
+            new TeamBaseItem { targetType = 1, targetId = 5, minLevel = 10, maxLevel = 30, indexId = 11, targetName = "Cave", maxMember = 3 },
+            new TeamBaseItem { targetType = 1, targetId = 5, minLevel = 31, maxLevel = 60, indexId = 12, targetName = "Cave", maxMember = 3 },
+            new TeamBaseItem { targetType = 2, targetId = 3, minLevel = 70, maxLevel = 80, indexId = 21, targetName = "Peak", maxMember = 5 },
+        };
+        goals.setInfo(items);
+        goals.setInfo(items);
+
+        Assert.Equal(2, goals.teamBaseList.Count);
+        Assert.Equal(2, goals.teamBaseList[0].levelLimitList.Count);
+        Assert.Equal("Peak", goals.GetTeamInfoByIndexID(21).targetName);
+        Assert.Equal(5, goals.GetTargetMaxMemberCountByID(2, 3));
+        Assert.Equal(new[] { 1 }, goals.AllTargetTypeList().ToArray());
+        Assert.Equal(12, goals.getIndexID(1, 5, 31));
+        Assert.Equal(-1, goals.GetIndexID(2, 3));
+        goals.ClearTeamInfo();
+    }
+
     // 2601: the open teams are listed with their members' relations (a couple before a friend; a friend of
     // relation 1 by sex, of relation 2 SiDang); a listed team that holds me becomes my team.
     [Fact]
