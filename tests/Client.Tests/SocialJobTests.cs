@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Albenor.Commons.Network;
 using UnityEngine;
@@ -218,6 +219,32 @@ public class SocialJobTests
         Assert.Equal(2, chat.mMsg1812.anchors.Count);
         Deliver(-1811, new C1811_ChatRoomExitRespMessage { result = 1 });
         Assert.Empty(chat.mMsg1812.anchors);
+    }
+
+    // Frames until the toast shows this text (the toast spaces its lines half a second apart in real time).
+    static void ToastShows(string text)
+    {
+        for (int i = 0; i < 600; i++)
+        {
+            ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
+            if (toast != null && toast.GetComponentsInChildren<UILabel>(false).Any(l => l.text == text))
+                return;
+            PlayerLoopRunner.Frame();
+            System.Threading.Thread.Sleep(5);
+        }
+        Assert.Fail("no toast: " + text);
+    }
+
+    // A refused chat line (1801), block (1208) or team recruit (2612) shows the server's reason in the toast.
+    [Fact]
+    public void RefusalsToastTheServersReason()
+    {
+        Deliver(-1801, new C1801_ChatSendRespMessage { success = false, info = "Too fast" });
+        ToastShows("Too fast");
+        Deliver(-1208, new ProtoFriend.C1208_FriendBlockAddRespMessage { success = false, info = "Already blocked" });
+        ToastShows("Already blocked");
+        Deliver(-2612, new C2612_TeamRecruitRespMessage { flag = 0, failInfo = "No slot" });
+        ToastShows("No slot");
     }
 
     // Sending a chat line: colour codes are stripped and, with translation off, it goes out as 1801 with no language.
