@@ -221,16 +221,21 @@ public class SocialJobTests
         Assert.Empty(chat.mMsg1812.anchors);
     }
 
-    // Frames until the toast shows this text (the toast spaces its lines half a second apart in real time).
+    // Frames until the toast holds this text, shown or waiting its turn (it shows a line each half second).
     static void ToastShows(string text)
     {
-        for (int i = 0; i < 600; i++)
+        for (int i = 0; i < 300; i++)
         {
             ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
-            if (toast != null && toast.GetComponentsInChildren<UILabel>(false).Any(l => l.text == text))
-                return;
+            if (toast != null)
+            {
+                System.Collections.IEnumerable waiting = (System.Collections.IEnumerable)typeof(ToastDialogUI)
+                    .GetField("toastList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(toast);
+                if (toast.GetComponentsInChildren<UILabel>(false).Any(l => l.text == text)
+                    || waiting.Cast<object>().Any(item => (string)item.GetType().GetField("str").GetValue(item) == text))
+                    return;
+            }
             PlayerLoopRunner.Frame();
-            System.Threading.Thread.Sleep(5);
         }
         Assert.Fail("no toast: " + text);
     }
