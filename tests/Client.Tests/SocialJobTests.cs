@@ -20,7 +20,9 @@ public class SocialJobTests
     public SocialJobTests(ClientStartFixture client)
     {
         RoleCharacter.GetInstance().RolePlayer.SetRoleId(Me);
+        // Forget the last send, so LastSent sees only this test's.
         GameServerHelper.GetInstance().ResetPreMsg();
+        typeof(GameServerHelper).GetField("mPreMsgId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(GameServerHelper.GetInstance(), 0);
     }
 
     // A server message as the connector hands it on (under the negated command number, as the server sends it):
