@@ -102,6 +102,25 @@ public class ItemsJobTests
         }
     }
 
+    // A refresh of the bag alone empties the bag before filling it and keeps the warehouse.
+    [Fact]
+    public void BagRefreshEmptiesTheBagAndKeepsTheWarehouse()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "old", 10, 1, 3701));
+        put.items.Add(Op(GoodsContainerType.WareHouse, GoodsOperateType.Add, "kept", 5, 2, 3702));
+        Deliver(503, put);
+
+        C0503_GoodsOperateNotifyMessage refresh = new C0503_GoodsOperateNotifyMessage { cleanContainerType = (int)GoodsContainerType.RoleBag };
+        refresh.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "new", 1, 1, 3703));
+        Deliver(503, refresh);
+
+        Assert.Null(Role.itemManager.GetItemCellById("old"));
+        Assert.Equal(1, Role.itemManager.itemCount);
+        Assert.Equal(2, Role.wareHouseManager.GetItemCellById("kept").count);
+    }
+
     // A warehouse item taken out moves into the bag at the given slot; the bag's requests ask for
     // the bag container and use an item by its instance.
     [Fact]
@@ -188,6 +207,56 @@ public class ItemsJobTests
         Assert.Equal(2101, back.data.goodsId);
     }
 
+    // A cooldown notice cools the bag's consumables of its group, for the time it names or, for
+    // none, the goods' own interval; other groups stay ready.
+    [Fact]
+    public void CooldownNoticeCoolsTheConsumablesOfItsGroup()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "red", 18, 2, 3501));
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "blue", 19, 2, 3502));
+        put.items[0].item.foodItem = new GoodsFoodItem { coolDownId = 3, coolDownTime = 12 };
+        put.items[1].item.foodItem = new GoodsFoodItem { coolDownId = 4, coolDownTime = 8 };
+        Deliver(503, put);
+        ComsumableGoodsData red = (ComsumableGoodsData)Role.itemManager.GetItemCellById("red").data;
+        ComsumableGoodsData blue = (ComsumableGoodsData)Role.itemManager.GetItemCellById("blue").data;
+
+        Deliver(520, new C0520_GoodsUseCoolDownTimeNotifyMessage { coolDownId = 3, coolDownTime = 5 });
+        Assert.Equal(5f, red.leftTime);
+        Assert.Equal(0f, blue.leftTime);
+        Deliver(520, new C0520_GoodsUseCoolDownTimeNotifyMessage { coolDownId = 4, coolDownTime = -1 });
+        Assert.Equal(8f, blue.leftTime);
+    }
+
+    // A bag cell's tips first fetch goods lacking their text; equipment whose slot is worn asks
+    // the server for the comparison by instance.
+    [Fact]
+    public void BagTipsFetchMissingTextAndAskToCompareWithTheWornPiece()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "herb", 4, 1, 3601));
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "ring0", 5, 1, 2301, GoodsDataType.Equipment));
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "ring1", 7, 1, 2302, GoodsDataType.Equipment));
+        put.items[1].item.commonItem.secondType = put.items[2].item.commonItem.secondType = 5;
+        put.items[2].item.commonItem.desc = "a ring";
+        Deliver(503, put);
+        GoodsOperateItem wear = Op(GoodsContainerType.RoleBag, GoodsOperateType.Move, "ring0", 0, 1, 0);
+        wear.toContainerType = (int)GoodsContainerType.Outfit;
+        C0503_GoodsOperateNotifyMessage worn = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        worn.items.Add(wear);
+        Deliver(503, worn);
+
+        TipsUtils.OpenTips(TipsSource.RoleBackPack, Role.itemManager.GetItemCellById("herb"));
+        Assert.Equal(3601, Sent<C0507_GoodsBaseInfoReqMessage>(507).goodsId);
+        TipsUtils.OpenTips(TipsSource.RoleBackPack, Role.itemManager.GetItemCellById("ring1"));
+        C0515_GoodsEquipmentDetailReqMessage compare = Sent<C0515_GoodsEquipmentDetailReqMessage>(515);
+        Assert.Equal("ring1", compare.goodsInstanceId);
+        Assert.Equal(0, compare.goodsId);
+        Assert.Equal((int)TipsSource.RoleBackPack, compare.tipsSource);
+    }
+
     // An expansion notice unlocks the next cells of the container it names.
     [Fact]
     public void ExpansionNoticeUnlocksCellsOfItsContainer()
@@ -247,6 +316,101 @@ public class ItemsJobTests
         ProtoEquipment.C0540_EquipmentStrengthenInfoReqMessage again = Sent<ProtoEquipment.C0540_EquipmentStrengthenInfoReqMessage>(540);
         Assert.Equal("e1", again.goodsInstanceId);
         Assert.Equal(2, again.positionType);
+    }
+
+    // A polish answer replaces a worn piece's extra attributes and score; a failed one leaves them.
+    [Fact]
+    public void PolishAnswerReplacesTheWornPiecesExtraAttributes()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "belt", 9, 1, 2401, GoodsDataType.Equipment));
+        put.items[0].item.commonItem.secondType = 7;
+        Deliver(503, put);
+        GoodsOperateItem wear = Op(GoodsContainerType.RoleBag, GoodsOperateType.Move, "belt", 0, 1, 0);
+        wear.toContainerType = (int)GoodsContainerType.Outfit;
+        C0503_GoodsOperateNotifyMessage worn = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        worn.items.Add(wear);
+        Deliver(503, worn);
+
+        ProtoEquipment.C0543_EquipmentPolishRespMessage polish = new ProtoEquipment.C0543_EquipmentPolishRespMessage
+        {
+            success = true, goodsInstanceId = "belt", containerType = (int)GoodsContainerType.Outfit, newBattleSocre = 640,
+        };
+        polish.items.Add(new ProtoCommon.AttributeWithStarItem { type = 3, value = 45, star = 2 });
+        Deliver(543, polish);
+        EquipmentData belt = (EquipmentData)Role.equipmentmanager.GetCellByInstanceId("belt").data;
+        Assert.Equal(640, belt.score);
+        Assert.Equal(45, Assert.Single(belt.attList).value);
+
+        polish.success = false;
+        polish.newBattleSocre = 1;
+        Deliver(543, polish);
+        Assert.Equal(640, belt.score);
+    }
+
+    // A refine answer for the god weapon's position goes to the current god weapon's equipment.
+    [Fact]
+    public void RefineAnswerForTheGodWeaponPositionRefinesTheCurrentWeapon()
+    {
+        ProtoGodWeapon.C1431_GodWeaponDataNotifyMessage data = new ProtoGodWeapon.C1431_GodWeaponDataNotifyMessage
+        {
+            godWeaponId = 5, fenglingItem = new ProtoGodWeapon.GodWeaponFenglingItem(), luckInfo = "",
+        };
+        data.godWeaponShapeItems.Add(new ProtoGodWeapon.GodWeaponShapeItem { godWeaponId = 5, godweaponName = "spear" });
+        Deliver(1431, data);
+
+        Deliver(570, new ProtoEquipment.C0570_EquipmentStarExecuteRespMessage
+        {
+            success = true, positionType = GodWeaponManager.GODWEAPON_POSITIONTYPE, newLevel = 4, newRate = 0.25f, newBattleScore = 3000, newEffectId = 17,
+        });
+        GodWeaponEquipmentData weapon = GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponEquipmentData;
+        Assert.Equal(4, weapon.precisionLevel);
+        Assert.Equal(3000, weapon.score);
+        Assert.Equal(17, weapon.starEffectID);
+    }
+
+    // The make data notice decides the make screen's red points: a piece on a listed position can
+    // go up a phase while the role's level and money cover the hinted make.
+    [Fact]
+    public void MakeDataNoticeMarksPiecesThatCanGoUpAPhase()
+    {
+        ProtoCommon.MakeGoodsHintItem hint = new ProtoCommon.MakeGoodsHintItem { level = 10, materialItem = new ProtoCommon.MakeGoodsMaterialItem() };
+        hint.materialItem.tokens.Add(new ProtoCommon.TokenTypeValueItem { type = TokenTypeEnum.Silver, num = 100 });
+        ProtoCommon.MakePhaseItem phases = new ProtoCommon.MakePhaseItem { type = 3 };
+        phases.makePhaseGoodsItems.Add(new ProtoCommon.MakePhaseGoodsItem { phase = 2, makeGoodsHintItem = hint });
+        ProtoEquipmentMake.C1346_EquipmentMakeDataNotifyMessage data = new ProtoEquipmentMake.C1346_EquipmentMakeDataNotifyMessage();
+        data.items.Add(phases);
+        Deliver(1346, data);
+
+        OutfitDataManager outfit = OutfitDataManager.GetInstance();
+        Role.SetLevel(20);
+        MoneyManager.getInstance().UpdateMoney(TokenTypeEnum.Silver, 150);
+        Assert.Equal(20000, outfit.IsMakeRed(3, 10, 1));
+        Assert.Equal(0, outfit.IsMakeRed(4, 10, 1));
+        Assert.Equal(0, outfit.IsMakeRed(3, 10, 2));
+        MoneyManager.getInstance().UpdateMoney(TokenTypeEnum.Silver, 99);
+        Assert.Equal(0, outfit.IsMakeRed(3, 10, 1));
+    }
+
+    // Inlaying and removing a gem give the bag piece the answer's new score; a failed inlay
+    // leaves it.
+    [Fact]
+    public void GemInlayAndRemovalAnswersSetTheNewScore()
+    {
+        SizeContainers();
+        C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
+        put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "amulet", 0, 1, 2501, GoodsDataType.Equipment));
+        Deliver(503, put);
+        EquipmentData amulet = (EquipmentData)Role.itemManager.GetItemCellById("amulet").data;
+        int bag = (int)GoodsContainerType.RoleBag;
+
+        Deliver(546, new ProtoEquipment.C0546_EquipmentGemMosaicRespMessage { success = true, goodsInstanceId = "amulet", containerType = bag, newBattleSocre = 510 });
+        Assert.Equal(510, amulet.score);
+        Deliver(546, new ProtoEquipment.C0546_EquipmentGemMosaicRespMessage { success = false, goodsInstanceId = "amulet", containerType = bag, newBattleSocre = 1 });
+        Assert.Equal(510, amulet.score);
+        Deliver(547, new ProtoEquipment.C0547_EquipmentGemExciseRespMessage { success = true, goodsInstanceId = "amulet", containerType = bag, holeIndex = 1, newBattleSocre = 470 });
+        Assert.Equal(470, amulet.score);
     }
 
     // The gem cost answer replaces the costs the inlay screen reads, by gem level.
@@ -353,6 +517,33 @@ public class ItemsJobTests
 
         Assert.Equal(4, Role.equipmentmanager.effId);
         Assert.Equal(3, Assert.Single(Role.equipmentmanager.lightUpLevelArr).lightLevel);
+    }
+
+    // The auction notice sets the price range a sale may ask, by token; a token it does not
+    // name, or a server before proto version 12, gets the default range.
+    [Fact]
+    public void AuctionNoticeSetsThePriceRangeOfSales()
+    {
+        ProtoAuction.C0850_AuctionInfoNotifyMessage info = new ProtoAuction.C0850_AuctionInfoNotifyMessage();
+        info.prices.Add(new ProtoAuction.AuctionPriceItem { tokenType = TokenTypeEnum.Gold, minRatio = 0.8f, maxRatio = 1.5f });
+        Deliver(850, info);
+        AuctionManager auction = AuctionManager.GetInstance();
+        GameMainRoleEnterManager enter = GameMainRoleEnterManager.GetInstance();
+        int version = enter.mServerProtoVersion;
+        try
+        {
+            enter.mServerProtoVersion = 12;
+            Assert.Equal(80, auction.GetMinPrice(TokenTypeEnum.Gold, 100));
+            Assert.Equal(150, auction.GetMaxPrice(TokenTypeEnum.Gold, 100));
+            Assert.Equal(50, auction.GetMinPrice(TokenTypeEnum.Silver, 100));
+            Assert.Equal(2, auction.GetMinPrice(TokenTypeEnum.Silver, 3));
+            enter.mServerProtoVersion = 11;
+            Assert.Equal(200, auction.GetMaxPrice(TokenTypeEnum.Gold, 100));
+        }
+        finally
+        {
+            enter.mServerProtoVersion = version;
+        }
     }
 
     // A bought shop item is announced to the listener of buy answers with the times bought; the
