@@ -310,4 +310,25 @@ public class QuestJobTests
         Assert.Equal("rival", kept.targetItem.roleName);
         Assert.Equal(5, kept.countDown);
     }
+
+    // A held gather quest (condition type 2 in the list) marks its gather object; the update that
+    // finishes it unmarks the object and hands the quest in.
+    [Fact]
+    public void GatherQuestMarksItsObjectUntilTheUpdateFinishesIt()
+    {
+        RoleQuestItem gather = Held(601, 2, 3);
+        gather.questBaseItem.questCondType = 2;
+        gather.roleQuestConditionItemList[0].targetPointItems.Add(new ProtoCommon.PointItem { npcId = "herb" });
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.basicItemList.Add(new QuestBasicItem { type = 2, auto = true });
+        list.roleQuestItemList.Add(gather);
+        Deliver(430, list);
+        Assert.Contains("herb", XBCharacterManager.GetInstance().gatherList);
+        GameServerHelper.GetInstance().ResetPreMsg();
+
+        Deliver(431, new C0431_UpdateRoleQuestNotifyMessage { questId = 601, state = 1, curCondNum = 5, condNum = 5 });
+        List<string> marked = XBCharacterManager.GetInstance().gatherList;
+        Assert.True(marked == null || !marked.Contains("herb"));
+        Assert.Equal(601, Sent<C0433_DeliverRoleQuestReqMessage>(433).questId);
+    }
 }

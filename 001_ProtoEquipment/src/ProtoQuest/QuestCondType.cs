@@ -15,7 +15,7 @@ namespace ProtoQuest
 		NPC_RELATION = 42,
 		NPC_DISTANCE = 10,
 		NONE = 40,
-		GATHER = 12,
+		GATHER = 2,
 		JUMP = 41,
 		HELP_NPC_KILL = 14,
 		FORCE_FIGHT_MAP_REFRESH = 15,
