@@ -331,4 +331,39 @@ public class QuestJobTests
         Assert.True(marked == null || !marked.Contains("herb"));
         Assert.Equal(601, Sent<C0433_DeliverRoleQuestReqMessage>(433).questId);
     }
+
+    // The quest panel lists the main quest first, then quests ready to hand in, then the newest.
+    [Fact]
+    public void QuestPanelOrderPutsMainThenReadyThenNewest()
+    {
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.roleQuestItemList.Add(Held(701, 2, 3));
+        list.roleQuestItemList.Add(Held(702, 2, 3));
+        list.roleQuestItemList.Add(Held(703, 2, QuestState.Deliver));
+        list.roleQuestItemList.Add(Held(704, (int)QuestType.MainQuest, 3));
+        Deliver(430, list);
+        Quests.FindQuestById(701).timestamp = 10;
+        Quests.FindQuestById(702).timestamp = 20;
+
+        Quests.SortList();
+        Assert.Equal(new[] { 704, 703, 702, 701 }, Quests.roleQuestList.ConvertAll(q => q.questId).ToArray());
+    }
+
+    // A timed quest has its limit less the whole seconds begun since it was added; an expired or
+    // untimed quest has none.
+    [Fact]
+    public void TimedQuestCountsItsLimitDownFromWhenItWasAdded()
+    {
+        RoleQuestItem timed = Held(801, 2, 3);
+        timed.questBaseItem.timeLimit = 300;
+        Quests.AddQuest(timed);
+        int now = Mathf.CeilToInt(Time.realtimeSinceStartup);
+
+        timed.timestamp = now - 61;
+        Assert.InRange(Quests.GetQuestTimeLimit(timed), 238, 239);
+        timed.timestamp = now - 400;
+        Assert.Equal(0, Quests.GetQuestTimeLimit(timed));
+        timed.questBaseItem.timeLimit = 0;
+        Assert.Equal(0, Quests.GetQuestTimeLimit(timed));
+    }
 }
