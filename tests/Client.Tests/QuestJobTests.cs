@@ -366,4 +366,40 @@ public class QuestJobTests
         timed.questBaseItem.timeLimit = 0;
         Assert.Equal(0, Quests.GetQuestTimeLimit(timed));
     }
+
+    // A hand-in answer drops the quest and offers the next one in the chain; a trade-run quest
+    // stays, marked handed in; a refused hand-in changes nothing.
+    [Fact]
+    public void HandInAnswerDropsTheQuestAndOffersTheNext()
+    {
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.basicItemList.Add(new QuestBasicItem { type = 2 });
+        list.roleQuestItemList.Add(Held(901, 2, 1));
+        list.roleQuestItemList.Add(Held(903, (int)QuestType.COMMERCIAL, 1));
+        Deliver(430, list);
+        int heard = 0;
+        GameRoleQuestUpdate listener = m => heard++;
+        Quests.roleQuestEvent += listener;
+        try
+        {
+            Deliver(433, new C0433_DeliverRoleQuestRespMessage { success = false, failureInfo = "no", questId = 901 });
+            Assert.NotNull(Quests.FindQuestById(901));
+
+            QuestBaseItem next = Base(902, 2);
+            next.acceptItem = new QuestStateItem();
+            Notification n = Deliver(433, new C0433_DeliverRoleQuestRespMessage { success = true, questId = 901, quest = next });
+            Assert.True(n.Used);
+            Assert.Null(Quests.FindQuestById(901));
+            Assert.Equal(QuestState.CanAccepted, Quests.FindQuestById(902).state);
+            Assert.Equal(1, heard);
+
+            Deliver(433, new C0433_DeliverRoleQuestRespMessage { success = true, questId = 903 });
+            Assert.Equal(QuestState.Deliver, Quests.FindQuestById(903).state);
+            Assert.Equal(1, heard);
+        }
+        finally
+        {
+            Quests.roleQuestEvent -= listener;
+        }
+    }
 }
