@@ -402,4 +402,19 @@ public class QuestJobTests
             Quests.roleQuestEvent -= listener;
         }
     }
+
+    // A chapter notice is kept by the quest module for its panel, also while the panel is closed.
+    [Fact]
+    public void ChapterNoticeIsKeptByTheQuestModule()
+    {
+        Deliver(960, new ProtoPlot.C0960_PlotRoleNotifyMessage { plotName = "chapter one" });
+        QuestModule quest = null;
+        for (int i = 0; i < 200 && (quest == null || quest.mChaptertipMsg == null); i++)
+        {
+            PlayerLoopRunner.Frame();
+            System.Threading.Thread.Sleep(2);
+            quest = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineQuest.MODULE_ID) as QuestModule;
+        }
+        Assert.Equal("chapter one", quest.mChaptertipMsg.plotName);
+    }
 }
