@@ -417,4 +417,14 @@ public class QuestJobTests
         }
         Assert.Equal("chapter one", quest.mChaptertipMsg.plotName);
     }
+
+    // An arena result that raises the rank is a win for the result screen.
+    [Fact]
+    public void ArenaResultThatRaisesTheRankIsAWin()
+    {
+        ArenaInfoManager.mIsWin = false;
+        Notification n = Deliver(412, new ProtoAsyncArena.C0412_AsyncArenaBattleResultNotifyMessage { type = 1, hisRank = 9, nowRank = 3 });
+        Assert.True(n.Used);
+        Assert.True(ArenaInfoManager.mIsWin);
+    }
 }
