@@ -367,8 +367,8 @@ public class QuestJobTests
         Assert.Equal(0, Quests.GetQuestTimeLimit(timed));
     }
 
-    // A hand-in answer drops the quest and offers the next one in the chain; a trade-run quest
-    // stays, marked handed in; a refused hand-in changes nothing.
+    // A hand-in answer drops the quest, offers the next one in the chain and shows the completed
+    // banner; a trade-run quest stays, marked handed in; a refused hand-in changes nothing.
     [Fact]
     public void HandInAnswerDropsTheQuestAndOffersTheNext()
     {
@@ -392,6 +392,23 @@ public class QuestJobTests
             Assert.Null(Quests.FindQuestById(901));
             Assert.Equal(QuestState.CanAccepted, Quests.FindQuestById(902).state);
             Assert.Equal(1, heard);
+
+            // The completed banner shows, fades and closes itself.
+            SteinModuleManager modules = SteinModuleManager.GetInstance();
+            int banner = XBModuleDefine.DefineQuest.QUEST_Complete;
+            for (int i = 0; i < 500 && !modules.IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, banner); i++)
+            {
+                PlayerLoopRunner.Frame();
+                System.Threading.Thread.Sleep(2);
+            }
+            QuestCompleteUI shown = Assert.IsType<QuestCompleteUI>(modules.GetOpennedUi(XBModuleDefine.DefineQuest.MODULE_ID, banner));
+            Assert.Equal("quest_Complete", shown.transform.Find("complete").GetComponent<UISprite>().spriteName);
+            for (int i = 0; i < 1000 && modules.IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, banner); i++)
+            {
+                PlayerLoopRunner.Frame();
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.False(modules.IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, banner));
 
             Deliver(433, new C0433_DeliverRoleQuestRespMessage { success = true, questId = 903 });
             Assert.Equal(QuestState.Deliver, Quests.FindQuestById(903).state);
