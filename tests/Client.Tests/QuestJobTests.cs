@@ -444,4 +444,31 @@ public class QuestJobTests
         Assert.True(n.Used);
         Assert.True(ArenaInfoManager.mIsWin);
     }
+
+    static bool Toasted(string text)
+    {
+        ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
+        if (toast == null)
+            return false;
+        foreach (UILabel label in toast.GetComponentsInChildren<UILabel>(false))
+            if (label.text == text)
+                return true;
+        return false;
+    }
+
+    // A refused instance entry toasts the server's reason; an accepted one shows nothing.
+    [Fact]
+    public void RefusedInstanceEntryToastsTheReason()
+    {
+        Deliver(623, new ProtoInstance.C0623_InstanceEnterRespMessage { state = true, failInfo = "entered" });
+        Deliver(623, new ProtoInstance.C0623_InstanceEnterRespMessage { state = false, failInfo = "Team not ready" });
+        // Toasts show one by one, half a second apart.
+        for (System.DateTime end = System.DateTime.UtcNow.AddSeconds(10); System.DateTime.UtcNow < end && !Toasted("Team not ready"); )
+        {
+            PlayerLoopRunner.Frame();
+            System.Threading.Thread.Sleep(5);
+        }
+        Assert.True(Toasted("Team not ready"));
+        Assert.False(Toasted("entered"));
+    }
 }
