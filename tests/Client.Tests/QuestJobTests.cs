@@ -310,4 +310,165 @@ public class QuestJobTests
         Assert.Equal("rival", kept.targetItem.roleName);
         Assert.Equal(5, kept.countDown);
     }
+
+    // A held gather quest (condition type 2 in the list) marks its gather object; the update that
+    // finishes it unmarks the object and hands the quest in.
+    [Fact]
+    public void GatherQuestMarksItsObjectUntilTheUpdateFinishesIt()
+    {
+        RoleQuestItem gather = Held(601, 2, 3);
+        gather.questBaseItem.questCondType = 2;
+        gather.roleQuestConditionItemList[0].targetPointItems.Add(new ProtoCommon.PointItem { npcId = "herb" });
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.basicItemList.Add(new QuestBasicItem { type = 2, auto = true });
+        list.roleQuestItemList.Add(gather);
+        Deliver(430, list);
+        Assert.Contains("herb", XBCharacterManager.GetInstance().gatherList);
+        GameServerHelper.GetInstance().ResetPreMsg();
+
+        Deliver(431, new C0431_UpdateRoleQuestNotifyMessage { questId = 601, state = 1, curCondNum = 5, condNum = 5 });
+        List<string> marked = XBCharacterManager.GetInstance().gatherList;
+        Assert.True(marked == null || !marked.Contains("herb"));
+        Assert.Equal(601, Sent<C0433_DeliverRoleQuestReqMessage>(433).questId);
+    }
+
+    // The quest panel lists the main quest first, then quests ready to hand in, then the newest.
+    [Fact]
+    public void QuestPanelOrderPutsMainThenReadyThenNewest()
+    {
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.roleQuestItemList.Add(Held(701, 2, 3));
+        list.roleQuestItemList.Add(Held(702, 2, 3));
+        list.roleQuestItemList.Add(Held(703, 2, QuestState.Deliver));
+        list.roleQuestItemList.Add(Held(704, (int)QuestType.MainQuest, 3));
+        Deliver(430, list);
+        Quests.FindQuestById(701).timestamp = 10;
+        Quests.FindQuestById(702).timestamp = 20;
+
+        Quests.SortList();
+        Assert.Equal(new[] { 704, 703, 702, 701 }, Quests.roleQuestList.ConvertAll(q => q.questId).ToArray());
+    }
+
+    // A timed quest has its limit less the whole seconds begun since it was added; an expired or
+    // untimed quest has none.
+    [Fact]
+    public void TimedQuestCountsItsLimitDownFromWhenItWasAdded()
+    {
+        RoleQuestItem timed = Held(801, 2, 3);
+        timed.questBaseItem.timeLimit = 300;
+        Quests.AddQuest(timed);
+        int now = Mathf.CeilToInt(Time.realtimeSinceStartup);
+
+        timed.timestamp = now - 61;
+        Assert.InRange(Quests.GetQuestTimeLimit(timed), 238, 239);
+        timed.timestamp = now - 400;
+        Assert.Equal(0, Quests.GetQuestTimeLimit(timed));
+        timed.questBaseItem.timeLimit = 0;
+        Assert.Equal(0, Quests.GetQuestTimeLimit(timed));
+    }
+
+    // A hand-in answer drops the quest, offers the next one in the chain and shows the completed
+    // banner; a trade-run quest stays, marked handed in; a refused hand-in changes nothing.
+    [Fact]
+    public void HandInAnswerDropsTheQuestAndOffersTheNext()
+    {
+        C0430_RoleQuestListNotifyMessage list = new C0430_RoleQuestListNotifyMessage();
+        list.basicItemList.Add(new QuestBasicItem { type = 2 });
+        list.roleQuestItemList.Add(Held(901, 2, 1));
+        list.roleQuestItemList.Add(Held(903, (int)QuestType.COMMERCIAL, 1));
+        Deliver(430, list);
+        int heard = 0;
+        GameRoleQuestUpdate listener = m => heard++;
+        Quests.roleQuestEvent += listener;
+        try
+        {
+            Deliver(433, new C0433_DeliverRoleQuestRespMessage { success = false, failureInfo = "no", questId = 901 });
+            Assert.NotNull(Quests.FindQuestById(901));
+
+            QuestBaseItem next = Base(902, 2);
+            next.acceptItem = new QuestStateItem();
+            Notification n = Deliver(433, new C0433_DeliverRoleQuestRespMessage { success = true, questId = 901, quest = next });
+            Assert.True(n.Used);
+            Assert.Null(Quests.FindQuestById(901));
+            Assert.Equal(QuestState.CanAccepted, Quests.FindQuestById(902).state);
+            Assert.Equal(1, heard);
+
+            // The completed banner shows, fades and closes itself.
+            SteinModuleManager modules = SteinModuleManager.GetInstance();
+            int banner = XBModuleDefine.DefineQuest.QUEST_Complete;
+            for (int i = 0; i < 500 && !modules.IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, banner); i++)
+            {
+                PlayerLoopRunner.Frame();
+                System.Threading.Thread.Sleep(2);
+            }
+            QuestCompleteUI shown = Assert.IsType<QuestCompleteUI>(modules.GetOpennedUi(XBModuleDefine.DefineQuest.MODULE_ID, banner));
+            Assert.Equal("quest_Complete", shown.transform.Find("complete").GetComponent<UISprite>().spriteName);
+            for (int i = 0; i < 1000 && modules.IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, banner); i++)
+            {
+                PlayerLoopRunner.Frame();
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.False(modules.IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, banner));
+
+            Deliver(433, new C0433_DeliverRoleQuestRespMessage { success = true, questId = 903 });
+            Assert.Equal(QuestState.Deliver, Quests.FindQuestById(903).state);
+            Assert.Equal(1, heard);
+        }
+        finally
+        {
+            Quests.roleQuestEvent -= listener;
+        }
+    }
+
+    // A chapter notice is kept by the quest module for its panel, also while the panel is closed.
+    [Fact]
+    public void ChapterNoticeIsKeptByTheQuestModule()
+    {
+        Deliver(960, new ProtoPlot.C0960_PlotRoleNotifyMessage { plotName = "chapter one" });
+        QuestModule quest = null;
+        for (int i = 0; i < 200 && (quest == null || quest.mChaptertipMsg == null); i++)
+        {
+            PlayerLoopRunner.Frame();
+            System.Threading.Thread.Sleep(2);
+            quest = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineQuest.MODULE_ID) as QuestModule;
+        }
+        Assert.Equal("chapter one", quest.mChaptertipMsg.plotName);
+    }
+
+    // An arena result that raises the rank is a win for the result screen.
+    [Fact]
+    public void ArenaResultThatRaisesTheRankIsAWin()
+    {
+        ArenaInfoManager.mIsWin = false;
+        Notification n = Deliver(412, new ProtoAsyncArena.C0412_AsyncArenaBattleResultNotifyMessage { type = 1, hisRank = 9, nowRank = 3 });
+        Assert.True(n.Used);
+        Assert.True(ArenaInfoManager.mIsWin);
+    }
+
+    static bool Toasted(string text)
+    {
+        ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
+        if (toast == null)
+            return false;
+        foreach (UILabel label in toast.GetComponentsInChildren<UILabel>(false))
+            if (label.text == text)
+                return true;
+        return false;
+    }
+
+    // A refused instance entry toasts the server's reason; an accepted one shows nothing.
+    [Fact]
+    public void RefusedInstanceEntryToastsTheReason()
+    {
+        Deliver(623, new ProtoInstance.C0623_InstanceEnterRespMessage { state = true, failInfo = "entered" });
+        Deliver(623, new ProtoInstance.C0623_InstanceEnterRespMessage { state = false, failInfo = "Team not ready" });
+        // Toasts show one by one, half a second apart.
+        for (System.DateTime end = System.DateTime.UtcNow.AddSeconds(10); System.DateTime.UtcNow < end && !Toasted("Team not ready"); )
+        {
+            PlayerLoopRunner.Frame();
+            System.Threading.Thread.Sleep(5);
+        }
+        Assert.True(Toasted("Team not ready"));
+        Assert.False(Toasted("entered"));
+    }
 }
