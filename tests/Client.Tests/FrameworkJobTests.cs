@@ -8,6 +8,7 @@ using System.Threading;
 using Albenor.Commons.Network;
 using GameServer;
 using ProtoLogin;
+using ProtoRole;
 using ProtoBase;
 using ProtoHint;
 using UnityEngine;
@@ -46,9 +47,37 @@ public class FrameworkJobTests
         for (int i = 0; i < 300 && !done(); i++)
         {
             PlayerLoopRunner.Frame();
-            System.Threading.Thread.Sleep(2);
+            Thread.Sleep(2);
         }
         Assert.True(done(), "timed out");
+    }
+
+    // Reads a client data file into its form as the client data manager does, from a folder holding
+    // the given text, then (in restore) from the shipped file again.
+    static void WithFormData(ASteinDataForm form, string file, string xml, Action body)
+    {
+        string root = Path.Combine(Path.GetTempPath(), "frame-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(root, XMLDataHolder.DATA_FOLDER));
+        File.WriteAllText(Path.Combine(root, XMLDataHolder.DATA_FOLDER, file), xml);
+        string before = Environment.GetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH");
+        Action load = () =>
+        {
+            XMLDataHolder holder = new XMLDataHolder();
+            Assert.True(holder.Load(file));
+            form.Init(holder);
+        };
+        try
+        {
+            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", root);
+            load();
+            body();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", before);
+            load();
+            Directory.Delete(root, true);
+        }
     }
 
     static List<string> ShownLabels(GameObject root)
@@ -76,35 +105,44 @@ public class FrameworkJobTests
 
     // C1170 lists the server's points, C1171 adds one, C1172 removes one: RedPointSystem tells its
     // listeners of each point that flips, and a point the client lit itself stays lit when the
-    // server's list no longer holds it.
+    // server's list no longer holds it. RedPoint.xml ties points to a menu function, whose dot
+    // shows while any of its points is lit.
     [Fact]
     public void ServerHintsLightAndClearRedPointsBesideTheClientsOwn()
     {
         RedPointSystem points = RedPointSystem.GetInstance();
         List<string> heard = new List<string>();
         Action<int, int, bool> listener = (id, ui, lit) => heard.Add(id + (lit ? "+" : "-"));
+        Action<int, bool> menu = (id, lit) => heard.Add("menu" + id + (lit ? "+" : "-"));
         points.onNormalPointChangeInvoke += listener;
-        try
+        points.onMenuPointChangeInvoke += menu;
+        WithFormData(points, "RedPoint.xml", "<root>\n<item id=\"9101\" menuId=\"77\" uiId=\"3\"/>\n<item id=\"9103\" menuId=\"77\" uiId=\"4\"/>\n</root>", () =>
         {
-            points.OnRedPointNomrmalChange(9102, true);
-            C1170_HintListRespMessage list = new C1170_HintListRespMessage();
-            list.hintIds.AddRange(new[] { 9101, 9102 });
-            Deliver(1170, list);
-            Assert.True(points.IsNormalHavePoint(9101));
-            Deliver(1171, new C1171_HintAddNotifyMessage { hintId = 9103 });
-            Deliver(1172, new C1172_HintRemoveNotifyMessage { hintId = 9101 });
+            try
+            {
+                points.OnRedPointNomrmalChange(9102, true);
+                C1170_HintListRespMessage list = new C1170_HintListRespMessage();
+                list.hintIds.AddRange(new[] { 9101, 9102 });
+                Deliver(1170, list);
+                Assert.True(points.IsMenuFunctionHavePoint(77));
+                Deliver(1171, new C1171_HintAddNotifyMessage { hintId = 9103 });
+                Deliver(1172, new C1172_HintRemoveNotifyMessage { hintId = 9101 });
+                Assert.True(points.IsMenuFunctionHavePoint(77));
 
-            // A new list replaces the earlier one: 9103 goes out, 9102 stays the client's.
-            Deliver(1170, new C1170_HintListRespMessage());
-            Assert.Equal(new[] { "9102+", "9101+", "9103+", "9101-", "9103-" }, heard);
-            Assert.True(points.IsNormalHavePoint(9102));
-            Assert.False(points.IsNormalHavePoint(9103));
-        }
-        finally
-        {
-            points.onNormalPointChangeInvoke -= listener;
-            points.ClearRedPointList();
-        }
+                // A new list replaces the earlier one: 9103 goes out, 9102 stays the client's.
+                Deliver(1170, new C1170_HintListRespMessage());
+                Assert.Equal(new[] { "9102+", "9101+", "menu77+", "9103+", "menu77+", "9101-", "menu77-", "9103-", "menu77-" }, heard);
+                Assert.True(points.IsNormalHavePoint(9102));
+                Assert.False(points.IsNormalHavePoint(9103));
+                Assert.False(points.IsMenuFunctionHavePoint(77));
+            }
+            finally
+            {
+                points.onNormalPointChangeInvoke -= listener;
+                points.onMenuPointChangeInvoke -= menu;
+                points.ClearRedPointList();
+            }
+        });
     }
 
     // The settings screen changes settings and saves: the changed names are published once, the
@@ -197,13 +235,14 @@ public class FrameworkJobTests
             // The connector sends a heartbeat once nothing is sent within its interval; the reply is
             // handed on only at the next frame, so the ping counts the time until then.
             IConnector connector = GameServerHelper.GetInstance().Connector;
-            connector.HeartbeatInterval = 100;
+            // A send wakes the connector's sending thread, which then waits the new interval.
+            connector.HeartbeatInterval = 300;
             GameServerHelper.GetInstance().ResetPreMsg();
             ClockManager.GetInstance().SendSyncMessage();
-            Thread.Sleep(400);
+            Thread.Sleep(450);
             Frames(1);
             connector.HeartbeatInterval = 0;
-            Assert.InRange(GameServerHelper.GetInstance().PingTime, 1, 400);
+            Assert.InRange(GameServerHelper.GetInstance().PingTime, 20, 300);
         }
         finally
         {
@@ -320,8 +359,9 @@ public class FrameworkJobTests
         Assert.Equal("duel-3", sent.parameter);
     }
 
-    // C0006: a server notice opens the same dialog as a notice: titled, with one dismiss button in
-    // place of the confirm button; dismissing closes it and answers nothing.
+    // C0006: a server notice opens the same dialog as a notice, in the dialog displayer's layer above
+    // the main UI: titled, with one dismiss button in place of the confirm button; dismissing
+    // closes it into the displayer's close layer and answers nothing.
     [Fact]
     public void ServerNoticeOpensTheDialogWithOnlyItsDismissButton()
     {
@@ -329,6 +369,7 @@ public class FrameworkJobTests
         Deliver(6, new C0006_PopupNotifyMessage { title = "Maintenance", content = "Back at noon" });
         FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 2));
         ASteinUIBase dialog = SteinModuleManager.GetInstance().GetOpennedUi(1000, 2);
+        Assert.Equal("Dialog/upon_main", dialog.transform.parent.parent.name + "/" + dialog.transform.parent.name);
         Assert.Equal("Maintenance", dialog.transform.Find("title").GetComponent<UILabel>().text);
         Assert.Equal("[2A3439]Back at noon", dialog.transform.Find("content").GetComponent<UILabel>().text);
         Assert.False(dialog.transform.Find("confirmBtnObj").gameObject.activeSelf);
@@ -338,6 +379,8 @@ public class FrameworkJobTests
         Click(dialog, "showtips");
         FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
         Assert.Null(LastSent());
+        Assert.Equal("Dialog/close", dialog.transform.parent.parent.name + "/" + dialog.transform.parent.name);
+        Assert.False(dialog.gameObject.activeSelf);
     }
 
     class UIEvents : IUIEventListener
@@ -391,37 +434,56 @@ public class FrameworkJobTests
     [Fact]
     public void UiTextIsReadFromTheLanguageFileInTheCurrentLanguagesColumn()
     {
-        string root = Path.Combine(Path.GetTempPath(), "lang-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(Path.Combine(root, XMLDataHolder.DATA_FOLDER));
-        File.WriteAllText(Path.Combine(root, XMLDataHolder.DATA_FOLDER, GameLangManager.GetInstance().GetPrefix() + "UI.xml"),
-            "<root>\n<item ID=\"90001\" nameStr=\"sc-ok\" nameStrTW=\"tc-ok\" nameStrEN=\"en-ok\" nameStrTH=\"\" nameStrVI=\"\"/>\n</root>");
-        string before = Environment.GetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH");
         int language = GameLangDataForm.sCurLanguageIndex;
-        Action load = () =>
+        WithFormData(GameUILangDataForm.GetInstance(), GameLangManager.GetInstance().GetPrefix() + "UI.xml",
+            "<root>\n<item ID=\"90001\" nameStr=\"sc-ok\" nameStrTW=\"tc-ok\" nameStrEN=\"en-ok\" nameStrTH=\"\" nameStrVI=\"\"/>\n</root>", () =>
         {
-            XMLDataHolder holder = new XMLDataHolder();
-            Assert.True(holder.Load(GameLangManager.GetInstance().GetPrefix() + "UI.xml"));
-            GameUILangDataForm.GetInstance().Init(holder);
-        };
-        try
-        {
-            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", root);
-            load();
-            GameLangDataForm.sCurLanguageIndex = 0;
-            Assert.Equal("sc-ok", ManualLangCommon.GetString(90001));
-            GameLangDataForm.sCurLanguageIndex = 2;
-            Assert.Equal("en-ok :  ", ManualLangCommon.GetString(90001, true));
-            GameLangDataForm.sCurLanguageIndex = 3;
-            Assert.Equal("90001", ManualLangCommon.GetString(90001));
-            Assert.Equal("90002", ManualLangCommon.GetString(90002));
-        }
-        finally
-        {
-            GameLangDataForm.sCurLanguageIndex = language;
-            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", before);
-            load();
-            Directory.Delete(root, true);
-        }
+            try
+            {
+                GameLangDataForm.sCurLanguageIndex = 0;
+                Assert.Equal("sc-ok", ManualLangCommon.GetString(90001));
+                GameLangDataForm.sCurLanguageIndex = 2;
+                Assert.Equal("en-ok :  ", ManualLangCommon.GetString(90001, true));
+                GameLangDataForm.sCurLanguageIndex = 3;
+                Assert.Equal("90001", ManualLangCommon.GetString(90001));
+                Assert.Equal("90002", ManualLangCommon.GetString(90002));
+            }
+            finally
+            {
+                GameLangDataForm.sCurLanguageIndex = language;
+            }
+        });
         Assert.Equal("90001", ManualLangCommon.GetString(90001));
+    }
+
+    // Tutorials: C0330 hands over the tutorials already played; C1566 reports a client condition,
+    // which arms the steps of the tutorial waiting on it and reports that tutorial played (C0330).
+    // A played tutorial neither triggers nor is reported again.
+    [Fact]
+    public void GuideConditionArmsItsTutorialAndReportsItPlayedOnlyOnce()
+    {
+        PlayerGuideManager guides = PlayerGuideManager.GetInstance();
+        WithFormData(guides, "guide.xml", "<root>\n<item Id=\"9501\" STEP=\"1\" Type=\"15\" ConditionID=\"77\"/>\n"
+            + "<item Id=\"9501\" STEP=\"2\" Type=\"15\" ConditionID=\"77\"/>\n<item Id=\"9502\" STEP=\"1\" Type=\"15\" ConditionID=\"78\"/>\n</root>", () =>
+        {
+            C0330_RoleNewbieGuideNotifyMessage played = new C0330_RoleNewbieGuideNotifyMessage();
+            played.guideList.Add(9502);
+            Deliver(330, played);
+            Assert.False(guides.GuideIsOpen(9501, 1));
+
+            GameServerHelper.GetInstance().ResetPreMsg();
+            Deliver(1566, new ProtoPlayNotice.C1566_GuideActiveRespMessage { conditionValue = "77" });
+            Assert.True(guides.GuideIsOpen(9501, 1));
+            Assert.True(guides.GuideIsOpen(9501, 2));
+            Assert.Equal(330, LastSent().CommandId);
+            Assert.Equal(9501, LastSent().GetData<C0330_RoleNewbieGuideReqMessage>().guideId);
+
+            GameServerHelper.GetInstance().ResetPreMsg();
+            Deliver(1566, new ProtoPlayNotice.C1566_GuideActiveRespMessage { conditionValue = "78" });
+            Assert.False(guides.GuideIsExit(9502, 1));
+            Deliver(1566, new ProtoPlayNotice.C1566_GuideActiveRespMessage { conditionValue = "77" });
+            Assert.Null(LastSent());
+        });
+        Deliver(330, new C0330_RoleNewbieGuideNotifyMessage());
     }
 }
