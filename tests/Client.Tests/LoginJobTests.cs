@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Reflection;
 using System.Threading;
 using Albenor.Commons.Network;
 using GameServer;
@@ -23,6 +26,10 @@ public class LoginJobTests : IDisposable
     // Back at the login menu, as leaving the game for the main menu leaves the client.
     public void Dispose()
     {
+        // The gateway first answers what the client still awaits from it (the notice list that
+        // the account form asks for once it shows): AuthServerHelper holds one request at a time.
+        FieldInfo awaited = typeof(AuthServerHelper).GetField("_curMessage", BindingFlags.Instance | BindingFlags.NonPublic);
+        FramesUntil(() => awaited.GetValue(AuthServerHelper.GetInstance()) == null);
         GameServerHelper.GetInstance().Disconect();
         server.Stop();
         GameMainRoleEnterManager.GetInstance().ResetJoinState();
@@ -120,11 +127,12 @@ public class LoginJobTests : IDisposable
         Assert.NotEqual(0, ClientUserData.CurUser.roleId);
         Assert.Equal("Ayla", RoleCharacter.GetInstance().RolePlayer.Name);
         Assert.Null(SteinModuleManager.GetInstance().GetModule(DefineMainMenu.MODULE_ID));
+        // The stand-in places a new role on map 1, whose scene load begins.
+        Assert.Equal("1", SteinSceneManager.GetInstance().CurSceneId);
     }
 
-    // A role made earlier on the same account (here over a connection of its own with the client's
-    // token), so that the client's login lists it.
-    void RoleMadeElsewhere(string name)
+    // A role made earlier on the account of this token, over a connection of its own.
+    void RoleMadeElsewhere(string token, string name)
     {
         DefaultConnector connector = DefaultConnector.Create();
         connector.HeartbeatInterval = 0;
@@ -133,7 +141,7 @@ public class LoginJobTests : IDisposable
         connector.Handshake += (c, channel) =>
         {
             Notification login = new Notification(101);
-            login.SetData(new C0101_UserLoginReqMessage { tokenId = ClientUserData.CurUser.authToken, serverId = "1" });
+            login.SetData(new C0101_UserLoginReqMessage { tokenId = token, serverId = "1" });
             channel.Write(login);
             channel.Flush();
             channel.Read();
@@ -161,7 +169,7 @@ public class LoginJobTests : IDisposable
     public void LoginWithARoleListsItOnRoleSelectWhoseEnterEntersIt()
     {
         LoginUI login = PreloadFinished();
-        RoleMadeElsewhere("Brin");
+        RoleMadeElsewhere(ClientUserData.CurUser.authToken, "Brin");
 
         Click(login, "PlayButton");
         FramesUntil(() => IsOpen(DefineMainMenu.SELECT_ROLE));
@@ -174,5 +182,73 @@ public class LoginJobTests : IDisposable
         FramesUntil(() => GameMainRoleEnterManager.GetInstance().IsJoinStateInGame());
         Assert.Equal(role.roleId, ClientUserData.CurUser.roleId);
         Assert.Equal("Brin", RoleCharacter.GetInstance().RolePlayer.Name);
+    }
+
+    static List<string> ShownLabels(GameObject root)
+    {
+        List<string> texts = new List<string>();
+        foreach (UILabel label in root.GetComponentsInChildren<UILabel>(false))
+            texts.Add(label.text);
+        return texts;
+    }
+
+    // The gateway refuses a password other than the one the passport first logged in with: the
+    // client keeps no token, counts the failed login and shows the gateway's reason; the next
+    // accepted login clears the count.
+    [Fact]
+    public void AGatewayRefusalLeavesNoTokenCountsTheFailureAndShowsItsReason()
+    {
+        string password = ClientUserData.CurUser.sdkToken;
+        PreloadFinished();
+        Albenor.Commons.Configuration config = Albenor.Commons.Configuration.GetGlobalConfiguration();
+        int failures = config.GetInt("FailLoginTick", 0);
+        try
+        {
+            ClientUserData.CurUser.sdkToken = "another device's password";
+            ClientUserData.CurUser.authToken = null;
+            SteinModuleManager.GetInstance().CallModule(DefineMainMenu.MODULE_ID, DefineMainMenu.OP_PRELOAD_FINISH, null);
+            FramesUntil(() => config.GetInt("FailLoginTick", 0) == failures + 1);
+            Assert.Null(ClientUserData.CurUser.authToken);
+            FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 0) &&
+                ShownLabels(SteinModuleManager.GetInstance().GetOpennedUi(1000, 0).gameObject).Contains("Wrong password for this passport."));
+        }
+        finally
+        {
+            ClientUserData.CurUser.sdkToken = password;
+        }
+        PreloadFinished();
+        Assert.Equal(0, config.GetInt("FailLoginTick", 0));
+    }
+
+    // The server refuses a role name another account holds: the create form stays open, nothing is
+    // entered and no role is kept.
+    [Fact]
+    public void ARoleNameTakenOnTheServerKeepsTheCreateFormAndEntersNothing()
+    {
+        string other;
+        using (WebClient web = new WebClient())
+        {
+            web.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+            string data = Uri.EscapeDataString("{\"passportId\":\"other\",\"passwd\":\"pw\"}");
+            string reply = web.UploadString("http://127.0.0.1:" + server.Port + "/service/5212/13/4501",
+                "commandId=5212&appId=13&channelId=4501&data=" + data + "&sign=");
+            other = LitJson.JsonMapper.ToObject(reply)["tokenId"].ToString();
+        }
+        RoleMadeElsewhere(other, "Ayla");
+        LoginUI login = PreloadFinished();
+        ClientUserData.CurUser.roleId = 0;
+
+        Click(login, "PlayButton");
+        FramesUntil(() => IsOpen(DefineMainMenu.CREATE_ROLE));
+        CreateCharacterUI create = Opened<CreateCharacterUI>(DefineMainMenu.CREATE_ROLE);
+        create.transform.Find("name_bg").GetComponent<UIInput>().value = "Ayla";
+        Click(create, "start_game_btn");
+
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 0) &&
+            ShownLabels(SteinModuleManager.GetInstance().GetOpennedUi(1000, 0).gameObject).Contains("The name is taken."));
+        Assert.True(IsOpen(DefineMainMenu.CREATE_ROLE));
+        Assert.False(GameMainRoleEnterManager.GetInstance().IsJoinStateInGame());
+        Assert.Equal(0, ClientUserData.CurUser.roleId);
+        Assert.Empty(GameMainRoleEnterManager.GetInstance().userRoleList);
     }
 }
