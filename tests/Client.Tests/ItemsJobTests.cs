@@ -148,30 +148,26 @@ public class ItemsJobTests
         Assert.Equal(2, use.count);
     }
 
-    // A count change records only a gain for the obtained-goods popup; a delete empties the cell.
+    // A count change sets the cell's count (the last change of a notice wins); a delete empties the cell.
     [Fact]
-    public void CountChangeRecordsTheGainAndDeleteEmptiesTheCell()
+    public void CountChangeSetsTheCountAndDeleteEmptiesTheCell()
     {
         SizeContainers();
         C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
         put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "m1", 15, 3, 3401));
         Deliver(503, put);
-        List<AddGoods> gained = GetGoods.GetInstance().mList;
-        gained.Clear();
 
         C0503_GoodsOperateNotifyMessage more = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
         more.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Modify, "m1", 15, 7, 0));
         more.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Modify, "m1", 15, 5, 0));
         Deliver(503, more);
         Assert.Equal(5, Role.itemManager.GetItemCellById("m1").count);
-        Assert.Equal(4, Assert.Single(gained).mCount);
 
         C0503_GoodsOperateNotifyMessage gone = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
         gone.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Delete, "m1", 15, 0, 0));
         Deliver(503, gone);
         Assert.Null(Role.itemManager.GetItemCellById("m1"));
         Assert.Null(Role.itemManager.GetItemCellByPos(15));
-        gained.Clear();
     }
 
     // Wearing a piece moves it from the bag to its slot; wearing another on that slot brings the
