@@ -147,6 +147,9 @@ namespace GameServer
             resp.camp = role.Camp;
             resp.level = role.Level;
             resp.createTime = role.CreateTime;
+            // The role enters at full health (attributes 0 HP and 2 max HP, as the client numbers them).
+            foreach (int type in new[] { 0, 2 })
+                resp.attriList.Add(new ProtoCommon.AttriTypeValueItem { attriType = type, attriValue = ServerState.StartHp });
             resp.serverClock = Now();
             resp.clockCycle = 60000;
             resp.serverTimeZone = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalHours;

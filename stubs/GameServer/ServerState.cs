@@ -9,6 +9,8 @@ namespace GameServer
         /// <summary>The one game server this gateway lists.</summary>
         public const string ServerId = "1";
         public const int MaxRoleNum = 3;
+        /// <summary>The health a role enters the game with.</summary>
+        public const int StartHp = 100;
 
         private readonly object sync = new object();
         private readonly Dictionary<string, Account> byPassport = new Dictionary<string, Account>();

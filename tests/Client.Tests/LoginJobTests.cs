@@ -126,6 +126,7 @@ public class LoginJobTests : IDisposable
         FramesUntil(() => GameMainRoleEnterManager.GetInstance().IsJoinStateInGame());
         Assert.NotEqual(0, ClientUserData.CurUser.roleId);
         Assert.Equal("Ayla", RoleCharacter.GetInstance().RolePlayer.Name);
+        Assert.Equal(ServerState.StartHp, RoleCharacter.GetInstance().ActorModel.CurHp);
         Assert.Null(SteinModuleManager.GetInstance().GetModule(DefineMainMenu.MODULE_ID));
         // The stand-in places a new role on map 1, whose scene load begins.
         Assert.Equal("1", SteinSceneManager.GetInstance().CurSceneId);
