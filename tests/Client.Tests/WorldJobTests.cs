@@ -52,7 +52,7 @@ public class WorldJobTests
 
     static XBActorCharacter SpawnMonster(int id, float x, float z)
     {
-        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = id, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = x, mapZ = z, moveSpeed = 60000, curHp = 100, maxHp = 100 } });
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = id, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = x, mapZ = z, moveSpeed = 60000, curHp = 100, maxHp = 100, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_ENEMY } });
         PlayerLoopRunner.Frame();
         return (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, id.ToString());
     }
@@ -188,5 +188,71 @@ public class WorldJobTests
         for (int i = 0; i < 300 && role.IsAutoFindRoadState; i++) PlayerLoopRunner.Frame();
         Assert.False(role.IsAutoFindRoadState);
         Assert.True(Vector3.Distance(dest, role.GetTransform.position) < 1.5f, role.GetTransform.position.ToString());
+    }
+
+    static SkillResultItem Hit(int roleId, int roleType, int damage, int buffId)
+    {
+        SkillResultItem hit = new SkillResultItem { roleId = roleId, roleType = roleType, targetCurHp = 50 };
+        hit.fontList.Add(new FontItem { type = XBSkillResultItem.COLOR_TYPE_SKILL, value = damage });
+        if (buffId != 0) hit.buffList.Add(new SkillBuffItem { buffId = buffId, remainTime = -1 });
+        return hit;
+    }
+
+    // Another actor's cast (306) is played on it and its result lands on the target: the role shows
+    // the damage and takes the buff. A buff-triggered cast skips the caster and hits at once.
+    [Fact]
+    public void OtherActorsCastHitsTheRoleWithItsDamageAndBuff()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        SpawnMonster(5009, 2f, 0f);
+        List<int> shown = new List<int>();
+        XBActorCharacter.AttChangeTextDele onText = (type, size, value, caster) => shown.Add(value);
+        role.OnAttChangeText += onText;
+        try
+        {
+            RoleSkillItem bite = new RoleSkillItem { skillId = 9001, skillHoldType = (int)SKILL_ACTION_TYPE.NORMAL, targetType = (int)TARGET_TYPE.TARGET_TYPE_ENEMY };
+            C0306_OtherCastSkillRespMessage cast = new C0306_OtherCastSkillRespMessage { casterRoleId = "5009", casterRoleType = (int)XBActorType.Monster,
+                targetRoleId = int.Parse(role.CharacterId), targetRoleType = (int)XBActorType.Role, castingSkill = bite, triggerType = (int)SKILL_TRIGGER_TYPE.NORMAL };
+            cast.resultList.Add(Hit(int.Parse(role.CharacterId), (int)XBActorType.Role, 12, 77));
+            Push(306, cast);
+            for (int i = 0; i < 5; i++) PlayerLoopRunner.Frame();
+            Assert.Equal(new[] { 12 }, shown.ToArray());
+            Assert.NotNull(role.GetBuffById(77));
+
+            C0306_OtherCastSkillRespMessage burn = new C0306_OtherCastSkillRespMessage { casterRoleId = "5009", casterRoleType = (int)XBActorType.Monster,
+                castingSkill = bite, triggerType = (int)SKILL_TRIGGER_TYPE.TRIGGER_BY_BUFF };
+            burn.resultList.Add(Hit(int.Parse(role.CharacterId), (int)XBActorType.Role, 3, 0));
+            Push(306, burn);
+            Assert.Equal(new[] { 12, 3 }, shown.ToArray());
+        }
+        finally
+        {
+            role.OnAttChangeText -= onText;
+            role.RemoveBuff(77);
+            Remove(5009);
+        }
+    }
+
+    // The server's answer to the role's own cast (300): a cast no longer tracked by its uid still
+    // hits its targets with the numbers and buffs. A cooldown reset (331) frees the skill at once.
+    [Fact]
+    public void OwnCastAnswerHitsTheTargetAndCooldownResetFreesTheSkill()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        XBActorCharacter wolf = SpawnMonster(5010, 2f, 0f);
+        List<int> shown = new List<int>();
+        wolf.OnAttChangeText += (type, size, value, caster) => shown.Add(value);
+        C0300_SkillApplyRespMessage answer = new C0300_SkillApplyRespMessage { type = (int)XBRoleCombatController.SKILL_RESULT.OK, skillId = 1102, skillUID = 424242 };
+        answer.resultList.Add(Hit(5010, (int)XBActorType.Monster, 31, 78));
+        Push(300, answer);
+        Assert.Equal(new[] { 31 }, shown.ToArray());
+        Assert.NotNull(wolf.GetBuffById(78));
+        Remove(5010);
+
+        XBSkillInfo slash = new XBSkillInfo(new RoleSkillItem { skillId = 1103, index = 3, skillHoldType = (int)SKILL_ACTION_TYPE.NORMAL, remainTime = 4 });
+        role.AddSkill(GameRolePlayer.SkillListType.NormalSkill, slash);
+        role.RolePlayer.ChangeActiveSkillList(GameRolePlayer.SkillListType.NormalSkill);
+        Push(331, new C0331_SkillResetCdNotifyMessage { skillId = 1103 });
+        Assert.Equal(0f, slash.remainCdTime);
     }
 }
