@@ -6,6 +6,7 @@ using Albenor.Commons.Network;
 using ProtoAttri;
 using ProtoCommon;
 using ProtoMap;
+using ProtoRole;
 using ProtoSkill;
 using UnityEngine;
 using Xunit;
@@ -13,12 +14,25 @@ using Xunit;
 [Collection("Client")]
 public class WorldJobTests
 {
+    static bool settled;
+
     public WorldJobTests(ClientStartFixture client)
     {
-        // The scene itself is art and is not loaded; the role joins the character manager as the
-        // first scene's LoadComplete has it join (GameMainRoleEnterManager.HandleOnFirstSceneLoadEvent).
-        if (RoleCharacter.GetInstance().ViewTrans == null)
-            XBCharacterManager.GetInstance().Add(RoleCharacter.GetInstance());
+        // The main menu's own scene load (a scene that is art, not shipped) ends first; then the role
+        // joins the character manager as the first game scene's LoadComplete has it join
+        // (GameMainRoleEnterManager.HandleOnFirstSceneLoadEvent), its view again if a load took it.
+        for (; !settled && client.Frames < 2000; client.Frames++)
+        {
+            PlayerLoopRunner.Frame();
+            settled = client.Frames % 60 == 0;
+        }
+        RoleCharacter role = RoleCharacter.GetInstance();
+        if (role.CharacterView == null)
+        {
+            if (SteinCharacterManager.GetInstance().HaveCharacter(role.CharacterType, role.CharacterId))
+                SteinCharacterManager.GetInstance().RemoveCharacterFromTypeDic(role);
+            XBCharacterManager.GetInstance().Add(role);
+        }
     }
 
     // A server push as the connector hands it on: queued under the negated command number, then
@@ -254,5 +268,36 @@ public class WorldJobTests
         role.RolePlayer.ChangeActiveSkillList(GameRolePlayer.SkillListType.NormalSkill);
         Push(331, new C0331_SkillResetCdNotifyMessage { skillId = 1103 });
         Assert.Equal(0f, slash.remainCdTime);
+    }
+
+    static C0302_RoleBuffUpdateNotifyMessage Buff(int roleId, int buffId, int replaces)
+    {
+        C0302_RoleBuffUpdateNotifyMessage update = new C0302_RoleBuffUpdateNotifyMessage();
+        update.buffItem.Add(new ProtoRole.BuffItem { versionNew = true, roleType = (int)XBActorType.Monster, roleId = roleId, buffId = buffId, replacedBuffId = replaces, remainTime = 4500 });
+        return update;
+    }
+
+    // Buff updates (302) put the buff on the sprite (milliseconds left become seconds), replace the
+    // buff they name, wait on a sprite that has not spawned yet; a removal (304) takes it off.
+    [Fact]
+    public void BuffUpdatesAddReplaceWaitForTheSpriteAndRemove()
+    {
+        XBActorCharacter wolf = SpawnMonster(5011, 2f, 2f);
+        Push(302, Buff(5011, 81, 0));
+        Assert.Equal(4.5f, wolf.GetBuffById(81).remainTime);
+        Push(302, Buff(5011, 82, 81));
+        Assert.Null(wolf.GetBuffById(81));
+        Assert.NotNull(wolf.GetBuffById(82));
+        Push(304, new C0304_RoleBuffRemoveRespMessage { versionNew = true, roleType = (int)XBActorType.Monster, roleId = 5011, buffId = 82 });
+        Assert.Null(wolf.GetBuffById(82));
+        Remove(5011);
+
+        XBCharacterManager.GetInstance().Pause();
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5012, roleType = (int)XBActorType.Monster } });
+        Push(302, Buff(5012, 83, 0));
+        XBCharacterManager.GetInstance().Resume();
+        PlayerLoopRunner.Frame();
+        Assert.NotNull(SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5012").GetBuffById(83));
+        Remove(5012);
     }
 }
