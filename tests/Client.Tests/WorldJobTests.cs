@@ -300,4 +300,38 @@ public class WorldJobTests
         Assert.NotNull(SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5012").GetBuffById(83));
         Remove(5012);
     }
+
+    // Around the role a sprite within the select radius (20) becomes its target; turned on by hand,
+    // auto-fight looks much further (65) and only ever picks an enemy, passing over a nearer friend.
+    [Fact]
+    public void AutoFightTargetsTheNearestEnemyNotANearerFriend()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        Vector3 at = role.GetTransform.position;
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5013, roleType = (int)XBActorType.Monster,
+            mapX = at.x + 1f, mapZ = at.z, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_FRIEND, curHp = 10, maxHp = 10 } });
+        PlayerLoopRunner.Frame();
+        XBActorCharacter friend = (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5013");
+        XBActorCharacter enemy = SpawnMonster(5014, at.x + 30f, at.z);
+        try
+        {
+            for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
+            Assert.Same(friend, role.Target);
+
+            AutoFightManager.GetInst().SetAutoFightState(true, true);
+            for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
+            Assert.True(AutoFightManager.GetInst().IsAutoFight);
+            Assert.Same(enemy, role.Target);
+
+            AutoFightManager.GetInst().SetAutoFightState(false);
+            Assert.False(AutoFightManager.GetInst().IsAutoFight);
+        }
+        finally
+        {
+            AutoFightManager.GetInst().SetAutoFightState(false);
+            role.SetTarget(null);
+            Remove(5013);
+            Remove(5014);
+        }
+    }
 }
