@@ -184,24 +184,31 @@ public class WorldJobTests
         Assert.Equal(-Vector3.one, jumps.GetMapJumpPointForCrossMap("1", "1"));
     }
 
-    // A path search (215) to a point on this map ("-1") makes the role walk there by itself after a short
-    // delay; on arrival the auto-walk ends.
+    // A path search (215) to a point on this map ("-1") makes the role walk there by itself after a
+    // short delay, reporting its walk to the server (200) as it goes; on arrival the auto-walk ends
+    // and the stop (213) is reported where it ended.
     [Fact]
-    public void PathSearchWalksTheRoleToThePointAndEndsOnArrival()
+    public void PathSearchWalksTheRoleToThePointAndReportsTheWalk()
     {
         RoleCharacter role = RoleCharacter.GetInstance();
         Vector3 start = role.GetTransform.position;
-        Vector3 dest = start + new Vector3(4f, 0f, 3f);
+        Vector3 dest = start + new Vector3(8f, 0f, 6f);
         Push(215, new C0215_PathToPointSearchNotifyMessage { pointItem = new PathSearchPointItem { which = 29,
             point = new PointItem { mapId = "-1", x = dest.x, y = dest.z } } });
         Assert.False(role.IsAutoFindRoadState);
         for (int i = 0; i < 30 && !role.IsAutoFindRoadState; i++) PlayerLoopRunner.Frame();
         Assert.True(role.IsAutoFindRoadState);
         Assert.True(role.IsMoving);
+        for (int i = 0; i < 40; i++) PlayerLoopRunner.Frame();
+        C0200_WalkSynchMoveReqMessage walk = LastSent<C0200_WalkSynchMoveReqMessage>(200);
+        Assert.True(walk.mapX > start.x && walk.mapX < dest.x, walk.mapX.ToString());
 
         for (int i = 0; i < 300 && role.IsAutoFindRoadState; i++) PlayerLoopRunner.Frame();
         Assert.False(role.IsAutoFindRoadState);
         Assert.True(Vector3.Distance(dest, role.GetTransform.position) < 1.5f, role.GetTransform.position.ToString());
+        C0213_WalkSynchStopReqMessage stop = LastSent<C0213_WalkSynchStopReqMessage>(213);
+        Assert.Equal(role.GetTransform.position.x, stop.mapX, 2);
+        Assert.Equal(role.GetTransform.position.z, stop.mapZ, 2);
     }
 
     static SkillResultItem Hit(int roleId, int roleType, int damage, int buffId)
@@ -333,5 +340,15 @@ public class WorldJobTests
             Remove(5013);
             Remove(5014);
         }
+    }
+
+    // The last message GameServerHelper.SendMessage took (its repeat filter keeps it), decoded.
+    static T LastSent<T>(int command) where T : class
+    {
+        GameServerHelper helper = GameServerHelper.GetInstance();
+        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+        Assert.Equal(command, (int)typeof(GameServerHelper).GetField("mPreMsgId", flags).GetValue(helper));
+        byte[] buffer = (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", flags).GetValue(helper);
+        return ProtoBuf.Serializer.Deserialize<T>(new System.IO.MemoryStream(buffer));
     }
 }
