@@ -342,6 +342,54 @@ public class WorldJobTests
         }
     }
 
+    // A path type change (233) swaps the sprite's mover: type 1 walks straight (DirectMoveController),
+    // and the next walk sync goes through it.
+    [Fact]
+    public void PathTypeChangeSwapsTheSpritesMover()
+    {
+        XBActorCharacter wolf = SpawnMonster(5015, 0f, 20f);
+        Assert.IsType<LormeZa.Move.NpcMoveController>(wolf.MoveController);
+        C0233_SpritePathFindTypeNotifyMessage change = new C0233_SpritePathFindTypeNotifyMessage();
+        change.pathFindTypeItem.Add(new PathFindTypeItem { roleId = 5015, roleType = (int)XBActorType.Monster, pathFindType = 1 });
+        Push(233, change);
+        Assert.IsType<LormeZa.Move.DirectMoveController>(wolf.MoveController);
+
+        Push(200, new C0200_WalkSynchMoveRespMessage { roleId = 5015, roleType = (int)XBActorType.Monster, mapX = 3f, mapZ = 20f });
+        for (int i = 0; i < 60 && wolf.IsMoving; i++) PlayerLoopRunner.Frame();
+        Assert.Equal(new Vector3(3f, 0f, 20f), wolf.GetTransform.position);
+        Remove(5015);
+    }
+
+    // A side change (404) makes a friendly sprite an enemy, which auto-fight then picks.
+    [Fact]
+    public void SideChangeMakesAFriendAnAutoFightTarget()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        Vector3 at = role.GetTransform.position;
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5016, roleType = (int)XBActorType.Monster,
+            mapX = at.x + 3f, mapZ = at.z, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_FRIEND, curHp = 10, maxHp = 10 } });
+        PlayerLoopRunner.Frame();
+        XBActorCharacter sprite = (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5016");
+        AutoFightManager.GetInst().SetAutoFightState(true, true);
+        try
+        {
+            for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
+            Assert.NotSame(sprite, role.Target);
+
+            C0404_SpriteRelationNotifyMessage side = new C0404_SpriteRelationNotifyMessage();
+            side.item.Add(new SpriteRelationItem { spriteId = 5016, roleType = (int)XBActorType.Monster, relation = (int)ACTOR_RELATION.ACTOR_RELATION_ENEMY });
+            Push(404, side);
+            for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
+            Assert.Same(sprite, role.Target);
+        }
+        finally
+        {
+            AutoFightManager.GetInst().SetAutoFightState(false);
+            role.SetTarget(null);
+            Remove(5016);
+        }
+    }
+
     // The last message GameServerHelper.SendMessage took (its repeat filter keeps it), decoded.
     static T LastSent<T>(int command) where T : class
     {
