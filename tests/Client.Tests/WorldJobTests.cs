@@ -390,6 +390,44 @@ public class WorldJobTests
         }
     }
 
+    // A map the server names (role enter 104, map switch 205) becomes the scene data the scene load
+    // and the scene's rules read: ids as text, the scene type from the map type, forbid flags turned
+    // into can-flags, the skip flag into a bool, and its own copy of the menu list.
+    [Fact]
+    public void MapItemBecomesTheSceneDataTheSceneRulesRead()
+    {
+        MapBaseItem map = new MapBaseItem { mapId = "1001", mapName = "Vale", mapType = (int)SceneType.MainCity, mapResId = 8001,
+            skipFlag = 2, forbidBag = true, forbidAutoBattle = false, canMount = true };
+        map.menuIdList.Add(7);
+        ClientSceneData scene = GameMainSceneManager.GetInstance().GetSceneData(map);
+        Assert.Equal("1001", scene.sceneId);
+        Assert.Equal("8001", scene.sceneRes);
+        Assert.Equal(SceneType.MainCity, scene.sceneType);
+        Assert.True(scene.skip);
+        Assert.False(scene.canUseBag);
+        Assert.True(scene.canAutoFight);
+        Assert.True(scene.canMount);
+        Assert.Null(scene.mapWeather);
+        map.menuIdList.Add(8);
+        Assert.Equal(new[] { 7 }, scene.specialFunctionList.ToArray());
+    }
+
+    // A boss's new owner (231) and its shout (227, as a bubble) reach the sprite's head display
+    // through its model's events.
+    [Fact]
+    public void BossOwnerAndShoutReachTheSpritesHeadDisplay()
+    {
+        XBActorCharacter boss = SpawnMonster(5017, 6f, 6f);
+        List<string> heard = new List<string>();
+        boss.ActorModel.OnBossOwnerChange += owner => heard.Add("owner " + owner);
+        boss.ActorModel.OnShoutChange += text => heard.Add("shout " + text);
+        Push(231, new C0231_NpcOwnerChangedNotifyMessage { roleId = 5017, roleType = (int)XBActorType.Monster, ownerName = "Ayla" });
+        Push(227, new C0227_MonsterTalkUINotifyMessage { monsterId = 5017, talkType = 1, content = "Begone" });
+        Assert.Equal(new[] { "owner Ayla", "shout Begone" }, heard.ToArray());
+        Assert.Equal("Ayla", boss.ActorModel.getBossOwner);
+        Remove(5017);
+    }
+
     // The last message GameServerHelper.SendMessage took (its repeat filter keeps it), decoded.
     static T LastSent<T>(int command) where T : class
     {
