@@ -428,6 +428,31 @@ public class WorldJobTests
         Remove(5017);
     }
 
+    // The role's death (602) keeps who killed it and stops it moving; a refused rebirth (2001) leaves
+    // it dead, an accepted one brings it back.
+    [Fact]
+    public void RoleDiesAndIsRebornOnlyWhenTheServerAgrees()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        try
+        {
+            Push(602, new ProtoPlayer.C0602_PlayerDeathNotifyMessage { msg = "slain by a wolf" });
+            Assert.True(role.IsDead);
+            Assert.False(role.CanMove());
+            Assert.Equal("slain by a wolf", ReLiveData.GetInstance().killerInfo);
+
+            Push(2001, new C2001_RoleRebornRespMessage { result = (int)EResultType.ResultFailed, info = "no" });
+            Assert.True(role.IsDead);
+            Push(2001, new C2001_RoleRebornRespMessage { result = (int)EResultType.ResultOK });
+            Assert.False(role.IsDead);
+            Assert.True(role.CanMove());
+        }
+        finally
+        {
+            role.Revive();
+        }
+    }
+
     // The last message GameServerHelper.SendMessage took (its repeat filter keeps it), decoded.
     static T LastSent<T>(int command) where T : class
     {
