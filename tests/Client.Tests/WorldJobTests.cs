@@ -453,6 +453,24 @@ public class WorldJobTests
         }
     }
 
+    // An NPC born in view (202) is queued, then spawned as an NPC found by its template id; the
+    // scene keeps its data for navigation even after its destruction (218) removes it.
+    [Fact]
+    public void NpcBornIsSpawnedFoundByTemplateAndDestroyed()
+    {
+        Push(202, new C0202_NpcBornNotifyMessage { npc = new NpcSpriteViewDataItem { roleId = 7001, roleType = (int)XBActorType.Npc,
+            roleName = "smith", spriteTempletId = "npc_smith", mapX = 12f, mapZ = 3f } });
+        PlayerLoopRunner.Frame();
+        XBActorCharacter smith = XBCharacterManager.GetInstance().FindNpcBySpriteId("npc_smith");
+        Assert.IsType<XBNpcCharacter>(smith);
+        Assert.Equal("7001", smith.CharacterId);
+
+        Push(218, new C0218_NpcDestroyNotifyMessage { npcId = "7001" });
+        Assert.False(SteinCharacterManager.GetInstance().HaveCharacter((int)XBActorType.Npc, "7001"));
+        Assert.Null(XBCharacterManager.GetInstance().FindNpcBySpriteId("npc_smith"));
+        Assert.Equal(12f, XBCharacterManager.GetInstance().FindNpcInfoBySpriteId("npc_smith").mapX);
+    }
+
     // The last message GameServerHelper.SendMessage took (its repeat filter keeps it), decoded.
     static T LastSent<T>(int command) where T : class
     {
