@@ -471,6 +471,40 @@ public class WorldJobTests
         Assert.Equal(12f, XBCharacterManager.GetInstance().FindNpcInfoBySpriteId("npc_smith").mapX);
     }
 
+    // A drop (307) pops its goods out of the sprite at once; a drop sent before the kill (flag 1)
+    // waits and pops when the sprite dies (601).
+    [Fact]
+    public void DropPopsItsGoodsAtOnceOrWhenTheSpriteDies()
+    {
+        List<string> popped = new List<string>();
+        LootItemDele onAdd = loot => popped.Add(loot.transform.position.x.ToString());
+        XBSceneLootManager.GetInstance().OnAddLootItem += onAdd;
+        try
+        {
+            SpawnMonster(5018, 8f, 1f);
+            SpawnMonster(5019, 9f, 1f);
+            C0307_DropGoodsRespMessage now = new C0307_DropGoodsRespMessage { roleId = 5018, roleType = (int)XBActorType.Monster, flag = 0 };
+            now.dropList.Add(new ProtoMap.DropEffectItem { dropType = 1, goodsName = "hide" });
+            now.dropList.Add(new ProtoMap.DropEffectItem { dropType = 1, goodsName = "fang" });
+            Push(307, now);
+            Assert.Equal(new[] { "8", "8" }, popped.ToArray());
+
+            C0307_DropGoodsRespMessage later = new C0307_DropGoodsRespMessage { roleId = 5019, roleType = (int)XBActorType.Monster, flag = 1 };
+            later.dropList.Add(new ProtoMap.DropEffectItem { dropType = 1, goodsName = "claw" });
+            Push(307, later);
+            Assert.Equal(2, popped.Count);
+            Push(601, new C0601_DeathNotifyMessage { roleId = 5019, roleType = (int)XBActorType.Monster });
+            Assert.Equal(new[] { "8", "8", "9" }, popped.ToArray());
+        }
+        finally
+        {
+            XBSceneLootManager.GetInstance().OnAddLootItem -= onAdd;
+            XBSceneLootManager.GetInstance().ClearLootList();
+            Remove(5018);
+            Remove(5019);
+        }
+    }
+
     // The last message GameServerHelper.SendMessage took (its repeat filter keeps it), decoded.
     static T LastSent<T>(int command) where T : class
     {
