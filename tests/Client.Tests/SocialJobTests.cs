@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Albenor.Commons.Network;
 using UnityEngine;
@@ -19,7 +20,9 @@ public class SocialJobTests
     public SocialJobTests(ClientStartFixture client)
     {
         RoleCharacter.GetInstance().RolePlayer.SetRoleId(Me);
+        // Forget the last send, so LastSent sees only this test's.
         GameServerHelper.GetInstance().ResetPreMsg();
+        typeof(GameServerHelper).GetField("mPreMsgId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(GameServerHelper.GetInstance(), 0);
     }
 
     // A server message as the connector hands it on (under the negated command number, as the server sends it):
@@ -197,6 +200,58 @@ public class SocialJobTests
         Deliver(-1815, new C1815_ChatClearNotifyMessage { speakerId = "31" });
         Assert.Equal(new[] { "fine" }, chat.GetMessageList().ConvertAll(m => m.content).ToArray());
         chat.Clear();
+    }
+
+    // Chat rooms: a successful enter (1810) is kept, a refused one keeps the last; the anchors' answer (1812) is kept and
+    // leaving the room (1811) empties its anchors, a refused leave does not.
+    [Fact]
+    public void ChatRoomEnterAnchorsAndLeave()
+    {
+        ChatMessageManager chat = ChatMessageManager.GetInstance();
+        Deliver(-1810, new C1810_ChatRoomEnterRespMessage { result = 1, info = "in" });
+        Deliver(-1810, new C1810_ChatRoomEnterRespMessage { result = 2, info = "full" });
+        Assert.Equal("in", chat.mMsg1810.info);
+
+        C1812_ChatRoomAnchorRespMessage anchors = new C1812_ChatRoomAnchorRespMessage();
+        anchors.anchors.Add(new ChatAnchorItem());
+        anchors.anchors.Add(new ChatAnchorItem());
+        Deliver(-1812, anchors);
+        Assert.Equal(2, chat.mMsg1812.anchors.Count);
+        Deliver(-1811, new C1811_ChatRoomExitRespMessage { result = 0, info = "no" });
+        Assert.Equal(2, chat.mMsg1812.anchors.Count);
+        Deliver(-1811, new C1811_ChatRoomExitRespMessage { result = 1 });
+        Assert.Empty(chat.mMsg1812.anchors);
+    }
+
+    // Frames until the toast holds this text, shown or waiting its turn (it shows a line each half second).
+    static void ToastShows(string text)
+    {
+        for (int i = 0; i < 300; i++)
+        {
+            ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
+            if (toast != null)
+            {
+                System.Collections.IEnumerable waiting = (System.Collections.IEnumerable)typeof(ToastDialogUI)
+                    .GetField("toastList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(toast);
+                if (toast.GetComponentsInChildren<UILabel>(false).Any(l => l.text == text)
+                    || waiting.Cast<object>().Any(item => (string)item.GetType().GetField("str").GetValue(item) == text))
+                    return;
+            }
+            PlayerLoopRunner.Frame();
+        }
+        Assert.Fail("no toast: " + text);
+    }
+
+    // A refused chat line (1801), block (1208) or team recruit (2612) shows the server's reason in the toast.
+    [Fact]
+    public void RefusalsToastTheServersReason()
+    {
+        Deliver(-1801, new C1801_ChatSendRespMessage { success = false, info = "Too fast" });
+        ToastShows("Too fast");
+        Deliver(-1208, new ProtoFriend.C1208_FriendBlockAddRespMessage { success = false, info = "Already blocked" });
+        ToastShows("Already blocked");
+        Deliver(-2612, new C2612_TeamRecruitRespMessage { flag = 0, failInfo = "No slot" });
+        ToastShows("No slot");
     }
 
     // Sending a chat line: colour codes are stripped and, with translation off, it goes out as 1801 with no language.
@@ -390,6 +445,50 @@ public class SocialJobTests
         Deliver(-2619, new C2619_TeamFollowWhereLeaderRespMessage { mapId = "" });
         Assert.False(follow.IsAutoFollow);
         Assert.Equal(0, LastSent<C2615_TeamFollowReqMessage>(2615).follow);
+    }
+
+    // 2616: a member's follow state reaches my team through the team module; mine says whether I follow.
+    [Fact]
+    public void TeamFollowStatusMarksTheFollower()
+    {
+        TeamlistManager teams = TeamlistManager.GetInstance();
+        teams.LeaveTeam(int.Parse(Me));
+        Deliver(-2609, new C2609_TeamDataNotifyMessage { teamItem = Team(96, Member(81, true), Member(int.Parse(Me))) });
+        Assert.False(teams.isFollow);
+        Deliver(-2616, new C2616_TeamFollowStatusNotifyMessage { roleId = int.Parse(Me), follow = 1 });
+        // The team module loads on its first call and then runs the commands it was given.
+        for (int i = 0; i < 30 && !teams.isFollow; i++)
+            PlayerLoopRunner.Frame();
+        Assert.True(teams.isFollow);
+        Assert.Equal(0, teams.GetTeamLeader().follow);
+        teams.LeaveTeam(int.Parse(Me));
+    }
+
+    // The team goals that role enter hands on: items of one goal merge into one goal with a level range each; my goals
+    // are those I am level enough for; a goal's team index is found by its range's lowest level.
+    [Fact]
+    public void TeamGoalsMergeRangesAndKeepMineByLevel()
+    {
+        TeamBaseManager goals = TeamBaseManager.GetInstance();
+        goals.ClearTeamInfo();
+        RoleCharacter.GetInstance().RolePlayer.SetLevel(40);
+        List<TeamBaseItem> items = new List<TeamBaseItem>
+        {
+            new TeamBaseItem { targetType = 1, targetId = 5, minLevel = 10, maxLevel = 30, indexId = 11, targetName = "Cave", maxMember = 3 },
+            new TeamBaseItem { targetType = 1, targetId = 5, minLevel = 31, maxLevel = 60, indexId = 12, targetName = "Cave", maxMember = 3 },
+            new TeamBaseItem { targetType = 2, targetId = 3, minLevel = 70, maxLevel = 80, indexId = 21, targetName = "Peak", maxMember = 5 },
+        };
+        goals.setInfo(items);
+        goals.setInfo(items);
+
+        Assert.Equal(2, goals.teamBaseList.Count);
+        Assert.Equal(2, goals.teamBaseList[0].levelLimitList.Count);
+        Assert.Equal("Peak", goals.GetTeamInfoByIndexID(21).targetName);
+        Assert.Equal(5, goals.GetTargetMaxMemberCountByID(2, 3));
+        Assert.Equal(new[] { 1 }, goals.AllTargetTypeList().ToArray());
+        Assert.Equal(12, goals.getIndexID(1, 5, 31));
+        Assert.Equal(-1, goals.GetIndexID(2, 3));
+        goals.ClearTeamInfo();
     }
 
     // 2601: the open teams are listed with their members' relations (a couple before a friend; a friend of
