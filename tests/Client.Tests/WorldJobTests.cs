@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using Albenor.Commons.Network;
@@ -21,11 +20,9 @@ public class WorldJobTests
         // The main menu's own scene load (a scene that is art, not shipped) ends first; then the role
         // joins the character manager as the first game scene's LoadComplete has it join
         // (GameMainRoleEnterManager.HandleOnFirstSceneLoadEvent), its view again if a load took it.
-        for (; !settled && client.Frames < 2000; client.Frames++)
-        {
+        for (int i = 0; !settled && i < 60; i++)
             PlayerLoopRunner.Frame();
-            settled = client.Frames % 60 == 0;
-        }
+        settled = true;
         RoleCharacter role = RoleCharacter.GetInstance();
         if (role.CharacterView == null)
         {
@@ -48,6 +45,8 @@ public class WorldJobTests
         PlayerLoopRunner.Frame();
     }
 
+    // A sprite entering view (204) waits in the character manager's queue, is created on its next
+    // frame update, and leaving view (206) removes it.
     [Fact]
     public void MonsterEnteringViewIsQueuedThenCreatedAndLeavingRemovesIt()
     {
@@ -77,7 +76,8 @@ public class WorldJobTests
     }
 
     // Another sprite's walk (200) moves it towards the point over frames, its stop (213) ends it
-    // where the server says (walking there when it is far off); a walk for a sprite still waiting to spawn is kept and walked once it spawns.
+    // where the server says (walking there when it is far off); a walk for a sprite still waiting
+    // to spawn is kept and walked once it spawns.
     [Fact]
     public void WalkSyncMovesASpriteAndStopPlacesIt()
     {
