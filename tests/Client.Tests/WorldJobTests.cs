@@ -108,6 +108,23 @@ public class WorldJobTests
         Remove(5003);
     }
 
+    // A server-driven walk (211) carries the server time it must arrive by (the clock reply, 002, sets
+    // the client's server clock): the speed is set from the distance and the time left.
+    [Fact]
+    public void TimedWalkArrivesByTheServersReachTime()
+    {
+        XBActorCharacter boar = SpawnMonster(5020, 0f, 40f);
+        Push(2, new ProtoBase.C0002_ClockRespMessage { serverClock = 5000000 });
+        Push(211, new C0211_NpcWalkSynchRespMessage { npcId = 5020, spriteType = (int)XBActorType.Monster,
+            targetX = 6f, targetZ = 40f, curX = 0f, curY = 40f, reachClock = 5000000 + 2000 });
+        for (int i = 0; i < 30; i++) PlayerLoopRunner.Frame();
+        // 6 units in 2 s: 3 units a second, so about half way after a second.
+        Assert.InRange(boar.GetTransform.position.x, 2.5f, 3.7f);
+        for (int i = 0; i < 40 && boar.IsMoving; i++) PlayerLoopRunner.Frame();
+        Assert.InRange(boar.GetTransform.position.x, 5.75f, 6.25f);
+        Remove(5020);
+    }
+
     // Attribute changes (400) land on the sprite; its death (601) kills it and clears the role's target.
     [Fact]
     public void AttributeChangeSetsHpAndDeathKillsTheSpriteAndDropsTheTarget()
