@@ -522,6 +522,32 @@ public class WorldJobTests
         }
     }
 
+    // The answer to the fashion panel's show/hide switches (603): "open" on the equipment switch hides
+    // the equipment (and tells the panel), on the wing switch shows the wing.
+    [Fact]
+    public void BodyPartSwitchesHideTheEquipmentAndShowTheWing()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        int told = 0;
+        SteinSimpleDele onChange = () => told++;
+        XBCharacterManager.GetInstance().OnShowEquipMentChange += onChange;
+        try
+        {
+            Push(603, new C0603_RoleChangeBodyPartRespMessage { type = ChangeBodyType.ROLE_BODY_EQUIPMENT, open = true });
+            Assert.False(role.showEquipment);
+            Assert.Equal(1, told);
+            Push(603, new C0603_RoleChangeBodyPartRespMessage { type = ChangeBodyType.ROLE_BODY_WING, open = true });
+            Assert.True(role.showWing);
+            Assert.False(role.showEquipment);
+            Assert.Equal(1, told);
+        }
+        finally
+        {
+            XBCharacterManager.GetInstance().OnShowEquipMentChange -= onChange;
+            Push(603, new C0603_RoleChangeBodyPartRespMessage { type = ChangeBodyType.ROLE_BODY_EQUIPMENT, open = false });
+        }
+    }
+
     // The last message GameServerHelper.SendMessage took (its repeat filter keeps it), decoded.
     static T LastSent<T>(int command) where T : class
     {
