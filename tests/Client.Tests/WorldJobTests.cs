@@ -141,6 +141,27 @@ public class WorldJobTests
         Remove(5004);
     }
 
+    // A batch of deaths (402) kills the spawned sprites; a monster that died while still queued is
+    // dropped so it never appears, while a queued sprite of another kind (a gather) stays.
+    [Fact]
+    public void DeathBatchKillsSpawnedAndDropsQueuedMonsters()
+    {
+        XBActorCharacter wolf = SpawnMonster(5021, 5f, 5f);
+        XBCharacterManager.GetInstance().Pause();
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5022, roleType = (int)XBActorType.Monster } });
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5023, roleType = (int)XBActorType.Gather } });
+        ProtoNPC.C0402_NpcDeadNotifyMessage deaths = new ProtoNPC.C0402_NpcDeadNotifyMessage();
+        foreach (int[] dead in new[] { new[] { 5021, (int)XBActorType.Monster }, new[] { 5022, (int)XBActorType.Monster }, new[] { 5023, (int)XBActorType.Gather } })
+            deaths.item.Add(new ProtoTml.UiItem { npcId = dead[0], roleType = dead[1] });
+        Push(402, deaths);
+        XBCharacterManager.GetInstance().Resume();
+        Assert.True(wolf.IsDead);
+        Assert.Null(XBCharacterManager.GetInstance().GetViewDataFromWaiting((int)XBActorType.Monster, 5022));
+        Assert.NotNull(XBCharacterManager.GetInstance().GetViewDataFromWaiting((int)XBActorType.Gather, 5023));
+        XBCharacterManager.GetInstance().RemoveSpriteFromWaiting(5023);
+        Remove(5021);
+    }
+
     // A skill's effect (301) shows each number on the sprite it hit; a zero is not shown.
     [Fact]
     public void SkillEffectShowsTheDamageNumbersOnTheSpriteHit()
