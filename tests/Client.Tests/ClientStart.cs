@@ -10,6 +10,9 @@ using Xunit;
 public class ClientStartFixture
 {
     public int Frames;
+    // What the start reached, read when the loop stopped (later tests move the client on).
+    public AClientMainStateBase StateReached;
+    public bool LoginMenuOpened;
 
     public ClientStartFixture()
     {
@@ -28,6 +31,8 @@ public class ClientStartFixture
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>().gameObject);
         for (Frames = 0; Frames < 900 && !(LoginOpen && SteinGameCore.GetInstance().CurState is SClientStateMainMenu); Frames++)
             PlayerLoopRunner.Frame();
+        StateReached = SteinGameCore.GetInstance().CurState;
+        LoginMenuOpened = LoginOpen;
     }
 
     public static bool LoginOpen
@@ -54,7 +59,7 @@ public class StartTests
     [Fact]
     public void ClientStartsFromItsEntryToTheLoginMenu()
     {
-        Assert.True(ClientStartFixture.LoginOpen, "login menu not open in MAIN_MENU after " + client.Frames + " frames");
-        Assert.Same(SClientStateMainMenu.GetInstance(), SteinGameCore.GetInstance().CurState);
+        Assert.True(client.LoginMenuOpened, "login menu not open in MAIN_MENU after " + client.Frames + " frames");
+        Assert.Same(SClientStateMainMenu.GetInstance(), client.StateReached);
     }
 }
