@@ -202,7 +202,7 @@ public class BossHomeUI : ASteinUIBase
 
     private void OnAddTimeClick(GameObject pObj)
     {
-        // Opens the Effects view with the same message object. RefreshFightTime(pMsg) later writes
+        // Opens the fight-time purchase view with the same message object. RefreshFightTime(pMsg) later writes
         // the bought times back into it.
         SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineBossHome.MODULE_ID, XBModuleDefine.DefineBossHome.UI_FIGHT_TIME_BUY, mPanelMsg);
     }

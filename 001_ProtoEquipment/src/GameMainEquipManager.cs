@@ -865,7 +865,7 @@ public sealed class GameMainEquipManager
     //处理装备传承
     void ProcessEquipmentInheritMessage(C0549_EquipmentInheritNotifyMessage notify)
     {
-        // The inherit notice opens the replace window with the message.
+        // The inherit notice opens the inherit tip with the message.
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, XBModuleDefine.DefineTips.UI_EQUIPINHERIT, notify);
     }
 
@@ -970,7 +970,7 @@ public sealed class GameMainEquipManager
     //拾取装备处理获取点亮星阶信息指令
     void ProcessEquipmentLightInfoMessage(C0562_EquipmentLightDetailsRespMessage resp)
     {
-        // Light details are dropped unless the pickup window is open.
+        // Light details are dropped unless the role bag is open.
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.Opt_LightUpInfo, resp);
@@ -991,7 +991,7 @@ public sealed class GameMainEquipManager
     //拾取装备来自福袋的点亮消息
     void ProcessEquipmentLightPanelMessage(C0563_EquipmentLightPanelNotifyMessage notify)
     {
-        // A light panel notify always opens the pickup frame.
+        // A light panel notify always opens the role head's light-up screen.
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_LIGHT_UP, notify);
     }
 

@@ -175,7 +175,7 @@ public class HallHistoryUI : ASteinUIBase
             myRankLbl.gameObject.SetActive(true);
             pointsLbl.gameObject.SetActive(true);
             myRankLbl.text = string.Format(ManualLangCommon.GetString(721), resp.roleRank);
-            // Points come from the player's WorldHonor token attribute, not from the response.
+            // Points come from the player's HallRank token attribute, not from the response.
             pointsLbl.text = string.Format(ManualLangCommon.GetString(722), RoleCharacter.GetInstance().ActorModel.GetTokenAtt((int)TokenTypeEnum.HallRank).ToString());
             historyRankObj.gameObject.SetActive(true);
         }

@@ -2820,7 +2820,7 @@ public class XBModuleDefine
         public const int MODULE_ID = 118;
     }
     /// <summary>
-    /// IDs 131-134: the fairy method, championship, partner challenge and Tencent privilege modules
+    /// IDs 131-134: the fairy method, championship, partner challenge and platform privilege modules
     /// that the role, search shop and goods screens open, call and test. No module class of this
     /// client registers under them either.
     /// </summary>

@@ -30,9 +30,9 @@ static class Program
             // The start menu goes with the first scene; the rest lives on through every scene load.
             if (name != "MainMenu") UnityEngine.Object.DontDestroyOnLoad(go);
         }
-        // The scene's SDK object: SDKConnecterRoot attaches the build's SDK adapter to itself in Awake.
         // The scene's root of the loaded scene views (SceneViewObject finds it by name).
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SceneRoot"));
+        // The scene's SDK object: SDKConnecterRoot attaches the build's SDK adapter to itself in Awake.
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SDKConnecterRoot").AddComponent<SDKConnecterRoot>().gameObject);
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>().gameObject);
         Stopwatch clock = Stopwatch.StartNew();
