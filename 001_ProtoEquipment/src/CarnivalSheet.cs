@@ -53,7 +53,7 @@ public class CarnivalRewardTableItem : ASUIItemBase
 
     public void OnClickSelect(GameObject pObj)
     {
-        // While the LinglongTiandi main screen is open, the tab click goes there instead. The
+        // While the carnival reward panel is open, the tab click goes there instead. The
         // return keeps CARNIVAL SHOW from also being called.
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
         {

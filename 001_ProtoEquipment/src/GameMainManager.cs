@@ -2912,7 +2912,7 @@ public sealed class GameMainManager
         AlertHelper.Text(msg.info, 3);
         if (msg.result != (int) EResultType.ResultOK)
             return;
-        // Only BODY_HEAD changes the stored HeadIcon; other head types still refresh the UI.
+        // Only head type 0 changes the stored HeadIcon; other head types still refresh the UI.
         if (msg.HeadType == 0)
         {
             RoleCharacter.GetInstance().RolePlayer.HeadIcon = msg.HeadIcon;
@@ -3130,7 +3130,7 @@ public sealed class GameMainManager
 
     private void ProcessGameNoticePanel(C1761_GameNoticePanelRespMessage pMsg)
     {
-        // Opens the panel when it is closed and refreshes it with EnumCPanelTeaChat1 when it is
+        // Opens the panel when it is closed and refreshes it with UI_GAMENOTICE_UPDATE when it is
         // open.
         if (SteinModuleManager.GetInstance().GetOpennedUi((int)XBModuleDefine.DefineGameNotice.MODULE_ID, (int)XBModuleDefine.DefineGameNotice.UI_Main) == null)
         {

@@ -934,9 +934,9 @@ public  sealed class GameMainMarketAndOpertionManager
     //超值回馈总览面板
     private void ProcessOperatingCarnivaRewardPanel(C2852_ReachDayRespMessage msg)
     {
-        // The carnival sub-panels Function_Outdate, Function_Close and GR_Function_Close are
+        // The carnival sub-panels UI_REWARD_DETAL, UI_REWARD_PRACTICE and UI_REWARD_ARMY_RANK_PATH are
         // opened one at a time. Each of the three detail handlers closes the other two before
-        // opening its own. They act only while the Function_Open container is up, so a late reply
+        // opening its own. They act only while the UI_REWARD_PANEL container is up, so a late reply
         // never opens a stray panel.
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
         {
@@ -949,7 +949,7 @@ public  sealed class GameMainMarketAndOpertionManager
     //领取单天返回面板
     private void ProcessOperatingCarnivaRewardDayDetail(C2853_ReachDayDetailRespMessage msg)
     {
-        // The day detail goes to GR_Function_Close as a call, not an open. Nothing happens if that
+        // The day detail goes to UI_REWARD_DETAL as a call, not an open. Nothing happens if that
         // panel is not already showing.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_DAYDETAIL, msg);
     }
@@ -978,8 +978,8 @@ public  sealed class GameMainMarketAndOpertionManager
     //每日目标返回
     private void ProcessOperatingCarnivaRewardPracticeDetail(C2856_PracticeDetailRespMessage msg)
     {
-        // Same rotation as the overview handler. Here Function_Close is the panel being opened,
-        // and Function_Outdate and GR_Function_Close are the ones closed first.
+        // Same rotation as the overview handler. Here UI_REWARD_PRACTICE is the panel being opened,
+        // and UI_REWARD_DETAL and UI_REWARD_ARMY_RANK_PATH are the ones closed first.
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
         {
             SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_DETAL, null);
@@ -1044,8 +1044,8 @@ public  sealed class GameMainMarketAndOpertionManager
     //达标之路
     private void ProcessArmyRankPathPanel(C2869_ReachLevelRespMessage msg)
     {
-        // Same rotation again. GR_Function_Close is the panel opened here, after Function_Outdate
-        // and Function_Close are closed.
+        // Same rotation again. UI_REWARD_ARMY_RANK_PATH is the panel opened here, after UI_REWARD_DETAL
+        // and UI_REWARD_PRACTICE are closed.
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
         {
             SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_DETAL, null);
@@ -1057,7 +1057,7 @@ public  sealed class GameMainMarketAndOpertionManager
     //单个达标信息返回
     private void ProcessArmyRankPathItem(C2870_ReachLevelDetailRespMessage msg)
     {
-        // Item detail is forwarded only while the GR_Function_Close panel from the path handler is
+        // Item detail is forwarded only while the UI_REWARD_ARMY_RANK_PATH panel from the path handler is
         // open. Otherwise it is dropped.
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH))
         {

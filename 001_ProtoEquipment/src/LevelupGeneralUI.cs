@@ -37,7 +37,7 @@ public class LevelupGeneralUI : ASteinUIBase
 	
 	public override void OnStart (object param = null)
 	{
-		// COMMONDLL UI group 2 stays hidden until OnStop shows it again. Keep the two calls
+		// The role head's UI group 2 stays hidden until OnStop shows it again. Keep the two calls
 		// paired.
 		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, 2, false);
 		mEffect = new ParticleEffectProxy (mEffectObj);
@@ -77,7 +77,7 @@ public class LevelupGeneralUI : ASteinUIBase
 	public override void OnCloseComplete ()
 	{
 		base.OnCloseComplete ();
-		// The role module gets the LEVEL filter call only once closing has finished.
+		// The role head gets the SPECIAL_UI_NEXT call only once closing has finished.
 		SteinModuleManager.GetInstance ().CallModule (XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT, null);
 	}
 	

@@ -36,7 +36,7 @@ public class LevelupUI : ASteinUIBase
 
 	public override void OnStart (object param = null)
 	{
-		// Hides COMMONDLL UI group 2 for the effect. OnStop shows it again, so the two calls must
+		// Hides the role head's UI group 2 for the effect. OnStop shows it again, so the two calls must
 		// stay paired.
 		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, 2, false);
 		ProtoRole.C0483_LevelUpNotifyMessage msg = param as ProtoRole.C0483_LevelUpNotifyMessage;
@@ -76,7 +76,7 @@ public class LevelupUI : ASteinUIBase
 	public override void OnCloseComplete ()
 	{
 		base.OnCloseComplete ();
-		// Only after closing finishes is the role module called with the LEVEL filter.
+		// Only after closing finishes is the role head called with SPECIAL_UI_NEXT.
 		SteinModuleManager.GetInstance ().CallModule (XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT, null);
 	}
 	

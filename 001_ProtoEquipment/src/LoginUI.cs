@@ -200,7 +200,7 @@ public class LoginUI : ASteinUIBase
                     case "guestBtn":
                         mGuestBtn = widget.widgetGo;
                         mGuestBtn.SetActive(false);
-                        // The guest button stays hidden except for GCloud on iPhone.
+                        // The guest button stays hidden except for MSDK on iPhone.
                         if (SDKConnecterRoot.SDKType == GameOperatorType.GP_MSDK && Application.platform == RuntimePlatform.IPhonePlayer)
                         {
                             mGuestBtn.SetActive(true);
@@ -477,7 +477,7 @@ public class LoginUI : ASteinUIBase
 
     public bool CheckForbidLoginTime1()
     {
-        // Only GCloud builds are throttled here; every other SDK type passes at once.
+        // Only MSDK builds are throttled here; every other SDK type passes at once.
         if (SDKConnecterRoot.SDKType != GameOperatorType.GP_MSDK)
         {
             return false;
@@ -577,7 +577,7 @@ public class LoginUI : ASteinUIBase
         {
             ShowNotice = false;
             int ret = SDKConnecterRoot.CallGetEmulatorType();
-            // Emulator type 2 or more on GCloud shows an alert first and sends the announcement
+            // Emulator type 2 or more on MSDK shows an alert first and sends the announcement
             // only after it is confirmed.
             if (ret >= 2 && SDKConnecterRoot.SDKType == GameOperatorType.GP_MSDK)
             {
@@ -629,7 +629,7 @@ public class LoginUI : ASteinUIBase
             }
         }
 
-        // Inside builds show the local register panel; other SDK types show the SDK login panel.
+        // Development SDK builds show the local register panel; other SDK types show the SDK login panel.
         mRegsterRoot.SetActive( (!bShowLogin && (SDKConnecterRoot.SDKType == GameOperatorType.GP_DEVELOPMENT_SDK)) );
         mSDKLoginRoot.SetActive( (!bShowLogin && (SDKConnecterRoot.SDKType != GameOperatorType.GP_DEVELOPMENT_SDK)) );
         mLoginRoot.SetActive(bShowLogin);

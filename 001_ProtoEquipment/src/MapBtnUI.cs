@@ -49,7 +49,7 @@ public class MapBtnUI : ASteinUIBase
 		ProtoMap.C0220_MapUiDataNotifyMessage msg = param as ProtoMap.C0220_MapUiDataNotifyMessage;
 		mContain.SetContents(msg.mapUiDateItem.ToArray());
 		mContain.container.Reposition();
-		// Hides MAP_TRANSFER UI group 1 while the buttons show. OnStop shows it again.
+		// Hides the small map's UI group 1 while the buttons show. OnStop shows it again.
 		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 1, false);
 	}
 	

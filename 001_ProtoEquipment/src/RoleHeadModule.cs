@@ -736,7 +736,7 @@ public class RoleHeadModule : ASteinModuleBase
     protected override void RegistUIs()
     {
         // Each entry gives a screen id, its asset name, its UI class and false. The commands above
-        // can only reach screens that have an entry here. LevelUpWheel and LevelUpGeneralUI share
+        // can only reach screens that have an entry here. UI_LEVELUP and UI_LEVELUP_GENERAL share
         // the asset name "LevelupUI" but use different classes.
         RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_MAIN, "role_head_ui", typeof(RoleHeadUI), false));
         RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.POP_TEXT_UI, "pop_up_text_ui", typeof(PopupTextUI), false));

@@ -83,7 +83,7 @@ public class RoleMainUI : ASteinUIBase
                 break;
         }
 
-        // Registers this view with the role main module under ViewAnchor. OnStop sends the
+        // Opens the chat bar of full-screen windows (UI_EVERYUI_CHAT) with this view. OnStop sends the
         // matching CloseUI.
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_EVERYUI_CHAT, this);
 

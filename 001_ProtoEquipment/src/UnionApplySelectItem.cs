@@ -61,7 +61,7 @@ public class UnionApplySelectItem : ASUIItemBase
 
     public void OnBtnClick(GameObject pObj)
     {
-        // Applying the choice is left to the owning window, which listens for SUB1.
+        // Applying the choice is left to the owning window, which listens for the click event.
         InvokeItemEvent(ASUIItemBase.ITEM_EVENT_CLICK);
     }
 }

@@ -47,7 +47,7 @@ namespace SteinGate
         {
             RefreshInsprite(param);
             mLeftTime.gameObject.SetActive(true);
-            // Hides the INBOSS_TIME screen while this one is open. OnStop shows it again, so the
+            // Hides the UI_IN_BOSSDPS screen while this one is open. OnStop shows it again, so the
             // two calls must stay paired.
             SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBossDPS.MODULE_ID, XBModuleDefine.DefineBossDPS.UI_IN_BOSSDPS, false);
         }

@@ -24,7 +24,7 @@ namespace SteinGate
 		public override void OnStart(object param = null)
 		{
             rankItem = param as C0491_ActivityDpsHurtRankNotifyMessage;
-            // Calls the UNDERINTERFACE module with true. OnStop makes the matching call with
+            // Calls the role head module (op 5) with true. OnStop makes the matching call with
             // false.
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 5, true);
             showAll();
