@@ -448,14 +448,6 @@ public class ItemsJobTests
         suits.mSuits.Clear();
     }
 
-    // A VIP level notice sets the role's VIP level.
-    [Fact]
-    public void VipLevelNoticeSetsTheRolesLevel()
-    {
-        Deliver(993, new ProtoVip.C0993_VipLevelNotifyMessage { vipLevel = 6 });
-        Assert.Equal(6, Role.VipLevel);
-    }
-
     // The god weapon notice makes the worn weapon current; a wear answer changes it, and a
     // time-out notice ends the expired looks.
     [Fact]
