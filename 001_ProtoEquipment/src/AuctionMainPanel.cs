@@ -231,7 +231,7 @@ public class AuctionMainPanel : ASteinUIBase
         {
             Module.CloseUI(XBModuleDefine.DefineAuction.UI_MyBoooths);
         }
-        // Search results are closed too, so switching tabs drops any active search.
+        // The auction shop panel is closed too.
         Module.CloseUI(XBModuleDefine.DefineAuction.UI_AUCTION_SHOP);
     }
     private void ShowMyBoothPanel(UnityEngine.GameObject pObj)

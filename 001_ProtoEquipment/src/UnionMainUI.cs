@@ -233,7 +233,7 @@ public class UnionMainUI : ASteinUIBase
 
 		if (item.id == 2) 
 		{
-			// The message red point is cleared on click, before the request is sent.
+			// The guild function red point is cleared on click, before the request is sent.
 			RedPointSystem.GetInstance().OnRedPointNomrmalChange((int)RedPointNormalType.RedPointTypeGuildFunc, false, null);
 		}
 

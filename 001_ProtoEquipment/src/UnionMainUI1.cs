@@ -1025,8 +1025,8 @@ public class UnionMainUI1 : ASteinUIBase
                         }
                         break;
                     case 2:
-                        // The unbind button here is Android only. Every other case with state 2,
-                        // including position 0 on iOS, gets the join button.
+                        // The unbind button here is QQ only. Every other case with state 2,
+                        // including position 0 on other platforms, gets the join button.
                         if (UnionInfoManager.GetInstance().mPositonID == 0 && SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ)
                         {
                             m_UnBindButton.SetActive(true);

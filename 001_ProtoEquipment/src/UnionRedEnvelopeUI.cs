@@ -74,7 +74,7 @@ public class UnionRedEnvelopeUI : ASteinUIBase
     {
         get
         {
-            // Order is the main background first, then the source window.
+            // The background is the operating module's source window: [module ID, UI index].
             return new int[] { XBModuleDefine.DefineOperating.MODULE_ID, ParentUIIndex };
         }
     }

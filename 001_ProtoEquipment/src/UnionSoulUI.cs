@@ -61,7 +61,7 @@ public class UnionSoulUI : ASteinUIBase
         mHintLabel.text = mMsg1302.rankDesc;
         // The rank list starts empty until operation 10 forwards a rank message.
         RefreshLeft(null);
-        // Opens the guard stone info screen of the tower war module with the remaining time.
+        // Opens the role head's countdown screen with the remaining time.
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.CountDown,
             mMsg1302.remainTime);
         mUpdateCount = 0;
