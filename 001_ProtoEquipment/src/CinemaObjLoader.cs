@@ -43,18 +43,4 @@ public class CinemaObjLoader
             }
         });
     }
-
-    /// <summary>
-    /// Destroys what was loaded, when the cutscene's objects are let go.
-    /// </summary>
-    public virtual void Release()
-    {
-        if (mObj != null)
-        {
-            GameObject.Destroy(mObj);
-            mObj = null;
-        }
-        mHolder = null;
-        LoadCompleteInVoke = null;
-    }
 }

@@ -17,11 +17,6 @@ public class XBSystemOptManager
         return mInstance;
     }
 
-    public bool IsRunning
-    {
-        get { return mRunning; }
-    }
-
     public void StartUp()
     {
         mRunning = true;
