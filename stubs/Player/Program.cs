@@ -1,5 +1,5 @@
 // Stands in for the Unity player's start: the first scene is not written, so this creates the scene's
-// objects (the start menu's view, the SDK object and the entry, SteinGameEntry) on the engine stand-in and runs the player loop.
+// objects (UI root, scene camera, start menu, scene root, SDK object and the entry, SteinGameEntry) on the engine stand-in and runs the player loop.
 // Usage: Player [--frames N] [--seconds S]   (stops when the client quits, or after N frames / S seconds)
 using System;
 using System.Diagnostics;

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Starts the client once, as stubs/Player does: the first scene's objects (UI root, scene camera, start menu, SDK
+/// Starts the client once, as stubs/Player does: the first scene's objects (UI root, scene camera, start menu, scene root, SDK
 /// object, SteinGameEntry) on the engine stand-in, then the player loop until the client is in MAIN_MENU with its login
 /// menu (the main menu module's UI_MAIN, whose opening FIRSTLOAD waits for) open.
 /// </summary>
