@@ -1,5 +1,5 @@
 // Stands in for the Unity player's start: the first scene is not written, so this creates the scene's
-// objects (the start menu's view, the SDK object and the entry, SteinGameEntry) on the engine stand-in and runs the player loop.
+// objects (UI root, scene camera, start menu, scene root, SDK object and the entry, SteinGameEntry) on the engine stand-in and runs the player loop.
 // Usage: Player [--frames N] [--seconds S]   (stops when the client quits, or after N frames / S seconds)
 using System;
 using System.Diagnostics;
@@ -30,9 +30,9 @@ static class Program
             // The start menu goes with the first scene; the rest lives on through every scene load.
             if (name != "MainMenu") UnityEngine.Object.DontDestroyOnLoad(go);
         }
-        // The scene's SDK object: SDKConnecterRoot attaches the build's SDK adapter to itself in Awake.
         // The scene's root of the loaded scene views (SceneViewObject finds it by name).
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SceneRoot"));
+        // The scene's SDK object: SDKConnecterRoot attaches the build's SDK adapter to itself in Awake.
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SDKConnecterRoot").AddComponent<SDKConnecterRoot>().gameObject);
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>().gameObject);
         Stopwatch clock = Stopwatch.StartNew();
