@@ -3,13 +3,16 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Starts the client once, as stubs/Player does: the first scene's objects (UI root, scene camera, start menu, SDK
+/// Starts the client once, as stubs/Player does: the first scene's objects (UI root, scene camera, start menu, scene root, SDK
 /// object, SteinGameEntry) on the engine stand-in, then the player loop until the client is in MAIN_MENU with its login
 /// menu (the main menu module's UI_MAIN, whose opening FIRSTLOAD waits for) open.
 /// </summary>
 public class ClientStartFixture
 {
     public int Frames;
+    // What the start reached, read when the loop stopped (later tests move the client on).
+    public AClientMainStateBase StateReached;
+    public bool LoginMenuOpened;
 
     public ClientStartFixture()
     {
@@ -28,6 +31,8 @@ public class ClientStartFixture
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>().gameObject);
         for (Frames = 0; Frames < 900 && !(LoginOpen && SteinGameCore.GetInstance().CurState is SClientStateMainMenu); Frames++)
             PlayerLoopRunner.Frame();
+        StateReached = SteinGameCore.GetInstance().CurState;
+        LoginMenuOpened = LoginOpen;
     }
 
     public static bool LoginOpen
@@ -54,7 +59,7 @@ public class StartTests
     [Fact]
     public void ClientStartsFromItsEntryToTheLoginMenu()
     {
-        Assert.True(ClientStartFixture.LoginOpen, "login menu not open in MAIN_MENU after " + client.Frames + " frames");
-        Assert.Same(SClientStateMainMenu.GetInstance(), SteinGameCore.GetInstance().CurState);
+        Assert.True(client.LoginMenuOpened, "login menu not open in MAIN_MENU after " + client.Frames + " frames");
+        Assert.Same(SClientStateMainMenu.GetInstance(), client.StateReached);
     }
 }

@@ -1,11 +1,11 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using Albenor.Commons.Network;
 using ProtoAttri;
 using ProtoCommon;
 using ProtoMap;
+using ProtoRole;
 using ProtoSkill;
 using UnityEngine;
 using Xunit;
@@ -13,12 +13,23 @@ using Xunit;
 [Collection("Client")]
 public class WorldJobTests
 {
+    static bool settled;
+
     public WorldJobTests(ClientStartFixture client)
     {
-        // The scene itself is art and is not loaded; the role joins the character manager as the
-        // first scene's LoadComplete has it join (GameMainRoleEnterManager.HandleOnFirstSceneLoadEvent).
-        if (RoleCharacter.GetInstance().ViewTrans == null)
-            XBCharacterManager.GetInstance().Add(RoleCharacter.GetInstance());
+        // The main menu's own scene load (a scene that is art, not shipped) ends first; then the role
+        // joins the character manager as the first game scene's LoadComplete has it join
+        // (GameMainRoleEnterManager.HandleOnFirstSceneLoadEvent), its view again if a load took it.
+        for (int i = 0; !settled && i < 60; i++)
+            PlayerLoopRunner.Frame();
+        settled = true;
+        RoleCharacter role = RoleCharacter.GetInstance();
+        if (role.CharacterView == null)
+        {
+            if (SteinCharacterManager.GetInstance().HaveCharacter(role.CharacterType, role.CharacterId))
+                SteinCharacterManager.GetInstance().RemoveCharacterFromTypeDic(role);
+            XBCharacterManager.GetInstance().Add(role);
+        }
     }
 
     // A server push as the connector hands it on: queued under the negated command number, then
@@ -34,6 +45,8 @@ public class WorldJobTests
         PlayerLoopRunner.Frame();
     }
 
+    // A sprite entering view (204) waits in the character manager's queue, is created on its next
+    // frame update, and leaving view (206) removes it.
     [Fact]
     public void MonsterEnteringViewIsQueuedThenCreatedAndLeavingRemovesIt()
     {
@@ -52,7 +65,7 @@ public class WorldJobTests
 
     static XBActorCharacter SpawnMonster(int id, float x, float z)
     {
-        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = id, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = x, mapZ = z, moveSpeed = 60000, curHp = 100, maxHp = 100 } });
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = id, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = x, mapZ = z, moveSpeed = 60000, curHp = 100, maxHp = 100, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_ENEMY } });
         PlayerLoopRunner.Frame();
         return (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, id.ToString());
     }
@@ -63,7 +76,8 @@ public class WorldJobTests
     }
 
     // Another sprite's walk (200) moves it towards the point over frames, its stop (213) ends it
-    // where the server says (walking there when it is far off); a walk for a sprite still waiting to spawn is kept and walked once it spawns.
+    // where the server says (walking there when it is far off); a walk for a sprite still waiting
+    // to spawn is kept and walked once it spawns.
     [Fact]
     public void WalkSyncMovesASpriteAndStopPlacesIt()
     {
@@ -94,6 +108,23 @@ public class WorldJobTests
         Remove(5003);
     }
 
+    // A server-driven walk (211) carries the server time it must arrive by (the clock reply, 002, sets
+    // the client's server clock): the speed is set from the distance and the time left.
+    [Fact]
+    public void TimedWalkArrivesByTheServersReachTime()
+    {
+        XBActorCharacter boar = SpawnMonster(5020, 0f, 40f);
+        Push(2, new ProtoBase.C0002_ClockRespMessage { serverClock = 5000000 });
+        Push(211, new C0211_NpcWalkSynchRespMessage { npcId = 5020, spriteType = (int)XBActorType.Monster,
+            targetX = 6f, targetZ = 40f, curX = 0f, curY = 40f, reachClock = 5000000 + 2000 });
+        for (int i = 0; i < 30; i++) PlayerLoopRunner.Frame();
+        // 6 units in 2 s: 3 units a second, so about half way after a second.
+        Assert.InRange(boar.GetTransform.position.x, 2.5f, 3.7f);
+        for (int i = 0; i < 40 && boar.IsMoving; i++) PlayerLoopRunner.Frame();
+        Assert.InRange(boar.GetTransform.position.x, 5.75f, 6.25f);
+        Remove(5020);
+    }
+
     // Attribute changes (400) land on the sprite; its death (601) kills it and clears the role's target.
     [Fact]
     public void AttributeChangeSetsHpAndDeathKillsTheSpriteAndDropsTheTarget()
@@ -108,6 +139,27 @@ public class WorldJobTests
         Assert.True(wolf.IsDead);
         Assert.Null(RoleCharacter.GetInstance().Target);
         Remove(5004);
+    }
+
+    // A batch of deaths (402) kills the spawned sprites; a monster that died while still queued is
+    // dropped so it never appears, while a queued sprite of another kind (a gather) stays.
+    [Fact]
+    public void DeathBatchKillsSpawnedAndDropsQueuedMonsters()
+    {
+        XBActorCharacter wolf = SpawnMonster(5021, 5f, 5f);
+        XBCharacterManager.GetInstance().Pause();
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5022, roleType = (int)XBActorType.Monster } });
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5023, roleType = (int)XBActorType.Gather } });
+        ProtoNPC.C0402_NpcDeadNotifyMessage deaths = new ProtoNPC.C0402_NpcDeadNotifyMessage();
+        foreach (int[] dead in new[] { new[] { 5021, (int)XBActorType.Monster }, new[] { 5022, (int)XBActorType.Monster }, new[] { 5023, (int)XBActorType.Gather } })
+            deaths.item.Add(new ProtoTml.UiItem { npcId = dead[0], roleType = dead[1] });
+        Push(402, deaths);
+        XBCharacterManager.GetInstance().Resume();
+        Assert.True(wolf.IsDead);
+        Assert.Null(XBCharacterManager.GetInstance().GetViewDataFromWaiting((int)XBActorType.Monster, 5022));
+        Assert.NotNull(XBCharacterManager.GetInstance().GetViewDataFromWaiting((int)XBActorType.Gather, 5023));
+        XBCharacterManager.GetInstance().RemoveSpriteFromWaiting(5023);
+        Remove(5021);
     }
 
     // A skill's effect (301) shows each number on the sprite it hit; a zero is not shown.
@@ -170,23 +222,360 @@ public class WorldJobTests
         Assert.Equal(-Vector3.one, jumps.GetMapJumpPointForCrossMap("1", "1"));
     }
 
-    // A path search (215) to a point on this map ("-1") makes the role walk there by itself after a short
-    // delay; on arrival the auto-walk ends.
+    // A path search (215) to a point on this map ("-1") makes the role walk there by itself after a
+    // short delay, reporting its walk to the server (200) as it goes; on arrival the auto-walk ends
+    // and the stop (213) is reported where it ended.
     [Fact]
-    public void PathSearchWalksTheRoleToThePointAndEndsOnArrival()
+    public void PathSearchWalksTheRoleToThePointAndReportsTheWalk()
     {
         RoleCharacter role = RoleCharacter.GetInstance();
         Vector3 start = role.GetTransform.position;
-        Vector3 dest = start + new Vector3(4f, 0f, 3f);
+        Vector3 dest = start + new Vector3(8f, 0f, 6f);
         Push(215, new C0215_PathToPointSearchNotifyMessage { pointItem = new PathSearchPointItem { which = 29,
             point = new PointItem { mapId = "-1", x = dest.x, y = dest.z } } });
         Assert.False(role.IsAutoFindRoadState);
         for (int i = 0; i < 30 && !role.IsAutoFindRoadState; i++) PlayerLoopRunner.Frame();
         Assert.True(role.IsAutoFindRoadState);
         Assert.True(role.IsMoving);
+        for (int i = 0; i < 40; i++) PlayerLoopRunner.Frame();
+        C0200_WalkSynchMoveReqMessage walk = LastSent<C0200_WalkSynchMoveReqMessage>(200);
+        Assert.True(walk.mapX > start.x && walk.mapX < dest.x, walk.mapX.ToString());
 
         for (int i = 0; i < 300 && role.IsAutoFindRoadState; i++) PlayerLoopRunner.Frame();
         Assert.False(role.IsAutoFindRoadState);
         Assert.True(Vector3.Distance(dest, role.GetTransform.position) < 1.5f, role.GetTransform.position.ToString());
+        C0213_WalkSynchStopReqMessage stop = LastSent<C0213_WalkSynchStopReqMessage>(213);
+        Assert.Equal(role.GetTransform.position.x, stop.mapX, 2);
+        Assert.Equal(role.GetTransform.position.z, stop.mapZ, 2);
+    }
+
+    static SkillResultItem Hit(int roleId, int roleType, int damage, int buffId)
+    {
+        SkillResultItem hit = new SkillResultItem { roleId = roleId, roleType = roleType, targetCurHp = 50 };
+        hit.fontList.Add(new FontItem { type = XBSkillResultItem.COLOR_TYPE_SKILL, value = damage });
+        if (buffId != 0) hit.buffList.Add(new SkillBuffItem { buffId = buffId, remainTime = -1 });
+        return hit;
+    }
+
+    // Another actor's cast (306) is played on it and its result lands on the target: the role shows
+    // the damage and takes the buff. A buff-triggered cast skips the caster and hits at once.
+    [Fact]
+    public void OtherActorsCastHitsTheRoleWithItsDamageAndBuff()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        SpawnMonster(5009, 2f, 0f);
+        List<int> shown = new List<int>();
+        XBActorCharacter.AttChangeTextDele onText = (type, size, value, caster) => shown.Add(value);
+        role.OnAttChangeText += onText;
+        try
+        {
+            RoleSkillItem bite = new RoleSkillItem { skillId = 9001, skillHoldType = (int)SKILL_ACTION_TYPE.NORMAL, targetType = (int)TARGET_TYPE.TARGET_TYPE_ENEMY };
+            C0306_OtherCastSkillRespMessage cast = new C0306_OtherCastSkillRespMessage { casterRoleId = "5009", casterRoleType = (int)XBActorType.Monster,
+                targetRoleId = int.Parse(role.CharacterId), targetRoleType = (int)XBActorType.Role, castingSkill = bite, triggerType = (int)SKILL_TRIGGER_TYPE.NORMAL };
+            cast.resultList.Add(Hit(int.Parse(role.CharacterId), (int)XBActorType.Role, 12, 77));
+            Push(306, cast);
+            for (int i = 0; i < 5; i++) PlayerLoopRunner.Frame();
+            Assert.Equal(new[] { 12 }, shown.ToArray());
+            Assert.NotNull(role.GetBuffById(77));
+
+            C0306_OtherCastSkillRespMessage burn = new C0306_OtherCastSkillRespMessage { casterRoleId = "5009", casterRoleType = (int)XBActorType.Monster,
+                castingSkill = bite, triggerType = (int)SKILL_TRIGGER_TYPE.TRIGGER_BY_BUFF };
+            burn.resultList.Add(Hit(int.Parse(role.CharacterId), (int)XBActorType.Role, 3, 0));
+            Push(306, burn);
+            Assert.Equal(new[] { 12, 3 }, shown.ToArray());
+        }
+        finally
+        {
+            role.OnAttChangeText -= onText;
+            role.RemoveBuff(77);
+            Remove(5009);
+        }
+    }
+
+    // The server's answer to the role's own cast (300): a cast no longer tracked by its uid still
+    // hits its targets with the numbers and buffs. A cooldown reset (331) frees the skill at once.
+    [Fact]
+    public void OwnCastAnswerHitsTheTargetAndCooldownResetFreesTheSkill()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        XBActorCharacter wolf = SpawnMonster(5010, 2f, 0f);
+        List<int> shown = new List<int>();
+        wolf.OnAttChangeText += (type, size, value, caster) => shown.Add(value);
+        C0300_SkillApplyRespMessage answer = new C0300_SkillApplyRespMessage { type = (int)XBRoleCombatController.SKILL_RESULT.OK, skillId = 1102, skillUID = 424242 };
+        answer.resultList.Add(Hit(5010, (int)XBActorType.Monster, 31, 78));
+        Push(300, answer);
+        Assert.Equal(new[] { 31 }, shown.ToArray());
+        Assert.NotNull(wolf.GetBuffById(78));
+        Remove(5010);
+
+        XBSkillInfo slash = new XBSkillInfo(new RoleSkillItem { skillId = 1103, index = 3, skillHoldType = (int)SKILL_ACTION_TYPE.NORMAL, remainTime = 4 });
+        role.AddSkill(GameRolePlayer.SkillListType.NormalSkill, slash);
+        role.RolePlayer.ChangeActiveSkillList(GameRolePlayer.SkillListType.NormalSkill);
+        Push(331, new C0331_SkillResetCdNotifyMessage { skillId = 1103 });
+        Assert.Equal(0f, slash.remainCdTime);
+    }
+
+    static C0302_RoleBuffUpdateNotifyMessage Buff(int roleId, int buffId, int replaces)
+    {
+        C0302_RoleBuffUpdateNotifyMessage update = new C0302_RoleBuffUpdateNotifyMessage();
+        update.buffItem.Add(new ProtoRole.BuffItem { versionNew = true, roleType = (int)XBActorType.Monster, roleId = roleId, buffId = buffId, replacedBuffId = replaces, remainTime = 4500 });
+        return update;
+    }
+
+    // Buff updates (302) put the buff on the sprite (milliseconds left become seconds), replace the
+    // buff they name, wait on a sprite that has not spawned yet; a removal (304) takes it off.
+    [Fact]
+    public void BuffUpdatesAddReplaceWaitForTheSpriteAndRemove()
+    {
+        XBActorCharacter wolf = SpawnMonster(5011, 2f, 2f);
+        Push(302, Buff(5011, 81, 0));
+        Assert.Equal(4.5f, wolf.GetBuffById(81).remainTime);
+        Push(302, Buff(5011, 82, 81));
+        Assert.Null(wolf.GetBuffById(81));
+        Assert.NotNull(wolf.GetBuffById(82));
+        Push(304, new C0304_RoleBuffRemoveRespMessage { versionNew = true, roleType = (int)XBActorType.Monster, roleId = 5011, buffId = 82 });
+        Assert.Null(wolf.GetBuffById(82));
+        Remove(5011);
+
+        XBCharacterManager.GetInstance().Pause();
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5012, roleType = (int)XBActorType.Monster } });
+        Push(302, Buff(5012, 83, 0));
+        XBCharacterManager.GetInstance().Resume();
+        PlayerLoopRunner.Frame();
+        Assert.NotNull(SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5012").GetBuffById(83));
+        Remove(5012);
+    }
+
+    // Around the role a sprite within the select radius (20) becomes its target; turned on by hand,
+    // auto-fight looks much further (65) and only ever picks an enemy, passing over a nearer friend.
+    [Fact]
+    public void AutoFightTargetsTheNearestEnemyNotANearerFriend()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        Vector3 at = role.GetTransform.position;
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5013, roleType = (int)XBActorType.Monster,
+            mapX = at.x + 1f, mapZ = at.z, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_FRIEND, curHp = 10, maxHp = 10 } });
+        PlayerLoopRunner.Frame();
+        XBActorCharacter friend = (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5013");
+        XBActorCharacter enemy = SpawnMonster(5014, at.x + 30f, at.z);
+        try
+        {
+            for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
+            Assert.Same(friend, role.Target);
+
+            AutoFightManager.GetInst().SetAutoFightState(true, true);
+            for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
+            Assert.True(AutoFightManager.GetInst().IsAutoFight);
+            Assert.Same(enemy, role.Target);
+
+            AutoFightManager.GetInst().SetAutoFightState(false);
+            Assert.False(AutoFightManager.GetInst().IsAutoFight);
+        }
+        finally
+        {
+            AutoFightManager.GetInst().SetAutoFightState(false);
+            role.SetTarget(null);
+            Remove(5013);
+            Remove(5014);
+        }
+    }
+
+    // A path type change (233) swaps the sprite's mover: type 1 walks straight (DirectMoveController),
+    // and the next walk sync goes through it.
+    [Fact]
+    public void PathTypeChangeSwapsTheSpritesMover()
+    {
+        XBActorCharacter wolf = SpawnMonster(5015, 0f, 20f);
+        Assert.IsType<LormeZa.Move.NpcMoveController>(wolf.MoveController);
+        C0233_SpritePathFindTypeNotifyMessage change = new C0233_SpritePathFindTypeNotifyMessage();
+        change.pathFindTypeItem.Add(new PathFindTypeItem { roleId = 5015, roleType = (int)XBActorType.Monster, pathFindType = 1 });
+        Push(233, change);
+        Assert.IsType<LormeZa.Move.DirectMoveController>(wolf.MoveController);
+
+        Push(200, new C0200_WalkSynchMoveRespMessage { roleId = 5015, roleType = (int)XBActorType.Monster, mapX = 3f, mapZ = 20f });
+        for (int i = 0; i < 60 && wolf.IsMoving; i++) PlayerLoopRunner.Frame();
+        Assert.Equal(new Vector3(3f, 0f, 20f), wolf.GetTransform.position);
+        Remove(5015);
+    }
+
+    // A side change (404) makes a friendly sprite an enemy, which auto-fight then picks.
+    [Fact]
+    public void SideChangeMakesAFriendAnAutoFightTarget()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        Vector3 at = role.GetTransform.position;
+        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5016, roleType = (int)XBActorType.Monster,
+            mapX = at.x + 3f, mapZ = at.z, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_FRIEND, curHp = 10, maxHp = 10 } });
+        PlayerLoopRunner.Frame();
+        XBActorCharacter sprite = (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5016");
+        AutoFightManager.GetInst().SetAutoFightState(true, true);
+        try
+        {
+            for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
+            Assert.NotSame(sprite, role.Target);
+
+            C0404_SpriteRelationNotifyMessage side = new C0404_SpriteRelationNotifyMessage();
+            side.item.Add(new SpriteRelationItem { spriteId = 5016, roleType = (int)XBActorType.Monster, relation = (int)ACTOR_RELATION.ACTOR_RELATION_ENEMY });
+            Push(404, side);
+            for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
+            Assert.Same(sprite, role.Target);
+        }
+        finally
+        {
+            AutoFightManager.GetInst().SetAutoFightState(false);
+            role.SetTarget(null);
+            Remove(5016);
+        }
+    }
+
+    // A map the server names (role enter 104, map switch 205) becomes the scene data the scene load
+    // and the scene's rules read: ids as text, the scene type from the map type, forbid flags turned
+    // into can-flags, the skip flag into a bool, and its own copy of the menu list.
+    [Fact]
+    public void MapItemBecomesTheSceneDataTheSceneRulesRead()
+    {
+        MapBaseItem map = new MapBaseItem { mapId = "1001", mapName = "Vale", mapType = (int)SceneType.MainCity, mapResId = 8001,
+            skipFlag = 2, forbidBag = true, forbidAutoBattle = false, canMount = true };
+        map.menuIdList.Add(7);
+        ClientSceneData scene = GameMainSceneManager.GetInstance().GetSceneData(map);
+        Assert.Equal("1001", scene.sceneId);
+        Assert.Equal("8001", scene.sceneRes);
+        Assert.Equal(SceneType.MainCity, scene.sceneType);
+        Assert.True(scene.skip);
+        Assert.False(scene.canUseBag);
+        Assert.True(scene.canAutoFight);
+        Assert.True(scene.canMount);
+        Assert.Null(scene.mapWeather);
+        map.menuIdList.Add(8);
+        Assert.Equal(new[] { 7 }, scene.specialFunctionList.ToArray());
+    }
+
+    // A boss's new owner (231) and its shout (227, as a bubble) reach the sprite's head display
+    // through its model's events.
+    [Fact]
+    public void BossOwnerAndShoutReachTheSpritesHeadDisplay()
+    {
+        XBActorCharacter boss = SpawnMonster(5017, 6f, 6f);
+        List<string> heard = new List<string>();
+        boss.ActorModel.OnBossOwnerChange += owner => heard.Add("owner " + owner);
+        boss.ActorModel.OnShoutChange += text => heard.Add("shout " + text);
+        Push(231, new C0231_NpcOwnerChangedNotifyMessage { roleId = 5017, roleType = (int)XBActorType.Monster, ownerName = "Ayla" });
+        Push(227, new C0227_MonsterTalkUINotifyMessage { monsterId = 5017, talkType = 1, content = "Begone" });
+        Assert.Equal(new[] { "owner Ayla", "shout Begone" }, heard.ToArray());
+        Assert.Equal("Ayla", boss.ActorModel.getBossOwner);
+        Remove(5017);
+    }
+
+    // The role's death (602) keeps who killed it and stops it moving; a refused rebirth (2001) leaves
+    // it dead, an accepted one brings it back.
+    [Fact]
+    public void RoleDiesAndIsRebornOnlyWhenTheServerAgrees()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        try
+        {
+            Push(602, new ProtoPlayer.C0602_PlayerDeathNotifyMessage { msg = "slain by a wolf" });
+            Assert.True(role.IsDead);
+            Assert.False(role.CanMove());
+            Assert.Equal("slain by a wolf", ReLiveData.GetInstance().killerInfo);
+
+            Push(2001, new C2001_RoleRebornRespMessage { result = (int)EResultType.ResultFailed, info = "no" });
+            Assert.True(role.IsDead);
+            Push(2001, new C2001_RoleRebornRespMessage { result = (int)EResultType.ResultOK });
+            Assert.False(role.IsDead);
+            Assert.True(role.CanMove());
+        }
+        finally
+        {
+            role.Revive();
+        }
+    }
+
+    // An NPC born in view (202) is queued, then spawned as an NPC found by its template id; the
+    // scene keeps its data for navigation even after its destruction (218) removes it.
+    [Fact]
+    public void NpcBornIsSpawnedFoundByTemplateAndDestroyed()
+    {
+        Push(202, new C0202_NpcBornNotifyMessage { npc = new NpcSpriteViewDataItem { roleId = 7001, roleType = (int)XBActorType.Npc,
+            roleName = "smith", spriteTempletId = "npc_smith", mapX = 12f, mapZ = 3f } });
+        PlayerLoopRunner.Frame();
+        XBActorCharacter smith = XBCharacterManager.GetInstance().FindNpcBySpriteId("npc_smith");
+        Assert.IsType<XBNpcCharacter>(smith);
+        Assert.Equal("7001", smith.CharacterId);
+
+        Push(218, new C0218_NpcDestroyNotifyMessage { npcId = "7001" });
+        Assert.False(SteinCharacterManager.GetInstance().HaveCharacter((int)XBActorType.Npc, "7001"));
+        Assert.Null(XBCharacterManager.GetInstance().FindNpcBySpriteId("npc_smith"));
+        Assert.Equal(12f, XBCharacterManager.GetInstance().FindNpcInfoBySpriteId("npc_smith").mapX);
+    }
+
+    // A drop (307) pops its goods out of the sprite at once; a drop sent before the kill (flag 1)
+    // waits and pops when the sprite dies (601).
+    [Fact]
+    public void DropPopsItsGoodsAtOnceOrWhenTheSpriteDies()
+    {
+        List<string> popped = new List<string>();
+        LootItemDele onAdd = loot => popped.Add(loot.transform.position.x.ToString());
+        XBSceneLootManager.GetInstance().OnAddLootItem += onAdd;
+        try
+        {
+            SpawnMonster(5018, 8f, 1f);
+            SpawnMonster(5019, 9f, 1f);
+            C0307_DropGoodsRespMessage now = new C0307_DropGoodsRespMessage { roleId = 5018, roleType = (int)XBActorType.Monster, flag = 0 };
+            now.dropList.Add(new ProtoMap.DropEffectItem { dropType = 1, goodsName = "hide" });
+            now.dropList.Add(new ProtoMap.DropEffectItem { dropType = 1, goodsName = "fang" });
+            Push(307, now);
+            Assert.Equal(new[] { "8", "8" }, popped.ToArray());
+
+            C0307_DropGoodsRespMessage later = new C0307_DropGoodsRespMessage { roleId = 5019, roleType = (int)XBActorType.Monster, flag = 1 };
+            later.dropList.Add(new ProtoMap.DropEffectItem { dropType = 1, goodsName = "claw" });
+            Push(307, later);
+            Assert.Equal(2, popped.Count);
+            Push(601, new C0601_DeathNotifyMessage { roleId = 5019, roleType = (int)XBActorType.Monster });
+            Assert.Equal(new[] { "8", "8", "9" }, popped.ToArray());
+        }
+        finally
+        {
+            XBSceneLootManager.GetInstance().OnAddLootItem -= onAdd;
+            XBSceneLootManager.GetInstance().ClearLootList();
+            Remove(5018);
+            Remove(5019);
+        }
+    }
+
+    // The answer to the fashion panel's show/hide switches (603): "open" on the equipment switch hides
+    // the equipment (and tells the panel), on the wing switch shows the wing.
+    [Fact]
+    public void BodyPartSwitchesHideTheEquipmentAndShowTheWing()
+    {
+        RoleCharacter role = RoleCharacter.GetInstance();
+        int told = 0;
+        SteinSimpleDele onChange = () => told++;
+        XBCharacterManager.GetInstance().OnShowEquipMentChange += onChange;
+        try
+        {
+            Push(603, new C0603_RoleChangeBodyPartRespMessage { type = ChangeBodyType.ROLE_BODY_EQUIPMENT, open = true });
+            Assert.False(role.showEquipment);
+            Assert.Equal(1, told);
+            Push(603, new C0603_RoleChangeBodyPartRespMessage { type = ChangeBodyType.ROLE_BODY_WING, open = true });
+            Assert.True(role.showWing);
+            Assert.False(role.showEquipment);
+            Assert.Equal(1, told);
+        }
+        finally
+        {
+            XBCharacterManager.GetInstance().OnShowEquipMentChange -= onChange;
+            Push(603, new C0603_RoleChangeBodyPartRespMessage { type = ChangeBodyType.ROLE_BODY_EQUIPMENT, open = false });
+        }
+    }
+
+    // The last message GameServerHelper.SendMessage took (its repeat filter keeps it), decoded.
+    static T LastSent<T>(int command) where T : class
+    {
+        GameServerHelper helper = GameServerHelper.GetInstance();
+        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+        Assert.Equal(command, (int)typeof(GameServerHelper).GetField("mPreMsgId", flags).GetValue(helper));
+        byte[] buffer = (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", flags).GetValue(helper);
+        return ProtoBuf.Serializer.Deserialize<T>(new System.IO.MemoryStream(buffer));
     }
 }
