@@ -252,4 +252,17 @@ public class LoginJobTests : IDisposable
         Assert.Equal(0, ClientUserData.CurUser.roleId);
         Assert.Empty(GameMainRoleEnterManager.GetInstance().userRoleList);
     }
+
+    // The game server refuses a token it did not hand out (type 2): the client drops the connection,
+    // tells the player in a dialog and opens no role screen.
+    [Fact]
+    public void ARefusedTokenDropsTheConnectionAndOpensNoRoleScreen()
+    {
+        LoginUI login = PreloadFinished();
+        ClientUserData.CurUser.authToken = "expired";
+        Click(login, "PlayButton");
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 1) && !GameServerHelper.GetInstance().Connected);
+        Assert.Null(GameServerHelper.GetInstance().LoginResp);
+        Assert.False(IsOpen(DefineMainMenu.CREATE_ROLE) || IsOpen(DefineMainMenu.SELECT_ROLE));
+    }
 }
