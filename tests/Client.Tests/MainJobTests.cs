@@ -1,0 +1,190 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Albenor.Commons.Network;
+using ProtoLogin;
+using ProtoOffline;
+using ProtoTitle;
+using UnityEngine;
+using Xunit;
+
+[Collection("Client")]
+public class MainJobTests
+{
+    public MainJobTests(ClientStartFixture client)
+    {
+        // The own role as the first game scene has it join the character manager, its view again if a
+        // scene load took it (the handlers below update the role's own sprite).
+        RoleCharacter role = RoleCharacter.GetInstance();
+        if (role.CharacterView == null)
+        {
+            if (SteinCharacterManager.GetInstance().HaveCharacter(role.CharacterType, role.CharacterId))
+                SteinCharacterManager.GetInstance().RemoveCharacterFromTypeDic(role);
+            XBCharacterManager.GetInstance().Add(role);
+        }
+    }
+
+    // A server message as the connector hands it on: queued under the negated command number and
+    // dispatched to the managers' handlers on the next frame.
+    static Notification Deliver<T>(int command, T message)
+    {
+        Notification n = new Notification(-command);
+        n.SetData(message);
+        object connector = GameServerHelper.GetInstance().Connector;
+        Queue<Notification> queue = (Queue<Notification>)typeof(DefaultConnector)
+            .GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
+        lock (queue)
+            queue.Enqueue(n);
+        PlayerLoopRunner.Frame();
+        return n;
+    }
+
+    static void ToastShows(string text)
+    {
+        for (int i = 0; i < 300; i++)
+        {
+            ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
+            if (toast != null)
+            {
+                System.Collections.IEnumerable waiting = (System.Collections.IEnumerable)typeof(ToastDialogUI)
+                    .GetField("toastList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(toast);
+                if (toast.GetComponentsInChildren<UILabel>(false).Any(l => l.text == text)
+                    || waiting.Cast<object>().Any(item => (string)item.GetType().GetField("str").GetValue(item) == text))
+                    return;
+            }
+            PlayerLoopRunner.Frame();
+        }
+        Assert.Fail("no toast: " + text);
+    }
+
+    static TitleEffectItem Effect(int id)
+    {
+        return new TitleEffectItem { titleId = id, titleName = "t" + id, titleEffectId = 100 + id };
+    }
+
+    // Two categories: 1 holds titles 11 and 12, 2 holds title 11 again (a title id is only unique
+    // within its category).
+    static C0640_TitleRespMessage TitleList(TitleEffectItem current)
+    {
+        C0640_TitleRespMessage list = new C0640_TitleRespMessage { currentTitle = current };
+        TitleBaseItem first = new TitleBaseItem { titleIndexId = 1, titleBaseName = "first" };
+        first.titleItem.Add(new TitleItem { titleId = 11, titleEffectItem = Effect(11), overTime = "never" });
+        first.titleItem.Add(new TitleItem { titleId = 12, titleEffectItem = Effect(12) });
+        TitleBaseItem second = new TitleBaseItem { titleIndexId = 2, titleBaseName = "second" };
+        second.titleItem.Add(new TitleItem { titleId = 11, titleEffectItem = Effect(21) });
+        list.baseItem.Add(first);
+        list.baseItem.Add(second);
+        return list;
+    }
+
+    static TitleItem Title(int category, int id)
+    {
+        return TitleManager.GetInst().GetTitle(category, id);
+    }
+
+    // The title list (640) is kept and its current title put on the role; a list without one keeps
+    // the role's title. Gaining (643), timing out (642) and new time data (647) change the title of
+    // their category in place; a title the category does not hold is ignored.
+    [Fact]
+    public void TitleListIsKeptAndItsNoticesChangeTheTitleOfTheirCategory()
+    {
+        Deliver(640, TitleList(Effect(12)));
+        Assert.Equal(12, RoleCharacter.GetInstance().ActorModel.characterData.titleInfo.titleId);
+        Deliver(640, TitleList(null));
+        Assert.Equal(12, RoleCharacter.GetInstance().ActorModel.characterData.titleInfo.titleId);
+        Assert.Equal(new[] { "first", "second" }, TitleManager.GetInst().GetList().Select(b => b.titleBaseName));
+
+        Deliver(643, new C0643_TitleAddNotifyMessage { titleIndexId = 2, titleId = 11 });
+        Assert.True(Title(2, 11).flag);
+        Assert.False(Title(1, 11).flag);
+        Assert.True(TitleManager.GetInst().IsActivite(TitleManager.GetInst().GetList()[1]));
+        Assert.False(TitleManager.GetInst().IsActivite(TitleManager.GetInst().GetList()[0]));
+
+        Deliver(642, new C0642_TitleTimeOutNotifyMessage { titleIndexId = 2, titleId = 11 });
+        Assert.False(Title(2, 11).flag);
+
+        Deliver(647, new C0647_TitleDataNotifyMessage { titleIndexId = 1, titleItem = new TitleItem { titleId = 11, overTime = "tomorrow" } });
+        Assert.Equal("tomorrow", Title(1, 11).overTime);
+        Deliver(647, new C0647_TitleDataNotifyMessage { titleIndexId = 1, titleItem = new TitleItem { titleId = 99, overTime = "x" } });
+        Assert.Null(Title(1, 99));
+        Assert.Null(Title(3, 11));
+    }
+
+    // A wear answer (641) marks the title owned and worn and puts its effect on the role's own
+    // sprite; a refused one toasts its reason and changes nothing. Taking off (644) a title that is
+    // not the worn one keeps the sprite's title; taking off the worn one clears it.
+    [Fact]
+    public void WearAnswerPutsTheTitleOnTheOwnSpriteAndTakingItOffClearsIt()
+    {
+        Deliver(640, TitleList(null));
+        XBActor sprite = (XBActor)SteinCharacterManager.GetInstance().FindCharacter(RoleCharacter.GetInstance().CharacterType, RoleCharacter.GetInstance().CharacterId).CharacterModel;
+
+        Deliver(641, new C0641_TitleWearRespMessage { success = (int)EResultType.ResultFailed, failInfo = "not yours", titleIndexId = 1, titleId = 12 });
+        ToastShows("not yours");
+        Assert.False(Title(1, 12).wearFlag);
+
+        Deliver(641, new C0641_TitleWearRespMessage { success = (int)EResultType.ResultOK, titleIndexId = 1, titleId = 12 });
+        Assert.True(Title(1, 12).flag);
+        Assert.True(Title(1, 12).wearFlag);
+        Assert.Equal(112, sprite.characterData.titleInfo.titleEffectId);
+
+        Deliver(644, new C0644_TitleCanelRespMessage { success = (int)EResultType.ResultOK, titleIndexId = 1, titleId = 11 });
+        Assert.False(Title(1, 11).wearFlag);
+        Assert.Equal(12, sprite.characterData.titleInfo.titleId);
+
+        Deliver(644, new C0644_TitleCanelRespMessage { success = (int)EResultType.ResultOK, titleIndexId = 1, titleId = 12 });
+        Assert.False(Title(1, 12).wearFlag);
+        Assert.True(Title(1, 12).flag);
+        Assert.Null(sprite.characterData.titleInfo);
+    }
+
+    // The offline experience panel (980) is kept by the award module for its offline panel; a
+    // refused claim (981) toasts the server's reason.
+    [Fact]
+    public void OfflineExpPanelIsKeptForTheAwardModuleAndARefusedClaimToastsItsReason()
+    {
+        Deliver(980, new C0980_OfflineExpPanelRespMessage { totalExp = 5000, offlineTime = 120 });
+        // The module loads on its first call and then runs the call it was given.
+        AwardModule award = null;
+        for (int i = 0; i < 60 && (award == null || award.OffLineServerData == null); i++)
+        {
+            award = (AwardModule)SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineAward.MODULE_ID);
+            PlayerLoopRunner.Frame();
+        }
+        Assert.Equal(5000, award.OffLineServerData.totalExp);
+
+        Deliver(981, new C0981_OfflineExpReceiveRespMessage { result = (int)EResultType.ResultFailed, info = "claimed already" });
+        ToastShows("claimed already");
+    }
+
+    // A role deleted on the server (111) leaves the role list; an unknown id leaves it as it was.
+    [Fact]
+    public void RoleDeleteAnswerDropsTheRoleFromTheRoleList()
+    {
+        List<UserRoleItem> roles = GameMainRoleEnterManager.GetInstance().userRoleList;
+        List<UserRoleItem> kept = new List<UserRoleItem>(roles);
+        try
+        {
+            roles.Clear();
+            roles.Add(new UserRoleItem { roleId = 71, roleName = "a" });
+            roles.Add(new UserRoleItem { roleId = 72, roleName = "b" });
+            Deliver(111, new C0111_RoleDeleteRespMessage { roleId = 99 });
+            Assert.Equal(2, roles.Count);
+            Deliver(111, new C0111_RoleDeleteRespMessage { roleId = 71 });
+            Assert.Equal(72, roles.Single().roleId);
+        }
+        finally
+        {
+            roles.Clear();
+            roles.AddRange(kept);
+        }
+    }
+
+    // A role enter answer that is not a success (type other than 1) toasts its reason.
+    [Fact]
+    public void RefusedRoleEnterToastsItsReason()
+    {
+        Deliver(104, new C0104_RoleEnterRespMessage { type = 2, info = "map is full" });
+        ToastShows("map is full");
+    }
+}
