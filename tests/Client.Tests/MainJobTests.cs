@@ -3,7 +3,9 @@ using System.Linq;
 using System.Reflection;
 using Albenor.Commons.Network;
 using ProtoLogin;
+using ProtoGrade;
 using ProtoOffline;
+using ProtoRole;
 using ProtoTitle;
 using UnityEngine;
 using Xunit;
@@ -186,5 +188,52 @@ public class MainJobTests
     {
         Deliver(104, new C0104_RoleEnterRespMessage { type = 2, info = "map is full" });
         ToastShows("map is full");
+    }
+
+    // The rank table (770) is kept with the current and top rank; a refused rank-up (772) toasts
+    // its reason and keeps the rank, an accepted one moves the manager and the role to the new rank.
+    [Fact]
+    public void ArmyRankTableIsKeptAndARankUpMovesTheRoleOnlyWhenAccepted()
+    {
+        C0770_GradeDataNotifyMessage table = new C0770_GradeDataNotifyMessage { gradeId = 1 };
+        table.gradeItem.Add(new GradeDataItem { gradeId = 1, gradeName = "private", maxGradeId = 3 });
+        table.gradeItem.Add(new GradeDataItem { gradeId = 2, gradeName = "corporal", maxGradeId = 3 });
+        Deliver(770, table);
+        ArmyRankManager ranks = ArmyRankManager.GetInst();
+        Assert.Equal("private", ranks.GetCurArmyRankData().gradeName);
+        Assert.Equal(3, ranks.mMaxID);
+
+        Deliver(772, new C0772_GradeLevelUpRespMessage { result = false, curGradeId = 2, info = "not enough merit" });
+        ToastShows("not enough merit");
+        Assert.Equal(1, ranks.curArmyRankID);
+
+        Deliver(772, new C0772_GradeLevelUpRespMessage { result = true, curGradeId = 2 });
+        Assert.Equal("corporal", ranks.GetCurArmyRankData().gradeName);
+        Assert.Equal(2, RoleCharacter.GetInstance().RolePlayer.GradeId);
+    }
+
+    // A new name notice (1562) for the own role renames it; the rename answer (1563) renames the
+    // role only when accepted, and toasts its text either way.
+    [Fact]
+    public void RenameNoticeAndAcceptedRenameAnswerRenameTheOwnRole()
+    {
+        GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
+        string name = role.Name;
+        try
+        {
+            Deliver(1562, new C1562_RoleChangeNewNameNotifyMessage { roleId = role.RoleId, roleName = "Renamed" });
+            Assert.Equal("Renamed", role.Name);
+
+            Deliver(1563, new C1563_RoleCreateNameRespMessage { result = (int)EResultType.ResultFailed, roleName = "Taken", info = "name taken" });
+            ToastShows("name taken");
+            Assert.Equal("Renamed", role.Name);
+
+            Deliver(1563, new C1563_RoleCreateNameRespMessage { result = (int)EResultType.ResultOK, roleName = "Chosen" });
+            Assert.Equal("Chosen", role.Name);
+        }
+        finally
+        {
+            role.ChangeName(name);
+        }
     }
 }
