@@ -236,4 +236,74 @@ public class MainJobTests
             role.ChangeName(name);
         }
     }
+
+    // The last request GameServerHelper put on the connector.
+    static T Sent<T>(int command)
+    {
+        GameServerHelper helper = GameServerHelper.GetInstance();
+        Assert.Equal(command, (int)typeof(GameServerHelper).GetField("mPreMsgId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(helper));
+        byte[] bytes = (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(helper);
+        Assert.NotNull(bytes);
+        helper.ResetPreMsg();
+        using (System.IO.MemoryStream ms = new System.IO.MemoryStream(bytes))
+            return ProtoBuf.Serializer.Deserialize<T>(ms);
+    }
+
+    // Claiming offline experience (981) and recovering missed rewards, one (984) or all (985), send
+    // the kind of claim as its ordinal.
+    [Fact]
+    public void OfflineClaimAndRecoveryRequestsCarryTheirKind()
+    {
+        GameServerHelper.GetInstance().ResetPreMsg();
+        AwardDataManager.GetInstance().OffLineGetExp(AwardDataManager.EnumOffLineExpGet.Double);
+        Assert.Equal(1, Sent<C0981_OfflineExpReceiveReqMessage>(981).type);
+
+        AwardDataManager.GetInstance().SendRetrieve(7, AwardDataManager.EnumRetrieveType.SINGLE_PERFECT);
+        C0984_RecoveryReqMessage one = Sent<C0984_RecoveryReqMessage>(984);
+        Assert.Equal(7, one.recoveryId);
+        Assert.Equal(2, one.recoveryType);
+
+        AwardDataManager.GetInstance().SendOneKeyRetrieve(AwardDataManager.EnumRetrieveType.TOTAL_PERFECT);
+        Assert.Equal(3, Sent<C0985_RecoveryAllReqMessage>(985).recoveryType);
+    }
+
+    static ProtoActivity.GameFunctionDataItem Function(int id, int state, int flyType, int x, int y)
+    {
+        return new ProtoActivity.GameFunctionDataItem { functionId = id, state = state, flyType = flyType, x = x, y = y, closeDes = "closed " + id };
+    }
+
+    // The function list (496) replaces the functions the client knows: a locked one is not open, one
+    // the list does not name is; the open top-level functions of the asked fly types are listed in
+    // their x, y order, and a closed one's reason is kept.
+    [Fact]
+    public void FunctionListSetsWhichFunctionsAreOpenAndListsThemByPlace()
+    {
+        FunctionDataManager functions = FunctionDataManager.GetInstance();
+        try
+        {
+            ProtoActivity.C0496_GameFunctionListNotifyMessage list = new ProtoActivity.C0496_GameFunctionListNotifyMessage();
+            list.gameFunctionDataItemList.Add(Function(90001, 1, 0, 2, 1));
+            list.gameFunctionDataItemList.Add(Function(90002, 0, 0, 1, 1));
+            list.gameFunctionDataItemList.Add(Function(90003, 1, 2, 1, 2));
+            list.gameFunctionDataItemList.Add(Function(90004, 1, 1, 0, 0));
+            ProtoActivity.GameFunctionDataItem sub = Function(90005, 1, 0, 0, 1);
+            sub.subFunctionId = 90001;
+            list.gameFunctionDataItemList.Add(sub);
+            Deliver(496, list);
+            Deliver(496, list);
+
+            Assert.True(functions.IsOpen(90001));
+            Assert.False(functions.IsOpen(90002));
+            Assert.True(functions.IsOpen(90099));
+            Assert.Equal("closed 90002", functions.GetCloseDes(90002));
+            Assert.Equal(new[] { 90003, 90001 }, functions.GetOpenFunctionListByType(1 << 0 | 1 << 2).ConvertAll(f => f.functionId));
+
+            functions.SetFunStateToOpen(90002);
+            Assert.True(functions.IsOpen(90002));
+        }
+        finally
+        {
+            Deliver(496, new ProtoActivity.C0496_GameFunctionListNotifyMessage());
+        }
+    }
 }
