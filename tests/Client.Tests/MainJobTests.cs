@@ -306,4 +306,69 @@ public class MainJobTests
             Deliver(496, new ProtoActivity.C0496_GameFunctionListNotifyMessage());
         }
     }
+
+    // The battle state notice (484) makes the role aggressive for state 1 only, any other state
+    // passive, and tells the listeners whether the role is now passive.
+    [Fact]
+    public void BattleStateNoticeMakesTheRoleAggressiveOnlyForStateOne()
+    {
+        List<bool> heard = new List<bool>();
+        SteinBoolDele listener = passive => heard.Add(passive);
+        GameMainManager.GetInstance().BattleStateChangeInvoke += listener;
+        try
+        {
+            Deliver(484, new C0484_RoleBattleStateNotifyMessage { state = 1 });
+            Assert.True(RoleCharacter.GetInstance().InCombat);
+            Deliver(484, new C0484_RoleBattleStateNotifyMessage { state = 2 });
+            Assert.False(RoleCharacter.GetInstance().InCombat);
+            Assert.Equal(new[] { false, true }, heard);
+        }
+        finally
+        {
+            GameMainManager.GetInstance().BattleStateChangeInvoke -= listener;
+            RoleCharacter.GetInstance().EnterPassitive();
+        }
+    }
+
+    // An accepted PK mode answer (311) sets the role's PK type; a refused one opens the one-button
+    // dialog with the server's error and keeps the type.
+    [Fact]
+    public void PkModeAnswerSetsTheTypeOrShowsTheRefusalInADialog()
+    {
+        GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
+        Deliver(311, new C0311_PKTypeSetRespMessage { state = 1, pkType = 2 });
+        Assert.Equal(2, role.PkType);
+
+        Deliver(311, new C0311_PKTypeSetRespMessage { state = 0, pkType = 3, errorInfo = "not in this map" });
+        for (int i = 0; i < 60 && !SteinModuleManager.GetInstance().IsOpen(1000, 1); i++)
+            PlayerLoopRunner.Frame();
+        ASteinUIBase dialog = SteinModuleManager.GetInstance().GetOpennedUi(1000, 1);
+        Assert.NotNull(dialog);
+        Assert.Contains(dialog.GetComponentsInChildren<UILabel>(false), l => l.text.EndsWith("not in this map"));
+        Assert.Equal(2, role.PkType);
+        SteinModuleManager.GetInstance().CloseUI(1000, 1);
+    }
+
+    // A head change answer (1661) toasts its text; only an accepted change of head type 0 sets the
+    // role's head icon.
+    [Fact]
+    public void HeadChangeAnswerSetsTheHeadIconOnlyForAnAcceptedPortrait()
+    {
+        GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
+        int icon = role.HeadIcon;
+        try
+        {
+            Deliver(1661, new C1661_RoleHeadChangeRespMessage { result = (int)EResultType.ResultFailed, HeadType = 0, HeadIcon = 41, info = "locked head" });
+            ToastShows("locked head");
+            Assert.Equal(icon, role.HeadIcon);
+            Deliver(1661, new C1661_RoleHeadChangeRespMessage { result = (int)EResultType.ResultOK, HeadType = 1, HeadIcon = 42 });
+            Assert.Equal(icon, role.HeadIcon);
+            Deliver(1661, new C1661_RoleHeadChangeRespMessage { result = (int)EResultType.ResultOK, HeadType = 0, HeadIcon = 43 });
+            Assert.Equal(43, role.HeadIcon);
+        }
+        finally
+        {
+            role.HeadIcon = icon;
+        }
+    }
 }
