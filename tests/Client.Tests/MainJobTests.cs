@@ -15,15 +15,6 @@ public class MainJobTests
 {
     public MainJobTests(ClientStartFixture client)
     {
-        // The own role as the first game scene has it join the character manager, its view again if a
-        // scene load took it (the handlers below update the role's own sprite).
-        RoleCharacter role = RoleCharacter.GetInstance();
-        if (role.CharacterView == null)
-        {
-            if (SteinCharacterManager.GetInstance().HaveCharacter(role.CharacterType, role.CharacterId))
-                SteinCharacterManager.GetInstance().RemoveCharacterFromTypeDic(role);
-            XBCharacterManager.GetInstance().Add(role);
-        }
     }
 
     // A server message as the connector hands it on: queued under the negated command number and
@@ -118,26 +109,47 @@ public class MainJobTests
     [Fact]
     public void WearAnswerPutsTheTitleOnTheOwnSpriteAndTakingItOffClearsIt()
     {
-        Deliver(640, TitleList(null));
-        XBActor sprite = (XBActor)SteinCharacterManager.GetInstance().FindCharacter(RoleCharacter.GetInstance().CharacterType, RoleCharacter.GetInstance().CharacterId).CharacterModel;
+        // The own role's sprite as the first game scene has it join the character manager; when the
+        // manager does not hold it, it joins for this test only and leaves again.
+        RoleCharacter role = RoleCharacter.GetInstance();
+        bool held = role.CharacterView != null && SteinCharacterManager.GetInstance().HaveCharacter(role.CharacterType, role.CharacterId);
+        if (!held)
+        {
+            if (SteinCharacterManager.GetInstance().HaveCharacter(role.CharacterType, role.CharacterId))
+                SteinCharacterManager.GetInstance().RemoveCharacterFromTypeDic(role);
+            XBCharacterManager.GetInstance().Add(role);
+        }
+        try
+        {
+            Deliver(640, TitleList(null));
+            XBActor sprite = (XBActor)SteinCharacterManager.GetInstance().FindCharacter(RoleCharacter.GetInstance().CharacterType, RoleCharacter.GetInstance().CharacterId).CharacterModel;
 
-        Deliver(641, new C0641_TitleWearRespMessage { success = (int)EResultType.ResultFailed, failInfo = "not yours", titleIndexId = 1, titleId = 12 });
-        ToastShows("not yours");
-        Assert.False(Title(1, 12).wearFlag);
+            Deliver(641, new C0641_TitleWearRespMessage { success = (int)EResultType.ResultFailed, failInfo = "not yours", titleIndexId = 1, titleId = 12 });
+            ToastShows("not yours");
+            Assert.False(Title(1, 12).wearFlag);
 
-        Deliver(641, new C0641_TitleWearRespMessage { success = (int)EResultType.ResultOK, titleIndexId = 1, titleId = 12 });
-        Assert.True(Title(1, 12).flag);
-        Assert.True(Title(1, 12).wearFlag);
-        Assert.Equal(112, sprite.characterData.titleInfo.titleEffectId);
+            Deliver(641, new C0641_TitleWearRespMessage { success = (int)EResultType.ResultOK, titleIndexId = 1, titleId = 12 });
+            Assert.True(Title(1, 12).flag);
+            Assert.True(Title(1, 12).wearFlag);
+            Assert.Equal(112, sprite.characterData.titleInfo.titleEffectId);
 
-        Deliver(644, new C0644_TitleCanelRespMessage { success = (int)EResultType.ResultOK, titleIndexId = 1, titleId = 11 });
-        Assert.False(Title(1, 11).wearFlag);
-        Assert.Equal(12, sprite.characterData.titleInfo.titleId);
+            Deliver(644, new C0644_TitleCanelRespMessage { success = (int)EResultType.ResultOK, titleIndexId = 1, titleId = 11 });
+            Assert.False(Title(1, 11).wearFlag);
+            Assert.Equal(12, sprite.characterData.titleInfo.titleId);
 
-        Deliver(644, new C0644_TitleCanelRespMessage { success = (int)EResultType.ResultOK, titleIndexId = 1, titleId = 12 });
-        Assert.False(Title(1, 12).wearFlag);
-        Assert.True(Title(1, 12).flag);
-        Assert.Null(sprite.characterData.titleInfo);
+            Deliver(644, new C0644_TitleCanelRespMessage { success = (int)EResultType.ResultOK, titleIndexId = 1, titleId = 12 });
+            Assert.False(Title(1, 12).wearFlag);
+            Assert.True(Title(1, 12).flag);
+            Assert.Null(sprite.characterData.titleInfo);
+        }
+        finally
+        {
+            if (!held)
+            {
+                SteinCharacterManager.GetInstance().RemoveCharacterFromTypeDic(role);
+                UnityEngine.Object.DestroyImmediate(role.CharacterView.gameObject);
+            }
+        }
     }
 
     // The offline experience panel (980) is kept by the award module for its offline panel; a
@@ -179,6 +191,13 @@ public class MainJobTests
         {
             roles.Clear();
             roles.AddRange(kept);
+            // The answer reopens the role select screen (or the create screen once no role is left);
+            // the login screens are left as they were.
+            for (int i = 0; i < 30; i++)
+                PlayerLoopRunner.Frame();
+            SteinModuleManager.GetInstance().CloseUI(1, 4);
+            SteinModuleManager.GetInstance().CloseUI(1, 5);
+            PlayerLoopRunner.Frame();
         }
     }
 
