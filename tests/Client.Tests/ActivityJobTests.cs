@@ -144,4 +144,59 @@ public class ActivityJobTests
         Assert.True(Deliver(890, panel).Used);
         Assert.Equal("north", MapTitleInfoManager.GetInstance().GetMapTitleInfo().uiItem[0].panelName);
     }
+
+    static void FramesUntil(System.Func<bool> done)
+    {
+        for (int i = 0; i < 500 && !done(); i++)
+        {
+            PlayerLoopRunner.Frame();
+            System.Threading.Thread.Sleep(2);
+        }
+    }
+
+    // The boss home's reward detail opens the help panel showing the detail under the help title.
+    [Fact]
+    public void BossHomeDetailOpensTheHelpPanelWithTheDetail()
+    {
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        modules.CloseUI(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN);
+        Deliver(585, new ProtoActivity.C0585_ActivityBossHomeDetailRespMessage { detail = "kill the chief" });
+        FramesUntil(() => modules.IsOpen(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN));
+        HelpUI help = Assert.IsType<HelpUI>(modules.GetOpennedUi(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN));
+        Assert.EndsWith("kill the chief", help.transform.Find("Bg/Content/Des").GetComponent<UILabel>().text);
+        Assert.Equal(ManualLangCommon.GetString(319), help.transform.Find("Title").GetComponent<UILabel>().text);
+        Assert.False(help.transform.Find("Btn").gameObject.activeSelf);
+        modules.CloseUI(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN);
+    }
+
+    static bool Toasted(string text)
+    {
+        ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
+        if (toast == null)
+            return false;
+        foreach (UILabel label in toast.GetComponentsInChildren<UILabel>(false))
+            if (label.text == text)
+                return true;
+        return false;
+    }
+
+    static void ToastShows(string text)
+    {
+        for (System.DateTime end = System.DateTime.UtcNow.AddSeconds(10); System.DateTime.UtcNow < end && !Toasted(text); )
+        {
+            PlayerLoopRunner.Frame();
+            System.Threading.Thread.Sleep(5);
+        }
+        Assert.True(Toasted(text), "not toasted: " + text);
+    }
+
+    // Entering the dark-realm invasion toasts the server's text, and a refused field boss join its reason.
+    [Fact]
+    public void InvasionEntryAndRefusedFieldBossJoinToastTheServerText()
+    {
+        Assert.True(Deliver(551, new ProtoActivity.C0551_ActivityInvadeEnterRespMessage { info = "The rift is closed." }).Used);
+        Assert.True(Deliver(4003, new ProtoActivity.C4003_FieldBossJoinRespMessage { status = 0, info = "Boss not yet awake." }).Used);
+        ToastShows("The rift is closed.");
+        ToastShows("Boss not yet awake.");
+    }
 }
