@@ -199,4 +199,24 @@ public class ActivityJobTests
         ToastShows("The rift is closed.");
         ToastShows("Boss not yet awake.");
     }
+
+    // GameMainManager hands the red envelope panel data and each give notification to the red envelope module: the
+    // panel data is kept for the main screen, the given envelopes are cached for opening, a give answer is not.
+    [Fact]
+    public void RedEnvelopePanelDataAndGivenEnvelopesAreKept()
+    {
+        RedEnvalopeCenter center = RedEnvalopeCenter.Instance;
+        center.Clear();
+        ProtoRedPackets.C0720_RedPacketsPanelRespMessage panel = new ProtoRedPackets.C0720_RedPacketsPanelRespMessage { maxGem = "300", tokenType = 2 };
+        panel.redPacketsItem.Add(new ProtoRedPackets.RedPacketsItem());
+        Assert.True(Deliver(720, panel).Used);
+        Deliver(721, new ProtoRedPackets.C0721_RedPacketsGiveRespMessage());
+        Deliver(722, new ProtoRedPackets.C0722_RedPacketsGiveNotifyMessage { type = (int)EnumRedEnvalopeType.Role });
+        FramesUntil(() => center.IsHavaRed());
+        Assert.Equal("300", center.ServerData.maxGem);
+        Assert.Single(center.ServerData.redPacketsItem);
+        Assert.Single(center.CacheList.mList);
+        Assert.Single(center.GetRedsByType(EnumRedEnvalopeType.Role));
+        center.Clear();
+    }
 }
