@@ -219,4 +219,20 @@ public class ActivityJobTests
         Assert.Single(center.GetRedsByType(EnumRedEnvalopeType.Role));
         center.Clear();
     }
+
+    // The activity handler claims only the commands it has a case for, a case with nothing to do included, and not a
+    // message its handler fails on (a melee match naming no team).
+    [Fact]
+    public void ActivityHandlerClaimsOnlyCommandsItHandles()
+    {
+        GameMainActivityManager activity = GameMainActivityManager.GetInstance();
+        Notification[] sent = { new Notification(-4013), new Notification(-258), new Notification(-1525), new Notification(4000) };
+        sent[1].SetData(new ProtoArena.C0259_ArenaCondRoleRespMessage());
+        sent[2].SetData(new ProtoMeleeFour.C1525_MeleeFourMatchNotifyMessage());
+        sent[0].SetData(new ProtoActivity.C4012_ActivityCalendarRespMessage());
+        sent[3].SetData(new ProtoActivity.C4000_ActivityPanelRespMessage());
+        foreach (Notification n in sent)
+            activity.OnMessageReceived(GameServerHelper.GetInstance().Connector, n);
+        Assert.Equal(new[] { false, true, false, false }, System.Array.ConvertAll(sent, n => n.Used));
+    }
 }
