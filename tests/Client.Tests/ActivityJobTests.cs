@@ -198,6 +198,12 @@ public class ActivityJobTests
         Assert.True(Deliver(4003, new ProtoActivity.C4003_FieldBossJoinRespMessage { status = 0, info = "Boss not yet awake." }).Used);
         ToastShows("The rift is closed.");
         ToastShows("Boss not yet awake.");
+        // Toasts show half a second apart: that long passes before the next test's toast.
+        for (System.DateTime end = System.DateTime.UtcNow.AddSeconds(0.6); System.DateTime.UtcNow < end; )
+        {
+            PlayerLoopRunner.Frame();
+            System.Threading.Thread.Sleep(5);
+        }
     }
 
     // GameMainManager hands the red envelope panel data and each give notification to the red envelope module: the
