@@ -169,6 +169,19 @@ public class ActivityJobTests
         modules.CloseUI(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN);
     }
 
+    // The turntable's rule answer goes through the lucky draw module, which opens the help panel with the rule.
+    [Fact]
+    public void LotteryRuleAnswerOpensTheHelpPanelWithTheRule()
+    {
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        modules.CloseUI(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN);
+        Assert.True(Deliver(937, new ProtoLottery.C0937_LotteryRuleRespMessage { ruleDesc = "three spins a day" }).Used);
+        FramesUntil(() => modules.IsOpen(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN));
+        HelpUI help = Assert.IsType<HelpUI>(modules.GetOpennedUi(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN));
+        Assert.EndsWith("three spins a day", help.transform.Find("Bg/Content/Des").GetComponent<UILabel>().text);
+        modules.CloseUI(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN);
+    }
+
     static bool Toasted(string text)
     {
         ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
