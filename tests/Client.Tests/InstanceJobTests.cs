@@ -1,0 +1,131 @@
+using System.Collections.Generic;
+using System.Reflection;
+using Albenor.Commons.Network;
+using UnityEngine;
+using Xunit;
+
+// Instance, match-three and hide-and-seek jobs of the started client: a server message is queued on
+// GameServerHelper's connector as its receive thread queues it, and the next frame hands it to
+// GameMainInstanceManager, which subscribed at the start, under the negated command number.
+[Collection("Client")]
+public class InstanceJobTests
+{
+    public InstanceJobTests(ClientStartFixture client)
+    {
+        GameServerHelper.GetInstance().ResetPreMsg();
+    }
+
+    static Notification Deliver<T>(int command, T data)
+    {
+        Notification n = new Notification(command);
+        n.SetData(data);
+        object connector = GameServerHelper.GetInstance().Connector;
+        Queue<Notification> queue = (Queue<Notification>)connector.GetType()
+            .GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
+        lock (queue) queue.Enqueue(n);
+        PlayerLoopRunner.Frame();
+        return n;
+    }
+
+    // The scene the role stands in, as a map change leaves it (the main menu may have none yet).
+    static ClientSceneData Scene
+    {
+        get
+        {
+            FieldInfo data = typeof(SteinSceneManager).GetField("mCurSceneData", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (data.GetValue(SteinSceneManager.GetInstance()) == null)
+                data.SetValue(SteinSceneManager.GetInstance(), new ClientSceneData());
+            return SteinSceneManager.GetInstance().CurSceneData;
+        }
+    }
+
+    // A success result counts only in a dungeon scene: elsewhere it is dropped; in one it waits for its
+    // cutscene (a movie with no art ends at once) and then reaches the instance module, which holds it
+    // for its result countdown.
+    [Fact]
+    public void SuccessResultWaitsForItsCutsceneInADungeonAndIsDroppedElsewhere()
+    {
+        GameMainInstanceManager manager = GameMainInstanceManager.GetInstance();
+        FieldInfo held = typeof(InstanceModule).GetField("instanceResult", BindingFlags.NonPublic | BindingFlags.Instance);
+        SceneType was = Scene.sceneType;
+        try
+        {
+            Scene.sceneType = SceneType.CopyLogic;
+            Deliver(-625, new ProtoInstance.C0625_InstanceResultNotifyMessage { movieId = 77, countDown = 60, title = "two" });
+            for (int i = 0; i < 100 && manager.mInstanceSuccessMsg != null; i++)
+                PlayerLoopRunner.Frame();
+            Assert.Null(manager.mInstanceSuccessMsg);
+            // A module whose resources are not loaded yet keeps the command until they are.
+            ASteinModuleBase module = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineInstance.MODULE_ID);
+            for (int i = 0; i < 200 && held.GetValue(module) == null; i++)
+                PlayerLoopRunner.Frame();
+            Assert.Equal("two", ((ProtoInstance.C0625_InstanceResultNotifyMessage)held.GetValue(module)).title);
+
+            Scene.sceneType = SceneType.MainCity;
+            Assert.True(Deliver(-625, new ProtoInstance.C0625_InstanceResultNotifyMessage { movieId = 0, countDown = 60, title = "three" }).Used);
+            for (int i = 0; i < 20; i++)
+                PlayerLoopRunner.Frame();
+            Assert.Null(manager.mInstanceSuccessMsg);
+            Assert.Equal("two", ((ProtoInstance.C0625_InstanceResultNotifyMessage)held.GetValue(module)).title);
+        }
+        finally
+        {
+            Scene.sceneType = was;
+        }
+    }
+
+    // The match-three final result switches auto fight off before its panel opens.
+    [Fact]
+    public void MatchThreeResultSwitchesAutoFightOff()
+    {
+        // The role stands in the scene as the first game scene's load has it join.
+        RoleCharacter role = RoleCharacter.GetInstance();
+        for (int i = 0; i < 60 && role.CharacterView == null; i++)
+            PlayerLoopRunner.Frame();
+        if (role.CharacterView == null)
+        {
+            if (SteinCharacterManager.GetInstance().HaveCharacter(role.CharacterType, role.CharacterId))
+                SteinCharacterManager.GetInstance().RemoveCharacterFromTypeDic(role);
+            XBCharacterManager.GetInstance().Add(role);
+        }
+        AutoFightManager.GetInst().CanAutoFight = true;
+        AutoFightManager.GetInst().SetAutoFightState(true, true);
+        Assert.True(AutoFightManager.GetInst().IsAutoFight);
+        Assert.True(Deliver(-1795, new ProtoMatchThree.C1795_MatchThreeResultNotifyMessage()).Used);
+        Assert.False(AutoFightManager.GetInst().IsAutoFight);
+    }
+
+    // A hide-and-seek sighting marks its map point with a ground effect that lasts four seconds.
+    [Fact]
+    public void HideAndSeekSightingMarksThePointWithATimedEffect()
+    {
+        XBSceneTimerEffectManager effects = XBSceneTimerEffectManager.GetInstance();
+        FieldInfo list = typeof(XBSceneTimerEffectManager).GetField("mTimerEffects", BindingFlags.NonPublic | BindingFlags.Instance);
+        effects.StartUp();
+        try
+        {
+            Deliver(-1896, new ProtoHideAndSeek.C1896_HideAndSeekEvent3RespMessage { mapX = 12, mapY = 30 });
+            List<XBSceneTimeEffect> placed = (List<XBSceneTimeEffect>)list.GetValue(effects);
+            for (int i = 0; i < 50 && placed.Count == 0; i++)
+                PlayerLoopRunner.Frame();
+            Assert.Single(placed);
+            Assert.Equal(12f, placed[0].mEffectObj.transform.localPosition.x);
+            Assert.Equal(30f, placed[0].mEffectObj.transform.localPosition.z);
+            Assert.InRange(placed[0].mLeftTime, 3f, 4f);
+        }
+        finally
+        {
+            effects.Terminate();
+        }
+    }
+
+    // Only the negated command numbers of its messages are taken: a request's own (positive) number and
+    // a number it does not handle are left for other managers.
+    [Fact]
+    public void OnlyNegatedKnownNumbersAreTaken()
+    {
+        Assert.False(Deliver(625, new ProtoInstance.C0625_InstanceResultNotifyMessage()).Used);
+        Assert.False(Deliver(-9998, new ProtoInstance.C0625_InstanceResultNotifyMessage()).Used);
+        Assert.True(Deliver(-1899, new ProtoHideAndSeek.C1899_HideAndSeekNpcNumRespMessage()).Used);
+    }
+}
