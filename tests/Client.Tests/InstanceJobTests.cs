@@ -128,4 +128,47 @@ public class InstanceJobTests
         Assert.False(Deliver(-9998, new ProtoInstance.C0625_InstanceResultNotifyMessage()).Used);
         Assert.True(Deliver(-1899, new ProtoHideAndSeek.C1899_HideAndSeekNpcNumRespMessage()).Used);
     }
+
+    // A wave notice opens the wave countdown showing the wave of the total and the seconds left (rounded
+    // up); a notice with no time left closes it.
+    [Fact]
+    public void WaveNoticeShowsTheWaveAndSecondsLeftAndNoTimeLeftClosesIt()
+    {
+        int head = XBModuleDefine.DefineRoleHead.MODULE_ID, wave = XBModuleDefine.DefineRoleHead.INSTANCE_WAVE_COUNT_DOWN;
+        Assert.True(Deliver(-619, new ProtoInstance.C0619_InstanceWaveNotifyMessage { currWave = 2, maxWave = 5, lastTime = 9 }).Used);
+        for (int i = 0; i < 100 && SteinModuleManager.GetInstance().GetOpennedUi(head, wave) == null; i++)
+            PlayerLoopRunner.Frame();
+        ASteinUIBase ui = SteinModuleManager.GetInstance().GetOpennedUi(head, wave);
+        Assert.NotNull(ui);
+        string text = ui.GetComponentInChildren<UILabel>().text;
+        Assert.Equal(string.Format(ManualLangCommon.GetString(1001163), 2, 5, 9), text);
+
+        Deliver(-619, new ProtoInstance.C0619_InstanceWaveNotifyMessage { currWave = 3, maxWave = 5, lastTime = 0 });
+        for (int i = 0; i < 20; i++)
+            PlayerLoopRunner.Frame();
+        Assert.Null(SteinModuleManager.GetInstance().GetOpennedUi(head, wave));
+    }
+
+    // Tomb king one-on-one: an accepted apply (type 16) keeps its match time for the main screen when
+    // that screen is closed, a refused one or another activity's changes nothing, and an accepted cancel clears it.
+    [Fact]
+    public void TombKingApplyKeepsTheMatchTimeUntilCancelled()
+    {
+        TombKingData data = TombKingData.GetInstance();
+        data.mMatchTime = 0;
+        Deliver(-140, new ProtoApply.C0140_ApplyRespMessage { type = 16, status = 1, applySecond = 45, info = "queued" });
+        for (int i = 0; i < 100 && data.mMatchTime == 0; i++)
+            PlayerLoopRunner.Frame();
+        Assert.Equal(45, data.mMatchTime);
+        Deliver(-140, new ProtoApply.C0140_ApplyRespMessage { type = 16, status = 0, applySecond = 99, info = "full" });
+        Deliver(-140, new ProtoApply.C0140_ApplyRespMessage { type = 3, status = 1, applySecond = 98, info = "other" });
+        for (int i = 0; i < 10; i++)
+            PlayerLoopRunner.Frame();
+        Assert.Equal(45, data.mMatchTime);
+
+        Deliver(-141, new ProtoApply.C0141_ApplyCancelRespMessage { type = 16, status = 1, info = "left" });
+        for (int i = 0; i < 20 && data.mMatchTime != 0; i++)
+            PlayerLoopRunner.Frame();
+        Assert.Equal(0, data.mMatchTime);
+    }
 }
