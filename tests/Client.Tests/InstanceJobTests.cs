@@ -171,4 +171,17 @@ public class InstanceJobTests
             PlayerLoopRunner.Frame();
         Assert.Equal(0, data.mMatchTime);
     }
+
+    // A cancelled team entry tells why in a one-button dialog.
+    [Fact]
+    public void CancelledTeamEntryShowsItsReasonInAOneButtonDialog()
+    {
+        Assert.True(Deliver(-672, new ProtoInstance.C0672_InstanceTeamEntryCancelNotifyMessage { info = "A member declined" }).Used);
+        for (int i = 0; i < 100 && !SteinModuleManager.GetInstance().IsOpen(1000, 1); i++)
+            PlayerLoopRunner.Frame();
+        ASteinUIBase dialog = SteinModuleManager.GetInstance().GetOpennedUi(1000, 1);
+        Assert.NotNull(dialog);
+        Assert.EndsWith("A member declined", dialog.transform.Find("content").GetComponent<UILabel>().text);
+        SteinModuleManager.GetInstance().CloseUI(1000, 1);
+    }
 }
