@@ -184,4 +184,33 @@ public class InstanceJobTests
         Assert.EndsWith("A member declined", dialog.transform.Find("content").GetComponent<UILabel>().text);
         SteinModuleManager.GetInstance().CloseUI(1000, 1);
     }
+
+    // Long raid: while the lane results overlay is open (the role head opens it), a lane's battle result
+    // shows its win or its loss in place of the lane's label; the other lanes wait. Closed, it is not opened.
+    [Fact]
+    public void LongRaidLaneResultMarksOnlyItsLaneOnTheOpenOverlay()
+    {
+        Assert.True(Deliver(-1878, new ProtoExpedition.C1878_ExpeditionWayBattleResultRespMessage { way = 1, success = true }).Used);
+        Assert.False(SteinModuleManager.GetInstance().IsOpen(102, 3));
+
+        SteinModuleManager.GetInstance().OpenUI(102, 3, null);
+        for (int i = 0; i < 100 && !SteinModuleManager.GetInstance().IsOpen(102, 3); i++)
+            PlayerLoopRunner.Frame();
+        ASteinUIBase overlay = SteinModuleManager.GetInstance().GetOpennedUi(102, 3);
+        try
+        {
+            Deliver(-1878, new ProtoExpedition.C1878_ExpeditionWayBattleResultRespMessage { way = 2, success = false });
+            for (int i = 0; i < 20 && overlay.transform.Find("middle/Label").gameObject.activeSelf; i++)
+                PlayerLoopRunner.Frame();
+            Assert.False(overlay.transform.Find("middle/win").gameObject.activeSelf);
+            Assert.True(overlay.transform.Find("middle/fail").gameObject.activeSelf);
+            Assert.False(overlay.transform.Find("middle/Label").gameObject.activeSelf);
+            Assert.True(overlay.transform.Find("up/Label").gameObject.activeSelf);
+            Assert.True(overlay.transform.Find("down/Label").gameObject.activeSelf);
+        }
+        finally
+        {
+            SteinModuleManager.GetInstance().CloseUI(102, 3);
+        }
+    }
 }
