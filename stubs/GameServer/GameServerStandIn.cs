@@ -96,6 +96,10 @@ namespace GameServer
             catch (InvalidOperationException)
             {
             }
+            catch (NullReferenceException)
+            {
+                // Mono: a client that Stop closed before it was served has no socket left.
+            }
             finally
             {
                 lock (clients)
