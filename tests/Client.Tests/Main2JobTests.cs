@@ -1,0 +1,185 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Albenor.Commons.Network;
+using UnityEngine;
+using Xunit;
+
+// GameMain2Manager jobs of the started client (function list, skills panel, life skills, elixir) and the
+// market manager's VIP gift reply: a server message is queued on GameServerHelper's connector as its receive
+// thread queues it, and the player loop hands it to the manager that subscribed at the start, under the
+// negated command number as the server sends it.
+[Collection("Client")]
+public class Main2JobTests
+{
+    public Main2JobTests(ClientStartFixture client)
+    {
+        GameServerHelper.GetInstance().ResetPreMsg();
+    }
+
+    static Notification Deliver(int commandId, object data)
+    {
+        Notification notification = new Notification(commandId);
+        using (MemoryStream body = new MemoryStream())
+        {
+            ProtoBuf.Serializer.NonGeneric.Serialize(body, data);
+            notification.Buffer = body.ToArray();
+        }
+        object connector = GameServerHelper.GetInstance().Connector;
+        var queue = (Queue<Notification>)connector.GetType().GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
+        lock (queue)
+            queue.Enqueue(notification);
+        PlayerLoopRunner.Frame();
+        return notification;
+    }
+
+    static ProtoActivity.GameFunctionDataItem Function(int id, int state, int flyType, int x, int y, int sub = 0)
+    {
+        return new ProtoActivity.GameFunctionDataItem { functionId = id, state = state, flyType = flyType, x = x, y = y, subFunctionId = sub };
+    }
+
+    // The function list notice replaces the known functions; unknown ones count as open; the open list by
+    // fly-type mask keeps open top-level entries ordered by x then y.
+    [Fact]
+    public void FunctionListNoticeReplacesTheFunctionsAndListsTheOpenOnesInOrder()
+    {
+        ProtoActivity.C0496_GameFunctionListNotifyMessage first = new ProtoActivity.C0496_GameFunctionListNotifyMessage();
+        first.gameFunctionDataItemList.Add(Function(901, 0, 0, 1, 1));
+        Assert.True(Deliver(-496, first).Used);
+        Assert.False(FunctionDataManager.GetInstance().IsOpen(901));
+
+        ProtoActivity.C0496_GameFunctionListNotifyMessage second = new ProtoActivity.C0496_GameFunctionListNotifyMessage();
+        second.gameFunctionDataItemList.Add(Function(902, 1, 0, 2, 3));
+        second.gameFunctionDataItemList.Add(Function(903, 1, 2, 1, 5));
+        second.gameFunctionDataItemList.Add(Function(904, 1, 1, 0, 0));
+        second.gameFunctionDataItemList.Add(Function(905, 1, 0, 0, 1, 902));
+        second.gameFunctionDataItemList.Add(Function(906, 0, 0, 0, 2));
+        Deliver(-496, second);
+        Assert.True(FunctionDataManager.GetInstance().IsOpen(901));
+        Assert.False(FunctionDataManager.GetInstance().IsOpen(906));
+        Assert.Equal(new[] { 903, 902 }, FunctionDataManager.GetInstance().GetOpenFunctionListByType(5).Select(f => f.functionId).ToArray());
+    }
+
+    static ProtoSkill.C0630_SkillPanelRespMessage Panel(params int[] skillIds)
+    {
+        ProtoSkill.C0630_SkillPanelRespMessage panel = new ProtoSkill.C0630_SkillPanelRespMessage { notOpenUi = true };
+        foreach (int id in skillIds)
+            panel.skillItem.Add(new ProtoSkill.SkillItem { skillId = id, currLevel = 1, index = id % 10 });
+        return panel;
+    }
+
+    // The skill panel reply replaces the genius panel's skills; an empty one keeps them.
+    // An upgrade reply replaces the level and the cost list of that skill only.
+    [Fact]
+    public void SkillPanelAndUpgradeRepliesKeepTheLearnedSkills()
+    {
+        Deliver(-630, Panel(7101, 7102));
+        Deliver(-630, new ProtoSkill.C0630_SkillPanelRespMessage { notOpenUi = true });
+        Assert.Equal(new[] { 7101, 7102 }, GeniusManager.GetInstance().GetAllSkillList().Select(s => s.skillId).ToArray());
+
+        ProtoSkill.C0631_SkillUpgradeRespMessage up = new ProtoSkill.C0631_SkillUpgradeRespMessage { skillId = 7102, currLevel = 4, limitLevel = 9, detail = "d4" };
+        up.item.Add(new ProtoDrop.DropRewardItem());
+        Deliver(-631, up);
+        ProtoSkill.SkillItem upgraded = GeniusManager.GetInstance().GetAllSkillList().Single(s => s.skillId == 7102);
+        Assert.Equal(4, upgraded.currLevel);
+        Assert.Equal("d4", upgraded.detail);
+        Assert.Single(upgraded.item);
+        Assert.Equal(1, GeniusManager.GetInstance().GetAllSkillList().Single(s => s.skillId == 7101).currLevel);
+    }
+
+    // Reset, operation type and skill order replies apply only on result 1.
+    [Fact]
+    public void SkillResetOperationAndOrderRepliesApplyOnlyOnSuccess()
+    {
+        Deliver(-630, Panel(7201, 7202));
+        ProtoSkill.C0633_SkillResetRespMessage refused = new ProtoSkill.C0633_SkillResetRespMessage { result = 0, resultInfo = "no" };
+        refused.skillItem.Add(new ProtoSkill.SkillItem { skillId = 7201, currLevel = 0 });
+        Deliver(-633, refused);
+        Assert.Equal(1, GeniusManager.GetInstance().GetAllSkillList()[0].currLevel);
+        ProtoSkill.C0633_SkillResetRespMessage reset = new ProtoSkill.C0633_SkillResetRespMessage { result = 1 };
+        reset.skillItem.Add(new ProtoSkill.SkillItem { skillId = 7201, currLevel = 0, unopenedInfo = "locked" });
+        Deliver(-633, reset);
+        Assert.Equal(0, GeniusManager.GetInstance().GetAllSkillList()[0].currLevel);
+        Assert.Equal("locked", GeniusManager.GetInstance().GetAllSkillList()[0].unopenedInfo);
+
+        Deliver(-634, new ProtoSkill.C0634_SkillOperRespMessage { result = 1, operType = 1 });
+        Assert.True(GeniusManager.GetInstance().mSkillShowTypePC);
+        Deliver(-634, new ProtoSkill.C0634_SkillOperRespMessage { result = 0, operType = 2 });
+        Assert.True(GeniusManager.GetInstance().mSkillShowTypePC);
+        Deliver(-634, new ProtoSkill.C0634_SkillOperRespMessage { result = 1, operType = 2 });
+        Assert.False(GeniusManager.GetInstance().mSkillShowTypePC);
+
+        ProtoSkill.C0635_SkillChangeIndexRespMessage order = new ProtoSkill.C0635_SkillChangeIndexRespMessage { result = 0 };
+        order.skillIndexItems.Add(new ProtoSkill.SkillIndexItem { skillId = 7201, indexId = 5 });
+        Deliver(-635, order);
+        Assert.Equal(new[] { 7201, 7202 }, GeniusManager.GetInstance().GetSortedSkillList().Select(s => s.skillId).ToArray());
+        order.result = 1;
+        Deliver(-635, order);
+        Assert.Equal(new[] { 7202, 7201 }, GeniusManager.GetInstance().GetSortedSkillList().Select(s => s.skillId).ToArray());
+    }
+
+    static ProtoLife.LifeMineDataLeftItem Mine(int type, int level)
+    {
+        return new ProtoLife.LifeMineDataLeftItem { mineType = type, mineName = "m" + type, levelItem = new ProtoLife.MineLevelItem { mineType = type, mineLevel = level, detail = "d" } };
+    }
+
+    // Life skills: the role's gather levels, the gather panel data (the first per type is kept) and a level-up
+    // reply that raises the level only when the result says so; the auto gather switch is kept on the role.
+    [Fact]
+    public void LifeSkillGatherLevelsFollowTheLevelUpReplies()
+    {
+        ProtoLife.C0970_LifeRoleDataNotifyMessage levels = new ProtoLife.C0970_LifeRoleDataNotifyMessage();
+        levels.roleDateItem.Add(new ProtoLife.MineRoleDataItem { mineType = 61, mineLevel = 2 });
+        Deliver(-970, levels);
+        Assert.True(LifeSkillManager.GetInst().IsCanGather(61, 2));
+        Assert.False(LifeSkillManager.GetInst().IsCanGather(61, 3));
+
+        ProtoLife.C0971_LifeMineInfoRespMessage info = new ProtoLife.C0971_LifeMineInfoRespMessage { type = 61 };
+        info.mineLeftItems.Add(Mine(61, 2));
+        info.mineLeftItems.Add(Mine(62, 1));
+        Deliver(-971, info);
+        Assert.Equal(2, LifeSkillManager.GetInst().GetGather(61).levelItem.mineLevel);
+
+        Deliver(-974, new ProtoLife.C0974_LifeMineLevelUpgradeRespMessage { result = 0, levelItem = new ProtoLife.MineLevelItem { mineType = 61, mineLevel = 3 } });
+        Assert.False(LifeSkillManager.GetInst().IsCanGather(61, 3));
+        Deliver(-974, new ProtoLife.C0974_LifeMineLevelUpgradeRespMessage { result = 1, levelItem = new ProtoLife.MineLevelItem { mineType = 61, mineLevel = 3, curExp = 5 } });
+        Assert.True(LifeSkillManager.GetInst().IsCanGather(61, 3));
+        Assert.Equal(5, LifeSkillManager.GetInst().GetGather(61).levelItem.curExp);
+        Assert.Equal("d", LifeSkillManager.GetInst().GetGather(61).levelItem.detail);
+
+        Deliver(-979, new ProtoLife.C0979_LifeMineAutoOpenNotifyMessage { open = true });
+        Assert.True(RoleCharacter.GetInstance().mIsLifeSkillAutoGather);
+        Deliver(-979, new ProtoLife.C0979_LifeMineAutoOpenNotifyMessage { open = false });
+        Assert.False(RoleCharacter.GetInstance().mIsLifeSkillAutoGather);
+    }
+
+    // A gather reply marks the gather point failed only on result 0.
+    [Fact]
+    public void FailedGatherReplyMarksThePoint()
+    {
+        Deliver(-973, new ProtoLife.C0973_LifeMineRespMessage { result = 1, roleId = "g-ok" });
+        Deliver(-973, new ProtoLife.C0973_LifeMineRespMessage { result = 0, roleId = "g-bad", errInfo = "broke" });
+        Assert.False(SoulManager.GetInstance().GatherFailContains("g-ok"));
+        Assert.True(SoulManager.GetInstance().GatherFailContains("g-bad"));
+    }
+
+    // Elixir: the data notice is kept; a use reply replaces the score and the matching attribute only when it succeeded.
+    [Fact]
+    public void ElixirUseReplyUpdatesTheMatchingAttribute()
+    {
+        ProtoElixir.C0840_ElixirDataNotifyMessage notice = new ProtoElixir.C0840_ElixirDataNotifyMessage { elixirDataItem = new ProtoElixir.ElixirDataItem { battleScore = 10 } };
+        notice.elixirDataItem.attirItem.Add(new ProtoElixir.AttirItem { attriTypeValueItem = new ProtoCommon.AttriTypeValueItem { attriType = 1, attriValue = 3 } });
+        notice.elixirDataItem.attirItem.Add(new ProtoElixir.AttirItem { attriTypeValueItem = new ProtoCommon.AttriTypeValueItem { attriType = 2, attriValue = 4 } });
+        Deliver(-840, notice);
+        Assert.Equal(10, DanYaoManager.GetInstance().data.battleScore);
+
+        ProtoElixir.C0841_ElixirUseGoodsRespMessage use = new ProtoElixir.C0841_ElixirUseGoodsRespMessage { result = 0, battleScore = 99, attriTypeValueItem = new ProtoCommon.AttriTypeValueItem { attriType = 2, attriValue = 9 } };
+        Deliver(-841, use);
+        Assert.Equal(10, DanYaoManager.GetInstance().data.battleScore);
+        use.result = 1;
+        Deliver(-841, use);
+        Assert.Equal(99, DanYaoManager.GetInstance().data.battleScore);
+        Assert.Equal(new[] { 3, 9 }, DanYaoManager.GetInstance().data.attirItem.Select(a => a.attriTypeValueItem.attriValue).ToArray());
+    }
+}
