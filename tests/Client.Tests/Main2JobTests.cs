@@ -182,4 +182,60 @@ public class Main2JobTests
         Assert.Equal(99, DanYaoManager.GetInstance().data.battleScore);
         Assert.Equal(new[] { 3, 9 }, DanYaoManager.GetInstance().data.attirItem.Select(a => a.attriTypeValueItem.attriValue).ToArray());
     }
+
+    // A new skill notice marks the role's skill learned and keeps its bar index; an effect change notice
+    // replaces that skill's effect names field by field (ids with no low-effect
+    // copy keep their number), and skips unknown skills.
+    [Fact]
+    public void NewSkillAndEffectChangeNoticesUpdateTheRoleSkill()
+    {
+        XBSkillList skills = RoleCharacter.GetInstance().RolePlayer.GetSkillList(GameRolePlayer.SkillListType.NormalSkill);
+        XBSkillInfo skill = new XBSkillInfo { id = 7301, index = 4, unlearned = true };
+        skills.AddSkill(skill);
+        Deliver(-632, new ProtoSkill.C0632_SkillNewNotifyMessage { skillId = 7301, index = 4, name = "n" });
+        Assert.False(skill.unlearned);
+        Assert.Equal(4, GetNewSkillManager.GetInstance().NewSKillIndex);
+
+        try
+        {
+            ProtoSkill.C1120_RoleSkillChangeNotifyMessage change = new ProtoSkill.C1120_RoleSkillChangeNotifyMessage();
+            change.effectItem.Add(new ProtoSkill.SkillEffectChangeItem { skillId = 7399, effectId = 1 });
+            change.effectItem.Add(new ProtoSkill.SkillEffectChangeItem { skillId = 7301, effectId = 1203, effectId2 = 1204, hitedEffectId = 1205 });
+            Assert.True(Deliver(-1120, change).Used);
+            Assert.Equal("1203", skill.effectResName);
+            Assert.Equal("1204", skill.attackFx);
+            Assert.Equal("1205", skill.beHitFxRes);
+        }
+        finally
+        {
+            skills.RemoveSkill(7301);
+        }
+    }
+
+    // Hidden weapons: the data notice keeps the handbook; the list drops owned weapons from it and sums their
+    // levels; an upgrade reply adds experience or replaces the level data, and a refused one changes nothing.
+    [Fact]
+    public void HiddenWeaponListAndUpgradeRepliesKeepTheWeapons()
+    {
+        ProtoAnqi.C0823_AnqiDataNotifyMessage notice = new ProtoAnqi.C0823_AnqiDataNotifyMessage();
+        notice.menuItems.Add(new ProtoAnqi.AnqiMenuNotifyDataItem { anqiId = 5 });
+        notice.menuItems.Add(new ProtoAnqi.AnqiMenuNotifyDataItem { anqiId = 6 });
+        Deliver(-823, notice);
+        ProtoAnqi.C0820_AnqiDataRespMessage list = new ProtoAnqi.C0820_AnqiDataRespMessage();
+        list.anqiDataItems.Add(new ProtoAnqi.AnqiDataItem { anqiId = 5, dataItem = new ProtoAnqi.AnqiUpgradeDataItem { level = 3, curExp = 1 } });
+        list.anqiDataItems.Add(new ProtoAnqi.AnqiDataItem { anqiId = 7, dataItem = new ProtoAnqi.AnqiUpgradeDataItem { level = 5 } });
+        Deliver(-820, list);
+        AnQiManager anqi = AnQiManager.GetInst();
+        Assert.Equal(8, anqi.anqisumlevel);
+        Assert.Equal(new[] { 6 }, anqi.Hoodbookdate.menuItems.Select(m => m.anqiId).ToArray());
+
+        Deliver(-821, new ProtoAnqi.C0821_AnqiUpgradeRespMessage { anqiId = 5, success = false, newCurExp = 50 });
+        Assert.Equal(1, anqi.GetAnQi(5).dataItem.curExp);
+        Deliver(-821, new ProtoAnqi.C0821_AnqiUpgradeRespMessage { anqiId = 5, success = true, newCurExp = 50 });
+        Assert.Equal(50, anqi.GetAnQi(5).dataItem.curExp);
+        Deliver(-821, new ProtoAnqi.C0821_AnqiUpgradeRespMessage { anqiId = 7, success = true, battleScore = 30, newDataItem = new ProtoAnqi.AnqiUpgradeDataItem { level = 6 } });
+        Assert.Equal(6, anqi.GetAnQi(7).dataItem.level);
+        Assert.Equal(30, anqi.GetAnQi(7).battleScore);
+        Assert.Equal(10, anqi.anqisumlevel);
+    }
 }
