@@ -238,4 +238,20 @@ public class Main2JobTests
         Assert.Equal(30, anqi.GetAnQi(7).battleScore);
         Assert.Equal(10, anqi.anqisumlevel);
     }
+
+    static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+            PlayerLoopRunner.Frame();
+    }
+
+    // Melee matching: a cancel reply clears the kept match time whatever its outcome.
+    [Fact]
+    public void MeleeCancelReplyClearsTheMatchTime()
+    {
+        TombKingData.GetInstance().mMatchTime = 30;
+        Assert.True(Deliver(-284, new ProtoMelee.C0284_MeleeApplyCancelRespMessage { info = "left" }).Used);
+        Frames(3);
+        Assert.Equal(0, TombKingData.GetInstance().mMatchTime);
+    }
 }
