@@ -218,14 +218,29 @@ public class Main2JobTests
     public void HiddenWeaponListAndUpgradeRepliesKeepTheWeapons()
     {
         ProtoAnqi.C0823_AnqiDataNotifyMessage notice = new ProtoAnqi.C0823_AnqiDataNotifyMessage();
+        ProtoAnqi.C0820_AnqiDataRespMessage list = new ProtoAnqi.C0820_AnqiDataRespMessage();
+        foreach (int id in new[] { 5, 7 })
+        {
+            notice.upgradeItems.Add(new ProtoAnqi.AnqiUpgradeNotifyDataItem { anqiId = id });
+            notice.castItems.Add(new ProtoAnqi.AnqiCastNotifyDataItem { anqiId = id });
+            list.anqiDataItems.Add(new ProtoAnqi.AnqiDataItem { anqiId = id, castDataItem = new ProtoAnqi.AnqiCastDataItem(), dataItem = new ProtoAnqi.AnqiUpgradeDataItem { level = id == 5 ? 3 : 5, curExp = 1 } });
+        }
         notice.menuItems.Add(new ProtoAnqi.AnqiMenuNotifyDataItem { anqiId = 5 });
         notice.menuItems.Add(new ProtoAnqi.AnqiMenuNotifyDataItem { anqiId = 6 });
         Deliver(-823, notice);
-        ProtoAnqi.C0820_AnqiDataRespMessage list = new ProtoAnqi.C0820_AnqiDataRespMessage();
-        list.anqiDataItems.Add(new ProtoAnqi.AnqiDataItem { anqiId = 5, dataItem = new ProtoAnqi.AnqiUpgradeDataItem { level = 3, curExp = 1 } });
-        list.anqiDataItems.Add(new ProtoAnqi.AnqiDataItem { anqiId = 7, dataItem = new ProtoAnqi.AnqiUpgradeDataItem { level = 5 } });
-        Deliver(-820, list);
         AnQiManager anqi = AnQiManager.GetInst();
+        int told = 0;
+        SteinSimpleDele listener = () => told++;
+        anqi.OnActiveAnQiListeInvoke += listener;
+        try
+        {
+            Deliver(-820, list);
+        }
+        finally
+        {
+            anqi.OnActiveAnQiListeInvoke -= listener;
+        }
+        Assert.Equal(1, told);
         Assert.Equal(8, anqi.anqisumlevel);
         Assert.Equal(new[] { 6 }, anqi.Hoodbookdate.menuItems.Select(m => m.anqiId).ToArray());
 
@@ -253,5 +268,38 @@ public class Main2JobTests
         Assert.True(Deliver(-284, new ProtoMelee.C0284_MeleeApplyCancelRespMessage { info = "left" }).Used);
         Frames(3);
         Assert.Equal(0, TombKingData.GetInstance().mMatchTime);
+    }
+
+    static ProtoSkill.RoleSkillItem WeaponSkill(int id, int remainMs)
+    {
+        return new ProtoSkill.RoleSkillItem { skillId = id, remainTime = remainMs };
+    }
+
+    // Hidden weapon skills: the list notice replaces the role's equipped skills, an add or update notice
+    // replaces one by id, a delete notice removes it; remaining cooldowns arrive in ms and are kept in seconds.
+    [Fact]
+    public void HiddenWeaponSkillNoticesKeepTheEquippedSkills()
+    {
+        XBSkillList equipped = RoleCharacter.GetInstance().RolePlayer.mEquipSkillList;
+        equipped.AddSkill(new XBSkillInfo { id = 7400 });
+        ProtoAnqi.C0835_AnqiSkillListAddNotifyMessage list = new ProtoAnqi.C0835_AnqiSkillListAddNotifyMessage();
+        list.roleSkillItem.Add(WeaponSkill(7401, 5000));
+        list.roleSkillItem.Add(WeaponSkill(7402, 0));
+        Deliver(-835, list);
+        Assert.Equal(2, equipped.Count);
+        Assert.Null(equipped.GetSkill(7400));
+        Assert.Equal(5f, equipped.GetSkill(7401).remainCdTime);
+
+        Deliver(-834, new ProtoAnqi.C0834_AnqiSkillAddNotifyMessage { roleSkillItem = WeaponSkill(7402, 3000) });
+        ProtoAnqi.C0836_AnqiSkillListUpdNotifyMessage update = new ProtoAnqi.C0836_AnqiSkillListUpdNotifyMessage();
+        update.roleSkillItem.Add(WeaponSkill(7401, 2000));
+        Deliver(-836, update);
+        Assert.Equal(2, equipped.Count);
+        Assert.Equal(3f, equipped.GetSkill(7402).remainCdTime);
+        Assert.Equal(2f, equipped.GetSkill(7401).remainCdTime);
+
+        Deliver(-833, new ProtoAnqi.C0833_AnqiSkillDelNotifyMessage { skillId = 7401 });
+        Assert.Null(equipped.GetSkill(7401));
+        equipped.Clear();
     }
 }
