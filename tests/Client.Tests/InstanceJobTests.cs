@@ -129,8 +129,8 @@ public class InstanceJobTests
         Assert.True(Deliver(-1899, new ProtoHideAndSeek.C1899_HideAndSeekNpcNumRespMessage()).Used);
     }
 
-    // A wave notice opens the wave countdown showing the wave of the total and the seconds left (rounded
-    // up); a notice with no time left closes it.
+    // A wave notice opens the wave countdown showing the wave of the total and the seconds left; a
+    // notice with no time left closes it.
     [Fact]
     public void WaveNoticeShowsTheWaveAndSecondsLeftAndNoTimeLeftClosesIt()
     {
