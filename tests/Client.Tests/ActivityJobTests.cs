@@ -84,7 +84,7 @@ public class ActivityJobTests
         Assert.Equal(20007, data.GetMeleeFourPlayerScore(51));
     }
 
-    // Teams 1 and 2, one role each beside the first, second team given the listed roles.
+    // A melee match of two teams: the first holds role 10, the second the given roles.
     static ProtoMeleeFour.C1525_MeleeFourMatchNotifyMessage Melee(int[] teams, int[] secondTeam, int maxTime)
     {
         ProtoMeleeFour.C1525_MeleeFourMatchNotifyMessage melee = new ProtoMeleeFour.C1525_MeleeFourMatchNotifyMessage { battleMaxTime = maxTime, time = 3 };
