@@ -44,7 +44,8 @@ public class FrameworkJobTests
 
     static void FramesUntil(Func<bool> done)
     {
-        for (int i = 0; i < 300 && !done(); i++)
+        // Some waits run on the wall clock (toasts are spaced 0.5 s apart), so the limit is time, not frames.
+        for (DateTime end = DateTime.UtcNow.AddSeconds(5); DateTime.UtcNow < end && !done(); )
         {
             PlayerLoopRunner.Frame();
             Thread.Sleep(2);
