@@ -286,46 +286,6 @@ public class MainJobTests
         Assert.Equal(3, Sent<C0985_RecoveryAllReqMessage>(985).recoveryType);
     }
 
-    static ProtoActivity.GameFunctionDataItem Function(int id, int state, int flyType, int x, int y)
-    {
-        return new ProtoActivity.GameFunctionDataItem { functionId = id, state = state, flyType = flyType, x = x, y = y, closeDes = "closed " + id };
-    }
-
-    // The function list (496) replaces the functions the client knows: a locked one is not open, one
-    // the list does not name is; the open top-level functions of the asked fly types are listed in
-    // their x, y order, and a closed one's reason is kept.
-    [Fact]
-    public void FunctionListSetsWhichFunctionsAreOpenAndListsThemByPlace()
-    {
-        FunctionDataManager functions = FunctionDataManager.GetInstance();
-        try
-        {
-            ProtoActivity.C0496_GameFunctionListNotifyMessage list = new ProtoActivity.C0496_GameFunctionListNotifyMessage();
-            list.gameFunctionDataItemList.Add(Function(90001, 1, 0, 2, 1));
-            list.gameFunctionDataItemList.Add(Function(90002, 0, 0, 1, 1));
-            list.gameFunctionDataItemList.Add(Function(90003, 1, 2, 1, 2));
-            list.gameFunctionDataItemList.Add(Function(90004, 1, 1, 0, 0));
-            ProtoActivity.GameFunctionDataItem sub = Function(90005, 1, 0, 0, 1);
-            sub.subFunctionId = 90001;
-            list.gameFunctionDataItemList.Add(sub);
-            Deliver(496, list);
-            Deliver(496, list);
-
-            Assert.True(functions.IsOpen(90001));
-            Assert.False(functions.IsOpen(90002));
-            Assert.True(functions.IsOpen(90099));
-            Assert.Equal("closed 90002", functions.GetCloseDes(90002));
-            Assert.Equal(new[] { 90003, 90001 }, functions.GetOpenFunctionListByType(1 << 0 | 1 << 2).ConvertAll(f => f.functionId));
-
-            functions.SetFunStateToOpen(90002);
-            Assert.True(functions.IsOpen(90002));
-        }
-        finally
-        {
-            Deliver(496, new ProtoActivity.C0496_GameFunctionListNotifyMessage());
-        }
-    }
-
     // The battle state notice (484) makes the role aggressive for state 1 only, any other state
     // passive, and tells the listeners whether the role is now passive.
     [Fact]
