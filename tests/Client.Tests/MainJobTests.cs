@@ -315,17 +315,25 @@ public class MainJobTests
     public void PkModeAnswerSetsTheTypeOrShowsTheRefusalInADialog()
     {
         GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
-        Deliver(311, new C0311_PKTypeSetRespMessage { state = 1, pkType = 2 });
-        Assert.Equal(2, role.PkType);
+        int pk = role.PkType;
+        try
+        {
+            Deliver(311, new C0311_PKTypeSetRespMessage { state = 1, pkType = 2 });
+            Assert.Equal(2, role.PkType);
 
-        Deliver(311, new C0311_PKTypeSetRespMessage { state = 0, pkType = 3, errorInfo = "not in this map" });
-        for (int i = 0; i < 60 && !SteinModuleManager.GetInstance().IsOpen(1000, 1); i++)
-            PlayerLoopRunner.Frame();
-        ASteinUIBase dialog = SteinModuleManager.GetInstance().GetOpennedUi(1000, 1);
-        Assert.NotNull(dialog);
-        Assert.Contains(dialog.GetComponentsInChildren<UILabel>(false), l => l.text.EndsWith("not in this map"));
-        Assert.Equal(2, role.PkType);
-        SteinModuleManager.GetInstance().CloseUI(1000, 1);
+            Deliver(311, new C0311_PKTypeSetRespMessage { state = 0, pkType = 3, errorInfo = "not in this map" });
+            for (int i = 0; i < 60 && !SteinModuleManager.GetInstance().IsOpen(1000, 1); i++)
+                PlayerLoopRunner.Frame();
+            ASteinUIBase dialog = SteinModuleManager.GetInstance().GetOpennedUi(1000, 1);
+            Assert.NotNull(dialog);
+            Assert.Contains(dialog.GetComponentsInChildren<UILabel>(false), l => l.text.EndsWith("not in this map"));
+            Assert.Equal(2, role.PkType);
+        }
+        finally
+        {
+            role.PkType = pk;
+            SteinModuleManager.GetInstance().CloseUI(1000, 1);
+        }
     }
 
     // A head change answer (1661) toasts its text; only an accepted change of head type 0 sets the
