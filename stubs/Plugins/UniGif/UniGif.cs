@@ -1,4 +1,4 @@
-// Stands in for the UniGif plugin (GIF decoding into textures): a small decoder of its own for the called member, reading GIF87a/GIF89a frames (LZW, local and global colour tables, interlacing, transparency, disposal, frame delays and the NETSCAPE loop count).
+// Stands in for the UniGif plugin (GIF decoding into textures): a small decoder of its own for the called member, reading GIF87a/GIF89a frames (LZW, local and global colour tables, interlacing, transparency, disposal and the NETSCAPE loop count).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -6,16 +6,14 @@ using UnityEngine;
 
 public static class UniGif
 {
-    /// <summary>One decoded frame and how long it shows.</summary>
+    /// <summary>One decoded frame.</summary>
     public class GifTexture
     {
         public Texture2D m_texture2d;
-        public float m_delaySec;
 
-        public GifTexture(Texture2D texture2d, float delaySec)
+        public GifTexture(Texture2D texture2d)
         {
             m_texture2d = texture2d;
-            m_delaySec = delaySec;
         }
     }
 
@@ -59,7 +57,6 @@ public static class UniGif
         // The canvas is kept top row first, as the file stores it; textures take the bottom row first.
         var canvas = new Color32[width * height];
         int disposal = 0, transparentIndex = -1;
-        float delay = 0f;
 
         while (pos < data.Length)
         {
@@ -72,7 +69,6 @@ public static class UniGif
                 {
                     byte packed = data[pos + 1];
                     disposal = (packed >> 2) & 7;
-                    delay = (data[pos + 2] | (data[pos + 3] << 8)) / 100f;
                     transparentIndex = (packed & 1) != 0 ? data[pos + 4] : -1;
                 }
                 else if (label == 0xFF && data[pos] == 11 && pos + 12 < data.Length
@@ -111,7 +107,7 @@ public static class UniGif
                         canvas[y * width + cx] = table[index];
                     }
                 }
-                frames.Add(new GifTexture(ToTexture(canvas, width, height, filterMode, wrapMode), delay));
+                frames.Add(new GifTexture(ToTexture(canvas, width, height, filterMode, wrapMode)));
 
                 if (disposal == 2)
                 {
@@ -125,7 +121,6 @@ public static class UniGif
                 }
                 disposal = 0;
                 transparentIndex = -1;
-                delay = 0f;
             }
             else
             {
