@@ -46,11 +46,6 @@ public class BagMainUI : ASteinUIBase
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag);
     }
 
-    public void OnClickClose()
-    {
-        SelfClose();
-    }
-
     public override string DefaultLayer
     {
         get { return "main"; }

@@ -92,11 +92,6 @@ public class WareHouseUI : ASteinUIBase
         }
     }
 
-    public void OnClickClose()
-    {
-        SelfClose();
-    }
-
     public override string DefaultLayer
     {
         get { return "main"; }
