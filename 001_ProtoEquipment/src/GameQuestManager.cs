@@ -1217,14 +1217,14 @@ public class GameQuestManager
                     case 4:
                         Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCommon.UserShowCmd.SKILL_PANEL);
                         C0630_SkillPanelReqMessage skillReqMsg = new ProtoSkill.C0630_SkillPanelReqMessage();
-                        skillReqMsg.type = (int)SkillSpeciaListType.ACTIVESKILLS;
+                        skillReqMsg.type = (int)SkillUIOpenOpType.OpenSkillType;
                         (notification as IMessage).SetData(skillReqMsg);
                         GameServerHelper.GetInstance().SendMessage(notification);
                         break;
                     case 5:
                         Notification notificationskillReq = GameServerHelper.GetInstance().GetMessage((int)ProtoCommon.UserShowCmd.SKILL_PANEL);
                         C0630_SkillPanelReqMessage skillRequestMsg = new ProtoSkill.C0630_SkillPanelReqMessage();
-                        skillRequestMsg.type = (int)SkillSpeciaListType.PASSIVESKILLS;
+                        skillRequestMsg.type = (int)SkillUIOpenOpType.OpenGeniusType;
                         (notificationskillReq as IMessage).SetData(skillRequestMsg);
                         GameServerHelper.GetInstance().SendMessage(notificationskillReq);
                         break;
