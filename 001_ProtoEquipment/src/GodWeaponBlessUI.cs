@@ -185,7 +185,7 @@ public class GodWeaponBlessUI : ASteinUIBase
         {
             mConsume1.gameObject.SetActive(false);
             mConsume2.gameObject.SetActive(false);
-            RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedPointEvent.GOD_WEAPON_BLESS, false);
+            RedPointSystem.GetInstance().OnRedPointNomrmalChange(98, false);
             return;
         }
         // With several costs, mConsume2 is shown in the loop from index 1 on. Later entries
@@ -227,7 +227,7 @@ public class GodWeaponBlessUI : ASteinUIBase
                 }
             }
         }
-        RedPointSystem.GetInstance().OnRedPointNomrmalChange(RedPointEvent.GOD_WEAPON_BLESS, enabled);
+        RedPointSystem.GetInstance().OnRedPointNomrmalChange(98, enabled);
     }
 
     public override void OnOpenComplete()
