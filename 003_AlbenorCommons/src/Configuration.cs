@@ -29,16 +29,6 @@ namespace Albenor.Commons
             }
         }
 
-        public static Configuration GetConfiguration(string name)
-        {
-            lock (configurations)
-            {
-                Configuration configuration;
-                configurations.TryGetValue(name, out configuration);
-                return configuration;
-            }
-        }
-
         public static void SetConfiguration(string name, Configuration configuration)
         {
             lock (configurations)

@@ -28,15 +28,16 @@ namespace UnityEngine
         public static void RegisterLogCallback(LogCallback handler) { logMessageReceived += handler; }
         public static void RegisterLogCallbackThreaded(LogCallback handler) { logMessageReceivedThreaded += handler; }
 
-        // The checkout: the first folder upwards from the program's folder that holds Client.csproj.
+        // The checkout: the first folder upwards from the program's folder that holds Client.csproj, else the working
+        // directory (for a program outside the checkout).
         static string Root
         {
             get
             {
                 if (s_root != null) return s_root;
                 string dir = AppDomain.CurrentDomain.BaseDirectory;
-                for (string d = dir; d != null; d = Path.GetDirectoryName(d.TrimEnd('/', '\\')))
-                    if (File.Exists(Path.Combine(d, "Client.csproj"))) { s_root = d.TrimEnd('/', '\\'); return s_root; }
+                for (string d = dir.TrimEnd('/', '\\'); !string.IsNullOrEmpty(d); d = Path.GetDirectoryName(d))
+                    if (File.Exists(Path.Combine(d, "Client.csproj"))) { s_root = d; return s_root; }
                 return s_root = Directory.GetCurrentDirectory();
             }
         }
