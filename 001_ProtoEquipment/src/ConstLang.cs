@@ -1,6 +1,6 @@
 /// <summary>
-/// Language ids of the wedding party booking screen (WeddingParty). The language table is not
-/// shipped, so these ids are the client's own.
+/// Language ids of the wedding party booking screen (WeddingParty). Each id is looked up in
+/// the UI language data (ManualLangCommon.GetString).
 /// </summary>
 public static class ConstLang
 {

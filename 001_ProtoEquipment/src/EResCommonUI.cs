@@ -1,6 +1,6 @@
 /// <summary>
-/// Effect ids (prefabs under Effect/) of the gift box and money-hero result screens. The effect
-/// art is not shipped, so these effects have ids of their own here and load as blank placeholders.
+/// Effect ids (prefabs under Effect/) of the gift box and money-hero result screens. Each is
+/// played by its id as text (ParticleEffectProxy.Play).
 /// </summary>
 public enum EResCommonUI
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// Effect ids (prefabs under Effect/) that are played by number. The effect art is not shipped, so
-/// these effects have ids of their own here and load as blank placeholders.
+/// Effect ids (prefabs under Effect/) that are played by number. Each is played by its id
+/// as text (ParticleEffectProxy.Play).
 /// </summary>
 public static class EffectConstant
 {

@@ -1,7 +1,7 @@
 /// <summary>
 /// Keys of the fellow screens' texts in the language table (ManualLangCommon.GetString(string)):
 /// a skill's level line, its active or passive label, and the star-up line naming the skill a star
-/// adds. The files give these texts no id, so they are read by key.
+/// adds. These texts are read by key, not by id.
 /// </summary>
 public static class EnumFellowLang
 {

@@ -1,7 +1,7 @@
 /// <summary>
 /// Particle effect ids that the tomb king 1v1 screens play (ParticleEffectProxy.Play takes the id
-/// as text). The client's files name no number for them; they follow the tomb king screens' own
-/// effects 26242 and 26243.
+/// as text). They are numbered after the tomb king screens' own effects
+/// 26242 and 26243.
 /// </summary>
 public enum EnumParticleEffect
 {

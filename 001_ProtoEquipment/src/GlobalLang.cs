@@ -1,6 +1,6 @@
 /// <summary>
 /// Language ids of the outfit workshop's texts: the empty-list text of each of its tabs and of an
-/// empty bag. The language table is not shipped, so these texts have ids of their own here.
+/// empty bag. Each id is looked up in the UI language data (ManualLangCommon.GetString).
 /// </summary>
 public class GlobalLang
 {

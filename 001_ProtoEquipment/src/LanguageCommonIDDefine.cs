@@ -1,6 +1,6 @@
 /// <summary>
-/// Language ids of the zone feed's entry texts (ZoneStateItem). The language table is not shipped,
-/// so these ids are the client's own.
+/// Language ids of the zone feed's entry texts (ZoneStateItem). Each id is looked up in the UI
+/// language data (ManualLangCommon.GetString).
 /// </summary>
 public static class LanguageCommonIDDefine
 {

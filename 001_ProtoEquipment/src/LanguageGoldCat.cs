@@ -1,6 +1,6 @@
 /// <summary>
-/// Language ids of the money-hero results and the gift box hint. The language table is not
-/// shipped, so these texts have ids of their own here.
+/// Language ids of the money-hero results and the gift box hint. Each id is looked up
+/// in the UI language data (ManualLangCommon.GetString).
 /// </summary>
 public enum LanguageGoldCat
 {

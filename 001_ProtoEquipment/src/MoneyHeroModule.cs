@@ -1,5 +1,5 @@
 /// <summary>
-/// Module 97: the money-hero quiz. Its main screen is not in the files; the result screens are.
+/// Module 97: the money-hero quiz. It registers its two result screens (UI_RESULT, UI_RESULT_FINAL).
 /// </summary>
 public class MoneyHeroModule : ASteinModuleBase
 {

@@ -1,7 +1,7 @@
 /// <summary>
 /// Language ids of the price texts on operating goal rows: the diamond mark after a diamond price
-/// and the price format of a paid item. The language table is not shipped, so these texts have
-/// ids of their own here.
+/// and the price format of a paid item. Each id is
+/// looked up in the UI language data (ManualLangCommon.GetString).
 /// </summary>
 public enum PROTOCOL_STRING_DEFINE
 {

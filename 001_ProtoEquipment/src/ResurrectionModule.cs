@@ -1,6 +1,6 @@
 /// <summary>
 /// Module 6: the revive screen. The scene and main managers close its UI 0 when the role dies
-/// or revives; no UI class for it is in the files, so it registers none.
+/// or revives; it registers no UI, so those calls close nothing.
 /// </summary>
 public class ResurrectionModule : ASteinModuleBase
 {

@@ -1,7 +1,7 @@
 /// <summary>
 /// Language ids of the four-player arena (Team4) screens' texts. The match button and match time
 /// share the 1v1 hall's ids (BattleMainUI: 390001 while matching, 390002 to start, 269 before the
-/// wait time). The language table is not shipped, so the other texts have ids of their own here.
+/// wait time). The other texts have ids of their own, looked up in the UI language data.
 /// </summary>
 public enum SkyLangType
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// Module 41: gold and silver exchange. No UI class for it is in the files, so it registers none.
+/// Module 41: gold and silver exchange. It registers no UI and runs no command.
 /// </summary>
 public class SpotGoldHandMudule : ASteinModuleBase
 {

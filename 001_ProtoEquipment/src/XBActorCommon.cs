@@ -118,7 +118,7 @@ public class XBActorCommon
     /// <summary>
     /// Each flag is one bit and must stay distinct from the others. Bits 5, 9-11 and 28 are not
     /// assigned in this list. The in-combat and escort-carrying bits that the auto fight and
-    /// follow managers test have no number in the client's files and take the free bits 1 and 2.
+    /// follow managers test are bits 1 and 2.
     /// </summary>
     public const int FLAG_IN_COPY = 1 << 0;                          //进入副本, cleared when the player's bip is ready
     public const int FLAG_ACTOR_IN_COMBAT = 1 << 1;

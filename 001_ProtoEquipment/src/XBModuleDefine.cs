@@ -2793,8 +2793,8 @@ public class XBModuleDefine
     }
     /// <summary>
     /// IDs 114-118: the music player, resource update, sidebar, action treasure and garden modules
-    /// that the client states call, open and unload. No module class of this client registers
-    /// under them, so loading one logs an unregistered module and does nothing.
+    /// that the client states call, open and unload. No module registers under them:
+    /// loading one logs an unregistered module and does nothing.
     /// </summary>
     public class DefineMusicPlayer
     {
@@ -2821,8 +2821,8 @@ public class XBModuleDefine
     }
     /// <summary>
     /// IDs 131-134: the fairy method, championship, partner challenge and platform privilege modules
-    /// that the role, search shop and goods screens open, call and test. No module class of this
-    /// client registers under them either.
+    /// that the role, search shop and goods screens open, call and test. No module registers
+    /// under them either.
     /// </summary>
     public class DefineFairyMethod
     {
