@@ -5,8 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// Checks for newer resource bundles before the game starts (CheckAndUpdate) and later in the
-/// background (CheckAndBackgroundUpdate). This build ships its bundles with the player and names no
-/// update server, so a check finds nothing to download and completes with true.
+/// background (CheckAndBackgroundUpdate): done and true when every bundle the manifest lists is in
+/// the read-only or the persistent bundle folder.
 /// </summary>
 public class UpdaterManager
 {
@@ -59,11 +59,26 @@ public class UpdaterManager
         Application.Quit();
     }
 
+    /// <summary>
+    /// A bundle of the loaded manifest, in one of the variants, that neither the read-only nor the
+    /// persistent bundle folder holds is what an update must fetch. No update server is named, so
+    /// such bundles fail the check with an error naming them; the total length is their size.
+    /// </summary>
     private DownloadAsyncResult<bool> Check()
     {
+        List<BundleDescription> missing = BundleResources.GetResources().BundleManifest.GetAllUsed().FindAll(d =>
+            mVariants.Contains(d.Extension) && !BundleFileUtil.ExistsInReadOnlyDirectory(d) && !BundleFileUtil.ExistsInStorableDirectory(d));
+        long total = 0;
+        foreach (BundleDescription description in missing)
+            total += description.Size;
         DownloadAsyncResult<bool> result = new DownloadAsyncResult<bool>();
-        result.Init(0, 0);
-        result.Result = true;
+        result.Init(total, 0);
+        result.Result = missing.Count == 0;
+        if (missing.Count > 0)
+        {
+            result.Error = "No update server to fetch the missing bundles: " + string.Join(", ", missing.ConvertAll(d => d.Name).ToArray());
+            Debug.LogError(result.Error);
+        }
         result.IsDone = true;
         result.RaiseOnCallback();
         return result;
