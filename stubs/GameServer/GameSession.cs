@@ -1,4 +1,4 @@
-// Stand-in for the game's server: one client connection in the client's framing (a 2-byte big-endian length counting itself, or 0 and a 4-byte length counting the 6 header bytes, then a ProtoPacket.Packet), answering login, clock, role create, role enter and back-to-role-select.
+// Stand-in for the game's server: one client connection in the client's framing (a 2-byte big-endian length counting itself, or 0 and a 4-byte length counting the 6 header bytes, then a ProtoPacket.Packet), answering login, clock, role create, role enter, map enter and back-to-role-select.
 using System;
 using System.IO;
 using ProtoBase;
@@ -62,6 +62,8 @@ namespace GameServer
                     return CreateRole(Decode<C0103_RoleCreateReqMessage>(data));
                 case 104:
                     return EnterRole(Decode<C0104_RoleEnterReqMessage>(data));
+                case 203:
+                    return EnterMap();
                 case 106:
                     C0106_RoleReplaceRespMessage replace = new C0106_RoleReplaceRespMessage();
                     replace.type = 1;
@@ -153,9 +155,21 @@ namespace GameServer
             resp.serverClock = Now();
             resp.clockCycle = 60000;
             resp.serverTimeZone = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalHours;
-            MapBaseItem map = new MapBaseItem();
-            map.mapId = state.StartMapId;
-            resp.mapItem = map;
+            resp.mapItem = new MapBaseItem { mapId = ServerState.StartMapId, mapName = ServerState.StartMapName, mapResId = ServerState.StartSceneId };
+            return resp;
+        }
+
+        /// <summary>Sent once the client has loaded the map: the role's map, its spot and its health.</summary>
+        private C0203_MapEnterNoticeRespMessage EnterMap()
+        {
+            C0203_MapEnterNoticeRespMessage resp = new C0203_MapEnterNoticeRespMessage();
+            resp.status = 1;
+            resp.mapId = ServerState.StartMapId;
+            resp.mapName = ServerState.StartMapName;
+            resp.sceneResId = ServerState.StartSceneId;
+            resp.mapX = ServerState.StartX;
+            resp.mapZ = ServerState.StartZ;
+            resp.curHp = ServerState.StartHp;
             return resp;
         }
 

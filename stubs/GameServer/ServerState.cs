@@ -22,15 +22,11 @@ namespace GameServer
         public string Host { get; set; }
         public int Port { get; set; }
 
-        /// <summary>The map a new role starts on, from GAMESERVER_START_MAP (a map id), else "1".</summary>
-        public string StartMapId
-        {
-            get
-            {
-                string id = Environment.GetEnvironmentVariable("GAMESERVER_START_MAP");
-                return string.IsNullOrEmpty(id) ? "1" : id;
-            }
-        }
+        /// <summary>The one map, its scene (the client loads the bundle scenes/1) and the spot every role stands on: nothing moves a role here.</summary>
+        public const string StartMapId = "1";
+        public const string StartMapName = "Start";
+        public const int StartSceneId = 1;
+        public const float StartX = 50f, StartZ = 50f;
 
         public class Account
         {

@@ -30,12 +30,14 @@ public class LoginJobTests : IDisposable
         // the account form asks for once it shows): AuthServerHelper holds one request at a time.
         FieldInfo awaited = typeof(AuthServerHelper).GetField("_curMessage", BindingFlags.Instance | BindingFlags.NonPublic);
         FramesUntil(() => awaited.GetValue(AuthServerHelper.GetInstance()) == null);
+        if (SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.IN_COMBAT))
+            GameMainSceneManager.GetInstance().OnExitBattle();
         GameServerHelper.GetInstance().Disconect();
         server.Stop();
         GameMainRoleEnterManager.GetInstance().ResetJoinState();
         if (!IsOpen(DefineMainMenu.UI_MAIN))
             SteinModuleManager.GetInstance().OpenUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_MAIN, null);
-        FramesUntil(() => IsOpen(DefineMainMenu.UI_MAIN));
+        FramesUntil(() => IsOpen(DefineMainMenu.UI_MAIN) && SteinGameCore.GetInstance().CurState is SClientStateMainMenu);
     }
 
     static void FramesUntil(Func<bool> done, int seconds = 10)
@@ -128,8 +130,33 @@ public class LoginJobTests : IDisposable
         Assert.Equal("Ayla", RoleCharacter.GetInstance().RolePlayer.Name);
         Assert.Equal(ServerState.StartHp, RoleCharacter.GetInstance().ActorModel.CurHp);
         Assert.Null(SteinModuleManager.GetInstance().GetModule(DefineMainMenu.MODULE_ID));
-        // The stand-in places a new role on map 1, whose scene load begins.
+        // The stand-in places a new role on map 1, whose scene (bundle scenes/1) loads up to its own
+        // objects, which are art; the load's end (LoadComplete) has the client ask to enter the map
+        // (C0203), whose answer puts the role on its spot and the client in combat.
         Assert.Equal("1", SteinSceneManager.GetInstance().CurSceneId);
+        FramesUntil(() => SceneViewObject.GetInstance().Progress == 1f);
+        Assert.Equal("1", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        MapLoadEnds();
+        FramesUntil(() => SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.IN_COMBAT));
+        Vector3 spot = RoleCharacter.GetInstance().GetTransform.position;
+        Assert.Equal(new Vector2(ServerState.StartX, ServerState.StartZ), new Vector2(spot.x, spot.z));
+    }
+
+    // The scene load's end as SteinSceneManager passes it on to its listeners.
+    static void MapLoadEnds()
+    {
+        FieldInfo listeners = typeof(SteinSceneManager).GetField("OnSceneLoadEvent", BindingFlags.Instance | BindingFlags.NonPublic);
+        foreach (SceneLoadEventDele listener in ((Delegate)listeners.GetValue(SteinSceneManager.GetInstance())).GetInvocationList())
+        {
+            try
+            {
+                listener(SceneLoadEventType.LoadComplete, 1f);
+            }
+            catch (NullReferenceException)
+            {
+                // The main menu state's listener sets the weather of the scene's objects.
+            }
+        }
     }
 
     // A role made earlier on the account of this token, over a connection of its own.
