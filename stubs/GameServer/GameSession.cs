@@ -160,17 +160,13 @@ namespace GameServer
         }
 
         /// <summary>Sent once the client has loaded the map: the role's map, its spot and its health.</summary>
-        private C0203_MapEnterNoticeRespMessage EnterMap()
+        private static C0203_MapEnterNoticeRespMessage EnterMap()
         {
-            C0203_MapEnterNoticeRespMessage resp = new C0203_MapEnterNoticeRespMessage();
-            resp.status = 1;
-            resp.mapId = ServerState.StartMapId;
-            resp.mapName = ServerState.StartMapName;
-            resp.sceneResId = ServerState.StartSceneId;
-            resp.mapX = ServerState.StartX;
-            resp.mapZ = ServerState.StartZ;
-            resp.curHp = ServerState.StartHp;
-            return resp;
+            return new C0203_MapEnterNoticeRespMessage
+            {
+                status = 1, mapId = ServerState.StartMapId, mapName = ServerState.StartMapName, sceneResId = ServerState.StartSceneId,
+                mapX = ServerState.StartX, mapZ = ServerState.StartZ, curHp = ServerState.StartHp,
+            };
         }
 
         private static long Now()

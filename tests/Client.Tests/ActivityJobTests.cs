@@ -1,8 +1,7 @@
-using System.Collections.Generic;
-using System.Reflection;
 using Albenor.Commons.Network;
 using UnityEngine;
 using Xunit;
+using static ClientHelpers;
 
 // Activity, arena and battlefield jobs of GameMainActivityManager on the started client: a server message is queued on
 // GameServerHelper's connector as its receive thread queues it, and the player loop hands it to the manager that
@@ -12,19 +11,6 @@ public class ActivityJobTests
 {
     public ActivityJobTests(ClientStartFixture client)
     {
-    }
-
-    static Notification Deliver<T>(int command, T message)
-    {
-        Notification n = new Notification(-command);
-        n.SetData(message);
-        object connector = GameServerHelper.GetInstance().Connector;
-        Queue<Notification> queue = (Queue<Notification>)typeof(DefaultConnector)
-            .GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
-        lock (queue)
-            queue.Enqueue(n);
-        PlayerLoopRunner.Frame();
-        return n;
     }
 
     // A 3v3 match keeps both sides' role ids for the match screen, none left from the match before.
@@ -145,15 +131,6 @@ public class ActivityJobTests
         Assert.Equal("north", MapTitleInfoManager.GetInstance().GetMapTitleInfo().uiItem[0].panelName);
     }
 
-    static void FramesUntil(System.Func<bool> done)
-    {
-        for (int i = 0; i < 500 && !done(); i++)
-        {
-            PlayerLoopRunner.Frame();
-            System.Threading.Thread.Sleep(2);
-        }
-    }
-
     // The boss home's reward detail opens the help panel showing the detail under the help title.
     [Fact]
     public void BossHomeDetailOpensTheHelpPanelWithTheDetail()
@@ -180,27 +157,6 @@ public class ActivityJobTests
         HelpUI help = Assert.IsType<HelpUI>(modules.GetOpennedUi(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN));
         Assert.EndsWith("three spins a day", help.transform.Find("Bg/Content/Des").GetComponent<UILabel>().text);
         modules.CloseUI(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN);
-    }
-
-    static bool Toasted(string text)
-    {
-        ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
-        if (toast == null)
-            return false;
-        foreach (UILabel label in toast.GetComponentsInChildren<UILabel>(false))
-            if (label.text == text)
-                return true;
-        return false;
-    }
-
-    static void ToastShows(string text)
-    {
-        for (System.DateTime end = System.DateTime.UtcNow.AddSeconds(10); System.DateTime.UtcNow < end && !Toasted(text); )
-        {
-            PlayerLoopRunner.Frame();
-            System.Threading.Thread.Sleep(5);
-        }
-        Assert.True(Toasted(text), "not toasted: " + text);
     }
 
     // Entering the dark-realm invasion toasts the server's text, and a refused field boss join its reason.

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using Albenor.Commons.Bundles;
 using UnityEngine;
 using Xunit;
 
@@ -61,5 +63,39 @@ public class StartTests
     {
         Assert.True(client.LoginMenuOpened, "login menu not open in MAIN_MENU after " + client.Frames + " frames");
         Assert.Same(SClientStateMainMenu.GetInstance(), client.StateReached);
+    }
+
+    // The update check: a bundle of the manifest that neither the read-only nor the persistent
+    // bundle folder holds fails it, named in the error (no update server fetches it).
+    [Fact]
+    public void UpdateCheckFailsNamingTheBundleThatNeitherFolderHolds()
+    {
+        string shipped = BundleFileUtil.GetReadOnlyDirectory();
+        string root = Path.Combine(Path.GetTempPath(), "update-" + Guid.NewGuid().ToString("N"));
+        string stored = Path.Combine(root, BundleFileUtil.BUNDLE_FOLDER);
+        Directory.CreateDirectory(stored);
+        string mainMenu = BundleResources.GetResources().BundleManifest.Get("ui/mainmenu").UniqueFullName;
+        foreach (string path in Directory.GetFileSystemEntries(shipped))
+            if (Path.GetFileName(path) != mainMenu)
+                File.Create(Path.Combine(stored, Path.GetFileName(path))).Dispose();
+        string streaming = Environment.GetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH");
+        string persistent = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+        try
+        {
+            // The read-only folder holds no bundles, the persistent one all but the main menu's.
+            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", stored);
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", root);
+            DownloadAsyncResult<bool> check = UpdaterManager.GetInstance().CheckAndBackgroundUpdate(true);
+            Assert.True(check.IsDone);
+            Assert.False(check.Result);
+            Assert.EndsWith(": ui/mainmenu", check.Error);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", streaming);
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", persistent);
+            Directory.Delete(root, true);
+        }
+        Assert.True(UpdaterManager.GetInstance().CheckAndBackgroundUpdate(true).Result);
     }
 }

@@ -11,6 +11,7 @@ using Albenor.Commons.Network;
 using UnityEngine;
 using Xunit;
 using IAsyncResult = Albenor.Commons.Asynchronous.IAsyncResult;
+using static ClientHelpers;
 
 [Collection("PlayerLoop")]
 public class CommonsTests
@@ -50,17 +51,6 @@ public class CommonsTests
         connector.Decoder = new ProtobufMessageDecoder();
         connector.Encoder = new ProtobufMessageEncoder();
         return connector;
-    }
-
-    static void FramesUntil(Func<bool> done, int seconds = 10)
-    {
-        DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-        while (!done())
-        {
-            Assert.True(DateTime.UtcNow < end, "timed out");
-            PlayerLoopRunner.Frame();
-            Thread.Sleep(5);
-        }
     }
 
     [Fact]

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Net;
 using System.Threading;
 using Albenor.Commons.Network;
 using GameServer;
@@ -14,43 +12,13 @@ using ProtoHint;
 using UnityEngine;
 using Xunit;
 using IAsyncResult = Albenor.Commons.Asynchronous.IAsyncResult;
+using static ClientHelpers;
 
 [Collection("Client")]
 public class FrameworkJobTests
 {
     public FrameworkJobTests(ClientStartFixture client)
     {
-    }
-
-    // A notification from the server as the connector's reading thread queues it: the next frame's
-    // Update hands it to GameServerHelper and the GameMain*Manager handlers, in their order.
-    static void Deliver<T>(int commandId, T message)
-    {
-        Notification notification = new Notification(-commandId);
-        notification.SetData(message);
-        object connector = GameServerHelper.GetInstance().Connector;
-        var queue = (Queue<Notification>)connector.GetType()
-            .GetField("receivedQueue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(connector);
-        lock (queue)
-            queue.Enqueue(notification);
-        PlayerLoopRunner.Frame();
-    }
-
-    static void Frames(int count)
-    {
-        for (int i = 0; i < count; i++)
-            PlayerLoopRunner.Frame();
-    }
-
-    static void FramesUntil(Func<bool> done)
-    {
-        // Some waits run on the wall clock (toasts are spaced 0.5 s apart), so the limit is time, not frames.
-        for (DateTime end = DateTime.UtcNow.AddSeconds(5); DateTime.UtcNow < end && !done(); )
-        {
-            PlayerLoopRunner.Frame();
-            Thread.Sleep(2);
-        }
-        Assert.True(done(), "timed out");
     }
 
     // Reads a client data file into its form as the client data manager does, from a folder holding
@@ -79,14 +47,6 @@ public class FrameworkJobTests
             load();
             Directory.Delete(root, true);
         }
-    }
-
-    static List<string> ShownLabels(GameObject root)
-    {
-        List<string> texts = new List<string>();
-        foreach (UILabel label in root.GetComponentsInChildren<UILabel>(false))
-            texts.Add(label.text);
-        return texts;
     }
 
     // C0003: GameMainManager toasts the tip; the dialog module loads with its bundle, opens the toast
@@ -196,14 +156,7 @@ public class FrameworkJobTests
     {
         GameServerStandIn server = new GameServerStandIn();
         server.Start(0);
-        using (WebClient web = new WebClient())
-        {
-            web.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-            string data = Uri.EscapeDataString("{\"passportId\":\"frame\",\"passwd\":\"pw\"}");
-            string reply = web.UploadString("http://127.0.0.1:" + server.Port + "/service/5212/13/4501",
-                "commandId=5212&appId=13&channelId=4501&data=" + data + "&sign=");
-            ClientUserData.CurUser.authToken = LitJson.JsonMapper.ToObject(reply)["tokenId"].ToString();
-        }
+        ClientUserData.CurUser.authToken = GatewayToken(server.Port, "frame");
         ClientUserData.CurUser.serverId = "1";
         IAsyncResult connect = GameServerHelper.GetInstance().Connector.Connect("127.0.0.1", server.Port, 5000);
         FramesUntil(() => connect.IsDone);
@@ -294,22 +247,6 @@ public class FrameworkJobTests
         }
     }
 
-    // The message GameServerHelper last sent, as its repeat guard keeps it.
-    static Notification LastSent()
-    {
-        GameServerHelper helper = GameServerHelper.GetInstance();
-        BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-        byte[] buffer = (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", flags).GetValue(helper);
-        if (buffer == null)
-            return null;
-        return new Notification((int)typeof(GameServerHelper).GetField("mPreMsgId", flags).GetValue(helper), buffer);
-    }
-
-    static void Click(ASteinUIBase ui, string path)
-    {
-        ui.transform.Find(path).gameObject.SendMessage("OnClick");
-    }
-
     // C0008: the server asks the player; the two-button dialog shows the question with its button
     // names, and the button pressed answers with C0009 carrying that button's parameter. A button
     // without a parameter closes the dialog and sends nothing.
@@ -326,9 +263,7 @@ public class FrameworkJobTests
 
         Click(dialog, "confirmBtnObj/positive");
         FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
-        Notification answer = LastSent();
-        Assert.Equal(9, answer.CommandId);
-        C0009_UserAnswerReqMessage sent = answer.GetData<C0009_UserAnswerReqMessage>();
+        C0009_UserAnswerReqMessage sent = Sent<C0009_UserAnswerReqMessage>(9);
         Assert.Equal(4, sent.type);
         Assert.True(sent.confirm);
         Assert.Equal("raid-9", sent.parameter);
@@ -338,7 +273,7 @@ public class FrameworkJobTests
         FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 2));
         Click(SteinModuleManager.GetInstance().GetOpennedUi(1000, 2), "negtive");
         FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
-        Assert.Null(LastSent());
+        Assert.True(NothingSent);
     }
 
     // A question with a time limit: the dialog's timer on the loop counts down on the confirm
@@ -351,10 +286,10 @@ public class FrameworkJobTests
         FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 2));
         UILabel confirm = SteinModuleManager.GetInstance().GetOpennedUi(1000, 2).transform.Find("confirmBtnObj/positive/positive_text").GetComponent<UILabel>();
         Assert.StartsWith("Accept(", confirm.text);
-        Assert.Null(LastSent());
+        Assert.True(NothingSent);
 
         FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
-        C0009_UserAnswerReqMessage sent = LastSent().GetData<C0009_UserAnswerReqMessage>();
+        C0009_UserAnswerReqMessage sent = Sent<C0009_UserAnswerReqMessage>(9);
         Assert.Equal(6, sent.type);
         Assert.True(sent.confirm);
         Assert.Equal("duel-3", sent.parameter);
@@ -379,7 +314,7 @@ public class FrameworkJobTests
 
         Click(dialog, "showtips");
         FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 2));
-        Assert.Null(LastSent());
+        Assert.True(NothingSent);
         Assert.Equal("Dialog/close", dialog.transform.parent.parent.name + "/" + dialog.transform.parent.name);
         Assert.False(dialog.gameObject.activeSelf);
     }
@@ -457,6 +392,21 @@ public class FrameworkJobTests
         Assert.Equal("90001", ManualLangCommon.GetString(90001));
     }
 
+    // The combat looks' forms read their colours as "r,g,b,a", or "r,g,b" with alpha 1.
+    [Fact]
+    public void StyleFormsReadTheirColours()
+    {
+        WithFormData(RimFlashStyleManager.GetInstance(), "RimFlashStyle.xml", "<root>\n<item id=\"7\" oneTime=\"1\" flashTime=\"0.25\" rimColor=\"0,0,1,0.5\"/>\n</root>", () =>
+        {
+            RimFlashStyleData flash = RimFlashStyleManager.GetInstance().GetStyle(7);
+            Assert.True(flash.oneTime);
+            Assert.Equal(0.25f, flash.flashTime);
+            Assert.Equal(new Color(0f, 0f, 1f, 0.5f), flash.rimColor);
+        });
+        WithFormData(PhantomStyleManager.GetInstance(), "PhantomStyle.xml", "<root>\n<item id=\"3\" rimColor=\"1,0.5,0\"/>\n</root>", () =>
+            Assert.Equal(new Color(1f, 0.5f, 0f, 1f), PhantomStyleManager.GetInstance().GetStyle(3).rimColor));
+    }
+
     // Tutorials: C0330 hands over the tutorials already played; C1566 reports a client condition,
     // which arms the steps of the tutorial waiting on it and reports that tutorial played (C0330).
     // A played tutorial neither triggers nor is reported again.
@@ -476,14 +426,13 @@ public class FrameworkJobTests
             Deliver(1566, new ProtoPlayNotice.C1566_GuideActiveRespMessage { conditionValue = "77" });
             Assert.True(guides.GuideIsOpen(9501, 1));
             Assert.True(guides.GuideIsOpen(9501, 2));
-            Assert.Equal(330, LastSent().CommandId);
-            Assert.Equal(9501, LastSent().GetData<C0330_RoleNewbieGuideReqMessage>().guideId);
+            Assert.Equal(9501, Sent<C0330_RoleNewbieGuideReqMessage>(330).guideId);
 
             GameServerHelper.GetInstance().ResetPreMsg();
             Deliver(1566, new ProtoPlayNotice.C1566_GuideActiveRespMessage { conditionValue = "78" });
             Assert.False(guides.GuideIsExit(9502, 1));
             Deliver(1566, new ProtoPlayNotice.C1566_GuideActiveRespMessage { conditionValue = "77" });
-            Assert.Null(LastSent());
+            Assert.True(NothingSent);
         });
         Deliver(330, new C0330_RoleNewbieGuideNotifyMessage());
     }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
+using UnityEngine;
 using Xunit;
 
 public class FrameworkTests
@@ -125,5 +126,42 @@ public class FrameworkTests
         SDevidedUpdater.GetInstance().DivideUpdate(0.1f);
         Assert.Equal("update Running", log.Last());
         Assert.Equal(4, log.Count);
+    }
+
+    static System.Collections.IEnumerator Steps(List<int> seen, int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            seen.Add(i);
+            yield return null;
+        }
+    }
+
+    // HttpUtils and the treasure screens run their coroutines as a Task: it steps on the player
+    // loop, holds while paused, and tells Finished whether it was stopped by hand.
+    [Fact]
+    public void TaskStepsItsCoroutineOnTheLoopAndReportsHowItEnded()
+    {
+        PlayerLoopRunner.Reset();
+        List<int> seen = new List<int>();
+        List<bool> ends = new List<bool>();
+        Task task = new Task(Steps(seen, 3));
+        task.Finished += manual => ends.Add(manual);
+        for (int i = 0; i < 10 && task.Running; i++)
+            PlayerLoopRunner.Frame();
+        Assert.Equal(new[] { 0, 1, 2 }, seen);
+
+        List<int> other = new List<int>();
+        Task stopped = new Task(Steps(other, 100));
+        stopped.Finished += manual => ends.Add(manual);
+        PlayerLoopRunner.Frame();
+        stopped.Pause();
+        int pausedAt = other.Count;
+        PlayerLoopRunner.Frame();
+        Assert.Equal(pausedAt, other.Count);
+        stopped.Stop();
+        PlayerLoopRunner.Frame();
+        Assert.False(stopped.Running);
+        Assert.Equal(new[] { false, true }, ends);
     }
 }

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Reflection;
-using Albenor.Commons.Network;
 using UnityEngine;
 using Xunit;
+using static ClientHelpers;
 
 // Instance, match-three and hide-and-seek jobs of the started client: a server message is queued on
 // GameServerHelper's connector as its receive thread queues it, and the next frame hands it to
@@ -13,18 +13,6 @@ public class InstanceJobTests
     public InstanceJobTests(ClientStartFixture client)
     {
         GameServerHelper.GetInstance().ResetPreMsg();
-    }
-
-    static Notification Deliver<T>(int command, T data)
-    {
-        Notification n = new Notification(command);
-        n.SetData(data);
-        object connector = GameServerHelper.GetInstance().Connector;
-        Queue<Notification> queue = (Queue<Notification>)connector.GetType()
-            .GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
-        lock (queue) queue.Enqueue(n);
-        PlayerLoopRunner.Frame();
-        return n;
     }
 
     // The scene the role stands in, as a map change leaves it (the main menu may have none yet).
@@ -51,7 +39,7 @@ public class InstanceJobTests
         try
         {
             Scene.sceneType = SceneType.CopyLogic;
-            Deliver(-625, new ProtoInstance.C0625_InstanceResultNotifyMessage { movieId = 77, countDown = 60, title = "two" });
+            Deliver(625, new ProtoInstance.C0625_InstanceResultNotifyMessage { movieId = 77, countDown = 60, title = "two" });
             for (int i = 0; i < 100 && manager.mInstanceSuccessMsg != null; i++)
                 PlayerLoopRunner.Frame();
             Assert.Null(manager.mInstanceSuccessMsg);
@@ -62,7 +50,7 @@ public class InstanceJobTests
             Assert.Equal("two", ((ProtoInstance.C0625_InstanceResultNotifyMessage)held.GetValue(module)).title);
 
             Scene.sceneType = SceneType.MainCity;
-            Assert.True(Deliver(-625, new ProtoInstance.C0625_InstanceResultNotifyMessage { movieId = 0, countDown = 60, title = "three" }).Used);
+            Assert.True(Deliver(625, new ProtoInstance.C0625_InstanceResultNotifyMessage { movieId = 0, countDown = 60, title = "three" }).Used);
             for (int i = 0; i < 20; i++)
                 PlayerLoopRunner.Frame();
             Assert.Null(manager.mInstanceSuccessMsg);
@@ -78,20 +66,13 @@ public class InstanceJobTests
     [Fact]
     public void MatchThreeResultSwitchesAutoFightOff()
     {
-        // The role stands in the scene as the first game scene's load has it join.
-        RoleCharacter role = RoleCharacter.GetInstance();
-        for (int i = 0; i < 60 && role.CharacterView == null; i++)
+        for (int i = 0; i < 60 && RoleCharacter.GetInstance().CharacterView == null; i++)
             PlayerLoopRunner.Frame();
-        if (role.CharacterView == null)
-        {
-            if (SteinCharacterManager.GetInstance().HaveCharacter(role.CharacterType, role.CharacterId))
-                SteinCharacterManager.GetInstance().RemoveCharacterFromTypeDic(role);
-            XBCharacterManager.GetInstance().Add(role);
-        }
+        RoleJoinsTheScene();
         AutoFightManager.GetInst().CanAutoFight = true;
         AutoFightManager.GetInst().SetAutoFightState(true, true);
         Assert.True(AutoFightManager.GetInst().IsAutoFight);
-        Assert.True(Deliver(-1795, new ProtoMatchThree.C1795_MatchThreeResultNotifyMessage()).Used);
+        Assert.True(Deliver(1795, new ProtoMatchThree.C1795_MatchThreeResultNotifyMessage()).Used);
         Assert.False(AutoFightManager.GetInst().IsAutoFight);
     }
 
@@ -104,7 +85,7 @@ public class InstanceJobTests
         effects.StartUp();
         try
         {
-            Deliver(-1896, new ProtoHideAndSeek.C1896_HideAndSeekEvent3RespMessage { mapX = 12, mapY = 30 });
+            Deliver(1896, new ProtoHideAndSeek.C1896_HideAndSeekEvent3RespMessage { mapX = 12, mapY = 30 });
             List<XBSceneTimeEffect> placed = (List<XBSceneTimeEffect>)list.GetValue(effects);
             for (int i = 0; i < 50 && placed.Count == 0; i++)
                 PlayerLoopRunner.Frame();
@@ -124,9 +105,9 @@ public class InstanceJobTests
     [Fact]
     public void OnlyNegatedKnownNumbersAreTaken()
     {
-        Assert.False(Deliver(625, new ProtoInstance.C0625_InstanceResultNotifyMessage()).Used);
-        Assert.False(Deliver(-9998, new ProtoInstance.C0625_InstanceResultNotifyMessage()).Used);
-        Assert.True(Deliver(-1899, new ProtoHideAndSeek.C1899_HideAndSeekNpcNumRespMessage()).Used);
+        Assert.False(Deliver(-625, new ProtoInstance.C0625_InstanceResultNotifyMessage()).Used);
+        Assert.False(Deliver(9998, new ProtoInstance.C0625_InstanceResultNotifyMessage()).Used);
+        Assert.True(Deliver(1899, new ProtoHideAndSeek.C1899_HideAndSeekNpcNumRespMessage()).Used);
     }
 
     // A wave notice opens the wave countdown showing the wave of the total and the seconds left; a
@@ -135,7 +116,7 @@ public class InstanceJobTests
     public void WaveNoticeShowsTheWaveAndSecondsLeftAndNoTimeLeftClosesIt()
     {
         int head = XBModuleDefine.DefineRoleHead.MODULE_ID, wave = XBModuleDefine.DefineRoleHead.INSTANCE_WAVE_COUNT_DOWN;
-        Assert.True(Deliver(-619, new ProtoInstance.C0619_InstanceWaveNotifyMessage { currWave = 2, maxWave = 5, lastTime = 9 }).Used);
+        Assert.True(Deliver(619, new ProtoInstance.C0619_InstanceWaveNotifyMessage { currWave = 2, maxWave = 5, lastTime = 9 }).Used);
         for (int i = 0; i < 100 && SteinModuleManager.GetInstance().GetOpennedUi(head, wave) == null; i++)
             PlayerLoopRunner.Frame();
         ASteinUIBase ui = SteinModuleManager.GetInstance().GetOpennedUi(head, wave);
@@ -143,7 +124,7 @@ public class InstanceJobTests
         string text = ui.GetComponentInChildren<UILabel>().text;
         Assert.Equal(string.Format(ManualLangCommon.GetString(1001163), 2, 5, 9), text);
 
-        Deliver(-619, new ProtoInstance.C0619_InstanceWaveNotifyMessage { currWave = 3, maxWave = 5, lastTime = 0 });
+        Deliver(619, new ProtoInstance.C0619_InstanceWaveNotifyMessage { currWave = 3, maxWave = 5, lastTime = 0 });
         for (int i = 0; i < 20; i++)
             PlayerLoopRunner.Frame();
         Assert.Null(SteinModuleManager.GetInstance().GetOpennedUi(head, wave));
@@ -156,17 +137,17 @@ public class InstanceJobTests
     {
         TombKingData data = TombKingData.GetInstance();
         data.mMatchTime = 0;
-        Deliver(-140, new ProtoApply.C0140_ApplyRespMessage { type = 16, status = 1, applySecond = 45, info = "queued" });
+        Deliver(140, new ProtoApply.C0140_ApplyRespMessage { type = 16, status = 1, applySecond = 45, info = "queued" });
         for (int i = 0; i < 100 && data.mMatchTime == 0; i++)
             PlayerLoopRunner.Frame();
         Assert.Equal(45, data.mMatchTime);
-        Deliver(-140, new ProtoApply.C0140_ApplyRespMessage { type = 16, status = 0, applySecond = 99, info = "full" });
-        Deliver(-140, new ProtoApply.C0140_ApplyRespMessage { type = 3, status = 1, applySecond = 98, info = "other" });
+        Deliver(140, new ProtoApply.C0140_ApplyRespMessage { type = 16, status = 0, applySecond = 99, info = "full" });
+        Deliver(140, new ProtoApply.C0140_ApplyRespMessage { type = 3, status = 1, applySecond = 98, info = "other" });
         for (int i = 0; i < 10; i++)
             PlayerLoopRunner.Frame();
         Assert.Equal(45, data.mMatchTime);
 
-        Deliver(-141, new ProtoApply.C0141_ApplyCancelRespMessage { type = 16, status = 1, info = "left" });
+        Deliver(141, new ProtoApply.C0141_ApplyCancelRespMessage { type = 16, status = 1, info = "left" });
         for (int i = 0; i < 20 && data.mMatchTime != 0; i++)
             PlayerLoopRunner.Frame();
         Assert.Equal(0, data.mMatchTime);
@@ -176,7 +157,7 @@ public class InstanceJobTests
     [Fact]
     public void CancelledTeamEntryShowsItsReasonInAOneButtonDialog()
     {
-        Assert.True(Deliver(-672, new ProtoInstance.C0672_InstanceTeamEntryCancelNotifyMessage { info = "A member declined" }).Used);
+        Assert.True(Deliver(672, new ProtoInstance.C0672_InstanceTeamEntryCancelNotifyMessage { info = "A member declined" }).Used);
         for (int i = 0; i < 100 && !SteinModuleManager.GetInstance().IsOpen(1000, 1); i++)
             PlayerLoopRunner.Frame();
         ASteinUIBase dialog = SteinModuleManager.GetInstance().GetOpennedUi(1000, 1);
@@ -190,7 +171,7 @@ public class InstanceJobTests
     [Fact]
     public void LongRaidLaneResultMarksOnlyItsLaneOnTheOpenOverlay()
     {
-        Assert.True(Deliver(-1878, new ProtoExpedition.C1878_ExpeditionWayBattleResultRespMessage { way = 1, success = true }).Used);
+        Assert.True(Deliver(1878, new ProtoExpedition.C1878_ExpeditionWayBattleResultRespMessage { way = 1, success = true }).Used);
         Assert.False(SteinModuleManager.GetInstance().IsOpen(102, 3));
 
         SteinModuleManager.GetInstance().OpenUI(102, 3, null);
@@ -199,7 +180,7 @@ public class InstanceJobTests
         ASteinUIBase overlay = SteinModuleManager.GetInstance().GetOpennedUi(102, 3);
         try
         {
-            Deliver(-1878, new ProtoExpedition.C1878_ExpeditionWayBattleResultRespMessage { way = 2, success = false });
+            Deliver(1878, new ProtoExpedition.C1878_ExpeditionWayBattleResultRespMessage { way = 2, success = false });
             for (int i = 0; i < 20 && overlay.transform.Find("middle/Label").gameObject.activeSelf; i++)
                 PlayerLoopRunner.Frame();
             Assert.False(overlay.transform.Find("middle/win").gameObject.activeSelf);

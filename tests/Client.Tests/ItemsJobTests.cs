@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using System.IO;
-using System.Reflection;
-using Albenor.Commons.Network;
 using ProtoGoods;
 using ProtoGoodsCommon;
 using UnityEngine;
 using Xunit;
+using static ClientHelpers;
 
 /// <summary>
 /// The item jobs: bag and warehouse notices, equipment processing, money and the shops, each put
@@ -18,30 +16,6 @@ public class ItemsJobTests
     public ItemsJobTests(ClientStartFixture client)
     {
         GameServerHelper.GetInstance().ResetPreMsg();
-    }
-
-    // A server notice as the connector's reader queues it: under the negated command number.
-    static void Deliver<T>(int commandId, T data)
-    {
-        Notification notice = new Notification(-commandId);
-        notice.SetData(data);
-        object connector = GameServerHelper.GetInstance().Connector;
-        Queue<Notification> received = (Queue<Notification>)connector.GetType()
-            .GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
-        lock (received) received.Enqueue(notice);
-        PlayerLoopRunner.Frame();
-        Assert.True(notice.Used, "no handler took " + commandId);
-    }
-
-    // The last request GameServerHelper handed to the connector, read back from its bytes.
-    static T Sent<T>(int commandId)
-    {
-        GameServerHelper helper = GameServerHelper.GetInstance();
-        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-        Assert.Equal(commandId, (int)typeof(GameServerHelper).GetField("mPreMsgId", flags).GetValue(helper));
-        byte[] bytes = (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", flags).GetValue(helper);
-        using (MemoryStream stream = new MemoryStream(bytes))
-            return ProtoBuf.Serializer.Deserialize<T>(stream);
     }
 
     static GoodsOperateItem Op(GoodsContainerType container, GoodsOperateType type, string id, int index, int count, int goodsId,
@@ -223,6 +197,10 @@ public class ItemsJobTests
         Assert.Equal(0f, blue.leftTime);
         Deliver(520, new C0520_GoodsUseCoolDownTimeNotifyMessage { coolDownId = 4, coolDownTime = -1 });
         Assert.Equal(8f, blue.leftTime);
+        // The role's frame updates run the time out.
+        Role.itemManager.FrameUpdate(6f);
+        Assert.Equal(0f, red.leftTime);
+        Assert.Equal(2f, blue.leftTime);
     }
 
     // A bag cell's tips first fetch goods lacking their text; equipment whose slot is worn asks
@@ -270,10 +248,15 @@ public class ItemsJobTests
     [Fact]
     public void TokenNoticeSetsTheMoneyTheUIsRead()
     {
+        List<int> heard = new List<int>();
+        SteinTypeValueDele listener = (type, value) => { if (type == TokenTypeEnum.Gold) heard.Add(value); };
+        MoneyManager.getInstance().AddMoneyValueChangeEvent(listener);
         ProtoRole.C0480_ChangeTokenNotifyMessage notice = new ProtoRole.C0480_ChangeTokenNotifyMessage();
         notice.tokenItemList.Add(new ProtoRole.TokenItem { tokenItemType = (int)ProtoRole.TokenItemType.ATTRIBUTE_ITEM, tokenType = TokenTypeEnum.Gold, tokenValue = 777 });
         Deliver(480, notice);
+        MoneyManager.getInstance().RemoveMoneyValueChangeEvent(listener);
         Assert.Equal(777, MoneyManager.getInstance().GetMoneyValueByType(TokenTypeEnum.Gold));
+        Assert.Equal(new[] { 777 }, heard.ToArray());
         Assert.Equal(777, Role.GetTokenAtt(TokenTypeEnum.Gold));
 
         // A bonus item is only announced: the money held stays.
@@ -291,8 +274,11 @@ public class ItemsJobTests
         SizeContainers();
         C0503_GoodsOperateNotifyMessage put = new C0503_GoodsOperateNotifyMessage { cleanContainerType = -1 };
         put.items.Add(Op(GoodsContainerType.RoleBag, GoodsOperateType.Add, "e1", 8, 1, 2001, GoodsDataType.Equipment));
+        put.items[0].item.equipmentItem = new GoodsEquipmentItem { strengthenLevel = 3, holeNum = 2 };
         Deliver(503, put);
         EquipmentData equip = (EquipmentData)Role.itemManager.GetItemCellById("e1").data;
+        Assert.Equal(3, equip.curStrengthLevel);
+        Assert.Equal(2, equip.gemHoleNum);
 
         Deliver(541, new ProtoEquipment.C0541_EquipmentStrengthenRespMessage
         {
@@ -407,6 +393,17 @@ public class ItemsJobTests
         Assert.Equal(510, amulet.score);
         Deliver(547, new ProtoEquipment.C0547_EquipmentGemExciseRespMessage { success = true, goodsInstanceId = "amulet", containerType = bag, holeIndex = 1, newBattleSocre = 470 });
         Assert.Equal(470, amulet.score);
+
+        // The inlay screen puts a gem in its hole, in place of the one there; the bag cell holding
+        // the piece passes each change on.
+        List<ItemCellUpdateType> heard = new List<ItemCellUpdateType>();
+        ItemCellUpdateDele listener = (type, c) => heard.Add(type);
+        Role.itemManager.GetItemCellById("amulet").OnItemChangeEvt += listener;
+        amulet.AddGemToGemList(new GoodsEquipmentGemItem { holeIndex = 1, goodsId = 7 });
+        amulet.AddGemToGemList(new GoodsEquipmentGemItem { holeIndex = 1, goodsId = 8 });
+        Role.itemManager.GetItemCellById("amulet").OnItemChangeEvt -= listener;
+        Assert.Equal(8, Assert.Single(amulet.gemList).goodsId);
+        Assert.Equal(new[] { ItemCellUpdateType.Inlay, ItemCellUpdateType.Inlay }, heard.ToArray());
     }
 
     // The gem cost answer replaces the costs the inlay screen reads, by gem level.
@@ -616,13 +613,6 @@ public class ItemsJobTests
         OutfitDataManager outfit = OutfitDataManager.GetInstance();
         Assert.Equal(4002, outfit.GetBaseGem(2).data.goodsId);
         Assert.Null(outfit.GetBaseGem(3));
-    }
-
-    static void FramesUntil(System.Func<bool> done)
-    {
-        for (int i = 0; i < 60 && !done(); i++)
-            PlayerLoopRunner.Frame();
-        Assert.True(done());
     }
 
     // A star return first asks to confirm: the tip shows the server's text and the goods given

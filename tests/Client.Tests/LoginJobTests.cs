@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.Net;
 using System.Reflection;
-using System.Threading;
 using Albenor.Commons.Network;
 using GameServer;
 using ProtoLogin;
@@ -10,6 +7,7 @@ using UnityEngine;
 using Xunit;
 using static XBModuleDefine;
 using IAsyncResult = Albenor.Commons.Asynchronous.IAsyncResult;
+using static ClientHelpers;
 
 [Collection("Client")]
 public class LoginJobTests : IDisposable
@@ -40,17 +38,6 @@ public class LoginJobTests : IDisposable
         FramesUntil(() => IsOpen(DefineMainMenu.UI_MAIN) && SteinGameCore.GetInstance().CurState is SClientStateMainMenu);
     }
 
-    static void FramesUntil(Func<bool> done, int seconds = 10)
-    {
-        DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-        while (!done())
-        {
-            Assert.True(DateTime.UtcNow < end, "timed out");
-            PlayerLoopRunner.Frame();
-            Thread.Sleep(2);
-        }
-    }
-
     static bool IsOpen(int ui)
     {
         return SteinModuleManager.GetInstance().IsOpen(DefineMainMenu.MODULE_ID, ui);
@@ -59,11 +46,6 @@ public class LoginJobTests : IDisposable
     static T Opened<T>(int ui) where T : ASteinUIBase
     {
         return (T)SteinModuleManager.GetInstance().GetOpennedUi(DefineMainMenu.MODULE_ID, ui);
-    }
-
-    static void Click(ASteinUIBase ui, string path)
-    {
-        ui.transform.Find(path).gameObject.SendMessage("OnClick");
     }
 
     // What the login scene's load leaves in the main menu state before it ends (OnSceneLoadEvent,
@@ -212,14 +194,6 @@ public class LoginJobTests : IDisposable
         Assert.Equal("Brin", RoleCharacter.GetInstance().RolePlayer.Name);
     }
 
-    static List<string> ShownLabels(GameObject root)
-    {
-        List<string> texts = new List<string>();
-        foreach (UILabel label in root.GetComponentsInChildren<UILabel>(false))
-            texts.Add(label.text);
-        return texts;
-    }
-
     // The gateway refuses a password other than the one the passport first logged in with: the
     // client keeps no token, counts the failed login and shows the gateway's reason; the next
     // accepted login clears the count.
@@ -253,16 +227,7 @@ public class LoginJobTests : IDisposable
     [Fact]
     public void ARoleNameTakenOnTheServerKeepsTheCreateFormAndEntersNothing()
     {
-        string other;
-        using (WebClient web = new WebClient())
-        {
-            web.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-            string data = Uri.EscapeDataString("{\"passportId\":\"other\",\"passwd\":\"pw\"}");
-            string reply = web.UploadString("http://127.0.0.1:" + server.Port + "/service/5212/13/4501",
-                "commandId=5212&appId=13&channelId=4501&data=" + data + "&sign=");
-            other = LitJson.JsonMapper.ToObject(reply)["tokenId"].ToString();
-        }
-        RoleMadeElsewhere(other, "Ayla");
+        RoleMadeElsewhere(GatewayToken(server.Port, "other"), "Ayla");
         LoginUI login = PreloadFinished();
         ClientUserData.CurUser.roleId = 0;
 

@@ -1,10 +1,7 @@
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using Albenor.Commons.Network;
 using UnityEngine;
 using Xunit;
+using static ClientHelpers;
 
 // GameMain2Manager jobs of the started client (function list, skills panel, life skills, elixir) and the
 // market manager's VIP gift reply: a server message is queued on GameServerHelper's connector as its receive
@@ -16,22 +13,6 @@ public class Main2JobTests
     public Main2JobTests(ClientStartFixture client)
     {
         GameServerHelper.GetInstance().ResetPreMsg();
-    }
-
-    static Notification Deliver(int commandId, object data)
-    {
-        Notification notification = new Notification(commandId);
-        using (MemoryStream body = new MemoryStream())
-        {
-            ProtoBuf.Serializer.NonGeneric.Serialize(body, data);
-            notification.Buffer = body.ToArray();
-        }
-        object connector = GameServerHelper.GetInstance().Connector;
-        var queue = (Queue<Notification>)connector.GetType().GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
-        lock (queue)
-            queue.Enqueue(notification);
-        PlayerLoopRunner.Frame();
-        return notification;
     }
 
     static ProtoActivity.GameFunctionDataItem Function(int id, int state, int flyType, int x, int y, int sub = 0)
@@ -46,7 +27,7 @@ public class Main2JobTests
     {
         ProtoActivity.C0496_GameFunctionListNotifyMessage first = new ProtoActivity.C0496_GameFunctionListNotifyMessage();
         first.gameFunctionDataItemList.Add(Function(901, 0, 0, 1, 1));
-        Assert.True(Deliver(-496, first).Used);
+        Assert.True(Deliver(496, first).Used);
         Assert.False(FunctionDataManager.GetInstance().IsOpen(901));
 
         ProtoActivity.C0496_GameFunctionListNotifyMessage second = new ProtoActivity.C0496_GameFunctionListNotifyMessage();
@@ -55,7 +36,7 @@ public class Main2JobTests
         second.gameFunctionDataItemList.Add(Function(904, 1, 1, 0, 0));
         second.gameFunctionDataItemList.Add(Function(905, 1, 0, 0, 1, 902));
         second.gameFunctionDataItemList.Add(Function(906, 0, 0, 0, 2));
-        Deliver(-496, second);
+        Deliver(496, second);
         Assert.True(FunctionDataManager.GetInstance().IsOpen(901));
         Assert.False(FunctionDataManager.GetInstance().IsOpen(906));
         Assert.Equal(new[] { 903, 902 }, FunctionDataManager.GetInstance().GetOpenFunctionListByType(5).Select(f => f.functionId).ToArray());
@@ -74,13 +55,13 @@ public class Main2JobTests
     [Fact]
     public void SkillPanelAndUpgradeRepliesKeepTheLearnedSkills()
     {
-        Deliver(-630, Panel(7101, 7102));
-        Deliver(-630, new ProtoSkill.C0630_SkillPanelRespMessage { notOpenUi = true });
+        Deliver(630, Panel(7101, 7102));
+        Deliver(630, new ProtoSkill.C0630_SkillPanelRespMessage { notOpenUi = true });
         Assert.Equal(new[] { 7101, 7102 }, GeniusManager.GetInstance().GetAllSkillList().Select(s => s.skillId).ToArray());
 
         ProtoSkill.C0631_SkillUpgradeRespMessage up = new ProtoSkill.C0631_SkillUpgradeRespMessage { skillId = 7102, currLevel = 4, limitLevel = 9, detail = "d4" };
         up.item.Add(new ProtoDrop.DropRewardItem());
-        Deliver(-631, up);
+        Deliver(631, up);
         ProtoSkill.SkillItem upgraded = GeniusManager.GetInstance().GetAllSkillList().Single(s => s.skillId == 7102);
         Assert.Equal(4, upgraded.currLevel);
         Assert.Equal("d4", upgraded.detail);
@@ -92,30 +73,30 @@ public class Main2JobTests
     [Fact]
     public void SkillResetOperationAndOrderRepliesApplyOnlyOnSuccess()
     {
-        Deliver(-630, Panel(7201, 7202));
+        Deliver(630, Panel(7201, 7202));
         ProtoSkill.C0633_SkillResetRespMessage refused = new ProtoSkill.C0633_SkillResetRespMessage { result = 0, resultInfo = "no" };
         refused.skillItem.Add(new ProtoSkill.SkillItem { skillId = 7201, currLevel = 0 });
-        Deliver(-633, refused);
+        Deliver(633, refused);
         Assert.Equal(1, GeniusManager.GetInstance().GetAllSkillList()[0].currLevel);
         ProtoSkill.C0633_SkillResetRespMessage reset = new ProtoSkill.C0633_SkillResetRespMessage { result = 1 };
         reset.skillItem.Add(new ProtoSkill.SkillItem { skillId = 7201, currLevel = 0, unopenedInfo = "locked" });
-        Deliver(-633, reset);
+        Deliver(633, reset);
         Assert.Equal(0, GeniusManager.GetInstance().GetAllSkillList()[0].currLevel);
         Assert.Equal("locked", GeniusManager.GetInstance().GetAllSkillList()[0].unopenedInfo);
 
-        Deliver(-634, new ProtoSkill.C0634_SkillOperRespMessage { result = 1, operType = 1 });
+        Deliver(634, new ProtoSkill.C0634_SkillOperRespMessage { result = 1, operType = 1 });
         Assert.True(GeniusManager.GetInstance().mSkillShowTypePC);
-        Deliver(-634, new ProtoSkill.C0634_SkillOperRespMessage { result = 0, operType = 2 });
+        Deliver(634, new ProtoSkill.C0634_SkillOperRespMessage { result = 0, operType = 2 });
         Assert.True(GeniusManager.GetInstance().mSkillShowTypePC);
-        Deliver(-634, new ProtoSkill.C0634_SkillOperRespMessage { result = 1, operType = 2 });
+        Deliver(634, new ProtoSkill.C0634_SkillOperRespMessage { result = 1, operType = 2 });
         Assert.False(GeniusManager.GetInstance().mSkillShowTypePC);
 
         ProtoSkill.C0635_SkillChangeIndexRespMessage order = new ProtoSkill.C0635_SkillChangeIndexRespMessage { result = 0 };
         order.skillIndexItems.Add(new ProtoSkill.SkillIndexItem { skillId = 7201, indexId = 5 });
-        Deliver(-635, order);
+        Deliver(635, order);
         Assert.Equal(new[] { 7201, 7202 }, GeniusManager.GetInstance().GetSortedSkillList().Select(s => s.skillId).ToArray());
         order.result = 1;
-        Deliver(-635, order);
+        Deliver(635, order);
         Assert.Equal(new[] { 7202, 7201 }, GeniusManager.GetInstance().GetSortedSkillList().Select(s => s.skillId).ToArray());
     }
 
@@ -131,26 +112,26 @@ public class Main2JobTests
     {
         ProtoLife.C0970_LifeRoleDataNotifyMessage levels = new ProtoLife.C0970_LifeRoleDataNotifyMessage();
         levels.roleDateItem.Add(new ProtoLife.MineRoleDataItem { mineType = 61, mineLevel = 2 });
-        Deliver(-970, levels);
+        Deliver(970, levels);
         Assert.True(LifeSkillManager.GetInst().IsCanGather(61, 2));
         Assert.False(LifeSkillManager.GetInst().IsCanGather(61, 3));
 
         ProtoLife.C0971_LifeMineInfoRespMessage info = new ProtoLife.C0971_LifeMineInfoRespMessage { type = 61 };
         info.mineLeftItems.Add(Mine(61, 2));
         info.mineLeftItems.Add(Mine(62, 1));
-        Deliver(-971, info);
+        Deliver(971, info);
         Assert.Equal(2, LifeSkillManager.GetInst().GetGather(61).levelItem.mineLevel);
 
-        Deliver(-974, new ProtoLife.C0974_LifeMineLevelUpgradeRespMessage { result = 0, levelItem = new ProtoLife.MineLevelItem { mineType = 61, mineLevel = 3 } });
+        Deliver(974, new ProtoLife.C0974_LifeMineLevelUpgradeRespMessage { result = 0, levelItem = new ProtoLife.MineLevelItem { mineType = 61, mineLevel = 3 } });
         Assert.False(LifeSkillManager.GetInst().IsCanGather(61, 3));
-        Deliver(-974, new ProtoLife.C0974_LifeMineLevelUpgradeRespMessage { result = 1, levelItem = new ProtoLife.MineLevelItem { mineType = 61, mineLevel = 3, curExp = 5 } });
+        Deliver(974, new ProtoLife.C0974_LifeMineLevelUpgradeRespMessage { result = 1, levelItem = new ProtoLife.MineLevelItem { mineType = 61, mineLevel = 3, curExp = 5 } });
         Assert.True(LifeSkillManager.GetInst().IsCanGather(61, 3));
         Assert.Equal(5, LifeSkillManager.GetInst().GetGather(61).levelItem.curExp);
         Assert.Equal("d", LifeSkillManager.GetInst().GetGather(61).levelItem.detail);
 
-        Deliver(-979, new ProtoLife.C0979_LifeMineAutoOpenNotifyMessage { open = true });
+        Deliver(979, new ProtoLife.C0979_LifeMineAutoOpenNotifyMessage { open = true });
         Assert.True(RoleCharacter.GetInstance().mIsLifeSkillAutoGather);
-        Deliver(-979, new ProtoLife.C0979_LifeMineAutoOpenNotifyMessage { open = false });
+        Deliver(979, new ProtoLife.C0979_LifeMineAutoOpenNotifyMessage { open = false });
         Assert.False(RoleCharacter.GetInstance().mIsLifeSkillAutoGather);
     }
 
@@ -158,8 +139,8 @@ public class Main2JobTests
     [Fact]
     public void FailedGatherReplyMarksThePoint()
     {
-        Deliver(-973, new ProtoLife.C0973_LifeMineRespMessage { result = 1, roleId = "g-ok" });
-        Deliver(-973, new ProtoLife.C0973_LifeMineRespMessage { result = 0, roleId = "g-bad", errInfo = "broke" });
+        Deliver(973, new ProtoLife.C0973_LifeMineRespMessage { result = 1, roleId = "g-ok" });
+        Deliver(973, new ProtoLife.C0973_LifeMineRespMessage { result = 0, roleId = "g-bad", errInfo = "broke" });
         Assert.False(SoulManager.GetInstance().GatherFailContains("g-ok"));
         Assert.True(SoulManager.GetInstance().GatherFailContains("g-bad"));
     }
@@ -171,14 +152,14 @@ public class Main2JobTests
         ProtoElixir.C0840_ElixirDataNotifyMessage notice = new ProtoElixir.C0840_ElixirDataNotifyMessage { elixirDataItem = new ProtoElixir.ElixirDataItem { battleScore = 10 } };
         notice.elixirDataItem.attirItem.Add(new ProtoElixir.AttirItem { attriTypeValueItem = new ProtoCommon.AttriTypeValueItem { attriType = 1, attriValue = 3 } });
         notice.elixirDataItem.attirItem.Add(new ProtoElixir.AttirItem { attriTypeValueItem = new ProtoCommon.AttriTypeValueItem { attriType = 2, attriValue = 4 } });
-        Deliver(-840, notice);
+        Deliver(840, notice);
         Assert.Equal(10, DanYaoManager.GetInstance().data.battleScore);
 
         ProtoElixir.C0841_ElixirUseGoodsRespMessage use = new ProtoElixir.C0841_ElixirUseGoodsRespMessage { result = 0, battleScore = 99, attriTypeValueItem = new ProtoCommon.AttriTypeValueItem { attriType = 2, attriValue = 9 } };
-        Deliver(-841, use);
+        Deliver(841, use);
         Assert.Equal(10, DanYaoManager.GetInstance().data.battleScore);
         use.result = 1;
-        Deliver(-841, use);
+        Deliver(841, use);
         Assert.Equal(99, DanYaoManager.GetInstance().data.battleScore);
         Assert.Equal(new[] { 3, 9 }, DanYaoManager.GetInstance().data.attirItem.Select(a => a.attriTypeValueItem.attriValue).ToArray());
     }
@@ -192,7 +173,7 @@ public class Main2JobTests
         XBSkillList skills = RoleCharacter.GetInstance().RolePlayer.GetSkillList(GameRolePlayer.SkillListType.NormalSkill);
         XBSkillInfo skill = new XBSkillInfo { id = 7301, index = 4, unlearned = true };
         skills.AddSkill(skill);
-        Deliver(-632, new ProtoSkill.C0632_SkillNewNotifyMessage { skillId = 7301, index = 4, name = "n" });
+        Deliver(632, new ProtoSkill.C0632_SkillNewNotifyMessage { skillId = 7301, index = 4, name = "n" });
         Assert.False(skill.unlearned);
         Assert.Equal(4, GetNewSkillManager.GetInstance().NewSKillIndex);
 
@@ -201,7 +182,7 @@ public class Main2JobTests
             ProtoSkill.C1120_RoleSkillChangeNotifyMessage change = new ProtoSkill.C1120_RoleSkillChangeNotifyMessage();
             change.effectItem.Add(new ProtoSkill.SkillEffectChangeItem { skillId = 7399, effectId = 1 });
             change.effectItem.Add(new ProtoSkill.SkillEffectChangeItem { skillId = 7301, effectId = 1203, effectId2 = 1204, hitedEffectId = 1205 });
-            Assert.True(Deliver(-1120, change).Used);
+            Assert.True(Deliver(1120, change).Used);
             Assert.Equal("1203", skill.effectResName);
             Assert.Equal("1204", skill.attackFx);
             Assert.Equal("1205", skill.beHitFxRes);
@@ -227,14 +208,14 @@ public class Main2JobTests
         }
         notice.menuItems.Add(new ProtoAnqi.AnqiMenuNotifyDataItem { anqiId = 5 });
         notice.menuItems.Add(new ProtoAnqi.AnqiMenuNotifyDataItem { anqiId = 6 });
-        Deliver(-823, notice);
+        Deliver(823, notice);
         AnQiManager anqi = AnQiManager.GetInst();
         int told = 0;
         SteinSimpleDele listener = () => told++;
         anqi.OnActiveAnQiListeInvoke += listener;
         try
         {
-            Deliver(-820, list);
+            Deliver(820, list);
         }
         finally
         {
@@ -244,20 +225,14 @@ public class Main2JobTests
         Assert.Equal(8, anqi.anqisumlevel);
         Assert.Equal(new[] { 6 }, anqi.Hoodbookdate.menuItems.Select(m => m.anqiId).ToArray());
 
-        Deliver(-821, new ProtoAnqi.C0821_AnqiUpgradeRespMessage { anqiId = 5, success = false, newCurExp = 50 });
+        Deliver(821, new ProtoAnqi.C0821_AnqiUpgradeRespMessage { anqiId = 5, success = false, newCurExp = 50 });
         Assert.Equal(1, anqi.GetAnQi(5).dataItem.curExp);
-        Deliver(-821, new ProtoAnqi.C0821_AnqiUpgradeRespMessage { anqiId = 5, success = true, newCurExp = 50 });
+        Deliver(821, new ProtoAnqi.C0821_AnqiUpgradeRespMessage { anqiId = 5, success = true, newCurExp = 50 });
         Assert.Equal(50, anqi.GetAnQi(5).dataItem.curExp);
-        Deliver(-821, new ProtoAnqi.C0821_AnqiUpgradeRespMessage { anqiId = 7, success = true, battleScore = 30, newDataItem = new ProtoAnqi.AnqiUpgradeDataItem { level = 6 } });
+        Deliver(821, new ProtoAnqi.C0821_AnqiUpgradeRespMessage { anqiId = 7, success = true, battleScore = 30, newDataItem = new ProtoAnqi.AnqiUpgradeDataItem { level = 6 } });
         Assert.Equal(6, anqi.GetAnQi(7).dataItem.level);
         Assert.Equal(30, anqi.GetAnQi(7).battleScore);
         Assert.Equal(10, anqi.anqisumlevel);
-    }
-
-    static void Frames(int count)
-    {
-        for (int i = 0; i < count; i++)
-            PlayerLoopRunner.Frame();
     }
 
     // Melee matching: a cancel reply clears the kept match time whatever its outcome.
@@ -265,7 +240,7 @@ public class Main2JobTests
     public void MeleeCancelReplyClearsTheMatchTime()
     {
         TombKingData.GetInstance().mMatchTime = 30;
-        Assert.True(Deliver(-284, new ProtoMelee.C0284_MeleeApplyCancelRespMessage { info = "left" }).Used);
+        Assert.True(Deliver(284, new ProtoMelee.C0284_MeleeApplyCancelRespMessage { info = "left" }).Used);
         Frames(3);
         Assert.Equal(0, TombKingData.GetInstance().mMatchTime);
     }
@@ -285,20 +260,20 @@ public class Main2JobTests
         ProtoAnqi.C0835_AnqiSkillListAddNotifyMessage list = new ProtoAnqi.C0835_AnqiSkillListAddNotifyMessage();
         list.roleSkillItem.Add(WeaponSkill(7401, 5000));
         list.roleSkillItem.Add(WeaponSkill(7402, 0));
-        Deliver(-835, list);
+        Deliver(835, list);
         Assert.Equal(2, equipped.Count);
         Assert.Null(equipped.GetSkill(7400));
         Assert.Equal(5f, equipped.GetSkill(7401).remainCdTime);
 
-        Deliver(-834, new ProtoAnqi.C0834_AnqiSkillAddNotifyMessage { roleSkillItem = WeaponSkill(7402, 3000) });
+        Deliver(834, new ProtoAnqi.C0834_AnqiSkillAddNotifyMessage { roleSkillItem = WeaponSkill(7402, 3000) });
         ProtoAnqi.C0836_AnqiSkillListUpdNotifyMessage update = new ProtoAnqi.C0836_AnqiSkillListUpdNotifyMessage();
         update.roleSkillItem.Add(WeaponSkill(7401, 2000));
-        Deliver(-836, update);
+        Deliver(836, update);
         Assert.Equal(2, equipped.Count);
         Assert.Equal(3f, equipped.GetSkill(7402).remainCdTime);
         Assert.Equal(2f, equipped.GetSkill(7401).remainCdTime);
 
-        Deliver(-833, new ProtoAnqi.C0833_AnqiSkillDelNotifyMessage { skillId = 7401 });
+        Deliver(833, new ProtoAnqi.C0833_AnqiSkillDelNotifyMessage { skillId = 7401 });
         Assert.Null(equipped.GetSkill(7401));
         equipped.Clear();
     }

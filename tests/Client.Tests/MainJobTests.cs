@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using Albenor.Commons.Network;
 using ProtoLogin;
 using ProtoGrade;
 using ProtoOffline;
@@ -9,45 +7,13 @@ using ProtoRole;
 using ProtoTitle;
 using UnityEngine;
 using Xunit;
+using static ClientHelpers;
 
 [Collection("Client")]
 public class MainJobTests
 {
     public MainJobTests(ClientStartFixture client)
     {
-    }
-
-    // A server message as the connector hands it on: queued under the negated command number and
-    // dispatched to the managers' handlers on the next frame.
-    static Notification Deliver<T>(int command, T message)
-    {
-        Notification n = new Notification(-command);
-        n.SetData(message);
-        object connector = GameServerHelper.GetInstance().Connector;
-        Queue<Notification> queue = (Queue<Notification>)typeof(DefaultConnector)
-            .GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
-        lock (queue)
-            queue.Enqueue(n);
-        PlayerLoopRunner.Frame();
-        return n;
-    }
-
-    static void ToastShows(string text)
-    {
-        for (int i = 0; i < 300; i++)
-        {
-            ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
-            if (toast != null)
-            {
-                System.Collections.IEnumerable waiting = (System.Collections.IEnumerable)typeof(ToastDialogUI)
-                    .GetField("toastList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(toast);
-                if (toast.GetComponentsInChildren<UILabel>(false).Any(l => l.text == text)
-                    || waiting.Cast<object>().Any(item => (string)item.GetType().GetField("str").GetValue(item) == text))
-                    return;
-            }
-            PlayerLoopRunner.Frame();
-        }
-        Assert.Fail("no toast: " + text);
     }
 
     static TitleEffectItem Effect(int id)
@@ -254,18 +220,6 @@ public class MainJobTests
         {
             role.ChangeName(name);
         }
-    }
-
-    // The last request GameServerHelper put on the connector.
-    static T Sent<T>(int command)
-    {
-        GameServerHelper helper = GameServerHelper.GetInstance();
-        Assert.Equal(command, (int)typeof(GameServerHelper).GetField("mPreMsgId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(helper));
-        byte[] bytes = (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(helper);
-        Assert.NotNull(bytes);
-        helper.ResetPreMsg();
-        using (System.IO.MemoryStream ms = new System.IO.MemoryStream(bytes))
-            return ProtoBuf.Serializer.Deserialize<T>(ms);
     }
 
     // Claiming offline experience (981) and recovering missed rewards, one (984) or all (985), send

@@ -1,48 +1,15 @@
 using System.Collections.Generic;
-using System.IO;
-using System.Reflection;
 using Albenor.Commons.Network;
 using ProtoQuest;
 using UnityEngine;
 using Xunit;
+using static ClientHelpers;
 
 [Collection("Client")]
 public class QuestJobTests
 {
     public QuestJobTests(ClientStartFixture client)
     {
-    }
-
-    // A server message as the connector hands it on: queued under the negated command number and
-    // dispatched to the managers' handlers on the next frame.
-    static Notification Deliver<T>(int command, T message)
-    {
-        Notification n = new Notification(-command);
-        n.SetData(message);
-        object connector = GameServerHelper.GetInstance().Connector;
-        Queue<Notification> queue = (Queue<Notification>)typeof(DefaultConnector)
-            .GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
-        lock (queue)
-            queue.Enqueue(n);
-        PlayerLoopRunner.Frame();
-        return n;
-    }
-
-    // The last request GameServerHelper put on the connector.
-    static T Sent<T>(int command)
-    {
-        GameServerHelper helper = GameServerHelper.GetInstance();
-        Assert.Equal(command, (int)typeof(GameServerHelper).GetField("mPreMsgId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(helper));
-        byte[] bytes = SentBytes();
-        Assert.NotNull(bytes);
-        helper.ResetPreMsg();
-        using (MemoryStream ms = new MemoryStream(bytes))
-            return ProtoBuf.Serializer.Deserialize<T>(ms);
-    }
-
-    static byte[] SentBytes()
-    {
-        return (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameServerHelper.GetInstance());
     }
 
     static GameQuestManager Quests
@@ -125,7 +92,7 @@ public class QuestJobTests
         Assert.Equal(2, Quests.FindQuestById(301).roleQuestConditionItemList[0].curCondNum);
         Deliver(431, new C0431_UpdateRoleQuestNotifyMessage { questId = 999, state = QuestState.COMPLETED });
         Assert.Null(Quests.FindQuestById(999));
-        Assert.Null(SentBytes());
+        Assert.True(NothingSent);
 
         Deliver(431, new C0431_UpdateRoleQuestNotifyMessage { questId = 301, state = 1, curCondNum = 5, condNum = 5 });
         C0433_DeliverRoleQuestReqMessage deliver = Sent<C0433_DeliverRoleQuestReqMessage>(433);
@@ -204,7 +171,7 @@ public class QuestJobTests
         Assert.Null(Quests.FindQuestById(501));
         Assert.NotNull(Quests.FindQuestById(502));
         Assert.Equal(QuestState.CanAccepted, Quests.FindQuestById(503).state);
-        Assert.Null(SentBytes());
+        Assert.True(NothingSent);
 
         // No quest id: every quest of the type goes.
         Deliver(451, new C0451_QuestRepeatPanelRespMessage { questId = 0, questType = 7, item = Base(504, 7) });
@@ -445,30 +412,25 @@ public class QuestJobTests
         Assert.True(ArenaInfoManager.mIsWin);
     }
 
-    static bool Toasted(string text)
-    {
-        ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
-        if (toast == null)
-            return false;
-        foreach (UILabel label in toast.GetComponentsInChildren<UILabel>(false))
-            if (label.text == text)
-                return true;
-        return false;
-    }
-
     // A refused instance entry toasts the server's reason; an accepted one shows nothing.
     [Fact]
     public void RefusedInstanceEntryToastsTheReason()
     {
         Deliver(623, new ProtoInstance.C0623_InstanceEnterRespMessage { state = true, failInfo = "entered" });
         Deliver(623, new ProtoInstance.C0623_InstanceEnterRespMessage { state = false, failInfo = "Team not ready" });
-        // Toasts show one by one, half a second apart.
-        for (System.DateTime end = System.DateTime.UtcNow.AddSeconds(10); System.DateTime.UtcNow < end && !Toasted("Team not ready"); )
-        {
-            PlayerLoopRunner.Frame();
-            System.Threading.Thread.Sleep(5);
-        }
-        Assert.True(Toasted("Team not ready"));
+        ToastShows("Team not ready");
         Assert.False(Toasted("entered"));
+    }
+
+    // A quest's shortcut sends its panel request under that request's own number: the palace
+    // condition asks for the climb panel of the condition's value (C0260).
+    [Fact]
+    public void QuestShortcutSendsItsRequestUnderItsNumber()
+    {
+        RoleQuestItem quest = Held(120, 2, QuestState.Accepted);
+        quest.roleQuestConditionItemList[0].condType = (int)QuestCondType.PALACE_INFO_SHOW;
+        quest.roleQuestConditionItemList[0].value = 4;
+        Quests.ProcessQuest(quest);
+        Assert.Equal(4, Sent<ProtoClimb.C0260_ClimbPanelReqMessage>(260).id);
     }
 }

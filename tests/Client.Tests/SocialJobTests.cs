@@ -1,12 +1,11 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using Albenor.Commons.Network;
 using UnityEngine;
 using ProtoChat;
 using ProtoTeam;
 using Xunit;
+using static ClientHelpers;
 
 /// <summary>
 /// The social jobs on the started client: chat, friends, mail and team messages handed by the game connection to
@@ -20,35 +19,9 @@ public class SocialJobTests
     public SocialJobTests(ClientStartFixture client)
     {
         RoleCharacter.GetInstance().RolePlayer.SetRoleId(Me);
-        // Forget the last send, so LastSent sees only this test's.
+        // Forget the last send, so Sent sees only this test's.
         GameServerHelper.GetInstance().ResetPreMsg();
         typeof(GameServerHelper).GetField("mPreMsgId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(GameServerHelper.GetInstance(), 0);
-    }
-
-    // A server message as the connector hands it on (under the negated command number, as the server sends it):
-    // queued as received, dispatched on the next frame to the handlers that subscribed at start (GameServerHelper
-    // first, then the managers).
-    static void Deliver<T>(int commandId, T data)
-    {
-        Notification notification = new Notification(commandId);
-        notification.SetData(data);
-        object queue = typeof(DefaultConnector).GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance)
-            .GetValue(GameServerHelper.GetInstance().Connector);
-        lock (queue)
-            ((Queue<Notification>)queue).Enqueue(notification);
-        PlayerLoopRunner.Frame();
-    }
-
-    // The last message that GameServerHelper put on the connection: its command number and body.
-    static T LastSent<T>(int commandId)
-    {
-        GameServerHelper helper = GameServerHelper.GetInstance();
-        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-        Assert.Equal(commandId, (int)typeof(GameServerHelper).GetField("mPreMsgId", flags).GetValue(helper));
-        byte[] body = (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", flags).GetValue(helper);
-        Assert.NotNull(body);
-        using (MemoryStream stream = new MemoryStream(body))
-            return ProtoBuf.Serializer.Deserialize<T>(stream);
     }
 
     static C1802_ChatRouteNotifyMessage Chat(int channel, int sender, string content, int recver = 0)
@@ -68,13 +41,13 @@ public class SocialJobTests
         ChatMessageManager chat = ChatMessageManager.GetInstance();
         chat.Clear();
         chat.mShieldList.Clear();
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.WORLD, 5, "hello"));
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.BROADCAST, 6, "news"));
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.TRUMPET, 7, "loud"));
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.AREA, -1, "title"));
-        Deliver(-1802, new C1802_ChatRouteNotifyMessage { channelType = (int)ChatMessageManager.ChannelType.WORLD, content = "nobody" });
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.WORLD, 5, "hello"));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.BROADCAST, 6, "news"));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.TRUMPET, 7, "loud"));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.AREA, -1, "title"));
+        Deliver(1802, new C1802_ChatRouteNotifyMessage { channelType = (int)ChatMessageManager.ChannelType.WORLD, content = "nobody" });
         chat.mShieldList.Add((int)ChatMessageManager.ChannelType.TEAM);
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.TEAM, 8, "hidden"));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.TEAM, 8, "hidden"));
         chat.mShieldList.Clear();
 
         List<C1802_ChatRouteNotifyMessage> lines = chat.GetMessageList();
@@ -114,11 +87,11 @@ public class SocialJobTests
         List<ProtoFriend.FriendPanelItem> last = FriendManager.GetInstance().GetLast();
         last.Clear();
         int me = int.Parse(Me);
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, 11, "hi", me));
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, me, "yo", 12));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, 11, "hi", me));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, me, "yo", 12));
         Assert.Equal(new[] { 12, 11 }, last.ConvertAll(f => f.baseItem.id).ToArray());
         last[1].online = false;
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, 11, "again", me));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, 11, "again", me));
         Assert.Equal(new[] { 11, 12 }, last.ConvertAll(f => f.baseItem.id).ToArray());
         Assert.True(last[0].online);
         Assert.Equal((int)EnumFriendRelationType.YourFans, last[0].type);
@@ -134,10 +107,10 @@ public class SocialJobTests
         ChatMessageManager chat = ChatMessageManager.GetInstance();
         chat.Clear();
         int me = int.Parse(Me);
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, 11, "a", me));
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, me, "b", 11));
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.WORLD, 14, "w", 0));
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, 12, "c", me));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, 11, "a", me));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, me, "b", 11));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.WORLD, 14, "w", 0));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.PRIVATE, 12, "c", me));
 
         List<C1802_ChatRouteNotifyMessage> partners = chat.GetMyNearPlayer();
         Assert.Equal(new[] { "c", "b" }, partners.ConvertAll(m => m.content).ToArray());
@@ -159,21 +132,21 @@ public class SocialJobTests
         points.OnRedPointNomrmalChange(95, false);
         points.OnRedPointNomrmalChange(96, false);
 
-        Deliver(-1805, new C1805_ChatHaveOfflineNotifyMessage());
+        Deliver(1805, new C1805_ChatHaveOfflineNotifyMessage());
         Assert.True(chat.mNeedOffLineMsg);
         Assert.True(points.IsNormalHavePoint(96));
 
         ProtoFriend.C1201_FriendPanelRespMessage panel = new ProtoFriend.C1201_FriendPanelRespMessage();
         panel.typeItems.Add(new ProtoFriend.FriendRelationTypeItem());
         panel.typeItems.Add(new ProtoFriend.FriendRelationTypeItem());
-        Deliver(-1201, panel);
+        Deliver(1201, panel);
         Assert.NotNull(FriendManager.GetInstance().mType2);
-        LastSent<C1804_ChatFetchOfflineReqMessage>(1804);
+        Sent<C1804_ChatFetchOfflineReqMessage>(1804);
 
         C1804_ChatFetchOfflineRespMessage offline = new C1804_ChatFetchOfflineRespMessage();
         offline.msgs.Add(new MsgItem { sender = new ChatRoleItem { roleId = 21, roleName = "a" }, content = "one" });
         offline.msgs.Add(new MsgItem { sender = new ChatRoleItem { roleId = 22, roleName = "b" }, content = "two" });
-        Deliver(-1804, offline);
+        Deliver(1804, offline);
         Assert.False(chat.mNeedOffLineMsg);
         C1802_ChatRouteNotifyMessage first = chat.GetMessageList()[0];
         Assert.Equal((int)ChatMessageManager.ChannelType.PRIVATE, first.channelType);
@@ -194,10 +167,10 @@ public class SocialJobTests
     {
         ChatMessageManager chat = ChatMessageManager.GetInstance();
         chat.Clear();
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.WORLD, 31, "spam"));
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.WORLD, 32, "fine"));
-        Deliver(-1802, Chat((int)ChatMessageManager.ChannelType.AREA, 31, "more spam"));
-        Deliver(-1815, new C1815_ChatClearNotifyMessage { speakerId = "31" });
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.WORLD, 31, "spam"));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.WORLD, 32, "fine"));
+        Deliver(1802, Chat((int)ChatMessageManager.ChannelType.AREA, 31, "more spam"));
+        Deliver(1815, new C1815_ChatClearNotifyMessage { speakerId = "31" });
         Assert.Equal(new[] { "fine" }, chat.GetMessageList().ConvertAll(m => m.content).ToArray());
         chat.Clear();
     }
@@ -208,49 +181,30 @@ public class SocialJobTests
     public void ChatRoomEnterAnchorsAndLeave()
     {
         ChatMessageManager chat = ChatMessageManager.GetInstance();
-        Deliver(-1810, new C1810_ChatRoomEnterRespMessage { result = 1, info = "in" });
-        Deliver(-1810, new C1810_ChatRoomEnterRespMessage { result = 2, info = "full" });
+        Deliver(1810, new C1810_ChatRoomEnterRespMessage { result = 1, info = "in" });
+        Deliver(1810, new C1810_ChatRoomEnterRespMessage { result = 2, info = "full" });
         Assert.Equal("in", chat.mMsg1810.info);
 
         C1812_ChatRoomAnchorRespMessage anchors = new C1812_ChatRoomAnchorRespMessage();
         anchors.anchors.Add(new ChatAnchorItem());
         anchors.anchors.Add(new ChatAnchorItem());
-        Deliver(-1812, anchors);
+        Deliver(1812, anchors);
         Assert.Equal(2, chat.mMsg1812.anchors.Count);
-        Deliver(-1811, new C1811_ChatRoomExitRespMessage { result = 0, info = "no" });
+        Deliver(1811, new C1811_ChatRoomExitRespMessage { result = 0, info = "no" });
         Assert.Equal(2, chat.mMsg1812.anchors.Count);
-        Deliver(-1811, new C1811_ChatRoomExitRespMessage { result = 1 });
+        Deliver(1811, new C1811_ChatRoomExitRespMessage { result = 1 });
         Assert.Empty(chat.mMsg1812.anchors);
-    }
-
-    // Frames until the toast holds this text, shown or waiting its turn (it shows a line each half second).
-    static void ToastShows(string text)
-    {
-        for (int i = 0; i < 300; i++)
-        {
-            ASteinUIBase toast = SteinModuleManager.GetInstance().GetOpennedUi(1000, 0);
-            if (toast != null)
-            {
-                System.Collections.IEnumerable waiting = (System.Collections.IEnumerable)typeof(ToastDialogUI)
-                    .GetField("toastList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(toast);
-                if (toast.GetComponentsInChildren<UILabel>(false).Any(l => l.text == text)
-                    || waiting.Cast<object>().Any(item => (string)item.GetType().GetField("str").GetValue(item) == text))
-                    return;
-            }
-            PlayerLoopRunner.Frame();
-        }
-        Assert.Fail("no toast: " + text);
     }
 
     // A refused chat line (1801), block (1208) or team recruit (2612) shows the server's reason in the toast.
     [Fact]
     public void RefusalsToastTheServersReason()
     {
-        Deliver(-1801, new C1801_ChatSendRespMessage { success = false, info = "Too fast" });
+        Deliver(1801, new C1801_ChatSendRespMessage { success = false, info = "Too fast" });
         ToastShows("Too fast");
-        Deliver(-1208, new ProtoFriend.C1208_FriendBlockAddRespMessage { success = false, info = "Already blocked" });
+        Deliver(1208, new ProtoFriend.C1208_FriendBlockAddRespMessage { success = false, info = "Already blocked" });
         ToastShows("Already blocked");
-        Deliver(-2612, new C2612_TeamRecruitRespMessage { flag = 0, failInfo = "No slot" });
+        Deliver(2612, new C2612_TeamRecruitRespMessage { flag = 0, failInfo = "No slot" });
         ToastShows("No slot");
     }
 
@@ -260,7 +214,7 @@ public class SocialJobTests
     {
         C1801_ChatSendReqMessage req = new C1801_ChatSendReqMessage { channelType = 4, content = "[ff0000]red[-] and [00ff00ff]green", text = true, language = "xx" };
         ChatMessageManager.GetInstance().SendLanguageInCheck(req);
-        C1801_ChatSendReqMessage sent = LastSent<C1801_ChatSendReqMessage>(1801);
+        C1801_ChatSendReqMessage sent = Sent<C1801_ChatSendReqMessage>(1801);
         Assert.Equal("red[-] and green", sent.content);
         Assert.Equal(4, sent.channelType);
         Assert.True(string.IsNullOrEmpty(sent.language));
@@ -272,9 +226,9 @@ public class SocialJobTests
     {
         MessageSystemManager messages = MessageSystemManager.GetInstance();
         messages.MessageList.RemoveAll(m => m.IsMailMessage);
-        Deliver(-1005, new ProtoMail.C1005_MailNewNotifyMessage());
+        Deliver(1005, new ProtoMail.C1005_MailNewNotifyMessage());
         Assert.True(messages.HaveMailMessageYet());
-        Deliver(-1005, new ProtoMail.C1005_MailNewNotifyMessage());
+        Deliver(1005, new ProtoMail.C1005_MailNewNotifyMessage());
         Assert.Single(messages.GetAllMessageList().FindAll(m => m.IsMailMessage));
         messages.MessageList.RemoveAll(m => m.IsMailMessage);
     }
@@ -289,7 +243,7 @@ public class SocialJobTests
         // The module loads on its first call and then runs the command it was given.
         for (int i = 0; i < 30 && FriendManager.GetInstance().mDefaultFocus != 2; i++)
             PlayerLoopRunner.Frame();
-        LastSent<ProtoFriend.C1201_FriendPanelReqMessage>(1201);
+        Sent<ProtoFriend.C1201_FriendPanelReqMessage>(1201);
         Assert.Equal(2, FriendManager.GetInstance().mDefaultFocus);
         Assert.Same(friend, FriendManager.GetInstance().GetLast()[0]);
         FriendManager.GetInstance().GetLast().Clear();
@@ -299,9 +253,9 @@ public class SocialJobTests
     [Fact]
     public void FriendRemovalConfirmSendsTheConfirmedRemoval()
     {
-        Deliver(-1211, new ProtoFriend.C1211_FriendRemoveConfirmNotifyMessage { roleId = 77, roleName = "old" });
+        Deliver(1211, new ProtoFriend.C1211_FriendRemoveConfirmNotifyMessage { roleId = 77, roleName = "old" });
         GameMainSocialManager.GetInstance().SendRemoveFriendMsg(null);
-        ProtoFriend.C1210_FriendRemoveReqMessage sent = LastSent<ProtoFriend.C1210_FriendRemoveReqMessage>(1210);
+        ProtoFriend.C1210_FriendRemoveReqMessage sent = Sent<ProtoFriend.C1210_FriendRemoveReqMessage>(1210);
         Assert.Equal(77, sent.roleId);
         Assert.True(sent.confirm);
     }
@@ -315,7 +269,7 @@ public class SocialJobTests
         teams.LeaveTeam(int.Parse(Me));
         TeamMemberItem mate = Member(71);
         mate.friend = true;
-        Deliver(-2609, new C2609_TeamDataNotifyMessage { teamItem = Team(95, Member(int.Parse(Me), true), mate) });
+        Deliver(2609, new C2609_TeamDataNotifyMessage { teamItem = Team(95, Member(int.Parse(Me), true), mate) });
         Assert.Equal(95, teams.MyTeam.teamID);
         Assert.Equal(TeamlistManager.Relation.Friend, teams.teammateList()[0].relation);
 
@@ -323,13 +277,13 @@ public class SocialJobTests
         relation.item = new ProtoFriend.FriendRelationItem { relationType = 2 };
         relation.item.items.Add(new ProtoFriend.FriendRelationTypeItem { leftNumber = 3 });
         relation.item.items.Add(new ProtoFriend.FriendRelationTypeItem { leftNumber = 4 });
-        Deliver(-1219, relation);
+        Deliver(1219, relation);
         Assert.Equal(4, FriendManager.GetInstance().mType2.leftNumber);
         Assert.Equal(TeamlistManager.Relation.SiDang, teams.teammateList()[0].relation);
 
-        Deliver(-1210, new ProtoFriend.C1210_FriendRemoveRespMessage { roleId = 71, success = false, info = "no" });
+        Deliver(1210, new ProtoFriend.C1210_FriendRemoveRespMessage { roleId = 71, success = false, info = "no" });
         Assert.Equal(TeamlistManager.Relation.SiDang, teams.teammateList()[0].relation);
-        Deliver(-1210, new ProtoFriend.C1210_FriendRemoveRespMessage { roleId = 71, success = true });
+        Deliver(1210, new ProtoFriend.C1210_FriendRemoveRespMessage { roleId = 71, success = true });
         Assert.Equal(TeamlistManager.Relation.None, teams.teammateList()[0].relation);
         teams.LeaveTeam(int.Parse(Me));
     }
@@ -339,11 +293,11 @@ public class SocialJobTests
     public void MailListRequestsPagesOfTen()
     {
         FriendModule.ShowMailPanel();
-        ProtoMail.C1001_MailListReqMessage first = LastSent<ProtoMail.C1001_MailListReqMessage>(1001);
+        ProtoMail.C1001_MailListReqMessage first = Sent<ProtoMail.C1001_MailListReqMessage>(1001);
         Assert.Equal(0, first.pageIndex);
         Assert.Equal(10, first.pageSize);
         FriendModule.RequestMailList(3);
-        Assert.Equal(3, LastSent<ProtoMail.C1001_MailListReqMessage>(1001).pageIndex);
+        Assert.Equal(3, Sent<ProtoMail.C1001_MailListReqMessage>(1001).pageIndex);
     }
 
     static TeamMemberItem Member(int id, bool leader = false)
@@ -366,39 +320,39 @@ public class SocialJobTests
     {
         TeamlistManager teams = TeamlistManager.GetInstance();
         teams.LeaveTeam(int.Parse(Me));
-        Deliver(-2602, new C2602_TeamCreateRespMessage { flag = 0, failInfo = "no", teamItem = Team(90, Member(int.Parse(Me), true)) });
+        Deliver(2602, new C2602_TeamCreateRespMessage { flag = 0, failInfo = "no", teamItem = Team(90, Member(int.Parse(Me), true)) });
         Assert.False(teams.InTeam);
 
         TeamItem created = Team(90, Member(int.Parse(Me), true));
         created.teamMember.Add(new TeamMemberItem { memberId = -1 });
         created.teamMember.Add(new TeamMemberItem { memberId = -1 });
-        Deliver(-2602, new C2602_TeamCreateRespMessage { flag = 1, teamItem = created });
+        Deliver(2602, new C2602_TeamCreateRespMessage { flag = 1, teamItem = created });
         Assert.True(teams.InTeam);
         Assert.Equal(90, teams.MyTeam.teamID);
         Assert.True(teams.isLeader());
 
-        Deliver(-2608, new C2608_TeamApplyNotifyMessage { teamMember = Member(41) });
-        Deliver(-2608, new C2608_TeamApplyNotifyMessage { teamMember = Member(42) });
+        Deliver(2608, new C2608_TeamApplyNotifyMessage { teamMember = Member(41) });
+        Deliver(2608, new C2608_TeamApplyNotifyMessage { teamMember = Member(42) });
         Assert.Equal(new[] { 41, 42 }, teams.teammateList().ConvertAll(m => m.roleID).ToArray());
         Assert.Equal(3, teams.GetMyTeamCurNum());
 
-        Deliver(-2607, new C2607_TeamChangeLeaderNotifyMessage { memberId = 41 });
+        Deliver(2607, new C2607_TeamChangeLeaderNotifyMessage { memberId = 41 });
         Assert.Equal(41, teams.GetTeamLeader().roleID);
         Assert.False(teams.isLeader());
 
-        Deliver(-2610, new C2610_TeamMemberDataNotifyMessage { memberId = 42, memberLevel = 33, curHp = 5, maxHp = 9 });
-        Deliver(-2614, new C2614_TeamMemberStateNotifyMessage { memberId = 42, offline = 1 });
+        Deliver(2610, new C2610_TeamMemberDataNotifyMessage { memberId = 42, memberLevel = 33, curHp = 5, maxHp = 9 });
+        Deliver(2614, new C2614_TeamMemberStateNotifyMessage { memberId = 42, offline = 1 });
         TeamlistManager.TeamMemberInfo member42 = teams.teammateList().Find(m => m.roleID == 42);
         Assert.Equal(33, member42.memberLevel);
         Assert.Equal(5, member42.curHP);
         Assert.True(member42.isOffLine);
 
-        Deliver(-2603, new C2603_TeamLeaveNotifyMessage { roleId = 41 });
+        Deliver(2603, new C2603_TeamLeaveNotifyMessage { roleId = 41 });
         Assert.Equal(new[] { int.Parse(Me), 42, -1 }, teams.MyTeam.teamMember.ConvertAll(m => m.roleID).ToArray());
         Assert.Equal("m42", teams.MyTeam.teamMember[1].memberName);
         Assert.False(teams.IsInTeamForRoleID("41"));
 
-        Deliver(-2603, new C2603_TeamLeaveNotifyMessage { roleId = int.Parse(Me) });
+        Deliver(2603, new C2603_TeamLeaveNotifyMessage { roleId = int.Parse(Me) });
         Assert.False(teams.InTeam);
         Assert.Null(teams.MyTeam.teamMember);
         Assert.Empty(teams.teammateList());
@@ -411,17 +365,17 @@ public class SocialJobTests
     {
         TeamlistManager teams = TeamlistManager.GetInstance();
         teams.LeaveTeam(int.Parse(Me));
-        Deliver(-2604, new C2604_TeamApplyRespMessage { flag = 1, type = 0, teamItem = Team(70, Member(69, true), Member(int.Parse(Me))) });
-        Deliver(-2604, new C2604_TeamApplyRespMessage { flag = 0, type = 1, failInfo = "full", teamItem = Team(70, Member(69, true), Member(int.Parse(Me))) });
+        Deliver(2604, new C2604_TeamApplyRespMessage { flag = 1, type = 0, teamItem = Team(70, Member(69, true), Member(int.Parse(Me))) });
+        Deliver(2604, new C2604_TeamApplyRespMessage { flag = 0, type = 1, failInfo = "full", teamItem = Team(70, Member(69, true), Member(int.Parse(Me))) });
         Assert.False(teams.InTeam);
-        Deliver(-2604, new C2604_TeamApplyRespMessage { flag = 1, type = 1, teamItem = Team(70, Member(69, true), Member(int.Parse(Me))) });
+        Deliver(2604, new C2604_TeamApplyRespMessage { flag = 1, type = 1, teamItem = Team(70, Member(69, true), Member(int.Parse(Me))) });
         Assert.True(teams.InTeam);
         Assert.Equal(69, teams.GetTeamLeader().roleID);
         Assert.True(teams.IsInTeamForRoleID("69"));
 
-        Deliver(-2621, new C2621_TeamChangeTargetRespMessage { flag = 0, indexId = 5, failInfo = "no" });
+        Deliver(2621, new C2621_TeamChangeTargetRespMessage { flag = 0, indexId = 5, failInfo = "no" });
         Assert.Equal(1, teams.MyTeam.indexID);
-        Deliver(-2621, new C2621_TeamChangeTargetRespMessage { flag = 1, indexId = 5 });
+        Deliver(2621, new C2621_TeamChangeTargetRespMessage { flag = 1, indexId = 5 });
         Assert.Equal(5, teams.MyTeam.indexID);
         teams.LeaveTeam(int.Parse(Me));
     }
@@ -434,17 +388,17 @@ public class SocialJobTests
         AutoFollowManager follow = AutoFollowManager.GetInst();
         TeamlistManager.GetInstance().LeaveTeam(int.Parse(Me));
         follow.AutoFollow();
-        Assert.Equal(1, LastSent<C2615_TeamFollowReqMessage>(2615).follow);
+        Assert.Equal(1, Sent<C2615_TeamFollowReqMessage>(2615).follow);
 
-        Deliver(-2615, new C2615_TeamFollowRespMessage { status = 0, follow = 1, info = "no" });
+        Deliver(2615, new C2615_TeamFollowRespMessage { status = 0, follow = 1, info = "no" });
         Assert.False(follow.IsAutoFollow);
-        Deliver(-2615, new C2615_TeamFollowRespMessage { status = 1, follow = 1, info = "ok" });
+        Deliver(2615, new C2615_TeamFollowRespMessage { status = 1, follow = 1, info = "ok" });
         Assert.True(follow.IsAutoFollow);
-        LastSent<C2619_TeamFollowWhereLeaderReqMessage>(2619);
+        Sent<C2619_TeamFollowWhereLeaderReqMessage>(2619);
 
-        Deliver(-2619, new C2619_TeamFollowWhereLeaderRespMessage { mapId = "" });
+        Deliver(2619, new C2619_TeamFollowWhereLeaderRespMessage { mapId = "" });
         Assert.False(follow.IsAutoFollow);
-        Assert.Equal(0, LastSent<C2615_TeamFollowReqMessage>(2615).follow);
+        Assert.Equal(0, Sent<C2615_TeamFollowReqMessage>(2615).follow);
     }
 
     // 2616: a member's follow state reaches my team through the team module; mine says whether I follow.
@@ -453,9 +407,9 @@ public class SocialJobTests
     {
         TeamlistManager teams = TeamlistManager.GetInstance();
         teams.LeaveTeam(int.Parse(Me));
-        Deliver(-2609, new C2609_TeamDataNotifyMessage { teamItem = Team(96, Member(81, true), Member(int.Parse(Me))) });
+        Deliver(2609, new C2609_TeamDataNotifyMessage { teamItem = Team(96, Member(81, true), Member(int.Parse(Me))) });
         Assert.False(teams.isFollow);
-        Deliver(-2616, new C2616_TeamFollowStatusNotifyMessage { roleId = int.Parse(Me), follow = 1 });
+        Deliver(2616, new C2616_TeamFollowStatusNotifyMessage { roleId = int.Parse(Me), follow = 1 });
         // The team module loads on its first call and then runs the commands it was given.
         for (int i = 0; i < 30 && !teams.isFollow; i++)
             PlayerLoopRunner.Frame();
@@ -511,7 +465,7 @@ public class SocialJobTests
         C2601_TeamListRespMessage list = new C2601_TeamListRespMessage { targetType = 2, targetId = 7, needConfirm = true };
         list.teamItem.Add(Team(80, couple, guiMi, siDang));
         list.teamItem.Add(Team(81, Member(61, true), Member(int.Parse(Me))));
-        Deliver(-2601, list);
+        Deliver(2601, list);
 
         Assert.Equal(new[] { 80, 81 }, teams.TeamList.ConvertAll(t => t.teamID).ToArray());
         Assert.Equal(new[] { TeamlistManager.Relation.Couple, TeamlistManager.Relation.GuiMi, TeamlistManager.Relation.SiDang },

@@ -1,10 +1,7 @@
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using Albenor.Commons.Network;
 using UnityEngine;
 using Xunit;
+using static ClientHelpers;
 
 // Guild, marriage, master, fellow, baby, pet and mount jobs of the started client: a server message is queued
 // on GameServerHelper's connector as its receive thread queues it, and the player loop hands it to the
@@ -18,43 +15,11 @@ public class UnionJobTests
         GameServerHelper.GetInstance().ResetPreMsg();
     }
 
-    static Notification Deliver(int commandId, object data)
-    {
-        Notification notification = new Notification(commandId);
-        using (MemoryStream body = new MemoryStream())
-        {
-            ProtoBuf.Serializer.NonGeneric.Serialize(body, data);
-            notification.Buffer = body.ToArray();
-        }
-        object connector = GameServerHelper.GetInstance().Connector;
-        var queue = (Queue<Notification>)connector.GetType().GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
-        lock (queue)
-            queue.Enqueue(notification);
-        PlayerLoopRunner.Frame();
-        return notification;
-    }
-
-    static T Sent<T>(int commandId)
-    {
-        GameServerHelper helper = GameServerHelper.GetInstance();
-        FieldInfo id = typeof(GameServerHelper).GetField("mPreMsgId", BindingFlags.NonPublic | BindingFlags.Instance);
-        FieldInfo buffer = typeof(GameServerHelper).GetField("mPreMsgBuffer", BindingFlags.NonPublic | BindingFlags.Instance);
-        Assert.NotNull(buffer.GetValue(helper));
-        Assert.Equal(commandId, (int)id.GetValue(helper));
-        using (MemoryStream body = new MemoryStream((byte[])buffer.GetValue(helper)))
-            return ProtoBuf.Serializer.Deserialize<T>(body);
-    }
-
-    static bool NothingSent
-    {
-        get { return typeof(GameServerHelper).GetField("mPreMsgBuffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameServerHelper.GetInstance()) == null; }
-    }
-
     // GameMainUnionManager: the guild detail reply keeps the player's position and the guild's funds.
     [Fact]
     public void GuildDetailReplyKeepsPositionAndFunds()
     {
-        Assert.True(Deliver(-1700, new ProtoGuild.C1700_GuildDetailRespMessage { myPositionId = 3, funds = 1200 }).Used);
+        Assert.True(Deliver(1700, new ProtoGuild.C1700_GuildDetailRespMessage { myPositionId = 3, funds = 1200 }).Used);
         Assert.Equal(3, UnionInfoManager.GetInstance().mPositonID);
         Assert.Equal(1200, UnionInfoManager.GetInstance().mGuildFunds);
     }
@@ -64,11 +29,11 @@ public class UnionJobTests
     public void GuildCreateReplyJoinsTheRoleAndAsksForDetailsOnlyOnSuccess()
     {
         GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
-        Deliver(-1702, new ProtoGuild.C1702_GuildCreateRespMessage { success = false, failureInfo = "taken", guildId = "g1" });
+        Deliver(1702, new ProtoGuild.C1702_GuildCreateRespMessage { success = false, failureInfo = "taken", guildId = "g1" });
         Assert.NotEqual("g1", role.getRoleGuild);
         Assert.True(NothingSent);
 
-        Deliver(-1702, new ProtoGuild.C1702_GuildCreateRespMessage { success = true, guildId = "g7", guildName = "Oak" });
+        Deliver(1702, new ProtoGuild.C1702_GuildCreateRespMessage { success = true, guildId = "g7", guildName = "Oak" });
         Assert.Equal("g7", role.getRoleGuild);
         Sent<ProtoGuild.C1700_GuildDetailReqMessage>(1700);
     }
@@ -80,9 +45,9 @@ public class UnionJobTests
         GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
         role.setRoleGuildId(string.Empty);
         UnionInfoManager.GetInstance().SetAddGuildId("g3");
-        Deliver(-1706, new ProtoGuild.C1706_GuildJoinRespMessage { success = true, flag = false });
+        Deliver(1706, new ProtoGuild.C1706_GuildJoinRespMessage { success = true, flag = false });
         Assert.Equal(string.Empty, role.getRoleGuild);
-        Deliver(-1706, new ProtoGuild.C1706_GuildJoinRespMessage { success = true, flag = true, guildName = "Ash" });
+        Deliver(1706, new ProtoGuild.C1706_GuildJoinRespMessage { success = true, flag = true, guildName = "Ash" });
         Assert.Equal("g3", role.getRoleGuild);
     }
 
@@ -94,14 +59,14 @@ public class UnionJobTests
         ProtoGuild.C1765_GuildBuildRespMessage list = new ProtoGuild.C1765_GuildBuildRespMessage();
         list.buildItems.Add(new ProtoGuild.GuildBuildItem { buildId = 1, curlv = 1 });
         list.buildItems.Add(new ProtoGuild.GuildBuildItem { buildId = 2, curlv = 1 });
-        Deliver(-1765, list);
+        Deliver(1765, list);
         Assert.Equal(new[] { 1, 2 }, UnionInfoManager.GetInstance().builditems.Keys.OrderBy(k => k).ToArray());
 
-        Deliver(-1766, new ProtoGuild.C1766_GuildBuildUpRespMessage { success = true, guildFunds = 40, buildItem = new ProtoGuild.GuildBuildItem { buildId = 2, curlv = 2 } });
+        Deliver(1766, new ProtoGuild.C1766_GuildBuildUpRespMessage { success = true, guildFunds = 40, buildItem = new ProtoGuild.GuildBuildItem { buildId = 2, curlv = 2 } });
         Assert.Equal(2, UnionInfoManager.GetInstance().builditems[2].curlv);
         Assert.Equal(40, UnionInfoManager.GetInstance().mGuildFunds);
 
-        Deliver(-1767, new ProtoGuild.C1767_GuildFundsNotifyMessage { funds = 75 });
+        Deliver(1767, new ProtoGuild.C1767_GuildFundsNotifyMessage { funds = 75 });
         Assert.Equal(75, UnionInfoManager.GetInstance().mGuildFunds);
     }
 
@@ -109,9 +74,9 @@ public class UnionJobTests
     [Fact]
     public void GuildAuctionQueryPagesMergeWithoutRepeatsAndAFailureKeepsThem()
     {
-        Deliver(-351, Query(0, 1, "a", "b"));
-        Deliver(-351, Query(1, 1, "b", "c"));
-        Deliver(-351, Query(0, 2, "x"));
+        Deliver(351, Query(0, 1, "a", "b"));
+        Deliver(351, Query(1, 1, "b", "c"));
+        Deliver(351, Query(0, 2, "x"));
         ProtoBid.C0351_BidQueryRespMessage kept = UnionAuctionManager.GetInstance().SearchMsg;
         Assert.Equal(1, kept.curPage);
         Assert.Equal(new[] { "a", "b", "c" }, kept.queryItems.Select(q => q.uniqueId).ToArray());
@@ -129,10 +94,10 @@ public class UnionJobTests
     [Fact]
     public void MarriageWishRepliesKeepTheCurrentValueUnderTheNotifiedMaximum()
     {
-        Deliver(-1336, new ProtoMarry.C1336_MarryFuckDataNotifyMessage { curFuckTimes = 1, maxFuckTimes = 5 });
-        Deliver(-1236, new ProtoMarry.C1236_MarryFuckRespMessage { success = false, newTimes = 4 });
+        Deliver(1336, new ProtoMarry.C1336_MarryFuckDataNotifyMessage { curFuckTimes = 1, maxFuckTimes = 5 });
+        Deliver(1236, new ProtoMarry.C1236_MarryFuckRespMessage { success = false, newTimes = 4 });
         Assert.Equal(1, MarriageManager.GetInst().Pmsg.curFuckTimes);
-        Deliver(-1236, new ProtoMarry.C1236_MarryFuckRespMessage { success = true, newTimes = 2 });
+        Deliver(1236, new ProtoMarry.C1236_MarryFuckRespMessage { success = true, newTimes = 2 });
         Assert.Equal(2, MarriageManager.GetInst().Pmsg.curFuckTimes);
         Assert.Equal(5, MarriageManager.GetInst().Pmsg.maxFuckTimes);
     }
@@ -143,10 +108,10 @@ public class UnionJobTests
     {
         ProtoChild.C1900_ChildDataListNotifyMessage list = new ProtoChild.C1900_ChildDataListNotifyMessage();
         list.childItems.Add(new ProtoChild.ChildBaseItem { id = "c1", level = 3 });
-        Deliver(-1900, list);
+        Deliver(1900, list);
         Assert.Equal(3, BabyManager.GetInst().GetBaby("c1").level);
 
-        Deliver(-1906, new ProtoChild.C1906_ChildBornNotifyMessage { childItem = new ProtoChild.ChildBaseItem { id = "c2", level = 1 } });
+        Deliver(1906, new ProtoChild.C1906_ChildBornNotifyMessage { childItem = new ProtoChild.ChildBaseItem { id = "c2", level = 1 } });
         Assert.NotNull(BabyManager.GetInst().GetBaby("c2"));
         Assert.Equal("c2", Sent<ProtoChild.C1901_ChildPanelReqMessage>(1901).id);
     }
@@ -160,7 +125,7 @@ public class UnionJobTests
         notice.targetDataItem.Add(new ProtoMaster.MasterApprenticeTargetDataItem { targetId = 1, type = 0 });
         notice.targetDataItem.Add(new ProtoMaster.MasterApprenticeTargetDataItem { targetId = 2, type = 1 });
         notice.targetDataItem.Add(new ProtoMaster.MasterApprenticeTargetDataItem { targetId = 3, type = 2 });
-        Deliver(-2940, notice);
+        Deliver(2940, notice);
         MasterManager master = MasterManager.GetInstance();
         Assert.Equal(4, master.mRankID);
         Assert.Equal(new[] { 1 }, master.mTargets.Select(t => t.targetId).ToArray());
@@ -175,7 +140,7 @@ public class UnionJobTests
     {
         ProtoPartner.C0730_PartnerBaseNotifyMessage notice = new ProtoPartner.C0730_PartnerBaseNotifyMessage { maxSelect = 3 };
         notice.baseItems.Add(new ProtoPartner.PartnerBaseItem { partnerId = 11 });
-        Assert.True(Deliver(-730, notice).Used);
+        Assert.True(Deliver(730, notice).Used);
         Assert.Equal(11, FellowManager.GetInst().GetFellow(11).partnerId);
     }
 
@@ -189,7 +154,7 @@ public class UnionJobTests
         notice.items.Add(Pet("low", 0, 1, 5));
         notice.items.Add(Pet("star", 0, 2, 1));
         notice.items.Add(Pet("out", 1, 0, 1));
-        Assert.True(Deliver(-1360, notice).Used);
+        Assert.True(Deliver(1360, notice).Used);
         PetsManager pets = PetsManager.GetInst();
         Assert.Equal(new[] { "out", "star", "low" }, pets.MImmortaleList.Select(p => p.instanceId).ToArray());
         Assert.Equal(2, pets.GetInternBase(2).id);
@@ -215,7 +180,7 @@ public class UnionJobTests
         panel.items.Add(new ProtoMount.MountShapeItem { id = 1, activateLevel = 0 });
         panel.items.Add(new ProtoMount.MountShapeItem { id = 2, activateLevel = 3 });
         panel.items.Add(new ProtoMount.MountShapeItem { id = 9, activateLevel = 0 });
-        Assert.True(Deliver(-752, panel).Used);
+        Assert.True(Deliver(752, panel).Used);
         MountManager mounts = MountManager.GetInst();
         Assert.Equal(1, mounts.mCurID);
         Assert.Equal(4, mounts.GetList().Count);
@@ -227,10 +192,10 @@ public class UnionJobTests
     [Fact]
     public void GuildAuctionBidRepliesUpdateOrRemoveTheLot()
     {
-        Deliver(-351, Query(0, 1, "a", "b"));
-        Deliver(-352, new ProtoBid.C0352_BidBidRespMessage { result = 2, opType = 2, uniqueId = "a" });
-        Deliver(-352, new ProtoBid.C0352_BidBidRespMessage { result = 1, opType = 1, uniqueId = "a", curPrice = 30, bidPrice = 35 });
-        Deliver(-352, new ProtoBid.C0352_BidBidRespMessage { result = 1, opType = 2, uniqueId = "b" });
+        Deliver(351, Query(0, 1, "a", "b"));
+        Deliver(352, new ProtoBid.C0352_BidBidRespMessage { result = 2, opType = 2, uniqueId = "a" });
+        Deliver(352, new ProtoBid.C0352_BidBidRespMessage { result = 1, opType = 1, uniqueId = "a", curPrice = 30, bidPrice = 35 });
+        Deliver(352, new ProtoBid.C0352_BidBidRespMessage { result = 1, opType = 2, uniqueId = "b" });
         ProtoBid.BidQueryItem lot = Assert.Single(UnionAuctionManager.GetInstance().SearchMsg.queryItems);
         Assert.Equal("a", lot.uniqueId);
         Assert.Equal(30, lot.curPrice);
@@ -244,11 +209,11 @@ public class UnionJobTests
         ProtoChild.ChildInfantItem infant = new ProtoChild.ChildInfantItem();
         infant.dimensionItems.Add(new ProtoChild.ChildInfantDimensionItem { curValue = 10, maxValue = 100 });
         infant.dimensionItems.Add(new ProtoChild.ChildInfantDimensionItem { curValue = 5, maxValue = 50 });
-        Deliver(-1901, new ProtoChild.C1901_ChildPanelRespMessage { success = true, id = "c1", infantItem = infant });
-        Deliver(-1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 0, newValue = 120 });
-        Deliver(-1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 1, newValue = -5, newNannyTimeLeft = 60 });
-        Deliver(-1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c9", addType = 0, newValue = 7 });
-        Deliver(-1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 5, newValue = 7 });
+        Deliver(1901, new ProtoChild.C1901_ChildPanelRespMessage { success = true, id = "c1", infantItem = infant });
+        Deliver(1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 0, newValue = 120 });
+        Deliver(1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 1, newValue = -5, newNannyTimeLeft = 60 });
+        Deliver(1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c9", addType = 0, newValue = 7 });
+        Deliver(1907, new ProtoChild.C1907_ChildInfantAddDimensionRespMessage { success = true, id = "c1", addType = 5, newValue = 7 });
         ProtoChild.ChildInfantItem kept = BabyManager.GetInst().Infant;
         Assert.Equal(100, kept.dimensionItems[0].curValue);
         Assert.Equal(0, kept.dimensionItems[1].curValue);
@@ -259,7 +224,7 @@ public class UnionJobTests
     [Fact]
     public void MasterListRequestIsRefusedBelowTheMasterLevel()
     {
-        Deliver(-2940, new ProtoMaster.C2940_MasterApprenticeNotifyMessage { masterLevel = RoleCharacter.GetInstance().RolePlayer.Level + 1 });
+        Deliver(2940, new ProtoMaster.C2940_MasterApprenticeNotifyMessage { masterLevel = RoleCharacter.GetInstance().RolePlayer.Level + 1 });
         MasterManager.GetInstance().SendList(0, 1, "Ann");
         Assert.True(NothingSent);
         MasterManager.GetInstance().SendList(1, 1, "Ann");
@@ -272,7 +237,7 @@ public class UnionJobTests
     [Fact]
     public void ShapeShiftingNoticeKeepsTheSoulsAndTheFightingOne()
     {
-        Assert.True(Deliver(-2910, SoulNotice()).Used);
+        Assert.True(Deliver(2910, SoulNotice()).Used);
         Assert.Equal(2, SoulManager.GetInstance().GetSoulCount());
         Assert.Equal("s2", SoulManager.GetInstance().mFightInstanceID);
         Assert.Equal(1, SoulManager.GetInstance().GetSoul("s1").quality);
@@ -283,12 +248,12 @@ public class UnionJobTests
     [Fact]
     public void SoulTransformRequestsTheOtherStateOfTheFightingSoul()
     {
-        Deliver(-2910, SoulNotice());
+        Deliver(2910, SoulNotice());
         SoulManager.GetInstance().SendChangeSoul();
         ProtoShapeShifting.C2913_ShapeShiftingReqMessage on = Sent<ProtoShapeShifting.C2913_ShapeShiftingReqMessage>(2913);
         Assert.Equal("s2", on.instanceId);
         Assert.Equal(1, on.state);
-        Deliver(-2913, new ProtoShapeShifting.C2913_ShapeShiftingRespMessage { result = 1, state = 1 });
+        Deliver(2913, new ProtoShapeShifting.C2913_ShapeShiftingRespMessage { result = 1, state = 1 });
         SoulManager.GetInstance().SendChangeSoul();
         Assert.Equal(0, Sent<ProtoShapeShifting.C2913_ShapeShiftingReqMessage>(2913).state);
     }
@@ -316,9 +281,9 @@ public class UnionJobTests
     {
         GameRolePlayer role = RoleCharacter.GetInstance().RolePlayer;
         role.setRoleGuildId("g5");
-        Deliver(-1707, new ProtoGuild.C1707_GuildLeaveRespMessage { success = false, failureInfo = "leader" });
+        Deliver(1707, new ProtoGuild.C1707_GuildLeaveRespMessage { success = false, failureInfo = "leader" });
         Assert.Equal("g5", role.getRoleGuild);
-        Deliver(-1707, new ProtoGuild.C1707_GuildLeaveRespMessage { success = true });
+        Deliver(1707, new ProtoGuild.C1707_GuildLeaveRespMessage { success = true });
         Assert.Equal(string.Empty, role.getRoleGuild);
     }
 
@@ -329,7 +294,7 @@ public class UnionJobTests
         ProtoGuild.C1708_GuildPositionDataRespMessage ranks = new ProtoGuild.C1708_GuildPositionDataRespMessage();
         ranks.item.Add(new ProtoGuild.GuildPositionDataItem { id = 1, name = "Leader", demise = true, appoint = true });
         ranks.item.Add(new ProtoGuild.GuildPositionDataItem { id = 4, name = "Member" });
-        Deliver(-1708, ranks);
+        Deliver(1708, ranks);
         UnionInfoManager union = UnionInfoManager.GetInstance();
         Assert.True(union.IsDemise(1));
         Assert.True(union.IsGrade(1));
@@ -342,7 +307,7 @@ public class UnionJobTests
     [Fact]
     public void GuildDonateReplySetsFundsAndAsksForThePanel()
     {
-        Deliver(-1710, new ProtoGuild.C1710_GuildDonateRespMessage { success = true, funds = 310, info = "a^b" });
+        Deliver(1710, new ProtoGuild.C1710_GuildDonateRespMessage { success = true, funds = 310, info = "a^b" });
         Assert.Equal(310, UnionInfoManager.GetInstance().mGuildFunds);
         Sent<ProtoGuild.C1709_GuildDonatePanelReqMessage>(1709);
     }
@@ -353,7 +318,7 @@ public class UnionJobTests
     {
         FellowManager.GetInst().RequestBookList();
         Sent<ProtoPartner.C0749_PartnerStudySkillBookReqMessage>(749);
-        Deliver(-749, new ProtoPartner.C0749_PartnerStudySkillBookRespMessage());
+        Deliver(749, new ProtoPartner.C0749_PartnerStudySkillBookRespMessage());
         GameServerHelper.GetInstance().ResetPreMsg();
         FellowManager.GetInst().RequestBookList();
         Assert.True(NothingSent);
@@ -365,10 +330,10 @@ public class UnionJobTests
     {
         ProtoPartner.C0730_PartnerBaseNotifyMessage notice = new ProtoPartner.C0730_PartnerBaseNotifyMessage();
         notice.baseItems.Add(new ProtoPartner.PartnerBaseItem { partnerId = 21, upgradeItem = new ProtoPartner.PartnerUpgradeItem { upgradeLevel = 0 }, starItem = new ProtoPartner.PartnerStarItem() });
-        Deliver(-730, notice);
-        Deliver(-731, new ProtoPartner.C0731_PartnerActiveRespMessage { result = 2, partnerId = 21, info = "no stone" });
+        Deliver(730, notice);
+        Deliver(731, new ProtoPartner.C0731_PartnerActiveRespMessage { result = 2, partnerId = 21, info = "no stone" });
         Assert.False(FellowManager.GetInst().GetFellow(21).active);
-        Deliver(-731, new ProtoPartner.C0731_PartnerActiveRespMessage { result = 1, partnerId = 21, battleScore = 900, state = 1 });
+        Deliver(731, new ProtoPartner.C0731_PartnerActiveRespMessage { result = 1, partnerId = 21, battleScore = 900, state = 1 });
         ProtoPartner.PartnerBaseItem fellow = FellowManager.GetInst().GetFellow(21);
         Assert.True(fellow.active);
         Assert.Equal(1, fellow.upgradeItem.upgradeLevel);
@@ -382,9 +347,9 @@ public class UnionJobTests
         ProtoMount.C0752_MountShapePanelRespMessage panel = new ProtoMount.C0752_MountShapePanelRespMessage { curShapeId = 0 };
         panel.items.Add(new ProtoMount.MountShapeItem { id = 4, activateLevel = 2 });
         panel.items.Add(new ProtoMount.MountShapeItem { id = 5, activateLevel = 3 });
-        Deliver(-752, panel);
-        Deliver(-754, new ProtoMount.C0754_MountShapeActivateRespMessage { success = true, id = 5, expiredTime = 0, trainItem = new ProtoMount.MountActiveOrTrainItem() });
-        Deliver(-754, new ProtoMount.C0754_MountShapeActivateRespMessage { success = true, id = 4, expiredTime = 0, trainItem = new ProtoMount.MountActiveOrTrainItem() });
+        Deliver(752, panel);
+        Deliver(754, new ProtoMount.C0754_MountShapeActivateRespMessage { success = true, id = 5, expiredTime = 0, trainItem = new ProtoMount.MountActiveOrTrainItem() });
+        Deliver(754, new ProtoMount.C0754_MountShapeActivateRespMessage { success = true, id = 4, expiredTime = 0, trainItem = new ProtoMount.MountActiveOrTrainItem() });
         Assert.True(MountManager.GetInst().GetShape(4).activate);
         Assert.Equal(5, MountManager.GetInst().mCurID);
         Assert.True(RoleCharacter.GetInstance().hasMount);
@@ -394,8 +359,8 @@ public class UnionJobTests
     [Fact]
     public void GuildWarDescriptionIsKeptAsHelpOrRules()
     {
-        Deliver(-790, new ProtoGuildWar.C0790_GuildWarDescRespMessage { type = 0, desc = "how" });
-        Deliver(-790, new ProtoGuildWar.C0790_GuildWarDescRespMessage { type = 1, desc = "rules" });
+        Deliver(790, new ProtoGuildWar.C0790_GuildWarDescRespMessage { type = 0, desc = "how" });
+        Deliver(790, new ProtoGuildWar.C0790_GuildWarDescRespMessage { type = 1, desc = "rules" });
         Assert.Equal("how", UnionInfoManager.GetInstance().mHelp);
         Assert.Equal("rules", UnionInfoManager.GetInstance().mRule);
     }

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
-using Albenor.Commons.Network;
 using ProtoAttri;
 using ProtoCommon;
 using ProtoMap;
@@ -9,6 +7,7 @@ using ProtoRole;
 using ProtoSkill;
 using UnityEngine;
 using Xunit;
+using static ClientHelpers;
 
 [Collection("Client")]
 public class WorldJobTests
@@ -18,31 +17,11 @@ public class WorldJobTests
     public WorldJobTests(ClientStartFixture client)
     {
         // The main menu's own scene load (a scene that is art, not shipped) ends first; then the role
-        // joins the character manager as the first game scene's LoadComplete has it join
-        // (GameMainRoleEnterManager.HandleOnFirstSceneLoadEvent), its view again if a load took it.
+        // joins the scene.
         for (int i = 0; !settled && i < 60; i++)
             PlayerLoopRunner.Frame();
         settled = true;
-        RoleCharacter role = RoleCharacter.GetInstance();
-        if (role.CharacterView == null)
-        {
-            if (SteinCharacterManager.GetInstance().HaveCharacter(role.CharacterType, role.CharacterId))
-                SteinCharacterManager.GetInstance().RemoveCharacterFromTypeDic(role);
-            XBCharacterManager.GetInstance().Add(role);
-        }
-    }
-
-    // A server push as the connector hands it on: queued under the negated command number, then
-    // dispatched to every subscribed GameMain*/XB* manager on the next frame.
-    static void Push<T>(int command, T data)
-    {
-        Notification n = new Notification(-command);
-        n.SetData(data);
-        DefaultConnector connector = (DefaultConnector)GameServerHelper.GetInstance().Connector;
-        Queue<Notification> queue = (Queue<Notification>)typeof(DefaultConnector)
-            .GetField("receivedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
-        lock (queue) queue.Enqueue(n);
-        PlayerLoopRunner.Frame();
+        RoleJoinsTheScene();
     }
 
     // A sprite entering view (204) waits in the character manager's queue, is created on its next
@@ -52,27 +31,27 @@ public class WorldJobTests
     {
         SteinCharacterManager characters = SteinCharacterManager.GetInstance();
         SpriteViewDataItem monster = new SpriteViewDataItem { roleId = 5001, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = 300, mapZ = 400, level = 3 };
-        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = monster });
+        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = monster });
         Assert.Equal(monster.roleId, XBCharacterManager.GetInstance().GetViewDataFromWaiting((int)XBActorType.Monster, 5001).roleId);
         PlayerLoopRunner.Frame();
         ASteinCharacterBase wolf = characters.FindCharacter((int)XBActorType.Monster, "5001");
         Assert.NotNull(wolf);
         Assert.Equal("wolf", wolf.CharacterModel.Name);
 
-        Push(206, new C0206_SpriteViewLeaveNotifyMessage { spriteId = 5001, roleType = (int)XBActorType.Monster });
+        Deliver(206, new C0206_SpriteViewLeaveNotifyMessage { spriteId = 5001, roleType = (int)XBActorType.Monster });
         Assert.False(characters.HaveCharacter((int)XBActorType.Monster, "5001"));
     }
 
     static XBActorCharacter SpawnMonster(int id, float x, float z)
     {
-        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = id, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = x, mapZ = z, moveSpeed = 60000, curHp = 100, maxHp = 100, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_ENEMY } });
+        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = id, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = x, mapZ = z, moveSpeed = 60000, curHp = 100, maxHp = 100, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_ENEMY } });
         PlayerLoopRunner.Frame();
         return (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, id.ToString());
     }
 
     static void Remove(int id)
     {
-        Push(206, new C0206_SpriteViewLeaveNotifyMessage { spriteId = id, roleType = (int)XBActorType.Monster });
+        Deliver(206, new C0206_SpriteViewLeaveNotifyMessage { spriteId = id, roleType = (int)XBActorType.Monster });
     }
 
     // Another sprite's walk (200) moves it towards the point over frames, its stop (213) ends it
@@ -83,13 +62,13 @@ public class WorldJobTests
     {
         XBActorCharacter wolf = SpawnMonster(5002, 10f, 10f);
         Vector3 start = wolf.GetTransform.position;
-        Push(200, new C0200_WalkSynchMoveRespMessage { roleId = 5002, roleType = (int)XBActorType.Monster, mapX = 20f, mapZ = 10f });
+        Deliver(200, new C0200_WalkSynchMoveRespMessage { roleId = 5002, roleType = (int)XBActorType.Monster, mapX = 20f, mapZ = 10f });
         for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
         Vector3 now = wolf.GetTransform.position;
         Assert.True(now.x > start.x && now.x < 20f, "walking: " + start + now);
         Assert.True(wolf.IsMoving);
 
-        Push(213, new C0213_WalkSynchStopRespMessage { roleId = 5002, roleType = (int)XBActorType.Monster, mapX = 15f, mapZ = 12f });
+        Deliver(213, new C0213_WalkSynchStopRespMessage { roleId = 5002, roleType = (int)XBActorType.Monster, mapX = 15f, mapZ = 12f });
         for (int i = 0; i < 100 && wolf.IsMoving; i++) PlayerLoopRunner.Frame();
         Assert.False(wolf.IsMoving);
         // It stops at the last corner it passed, within one frame's step.
@@ -97,9 +76,9 @@ public class WorldJobTests
         Remove(5002);
 
         // Queued and moved before it spawns: it spawns at its place and then walks to the end point.
-        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5003, roleType = (int)XBActorType.Monster, mapX = 0f, mapZ = 0f, moveSpeed = 60000 } });
+        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5003, roleType = (int)XBActorType.Monster, mapX = 0f, mapZ = 0f, moveSpeed = 60000 } });
         XBCharacterManager.GetInstance().Pause();
-        Push(200, new C0200_WalkSynchMoveRespMessage { roleId = 5003, roleType = (int)XBActorType.Monster, mapX = 6.2f, mapZ = 0f });
+        Deliver(200, new C0200_WalkSynchMoveRespMessage { roleId = 5003, roleType = (int)XBActorType.Monster, mapX = 6.2f, mapZ = 0f });
         Assert.True(XBCharacterManager.GetInstance().GetViewDataFromWaiting((int)XBActorType.Monster, 5003).moveToEnd);
         XBCharacterManager.GetInstance().Resume();
         PlayerLoopRunner.Frame();
@@ -114,8 +93,8 @@ public class WorldJobTests
     public void TimedWalkArrivesByTheServersReachTime()
     {
         XBActorCharacter boar = SpawnMonster(5020, 0f, 40f);
-        Push(2, new ProtoBase.C0002_ClockRespMessage { serverClock = 5000000 });
-        Push(211, new C0211_NpcWalkSynchRespMessage { npcId = 5020, spriteType = (int)XBActorType.Monster,
+        Deliver(2, new ProtoBase.C0002_ClockRespMessage { serverClock = 5000000 });
+        Deliver(211, new C0211_NpcWalkSynchRespMessage { npcId = 5020, spriteType = (int)XBActorType.Monster,
             targetX = 6f, targetZ = 40f, curX = 0f, curY = 40f, reachClock = 5000000 + 2000 });
         for (int i = 0; i < 30; i++) PlayerLoopRunner.Frame();
         // 6 units in 2 s: 3 units a second, so about half way after a second.
@@ -131,11 +110,11 @@ public class WorldJobTests
     {
         XBActorCharacter wolf = SpawnMonster(5004, 3f, 3f);
         RoleCharacter.GetInstance().SetTarget(wolf);
-        Push(400, new C0400_AttriChangeRespMessage { roleId = 5004, roleType = (int)XBActorType.Monster,
+        Deliver(400, new C0400_AttriChangeRespMessage { roleId = 5004, roleType = (int)XBActorType.Monster,
             attriList = { new AttriTypeValueItem { attriType = XBActorCommon.PropertyDefine.ATT_HP, attriValue = 40 } } });
         Assert.Equal(40, wolf.ActorModel.CurHp);
 
-        Push(601, new C0601_DeathNotifyMessage { roleId = 5004, roleType = (int)XBActorType.Monster });
+        Deliver(601, new C0601_DeathNotifyMessage { roleId = 5004, roleType = (int)XBActorType.Monster });
         Assert.True(wolf.IsDead);
         Assert.Null(RoleCharacter.GetInstance().Target);
         Remove(5004);
@@ -148,12 +127,12 @@ public class WorldJobTests
     {
         XBActorCharacter wolf = SpawnMonster(5021, 5f, 5f);
         XBCharacterManager.GetInstance().Pause();
-        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5022, roleType = (int)XBActorType.Monster } });
-        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5023, roleType = (int)XBActorType.Gather } });
+        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5022, roleType = (int)XBActorType.Monster } });
+        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5023, roleType = (int)XBActorType.Gather } });
         ProtoNPC.C0402_NpcDeadNotifyMessage deaths = new ProtoNPC.C0402_NpcDeadNotifyMessage();
         foreach (int[] dead in new[] { new[] { 5021, (int)XBActorType.Monster }, new[] { 5022, (int)XBActorType.Monster }, new[] { 5023, (int)XBActorType.Gather } })
             deaths.item.Add(new ProtoTml.UiItem { npcId = dead[0], roleType = dead[1] });
-        Push(402, deaths);
+        Deliver(402, deaths);
         XBCharacterManager.GetInstance().Resume();
         Assert.True(wolf.IsDead);
         Assert.Null(XBCharacterManager.GetInstance().GetViewDataFromWaiting((int)XBActorType.Monster, 5022));
@@ -169,7 +148,7 @@ public class WorldJobTests
         XBActorCharacter wolf = SpawnMonster(5005, 4f, 4f);
         List<int> shown = new List<int>();
         wolf.OnAttChangeText += (type, size, value, caster) => shown.Add(value);
-        Push(301, new C0301_SkillApplyEffectShowRespMessage { roleFontList = { new RoleAttributeFontItem { roleId = 5005, roleType = (int)XBActorType.Monster,
+        Deliver(301, new C0301_SkillApplyEffectShowRespMessage { roleFontList = { new RoleAttributeFontItem { roleId = 5005, roleType = (int)XBActorType.Monster,
             fontList = { new FontItem { type = XBSkillResultItem.COLOR_TYPE_NORMAL, value = 37 }, new FontItem { type = XBSkillResultItem.COLOR_TYPE_NORMAL, value = 0 } } } } });
         Assert.Equal(new[] { 37 }, shown.ToArray());
         Remove(5005);
@@ -181,12 +160,12 @@ public class WorldJobTests
     public void ChangingLineClearsEveryOtherSpriteButTheRole()
     {
         SpawnMonster(5006, 2f, 2f);
-        Push(310, new C0310_ChangeMapLineRespMessage { state = 0, info = "busy" });
+        Deliver(310, new C0310_ChangeMapLineRespMessage { state = 0, info = "busy" });
         Assert.True(SteinCharacterManager.GetInstance().HaveCharacter((int)XBActorType.Monster, "5006"));
 
         XBCharacterManager.GetInstance().Pause();
-        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5007, roleType = (int)XBActorType.Monster } });
-        Push(310, new C0310_ChangeMapLineRespMessage { state = 1 });
+        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5007, roleType = (int)XBActorType.Monster } });
+        Deliver(310, new C0310_ChangeMapLineRespMessage { state = 1 });
         XBCharacterManager.GetInstance().Resume();
         PlayerLoopRunner.Frame();
         Assert.False(SteinCharacterManager.GetInstance().HaveCharacter((int)XBActorType.Monster, "5006"));
@@ -211,7 +190,7 @@ public class WorldJobTests
         points.mapJumpPointDataItemList.Add(JumpPoint("1", 20f, "2"));
         points.mapJumpPointDataItemList.Add(JumpPoint("2", 30f, "1", "3"));
         points.mapJumpPointDataItemList.Add(JumpPoint("9", 40f, "1"));
-        Push(207, points);
+        Deliver(207, points);
         TransformPointManager jumps = TransformPointManager.GetInstance();
 
         Assert.Equal(new Vector3(20f, 0f, 1f), jumps.GetMapJumpPointForCrossMap("1", "3"));
@@ -231,20 +210,20 @@ public class WorldJobTests
         RoleCharacter role = RoleCharacter.GetInstance();
         Vector3 start = role.GetTransform.position;
         Vector3 dest = start + new Vector3(8f, 0f, 6f);
-        Push(215, new C0215_PathToPointSearchNotifyMessage { pointItem = new PathSearchPointItem { which = 29,
+        Deliver(215, new C0215_PathToPointSearchNotifyMessage { pointItem = new PathSearchPointItem { which = 29,
             point = new PointItem { mapId = "-1", x = dest.x, y = dest.z } } });
         Assert.False(role.IsAutoFindRoadState);
         for (int i = 0; i < 30 && !role.IsAutoFindRoadState; i++) PlayerLoopRunner.Frame();
         Assert.True(role.IsAutoFindRoadState);
         Assert.True(role.IsMoving);
         for (int i = 0; i < 40; i++) PlayerLoopRunner.Frame();
-        C0200_WalkSynchMoveReqMessage walk = LastSent<C0200_WalkSynchMoveReqMessage>(200);
+        C0200_WalkSynchMoveReqMessage walk = Sent<C0200_WalkSynchMoveReqMessage>(200);
         Assert.True(walk.mapX > start.x && walk.mapX < dest.x, walk.mapX.ToString());
 
         for (int i = 0; i < 300 && role.IsAutoFindRoadState; i++) PlayerLoopRunner.Frame();
         Assert.False(role.IsAutoFindRoadState);
         Assert.True(Vector3.Distance(dest, role.GetTransform.position) < 1.5f, role.GetTransform.position.ToString());
-        C0213_WalkSynchStopReqMessage stop = LastSent<C0213_WalkSynchStopReqMessage>(213);
+        C0213_WalkSynchStopReqMessage stop = Sent<C0213_WalkSynchStopReqMessage>(213);
         Assert.Equal(role.GetTransform.position.x, stop.mapX, 2);
         Assert.Equal(role.GetTransform.position.z, stop.mapZ, 2);
     }
@@ -273,7 +252,7 @@ public class WorldJobTests
             C0306_OtherCastSkillRespMessage cast = new C0306_OtherCastSkillRespMessage { casterRoleId = "5009", casterRoleType = (int)XBActorType.Monster,
                 targetRoleId = int.Parse(role.CharacterId), targetRoleType = (int)XBActorType.Role, castingSkill = bite, triggerType = (int)SKILL_TRIGGER_TYPE.NORMAL };
             cast.resultList.Add(Hit(int.Parse(role.CharacterId), (int)XBActorType.Role, 12, 77));
-            Push(306, cast);
+            Deliver(306, cast);
             for (int i = 0; i < 5; i++) PlayerLoopRunner.Frame();
             Assert.Equal(new[] { 12 }, shown.ToArray());
             Assert.NotNull(role.GetBuffById(77));
@@ -281,7 +260,7 @@ public class WorldJobTests
             C0306_OtherCastSkillRespMessage burn = new C0306_OtherCastSkillRespMessage { casterRoleId = "5009", casterRoleType = (int)XBActorType.Monster,
                 castingSkill = bite, triggerType = (int)SKILL_TRIGGER_TYPE.TRIGGER_BY_BUFF };
             burn.resultList.Add(Hit(int.Parse(role.CharacterId), (int)XBActorType.Role, 3, 0));
-            Push(306, burn);
+            Deliver(306, burn);
             Assert.Equal(new[] { 12, 3 }, shown.ToArray());
         }
         finally
@@ -303,7 +282,7 @@ public class WorldJobTests
         wolf.OnAttChangeText += (type, size, value, caster) => shown.Add(value);
         C0300_SkillApplyRespMessage answer = new C0300_SkillApplyRespMessage { type = (int)XBRoleCombatController.SKILL_RESULT.OK, skillId = 1102, skillUID = 424242 };
         answer.resultList.Add(Hit(5010, (int)XBActorType.Monster, 31, 78));
-        Push(300, answer);
+        Deliver(300, answer);
         Assert.Equal(new[] { 31 }, shown.ToArray());
         Assert.NotNull(wolf.GetBuffById(78));
         Remove(5010);
@@ -311,7 +290,7 @@ public class WorldJobTests
         XBSkillInfo slash = new XBSkillInfo(new RoleSkillItem { skillId = 1103, index = 3, skillHoldType = (int)SKILL_ACTION_TYPE.NORMAL, remainTime = 4 });
         role.AddSkill(GameRolePlayer.SkillListType.NormalSkill, slash);
         role.RolePlayer.ChangeActiveSkillList(GameRolePlayer.SkillListType.NormalSkill);
-        Push(331, new C0331_SkillResetCdNotifyMessage { skillId = 1103 });
+        Deliver(331, new C0331_SkillResetCdNotifyMessage { skillId = 1103 });
         Assert.Equal(0f, slash.remainCdTime);
     }
 
@@ -328,18 +307,18 @@ public class WorldJobTests
     public void BuffUpdatesAddReplaceWaitForTheSpriteAndRemove()
     {
         XBActorCharacter wolf = SpawnMonster(5011, 2f, 2f);
-        Push(302, Buff(5011, 81, 0));
+        Deliver(302, Buff(5011, 81, 0));
         Assert.Equal(4.5f, wolf.GetBuffById(81).remainTime);
-        Push(302, Buff(5011, 82, 81));
+        Deliver(302, Buff(5011, 82, 81));
         Assert.Null(wolf.GetBuffById(81));
         Assert.NotNull(wolf.GetBuffById(82));
-        Push(304, new C0304_RoleBuffRemoveRespMessage { versionNew = true, roleType = (int)XBActorType.Monster, roleId = 5011, buffId = 82 });
+        Deliver(304, new C0304_RoleBuffRemoveRespMessage { versionNew = true, roleType = (int)XBActorType.Monster, roleId = 5011, buffId = 82 });
         Assert.Null(wolf.GetBuffById(82));
         Remove(5011);
 
         XBCharacterManager.GetInstance().Pause();
-        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5012, roleType = (int)XBActorType.Monster } });
-        Push(302, Buff(5012, 83, 0));
+        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5012, roleType = (int)XBActorType.Monster } });
+        Deliver(302, Buff(5012, 83, 0));
         XBCharacterManager.GetInstance().Resume();
         PlayerLoopRunner.Frame();
         Assert.NotNull(SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5012").GetBuffById(83));
@@ -353,7 +332,7 @@ public class WorldJobTests
     {
         RoleCharacter role = RoleCharacter.GetInstance();
         Vector3 at = role.GetTransform.position;
-        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5013, roleType = (int)XBActorType.Monster,
+        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5013, roleType = (int)XBActorType.Monster,
             mapX = at.x + 1f, mapZ = at.z, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_FRIEND, curHp = 10, maxHp = 10 } });
         PlayerLoopRunner.Frame();
         XBActorCharacter friend = (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5013");
@@ -389,10 +368,10 @@ public class WorldJobTests
         Assert.IsType<LormeZa.Move.NpcMoveController>(wolf.MoveController);
         C0233_SpritePathFindTypeNotifyMessage change = new C0233_SpritePathFindTypeNotifyMessage();
         change.pathFindTypeItem.Add(new PathFindTypeItem { roleId = 5015, roleType = (int)XBActorType.Monster, pathFindType = 1 });
-        Push(233, change);
+        Deliver(233, change);
         Assert.IsType<LormeZa.Move.DirectMoveController>(wolf.MoveController);
 
-        Push(200, new C0200_WalkSynchMoveRespMessage { roleId = 5015, roleType = (int)XBActorType.Monster, mapX = 3f, mapZ = 20f });
+        Deliver(200, new C0200_WalkSynchMoveRespMessage { roleId = 5015, roleType = (int)XBActorType.Monster, mapX = 3f, mapZ = 20f });
         for (int i = 0; i < 60 && wolf.IsMoving; i++) PlayerLoopRunner.Frame();
         Assert.Equal(new Vector3(3f, 0f, 20f), wolf.GetTransform.position);
         Remove(5015);
@@ -404,7 +383,7 @@ public class WorldJobTests
     {
         RoleCharacter role = RoleCharacter.GetInstance();
         Vector3 at = role.GetTransform.position;
-        Push(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5016, roleType = (int)XBActorType.Monster,
+        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5016, roleType = (int)XBActorType.Monster,
             mapX = at.x + 3f, mapZ = at.z, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_FRIEND, curHp = 10, maxHp = 10 } });
         PlayerLoopRunner.Frame();
         XBActorCharacter sprite = (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5016");
@@ -416,7 +395,7 @@ public class WorldJobTests
 
             C0404_SpriteRelationNotifyMessage side = new C0404_SpriteRelationNotifyMessage();
             side.item.Add(new SpriteRelationItem { spriteId = 5016, roleType = (int)XBActorType.Monster, relation = (int)ACTOR_RELATION.ACTOR_RELATION_ENEMY });
-            Push(404, side);
+            Deliver(404, side);
             for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
             Assert.Same(sprite, role.Target);
         }
@@ -459,8 +438,8 @@ public class WorldJobTests
         List<string> heard = new List<string>();
         boss.ActorModel.OnBossOwnerChange += owner => heard.Add("owner " + owner);
         boss.ActorModel.OnShoutChange += text => heard.Add("shout " + text);
-        Push(231, new C0231_NpcOwnerChangedNotifyMessage { roleId = 5017, roleType = (int)XBActorType.Monster, ownerName = "Ayla" });
-        Push(227, new C0227_MonsterTalkUINotifyMessage { monsterId = 5017, talkType = 1, content = "Begone" });
+        Deliver(231, new C0231_NpcOwnerChangedNotifyMessage { roleId = 5017, roleType = (int)XBActorType.Monster, ownerName = "Ayla" });
+        Deliver(227, new C0227_MonsterTalkUINotifyMessage { monsterId = 5017, talkType = 1, content = "Begone" });
         Assert.Equal(new[] { "owner Ayla", "shout Begone" }, heard.ToArray());
         Assert.Equal("Ayla", boss.ActorModel.getBossOwner);
         Remove(5017);
@@ -474,14 +453,14 @@ public class WorldJobTests
         RoleCharacter role = RoleCharacter.GetInstance();
         try
         {
-            Push(602, new ProtoPlayer.C0602_PlayerDeathNotifyMessage { msg = "slain by a wolf" });
+            Deliver(602, new ProtoPlayer.C0602_PlayerDeathNotifyMessage { msg = "slain by a wolf" });
             Assert.True(role.IsDead);
             Assert.False(role.CanMove());
             Assert.Equal("slain by a wolf", ReLiveData.GetInstance().killerInfo);
 
-            Push(2001, new C2001_RoleRebornRespMessage { result = (int)EResultType.ResultFailed, info = "no" });
+            Deliver(2001, new C2001_RoleRebornRespMessage { result = (int)EResultType.ResultFailed, info = "no" });
             Assert.True(role.IsDead);
-            Push(2001, new C2001_RoleRebornRespMessage { result = (int)EResultType.ResultOK });
+            Deliver(2001, new C2001_RoleRebornRespMessage { result = (int)EResultType.ResultOK });
             Assert.False(role.IsDead);
             Assert.True(role.CanMove());
         }
@@ -496,14 +475,14 @@ public class WorldJobTests
     [Fact]
     public void NpcBornIsSpawnedFoundByTemplateAndDestroyed()
     {
-        Push(202, new C0202_NpcBornNotifyMessage { npc = new NpcSpriteViewDataItem { roleId = 7001, roleType = (int)XBActorType.Npc,
+        Deliver(202, new C0202_NpcBornNotifyMessage { npc = new NpcSpriteViewDataItem { roleId = 7001, roleType = (int)XBActorType.Npc,
             roleName = "smith", spriteTempletId = "npc_smith", mapX = 12f, mapZ = 3f } });
         PlayerLoopRunner.Frame();
         XBActorCharacter smith = XBCharacterManager.GetInstance().FindNpcBySpriteId("npc_smith");
         Assert.IsType<XBNpcCharacter>(smith);
         Assert.Equal("7001", smith.CharacterId);
 
-        Push(218, new C0218_NpcDestroyNotifyMessage { npcId = "7001" });
+        Deliver(218, new C0218_NpcDestroyNotifyMessage { npcId = "7001" });
         Assert.False(SteinCharacterManager.GetInstance().HaveCharacter((int)XBActorType.Npc, "7001"));
         Assert.Null(XBCharacterManager.GetInstance().FindNpcBySpriteId("npc_smith"));
         Assert.Equal(12f, XBCharacterManager.GetInstance().FindNpcInfoBySpriteId("npc_smith").mapX);
@@ -524,14 +503,14 @@ public class WorldJobTests
             C0307_DropGoodsRespMessage now = new C0307_DropGoodsRespMessage { roleId = 5018, roleType = (int)XBActorType.Monster, flag = 0 };
             now.dropList.Add(new ProtoMap.DropEffectItem { dropType = 1, goodsName = "hide" });
             now.dropList.Add(new ProtoMap.DropEffectItem { dropType = 1, goodsName = "fang" });
-            Push(307, now);
+            Deliver(307, now);
             Assert.Equal(new[] { "8", "8" }, popped.ToArray());
 
             C0307_DropGoodsRespMessage later = new C0307_DropGoodsRespMessage { roleId = 5019, roleType = (int)XBActorType.Monster, flag = 1 };
             later.dropList.Add(new ProtoMap.DropEffectItem { dropType = 1, goodsName = "claw" });
-            Push(307, later);
+            Deliver(307, later);
             Assert.Equal(2, popped.Count);
-            Push(601, new C0601_DeathNotifyMessage { roleId = 5019, roleType = (int)XBActorType.Monster });
+            Deliver(601, new C0601_DeathNotifyMessage { roleId = 5019, roleType = (int)XBActorType.Monster });
             Assert.Equal(new[] { "8", "8", "9" }, popped.ToArray());
         }
         finally
@@ -554,10 +533,10 @@ public class WorldJobTests
         XBCharacterManager.GetInstance().OnShowEquipMentChange += onChange;
         try
         {
-            Push(603, new C0603_RoleChangeBodyPartRespMessage { type = ChangeBodyType.ROLE_BODY_EQUIPMENT, open = true });
+            Deliver(603, new C0603_RoleChangeBodyPartRespMessage { type = ChangeBodyType.ROLE_BODY_EQUIPMENT, open = true });
             Assert.False(role.showEquipment);
             Assert.Equal(1, told);
-            Push(603, new C0603_RoleChangeBodyPartRespMessage { type = ChangeBodyType.ROLE_BODY_WING, open = true });
+            Deliver(603, new C0603_RoleChangeBodyPartRespMessage { type = ChangeBodyType.ROLE_BODY_WING, open = true });
             Assert.True(role.showWing);
             Assert.False(role.showEquipment);
             Assert.Equal(1, told);
@@ -565,17 +544,7 @@ public class WorldJobTests
         finally
         {
             XBCharacterManager.GetInstance().OnShowEquipMentChange -= onChange;
-            Push(603, new C0603_RoleChangeBodyPartRespMessage { type = ChangeBodyType.ROLE_BODY_EQUIPMENT, open = false });
+            Deliver(603, new C0603_RoleChangeBodyPartRespMessage { type = ChangeBodyType.ROLE_BODY_EQUIPMENT, open = false });
         }
-    }
-
-    // The last message GameServerHelper.SendMessage took (its repeat filter keeps it), decoded.
-    static T LastSent<T>(int command) where T : class
-    {
-        GameServerHelper helper = GameServerHelper.GetInstance();
-        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-        Assert.Equal(command, (int)typeof(GameServerHelper).GetField("mPreMsgId", flags).GetValue(helper));
-        byte[] buffer = (byte[])typeof(GameServerHelper).GetField("mPreMsgBuffer", flags).GetValue(helper);
-        return ProtoBuf.Serializer.Deserialize<T>(new System.IO.MemoryStream(buffer));
     }
 }
