@@ -1,7 +1,7 @@
 /// <summary>
-/// Kind of resource; its name is the resource's folder in the bundles ("UI/" + name, ...), so each
-/// spelling the callers use is its own member and names its own folder. SteinGeneralUtils maps a
-/// path back to its kind; None when it names none.
+/// Kind of resource; its name is the resource's folder in the bundles ("UI/" + name, ...), each
+/// member naming its own folder. SteinGeneralUtils maps a path back to its kind; None when it names
+/// none.
 /// </summary>
 public enum SteinResType
 {
