@@ -50,7 +50,7 @@ public class MessageSystemTipUI : ASteinUIBase
 
     private void OnClickTip(GameObject go)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)MessageSystemModule.UIIndex.MessageSystemMainUI);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)MessageSystemModule.UIIndex.MessageSystemMainUI, MessageSystemManager.GetInstance().GetAllMessageList());
         SelfClose();
     }
 }
