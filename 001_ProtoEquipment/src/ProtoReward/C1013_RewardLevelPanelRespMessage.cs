@@ -23,15 +23,17 @@ namespace ProtoReward
 			get { return _title; }
 			set { _title = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ProtoRank.RankDetailItem> _details = new global::System.Collections.Generic.List<ProtoRank.RankDetailItem>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"details", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoRank.RankDetailItem> details
+		private string _details = "";
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"details", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string details
 		{
 			get { return _details; }
+			set { _details = value; }
 		}
-		private readonly global::System.Collections.Generic.List<RewardDataItem> _items = new global::System.Collections.Generic.List<RewardDataItem>();
+		private readonly global::System.Collections.Generic.List<RewardPanelItem> _items = new global::System.Collections.Generic.List<RewardPanelItem>();
 		[global::ProtoBuf.ProtoMember(4, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<RewardDataItem> items
+		public global::System.Collections.Generic.List<RewardPanelItem> items
 		{
 			get { return _items; }
 		}

@@ -15,11 +15,13 @@ namespace ProtoReward
 			get { return _title; }
 			set { _title = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ProtoRank.RankDetailItem> _details = new global::System.Collections.Generic.List<ProtoRank.RankDetailItem>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"details", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoRank.RankDetailItem> details
+		private string _details = "";
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"details", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string details
 		{
 			get { return _details; }
+			set { _details = value; }
 		}
 		private int _onlineTime = default(int);
 		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"onlineTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]

@@ -15,9 +15,9 @@ namespace ProtoReward
 			get { return _details; }
 			set { _details = value; }
 		}
-		private readonly global::System.Collections.Generic.List<RewardDataItem> _items = new global::System.Collections.Generic.List<RewardDataItem>();
+		private readonly global::System.Collections.Generic.List<RewardAchievePanelItem> _items = new global::System.Collections.Generic.List<RewardAchievePanelItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<RewardDataItem> items
+		public global::System.Collections.Generic.List<RewardAchievePanelItem> items
 		{
 			get { return _items; }
 		}
