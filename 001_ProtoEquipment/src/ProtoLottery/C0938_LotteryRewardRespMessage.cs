@@ -5,9 +5,9 @@ namespace ProtoLottery
 	{
 		public C0938_LotteryRewardRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGuild.GuildRewardItem> _rewardList = new global::System.Collections.Generic.List<global::ProtoGuild.GuildRewardItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoLottery.LotteryRewardItem> _rewardList = new global::System.Collections.Generic.List<global::ProtoLottery.LotteryRewardItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGuild.GuildRewardItem> rewardList
+		public global::System.Collections.Generic.List<global::ProtoLottery.LotteryRewardItem> rewardList
 		{
 			get { return _rewardList; }
 		}
