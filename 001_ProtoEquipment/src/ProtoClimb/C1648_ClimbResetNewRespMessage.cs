@@ -14,10 +14,9 @@ namespace ProtoClimb
 			set { _info = value; }
 		}
 
-		private int _panelItem;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"panelItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int panelItem
+		private global::ProtoClimb.PanelNewItem _panelItem = default(global::ProtoClimb.PanelNewItem);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"panelItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoClimb.PanelNewItem panelItem
 		{
 			get { return _panelItem; }
 			set { _panelItem = value; }
