@@ -125,6 +125,9 @@ public class VipInfoItem : ASUIItemBase
                 // of stacking it.
                 UIEventListener.Get(widget.widgetGo).onClick = Blessing_Btn_Click;
                 break;
+            case "shopButton":
+                UIEventListener.Get(widget.widgetGo).onClick = Shop_Btn_Click;
+                break;
              case "rightGrid":
                 mRightGrid=widget.GetComponent<UIGrid>();
                 break;
