@@ -9,6 +9,7 @@ using UnityEngine;
 public class VipView : ASteinUIBase
 {
     private object mData;
+    private ContainerWidget mLevelContain;
 
     public override string DefaultLayer
     {
@@ -18,6 +19,23 @@ public class VipView : ASteinUIBase
     public override string Displayer
     {
         get { return "Main"; }
+    }
+
+    public override void OnPostWidgetAssemble(WidgetBase widget)
+    {
+        base.OnPostWidgetAssemble(widget);
+        switch (widget.widgetGo.name)
+        {
+            case "LevelContain":
+                mLevelContain = widget as ContainerWidget;
+                break;
+        }
+    }
+
+    protected override void ManualAssembleUI()
+    {
+        base.ManualAssembleUI();
+        mLevelContain.SetPrefab(Module.LoadGameObject("VipInfoItem").EnsureComponent<VipInfoItem>());
     }
 
     public override void OnStart(object param = null)
@@ -37,7 +55,8 @@ public class VipView : ASteinUIBase
     }
 
     /// <summary>
-    /// Takes new panel data; a C0990 panel answer is also kept on the module.
+    /// Takes new panel data; a C0990 panel answer is also kept on the module and shows one page a
+    /// level.
     /// </summary>
     public void Refresh(object param)
     {
@@ -46,6 +65,9 @@ public class VipView : ASteinUIBase
         if (panel != null)
         {
             ((VipModule)Module).InitializeData = panel;
+            mLevelContain.SetContents(panel.items.ConvertAll<object>(level => new VipItemInfoVo { CurVipLevel = level.vipLevel, Purview = level.purviews,
+                Gift = level.gift, State = (EnumBlessingState)level.blessingState, ShopID = level.shopId, isBuyedGift = level.buyedGift }).ToArray());
+            mLevelContain.container.Reposition();
         }
     }
 

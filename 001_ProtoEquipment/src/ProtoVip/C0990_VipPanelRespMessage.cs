@@ -7,6 +7,12 @@ namespace ProtoVip
 	{
 		public C0990_VipPanelRespMessage() {}
 
+		private readonly global::System.Collections.Generic.List<VipLevelItem> _items = new global::System.Collections.Generic.List<VipLevelItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<VipLevelItem> items
+		{
+			get { return _items; }
+		}
 
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
