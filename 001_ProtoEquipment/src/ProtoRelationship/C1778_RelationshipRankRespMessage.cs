@@ -15,9 +15,9 @@ namespace ProtoRelationship
 			get { return _name; }
 			set { _name = value; }
 		}
-		private readonly global::System.Collections.Generic.List<RelationshipValueItem> _items = new global::System.Collections.Generic.List<RelationshipValueItem>();
+		private readonly global::System.Collections.Generic.List<RelationshipRankItem> _items = new global::System.Collections.Generic.List<RelationshipRankItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<RelationshipValueItem> items
+		public global::System.Collections.Generic.List<RelationshipRankItem> items
 		{
 			get { return _items; }
 		}
