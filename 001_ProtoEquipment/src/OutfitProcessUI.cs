@@ -504,8 +504,8 @@ public class OutfitProcessUI : ASteinUIBase
                 OpenUpdateGod();
                 break;
         }
-        // Paired with the CloseUI in OnStop.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, this);
+        // Opens the chat bar of full-screen windows with this view, paired with the CloseUI in OnStop.
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_EVERYUI_CHAT, this);
         TriggerGuideEvent();//触发引导事件
 
         if (mFight != null)
@@ -541,7 +541,7 @@ public class OutfitProcessUI : ASteinUIBase
 
     public override void OnStop(object param)
     {
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, this);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_EVERYUI_CHAT, this);
         RoleCharacter.GetInstance().ActorModel.AttChangeEvt -= RefreshFight;
     }
 
