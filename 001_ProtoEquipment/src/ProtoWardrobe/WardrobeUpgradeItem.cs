@@ -7,9 +7,9 @@ namespace ProtoWardrobe
 	{
 		public WardrobeUpgradeItem() {}
 
-		private readonly global::System.Collections.Generic.List<ProtoAttri.ShowAttrItem> _attrItem = new global::System.Collections.Generic.List<ProtoAttri.ShowAttrItem>();
+		private readonly global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueWithChangedItem> _attrItem = new global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueWithChangedItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"attrItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoAttri.ShowAttrItem> attrItem
+		public global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueWithChangedItem> attrItem
 		{
 			get { return _attrItem; }
 		}
