@@ -21,9 +21,9 @@ namespace ProtoEnemy
 			set { _currentIssueTimes = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoEnemy.EnemyItem> _enemies = new global::System.Collections.Generic.List<global::ProtoEnemy.EnemyItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoEnemy.EnemyBaseItem> _enemies = new global::System.Collections.Generic.List<global::ProtoEnemy.EnemyBaseItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"enemies", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoEnemy.EnemyItem> enemies
+		public global::System.Collections.Generic.List<global::ProtoEnemy.EnemyBaseItem> enemies
 		{
 			get { return _enemies; }
 		}
