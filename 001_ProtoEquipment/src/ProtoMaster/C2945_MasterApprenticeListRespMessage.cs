@@ -15,9 +15,9 @@ namespace ProtoMaster
 			get { return _type; }
 			set { _type = value; }
 		}
-		private readonly global::System.Collections.Generic.List<MasterItem> _items = new global::System.Collections.Generic.List<MasterItem>();
+		private readonly global::System.Collections.Generic.List<MasterApprenticeItem> _items = new global::System.Collections.Generic.List<MasterApprenticeItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<MasterItem> items
+		public global::System.Collections.Generic.List<MasterApprenticeItem> items
 		{
 			get { return _items; }
 		}
