@@ -39,9 +39,9 @@ namespace ProtoMaster
 			get { return _detail; }
 			set { _detail = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ProtoAttri.ShowAttrItem> _attrItem = new global::System.Collections.Generic.List<ProtoAttri.ShowAttrItem>();
+		private readonly global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> _attrItem = new global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem>();
 		[global::ProtoBuf.ProtoMember(5, Name=@"attrItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoAttri.ShowAttrItem> attrItem
+		public global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> attrItem
 		{
 			get { return _attrItem; }
 		}
