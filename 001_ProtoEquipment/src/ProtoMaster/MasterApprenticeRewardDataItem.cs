@@ -15,17 +15,21 @@ namespace ProtoMaster
 			get { return _score; }
 			set { _score = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _masterRewardItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(2, Name=@"masterRewardItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> masterRewardItems
+		private ProtoGoodsCommon.TokenAndGoodsLiteItem _masterRewardItems = null;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"masterRewardItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsLiteItem masterRewardItems
 		{
 			get { return _masterRewardItems; }
+			set { _masterRewardItems = value; }
 		}
-		private readonly global::System.Collections.Generic.List<int> _apprenticeRrewardItems = new global::System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(3, Name=@"apprenticeRrewardItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		public global::System.Collections.Generic.List<int> apprenticeRrewardItems
+		private ProtoGoodsCommon.TokenAndGoodsLiteItem _apprenticeRrewardItems = null;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"apprenticeRrewardItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public ProtoGoodsCommon.TokenAndGoodsLiteItem apprenticeRrewardItems
 		{
 			get { return _apprenticeRrewardItems; }
+			set { _apprenticeRrewardItems = value; }
 		}
 
 		private global::ProtoBuf.IExtension extensionObject;
