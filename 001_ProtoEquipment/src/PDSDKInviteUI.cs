@@ -53,6 +53,7 @@ public class PDSDKInviteUI : ASteinUIBase
                 case "Container":
                         mInviteContainer = widget as ContainerWidget;
                         PDSDKInviteItem item = SteinGeneralUtils.EnsureComponent<PDSDKInviteItem>(Module.LoadGameObject("PDSDKInviteItem"));
+                        item.SetModule(Module.ModuleID);
                         mInviteContainer.SetPrefab(item);
                     break;
                 case "InviteInputObj":
