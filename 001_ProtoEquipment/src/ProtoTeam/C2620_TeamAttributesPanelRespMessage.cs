@@ -7,9 +7,9 @@ namespace ProtoTeam
 	{
 		public C2620_TeamAttributesPanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ProtoAttri.ShowAttrItem> _attrItems = new global::System.Collections.Generic.List<ProtoAttri.ShowAttrItem>();
+		private readonly global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> _attrItems = new global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"attrItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoAttri.ShowAttrItem> attrItems
+		public global::System.Collections.Generic.List<ProtoCommon.AttriTypeValueItem> attrItems
 		{
 			get { return _attrItems; }
 		}
