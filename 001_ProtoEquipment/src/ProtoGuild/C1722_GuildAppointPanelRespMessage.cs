@@ -5,9 +5,9 @@ namespace ProtoGuild
 	{
 		public C1722_GuildAppointPanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoGuild.PositionItem> _positions = new global::System.Collections.Generic.List<global::ProtoGuild.PositionItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoGuild.GuildPositionItem> _positions = new global::System.Collections.Generic.List<global::ProtoGuild.GuildPositionItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"positions", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoGuild.PositionItem> positions
+		public global::System.Collections.Generic.List<global::ProtoGuild.GuildPositionItem> positions
 		{
 			get { return _positions; }
 		}
