@@ -5,13 +5,11 @@ namespace ProtoGuild
 	{
 		public C1704_GuildMembersRespMessage() {}
 
-		private int _items;
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int items
+		private readonly global::System.Collections.Generic.List<global::ProtoGuild.GuildMembersItem> _items = new global::System.Collections.Generic.List<global::ProtoGuild.GuildMembersItem>();
+		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoGuild.GuildMembersItem> items
 		{
 			get { return _items; }
-			set { _items = value; }
 		}
 
 		private int _myPositionId;
