@@ -14,9 +14,9 @@ namespace ProtoActivity
 			set { _dayOfWeek = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoActivity.ActivityChestPanelItem> _item = new global::System.Collections.Generic.List<global::ProtoActivity.ActivityChestPanelItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoActivity.ActivityCalenderDayItem> _item = new global::System.Collections.Generic.List<global::ProtoActivity.ActivityCalenderDayItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"item", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoActivity.ActivityChestPanelItem> item
+		public global::System.Collections.Generic.List<global::ProtoActivity.ActivityCalenderDayItem> item
 		{
 			get { return _item; }
 		}

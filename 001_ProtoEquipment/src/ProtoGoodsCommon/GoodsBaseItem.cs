@@ -37,15 +37,6 @@ namespace ProtoGoodsCommon
 			set { _skillBookItem = value; }
 		}
 
-		private bool _today;
-		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"today", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue(default(bool))]
-		public bool today
-		{
-			get { return _today; }
-			set { _today = value; }
-		}
-
 		private global::ProtoGoodsCommon.GoodsAccItem _accItem = default(global::ProtoGoodsCommon.GoodsAccItem);
 		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"accItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public global::ProtoGoodsCommon.GoodsAccItem accItem
