@@ -22,9 +22,9 @@ namespace ProtoAncientWorld
 			set { _detail = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoClimb.RewardItem> _rewards = new global::System.Collections.Generic.List<global::ProtoClimb.RewardItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoAncientWorld.AncientWorldRewardItem> _rewards = new global::System.Collections.Generic.List<global::ProtoAncientWorld.AncientWorldRewardItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"rewards", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoClimb.RewardItem> rewards
+		public global::System.Collections.Generic.List<global::ProtoAncientWorld.AncientWorldRewardItem> rewards
 		{
 			get { return _rewards; }
 		}
