@@ -7,9 +7,9 @@ namespace ProtoMeleeFour
 	{
 		public C1521_MeleeFourRewardPanelRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<MeleeFourScoreItem> _items = new global::System.Collections.Generic.List<MeleeFourScoreItem>();
+		private readonly global::System.Collections.Generic.List<RewardItem> _items = new global::System.Collections.Generic.List<RewardItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<MeleeFourScoreItem> items
+		public global::System.Collections.Generic.List<RewardItem> items
 		{
 			get { return _items; }
 		}
