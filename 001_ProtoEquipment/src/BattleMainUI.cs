@@ -375,11 +375,11 @@ public class BattleMainUI : ASteinUIBase
     {
         base.OnOpenComplete();
 
-        // Hides the shared UI and the main module and opens activity UI 7. OnStop reverses all
+        // Hides the shared UI and the main module and opens the full-screen chat bar (chat UI 7). OnStop reverses all
         // three, so the two must stay paired.
         CommonTools.ShowOrHideUI(false);
         SteinModuleManager.GetInstance().HideOrShowUI((UInt16)XBModuleDefine.DefineRoleHead.MODULE_ID, 0, false);
-        SteinModuleManager.GetInstance().OpenUI((UInt16)XBModuleDefine.DefineActivity.MODULE_ID, 7, this);
+        SteinModuleManager.GetInstance().OpenUI((UInt16)XBModuleDefine.DefineChatSystem.MODULE_ID, 7, this);
     }
 
     public override void OnCloseComplete()
@@ -391,7 +391,7 @@ public class BattleMainUI : ASteinUIBase
     {
         CommonTools.ShowOrHideUI(true);
         SteinModuleManager.GetInstance().HideOrShowUI((UInt16)XBModuleDefine.DefineRoleHead.MODULE_ID, 0, true);
-        SteinModuleManager.GetInstance().CloseUI((UInt16)XBModuleDefine.DefineActivity.MODULE_ID, 7, null);
+        SteinModuleManager.GetInstance().CloseUI((UInt16)XBModuleDefine.DefineChatSystem.MODULE_ID, 7, null);
         // Each timer is unsubscribed before it is stopped, so no late tick reaches this closed
         // screen.
         if (mMatchTimer != null)
