@@ -615,7 +615,7 @@ public class CarnivalMainUI : ASteinUIBase
         mMsg0930.award = true;
         mAllTargetProgressBar.Value = 1;
         mAllTargetProgress.text = ManualLangCommon.GetString(471);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_ALL_AWARD, mMsg0930);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_REFRESH_ALL, mMsg0930);
     }
 
     /// <summary>
