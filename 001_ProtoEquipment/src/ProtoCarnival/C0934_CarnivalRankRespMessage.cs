@@ -5,9 +5,9 @@ namespace ProtoCarnival
 	{
 		public C0934_CarnivalRankRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoCarnival.CarnivalRankItem> _items = new global::System.Collections.Generic.List<global::ProtoCarnival.CarnivalRankItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoCarnival.CarnivalRoleRankItem> _items = new global::System.Collections.Generic.List<global::ProtoCarnival.CarnivalRoleRankItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoCarnival.CarnivalRankItem> items
+		public global::System.Collections.Generic.List<global::ProtoCarnival.CarnivalRoleRankItem> items
 		{
 			get { return _items; }
 		}
