@@ -7,9 +7,9 @@ namespace ProtoMarket
 	{
 		public C2853_ReachDayDetailRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<GalaGoodsItem> _items = new global::System.Collections.Generic.List<GalaGoodsItem>();
+		private readonly global::System.Collections.Generic.List<ReachCondItem> _items = new global::System.Collections.Generic.List<ReachCondItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<GalaGoodsItem> items
+		public global::System.Collections.Generic.List<ReachCondItem> items
 		{
 			get { return _items; }
 		}

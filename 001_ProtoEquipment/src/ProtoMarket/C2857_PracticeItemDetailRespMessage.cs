@@ -7,9 +7,9 @@ namespace ProtoMarket
 	{
 		public C2857_PracticeItemDetailRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<GalaGoodsItem> _items = new global::System.Collections.Generic.List<GalaGoodsItem>();
+		private readonly global::System.Collections.Generic.List<PracticeCondItem> _items = new global::System.Collections.Generic.List<PracticeCondItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<GalaGoodsItem> items
+		public global::System.Collections.Generic.List<PracticeCondItem> items
 		{
 			get { return _items; }
 		}

@@ -7,9 +7,9 @@ namespace ProtoMarket
 	{
 		public C2858_PracticeGuildDetailRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<GalaGoodsItem> _items = new global::System.Collections.Generic.List<GalaGoodsItem>();
+		private readonly global::System.Collections.Generic.List<PracticeGuildItem> _items = new global::System.Collections.Generic.List<PracticeGuildItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<GalaGoodsItem> items
+		public global::System.Collections.Generic.List<PracticeGuildItem> items
 		{
 			get { return _items; }
 		}

@@ -15,9 +15,9 @@ namespace ProtoMarket
 			get { return _id; }
 			set { _id = value; }
 		}
-		private readonly global::System.Collections.Generic.List<GalaGoodsItem> _items = new global::System.Collections.Generic.List<GalaGoodsItem>();
+		private readonly global::System.Collections.Generic.List<ReachCondItem> _items = new global::System.Collections.Generic.List<ReachCondItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<GalaGoodsItem> items
+		public global::System.Collections.Generic.List<ReachCondItem> items
 		{
 			get { return _items; }
 		}
