@@ -81,9 +81,9 @@ namespace ProtoClimbTeam
 			get { return _extraRewardItem; }
 		}
 
-		private readonly global::System.Collections.Generic.List<string> _iconItems = new global::System.Collections.Generic.List<string>();
+		private readonly global::System.Collections.Generic.List<global::ProtoClimbTeam.ClimbTeamIconItem> _iconItems = new global::System.Collections.Generic.List<global::ProtoClimbTeam.ClimbTeamIconItem>();
 		[global::ProtoBuf.ProtoMember(10, Name=@"iconItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<string> iconItems
+		public global::System.Collections.Generic.List<global::ProtoClimbTeam.ClimbTeamIconItem> iconItems
 		{
 			get { return _iconItems; }
 		}
