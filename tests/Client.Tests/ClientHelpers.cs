@@ -107,6 +107,14 @@ public static class ClientHelpers
         }
     }
 
+    // The test's game connection goes, and with it the dialog its drop raises (unanswered, it
+    // answers itself 10 s on, in a later test).
+    public static void DropConnection()
+    {
+        GameServerHelper.GetInstance().Disconect();
+        SteinModuleManager.GetInstance().CloseUI(1000, 1);
+    }
+
     // The role stands in the scene as the first game scene's load has it join
     // (GameMainRoleEnterManager.HandleOnFirstSceneLoadEvent), its view again if a scene load took it.
     public static void RoleJoinsTheScene()

@@ -167,7 +167,7 @@ public class FrameworkJobTests
 
     static void Disconnect(GameServerStandIn server)
     {
-        GameServerHelper.GetInstance().Disconect();
+        DropConnection();
         server.Stop();
         Frames(2);
     }

@@ -30,8 +30,11 @@ public class LoginJobTests : IDisposable
         FramesUntil(() => awaited.GetValue(AuthServerHelper.GetInstance()) == null);
         if (SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.IN_COMBAT))
             GameMainSceneManager.GetInstance().OnExitBattle();
-        GameServerHelper.GetInstance().Disconect();
+        DropConnection();
         server.Stop();
+        // The loading screen of a map whose load never ends goes too: while it shows, the login
+        // menu leads to role select.
+        SteinModuleManager.GetInstance().CloseUI(5, 0);
         GameMainRoleEnterManager.GetInstance().ResetJoinState();
         if (!IsOpen(DefineMainMenu.UI_MAIN))
             SteinModuleManager.GetInstance().OpenUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_MAIN, null);
@@ -66,8 +69,9 @@ public class LoginJobTests : IDisposable
             holder.parent = cameras;
             GameObject camera = new GameObject("Camera");
             camera.transform.parent = holder;
-            menu.m_pSceneCameraList["Camera5"] = camera.AddComponent<Camera>();
+            camera.AddComponent<Camera>();
         }
+        menu.m_pSceneCameraList["Camera5"] = info.transform.Find("Cameras/Camera5/Camera").GetComponent<Camera>();
         while (menu.m_pRoleModes.Count < 6)
         {
             Model model = new Model();
@@ -116,17 +120,17 @@ public class LoginJobTests : IDisposable
         // objects, which are art; the load's end (LoadComplete) has the client ask to enter the map
         // (C0203), whose answer puts the role on its spot and the client in combat.
         Assert.Equal("1", SteinSceneManager.GetInstance().CurSceneId);
-        FramesUntil(() => SceneViewObject.GetInstance().Progress == 1f);
-        Assert.Equal("1", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
         MapLoadEnds();
-        FramesUntil(() => SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.IN_COMBAT));
         Vector3 spot = RoleCharacter.GetInstance().GetTransform.position;
         Assert.Equal(new Vector2(ServerState.StartX, ServerState.StartZ), new Vector2(spot.x, spot.z));
     }
 
-    // The scene load's end as SteinSceneManager passes it on to its listeners.
+    // The map's scene load stops at the scene's own objects; its end (LoadComplete), as
+    // SteinSceneManager passes it on to its listeners, takes the client into combat.
     static void MapLoadEnds()
     {
+        FramesUntil(() => SceneViewObject.GetInstance().Progress == 1f);
+        Assert.Equal("1", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
         FieldInfo listeners = typeof(SteinSceneManager).GetField("OnSceneLoadEvent", BindingFlags.Instance | BindingFlags.NonPublic);
         foreach (SceneLoadEventDele listener in ((Delegate)listeners.GetValue(SteinSceneManager.GetInstance())).GetInvocationList())
         {
@@ -139,6 +143,7 @@ public class LoginJobTests : IDisposable
                 // The main menu state's listener sets the weather of the scene's objects.
             }
         }
+        FramesUntil(() => SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.IN_COMBAT));
     }
 
     // A role made earlier on the account of this token, over a connection of its own.
