@@ -19,6 +19,7 @@ public enum UIAnimatorType
     OpenCameraUI = None,
     TANSILE = None,
     TRANSPARENT = None,
+    UIAnimatorType_LeftIn = None,
     UIPNL_BUILD_ID = None,
 
     ACTION_SCALE = ScaleToOne,
@@ -87,7 +88,6 @@ public enum UIAnimatorType
     SpeedToRight = Move,
     TOP = Move,
     TopToCenter = Move,
-    UIAnimatorType_LeftIn = Move,
 
     ACTION_ALPHA = Custom,
     ALPHA = Custom,
