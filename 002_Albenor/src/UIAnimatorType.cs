@@ -18,6 +18,7 @@ public enum UIAnimatorType
     NO_ANIM = None,
     OpenCameraUI = None,
     TANSILE = None,
+    TOP = None,
     TRANSPARENT = None,
     UIAnimatorType_LeftIn = None,
     UIPNL_BUILD_ID = None,
@@ -86,7 +87,6 @@ public enum UIAnimatorType
     SlideBottomCenter = Move,
     SlideFromLeft = Move,
     SpeedToRight = Move,
-    TOP = Move,
     TopToCenter = Move,
 
     ACTION_ALPHA = Custom,
