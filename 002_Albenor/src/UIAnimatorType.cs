@@ -17,6 +17,7 @@ public enum UIAnimatorType
     NONE = None,
     NO_ANIM = None,
     OpenCameraUI = None,
+    SpeedToRight = None,
     TANSILE = None,
     TOP = None,
     TRANSPARENT = None,
@@ -86,7 +87,6 @@ public enum UIAnimatorType
     SandglassLeft = Move,
     SlideBottomCenter = Move,
     SlideFromLeft = Move,
-    SpeedToRight = Move,
     TopToCenter = Move,
 
     ACTION_ALPHA = Custom,

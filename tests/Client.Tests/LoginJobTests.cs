@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.Net;
 using System.Reflection;
-using System.Threading;
 using Albenor.Commons.Network;
 using GameServer;
 using ProtoLogin;
@@ -10,6 +7,7 @@ using UnityEngine;
 using Xunit;
 using static XBModuleDefine;
 using IAsyncResult = Albenor.Commons.Asynchronous.IAsyncResult;
+using static ClientHelpers;
 
 [Collection("Client")]
 public class LoginJobTests : IDisposable
@@ -30,23 +28,14 @@ public class LoginJobTests : IDisposable
         // the account form asks for once it shows): AuthServerHelper holds one request at a time.
         FieldInfo awaited = typeof(AuthServerHelper).GetField("_curMessage", BindingFlags.Instance | BindingFlags.NonPublic);
         FramesUntil(() => awaited.GetValue(AuthServerHelper.GetInstance()) == null);
+        if (SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.IN_COMBAT))
+            GameMainSceneManager.GetInstance().OnExitBattle();
         GameServerHelper.GetInstance().Disconect();
         server.Stop();
         GameMainRoleEnterManager.GetInstance().ResetJoinState();
         if (!IsOpen(DefineMainMenu.UI_MAIN))
             SteinModuleManager.GetInstance().OpenUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_MAIN, null);
-        FramesUntil(() => IsOpen(DefineMainMenu.UI_MAIN));
-    }
-
-    static void FramesUntil(Func<bool> done, int seconds = 10)
-    {
-        DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-        while (!done())
-        {
-            Assert.True(DateTime.UtcNow < end, "timed out");
-            PlayerLoopRunner.Frame();
-            Thread.Sleep(2);
-        }
+        FramesUntil(() => IsOpen(DefineMainMenu.UI_MAIN) && SteinGameCore.GetInstance().CurState is SClientStateMainMenu);
     }
 
     static bool IsOpen(int ui)
@@ -57,11 +46,6 @@ public class LoginJobTests : IDisposable
     static T Opened<T>(int ui) where T : ASteinUIBase
     {
         return (T)SteinModuleManager.GetInstance().GetOpennedUi(DefineMainMenu.MODULE_ID, ui);
-    }
-
-    static void Click(ASteinUIBase ui, string path)
-    {
-        ui.transform.Find(path).gameObject.SendMessage("OnClick");
     }
 
     // What the login scene's load leaves in the main menu state before it ends (OnSceneLoadEvent,
@@ -128,8 +112,33 @@ public class LoginJobTests : IDisposable
         Assert.Equal("Ayla", RoleCharacter.GetInstance().RolePlayer.Name);
         Assert.Equal(ServerState.StartHp, RoleCharacter.GetInstance().ActorModel.CurHp);
         Assert.Null(SteinModuleManager.GetInstance().GetModule(DefineMainMenu.MODULE_ID));
-        // The stand-in places a new role on map 1, whose scene load begins.
+        // The stand-in places a new role on map 1, whose scene (bundle scenes/1) loads up to its own
+        // objects, which are art; the load's end (LoadComplete) has the client ask to enter the map
+        // (C0203), whose answer puts the role on its spot and the client in combat.
         Assert.Equal("1", SteinSceneManager.GetInstance().CurSceneId);
+        FramesUntil(() => SceneViewObject.GetInstance().Progress == 1f);
+        Assert.Equal("1", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        MapLoadEnds();
+        FramesUntil(() => SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.IN_COMBAT));
+        Vector3 spot = RoleCharacter.GetInstance().GetTransform.position;
+        Assert.Equal(new Vector2(ServerState.StartX, ServerState.StartZ), new Vector2(spot.x, spot.z));
+    }
+
+    // The scene load's end as SteinSceneManager passes it on to its listeners.
+    static void MapLoadEnds()
+    {
+        FieldInfo listeners = typeof(SteinSceneManager).GetField("OnSceneLoadEvent", BindingFlags.Instance | BindingFlags.NonPublic);
+        foreach (SceneLoadEventDele listener in ((Delegate)listeners.GetValue(SteinSceneManager.GetInstance())).GetInvocationList())
+        {
+            try
+            {
+                listener(SceneLoadEventType.LoadComplete, 1f);
+            }
+            catch (NullReferenceException)
+            {
+                // The main menu state's listener sets the weather of the scene's objects.
+            }
+        }
     }
 
     // A role made earlier on the account of this token, over a connection of its own.
@@ -185,14 +194,6 @@ public class LoginJobTests : IDisposable
         Assert.Equal("Brin", RoleCharacter.GetInstance().RolePlayer.Name);
     }
 
-    static List<string> ShownLabels(GameObject root)
-    {
-        List<string> texts = new List<string>();
-        foreach (UILabel label in root.GetComponentsInChildren<UILabel>(false))
-            texts.Add(label.text);
-        return texts;
-    }
-
     // The gateway refuses a password other than the one the passport first logged in with: the
     // client keeps no token, counts the failed login and shows the gateway's reason; the next
     // accepted login clears the count.
@@ -226,16 +227,7 @@ public class LoginJobTests : IDisposable
     [Fact]
     public void ARoleNameTakenOnTheServerKeepsTheCreateFormAndEntersNothing()
     {
-        string other;
-        using (WebClient web = new WebClient())
-        {
-            web.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-            string data = Uri.EscapeDataString("{\"passportId\":\"other\",\"passwd\":\"pw\"}");
-            string reply = web.UploadString("http://127.0.0.1:" + server.Port + "/service/5212/13/4501",
-                "commandId=5212&appId=13&channelId=4501&data=" + data + "&sign=");
-            other = LitJson.JsonMapper.ToObject(reply)["tokenId"].ToString();
-        }
-        RoleMadeElsewhere(other, "Ayla");
+        RoleMadeElsewhere(GatewayToken(server.Port, "other"), "Ayla");
         LoginUI login = PreloadFinished();
         ClientUserData.CurUser.roleId = 0;
 
