@@ -19,7 +19,9 @@ public enum UIAnimatorType
     OpenCameraUI = None,
     SpeedToRight = None,
     TANSILE = None,
+    TOP = None,
     TRANSPARENT = None,
+    UIAnimatorType_LeftIn = None,
     UIPNL_BUILD_ID = None,
 
     ACTION_SCALE = ScaleToOne,
@@ -85,9 +87,7 @@ public enum UIAnimatorType
     SandglassLeft = Move,
     SlideBottomCenter = Move,
     SlideFromLeft = Move,
-    TOP = Move,
     TopToCenter = Move,
-    UIAnimatorType_LeftIn = Move,
 
     ACTION_ALPHA = Custom,
     ALPHA = Custom,
