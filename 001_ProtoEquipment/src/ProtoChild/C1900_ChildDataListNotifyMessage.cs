@@ -13,9 +13,9 @@ namespace ProtoChild
 			set { _addTalentGoodsItem = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoChild.BoyShapeItem> _boyShapeItems = new global::System.Collections.Generic.List<global::ProtoChild.BoyShapeItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoChild.ChildShapeTemplateItem> _boyShapeItems = new global::System.Collections.Generic.List<global::ProtoChild.ChildShapeTemplateItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"boyShapeItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoChild.BoyShapeItem> boyShapeItems
+		public global::System.Collections.Generic.List<global::ProtoChild.ChildShapeTemplateItem> boyShapeItems
 		{
 			get { return _boyShapeItems; }
 		}
@@ -27,9 +27,9 @@ namespace ProtoChild
 			get { return _childItems; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoChild.GirlShapeItem> _girlShapeItems = new global::System.Collections.Generic.List<global::ProtoChild.GirlShapeItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoChild.ChildShapeTemplateItem> _girlShapeItems = new global::System.Collections.Generic.List<global::ProtoChild.ChildShapeTemplateItem>();
 		[global::ProtoBuf.ProtoMember(4, Name=@"girlShapeItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoChild.GirlShapeItem> girlShapeItems
+		public global::System.Collections.Generic.List<global::ProtoChild.ChildShapeTemplateItem> girlShapeItems
 		{
 			get { return _girlShapeItems; }
 		}

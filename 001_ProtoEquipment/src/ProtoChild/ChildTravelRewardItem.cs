@@ -5,9 +5,9 @@ namespace ProtoChild
 	{
 		public ChildTravelRewardItem() {}
 
-		private global::ProtoChild.ChildAttributeItem _attributeItem = default(global::ProtoChild.ChildAttributeItem);
+		private global::ProtoChild.ChildTravelAttributeItem _attributeItem = default(global::ProtoChild.ChildTravelAttributeItem);
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attributeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoChild.ChildAttributeItem attributeItem
+		public global::ProtoChild.ChildTravelAttributeItem attributeItem
 		{
 			get { return _attributeItem; }
 			set { _attributeItem = value; }
@@ -30,9 +30,9 @@ namespace ProtoChild
 			set { _goodsItem = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoActivity.ActivityTextItem> _text = new global::System.Collections.Generic.List<global::ProtoActivity.ActivityTextItem>();
+		private readonly global::System.Collections.Generic.List<string> _text = new global::System.Collections.Generic.List<string>();
 		[global::ProtoBuf.ProtoMember(4, Name=@"text", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoActivity.ActivityTextItem> text
+		public global::System.Collections.Generic.List<string> text
 		{
 			get { return _text; }
 		}

@@ -5,9 +5,9 @@ namespace ProtoChild
 	{
 		public FinallyItem() {}
 
-		private global::ProtoChild.ChildAttributeItem _attributeItem = default(global::ProtoChild.ChildAttributeItem);
+		private global::ProtoChild.ChildTravelAttributeItem _attributeItem = default(global::ProtoChild.ChildTravelAttributeItem);
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attributeItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::ProtoChild.ChildAttributeItem attributeItem
+		public global::ProtoChild.ChildTravelAttributeItem attributeItem
 		{
 			get { return _attributeItem; }
 			set { _attributeItem = value; }
