@@ -21,9 +21,9 @@ namespace ProtoMarket
 		{
 			get { return _rewardItems; }
 		}
-		private readonly global::System.Collections.Generic.List<ReachCondItem> _condItems = new global::System.Collections.Generic.List<ReachCondItem>();
+		private readonly global::System.Collections.Generic.List<MarketMultiTargetCondItem> _condItems = new global::System.Collections.Generic.List<MarketMultiTargetCondItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"condItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ReachCondItem> condItems
+		public global::System.Collections.Generic.List<MarketMultiTargetCondItem> condItems
 		{
 			get { return _condItems; }
 		}

@@ -15,9 +15,9 @@ namespace ProtoMarket
 			get { return _baseItem; }
 			set { _baseItem = value; }
 		}
-		private readonly global::System.Collections.Generic.List<GalaGoodsItem> _goodsList = new global::System.Collections.Generic.List<GalaGoodsItem>();
+		private readonly global::System.Collections.Generic.List<MarketShopGoodsItem> _goodsList = new global::System.Collections.Generic.List<MarketShopGoodsItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"goodsList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<GalaGoodsItem> goodsList
+		public global::System.Collections.Generic.List<MarketShopGoodsItem> goodsList
 		{
 			get { return _goodsList; }
 		}

@@ -7,9 +7,9 @@ namespace ProtoMarket
 	{
 		public C2895_CallDetailRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<ReachCondItem> _condItems = new global::System.Collections.Generic.List<ReachCondItem>();
+		private readonly global::System.Collections.Generic.List<CallCondItem> _condItems = new global::System.Collections.Generic.List<CallCondItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"condItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ReachCondItem> condItems
+		public global::System.Collections.Generic.List<CallCondItem> condItems
 		{
 			get { return _condItems; }
 		}
