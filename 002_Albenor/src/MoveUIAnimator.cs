@@ -9,7 +9,7 @@ public class MoveUIAnimator : UIAnimatorBase
     protected bool _isLocalPos;
 
     /// <summary>
-    /// Must be called before Play; with no object Play returns and completion never fires.
+    /// Without it Play moves nothing and completes at once.
     /// </summary>
     public void Setup(GameObject go, Vector3 from, Vector3 to, float duration, bool isLocal = true)
     {
@@ -24,6 +24,7 @@ public class MoveUIAnimator : UIAnimatorBase
     {
         if (null == _moveObj)
         {
+            InvokeOnAnimComplete();
             return;
         }
 

@@ -29,7 +29,7 @@ public class UIAnimatorFactory
                 }
             case UIAnimatorType.Move:
                 {
-                    // Returned without Setup, so Play does nothing until the caller sets it up.
+                    // Returned without Setup, so Play moves nothing and completes at once.
                     var animator = new MoveUIAnimator();
                     return animator;
                 }
