@@ -14,9 +14,9 @@ namespace ProtoCasualGames
 			set { _bgImageId = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoCasualGames.NodeItem> _nodeList = new global::System.Collections.Generic.List<global::ProtoCasualGames.NodeItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoCasualGames.CasualGamesOneStrokeNodeItem> _nodeList = new global::System.Collections.Generic.List<global::ProtoCasualGames.CasualGamesOneStrokeNodeItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"nodeList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoCasualGames.NodeItem> nodeList
+		public global::System.Collections.Generic.List<global::ProtoCasualGames.CasualGamesOneStrokeNodeItem> nodeList
 		{
 			get { return _nodeList; }
 		}
