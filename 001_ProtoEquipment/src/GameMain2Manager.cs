@@ -2254,7 +2254,7 @@ public sealed class GameMain2Manager
         // Type 1 is the only value that goes on to the match screens. Any other value shows the
         // text only.
         if (resp.type != 1) return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing.MODULE_ID, 10, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing2.MODULE_ID, 10, resp);
         MatchData data = new MatchData();
         data.mType = resp.darkType;
         data.mName = ManualLangCommon.GetString(94032);
@@ -2265,13 +2265,13 @@ public sealed class GameMain2Manager
     {
         AlertHelper.Text(resp.info);
         // Runs regardless of outcome; the server text is the only sign of failure.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing.MODULE_ID, 11, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing2.MODULE_ID, 11, resp);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
     }
 
     private void ProcessTombKingRankNotify(C0285_MeleeRankNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 2, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 2, notify);
     }
 
 	private void ProcessTombKingCurRankNotify(C0286_MeleeRankRespMessage resp)
@@ -2279,22 +2279,22 @@ public sealed class GameMain2Manager
         // Auto fight is switched off before the final ranking opens, but only when the match is
         // over.
         if (resp.over) { AutoFightManager.GetInst().SetAutoFightState(false, false); }
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 3, resp);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 3, resp);
 	}
 
     private void ProcessTombKingLook(C0281_MeleeRewardPanelRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 1, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 1, resp);
     }
 
     private void ProcessTombKingPanel(C0280_MeleePanelRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI((XBModuleDefine.DefineTombKing.MODULE_ID), 0, resp);
+        SteinModuleManager.GetInstance().OpenUI((XBModuleDefine.DefineTombKing2.MODULE_ID), 0, resp);
     }
 
     private void ProcessTombKingTips(C0287_MeleeEnterNotifyMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 4, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 4, resp);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
     }
 
