@@ -15,9 +15,9 @@ namespace ProtoMelee
 			get { return _over; }
 			set { _over = value; }
 		}
-		private readonly global::System.Collections.Generic.List<ProtoRank.RankLayoutItem> _rankItems = new global::System.Collections.Generic.List<ProtoRank.RankLayoutItem>();
+		private readonly global::System.Collections.Generic.List<ProtoMelee.RankItem> _rankItems = new global::System.Collections.Generic.List<ProtoMelee.RankItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"rankItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoRank.RankLayoutItem> rankItems
+		public global::System.Collections.Generic.List<ProtoMelee.RankItem> rankItems
 		{
 			get { return _rankItems; }
 		}
