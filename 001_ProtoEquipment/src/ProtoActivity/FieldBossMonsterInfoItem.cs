@@ -48,9 +48,9 @@ namespace ProtoActivity
 			set { _headId = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<string> _killInfo = new global::System.Collections.Generic.List<string>();
+		private readonly global::System.Collections.Generic.List<global::ProtoActivity.FieldBossKillInfoItem> _killInfo = new global::System.Collections.Generic.List<global::ProtoActivity.FieldBossKillInfoItem>();
 		[global::ProtoBuf.ProtoMember(6, Name=@"killInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<string> killInfo
+		public global::System.Collections.Generic.List<global::ProtoActivity.FieldBossKillInfoItem> killInfo
 		{
 			get { return _killInfo; }
 		}
