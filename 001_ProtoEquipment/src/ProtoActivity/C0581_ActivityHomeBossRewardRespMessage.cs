@@ -5,9 +5,9 @@ namespace ProtoActivity
 	{
 		public C0581_ActivityHomeBossRewardRespMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoClimb.RewardItem> _rewardList = new global::System.Collections.Generic.List<global::ProtoClimb.RewardItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoActivity.BossHomeRewardItem> _rewardList = new global::System.Collections.Generic.List<global::ProtoActivity.BossHomeRewardItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoClimb.RewardItem> rewardList
+		public global::System.Collections.Generic.List<global::ProtoActivity.BossHomeRewardItem> rewardList
 		{
 			get { return _rewardList; }
 		}
