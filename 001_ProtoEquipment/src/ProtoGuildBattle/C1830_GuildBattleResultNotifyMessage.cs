@@ -22,9 +22,9 @@ namespace ProtoGuildBattle
 			set { _item = value; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoActivity.ActivityScoreItem> _scoreItems = new global::System.Collections.Generic.List<global::ProtoActivity.ActivityScoreItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoGuildBattle.GuildBattleScoreItem> _scoreItems = new global::System.Collections.Generic.List<global::ProtoGuildBattle.GuildBattleScoreItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"scoreItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoActivity.ActivityScoreItem> scoreItems
+		public global::System.Collections.Generic.List<global::ProtoGuildBattle.GuildBattleScoreItem> scoreItems
 		{
 			get { return _scoreItems; }
 		}
