@@ -1315,17 +1315,17 @@ public sealed class GameMainUnionManager
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.UI_BATTLE, msg);
     }
     /// <summary>
-    /// Shared by C1826, C1827 and C1828, so the parameter is object. The realtime page is opened
+    /// Shared by C1826, C1827 and C1828, so the parameter is object. The hint popup is opened
     /// with the message the first time and refreshed through CallModule after that. Only the pillar
     /// message (C1826) is also forwarded as a battle result. For the other two types the as cast
     /// yields null and that step is skipped.
     /// </summary>
     void ProcessUnionCityFightShowHint(object msg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.UI_BATTLE))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.UI_HINT))
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.SHOW_HINT, msg);
         else
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.UI_BATTLE, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.UI_HINT, msg);
 
         ProtoGuildBattle.C1826_GuildBattlePillarNotifyMessage msg1 = msg as ProtoGuildBattle.C1826_GuildBattlePillarNotifyMessage;
         if (msg1 != null)
