@@ -21,9 +21,9 @@ namespace ProtoMarket
 		{
 			get { return _inviteAwards; }
 		}
-		private readonly global::System.Collections.Generic.List<ProtoTeam.FriendItem> _friends = new global::System.Collections.Generic.List<ProtoTeam.FriendItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoCommon.InviteNewFriendItem> _friends = new global::System.Collections.Generic.List<global::ProtoCommon.InviteNewFriendItem>();
 		[global::ProtoBuf.ProtoMember(3, Name=@"friends", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<ProtoTeam.FriendItem> friends
+		public global::System.Collections.Generic.List<global::ProtoCommon.InviteNewFriendItem> friends
 		{
 			get { return _friends; }
 		}
