@@ -15,9 +15,9 @@ namespace ProtoQuest
 			get { return _force; }
 			set { _force = value; }
 		}
-		private readonly global::System.Collections.Generic.List<QuestNpcItem> _items = new global::System.Collections.Generic.List<QuestNpcItem>();
+		private readonly global::System.Collections.Generic.List<QuestBusinessHelpPanelItem> _items = new global::System.Collections.Generic.List<QuestBusinessHelpPanelItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<QuestNpcItem> items
+		public global::System.Collections.Generic.List<QuestBusinessHelpPanelItem> items
 		{
 			get { return _items; }
 		}
