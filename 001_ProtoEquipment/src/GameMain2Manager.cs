@@ -2271,7 +2271,7 @@ public sealed class GameMain2Manager
 
     private void ProcessTombKingRankNotify(C0285_MeleeRankNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 2, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 2, notify);
     }
 
 	private void ProcessTombKingCurRankNotify(C0286_MeleeRankRespMessage resp)
@@ -2279,22 +2279,22 @@ public sealed class GameMain2Manager
         // Auto fight is switched off before the final ranking opens, but only when the match is
         // over.
         if (resp.over) { AutoFightManager.GetInst().SetAutoFightState(false, false); }
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 3, resp);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 3, resp);
 	}
 
     private void ProcessTombKingLook(C0281_MeleeRewardPanelRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 1, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 1, resp);
     }
 
     private void ProcessTombKingPanel(C0280_MeleePanelRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI((XBModuleDefine.DefineTombKing.MODULE_ID), 0, resp);
+        SteinModuleManager.GetInstance().OpenUI((XBModuleDefine.DefineTombKing2.MODULE_ID), 0, resp);
     }
 
     private void ProcessTombKingTips(C0287_MeleeEnterNotifyMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 4, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 4, resp);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
     }
 
