@@ -242,11 +242,11 @@ namespace UnityEngine
         static void DestroyTree(GameObject go)
         {
             foreach (Transform t in go.transform.m_children.ToArray()) DestroyTree(t.gameObject);
-            foreach (Component c in go.m_components.ToArray())
-            {
+            // Every OnDestroy runs before any component of the object counts as destroyed: one may still read its siblings.
+            Component[] components = go.m_components.ToArray();
+            foreach (Component c in components)
                 if (c is MonoBehaviour mb) Unload(mb, false);
-                c.m_destroyed = true;
-            }
+            foreach (Component c in components) c.m_destroyed = true;
             go.m_destroyed = true;
             GameObject.s_live.Remove(go);
         }
@@ -257,7 +257,6 @@ namespace UnityEngine
             StopCoroutines(mb, c => true);
             CancelInvoke(mb, null);
             if (mb.m_awoken) Lifecycle.Call(mb, "OnDestroy", Lifecycle.NoArg);
-            mb.m_destroyed = true;
         }
     }
 }
