@@ -22,16 +22,16 @@ static class Program
             Environment.SetEnvironmentVariable("UNITY_PLATFORM", "WindowsPlayer");
 
         // The first scene's objects, each shipped as a view under Assets/Resources: the UI root (UI manager,
-        // camera, displayers), the scene camera and the start menu.
-        foreach (string name in new[] { "UI Root", "SceneCamera", "MainMenu" })
+        // camera, displayers, UI sound player), the scene camera, the scene's root of the loaded scene views (its
+        // nodes for weather, effects, characters and their HUDs, and the UI model lights; SceneViewObject finds it
+        // by name) and the start menu.
+        foreach (string name in new[] { "UI Root", "SceneCamera", "SceneRoot", "MainMenu" })
         {
             GameObject go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>(name));
             go.name = name;
             // The start menu goes with the first scene; the rest lives on through every scene load.
             if (name != "MainMenu") UnityEngine.Object.DontDestroyOnLoad(go);
         }
-        // The scene's root of the loaded scene views (SceneViewObject finds it by name).
-        UnityEngine.Object.DontDestroyOnLoad(new GameObject("SceneRoot"));
         // The scene's SDK object: SDKConnecterRoot attaches the build's SDK adapter to itself in Awake.
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SDKConnecterRoot").AddComponent<SDKConnecterRoot>().gameObject);
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>().gameObject);

@@ -20,15 +20,13 @@ public class ClientStartFixture
     {
         Environment.SetEnvironmentVariable("UNITY_PLATFORM", "WindowsPlayer");
         PlayerLoopRunner.Reset();
-        foreach (string name in new[] { "UI Root", "SceneCamera", "MainMenu" })
+        foreach (string name in new[] { "UI Root", "SceneCamera", "SceneRoot", "MainMenu" })
         {
             GameObject go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>(name));
             go.name = name;
             // The start menu goes with the first scene; the rest lives on through every scene load.
             if (name != "MainMenu") UnityEngine.Object.DontDestroyOnLoad(go);
         }
-        // The scene's root of the loaded scene views (SceneViewObject finds it by name).
-        UnityEngine.Object.DontDestroyOnLoad(new GameObject("SceneRoot"));
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SDKConnecterRoot").AddComponent<SDKConnecterRoot>().gameObject);
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("SteinGameEntry").AddComponent<SteinGameEntry>().gameObject);
         for (Frames = 0; Frames < 900 && !(LoginOpen && SteinGameCore.GetInstance().CurState is SClientStateMainMenu); Frames++)
