@@ -28,9 +28,9 @@ public class ActivityJobTests
     {
         ProtoArena.C0688_ArenaNvNDataNotifyMessage match = new ProtoArena.C0688_ArenaNvNDataNotifyMessage();
         foreach (int id in self)
-            match.arenaSelfRoleItem.Add(new ProtoArena.ArenaSelfRoleItem { roleId = id });
+            match.arenaSelfRoleItem.Add(new ProtoArena.ArenaRoleItem { roleId = id });
         foreach (int id in target)
-            match.arenaTargetRoleItem.Add(new ProtoArena.ArenaTargetRoleItem { roleId = id });
+            match.arenaTargetRoleItem.Add(new ProtoArena.ArenaRoleItem { roleId = id });
         return match;
     }
 

@@ -5,16 +5,16 @@ namespace ProtoArena
 	{
 		public C0688_ArenaNvNDataNotifyMessage() {}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoArena.ArenaSelfRoleItem> _arenaSelfRoleItem = new global::System.Collections.Generic.List<global::ProtoArena.ArenaSelfRoleItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoArena.ArenaRoleItem> _arenaSelfRoleItem = new global::System.Collections.Generic.List<global::ProtoArena.ArenaRoleItem>();
 		[global::ProtoBuf.ProtoMember(1, Name=@"arenaSelfRoleItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoArena.ArenaSelfRoleItem> arenaSelfRoleItem
+		public global::System.Collections.Generic.List<global::ProtoArena.ArenaRoleItem> arenaSelfRoleItem
 		{
 			get { return _arenaSelfRoleItem; }
 		}
 
-		private readonly global::System.Collections.Generic.List<global::ProtoArena.ArenaTargetRoleItem> _arenaTargetRoleItem = new global::System.Collections.Generic.List<global::ProtoArena.ArenaTargetRoleItem>();
+		private readonly global::System.Collections.Generic.List<global::ProtoArena.ArenaRoleItem> _arenaTargetRoleItem = new global::System.Collections.Generic.List<global::ProtoArena.ArenaRoleItem>();
 		[global::ProtoBuf.ProtoMember(2, Name=@"arenaTargetRoleItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<global::ProtoArena.ArenaTargetRoleItem> arenaTargetRoleItem
+		public global::System.Collections.Generic.List<global::ProtoArena.ArenaRoleItem> arenaTargetRoleItem
 		{
 			get { return _arenaTargetRoleItem; }
 		}
