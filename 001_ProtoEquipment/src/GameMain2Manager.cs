@@ -2254,7 +2254,7 @@ public sealed class GameMain2Manager
         // Type 1 is the only value that goes on to the match screens. Any other value shows the
         // text only.
         if (resp.type != 1) return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing.MODULE_ID, 10, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing2.MODULE_ID, XBModuleDefine.DefineTombKing2.REFRESH_Match, resp);
         MatchData data = new MatchData();
         data.mType = resp.darkType;
         data.mName = ManualLangCommon.GetString(94032);
@@ -2265,7 +2265,7 @@ public sealed class GameMain2Manager
     {
         AlertHelper.Text(resp.info);
         // Runs regardless of outcome; the server text is the only sign of failure.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing.MODULE_ID, 11, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing2.MODULE_ID, XBModuleDefine.DefineTombKing2.REFRESH_CancelMatch, resp);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
     }
 

@@ -125,6 +125,28 @@ public class LoginJobTests : IDisposable
         Assert.Equal(new Vector2(ServerState.StartX, ServerState.StartZ), new Vector2(spot.x, spot.z));
     }
 
+    // In the world, the melee apply reply starts the count on the open melee panel and the cancel
+    // reply stops it (the melee module's match commands; the four-seas module reads another reply).
+    [Fact]
+    public void InTheWorldAMeleeApplyCountsOnTheMeleePanelUntilItsCancel()
+    {
+        LoginUI login = PreloadFinished();
+        RoleMadeElsewhere(ClientUserData.CurUser.authToken, "Cato");
+        Click(login, "PlayButton");
+        FramesUntil(() => IsOpen(DefineMainMenu.SELECT_ROLE));
+        Click(Opened<SelectCharacterUI>(DefineMainMenu.SELECT_ROLE), "EnterButton");
+        FramesUntil(() => GameMainRoleEnterManager.GetInstance().IsJoinStateInGame());
+        MapLoadEnds();
+
+        Deliver(280, new ProtoMelee.C0280_MeleePanelRespMessage { remainTime = 300, goodsItem = new ProtoGoodsCommon.TokenAndGoodsItem() });
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(DefineTombKing2.MODULE_ID, DefineTombKing2.UI_MAIN));
+        Transform count = SteinModuleManager.GetInstance().GetOpennedUi(DefineTombKing2.MODULE_ID, DefineTombKing2.UI_MAIN).transform.Find("matchTimeLbl");
+        Deliver(283, new ProtoMelee.C0283_MeleeApplyRespMessage { type = 1, info = "Matching." });
+        FramesUntil(() => count.GetComponent<UILabel>().text.EndsWith("00:01"));
+        Deliver(284, new ProtoMelee.C0284_MeleeApplyCancelRespMessage { info = "Left." });
+        Assert.Equal("", count.GetComponent<UILabel>().text);
+    }
+
     // The map's scene load stops at the scene's own objects; its end (LoadComplete), as
     // SteinSceneManager passes it on to its listeners, takes the client into combat.
     static void MapLoadEnds()

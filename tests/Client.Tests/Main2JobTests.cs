@@ -235,16 +235,6 @@ public class Main2JobTests
         Assert.Equal(10, anqi.anqisumlevel);
     }
 
-    // Melee matching: a cancel reply clears the kept match time whatever its outcome.
-    [Fact]
-    public void MeleeCancelReplyClearsTheMatchTime()
-    {
-        TombKingData.GetInstance().mMatchTime = 30;
-        Assert.True(Deliver(284, new ProtoMelee.C0284_MeleeApplyCancelRespMessage { info = "left" }).Used);
-        Frames(3);
-        Assert.Equal(0, TombKingData.GetInstance().mMatchTime);
-    }
-
     static ProtoSkill.RoleSkillItem WeaponSkill(int id, int remainMs)
     {
         return new ProtoSkill.RoleSkillItem { skillId = id, remainTime = remainMs };
