@@ -7,10 +7,9 @@ namespace ProtoMap
 	{
 		public C0214_PathToPointGuideNotifyMessage() {}
 
-		private int _pointItem = default(int);
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"pointItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(int))]
-		public int pointItem
+		private global::ProtoCommon.PointItem _pointItem = default(global::ProtoCommon.PointItem);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"pointItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::ProtoCommon.PointItem pointItem
 		{
 			get { return _pointItem; }
 			set { _pointItem = value; }
