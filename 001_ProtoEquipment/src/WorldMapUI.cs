@@ -140,11 +140,11 @@ public class WorldMapUI : ASteinUIBase
         base.OnOpenComplete();
         currencyHelper.Init();
         // The navigation arrow is opened with this screen and closed in OnStop.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MAP_POINTER_DIR, this);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineNavigate.MODULE_ID, XBModuleDefine.DefineNavigate.UI_ARROW, this);
     }
     public override void OnStop(object param)
     {
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MAP_POINTER_DIR, null); 
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineNavigate.MODULE_ID, XBModuleDefine.DefineNavigate.UI_ARROW, null); 
     }
     public override void OnCloseBegin()
     {

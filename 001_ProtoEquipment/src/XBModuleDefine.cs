@@ -2820,9 +2820,9 @@ public class XBModuleDefine
         public const int MODULE_ID = 118;
     }
     /// <summary>
-    /// IDs 131-134: the fairy method, championship, partner challenge and platform privilege modules
-    /// that the role, search shop and goods screens open, call and test. No module registers
-    /// under them either.
+    /// IDs 131-135: the fairy method, championship, partner challenge, platform privilege and
+    /// navigation arrow modules that the role, search shop, goods and world map screens open, call
+    /// and test. No module registers under them either.
     /// </summary>
     public class DefineFairyMethod
     {
@@ -2843,5 +2843,10 @@ public class XBModuleDefine
     {
         public const int MODULE_ID = 134;
         public const int UI_TASK = 1;
+    }
+    public class DefineNavigate
+    {
+        public const int MODULE_ID = 135;
+        public const int UI_ARROW = 0;
     }
 }
