@@ -758,6 +758,8 @@ public class RoleHeadModule : ASteinModuleBase
         RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.JumpTargetUI, "JumpSelectUI", typeof(JumpTargetUI), false));
         //地图系统缩放按钮
         RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.MAP_BTN_UI, "MapBtnUI", typeof(MapBtnUI), false));
+        // Opened with the seconds to count down (the union soul screen's remaining time).
+        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.CountDown, "CountDownUI", typeof(CountDownUI), false));
         // Opened by the path guide notice (C0214) with the point to head for.
         RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.MAP_POINTER_DIR, "MapPointerDirUI", typeof(MapPointerDirUI), false));
         // Opened by case 29 with the scene effect name when the container is not yet open.

@@ -14,10 +14,10 @@ namespace ProtoGuildTower
 			set { _rankDesc = value; }
 		}
 
-		private string _remainTime = string.Empty;
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"remainTime", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue("")]
-		public string remainTime
+		private int _remainTime = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"remainTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int remainTime
 		{
 			get { return _remainTime; }
 			set { _remainTime = value; }
