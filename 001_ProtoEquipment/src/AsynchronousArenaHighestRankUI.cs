@@ -104,7 +104,7 @@ public class AsynchronousArenaHighestRankUI : ASteinUIBase
 			NGUITools.SetActive(this.mRewardGo, true);
 			// Only the first reward item is displayed, even if the list holds several.
 			this.rewardIcon.IconID = this.ArenaBattleResultInfo.bestRewardItems[0].goodsBaseItem.commonItem.imageId;
-			this.rewardLabel.text = CommonTools.GetTokenTypeName(this.ArenaBattleResultInfo.bestRewardItems[0].rewardType) + "x" + this.ArenaBattleResultInfo.bestRewardItems[0].rewardNum;
+			this.itemcount.text = CommonTools.GetTokenTypeName(this.ArenaBattleResultInfo.bestRewardItems[0].rewardType) + "x" + this.ArenaBattleResultInfo.bestRewardItems[0].rewardNum;
 		}
 		else
 		{
