@@ -42,9 +42,9 @@ public class WorldJobTests
         Assert.False(characters.HaveCharacter((int)XBActorType.Monster, "5001"));
     }
 
-    static XBActorCharacter SpawnMonster(int id, float x, float z)
+    static XBActorCharacter SpawnMonster(int id, float x, float z, ACTOR_RELATION relation = ACTOR_RELATION.ACTOR_RELATION_ENEMY)
     {
-        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = id, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = x, mapZ = z, moveSpeed = 60000, curHp = 100, maxHp = 100, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_ENEMY } });
+        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = id, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = x, mapZ = z, moveSpeed = 60000, curHp = 100, maxHp = 100, forceRelation = (int)relation } });
         PlayerLoopRunner.Frame();
         return (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, id.ToString());
     }
@@ -332,10 +332,7 @@ public class WorldJobTests
     {
         RoleCharacter role = RoleCharacter.GetInstance();
         Vector3 at = role.GetTransform.position;
-        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5013, roleType = (int)XBActorType.Monster,
-            mapX = at.x + 1f, mapZ = at.z, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_FRIEND, curHp = 10, maxHp = 10 } });
-        PlayerLoopRunner.Frame();
-        XBActorCharacter friend = (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5013");
+        XBActorCharacter friend = SpawnMonster(5013, at.x + 1f, at.z, ACTOR_RELATION.ACTOR_RELATION_FRIEND);
         XBActorCharacter enemy = SpawnMonster(5014, at.x + 30f, at.z);
         try
         {
@@ -383,10 +380,7 @@ public class WorldJobTests
     {
         RoleCharacter role = RoleCharacter.GetInstance();
         Vector3 at = role.GetTransform.position;
-        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 5016, roleType = (int)XBActorType.Monster,
-            mapX = at.x + 3f, mapZ = at.z, forceRelation = (int)ACTOR_RELATION.ACTOR_RELATION_FRIEND, curHp = 10, maxHp = 10 } });
-        PlayerLoopRunner.Frame();
-        XBActorCharacter sprite = (XBActorCharacter)SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Monster, "5016");
+        XBActorCharacter sprite = SpawnMonster(5016, at.x + 3f, at.z, ACTOR_RELATION.ACTOR_RELATION_FRIEND);
         AutoFightManager.GetInst().SetAutoFightState(true, true);
         try
         {
