@@ -88,6 +88,15 @@ public class SteinSceneCamManager : MonoBehaviour
     }
 
     /// <summary>
+    /// Setups the Main camera setting
+    /// when instant is true the tween setting will only take effect once
+    /// </summary>
+    public void SetupMainCam(SteinTweenType camType, Hashtable ht, bool instant = true)
+    {
+        MainCamera.SetupCameraTween(camType, ht, instant);
+    }
+
+    /// <summary>
     /// Sets the main cam parameter.
     /// </summary>
     public void SetMainCamParam(SteinTweenParamType type, object param)
