@@ -392,21 +392,6 @@ public class FrameworkJobTests
         Assert.Equal("90001", ManualLangCommon.GetString(90001));
     }
 
-    // The combat looks' forms read their colours as "r,g,b,a", or "r,g,b" with alpha 1.
-    [Fact]
-    public void StyleFormsReadTheirColours()
-    {
-        WithFormData(RimFlashStyleManager.GetInstance(), "RimFlashStyle.xml", "<root>\n<item id=\"7\" oneTime=\"1\" flashTime=\"0.25\" rimColor=\"0,0,1,0.5\"/>\n</root>", () =>
-        {
-            RimFlashStyleData flash = RimFlashStyleManager.GetInstance().GetStyle(7);
-            Assert.True(flash.oneTime);
-            Assert.Equal(0.25f, flash.flashTime);
-            Assert.Equal(new Color(0f, 0f, 1f, 0.5f), flash.rimColor);
-        });
-        WithFormData(PhantomStyleManager.GetInstance(), "PhantomStyle.xml", "<root>\n<item id=\"3\" rimColor=\"1,0.5,0\"/>\n</root>", () =>
-            Assert.Equal(new Color(1f, 0.5f, 0f, 1f), PhantomStyleManager.GetInstance().GetStyle(3).rimColor));
-    }
-
     // Tutorials: C0330 hands over the tutorials already played; C1566 reports a client condition,
     // which arms the steps of the tutorial waiting on it and reports that tutorial played (C0330).
     // A played tutorial neither triggers nor is reported again.

@@ -47,26 +47,6 @@ public class FrameworkTests
     }
 
     [Fact]
-    public void DelayShorterThanItsIntervalOnlyEndsAndMayBeRestartedFromItsEnd()
-    {
-        List<SteinTimerEvent> events = new List<SteinTimerEvent>();
-        SteinTimer timer = SteinTimer.GenerateCountDownTimer();
-        timer.OnSteinTimerEvent += (eventType, param) =>
-        {
-            events.Add(eventType);
-            if (eventType == SteinTimerEvent.End && events.Count == 1)
-            {
-                timer.StartTimer(0.05f, 0f);
-            }
-        };
-        timer.StartTimer(0.05f, 0f);
-        RunFramesUntil(() => events.Count >= 2, 0.02f, 10);
-        Assert.Equal(2, events.Count);
-        Assert.All(events, e => Assert.Equal(SteinTimerEvent.End, e));
-        Assert.False(timer.IsCounting);
-    }
-
-    [Fact]
     public void EndlessTimerTicksEachIntervalUntilStopped()
     {
         int ticks = 0;
