@@ -493,14 +493,14 @@ public sealed class GameMainQuestManager
         }
         else if (!string.IsNullOrEmpty(notify.roleQuest.questBaseItem.acceptItem.picTitle))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
                 notify.roleQuest.questBaseItem.acceptItem);
         }
         else if (notify.roleQuest.questBaseItem.acceptItem.noticeItem != null)
         {
 			PlayerGuideManager.GetInstance().PlayAccpetQuestGuide(notify.roleQuest.questId);
 			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice, 
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, 
                 notify.roleQuest.questBaseItem.acceptItem.noticeItem);
         }
         else
@@ -1107,7 +1107,7 @@ public sealed class GameMainQuestManager
                 {
                     mePlayer.questManager.curQuestId = notify.quest.questId;
                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice,
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
                         mePlayer.questManager);
                 }
                 else
@@ -1120,14 +1120,14 @@ public sealed class GameMainQuestManager
                     }
                     else if (!string.IsNullOrEmpty(curItem.questBaseItem.submitItem.picTitle))
                     {
-                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice,
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
                             curItem.questBaseItem.submitItem);
                         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
                     }
                     else if (curItem.questBaseItem.submitItem.noticeItem != null)
                     {
                         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
-                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice,
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
                             curItem.questBaseItem.submitItem.noticeItem);
                     }
                 }
@@ -1151,14 +1151,14 @@ public sealed class GameMainQuestManager
                 }
                 else if (!string.IsNullOrEmpty(curItem.questBaseItem.submitItem.picTitle))
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice,
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
                         curItem.questBaseItem.submitItem);
                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
                 }
                 else if (curItem.questBaseItem.submitItem.noticeItem != null)
                 {
                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.Play_Notice,
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
                         curItem.questBaseItem.submitItem.noticeItem);
                 }
                 else
