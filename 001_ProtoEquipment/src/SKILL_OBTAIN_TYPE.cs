@@ -1,8 +1,9 @@
 /// <summary>
-/// How a skill is obtained, as set in skillObtainMethod.
+/// How a skill is obtained, as set in skillObtainMethod; 0, which every skill has unless the
+/// server says otherwise, is an ordinary skill.
 /// </summary>
 public enum SKILL_OBTAIN_TYPE
 {
-    SHAPE = 0,
+    SHAPE = 1,
     ICECEPT,
 }

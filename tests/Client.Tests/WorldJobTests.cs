@@ -326,12 +326,16 @@ public class WorldJobTests
     }
 
     // Around the role a sprite within the select radius (20) becomes its target; turned on by hand,
-    // auto-fight looks much further (65) and only ever picks an enemy, passing over a nearer friend.
+    // auto-fight looks much further (65) and only ever picks an enemy, passing over a nearer friend,
+    // and walks up to it within its skill's range before casting, reporting the stop (213).
     [Fact]
     public void AutoFightTargetsTheNearestEnemyNotANearerFriend()
     {
         RoleCharacter role = RoleCharacter.GetInstance();
         Vector3 at = role.GetTransform.position;
+        role.AddSkill(GameRolePlayer.SkillListType.NormalSkill, new XBSkillInfo(new RoleSkillItem { skillId = 1101, index = 1,
+            skillHoldType = (int)SKILL_ACTION_TYPE.NORMAL, targetType = (int)TARGET_TYPE.TARGET_TYPE_ENEMY, maxDistance = 3 }));
+        role.RolePlayer.ChangeActiveSkillList(GameRolePlayer.SkillListType.NormalSkill);
         XBActorCharacter friend = SpawnMonster(5013, at.x + 1f, at.z, ACTOR_RELATION.ACTOR_RELATION_FRIEND);
         XBActorCharacter enemy = SpawnMonster(5014, at.x + 30f, at.z);
         try
@@ -343,6 +347,10 @@ public class WorldJobTests
             for (int i = 0; i < 10; i++) PlayerLoopRunner.Frame();
             Assert.True(AutoFightManager.GetInst().IsAutoFight);
             Assert.Same(enemy, role.Target);
+            Assert.True(role.RoleCombatController.approacher.Active);
+            for (int i = 0; i < 300 && role.RoleCombatController.approacher.Active; i++) PlayerLoopRunner.Frame();
+            Assert.InRange(Vector3.Distance(role.GetTransform.position, enemy.GetTransform.position), 0f, 3f);
+            Assert.Equal(role.GetTransform.position.x, Sent<C0213_WalkSynchStopReqMessage>(213).mapX, 2);
 
             AutoFightManager.GetInst().SetAutoFightState(false);
             Assert.False(AutoFightManager.GetInst().IsAutoFight);
@@ -350,6 +358,7 @@ public class WorldJobTests
         finally
         {
             AutoFightManager.GetInst().SetAutoFightState(false);
+            role.RoleCombatController.combatSkillList.RemoveSkill(1101);
             role.SetTarget(null);
             Remove(5013);
             Remove(5014);
