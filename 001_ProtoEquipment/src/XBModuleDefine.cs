@@ -581,7 +581,7 @@ public class XBModuleDefine
         public const int Opt_GuideClose = 8;
         public const int Opt_UpdateShop = 10;
         public const int Opt_RefreshUpdateShop = 11;
-        public const int Opt_OpenBuyCommonUI = 12;
+        public const int Opt_OpenBuyCommonUI = 3;
         public const int OP_PRELOAD = 999;
     }
 
