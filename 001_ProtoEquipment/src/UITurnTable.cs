@@ -120,6 +120,8 @@ public class UITurnTable : ASteinUIBase
         if (param != null && param is ProtoLottery.C0935_LotteryPanelRespMessage)
         {
             mServerData = param as ProtoLottery.C0935_LotteryPanelRespMessage;
+            optionItems.Clear();
+            optionItems.AddRange(mServerData.optionList);
         }
 
 

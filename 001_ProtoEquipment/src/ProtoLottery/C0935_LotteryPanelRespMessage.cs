@@ -107,6 +107,13 @@ namespace ProtoLottery
 			get { return _winList; }
 		}
 
+		private readonly global::System.Collections.Generic.List<global::ProtoLottery.LotteryOptionItem> _optionList = new global::System.Collections.Generic.List<global::ProtoLottery.LotteryOptionItem>();
+		[global::ProtoBuf.ProtoMember(13, Name=@"optionList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<global::ProtoLottery.LotteryOptionItem> optionList
+		{
+			get { return _optionList; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
