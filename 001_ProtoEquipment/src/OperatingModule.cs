@@ -444,6 +444,7 @@ public class OperatingModule : ASteinModuleBase
         this.RegistUI(new UIRegisttryData(62, "LimitActivityRaffle", typeof(LimitActivityRaffleUI), false));
         this.RegistUI(new UIRegisttryData(63, "LimitActivityReach", typeof(LimitActivityReachUI), false));
         this.RegistUI(new UIRegisttryData(64, "LimitActivityRanking", typeof(LimitActivityRankingUI), false));
+        this.RegistUI(new UIRegisttryData(65, "LimitActivityGoal", typeof(LimitActivityGoalUI), false));
         this.RegistUI(new UIRegisttryData(66, "LimitActivityExchange", typeof(LimitActivityExchangeUI), false));
         this.RegistUI(new UIRegisttryData(69, "LimitActivityExchangeBox", typeof(LimitActivityExchangeUI), false));
         this.RegistUI(new UIRegisttryData(70, "FriendsRecallMainUI", typeof(FriendsRecallMainUI), false));

@@ -19,6 +19,7 @@ public class QuestJiGuanSuoModule : ASteinModuleBase
         RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestJiGuanSuo.UI_JiGuanSuo, "JiGuanSuoUI", typeof(QuestJiGuanSuoUI), false));
         //真气动画界面
         RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestJiGuanSuo.UI_TranTexture4, "QuestTranTextureUI4", typeof(QuestTransTextureUI4), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, "QuestGameOverUI", typeof(QuestGameOverUI), false));
 
     }
     public override int ModuleID
