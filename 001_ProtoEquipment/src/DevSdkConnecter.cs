@@ -47,6 +47,9 @@ public class DevSdkConnecter : SDKConnecterBase
 
     public override void CallSDKLogin()
     {
+        // The account form's user name and password: the password is the token the gateway checks.
+        ClientUserData.CurUser.sdkToken = ClientUserData.CurUser.password;
+        InvokeLoginSuccessEvent(GenerateLoginResult());
     }
 
     public override void CallSDKLoginBtn(string dParam, bool bEmuIos = false)

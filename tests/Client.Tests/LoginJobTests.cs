@@ -221,21 +221,22 @@ public class LoginJobTests : IDisposable
         Assert.Equal("Brin", RoleCharacter.GetInstance().RolePlayer.Name);
     }
 
-    // The gateway refuses a password other than the one the passport first logged in with: the
-    // client keeps no token, counts the failed login and shows the gateway's reason; the next
-    // accepted login clears the count.
+    // The account form's login button logs in with the typed password, which the gateway refuses
+    // when it is not the one the passport first logged in with: the client keeps no token, counts
+    // the failed login and shows the gateway's reason; the next accepted login clears the count.
     [Fact]
-    public void AGatewayRefusalLeavesNoTokenCountsTheFailureAndShowsItsReason()
+    public void TheLoginButtonsWrongPasswordLeavesNoTokenCountsTheFailureAndShowsItsReason()
     {
         string password = ClientUserData.CurUser.sdkToken;
-        PreloadFinished();
+        LoginUI login = PreloadFinished();
         Albenor.Commons.Configuration config = Albenor.Commons.Configuration.GetGlobalConfiguration();
         int failures = config.GetInt("FailLoginTick", 0);
         try
         {
-            ClientUserData.CurUser.sdkToken = "another device's password";
+            login.transform.Find("Login/username").GetComponent<UIInput>().value = ClientUserData.CurUser.userName;
+            login.transform.Find("Login/password").GetComponent<UIInput>().value = "another device's password";
             ClientUserData.CurUser.authToken = null;
-            SteinModuleManager.GetInstance().CallModule(DefineMainMenu.MODULE_ID, DefineMainMenu.OP_PRELOAD_FINISH, null);
+            Click(login, "Login/LoginButton");
             FramesUntil(() => config.GetInt("FailLoginTick", 0) == failures + 1);
             Assert.Null(ClientUserData.CurUser.authToken);
             FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 0) &&
