@@ -123,7 +123,7 @@ public class LanguaSwitchItem : ASUIItemBase
                 configuration.SetString("GameLanguage", GameLangDataForm.sCurLanguage);
                 configuration.Save();
                 SDKConnecterRoot.CallSDKSetLanguage(GameLangDataForm.sCurLanguage);
-                SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineMainMenu.MODULE_ID).ApplyLang();
+                SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineMainMenu.MODULE_ID)?.ApplyLang();
                 // QHWWEB builds log out through the SDK; all others return to the main screen
                 // through ReleaseTest.
                 if (SDKConnecterRoot.SDKType == GameOperatorType.QHWWEB)
