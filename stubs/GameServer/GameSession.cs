@@ -1,4 +1,4 @@
-// Stand-in for the game's server: one client connection in the client's framing (a 2-byte big-endian length counting itself, or 0 and a 4-byte length counting the 6 header bytes, then a ProtoPacket.Packet), answering login, clock, role create, role enter, map enter and back-to-role-select.
+// Stand-in for the game's server: one client connection in the client's framing (a 2-byte big-endian length counting itself, or 0 and a 4-byte length counting the 6 header bytes, then a ProtoPacket.Packet), answering login, clock, role create, role enter, map enter (with the map's transfer points) and back-to-role-select.
 using System;
 using System.IO;
 using ProtoBase;
@@ -30,19 +30,27 @@ namespace GameServer
                 object answer = Answer(packet.id, packet.data);
                 if (answer == null)
                     continue;
+                // Entering the map brings the map's transfer points (207) first, as a notification.
+                if (packet.id == 203)
+                    Write(stream, -207, 0, 0, TransferPoints());
                 // The answer travels under the negated command number; a request (msgType 1)
                 // gets a response with its sequence, a notification a notification.
-                ProtoPacket.Packet reply = new ProtoPacket.Packet();
-                reply.id = -packet.id;
-                reply.msgType = packet.msgType;
-                reply.seq = packet.seq;
-                using (MemoryStream body = new MemoryStream())
-                {
-                    ProtoBuf.Serializer.NonGeneric.Serialize(body, answer);
-                    reply.data = body.ToArray();
-                }
-                WritePacket(stream, reply);
+                Write(stream, -packet.id, packet.msgType, packet.seq, answer);
             }
+        }
+
+        private static void Write(Stream stream, int id, int msgType, int seq, object message)
+        {
+            ProtoPacket.Packet reply = new ProtoPacket.Packet();
+            reply.id = id;
+            reply.msgType = msgType;
+            reply.seq = seq;
+            using (MemoryStream body = new MemoryStream())
+            {
+                ProtoBuf.Serializer.NonGeneric.Serialize(body, message);
+                reply.data = body.ToArray();
+            }
+            WritePacket(stream, reply);
         }
 
         private object Answer(int commandId, byte[] data)
@@ -149,6 +157,7 @@ namespace GameServer
             resp.camp = role.Camp;
             resp.level = role.Level;
             resp.createTime = role.CreateTime;
+            resp.bipResId = ServerState.RoleBipResId;
             // The role enters at full health (attributes 0 HP and 2 max HP, as the client numbers them).
             foreach (int type in new[] { 0, 2 })
                 resp.attriList.Add(new ProtoCommon.AttriTypeValueItem { attriType = type, attriValue = ServerState.StartHp });
@@ -167,6 +176,14 @@ namespace GameServer
                 status = 1, mapId = ServerState.StartMapId, mapName = ServerState.StartMapName, sceneResId = ServerState.StartSceneId,
                 mapX = ServerState.StartX, mapZ = ServerState.StartZ, curHp = ServerState.StartHp,
             };
+        }
+
+        /// <summary>The one map in the world map's list; no transfer point leads from it to another.</summary>
+        private static C0207_MapJumpPointDataNotifyMessage TransferPoints()
+        {
+            C0207_MapJumpPointDataNotifyMessage points = new C0207_MapJumpPointDataNotifyMessage();
+            points.worldMapInfoItemList.Add(new WorldMapInfoItem { mapId = ServerState.StartMapId, mapName = ServerState.StartMapName });
+            return points;
         }
 
         private static long Now()

@@ -27,6 +27,8 @@ namespace GameServer
         public const string StartMapName = "Start";
         public const int StartSceneId = 1;
         public const float StartX = 50f, StartZ = 50f;
+        /// <summary>The one look every role has: its model (bip), the first of the login line-up's models.</summary>
+        public const int RoleBipResId = 31139;
 
         public class Account
         {

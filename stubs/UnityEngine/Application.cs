@@ -45,7 +45,7 @@ namespace UnityEngine
         static string Setting(string variable, string fallback)
         {
             string v = Environment.GetEnvironmentVariable(variable);
-            return string.IsNullOrEmpty(v) ? fallback : v.TrimEnd('/', '\\');
+            return string.IsNullOrEmpty(v) ? fallback : Path.GetFullPath(v).TrimEnd('/', '\\');
         }
 
         public static string dataPath { get { return Setting("UNITY_DATA_PATH", Path.Combine(Root, "Assets")); } }
