@@ -130,14 +130,7 @@ public class LoginJobTests : IDisposable
     [Fact]
     public void InTheWorldAMeleeApplyCountsOnTheMeleePanelUntilItsCancel()
     {
-        LoginUI login = PreloadFinished();
-        RoleMadeElsewhere(ClientUserData.CurUser.authToken, "Cato");
-        Click(login, "PlayButton");
-        FramesUntil(() => IsOpen(DefineMainMenu.SELECT_ROLE));
-        Click(Opened<SelectCharacterUI>(DefineMainMenu.SELECT_ROLE), "EnterButton");
-        FramesUntil(() => GameMainRoleEnterManager.GetInstance().IsJoinStateInGame());
-        MapLoadEnds();
-
+        EnterTheWorld();
         Deliver(280, new ProtoMelee.C0280_MeleePanelRespMessage { remainTime = 300, goodsItem = new ProtoGoodsCommon.TokenAndGoodsItem() });
         FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(DefineTombKing2.MODULE_ID, DefineTombKing2.UI_MAIN));
         Transform count = SteinModuleManager.GetInstance().GetOpennedUi(DefineTombKing2.MODULE_ID, DefineTombKing2.UI_MAIN).transform.Find("matchTimeLbl");
@@ -145,6 +138,60 @@ public class LoginJobTests : IDisposable
         FramesUntil(() => count.GetComponent<UILabel>().text.EndsWith("00:01"));
         Deliver(284, new ProtoMelee.C0284_MeleeApplyCancelRespMessage { info = "Left." });
         Assert.Equal("", count.GetComponent<UILabel>().text);
+    }
+
+    // In the world, a shop goods tile's buy button opens the buy screen, whose buy button asks for the goods from its shop.
+    [Fact]
+    public void InTheWorldBuyingAShopGoodsAsksForItFromItsShop()
+    {
+        EnterTheWorld();
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        ProtoGoodsCommon.GoodsBaseItem goods = new ProtoGoodsCommon.GoodsBaseItem();
+        goods.commonItem = new ProtoGoodsCommon.GoodsCommonItem { goodsId = 2201, name = "helm" };
+        ProtoShop.ShopItemInfoItem helm = new ProtoShop.ShopItemInfoItem { itemId = 42, goodsBaseItem = new ProtoGoodsCommon.GoodsBaseNumItem { item = goods, num = 1 } };
+        helm.consumeTokens.Add(new ProtoShop.ShopTokenItem { tokenId = 1, price = 25 });
+        ProtoShop.C0470_ShopInfoRespMessage shop = new ProtoShop.C0470_ShopInfoRespMessage { state = 1, shopId = 5 };
+        shop.shopItemInfoItemList.Add(helm);
+        Deliver(470, shop);
+        FramesUntil(() => modules.IsOpen(DefineShop.MODULE_ID, DefineShop.UI_MAIN));
+        modules.GetOpennedUi(DefineShop.MODULE_ID, DefineShop.UI_MAIN).GetComponentInChildren<GoodsItem>().buyObj.SendMessage("OnClick");
+        FramesUntil(() => modules.IsOpen(DefineShop.MODULE_ID, DefineShop.UI_BUY));
+        Click(modules.GetOpennedUi(DefineShop.MODULE_ID, DefineShop.UI_BUY), "BuyButton");
+        ProtoShop.C0471_ShopGoodsBuyReqMessage buy = Sent<ProtoShop.C0471_ShopGoodsBuyReqMessage>(471);
+        Assert.Equal(new[] { 5, 42 }, new[] { buy.shopId, buy.itemId });
+    }
+
+    // In the world, the lucky draw answer's options show their costs and the many-draw button asks for the second's times.
+    [Fact]
+    public void InTheWorldTheLuckyDrawOptionsShowTheirCostsAndTheManyDrawAsksForItsTimes()
+    {
+        EnterTheWorld();
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        // The turntable closes the operating module's screens as it builds: that module is loaded first.
+        Deliver(2810, new ProtoMarket.C2810_MarketListRespMessage { panelType = 0 });
+        FramesUntil(() => modules.IsOpen(DefineOperating.MODULE_ID, DefineOperating.UI_MAIN));
+        ProtoLottery.C0935_LotteryPanelRespMessage panel = new ProtoLottery.C0935_LotteryPanelRespMessage { lotteryId = 7 };
+        panel.optionList.Add(new ProtoLottery.LotteryOptionItem { times = 1, tokenId = 1, tokenValue = 100 });
+        panel.optionList.Add(new ProtoLottery.LotteryOptionItem { times = 10, tokenId = 1, tokenValue = 900 });
+        Deliver(935, panel);
+        FramesUntil(() => modules.IsOpen(DefineLuckyDraw.MODULE_ID, DefineLuckyDraw.UI_MAIN));
+        ASteinUIBase table = modules.GetOpennedUi(DefineLuckyDraw.MODULE_ID, DefineLuckyDraw.UI_MAIN);
+        Assert.EndsWith("x100", table.transform.Find("consumeNumLabel").GetComponent<UILabel>().text);
+        Assert.EndsWith("x900", table.transform.Find("moreLabel").GetComponent<UILabel>().text);
+        Click(table, "Button002");
+        Assert.Equal(10, Sent<ProtoLottery.C0939_LotteryPrepareReqMessage>(939).times);
+    }
+
+    // Role select's enter button takes a role made earlier into the world.
+    void EnterTheWorld()
+    {
+        LoginUI login = PreloadFinished();
+        RoleMadeElsewhere(ClientUserData.CurUser.authToken, "Cato");
+        Click(login, "PlayButton");
+        FramesUntil(() => IsOpen(DefineMainMenu.SELECT_ROLE));
+        Click(Opened<SelectCharacterUI>(DefineMainMenu.SELECT_ROLE), "EnterButton");
+        FramesUntil(() => GameMainRoleEnterManager.GetInstance().IsJoinStateInGame());
+        MapLoadEnds();
     }
 
     // The map's scene load stops at the scene's own objects; its end (LoadComplete), as
