@@ -238,13 +238,13 @@ public sealed class GameMainQuestManager
                         var msg = notification.GetData<C0591_QuestSecretPanelRespMessage>();
                         // The first secret-panel reply opens the secret UI. Later replies, while
                         // it is open, open the practice UI instead.
-                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.UI_MAIN))
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.OpenQuestSecretUI))
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.UI_MAIN, msg);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.OpenQuestSecretUI, msg);
                         }
                         else
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.UI_OPEN_EXTRA_REWARD_UI, msg);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.OpenQuestSecretPracticeUI, msg);
                         }
                     }
                     break;
@@ -253,7 +253,7 @@ public sealed class GameMainQuestManager
                         var msg = notification.GetData<C0590_QuestSecretRefreshRespMessage>();
                         if (msg.success)
                         {
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.UPDATE_DETAIL, msg);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.PracticeSecretRefresh, msg);
                         }
                         else
                         {
@@ -409,8 +409,8 @@ public sealed class GameMainQuestManager
             SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
             return;
         }
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.UI_MAIN))
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.UI_MAIN);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.OpenQuestSecretUI))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.OpenQuestSecretUI);
         GameRolePlayer rolePlayer = RoleCharacter.GetInstance().RolePlayer;
         // The accepted quest is removed from the can-accept list and any earlier copy with the
         // same id is removed before it is added. Re-accepting therefore never leaves two entries.
@@ -541,7 +541,7 @@ public sealed class GameMainQuestManager
                 }
 				if(notify.roleQuest.questBaseItem.type == (int)QuestType.relation)
 				{
-					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.PREPARE, notify.roleQuest.questId);
+					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.OpenQuestSecretUIOnQuest, notify.roleQuest.questId);
 				}
 			}
         }
@@ -943,7 +943,7 @@ public sealed class GameMainQuestManager
         RoleQuestItem item = RoleCharacter.GetInstance().RolePlayer.questManager.FindQuestById(resp.questId);
         if (item.questBaseItem.type == (int)QuestType.relation)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, (int)XBModuleDefine.DefineTreasure.OP_OPEN_EXTRA_REWARD, resp);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.CancelXuanshang, resp);
         }
         RoleCharacter.GetInstance().RolePlayer.questManager.RemoveQuestById(resp.questId);
         

@@ -2849,4 +2849,18 @@ public class XBModuleDefine
         public const int MODULE_ID = 135;
         public const int UI_ARROW = 0;
     }
+    /// <summary>
+    /// ID 136: the treasure box, the quest-secret (bounty) module whose screens read C0591 and C0590,
+    /// which the quest manager opens, calls and closes. No module registers under it either.
+    /// </summary>
+    public class DefineTreasureBox
+    {
+        public const int MODULE_ID = 136;
+        public const int OpenQuestSecretUI = 0;
+        public const int OpenQuestSecretPracticeUI = 1;
+
+        public const int PracticeSecretRefresh = 1;
+        public const int OpenQuestSecretUIOnQuest = 2;
+        public const int CancelXuanshang = 3;
+    }
 }
