@@ -164,7 +164,8 @@ namespace GameServer
             resp.serverClock = Now();
             resp.clockCycle = 60000;
             resp.serverTimeZone = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalHours;
-            resp.mapItem = new MapBaseItem { mapId = ServerState.StartMapId, mapName = ServerState.StartMapName, mapResId = ServerState.StartSceneId };
+            // The one map shows the small map and lets it be tapped, so the small and world maps open.
+            resp.mapItem = new MapBaseItem { mapId = ServerState.StartMapId, mapName = ServerState.StartMapName, mapResId = ServerState.StartSceneId, showSmallMap = true, canSmallMapClick = true };
             return resp;
         }
 

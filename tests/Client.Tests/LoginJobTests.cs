@@ -182,6 +182,19 @@ public class LoginJobTests : IDisposable
         Assert.Equal(10, Sent<ProtoLottery.C0939_LotteryPrepareReqMessage>(939).times);
     }
 
+    // In the world, the role head's small map is shown and a tap on it opens the world map.
+    [Fact]
+    public void InTheWorldTheSmallMapOpensTheWorldMap()
+    {
+        EnterTheWorld();
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        FramesUntil(() => modules.IsOpen(DefineRoleHead.MODULE_ID, DefineRoleHead.UI_MAIN));
+        Transform smallMap = modules.GetOpennedUi(DefineRoleHead.MODULE_ID, DefineRoleHead.UI_MAIN).transform.Find("smallMap");
+        Assert.True(smallMap.gameObject.activeInHierarchy);
+        smallMap.Find("SmallMap").gameObject.SendMessage("OnClick");
+        FramesUntil(() => modules.IsOpen(DefineSmallMap.MODULE_ID, DefineSmallMap.UI_WorldMap));
+    }
+
     // Role select's enter button takes a role made earlier into the world.
     void EnterTheWorld()
     {
