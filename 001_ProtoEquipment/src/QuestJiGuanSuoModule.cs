@@ -11,7 +11,7 @@ public class QuestJiGuanSuoModule : ASteinModuleBase
 
 
     /// <summary>
-    /// Registers the lock screen and its animation screen under this module.
+    /// Registers the lock screen, its animation screen and the game-over screen under this module.
     /// </summary>
     protected override void RegistUIs()
     {
