@@ -89,7 +89,7 @@ public class GoalTmp : ASUIItemBase
             marketId = openedUi.mMsg2831.baseItem.marketId,
             condId = this.mItem.condId
         };
-        Notification message = GameServerHelper.GetInstance().GetMessage(0xb20);
+        Notification message = GameServerHelper.GetInstance().GetMessage(0xb10);
         message.SetData<C2832_MarketGoalRewardReqMessage>(data);
         GameServerHelper.GetInstance().SendMessage(message);
     }

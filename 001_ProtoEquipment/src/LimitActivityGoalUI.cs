@@ -61,6 +61,17 @@ public class LimitActivityGoalUI : ASteinUIBase
     public override void OnOpenComplete()
     {
         base.OnOpenComplete();
+        GoalTmp tmp = SteinGeneralUtils.EnsureComponent<GoalTmp>(Module.LoadGameObject("GoalTmp"));
+        mContain.SetPrefab(tmp);
+        mContain.SetContents(mMsg2831.goalCondItems.ToArray(), -1);
+        mContain.container.Reposition();
+        mTime.text = "[524E66FF]" + mMsg2831.baseItem.times;
+    }
+
+    public override void OnCloseComplete()
+    {
+        base.OnCloseComplete();
+        mContain.container.Clear();
     }
 
 

@@ -182,6 +182,34 @@ public class LoginJobTests : IDisposable
         Assert.Equal(10, Sent<ProtoLottery.C0939_LotteryPrepareReqMessage>(939).times);
     }
 
+    // In the world, the limited goal answer over the operating list shows a row a goal with its state and the event's
+    // time; the claimable row's button claims its goal of the event, and the claim's reply marks that row claimed.
+    [Fact]
+    public void InTheWorldTheLimitedGoalsShowTheirStatesAndTheClaimableOneAsksForItsGoal()
+    {
+        EnterTheWorld();
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        Deliver(2810, new ProtoMarket.C2810_MarketListRespMessage { panelType = 0 });
+        FramesUntil(() => modules.IsOpen(DefineOperating.MODULE_ID, DefineOperating.UI_MAIN));
+        ProtoMarket.C2831_MarketGoalDetailRespMessage goals = new ProtoMarket.C2831_MarketGoalDetailRespMessage { baseItem = new ProtoMarket.MarketBaseItem { marketId = 8, times = "3 days" } };
+        goals.goalCondItems.Add(new ProtoMarket.MarketGoalCondItem { condId = 500, tokenGoodsItem = new ProtoGoodsCommon.TokenAndGoodsItem() });
+        goals.goalCondItems.Add(new ProtoMarket.MarketGoalCondItem { condId = 900, rewardState = 1, tokenGoodsItem = new ProtoGoodsCommon.TokenAndGoodsItem() });
+        goals.goalCondItems[1].tokenGoodsItem.tokens.Add(new ProtoCommon.TokenTypeValueItem { type = 1, num = 50 });
+        Deliver(2831, goals);
+        FramesUntil(() => modules.IsOpen(DefineOperating.MODULE_ID, DefineOperating.UI_LIMIT_GOAL));
+        ASteinUIBase screen = modules.GetOpennedUi(DefineOperating.MODULE_ID, DefineOperating.UI_LIMIT_GOAL);
+        GoalTmp[] rows = screen.GetComponentsInChildren<GoalTmp>();
+        Converter<GoalTmp, bool[]> shown = row => Array.ConvertAll(new[] { "NotReached", "ButtonReceive", "AlreadyReceive" }, name => row.transform.Find(name).gameObject.activeSelf);
+        Assert.Equal(new[] { new[] { true, false, false }, new[] { false, true, false } }, Array.ConvertAll(rows, shown));
+        Assert.Equal("50", rows[1].GetComponentInChildren<LimitActivityGoods>().transform.Find("COUNT").GetComponent<UILabel>().text);
+        Assert.Equal("[524E66FF]3 days", screen.transform.Find("Time").GetComponent<UILabel>().text);
+        rows[1].transform.Find("ButtonReceive").gameObject.SendMessage("OnClick");
+        ProtoMarket.C2832_MarketGoalRewardReqMessage claim = Sent<ProtoMarket.C2832_MarketGoalRewardReqMessage>(2832);
+        Assert.Equal(new[] { 8, 900 }, new[] { claim.marketId, claim.condId });
+        Deliver(2832, new ProtoMarket.C2832_MarketGoalRewardRespMessage { status = 1, condId = 900 });
+        Assert.Equal(new[] { false, false, true }, shown(rows[1]));
+    }
+
     // Role select's enter button takes a role made earlier into the world.
     void EnterTheWorld()
     {
