@@ -433,4 +433,29 @@ public class QuestJobTests
         Quests.ProcessQuest(quest);
         Assert.Equal(4, Sent<ProtoClimb.C0260_ClimbPanelReqMessage>(260).id);
     }
+
+    // The role head (open in the world) shows its queued screens one at a time: an accepted
+    // chapter title shows first, and when the chapter has closed itself the gameplay notice
+    // accepted after it shows.
+    [Fact]
+    public void ClosedChapterShowsTheNoticeQueuedAfterIt()
+    {
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        int quest = XBModuleDefine.DefineQuest.MODULE_ID;
+        modules.OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN);
+        FramesUntil(() => modules.IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN));
+        RoleQuestItem chapter = Held(1101, 2, QuestState.Accepted);
+        chapter.questBaseItem.acceptItem = new QuestStateItem { picTitle = "Chapter one", picText = "a;b" };
+        RoleQuestItem notice = Held(1102, 2, QuestState.Accepted);
+        notice.questBaseItem.acceptItem = new QuestStateItem { noticeItem = new QuestStateNoticeItem { rightImgId = "trailer" } };
+        Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = true, roleQuest = chapter });
+        Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = true, roleQuest = notice });
+
+        FramesUntil(() => modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_Chapter));
+        Assert.False(modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER));
+        FramesUntil(() => modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER));
+        Assert.False(modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_Chapter));
+        modules.CloseUI(quest, XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER);
+        FramesUntil(() => !modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER));
+    }
 }
