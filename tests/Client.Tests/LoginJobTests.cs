@@ -168,8 +168,7 @@ public class LoginJobTests : IDisposable
         EnterTheWorld();
         SteinModuleManager modules = SteinModuleManager.GetInstance();
         // The turntable closes the operating module's screens as it builds: that module is loaded first.
-        Deliver(2810, new ProtoMarket.C2810_MarketListRespMessage { panelType = 0 });
-        FramesUntil(() => modules.IsOpen(DefineOperating.MODULE_ID, DefineOperating.UI_MAIN));
+        OperatingListOpens();
         ProtoLottery.C0935_LotteryPanelRespMessage panel = new ProtoLottery.C0935_LotteryPanelRespMessage { lotteryId = 7 };
         panel.optionList.Add(new ProtoLottery.LotteryOptionItem { times = 1, tokenId = 1, tokenValue = 100 });
         panel.optionList.Add(new ProtoLottery.LotteryOptionItem { times = 10, tokenId = 1, tokenValue = 900 });
@@ -202,8 +201,7 @@ public class LoginJobTests : IDisposable
     {
         EnterTheWorld();
         SteinModuleManager modules = SteinModuleManager.GetInstance();
-        Deliver(2810, new ProtoMarket.C2810_MarketListRespMessage { panelType = 0 });
-        FramesUntil(() => modules.IsOpen(DefineOperating.MODULE_ID, DefineOperating.UI_MAIN));
+        OperatingListOpens();
         ProtoMarket.C2831_MarketGoalDetailRespMessage goals = new ProtoMarket.C2831_MarketGoalDetailRespMessage { baseItem = new ProtoMarket.MarketBaseItem { marketId = 8, times = "3 days" } };
         goals.goalCondItems.Add(new ProtoMarket.MarketGoalCondItem { condId = 500, tokenGoodsItem = new ProtoGoodsCommon.TokenAndGoodsItem() });
         goals.goalCondItems.Add(new ProtoMarket.MarketGoalCondItem { condId = 900, rewardState = 1, tokenGoodsItem = new ProtoGoodsCommon.TokenAndGoodsItem() });
@@ -221,6 +219,13 @@ public class LoginJobTests : IDisposable
         Assert.Equal(new[] { 8, 900 }, new[] { claim.marketId, claim.condId });
         Deliver(2832, new ProtoMarket.C2832_MarketGoalRewardRespMessage { status = 1, condId = 900 });
         Assert.Equal(new[] { false, false, true }, shown(rows[1]));
+    }
+
+    // The operating list's answer opens its screen, and with it the operating module.
+    static void OperatingListOpens()
+    {
+        Deliver(2810, new ProtoMarket.C2810_MarketListRespMessage { panelType = 0 });
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(DefineOperating.MODULE_ID, DefineOperating.UI_MAIN));
     }
 
     // Role select's enter button takes a role made earlier into the world.
