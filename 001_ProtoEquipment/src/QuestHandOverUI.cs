@@ -857,7 +857,7 @@ public class QuestHandOverUI : ASteinUIBase
 			mEff = null;
 		}
 		mIntro2Contain.container.Clear();
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT, gameQuestManager);
 	}
 	private void HandleOnOpenCardTimerEvent(SteinTimerEvent eventType, float[] paramArray)
 	{

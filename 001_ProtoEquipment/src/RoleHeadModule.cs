@@ -654,7 +654,7 @@ public class RoleHeadModule : ASteinModuleBase
                 {
                     if (roleHeadUI != null)
                     {
-                        roleHeadUI.NextSpecialUI();
+                        roleHeadUI.NextSpecialUI(param);
                     }
 
                     break;

@@ -431,9 +431,11 @@ public partial class RoleHeadUI : ASteinUIBase
         }
     }
 
-    public void NextSpecialUI()
+    public void NextSpecialUI(object param)
     {
-        if (mSpecialUIs == null || mSpecialUIs.Count <= 0)
+        // A screen that names its entry (a quest talk, its GameQuestManager) moves the queue on only
+        // when that entry is at the head; a talk opened outside the queue leaves it as it is.
+        if (mSpecialUIs == null || mSpecialUIs.Count <= 0 || (param != null && param != mSpecialUIs[0]))
         {
             return;
         }

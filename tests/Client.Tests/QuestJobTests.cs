@@ -458,4 +458,38 @@ public class QuestJobTests
         modules.CloseUI(quest, XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER);
         FramesUntil(() => !modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER));
     }
+
+    // A quest talk opened outside the queue (as the tracker's hand-in opens it) leaves the queue
+    // alone when it closes: the notice at the head stays, and the chapter after it opens only
+    // when the notice closes.
+    [Fact]
+    public void TalkOpenedOutsideTheQueueLeavesTheQueuedScreensWaiting()
+    {
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        int quest = XBModuleDefine.DefineQuest.MODULE_ID;
+        modules.OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN);
+        FramesUntil(() => modules.IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN));
+        RoleQuestItem notice = Held(1111, 2, QuestState.Accepted);
+        notice.questBaseItem.acceptItem = new QuestStateItem { noticeItem = new QuestStateNoticeItem { rightImgId = "trailer" } };
+        RoleQuestItem chapter = Held(1112, 2, QuestState.Accepted);
+        chapter.questBaseItem.acceptItem = new QuestStateItem { picTitle = "Chapter two", picText = "a;b" };
+        Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = true, roleQuest = notice });
+        Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = true, roleQuest = chapter });
+        FramesUntil(() => modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER));
+
+        RoleQuestItem handIn = Held(1113, 2, QuestState.Deliver);
+        handIn.questBaseItem.submitItem.dialogItem.Add(new QuestDialogItem { otherNpcItem = new QuestNpcItem { name = "npc", otherNpcItem = new ProtoCommon.ShapeItem { bipId = 1001 } } });
+        Deliver(430, new C0430_RoleQuestListNotifyMessage { basicItemList = { new QuestBasicItem { type = 2 } }, roleQuestItemList = { handIn } });
+        Quests.curQuestId = 1113;
+        modules.OpenUI(quest, XBModuleDefine.DefineQuest.QUEST_DETAIL, Quests);
+        FramesUntil(() => modules.IsOpen(quest, XBModuleDefine.DefineQuest.QUEST_DETAIL));
+        modules.CloseUI(quest, XBModuleDefine.DefineQuest.QUEST_DETAIL);
+        FramesUntil(() => !modules.IsOpen(quest, XBModuleDefine.DefineQuest.QUEST_DETAIL));
+        Frames(10);
+        Assert.False(modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_Chapter));
+
+        modules.CloseUI(quest, XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER);
+        FramesUntil(() => modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_Chapter));
+        FramesUntil(() => !modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_Chapter));
+    }
 }
