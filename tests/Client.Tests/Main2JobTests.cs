@@ -3,10 +3,10 @@ using UnityEngine;
 using Xunit;
 using static ClientHelpers;
 
-// GameMain2Manager jobs of the started client (function list, skills panel, life skills, elixir) and the
-// market manager's VIP gift reply: a server message is queued on GameServerHelper's connector as its receive
-// thread queues it, and the player loop hands it to the manager that subscribed at the start, under the
-// negated command number as the server sends it.
+// GameMain2Manager jobs of the started client (function list, skills panel, life skills, elixir, hidden
+// weapons): a server message is queued on GameServerHelper's connector as its receive thread queues it, and
+// the player loop hands it to the manager that subscribed at the start, under the negated command number as
+// the server sends it.
 [Collection("Client")]
 public class Main2JobTests
 {
