@@ -880,7 +880,7 @@ public  sealed class GameMainMarketAndOpertionManager
 
     //限时淘宝停止转圈
     private void ProcessLimitActivityRaffleStop(C2841_MarketTaobaoStopPlaceRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_RAFFLE_STOP, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_RAFFLE_RESULT, msg);
     }
 
     //限时消费排行

@@ -215,7 +215,7 @@ public class LimitActivityRaffleUI : ASteinUIBase
             marketId = this.mMsg2840.baseItem.marketId,
             type = this.mMsg2840.onceMoneyItems.type
         };
-        Notification message = GameServerHelper.GetInstance().GetMessage(0xb21);
+        Notification message = GameServerHelper.GetInstance().GetMessage(0xb19);
         message.SetData<C2841_MarketTaobaoStopPlaceReqMessage>(data);
         GameServerHelper.GetInstance().SendMessage(message);
     }
@@ -226,7 +226,7 @@ public class LimitActivityRaffleUI : ASteinUIBase
             marketId = this.mMsg2840.baseItem.marketId,
             type = this.mMsg2840.tenMoneyItems.type
         };
-        Notification message = GameServerHelper.GetInstance().GetMessage(0xb21);
+        Notification message = GameServerHelper.GetInstance().GetMessage(0xb19);
         message.SetData<C2841_MarketTaobaoStopPlaceReqMessage>(data);
         GameServerHelper.GetInstance().SendMessage(message);
     }
@@ -320,7 +320,7 @@ public class LimitActivityRaffleUI : ASteinUIBase
         C2842_MarketTaobaoStopReqMessage data = new C2842_MarketTaobaoStopReqMessage {
             marketId = this.mMsg2840.baseItem.marketId
         };
-        Notification message = GameServerHelper.GetInstance().GetMessage(0xb22);
+        Notification message = GameServerHelper.GetInstance().GetMessage(0xb1a);
         message.SetData<C2842_MarketTaobaoStopReqMessage>(data);
         GameServerHelper.GetInstance().SendMessage(message);
         this.RefreshPrice();

@@ -221,6 +221,31 @@ public class LoginJobTests : IDisposable
         Assert.Equal(new[] { false, false, true }, shown(rows[1]));
     }
 
+    // In the world, the limited raffle's one-draw button asks for a draw of its market; the draw's reply walks the
+    // highlight over the prizes and, once it stops on the won ones, tells the server the wheel stopped.
+    [Fact]
+    public void InTheWorldTheLimitedRaffleDrawsAndStopsOnTheWonPrizes()
+    {
+        EnterTheWorld();
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        OperatingListOpens();
+        ProtoMarket.C2840_MarketTaobaoPanelRespMessage panel = new ProtoMarket.C2840_MarketTaobaoPanelRespMessage { baseItem = new ProtoMarket.MarketBaseItem { marketId = 41 }, consumeGoods = new ProtoGoodsCommon.GoodsLiteItem() };
+        panel.onceMoneyItems = new ProtoMarket.MarketTaobaoMoneyItem { type = 1, money = 20 };
+        panel.tenMoneyItems = new ProtoMarket.MarketTaobaoMoneyItem { type = 10, money = 180 };
+        for (int i = 0; i < 3; i++)
+        {
+            panel.displayGoods.Add(new ProtoGoodsCommon.GoodsBaseItem { commonItem = new ProtoGoodsCommon.GoodsCommonItem { goodsId = 2201 + i } });
+        }
+        Deliver(2840, panel);
+        FramesUntil(() => modules.IsOpen(DefineOperating.MODULE_ID, DefineOperating.UI_LIMIT_RAFFLE));
+        Click(modules.GetOpennedUi(DefineOperating.MODULE_ID, DefineOperating.UI_LIMIT_RAFFLE), "OneBtn");
+        ProtoMarket.C2841_MarketTaobaoStopPlaceReqMessage draw = Sent<ProtoMarket.C2841_MarketTaobaoStopPlaceReqMessage>(2841);
+        Assert.Equal(new[] { 41, 1 }, new[] { draw.marketId, draw.type });
+        Deliver(2841, new ProtoMarket.C2841_MarketTaobaoStopPlaceRespMessage { type = 1, place = { 0, 2 } });
+        FramesUntil(() => !NothingSent);
+        Assert.Equal(41, Sent<ProtoMarket.C2842_MarketTaobaoStopReqMessage>(2842).marketId);
+    }
+
     // The operating list's answer opens its screen, and with it the operating module.
     static void OperatingListOpens()
     {
