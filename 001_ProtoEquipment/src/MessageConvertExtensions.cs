@@ -985,7 +985,7 @@ public class UnionResFightRankItem : ASUIItemBase
         {
             var p = new C1723_GuildDetailReqMessage();
             p.id = pRankItem.guildId;
-            var msg = GameServerHelper.GetInstance().GetMessage(1700);
+            var msg = GameServerHelper.GetInstance().GetMessage(1723);
             msg.SetData(p);
             GameServerHelper.GetInstance().SendMessage(msg);
         }

@@ -246,6 +246,28 @@ public class LoginJobTests : IDisposable
         Assert.Equal(41, Sent<ProtoMarket.C2842_MarketTaobaoStopReqMessage>(2842).marketId);
     }
 
+    // In the world, the resource fight panel lists the ranked guilds; a row's click asks for that guild's detail, and the
+    // detail's reply opens the other guild's view over the panel.
+    [Fact]
+    public void InTheWorldAResourceFightRankRowAsksForItsGuildAndTheReplyOpensItsView()
+    {
+        EnterTheWorld();
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        ProtoGuildRob.C1580_GuildRobPanelRespMessage panel = new ProtoGuildRob.C1580_GuildRobPanelRespMessage { myGuildName = "Oak", guildName = "Ash", shapeItem = new ProtoCommon.ShapeItem { bipId = 1001 } };
+        for (int i = 0; i < 3; i++)
+        {
+            panel.items.Add(new ProtoGuildRob.GuildRobRankItem { guildId = "g-10" + i, guildName = "guild" + i, score = 90 - i });
+        }
+        Deliver(1580, panel);
+        FramesUntil(() => modules.IsOpen(DefineUnionResFight.MODULE_ID, DefineUnionResFight.UI_MAIN));
+        UnionResFightRankItem[] rows = modules.GetOpennedUi(DefineUnionResFight.MODULE_ID, DefineUnionResFight.UI_MAIN).GetComponentsInChildren<UnionResFightRankItem>();
+        Assert.Equal("guild1", rows[1].transform.Find("Name").GetComponent<UILabel>().text);
+        rows[1].transform.Find("Sprite").gameObject.SendMessage("OnClick");
+        Assert.Equal("g-101", Sent<ProtoGuild.C1723_GuildDetailReqMessage>(1723).id);
+        Deliver(1723, new ProtoGuild.C1723_GuildDetailRespMessage());
+        FramesUntil(() => modules.IsOpen(DefineUnion.MODULE_ID, DefineUnion.UI_UNION_OTHER_VIEW));
+    }
+
     // The operating list's answer opens its screen, and with it the operating module.
     static void OperatingListOpens()
     {
