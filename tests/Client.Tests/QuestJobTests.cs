@@ -442,14 +442,7 @@ public class QuestJobTests
     {
         SteinModuleManager modules = SteinModuleManager.GetInstance();
         int quest = XBModuleDefine.DefineQuest.MODULE_ID;
-        modules.OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN);
-        FramesUntil(() => modules.IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN));
-        RoleQuestItem chapter = Held(1101, 2, QuestState.Accepted);
-        chapter.questBaseItem.acceptItem = new QuestStateItem { picTitle = "Chapter one", picText = "a;b" };
-        RoleQuestItem notice = Held(1102, 2, QuestState.Accepted);
-        notice.questBaseItem.acceptItem = new QuestStateItem { noticeItem = new QuestStateNoticeItem { rightImgId = "trailer" } };
-        Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = true, roleQuest = chapter });
-        Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = true, roleQuest = notice });
+        RoleHeadQueues(new QuestStateItem { picTitle = "Chapter one", picText = "a;b" }, new QuestStateItem { noticeItem = new QuestStateNoticeItem { rightImgId = "trailer" } });
 
         FramesUntil(() => modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_Chapter));
         Assert.False(modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER));
@@ -467,14 +460,7 @@ public class QuestJobTests
     {
         SteinModuleManager modules = SteinModuleManager.GetInstance();
         int quest = XBModuleDefine.DefineQuest.MODULE_ID;
-        modules.OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN);
-        FramesUntil(() => modules.IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN));
-        RoleQuestItem notice = Held(1111, 2, QuestState.Accepted);
-        notice.questBaseItem.acceptItem = new QuestStateItem { noticeItem = new QuestStateNoticeItem { rightImgId = "trailer" } };
-        RoleQuestItem chapter = Held(1112, 2, QuestState.Accepted);
-        chapter.questBaseItem.acceptItem = new QuestStateItem { picTitle = "Chapter two", picText = "a;b" };
-        Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = true, roleQuest = notice });
-        Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = true, roleQuest = chapter });
+        RoleHeadQueues(new QuestStateItem { noticeItem = new QuestStateNoticeItem { rightImgId = "trailer" } }, new QuestStateItem { picTitle = "Chapter two", picText = "a;b" });
         FramesUntil(() => modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER));
 
         RoleQuestItem handIn = Held(1113, 2, QuestState.Deliver);
@@ -491,5 +477,19 @@ public class QuestJobTests
         modules.CloseUI(quest, XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER);
         FramesUntil(() => modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_Chapter));
         FramesUntil(() => !modules.IsOpen(quest, XBModuleDefine.DefineQuest.UI_Chapter));
+    }
+
+    // With the role head open, quests accepted in this order queue their accept screens.
+    static void RoleHeadQueues(params QuestStateItem[] acceptScreens)
+    {
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        modules.OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN);
+        FramesUntil(() => modules.IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN));
+        for (int i = 0; i < acceptScreens.Length; i++)
+        {
+            RoleQuestItem accepted = Held(1100 + i, 2, QuestState.Accepted);
+            accepted.questBaseItem.acceptItem = acceptScreens[i];
+            Deliver(432, new C0432_AcceptRoleQuestRespMessage { success = true, roleQuest = accepted });
+        }
     }
 }
