@@ -119,6 +119,7 @@ public class AchieveUI : ASteinUIBase
                 else
                 {
                     item.UpdateRewardState(key, panelData);
+                    msg.items[i] = panelData;
                 }
                 break;
             }
