@@ -194,6 +194,7 @@ public class ActivityUIItem : ASUIItemBase
         }
 
         mActivity = content as ActivityItem;
+        mPanel.SetActive(true);
         
         mIcon.IconID = mActivity.iconId;
 
