@@ -122,7 +122,7 @@ public class AlertDialog : MonoBehaviour
     /// </summary>
     public void Close()
     {
-        dialog = null;
-        if (gameObject != null) Destroy(gameObject);
+        if (dialog == this) dialog = null;
+        if (this != null) Destroy(gameObject);
     }
 }
