@@ -255,7 +255,7 @@ public class AnQCastTipUI : ASteinUIBase
         
         if (pmsg.wearGrade != string.Empty)
         {
-            mclaim.gameObject.SetActive(false);
+            mclaim.gameObject.SetActive(true);
             
             mclaim.text = pmsg.wearGrade;
         }
