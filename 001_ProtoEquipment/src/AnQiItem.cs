@@ -264,7 +264,7 @@ public class AnQiItem : ASUIItemBase
                     for (int l = 0; l < this.mAnQiItem.anqiGoodsAccItem.Count; l++)
                     {
                         if (this.mAnQiItem.anqiGoodsAccItem[l].goodsBaseItem == null && this.mAnQiItem.anqiGoodsAccItem[l].unlock && 
-                            list2.Count > 0 && list.Find((ItemCell o) => o.data.secondType == this.mAnQiItem.anqiType) != null)
+                            list2.Count > 0 && list2.Find((ItemCell o) => o.data.secondType == this.mAnQiItem.anqiType) != null)
                         {
                             this.mPoint.SetActive(true);
                             RedPointSystem.GetInstance().OnRedPointNomrmalChange(29, true, null);
@@ -303,6 +303,7 @@ public class AnQiItem : ASUIItemBase
             ProtoAnqi.AnqiCastLevelDataItem anqiCastLevelDataItem = anqiCastNotifyDataItem.items[i];
             if (anqiCastLevelDataItem.castGoodsItem.goodses.Count != 0)
             {
+                flag = true;
                 for (int j = 0; j < anqiCastLevelDataItem.castGoodsItem.goodses.Count; j++)
                 {
                     ProtoGoodsCommon.GoodsLiteItem goodsLiteItem = anqiCastLevelDataItem.castGoodsItem.goodses[j];
@@ -310,19 +311,19 @@ public class AnQiItem : ASUIItemBase
                     int number = goodsLiteItem.number;
                     if (itemNumByGoodsIdAndType < number)
                     {
+                        flag = false;
                         break;
                     }
                 }
-                flag = true;
-                break;
             }
-            for (int k = 0; k < anqiCastLevelDataItem.castGoodsItem.tokens.Count; k++)
+            for (int k = 0; anqiCastLevelDataItem.castGoodsItem.goodses.Count == 0 && k < anqiCastLevelDataItem.castGoodsItem.tokens.Count; k++)
             {
                 ProtoCommon.TokenTypeValueItem tokenTypeValueItem = anqiCastLevelDataItem.castGoodsItem.tokens[k];
                 int moneyValueByType = MoneyManager.getInstance().GetMoneyValueByType(tokenTypeValueItem.type);
                 int num = tokenTypeValueItem.num;
                 if (moneyValueByType < num)
                 {
+                    flag2 = false;
                     break;
                 }
                 flag2 = true;
