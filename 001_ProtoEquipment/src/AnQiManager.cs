@@ -786,6 +786,7 @@ public class AnQiManager
 				ProtoAnqi.AnqiCastLevelDataItem anqiCastLevelDataItem = castItem.items[this.mAnQiList[i].castDataItem.castLevel - 1];
 				if (anqiCastLevelDataItem.castGoodsItem.goodses.Count != 0)
 				{
+					flag = true;
 					for (int j = 0; j < anqiCastLevelDataItem.castGoodsItem.goodses.Count; j++)
 					{
 						ProtoGoodsCommon.GoodsLiteItem goodsLiteItem = anqiCastLevelDataItem.castGoodsItem.goodses[j];
@@ -793,19 +794,19 @@ public class AnQiManager
 						int number = goodsLiteItem.number;
 						if (itemNumByGoodsIdAndType < number)
 						{
+							flag = false;
 							break;
 						}
 					}
-					flag = true;
-					break;
 				}
-				for (int k = 0; k < anqiCastLevelDataItem.castGoodsItem.tokens.Count; k++)
+				for (int k = 0; anqiCastLevelDataItem.castGoodsItem.goodses.Count == 0 && k < anqiCastLevelDataItem.castGoodsItem.tokens.Count; k++)
 				{
 					ProtoCommon.TokenTypeValueItem tokenTypeValueItem = anqiCastLevelDataItem.castGoodsItem.tokens[k];
 					int moneyValueByType = MoneyManager.getInstance().GetMoneyValueByType(tokenTypeValueItem.type);
 					int num = tokenTypeValueItem.num;
 					if (moneyValueByType < num)
 					{
+						flag2 = false;
 						break;
 					}
 					flag2 = true;
