@@ -42,15 +42,16 @@ public class AnswerResultUI : ASteinUIBase
         // The score gets the same suffix string the join panel uses for its scores.
         answerNumLbl.text =  message.score.ToString()+ ManualLangCommon.GetString(51013);
 
-        // With no reward list, the no-reward hint shows and the method returns before the
-        // leaderboard is filled, so the rank list stays empty.
+        // With no reward list, the no-reward hint shows; the leaderboard is filled either way.
         if (message.rewardList==null)
         {
             nonRewardObj.SetActive(true);
-            return;
         }
-        nonRewardObj.SetActive(false);
-        itemContainer.SetContents(CommonTools.GetItemCell(message.rewardList, true).ToArray());
+        else
+        {
+            nonRewardObj.SetActive(false);
+            itemContainer.SetContents(CommonTools.GetItemCell(message.rewardList, true).ToArray());
+        }
         rankContainer.SetContents(message.rankList.ToArray());
 
     }
