@@ -39,10 +39,14 @@ public class AsynchronousArenaModule : ASteinModuleBase
 
 	public override void ProcessCustomCommand(int operation, object param)
 	{
-		// Commands 6 and 7 go to the main screen, so it must be open when they arrive. Command 6
+		// Commands 6 and 7 go to the main screen and are ignored if it is not open. Command 6
 		// replaces opponents after a refresh, and command 7 updates the challenge count after a
 		// purchase.
 		AsynchronousArenaMainUI opennedUi = base.GetOpennedUi(0) as AsynchronousArenaMainUI;
+		if (opennedUi == null)
+		{
+			return;
+		}
 		switch (operation)
 		{
 		case 6:
