@@ -119,7 +119,12 @@ public class AuthServerHelper : IMessageListener, IHFUpdateListener, IUpdateList
     }
     private void OnAlertReconnect(object data)
     {
-        this.SendMessage(this._curMessage);
+        this._authNetwork.Connect(mCurCmd.GetUrl(ServerInfoHelper.GetInstance().GATEWAY_URL));
+
+        SimpleWWWMessage reMsg = this.mNetwork.GetMessage();
+        reMsg.SetContent(mCurCmd.ToString());
+        reMsg.SetHeaders("Accept-Language", GameLangDataForm.sLanguagesIndex[GameLangDataForm.sCurLanguageIndex]);
+        this.SendMessage(reMsg);
     }
     void HandleOnNetworkEvent(NetworkEventType eventType, string message)
     {
