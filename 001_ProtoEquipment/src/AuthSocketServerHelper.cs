@@ -67,6 +67,7 @@ public class AuthSocketServerHelper
         mConnector.StateChanged += this.OnLoginStateChanged;
         mConnector.HeartbeatInterval = 15000;/*在此设置心跳包发送时间，避免在弱网环境下断开连接*/
         mConnector.Timeout = 12000;
+        IConnector loginConnector = mConnector;
 
         int count = ServerInfoHelper.GetInstance().GetGatewayUrls().Length;
         bool connected = false;
@@ -76,7 +77,7 @@ public class AuthSocketServerHelper
             string Ip = url[0];
             int port = int.Parse(url[1]);
 
-            Albenor.Commons.Asynchronous.IAsyncResult connResult = mConnector.Connect(url[0], port, 16000);
+            Albenor.Commons.Asynchronous.IAsyncResult connResult = loginConnector.Connect(url[0], port, 16000);
             yield return connResult.WaitForDone();
 
             AlertHelper.LoadingClose();
@@ -126,12 +127,12 @@ public class AuthSocketServerHelper
             Request req = GameServerHelper.GetInstance().GetRequest(5212);
             req.SetData(message);
 
-            mConnector.Request(req).Callbackable().OnCallback((ar) =>
+            loginConnector.Request(req).Callbackable().OnCallback((ar) =>
             {
                 AlertHelper.LoadingClose();
-                mConnector.StateChanged -= this.OnLoginStateChanged;
-                mConnector.Disconnect();
-                mConnector.Shutdown();
+                loginConnector.StateChanged -= this.OnLoginStateChanged;
+                loginConnector.Disconnect();
+                loginConnector.Shutdown();
                 Debug.LogWarning("logincallback!");
                 if (ar.Exception != null)
                 {
@@ -175,9 +176,9 @@ public class AuthSocketServerHelper
         else
         {
             AlertHelper.LoadingClose();
-            mConnector.StateChanged -= this.OnLoginStateChanged;
-            mConnector.Disconnect();
-            mConnector.Shutdown();
+            loginConnector.StateChanged -= this.OnLoginStateChanged;
+            loginConnector.Disconnect();
+            loginConnector.Shutdown();
 
             InvokeOnLoginResultEvent(false, ManualLangCommon.GetString(1000583));
         }
