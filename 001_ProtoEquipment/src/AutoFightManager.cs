@@ -41,7 +41,7 @@ public class AutoFightManager
         }
         set
         {
-            if (!canAutoFight)
+            if (!canAutoFight && value)
                 return;
             if (value)
             {
