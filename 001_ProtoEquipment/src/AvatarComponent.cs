@@ -9,6 +9,7 @@ public class AvatarComponent : MonoBehaviour {
     /// Set by BreakCallBack so a load that finishes after reuse or destroy is dropped.
     /// </summary>
     private bool isBreak = false;
+    private int loadId = 0;
 
     public UITexture uiTexture
     {
@@ -30,15 +31,16 @@ public class AvatarComponent : MonoBehaviour {
     Task task;
 
     /// <summary>
-    /// Each call clears the break flag, so only a later BreakCallBack or OnDestroy stops this
+    /// Each call clears the break flag, so only a later DateSet, BreakCallBack or OnDestroy stops this
     /// result from being applied.
     /// </summary>
     public void DateSet(string roleId, System.Action<bool> callback = null)
     {
         isBreak = false;
+        int id = ++loadId;
         AvatarService.Instance.LoadPictureFromCacheOrDownload(roleId, (vo) =>
         {
-            if (isBreak) return;
+            if (isBreak || id != loadId) return;
 
             bool succeed = false;
             if (vo != null && vo.texture != null)
