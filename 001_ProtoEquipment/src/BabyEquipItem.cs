@@ -111,6 +111,7 @@ public class BabyEquipItem : ASUIItemBase {
         BabyEquipmentData babyData = goodsData.data as BabyEquipmentData;
         // Shows a green "+N" only from strength level 1 up. Level 0 leaves the label blank.
         numLabel.text = babyData.curStrengthLevel >= 1 ? "[00ff00]+" + babyData.curStrengthLevel : string.Empty;        
+        NGUITools.SetActive(numLabel.gameObject, true);
         bind.gameObject.SetActive(goodsData.data.bindType == 1);
 		qualityFrame.gameObject.SetActive(true);
 		CommonTools.SetQuality (this.qualityFrame, goodsData.data.qualityType);
@@ -125,6 +126,8 @@ public class BabyEquipItem : ASUIItemBase {
         if(goodsData == null || goodsData.data == null)
             return;
         BabyEquipmentData babyData = goodsData.data as BabyEquipmentData;
+        if (babyData == null)
+            return;
 
         if (BabyManager.GetInst().Child != null)
         {
