@@ -138,6 +138,9 @@ public class BabyMainUI : ASteinUIBase
     private bool plexend;
     private float timeBorn;
     private Coroutine XiuLianCoroutine;
+    private Coroutine TuoCoroutine;
+    private Coroutine FeedCoroutine;
+    private float declineExend;
     private UIRenderPreviewModel mTxChar;
     #endregion
 
@@ -372,10 +375,10 @@ public class BabyMainUI : ASteinUIBase
         m_Infancy.transform.localPosition = Vector3.Lerp(m_Baby.transform.localPosition, m_Childhood.transform.localPosition, 0.5f);
         m_Transfer1.transform.localPosition = Vector3.Lerp(m_Baby.transform.localPosition, m_Childhood.transform.localPosition, 0.75f);
         m_FeedName.text = BabyManager.GetInst().Infant.operateName;
-        // This runs after InfantTimer has started. When nanny time is left, InfanmtTUo calls
-        // StopAllCoroutines again, which also ends the coroutine just started above.
+        // This runs after InfantTimer has started. When nanny time is left, InfanmtTUo restarts
+        // only its own nanny countdown.
         InfanmtTUo();
-        // The feed countdown is restarted last, because both earlier StopAllCoroutines calls would
+        // The feed countdown is restarted last, because the earlier StopAllCoroutines call would
         // otherwise end it.
         FeedingCountdown(BabyManager.GetInst().Infant.operateCD);
     }
@@ -395,11 +398,13 @@ public class BabyMainUI : ASteinUIBase
         BaByExpend();
         if(BabyManager.GetInst().Infant.nannyTimeLeft > 0)
         {
-            // Stops every coroutine on this component before starting the nanny countdown, not
-            // only an earlier TuoTimer.
-            StopAllCoroutines();
+            // Stops only an earlier TuoTimer before starting the nanny countdown.
+            if (TuoCoroutine != null)
+            {
+                StopCoroutine(TuoCoroutine);
+            }
             m_Buttondescribe1.gameObject.SetActive(true);
-            StartCoroutine(TuoTimer(BabyManager.GetInst().Infant.nannyTimeLeft));
+            TuoCoroutine = StartCoroutine(TuoTimer(BabyManager.GetInst().Infant.nannyTimeLeft));
             m_CollocationBtn.SetActive(false);
         }
         else
@@ -1316,10 +1321,12 @@ public class BabyMainUI : ASteinUIBase
         if (BabyManager.GetInst().Infant.operateCD > 0)
         {
             m_Feed.GetComponent<Collider>().enabled = false;
-            // Restarting the feed timer here also ends every other coroutine on this component,
-            // such as the nursing and nanny countdowns.
-            StopAllCoroutines();
-            StartCoroutine(FeedTimer(BabyManager.GetInst().Infant.operateCD));
+            // Restarting the feed timer here ends only the earlier feed countdown.
+            if (FeedCoroutine != null)
+            {
+                StopCoroutine(FeedCoroutine);
+            }
+            FeedCoroutine = StartCoroutine(FeedTimer(BabyManager.GetInst().Infant.operateCD));
         }
         else
         {
@@ -1337,11 +1344,15 @@ public class BabyMainUI : ASteinUIBase
 
     private void FeedingCountdown(int time)
     {
-        // Each call starts an extra FeedTimer without stopping earlier ones. A zero or negative
-        // time just leaves the button clickable.
+        // Each call ends the earlier feed countdown first. A zero or negative time just leaves
+        // the button clickable.
         if (time > 0)
         {
-            StartCoroutine(FeedTimer(time));
+            if (FeedCoroutine != null)
+            {
+                StopCoroutine(FeedCoroutine);
+            }
+            FeedCoroutine = StartCoroutine(FeedTimer(time));
             m_Feed.GetComponent<Collider>().enabled = false;
         }
         else
@@ -1406,27 +1417,27 @@ public class BabyMainUI : ASteinUIBase
 
         #region 哺乳期
         // The nursing-stage bars are predicted locally between server updates. timeExend keeps
-        // growing every frame, even when the nursing stage is not active, so a large value may be
-        // waiting when that stage begins.
+        // growing every frame, while declineExend grows only while local decline runs.
         timeExend += Time.deltaTime;
         // Local decline runs only while no nanny time is left. While nannyTimeLeft is above zero,
         // the bars stay where the server last put them.
         if (BabyManager.GetInst().Infant != null && BabyManager.GetInst().Infant.nannyTimeLeft <= 0)
         {
             bool isDec = false;
+            declineExend += Time.deltaTime;
             // The first decline is delayed by Infant.offset seconds. After that, babyrxend
             // switches the timer to the regular declineInterval cadence.
-            if (timeExend >= BabyManager.GetInst().Infant.offset && !babyrxend)
+            if (declineExend >= BabyManager.GetInst().Infant.offset && !babyrxend)
             {
-                timeExend -= BabyManager.GetInst().Infant.offset;
+                declineExend -= BabyManager.GetInst().Infant.offset;
                 babyrxend = true;
             }
             // declineInterval is in minutes, so it is multiplied by 60 to compare with the
             // accumulated seconds. For example, an interval of 5 gives one decline step every 300
             // seconds.
-            if (timeExend >= BabyManager.GetInst().Infant.declineInterval * 60 && babyrxend)
+            if (declineExend >= BabyManager.GetInst().Infant.declineInterval * 60 && babyrxend)
             {
-                timeExend -= BabyManager.GetInst().Infant.declineInterval * 60;
+                declineExend -= BabyManager.GetInst().Infant.declineInterval * 60;
                 isDec = true;
             }
             if (isDec)
@@ -1478,7 +1489,7 @@ public class BabyMainUI : ASteinUIBase
             }
             PlExend += Time.deltaTime;
 
-            // This first restore is gated by timeExend, the shared nursing timer, not by PlExend.
+            // This first restore is gated by timeExend, the shared frame timer, not by PlExend.
             // It then resets PlExend so later restores are counted from here.
             if (timeExend >= BabyManager.GetInst().Toddler.offset && !plexend)
             {
@@ -2075,6 +2086,8 @@ public class BabyMainUI : ASteinUIBase
         BabyManager.GetInst().ChildSetProFession -= SetpProfession;                     //上阵
         BabyManager.GetInst().ChildShapeActive -= Childhoodwaixing;                     //成长外形转职刷新
         BabyManager.GetInst().ChildShapeChange -= Childhoodwaixing;                     //成长外形穿着刷新
+        BabyManager.GetInst().ChildShapeActive -= Childhoodwaixing;
+        BabyManager.GetInst().ChildShapeChange -= Childhoodwaixing;
         BabyManager.GetInst().NewBattleScore -= Whether;                                //设置新的战力
         BabyManager.GetInst().ChildTravel -= Whether;                                    //游历传承转换
         BabyManager.GetInst().TravelReward -= PropertyContentExpend;                    //传承战力刷新
