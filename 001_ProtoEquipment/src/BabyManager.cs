@@ -218,7 +218,8 @@ public class BabyManager
         {
             if (pMsg.newNannyTimeLeft > 0)
             {
-                Infant.operateCD = pMsg.newNannyTimeLeft;
+                if (Infant != null)
+                    Infant.operateCD = pMsg.newNannyTimeLeft;
 
                 if (Infant != null && pMsg.addType >= 0 && pMsg.addType < Infant.dimensionItems.Count)
                 {
