@@ -152,8 +152,12 @@ public class BaseTitleItem : ASUIItemBase
     {
         // The hidden TitleItem object gets a ContentTitleItem and serves as the prefab for each
         // sub-entry.
-        ContentTitleItem item = mTilteItemGo.AddComponent<ContentTitleItem>();
-        item.AutoAssembleUI(false);
+        ContentTitleItem item = mTilteItemGo.GetComponent<ContentTitleItem>();
+        if (item == null)
+        {
+            item = mTilteItemGo.AddComponent<ContentTitleItem>();
+            item.AutoAssembleUI(false);
+        }
         mContentContainer.SetPrefab(item);
         mContentContainer.SetContents(mCurrentSubTitleList.ToArray(), -1);
 
