@@ -135,6 +135,7 @@ public class Battle1v1SeasonUI : ASteinUIBase {
                 List<ItemCell> cells = CommonTools.GetItemCell(item.rewardItems, true);
                 mContain[i].SetContents(cells.ToArray(), -1);
                 mContain[i].container.Reposition();
+                mContain[i].container.OnItemEvent -= HandleOnGridItemEvent;
                 mContain[i].container.OnItemEvent += HandleOnGridItemEvent;
 
                 fill++;
