@@ -74,6 +74,7 @@ public class BattleFieldTipsUI : ASteinUIBase
         mCameraTexture = RenderTexture.GetTemporary(654, 384, 16);
         mCamera.targetTexture = mCameraTexture;
         mTexture.mainTexture = mCameraTexture;
+        mCurPlayer.Prepare();
     }
 
     public override void OnStop(object param = null) { }
