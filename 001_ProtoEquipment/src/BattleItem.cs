@@ -203,9 +203,9 @@ public class BattleItem : ASUIItemBase
         private void ShowBuff()
         {
             var character = XBCharacterManager.GetInstance().GetValidActor(XBActorType.Player, mRoleID);
-            // With no actor or an empty buff list, the buff widgets keep whatever state they last
+            // With no actor or no buff list, the buff widgets keep whatever state they last
             // had.
-            if (character!=null && character.spriteBuffList != null && character.spriteBuffList.Count > 0)
+            if (character!=null && character.spriteBuffList != null)
             {
                 var gamebuff = character.spriteBuffList;
 
