@@ -515,6 +515,16 @@ public class BattleMainUI : ASteinUIBase
         mMatchLabel.text = mIsMatch ? ManualLangCommon.GetString(390001) : ManualLangCommon.GetString(390002);
         if (mIsMatch)
         {
+            if (mMatchTimer != null)
+            {
+                mMatchTimer.OnSteinTimerEvent -= new TimerEvent(RefreshMatchTimer);
+                mMatchTimer.StopTimer();
+            }
+            if (mExceptionTimer != null)
+            {
+                mExceptionTimer.OnSteinTimerEvent -= new TimerEvent(PlayExceptionTime);
+                mExceptionTimer.StopTimer();
+            }
             mMatchTimer = SteinTimer.GenerateCountDownTimer();
             mMatchTimer.OnSteinTimerEvent += new TimerEvent(RefreshMatchTimer);
             mMatchTimer.StartTimer(60000, 1);
@@ -582,6 +592,11 @@ public class BattleMainUI : ASteinUIBase
             mMatchBtn.SetActive(true);
             mHint.SetActive(false);
             mEndTimeLabel.text = CommonTools.ConvertToHMS(mMsg0687.remainTime);
+            if (mEndTimer != null)
+            {
+                mEndTimer.OnSteinTimerEvent -= new TimerEvent(RefreshEndTimer);
+                mEndTimer.StopTimer();
+            }
             mEndTimer = SteinTimer.GenerateCountDownTimer();
             mEndTimer.OnSteinTimerEvent += new TimerEvent(RefreshEndTimer);
             mEndTimer.StartTimer(mMsg0687.remainTime, 1);
