@@ -87,6 +87,7 @@ public class BlackListUI : ASteinUIBase
 			}
 		}
 		// Rebuilding resets every row to unselected.
+		this.removeList.Clear();
 		this.showAll();
 	}
 
