@@ -54,5 +54,9 @@ public class BloodScreenBehavior : MonoBehaviour
             material.SetFloat("_BlendAmount", bloodAmount);
             Graphics.Blit(source, destination, material);
         }
+        else
+        {
+            Graphics.Blit(source, destination);
+        }
     }
 }
