@@ -139,7 +139,7 @@ public class BossDpsMainUI : ASteinUIBase
             // t is reset rather than reduced by one, so a 1.3 s frame still counts as a single
             // second.
             t = 0;
-            if (countTime > 0)
+            if (countTime >= 0)
             {
                 ShowTime();
                 
