@@ -120,8 +120,7 @@ public class BrushLeftItem : ASUIItemBase
             {
                 mCoolingTimeLabel.text = string.Empty;
                 ColorUtils.GraySprite(mBrushIcon.UISprite, true);
-                PlayEffect(RoleIceceptItem.item.SkillItem.effectId2.ToString());
-                mClickObj.enabled = true;
+                mClickObj.enabled = false;
                 mCoolingTimeLabel.text = ShowCDTime((int)skillInfo.remainCdTime);
             }
         
@@ -129,8 +128,12 @@ public class BrushLeftItem : ASUIItemBase
         else
         {
             // Once the cooldown has ended, the text is cleared and the icon ungrayed every frame.
+            bool ready = RoleIceceptItem.item.SkillItem.consumeMp <= RoleCharacter.GetInstance().RolePlayer.CurEnergy && RoleCharacter.GetInstance().RolePlayer.CurEnergy != 0;
             mCoolingTimeLabel.text = string.Empty;
             ColorUtils.GraySprite(mBrushIcon.UISprite, false);
+            if (ready && !mClickObj.enabled)
+                PlayEffect(RoleIceceptItem.item.SkillItem.effectId2.ToString());
+            mClickObj.enabled = ready;
         }
     }
 
