@@ -155,7 +155,8 @@ public class BrushManDataManager
             possessedInstanceid = null;
         }
         // Raised for every type, including ones that match neither branch.
-        fushenDataEvt();
+        if (fushenDataEvt != null)
+            fushenDataEvt();
     }
     #endregion
 
