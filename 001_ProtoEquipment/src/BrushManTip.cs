@@ -101,8 +101,8 @@ public class BrushManTip : ASteinUIBase
     }
 
     /// <summary>
-    /// starLevel must not exceed the stars child count, because the first lighting loop runs for
-    /// every level. The visible result follows the 6-or-more rule below.
+    /// The first lighting loop stops at the stars child count, so a larger starLevel is allowed.
+    /// The visible result follows the 6-or-more rule below.
     /// </summary>
     private void ShowStarByStarLevel(int starLevel)
     {
@@ -110,7 +110,7 @@ public class BrushManTip : ASteinUIBase
         {
             mStars.transform.GetChild(i).GetComponent<UISprite>().alpha = 0;
         }
-        for (int i = 0; i < starLevel; i++)
+        for (int i = 0; i < starLevel && i < mStars.transform.childCount; i++)
         {
             mStars.transform.GetChild(i).GetComponent<UISprite>().alpha = 1;
         }
