@@ -284,7 +284,7 @@ public class BrushmanClipUI : ASteinUIBase
         ShowStarsByStarLevel(IceceptItem.basicStar, mStarsRoot);
 
         // 设置战斗力
-        mCombatLabel.text = RoleCharacter.GetInstance().ActorModel.GetAtt(18).ToString();
+        mCombatLabel.text = IceceptItem.battleScore.ToString();
         //	设置名字
         mBrushmanName.text = BrushManDataManager.GetInstance().SetNameByStar(IceceptItem);
         // 附生描述
