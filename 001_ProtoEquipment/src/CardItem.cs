@@ -36,7 +36,7 @@ public class CardItem : ASUIItemBase
         var name = item.puzzleName.Trim();
         if (item.strengthenLevel > 0)
         {
-            cardName.Text = string.Format("{0}", name);
+            cardName.Text = string.Format("{0}+{1}", name, item.strengthenLevel);
         }
         else
         {
