@@ -313,6 +313,7 @@ public class CharacterHudUI : ASteinUIBase {
 				}
 				break;
 			case XBActorType.SkillSprite:
+				ObjectPoolManager.DestroyPooled(go);
 				return;
 			default:
 				Debug.LogError("Unhandled player type [" + character.CharacterType + "]");
