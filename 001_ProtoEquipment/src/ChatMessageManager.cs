@@ -601,12 +601,13 @@ public class ChatMessageManager
 
         //压缩
         float rate = 1;
+        string shrinkKey = "full|" + width + "|" + fontSize + "|" + spaceY + "|" + str;
 
         if (bShrink)
         {
-            if (mMsgShrinkContent.ContainsKey(str))
+            if (mMsgShrinkContent.ContainsKey(shrinkKey))
             {
-                return mMsgShrinkContent[str];
+                return mMsgShrinkContent[shrinkKey];
             }
 
             int max1 = GetMessageSize(str, fontSize);
@@ -744,9 +745,9 @@ public class ChatMessageManager
         cc.mText = returnstr;
         cc.fontSize = Mathf.FloorToInt(fontSize * rate);
 
-        if (bShrink && !mMsgShrinkContent.ContainsKey(str))
+        if (bShrink && !mMsgShrinkContent.ContainsKey(shrinkKey))
         {
-            mMsgShrinkContent.Add(str, cc);
+            mMsgShrinkContent.Add(shrinkKey, cc);
         }
 
         return cc;
@@ -781,12 +782,13 @@ public class ChatMessageManager
 
         //压缩
         float rate = 1;
+        string shrinkKey = "short|" + width + "|" + fontSize + "|" + spaceY + "|" + str;
 
         if (bShrink)
         {
-            if (mMsgShrinkContent.ContainsKey(str))
+            if (mMsgShrinkContent.ContainsKey(shrinkKey))
             {
-                return mMsgShrinkContent[str];
+                return mMsgShrinkContent[shrinkKey];
             }
 
             int max1 = GetMessageSize(str, fontSize);
@@ -921,9 +923,9 @@ public class ChatMessageManager
         cc.mText = returnstr;
         cc.fontSize = Mathf.FloorToInt(fontSize * rate);
 
-        if (bShrink && !mMsgShrinkContent.ContainsKey(str))
+        if (bShrink && !mMsgShrinkContent.ContainsKey(shrinkKey))
         {
-            mMsgShrinkContent.Add(str, cc);
+            mMsgShrinkContent.Add(shrinkKey, cc);
         }
 
         return cc;
