@@ -2,6 +2,7 @@ using ProtoChat;
 using Albenor.Commons.Network;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -399,11 +400,11 @@ public class ChatSystemFaceUI : ASteinUIBase
 			array[1] = ",";
 			int num = 2;
 			float x = RoleCharacter.GetInstance().RolePlayer.transform.X;
-			array[num] = x.ToString();
+			array[num] = x.ToString(CultureInfo.InvariantCulture);
 			array[3] = ",";
 			int num2 = 4;
 			float z = RoleCharacter.GetInstance().RolePlayer.transform.Z;
-			array[num2] = z.ToString();
+			array[num2] = z.ToString(CultureInfo.InvariantCulture);
 			array[5] = ",";
 			array[6] = ((byte)32).ToString();
 			c1801_ChatSendReqMessage.linkItem.@params = string.Concat(array);
