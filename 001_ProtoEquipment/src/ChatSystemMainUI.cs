@@ -554,7 +554,7 @@ public class ChatSystemMainUI : ASteinUIBase
 			// channel 21 also pulls in types 10 and 8 and any sender with roleId <= -1.
 			// RefreshNewMsg applies the same rule, negated, to each incoming message, so change
 			// both together.
-			var collection = list.FindAll((C1802_ChatRouteNotifyMessage o) => (mIsAll && o.channelType != 21 && o.channelType != 10) || (!mIsAll && o.channelType == mCurChannel) || (!mIsAll && (o.channelType == 10 || o.channelType == 8 || o.sender.roleId <= -1) && channel == 21));
+			var collection = list.FindAll((C1802_ChatRouteNotifyMessage o) => (mIsAll && o.channelType != 21 && o.channelType != 10) || (!mIsAll && o.channelType == mCurChannel) || (!mIsAll && channel == 21 && (o.channelType == 10 || o.channelType == 8 || o.sender.roleId <= -1)));
 			// The language filter runs only when an index is chosen (>= 0). It always keeps
 			// non-text entries, entries without a sender, negative sender ids, the local player's
 			// own lines and lines sent to the local player. Other lines must match the chosen
@@ -631,7 +631,7 @@ public class ChatSystemMainUI : ASteinUIBase
 			}
 			// The negation of the channel predicate in RefreshMessages. It returns when the
 			// message would not appear in the current view.
-			if ((!mIsAll || (c1802_ChatRouteNotifyMessage2.channelType == 21 || c1802_ChatRouteNotifyMessage2.channelType == 10)) && (mIsAll || mCurChannel != c1802_ChatRouteNotifyMessage2.channelType) && (mIsAll || ((c1802_ChatRouteNotifyMessage2.channelType != 10 && c1802_ChatRouteNotifyMessage2.channelType != 8 && c1802_ChatRouteNotifyMessage2.sender.roleId > -1) || mCurChannel != 21)))
+			if ((!mIsAll || (c1802_ChatRouteNotifyMessage2.channelType == 21 || c1802_ChatRouteNotifyMessage2.channelType == 10)) && (mIsAll || mCurChannel != c1802_ChatRouteNotifyMessage2.channelType) && (mIsAll || mCurChannel != 21 || (c1802_ChatRouteNotifyMessage2.channelType != 10 && c1802_ChatRouteNotifyMessage2.channelType != 8 && c1802_ChatRouteNotifyMessage2.sender.roleId > -1)))
 			{
 				return;
 			}
