@@ -42,10 +42,11 @@ public class CinemaCameraController : MonoBehaviour
     {
         // Stops every iTween on this object, including a restore still running, so the new zoom
         // starts from the current field of view.
+        // Captured only when no zoom or restore is running, so a call made mid-zoom keeps the
+        // original value as the one that is restored.
+        if (iTween.Count(gameObject) == 0)
+            mOriFov = mCamera.fieldOfView;
         iTween.Stop(gameObject);
-        // Captured after the stop, so a call made mid-zoom makes the partly widened value the one
-        // that is restored.
-        mOriFov = mCamera.fieldOfView;
         iTween.ValueTo(gameObject, iTween.Hash("from", mCamera.fieldOfView, "to", 85f, "time", cameraFovTime, "delay", cameraFovDelay, "easetype", cameraFovEaseType, "onupdate", "OnCameraFovChange", "onupdatetarget", gameObject, "oncomplete", "OnCameraFovEnd", "oncompletetarget", gameObject));
     }
 
