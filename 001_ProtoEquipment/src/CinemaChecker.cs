@@ -111,6 +111,7 @@ public class CinemaChecker : MonoBehaviour {
         mLoadTick--;
         if (mLoadTick <= 0) {
             mLoadTick = 0;
+            SetUpObjects();
             OnLoadCompleteInvoke();
         }
     }
