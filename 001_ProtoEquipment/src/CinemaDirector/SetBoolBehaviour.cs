@@ -39,7 +39,7 @@ namespace CinemaDirector
                         // The cast needs propertyName to name a bool property; any other type
                         // throws here.
                         bool previousBool = (bool)property.GetValue(actorBehaviour, null);
-                        rInfo.Add(new RevertInfo(this, Behaviour, propertyName, previousBool));
+                        rInfo.Add(new RevertInfo(this, actorBehaviour, propertyName, previousBool));
                     }
                 }
             }
@@ -52,7 +52,7 @@ namespace CinemaDirector
             if(actorBehaviour != null)
             {
                 PropertyInfo property = ReflectionHelper.GetProperty(Behaviour.GetType(), propertyName);
-                property.SetValue(Behaviour, propertyValue, null);
+                property.SetValue(actorBehaviour, propertyValue, null);
             }
 
         }
