@@ -80,9 +80,9 @@ public class ClimbingTowerSweepUI : ASteinUIBase
          mPriceIcon.spriteName = CommonTools.GetTokenTypeSmallIcon(mMsg0263.moneyType);
          mPrice.text = mMsg0263.money.ToString();
 
-         // A beginLayer at or past endLayer is moved one further so StartSweep shows the finished
-         // state at once; for example, begin 10 and end 10 becomes 11.
-         if (mMsg0263.beginLayer >= mMsg0263.endLayer)
+         // A beginLayer at or past endLayer with no time left is moved one further so StartSweep shows
+         // the finished state at once; for example, begin 10 and end 10 becomes 11.
+         if (mMsg0263.beginLayer >= mMsg0263.endLayer && mMsg0263.remainTime <= 0)
             {
                 mMsg0263.beginLayer++;
             }
