@@ -63,6 +63,10 @@ public class CommonShopUI : ASteinUIBase
     /// </summary>
     private int mStartTime;
     /// <summary>
+    /// true once the timed shop request has been sent for the current countdown
+    /// </summary>
+    private bool mRefreshRequested;
+    /// <summary>
     /// the moment of next refresh,count by second
     /// </summary>
     public int mNextFreshTime;
@@ -159,6 +163,7 @@ public class CommonShopUI : ASteinUIBase
         {
             // refresh timeUI
             mStartTime = (int)Time.realtimeSinceStartup;
+            mRefreshRequested = false;
             mFreshTimeGo.SetActive(true);
             // The manual refresh button shows only when a refresh cost token with a positive
             // amount was sent. The timer label sits at x=200 beside the button, or at x=50 when it
@@ -342,7 +347,7 @@ public class CommonShopUI : ASteinUIBase
 
 
     /// <summary>
-    /// Counts down the refresh timer each frame. A shop request is sent while LeftTime equals
+    /// Counts down the refresh timer each frame. A shop request is sent once when LeftTime reaches
     /// exactly 0; any other value, negative included, only redraws the label.
     /// </summary>
     private void Update()
@@ -351,7 +356,11 @@ public class CommonShopUI : ASteinUIBase
         if (leftTime == 0)
         {
             //send refresh message to server
-            CommonTools.SendShopReq(mMsg0470.shopId, 0);
+            if (!mRefreshRequested)
+            {
+                mRefreshRequested = true;
+                CommonTools.SendShopReq(mMsg0470.shopId, 0);
+            }
             return;
         }
         string strTime = CommonTools.ConvertToHMS(LeftTime);
@@ -608,6 +617,7 @@ public class CommonShopUI : ASteinUIBase
             mFreshTimeLabel.text = CommonTools.ConvertToHMS(mMsg0470.nextRefresh);
             // The timer restarts from the new nextRefresh, so LeftTime counts from this reply.
             mStartTime = (int)Time.realtimeSinceStartup;
+            mRefreshRequested = false;
             mFreshTimeGo.SetActive(true);
             mNextFreshTime = mMsg0470.nextRefresh;
             bool bRefreshShow = (mMsg0470.refreshToken != null && mMsg0470.refreshToken.num > 0);
