@@ -82,6 +82,7 @@ public class ConsumeBrushManItem : ASUIItemBase
         {
             return;
         }
+        UIEventListener.Get(mClickObj.widgetGo.gameObject).onPress -= OnPressAdd;
         UIEventListener.Get(mClickObj.widgetGo.gameObject).onPress += OnPressAdd;
         Consumeitem = content as RiseStarConsumeData;
         // An empty slot shows only the state sprite, with the frame set to quality 0 and the
