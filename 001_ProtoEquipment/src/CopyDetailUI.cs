@@ -221,7 +221,7 @@ public class CopyDetailUI : ASteinUIBase
                 }
             }
             // The server's instanceId wins first. The return skips the level-based fallback.
-            for (int i = mInstanceList.Count - 1; i >= 0; --i)
+            for (int i = Math.Min(mInstanceList.Count, mDifficultToggles.Count) - 1; i >= 0; --i)
             {
                 InstanceItem instance = mInstanceList[i];
                 if (instance.instanceId == mDefaultInstanceID)
@@ -234,7 +234,7 @@ public class CopyDetailUI : ASteinUIBase
             // The fallback picks the highest-index entry the role's level allows. If none
             // qualifies, nothing is refreshed and mInstance keeps its earlier value, which is null
             // on a first open, so Enter does nothing.
-            for (int i = mInstanceList.Count - 1; i >= 0; --i)
+            for (int i = Math.Min(mInstanceList.Count, mDifficultToggles.Count) - 1; i >= 0; --i)
             {
                 InstanceItem instance = mInstanceList[i];
                 if (instance.levelLimit <= RoleCharacter.GetInstance().Level)
