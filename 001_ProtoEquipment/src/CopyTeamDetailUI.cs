@@ -331,7 +331,7 @@ public class CopyTeamDetailUI : ASteinUIBase
 
 
         // 激活难度为默认难度，不存在，则取最高难度
-        var total = mInstanceList.Count;
+        var total = Mathf.Min(mInstanceList.Count, mDifficultToggles.Count);
         // The search runs from the last entry, so the highest difficulty matching the default id
         // wins. When no default matches, the highest difficulty the player's level allows is
         // chosen. If none qualifies, nothing is selected and mInstance keeps its previous value.
@@ -342,6 +342,7 @@ public class CopyTeamDetailUI : ASteinUIBase
             {
                 mDifficultToggles[i].Set(true);
                 Refresh(info);
+                CheckTaskImproveCopyGuide();
                 return;
             }
         }
@@ -686,7 +687,7 @@ public class CopyTeamDetailUI : ASteinUIBase
         if (mMsg0621.countType == 2)
         {
             mTitleSprite.spriteName = "fuben5";
-            if (instance.passTimes >= instance.maxPassTimes)
+            if (mMsg0621.entryNum >= mMsg0621.maxEntryNum)
                 mTimesLabel.text = "[C32E00]"+ManualLangCommon.GetString(14060, true) + "0/" + mMsg0621.maxEntryNum;
             else
                 mTimesLabel.text = CommonTools.General_Black + ManualLangCommon.GetString(14060, true) + (mMsg0621.maxEntryNum - mMsg0621.entryNum) + "/" + mMsg0621.maxEntryNum;
