@@ -259,9 +259,17 @@ public class CreateCharacterUI : ASteinUIBase
         {
             if (careaSelectLoop[i] == carea)
             {
-                // Wraps around: the first entry's left neighbour is the last, e.g. Assassin at
-                // index 0 goes to Icer at index 5.
-                return careaSelectLoop[(i - 1 + careaSelectLoop.Length) % careaSelectLoop.Length];
+                // Wraps around, skipping classes not in the open list: the first entry's left
+                // neighbour is the last, e.g. Assassin at index 0 goes to Icer at index 5.
+                for (int step = 1; step <= careaSelectLoop.Length; step++)
+                {
+                    XB_ACTOR_CLASS next = careaSelectLoop[(i - step + careaSelectLoop.Length) % careaSelectLoop.Length];
+                    if (IsCareaOpen(next))
+                    {
+                        return next;
+                    }
+                }
+                return carea;
             }
         }
         // A class not in the loop, including the -1 placeholder, falls back to Fighter.
@@ -274,11 +282,25 @@ public class CreateCharacterUI : ASteinUIBase
         {
             if (careaSelectLoop[i] == carea)
             {
-                // Wraps around: Icer at index 5 goes to (5 + 1) % 6 = 0, Assassin.
-                return careaSelectLoop[(i + 1) % careaSelectLoop.Length];
+                // Wraps around, skipping classes not in the open list: Icer at index 5 goes to
+                // (5 + 1) % 6 = 0, Assassin.
+                for (int step = 1; step <= careaSelectLoop.Length; step++)
+                {
+                    XB_ACTOR_CLASS next = careaSelectLoop[(i + step) % careaSelectLoop.Length];
+                    if (IsCareaOpen(next))
+                    {
+                        return next;
+                    }
+                }
+                return carea;
             }
         }
         return XB_ACTOR_CLASS.Fighter;
+    }
+
+    private bool IsCareaOpen(XB_ACTOR_CLASS carea)
+    {
+        return GameMainRoleEnterManager.GetInstance().careaOpenList.Find(o => o.career == (int)carea) != null;
     }
 
     public void OnLeftClick(GameObject pObj)
@@ -857,8 +879,8 @@ public class CreateCharacterUI : ASteinUIBase
     private void OnMaleToggle(GameObject pObj)
     {
         CareerOpenInfoItem cjs = GameMainRoleEnterManager.GetInstance().careaOpenList.Find(o => o.career == roleCreateReq.career);
-        // Assumes the current class has an entry in careaOpenList; a missing one throws here.
-        if (!cjs.male)
+        // A class with no entry in careaOpenList allows either sex.
+        if (cjs != null && !cjs.male)
         {
             // The toggles are forced back to the allowed sex, and roleCreateReq.sex is left
             // unchanged.
@@ -873,7 +895,7 @@ public class CreateCharacterUI : ASteinUIBase
     private void OnFemaleToggle(GameObject pObj)
     {
         CareerOpenInfoItem cjs = GameMainRoleEnterManager.GetInstance().careaOpenList.Find(o => o.career == roleCreateReq.career);
-        if (!cjs.female)
+        if (cjs != null && !cjs.female)
         {
             mMaleToggle.Set(true);
             mFemaleToggle.Set(false);
