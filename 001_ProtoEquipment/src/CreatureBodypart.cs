@@ -193,7 +193,7 @@ public abstract class CreatureBodypart : IHFUpdateListener, IUpdateListener
                       && info.replaceMaterial.Length > matIndex
                       && null != info.replaceMaterial[matIndex]
                       && mRenderer.sharedMaterials.Length > info.shaderIndex
-                      && null != info.replaceMaterial[info.shaderIndex])
+                      && null != mRenderer.sharedMaterials[info.shaderIndex])
                 {
                     mRenderer.materials[info.shaderIndex].CopyPropertiesFromMaterial(info.replaceMaterial[matIndex]);
                 }
