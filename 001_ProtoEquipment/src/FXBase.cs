@@ -23,6 +23,8 @@ public class FXBase : AbstractPoolObject
 
     private bool _started;
 
+    private int mLoadVersion;
+
 
     public bool InitFail;
     public event EffectEventDelegate EffectViewEvent;
@@ -101,6 +103,7 @@ public class FXBase : AbstractPoolObject
         EffectViewEvent = null;
         _pause = false;
         _started = false;
+        mLoadVersion++;
     }
 
     #endregion
@@ -116,6 +119,7 @@ public class FXBase : AbstractPoolObject
 
     public virtual void Setup(GameObject prefab)
     {
+        InitFail = false;
         mViewObject = CreateView(prefab);
         if (mViewObject == null)
         {
@@ -256,12 +260,13 @@ public class FXBase : AbstractPoolObject
     protected void LoadViewRes(string resName)
     {
         string resUrl = SteinResType.Effect.ToString() + "/" + resName;
+        int loadVersion = ++mLoadVersion;
         var task = BundleResources.GetResources().LoadAssetAsync<GameObject>(resUrl);
         task.OnCallback((r)=> 
         {
             // Active is false if the object went back to the pool before loading finished; the
             // result is then dropped.
-            if (Active == false)
+            if (Active == false || loadVersion != mLoadVersion)
                 return;
 
             if (!string.IsNullOrEmpty(r.Error))
