@@ -179,7 +179,7 @@ public class FXManager : IHFUpdateListener
             var effect = activeList[i];
             if (effect is BuffFX)
             {
-                if (!effect.ViewId.Equals("22153"))  //电视塔技能范围效果，不清除
+                if (!"22153".Equals(effect.ViewId))  //电视塔技能范围效果，不清除
                 {
                     removeList.Add(effect);
                 }
