@@ -55,7 +55,15 @@ public class FellowGroupSelectUI : ASteinUIBase
 		mContain.container.Reposition();
 		// Removed again in OnStop.
 		mContain.container.OnItemEvent += ContainerItemEvent;
-		mCheckCount = 2;
+		mCheckCount = 0;
+		for (int i=0;i<mContain.container.Count;i++)
+		{
+			FellowGroupSelectTemplate template = mContain.container.GetItem(i) as FellowGroupSelectTemplate;
+			if (template.mCheck.activeSelf)
+			{
+				mCheckCount++;
+			}
+		}
 		mTitleLabel.text = string.Format(ManualLangCommon.GetString(73118), FellowManager.GetInst().mBattleGroupMax);
     }
 
