@@ -82,7 +82,7 @@ public class FellowItem : ASUIItemBase
         CommonTools.SetQuality(mQuality, pFellow.quality);
         // Inactive fellows show no level. OnPointRefresh then hides the label for active fellows
         // whose level is 0.
-        mLevel.text = pFellow.active ? pFellow.upgradeItem.upgradeLevel.ToString() : string.Empty;
+        mLevel.text = pFellow.active && pFellow.upgradeItem != null ? pFellow.upgradeItem.upgradeLevel.ToString() : string.Empty;
         NGUITools.SetActive(mHelp, FellowManager.GetInst().IsInCheerList(pFellow.partnerId));   //助阵显示
 
         // Qualities 4 to 7 each get their own effect id. Any other quality passes -1.
