@@ -297,8 +297,8 @@ public class TweenFengLing : MonoBehaviour
     {
         if (ProgressBar != null)
         {
-            // Values of 1 or more wrap by subtracting 1, as described for the ball in TweenValue.
-            ProgressBar.value = value >= 1 ? value - 1 : value;
+            // The bar tween never goes above 1, so its value is applied without wrapping.
+            ProgressBar.value = value;
         }
         if (BallSprite != null)
         {
