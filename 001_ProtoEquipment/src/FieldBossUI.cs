@@ -148,11 +148,11 @@ public class FieldBossUI : ASteinUIBase
 			if (this.mMsg4002.bossList[i].minRoleLevel <= RoleCharacter.GetInstance().Level && this.mMsg4002.bossList[i].maxRoleLevel >= RoleCharacter.GetInstance().Level)
 			{
 				flag = true;
-				((this.mBossContain.container.GetItem(i) as FieldBossInfoItem) as FieldBossInfoItem).OnClickSelect();
+				((this.mBossContain.container.GetItem(0) as FieldBossInfoItem) as FieldBossInfoItem).OnClickSelect();
 				break;
 			}
 		}
-		if (!flag)
+		if (!flag && this.mBossContain.container.Count > 0)
 		{
 			((this.mBossContain.container.GetItem(0) as FieldBossInfoItem) as FieldBossInfoItem).OnClickSelect();
 		}
