@@ -2525,8 +2525,8 @@ public sealed class GameMainManager
             var replaceId = buffItem.replacedBuffId;
             ASteinCharacterBase character;
             // versionNew looks the actor up by its type. If it is not loaded, the raw BuffItem is
-            // queued on its waiting view data, or dropped if there is none, and the method
-            // returns.
+            // queued on its waiting view data, or dropped if there is none, and the entry is
+            // skipped.
             if (buffItem.versionNew)
             {
                 character = XBCharacterManager.GetInstance().GetValidActor((XBActorType)buffItem.roleType, roleID.ToString());
@@ -2537,7 +2537,7 @@ public sealed class GameMainManager
                     {
                         pInfo.buffList.Add(buffItem);
                     }
-                    return;
+                    continue;
                 }
             }
             else
@@ -2562,7 +2562,7 @@ public sealed class GameMainManager
                     }
                 }
                 // The last fallback is the local role when the id matches; any other unknown id
-                // returns.
+                // is skipped.
                 if (character == null)
                 {
                     if (RoleCharacter.GetInstance().PlayerModel.RoleId == roleID.ToString())
@@ -2571,7 +2571,7 @@ public sealed class GameMainManager
                     }
                     else
                     {
-                        return;
+                        continue;
                     }
                 }
             }
@@ -2821,11 +2821,11 @@ public sealed class GameMainManager
                 continue;
             }
             GoodsOperateType type = (GoodsOperateType) item.type;
-            // Add operations alone never notify. The first Modify or Delete ends the loop.
+            // Add operations alone never notify. Any Modify or Delete sets the notice flag.
             if (type == GoodsOperateType.Modify || type == GoodsOperateType.Delete)
             {
                 needNoticeUi = true;
-                break;
+                continue;
             }
         }
         // The base game is notified at most once per message, not once per item.
