@@ -824,7 +824,7 @@ public sealed class GameMainMarriageManager
                     (actor as XBPlayerCharacter).AddBaby(pMsg.item);
 
                     //处理小孩第一次获取数据
-                    if (RoleCharacter.GetInstance().PlayerModel.BabyInfo == null && pMsg.item != null)
+                    if (RoleCharacter.GetInstance().PlayerModel.BabyInfo == null && pMsg.item != null && RoleCharacter.GetInstance().RolePlayer.RoleId == pMsg.roleId.ToString())
                     {
                         // BabyInfo is filled only while it is still null. Later shape messages
                         // leave it as first set.
