@@ -505,13 +505,13 @@ public class GameNoticeUI : ASteinUIBase
         {
             IsShowRed[0] = true;
             ColorUtils.GraySprite(mRoleImage0, false);
-            ReqRequestData(mRoleEffec0, mRoleImage0.gameObject, true);
+            ReqRequestData(ref mRoleEffec0, mRoleImage0.gameObject, true);
         }
         else
         {
             IsShowRed[0] = false;
             ColorUtils.GraySprite(mRoleImage0, true);
-            ReqRequestData(mRoleEffec0, mRoleImage0.gameObject, false);
+            ReqRequestData(ref mRoleEffec0, mRoleImage0.gameObject, false);
         }
 
         // Each later stage also requires the previous slot to be lit unless it is already
@@ -521,49 +521,49 @@ public class GameNoticeUI : ASteinUIBase
         {
             IsShowRed[1] = true;
             ColorUtils.GraySprite(mRoleImage1, false);
-            ReqRequestData(mRoleEffec1, mRoleImage1.gameObject, true);
+            ReqRequestData(ref mRoleEffec1, mRoleImage1.gameObject, true);
         }
         else
         {
             IsShowRed[1] = false;
             ColorUtils.GraySprite(mRoleImage1, true);
-            ReqRequestData(mRoleEffec1, mRoleImage1.gameObject, false);
+            ReqRequestData(ref mRoleEffec1, mRoleImage1.gameObject, false);
         }
         if ((mainPlayer.Level >= mMsg.item[2].roleLevel && mMsg.item[2].accomplish && IsShowRed[1]) || mMsg.item[2].received)
         {
             IsShowRed[2] = true;
             ColorUtils.GraySprite(mRoleImage2, false);
-            ReqRequestData(mRoleEffec2, mRoleImage2.gameObject, true);
+            ReqRequestData(ref mRoleEffec2, mRoleImage2.gameObject, true);
         }
         else
         {
             IsShowRed[2] = false;
             ColorUtils.GraySprite(mRoleImage2, true);
-            ReqRequestData(mRoleEffec2, mRoleImage2.gameObject, false);
+            ReqRequestData(ref mRoleEffec2, mRoleImage2.gameObject, false);
         }
         if ((mainPlayer.Level >= mMsg.item[3].roleLevel && mMsg.item[3].accomplish && IsShowRed[2]) || mMsg.item[3].received)
         {
             IsShowRed[3] = true;
             ColorUtils.GraySprite(mRoleImage3, false);
-            ReqRequestData(mRoleEffec3, mRoleImage3.gameObject, true);
+            ReqRequestData(ref mRoleEffec3, mRoleImage3.gameObject, true);
         }
         else
         {
             IsShowRed[3] = false;
             ColorUtils.GraySprite(mRoleImage3, true);
-            ReqRequestData(mRoleEffec3, mRoleImage3.gameObject, false);
+            ReqRequestData(ref mRoleEffec3, mRoleImage3.gameObject, false);
         }
         if ((mainPlayer.Level >= mMsg.item[4].roleLevel && mMsg.item[4].accomplish && IsShowRed[3]) || mMsg.item[4].received)
         {
             IsShowRed[4] = true;
             ColorUtils.GraySprite(mRoleImage4, false);
-            ReqRequestData(mRoleEffec4, mRoleImage4.gameObject, true);
+            ReqRequestData(ref mRoleEffec4, mRoleImage4.gameObject, true);
         }
         else
         {
             IsShowRed[4] = false;
             ColorUtils.GraySprite(mRoleImage4, true);
-            ReqRequestData(mRoleEffec4, mRoleImage4.gameObject, false);
+            ReqRequestData(ref mRoleEffec4, mRoleImage4.gameObject, false);
         }
 
         mRoleLabel0.text = getReciveContent(0);
@@ -582,9 +582,9 @@ public class GameNoticeUI : ASteinUIBase
 
     /// <summary>
     /// Starts effect 23316 on EffectObj when isOpen is true and no proxy is given. When a proxy is
-    /// given, it is stopped instead.
+    /// given and isOpen is false, it is stopped instead.
     /// </summary>
-    public void ReqRequestData(ParticleEffectProxy effectProxy, GameObject EffectObj, bool isOpen)
+    public void ReqRequestData(ref ParticleEffectProxy effectProxy, GameObject EffectObj, bool isOpen)
     {
         if (effectProxy == null && isOpen)
         {
@@ -593,7 +593,7 @@ public class GameNoticeUI : ASteinUIBase
             effectProxy.SetScale(1);
             effectProxy.Play(23316.ToString(), false);
         }
-        else if (effectProxy != null)
+        else if (effectProxy != null && !isOpen)
         {
             effectProxy.Stop();
             effectProxy = null;
