@@ -174,6 +174,7 @@ public class GetNewModelUI : ASteinUIBase
 
 	public override void OnStart(object param = null)
 	{
+		mModelPanel.transform.localPosition = new Vector3(mModelPanel.transform.localPosition.x, mModelPanelY, mModelPanel.transform.localPosition.z);
 		mTitleSpr.gameObject.SetActive(value: true);
 		mSoulPanel.SetActive(value: false);
 		mFightScoreLabel.gameObject.SetActive(value: false);
@@ -652,7 +653,7 @@ public class GetNewModelUI : ASteinUIBase
 	private void SetStars(int star, int max)
 	{
 		// Lit stars come first: star 3 with max 5 adds 1,1,1,0,0.
-		mStars.widgetGo.SetActive(value: false);
+		mStars.widgetGo.SetActive(value: true);
 		for (int i = 0; i < max; i++)
 		{
 			mStars.container.AddItem((i >= star) ? 0 : 1);
