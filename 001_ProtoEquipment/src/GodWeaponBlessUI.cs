@@ -191,9 +191,9 @@ public class GodWeaponBlessUI : ASteinUIBase
         // With several costs, mConsume2 is shown in the loop from index 1 on. Later entries
         // overwrite it, so only two are displayed while every entry still counts toward
         // affordability.
+        mConsume1.gameObject.SetActive(true);
         if (mCurrentOutfit.blessGood.Count == 1)
         {
-            mConsume1.gameObject.SetActive(true);
             mConsume2.gameObject.SetActive(false);
         }
         bool enabled = true;
@@ -460,7 +460,7 @@ public class GodWeaponBlessUI : ASteinUIBase
         else
         {
             mBlessFullObj.SetActive(false);
-            mBtnPanelObj.SetActive(true);
+            mBtnPanelObj.SetActive(mCurrentOutfit.canBless);
             mCanBlessObj.SetActive(true);
             mTipsContainer.widgetGo.SetActive(true);
         }
