@@ -299,6 +299,11 @@ public class GodWeaponMainUI : ASteinUIBase
         // earlier open.
         GodWeaponManager.GetInstance().IsInFengLing = false;
         Flag = false;
+        mShapeBtn.button.GetComponent<BoxCollider>().enabled = true;
+        mBlessBtn.button.GetComponent<BoxCollider>().enabled = true;
+        mNoBless.GetComponent<BoxCollider>().enabled = true;
+        mTipBtn.GetComponent<BoxCollider>().enabled = true;
+        mProcessBtn.GetComponent<BoxCollider>().enabled = true;
         RefreshPanel();
         // Cleared after RefreshPanel, so a change stored before this open is dropped rather than
         // applied later.
