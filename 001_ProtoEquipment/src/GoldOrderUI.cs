@@ -182,13 +182,15 @@ public class GoldOrderUI : ASteinUIBase
     public void RefreshRewardList(C1631_GoldOrderRewardListRespMessage msg)
     {
         int lastRewardLevel = CurrentRewardLevel;
-        // The paging anchor moves before the count check, so a short page still changes
-        // CurrentRewardLevel while the cells keep their old contents.
+        // The paging anchor moves before the count check. A short page puts it back, so
+        // CurrentRewardLevel stays in step with the cells' old contents.
         CurrentRewardLevel = msg.level;
         // Both tier lists are indexed by cell index below. A page with fewer than ten entries in
         // either list is therefore ignored.
         if (msg.normalItem.Count < 10 || msg.goldItem.Count < 10)
         {
+            CurrentRewardLevel = lastRewardLevel;
+            Invoke("DelayReset", 1f);
             return;
         }
         for (int i = 0; i < mlevelRewardContain.container.Count; i++)
