@@ -128,7 +128,7 @@ public class GoogleTranslationHelper : MonoBehaviour {
 	
 	void Translate(string sourceLanguage, string target,string source,Action<string> callback)
 	{
-		StartCoroutine(ProcessTrans(null,target,source,callback));
+		StartCoroutine(ProcessTrans(sourceLanguage,target,source,callback));
 	}
 	
 	/// <summary>
