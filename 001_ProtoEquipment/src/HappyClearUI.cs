@@ -353,7 +353,7 @@ public class HappyClearUI : ASteinUIBase
             }
             mSelectRoleID = 0;
         }
-        else if (actor != null && actor.ActorModel != null && !actor.ActorModel.RoleId.Equals(mSelectRoleID.ToString()))
+        else if (actor != null && actor is XBPlayerCharacter && actor.ActorModel != null && !actor.ActorModel.RoleId.Equals(mSelectRoleID.ToString()))
         {
             // Targeting a different player checks that player's head, if it is listed, and stores
             // the id. A player missing from the list still becomes the selection.
