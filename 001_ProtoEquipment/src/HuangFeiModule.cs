@@ -15,8 +15,8 @@ public class HuangFeiModule : ASteinModuleBase
     }
     /// <summary>
     /// Replies are stored in the manager before the open page is called, because OnUpdte and
-    /// OnUpdate read them back from there. Ops 1 and 2 call into the main page without checking
-    /// that it is open.
+    /// OnUpdate read them back from there. Ops 1 and 2 call into the main page only when it is
+    /// open.
     /// </summary>
     public override void ProcessCustomCommand(int operation, object param)
     {
@@ -30,11 +30,11 @@ public class HuangFeiModule : ASteinModuleBase
                 break;
             case OP_QUEEN_FEEL_RESP:
                 HuangFeiManager.GetInst().QeenT = param as ProtoQueen.C0942_QueenFeelRespMessage;
-                open.OnUpdte();
+                if (open != null) open.OnUpdte();
                 break;
             case OP_QUEEN_GIFT_RESP:
                 HuangFeiManager.GetInst().QeenS = param as ProtoQueen.C0943_QueenGiftRespMessage;
-                open.OnUpdate();
+                if (open != null) open.OnUpdate();
                 break;
 
         }
