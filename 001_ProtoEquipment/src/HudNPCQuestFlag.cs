@@ -183,6 +183,18 @@ public class HudNPCQuestFlag : ACharacterHudItem
 
     public override void OnRemove()
     {
+        if (mTimer != null)
+        {
+            mTimer.StopTimer();
+            mTimer.OnSteinTimerEvent -= HudNPCSteinTimeEvent;
+            mTimer = null;
+        }
+        if (mTimer2 != null)
+        {
+            mTimer2.StopTimer();
+            mTimer2.OnSteinTimerEvent -= TimerOverEvent2;
+            mTimer2 = null;
+        }
         
     }
 
