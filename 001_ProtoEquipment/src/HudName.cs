@@ -481,7 +481,7 @@ public class HudName : ACharacterHudItem
             return;
         }
 
-        if (actor.characterData.titleInfo != null)
+        if (actor.characterData.titleInfo != null && titleObj != null)
         {
             titleObj.SetActive(!isHide);
         }
@@ -606,13 +606,13 @@ public class HudName : ACharacterHudItem
             XBActor actor = owner.ActorModel;
             if (actor != null)
             {
-                // The evil and transit handlers are removed only when the owner is a
-                // RoleCharacter.
-                if (owner is RoleCharacter)
+                // The evil handler is removed when the actor is a GameRolePlayer. The transit
+                // handler is always removed.
+                if (actor is GameRolePlayer)
                 {
                     (actor as GameRolePlayer).EvilValueChangeEvt -= EvilValueChangeEvt;
-                    TransitManager.GetInstance().TransitSucessEvent -= RefreshTransitLabel;
                 }
+                TransitManager.GetInstance().TransitSucessEvent -= RefreshTransitLabel;
                 actor.OnRelationChange -= OnRelationChange;
                 actor.OnShoutChange -= ShoutChangeEvt;
                 actor.SetActorCampChangeInvoke -= OnActorCampChange;
