@@ -87,6 +87,11 @@ public class InstanceBossTipUI : ASteinUIBase
         }
         else
         {
+            if (mTimer != null)
+            {
+                mTimer.OnSteinTimerEvent -= HandleTimerEvent;
+                mTimer.StopTimer();
+            }
             mTips.text = mMsg.content;
         }
     }
