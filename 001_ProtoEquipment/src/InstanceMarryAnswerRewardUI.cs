@@ -248,6 +248,10 @@ public class InstanceMarryAnswerRewardUI : ASteinUIBase
 
     public void OnLeaveClick()
     {
+        if (quitInstanceTimer != null)
+        {
+            quitInstanceTimer.OnSteinTimerEvent -= HandleOnQuitInstanceTimerEvent;
+        }
         SendQuitInstanceMsg();
     }
 
