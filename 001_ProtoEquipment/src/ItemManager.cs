@@ -251,6 +251,9 @@ public class ItemManager
 			return goodsList[instanceId];
 		}else {//增加
 			dataCell = GetCell(index);
+			if (dataCell == null) {
+				return null;
+			}
 			goodsList.Add(instanceId, dataCell);
 			return dataCell;
 		}
