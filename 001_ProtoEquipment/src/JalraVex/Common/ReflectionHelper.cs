@@ -91,18 +91,18 @@ namespace JalraVex.Common
         }
 
         /// <summary>
-        /// Cached by type alone: the first call's T and inherited decide the stored array, and
-        /// later calls only cast it to their own T[].
+        /// Cached by type, attribute type and inherited flag together.
         /// </summary>
         public static T[] GetCustomAttributes<T>(Type type, bool inherited) where T:Attribute
         {
-            if (sCustomAttriDic.ContainsKey(type))
+            Tuple<Type, Type, bool> key = Tuple.Create(type, typeof(T), inherited);
+            if (sCustomAttriDic.ContainsKey(key))
             {
-                return sCustomAttriDic[type] as T[];
+                return sCustomAttriDic[key] as T[];
             }
 
             T[] ret = type.GetCustomAttributes(typeof(T), inherited) as T[];
-            sCustomAttriDic[type] = ret;
+            sCustomAttriDic[key] = ret;
 
             return ret;
         }
@@ -113,7 +113,7 @@ namespace JalraVex.Common
         private static Dictionary<Type, Dictionary<string, MemberInfo[]>> sMemberInfoDic = new Dictionary<Type, Dictionary<string, MemberInfo[]>>();
         private static Dictionary<Type, Dictionary<string, FieldInfo>> sFieldInfoDic = new Dictionary<Type, Dictionary<string, FieldInfo>>();
         private static Dictionary<Type, Dictionary<string, PropertyInfo>> sPropertyDic = new Dictionary<Type, Dictionary<string, PropertyInfo>>();
-        private static Dictionary<Type, object[]> sCustomAttriDic = new Dictionary<Type, object[]>();
+        private static Dictionary<Tuple<Type, Type, bool>, object[]> sCustomAttriDic = new Dictionary<Tuple<Type, Type, bool>, object[]>();
     }
 
 }
