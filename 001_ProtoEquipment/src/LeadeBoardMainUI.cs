@@ -273,7 +273,7 @@ public class LeadeBoardMainUI : ASteinUIBase
                 mLevelContentScrollview_2 = widget.widgetGo.GetComponent<UIScrollView>();
                 break;
             case "mTopTitleRoot_2":
-                mTopTitleRoot = widget.widgetGo;
+                mTopTitleRoot_2 = widget.widgetGo;
                 break;
         case "tipLabel_2":
                 tipLabel = widget.GetComponent<UILabel>();
