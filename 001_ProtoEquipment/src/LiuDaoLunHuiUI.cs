@@ -295,7 +295,7 @@ public class LiuDaoLunHuiUI : ASteinUIBase
                 {
                     ProtoApply.C0140_ApplyReqMessage req = new ProtoApply.C0140_ApplyReqMessage();
                     req.type = (int)ProtoApply.ApplyContentType.CONTENT_TYPE_FUBEN_LIUDAO;
-                    req.param = mMatchInstanceId;
+                    req.param = mMsg.instanceId;
 
                     Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)140);
                     notification.SetData<ProtoApply.C0140_ApplyReqMessage>(req);
