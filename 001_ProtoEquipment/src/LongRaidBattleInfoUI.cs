@@ -589,7 +589,7 @@ public class LongRaidBattleInfoUI : ASteinUIBase
         int count = 0;
         foreach (ExpeditionPartnerBattleItem item in mMsg.selfAllPartnerList)
         {
-            if (item.pos > 0)
+            if (item.pos > 0 && item.hp > 0)
             {
                 count++;
                 fight += item.battleScore;
@@ -725,7 +725,7 @@ public class LongRaidBattleInfoUI : ASteinUIBase
         int count = 0;
         foreach (ExpeditionPartnerBattleItem partner in mMsg.selfAllPartnerList)
         {
-            if (partner.pos > 0)
+            if (partner.pos > 0 && partner.hp > 0)
             {
                 count++;
                 fight += partner.battleScore;
@@ -762,6 +762,7 @@ public class LongRaidBattleInfoUI : ASteinUIBase
                 progress.value = pItem.hp * 1f / pItem.maxHp;
             }
         }
+        RefreshSelf();
     }
 
     public override string DefaultLayer
