@@ -87,7 +87,7 @@ public class LookOtherEquipItem : ASUIItemBase
         equipNameLbl.text = string.Empty;
 
         EquipmentData equipData = goodsData.data as EquipmentData;
-        int lightID = equipData.starEffectID;
+        int lightID = equipData != null ? equipData.starEffectID : 0;
         if (lightID <= 0)
         {
             light.SetActive(false);
