@@ -214,6 +214,7 @@ public class LookOtherFellowUI : ASteinUIBase
         mAttriContain.SetContents(fellow.attrItem.ToArray());
         mAttriContain.container.Reposition();
 
+        mSkillContain.container.Clear();
         mSkillContain.SetContents(fellow.skillItem.ToArray());
         mSkillContain.container.Reposition();
     }
