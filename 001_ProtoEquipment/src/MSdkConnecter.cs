@@ -874,6 +874,7 @@ public class MSdkConnecter : SDKConnecterBase
                 Debug.LogWarning("Share_MSG_EXT " + param[6]);
 		    }
 		    byte[] d = System.Convert.FromBase64String(mSplashDataStr); //读取图片byte
+		    Msdk.WGPlatform.Instance.WGSendToWeixinWithUrl(Msdk.eWechatScene.WechatScene_Session, title, desc, url, tips, d, d.Length, thirdMessage);
 		}else if(SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ) {
 			Msdk.LoginRet loginRet = Msdk.WGPlatform.Instance.WGGetLoginRecord();
 			string url = param[1];
