@@ -178,6 +178,8 @@ public class MailSystemMain_UI : ASteinUIBase
     {
         mMailGrid.DestroyChildren();
         isFirst = true;
+        pageIndex = 1;
+        isRequestNewMails = true;
     }
 
     public override void OnPostWidgetAssemble(WidgetBase widget)
@@ -498,6 +500,8 @@ public class MailSystemMain_UI : ASteinUIBase
         if (mMailGrid.GetChildList().Count == 0)
         {
             // With every loaded row removed, page 0 is requested again.
+            pageIndex = 1;
+            isRequestNewMails = true;
             SendGetNewMailList(0, 10);
         }
         StartCoroutine(YieldToggle());
