@@ -204,7 +204,7 @@ public class ManualLangCommon
 
 	public const int GEM = 190107;
 
-	public const int EQUIPMENT = 190107;
+	public const int EQUIPMENT = 190108;
 
 	public const int FASHION = 190109;
 
