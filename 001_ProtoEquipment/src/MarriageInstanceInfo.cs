@@ -88,7 +88,7 @@ public class MarriageInstanceInfo : ASteinUIBase
         this.desc.text = curInstance.desc;
         // Red when the player's level is below levelLimit.
         this.levelLimit.text = (RoleCharacter.GetInstance().RolePlayer.Level < curInstance.levelLimit ? "[ff0000]" : string.Empty) + string.Format(ManualLangCommon.GetString(240000),curInstance.levelLimit);
-        string strContent = string.Empty;
+        string strContent = ManualLangCommon.GetString(14029);
         strContent = string.Format(strContent, curInstance.minPlayerNum);
         this.playerLimit.text = strContent;
         // A maxPassTimes of zero or less shows fixed text instead of a count.
