@@ -246,7 +246,7 @@ public class MarriageMainUI : ASteinUIBase
                         UIEventListener.Get(widget.widgetGo).onClick = (GameObject go) =>
                         {
                             var pMsg = new ProtoMarry.C1321_MarryPartyBookListReqMessage();
-                            Notification pNotify = GameServerHelper.GetInstance().GetMessage(1320);
+                            Notification pNotify = GameServerHelper.GetInstance().GetMessage(1321);
                             pNotify.SetData(pMsg);
                             GameServerHelper.GetInstance().SendMessage(pNotify);
                         };
@@ -504,10 +504,14 @@ public class MarriageMainUI : ASteinUIBase
         m_pImmortalValue.text = string.Format(ManualLangCommon.GetString(24401), m_pPanelMsg.level.ToString());
         m_pExpBarValue.text = m_pPanelMsg.curLoveExp + "/" + m_pPanelMsg.maxLoveExp;
 
-        // Takes the first cell, so liteItem must yield at least one.
-        var pItemCell = CommonTools.GetItemCell(MarriageManager.GetInst().Pmsg.liteItem)[0];
+        // Takes the first cell when liteItem is set; otherwise the consume panel is hidden.
+        m_consumePanel1.SetActive(MarriageManager.GetInst().Pmsg.liteItem != null);
+        if (MarriageManager.GetInst().Pmsg.liteItem != null)
+        {
+            var pItemCell = CommonTools.GetItemCell(MarriageManager.GetInst().Pmsg.liteItem)[0];
 
-        m_consume1.SetItemCell(pItemCell);
+            m_consume1.SetItemCell(pItemCell);
+        }
         m_pMakeLoveBtnLabel.text = string.Format(ManualLangCommon.GetString(63011),MarriageManager.GetInst().Pmsg.curFuckTimes, MarriageManager.GetInst().Pmsg.maxFuckTimes);
 
         // Created and subscribed once; subscribing on every refresh would run the handler several
