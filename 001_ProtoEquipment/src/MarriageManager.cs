@@ -84,7 +84,7 @@ public class MarriageManager
     {
         // The dot can light only when all three hold: a cost item is present, the player has
         // marriage info, and the wish value is still below its maximum.
-        if (pmsg.liteItem != null &&
+        if (pmsg != null && pmsg.liteItem != null &&
              !string.IsNullOrEmpty(RoleCharacter.GetInstance().RolePlayer.MarriageInfo) &&
              pmsg.curFuckTimes < pmsg.maxFuckTimes)
         {
@@ -98,7 +98,7 @@ public class MarriageManager
             }
 
             // Only the first token entry is compared, using the same strict rule.
-            if (pmsg.liteItem.tokens[0].num < RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(pmsg.liteItem.tokens[0].type))
+            if (pmsg.liteItem.tokens.Count != 0 && pmsg.liteItem.tokens[0].num < RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(pmsg.liteItem.tokens[0].type))
             {
                 RedPointSystem.GetInstance().OnRedPointNomrmalChange(20, true);
                 return;
