@@ -52,7 +52,7 @@ public class MarriageRequestUI : ASteinUIBase
                 {
                     ProtoMarry.C1321_MarryPartyBookListReqMessage m_pmessage = new C1321_MarryPartyBookListReqMessage();
                     Albenor.Commons.Network.Notification m_pNotification;
-                    m_pNotification = GameServerHelper.GetInstance().GetMessage(1320);
+                    m_pNotification = GameServerHelper.GetInstance().GetMessage(1321);
                     m_pNotification.SetData(m_pmessage);
                     GameServerHelper.GetInstance().SendMessage(m_pNotification);
                 };
@@ -171,6 +171,7 @@ public class MarriageRequestUI : ASteinUIBase
     {
         base.OnOpenComplete();
         // Paging starts only after the open animation completes.
+        mScrollView.onDragFinished -= OnScrollEndUpdate;
         mScrollView.onDragFinished += OnScrollEndUpdate;
         
         m_pCurrencyHelper.Init();
