@@ -147,7 +147,11 @@ public class MarriageRingUI : ASteinUIBase
         EquipmentManager equipMgr = RoleCharacter.GetInstance().RolePlayer.equipmentmanager;
         // The ring counts as worn only if the equipped cell of its second type is this same cell.
         // Otherwise the outfit screen is told it comes from the role bag. This needs OnStart to
-        // have found a ring cell with data.
+        // have found a ring cell with data; without one the click does nothing.
+        if (m_pRingCell == null || m_pRingCell.data == null)
+        {
+            return;
+        }
         EquipmentCell cell = equipMgr.GetCellByType(m_pRingCell.data.secondType);
         GoodsContainerType containerType = GoodsContainerType.RoleBag;
         if (cell != null && cell == m_pRingCell)
