@@ -146,7 +146,7 @@ public class MasterListTemplate : ASUIItemBase {
 			mIntroLabel.text = CommonTools.General_Black + mRequest.signature;
 		}
 		MasterMoralityTitleItem item = MasterManager.GetInstance().GetMorality(mRequest.teacherLevel);
-		mMasterLevelLabel.text = item.teacherName;
+		mMasterLevelLabel.text = item != null ? item.teacherName : string.Empty;
 
 		mBtn.SetActive(true);
 		// The label follows the list type: 0 uses string 26933, any other type 26934.
