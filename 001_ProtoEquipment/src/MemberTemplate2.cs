@@ -101,6 +101,9 @@ public class MemberTemplate2 : ASUIItemBase
             {
                 NGUITools.SetActive(mMemberName.gameObject, false);
                 NGUITools.SetActive(mMemberIcon.gameObject, false);
+                NGUITools.SetActive(mLeaderIcon.gameObject, false);
+                mMemberLevel.text = string.Empty;
+                mFighting.text = string.Empty;
             }
             else
             {
