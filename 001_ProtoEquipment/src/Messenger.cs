@@ -55,7 +55,7 @@ public class Messenger : IMessenger
     {
         var type = typeof(T);
 
-        var itr = notifiers.GetEnumerator();
+        var itr = new List<KeyValuePair<Type, SubjectBase>>(notifiers).GetEnumerator();
 
         while (itr.MoveNext())
         {
