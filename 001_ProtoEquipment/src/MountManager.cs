@@ -208,9 +208,11 @@ public class MountManager {
 	/// Orders activatable shapes first, then activated ones, then the rest.
 	/// </summary>
 	public int Compare(MountShapeItem a, MountShapeItem b) {
-		if (IsCanActivate(a)) {
+		bool canA = IsCanActivate(a);
+		bool canB = IsCanActivate(b);
+		if (canA && !canB) {
 			return -1;
-		} else if (IsCanActivate(b)) {
+		} else if (!canA && canB) {
 			return 1;
 		}
 		if (a.activate && !b.activate) {
