@@ -102,7 +102,7 @@ public class MyBoothPanel : ASteinUIBase
 			{
 				mBoothItemsScroll = widget.widgetGo.GetComponent<UIScrollView>();
 				if(mBoothItemsScroll==null){
-					widget.widgetGo.AddComponent<UIScrollView>();
+					mBoothItemsScroll = widget.widgetGo.AddComponent<UIScrollView>();
 				}
 			}
 			break;
@@ -110,7 +110,7 @@ public class MyBoothPanel : ASteinUIBase
 			{
 				mBackkPackScroll = widget.widgetGo.GetComponent<UIScrollView>();
 				if(mBackkPackScroll==null){
-					widget.widgetGo.AddComponent<UIScrollView>();
+					mBackkPackScroll = widget.widgetGo.AddComponent<UIScrollView>();
 				}
 			}
 			break;
