@@ -169,6 +169,11 @@ public class NPCFunctionUI : ASteinUIBase
         // Set while talking. OnStop clears it and runs CheckImmediately.
         GetNewEuuipmentManager.GetInstance().mIsTalk2Npc = true;
         var tempNpc = targetChar.CharacterModel as XBNpc;
+        if (tempNpc == null)
+        {
+            this.SelfClose();
+            return;
+        }
         this.Load3DCharacter(tempNpc);
         this.spriteName.text = tempNpc.Name;
         // The gossip is a format string with the player name as {0}.
