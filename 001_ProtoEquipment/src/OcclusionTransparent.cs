@@ -60,6 +60,7 @@ public class OcclusionTransparent : MonoBehaviour
                 Renderer renderer = obj.GetComponent<Renderer>();
                 if (renderer == null) return;
 
+                if (last_obj != null) RestoreLastObj();
                 last_obj = obj;
                 foreach (Material mat in renderer.materials)
                 {
@@ -85,34 +86,39 @@ public class OcclusionTransparent : MonoBehaviour
         }
         else if (last_obj != null)
         {
-            var renderer = last_obj.GetComponent<Renderer>();
-            if (renderer == null) return;
-
-            foreach (Material mat in renderer.materials)
-            {
-                string shader_name = mat.shader.name;
-                // A Standard material keeps its shader name after its blend mode changes, so the
-                // saved mode is the only record.
-                if (shader_name.Equals("Standard") && dict.ContainsKey(mat))
-                {
-                    BlendMode bm = dict[mat];
-                    SetupMaterialWithBlendMode(mat, bm);
-                }
-                // After the swap the material reports the transparent shader name, so that name is
-                // what identifies a swapped material.
-                if (shader_name.Equals("Legacy Shaders/Transparent/Diffuse") && dict2.ContainsKey(mat))
-                {
-                    mat.shader = dict2[mat];
-                }
-                Color c = mat.color;
-                // Alpha is set to 1, not to the value it had before fading.
-                c.a = 1f;
-                mat.SetColor("_Color", c);
-            }
-
-            dict.Clear();
-            last_obj = null;
+            RestoreLastObj();
         }
+    }
+
+    private void RestoreLastObj()
+    {
+        var renderer = last_obj.GetComponent<Renderer>();
+        if (renderer == null) return;
+
+        foreach (Material mat in renderer.materials)
+        {
+            string shader_name = mat.shader.name;
+            // A Standard material keeps its shader name after its blend mode changes, so the
+            // saved mode is the only record.
+            if (shader_name.Equals("Standard") && dict.ContainsKey(mat))
+            {
+                BlendMode bm = dict[mat];
+                SetupMaterialWithBlendMode(mat, bm);
+            }
+            // After the swap the material reports the transparent shader name, so that name is
+            // what identifies a swapped material.
+            if (shader_name.Equals("Legacy Shaders/Transparent/Diffuse") && dict2.ContainsKey(mat))
+            {
+                mat.shader = dict2[mat];
+            }
+            Color c = mat.color;
+            // Alpha is set to 1, not to the value it had before fading.
+            c.a = 1f;
+            mat.SetColor("_Color", c);
+        }
+
+        dict.Clear();
+        last_obj = null;
     }
 
     /// <summary>
