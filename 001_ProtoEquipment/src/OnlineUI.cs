@@ -87,8 +87,8 @@ public class OnlineUI : ASteinUIBase
         List<RewardPanelItem> rewardItem1 = new List<RewardPanelItem>();
         List<RewardPanelItem> rewardItem2 = new List<RewardPanelItem>();
         // The first three items go to table and the rest go to table1. With fewer than three
-        // items, cutPoint stays 0 and both tables get nothing.
-        int cutPoint = 0;
+        // items, all of them go to table.
+        int cutPoint = msg.items.Count;
         if (msg.items.Count >= 3)
         {
             cutPoint = 3;
