@@ -158,7 +158,7 @@ public class OPenGiftBoxManager {
         List<ProtoGoodsCommon.GoodsBaseNumItem> goods = item.goodses;
 
         // If the box screen is open, new tokens and goods are appended and the rebuilt list is
-        // sent as an update; otherwise they are appended and the screen is opened with it.
+        // sent as an update; otherwise the lists start afresh with them and the screen is opened with it.
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, (int)OpenGiftBoxModule.OPEN_GIFT_BOX_UI))
         {
             mTokenList.AddRange(tokens);
@@ -170,6 +170,8 @@ public class OPenGiftBoxManager {
         }
         else
         {
+            mTokenList.Clear();
+            mGoodsList.Clear();
             ProcessTokenData(tokens);
             ProcessGoodsData(goods);
             GetGiftBoxData();
