@@ -279,7 +279,7 @@ public class OperatingModule : ASteinModuleBase
                 }
             case 68:
                 {
-                    LimitActivityUI limitActivityUI4 = base.GetOpennedUi(1) as LimitActivityUI;
+                    LimitActivityUI limitActivityUI4 = base.GetOpennedUi(60) as LimitActivityUI;
                     if (limitActivityUI4 != null)
                     {
                         limitActivityUI4.Load3DCharacter(param as ShapeItem);
