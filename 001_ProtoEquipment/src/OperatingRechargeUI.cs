@@ -241,9 +241,9 @@ public class OperatingRechargeUI : ASteinUIBase
 
         RechargeTemp cell = item as RechargeTemp;
         ProtoMarket.MarketTargetItem target = cell.mTarget;
-        mTitleLabel.text = target.shape.dayInfo + target.shape.rewardName;
+        mTitleLabel.text = target.shape != null ? target.shape.dayInfo + target.shape.rewardName : string.Empty;
 
-        if (string.IsNullOrEmpty(target.shape.rewardTypeName))
+        if (target.shape == null || string.IsNullOrEmpty(target.shape.rewardTypeName))
         {
             mTypeLabel.gameObject.SetActive(false);
         }
