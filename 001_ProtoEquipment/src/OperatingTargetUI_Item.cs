@@ -128,7 +128,7 @@ public class OperatingTargetItem : ASUIItemBase
         for (int i = 0; i < mContain.container.Count; i++)
         {
             OperatingTargetSubItem widget = mContain.container.GetItem(i) as OperatingTargetSubItem;
-            // Only the first sub-item whose condition id matches is updated; the loop then stops.
+            // Every sub-item whose condition id matches is updated.
             if (widget.mCondID != mTarget.condId) continue;
             switch (mTargetItem.recvStatus)
             {
@@ -150,7 +150,7 @@ public class OperatingTargetItem : ASUIItemBase
                     NGUITools.SetActive(widget.mGetted.gameObject, true);
                     break;
             }
-            break;
+            continue;
         }
     }
 
