@@ -34,10 +34,17 @@ public class OrganCinema :OrganBase
     {
         base.DeActive();
 
+        CinemaManager.instance.OnCinemeEndInvoke -= OnCinemaEndInvoke;
+
         if (string.IsNullOrEmpty(mOrganPhaseItem.movieItem.endEventId) == false) // 这里完成后才能结束
         {
             StopCoroutine("ReportServerRepeat");
         }
+    }
+
+    void OnDestroy()
+    {
+        CinemaManager.instance.OnCinemeEndInvoke -= OnCinemaEndInvoke;
     }
 
     void OnCinemaEndInvoke(int movieID)
