@@ -230,7 +230,7 @@ public class OutfitGodProcessUI : ASteinUIBase
 
 		// This runs after the function-state pass, so a protocol version below 13 hides the fly
 		// toggle even when ItemsList[2] was placed.
-		mFlyGodToggle.gameObject.SetActive(GameMainRoleEnterManager.GetInstance().mServerProtoVersion >= 13);
+		mFlyGodToggle.gameObject.SetActive(mFlyGodToggle.gameObject.activeSelf && GameMainRoleEnterManager.GetInstance().mServerProtoVersion >= 13);
 
 		ResetToggleState();
 	}
