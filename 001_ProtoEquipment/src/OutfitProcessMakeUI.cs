@@ -584,8 +584,8 @@ public class OutfitProcessMakeUI : ASteinUIBase {
             UISprite spr01 = mQualityPopupPanel.GetComponent<UISprite>();
             // This uses the same row sizing as the phase popup; 3 qualities give 166.
             spr01.height = 50 * mMsg1342.qualityItems.Count + 16;
-            // If the remembered quality is not in this list, nothing is selected and no quality
-            // request is sent.
+            // If the remembered quality is not in this list, the first listed quality is
+            // selected instead.
             if (mHandQuality > 0)
             {
                 for (int i = 0; i < mMsg1342.qualityItems.Count; i++)
@@ -593,9 +593,10 @@ public class OutfitProcessMakeUI : ASteinUIBase {
                     if (mMsg1342.qualityItems[i].qualityId == mHandQuality)
                     {
                         SetCurQuality(mMsg1342.qualityItems[i], false);
-                        break;
+                        return;
                     }
                 }
+                SetCurQuality(mMsg1342.qualityItems[0], false);
                 return;
             }
             if (mRedFocus == 0)
