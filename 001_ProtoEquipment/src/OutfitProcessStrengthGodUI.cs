@@ -127,9 +127,8 @@ public class OutfitProcessStrengthGodUI : ASteinUIBase
         else if (param is ProtoEquipment.C0573_EquipmentGodRespMessage)
         {
             mMsg = (param as ProtoEquipment.C0573_EquipmentGodRespMessage);
-            // Drops responses for a different item. currentOutfit must be set here or the
-            // comparison throws.
-            if (!mMsg.goodsInstanceId.Equals(currentOutfit.instanceId))
+            // Drops responses for a different item, or when no item is set.
+            if (currentOutfit == null || !mMsg.goodsInstanceId.Equals(currentOutfit.instanceId))
             {
                 return;
             }
