@@ -530,6 +530,7 @@ public class OutfitProcessSynthesisUI : ASteinUIBase
     public void UpdateSucResult()
     {
         ItemCell sourIc = OutfitDataManager.GetInstance().GetItemCellById(mSrcId);
+        mCurrentItemCount = mItemManager.GetItemNumByGoodsId(mSrcId);
         if (sourIc == null)
         {
             //源材料已经空了
