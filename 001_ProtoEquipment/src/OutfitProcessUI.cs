@@ -654,7 +654,8 @@ public class OutfitProcessUI : ASteinUIBase
     public void OpenCompose()
     {
         curProcessType = (int)OutfitProcessTabType.Make;
-        mSynthesisToggle.value = true;
+        if (mSynthesisToggle != null)
+            mSynthesisToggle.value = true;
         if (curOutfitSynthesisProcessData == null)
         {
             FileSynthesisGem(true);
