@@ -188,7 +188,7 @@ public class PetsItem : ASUIItemBase
 	{
 		// A non-positive id leaves the previous visuals untouched. Otherwise the id must be a key
 		// of MImmotaleBaseDic, or the indexer throws.
-		if (this.pPets.id <= 0)
+		if (this.pPets == null || this.pPets.id <= 0)
 		{
 			return;
 		}
