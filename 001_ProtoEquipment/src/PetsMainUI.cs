@@ -1115,6 +1115,7 @@ public class PetsMainUI : ASteinUIBase
         // Every handler added here must be removed in OnCloseComplete. Otherwise each reopening
         // adds another copy and the refresh runs several times.
         PetsManager.GetInst().OnImmortalUpgradeInvoke += Main;
+        PetsManager.GetInst().OnImmortalUpgradeInvoke += Basic;
         PetsManager.GetInst().OnImmortalStarInvoke += SetList;
         PetsManager.GetInst().OnImmortalBattleInvoke += Main;
         PetsManager.GetInst().OnImmortalRebirthInvoke += Main;
@@ -1149,6 +1150,7 @@ public class PetsMainUI : ASteinUIBase
         {
             UIRenderTextureMngr.Instance().RemoveUnit(mTxChar);
             mTxChar = null;
+            m_shapitem = null;
         }
 	}
 
