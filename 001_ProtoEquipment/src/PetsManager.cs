@@ -374,12 +374,15 @@ public class PetsManager
             }
         }
 
+        mImmotaleDic[notify.item.instanceId] = notify.item;
+
         for (int i = 0; i < notify.consumeInstanceId.Count; i++)
         {
             // Consumed pets are found in mImmortaleList and removed from both lists by reference.
             ImmortalItem items = GetInst().mImmortaleList.Find(o => o.instanceId == notify.consumeInstanceId[i]);
             notifyMessage.items.Remove(items);
             mImmortaleList.Remove(items);
+            mImmotaleDic.Remove(notify.consumeInstanceId[i]);
         }
 
         if (OnImmortalStarInvoke != null)
