@@ -244,6 +244,10 @@ public class PhotoUtils {
              try
              {
                  fileExtension = (FileExtension)Enum.Parse(typeof(FileExtension), fileToken);
+                 if (!Enum.IsDefined(typeof(FileExtension), fileExtension))
+                 {
+                     fileExtension = FileExtension.VALIDFILE;
+                 }
              }
              catch
              {                
