@@ -78,6 +78,8 @@ public class PictureDownloader
 					SavePicture(texTemp, url);
 				}
 				callback(texTemp);
+			} else {
+				callback(null);
 			}
 		} else {
 			callback(null);
