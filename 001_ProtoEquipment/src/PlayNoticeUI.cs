@@ -213,7 +213,8 @@ public class PlayNoticeUI : ASteinUIBase
             {
                 SetContentTweenAlpha();
 
-                if (GetComponent<TweenPosition>() == null)
+                mTweenPostion = GetComponent<TweenPosition>();
+                if (mTweenPostion == null)
                 {
                     mTweenPostion = gameObject.AddComponent<TweenPosition>();
                 }
@@ -280,7 +281,8 @@ public class PlayNoticeUI : ASteinUIBase
     /// </summary>
     private void SetContentTweenAlpha()
     {
-        if (mContentGo.GetComponent<TweenAlpha>() == null)
+        mContentTweenAlpha = mContentGo.GetComponent<TweenAlpha>();
+        if (mContentTweenAlpha == null)
         {
             mContentTweenAlpha = mContentGo.AddComponent<TweenAlpha>();
         }
