@@ -642,7 +642,7 @@ public class PlayerGuideManager : ASteinDataForm
         for (int index = 0; index < taskGuidIDs.Length; index++)
         {
             int guidId = taskGuidIDs[index];
-            if (taskID == GetMovieGuideTaskId(guidId))
+            if (GetPlayerGuide(guidId, 1) != null && taskID == GetMovieGuideTaskId(guidId))
             {
                 RoleCharacter.GetInstance().RolePlayer.questManager.sendSearchMessage(taskID);
                 PlayerGuideData playerGuideData = GetInstance().GetPlayerGuide(guidId, 1);
