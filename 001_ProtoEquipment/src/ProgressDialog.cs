@@ -121,7 +121,7 @@ public class ProgressDialog : MonoBehaviour
 
     public void Close()
     {
-        dialog = null;
-        if (gameObject != null) Destroy(gameObject);
+        if (dialog == this) dialog = null;
+        if (this != null) Destroy(gameObject);
     }
 }
