@@ -258,20 +258,21 @@ namespace ProtoPractice
     }
 
     /// <summary>
-    /// Attribute and activation data. showlist and nextAttrItem have no ProtoMember, so decoding
-    /// never fills them and they start empty; incoming fields numbered 1 or 4 land in the extension
-    /// object instead.
+    /// Attribute and activation data. showlist is field 1 and nextAttrItem is field 4; both are
+    /// getter-only lists that decoding appends into.
     /// </summary>
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"InitItem")]
     public class InitItem : IExtensible
     {
         private readonly System.Collections.Generic.List<ProtoAttri.ShowAttrItem> _showlist = new System.Collections.Generic.List<ProtoAttri.ShowAttrItem>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"showlist", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public System.Collections.Generic.List<ProtoAttri.ShowAttrItem> showlist
         {
             get { return _showlist; }
         }
 
         private readonly System.Collections.Generic.List<ProtoAttri.ShowAttrItem> _nextAttrItem = new System.Collections.Generic.List<ProtoAttri.ShowAttrItem>();
+        [global::ProtoBuf.ProtoMember(4, Name=@"nextAttrItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public System.Collections.Generic.List<ProtoAttri.ShowAttrItem> nextAttrItem
         {
             get { return _nextAttrItem; }
