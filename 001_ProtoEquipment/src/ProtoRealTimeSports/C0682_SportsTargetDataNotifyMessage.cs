@@ -25,6 +25,7 @@ namespace ProtoRealTimeSports
 		/// </summary>
 		private string _instanceName = string.Empty;
 
+		[ProtoMember(1, Name="targetItem", DataFormat=DataFormat.Default)]
 		public List<SportsTargetItem> targetItem
 		{
 			get
@@ -59,7 +60,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
-		[DefaultValue(0)]
+		[ProtoMember(4, IsRequired=false, Name="totalTime", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
 		public int totalTime
 		{
 			get
