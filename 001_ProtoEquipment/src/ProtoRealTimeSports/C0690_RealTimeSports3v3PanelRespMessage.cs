@@ -13,6 +13,7 @@ namespace ProtoRealTimeSports
 
 		private readonly List<Sports3v3TargetItem> _sports3v3TargetItem = new List<Sports3v3TargetItem>();
 
+		[ProtoMember(1, Name="sports3v3TargetItem", DataFormat=DataFormat.Default)]
 		public List<Sports3v3TargetItem> sports3v3TargetItem
 		{
 			get
