@@ -29,7 +29,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
-		[DefaultValue(0)]
+		[ProtoMember(2, IsRequired=false, Name="integral", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
 		public int integral
 		{
 			get
