@@ -18,6 +18,7 @@ namespace ProtoShapeShifting
         private readonly List<ProtoGoodsCommon.TokenAndGoodsLiteItem> _rewards = new List<ProtoGoodsCommon.TokenAndGoodsLiteItem>();
         private IExtension extensionObject;
 
+        [ProtoMember(1, Name="instanceIdArr", DataFormat=DataFormat.Default)]
         public List<string> instanceIdArr
         {
             get { return this._instanceIdArr; }
