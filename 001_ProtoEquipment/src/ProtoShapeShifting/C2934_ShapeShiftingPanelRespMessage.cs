@@ -19,6 +19,7 @@ namespace ProtoShapeShifting {
         private string _activeName = string.Empty;
         private string _detail = string.Empty;
 
+        [ProtoMember(1, Name="targetItem", DataFormat=DataFormat.Default)]
         public List<ShapeShiftingTargetItem> targetItem {
             get { return this._targetItem; }
         }
@@ -33,7 +34,7 @@ namespace ProtoShapeShifting {
             set { this._activeName = value; }
         }
 
-        [DefaultValue(0)]
+        [ProtoMember(3, IsRequired=false, Name="activeId", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
         public int activeId {
             get { return this._activeId; }
             set { this._activeId = value; }
