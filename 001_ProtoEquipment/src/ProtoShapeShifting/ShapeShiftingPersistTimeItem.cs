@@ -22,7 +22,7 @@ namespace ProtoShapeShifting {
             set { this._shapeId = value; }
         }
 
-        [DefaultValue(0)]
+        [ProtoMember(2, IsRequired=false, Name="shapePersistTime", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
         public int shapePersistTime {
             get { return this._shapePersistTime; }
             set { this._shapePersistTime = value; }
