@@ -32,7 +32,7 @@ namespace ProtoShapeShifting {
             set { this._targetDetail = value; }
         }
 
-        [DefaultValue(0)]
+        [ProtoMember(3, IsRequired=false, Name="progressCur", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
         public int progressCur {
             get { return this._progressCur; }
             set { this._progressCur = value; }
@@ -48,7 +48,7 @@ namespace ProtoShapeShifting {
             set { this._progressMax = value; }
         }
 
-        [DefaultValue(0)]
+        [ProtoMember(5, IsRequired=false, Name="targetGoId", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
         public int targetGoId {
             get { return this._targetGoId; }
             set { this._targetGoId = value; }
