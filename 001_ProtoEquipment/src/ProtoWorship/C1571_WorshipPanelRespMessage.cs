@@ -60,28 +60,30 @@ namespace ProtoWorship
             set { _activityId = value; }
         }
         /// <summary>
-        /// openTime, tomorrowHour, tomorrowMinute and canChange carry no ProtoMember, so
-        /// protobuf-net neither writes nor reads them. After decoding they keep their initial
-        /// values unless local code sets them.
+        /// openTime, tomorrowHour, tomorrowMinute and canChange travel under tags 6 to 9.
         /// </summary>
+        [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name = @"openTime", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue("")]
         public string openTime
         {
             get { return _openTime; }
             set { _openTime = value; }
         }
+        [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name = @"tomorrowHour", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [DefaultValue(default(int))]
         public int tomorrowHour
         {
             get { return _tomorrowHour; }
             set { _tomorrowHour = value; }
         }
+        [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name = @"tomorrowMinute", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [DefaultValue(default(int))]
         public int tomorrowMinute
         {
             get { return _tomorrowMinute; }
             set { _tomorrowMinute = value; }
         }
+        [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name = @"canChange", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(default(bool))]
         public bool canChange
         {
@@ -89,8 +91,8 @@ namespace ProtoWorship
             set { _canChange = value; }
         }
         /// <summary>
-        /// Tag 10 follows tag 5 directly. Values received under tags 6 to 9 are kept in the
-        /// extension object rather than in the properties above.
+        /// Tag 10 follows tag 9 directly. Values received under tags 6 to 9 are kept in the
+        /// properties above.
         /// </summary>
         [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name = @"rankId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [DefaultValue(default(int))]
