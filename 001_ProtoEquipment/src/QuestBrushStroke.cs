@@ -249,17 +249,15 @@ public class QuestBrushStroke : ASteinUIBase
    
  
     /// <summary>
-    /// Shifts the widget-local point so the widget's bottom-left becomes the origin, then divides
-    /// by the widget-to-texture size ratio. Example: a widget 800 wide over a 400-pixel texture
-    /// gives ratio 2, so local x 0 maps to 400 / 2 = 200.
+    /// Shifts the widget-local point so the widget's bottom-left becomes the origin, giving
+    /// widget-unit coordinates that index the coverage cells. Example: a widget 800 wide maps
+    /// local x 0 to 400, whatever the texture size.
     /// </summary>
     Vector2 WorldPos2Pix(Vector3 worldPos)//世界坐标转像素坐标
     {
         Vector3 localpos = this.transform.InverseTransformPoint(worldPos);
         Vector2 imgpos = new Vector2(localpos.x + mUITex.width / 2, localpos.y + mUITex.height / 2);
-        float scalewidth = (float)mUITex.width / PreTex.width;
-        float scaleheight = (float)mUITex.height / PreTex.height;
-        return new Vector2(((float)imgpos.x / scalewidth) ,( (float)imgpos.y / scaleheight));
+        return imgpos;
     }
 
 
