@@ -86,13 +86,14 @@ public class QuestFindDifferentUI : ASteinUIBase
 			AddDifferentTexture(info.mDetail.findingFaultItem.items[i], info.mDetail.findingFaultItem.items[i].left ,i);
 		}
 
-        // The timer is created once per instance and reused. The handler is subscribed only when
-        // the timer is created.
+        // The timer is created once per instance and reused. The handler is subscribed on every
+        // start, once only.
         if (mTimer == null)
         {
             mTimer = SteinTimer.GenerateCountDownTimer();
-            mTimer.OnSteinTimerEvent += HandleOnSteinTimerEvent;
         }
+        mTimer.OnSteinTimerEvent -= HandleOnSteinTimerEvent;
+        mTimer.OnSteinTimerEvent += HandleOnSteinTimerEvent;
         // With a countdown of zero or less the timer is not started, so the game can end only by
         // finding every spot.
         if (info.mDetail.countdown>0)
@@ -268,6 +269,8 @@ public class QuestFindDifferentUI : ASteinUIBase
 			curDifferentNum = totalDifferentNum;
 			QuestGameOverStr str = new QuestGameOverStr();
 			str.questId = questid;
+			str.fromOrgan = fromOrgan;
+			str.organGame = organGame;
 			str.titleInfo = ManualLangCommon.GetString(68000);
 			str.tipsInfo = string.Format(ManualLangCommon.GetString(68005),totalDifferentNum);
 			str.finishState = 1;
