@@ -24,6 +24,7 @@ public class QuestGameDivination : ASteinUIBase
     private GameObject meffer;
     private GameObject mefferplay;
     public int index = 0;
+    private bool mBetPending = false;
     public C1752_LuckyDivinePanelRespMessage pmsg;
     public ParticleEffectProxy mLightEffect;
     public ParticleEffectProxy mLightEffect1;
@@ -113,8 +114,14 @@ public class QuestGameDivination : ASteinUIBase
     {
         if (index > 0)
         {
+            if (mBetPending)
+            {
+                return;
+            }
+            mBetPending = true;
             // mTxChar exists only if OnStart loaded a non-null dealerItem.
-            mTxChar.model.PlayerActionWithStr("reset");
+            if (mTxChar != null && mTxChar.model != null)
+                mTxChar.model.PlayerActionWithStr("reset");
             SetEffer1("23486", mefferplay);
             StartCoroutine(TimeAnim());
         }
@@ -135,6 +142,7 @@ public class QuestGameDivination : ASteinUIBase
         var msg = GameServerHelper.GetInstance().GetMessage(1753);
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
+        mBetPending = false;
     }
 
     private void OnClickClose(GameObject pObj)
@@ -189,6 +197,7 @@ public class QuestGameDivination : ASteinUIBase
 
     void OnDisable()
     {
+        mBetPending = false;
     }
 
     public override bool FullScreen
