@@ -558,11 +558,14 @@ public class QuestHandOverUI : ASteinUIBase
 		acceptLbl.text = ManualLangCommon.GetString(60907);
 		ProtoQuest.QuestSelectItem selectItem = item.GetData() as ProtoQuest.QuestSelectItem;
 		List<ItemCell> cell = new List<ItemCell>();
-		foreach(ItemCell items in cell)
-		{
-			items.count *= optionTimes;
-		}
 		cell = CommonTools.GetItemCell(gameQuestManager.curQuest.rewardItemList);
+		if (cell != null)
+		{
+			foreach(ItemCell items in cell)
+			{
+				items.count *= optionTimes;
+			}
+		}
 		this.showTalk(selectItem.dialogItem, cell);
 	}
 
@@ -824,6 +827,11 @@ public class QuestHandOverUI : ASteinUIBase
 		{
 			mTimer.OnSteinTimerEvent -= HandleOnSteinTimerEvent;
 			mTimer = null;
+		}
+		if (mIntroTimer != null)
+		{
+			mIntroTimer.OnSteinTimerEvent -= HandleOnSteinTimerEvent02;
+			mIntroTimer = null;
 		}
 	}
 
