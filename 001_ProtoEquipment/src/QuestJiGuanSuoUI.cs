@@ -271,8 +271,9 @@ public class QuestJiGuanSuoUI : ASteinUIBase
 		mNameLabel.text = info.mDetail.successInfo;
 		if (mTimer == null) {
 			mTimer = SteinTimer.GenerateCountDownTimer ();
-			mTimer.OnSteinTimerEvent += HandleOnSteinTimerEvent;
 		}
+		mTimer.OnSteinTimerEvent -= HandleOnSteinTimerEvent;
+		mTimer.OnSteinTimerEvent += HandleOnSteinTimerEvent;
 		mTimer.StartTimer (info.mDetail.countdown, 0);
 		countDownLbl.text = totalTime.ToString();
 		timeProgressBar.gameObject.SetActive (true);
@@ -402,7 +403,7 @@ public class QuestJiGuanSuoUI : ASteinUIBase
 		else if (eventType == SteinTimerEvent.CountDownTimeEnd) 
 		{
 			timeProgressBar.gameObject.SetActive (false);
-			PlayResult (false);
+			PlayResult (alwaysSucc);
 		}
 	}
 
