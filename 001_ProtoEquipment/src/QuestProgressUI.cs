@@ -218,7 +218,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 typeLabel.Text = progress.tips;
                 mEvent = progress.completeEvent;
                 // This part of the main UI stays hidden while the bar runs and is shown again on
-                // completion.
+                // completion or close.
                 SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 24, false);
                 break;
             case NavSession.NavFlag.LifeSkillGather:
@@ -770,6 +770,10 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
         if (nav.flag == NavSession.NavFlag.Organ && (nav.param as OrganTriger).mOrganPhaseItem.moveToItem.btActId == 1)
         {
             RoleCharacter.GetInstance().AnimCollect(false);
+        }
+        if (nav.flag == NavSession.NavFlag.Progress)
+        {
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 24, true);
         }
         if (nav.flag == NavSession.NavFlag.SoulGather
                 &&RoleCharacter.GetInstance().GetTransform != null)
