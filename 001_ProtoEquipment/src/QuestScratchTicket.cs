@@ -84,11 +84,11 @@ public class QuestScratchTicket : ASteinUIBase
             {
                 ReqRequestData(mRoleEffec4,m_Coent.gameObject, "26019");
                 setgg = false;
+                mBody.SetActive(false);
+                mCloseFulltBtn.SetActive(true);
+                // PlayRight runs 4 seconds later, or sooner if the close button is pressed.
+                Invoke("PlayRight", 4f);
             }
-            mBody.SetActive(false);
-            mCloseFulltBtn.SetActive(true);
-            // PlayRight runs 4 seconds later, or sooner if the close button is pressed.
-            Invoke("PlayRight", 4f);
         }
     }
     /// <summary>
@@ -121,6 +121,8 @@ public class QuestScratchTicket : ASteinUIBase
             worldPos = UICamera.currentCamera.ScreenToWorldPoint(Input.mousePosition);
             m_Guidance.SetActive(false);
             posA = WorldPos2Pix(worldPos);
+            if (Input.GetMouseButtonDown(0))
+                posB = posA;
             ChangePixelColorByCircle((int)posA.x, (int)posA.y, Radius, Col);
         }
         // Stamps extra circles every 40 pixels between this frame's point and the last one, so a
@@ -278,6 +280,7 @@ public class QuestScratchTicket : ASteinUIBase
                 mCloseFulltBtn = widget.widgetGo;
                 UIEventListener.Get(mCloseFulltBtn).onClick = go =>
                 {
+                    CancelInvoke("PlayRight");
                     PlayRight();
                 };
                 break;
