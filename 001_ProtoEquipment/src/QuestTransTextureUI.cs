@@ -57,8 +57,9 @@ public class QuestTransTextureUI : ASteinUIBase {
 		if(info.mDetail.countdown > 0){
 			if(mTimer == null){
 				mTimer = SteinTimer.GenerateCountDownTimer();
-				mTimer.OnSteinTimerEvent += HandleOnSteinTimerEvent;
 			}
+			mTimer.OnSteinTimerEvent -= HandleOnSteinTimerEvent;
+			mTimer.OnSteinTimerEvent += HandleOnSteinTimerEvent;
 			mTimer.StartTimer(info.mDetail.countdown,0);
 		}
 		// The UI is hidden here and shown again in OnStop, so the two calls must stay paired.
