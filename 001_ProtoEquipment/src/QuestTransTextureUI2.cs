@@ -90,8 +90,9 @@ public class QuestTransTextureUI2 : ASteinUIBase {
 		// null check. With a countdown of 0 or less it is never started and the label is hidden.
 		if(mTimer == null){
 			mTimer = SteinTimer.GenerateCountDownTimer();
-			mTimer.OnSteinTimerEvent += HandleOnSteinTimerEvent;
 		}
+		mTimer.OnSteinTimerEvent -= HandleOnSteinTimerEvent;
+		mTimer.OnSteinTimerEvent += HandleOnSteinTimerEvent;
 		if(resp.mDetail.countdown > 0){
 			mTimer.StartTimer(resp.mDetail.countdown,0);
 		} else {
@@ -492,6 +493,7 @@ public class QuestTransTextureUI2 : ASteinUIBase {
 			case "CloseFulltBtn":
 				mCloseFulltBtn = widget.widgetGo;
 				UIEventListener.Get(mCloseFulltBtn).onClick = delegate(GameObject o) {
+					CancelInvoke("PlayRight");
 					PlayRight();
 				};
 				break;
