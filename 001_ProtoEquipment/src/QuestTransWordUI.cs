@@ -75,8 +75,9 @@ public class QuestTransWordUI : ASteinUIBase
             if (mTimer == null)
             {
                 mTimer = SteinTimer.GenerateCountDownTimer();
-                mTimer.OnSteinTimerEvent += HandleOnSteinTimerEvent;
             }
+            mTimer.OnSteinTimerEvent -= HandleOnSteinTimerEvent;
+            mTimer.OnSteinTimerEvent += HandleOnSteinTimerEvent;
             mTimer.StartTimer(resp.mDetail.countdown, 0f);
         }
         CommonTools.ShowOrHideUI(false);
@@ -248,6 +249,7 @@ public class QuestTransWordUI : ASteinUIBase
     }
     public void CloseFullOnClick()
     {
+        CancelInvoke("PlayRight");
         PlayRight();
     }
     private void WordClick(GameObject go)
@@ -366,6 +368,8 @@ public class QuestTransWordUI : ASteinUIBase
             cardObjs[posIndex[index]].transform.Find("select").gameObject.SetActive(true);
         }
         SetOverEffer("26016", mEffer);
+        if (mTimer != null)
+            mTimer.OnSteinTimerEvent -= HandleOnSteinTimerEvent;
         Invoke("PlayRight", 3);
         mBody.SetActive(false);
         mCloseFulltBtn.SetActive(true);
