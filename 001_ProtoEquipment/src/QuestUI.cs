@@ -697,6 +697,7 @@ public class QuestUI : ASteinUIBase
         // Marks the open animation finished, so ShowGuide stops deferring; called from
         // OnOpenComplete.
         posAnimIsEnd = true;
+        int deferredIndex = guideIndex;
         guideIndex = -1;
         // Each open guide below is shown at once and overwrites guideIndex. Guide 1000 shows only
         // while its step 1 is open and its step 2 is not.
@@ -720,7 +721,7 @@ public class QuestUI : ASteinUIBase
         if (needShowGuide)
         {
             needShowGuide = false;
-            ShowGuide(guideIndex);
+            ShowGuide(deferredIndex);
         }
 
     }
