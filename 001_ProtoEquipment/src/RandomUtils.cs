@@ -15,7 +15,7 @@ public class RandomUtils
 
     public RandomUtils()
     {
-
+        this.random = new System.Random(seed);
     }
 
     public static int Range(int min, int max, ASteinCharacterBase caster)
