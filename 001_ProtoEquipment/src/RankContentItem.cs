@@ -125,7 +125,11 @@ public class RankContentItem : ASUIItemBase,IWrapUpdate
             Debug.Log("Null---");
             return;
         }
-        mRankSubItem subItem = mSubItemgo.AddComponent<mRankSubItem>();
+        mRankSubItem subItem = mSubItemgo.GetComponent<mRankSubItem>();
+        if (subItem == null)
+        {
+            subItem = mSubItemgo.AddComponent<mRankSubItem>();
+        }
         subItem.AutoAssembleUI(false);
         mSubItemContainer.SetPrefab(subItem);
 
