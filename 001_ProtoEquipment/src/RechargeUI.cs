@@ -167,6 +167,10 @@ public class RechargeUI : ASteinUIBase
 	private void HandleItemEvent(int eventOp, ASUIItemBase item)
 	{
 		this.mCurBuyItem = (item as RechargeItem).mChargeInfo;
+		if (this.mCurBuyItem == null)
+		{
+			return;
+		}
 		// Product types 1 and 2 send the same 2805 prepare request. The list stays open and no
 		// payment starts here.
 		if (this.mCurBuyItem.requestCode != null && this.mCurBuyItem.requestCode.productType == 1)
