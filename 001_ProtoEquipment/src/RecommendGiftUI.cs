@@ -171,6 +171,10 @@ public class RecommendGiftUI : ASteinUIBase
 		}
 		else if (mGift.remainSecond <= 600)
 		{
+			if (mTimer != null)
+			{
+				mTimer.StopTimer();
+			}
 			mTimer = SteinTimer.GenerateCountDownTimer();
 			mTimer.OnSteinTimerEvent -= RefreshTimer;
 			mTimer.OnSteinTimerEvent += RefreshTimer;
