@@ -25,6 +25,8 @@ public class RiseStareCostUI : ASteinUIBase
         // The filters below read mConsumeStar and mIceceptInstanceId from this, so the caller must
         // pass a RiseSatrConsumeInfo.
         ConsumeInfo = param as RiseSatrConsumeInfo;
+        BrushManDataManager.GetInstance().consumeDataEvt -= RiseStareCostUI_consumeDataEvt;
+        BrushManDataManager.GetInstance().consumeDataEvt += RiseStareCostUI_consumeDataEvt;
     }
 
     public override void OnOpenBegin()
@@ -183,7 +185,7 @@ public class RiseStareCostUI : ASteinUIBase
     }
     public override void OnStop(object param = null)
     {
-        
+        BrushManDataManager.GetInstance().consumeDataEvt -= RiseStareCostUI_consumeDataEvt;
     }
 
     public override string DefaultLayer
