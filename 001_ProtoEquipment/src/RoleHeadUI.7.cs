@@ -395,7 +395,8 @@ public partial class RoleHeadUI : ASteinUIBase
             if (playItem != null)
             {
                 //播放动画
-                if (GetComponent<TweenPosition>() == null)
+                mTweenPostion = mPlayNoticeGo.GetComponent<TweenPosition>();
+                if (mTweenPostion == null)
                 {
                     mTweenPostion = mPlayNoticeGo.AddComponent<TweenPosition>();
                 }
@@ -440,7 +441,8 @@ public partial class RoleHeadUI : ASteinUIBase
     /// </summary>
     private void SetContentTweenAlpha()
     {
-        if (mContentGo.GetComponent<TweenAlpha>() == null)
+        mContentTweenAlpha = mContentGo.GetComponent<TweenAlpha>();
+        if (mContentTweenAlpha == null)
         {
             mContentTweenAlpha = mContentGo.AddComponent<TweenAlpha>();
         }
