@@ -801,7 +801,7 @@ public class RoleTargetSelecter : ITargetSelecter
         {
             // While locked, only a non-enemy target gives way to the actor that hit. An enemy lock
             // is kept, and so is an empty one.
-            if (mTarget.actor != null && mTarget.actor.Relation != ACTOR_RELATION.ACTOR_RELATION_ENEMY)
+            if (target != null && mTarget.actor != null && mTarget.actor.Relation != ACTOR_RELATION.ACTOR_RELATION_ENEMY)
             {
                 SetTarget(target);
                 Lock();
