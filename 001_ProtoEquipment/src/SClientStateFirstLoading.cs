@@ -334,11 +334,12 @@ public class SClientStateFirstLoading : AClientMainStateBase, IUIEventListener
         var result = UpdaterManager.GetInstance().CheckAndUpdate();
         result.OnCallback((r) =>
         {
-            // On an error or a false result the callback returns early, and none of the game
-            // systems start.
+            // On an error or a false result the check runs again 3 seconds later and the callback
+            // returns early, so none of the game systems start yet.
             if (!string.IsNullOrEmpty(r.Error) || !r.Result)
             {
                 Debug.Log("update failed!");
+                SDKConnecterRoot.TryStartCoroutine(RetryUpgradeCheck());
                 return;
             }
             // Systems start first, then data loading, then the background update check.
@@ -346,6 +347,12 @@ public class SClientStateFirstLoading : AClientMainStateBase, IUIEventListener
             StartGameInit();
             UpdaterManager.GetInstance().CheckAndBackgroundUpdate(true); // 启动后自动后台更新
         });
+    }
+
+    private System.Collections.IEnumerator RetryUpgradeCheck()
+    {
+        yield return new WaitForSeconds(3f);
+        ContinueToUpgradeCheck();
     }
 
     public void OnUIEnterbackground(int moduleId, int uiIndex)
