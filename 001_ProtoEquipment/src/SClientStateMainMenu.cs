@@ -443,13 +443,17 @@ public class SClientStateMainMenu : AClientMainStateBase
                 fxID = EffectView.GetInstance().GetReplaceEffectViewID(m_pRoleModeEffects[i]);
             }
             if (fxID.Equals("0") || fxID.Equals("-1"))
-                return;
+            {
+                --m_pRoleModeLoadTick;
+                continue;
+            }
             // 角色特效的相对位置永远是0,0,0
             string fxRes = "Effects/" + fxID;
             IAsyncResult<UnityEngine.GameObject> request = BundleResources.GetResources().LoadAssetAsync<UnityEngine.GameObject>(fxRes);
             request.OnCallback((IAsyncResult<UnityEngine.GameObject> r) => {
                 if (!string.IsNullOrEmpty(r.Error))
                 {
+                    OnActorModelLoadReady();
                     return;
                 }
                 // Keeps the loaded asset keyed by its path until ReleaseActorModel clears the
@@ -470,6 +474,7 @@ public class SClientStateMainMenu : AClientMainStateBase
             request.OnCallback((IAsyncResult<UnityEngine.AudioClip> r) => {
                 if (!string.IsNullOrEmpty(r.Error))
                 {
+                    OnActorModelLoadReady();
                     return;
                 }
                 mResList[soundRes] = r.Result;
