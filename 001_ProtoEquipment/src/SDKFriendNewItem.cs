@@ -118,6 +118,10 @@ public class SDKFriendNewItem : ASUIItemBase
     private void OnClickInvite(GameObject pObj) 
     {
         Debug.LogWarning("OnClickCall " + mSDKFriendItem.sopenId);
+        if (!mSDKFriendItem.canInvite)
+        {
+            return;
+        }
         // The confirm text differs for WeChat and other platforms. Invitation happens only after
         // confirming.
         AlertHelper.openAlert(ManualLangCommon.GetString(191002), 
