@@ -1042,6 +1042,7 @@ public class SceneViewObject : MonoBehaviour, IProgressObject
                     SteinGeneralUtils.EnsureComponent<BoxCollider>(curCollider);
                     dynamicBlockDic.Add(curData.areaId, curCollider);
                     ApplyData();
+                    LoadEffect();
                 });
             }
             else
