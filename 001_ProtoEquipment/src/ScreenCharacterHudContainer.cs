@@ -128,7 +128,7 @@ public class ScreenCharacterHudContainer : MonoBehaviour {
             go = ObjectPoolManager.CreatePooled(oResGo, Vector3.zero, Quaternion.identity);
         }
         go.transform.parent = itemRoot.transform;
-        go.transform.position = Vector3.zero;
+        go.transform.localPosition = Vector3.zero;
         go.transform.localScale = Vector3.one;
 
         ACharacterHudItem item = null;
