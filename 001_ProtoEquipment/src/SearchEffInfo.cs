@@ -11,15 +11,17 @@ public class SearchEffInfo
 	public int questId = 0;
 	public GameObject SearchObj = null;
 	public Vector3 searchPos = new Vector3();
+	private bool released = false;
 	
 	
 	/// <summary>
 	/// The effect loads asynchronously, so SearchObj stays null until the callback runs, and
-	/// ReleaseRes called before then destroys nothing.
+	/// ReleaseRes called before then keeps the callback from creating it.
 	/// </summary>
 	public void AddSearchEff (int taskId, Vector3 pos) {
 		questId = taskId;
 		searchPos = pos;
+		released = false;
 		
 		IAsyncResult<GameObject> assetResult = BundleResources.GetResources().LoadAssetAsync<GameObject>(SteinResType.Effect.ToString() + "/" + 23045);
         assetResult.OnCallback((result) =>
@@ -27,6 +29,10 @@ public class SearchEffInfo
             if (!string.IsNullOrEmpty(result.Error))
             {
                 Debug.LogWarningFormat("加载特效 [{0}] 失败.Error：{1}", 23045.ToString(), result.Error);
+                return;
+            }
+            if (released)
+            {
                 return;
             }
             SearchObj = GameObject.Instantiate(result.Result, SceneViewObject.GetInstance().effectNode);
@@ -46,6 +52,7 @@ public class SearchEffInfo
 	}
 	
 	public void ReleaseRes() {
+		released = true;
 		if (SearchObj != null) {
 			GameObject.Destroy(SearchObj);
 			SearchObj = null;
