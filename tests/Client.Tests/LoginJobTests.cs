@@ -161,6 +161,20 @@ public class LoginJobTests : IDisposable
         Assert.Equal(new[] { 5, 42 }, new[] { buy.shopId, buy.itemId });
     }
 
+    // In the world, the secret shop's refresh countdown asks for the shop once when it reaches zero, not on every frame.
+    [Fact]
+    public void InTheWorldTheSecretShopCountdownAsksForTheShopOnceAtZero()
+    {
+        EnterTheWorld();
+        Deliver(470, new ProtoShop.C0470_ShopInfoRespMessage { state = 1, shopId = 9, shopType = 3, canRefresh = true, nextRefresh = 1 });
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(DefineShop.MODULE_ID, DefineShop.UI_Common_Shop));
+        GameServerHelper.GetInstance().ResetPreMsg();
+        FramesUntil(() => !NothingSent);
+        Assert.Equal(9, Sent<ProtoShop.C0470_ShopInfoReqMessage>(470).shopId);
+        Frames(3);
+        Assert.True(NothingSent);
+    }
+
     // In the world, the lucky draw answer's options show their costs and the many-draw button asks for the second's times.
     [Fact]
     public void InTheWorldTheLuckyDrawOptionsShowTheirCostsAndTheManyDrawAsksForItsTimes()
