@@ -325,6 +325,19 @@ public class WorldJobTests
         Remove(5012);
     }
 
+    // A buff batch (302) whose first entry is for a sprite not in view skips only that entry: the
+    // next buff still reaches the sprite that is in view.
+    [Fact]
+    public void ABuffBatchSkipsASpriteNotInViewAndBuffsTheNextOne()
+    {
+        XBActorCharacter wolf = SpawnMonster(5015, 2f, 2f);
+        C0302_RoleBuffUpdateNotifyMessage update = Buff(5016, 84, 0);
+        update.buffItem.AddRange(Buff(5015, 85, 0).buffItem);
+        Deliver(302, update);
+        Assert.NotNull(wolf.GetBuffById(85));
+        Remove(5015);
+    }
+
     // Around the role a sprite within the select radius (20) becomes its target; turned on by hand,
     // auto-fight looks much further (65) and only ever picks an enemy, passing over a nearer friend,
     // and walks up to it within its skill's range before casting, reporting the stop (213).
