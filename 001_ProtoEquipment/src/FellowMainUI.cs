@@ -1550,6 +1550,7 @@ public class FellowMainUI : ASteinUIBase
     {
         this.mLeft.SetActive(true);
         PartnerBaseItem pFellow = FellowManager.GetInst().GetCurFellow();
+        mBasicSkillContain.container.Clear();
         mBasicSkillContain.SetContents(pFellow.starItem.skillItems.ToArray());
         mBasicSkillContain.container.Reposition();
         // Talents are only listed for an active fellow.
