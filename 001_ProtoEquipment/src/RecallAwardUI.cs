@@ -295,9 +295,8 @@ public class RecallTARGETItem : ASUIItemBase
         {
             mProgress.text = string.Format("{0}/{1}", mTarget.timesLimit.currentTimes, mTarget.timesLimit.maxTimes);
         }
-        // Only the first reward line whose mCondID matches is updated, because of the break after
-        // the switch, so canGetNum is 0 or 1. Red dot 79 is set on only when the result leaves
-        // that line claimable (status 1).
+        // Every reward line whose mCondID matches is updated. Red dot 79 is set on only when the
+        // result leaves a line claimable (status 1).
         int canGetNum = 0;
         for (int i = 0; i < mContain.container.Count; ++i)
         {
@@ -325,7 +324,6 @@ public class RecallTARGETItem : ASUIItemBase
                     NGUITools.SetActive(item.mNoSprite.gameObject, false);
                     break;
             }
-            break;
         }
 
         if (canGetNum > 0)
