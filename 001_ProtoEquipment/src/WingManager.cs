@@ -310,11 +310,13 @@ public class WingManager
     public int Compare(MountShapeItem a, MountShapeItem b)
     {
         // Shapes that can be activated sort first, then active ones, then the rest.
-        if(IsCanActivate(a))
+        bool canA = IsCanActivate(a);
+        bool canB = IsCanActivate(b);
+        if(canA && !canB)
         {
             return -1;
         }
-        else if(IsCanActivate(b))
+        else if(!canA && canB)
         {
             return 1;
         }
