@@ -132,12 +132,14 @@ public class QuestTransTextureUI4 : ASteinUIBase
         organGame = resp.mOrgan;
         mdesc.text =  resp.mDetail.matchPicItem.desc;
 
-        // The timer and its event handler are created only on the first start.
+        // The timer is created only on the first start; the handler, removed on close, is added on
+        // every start.
         if (mTimer == null)
         {
             mTimer = SteinTimer.GenerateCountDownTimer();
-            mTimer.OnSteinTimerEvent += HandleOnSteinTimerEvent;
         }
+        mTimer.OnSteinTimerEvent -= HandleOnSteinTimerEvent;
+        mTimer.OnSteinTimerEvent += HandleOnSteinTimerEvent;
 
         // A countdown of 0 means the default of 60.
         mTimer.StartTimer(resp.mDetail.countdown == 0 ? 60 : resp.mDetail.countdown);
