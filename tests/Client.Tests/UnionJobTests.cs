@@ -258,6 +258,18 @@ public class UnionJobTests
         Assert.Equal(0, Sent<ProtoShapeShifting.C2913_ShapeShiftingReqMessage>(2913).state);
     }
 
+    // A resolve reply takes the dismantled souls off the list.
+    [Fact]
+    public void SoulResolveReplyRemovesTheDismantledSouls()
+    {
+        Deliver(2910, SoulNotice());
+        ProtoShapeShifting.C2918_ShapeShiftingResolveRespMessage resolved = new ProtoShapeShifting.C2918_ShapeShiftingResolveRespMessage { result = 1 };
+        resolved.instanceIdArr.Add("s1");
+        Assert.True(Deliver(2918, resolved).Used);
+        Assert.Null(SoulManager.GetInstance().GetSoul("s1"));
+        Assert.Equal(1, SoulManager.GetInstance().GetSoulCount());
+    }
+
     static ProtoShapeShifting.C2910_ShapeShiftingNotifyMessage SoulNotice()
     {
         ProtoShapeShifting.C2910_ShapeShiftingNotifyMessage notice = new ProtoShapeShifting.C2910_ShapeShiftingNotifyMessage { verveItem = new ProtoShapeShifting.ShapeShiftingVerveItem { level = 2 } };
