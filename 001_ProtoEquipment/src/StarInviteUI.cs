@@ -224,6 +224,8 @@ public class StarInviteUI : ASteinUIBase {
 	/// </summary>
 	void OnFriendItemSelect(int eventOp, ASUIItemBase item){
 		
+		if (!(item as StarInviteFriendItem).mFriendItem.canInvite)
+			return;
 		AlertHelper.openAlert (ManualLangCommon.GetString(191002), (SDKConnecterRoot.sPlatformType == 1)? ManualLangCommon.GetString(9061): ManualLangCommon.GetString(9062), ManualLangCommon.GetString(12501), (object p) => {
 
 			if(SDKConnecterRoot.sPlatformType == 1){
