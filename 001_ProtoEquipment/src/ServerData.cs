@@ -49,8 +49,8 @@ public class ServerData {
 				Debug.LogError("Message string array length [" + array.Length + "] is not valid!");
 			}
 			ip = array[0];
-			// Port is a short, so values above 32767 throw and end the read here.
-			port = short.Parse(array[1]);
+			// Port is read unsigned and kept in the short's bits, so values above 32767 read back negative.
+			port = unchecked((short)ushort.Parse(array[1]));
 			id = short.Parse(array[2]);
 			isNew = (byte.Parse(array[3]) == 1) ? true : false;
 			name = array[4];
