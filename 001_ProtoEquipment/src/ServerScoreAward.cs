@@ -49,6 +49,7 @@ public class ServerScoreAward : ASUIItemBase
 		mList = CommonTools.GetItemCell(mAward.item, true);
 		if(mList.Count >= 1)
 		{
+			NGUITools.SetActive(mGoods1.gameObject, true);
 			RefreshGoods(mGoods1.gameObject, mList[0]);
 		}
 		else
@@ -58,6 +59,7 @@ public class ServerScoreAward : ASUIItemBase
 	
 		if(mList.Count >= 2)
 		{
+			NGUITools.SetActive(mGoods2.gameObject, true);
 			RefreshGoods(mGoods2.gameObject, mList[1]);
 		}
 		else
@@ -75,12 +77,9 @@ public class ServerScoreAward : ASUIItemBase
 		icon.IconID = cell.data.imageId;
 		UISprite quality = item.transform.Find("QUALITY").GetComponent<UISprite>();
 		CommonTools.SetQuality(quality, cell.data.qualityType);
-		// The count label is only written when more than one item is given.
-		if(cell.count > 1)
-		{
-			UILabel num = item.transform.Find("NUM").GetComponent<UILabel>();
-			num.text = cell.count.ToString();
-		}
+		// The count label only shows a number when more than one item is given.
+		UILabel num = item.transform.Find("NUM").GetComponent<UILabel>();
+		num.text = cell.count > 1 ? cell.count.ToString() : string.Empty;
 	}
 
 	//<Event Handles
