@@ -6,8 +6,8 @@ public class ShaderReFind : MonoBehaviour
     {
         GameObject go = gameObject;
         MeshRenderer[] meshArray = go.GetComponentsInChildren<MeshRenderer>();
-        // With one renderer or none, nothing is re-bound.
-        if (meshArray == null || meshArray.Length <= 1)
+        // With no renderer, nothing is re-bound.
+        if (meshArray == null || meshArray.Length == 0)
             return;
 
         for(int i = 0; i < meshArray.Length; i++)
