@@ -79,12 +79,12 @@ public class SignInUI : ASteinUIBase{
 			mSignItemList = mPanelMsg.signItem;
             mConsumeGoodItem = mPanelMsg.repairGoodsItem;
 		}
-        if (mMsdkSignLabel != null)
+        if (mMsdkSignLabel != null && mPanelMsg != null)
         {
             mMsdkSignLabel.text = mPanelMsg.platFromDesc;
         }
 
-        if (mMsdkSignIcon != null)
+        if (mMsdkSignIcon != null && mPanelMsg != null)
         {
             mMsdkSignIcon.gameObject.SetActive(!string.IsNullOrEmpty(mPanelMsg.platFromDesc) && SDKConnecterRoot.sPlatformType == (int)Msdk.ePlatform.ePlatform_QQ);
         }
@@ -137,33 +137,38 @@ public class SignInUI : ASteinUIBase{
 			{
 				mSignInScrollView.SetDragAmount(0,0,false);
 			}
-			// The first UnSign entry found before any Miss entry becomes today's target. If a Miss
-			// entry comes first, or there is no UnSign entry, mIsSigned stays true and
-			// mCurrentIndex stays -1.
-			mCurrentIndex = -1;
-			mIsSigned = true;
-			for(int i = 0 ; i < mSignItemList.Count ; ++ i)
-			{
-				ProtoSign.SignItem item = mSignItemList[i];
-				if(item.signState == (int)SignStatus.UnSign)
-				{
-					mCurrentIndex = item.indexId;
-					mIsSigned = false;
-					break;
-				}
-				else if(item.signState == (int)SignStatus.Miss)
-				{
-					break;
-				}
-			}
-			if(mSignLabel != null)
-                mSignLabel.text = ManualLangCommon.GetString((mIsSigned == true ? 44708 : 44722));
+			FindCurrentSign();
 		}
 		SetBottomInfo();
 		UpdateAddSignGoods();
 		SetSignAward();
 		SetButtonStatus();
 		mIsDragPanel = false;
+	}
+
+	// The first UnSign entry found before any Miss entry becomes today's target. If a Miss
+	// entry comes first, or there is no UnSign entry, mIsSigned stays true and
+	// mCurrentIndex stays -1.
+	private void FindCurrentSign()
+	{
+		mCurrentIndex = -1;
+		mIsSigned = true;
+		for(int i = 0 ; i < mSignItemList.Count ; ++ i)
+		{
+			ProtoSign.SignItem item = mSignItemList[i];
+			if(item.signState == (int)SignStatus.UnSign)
+			{
+				mCurrentIndex = item.indexId;
+				mIsSigned = false;
+				break;
+			}
+			else if(item.signState == (int)SignStatus.Miss)
+			{
+				break;
+			}
+		}
+		if(mSignLabel != null)
+                mSignLabel.text = ManualLangCommon.GetString((mIsSigned == true ? 44708 : 44722));
 	}
 
 	public override void OnCloseComplete()
@@ -449,6 +454,7 @@ public class SignInUI : ASteinUIBase{
 				mSignInScrollView.SetDragAmount(0,0,false);
 
 			}
+			FindCurrentSign();
 
 
 		}
