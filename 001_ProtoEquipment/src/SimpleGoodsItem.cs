@@ -139,6 +139,9 @@ public class SimpleGoodsItem : ASUIItemBase
     {
         this.icon.UISprite.GraySprite(true);
         this.frame.GraySprite(true);
-        mEffect.SetActive(false);
+        if (mEffect != null)
+        {
+            mEffect.SetActive(false);
+        }
     }
 }
