@@ -92,6 +92,12 @@ public class SkillTargetApproacher
         // 自动朝向目标
         SteinSceneCamManager.GetInstance().AutoRotateCamera(45f);
 
+        if (target == null || target.ActorModel == null || target.GetTransform == null)
+        {
+            // 目标无效，交给 Update 结束
+            return;
+        }
+
         var checkResult = this.CheckDist(skillUsage.skillInfo.MinDist, skillUsage.skillInfo.MaxDist);
         if (checkResult == XBRoleCombatController.SKILL_CHECK_RESULT.OK)
         {
