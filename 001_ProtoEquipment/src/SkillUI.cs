@@ -176,7 +176,6 @@ public class SkillUI : ASteinUIBase
 
     public override void OnOpenBegin()
     {
-        base.OnOpenComplete();
     }
 
     /// <summary>
