@@ -23,6 +23,7 @@ public class SkillUnLockMainUI : ASteinUIBase
 
     Vector3 mFlyPos;
     private int mIndex;
+    private bool mClosing;
     private GameObject mTitleSprite;
     private GameObject skillsPosRoot;
 
@@ -34,6 +35,7 @@ public class SkillUnLockMainUI : ASteinUIBase
         mSkillDataList = param as List<SkillUnLockDataBase>;
 
         mCoutDownTime = 10;
+        mClosing = false;
 
         // The timer is created and subscribed once, so reopening restarts it without adding
         // another handler.
@@ -63,7 +65,7 @@ public class SkillUnLockMainUI : ASteinUIBase
     void CloseUI()
     {
         // Acts only while this pop-up is open.
-        if (SteinModuleManager.GetInstance().IsOpen(33, 0))
+        if (!mClosing && SteinModuleManager.GetInstance().IsOpen(33, 0))
         {
             // Moves the card off screen so that only the fly icon stays visible during the flight.
             mHideObj.transform.localPosition = new Vector3(0, -1000, 0);
@@ -71,6 +73,7 @@ public class SkillUnLockMainUI : ASteinUIBase
             // pop-up when entries remain.
             GetNewSkillManager.GetInstance().RemoveSkillListByIndex(0);
             SteinModuleManager.GetInstance().CallModule(33, 0, GetNewSkillManager.GetInstance().GetNewSkillList);
+            mClosing = true;
             PlayFlyAnim();
         }
     }
