@@ -1124,7 +1124,7 @@ using ProtoQuest;
             var x = ((fjdxPos.x - mapOffsetX) / mapWidth) - 0.5f;
             var y = ((fjdxPos.z - mapOffsetY) / mapHeight) - 0.5f;
 
-            var point = new Vector3(x * mapSptWidth, y * mapSptHeight);
+            var point = InverseMap ? new Vector3(y * mapSptHeight, -x * mapSptWidth) : new Vector3(x * mapSptWidth, y * mapSptHeight);
 
             //起飞动画
             ParticleEffectProxy effect_001 = new ParticleEffectProxy(this.gameObject);
