@@ -62,7 +62,6 @@ public class SoulFiveBattleMonsterItems : ASUIItemBase
         {
             mIcon.UISprite.GraySprite(!mMonsterItem.isOpen);
         }
-        mIcon.UISprite.GraySprite(!mMonsterItem.isOpen);
         mBg.GraySprite(!mMonsterItem.isOpen);
         mQuality.GraySprite(!mMonsterItem.isOpen);
         mFiveAttr.GraySprite(!mMonsterItem.isOpen);
