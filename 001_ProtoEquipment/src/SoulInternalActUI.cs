@@ -195,11 +195,11 @@ public class SoulInternalActUI : ASteinUIBase
                 la.gameObject.SetActive(false);
             }
 
-            // Goods are checked first, and tokens are shown only when goodses is null.
+            // Goods alone, tokens alone, or both together fill the slots.
             List<ItemCell> icList = CommonTools.GetItemCell(pmsg.liteItems);
             if (pmsg.liteItems != null)
             {
-                if (pmsg.liteItems.goodses != null)
+                if (pmsg.liteItems.goodses != null && pmsg.liteItems.tokens == null)
                 {
                     for (int i = 0; i < pmsg.liteItems.goodses.Count; i++)
                     {
@@ -211,7 +211,7 @@ public class SoulInternalActUI : ASteinUIBase
                         helper.SetItemCell(icList[i]);
                     }
                 }
-                else if (pmsg.liteItems.tokens != null)
+                else if (pmsg.liteItems.tokens != null && pmsg.liteItems.goodses == null)
                 {
                     for (int i = 0; i < pmsg.liteItems.tokens.Count; i++)
                     {
