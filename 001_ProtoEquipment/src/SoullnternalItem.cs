@@ -36,9 +36,10 @@ public class SoullnternalItem : ASUIItemBase
     /// </summary>
     public override void SetContentImpl(object content)
     {
-        mitem = content as ProtoShapeShifting.ShapeShiftingElixirItem;
-        if (mitem != null)
+        var item = content as ProtoShapeShifting.ShapeShiftingElixirItem;
+        if (item != null)
         {
+            mitem = item;
             mIcon.IconID = mitem.iconId;
             // The tooltip text is rebuilt from mitem on every press, so it shows the current data.
             UIEventListener.Get(mBg).onPress = delegate (GameObject o, bool isPress)
