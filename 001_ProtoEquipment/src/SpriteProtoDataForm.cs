@@ -49,7 +49,7 @@ public class SpriteProtoDataForm : ASteinDataForm
         string strBodypartList = base.ReadUTF8("bodyparts");
         // Uses the same alternating name,value layout as SpriteProtoData.Create(string, string).
         string[] strList = strBodypartList.Split(',', ';');
-        for (int i = 0; i < strList.Length; i += 2)
+        for (int i = 0; i + 1 < strList.Length; i += 2)
         {
             data.bodypartDic.Add(strList[i], strList[i + 1]);
         }
