@@ -4,6 +4,7 @@ public class SteinCamFX : MonoBehaviour
 {
     private GameObject mFxObj;
     private Vector3 mOffset;
+    private int mLoadId;
 
     public void SetFx(string name, Vector3 offset)
     {
@@ -15,10 +16,16 @@ public class SteinCamFX : MonoBehaviour
         }
 
         mOffset = offset;
+        int loadId = mLoadId;
         var result = Albenor.Commons.Bundles.BundleResources.GetResources().LoadAssetAsync<GameObject>(SteinResType.ViewFX.ToString() + "/" + name);
         // Runs when the load finishes, and it reads mOffset at that moment.
         result.OnCallback((r) =>
         {
+            if (loadId != mLoadId)
+            {
+                return;
+            }
+
             if (!string.IsNullOrEmpty(r.Error))
             {
                 Debug.LogWarningFormat("加载特效 [{0}] 失败.Error：{1}", name, result.Error);
@@ -35,6 +42,7 @@ public class SteinCamFX : MonoBehaviour
 
     public void Release()
     {
+        mLoadId++;
         if (mFxObj != null)
         { 
             GameObject.Destroy(mFxObj);
