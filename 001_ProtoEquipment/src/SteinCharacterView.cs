@@ -748,6 +748,7 @@ public class SteinCharacterView : MonoBehaviour, IAnimatalbeCreature, IAreaTrigg
 	public void ResetBulletTime() {
 		// Acts only after PlayBulletTime has set the flag.
 		if(mInBulletTime) {
+			mInBulletTime = false;
 			Time.timeScale = 1;
 			if(ownerCharacter is XBMonsterCharacter && (ownerCharacter as XBMonsterCharacter).ActorModel != null) {
 				int movieID = (ownerCharacter as XBMonsterCharacter).ActorModel.DeadMovieID;
