@@ -152,7 +152,7 @@ public class SteinGameEntry : MonoBehaviour
         AlertHelper.openAlert(ManualLangCommon.GetString(1136), ManualLangCommon.GetString(1140), ManualLangCommon.GetString(12501), (AlertDelegate)((o) => { Application.Quit(); }), ManualLangCommon.GetString(12502), null);
     }
 
-    void FixUpdate()
+    void FixedUpdate()
     {
         if (gameCore != null)
         {
