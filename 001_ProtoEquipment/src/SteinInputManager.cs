@@ -70,7 +70,7 @@ public class SteinInputManager : IHFUpdateListener
         foreach (var kv in _keyActionDic)
         {
             // Listeners fire on key release, not on press.
-            if (Input.GetKeyUp(kv.Key))
+            if (Input.GetKeyUp((KeyCode)System.Enum.Parse(typeof(KeyCode), kv.Key)))
             {
                 kv.Value();
             }
@@ -172,5 +172,7 @@ public class SteinInputManager : IHFUpdateListener
         {
             mInputHandler.Update(delta);
         }
+
+        UpdateKeyCode();
     }
 }
