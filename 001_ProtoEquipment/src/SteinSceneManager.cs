@@ -204,7 +204,7 @@ public class SteinSceneManager
         // 不用刷新的话保持原来的光照天气数据，否则设置当前天气
         if (!bNotLoad || (mCurSceneData.mapWeather == null && mapData.mapWeather != null))
         {
-            mCurSceneData.mapWeather = null;
+            mCurSceneData.mapWeather = mapData.mapWeather;
         }
         //当天气设置为0的时候，说明是没有填写的，这种情况下设置为晴天。
         if (mCurSceneData.mapWeather != null && mCurSceneData.mapWeather.weather == 0)
@@ -220,9 +220,12 @@ public class SteinSceneManager
         {
             mCurSceneData.specialFunctionList.Clear();
         }        
-        // From here on the list is the same instance as mapData's, so the Clear on the next change
-        // empties that earlier map's own list.
-        mCurSceneData.specialFunctionList = mapData.specialFunctionList;
+        // The list keeps its own instance, so the Clear on the next change leaves the earlier
+        // map's own list intact.
+        if (mapData.specialFunctionList != null)
+        {
+            mCurSceneData.specialFunctionList.AddRange(mapData.specialFunctionList);
+        }
 
         if (bNotLoad)
         {
