@@ -431,6 +431,7 @@ public class SumQuestUI : ASteinUIBase {
     public override void OnStart(object param = null)
     {
 		tempQuestID = 0;
+        businessHelpResp = null;
         if (param == null)
         {
             OpenStartQuestType = 0;
@@ -660,6 +661,7 @@ public class SumQuestUI : ASteinUIBase {
             else
             {
                 curLuckValue = RoleCharacter.GetInstance().RolePlayer.questManager.RingChestLuckValue;
+                maxLuckValue = curLuckValue;
             }
 			progressBarLbl.Text = string.Format("{0}/{1}",curLuckValue,luckValue);
 			// The fill is a fraction of the full meter, for example 37 / 100 = 0.37. The float
@@ -863,9 +865,9 @@ public class SumQuestUI : ASteinUIBase {
 
             foreach (ProtoQuest.QuestRelationNpcItem t in pMsg.npcItems)
             {
-                t.reachMaxTime = (pMsg.state == 2);
+                t.reachMaxTime = (pMsg.state == 3);
             }
-            mRelationOver.SetActive(pMsg.state == 2);
+            mRelationOver.SetActive(pMsg.state == 3);
             mNpcs = pMsg.npcItems;
             mNpcRelationPage = 0;
             mRelationPanelGrid.container.Clear();
