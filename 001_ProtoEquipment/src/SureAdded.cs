@@ -252,6 +252,9 @@ public class SureAdded : ASteinUIBase
 		{
 			curActionPriceData = ActionPriceInfoDic[go.name];
 			RefreshPriceInfo(curActionPriceData);
+			mPriceMinBtn.SetActive(curActionPriceData.auctionModify);
+			mPricePlusBtn.SetActive(curActionPriceData.auctionModify);
+			mPriceNoChange.SetActive(!curActionPriceData.auctionModify);
 		}
 	}
 	/// <summary>
