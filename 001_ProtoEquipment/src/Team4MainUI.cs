@@ -420,6 +420,7 @@ public class Team4MainUI : ASteinUIBase
         mIsMatch = isMatch;
         mMatchLabel.text = ManualLangCommon.GetString(isMatch ? (int)SkyLangType.CancleMatch : (int)SkyLangType.StartMatch);
         NGUITools.SetActive(mMatchLabel.gameObject, true);
+        NGUITools.SetActive(mMatchBtn.gameObject, true);
         NGUITools.SetActive(mTimeLabel.gameObject, isMatch);
         // 每次改变匹配匹配成功文字归零
         mMatchSuccessLabel.text = string.Empty;
