@@ -418,7 +418,7 @@ public class TeamlistManager
     /// </summary>
     public void LeaveTeam(int roleid)
     {
-        int n = 0;
+        int n = -1;
         if (roleid.ToString() == roleID)
         {
             mInTeam = false;
@@ -455,7 +455,7 @@ public class TeamlistManager
         else if (roleid.ToString() != roleID)
         {
             // The leaver's slot is blanked to roleID -1 rather than removed, so the list keeps its
-            // size. n ends as the last matching index, or stays 0 if nobody matched.
+            // size. n ends as the last matching index, or stays -1 if nobody matched.
             for (int i = 0; i < mTeam.teamMember.Count; i++)
             {
                 if (mTeam.teamMember[i].roleID == roleid)
@@ -479,7 +479,8 @@ public class TeamlistManager
                 }
             }
             // Closes the gap left by the blanked slot.
-            reposition(n);
+            if (n >= 0)
+                reposition(n);
             ASteinCharacterBase character = SteinCharacterManager.GetInstance().FindCharacter(0, roleid.ToString());
             if (character != null)
             {
@@ -526,6 +527,10 @@ public class TeamlistManager
                 MyTeam.teamMember[n].maxHP = MyTeam.teamMember[i].maxHP;
                 MyTeam.teamMember[n].ride = MyTeam.teamMember[i].ride;
                 MyTeam.teamMember[n].isOffLine = MyTeam.teamMember[i].isOffLine;
+                MyTeam.teamMember[n].relation = MyTeam.teamMember[i].relation;
+                MyTeam.teamMember[n].sex = MyTeam.teamMember[i].sex;
+                MyTeam.teamMember[n].vipLevel = MyTeam.teamMember[i].vipLevel;
+                MyTeam.teamMember[n].follow = MyTeam.teamMember[i].follow;
 
                 MyTeam.teamMember[i].isLeader = false;
                 MyTeam.teamMember[i].roleID = -1;
@@ -541,6 +546,10 @@ public class TeamlistManager
                 MyTeam.teamMember[i].maxHP = 0;
                 // An emptied slot is marked offline.
                 MyTeam.teamMember[i].isOffLine = true;
+                MyTeam.teamMember[i].relation = Relation.None;
+                MyTeam.teamMember[i].sex = 0;
+                MyTeam.teamMember[i].vipLevel = 0;
+                MyTeam.teamMember[i].follow = 0;
                 MyTeam.teamMember[i].ride = false;
 
                 num = i;
@@ -775,6 +784,8 @@ public class TeamlistManager
     {
         get
         {
+            if (mTeam.teamMember == null)
+                return false;
             for (int i = 0; i < mTeam.teamMember.Count; ++i)
             {
                 if (mTeam.teamMember[i].roleID.ToString() == roleID)
@@ -875,7 +886,7 @@ public class TeamlistManager
     public void UpdateTeammateRelation(int roleID, int RelationType)
     {
         TeamMemberInfo teamInfo = null;
-        for (int i = 0; i < mTeam.teamMember.Count; i++)
+        for (int i = 0; mTeam.teamMember != null && i < mTeam.teamMember.Count; i++)
         {
             if (mTeam.teamMember[i].roleID == roleID)
             {
