@@ -288,7 +288,7 @@ public class SuitManager
                 {
                     equipment = RoleCharacter.GetInstance().RolePlayer.equipmentmanager.GetCellByType(item);
                 }
-                if (equipment != null && equipment.outfitData.suitId == suit.suitId)
+                if (equipment != null && equipment.outfitData != null && equipment.outfitData.suitId == suit.suitId)
                 {
                     isActiveList.Add(true);
                 }
@@ -409,7 +409,7 @@ public class TipsUtils {
             var curEquipment = GetCurrentEquipment(cell, source);
             // Compares only a non-empty candidate that is not the worn cell itself, and only
             // against the same data type.
-            if (targetOutfit != null && curEquipment != null && (!targetOutfit.IsEmpty) && targetOutfit != curEquipment)
+            if (targetOutfit != null && curEquipment != null && curEquipment.data != null && (!targetOutfit.IsEmpty) && targetOutfit != curEquipment)
             {
                 if (targetOutfit.data.type == curEquipment.data.type)
                 {
