@@ -213,6 +213,10 @@ public class TitleUI : ASteinUIBase
         else
         {
             NGUITools.SetActive(mTitleDisplay.gameObject, false);
+            ShowCurrTitleAttr(null);
+            mSelectTitleID = 0;
+            NGUITools.SetActive(mWearBtn.widgetGo, false);
+            NGUITools.SetActive(mRemoveBtn.widgetGo, false);
         }
     }
 
