@@ -380,6 +380,7 @@ public class TombKing2MainUI : ASteinUIBase
     {
         if (tombPlayerInfoList != null)
         {
+            foreach (TombPlayerInfo old in tombPlayerInfoList.Values) old.Release();
             tombPlayerInfoList.Clear();
         }
         for (int i = 0; i < mMidContentObj.transform.childCount; i++)
