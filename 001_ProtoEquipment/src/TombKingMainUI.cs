@@ -489,6 +489,10 @@ public class TombKingMainUI : ASteinUIBase
         }
         else
         {
+            if (mSelectChaos == null)
+            {
+                return;
+            }
             C2101_FourSeasRankMoreReqMessage msg = new C2101_FourSeasRankMoreReqMessage();
             msg.phaseId = mSelectChaos.phaseId;
             msg.groupId = mSelectChaos.myGroup;
