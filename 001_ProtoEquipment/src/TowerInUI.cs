@@ -128,6 +128,13 @@ public class TowerInUI : ASteinUIBase
             m_playTimer = null;
         }
 
+        if (nextMonsterTimer != null)
+        {
+            nextMonsterTimer.StopTimer();
+            nextMonsterTimer.OnSteinTimerEvent -= HandleOnNextWaveTimerEvent;
+            nextMonsterTimer = null;
+        }
+
         CommonTools.ShowOrHideUIForBattle(true);
     }
 
