@@ -306,6 +306,8 @@ public class TowerUI : ASteinUIBase
 		mMyFight.text = RoleCharacter.GetInstance().RolePlayer.GetAtt(18).ToString();
 		// The price icon is hidden by default and shown only in the paid-reset branch below.
 		mResetPriceIcon.gameObject.SetActive(false);
+		mResetPrice.text = string.Empty;
+		mResetFree2.text = string.Empty;
 		// There are three cases: no resets left (the count is wrapped in an NGUI red colour tag),
 		// a free reset (money 0 or less), and a paid reset.
 		if (info.remainResetCount <= 0)
