@@ -82,9 +82,9 @@ public class TransformPointManager
     }
 
     /// <summary>
-    /// Only the point list is changed here. JumpTarget entries built from the point stay in
-    /// transPointJumpKeyDic, which is the lookup that path search uses. The match is on
-    /// jumpPointId.
+    /// The point list is changed, and the map's JumpTarget entries in transPointJumpKeyDic, which
+    /// is the lookup that path search uses, are rebuilt from the points that remain. The match is
+    /// on jumpPointId.
     /// </summary>
     public void RemoveTransPointInfo(string mapId, int jumpId)
     {
@@ -94,6 +94,18 @@ public class TransformPointManager
             if (item != null)
             {
                 transPointMapKeyDic[mapId].Remove(item);
+                if (transPointJumpKeyDic.ContainsKey(mapId))
+                {
+                    List<JumpTarget> targets = transPointJumpKeyDic[mapId];
+                    targets.Clear();
+                    foreach (MapJumpPointDataItem rest in transPointMapKeyDic[mapId])
+                    {
+                        for (int i = 0; i < rest.targetList.Count; i++)
+                        {
+                            targets.Add(new JumpTarget(rest, rest.targetList[i]));
+                        }
+                    }
+                }
 
                 // The scene area is removed only when the point belongs to the scene that is
                 // currently loaded.
@@ -409,7 +421,7 @@ public class MapEffectInfo
 
     /// <summary>
     /// mapx and mapz are read inside the callback, so a second call before the load finishes places
-    /// both effects at the latest position.
+    /// the effect at the latest position. Each loaded effect replaces the one before it.
     /// </summary>
     public void LoadMapEffItem(string effid, float x, float y, float z)
     {
@@ -423,6 +435,10 @@ public class MapEffectInfo
             {
                 Debug.LogWarningFormat("加载特效 [{0}] 失败.Error：{1}", effid.ToString(), result.Error);
                 return;
+            }
+            if (answerView2 != null)
+            {
+                GameObject.Destroy(answerView2);
             }
             answerView2 = GameObject.Instantiate(r.Result) as GameObject;
             NGUITools.SetLayer(answerView2, (int)GameLayerMask.RoleLayer);
