@@ -71,6 +71,8 @@ public class TreasureMainUI : ASteinUIBase
 
     SteinTimer mTimer;
 
+    float mListTime;
+
     /// <summary>
     /// Widgets are matched by object name. The Toggle template stays hidden because it is cloned
     /// once per hunt.
@@ -197,6 +199,7 @@ public class TreasureMainUI : ASteinUIBase
     {
         // OnOpenBegin dereferences mMsg1025, so the param must be a 1025 list reply.
         mMsg1025 = param as C1025_TanBaoListRespMessage;
+        mListTime = Time.realtimeSinceStartup;
     }
 
     public override UIAnimatorType OpenAnim => UIAnimatorType.UIAnimatorTypeWindowDuangOpen;
@@ -459,11 +462,12 @@ public class TreasureMainUI : ASteinUIBase
         }
         mTimer.OnSteinTimerEvent -= OnTimerInvoke;
         mTimer.OnSteinTimerEvent += OnTimerInvoke;
-        // Every detail refresh restarts from the list reply's lastTime. The label shows lastTime /
-        // 60 floored, so 3599 gives 59.
-        mTimer.StartTimer(mMsg1025.lastTime, 1);
+        // Every detail refresh restarts from what is left of the list reply's lastTime. The label
+        // shows the remaining time / 60 floored, so 3599 gives 59.
+        int remain = Mathf.Max(0, Mathf.CeilToInt((float)mMsg1025.lastTime - (Time.realtimeSinceStartup - mListTime)));
+        mTimer.StartTimer(remain, 1);
         mCountDown.text = string.Format(ManualLangCommon.GetString(1001099, false),
-            CommonTools.ConvertToHMS7(Mathf.FloorToInt(mMsg1025.lastTime / 60)));
+            CommonTools.ConvertToHMS7(Mathf.FloorToInt(remain / 60)));
     }
 
     void OnTimerInvoke(SteinTimerEvent eventType, params float[] paramArray)
