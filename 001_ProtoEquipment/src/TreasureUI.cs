@@ -172,7 +172,7 @@ public class TreasureUI : ASteinUIBase
 
         mtreasureNameObj.SetActive(false);
         mCloseBtn.SetActive(false);
-        mDefaultStateObj.SetActive(false);
+        mDefaultStateObj.SetActive(true);
         mPositioningStateObj.SetActive(false);
 
         // The intro effect is created once per instance; later calls leave it as it is.
