@@ -147,7 +147,7 @@ public class UnionAllianceListUI : ASteinUIBase
             
             // Whenever the search box has a value, this puts the view back at the start,
             // overriding the choice above.
-            if (searchInput.value != null)
+            if (!string.IsNullOrEmpty(searchInput.value))
             {
                 unionView.SetDragAmount(0, 0, false);
             }
@@ -471,6 +471,11 @@ public class UnionAllianceListUI : ASteinUIBase
 			StopCoroutine (oneKeyCoroutine);
 			oneKeyCoroutine = null;
 
+		}
+		if (isOneKeyApplyCd)
+		{
+			isOneKeyApplyCd = false;
+			oneKeyApplyForBtn.transform.GetComponentInChildren<UILabel>(true).text = ManualLangCommon.GetString(485);
 		}
 
 
