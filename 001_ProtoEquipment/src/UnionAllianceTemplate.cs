@@ -125,6 +125,7 @@ public class UnionAllianceTemplate : ASUIItemBase
 
         // This check runs after the alliance block and overrides the visibility set there. For the
         // player's own guild, the view button is hidden as well.
+        viewBtn.gameObject.SetActive(true);
         if (unionItem.id == RoleCharacter.GetInstance().RolePlayer.getRoleGuild)
         {
             m_Aligned.text = ManualLangCommon.GetString(60226);
