@@ -130,9 +130,9 @@ public class UnionAuctionManager
                 mList.Clear();
             }
 
-            foreach (var a in mSearchMsg.queryItems)
+            foreach (var a in value.queryItems)
             {
-                // Every listed item is stamped with the receipt time, truncated to whole seconds.
+                // Every item of the received page is stamped with the receipt time, truncated to whole seconds.
                 // The row countdown measures from this stamp.
                 a.curTime = (int)UnityEngine.Time.realtimeSinceStartup;
             }
