@@ -242,7 +242,7 @@ public class UnionCreateUI : ASteinUIBase
 
         message.name = nameInput.value;
         message.qqGroup = groupInput.value;
-        message.info = desLabel.text;
+        message.info = desInput.value;
         // The logo sent is whatever sprite the logo currently shows.
         message.iconId = logoSprite.spriteName;
 
