@@ -168,7 +168,7 @@ public class UnionListUI : ASteinUIBase
 				}
 			}
 
-			if(this.searchInput.value!=null)
+			if(!string.IsNullOrEmpty(this.searchInput.value))
 			{
 				this.unionView.SetDragAmount(0f,0f,false);
 			}
@@ -413,6 +413,8 @@ public class UnionListUI : ASteinUIBase
 			StopCoroutine (timeCoroutine);
 			timeCoroutine = null;
 		}
+		isOneKeyApplyCd = false;
+		oneKeyApplyForBtn.transform.GetComponentInChildren<UILabel> ().text = ManualLangCommon.GetString (485);
 		if (secound == null) {
 			if (notify.oneKeyCD > 0) {
 				timeCoroutine =  StartCoroutine (DoOneKeyTime (notify.oneKeyCD));
