@@ -85,6 +85,7 @@ public class UnionMessageTemplate : ASUIItemBase
         // then hides only what its type lacks.
         NGUITools.SetActive(joinUnion.gameObject, false);
         NGUITools.SetActive(roleName.gameObject, true);
+        NGUITools.SetActive(roleLevel.gameObject, true);
         NGUITools.SetActive(roleCareer.gameObject, true);
         NGUITools.SetActive(systemDes.gameObject, true);
         NGUITools.SetActive(messageDes.gameObject, true);
