@@ -99,7 +99,7 @@ public class UnionRedEnvelopeUI : ASteinUIBase
         // request.
         foreach(var packet in mMsg2829.packets)
         {
-            packet.marketId = mMsg2829.baseItem.marketId;
+            if (mMsg2829.baseItem != null) packet.marketId = mMsg2829.baseItem.marketId;
         }
         mContain.SetContents(mMsg2829.packets.ToArray());
         mContain.container.Reposition();
