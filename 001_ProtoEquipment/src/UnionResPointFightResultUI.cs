@@ -220,6 +220,12 @@ public class UnionResPointFightResultUI : ASteinUIBase
         base.OnOpenComplete();
         // The countdown text starts empty and is filled only by the timer handler.
         this.mLeaveLabel.text = string.Empty;
+        if (this.mLeaveTimer == null)
+        {
+            this.mLeaveTimer = SteinTimer.GenerateCountDownTimer();
+            this.mLeaveTimer.OnSteinTimerEvent += this.HandleOnLeaveTimerEvent;
+        }
+        this.mLeaveTimer.StartTimer(10, 1);
     }
 
     public override void OnCloseComplete()
