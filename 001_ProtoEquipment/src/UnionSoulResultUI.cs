@@ -148,7 +148,7 @@ public class UnionSoulResultUI : ASteinUIBase
     private void Refresh(GuildTowerResultItem result, GameObject panel, ContainerWidget contain)
     {
         RefreshData(result, panel);
-        if (result.items == null || result.items.Count <= 0) {
+        if (result == null || result.items == null || result.items.Count <= 0) {
             // A null or empty list clears rows left from an earlier result.
             contain.container.Clear();
         } else {
