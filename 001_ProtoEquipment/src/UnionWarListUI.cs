@@ -154,7 +154,7 @@ public class UnionWarListUI : ASteinUIBase
 					unionView.SetDragAmount(0f, 0f);
 				}
 			}
-			if (searchInput.value != null)
+			if (!string.IsNullOrEmpty(searchInput.value))
 			{
 				unionView.SetDragAmount(0f, 0f);
 			}
