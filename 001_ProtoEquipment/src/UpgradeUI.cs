@@ -60,7 +60,7 @@ public class UpgradeUI: ASteinUIBase
 
     private void ShowGuide(){
         // In the first-award step with no rows, the guide is removed rather than attached to
-        // nothing. The last-award step always targets row 1.
+        // nothing. The last-award step targets row 1, and is removed likewise without one.
         if (PlayerGuideManager.GetInstance().GuideIsOpen((int)GuideIndex.UPGRADE, (int)GuideStep.UPGRADE_FIRST_AWARD))
         {
             if (table.container.Count <= 0)
@@ -73,6 +73,11 @@ public class UpgradeUI: ASteinUIBase
 		}
         else if (PlayerGuideManager.GetInstance().GuideIsOpen((int)GuideIndex.UPGRADE, (int)GuideStep.UPGRADE_LAST_AWARD))
         {
+            if (table.container.Count <= 1)
+            {
+                PlayerGuideManager.GetInstance().RemovePlayerGuideByIndex((int)GuideIndex.UPGRADE);
+                return;
+            }
             UpgradeItem second = table.container.GetItem(1) as UpgradeItem;
             PlayerGuideManager.GetInstance().NewPlayerGuideEvent(second.AwardButton.gameObject, second.GuideOnClick, (int)GuideIndex.UPGRADE, (int)GuideStep.UPGRADE_LAST_AWARD);
         }
