@@ -392,7 +392,7 @@ public class ViewBoothPanel : ASteinUIBase
 
     private void OnClickAmoutPriceBtn(GameObject go)
     {
-        curSort = mCurrentorderAsc2;
+        curSort = !mCurrentorderAsc2;
         mCurrentSortRule = SortRule.AmountPrice;
         SendAuctionMessage(mCurrentPage, mInput.value, (int)mCurrentSortRule, !mCurrentorderAsc2);
         go.GetComponentInChildren<UISprite>().transform.rotation = Quaternion.Euler(new Vector3(0, 0, mCurrentorderAsc2 ? 0 : 180));
