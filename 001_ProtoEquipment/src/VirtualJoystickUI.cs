@@ -153,9 +153,11 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
 
         PlayerGuideManager.GetInstance().NewPlayerGuideEvent(defaultSkillObj, DefaultButtonClick, guideindex, 1);
         // Handles go into guideResult so OnDestroy can cancel any that are still waiting.
-        guideResult.Add(Executors.RunOnCoroutine(ClosePlayerGuide()));
+        closeGuideResult = Executors.RunOnCoroutine(ClosePlayerGuide());
+        guideResult.Add(closeGuideResult);
     }
     private List<Albenor.Commons.Asynchronous.IAsyncResult> guideResult = new List<Albenor.Commons.Asynchronous.IAsyncResult>();
+    private Albenor.Commons.Asynchronous.IAsyncResult closeGuideResult;
     /// <summary>
     /// This cancels pending guide coroutines so none touch widgets after this object is gone.
     /// </summary>
@@ -210,9 +212,13 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
             Debug.LogError(e.ToString());
         }
 
-        StopCoroutine(ClosePlayerGuide());
+        if (closeGuideResult != null)
+        {
+            closeGuideResult.Cancel();
+        }
         closeGuide = true;
-        guideResult.Add(Executors.RunOnCoroutine(ClosePlayerGuide()));
+        closeGuideResult = Executors.RunOnCoroutine(ClosePlayerGuide());
+        guideResult.Add(closeGuideResult);
     }
 
     /// <summary>
@@ -1458,7 +1464,7 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
             if (iconGroupCDDic.ContainsKey(BUTTON_SEQUENCE[i]))
             {
                 UISprite groupSpt = iconGroupCDDic[BUTTON_SEQUENCE[i]];
-                if (content.groupCdTime > 0 && content.RemainGroupCdTime >= 0)
+                if (content.groupCdTime > 0 && content.RemainGroupCdTime > 0)
                 {
                     float preFillAmount = groupSpt.fillAmount;
                     groupSpt.fillAmount = (float)content.RemainGroupCdTime / (float)content.groupCdTime;
