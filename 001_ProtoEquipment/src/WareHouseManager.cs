@@ -238,6 +238,7 @@ public class WareHouseManager
         else
         {//增加
             dataCell = GetCell(index);
+            if (dataCell == null) return null;
             goodsList.Add(instanceId, dataCell);
             return dataCell;
         }
