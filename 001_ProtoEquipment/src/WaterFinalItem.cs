@@ -113,6 +113,7 @@ public class WaterFinalItem : ASUIItemBase
 		{
 			this.m_Rank.text = string.Empty;
 			this.m_RankSpr.gameObject.SetActive(false);
+			this.m_TopSpr.gameObject.SetActive(true);
 			this.m_TopSpr.spriteName = WaterFinalItem.GetIconByRank(this.team.index);
 			this.m_TopSpr.MakePixelPerfect();
 		}
@@ -120,12 +121,14 @@ public class WaterFinalItem : ASUIItemBase
 		{
 			this.m_Rank.text = this.team.index.ToString();
 			this.m_RankSpr.gameObject.SetActive(false);
+			this.m_TopSpr.gameObject.SetActive(false);
 		}
 		// An empty server name marks a placeholder row, which gets the same placeholder text as
 		// WaterItem.
 		if (this.team.serverName == string.Empty)
 		{
 			this.m_One.SetActive(false);
+			this.me.SetActive(false);
 			this.m_Help.SetActive(false);
 			this.m_WinNum.gameObject.SetActive(false);
 			this.m_Server.gameObject.SetActive(true);
@@ -136,11 +139,9 @@ public class WaterFinalItem : ASUIItemBase
 		else
 		{
 			this.SetHead(this.m_One, this.team);
+			this.m_Server.gameObject.SetActive(false);
 			// The player's server row is found by comparing its index with mServerRank.
-			if (this.team.index == WaterManager.GetInst().mServerRank)
-			{
-				this.me.SetActive(true);
-			}
+			this.me.SetActive(this.team.index == WaterManager.GetInst().mServerRank);
 			this.m_Integral.gameObject.SetActive(true);
 			this.m_Integral.text = this.team.score.ToString();
 		}
@@ -170,6 +171,7 @@ public class WaterFinalItem : ASUIItemBase
 		}
 		// The medal comes from the item's index, and MakePixelPerfect resizes the sprite to fit
 		// each medal.
+		component.gameObject.SetActive(true);
 		component.spriteName = WaterFinalItem.GetIcon(item.index);
 		component.MakePixelPerfect();
 	}
