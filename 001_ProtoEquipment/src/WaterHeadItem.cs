@@ -54,6 +54,7 @@ public class WaterHeadItem : ASUIItemBase
 		{
 			this.iconTexturePrefab = (Resources.Load("UI/Mask/HeadContainer_circle") as GameObject);
 			roleIcon = NGUITools.AddChild(this.icon.transform.parent.gameObject, this.iconTexturePrefab).GetComponent<AvatarComponent>();
+			this.oneroleIcon = roleIcon;
 		}
 		this.UpdateHead(this.icon, item.career, item.roleId.ToString(), roleIcon, item.headIcon);
 	}
