@@ -120,6 +120,7 @@ public class WaterItem : ASUIItemBase
 		{
 			this.m_Rank.text = string.Empty;
 			this.m_RankSpr.gameObject.SetActive(false);
+			this.m_TopSpr.gameObject.SetActive(true);
 			this.m_TopSpr.spriteName = WaterItem.GetIconByRank(this.team.index);
 			this.m_TopSpr.MakePixelPerfect();
 		}
@@ -127,12 +128,14 @@ public class WaterItem : ASUIItemBase
 		{
 			this.m_Rank.text = this.team.index.ToString();
 			this.m_RankSpr.gameObject.SetActive(false);
+			this.m_TopSpr.gameObject.SetActive(false);
 		}
 		// A team with no members is shown as a placeholder row: placeholder text in the server
 		// label, with captain, help, wins and score hidden.
 		if (this.team.headItems.Count == 0)
 		{
 			this.m_One.SetActive(false);
+			this.me.SetActive(false);
 			this.m_Help.SetActive(false);
 			this.m_WinNum.gameObject.SetActive(false);
 			this.m_Server.gameObject.SetActive(true);
@@ -142,11 +145,9 @@ public class WaterItem : ASUIItemBase
 		}
 		else
 		{
+			this.m_Server.gameObject.SetActive(false);
 			// The highlight here compares with mRank, not the mBosrdRank used by WaterContentItem.
-			if (this.team.index == WaterManager.GetInst().mRank)
-			{
-				this.me.SetActive(true);
-			}
+			this.me.SetActive(this.team.index == WaterManager.GetInst().mRank);
 			if (this.team.headItems.Count > 0)
 			{
 				this.SetHead(this.m_One, this.oneroleIcon, this.team.headItems[0]);
@@ -218,6 +219,7 @@ public class WaterItem : ASUIItemBase
 		{
 			GameObject original = Resources.Load("UI/Mask/HeadContainer_circle") as GameObject;
 			roleIcon = NGUITools.AddChild(component.transform.parent.gameObject, original).GetComponent<AvatarComponent>();
+			this.oneroleIcon = roleIcon;
 		}
 		this.UpdateHead(component, item.career, item.roleId.ToString(), roleIcon, item.headIcon);
 	}
