@@ -92,11 +92,13 @@ public class WeatherManager : MonoBehaviour
                     mStormCloudRate = 1;
                     mLightRate = 0;
                     mRainRate = 1;
+                    mSkyBoxRate = 0;
                     break;
                 case WeatherType.Snow:
                     mStormCloudRate = 1;
                     mLightRate = 0;
                     mSnowRate = 1;
+                    mSkyBoxRate = 0;
                     break;
                 case WeatherType.Cloudy:
                     mStormCloudRate = 1;
@@ -125,6 +127,7 @@ public class WeatherManager : MonoBehaviour
         mPreRainRate = -1;
         mPreSnowRate = -1;
         mPreStarRate = -1;
+        mPreSkyBoxRate = -1;
         mSceneWeatherData = null;
 		switch (eventType)
 		{
@@ -210,7 +213,7 @@ public class WeatherManager : MonoBehaviour
                 mRainRate += mChangeRate * Time.deltaTime * 0.25f;
                 mSnowRate -= mChangeRate * Time.deltaTime * 2;
                 mStarRate -= mChangeRate * Time.deltaTime * 2;
-                mSkyBoxRate += mChangeRate * Time.deltaTime;
+                mSkyBoxRate -= mChangeRate * Time.deltaTime;
                 break;
             case WeatherType.Snow:
                 mStormCloudRate += mChangeRate * Time.deltaTime;
@@ -218,7 +221,7 @@ public class WeatherManager : MonoBehaviour
                 mRainRate -= mChangeRate * Time.deltaTime;
                 mSnowRate += mChangeRate * Time.deltaTime * 0.25f;
                 mStarRate -= mChangeRate * Time.deltaTime * 2;
-                mSkyBoxRate += mChangeRate * Time.deltaTime;
+                mSkyBoxRate -= mChangeRate * Time.deltaTime;
                 break;
             case WeatherType.Cloudy:
                 mStormCloudRate += mChangeRate * Time.deltaTime;
