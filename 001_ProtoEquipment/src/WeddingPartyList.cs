@@ -70,10 +70,10 @@ public class WeddingPartyList : ASteinUIBase
 
     private void CreateList()
     {
-        // An empty or missing list only shows the empty tip and returns before the grid is
-        // cleared.
+        // An empty or missing list clears the grid, shows the empty tip and returns.
         if (serverData.partyList == null || serverData.partyList.Count == 0)
         {
+            grid.DestroyChildren();
             tip.SetActive(true);
             return;
         }
