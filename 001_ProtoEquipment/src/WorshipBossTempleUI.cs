@@ -132,8 +132,11 @@ public class WorshipBossTempleUI : ASteinUIBase
         m_BossVessel.container.Reposition();
         // The last boss in the list has its kill marker sprite and its "di" object hidden.
         WorshipTempleItem boss = m_BossVessel.container.GetItem(pmsgBoss.guildBossItems.Count - 1) as WorshipTempleItem;
-        boss.m_cheat.gameObject.transform.Find("Sprite").gameObject.SetActive(false);
-        boss.m_beat.SetActive(false);
+        if (boss != null)
+        {
+            boss.m_cheat.gameObject.transform.Find("Sprite").gameObject.SetActive(false);
+            boss.m_beat.SetActive(false);
+        }
         IsOver();
         // The first positive countdown picks the starting stage, in the order open, fight, close.
         // If all three are zero, no timer starts and the labels stay as set above.
