@@ -433,7 +433,6 @@ public class XBActor : CharacterModel
                 break;
             case TokenTypeEnum.Elixir:
                 MoneyManager.getInstance().UpdateMoney(TokenTypeEnum.Elixir, value);
-                basicData.TowerPoint = value;
                 break;
             default:
                 break;
