@@ -214,7 +214,10 @@ public abstract class XBActorCharacter : ASteinCharacterBase
                 else if ((oldState & XBActorCommon.XB_ACTOR_STATE_STUN) > 0)
                 {
                     AnimIdle();
-                    RoleCharacter.GetInstance().OnGiveExp(false);
+                    if (XBCharacterType == XBActorType.Role)
+                    {
+                        RoleCharacter.GetInstance().OnGiveExp(false);
+                    }
                 }
 
                 if (HaveState(XBActorCommon.XB_ACTOR_STATE_HIDE))
