@@ -166,6 +166,10 @@ public class XBActorCharacterFlash : MonoBehaviour
         var maters = renderer.sharedMaterials;
         foreach (var mat in maters)
         {
+            if (mat == null)
+            {
+                continue;
+            }
             var shader = mat.shader;
             if (shader != null)
             {
