@@ -149,7 +149,7 @@ public class XBBabyCharacter : XBActorCharacter
                 // On landing, the baby is first snapped next to the owner and then shown.
                 if (!CharacterView._mainCreatureView.mShowBodyPart)
                 {
-                    HandleOnParentPosSync();
+                    if (mParent != null) HandleOnParentPosSync();
                     CharacterView._mainCreatureView.ShowBodyPart(true);
                 }
             }
