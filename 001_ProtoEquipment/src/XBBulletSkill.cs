@@ -13,6 +13,7 @@ public class XBBulletSkill : XBCastingSkillBase
     protected override void OnFiredOrHit()
     {
         FakeTarget = null;
+        fx = null;
         if (caster.ActorModel.ShowCharacterFlag && CanShowEffect())
             // 播放飞行道具特效
         {
@@ -57,7 +58,7 @@ public class XBBulletSkill : XBCastingSkillBase
         if (EffectViewEventType.OnEffectPlayOver == eventType)
         {
             // Unsubscribes first so the handler runs only once per effect.
-            fx.EffectViewEvent -= HandleEffectViewEvent;
+            effect.EffectViewEvent -= HandleEffectViewEvent;
             if (null == caster || null == caster.ActorModel)
             {
                 return;
