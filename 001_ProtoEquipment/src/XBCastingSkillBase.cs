@@ -379,7 +379,7 @@ public abstract class XBCastingSkillBase : IDisposable
                 }
                 if (mCurHitStep < mMaxHitStep - 1 && mSkillResultList != null)
                 {
-                    for (int i = mCurHitStep; i < mMaxHitStep; i++)
+                    for (int i = mCurHitStep; i < mMaxHitStep - 1; i++)
                     {
                         ExecutePartialResult();
                         ++mCurHitStep;
