@@ -111,7 +111,7 @@ public class OrganAnimator : OrganBase
 			}
 		}
 
-		if(!string.IsNullOrEmpty(mOrganPhaseItem.animationEffectItem.effectBip))
+		if(mAnimatorMode != null && !string.IsNullOrEmpty(mOrganPhaseItem.animationEffectItem.effectBip))
 		{
 			Transform tChild = FindChild(mAnimatorMode.transform, mOrganPhaseItem.animationEffectItem.effectBip);
 			if(tChild != null)
