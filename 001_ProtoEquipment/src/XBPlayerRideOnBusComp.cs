@@ -60,8 +60,8 @@ public class XBPlayerRideOnBusComp : MonoBehaviour
     {
         if (character != null)
         {
-            // Only characters whose type is Role are matched against the driver id.
-            if (character.CharacterType == (int)XBActorType.Role)
+            // Only characters whose type is Role or Player are matched against the driver id.
+            if (character.CharacterType == (int)XBActorType.Role || character.CharacterType == (int)XBActorType.Player)
             {
                 XBPlayerCharacter pPlayer = character as XBPlayerCharacter;
                 if (pPlayer.ActorModel != null && pPlayer.ActorModel.RoleId.Equals(mDriverID))
@@ -75,7 +75,7 @@ public class XBPlayerRideOnBusComp : MonoBehaviour
     {
         if (character != null)
         {
-            if (character.CharacterType == (int)XBActorType.Role)
+            if (character.CharacterType == (int)XBActorType.Role || character.CharacterType == (int)XBActorType.Player)
             {
                 XBPlayerCharacter pPlayer = character as XBPlayerCharacter;
                 if (pPlayer.ActorModel != null && pPlayer.ActorModel.RoleId.Equals(mDriverID))
