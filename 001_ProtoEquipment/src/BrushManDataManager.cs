@@ -203,9 +203,6 @@ public class BrushManDataManager
     {
             if (skillItem != null)
             {
-                // remainTime is scaled down by 1000 in place, so passing the same object twice
-                // divides it twice.
-                skillItem.remainTime = skillItem.remainTime / 1000;
                 RoleIceceptItemList.Find(o => o.id == IceceptInstanceId).item.SkillItem = skillItem;
                 XBSkillInfo tSkillInf = new XBSkillInfo(RoleIceceptItemList.Find(o => o.id == IceceptInstanceId).item.SkillItem);
                 if (!RoleCharacter.GetInstance().RolePlayer.mIceceptSkillList.Contains(tSkillInf.id))

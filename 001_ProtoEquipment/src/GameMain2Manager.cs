@@ -1200,10 +1200,6 @@ public sealed class GameMain2Manager
     private void ProcessSkillAddMessage(ProtoAnqi.C0834_AnqiSkillAddNotifyMessage pMsg)
     {
         XBSkillInfo skillinfo = new XBSkillInfo(pMsg.roleSkillItem);
-        // The server's remaining cooldown is divided by 1000 once, on arrival, e.g. 5000 is stored
-        // as 5. The list handlers below do the same, so values read back from mEquipSkillList are
-        // already scaled and must not be divided again.
-        skillinfo.remainCdTime = skillinfo.remainCdTime / 1000;
         // Removing any entry with the same skill ID first keeps one entry per skill ID in the
         // equipped list.
         if (RoleCharacter.GetInstance().RolePlayer.mEquipSkillList.Contains(pMsg.roleSkillItem.skillId))
@@ -1229,7 +1225,6 @@ public sealed class GameMain2Manager
         for (int i = 0; i < pMsg.roleSkillItem.Count; i++)
         {
             XBSkillInfo skillinfo = new XBSkillInfo(pMsg.roleSkillItem[i]);
-            skillinfo.remainCdTime = skillinfo.remainCdTime / 1000;
             if (RoleCharacter.GetInstance().RolePlayer.mEquipSkillList.Contains(pMsg.roleSkillItem[i].skillId))
             {
                 RoleCharacter.GetInstance().RolePlayer.mEquipSkillList.RemoveSkill(pMsg.roleSkillItem[i].skillId);
@@ -1255,7 +1250,6 @@ public sealed class GameMain2Manager
         for (int i = 0; i < pMsg.roleSkillItem.Count; i++)
         {
             XBSkillInfo skillinfo = new XBSkillInfo(pMsg.roleSkillItem[i]);
-            skillinfo.remainCdTime = skillinfo.remainCdTime / 1000;
             if (RoleCharacter.GetInstance().RolePlayer.mEquipSkillList.Contains(pMsg.roleSkillItem[i].skillId))
             {
                 RoleCharacter.GetInstance().RolePlayer.mEquipSkillList.RemoveSkill(pMsg.roleSkillItem[i].skillId);

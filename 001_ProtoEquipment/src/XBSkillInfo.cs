@@ -332,7 +332,7 @@ public class XBSkillInfo : IIconContent
         this.effectResName = skill.effectId.ToString();
         this.bulletFxRes = skill.bulletFx.ToString();
         this.beHitFxRes = skill.hitedEffectId.ToString();
-        this.remainCdTime = skill.remainTime;
+        this.remainCdTime = skill.remainTime / 1000.0f;
         this.consumHp = skill.consumeHp;
         this.consumeMp = skill.consumeMp;
         this.targetType = (TARGET_TYPE)skill.targetType;
