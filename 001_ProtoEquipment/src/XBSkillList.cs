@@ -139,12 +139,13 @@ public class XBSkillList
         iconConfig.Clear();
 
         var itr = mSkillDic.GetEnumerator();
+        HashSet<int> addedIndex = new HashSet<int>();
         
         while (itr.MoveNext())
         {
             var currentSkillInfo = itr.Current.Value;
             // Unlearned skills and skills with a negative index get no icon.
-            if (currentSkillInfo.unlearned || currentSkillInfo.index < 0)
+            if (currentSkillInfo.unlearned || currentSkillInfo.index < 0 || !addedIndex.Add(currentSkillInfo.index))
             {
                 // nothing
             }
@@ -263,7 +264,11 @@ public class XBSkillList
             for (int i = 0; i < skillGroupItems.Length; i++)
             {
                 SkillGroupItem current = skillGroupItems[i];
-                XBSkillInfo temp = mSkillDic[current.skillId];
+                XBSkillInfo temp;
+                if (!mSkillDic.TryGetValue(current.skillId, out temp))
+                {
+                    continue;
+                }
                 skillStack.Add(temp);
             }
             // Sorts by LastFiredTime, newest first, so element 0 is the group member fired most
@@ -287,8 +292,8 @@ public class XBSkillList
                     // 在CD范围之内，寻找同组后续第一个已学会的技能
                     for (int j = 1; i + j < skillGroupItems.Length; j++)
                     {
-                        var temp = mSkillDic[skillGroupItems[i+j].skillId];
-                        if (!temp.unlearned)
+                        XBSkillInfo temp;
+                        if (mSkillDic.TryGetValue(skillGroupItems[i+j].skillId, out temp) && !temp.unlearned)
                         {
                             temp.groupCdTime =  current.interval / 1000.0f;
                             if (temp.groupCdTime > 0)
@@ -380,8 +385,8 @@ public class XBSkillList
 
             foreach (var group in SkillGroup.skillGroupItems)
             {
-                XBSkillInfo info = mSkillDic[group.skillId];
-                if (info != null)
+                XBSkillInfo info;
+                if (mSkillDic.TryGetValue(group.skillId, out info) && info != null)
                     info.unlearned = false;
             }
         }
