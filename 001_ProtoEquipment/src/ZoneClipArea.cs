@@ -356,7 +356,7 @@ public class ZoneClipArea : ASteinUIBase
                     w += (int)_scale;
                     h = (int)(w / dragerRatio);
 
-                    if (w < texture.width && h < texture.height)
+                    if (w < texture.width && h < texture.height && w >= scaleLimitMin && h >= scaleLimitMin)
                     {
                         drager.width = w;
                         drager.height = h;
