@@ -125,6 +125,9 @@ public class ZoneExpertUI : ASteinUIBase
             GameObject head = Resources.Load("UI/Mask/HeadContainer_circle") as GameObject;
             GameObject go = NGUITools.AddChild(mHead.transform.parent.gameObject, head);
             roleIcon = go.GetComponent<AvatarComponent>();
+            if (mHead == m_One) roleIconOne = roleIcon;
+            else if (mHead == m_Two) roleIconTwo = roleIcon;
+            else if (mHead == m_There) roleIconThere = roleIcon;
         }
         if (roleIcon != null)
         {
