@@ -148,7 +148,7 @@ public class ZoneFriendUI : ZoneMeUI
         UIEventListener.Get(playerMainTexture.gameObject).onClick = null;
 
         loader = new ThumbService();
-        loader.LoadPictureFromCacheOrDownload( PlayerOperationInfo.GetInstance().m_pID.ToString(), delegate(LoaderVo vo)
+        loader.LoadPictureFromCacheOrDownload( mMsg1205.infoItem.roleId.ToString(), delegate(LoaderVo vo)
         {
             if (playerMainTexture != null && vo != null)
             {
