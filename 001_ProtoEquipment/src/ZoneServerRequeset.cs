@@ -209,6 +209,10 @@ public static class ZoneServerRequeset
         TokenOperation = null;
         if (result.Exception != null)
         {
+            if (callback != null)
+            {
+                callback(false, null);
+            }
             yield break;
         }
 
@@ -224,6 +228,13 @@ public static class ZoneServerRequeset
             // The retry runs as a separate Task, so this coroutine ends here and the retry makes
             // the callback.
             var task = new Task(RequestSetNewHead(roleid, topLeft, bottomRight, callback));
+        }
+        else
+        {
+            if (callback != null)
+            {
+                callback(false, null);
+            }
         }
     }
 
