@@ -100,8 +100,11 @@ public class ZoneStateItem : ASUIItemBase
 
 		// The circular avatar is added as a sibling of the career icon, so it can be layered one
 		// depth above it.
-		GameObject obj = UnityEngine.Resources.Load("UI/Mask/HeadContainer_circle") as UnityEngine.GameObject;
-		roleIcon = NGUITools.AddChild(roleIcon2.transform.parent.gameObject, obj).GetComponent<AvatarComponent>();
+		if (roleIcon == null)
+		{
+			GameObject obj = UnityEngine.Resources.Load("UI/Mask/HeadContainer_circle") as UnityEngine.GameObject;
+			roleIcon = NGUITools.AddChild(roleIcon2.transform.parent.gameObject, obj).GetComponent<AvatarComponent>();
+		}
 		UpdateHead ();
 
 	}
