@@ -649,6 +649,7 @@ public abstract class ASteinModuleBase
 
         // HandleOnUIClosed subscribes for one call only and removes itself, so OnStop runs once
         // per close after the hide sequence ends.
+        toClose.OnUIDidEnterBackground -= this.HandleOnUIDidEnterBackground;
         toClose.OnUIDidEnterBackground += this.HandleOnUIClosed;
         SteinGUIManager.GetInstance().HideUI(toClose);
         //如果关闭时候UI池中为空，卸载模块
@@ -764,6 +765,8 @@ public abstract class ASteinModuleBase
     private void HandleOnUIClosed(ASteinUIBase ui)
     {
         ui.OnUIDidEnterBackground -= this.HandleOnUIClosed;
+        ui.OnUIDidEnterBackground -= this.HandleOnUIDidEnterBackground;
+        ui.OnUIDidEnterBackground += this.HandleOnUIDidEnterBackground;
         //后面try里面可能有delegate引发异常导致unregist
         ui.OnStop(null);
         HandleOnUIDidEnterBackground(ui);

@@ -339,8 +339,6 @@ public class FrameworkJobTests
             AlertHelper.LoadingShow(0.5f);
             FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 4));
             FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 4));
-            // (Each close reaches the listeners twice: once from the UI's own background event and
-            // once more from the module's close handler.)
             Assert.Equal(new[] { "open 1000/4", "close 1000/4" }, listener.Heard.Distinct());
 
             AlertHelper.LoadingShow(0);
