@@ -51,7 +51,10 @@ namespace Albenor {
 		protected string ConvertPostParams(int commandId, Dictionary<string, object> parameters) {
 			string jsonStr = parameters != null ? SimpleJson.SimpleJson.SerializeObject(parameters) : string.Empty;
 			string sourceStr = string.Format ("commandId={0}&appId={1}&channelId={2}&data={3}&key={4}", commandId, appId, channelId, jsonStr, signKey);
-            string signStr = BitConverter.ToString (md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes (sourceStr))).Replace ("-", string.Empty).ToLower ();
+            string signStr;
+            lock (md5) {
+                signStr = BitConverter.ToString (md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes (sourceStr))).Replace ("-", string.Empty).ToLower ();
+            }
 						return string.Format ("commandId={0}&appId={1}&channelId={2}&data={3}&sign={4}", commandId, appId, channelId, jsonStr, signStr);
 		}
 
@@ -60,13 +63,13 @@ namespace Albenor {
 		}
 
 		protected string ReadJson(WebResponse response){
-			if (response == null || response.ContentLength <= 0) {
+			if (response == null || response.ContentLength == 0) {
 				return string.Empty;
 			}
 			using (Stream stream = response.GetResponseStream())
 			using (MemoryStream body = new MemoryStream()) {
 				byte[] chunk = new byte[8192];
-				long remaining = response.ContentLength;
+				long remaining = response.ContentLength < 0 ? long.MaxValue : response.ContentLength;
 				int read;
 				while (remaining > 0 && (read = stream.Read(chunk, 0, (int)Math.Min(remaining, (long)chunk.Length))) > 0) {
 					body.Write(chunk, 0, read);
