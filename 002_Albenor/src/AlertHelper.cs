@@ -200,9 +200,9 @@ public static class AlertHelper
 	/// </summary>
 	public static void LoadingShow(float lastTime = 2)
 	{
-        // Repeated calls are ignored until LoadingClose clears the flag; the flag is not cleared
-        // when the overlay closes itself on its timer.
-        if (loadingAlertOpen)
+        // Repeated calls are ignored while the overlay is open; the flag is not cleared
+        // when the overlay closes itself on its timer, so the open state is checked too.
+        if (loadingAlertOpen && SteinModuleManager.GetInstance().IsOpen(1000, 4))
             return;
         loadingAlertOpen = true;
 

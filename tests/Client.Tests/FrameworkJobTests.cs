@@ -327,9 +327,9 @@ public class FrameworkJobTests
     }
 
     // The loading overlay (as the game connection shows it): a module's UI event listeners hear it
-    // open and close; it closes itself after its time, yet a new overlay waits for LoadingClose.
+    // open and close; it closes itself after its time, and the next request opens it again.
     [Fact]
-    public void LoadingOverlayClosesOnItsTimerAndOpensAgainOnlyAfterLoadingClose()
+    public void LoadingOverlayClosesOnItsTimerAndOpensAgainOnTheNextRequest()
     {
         UIEvents listener = new UIEvents();
         SteinModuleManager.GetInstance().AddUIEventListener(1000, listener);
@@ -342,8 +342,7 @@ public class FrameworkJobTests
             Assert.Equal(new[] { "open 1000/4", "close 1000/4" }, listener.Heard.Distinct());
 
             AlertHelper.LoadingShow(0);
-            Frames(5);
-            Assert.False(SteinModuleManager.GetInstance().IsOpen(1000, 4));
+            FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 4));
 
             AlertHelper.LoadingClose();
             AlertHelper.LoadingShow(0);
@@ -352,7 +351,7 @@ public class FrameworkJobTests
             Assert.True(SteinModuleManager.GetInstance().IsOpen(1000, 4));
             AlertHelper.LoadingClose();
             FramesUntil(() => !SteinModuleManager.GetInstance().IsOpen(1000, 4));
-            Assert.Equal(2, listener.Heard.Count(e => e == "open 1000/4"));
+            Assert.Equal(3, listener.Heard.Count(e => e == "open 1000/4"));
             Assert.Equal("close 1000/4", listener.Heard.Last());
         }
         finally
