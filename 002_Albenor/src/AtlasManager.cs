@@ -89,8 +89,8 @@ public class AtlasManager
     }
 
     /// <summary>
-    /// A failed load, or one whose asset has no UIAtlas, leaves the id in _requestList, so later
-    /// requests for it return without loading again.
+    /// A load whose asset has no UIAtlas leaves the id in _requestList, so later requests for it
+    /// return without loading again; a failed load removes the id so it can be requested again.
     /// </summary>
     private void LoadAtlas(string atlasResId)
     {
@@ -112,6 +112,7 @@ public class AtlasManager
             if (!string.IsNullOrEmpty(r.Error))
             {
                 Debug.LogWarningFormat("加载UI图集 [{0}] 失败.Error：{1}", atlasResId, result.Error);
+                _requestList.Remove(atlasResId);
 
                 return;
             }
