@@ -34,9 +34,8 @@ public class BinaryFileHelper {
         {
             EndFileAcess();
         }
-        // OpenOrCreate does not truncate, so writing fewer bytes than the old file leaves its tail
-        // in place.
-        currentFileStream = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write);
+        // Create truncates an existing file, so no bytes of the old contents remain.
+        currentFileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write);
         writer = new BinaryWriter(currentFileStream);
 
     }
