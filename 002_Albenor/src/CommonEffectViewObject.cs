@@ -50,11 +50,11 @@ public class EndTimeComparer : IComparer<EffectViewElement>
             {
                 return 1;
             }
-            if (up.lastTime > down.lastTime)
+            if (up.endTime > down.endTime)
             {
                 return -1;
             }
-            else if (up.lastTime < down.lastTime)
+            else if (up.endTime < down.endTime)
             {
                 return 1;
             }
