@@ -69,7 +69,15 @@ public class HttpMessage : CustomBufMessage {
 		HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
 		
 		// End the operation
-		Stream postStream = request.EndGetRequestStream(asynchronousResult);
+		Stream postStream;
+		try {
+			postStream = request.EndGetRequestStream(asynchronousResult);
+		} catch (Exception e) {
+			Debug.LogError(e.ToString());
+			_httpEx = e;
+			_done = true;
+			return;
+		}
 		List<byte> list = new List<byte> ();
         byte[] _buffer = new byte[BuffIndex];
         Array.ConstrainedCopy(Buffer, 0, _buffer, 0, BuffIndex);
@@ -91,9 +99,13 @@ public class HttpMessage : CustomBufMessage {
 			HttpWebResponse response = request.EndGetResponse(ar) as HttpWebResponse;
 			Stream streamResponse = response.GetResponseStream();
 			
-			StreamReader streamRead = new StreamReader(streamResponse, System.Text.Encoding.UTF8);
-			string responseString = streamRead.ReadToEnd();
-			byte[] responseBytes = System.Text.Encoding.UTF8.GetBytes(responseString);
+			MemoryStream streamRead = new MemoryStream();
+			byte[] chunk = new byte[4096];
+			int read;
+			while ((read = streamResponse.Read(chunk, 0, chunk.Length)) > 0) {
+				streamRead.Write(chunk, 0, read);
+			}
+			byte[] responseBytes = streamRead.ToArray();
 			
 			SetBuffer(responseBytes);
 			
@@ -101,6 +113,7 @@ public class HttpMessage : CustomBufMessage {
 			streamResponse.Close();
 		} catch (Exception e) {
 			Debug.LogError(e.ToString());
+			_httpEx = e;
 		}
 		_done = true;
 	}
