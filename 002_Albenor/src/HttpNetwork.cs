@@ -81,8 +81,9 @@ public class HttpNetwork : AbstractNetwork {
 		//Debug 过程
 		foreach (HttpMessage hMessage in errorMessageList) {
 			Debug.LogError(hMessage.ErrorInfo);
-			_httpRequestList.Remove(hMessage);
+			RecycleMessage(hMessage);
 		}
+		errorMessageList.Clear();
 		base.FrameUpdate(deltaTime);
 	}
 }
