@@ -130,7 +130,7 @@ public class NGUIRootAnchorHelper : MonoBehaviour
                     int left = (RelativeWidth - notchOffset - offsetX - widthCache);
                     int top = (RelativeHeight / 2 + offsetY) - (heightCache / 2);
                     int bottom = -RelativeHeight / 2 + offsetY + (heightCache / 2);
-                    owner.SetAnchor(root.gameObject, left, bottom, -offsetX - notchOffset, top);
+                    owner.SetAnchor(root.gameObject, left, top, -offsetX - notchOffset, bottom);
                 }
                 break;
         }
