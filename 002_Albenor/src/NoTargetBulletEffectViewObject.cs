@@ -37,7 +37,8 @@ public class NoTargetBulletEffectViewObject : AbstractEffectViewObject
 
     protected override void OnSpawned()
     {
-
+        currentStayTime = 0;
+        isComplete = false;
     }
 
     protected override void OnDespawned()
@@ -158,11 +159,11 @@ public class NoTargetBulletEffectViewObject : AbstractEffectViewObject
         // the bullet flies on past the target. Example: bullet z 0, target z 10 gives aim z 40.
         _targetPos = transform.position;
 
-        if (_targetTransform.position.z > transform.position.z)
+        if (_targetTransform != null && _targetTransform.position.z > transform.position.z)
         {
             _targetPos.z = _targetTransform.position.z + 30;
         }
-        else
+        else if (_targetTransform != null)
         {
             _targetPos.z = _targetTransform.position.z - 30;
         }
