@@ -67,6 +67,9 @@ public class OCCamera : MonoBehaviour {
     }
     void OnDisable() {
         StopAllCoroutines();
+        calculatingCulling = false;
+        lastAreasCamStay = null;
+        lastPos = Vector3.zero;
     }
     private Vector3 lastPos = Vector3.zero;
     void Update() {
@@ -103,7 +106,7 @@ public class OCCamera : MonoBehaviour {
             }
         }
         Dictionary<Renderer, bool> rendererSettings = new Dictionary<Renderer, bool>();
-        foreach (OCAreaVisibleSetting areaSetting in mAreaToSetting.Values) {
+        foreach (OCAreaVisibleSetting areaSetting in new List<OCAreaVisibleSetting>(mAreaToSetting.Values)) {
             UpdateRendererVisibleState(areaSetting.area, rendererSettings, areaSetting.visibleState == OCVisibleState.Visible);
             // One area per frame; renderers change only after all areas are gathered.
             yield return null;
