@@ -144,7 +144,7 @@ public class SStateMachine<T> : IUpdateListener
 		if (_stateDic.TryGetValue(stateType, out state))
 		{
 			// Compares types, so any instance of the registered class counts as a match.
-			if (currentState.GetType() == state.GetType())
+			if (currentState != null && currentState.GetType() == state.GetType())
                 return true;
             return false;
         }
@@ -214,7 +214,7 @@ public class SStateMachine<T> : IUpdateListener
 		if (_currentState != null)
 			_currentState.OnEnter(param);
 
-		InvokeStateChangeEvent(_previousState, _currentState);
+		InvokeStateChangeEvent(_currentState, _previousState);
 	}
 
 	/// <summary>
