@@ -84,7 +84,7 @@ public class SUIFactoryContainer : SUIItemContainer
             // 直接创建
             for (int i = 0; i < _finalLength; ++i)
             {
-                if (length > 0 && i > length)
+                if (length > 0 && i >= length)
                 {
                     break;
                 }
