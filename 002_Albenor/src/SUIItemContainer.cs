@@ -125,7 +125,7 @@ public class SUIItemContainer : MonoBehaviour
                 {
                     // The child panels are placed one depth above the nearest parent panel so the
                     // item draws over it.
-                    UIPanel parentPanel = item.transform.GetComponentInParent<UIPanel>();
+                    UIPanel parentPanel = this.transform.GetComponentInParent<UIPanel>();
                     UIPanel[] childPanel = item.transform.GetComponentsInChildren<UIPanel>();
                     foreach (UIPanel panel in childPanel)
                     {
@@ -182,14 +182,14 @@ public class SUIItemContainer : MonoBehaviour
         {
             ASUIItemBase item = GetItem(i);
             item.SetContent(contents[i]);
-
-            // With AutoSort the list is re-sorted after every item, so GetItem(i) can return a
-            // different item on the next pass.
-            if (AutoSort)
-            {
-                Sort();
-            }
             i++;
+        }
+
+        // With AutoSort the list is sorted once after all contents are set, so GetItem(i) keeps
+        // returning the same item during the loop.
+        if (AutoSort)
+        {
+            Sort();
         }
     }
 
