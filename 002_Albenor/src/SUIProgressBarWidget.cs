@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Wraps a UIProgressBar; both handlers are added to onChange, so both fire on every value change.
+/// Wraps a UIProgressBar; the value handler fires on every value change, the drag-complete handler when dragging finishes.
 /// </summary>
 public class SUIProgressBarWidget : ProgressBarWidget
 {
@@ -32,15 +32,19 @@ public class SUIProgressBarWidget : ProgressBarWidget
             progressbar.onChange.Add(new EventDelegate(owner, data.OnValueChange));
         
         if(!string.IsNullOrEmpty(data.OnPbDrageComplete))
-            progressbar.onChange.Add(new EventDelegate(owner, data.OnPbDrageComplete));        
+        {
+            EventDelegate dragDel = new EventDelegate(owner, data.OnPbDrageComplete);
+            progressbar.onDragFinished += () => dragDel.Execute();
+        }
     }
 
     /// <summary>
-    /// Clears every onChange delegate on the bar.
+    /// Clears every onChange delegate and the drag-finished handler on the bar.
     /// </summary>
     public override void Release()
     {
         progressbar.onChange.Clear();
+        progressbar.onDragFinished = null;
     }
 
 }
