@@ -73,9 +73,12 @@ public class SteinBasicResLoader : IHFUpdateListener
     }
 
     public void BeginLoad() {
-        // Once ready, a later call raises the event again without reloading.
+        // Once everything has loaded, a later call raises the event again without reloading; while
+        // the Resources prefabs still load, it leaves the event to their end.
         if (this._resReady) {
-            InvokeOnBasicResReady();
+            if (mCurRequest == null) {
+                InvokeOnBasicResReady();
+            }
             return;
         }
         SDevidedUpdater.AddUpdateListener(this);
