@@ -112,6 +112,10 @@ public class SteinJoystick : MonoBehaviour
             transform.position = stickRoot.transform.position;
             joystickCenter = stickRoot.transform.position;
         }
+        else
+        {
+            joystickCenter = stickBase.transform.position;
+        }
         if (useTouchExtendControl)
         {
             GetComponent<BoxCollider>().size = mOriginalColliderSize;
@@ -150,15 +154,15 @@ public class SteinJoystick : MonoBehaviour
     Vector2 GetCurInputPos()
     {
         Vector3 pos;
-        // The mouse takes priority so the editor and desktop work; for touch, currentTouchID
-        // indexes Input.touches only when it is within range, otherwise the screen origin is used.
+        // The mouse takes priority so the editor and desktop work; for touch, the touch whose
+        // finger id matches currentTouchID is used, otherwise the screen origin is used.
         if (Input.GetMouseButton(0))
         {
             pos = Input.mousePosition;
         }
-        else if (UICamera.currentTouchID < Input.touches.Length && UICamera.currentTouchID >= 0)
+        else if (UICamera.currentTouchID >= 0 && System.Array.Exists(Input.touches, t => t.fingerId == UICamera.currentTouchID))
         {
-            pos = Input.touches[UICamera.currentTouchID].position;
+            pos = System.Array.Find(Input.touches, t => t.fingerId == UICamera.currentTouchID).position;
         }
         else
         {
