@@ -156,6 +156,11 @@ public class SteinLODGroup : LODObject
         if (curLodLevel != lodDistance.Length)
         {
             mGroupState = State.InView;
+            if (mGroupAlpha != 1f)
+            {
+                mGroupAlpha = 1f;
+                SetAlpha(mGroupAlpha);
+            }
         }
         else
         {
