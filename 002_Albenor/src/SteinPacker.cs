@@ -88,8 +88,14 @@ public class SteinGZip
         streamInput.Position = 0;
         // The first gzip stream has consumed the input, so a fresh one is built after rewinding.
         streamTest = new GZipStream(streamInput, CompressionMode.Decompress);
-        // One Read may return fewer bytes than requested; the rest of the buffer stays zero.
-        streamTest.Read(decompressedBuffer, 0, decompressedBuffer.Length);
+        // One Read may return fewer bytes than requested, so reading repeats until the buffer is full.
+        int total = 0;
+        while (total < decompressedBuffer.Length)
+        {
+            int n = streamTest.Read(decompressedBuffer, total, decompressedBuffer.Length - total);
+            if (n == 0) break;
+            total += n;
+        }
 
         outStream.Write(decompressedBuffer, 0, decompressedBuffer.Length);
 
