@@ -74,11 +74,11 @@ public class SteinPlayerPrefs
 	}
 
 	/// <summary>
-	/// Unlike GetString this does not call TryInit, so a write before init can be overwritten when
-	/// the file is loaded later.
+	/// Like GetString this calls TryInit first, so the persisted file is loaded before the write.
 	/// </summary>
 	public static void SetString(string key, string value)
 	{
+		TryInit();
 		if (dataDic.ContainsKey(key))
 		{
 			dataDic[key] = value;
@@ -92,6 +92,7 @@ public class SteinPlayerPrefs
 
 	public static void DeleteKey(string key)
 	{
+		TryInit();
 		if (dataDic.ContainsKey(key))
 		{
 			dataDic.Remove(key);
