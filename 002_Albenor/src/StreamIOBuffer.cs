@@ -205,7 +205,7 @@ public class StreamIOBuffer : AbstractPoolObject, IDisposable
 	{
 		if (s == null)
 		{
-			return;
+			s = string.Empty;
 		}
 		byte[] outByte = Encoding.UTF8.GetBytes(s);
 		ushort numberOfBytes = (ushort)outByte.Length;
