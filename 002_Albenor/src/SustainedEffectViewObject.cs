@@ -38,6 +38,7 @@ public class SustainedEffectViewObject : AbstractEffectViewObject
     /// </summary>
     protected override void OnSpawned()
     {
+        _lastTime = 0f;
 
         if (_effectObj == null)
         {
@@ -92,8 +93,8 @@ public class SustainedEffectViewObject : AbstractEffectViewObject
     {
 
         // Completion depends on the parameters set through SetEffectParams; before they are set
-        // lastTime is 0, so the effect counts as complete at once. _lastTime is not reset on
-        // spawn, so a reused object starts out complete.
+        // lastTime is 0, so the effect counts as complete at once. _lastTime is reset on
+        // spawn, so a reused object starts its duration again.
         get { return _lastTime >= lastTime; }
     }
 
