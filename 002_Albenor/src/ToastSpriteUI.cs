@@ -119,13 +119,14 @@ public class ToastSpriteUI : ADialogUIBase
 				if (unActiveLbl.Count > 0)
 				{
 					lbl = unActiveLbl.Dequeue();
+					Destroy(lbl.lbl);
 				}
 				else
 				{
 					lbl.isShow = true;
 				}
                 // A new clone is made on every pop-up, even when a pooled entry was taken, so the
-                // entry's old object is replaced and not reused.
+                // entry's old object is destroyed and replaced, not reused.
                 lbl.lbl = Instantiate(tItem.type == 1 ? 
                     mExpLabel.gameObject : mMoneyLabel.gameObject);
 				lbl.lbl.SetActive(true);
