@@ -78,13 +78,13 @@ public static class TxtFileEncoding
         {
             System.Text.Encoding reVal = Encoding.Default;
 
-            BinaryReader r = new BinaryReader(fs, System.Text.Encoding.Default);
+            BinaryReader r = new BinaryReader(fs, System.Text.Encoding.Default, true);
             byte[] ss = r.ReadBytes(4);
             if (ss.Length >= 3 && ss[0] == 0xFE && ss[1] == 0xFF && ss[2] == 0x00)
             {
                 reVal = Encoding.BigEndianUnicode;
             }
-            else if (ss.Length >= 3 && ss[0] == 0xFF && ss[1] == 0xFE && ss[2] == 0x41)
+            else if (ss.Length >= 2 && ss[0] == 0xFF && ss[1] == 0xFE)
             {
                 reVal = Encoding.Unicode;
             }
@@ -147,7 +147,7 @@ public static class TxtFileEncoding
             }
             if (charByteCounter > 1)
             {
-                throw new Exception("非预期的byte格式!");
+                return false;
             }
             return true;
         }
