@@ -32,9 +32,9 @@ public class XBPopputList : MonoBehaviour {
     {
         get
         {
-            // Selection is found by its position in items, which Close clears, so data and value
-            // return null once the list has closed, including right after a click.
-            int index = items.IndexOf(mSelection);
+            // Selection is kept as its position in items at click time, so data and value
+            // remain available after Close clears the list.
+            int index = mSelectionIndex;
             return index > -1 && index < datas.Count ? datas[index] : null;
         }
     }
@@ -45,7 +45,7 @@ public class XBPopputList : MonoBehaviour {
     {
         get
         {
-            int index = items.IndexOf(mSelection);
+            int index = mSelectionIndex;
             return index > -1 && index < content.Count ? content[index] : null;
         }
     }
@@ -98,6 +98,8 @@ public class XBPopputList : MonoBehaviour {
 
     private GameObject mSelection;
 
+    private int mSelectionIndex = -1;
+
     private bool isShow = false;
 
     /// <summary>
@@ -138,6 +140,7 @@ public class XBPopputList : MonoBehaviour {
     private void OnItemClick(GameObject go)
     {
         mSelection = go;
+        mSelectionIndex = items.IndexOf(go);
         if (ItemClickCallBack != null)
             ItemClickCallBack(go);
         Debug.Log(data);
