@@ -41,7 +41,10 @@ namespace Albenor.Commons {
             if (type.Equals(typeof(List<float>))) {
                 if (!value.ContainsKey("array"))
                     return new List<float>();
-                return new List<float>((float[]) value["array"]);
+                List<float> floats = new List<float>();
+                foreach (object item in (System.Collections.IEnumerable) value["array"])
+                    floats.Add(Convert.ToSingle(item));
+                return floats;
             }
             if (type.Equals(typeof(List<bool>))) {
                 if (!value.ContainsKey("array"))
