@@ -246,17 +246,19 @@ namespace Albenor.Commons.Bundles
             }
             else
             {
+                List<BundleLoader> dependencies = new List<BundleLoader>();
                 foreach (BundleDescription description2 in description.GetAllDependencies())
                 {
                     // The non-cascading call retains the dependency for this loader, and
                     // Dispose(bool) releases it.
                     BundleLoader item = (BundleLoader) this.Load(description2, false);
+                    dependencies.Add(item);
                     if (!item.IsDone)
                     {
                         list.Add(item);
                     }
                 }
-                loader.Bind(list);
+                loader.Bind(dependencies);
             }
             if (list.Count <= 0)
             {
@@ -307,15 +309,17 @@ namespace Albenor.Commons.Bundles
                     }
                     else
                     {
+                        List<BundleLoader> list4 = new List<BundleLoader>();
                         foreach (BundleDescription description2 in description.GetAllDependencies())
                         {
                             BundleLoader item = (BundleLoader) this.Load(description2, false);
+                            list4.Add(item);
                             if (!item.IsDone)
                             {
                                 list3.Add(item);
                             }
                         }
-                        loader.Bind(list3);
+                        loader.Bind(list4);
                     }
                     list2.AddRange(list3);
                 }
