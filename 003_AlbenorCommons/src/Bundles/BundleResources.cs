@@ -305,8 +305,8 @@ namespace Albenor.Commons.Bundles
             }
             if (result != null)
             {
-                // Caches by asset name only, so the same name requested later with another type
-                // gets this object back from the cache.
+                // Caches by asset name only; the same name requested later with a type this
+                // object is not loads again and replaces it in the cache.
                 manager.AddAsset(assetInfo.AssetName, result);
             }
             return result;
@@ -317,7 +317,8 @@ namespace Albenor.Commons.Bundles
             var assetInfo = parser.Parse(name);
 
             var result = manager.GetAsset<UnityEngine.Object>(assetInfo.AssetName);
-            if (result != null) return result;
+            if (result != null && type.IsInstanceOfType(result)) return result;
+            result = null;
 
             var description = bundleManifest.Get(assetInfo.BundleName);
             if (description == null)
