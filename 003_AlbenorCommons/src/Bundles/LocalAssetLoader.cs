@@ -16,6 +16,7 @@ namespace Albenor.Commons.Bundles
         private string name;
 
         private ResourceRequest request;
+        private bool finished;
 
         public LocalAssetLoader(BundleManager manager, string name)
             : this(manager, name, null)
@@ -51,7 +52,7 @@ namespace Albenor.Commons.Bundles
         {
             get
             {
-                return request.isDone;
+                return finished;
             }
         }
 
@@ -75,6 +76,7 @@ namespace Albenor.Commons.Bundles
             {
                 this.Error = string.Format("Not found the Asset[{0}].", this.name);
             }
+            finished = true;
             RaiseOnCallback();
         }
     }
