@@ -1247,6 +1247,7 @@ namespace Albenor.Commons.Network
             {
                 try
                 {
+                    bool reconnect = false;
                     lock (syncLock)
                     {
                         // The send thread sleeps while disconnected; every path that establishes a
@@ -1255,14 +1256,7 @@ namespace Albenor.Commons.Network
                         {
                             if (state.Equals(State.Exception) && autoReconnect)
                             {
-                                if (!DoAutoReconnect())
-                                {
-                                    // A failed automatic reconnect parks the thread until a
-                                    // Connect, Resume, Reconnect or Disconnect pulses syncLock,
-                                    // instead of retrying in a tight loop.
-                                    Monitor.Wait(syncLock);
-                                    continue;
-                                }
+                                reconnect = true;
                             }
                             else
                             {
@@ -1270,6 +1264,21 @@ namespace Albenor.Commons.Network
                                 continue;
                             }
                         }
+                    }
+
+                    if (reconnect && !DoAutoReconnect())
+                    {
+                        lock (syncLock)
+                        {
+                            // A failed automatic reconnect parks the thread until a
+                            // Connect, Resume, Reconnect or Disconnect pulses syncLock,
+                            // instead of retrying in a tight loop.
+                            if (!Connected)
+                            {
+                                Monitor.Wait(syncLock);
+                            }
+                        }
+                        continue;
                     }
 
                     SendAsyncResult result = null;
