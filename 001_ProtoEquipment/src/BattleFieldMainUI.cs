@@ -230,6 +230,7 @@ public class BattleFieldMainUI : ASteinUIBase
     	mIsMatch = isMatch;
     	mMatchLabel.text = ManualLangCommon.GetString(isMatch ? 390001 : 390002);
     	NGUITools.SetActive(mMatchLabel.gameObject, true);
+    	NGUITools.SetActive(mMatchBtn.gameObject, true);
     	mMatchSuccess.text = string.Empty;
     	NGUITools.SetActive(mTimeLabel.gameObject, isMatch);
     	
