@@ -282,6 +282,24 @@ public class LoginJobTests : IDisposable
         FramesUntil(() => modules.IsOpen(DefineUnion.MODULE_ID, DefineUnion.UI_UNION_OTHER_VIEW));
     }
 
+    // In the world, the four-player melee panel (1520) hides its match button while a found match (1525) counts down to
+    // entry; a cancelled match state (1524, type 1) shows it again, so the player can match once more.
+    [Fact]
+    public void InTheWorldTheMeleeFourMatchButtonComesBackWhenTheMatchStateIsReset()
+    {
+        EnterTheWorld();
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        Deliver(1520, new ProtoMeleeFour.C1520_MeleeFourPanelRespMessage { remainTime = 300, goodsItem = new ProtoGoodsCommon.TokenAndGoodsItem() });
+        FramesUntil(() => modules.IsOpen(Define1v1.MODULE_ID, Define1v1.UI_MAIN_MELEEFOUR));
+        GameObject button = modules.GetOpennedUi(Define1v1.MODULE_ID, Define1v1.UI_MAIN_MELEEFOUR).transform.Find("BTN_MATCH").gameObject;
+        ProtoMeleeFour.C1525_MeleeFourMatchNotifyMessage match = new ProtoMeleeFour.C1525_MeleeFourMatchNotifyMessage { battleMaxTime = 300, time = 3 };
+        match.items.Add(new ProtoMeleeFour.MeleeFourTeamItem { teamId = 1 });
+        Deliver(1525, match);
+        Assert.False(button.activeSelf);
+        Deliver(1524, new ProtoMeleeFour.C1524_MeleeFourApplyCancelRespMessage { type = 1, info = "Left." });
+        Assert.True(button.activeSelf);
+    }
+
     // The operating list's answer opens its screen, and with it the operating module.
     static void OperatingListOpens()
     {
