@@ -300,6 +300,26 @@ public class LoginJobTests : IDisposable
         Assert.True(button.activeSelf);
     }
 
+    // In the world, the relation panel of a quest not yet taken (587, state 2) shows no limit marker, and an NPC row's
+    // button asks to confirm and then asks the server to take the quest with that NPC (586).
+    [Fact]
+    public void InTheWorldANotTakenRelationQuestIsTakenWithTheChosenNpc()
+    {
+        EnterTheWorld();
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        modules.OpenUI(DefineSumQuest.MOUDLE_ID, DefineSumQuest.UI_Main, null);
+        FramesUntil(() => modules.IsOpen(DefineSumQuest.MOUDLE_ID, DefineSumQuest.UI_Main));
+        ProtoQuest.C0587_QuestRelationPanelRespMessage panel = new ProtoQuest.C0587_QuestRelationPanelRespMessage { state = 2 };
+        panel.npcItems.Add(new ProtoQuest.QuestRelationNpcItem { id = 31, name = "Ada", intimacy = 5, color = "ff0000" });
+        Deliver(587, panel);
+        ASteinUIBase screen = modules.GetOpennedUi(DefineSumQuest.MOUDLE_ID, DefineSumQuest.UI_Main);
+        Assert.False(screen.transform.Find("NpcRelatePanelObj/UnAccept/RelationOver").gameObject.activeSelf);
+        screen.GetComponentInChildren<QuestRelationNpcItem>().transform.Find("Btn").gameObject.SendMessage("OnClick");
+        FramesUntil(() => modules.IsOpen(1000, 2));
+        Click(modules.GetOpennedUi(1000, 2), "confirmBtnObj/positive");
+        Assert.Equal(31, Sent<ProtoQuest.C0586_QuestRelationAcceptReqMessage>(586).id);
+    }
+
     // The operating list's answer opens its screen, and with it the operating module.
     static void OperatingListOpens()
     {
