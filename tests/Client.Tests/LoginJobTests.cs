@@ -320,6 +320,22 @@ public class LoginJobTests : IDisposable
         Assert.Equal(31, Sent<ProtoQuest.C0586_QuestRelationAcceptReqMessage>(586).id);
     }
 
+    // In the world, the guild altar result counts ten seconds down from its opening on its leave label; at the end it
+    // leaves the map, as its Leave button does, and closes.
+    [Fact]
+    public void InTheWorldTheGuildAltarResultLeavesTheMapWhenItsCountdownEnds()
+    {
+        EnterTheWorld();
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        Deliver(1845, new ProtoGuildAltar.C1845_GuildAltarResultNotifyMessage { name = "North gate" });
+        FramesUntil(() => modules.IsOpen(DefineUnionResPointFight.MODULE_ID, DefineUnionResPointFight.UI_RESULT));
+        ASteinUIBase result = modules.GetOpennedUi(DefineUnionResPointFight.MODULE_ID, DefineUnionResPointFight.UI_RESULT);
+        FramesUntil(() => result.transform.Find("LeaveTime").GetComponent<UILabel>().text != string.Empty);
+        ((SteinTimer)typeof(UnionResPointFightResultUI).GetField("mLeaveTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(result)).OnTimeUp();
+        Sent<ProtoMap.C0212_MapExitReqMessage>(212);
+        FramesUntil(() => !modules.IsOpen(DefineUnionResPointFight.MODULE_ID, DefineUnionResPointFight.UI_RESULT));
+    }
+
     // The operating list's answer opens its screen, and with it the operating module.
     static void OperatingListOpens()
     {
