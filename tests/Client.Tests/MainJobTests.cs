@@ -312,4 +312,30 @@ public class MainJobTests
             role.HeadIcon = icon;
         }
     }
+
+    // A skill replace notice (1121) rebuilds the role's normal skills: a remaining cooldown arrives in ms and is
+    // kept in seconds, and the members of a skill group share the origin's one button.
+    [Fact]
+    public void SkillReplaceNoticeKeepsCooldownsInSecondsAndOneButtonAGroup()
+    {
+        ProtoSkill.C1121_SkillReplaceNotifyMessage replace = new ProtoSkill.C1121_SkillReplaceNotifyMessage();
+        replace.skillItems.Add(new ProtoSkill.RoleSkillItem { skillId = 7501, index = 1, remainTime = 3000 });
+        replace.skillItems.Add(new ProtoSkill.RoleSkillItem { skillId = 7502, index = 2 });
+        ProtoSkill.SkillGroupPolicyItem group = new ProtoSkill.SkillGroupPolicyItem { skillId = 7501 };
+        group.skillGroupItems.Add(new ProtoSkill.SkillGroupItem { skillId = 7501 });
+        group.skillGroupItems.Add(new ProtoSkill.SkillGroupItem { skillId = 7502 });
+        replace.skillGroupPolicyItem.Add(group);
+        XBSkillList skills = RoleCharacter.GetInstance().RolePlayer.GetSkillList(GameRolePlayer.SkillListType.NormalSkill);
+        try
+        {
+            Deliver(1121, replace);
+            Assert.InRange(skills.GetSkill(7501).remainCdTime, 2f, 3f);
+            Assert.Single(skills.GetIconConfig());
+        }
+        finally
+        {
+            skills.SkillGroupPolicy = null;
+            skills.Clear();
+        }
+    }
 }
