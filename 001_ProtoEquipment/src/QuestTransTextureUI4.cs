@@ -248,11 +248,11 @@ public class QuestTransTextureUI4 : ASteinUIBase
         {
             inputPos = Input.mousePosition;
         }
-        else if (UICamera.currentTouchID < Input.touches.Length && UICamera.currentTouchID >= 0)
+        else if (UICamera.currentTouchID >= 0 && Array.Exists(Input.touches, t => t.fingerId == UICamera.currentTouchID))
         {
-            // The touch id is used as an index into Input.touches. An id outside the array falls
-            // back to (0, 0).
-            inputPos = Input.touches[UICamera.currentTouchID].position;
+            // The touch id is a finger id, so the touch with that finger id is read. With no such
+            // touch the position falls back to (0, 0).
+            inputPos = Array.Find(Input.touches, t => t.fingerId == UICamera.currentTouchID).position;
         }
         else
         {
