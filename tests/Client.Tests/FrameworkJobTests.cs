@@ -64,6 +64,25 @@ public class FrameworkJobTests
         FramesUntil(() => ShownLabels(toast.gameObject).Contains("Not enough gold"));
     }
 
+    // A reward pop-up (AlertHelper.Sprite, as an experience gain shows it) rises and fades as a clone
+    // of its template on the ToastSprite screen; the next pop-up takes a finished one's place
+    // instead of leaving it behind on the screen.
+    [Fact]
+    public void ARewardPopUpTakesAFinishedOnesPlaceInsteadOfLeavingItBehind()
+    {
+        AlertHelper.Sprite(1, "a+10");
+        FramesUntil(() => SteinModuleManager.GetInstance().IsOpen(1000, 5));
+        Transform popups = SteinModuleManager.GetInstance().GetOpennedUi(1000, 5).transform;
+        FramesUntil(() => ShownLabels(popups.gameObject).Contains("a+10"));
+        FramesUntil(() => popups.GetComponentsInChildren<TweenPosition>().All(t => !t.enabled));
+        int count = popups.childCount;
+
+        AlertHelper.Sprite(2, "gold+20");
+        FramesUntil(() => ShownLabels(popups.gameObject).Contains("gold+20"));
+        Frames(1);
+        Assert.Equal(count, popups.childCount);
+    }
+
     // C1170 lists the server's points, C1171 adds one, C1172 removes one: RedPointSystem tells its
     // listeners of each point that flips, and a point the client lit itself stays lit when the
     // server's list no longer holds it. RedPoint.xml ties points to a menu function, whose dot
