@@ -152,10 +152,10 @@ public class SpriteProtoData : IClientData
         data.bipResName = bipName;
         data.bodypartDic = new Dictionary<string, string>();
         // Both separators split alike, so the string alternates name and value.
-        // "Head,101_0;Body,205_1" gives Head→"101_0" and Body→"205_1". An odd token count,
-        // including an empty string, makes strList[i + 1] throw.
+        // "Head,101_0;Body,205_1" gives Head→"101_0" and Body→"205_1". An unpaired last token,
+        // or an empty string, is skipped.
         string[] strList = bodyPartStr.Split(',', ';');
-        for (int i = 0; i < strList.Length; i += 2)
+        for (int i = 0; i + 1 < strList.Length; i += 2)
         {
             data.bodypartDic.Add(strList[i], strList[i + 1]);
         }
