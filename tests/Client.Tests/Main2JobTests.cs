@@ -193,6 +193,24 @@ public class Main2JobTests
         }
     }
 
+    // A second tap on the skill unlock pop-up while its icon flies away drops no other queued skill.
+    [Fact]
+    public void UnlockPopupTappedTwiceDropsOnlyTheShownSkill()
+    {
+        GetNewSkillManager skills = GetNewSkillManager.GetInstance();
+        SteinModuleManager modules = SteinModuleManager.GetInstance();
+        skills.GetNewSkillList.Clear();
+        skills.AddNewSkillToList(new SkillUnLockDataBase { mSkillName = "first", mSkillIndex = 1 });
+        skills.AddNewSkillToList(new SkillUnLockDataBase { mSkillName = "second", mSkillIndex = 2 });
+        FramesUntil(() => modules.IsOpen(XBModuleDefine.DefineSkillUnLock.MODULE_ID, XBModuleDefine.DefineSkillUnLock.UI_MAIN));
+        SkillUnLockMainUI popup = (SkillUnLockMainUI)modules.GetOpennedUi(XBModuleDefine.DefineSkillUnLock.MODULE_ID, XBModuleDefine.DefineSkillUnLock.UI_MAIN);
+        popup.ClickBgClose();
+        popup.ClickBgClose();
+        Assert.Equal(new[] { "second" }, skills.GetNewSkillList.Select(s => s.mSkillName).ToArray());
+        FramesUntil(() => !modules.IsOpen(XBModuleDefine.DefineSkillUnLock.MODULE_ID, XBModuleDefine.DefineSkillUnLock.UI_MAIN));
+        skills.GetNewSkillList.Clear();
+    }
+
     // Hidden weapons: the data notice keeps the handbook; the list drops owned weapons from it and sums their
     // levels; an upgrade reply adds experience or replaces the level data, and a refused one changes nothing.
     [Fact]
