@@ -100,11 +100,7 @@ public class HttpMessage : CustomBufMessage {
 			Stream streamResponse = response.GetResponseStream();
 			
 			MemoryStream streamRead = new MemoryStream();
-			byte[] chunk = new byte[4096];
-			int read;
-			while ((read = streamResponse.Read(chunk, 0, chunk.Length)) > 0) {
-				streamRead.Write(chunk, 0, read);
-			}
+			streamResponse.CopyTo(streamRead);
 			byte[] responseBytes = streamRead.ToArray();
 			
 			SetBuffer(responseBytes);

@@ -16,7 +16,6 @@ namespace Albenor.Commons.Bundles
         private string name;
 
         private ResourceRequest request;
-        private bool finished;
 
         public LocalAssetLoader(BundleManager manager, string name)
             : this(manager, name, null)
@@ -48,14 +47,6 @@ namespace Albenor.Commons.Bundles
             return Regex.Replace(name, "\\.[a-zA-Z0-9-_]+$", "");
         }
 
-        public override bool IsDone
-        {
-            get
-            {
-                return finished;
-            }
-        }
-
         public override float Progress
         {
             get
@@ -76,7 +67,7 @@ namespace Albenor.Commons.Bundles
             {
                 this.Error = string.Format("Not found the Asset[{0}].", this.name);
             }
-            finished = true;
+            IsDone = true;
             RaiseOnCallback();
         }
     }
