@@ -1,63 +1,101 @@
 using System.Collections.Generic;
-using ProtoSkill;
 
 /// <summary>
-/// Result of one skill cast, as sent by the server.
+/// Holds other characters' skills in the order added and updates each once per frame.
 /// </summary>
-public class XBSkillResult
+public class XBSkillManager : IHFUpdateListener, IUpdateListener
 {
-    public int skillInstanceId;
-    public int skillId;
-    public string castRoleId;
-    public XBActorType castRoleType;
+    private const float SKILL_MAX_LIFE_TIME = 5f;
 
-    public List<XBSkillResultItem> resultList;
-    /// <summary>
-    /// Landing point for shift skills, X and Z only. The assault and back-stab skills take the
-    /// height from the caster and snap it to the ground.
-    /// </summary>
-    public float shiftPosX;
-    public float shiftPosZ;
+    private static XBSkillManager mInstance;
 
-    public List<PointEffectItem> skillFxPos;
-    public int consumeHp;
-    public int consumeMp;
-}
+    private LinkedList<XBCastingSkillBase> mOtherCastingSkillList;
 
-public class XBSkillResultItem
-{
-    public const int COLOR_TYPE_NORMAL = 0;
-    public const int COLOR_TYPE_SKILL = 1;
-    public const int COLOR_TYPE_BEHIT = 2;
-    public const int COLOR_TYPE_HEAL = 3;
-    public const int COLOR_TYPE_RESTORE_MP = 4;
-    public const int COLOR_TYPE_RESTORE_VP = 5;
-    public const int COLOR_TYPE_SPECIAL = 6;
+    private List<XBCastingSkillBase> toRemove;
 
-    public string roleId;
-    public XBActorType roleType;
-
-    /// <summary>
-    /// These lists start empty, never null, so items can be added without checks.
-    /// </summary>
-    public List<DisplayFont> fontList = new List<DisplayFont>();
-    public int hitType;
-    public string hitFxResId;
-    public float pushDistance;
-    public SkillResultItemState resultState;
-    public List<GameBuffData> buffList = new List<GameBuffData>();
-    public int behitSoundId;
-    public bool haveDeathEffect;
-    public float targetPosX;
-    public float targetPosZ;
-    public int targetHp;
-    public int targetMp;
-
-    public class DisplayFont
+    private XBSkillManager()
     {
-        public int type;
-        public int sizeType;
-        public int value;
-        public int curValue;
+    }
+
+    public static XBSkillManager GetInstance()
+    {
+        if (XBSkillManager.mInstance == null)
+        {
+            XBSkillManager.mInstance = new XBSkillManager();
+        }
+        return XBSkillManager.mInstance;
+    }
+
+    public void Startup()
+    {
+        SDevidedUpdater.AddUpdateListener(this);
+        this.mOtherCastingSkillList = new LinkedList<XBCastingSkillBase>();
+        this.toRemove = new List<XBCastingSkillBase>();
+    }
+
+    public void Terminate()
+    {
+        SDevidedUpdater.RemoveUpdateListener(this);
+        if (this.toRemove != null)
+        {
+            this.toRemove.Clear();
+            this.toRemove = null;
+        }
+        if (this.mOtherCastingSkillList != null)
+        {
+            this.mOtherCastingSkillList.Clear();
+            this.mOtherCastingSkillList = null;
+        }
+    }
+
+    public void AddSkill(XBCastingSkillBase skill)
+    {
+        // Adding the same instance twice would update it twice per frame, and Remove drops only
+        // the first occurrence.
+        this.mOtherCastingSkillList.AddLast(skill);
+    }
+
+    public void FrameUpdate(float delta)
+    {
+        LinkedList<XBCastingSkillBase>.Enumerator enumerator = this.mOtherCastingSkillList.GetEnumerator();
+        while (enumerator.MoveNext())
+        {
+            enumerator.Current.Update();
+            // Done skills are released after the loop, since removing nodes mid-enumeration
+            // invalidates the enumerator.
+            if (enumerator.Current.IsDone)
+            {
+                this.toRemove.Add(enumerator.Current);
+            }
+        }
+        List<XBCastingSkillBase>.Enumerator enumerator2 = this.toRemove.GetEnumerator();
+        while (enumerator2.MoveNext())
+        {
+            this.ReleaseSkill(enumerator2.Current);
+        }
+        this.toRemove.Clear();
+    }
+
+    public void ReleaseSkill(XBCastingSkillBase skill)
+    {
+        if (skill != null)
+        {
+            // LinkedList.Remove searches linearly from the head.
+            this.mOtherCastingSkillList.Remove(skill);
+            skill.Dispose();
+        }
+    }
+
+    public void Clear()
+    {
+        foreach (XBCastingSkillBase current in this.mOtherCastingSkillList)
+        {
+            this.toRemove.Add(current);
+        }
+        foreach (XBCastingSkillBase current2 in this.toRemove)
+        {
+            this.ReleaseSkill(current2);
+        }
+        this.toRemove.Clear();
     }
 }
