@@ -218,7 +218,7 @@ public class AttChangeTextPopup : ACharacterHudItem
                 mCaster = mOwner.Target;
             }
 
-            CharacterHudUI hud = SteinModuleManager.GetInstance().GetOpennedUi((int)XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.UI_MAIN) as CharacterHudUI;
+            CharacterHudUI hud = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.UI_MAIN) as CharacterHudUI;
             if (null != hud)
             {
                 Vector3 pos = Vector3.zero;
@@ -274,7 +274,7 @@ public class AttChangeTextPopup : ACharacterHudItem
 
         if (mCaster != null)
         {
-            CharacterHudUI hud = SteinModuleManager.GetInstance().GetOpennedUi((int)XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.UI_MAIN) as CharacterHudUI;
+            CharacterHudUI hud = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.UI_MAIN) as CharacterHudUI;
             if (null != hud)
             {
                 Vector3 pos = Vector3.zero;

@@ -27,13 +27,13 @@ public partial class AwardModule : ASteinModuleBase
     {
         // Looked up once because several sign-in cases share it. It is null while the sign-in
         // panel is closed.
-        SignInUI signUI = GetOpennedUi((int)XBModuleDefine.DefineAward.UI_SignIn) as SignInUI;
+        SignInUI signUI = GetOpennedUi(XBModuleDefine.DefineAward.UI_SignIn) as SignInUI;
         switch (operation)
         {
             // -------------------- award --------------------
             // 刷新奖励显示
-            case (int)XBModuleDefine.DefineAward.OP_UPDATE_AWARD:
-                AwardUI awardUi = GetOpennedUi((int)XBModuleDefine.DefineAward.UI_Award) as AwardUI;
+            case XBModuleDefine.DefineAward.OP_UPDATE_AWARD:
+                AwardUI awardUi = GetOpennedUi(XBModuleDefine.DefineAward.UI_Award) as AwardUI;
                 if (awardUi != null)
                 {
                     awardUi.UpdateAwardView();
@@ -41,8 +41,8 @@ public partial class AwardModule : ASteinModuleBase
 
                 break;
 
-            case (int)XBModuleDefine.DefineAward.UI_Add_Item:
-                AchievementTipContainer tTip= GetOpennedUi((int)XBModuleDefine.DefineAward.UI_Achievement_Tip) as AchievementTipContainer;
+            case XBModuleDefine.DefineAward.UI_Add_Item:
+                AchievementTipContainer tTip= GetOpennedUi(XBModuleDefine.DefineAward.UI_Achievement_Tip) as AchievementTipContainer;
                 if (tTip!=null)
                 {
                     tTip.AddItem(param as AchievementItem);
@@ -50,11 +50,11 @@ public partial class AwardModule : ASteinModuleBase
                 
                 break;
             // 领取奖励
-            case (int)XBModuleDefine.DefineAward.OP_UPDATE_REWARD_STATE:
+            case XBModuleDefine.DefineAward.OP_UPDATE_REWARD_STATE:
                 UpdateRewardState(param);
                 break;
             // 签到规则
-            case (int)XBModuleDefine.DefineAward.SignSuc:
+            case XBModuleDefine.DefineAward.SignSuc:
                 if (signUI != null)
                 {
                     signUI.UpdateSignResult(param);
@@ -62,7 +62,7 @@ public partial class AwardModule : ASteinModuleBase
 
                 break; 
             // 签到界面
-            case (int)XBModuleDefine.DefineAward.UpdateSignPanel:
+            case XBModuleDefine.DefineAward.UpdateSignPanel:
                 if (signUI != null)
                 {
                     signUI.UpdateSignPanel(param);
@@ -71,7 +71,7 @@ public partial class AwardModule : ASteinModuleBase
                 break;
 
             // 点击物品
-            case (int)XBModuleDefine.DefineAward.ClickSignbtn:
+            case XBModuleDefine.DefineAward.ClickSignbtn:
                 if (signUI != null)
                 {
                     signUI.ClickSignBtn(param);
@@ -80,7 +80,7 @@ public partial class AwardModule : ASteinModuleBase
                 break;
 
             // 领取
-            case (int)XBModuleDefine.DefineAward.GetGiftSuc:
+            case XBModuleDefine.DefineAward.GetGiftSuc:
                 if (signUI != null)
                 {
                     signUI.UpdateRewardResult(param);
@@ -89,7 +89,7 @@ public partial class AwardModule : ASteinModuleBase
                 break;
 
             // 刷新签到界面
-            case (int)XBModuleDefine.DefineAward.GetCanSignItem:
+            case XBModuleDefine.DefineAward.GetCanSignItem:
                 if (signUI != null)
                 {
 
@@ -100,53 +100,53 @@ public partial class AwardModule : ASteinModuleBase
                 break;
 
             // 刷新签到界面
-            case (int)XBModuleDefine.DefineAward.AddSignConfirm:
+            case XBModuleDefine.DefineAward.AddSignConfirm:
 
                
 
                 break;
 
             //--------------------   离线获得  ----------------
-            case (int)XBModuleDefine.DefineAward.OPEN_UI_OFFLINR:
+            case XBModuleDefine.DefineAward.OPEN_UI_OFFLINR:
                 // Stored before opening so that OffLineUI.OnStart finds it.
                 OffLineServerData = param as C0980_OfflineExpPanelRespMessage;
-                OpenAwardUI((int)XBModuleDefine.DefineAward.UI_Offline);
+                OpenAwardUI(XBModuleDefine.DefineAward.UI_Offline);
                 break;
 
             //--------奖励找回------------
 
-            case (int)XBModuleDefine.DefineAward.OP_COMPOSE_ITEM:
+            case XBModuleDefine.DefineAward.OP_COMPOSE_ITEM:
                 break;
 
             //充值界面
-            case (int)XBModuleDefine.DefineAward.OPEN_UI_GRADE:
-                OpenAwardUI((int)XBModuleDefine.DefineAward.UI_Upgrade, param);
+            case XBModuleDefine.DefineAward.OPEN_UI_GRADE:
+                OpenAwardUI(XBModuleDefine.DefineAward.UI_Upgrade, param);
                 break;
             //成就界面
-            case (int)XBModuleDefine.DefineAward.OPEN_UI_ACHIEVE:
-                OpenAwardUI((int)XBModuleDefine.DefineAward.UI_Achieve, param);
+            case XBModuleDefine.DefineAward.OPEN_UI_ACHIEVE:
+                OpenAwardUI(XBModuleDefine.DefineAward.UI_Achieve, param);
                 break;
             //在线奖励
-            case (int)XBModuleDefine.DefineAward.OPEN_UI_ONLINE:
-                OpenAwardUI((int)XBModuleDefine.DefineAward.UI_Online, param);
+            case XBModuleDefine.DefineAward.OPEN_UI_ONLINE:
+                OpenAwardUI(XBModuleDefine.DefineAward.UI_Online, param);
                 break;
             //兑换界面
-            case (int)XBModuleDefine.DefineAward.OPEN_UI_EXCHANGE:
-                OpenAwardUI((int)XBModuleDefine.DefineAward.UI_Exchang, param);
+            case XBModuleDefine.DefineAward.OPEN_UI_EXCHANGE:
+                OpenAwardUI(XBModuleDefine.DefineAward.UI_Exchang, param);
                 break;
             //签到界面
-            case (int)XBModuleDefine.DefineAward.OPEN_UI_SIGNIN:
-                OpenAwardUI((int)XBModuleDefine.DefineAward.UI_SignIn, param);
+            case XBModuleDefine.DefineAward.OPEN_UI_SIGNIN:
+                OpenAwardUI(XBModuleDefine.DefineAward.UI_SignIn, param);
                 break;
         //获取找回信息
-            case (int)XBModuleDefine.DefineAward.OPEN_UI_RETRIEVE:
+            case XBModuleDefine.DefineAward.OPEN_UI_RETRIEVE:
                 // Stored before opening so that the Retrieve panel finds it.
                 RetieveServerData = param as C0983_RecoveryPanelRespMessage;
-                OpenAwardUI((int)XBModuleDefine.DefineAward.UI_Retrieve);
+                OpenAwardUI(XBModuleDefine.DefineAward.UI_Retrieve);
                 break;
             //刷新离线信息
-            case (int)XBModuleDefine.DefineAward.GetOffLineExpCallBack:
-                OffLineUI offLineUI = GetOpennedUi((int)XBModuleDefine.DefineAward.UI_Offline) as OffLineUI;
+            case XBModuleDefine.DefineAward.GetOffLineExpCallBack:
+                OffLineUI offLineUI = GetOpennedUi(XBModuleDefine.DefineAward.UI_Offline) as OffLineUI;
                 if (offLineUI != null)
                 {
                     offLineUI.RefreshGet();
@@ -154,11 +154,11 @@ public partial class AwardModule : ASteinModuleBase
                 break;
 
             //刷新找回
-            case (int)XBModuleDefine.DefineAward.RetrieveCallBack:
+            case XBModuleDefine.DefineAward.RetrieveCallBack:
                 // Expects the Retrieve panel to be open. The new token counts are copied into its
                 // ServerData before the entry and the rest of the view are refreshed.
                 C0984_RecoveryRespMessage retieveMsg = param as C0984_RecoveryRespMessage;
-               RetrieveUI  frieveUi = GetOpennedUi((int)XBModuleDefine.DefineAward.UI_Retrieve) as RetrieveUI;
+               RetrieveUI  frieveUi = GetOpennedUi(XBModuleDefine.DefineAward.UI_Retrieve) as RetrieveUI;
                 frieveUi.ServerData.perfectRecoveryToken = retieveMsg.perfectRecoveryToken;
                 frieveUi.ServerData.recoveryToken = retieveMsg.recoveryToken;
                 frieveUi.FindRetrieveItemAndSetNot(retieveMsg);
@@ -168,21 +168,21 @@ public partial class AwardModule : ASteinModuleBase
                 break;
 
             //一键领取
-            case (int)XBModuleDefine.DefineAward.OneKeyRetrieveCallBack:
+            case XBModuleDefine.DefineAward.OneKeyRetrieveCallBack:
                  // Also expects the Retrieve panel to be open.
-                 RetrieveUI  twoUi = GetOpennedUi((int)XBModuleDefine.DefineAward.UI_Retrieve) as RetrieveUI;
+                 RetrieveUI  twoUi = GetOpennedUi(XBModuleDefine.DefineAward.UI_Retrieve) as RetrieveUI;
                 twoUi.YieldSetOneKeyBackNot();
 
                 break;
             //理财返回界面
-            case (int)XBModuleDefine.DefineAward.OPEN_UI_GETMONEY:
-                OpenAwardUI((int) XBModuleDefine.DefineAward.UI_GetMoney,param);
+            case XBModuleDefine.DefineAward.OPEN_UI_GETMONEY:
+                OpenAwardUI(XBModuleDefine.DefineAward.UI_GetMoney,param);
                 break;
 
                 //更新理财界面
-            case (int)XBModuleDefine.DefineAward.GET_MONEY_NOTIFY:
+            case XBModuleDefine.DefineAward.GET_MONEY_NOTIFY:
 
-                OperatingGetMoneyUI moneyUI = GetOpennedUi((int)XBModuleDefine.DefineAward.UI_GetMoney) as OperatingGetMoneyUI;
+                OperatingGetMoneyUI moneyUI = GetOpennedUi(XBModuleDefine.DefineAward.UI_GetMoney) as OperatingGetMoneyUI;
                 if (moneyUI != null)
                 {
                     moneyUI.RefreshGetMoney(param as C1751_LuckyExecuteRespMessage);
@@ -190,7 +190,7 @@ public partial class AwardModule : ASteinModuleBase
                 break;
 
 
-            case (int)XBModuleDefine.DefineAward.OPEN_TAB:
+            case XBModuleDefine.DefineAward.OPEN_TAB:
                 
                 // param must be a boxed int UI id.
                 int au = (int)param;
@@ -208,11 +208,11 @@ public partial class AwardModule : ASteinModuleBase
     public void OpenAwardUI(int uiid, object msg = null)
     {
 
-        if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.UI_Award))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Award))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.UI_Award);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Award);
 
-            AwardUI awardui = GetOpennedUi((int)XBModuleDefine.DefineAward.UI_Award) as AwardUI;
+            AwardUI awardui = GetOpennedUi(XBModuleDefine.DefineAward.UI_Award) as AwardUI;
 
             // If no listed row has this UI_Type, for example because the level is too low, every
             // row is deselected and no panel opens.
@@ -222,7 +222,7 @@ public partial class AwardModule : ASteinModuleBase
         {
             AwardDataManager.GetInstance().SetCloseUI();
 
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAward.MODULE_ID, uiid, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID, uiid, msg);
         }
     }
 
@@ -232,23 +232,23 @@ public partial class AwardModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineAward.UI_Award, "AwardUI", typeof(AwardUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineAward.UI_Upgrade, "UpgradeUI", typeof(UpgradeUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineAward.UI_Achieve, "AchieveUI", typeof(AchieveUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineAward.UI_Online, "OnlineUI", typeof(OnlineUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineAward.UI_Exchang, "ExchangUI", typeof(ExchangUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineAward.UI_SignIn, "SignInUI", typeof(SignInUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineAward.UI_Offline, "OffLineUI", typeof(OffLineUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineAward.UI_Retrieve, "RetrieveUI", typeof(RetrieveUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineAward.UI_GetMoney, "OperatingGetMoney", typeof(OperatingGetMoneyUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineAward.UI_Achievement_Tip, "AchievementTipContainer", typeof(AchievementTipContainer), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineAward.UI_Award, "AwardUI", typeof(AwardUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineAward.UI_Upgrade, "UpgradeUI", typeof(UpgradeUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineAward.UI_Achieve, "AchieveUI", typeof(AchieveUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineAward.UI_Online, "OnlineUI", typeof(OnlineUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineAward.UI_Exchang, "ExchangUI", typeof(ExchangUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineAward.UI_SignIn, "SignInUI", typeof(SignInUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineAward.UI_Offline, "OffLineUI", typeof(OffLineUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineAward.UI_Retrieve, "RetrieveUI", typeof(RetrieveUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineAward.UI_GetMoney, "OperatingGetMoney", typeof(OperatingGetMoneyUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineAward.UI_Achievement_Tip, "AchievementTipContainer", typeof(AchievementTipContainer), false));
 
 
     }
 
     public override int ModuleID
     {
-        get { return (int)XBModuleDefine.DefineAward.MODULE_ID; }
+        get { return XBModuleDefine.DefineAward.MODULE_ID; }
     }
 
     public override string ModuleName
@@ -270,20 +270,20 @@ public partial class AwardModule : ASteinModuleBase
             // hub's close-button guide step.
             case (int)EnumRewardType.Sign:
             case (int)EnumRewardType.Dungeon:
-                AwardUI awardUi = GetOpennedUi((int)XBModuleDefine.DefineAward.UI_Award) as AwardUI;
+                AwardUI awardUi = GetOpennedUi(XBModuleDefine.DefineAward.UI_Award) as AwardUI;
                 if (awardUi != null)
                 {
                     awardUi.PlayCloseGuide();
                 }
 
-                UpgradeUI upgradeUi = GetOpennedUi((int)XBModuleDefine.DefineAward.UI_Upgrade) as UpgradeUI;
+                UpgradeUI upgradeUi = GetOpennedUi(XBModuleDefine.DefineAward.UI_Upgrade) as UpgradeUI;
                 if (upgradeUi != null)
                 {
                     upgradeUi.UpdateRewardState(msg.key);
                 }
                 break;
             case (int)EnumRewardType.Onlien:
-                OnlineUI onlineUi = GetOpennedUi((int)XBModuleDefine.DefineAward.UI_Online) as OnlineUI;
+                OnlineUI onlineUi = GetOpennedUi(XBModuleDefine.DefineAward.UI_Online) as OnlineUI;
                 if (onlineUi != null)
                 {
                     onlineUi.UpdateRewardState(msg.key);
@@ -291,7 +291,7 @@ public partial class AwardModule : ASteinModuleBase
                 break;
             case (int)EnumRewardType.Achieve:
 
-                AchieveUI achieveUi = GetOpennedUi((int)XBModuleDefine.DefineAward.UI_Achieve) as AchieveUI;
+                AchieveUI achieveUi = GetOpennedUi(XBModuleDefine.DefineAward.UI_Achieve) as AchieveUI;
                 if (achieveUi != null)
                 {
                     

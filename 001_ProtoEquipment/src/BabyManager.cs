@@ -75,10 +75,10 @@ public class BabyManager
         if (pMsg != null)
         {
             mChildPanelMsg = pMsg;
-            if (SteinModuleManager.GetInstance().IsOpen(BabyModule.MODULEID, (int)XBModuleDefine.DefineBaby.UI_MAIN))
+            if (SteinModuleManager.GetInstance().IsOpen(BabyModule.MODULEID, XBModuleDefine.DefineBaby.UI_MAIN))
             {
                 //刷新界面
-                SteinModuleManager.GetInstance().CallModule(BabyModule.MODULEID, (int)XBModuleDefine.DefineBaby.CALL_REFRESH_MAIN, null);
+                SteinModuleManager.GetInstance().CallModule(BabyModule.MODULEID, XBModuleDefine.DefineBaby.CALL_REFRESH_MAIN, null);
             }
             else 
                 if (SteinModuleManager.GetInstance().IsOpen(63, XBModuleDefine.DefineMarriage.UI_MAIN))
@@ -89,7 +89,7 @@ public class BabyManager
                     SteinModuleManager.GetInstance().CloseUI(63, XBModuleDefine.DefineMarriage.UI_BASIC, null);
                 }
                 //打开玩具主界面
-                SteinModuleManager.GetInstance().OpenUI(BabyModule.MODULEID, (int)XBModuleDefine.DefineBaby.UI_MAIN, null);
+                SteinModuleManager.GetInstance().OpenUI(BabyModule.MODULEID, XBModuleDefine.DefineBaby.UI_MAIN, null);
             }
         }
     }
@@ -458,7 +458,7 @@ public class BabyManager
         {
             // Changes are fetched only for the current child while the main screen is open.
             // Otherwise they wait for the next panel request.
-            if (pMsg.id.Equals(Id)&&SteinModuleManager.GetInstance().IsOpen(BabyModule.MODULEID, (int)XBModuleDefine.DefineBaby.UI_MAIN))
+            if (pMsg.id.Equals(Id)&&SteinModuleManager.GetInstance().IsOpen(BabyModule.MODULEID, XBModuleDefine.DefineBaby.UI_MAIN))
             {
                 var msg = new C1901_ChildPanelReqMessage();
                 msg.id = pMsg.id;

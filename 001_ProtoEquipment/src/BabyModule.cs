@@ -22,22 +22,22 @@ public class BabyModule : ASteinModuleBase
 	/// </summary>
 	protected override void RegistUIs()
 	{
-		RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_MAIN,                   "BabyMainUI",                typeof(BabyMainUI),false));                
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_WASH,                   "BabyWash",                  typeof(BabyWashUI),false));  
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_Collocation,            "BabyCollocation",           typeof(BabyCollocationUI),false));  
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_SkillsPop,             "BabySkillsPop",             typeof(BabySkillsPopUI),false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_BORN_HURRY_UP_CONFIRM,   "BabyBornHurryUpConfirm",    typeof(BabyBornHurryConfirm),false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_SKILL_UI,                   "SkillInfo",                 typeof(BabySkillInfoUI),false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_Money,                "BabyMoney",                 typeof(BabyMoneyUI),false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_NewName,              "ReBabyNamePanel",           typeof(ReBabyNameUI),false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_Goods,                 "BabyGoodsUI",                typeof(BabyGoodsUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_Spiritualrewa,        "BabySpiritualrewaUI",       typeof(BabySpiritualrewaUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_Pandect,                "BabPandectUI",              typeof(BabPandectUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_Return,                 "BabyReturnUI",              typeof(BabyReturnUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_ToPractice,             "BabyToPracticeUI",              typeof(BabyToPracticeUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_WorldMap,                   "BabyWorldMapUI",    typeof(BabyWorldMapUI),false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_WeaponInfo,                   "WeaponInfo",    typeof(BabyWeaponInfoUI),false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBaby.UI_BABY_GoodNum,              "GoodBaByUIPanel",            typeof(GoodBaByUIPanel), false));
+		RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_MAIN,                   "BabyMainUI",                typeof(BabyMainUI),false));                
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_WASH,                   "BabyWash",                  typeof(BabyWashUI),false));  
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_Collocation,            "BabyCollocation",           typeof(BabyCollocationUI),false));  
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_SkillsPop,             "BabySkillsPop",             typeof(BabySkillsPopUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_BORN_HURRY_UP_CONFIRM,   "BabyBornHurryUpConfirm",    typeof(BabyBornHurryConfirm),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_SKILL_UI,                   "SkillInfo",                 typeof(BabySkillInfoUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_Money,                "BabyMoney",                 typeof(BabyMoneyUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_NewName,              "ReBabyNamePanel",           typeof(ReBabyNameUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_Goods,                 "BabyGoodsUI",                typeof(BabyGoodsUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_Spiritualrewa,        "BabySpiritualrewaUI",       typeof(BabySpiritualrewaUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_Pandect,                "BabPandectUI",              typeof(BabPandectUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_Return,                 "BabyReturnUI",              typeof(BabyReturnUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_ToPractice,             "BabyToPracticeUI",              typeof(BabyToPracticeUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_WorldMap,                   "BabyWorldMapUI",    typeof(BabyWorldMapUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_WeaponInfo,                   "WeaponInfo",    typeof(BabyWeaponInfoUI),false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBaby.UI_BABY_GoodNum,              "GoodBaByUIPanel",            typeof(GoodBaByUIPanel), false));
         }
 
     /// <summary>
@@ -49,7 +49,7 @@ public class BabyModule : ASteinModuleBase
         switch (operation)
         {
             case ((int)XBModuleDefine.DefineBaby.CALL_REFRESH_MAIN):
-                BabyMainUI babyMainUI = GetOpennedUi((int)XBModuleDefine.DefineBaby.UI_MAIN) as BabyMainUI;
+                BabyMainUI babyMainUI = GetOpennedUi(XBModuleDefine.DefineBaby.UI_MAIN) as BabyMainUI;
                 if (babyMainUI != null)
                 {
                     babyMainUI.OpenMain();

@@ -204,7 +204,7 @@ public class BossHomeUI : ASteinUIBase
     {
         // Opens the fight-time purchase view with the same message object. RefreshFightTime(pMsg) later writes
         // the bought times back into it.
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineBossHome.MODULE_ID, XBModuleDefine.DefineBossHome.UI_FIGHT_TIME_BUY, mPanelMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossHome.MODULE_ID, XBModuleDefine.DefineBossHome.UI_FIGHT_TIME_BUY, mPanelMsg);
     }
 
     //更新键BOSS总挑战次数

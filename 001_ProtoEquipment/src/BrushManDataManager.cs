@@ -73,7 +73,7 @@ public class BrushManDataManager
                             List<RoleIceceptItem> tlist = new List<RoleIceceptItem>();
                             tlist.Add(oldItem);
                             tlist.Add(item);
-                            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineBrushMan.MODULE_ID, (int)XBModuleDefine.DefineBrushMan.UI_StarUpSucc, tlist);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBrushMan.MODULE_ID, XBModuleDefine.DefineBrushMan.UI_StarUpSucc, tlist);
                         }
                         // An incoming skillId of 0 keeps the skill data from the stored item.
                         if (item.item.SkillItem.skillId == 0)
@@ -83,12 +83,12 @@ public class BrushManDataManager
                         RoleIceceptItemList.Remove(oldItem);
                         RoleIceceptItemList.Add(item);
                         RoleIceceptItemList.Sort(new BrushManCompare());
-                        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineBrushMan.MODULE_ID, (int)XBModuleDefine.DefineBrushMan.UPDATE_ITEM_DATA, item);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBrushMan.MODULE_ID, XBModuleDefine.DefineBrushMan.UPDATE_ITEM_DATA, item);
                         break;
                     case RoleIceceptAction.add:
                         RoleIceceptItemList.Add(item);
                         RoleIceceptItemList.Sort(new BrushManCompare());
-                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineBrushMan.MODULE_ID, (int)XBModuleDefine.DefineBrushMan.UI_GET_NEW_BRUSH, item);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBrushMan.MODULE_ID, XBModuleDefine.DefineBrushMan.UI_GET_NEW_BRUSH, item);
                         OnPointRefresh();
                         break;
                     case RoleIceceptAction.delete:
@@ -115,7 +115,7 @@ public class BrushManDataManager
         if(RoleIceceptItemList.Find(o => o.id == id) != null)
         {
             RoleIceceptItemList.Find(o => o.id == id).curExp = exp;
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineBrushMan.MODULE_ID, (int)XBModuleDefine.DefineBrushMan.UPDATE_EXP_DATA, RoleIceceptItemList.Find(o => o.id == id));
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBrushMan.MODULE_ID, XBModuleDefine.DefineBrushMan.UPDATE_EXP_DATA, RoleIceceptItemList.Find(o => o.id == id));
         }
     }
 

@@ -24,12 +24,12 @@ public class BrushmanModule : ASteinModuleBase
 
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBrushMan.UI_MAIN, "BrushmanMainUI", typeof(BrushmanMainUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBrushMan.UI_CLIP, "BrushmanClipUI", typeof(BrushmanClipUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBrushMan.UI_GET_NEW_BRUSH, "GetNewBrushManUI", typeof(GetNewBrushManUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBrushMan.UI_RISE_STAR_COST, "RiseStareCostUI", typeof(RiseStareCostUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBrushMan.UI_TIP, "BrushManTip", typeof(BrushManTip), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineBrushMan.UI_StarUpSucc, "BurshManStarUpSuccUI", typeof(BrushManStarUpSucc), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBrushMan.UI_MAIN, "BrushmanMainUI", typeof(BrushmanMainUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBrushMan.UI_CLIP, "BrushmanClipUI", typeof(BrushmanClipUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBrushMan.UI_GET_NEW_BRUSH, "GetNewBrushManUI", typeof(GetNewBrushManUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBrushMan.UI_RISE_STAR_COST, "RiseStareCostUI", typeof(RiseStareCostUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBrushMan.UI_TIP, "BrushManTip", typeof(BrushManTip), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineBrushMan.UI_StarUpSucc, "BurshManStarUpSuccUI", typeof(BrushManStarUpSucc), false));
     }
 
     /// <summary>
@@ -40,9 +40,9 @@ public class BrushmanModule : ASteinModuleBase
     {
         switch (operation)
         {
-            case (int)XBModuleDefine.DefineBrushMan.UPDATE_ITEM_DATA:
+            case XBModuleDefine.DefineBrushMan.UPDATE_ITEM_DATA:
                 {
-                    BrushmanMainUI mainui = GetOpennedUi((int)XBModuleDefine.DefineBrushMan.UI_MAIN) as BrushmanMainUI;
+                    BrushmanMainUI mainui = GetOpennedUi(XBModuleDefine.DefineBrushMan.UI_MAIN) as BrushmanMainUI;
                     if (mainui != null)
                     {
                         // The "as" cast yields null when param is not a RoleIceceptItem, so the
@@ -51,18 +51,18 @@ public class BrushmanModule : ASteinModuleBase
                     }
                     break;
                 }
-            case (int)XBModuleDefine.DefineBrushMan.UPDATE_EXP_DATA:
+            case XBModuleDefine.DefineBrushMan.UPDATE_EXP_DATA:
                 {
-                    BrushmanMainUI mainui = GetOpennedUi((int)XBModuleDefine.DefineBrushMan.UI_MAIN) as BrushmanMainUI;
+                    BrushmanMainUI mainui = GetOpennedUi(XBModuleDefine.DefineBrushMan.UI_MAIN) as BrushmanMainUI;
                     if (mainui != null)
                     {
                         mainui.AddEXPUpdate(param as RoleIceceptItem);
                     }
                     break;
                 }
-            case (int)XBModuleDefine.DefineBrushMan.UPDATE_Clip_Data:
+            case XBModuleDefine.DefineBrushMan.UPDATE_Clip_Data:
                 {
-                    BrushmanClipUI clipui = GetOpennedUi((int)XBModuleDefine.DefineBrushMan.UI_CLIP) as BrushmanClipUI;
+                    BrushmanClipUI clipui = GetOpennedUi(XBModuleDefine.DefineBrushMan.UI_CLIP) as BrushmanClipUI;
                     if (clipui != null)
                     {
                         // Unboxing cast, so param must be a boxed int; null or any other type

@@ -1704,7 +1704,7 @@ public static class CommonTools
     {
         switch (moduleID)
         {
-            case (int)XBModuleDefine.DefineShop.MODULE_ID:
+            case XBModuleDefine.DefineShop.MODULE_ID:
                 // Panel 0 opens the top shop, and any other panel opens the gift shop.
                 if (panelId == 0)
                 {
@@ -1715,14 +1715,14 @@ public static class CommonTools
                     SendShopReq(2);
                 }
                 break;
-            case (int)XBModuleDefine.DefineShape.MODULE_ID:
-                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineShape.MODULE_ID, 0, panelId);
+            case XBModuleDefine.DefineShape.MODULE_ID:
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, panelId);
                 break;
             // Module 13 is not opened itself; panel 0 of module 44 opens instead.
             case 13:
                 SteinModuleManager.GetInstance().OpenUI(44, 0, null);
                 break;
-            case (int)XBModuleDefine.DefineLifeSkill.MODULE_ID:
+            case XBModuleDefine.DefineLifeSkill.MODULE_ID:
                 // Mineral panels 7 and 8 do nothing here.
                 switch (panelId)
                 {
@@ -1731,11 +1731,11 @@ public static class CommonTools
                     case 7:
                         break;
                     default:
-                        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineLifeSkill.MODULE_ID, (int)XBModuleDefine.DefineLifeSkill.OPEN_GATHER, null));
+                        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineLifeSkill.MODULE_ID, XBModuleDefine.DefineLifeSkill.OPEN_GATHER, null));
                         break;
                 }
                 break;
-            case (int)XBModuleDefine.DefineArmyRank.MODULE_ID://进阶
+            case XBModuleDefine.DefineArmyRank.MODULE_ID://进阶
                 // Advancement and national activity panels above 0 send a server request instead
                 // of opening a panel directly. For national activities, panelId is sent as the
                 // activity id.
@@ -1744,7 +1744,7 @@ public static class CommonTools
                 notigrade.SetData(message);
                 GameServerHelper.GetInstance().SendMessage(notigrade);
                 break;
-            case (int)XBModuleDefine.DefineActivity.MODULE_ID:
+            case XBModuleDefine.DefineActivity.MODULE_ID:
                 if (panelId == 0)
                 {
                     SteinModuleManager.GetInstance().OpenUI(moduleID, panelId);
@@ -2054,7 +2054,7 @@ public static class CommonTools
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(14, 21, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(56, 2, isShow);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.OpenORClosePlayNotice, isShow));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.OpenORClosePlayNotice, isShow));
         SteinModuleManager.GetInstance().HideOrShowUI(14, 26, isShow);
     }
 
@@ -2062,7 +2062,7 @@ public static class CommonTools
     {
         // Hiding affects only the task and chat panels. Showing reopens panel (8, 1) depending on
         // the scene's team and task flags.
-        SteinModuleManager.GetInstance().HideOrShowUI((int)XBModuleDefine.DefineQuest.MODULE_ID, 1, isShow && (SteinSceneManager.GetInstance().showTask || SteinSceneManager.GetInstance().showTeam));
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, isShow && (SteinSceneManager.GetInstance().showTask || SteinSceneManager.GetInstance().showTeam));
         SteinModuleManager.GetInstance().HideOrShowUI(21, 1, isShow && SteinSceneManager.GetInstance().showChat);
         if (isShow)
         {
@@ -2075,7 +2075,7 @@ public static class CommonTools
             else if (SteinSceneManager.GetInstance().showTeam && !SteinSceneManager.GetInstance().showTask && TeamlistManager.GetInstance().teammateList() != null && TeamlistManager.GetInstance().teammateList().Count > 0 && !SteinModuleManager.GetInstance().IsOpen(8, 1))
             {
                 SteinModuleManager.GetInstance().OpenUI(8, 1, null);
-                SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.TEAM_BTN, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_BTN, null);
             }
             // 都显示 看客户端设置
             else if (SteinSceneManager.GetInstance().showTeam && SteinSceneManager.GetInstance().showTask)
@@ -2087,7 +2087,7 @@ public static class CommonTools
                     if (!SteinModuleManager.GetInstance().IsOpen(8, 1))
                     {
                         SteinModuleManager.GetInstance().OpenUI(8, 1, null);
-                        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.TEAM_BTN, null);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_BTN, null);
                     }
                 }
                 else
@@ -2233,17 +2233,17 @@ public static class CommonTools
         }
 
         //关闭UI
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 2);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 1);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 5);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 6);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 3);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 9);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 7);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 13);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 16);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 17);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 8);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 2);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 1);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 5);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 6);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 3);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 9);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 7);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 13);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 16);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 17);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 8);
     }
 
     public static string GetEllipticalText(string text, int type)

@@ -78,7 +78,7 @@ public class EquipmentInheritItem : ASUIItemBase
 	{
 		base.OnAdd();
 		// Set before the property prefab is prepared so the prefab receives the same module id.
-		_moduleId = (int)XBModuleDefine.DefineRoleBag.MODULE_ID;
+		_moduleId = XBModuleDefine.DefineRoleBag.MODULE_ID;
 
         PropertyItem propertyItem = SteinGeneralUtils.EnsureComponent<PropertyItem>(OwnerModule.LoadGameObject("PROPERTY_ITEM"));
 		propertyItem._moduleId = _moduleId;

@@ -49,7 +49,7 @@ public class ExchangUI : ASteinUIBase
     /// <summary>
     /// Back navigation returns to the hub.
     /// </summary>
-    public override int[] BackBgUI { get { return new int[] { 44, (int)XBModuleDefine.DefineAward.UI_Award }; } }
+    public override int[] BackBgUI { get { return new int[] { 44, XBModuleDefine.DefineAward.UI_Award }; } }
     public override void OnOpenBegin()
     {
 

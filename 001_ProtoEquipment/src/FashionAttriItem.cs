@@ -38,7 +38,7 @@ public class FashionAttriItem : ASUIItemBase
 		mName.text = XBActorCommon.PropertyDefine.GetAttName(attr.attriType);
 		mValue.text = "+" + attr.attriValue;
 		
-		FashionUI fui = SteinModuleManager.GetInstance().GetOpennedUi((int)XBModuleDefine.DefineShape.MODULE_ID, XBModuleDefine.DefineShape.UI_FASHION) as FashionUI;
+		FashionUI fui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineShape.MODULE_ID, XBModuleDefine.DefineShape.UI_FASHION) as FashionUI;
 		// No increase is shown when FashionUI is closed or its current fashion is unowned (level
 		// 0).
 		if (fui == null || fui.mCurFashion.level <= 0)

@@ -12,7 +12,7 @@ public class FellowModule : ASteinModuleBase
     public override void ProcessCustomCommand(int operation, object param)
     {
         // Looked up once for every case. It is null when the main fellow window is not open.
-        FellowMainUI mainUi = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_MAIN) as FellowMainUI;
+        FellowMainUI mainUi = GetOpennedUi(XBModuleDefine.DefineFellow.UI_MAIN) as FellowMainUI;
         switch (operation)
         {
             case XBModuleDefine.DefineFellow.CALL_FELLOW_ACTIVE:
@@ -54,7 +54,7 @@ public class FellowModule : ASteinModuleBase
             case XBModuleDefine.DefineFellow.SKILL_GENIUS_SELECT:
                 // Returns instead of breaking; the effect is the same because nothing follows the
                 // switch.
-                FellowStudySkillUI studySkillUI = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI;
+                FellowStudySkillUI studySkillUI = GetOpennedUi(XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI;
                 if (studySkillUI == null)
                 {
                     return;
@@ -63,7 +63,7 @@ public class FellowModule : ASteinModuleBase
                 break;
             case XBModuleDefine.DefineFellow.SKILL_UPGRADE_PANEL:
                 FellowStudySkillUI skillUpgradeUI =
-                    GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI;
+                    GetOpennedUi(XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI;
                 if (skillUpgradeUI != null)
                 {
                     skillUpgradeUI.RefreshUpgradePanel(param);
@@ -76,7 +76,7 @@ public class FellowModule : ASteinModuleBase
                 {
                     mainUi.RefreshFellowGenius();
                 }
-                FellowStudySkillUI studySkillUI2 = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI;
+                FellowStudySkillUI studySkillUI2 = GetOpennedUi(XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI;
                 if (studySkillUI2 != null)
                 {
                     studySkillUI2.RefreshFellowGenius();
@@ -88,7 +88,7 @@ public class FellowModule : ASteinModuleBase
                 {
                     mainUi.RefreshFellowGenius();
                 }
-                FellowStudySkillUI studySkillUI3 = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI;
+                FellowStudySkillUI studySkillUI3 = GetOpennedUi(XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI;
                 if (studySkillUI3 != null)
                 {
                     studySkillUI3.RefreshFellowGenius();
@@ -127,28 +127,28 @@ public class FellowModule : ASteinModuleBase
                 }
                 break;
             case XBModuleDefine.DefineFellow.TRIBE_AWARD_SUCCESS:
-                FellowTribeUI tribeUi = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_TRIBE) as FellowTribeUI;
+                FellowTribeUI tribeUi = GetOpennedUi(XBModuleDefine.DefineFellow.UI_TRIBE) as FellowTribeUI;
                 if (tribeUi != null)
                 {
                     tribeUi.RefreshBoxAwardSuccess(param);
                 }
                 break;
             case XBModuleDefine.DefineFellow.NPC_GIFT_SELECT:
-                NpcGiftUI npcGiftUi = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
+                NpcGiftUI npcGiftUi = GetOpennedUi(XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
                 if (npcGiftUi != null)
                 {
                     npcGiftUi.RefreshTips(param);
                 }
                 break;
             case XBModuleDefine.DefineFellow.NPC_RELATION_GIFT_LIST:
-                NpcGiftUI giftUi2 = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
+                NpcGiftUI giftUi2 = GetOpennedUi(XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
                 if (giftUi2 != null)
                 {
                     giftUi2.UpdateContain(true);
                 }
                 break;
             case XBModuleDefine.DefineFellow.NPC_RELATION_GIFT_CLOSE_TIPS:
-                NpcGiftUI giftUi3 = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
+                NpcGiftUI giftUi3 = GetOpennedUi(XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
                 if (giftUi3 != null)
                 {
                     giftUi3.CloseTips();
@@ -157,24 +157,24 @@ public class FellowModule : ASteinModuleBase
             // Progress goes to the gift window if it is open. The relation change window then
             // either advances with Next or, if not open yet, is opened.
             case XBModuleDefine.DefineFellow.NPC_RELATION_CHANGE:
-                NpcGiftUI giftUi = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
+                NpcGiftUI giftUi = GetOpennedUi(XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
                 if (giftUi != null)
                 {
                     ProtoCommon.IntPairItem pairItem = param as ProtoCommon.IntPairItem;
                     giftUi.RefreshProgress(param);
                 }
-                NpcRelationChangeUI changeUi = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_RELATION_CHANGE) as NpcRelationChangeUI;
+                NpcRelationChangeUI changeUi = GetOpennedUi(XBModuleDefine.DefineFellow.UI_NPC_RELATION_CHANGE) as NpcRelationChangeUI;
                 if (changeUi != null)
                 {
                     changeUi.Next();
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI(ModuleID, (int) XBModuleDefine.DefineFellow.UI_NPC_RELATION_CHANGE);
+                    SteinModuleManager.GetInstance().OpenUI(ModuleID, XBModuleDefine.DefineFellow.UI_NPC_RELATION_CHANGE);
                 }
                 break;
             case XBModuleDefine.DefineFellow.NPC_RELATION_DIALOG_REPLY:
-                NpcRelationDialogUI talkUi = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_DIALOG) as NpcRelationDialogUI;
+                NpcRelationDialogUI talkUi = GetOpennedUi(XBModuleDefine.DefineFellow.UI_NPC_DIALOG) as NpcRelationDialogUI;
                 if (talkUi != null)
                 {
                     ProtoRelationship.C1775_RelationshipDialogReplyRespMessage replyMsg = param as ProtoRelationship.C1775_RelationshipDialogReplyRespMessage;
@@ -184,14 +184,14 @@ public class FellowModule : ASteinModuleBase
                 }
                 break;
             case XBModuleDefine.DefineFellow.NPC_RELATION_DIALOG_REFRESH:
-                NpcRelationDialogUI talkUi1 = GetOpennedUi((int) XBModuleDefine.DefineFellow.UI_NPC_DIALOG) as NpcRelationDialogUI;
+                NpcRelationDialogUI talkUi1 = GetOpennedUi(XBModuleDefine.DefineFellow.UI_NPC_DIALOG) as NpcRelationDialogUI;
                 if (talkUi1 != null)
                 {
                     talkUi1.Refresh(param);
                 }
                 break;
             case XBModuleDefine.DefineFellow.GUIDE_NPC_GIFT_CLOSE:
-                NpcGiftUI giftUi1 = GetOpennedUi((int)XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
+                NpcGiftUI giftUi1 = GetOpennedUi(XBModuleDefine.DefineFellow.UI_NPC_GIFT) as NpcGiftUI;
                 if (giftUi1 != null)
                 {
                     giftUi1.PlayerGuideEvent();
@@ -223,23 +223,23 @@ public class FellowModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_MAIN, "FellowMainUI", typeof (FellowMainUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_GUIDE, "GetFriendUI", typeof (GetFriendUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_SKILL_UI, "SkillInfo", typeof (FellowSkillInfoUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_REBORN_UI, "FellowRebornUI", typeof (FellowRebornUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_STUDY_UI, "FellowSkillStudyUI", typeof (FellowStudySkillUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_TRAVEL, "TravelSelectUI", typeof (FellowTravelSelectUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_TRIBE, "FellowTribeUI", typeof (FellowTribeUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineFellow.UI_HEART_HELP,"FellowHeartHelpUI",typeof(FellowHeartHelpUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineFellow.UI_HEART_UP,"FellowHeartUpUI",typeof(FellowHeartUpUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineFellow.UI_STAR_UP,"FellowStarUpUI",typeof(FellowStarUpUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_NPC_GIFT, "NpcGiftUI", typeof (NpcGiftUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_NPC_DIALOG, "NPCRelationDialogUI", typeof (NpcRelationDialogUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_NPC_ADD, "NpcRelationAddUI", typeof (NpcRelationAddUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_NPC_RELATION_CHANGE, "NpcRelationChangeUI", typeof (NpcRelationChangeUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_NPC_RANK, "NpcRelationRankUI", typeof (NpcRelationRankUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_HEART_DETAIL, "FellowHeartDetailUI", typeof (FellowHeartDetailUI), false));
-        RegistUI(new UIRegisttryData((int) XBModuleDefine.DefineFellow.UI_GROUP_SELECT, "FellowGroupSelectUI", typeof (FellowGroupSelectUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_MAIN, "FellowMainUI", typeof (FellowMainUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_GUIDE, "GetFriendUI", typeof (GetFriendUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_SKILL_UI, "SkillInfo", typeof (FellowSkillInfoUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_REBORN_UI, "FellowRebornUI", typeof (FellowRebornUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_STUDY_UI, "FellowSkillStudyUI", typeof (FellowStudySkillUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_TRAVEL, "TravelSelectUI", typeof (FellowTravelSelectUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_TRIBE, "FellowTribeUI", typeof (FellowTribeUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_HEART_HELP,"FellowHeartHelpUI",typeof(FellowHeartHelpUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_HEART_UP,"FellowHeartUpUI",typeof(FellowHeartUpUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_STAR_UP,"FellowStarUpUI",typeof(FellowStarUpUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_NPC_GIFT, "NpcGiftUI", typeof (NpcGiftUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_NPC_DIALOG, "NPCRelationDialogUI", typeof (NpcRelationDialogUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_NPC_ADD, "NpcRelationAddUI", typeof (NpcRelationAddUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_NPC_RELATION_CHANGE, "NpcRelationChangeUI", typeof (NpcRelationChangeUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_NPC_RANK, "NpcRelationRankUI", typeof (NpcRelationRankUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_HEART_DETAIL, "FellowHeartDetailUI", typeof (FellowHeartDetailUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineFellow.UI_GROUP_SELECT, "FellowGroupSelectUI", typeof (FellowGroupSelectUI), false));
     }
 
     public override int ModuleID

@@ -49,7 +49,7 @@ public class FellowSkillBookItem : ASUIItemBase
         }
         
         mGoods = content as ProtoGoodsCommon.GoodsBaseItem;
-        ProtoPartner.PartnerBaseItem fellow = (SteinModuleManager.GetInstance().GetOpennedUi((int)XBModuleDefine.DefineFellow.MODULE_ID, (int)XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI).mFellow;
+        ProtoPartner.PartnerBaseItem fellow = (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI).mFellow;
         mIcon.IconID = mGoods.commonItem.imageId;
         CommonTools.SetQuality(mQuality,  mGoods.commonItem.qualityType);
         int count = RoleCharacter.GetInstance().RolePlayer.GetItemNumByGoodsIdAndType(mGoods.commonItem.goodsId);

@@ -66,6 +66,6 @@ public class FellowSkillItem : ASUIItemBase
     {
         // SkillInfo shows something only for a PartnerSkillItem or LookSkillItem, and _itemData
         // holds a PartnerSkillItem.
-        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineFellow.MODULE_ID, (int) XBModuleDefine.DefineFellow.UI_SKILL_UI, _itemData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_SKILL_UI, _itemData);
     }
 }

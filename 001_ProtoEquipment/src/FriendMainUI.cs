@@ -119,7 +119,7 @@ public class FriendMainUI : ASteinUIBase
     {
         get
         {
-            return new int[] { (int)XBModuleDefine.DefineFriend.MODULE_ID, (int)XBModuleDefine.DefineFriend.UI_MAIN };
+            return new int[] { XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN };
         }
     }
 
@@ -133,11 +133,11 @@ public class FriendMainUI : ASteinUIBase
 
 
         //关闭带着奖励的弹框
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineFriend.MODULE_ID, (int)XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineFriend.MODULE_ID, (int)XBModuleDefine.DefineFriend.UI_SENT_FLOWER);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineFriend.MODULE_ID, (int)XBModuleDefine.DefineFriend.UI_GIFT_HINT);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineFriend.MODULE_ID, (int)XBModuleDefine.DefineFriend.UI_SECOND_CONFIRM);
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineFriend.MODULE_ID, (int)XBModuleDefine.DefineFriend.UI_GIFT_HINT);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SENT_FLOWER);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_GIFT_HINT);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SECOND_CONFIRM);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_GIFT_HINT);
 
         //刷新基本信息
         mDefaultLabel.gameObject.SetActive(false);
@@ -205,25 +205,25 @@ public class FriendMainUI : ASteinUIBase
 
     public void OnClickAll()
     {
-        SteinModuleManager.GetInstance().HideOrShowUI((int)XBModuleDefine.DefineFriend.MODULE_ID, (int)XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE, true);
         RefreshAll();
     }
 
     public void OnClickLast()
     {
-        SteinModuleManager.GetInstance().HideOrShowUI((int)XBModuleDefine.DefineFriend.MODULE_ID, (int)XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE, true);
         mLastFocus = 0;
         RefreshLast();
     }
 
     public void OnClickMSDK()
     {
-        SteinModuleManager.GetInstance().HideOrShowUI((int)XBModuleDefine.DefineFriend.MODULE_ID, (int)XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE, true);
         mLastFocus = 0;
     }
     public void OnClickHome()
     {
-        SteinModuleManager.GetInstance().HideOrShowUI((int)XBModuleDefine.DefineFriend.MODULE_ID, (int)XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE, false);
         ZoneServerRequeset.SendZoneRequest(null);
     }
 
@@ -248,7 +248,7 @@ public class FriendMainUI : ASteinUIBase
 		// Runs after the send so the chat data's receiver is the friend the message went to;
 		// mCurFriend is known to be non-null here.
 		setMessageData();
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineChatSystem.MODULE_ID, (int)XBModuleDefine.DefineChatSystem.UI_FACE);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_FACE);
         DownUI();
 	}
 
@@ -257,7 +257,7 @@ public class FriendMainUI : ASteinUIBase
 	/// </summary>
 	public void OnClickFace()
 	{
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineChatSystem.MODULE_ID, (int)XBModuleDefine.DefineChatSystem.UI_FACE, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_FACE, null);
 	}
 
 	/// <summary>
@@ -282,15 +282,15 @@ public class FriendMainUI : ASteinUIBase
                 return;
             }
             setMessageData();
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineChatSystem.MODULE_ID, (int)XBModuleDefine.DefineChatSystem.UI_VOICE, mData);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_VOICE, mData);
         }
         else
         {
 	        // On release, the cancel call is made only if the voice panel actually opened on
 	        // press.
-	        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineChatSystem.MODULE_ID, (int)XBModuleDefine.DefineChatSystem.UI_VOICE))
+	        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_VOICE))
 	        {
-		        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineChatSystem.MODULE_ID, (int)XBModuleDefine.DefineChatSystem.CHAT_STOP_RECORD, null);
+		        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.CHAT_STOP_RECORD, null);
 	        }
         }
 	}
@@ -764,7 +764,7 @@ public class FriendMainUI : ASteinUIBase
         HelpData helpData = new HelpData();
         helpData.setTitle(ManualLangCommon.GetString(319));
         helpData.setDes(ManualLangCommon.GetString(26016));
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID, (int)XBModuleDefine.DefineHelp.UI_MAIN, helpData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN, helpData);
     }
 
     /// <summary>

@@ -23,10 +23,10 @@ public class FriendModule :ASteinModuleBase {
 		// open.
 		FriendMainUI friendPanel = GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 		switch (operation) {
-		case (int)XBModuleDefine.DefineFriend.FRIEND_SEARCH:
+		case XBModuleDefine.DefineFriend.FRIEND_SEARCH:
 			if(friendPanel!=null)friendPanel.refreshRecommend(param);
 			break;
-		case (int)XBModuleDefine.DefineFriend.FRIEND_REFRESH:
+		case XBModuleDefine.DefineFriend.FRIEND_REFRESH:
 			if(friendPanel!=null)
 			{
 				// The panel can exist but be hidden. It is shown again before refreshing so the
@@ -38,21 +38,21 @@ public class FriendModule :ASteinModuleBase {
 				friendPanel.refreshFriend(param);
 			}
 			break;
-		case (int)XBModuleDefine.DefineFriend.BLACK_REFRESH:
+		case XBModuleDefine.DefineFriend.BLACK_REFRESH:
 			BlackListUI blackPanel = GetOpennedUi(XBModuleDefine.DefineFriend.UI_BLACK_LIST) as BlackListUI;
 			if(blackPanel!=null)blackPanel.refreshBlackList(param);
 			break;
-		case (int)XBModuleDefine.DefineFriend.FRIEND_DEL:
+		case XBModuleDefine.DefineFriend.FRIEND_DEL:
 			if(friendPanel!=null)friendPanel.deleteORblock(param);
 			break;
-		case (int)XBModuleDefine.DefineFriend.FRIEND_RELATION_CHANGE:
+		case XBModuleDefine.DefineFriend.FRIEND_RELATION_CHANGE:
 			if(friendPanel!=null)friendPanel.refreshRelation(param);
 			break;
-		case (int)XBModuleDefine.DefineFriend.FRIEND_SAYHI_SUCCESS:
+		case XBModuleDefine.DefineFriend.FRIEND_SAYHI_SUCCESS:
 			if(friendPanel!=null)friendPanel.sayHiSuccess(param);
 			break;
 		
-		case (int) XBModuleDefine.DefineFriend.FRIEND_MAIN_UI_DOWN:
+		case XBModuleDefine.DefineFriend.FRIEND_MAIN_UI_DOWN:
 			FriendMainUI friendPanel_UP =  GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 			if(friendPanel_UP != null)
 			{
@@ -60,28 +60,28 @@ public class FriendModule :ASteinModuleBase {
 			}
 			
 			break;
-		case (int)XBModuleDefine.DefineFriend.FRIEND_MAIN_ADD_FACE:
+		case XBModuleDefine.DefineFriend.FRIEND_MAIN_ADD_FACE:
 			FriendMainUI friendPanel_UP2 =  GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 			if(friendPanel_UP2 != null)
 			{
 				friendPanel_UP2.UpdateInput((string)param);
 			}
 			break;
-		case (int)XBModuleDefine.DefineFriend.FRIEND_MAIN_DEL_FACE:
+		case XBModuleDefine.DefineFriend.FRIEND_MAIN_DEL_FACE:
 			FriendMainUI friendPanel_UP3 =  GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 			if(friendPanel_UP3 != null)
 			{
 				friendPanel_UP3.DeleFaceFromInput();
 			}
 			break;
-		case (int)XBModuleDefine.DefineFriend.FRIEND_MAIN_CHAT:
+		case XBModuleDefine.DefineFriend.FRIEND_MAIN_CHAT:
 			FriendMainUI friendPanel_UP4 =  GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 			if(friendPanel_UP4 != null)
 			{
 				friendPanel_UP4.RefreshAddMsg(param);
 			}
 			break;
-		case (int)XBModuleDefine.DefineFriend.FRIEND_MAIN_SEND_SUCCESS:
+		case XBModuleDefine.DefineFriend.FRIEND_MAIN_SEND_SUCCESS:
 			FriendMainUI friendPanel_UP5 =  GetOpennedUi(XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 			if(friendPanel_UP5 != null)
 			{
@@ -89,7 +89,7 @@ public class FriendModule :ASteinModuleBase {
 			}
 			break;
 		
-		case (int) XBModuleDefine.DefineFriend.FRIEND_TALK:
+		case XBModuleDefine.DefineFriend.FRIEND_TALK:
 			// Sends the panel request (1201), then sets the focus and queues param right away,
 			// without waiting for the reply.
 			C1201_FriendPanelReqMessage req = new C1201_FriendPanelReqMessage();
@@ -100,7 +100,7 @@ public class FriendModule :ASteinModuleBase {
 			FriendManager.GetInstance().AddLast(param as FriendPanelItem);
 			break;
 		
-		case (int)XBModuleDefine.DefineFriend.FRIEND_ADVANCE_REFRESH:
+		case XBModuleDefine.DefineFriend.FRIEND_ADVANCE_REFRESH:
 		{
 			// param must be a C1219_FriendRelationNotifyMessage with item set. The main and
 			// advance screens are each refreshed only if open.
@@ -118,28 +118,28 @@ public class FriendModule :ASteinModuleBase {
 			}
 		} break;
 
-		case (int) XBModuleDefine.DefineFriend.MASTER_REFRESH:
+		case XBModuleDefine.DefineFriend.MASTER_REFRESH:
 			MasterUI masterPanel = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER) as MasterUI;
 			if(masterPanel != null)
 			{
 				masterPanel.Refresh(param);
 			}
 			break;
-		case (int) XBModuleDefine.DefineFriend.MASTER_TARGET_REFRESH:
+		case XBModuleDefine.DefineFriend.MASTER_TARGET_REFRESH:
 			MasterUI masterPanel_ = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER) as MasterUI;
 			if(masterPanel_ != null)
 			{
 				masterPanel_.RefreshTarget(param);
 			}
 			break;
-		case (int) XBModuleDefine.DefineFriend.MASTER_LIST_REFRESH:
+		case XBModuleDefine.DefineFriend.MASTER_LIST_REFRESH:
 			MasterListUI masterListPanel = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER_LIST) as MasterListUI;
 			if(masterListPanel != null)
 			{
 				masterListPanel.Refresh(param);
 			}
 			break;
-		case (int) XBModuleDefine.DefineFriend.MASTER_AWARD_VIEW:
+		case XBModuleDefine.DefineFriend.MASTER_AWARD_VIEW:
 			MasterUI masterPanelUp = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER) as MasterUI;
 			if(masterPanelUp != null)
 			{
@@ -149,14 +149,14 @@ public class FriendModule :ASteinModuleBase {
 				TipsUtils.OpenTips(TipsSource.None, cell);
 			}
 			break;
-		case (int) XBModuleDefine.DefineFriend.MASTER_TARGET_UPDATE:
+		case XBModuleDefine.DefineFriend.MASTER_TARGET_UPDATE:
 			MasterUI masterPanelUpp = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER) as MasterUI;
 			if(masterPanelUpp != null)
 			{
 				masterPanelUpp.RefreshTargetItem (param);
 			}
 			break;
-		case (int) XBModuleDefine.DefineFriend.MASTER_APPLY_RESULT:
+		case XBModuleDefine.DefineFriend.MASTER_APPLY_RESULT:
 			MasterListUI masterListPanel_UP = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER_LIST) as MasterListUI;
 			if(masterListPanel_UP != null)
 			{
@@ -165,7 +165,7 @@ public class FriendModule :ASteinModuleBase {
 				masterListPanel_UP.RefreshRequesting(friendId);
 			}
 			break;
-		case (int) XBModuleDefine.DefineFriend.MASTER_LEVEL_TITLE_ATTRI:
+		case XBModuleDefine.DefineFriend.MASTER_LEVEL_TITLE_ATTRI:
 			MasterLevelUI masterLevelUp = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MASTER_LEVEL) as MasterLevelUI;
 			if(masterLevelUp != null)
 			{
@@ -173,7 +173,7 @@ public class FriendModule :ASteinModuleBase {
 			}
 			break;
 		
-		case (int) XBModuleDefine.DefineFriend.OP_MAIL_REFRESH_LIST:
+		case XBModuleDefine.DefineFriend.OP_MAIL_REFRESH_LIST:
 			// Unlike the other cases, this one opens the mail screen if needed, so a list response
 			// always shows it.
 			MailSystemMain_UI mailMainUI = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MAIL_MAIN) as MailSystemMain_UI;
@@ -183,21 +183,21 @@ public class FriendModule :ASteinModuleBase {
 			}
 			mailMainUI.UpdateMailItemList(param as C1001_MailListRespMessage);
 			break;
-		case (int) XBModuleDefine.DefineFriend.OP_MAIL_REFRESH_CONTANT:
+		case XBModuleDefine.DefineFriend.OP_MAIL_REFRESH_CONTANT:
 			MailSystemMain_UI mailMainUI_Content = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MAIL_MAIN) as MailSystemMain_UI;
 			if(mailMainUI_Content != null)
 			{
 				mailMainUI_Content.UpdateMailContent(param as C1002_MailInfoRespMessage);
 			}
 			break;
-		case (int) XBModuleDefine.DefineFriend.OP_MAIL_REQ_LIST:
+		case XBModuleDefine.DefineFriend.OP_MAIL_REQ_LIST:
 			MailSystemMain_UI mailMainUI_ReReq = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MAIL_MAIN) as MailSystemMain_UI;
 			if(mailMainUI_ReReq != null)
 			{
 				mailMainUI_ReReq.ReReqMailList(param);
 			}
 			break;
-		case (int)XBModuleDefine.DefineFriend.OP_MAIL_REFRESH_REWARD:
+		case XBModuleDefine.DefineFriend.OP_MAIL_REFRESH_REWARD:
 			MailSystemMain_UI mailMainUI_UpdateRewardList = GetOpennedUi(XBModuleDefine.DefineFriend.UI_MAIL_MAIN) as MailSystemMain_UI;
 			if(mailMainUI_UpdateRewardList != null)
 			{
@@ -205,34 +205,34 @@ public class FriendModule :ASteinModuleBase {
 				mailMainUI_UpdateRewardList .RefreshRewardList((List<string>)param);
 			}
 			break;
-		case (int)XBModuleDefine.DefineFriend.OP_SDK_FRIEND_SEND_REFRESH:
+		case XBModuleDefine.DefineFriend.OP_SDK_FRIEND_SEND_REFRESH:
 			SDKFriendUI pSDKFriendInviteUI1 = GetOpennedUi(XBModuleDefine.DefineFriend.UI_SDK_FRIEND) as SDKFriendUI;
 			if(pSDKFriendInviteUI1 != null)
 			{
 				pSDKFriendInviteUI1.RefreshItemCanSend(param as string);
 			}
 			break;
-		case (int)XBModuleDefine.DefineFriend.OP_SDK_FRIEND_RCV_REFRESH:
+		case XBModuleDefine.DefineFriend.OP_SDK_FRIEND_RCV_REFRESH:
 			SDKFriendUI pSDKFriendInviteUI2 = GetOpennedUi(XBModuleDefine.DefineFriend.UI_SDK_FRIEND) as SDKFriendUI;
 			if(pSDKFriendInviteUI2 != null)
 			{
 				pSDKFriendInviteUI2.RefreshItemCanRcv(param as string);
 			}
 			break;
-		case (int)XBModuleDefine.DefineFriend.OP_SDK_INVITE_BACK:
+		case XBModuleDefine.DefineFriend.OP_SDK_INVITE_BACK:
 			SDKFriendUI pSDKFriendInviteUI3 = GetOpennedUi(XBModuleDefine.DefineFriend.UI_SDK_FRIEND) as SDKFriendUI;
 			if(pSDKFriendInviteUI3 != null)
 			{
 				pSDKFriendInviteUI3.RefreshInvite(param as C1192_FriendInviteNewFriendRespMessage);
 			}
 			break;
-        case (int)XBModuleDefine.DefineFriend.OP_PDSDK_INVITE_GET_REWARD:
+        case XBModuleDefine.DefineFriend.OP_PDSDK_INVITE_GET_REWARD:
             PDSDKInviteUI pSDKPDInviteUI1 = GetOpennedUi(XBModuleDefine.DefineFriend.UI_PDSDK_INVITE_UI) as PDSDKInviteUI;
 			if(pSDKPDInviteUI1 != null)
 			{
 			}
             break;
-        case (int)XBModuleDefine.DefineFriend.OP_PDSDK_INVITE_INPUT_CODE:
+        case XBModuleDefine.DefineFriend.OP_PDSDK_INVITE_INPUT_CODE:
             PDSDKInviteUI pSDKPDInviteUI2 = GetOpennedUi(XBModuleDefine.DefineFriend.UI_PDSDK_INVITE_UI) as PDSDKInviteUI;
             if (pSDKPDInviteUI2 != null)
             {
@@ -244,16 +244,16 @@ public class FriendModule :ASteinModuleBase {
 			// Enemy operations go through this if-chain. SOCIALENEMYUI opens the screen with
 			// param. The two refresh operations update it only if it is open. Any other operation
 			// is ignored.
-			if(operation == (int)XBModuleDefine.DefineFriend.UI_CALL_SOCIAL_ENEMY_OPEN)
+			if(operation == XBModuleDefine.DefineFriend.UI_CALL_SOCIAL_ENEMY_OPEN)
 			{
 				OpenUI(XBModuleDefine.DefineFriend.UI_SOCIAL_ENEMY_UI,param);
 			}
-			else if(operation == (int)XBModuleDefine.DefineFriend.UI_CALL_SOCIAL_ENEMY_ISSUEWANTED)
+			else if(operation == XBModuleDefine.DefineFriend.UI_CALL_SOCIAL_ENEMY_ISSUEWANTED)
 			{
 				SocialEnemyUI enemyPanelNew = GetOpennedUi(XBModuleDefine.DefineFriend.UI_SOCIAL_ENEMY_UI) as SocialEnemyUI;
 				if(enemyPanelNew != null)enemyPanelNew.ChangeWantedTime(param as C1222_EnemyIssueWantedRespMessage);
 			}
-			else if(operation == (int)XBModuleDefine.DefineFriend.UI_CALL_SOCIAL_WANTED_REMOVE)
+			else if(operation == XBModuleDefine.DefineFriend.UI_CALL_SOCIAL_WANTED_REMOVE)
 			{
 				SocialEnemyUI wantedPanelNew_UP = GetOpennedUi(XBModuleDefine.DefineFriend.UI_SOCIAL_ENEMY_UI) as SocialEnemyUI;
 				if(wantedPanelNew_UP != null)wantedPanelNew_UP.ChangeList(param as C1224_EnemyRemoveRespMessage);

@@ -227,9 +227,9 @@ public sealed class GameMainInstanceManager
         // countType 0 opens difficulty selection, and every other value, negative included, opens
         // the team panel.
         if (notify.countType == 0)
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_COPY_DETAIL, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_COPY_DETAIL, notify);
         else
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_COPY_TEAM_DETAIL, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_COPY_TEAM_DETAIL, notify);
     }
 
     void ProcessInstanceEntryMessage(C0623_InstanceEnterRespMessage notify)
@@ -245,7 +245,7 @@ public sealed class GameMainInstanceManager
         // Only status 1 starts the instance. Any other value, 0 included, just shows info as an
         // alert.
         if (notify.status == 1)
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_RESTART, notify));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_RESTART, notify));
         else
             AlertHelper.Text(notify.info, 3.0f);
     }
@@ -277,7 +277,7 @@ public sealed class GameMainInstanceManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_RESULT, notify)); 
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_RESULT, notify)); 
         }
     }
 
@@ -290,7 +290,7 @@ public sealed class GameMainInstanceManager
         if (GameMainInstanceManager.GetInstance().mInstanceSuccessMsg != null
             && id == GameMainInstanceManager.GetInstance().mInstanceSuccessMsg.movieId)
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_RESULT, GameMainInstanceManager.GetInstance().mInstanceSuccessMsg));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_RESULT, GameMainInstanceManager.GetInstance().mInstanceSuccessMsg));
             // Cleared after use so a later movie end cannot show the same result again.
             GameMainInstanceManager.GetInstance().mInstanceSuccessMsg = null;
         }
@@ -299,26 +299,26 @@ public sealed class GameMainInstanceManager
     //波次
     private void ProcessInstanceWaveNofify(C0619_InstanceWaveNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.INSTANCE_WAVE_COUNT_DOWN, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.INSTANCE_WAVE_COUNT_DOWN, notify);
     }
 
     //评分状态改变通知
     private void ProcessInstanceGradeStateChange(C0629_InstanceGradedUpdateNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.GRADE_NOTIFY, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.GRADE_NOTIFY, notify));
     }
 
     private void ProcessInstanceEntryCountDownNotify(C0670_InstanceEntryCountDownNotifyMessage notify)
     {
         // Opening the match countdown is paired with the PVE pass-switch action, which is sent
         // with no payload.
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.COUNT_DOWN_TIP_UI, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.COUNT_DOWN_TIP_UI, notify);
         SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)(XBModuleDefine.DefineRoleHead.PLAYTIME_STOP), null);
     }
 
     private void ProcessInstancePhaseNotify(C0669_InstancePhaseNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, notify);
     }
 
     private void ProcessInstanceEntryCanelNotify(C0672_InstanceTeamEntryCancelNotifyMessage notify)
@@ -329,15 +329,15 @@ public sealed class GameMainInstanceManager
         AlertManager.GetInstance().ShowAlert(alertData);
         // The alert is shown first and then the countdown is closed, so the player sees why entry
         // was cancelled.
-        SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.COUNT_DOWN_TIP_UI, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.COUNT_DOWN_TIP_UI, null);
     }
 
     private void ProcessInstanceMatchMessage(C0673_InstanceMatchRespMessage notify)
     {
         // All three receivers get every match response, whatever matchState is, before the match
         // util is opened or closed.
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.MATCH_STATE, notify));
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.MATCH_STATE, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.MATCH_STATE, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.MATCH_STATE, notify));
         SteinModuleManager.GetInstance().CallModule(MODULE_MATCH_STATE, (int)(XBModuleDefine.DefineHuangYe.UI_UNION_HUNTER_MATCH), notify);
         // matchState 1 opens the match util labelled with darkType and the instance name, and any
         // other value closes it.
@@ -360,11 +360,11 @@ public sealed class GameMainInstanceManager
         // selection, and anything else opens the team panel.
         if (notify.countType == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_COPY_DETAIL, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_COPY_DETAIL, notify);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_COPY_TEAM_DETAIL, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_COPY_TEAM_DETAIL, notify);
         }
     }
 
@@ -379,11 +379,11 @@ public sealed class GameMainInstanceManager
         // instance boss module everywhere else.
         if (SteinSceneManager.GetInstance().sceneType == SceneType.SANXIAO)
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineHappyClear.MODULE_ID, CMD_MATCH_THREE_TOWER_INFO, notify));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineHappyClear.MODULE_ID, CMD_MATCH_THREE_TOWER_INFO, notify));
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_PERSONALISE_INVINCIBLE_TIME, notify));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_PERSONALISE_INVINCIBLE_TIME, notify));
         }
 
     }
@@ -399,7 +399,7 @@ public sealed class GameMainInstanceManager
 			return;
 		}
 
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineMarriage.MODULE_ID, (int)XBModuleDefine.DefineMarriage.UI_INSTANCE, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMarriage.MODULE_ID, XBModuleDefine.DefineMarriage.UI_INSTANCE, notify);
     }
 
     private void ProcessInstanceGoal(C2050_InstanceHelpSyncNotifyMessage msg)
@@ -410,59 +410,59 @@ public sealed class GameMainInstanceManager
         {
             // Opens the panel on first sync and re-initialises it in place on later syncs, so it
             // is never opened twice.
-            if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL))
             {
-                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL, msg);
             }
             else
             {
 
-                SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.GOAL_SHOW, msg);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.GOAL_SHOW, msg);
             }
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.GOAL_SHOW, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.GOAL_SHOW, msg);
         }
     }
 
 	private void ProcessInstanceGoalConditionUpdate(C2051_InstanceHelpUpdateNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.GOAL_CONDITION_UPDATE, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.GOAL_CONDITION_UPDATE, msg);
 	}
 
 	private void ProcessInstanceWeekData(C2053_InstanceStatDataRespMessage msg)
 	{
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_WEEK_UPDATE_DATA, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_WEEK_UPDATE_DATA, msg);
 	}
 
 	private void ProcessInstanceAuctionPanel(C2054_InstanceAuctionPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION, msg);
         // The week data is refreshed without opening its own panel, right after the auction panel
         // is opened with the same message.
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_AUCTION_SHOW_BTN, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_AUCTION_SHOW_BTN, msg);
 	}
 
 	private void ProcessInstanceAuction(C2055_InstanceAuctionNotifyMessage msg)
 	{
 		// The auction module always receives the update first, even when the auction panel is
 		// closed.
-		SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_AUCTION, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_AUCTION, msg);
 
         // The result popup is touched only while the auction panel is open.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION))
             return;
 
 		// An item in Auction status opens the result popup, and any other status closes it. A null
 		// currentItem throws here and is logged by OnMessageReceived.
 		if (msg.currentItem.status == (int)ERaidAuctionStatus.Auction)
 		{
-			SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION_COMPLETE, msg);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION_COMPLETE, msg);
 		}
 		else
 		{
-			SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION_COMPLETE, null);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION_COMPLETE, null);
 		}
 	}
 
@@ -470,10 +470,10 @@ public sealed class GameMainInstanceManager
 	{
 		// The module is told first, and then both the auction panel and its result popup are
 		// closed.
-		SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_AUCTION_CLOSE, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_AUCTION_CLOSE, null);
 
-		SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION, null);
-		SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION_COMPLETE, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION_COMPLETE, null);
 	}
 
 	private void ProcessInstanceWeekRecruit(C2058_InstanceSubsRespMessage msg)
@@ -484,7 +484,7 @@ public sealed class GameMainInstanceManager
 
 		if (msg.type != 1) return;
 
-		SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.INSTANCE_WEEK_RECUIT_CD, msg.time);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_WEEK_RECUIT_CD, msg.time);
 	}
 
 
@@ -492,7 +492,7 @@ public sealed class GameMainInstanceManager
     {
         // Match-three notifies are dropped unless the main match-three panel is open. Nothing
         // queues them for later.
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)XBModuleDefine.DefineHappyClear.UI_BATTLE))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.UI_BATTLE))
         {
             SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_CLEAR_NOTIFY), pMsg);
         }
@@ -508,7 +508,7 @@ public sealed class GameMainInstanceManager
     private void ProcessMatchThreeScore(ProtoMatchThree.C1793_MatchThreeChangeScoreNotifyMessage pMsg)
     {
         // Score changes are dropped while the main panel is closed.
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)XBModuleDefine.DefineHappyClear.UI_BATTLE))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.UI_BATTLE))
         {
             SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_SCORE_NOTIFY), pMsg);
         }
@@ -516,7 +516,7 @@ public sealed class GameMainInstanceManager
     private void ProcessMatchThreeCD(ProtoMatchThree.C1794_MatchThreeFunctionRespMessage pMsg)
     {
         // Skill updates are dropped while the main panel is closed.
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)XBModuleDefine.DefineHappyClear.UI_BATTLE))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.UI_BATTLE))
         {
             SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_CD_NOTIFY), pMsg);
         }
@@ -576,7 +576,7 @@ public sealed class GameMainInstanceManager
     /// </summary>
     private void ProcessGuildAltarPanel(C1840_GuildAltarPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 0, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 0, msg);
     }
 
     /// <summary>
@@ -590,24 +590,24 @@ public sealed class GameMainInstanceManager
         {
             // When the national event panel is already open it is updated in place, otherwise it
             // is opened with this message.
-            if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineTombKing.MODULE_ID, (int)XBModuleDefine.DefineTombKing.UI_TOMBKING))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTombKing.MODULE_ID, XBModuleDefine.DefineTombKing.UI_TOMBKING))
             {
-                SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineTombKing.MODULE_ID, (int)XBModuleDefine.DefineTombKing.REFRESH_CHAOS, msg);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing.MODULE_ID, XBModuleDefine.DefineTombKing.REFRESH_CHAOS, msg);
             }
             else
             {
-                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineTombKing.MODULE_ID, (int)XBModuleDefine.DefineTombKing.UI_TOMBKING, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, XBModuleDefine.DefineTombKing.UI_TOMBKING, msg);
             }
         }
         else
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, (int)XBModuleDefine.DefineUnionResPointFight.REFRESH_RANK, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionResPointFight.MODULE_ID, XBModuleDefine.DefineUnionResPointFight.REFRESH_RANK, msg);
     }
     /// <summary>
     /// 祭坛奖励面板通知
     /// </summary>
     private void ProcessGuildAltarAward(C1843_GuildAltarRewardShowRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, (int)XBModuleDefine.DefineUnionResPointFight.REFRESH_AWARD, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionResPointFight.MODULE_ID, XBModuleDefine.DefineUnionResPointFight.REFRESH_AWARD, msg);
     }
     /// <summary>
     /// 祭坛战斗面板信息
@@ -616,29 +616,29 @@ public sealed class GameMainInstanceManager
     {
         // The altar battle panel and the boss-tip countdown open together, and the countdown gets
         // only msg.time.
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 1, msg);
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)XBModuleDefine.DefineInstance.TOWER_UI, msg.time);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 1, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.TOWER_UI, msg.time);
     }
     /// <summary>
     /// 祭坛战斗结算通知
     /// </summary>
     private void ProcessGuildAltarResult(C1845_GuildAltarResultNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 2, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 2, msg);
     }
     /// <summary>
     ///祭坛战斗结算通知(领取奖励)
     /// </summary>
     private void ProcessGuildAltarResult2(C1846_GuildAltarDayResultNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 3, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 3, msg);
     }
     /// <summary>
     /// 祭坛伤害排行通知
     /// </summary>
     private void ProcessGuildAltarDps(C1847_GuildAltarGuildRankNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineUnionResPointFight.MODULE_ID, (int)XBModuleDefine.DefineUnionResPointFight.REFRESH_DPS, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionResPointFight.MODULE_ID, XBModuleDefine.DefineUnionResPointFight.REFRESH_DPS, msg);
     }
 
     /// <summary>
@@ -646,7 +646,7 @@ public sealed class GameMainInstanceManager
     /// </summary>
     private void ProcessHideAndSeekPanel(C1890_HideAndSeekPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, 0, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHideAndSeek.MODULE_ID, 0, msg);
     }
     private void ProcessHideAndSeekHelp(C1891_HideAndSeekTipsRespMessage msg)
     {
@@ -666,10 +666,10 @@ public sealed class GameMainInstanceManager
     {
         // The panel is updated in place when it is open, otherwise it is opened with the same
         // message.
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)XBModuleDefine.DefineHideAndSeek.UI_BATTLE))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineHideAndSeek.MODULE_ID, XBModuleDefine.DefineHideAndSeek.UI_BATTLE))
             SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.UPDATE), msg);
         else
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)XBModuleDefine.DefineHideAndSeek.UI_BATTLE, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHideAndSeek.MODULE_ID, XBModuleDefine.DefineHideAndSeek.UI_BATTLE, msg);
     }
 
     private void ProcessHideAndSeekEvent(C1895_HideAndSeekEventRespMessage msg)

@@ -261,7 +261,7 @@ public sealed class GameMainManager
                     {
                         C0032_PicViewNotifyMessage msg = notification.GetData<C0032_PicViewNotifyMessage>();
                         // picId is passed as the open argument of the picture panel.
-                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineActivity.MODULE_ID, (int)XBModuleDefine.DefineActivity.UI_SDK_PIC_INTRO, msg.picId);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, XBModuleDefine.DefineActivity.UI_SDK_PIC_INTRO, msg.picId);
                     }
                     break;
 
@@ -934,45 +934,45 @@ public sealed class GameMainManager
                 case (int)ProtoRedPackets.ProtoRedPackets.C0720_RedPacketsPanelResp:
                 {
                     SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 
-                        (int)XBModuleDefine.DefineRedEnvalope.UI_MAIN, 
+                        XBModuleDefine.DefineRedEnvalope.UI_MAIN, 
                         notification.GetData<C0720_RedPacketsPanelRespMessage>());
                 }
                     break;
                 case (int)ProtoRedPackets.ProtoRedPackets.C0723_RedPacketsRobResp:
                 {
                         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID,
-                        (int)XBModuleDefine.DefineRedEnvalope.UI_SEEGRANT,
+                        XBModuleDefine.DefineRedEnvalope.UI_SEEGRANT,
                         notification.GetData<C0723_RedPacketsRobRespMessage>());
                 }
                     break;
                 case (int)ProtoRedPackets.ProtoRedPackets.C0721_RedPacketsGiveResp:
                 {
                         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID,
-                        (int)XBModuleDefine.DefineRedEnvalope.UI_REDENVALOPE,
+                        XBModuleDefine.DefineRedEnvalope.UI_REDENVALOPE,
                         notification.GetData<C0721_RedPacketsGiveRespMessage>());
                 }
                     break;
                 case (int)ProtoRedPackets.ProtoRedPackets.C0722_RedPacketsGiveNotify:
                 {
                         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID,
-                        (int)XBModuleDefine.DefineRedEnvalope.UI_REDENVALOPE,
+                        XBModuleDefine.DefineRedEnvalope.UI_REDENVALOPE,
                         notification.GetData<C0722_RedPacketsGiveNotifyMessage>());
                 }
                     break;
             // 充值
                 case (int)ProtoCharge.ProtoCharge.C2801_ChargeMoneyListRespMessage:
                 {
-                    if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefinePlaza.MODULE_ID, (int)XBModuleDefine.DefinePlaza.UI_MAIN))
+                    if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlaza.MODULE_ID, XBModuleDefine.DefinePlaza.UI_MAIN))
                     {
-                        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefinePlaza.MODULE_ID,
-                        (int)XBModuleDefine.DefinePlaza.REFRESH_RECHARGE,
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlaza.MODULE_ID,
+                        XBModuleDefine.DefinePlaza.REFRESH_RECHARGE,
                         notification.GetData<C2801_ChargeMoneyListRespMessage>());    
                         return;
                     }
                     else
                     {
-                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefinePlaza.MODULE_ID,
-                                                                (int)XBModuleDefine.DefinePlaza.UI_MAIN,
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePlaza.MODULE_ID,
+                                                                XBModuleDefine.DefinePlaza.UI_MAIN,
                                                                 notification.GetData<C2801_ChargeMoneyListRespMessage>());
                     }
                     
@@ -1438,7 +1438,7 @@ public sealed class GameMainManager
         // The menu data is refreshed first. Base game command 10 is sent only while the base game
         // main panel is open.
         RoleHeadFunctionManager.GetInst().RefreshActiveMenuList(pMsg);
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.UI_MAIN))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 10, null);
         }
@@ -1464,7 +1464,7 @@ public sealed class GameMainManager
             info.subFunctionId = menuItem.superiorMenuId;
             info.flyType = 3;
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
-                (int)XBModuleDefine.DefineRoleHead.OP_OpenFunction, info);
+                XBModuleDefine.DefineRoleHead.OP_OpenFunction, info);
         }
         else if (menuItem.popup)
         {
@@ -1553,7 +1553,7 @@ public sealed class GameMainManager
         HelpData msg = new HelpData();
         msg.setTitle(ManualLangCommon.GetString(73099));
         msg.setDes(resp.detail);
-        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineHelp.MODULE_ID,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
             (int) XBModuleDefine.DefineHelp.UI_MAIN, msg);
     }
 
@@ -1680,7 +1680,7 @@ public sealed class GameMainManager
             data.btnLabel = data.btnUrl = string.Empty;
         }
 
-        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineHelp.MODULE_ID,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
             (int) XBModuleDefine.DefineHelp.UI_MAIN, data);
     }
 
@@ -1849,33 +1849,33 @@ public sealed class GameMainManager
             if( pDetail.puzzlePicItem.row > 0 && pDetail.puzzlePicItem.col > 0)
             {
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 
-                    (int)XBModuleDefine.DefineQuestSmallGames.UI_TranTexture2, new CausualGameInfo(pDetail, pGame));
+                    XBModuleDefine.DefineQuestSmallGames.UI_TranTexture2, new CausualGameInfo(pDetail, pGame));
             }
             else
             {
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)XBModuleDefine.DefineQuestSmallGames.UI_TranTexture, new CausualGameInfo(pDetail, pGame));
+                XBModuleDefine.DefineQuestSmallGames.UI_TranTexture, new CausualGameInfo(pDetail, pGame));
             }
         }
         else if (pDetail.puzzleWordItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)XBModuleDefine.DefineQuestSmallGames.UI_TranWord, new CausualGameInfo(pDetail, pGame));
+                XBModuleDefine.DefineQuestSmallGames.UI_TranWord, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.findingFaultItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)XBModuleDefine.DefineQuestSmallGames.UI_FindDifferent, new CausualGameInfo(pDetail, pGame));
+                XBModuleDefine.DefineQuestSmallGames.UI_FindDifferent, new CausualGameInfo(pDetail, pGame));
         }
         else if (!string.IsNullOrEmpty(pDetail.puzzleLockData))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestJiGuanSuo.MODULE_ID,
-                (int)XBModuleDefine.DefineQuestJiGuanSuo.UI_JiGuanSuo, new CausualGameInfo(pDetail, pGame));
+                XBModuleDefine.DefineQuestJiGuanSuo.UI_JiGuanSuo, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.movePicItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)XBModuleDefine.DefineQuestSmallGames.UI_TranTexture3, new CausualGameInfo(pDetail, pGame));
+                XBModuleDefine.DefineQuestSmallGames.UI_TranTexture3, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.scratchResId != 0)
         {
@@ -1884,38 +1884,38 @@ public sealed class GameMainManager
             if(pDetail.scratchResId == 800)
             {
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket1, new CausualGameInfo(pDetail, pGame));
+                XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket1, new CausualGameInfo(pDetail, pGame));
             }
             else
             {
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket, new CausualGameInfo(pDetail, pGame));
+                XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket, new CausualGameInfo(pDetail, pGame));
             }
         }
         else if (pDetail.changingResId != 0)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)XBModuleDefine.DefineQuestSmallGames.UI_QuestHastenParturition, new CausualGameInfo(pDetail, pGame));
+                XBModuleDefine.DefineQuestSmallGames.UI_QuestHastenParturition, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.findingPointItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 
-                (int)XBModuleDefine.DefineQuestSmallGames.UI_QuestEyesGame, new CausualGameInfo(pDetail, pGame));
+                XBModuleDefine.DefineQuestSmallGames.UI_QuestEyesGame, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.matchPicItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestJiGuanSuo.MODULE_ID,
-                (int)XBModuleDefine.DefineQuestJiGuanSuo.UI_TranTexture4, new CausualGameInfo(pDetail, pGame));
+                XBModuleDefine.DefineQuestJiGuanSuo.UI_TranTexture4, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.oneStrokeItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)XBModuleDefine.DefineQuestSmallGames.UI_QuestOneLine, new CausualGameInfo(pDetail, pGame));
+                XBModuleDefine.DefineQuestSmallGames.UI_QuestOneLine, new CausualGameInfo(pDetail, pGame));
         }
         else if (pDetail.gestureCrossItem != null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-                (int)XBModuleDefine.DefineQuestSmallGames.UI_QuestBrushStroke, new CausualGameInfo(pDetail, pGame));
+                XBModuleDefine.DefineQuestSmallGames.UI_QuestBrushStroke, new CausualGameInfo(pDetail, pGame));
         }
     }
 
@@ -1953,7 +1953,7 @@ public sealed class GameMainManager
 
     private void ProcessSpeedUpMessage(C0010_SpeedUpDecideRespMessage resp)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPEEDUP, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPEEDUP, resp);
     }
 
     public void ProcessShowTipsMessage(C0006_PopupNotifyMessage resp)
@@ -2120,7 +2120,7 @@ public sealed class GameMainManager
 
     private void ProcessUnexceptionPanel(C0017_UnexpectedNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineHelp.MODULE_ID,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
             (int) XBModuleDefine.DefineHelp.UI_UNEXCEPTION, msg);
     }
 
@@ -2130,7 +2130,7 @@ public sealed class GameMainManager
         // The feedback panel closes only on ResultOK; info shows in every case.
         if (msg.status != (int) EResultType.ResultOK)
             return;
-        SteinModuleManager.GetInstance().CloseUI((int) XBModuleDefine.DefineHelp.MODULE_ID,
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineHelp.MODULE_ID,
             (int) XBModuleDefine.DefineHelp.UI_UNEXCEPTION);
     }
 
@@ -2313,7 +2313,7 @@ public sealed class GameMainManager
             }
             else
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, (int)XBModuleDefine.DefineLungCard.UI_Psychic, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, XBModuleDefine.DefineLungCard.UI_Psychic, null);
                 C0870_SeancePanelReqMessage msgs = new C0870_SeancePanelReqMessage();
                 Notification nMsgs = GameServerHelper.GetInstance().GetMessage((int)870);
                 nMsgs.SetData(msgs);
@@ -2376,12 +2376,12 @@ public sealed class GameMainManager
                         break;
                 }
             }
-        }else if (resp.moduleId == (int)XBModuleDefine.DefineSkillUnLock.MODULE_ID)
+        }else if (resp.moduleId == XBModuleDefine.DefineSkillUnLock.MODULE_ID)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineSkillUnLock.MODULE_ID, (int)XBModuleDefine.DefineSkillUnLock.SKILL_UI, resp.panelId);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSkillUnLock.MODULE_ID, XBModuleDefine.DefineSkillUnLock.SKILL_UI, resp.panelId);
         }else if (resp.moduleId == XBModuleDefine.DefineShape.MODULE_ID)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.UI_MAIN, resp.panelId);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, XBModuleDefine.DefineShape.UI_MAIN, resp.panelId);
         }else if (resp.moduleId == XBModuleDefine.DefineGodWeapon.MODULE_ID)
         {
             GodWeaponManager.GetInstance().OpenFunction(resp.panelId);
@@ -2408,7 +2408,7 @@ public sealed class GameMainManager
                 case 0:
                     // Skipped while the transit panel is open. Otherwise the panel is not opened
                     // here; only C2630 is requested.
-                    if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTransit.MODULE_ID, (int)XBModuleDefine.DefineTransit.UI_MAIN))
+                    if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTransit.MODULE_ID, XBModuleDefine.DefineTransit.UI_MAIN))
                         return;
                     C2630_TransitPanelReqMessage msg = new C2630_TransitPanelReqMessage();
                     Notification message = GameServerHelper.GetInstance().GetMessage(2630);
@@ -2417,20 +2417,20 @@ public sealed class GameMainManager
                     break;
                 
             }
-        }else if (resp.moduleId == (int) XBModuleDefine.DefineAuction.MOUDLE_ID)
+        }else if (resp.moduleId == XBModuleDefine.DefineAuction.MOUDLE_ID)
         {
             // panelId 0 to 2 becomes the argument of the single iceberg panel; other values do
             // nothing.
             switch (resp.panelId)
             {
                 case 0:
-                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_ActionMainUI, 0);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_ActionMainUI, 0);
                     break;
                 case 1:
-                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_ActionMainUI, 1);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_ActionMainUI, 1);
                     break;
                 case 2:
-                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_ActionMainUI, 2);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_ActionMainUI, 2);
                     break;
             }
         }
@@ -2449,7 +2449,7 @@ public sealed class GameMainManager
 
     private void ProcessHuangYePanel(C0700_AlmanacPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHuangYe.MODULE_ID, (int)XBModuleDefine.DefineHuangYe.UI_MAIN, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHuangYe.MODULE_ID, XBModuleDefine.DefineHuangYe.UI_MAIN, pMsg);
     }
 
     
@@ -2721,7 +2721,7 @@ public sealed class GameMainManager
         {
             if (resp.blackScreen)
             {
-                SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineStory.MODULE_ID,
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineStory.MODULE_ID,
                     (int) XBModuleDefine.DefineStory.UI_BALCK_SCREEN_ANIM_UI, resp);
             }
             else
@@ -2893,7 +2893,7 @@ public sealed class GameMainManager
         HelpData msg = new HelpData();
         msg.setTitle(ManualLangCommon.GetString(270));
         msg.setDes(resp.worldLevelDetail);
-        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineHelp.MODULE_ID,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
             (int) XBModuleDefine.DefineHelp.UI_MAIN, msg);
     }
 
@@ -2917,7 +2917,7 @@ public sealed class GameMainManager
         {
             RoleCharacter.GetInstance().RolePlayer.HeadIcon = msg.HeadIcon;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int) XBModuleDefine.DefineRoleHead.REFRESH_HEAD, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.REFRESH_HEAD, null);
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeadingRole.MODULE_ID,
@@ -2927,7 +2927,7 @@ public sealed class GameMainManager
 
     private void ProcessHeadActive(C1662_RoleHeadActiveRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, (int)XBModuleDefine.DefineOpenGiftBox.UI_Head, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, XBModuleDefine.DefineOpenGiftBox.UI_Head, msg);
     }
 
     private void ProcessHeadList(C1660_RoleHeadListRespMessage msg)
@@ -2963,7 +2963,7 @@ public sealed class GameMainManager
         //--发送消息
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(
            XBModuleDefine.DefineLeadingRole.MODULE_ID,
-           (int)XBModuleDefine.DefineLeadingRole.TITLE_WEAR, notify));
+           XBModuleDefine.DefineLeadingRole.TITLE_WEAR, notify));
 
         var cha = SteinCharacterManager.GetInstance().FindCharacter(RoleCharacter.GetInstance().CharacterType,
             RoleCharacter.GetInstance().CharacterId);
@@ -2999,7 +2999,7 @@ public sealed class GameMainManager
         //--发送消息
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(
             XBModuleDefine.DefineLeadingRole.MODULE_ID,
-           (int)XBModuleDefine.DefineLeadingRole.TITLE_OFF, notify));
+           XBModuleDefine.DefineLeadingRole.TITLE_OFF, notify));
 
         //---自己角色
         var cha = SteinCharacterManager.GetInstance().FindCharacter(RoleCharacter.GetInstance().CharacterType,
@@ -3063,7 +3063,7 @@ public sealed class GameMainManager
 
     private void ProcessFashionDetailRespMessage(C0611_FashionPanelRespMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.FASHION_DETAIL, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, XBModuleDefine.DefineShape.FASHION_DETAIL, notify);
     }
 
     private void ProcessFashionBuyMessage(C0612_FashionActivateRespMessage notify)
@@ -3073,7 +3073,7 @@ public sealed class GameMainManager
             return;
         // Activation sets level 1 with the server's expiry.
         FashionDataManager.GetInstance().SetLevel(notify.id, 1,notify.expiredTime);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.FASHION_BUY, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, XBModuleDefine.DefineShape.FASHION_BUY, notify);
     }
 
     private void ProcessFashionWearOrDoffRespMessage(C0613_FashionWearRespMessage notify)
@@ -3086,7 +3086,7 @@ public sealed class GameMainManager
         FashionDataManager.GetInstance().SetWear(notify.doffId, 0);
         FashionDataManager.GetInstance().mMsg0610.curTrainConsumeItem = notify.trainConsumeItem;
         FashionDataManager.GetInstance().CheckRed();
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.FASHION_WEAR_OFF, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, XBModuleDefine.DefineShape.FASHION_WEAR_OFF, notify);
     }
 
     private void ProcessFashionUpgradePanel(C0614_FashionLevelUpRespMessage notify)
@@ -3098,14 +3098,14 @@ public sealed class GameMainManager
         FashionDataManager.GetInstance().SetLevel(notify.id, notify.newLevel, 0);
         FashionDataManager.GetInstance().mMsg0610.curTrainConsumeItem = notify.newTrainConsumeItem;
         FashionDataManager.GetInstance().CheckRed();
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.FASHION_UPGRADE, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, XBModuleDefine.DefineShape.FASHION_UPGRADE, notify);
     }
 
     private void ProcessFashionTryTimeout(C0616_FashionExpiredNotifyMessage notify)
     {
         // An expired fashion drops to level 0.
         FashionDataManager.GetInstance().SetLevel(notify.id, 0, 0);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.FASHION_TRY_TIMEOUT, notify.id);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, XBModuleDefine.DefineShape.FASHION_TRY_TIMEOUT, notify.id);
     }
 
     private void ProcessOperatingGetMoneyPanel(C1750_LuckyPanelRespMessage pMsg)
@@ -3132,14 +3132,14 @@ public sealed class GameMainManager
     {
         // Opens the panel when it is closed and refreshes it with UI_GAMENOTICE_UPDATE when it is
         // open.
-        if (SteinModuleManager.GetInstance().GetOpennedUi((int)XBModuleDefine.DefineGameNotice.MODULE_ID, (int)XBModuleDefine.DefineGameNotice.UI_Main) == null)
+        if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGameNotice.MODULE_ID, XBModuleDefine.DefineGameNotice.UI_Main) == null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineGameNotice.MODULE_ID,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGameNotice.MODULE_ID,
                 (int) XBModuleDefine.DefineGameNotice.UI_Main, pMsg);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineGameNotice.MODULE_ID,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGameNotice.MODULE_ID,
                 (int) XBModuleDefine.DefineGameNotice.UI_GAMENOTICE_UPDATE, pMsg);
         }
     }
@@ -3150,7 +3150,7 @@ public sealed class GameMainManager
         AlertHelper.Text(pMsg.failureInfo, 3);
         if (pMsg.success)
         {
-            SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineGameNotice.MODULE_ID,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGameNotice.MODULE_ID,
                 (int) XBModuleDefine.DefineGameNotice.UI_GAMENOTICE_REPLANT, pMsg);
         }
     }
@@ -3166,10 +3166,10 @@ public sealed class GameMainManager
         // The fashion main panel opens first when closed. Then sub panel 1 opens, or is refreshed
         // with command 22 if already open.
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID,
-            (int)XBModuleDefine.DefineShape.UI_MAIN))
+            XBModuleDefine.DefineShape.UI_MAIN))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID,
-               (int)XBModuleDefine.DefineShape.UI_MAIN);
+               XBModuleDefine.DefineShape.UI_MAIN);
         }
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID, 1))
         {
@@ -3201,12 +3201,12 @@ public sealed class GameMainManager
         // expiry 0. The list refresh below runs either way.
         if(notify.trainItem != null) 
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, (int)XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL2, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL2, notify);
             MountManager.GetInst().SetActive(notify.newShapeId, 0);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.newShapeId);
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID,
-            (int)XBModuleDefine.DefineShape.TRAIN_RESULT, notify);
+            XBModuleDefine.DefineShape.TRAIN_RESULT, notify);
     }
     
     private void ProcessMountShapePanelMessage(C0752_MountShapePanelRespMessage notify)
@@ -3221,7 +3221,7 @@ public sealed class GameMainManager
         if (!notify.success)
             return;
         MountManager.GetInst().mCurID = notify.id;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.BOOK_WEAR,notify.id );
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, XBModuleDefine.DefineShape.BOOK_WEAR,notify.id );
     }
 
     private void ProcessMountShapeActiveMessage(C0754_MountShapeActivateRespMessage notify)
@@ -3230,7 +3230,7 @@ public sealed class GameMainManager
         if (!notify.success)
             return;
         // Gain panel 1 opens for trainItem.type 0 and panel 2 for any other type.
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGamePlayUnLock.MODULE_ID,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID,
             notify.trainItem.type == 0 ? 1 : 2, notify);
         MountManager.GetInst().SetActive(notify.id, notify.expiredTime);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.id);
@@ -3376,10 +3376,10 @@ public sealed class GameMainManager
             return;
         }
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID,
-            (int)XBModuleDefine.DefineShape.UI_MAIN))
+            XBModuleDefine.DefineShape.UI_MAIN))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID,
-               (int)XBModuleDefine.DefineShape.UI_MAIN);
+               XBModuleDefine.DefineShape.UI_MAIN);
         }
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID, 1))
         {
@@ -3411,13 +3411,13 @@ public sealed class GameMainManager
         }
         if (notify.trainItem != null)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGamePlayUnLock.MODULE_ID,
-            (int)XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL2, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID,
+            XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL2, notify);
             WingManager.GetInst().SetActive(notify.newShapeId, 0);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.newShapeId);
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID,
-            (int)XBModuleDefine.DefineShape.TRAIN_RESULT, notify);
+            XBModuleDefine.DefineShape.TRAIN_RESULT, notify);
     }
 
     private void ProcessWingShapePanelMessage(C0443_WingShapePanelRespMessage notify)
@@ -3432,7 +3432,7 @@ public sealed class GameMainManager
         if (!notify.success)
             return;
         WingManager.GetInst().mCurID = notify.id;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, (int)XBModuleDefine.DefineShape.BOOK_WEAR, notify.id);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, XBModuleDefine.DefineShape.BOOK_WEAR, notify.id);
     }
 
     /// <summary>
@@ -3443,7 +3443,7 @@ public sealed class GameMainManager
         AlertHelper.Text(notify.info, 3);
         if (!notify.success)
             return;
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGamePlayUnLock.MODULE_ID,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID,
             notify.trainItem.type == 0 ? 1 : 2, notify);
         WingManager.GetInst().SetActive(notify.id, notify.expiredTime);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.id);
@@ -3463,7 +3463,7 @@ public sealed class GameMainManager
         if (msg.result != (int)EResultType.ResultOK) return;
         WardrobeManager.GetInst().UpdateUpgrade(msg);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID,
-            (int)XBModuleDefine.DefineShape.WARDROBE_LEVELUP, msg.upgradeItem);
+            XBModuleDefine.DefineShape.WARDROBE_LEVELUP, msg.upgradeItem);
     }
 
     private void ProcessWardrobeChange(C1422_WardrobeChangeRespMessage msg)
@@ -3483,7 +3483,7 @@ public sealed class GameMainManager
     private void ProcessWardrobeAttri(C1424_WardrobeAttrPanelRespMessage msg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID,
-            (int)XBModuleDefine.DefineShape.UI_WARDROBE_ATTRI, msg);
+            XBModuleDefine.DefineShape.UI_WARDROBE_ATTRI, msg);
     }
 
     private void ProcessWardrobeHelp(C1425_WardrobeHelpRespMessage msg)
@@ -3494,7 +3494,7 @@ public sealed class GameMainManager
         HelpData p = new HelpData();
         p.setTitle(ManualLangCommon.GetString(836));
         p.setDes(WardrobeManager.GetInst().mHelpText);
-        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineHelp.MODULE_ID,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
         (int) XBModuleDefine.DefineHelp.UI_MAIN, p);
     }
 
@@ -3566,7 +3566,7 @@ public sealed class GameMainManager
                        (int) XBModuleDefine.DefineFellow.UI_NPC_GIFT))
                 {
                     SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
-                        (int)XBModuleDefine.DefineRoleHead.OP_OpenFunction, msg.items);
+                        XBModuleDefine.DefineRoleHead.OP_OpenFunction, msg.items);
                 }
                 else
                 {
@@ -3618,7 +3618,7 @@ public sealed class GameMainManager
 
     private void ProcessNpcRelationRank(C1778_RelationshipRankRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, (int)XBModuleDefine.DefineFellow.UI_NPC_RANK, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_RANK, msg);
     }
 
     private void ProcessNpcRelationGiftList(C1776_RelationshipGiftListRespMessage msg)
@@ -3721,16 +3721,16 @@ public sealed class GameMainManager
     private void ProcessRoleBuffListMessage(C0313_RoleBuffListRespMessage notify)
     {
         // Opens only when closed; a response arriving while the panel is open is dropped.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.BUFF_UI))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.BUFF_UI))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.BUFF_UI, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.BUFF_UI, notify);
         }
     }
     #endregion
 
     private void ProcessSpotGoldHand(C1730_AlchemyPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineSpotGoldHand.MODULE_ID, (int)XBModuleDefine.DefineSpotGoldHand.UI_EXCHANGE_GOLD, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSpotGoldHand.MODULE_ID, XBModuleDefine.DefineSpotGoldHand.UI_EXCHANGE_GOLD, msg);
     }
     private void ProcessSpotGoldHandSuccess(C1731_AlchemyExecuteRespMessage msg)
     {
@@ -3756,7 +3756,7 @@ public sealed class GameMainManager
         if (msg.success)
         {
             SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineAward.MODULE_ID,
-                                                                    (int)XBModuleDefine.DefineAward.OP_UPDATE_REWARD_STATE, msg));
+                                                                    XBModuleDefine.DefineAward.OP_UPDATE_REWARD_STATE, msg));
             AlertHelper.Text(ManualLangCommon.GetString(351), 3);
         }
         else
@@ -3775,7 +3775,7 @@ public sealed class GameMainManager
     {
         // The same AchievementItem is built either way. It refreshes the tips panel when open and
         // opens it otherwise.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.UI_Achievement_Tip))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Achievement_Tip))
         {
             AchievementItem pAchie = new AchievementItem
             {
@@ -3783,7 +3783,7 @@ public sealed class GameMainManager
                 Title = msg.title,
                 Details = msg.details
             };
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.UI_Add_Item, pAchie);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Add_Item, pAchie);
         }
         else
         {
@@ -3793,7 +3793,7 @@ public sealed class GameMainManager
                 Title = msg.title,
                 Details = msg.details
             };
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.UI_Achievement_Tip, pAchie);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Achievement_Tip, pAchie);
         }
     }
     
@@ -3806,7 +3806,7 @@ public sealed class GameMainManager
     //升级有礼 
 
     private void ProcessUpgradeMessage(C1013_RewardLevelPanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OPEN_UI_GRADE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.OPEN_UI_GRADE, msg);
     }
 
     //领回界面
@@ -3817,7 +3817,7 @@ public sealed class GameMainManager
         // C0983.
         if (msg.result == (int)(EResultType.ResultOK))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.RetrieveCallBack, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.RetrieveCallBack, msg);
         }
         else
         {
@@ -3830,7 +3830,7 @@ public sealed class GameMainManager
         
         if (msg.result == (int)(EResultType.ResultOK))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OneKeyRetrieveCallBack, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.OneKeyRetrieveCallBack, msg);
         }
         else
         {
@@ -3843,7 +3843,7 @@ public sealed class GameMainManager
     private void ProcessOffLineGetExpMessage(C0981_OfflineExpReceiveRespMessage msg) {
         if (msg.result == (int)EResultType.ResultOK)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.GetOffLineExpCallBack, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.GetOffLineExpCallBack, msg);
         }
         else
         {
@@ -3853,23 +3853,23 @@ public sealed class GameMainManager
 
     private void ProcessRetrieveMessage(C0983_RecoveryPanelRespMessage msg) {
         // Panel data overload; see the C0984 one above.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OPEN_UI_RETRIEVE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.OPEN_UI_RETRIEVE, msg);
     }
 
     private void ProcessOffLineMessage(C0980_OfflineExpPanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OPEN_UI_OFFLINR, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.OPEN_UI_OFFLINR, msg);
     }
 
     //奖励大厅在线奖励
 
     private void ProcessOnlineMessage(C1014_RewardOnlinePanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OPEN_UI_ONLINE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.OPEN_UI_ONLINE, msg);
     }
 
     //兑换码
 
     private void ProcessExchangMessage(C1015_RewardCodePanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, (int)XBModuleDefine.DefineAward.OPEN_UI_EXCHANGE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.OPEN_UI_EXCHANGE, msg);
     }
 
     //成就
@@ -3937,17 +3937,17 @@ public sealed class GameMainManager
     {
         // Ignored unless shop panel 0 is open. Then the booth panel opens, or is refreshed with
         // command 10 if already open.
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineAuction.MOUDLE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAuction.MOUDLE_ID, 0))
         {
-            if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
-                (int)XBModuleDefine.DefineAuction.UI_ViewBoothPanel))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAuction.MOUDLE_ID,
+                XBModuleDefine.DefineAuction.UI_ViewBoothPanel))
             {
-                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
-                    (int)XBModuleDefine.DefineAuction.UI_ViewBoothPanel, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID,
+                    XBModuleDefine.DefineAuction.UI_ViewBoothPanel, msg);
             }
             else
             {
-                SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAuction.MOUDLE_ID,
                      10, msg);
             }
         }
@@ -3965,7 +3965,7 @@ public sealed class GameMainManager
     private void ProcessAuctionNotifyOpenMessage(C0857_AuctionQueryNotifyMessage msg)
     {
         //打开冰山商店
-        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineAuction.MOUDLE_ID,
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID,
             (int) XBModuleDefine.DefineAuction.UI_ActionMainUI, msg.goodsId);
     }
 
@@ -3976,18 +3976,18 @@ public sealed class GameMainManager
     private void ProcessMySelfAuctionMessage(C0853_AuctionMyselfRespMessage msg)
     {
         // Same rule as ProcessViewBoothMessage, using the my-booth panel and command 11.
-        if (!SteinModuleManager.GetInstance().IsOpen((int) XBModuleDefine.DefineAuction.MOUDLE_ID, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAuction.MOUDLE_ID, 0))
             return;
 
         if (!SteinModuleManager.GetInstance()
-            .IsOpen((int) XBModuleDefine.DefineAuction.MOUDLE_ID, (int) XBModuleDefine.DefineAuction.UI_MyBoooths))
+            .IsOpen(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_MyBoooths))
         {
-            SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineAuction.MOUDLE_ID,
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID,
                 (int) XBModuleDefine.DefineAuction.UI_MyBoooths, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineAuction.MOUDLE_ID,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAuction.MOUDLE_ID,
                 11, msg);
         }
     }
@@ -4000,8 +4000,8 @@ public sealed class GameMainManager
     {
         // failureInfo shows and the sell panel is called in every case.
         AlertHelper.Text(msg.failureInfo, 3);
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
-            (int)XBModuleDefine.DefineAuction.RefreshUpItemBooth,msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAuction.MOUDLE_ID,
+            XBModuleDefine.DefineAuction.RefreshUpItemBooth,msg);
     }
 
     /// <summary>
@@ -4010,8 +4010,8 @@ public sealed class GameMainManager
     /// <param name="msg"></param>
     private void ProcessDownAuctionMessage(C0855_AuctionDownRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
-            (int)XBModuleDefine.DefineAuction.RefreshDownBooth, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAuction.MOUDLE_ID,
+            XBModuleDefine.DefineAuction.RefreshDownBooth, msg);
     }
 
     /// <summary>
@@ -4020,8 +4020,8 @@ public sealed class GameMainManager
     /// <param name="msg"></param>
     private void ProcessBuyItemMessage(C0852_AuctionBuyRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
-            (int)XBModuleDefine.DefineAuction.RefeshBuyItem, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAuction.MOUDLE_ID,
+            XBModuleDefine.DefineAuction.RefeshBuyItem, msg);
     }
 
     /// <summary>
@@ -4030,8 +4030,8 @@ public sealed class GameMainManager
     /// <param name="msg"></param>
     private void ProcessAuctionYellMessage(C0856_AuctionYellRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineAuction.MOUDLE_ID,
-            (int)XBModuleDefine.DefineAuction.RefreshYell, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAuction.MOUDLE_ID,
+            XBModuleDefine.DefineAuction.RefreshYell, msg);
     }
     #endregion
 
@@ -4045,7 +4045,7 @@ public sealed class GameMainManager
             return;
         }
         // Forwarded only while the card panel is open.
-        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLungCard.MOUDLE_ID, (int)XBModuleDefine.DefineLungCard.UI_Main))
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLungCard.MOUDLE_ID, XBModuleDefine.DefineLungCard.UI_Main))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID,
                 10, msg);
@@ -4076,19 +4076,19 @@ public sealed class GameMainManager
     private void ProcessPuzzleTotalAttrInfo(C0883_PuzzleAllAttrRespMessage resp)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
-            (int)XBModuleDefine.DefineLungCard.UI_ShowTatalAttr, resp);
+            XBModuleDefine.DefineLungCard.UI_ShowTatalAttr, resp);
     }
 
     private void ProcessPuzzleToNotetoBar(C0884_PuzzlePointLevelUpRespMessage resp)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
-            (int)XBModuleDefine.DefineLungCard.UI_NotetoBarInfo, resp);
+            XBModuleDefine.DefineLungCard.UI_NotetoBarInfo, resp);
     }
 
     private void ProcessBuySeanceTen(C0872_SeanceBuyNumRespMessage resp)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
-            (int)XBModuleDefine.DefineLungCard.BuySeanceTenCount, resp);
+            XBModuleDefine.DefineLungCard.BuySeanceTenCount, resp);
     }
 
     private void ProcessLungFlushData(C0871_SeanceChoiceRespMessage resp)
@@ -4099,13 +4099,13 @@ public sealed class GameMainManager
             return;
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
-            (int)XBModuleDefine.DefineLungCard.UI_OptSceanFlushResp, resp);
+            XBModuleDefine.DefineLungCard.UI_OptSceanFlushResp, resp);
     }
 
     private void ProcessSeancePanelData(C0870_SeancePanelRespMessage resp)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
-            (int)XBModuleDefine.DefineLungCard.UI_OptSceanPanelInfo, resp);
+            XBModuleDefine.DefineLungCard.UI_OptSceanPanelInfo, resp);
     }
 
     #endregion
@@ -4286,7 +4286,7 @@ public sealed class GameMainManager
         if (msg.result != (int) EResultType.ResultOK)
         {
             AlertHelper.Text(msg.info, 3);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, (int) XBModuleDefine.DefineLookOther.SHOW_DEFAULT, msg.info);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, XBModuleDefine.DefineLookOther.SHOW_DEFAULT, msg.info);
             return;
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
@@ -4298,11 +4298,11 @@ public sealed class GameMainManager
         if (msg.result != (int) EResultType.ResultOK)
         {
             AlertHelper.Text(msg.info, 3);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, (int) XBModuleDefine.DefineLookOther.SHOW_DEFAULT, msg.info);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, XBModuleDefine.DefineLookOther.SHOW_DEFAULT, msg.info);
             return;
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID, 
-            (int)XBModuleDefine.DefineLookOther.UI_FAQI, msg);
+            XBModuleDefine.DefineLookOther.UI_FAQI, msg);
     }   
     
     private void ProcessLookOtherPets(C1514_LookImmortalRespMessage msg)
@@ -4310,7 +4310,7 @@ public sealed class GameMainManager
         if (msg.result != (int) EResultType.ResultOK)
         {
             AlertHelper.Text(msg.info, 3);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, (int) XBModuleDefine.DefineLookOther.SHOW_DEFAULT, msg.info);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID, XBModuleDefine.DefineLookOther.SHOW_DEFAULT, msg.info);
             return;
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
@@ -4333,7 +4333,7 @@ public sealed class GameMainManager
 
     private void ProcessStrongPanel(C1555_StrongPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineImproveSelf.MODULE_ID, (int)XBModuleDefine.DefineImproveSelf.UI_MAIN, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineImproveSelf.MODULE_ID, XBModuleDefine.DefineImproveSelf.UI_MAIN, msg);
     }
 
     private void ProcessStrongDetail(C1556_StrongCategoryDetailRespMessage msg)
@@ -4348,7 +4348,7 @@ public sealed class GameMainManager
 
     private void ProcessCarnivalReach(C0929_CarnivalReachRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REACH,msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_REACH,msg);
     }
 
     private void ProcessCarnivalPanel(C0930_CarnivalPanelRespMessage msg)
@@ -4398,15 +4398,15 @@ public sealed class GameMainManager
 
     private void ProcessHallHistoryRankSelf(C0715_HallOfFameMyRankRespMessage resp)
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.Define1v1.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.Define1v1.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.Define1v1.MODULE_ID, (int)XBModuleDefine.Define1v1.ARENA_RANK_INFO_NOTIFY, resp);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.ARENA_RANK_INFO_NOTIFY, resp);
         }
     }
 
     private void ProcessHistoryHallPanelInfo(C0714_HallOfFameHistoryRankRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.Define1v1.MODULE_ID, (int)XBModuleDefine.Define1v1.UI_MAIN, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_MAIN, resp);
     }
 
     #endregion
@@ -4420,7 +4420,7 @@ public sealed class GameMainManager
             AlertHelper.Text(msg.info, 3);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefinePlaza.MODULE_ID,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlaza.MODULE_ID,
             (int) XBModuleDefine.DefinePlaza.REACHAGE_OPEN_SDKPAY, msg);
     }
 
@@ -4501,19 +4501,19 @@ public sealed class GameMainManager
             AlertHelper.Text(msg.info, 3);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineReincarnation.MODULE_ID, 
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineReincarnation.MODULE_ID, 
             (int) ModuleCustomComandType.GoldBodyUpDateItemDetail, msg);
     }
     
     private void ProcessGoldBodyUpAttribute(C1053_GoldBodyAttributeNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineReincarnation.MODULE_ID, 
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineReincarnation.MODULE_ID, 
             (int) ModuleCustomComandType.GoldBodyAttributeNotify, msg);
     }
 
     private void ProcessGoldBodyDesc(C1054_GoldBodyDescRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineReincarnation.MODULE_ID, 
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineReincarnation.MODULE_ID, 
             (int) ModuleCustomComandType.GoldBodyGetDescResp, msg);
     }
     private void ProcessGoldBodyInJectExp(C1055_GoldBodyInjectExpRespMessage msg)
@@ -4523,7 +4523,7 @@ public sealed class GameMainManager
             AlertHelper.Text(msg.info, 3);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineReincarnation.MODULE_ID,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineReincarnation.MODULE_ID,
             (int) ModuleCustomComandType.GoldBodyUpDateContent, msg);
     }
 
@@ -4586,23 +4586,23 @@ public sealed class GameMainManager
 
     private void ProcessGoldHeroPanel(C1600_GoldHeroPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)XBModuleDefine.DefineMoneyHero.UI_MAIN, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMoneyHero.MODULE_ID, XBModuleDefine.DefineMoneyHero.UI_MAIN, msg);
     }
     private void ProcessGoldHeroNumUpdate(C1601_GoldHeroRoleNumRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)XBModuleDefine.DefineMoneyHero.REFRESH_JOIN_NUM, msg.roleNum);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, XBModuleDefine.DefineMoneyHero.REFRESH_JOIN_NUM, msg.roleNum);
     }
     private void ProcessGoldHeroQuestion(C1602_GoldHeroQuestionNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)XBModuleDefine.DefineMoneyHero.REFRESH_QUESTION, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, XBModuleDefine.DefineMoneyHero.REFRESH_QUESTION, msg);
     }
     private void ProcessGoldHeroAnswer(C1603_GoldHeroAnswerNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)XBModuleDefine.DefineMoneyHero.REFRESH_ANSWER, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, XBModuleDefine.DefineMoneyHero.REFRESH_ANSWER, msg);
     }
     private void ProcessGoldHeroHelp(C1604_GoldHeroDescRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, (int)XBModuleDefine.DefineMoneyHero.SHOW_HELP, msg.desc);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMoneyHero.MODULE_ID, XBModuleDefine.DefineMoneyHero.SHOW_HELP, msg.desc);
     }
 
     #endregion
@@ -4635,7 +4635,7 @@ public sealed class GameMainManager
     
     private void ProcessOpenGamble(C1746_SicboPanelRespMessage pmsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, (int)XBModuleDefine.DefineQuestSmallGames.UI_Bet666, pmsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_Bet666, pmsg);
     }
     private void ProcessGamble(C1747_SicboPrepareRespMessage pmsg)
     {
@@ -4663,13 +4663,13 @@ public sealed class GameMainManager
         // Without checkBoxTips the single confirm opens; any text opens the double confirm.
         if (string.IsNullOrEmpty(msg.checkBoxTips))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID,
-            (int)XBModuleDefine.DefineHelp.UI_CONFIRM, msg);    
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
+            XBModuleDefine.DefineHelp.UI_CONFIRM, msg);    
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID,
-                (int)XBModuleDefine.DefineHelp.UI_CONFIRM_CHECK, msg);    
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
+                XBModuleDefine.DefineHelp.UI_CONFIRM_CHECK, msg);    
         }
     }
     /// <summary>
@@ -4678,8 +4678,8 @@ public sealed class GameMainManager
     /// <param name="msg"></param>
     private void ProcessConfirmCostPanel(C0012_ConfirmOptionsTokenNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID,
-                (int)XBModuleDefine.DefineHelp.UI_CONFIRM_COST, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
+                XBModuleDefine.DefineHelp.UI_CONFIRM_COST, msg);
     }
 
     /// <summary>
@@ -4688,8 +4688,8 @@ public sealed class GameMainManager
     /// <param name="msg"></param>
     private void ProcessConfirmPreviewGoodsPanel(C0013_ConfirmOptionsTokenAndGoodsNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID,
-                (int)XBModuleDefine.DefineHelp.UI_CONFIRM_PREVIEW_GOODS, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
+                XBModuleDefine.DefineHelp.UI_CONFIRM_PREVIEW_GOODS, msg);
     }
 
     /// <summary>
@@ -4699,8 +4699,8 @@ public sealed class GameMainManager
     private void ProcessConfirmCheckPanel(C0161_QuickBuyConfirmOptionsNotifyMessage msg)
     {
         // Quick-buy confirms always use the double confirm panel.
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID,
-            (int)XBModuleDefine.DefineHelp.UI_CONFIRM_CHECK, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
+            XBModuleDefine.DefineHelp.UI_CONFIRM_CHECK, msg);
     }
     #endregion
 
@@ -4726,21 +4726,21 @@ public sealed class GameMainManager
 
     private void ProcessTeamBattlePanel(C1610_TeamBattlePanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineWater.MODULE_ID,
-            (int)XBModuleDefine.DefineWater.UI_MAIN, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWater.MODULE_ID,
+            XBModuleDefine.DefineWater.UI_MAIN, msg);
     }
     private void ProcessTeamBattleRewardPanel(C1611_TeamBattleRewardPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineWater.MODULE_ID,
-            (int)XBModuleDefine.DefineWater.UI_REWARD, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWater.MODULE_ID,
+            XBModuleDefine.DefineWater.UI_REWARD, msg);
     }
     private void ProcessTeamBattleDescPanel(C1612_TeamBattleDescPanelRespMessage msg)
     {
         HelpData helpData = new HelpData();
         helpData.setTitle(ManualLangCommon.GetString(319));
         helpData.setDes(msg.desc);
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHelp.MODULE_ID,
-            (int)XBModuleDefine.DefineHelp.UI_MAIN, helpData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
+            XBModuleDefine.DefineHelp.UI_MAIN, helpData);
     }
     private void ProcessTeamBattleDescPanel(C1613_TeamBattleApplyRespMessage msg)
     {
@@ -4751,23 +4751,23 @@ public sealed class GameMainManager
             AlertHelper.Text(msg.info, 3);
             return;
         }
-        if(SteinModuleManager.GetInstance().IsOpen((int) XBModuleDefine.DefineWater.MODULE_ID,
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineWater.MODULE_ID,
             (int) XBModuleDefine.DefineWater.UI_FINAL_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineWater.MODULE_ID,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineWater.MODULE_ID,
                 11, true);
         }
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineWater.MODULE_ID,
-            (int)XBModuleDefine.DefineWater.UI_MAIN))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineWater.MODULE_ID,
+            XBModuleDefine.DefineWater.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineWater.MODULE_ID,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineWater.MODULE_ID,
                 3, true);
         }
         MatchData pData = new MatchData();
         pData.mType = msg.darkType;
         pData.mName = ManualLangCommon.GetString(95213);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
-            (int)XBModuleDefine.DefineRoleHead.MATCH_START, pData);
+            XBModuleDefine.DefineRoleHead.MATCH_START, pData);
     }
 
     private void ProcessTeamBattleApplyCancel(C1614_TeamBattleApplyCancelRespMessage msg)
@@ -4775,24 +4775,24 @@ public sealed class GameMainManager
         // The matching indicator stops (command 68) whatever the result, and open panels are told
         // false.
         AlertHelper.Text(msg.info, 3);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.MATCH_STOP, null);
-        if( SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineWater.MODULE_ID,
-             (int)XBModuleDefine.DefineWater.UI_MAIN))
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MATCH_STOP, null);
+        if( SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineWater.MODULE_ID,
+             XBModuleDefine.DefineWater.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineWater.MODULE_ID,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineWater.MODULE_ID,
                 3, false);
         }
-        if(SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineWater.MODULE_ID,
-            (int)XBModuleDefine.DefineWater.UI_FINAL_MAIN))
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineWater.MODULE_ID,
+            XBModuleDefine.DefineWater.UI_FINAL_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineWater.MODULE_ID,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineWater.MODULE_ID,
                 11, false);
         }
     }
 
     private void ProcessTeamBattleScore(C1615_TeamBattleScoreNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.Define1v1.MODULE_ID,
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID,
             (int) XBModuleDefine.Define1v1.BATTLE_WATER, msg);
     }
 
@@ -4820,54 +4820,54 @@ public sealed class GameMainManager
         {
             Battle1v1Data.GetInstance().mTargetRoleIDs.Add(msg.targetRoleIds[i].ToString());
         }
-        if( SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineWater.MODULE_ID,
-            (int)XBModuleDefine.DefineWater.UI_MAIN))
+        if( SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineWater.MODULE_ID,
+            XBModuleDefine.DefineWater.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineWater.MODULE_ID,
-                (int)XBModuleDefine.DefineWater.UI_MAIN);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWater.MODULE_ID,
+                XBModuleDefine.DefineWater.UI_MAIN);
         }
         // The matching indicator stops before the battle panel opens.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 
-            (int)XBModuleDefine.DefineRoleHead.MATCH_STOP, null);
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineWater.MODULE_ID,
-            (int)XBModuleDefine.DefineWater.UI_DOWN_TIP, msg);
+            XBModuleDefine.DefineRoleHead.MATCH_STOP, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWater.MODULE_ID,
+            XBModuleDefine.DefineWater.UI_DOWN_TIP, msg);
     }
     private void ProcessTeamBattleResul(C1617_TeamBattleResultNotifyMessage msg)
     {
         // Auto fight is switched off before the end panel opens.
         AutoFightManager.GetInst().SetAutoFightState(false, true);
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineWater.MODULE_ID,
-            (int)XBModuleDefine.DefineWater.UI_RESULT, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWater.MODULE_ID,
+            XBModuleDefine.DefineWater.UI_RESULT, msg);
     }
 
     private void ProcessTeamBattleInspire(C1618_TeamBattleInspireRespMessage msg)
     {
         AlertHelper.Text(msg.info, 3);
         // The info text shows, and each open panel gets the response.
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineWater.MODULE_ID,
-       (int)XBModuleDefine.DefineWater.UI_FINAL_MAIN))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineWater.MODULE_ID,
+       XBModuleDefine.DefineWater.UI_FINAL_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineWater.MODULE_ID,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineWater.MODULE_ID,
                 10, msg);
         }
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineWater.MODULE_ID,
-            (int)XBModuleDefine.DefineWater.UI_MAIN))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineWater.MODULE_ID,
+            XBModuleDefine.DefineWater.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineWater.MODULE_ID,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineWater.MODULE_ID,
                 0, msg);
         }
     }
 
     private void ProcessTeamBattlePanelFinal(C1619_TeamBattlePanelFinalRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineWater.MODULE_ID,
-            (int)XBModuleDefine.DefineWater.UI_FINAL_MAIN, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWater.MODULE_ID,
+            XBModuleDefine.DefineWater.UI_FINAL_MAIN, msg);
     }
 
     private void ProcessTeamBattleRoleRank(C1620_TeamBattleRoleRankRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineWater.MODULE_ID,
-            (int)XBModuleDefine.DefineWater.UI_BOARD_LIST, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineWater.MODULE_ID,
+            XBModuleDefine.DefineWater.UI_BOARD_LIST, msg);
     }
 #endregion
 
@@ -4946,7 +4946,7 @@ public sealed class GameMainManager
         else if (msg.type == (int)EResultType.ResultOK)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID, 
-                (int)XBModuleDefine.DefineGoldOrder.SET_REWARDUPDATE_STATE, true);
+                XBModuleDefine.DefineGoldOrder.SET_REWARDUPDATE_STATE, true);
             C1630_GoldOrderPanelReqMessage msg2 = new C1630_GoldOrderPanelReqMessage();
             Notification message = GameServerHelper.GetInstance().GetMessage((int)1630);
             message.SetData(msg2);
@@ -4959,7 +4959,7 @@ public sealed class GameMainManager
     public void ProcessGoldOrderLevelUpPanel(C1636_GoldOrderUpLevelPanelRespMessage msg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            (int)XBModuleDefine.DefineGoldOrder.UI_LEVELUP,msg);
+            XBModuleDefine.DefineGoldOrder.UI_LEVELUP,msg);
     }
 
     public void ProcessGoldOrderLevelUpResult(C1637_GoldOrderUpLevelRespMessage msg)
@@ -4984,7 +4984,7 @@ public sealed class GameMainManager
     public void ProcessGoldOrderQuestPanel(C1638_GoldOrderQuestPanelRespMessage msg)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID, 
-            (int)XBModuleDefine.DefineGoldOrder.REFRESH_QUESTPANEL, msg);
+            XBModuleDefine.DefineGoldOrder.REFRESH_QUESTPANEL, msg);
     }
 
     public void ProcessGoldOrderQuestComplete(C1639_GoldOrderQuestRespMessage msg)

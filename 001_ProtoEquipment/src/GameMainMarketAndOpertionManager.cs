@@ -415,9 +415,9 @@ public  sealed class GameMainMarketAndOpertionManager
         // is left as is and gets no new data.
         if (notify.shopType == 0)//普通商店
         {
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_MAIN))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_MAIN))
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_MAIN, notify);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_MAIN, notify);
             }            
         }
         else if (notify.shopType == 2 || notify.shopType == 1)//外联商店 / 累充商店
@@ -428,33 +428,33 @@ public  sealed class GameMainMarketAndOpertionManager
             {
                 // The mall container must be open before the scroll panel inside it. Hence this
                 // order.
-                if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_ActionMainUI))
+                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_ActionMainUI))
                 {
-                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_ActionMainUI, 1);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_ActionMainUI, 1);
                 }
 
                 // The first reply opens the scroll panel with data. Later replies refresh the open
                 // panel through a call, so it is not opened twice.
-                if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_AUCTION_SHOP))
+                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_AUCTION_SHOP))
                 {
-                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_AUCTION_SHOP, notify);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_AUCTION_SHOP, notify);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.REFRESH_SHOP, notify);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.REFRESH_SHOP, notify);
                 }
             }
             else if (notify.entryType == 1)//老版商店
             {
                 // If the VIP shop panel is open it is refreshed in place, otherwise it is opened
                 // with this reply.
-                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlaza.MODULE_ID, (int)XBModuleDefine.DefinePlaza.UI_MAIN))
+                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlaza.MODULE_ID, XBModuleDefine.DefinePlaza.UI_MAIN))
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlaza.MODULE_ID, (int)XBModuleDefine.DefinePlaza.REFRESH_PLAZA, notify);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlaza.MODULE_ID, XBModuleDefine.DefinePlaza.REFRESH_PLAZA, notify);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePlaza.MODULE_ID, (int)XBModuleDefine.DefinePlaza.UI_MAIN, notify);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePlaza.MODULE_ID, XBModuleDefine.DefinePlaza.UI_MAIN, notify);
                 }
             }
 
@@ -494,7 +494,7 @@ public  sealed class GameMainMarketAndOpertionManager
         
         // The re-request and currency refresh happen only while the item shop or secret shop panel
         // is open.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_MAIN) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_Common_Shop))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_MAIN) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_Common_Shop))
         {
             //商店5和6不用发送请求
             if (notify.shopId != 5 && notify.shopId != 6)
@@ -502,13 +502,13 @@ public  sealed class GameMainMarketAndOpertionManager
                 CommonTools.SendShopReq((int)notify.shopId, notify.itemId);
             }
             //刷新货币
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.Opt_RefreshUpdateShop,  null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.Opt_RefreshUpdateShop,  null);
         }
 
         //如果是快速购买界面打开，则关闭购买界面
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_BUY))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_BUY))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_BUY, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_BUY, null);
         }
 
         // The callback fires only when the reply carries buyTimes and a listener is set. It
@@ -519,7 +519,7 @@ public  sealed class GameMainMarketAndOpertionManager
             this.HandleShopBuyRespInvok(notify.itemId, notify.buyTimes.buyedTimes);
         }
         //购买成功，发送消息通知
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.Opt_RefreshUpdateShop, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.Opt_RefreshUpdateShop, notify);
     
     }
 
@@ -535,9 +535,9 @@ public  sealed class GameMainMarketAndOpertionManager
             // On success a fixed language string is shown instead of the server message.
             AlertHelper.Text(ManualLangCommon.GetString(348), 3f);
             //关贤者结晶提示弹窗
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_S_REFRESH))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_S_REFRESH))
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, (int)XBModuleDefine.DefineShop.UI_S_REFRESH, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_S_REFRESH, null);
             }
 
         }
@@ -566,7 +566,7 @@ public  sealed class GameMainMarketAndOpertionManager
     private void ProcessShopGiftInfo(C0474_ShopGiftInfoRespMessage notify)
     {
         // Opened without an IsOpen check, so each reply calls OpenUI again.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePlaza.MODULE_ID, (int)XBModuleDefine.DefinePlaza.UI_SHAPE_GIV, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePlaza.MODULE_ID, XBModuleDefine.DefinePlaza.UI_SHAPE_GIV, notify);
     }
     //End
 
@@ -579,53 +579,53 @@ public  sealed class GameMainMarketAndOpertionManager
         // such as 1 or above 10, opens nothing.
         if (msg.panelType == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN, msg);
         }
         else if (msg.panelType == 2)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGroupOnActivity.MODULE_ID, (int)XBModuleDefine.DefineGroupOnActivity.UI_MAIN, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGroupOnActivity.MODULE_ID, XBModuleDefine.DefineGroupOnActivity.UI_MAIN, msg);
         }
         else if (msg.panelType == 3 || (msg.panelType >= 6 && msg.panelType <= 10))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, msg);
         }
 
         else if (msg.panelType == 4)
         { //部队充值
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PANEL, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_PANEL, msg);
         }
         else if (msg.panelType == 5)
         { //限时寻宝抽奖
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL, msg);
         }
        
     }
     //红点消失
     private void ProcessOperatingRedClear(C2812_MarketHintRemoveNotifyMessage msg) {
         //活动列表红点
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLEAR_RED, msg.marketId );
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLEAR_RED, msg.marketId );
         //限时活动红点
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLEAR_RED, msg.marketId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_CLEAR_RED, msg.marketId);
         //部队充值
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_CLEAR_RED, msg.marketId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_CLEAR_RED, msg.marketId);
     }
 
     //基金
     private void ProcessOperatingFundPanel(C2816_MarketFundDetailRespMessage msg) {
         // The callback reset and currency update run before the list check. Only opening the fund
         // panel requires the activity list to be open.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN))
             return;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FUND, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_FUND, msg);
     }
     //基金领取返回
     private void ProcessOperatingFundGet(C2817_MarketFundReceiveRespMessage msg) {
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.GET_FUND, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.GET_FUND, msg);
     }
     //兑换
     private void ProcessOperatingExchangePanel(C2818_MarketExchangeDetailRespMessage msg) {
@@ -634,32 +634,32 @@ public  sealed class GameMainMarketAndOpertionManager
         // goes to the regular branch below.
         if (msg.baseItem.panelType == 1 || msg.baseItem.panelType == 3 || (msg.baseItem.panelType >= 6 && msg.baseItem.panelType <= 10))
         {
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
                 return;
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
             // uiType 1 selects the consumable variant and any other value selects the plain one.
             // The regular branch below tests uiType 0 instead, so the same value can pick
             // different screens in the two branches.
             if (msg.uiType == 1)//消耗型消车
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_EXCHANGEBOX, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_EXCHANGEBOX, msg);
             else
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_EXCHANGE, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_EXCHANGE, msg);
         }
         else
         {
             // In the regular branch the callback reset and currency update run before the list
             // check. They take effect even when the exchange panel is not opened.
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN))
                 return;
             // uiType 0 opens the exchange panel and any other value opens the exchange store.
             if (msg.uiType == 0)
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_EXCHANGE, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_EXCHANGE, msg);
             else
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_SHOP, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_SHOP, msg);
         }
     }
     //兑换领取
@@ -669,36 +669,36 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_EXCHANGE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_EXCHANGE, msg);
         // This routing mirrors the panel choice: uiType 0 goes to the exchange receiver and
         // anything else goes to the store receiver. The limited-activity count refresh above runs
         // for both.
         if (msg.uiType == 0)
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.EXCHANGE, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.EXCHANGE, msg);
         else
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.SHOP_BUY, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.SHOP_BUY, msg);
     }
 
     //目标
     private void ProcessOperatingTargetPanel(C2820_MarketTargetDetailRespMessage msg) {
         // The target panel is shown only when one of the three list screens is open. When the
         // glory list is open it takes precedence over the other two.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) &&
-            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN) &&
-            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) &&
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN) &&
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL))
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_RECSLL, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL))
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_RECSLL, msg);
         else{
             // login is tested before hasShape, so a reply with both flags opens the login panel.
             if (msg.login)
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_SIGN, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_SIGN, msg);
             else if (msg.hasShape)//有展示形象
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_RECHARGE, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_RECHARGE, msg);
             else
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_TARGET, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_TARGET, msg);
         }
            
     }
@@ -709,17 +709,17 @@ public  sealed class GameMainMarketAndOpertionManager
             return;
         // On success the three receivers are called in this order: target claimed, drop check,
         // then the model refresh.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.GET_TARGET, msg);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.SIGN, msg);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.RECHARGE_GET_AWARD, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.GET_TARGET, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.SIGN, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.RECHARGE_GET_AWARD, msg);
         // The show-role panel opens only for login targets, only while the activity list is open,
         // and only when the login item has a non-empty image id.
         if (msg.login)
         {
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN))
                 return;
             if (msg.loginItem != null && !string.IsNullOrEmpty(msg.loginItem.imageId))//真人
-                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, (int)XBModuleDefine.DefineGamePlayUnLock.UI_ShowLogin, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, XBModuleDefine.DefineGamePlayUnLock.UI_ShowLogin, msg);
         }
     }
 
@@ -727,61 +727,61 @@ public  sealed class GameMainMarketAndOpertionManager
     private void ProcessOperatingGetBackPanel(C2822_MarketBulletinDetailRespMessage msg) {
         // The same order as the fund panel: state is reset first, then the panel opens only while
         // the activity list is up.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN))
             return;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_GETBACK, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_GETBACK, msg);
     }
     //领取回归奖励
     private void ProcessOperatingGetBack(C2823_MarketOldUserReceiveRespMessage msg) {
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.GETBACK, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.GETBACK, msg);
     }
     //月末豪礼
     private void ProcessOperatingMonthCard(C2824_MarketMonthCardDetailRespMessage msg) {
         // The same reset-then-check order.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN))
             return;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MONTH_CARD, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MONTH_CARD, msg);
     }
     //月末领取
     private void ProcessOperatingMonthCardAward(C2825_MarketMonthCardRecevieRespMessage msg) {
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.MONTH_CARD_AWARD, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.MONTH_CARD_AWARD, msg);
     }
     //主题活动
     private void ProcessOperatingThemeActicties(C2851_MarketThemesRespMessage resp)
     {
         // The all-activity panel is closed before the themed panel opens, so both are not shown at
         // once.
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineActivity.MODULE_ID, (int)XBModuleDefine.DefineActivity.UI_Main))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineActivity.MODULE_ID, XBModuleDefine.DefineActivity.UI_Main))
         {
-            SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineActivity.MODULE_ID, (int)XBModuleDefine.DefineActivity.UI_Main, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, XBModuleDefine.DefineActivity.UI_Main, null);
         }
 
-        SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineOperating.MODULE_ID,(int)XBModuleDefine.DefineOperating.UI_ThemeActivtiies , resp );
+        SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineOperating.MODULE_ID,XBModuleDefine.DefineOperating.UI_ThemeActivtiies , resp );
     }
     //首充礼包
     private void ProcessOperatingFirstRecharge(C2826_MarketChargeFirstDetailRespMessage msg) {
         // The first top-up panel opens with no open-state check.
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFristRecharge.MODULE_ID, (int)XBModuleDefine.DefineFristRecharge.UI_MAIN, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFristRecharge.MODULE_ID, XBModuleDefine.DefineFristRecharge.UI_MAIN, msg);
     }
     //超值回馈
     private void ProcessOperatingRechargeGiftPanel(C2827_MarketChargeDailyDetailRespMessage msg) {
         // Either the regular list or the limited list is enough to show this panel.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) &&
-            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) &&
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_RECHARGE_GIFT, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_RECHARGE_GIFT, msg);
     }
     //首充领取
     private void ProcessOperatingFirstAward(C2828_MarketChargeFirstAwardRespMessage msg) {
@@ -789,31 +789,31 @@ public  sealed class GameMainMarketAndOpertionManager
         // This reply reports success in type rather than status. Only type 1 forwards the claim.
         if (msg.type != 1)//保证成功
             return;
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFristRecharge.MODULE_ID, (int)XBModuleDefine.DefineFristRecharge.RESET_UI, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFristRecharge.MODULE_ID, XBModuleDefine.DefineFristRecharge.RESET_UI, msg);
     }
 
     //联盟红包
     private void ProcessUnionRedPacket(C2829_MarketRedPacketDetailRespMessage msg) {
         // No list check is made here. The red-packet panel opens whenever the reply arrives.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_UNION_RED, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_UNION_RED, msg);
     }
 
     //限时运营活动目标
     private void ProcessLimitActivityGoalPanel(C2831_MarketGoalDetailRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && 
-            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN) &&
-            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && 
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN) &&
+            !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
         // The glory list takes precedence here too. Without it the limited goal panel opens, even
         // if only the regular list is open.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL))
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_RECSLL_GO, msg);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_FRIEND_RECSLL))
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_RECSLL_GO, msg);
         else
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_GOAL, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_GOAL, msg);
     }
     //限时活动目标领取
     private void ProcessLimitActivityGoalGetAward(C2832_MarketGoalRewardRespMessage msg)
@@ -824,17 +824,17 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_GOAL_GET_AWARD, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_GOAL_GET_AWARD, msg);
     }
     //限时活动多目标达成
     private void ProcessLimitActivityReachPanel(C2833_MarketMultiTargetDetailRespMessage msg)
     {
         // Currency is updated before the callback reset here, the reverse of most panels. No list
         // check is made, so the panel opens regardless.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_REACH, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_REACH, msg);
     }
     //限时活动多目标达成领取
     private void ProcessLimitActivityReachGetAward(C2834_MarketMultiTargetRewardRespMessage msg)
@@ -845,16 +845,16 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_REACH_GET_AWARD, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_REACH_GET_AWARD, msg);
     }
     //限时超级大礼
     private void ProcessLimitActivityBigGiftPanel(C2835_MarketChargeGiftDetailRespMessage msg)
     {
         // There is no list check and no callback reset here. Only the timer call and the
         // refresh-time cancel run before opening.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_RECHARGE_BIG_GIFT, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_RECHARGE_BIG_GIFT, msg);
     }
     //限时超级大礼领取
     private void ProcessLimitActivityBigGiftGetAward(C2836_MarketChargeGiftRewardRespMessage msg)
@@ -864,35 +864,35 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_RECHARGE_BIG_GIFT_GET_AWARD, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_RECHARGE_BIG_GIFT_GET_AWARD, msg);
     }
     //限时淘宝活动
     private void ProcessLimitActivityRafflePanel(C2840_MarketTaobaoPanelRespMessage msg)
     {
         // The currency bar is updated only while the limited list is open. The callback reset,
         // refresh-time cancel and panel open always run.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_RAFFLE, msg);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_RAFFLE, msg);
     }
 
     //限时淘宝停止转圈
     private void ProcessLimitActivityRaffleStop(C2841_MarketTaobaoStopPlaceRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_RAFFLE_RESULT, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_RAFFLE_RESULT, msg);
     }
 
     //限时消费排行
     private void ProcessLimitActivityRanking(C2845_MarketConsumeRankPanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
         // The currency call is passed null here, while other panels pass baseItem.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, null);
 
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_RANKING, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_RANKING, msg);
     }
     //限时团购活动
     private void ProcessLimitActivityGroupPurchase(C2846_GroupBuyDetailRespMessage msg)
@@ -900,7 +900,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // The reset goes to the group-buy module, but the refresh-time cancel still goes to the
         // operating module using the activity's shape.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGroupOnActivity.MODULE_ID, XBModuleDefine.DefineGroupOnActivity.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_LOAD_3D_ACTOR, msg.baseItem.shape);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGroupOnActivity.MODULE_ID, XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE, msg);
     }
     //限时团购活动购买
@@ -938,11 +938,11 @@ public  sealed class GameMainMarketAndOpertionManager
         // opened one at a time. Each of the three detail handlers closes the other two before
         // opening its own. They act only while the UI_REWARD_PANEL container is up, so a late reply
         // never opens a stray panel.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PRACTICE, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH, null);
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_DETAL, msg);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_PRACTICE, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_DETAL, msg);
         }
 
     }
@@ -951,7 +951,7 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // The day detail goes to UI_REWARD_DETAL as a call, not an open. Nothing happens if that
         // panel is not already showing.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_DAYDETAIL, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_REWARD_DAYDETAIL, msg);
     }
     //领取单天奖励返回
     private void ProcessOperatingCarnivaRewardReach(C2854_ReachRewardRespMessage msg)
@@ -961,7 +961,7 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_REACH, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_REWARD_REACH, msg);
     }
     //领取超值回馈七日奖励返回
     private void ProcessOperatingCarnivaRewardReachTotal(C2855_ReachTotalRewardRespMessage msg)
@@ -973,30 +973,30 @@ public  sealed class GameMainMarketAndOpertionManager
         {
             AlertHelper.Text(msg.info, 3f);
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_REACHTOTAL, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_REWARD_REACHTOTAL, msg);
     }
     //每日目标返回
     private void ProcessOperatingCarnivaRewardPracticeDetail(C2856_PracticeDetailRespMessage msg)
     {
         // Same rotation as the overview handler. Here UI_REWARD_PRACTICE is the panel being opened,
         // and UI_REWARD_DETAL and UI_REWARD_ARMY_RANK_PATH are the ones closed first.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_DETAL, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH, null);
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PRACTICE, msg);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_DETAL, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_PRACTICE, msg);
         }
 
     }
     //div内容version4.2.0
     private void ProcessOperatingCarnivaRewardPracticeItemDetail(C2857_PracticeItemDetailRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_PRACTICEITEMDETAIL, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_REWARD_PRACTICEITEMDETAIL, msg);
     }
     //div内容version4.3.0
     private void ProcessOperatingCarnivaRewardPracticeItemDetail1(C2858_PracticeGuildDetailRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_PRACTICEITEMDETAIL1, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_REWARD_PRACTICEITEMDETAIL1, msg);
     }
     //领取每日目标奖励返回
     private void ProcessOperatingCarnivaRewardPracticeReward(C2859_PracticeRewardRespMessage msg)
@@ -1006,18 +1006,18 @@ public  sealed class GameMainMarketAndOpertionManager
             AlertHelper.Text(msg.info, 3f);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_PRACTICE_REWARD_REACH, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_PRACTICE_REWARD_REACH, msg);
 
     }
     //连续登录领取
     private void ProcessOperatingTargetPanel2(C2860_MarketLoginTotalDetailRespMessage msg)
     {
         // The same reset-then-check order.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN))
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN))
             return;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_SIGN2, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_SIGN2, msg);
 
     }
     //连续登陆领取返回
@@ -1026,31 +1026,31 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.GET_TARGET, msg);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.SIGN, msg);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.RECHARGE_GET_AWARD, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.GET_TARGET, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.SIGN, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.RECHARGE_GET_AWARD, msg);
     }
     //部队充值
     private void ProcessOperatingDropMore(C2865_MarketDropMoreDetailRespMessage msg)
     {
         // Either list being open allows the panel. Otherwise the reply is dropped before any
         // reset.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_DROP_MORE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_DROP_MORE, msg);
     }
     //达标之路
     private void ProcessArmyRankPathPanel(C2869_ReachLevelRespMessage msg)
     {
         // Same rotation again. UI_REWARD_ARMY_RANK_PATH is the panel opened here, after UI_REWARD_DETAL
         // and UI_REWARD_PRACTICE are closed.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_PANEL))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_DETAL, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_PRACTICE, null);
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH, msg);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_DETAL, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_PRACTICE, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH, msg);
         }
 
     }
@@ -1059,10 +1059,10 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Item detail is forwarded only while the UI_REWARD_ARMY_RANK_PATH panel from the path handler is
         // open. Otherwise it is dropped.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.UI_REWARD_ARMY_RANK_PATH))
         {
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, (int)XBModuleDefine.DefineCarnival.CALL_REWARD_ARMY_RANK_ITEM, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, XBModuleDefine.DefineCarnival.CALL_REWARD_ARMY_RANK_ITEM, msg);
 
         }
 
@@ -1072,38 +1072,38 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // The currency update sits in the else of the gate, so it runs only when one of the lists
         // is open. The reset and open that follow are reached only in that case too.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
         else
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_TREASUREHUNT, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_TREASUREHUNT, msg);
     }
     //限时寻宝悬赏物
     private void ProcessLimitTreasureHuntGOODSITEM(C2872_XunBaoSelectPanelRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_TREASUREHUNTGOODS, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_TREASUREHUNTGOODS, msg);
     }
     //限时寻宝锁定悬赏
     private void ProcessLimitLockGOODSITEM(C2873_XunBaoSelectOpRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_LOCKGOODS, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_LOCKGOODS, msg);
     }
     //快速寻宝进入
     private void ProcessLimitXunBaoPrepare(C2874_XunBaoPrepareRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_PREPARE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_PREPARE, msg);
     }
     //寻宝完成面板确认
     private void ProcessLimitXunBaoDone(C2875_XunBaoDoneRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_DONE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_DONE, msg);
     }
 
 
@@ -1115,7 +1115,7 @@ public  sealed class GameMainMarketAndOpertionManager
         HelpData helpData = new HelpData();
         helpData.setTitle(ManualLangCommon.GetString(319));
         helpData.setDes(pMsg.desc);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, (int)XBModuleDefine.DefineHelp.UI_MAIN, helpData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, XBModuleDefine.DefineHelp.UI_MAIN, helpData);
     }
 
 
@@ -1124,27 +1124,27 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Like most limited-activity replies, this is dropped unless the regular or limited list
         // is open.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
         // Currency is called with null, as in the ranking and flop panels.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, null);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_NEW_RANKING, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_NEW_RANKING, msg);
     }
     //代币排行界面展示奖品信息
     private void ProcessRankingGoodsItem(C2881_TokenRankRewardInfoRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_RANKING_GOODSITEM, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_RANKING_GOODSITEM, msg);
     }
     //代币排行
     private void ProcessShopGoodsItem(C2891_MarketShopBuyRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FLASHhSALE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_FLASHhSALE, msg);
     }
 
     //幸运翻牌
@@ -1152,35 +1152,35 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Dropped unless a list is open, so a flop reply arriving after the list closes has no
         // effect.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, null);
 
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LUCKY_FLOP, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LUCKY_FLOP, msg);
     }
     //幸运翻牌随机
     private void ProcessFlopReset(C2886_FlopResetRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_FLOP_RESET, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_FLOP_RESET, msg);
     }
     //幸运翻牌确认
     private void ProcessFlopPrepare(C2887_FlopPrepareRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_FLOP_PREPARE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_FLOP_PREPARE, msg);
     }
     //幸运翻牌完成
     private void ProcessFlopDone(C2888_FlopDoneRespMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_FLOP_DONE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_FLOP_DONE, msg);
     }
 
     //限时商品抢购
@@ -1188,22 +1188,22 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Dropped unless a list is open. After that the timer, callback and currency are reset
         // before the panel opens.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_FLASHhSALE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_FLASHhSALE, msg);
     }
     
     //召唤石
     private void ProcessCallStonePanel(C2895_CallDetailRespMessage msg)
     {
         // No list check is made, so this panel opens whenever the reply arrives.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_CALL_STONE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_CALL_STONE, msg);
     }
     //召唤石领取条件奖励
     private void ProcessCallStoneAward(C2896_CallCondRewardRespMessage msg)
@@ -1211,7 +1211,7 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CALL_STONE_AWARD, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CALL_STONE_AWARD, msg);
     }
     //召唤石领取进度奖励
     private void ProcessCallStoneProgressAward(C2897_CallProgressRewardRespMessage msg)
@@ -1219,7 +1219,7 @@ public  sealed class GameMainMarketAndOpertionManager
         AlertHelper.Text(msg.info, 3f);
         if (msg.status != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CALL_STONE_PROGRESS_AWARD, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CALL_STONE_PROGRESS_AWARD, msg);
     }
 
     //新品商城
@@ -1227,12 +1227,12 @@ public  sealed class GameMainMarketAndOpertionManager
     {
         // Dropped unless a list is open. After that the timer, callback and currency are reset
         // before the panel opens.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN))
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.CLOSE_UI, null);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.UI_NEWS_Preferential, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.LIMIT_CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.REFRESH_INFO, msg.baseItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_NEWS_Preferential, msg);
     }
     //新品购买
     private void ProcessCallNewestBuy(C2901_NewestBuyRespMessage msg)
@@ -1241,7 +1241,7 @@ public  sealed class GameMainMarketAndOpertionManager
         // Success is read from result here as well.
         if (msg.result != 1)
             return;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, (int)XBModuleDefine.DefineOperating.OPERATING_NEWES_BUY, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.OPERATING_NEWES_BUY, msg);
     }
     //End
 }

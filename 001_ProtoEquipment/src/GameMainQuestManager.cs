@@ -238,13 +238,13 @@ public sealed class GameMainQuestManager
                         var msg = notification.GetData<C0591_QuestSecretPanelRespMessage>();
                         // The first secret-panel reply opens the secret UI. Later replies, while
                         // it is open, open the practice UI instead.
-                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.OpenQuestSecretUI))
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasureBox.MODULE_ID, XBModuleDefine.DefineTreasureBox.OpenQuestSecretUI))
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.OpenQuestSecretUI, msg);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasureBox.MODULE_ID, XBModuleDefine.DefineTreasureBox.OpenQuestSecretUI, msg);
                         }
                         else
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.OpenQuestSecretPracticeUI, msg);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasureBox.MODULE_ID, XBModuleDefine.DefineTreasureBox.OpenQuestSecretPracticeUI, msg);
                         }
                     }
                     break;
@@ -253,7 +253,7 @@ public sealed class GameMainQuestManager
                         var msg = notification.GetData<C0590_QuestSecretRefreshRespMessage>();
                         if (msg.success)
                         {
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.PracticeSecretRefresh, msg);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasureBox.MODULE_ID, XBModuleDefine.DefineTreasureBox.PracticeSecretRefresh, msg);
                         }
                         else
                         {
@@ -406,11 +406,11 @@ public sealed class GameMainQuestManager
         {
             Debug.Log(notify.failureInfo);
             AlertHelper.Text(notify.failureInfo);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
             return;
         }
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.OpenQuestSecretUI))
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.OpenQuestSecretUI);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasureBox.MODULE_ID, XBModuleDefine.DefineTreasureBox.OpenQuestSecretUI))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTreasureBox.MODULE_ID, XBModuleDefine.DefineTreasureBox.OpenQuestSecretUI);
         GameRolePlayer rolePlayer = RoleCharacter.GetInstance().RolePlayer;
         // The accepted quest is removed from the can-accept list and any earlier copy with the
         // same id is removed before it is added. Re-accepting therefore never leaves two entries.
@@ -430,8 +430,8 @@ public sealed class GameMainQuestManager
                 rolePlayer.questManager.JudgeUseGoodsQuest(notify.otherQuest[i], true);
             }
 
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_SIMPLE);
-		SteinModuleManager.GetInstance().OpenUI (XBModuleDefine.DefineQuest.MODULE_ID,(int)XBModuleDefine.DefineQuest.QUEST_Complete,string.Format("{0}_{1}",(int)QuestType.Common,notify.roleQuest.questBaseItem.effectId));
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE);
+		SteinModuleManager.GetInstance().OpenUI (XBModuleDefine.DefineQuest.MODULE_ID,XBModuleDefine.DefineQuest.QUEST_Complete,string.Format("{0}_{1}",(int)QuestType.Common,notify.roleQuest.questBaseItem.effectId));
 		
 		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID))
         {
@@ -482,7 +482,7 @@ public sealed class GameMainQuestManager
 
         rolePlayer.questManager.roleQuestUpdateInvoke(rolePlayer.questManager);
 
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
 
 
         // Only one follow-up runs after an accept. The order of priority is cutscene, then
@@ -493,14 +493,14 @@ public sealed class GameMainQuestManager
         }
         else if (!string.IsNullOrEmpty(notify.roleQuest.questBaseItem.acceptItem.picTitle))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
                 notify.roleQuest.questBaseItem.acceptItem);
         }
         else if (notify.roleQuest.questBaseItem.acceptItem.noticeItem != null)
         {
 			PlayerGuideManager.GetInstance().PlayAccpetQuestGuide(notify.roleQuest.questId);
-			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, 
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, 
                 notify.roleQuest.questBaseItem.acceptItem.noticeItem);
         }
         else
@@ -537,11 +537,11 @@ public sealed class GameMainQuestManager
                 }
                 if (notify.roleQuest.questBaseItem.type == (int)QuestType.GUILD)
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)XBModuleDefine.DefineUnion.UI_UNION_TASK, notify);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_TASK, notify);
                 }
 				if(notify.roleQuest.questBaseItem.type == (int)QuestType.relation)
 				{
-					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.OpenQuestSecretUIOnQuest, notify.roleQuest.questId);
+					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasureBox.MODULE_ID, XBModuleDefine.DefineTreasureBox.OpenQuestSecretUIOnQuest, notify.roleQuest.questId);
 				}
 			}
         }
@@ -588,7 +588,7 @@ public sealed class GameMainQuestManager
                             if (tempQuest.questBaseItem.type == (int)QuestType.COMMERCIAL)
                             {
                                 if (FunctionDataManager.GetInstance().IsOpen(FunctionDataManager.TASK_RUNSHOP))
-                                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.UI_Main, tempQuest.questBaseItem.type);
+                                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.UI_Main, tempQuest.questBaseItem.type);
                                 return;
                             }
                             else
@@ -646,13 +646,13 @@ public sealed class GameMainQuestManager
                     case 20://飞刀达人 关闭
                         if (tempQuest.state == (int)QuestState.COMPLETED)
                         {
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SET_FJDX, EnumFjdxStage.Close);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SET_FJDX, EnumFjdxStage.Close);
                         }
                         break;
                     case 5:
                         if (tempQuest.state == (int)QuestState.COMPLETED)
                         {
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.Opt_UpdateQuest, string.Format("{0}_{1}", tempQuest.questId, 1));
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.Opt_UpdateQuest, string.Format("{0}_{1}", tempQuest.questId, 1));
                             // This return skips the trailing refresh, but the same secret-task
                             // effect call is made here first.
                             return;
@@ -699,9 +699,9 @@ public sealed class GameMainQuestManager
         }
         // Mirrors the new state and first-condition progress into the open union-boss fight panel
         // so its quest list stays in sync.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID,(int)XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID,XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS))
         {
-            UnionResFightBOSSUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS) as UnionResFightBOSSUI;
+            UnionResFightBOSSUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS) as UnionResFightBOSSUI;
             for (int i = 0; i < ui.msg.questItems.Count; i++)
             {
                 if (ui.msg.questItems[i].questId == tempQuest.questId)
@@ -712,8 +712,8 @@ public sealed class GameMainQuestManager
             }
             ui.UpQuest(ui.msg);
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_UpdateQuest, tempQuest.questId);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.Opt_UpdateQuest, string.Format("{0}_{1}", tempQuest.questId, 1));
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_UpdateQuest, tempQuest.questId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.Opt_UpdateQuest, string.Format("{0}_{1}", tempQuest.questId, 1));
     }
 
 
@@ -725,8 +725,8 @@ public sealed class GameMainQuestManager
     protected IEnumerator DoTaskCameraDeliver(RoleQuestItem pQuest)
     {
         yield return new WaitForSeconds(1.5f);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, (int)XBModuleDefine.DefineSceneLoading.UI_MAIN);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, (int)XBModuleDefine.DefineSceneLoading.FINER_TOUCH_UI);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, XBModuleDefine.DefineSceneLoading.UI_MAIN);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, XBModuleDefine.DefineSceneLoading.FINER_TOUCH_UI);
 
         RoleCharacter.GetInstance().RolePlayer.questManager.SendDeliverQuest(pQuest.questId, pQuest.questBaseItem.type,false,0);
     }
@@ -805,7 +805,7 @@ public sealed class GameMainQuestManager
             RoleCharacter.GetInstance().RolePlayer.questManager.addCanAccepteQuest(notify.canAcceptQuestList[i], true);
         }
 
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
         // The update event is fired with null here, unlike other paths that pass the quest
         // manager.
         RoleCharacter.GetInstance().RolePlayer.questManager.roleQuestUpdateInvoke(null);
@@ -818,14 +818,14 @@ public sealed class GameMainQuestManager
         // Stores the new count for the quest type. The repeat-quest panel is refreshed only if it
         // is open.
         RoleCharacter.GetInstance().RolePlayer.questManager.UpdateBasicItem(notify.questType, notify.newValue);
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.UI_Main))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.UI_Main))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_UpdateQuestCount, notify.questType);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_UpdateQuestCount, notify.questType);
         }
     }
     void ProcessOpenSumPanelQuest(C0450_QuestOpenPanelNotifyMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int) XBModuleDefine.DefineSumQuest.UI_Main, resp.questType);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.UI_Main, resp.questType);
     }
     void ProcessSumQuestRoleAccept(C0451_QuestRepeatPanelRespMessage notify)
     {
@@ -845,15 +845,15 @@ public sealed class GameMainQuestManager
         RoleCharacter.GetInstance().RolePlayer.questManager.RemoveQuestById(notify.item.questId);
         RoleCharacter.GetInstance().RolePlayer.questManager.addCanAccepteQuest(notify.item, false);
 
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.UI_Main))
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_QuestResp, notify);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.UI_Main))
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_QuestResp, notify);
         if (notify.item != null)
         {
             // The secret-task effect plays only when the re-offered quest is the same one that was
             // dropped.
             if (notify.questId == notify.item.questId)
             {
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.Opt_UpdateQuest, string.Format("{0}_{1}", notify.item.questId, 1));
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.Opt_UpdateQuest, string.Format("{0}_{1}", notify.item.questId, 1));
             }
         }
     }
@@ -864,11 +864,11 @@ public sealed class GameMainQuestManager
         // refreshed.
         if (resp.openChest)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_OpenBoxAnim,null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_OpenBoxAnim,null);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_RefreshLuckValue, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_RefreshLuckValue, null);
         }
     }
     void ProcessBusinessHelpOther(C0597_QuestBusinessHelpRespMessage resp)
@@ -880,7 +880,7 @@ public sealed class GameMainQuestManager
         }
         // After helping another player, the gold-order panel is re-requested from the server if it
         // is open, so it shows fresh data.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_QUEST))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID, XBModuleDefine.DefineGoldOrder.UI_QUEST))
         {
             C1638_GoldOrderQuestPanelReqMessage msg = new C1638_GoldOrderQuestPanelReqMessage()
             {
@@ -891,12 +891,12 @@ public sealed class GameMainQuestManager
             GameServerHelper.GetInstance().SendMessage(_n);
         }
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_BussinesHelpOtherBack, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_BussinesHelpOtherBack, resp);
 
     }
     void ProcessBusinessRewardData(C0592_QuestBusinessRewardNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_LoopRewardDataUpdate, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_LoopRewardDataUpdate, notify);
 
     }
     void ProcessBusinessRewardBack(C0594_QuestBusinessRewardRespMessage resp)
@@ -906,7 +906,7 @@ public sealed class GameMainQuestManager
             AlertHelper.Text(resp.failureInfo);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_LoopRewardBack);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_LoopRewardBack);
 
     }
     void ProcessBusinessAskHelp(C0596_QuestBusinessRecourseRespMessage resp)
@@ -916,24 +916,24 @@ public sealed class GameMainQuestManager
             AlertHelper.Text(resp.failureInfo);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_BussinesAskHelpBack, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_BussinesAskHelpBack, resp);
     }
     void ProcessBusinessHelp(C0598_QuestBusinessHelpPanelRespMessage resp)
     {
         if (resp.force)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.UI_Main, resp);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.UI_Main, resp);
         }
         else
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_BussinesHelpPanel, resp);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_BussinesHelpPanel, resp);
     }
     void ProcessBusinessDataBack(C0599_QuestBusinessDataRespMessage resp)
     {
-        SumQuestUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.UI_Main) as SumQuestUI;
+        SumQuestUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.UI_Main) as SumQuestUI;
         // Trade data is shown only while the repeat-quest panel is open on the gold-order tab.
         // Otherwise it is dropped.
         if (ui == null || ui.curTpyeClick != (int)QuestType.GOLD_ORDER) return;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.UI_LoopShop, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.UI_LoopShop, resp);
     }
     //放弃任务
     void ProcessQuestGiveUp(C0453_QuestGiveUpRespMessage resp)
@@ -943,7 +943,7 @@ public sealed class GameMainQuestManager
         RoleQuestItem item = RoleCharacter.GetInstance().RolePlayer.questManager.FindQuestById(resp.questId);
         if (item.questBaseItem.type == (int)QuestType.relation)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasureBox.MODULE_ID, (int)XBModuleDefine.DefineTreasureBox.CancelXuanshang, resp);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasureBox.MODULE_ID, XBModuleDefine.DefineTreasureBox.CancelXuanshang, resp);
         }
         RoleCharacter.GetInstance().RolePlayer.questManager.RemoveQuestById(resp.questId);
         
@@ -962,14 +962,14 @@ public sealed class GameMainQuestManager
         if (!notify.success)
         {
             AlertHelper.Text(notify.failureInfo);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
             return;
         }
         // In the union-boss panel, the handed-in quest is set to state 4. When a follow-up quest
         // is offered, it is set to state 3.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionResFight.MODULE_ID, XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS))
         {
-            UnionResFightBOSSUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, (int)XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS) as UnionResFightBOSSUI;
+            UnionResFightBOSSUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionResFight.MODULE_ID, XBModuleDefine.DefineUnionResFight.UI_FIGHT_BOSS) as UnionResFightBOSSUI;
             for (int i = 0; i < ui.msg.questItems.Count; i++)
             {
                 if (notify.quest != null)
@@ -1015,7 +1015,7 @@ public sealed class GameMainQuestManager
             if (curItem.questBaseItem.type == (int)QuestType.COMMERCIAL)
             {
                 mePlayer.questManager.SetQuestState(notify.questId, (int)QuestState.Deliver);
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_DeliverLoopQuest, notify.questId);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_DeliverLoopQuest, notify.questId);
                 return;
             }
             
@@ -1041,31 +1041,31 @@ public sealed class GameMainQuestManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
         }
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_SIMPLE);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE);
 
         mePlayer.questManager.roleQuestUpdateInvoke(mePlayer.questManager);
 
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int) XBModuleDefine.DefineSumQuest.UI_Main))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.UI_Main))
         {
             if(notify.quest!=null)
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_DeliverQuest, notify.quest.type);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_DeliverQuest, notify.quest.type);
             else
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, (int)XBModuleDefine.DefineSumQuest.Opt_DeliverQuest, curItem.questBaseItem.type);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_DeliverQuest, curItem.questBaseItem.type);
         }
 
         // A hand-in guide or an open interaction panel takes priority. Only the NPC panel is
         // closed and nothing is auto-pathed.
         if (PlayerGuideManager.GetInstance().PlayDeliverQuestGuide(curQuestId) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
         }
         else
         {
             if (notify.quest == null)
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
                 // With no follow-up quest, the first extra quest, if any, is auto-pathed.
                 // Non-leaders follow instead when it is a mail quest.
                 if (notify.otherQuest.Count > 0)
@@ -1088,14 +1088,14 @@ public sealed class GameMainQuestManager
                 && notify.quest.type != (int)QuestType.Branch
                 && notify.quest.type != 7)
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
                 return;
             }
 
             // No automatic chaining happens inside copy-logic scenes.
             if (SteinSceneManager.GetInstance().sceneType == SceneType.CopyLogic)
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
                 return;
             }
 
@@ -1106,28 +1106,28 @@ public sealed class GameMainQuestManager
                 if (notify.quest.acceptItem.call)
                 {
                     mePlayer.questManager.curQuestId = notify.quest.questId;
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
                         mePlayer.questManager);
                 }
                 else
                 {
                     mePlayer.questManager.sendAcceptQuestMessage(notify.quest.questId);
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
                     if (curItem.questBaseItem.submitItem.movieId != 0)
                     {
                         CinemaManager.instance.Execute(curItem.questBaseItem.submitItem.movieId);
                     }
                     else if (!string.IsNullOrEmpty(curItem.questBaseItem.submitItem.picTitle))
                     {
-                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
                             curItem.questBaseItem.submitItem);
-                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
                     }
                     else if (curItem.questBaseItem.submitItem.noticeItem != null)
                     {
-                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
-                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
                             curItem.questBaseItem.submitItem.noticeItem);
                     }
                 }
@@ -1139,7 +1139,7 @@ public sealed class GameMainQuestManager
                 if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID)
                     || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID))
                 {
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
                     return;
                 }
 
@@ -1151,14 +1151,14 @@ public sealed class GameMainQuestManager
                 }
                 else if (!string.IsNullOrEmpty(curItem.questBaseItem.submitItem.picTitle))
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
                         curItem.questBaseItem.submitItem);
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
                 }
                 else if (curItem.questBaseItem.submitItem.noticeItem != null)
                 {
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD,
                         curItem.questBaseItem.submitItem.noticeItem);
                 }
                 else
@@ -1169,7 +1169,7 @@ public sealed class GameMainQuestManager
                     bool judge = mePlayer.questManager.GetQuestNpc(mePlayer.Character.GetTransform.position, notify.quest.questId, notify.quest.acceptItem.npcId);
                     if (!judge)
                     {
-                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
                         mePlayer.questManager.ProcessQuest(notify.quest.questId);
                     }
                 }
@@ -1230,7 +1230,7 @@ public sealed class GameMainQuestManager
     void ProcessNPCFunction(C0447_NpcFunctionDataListRespMessage msgback)
     {
         // Ignored while the accept panel is already open, so it is not reopened on top of itself.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk))
             return;
         ASteinCharacterBase t = SteinCharacterManager.GetInstance().FindCharacter((int)XBActorType.Npc, msgback.npcId.ToString());
         if (t == null)
@@ -1242,7 +1242,7 @@ public sealed class GameMainQuestManager
         // arrive after the player has walked off are dropped.
         if (CommonTools.IsArrive(t.GetTransform.position, RoleCharacter.GetInstance().GetTransform.position, 2.0f, (t.CharacterModel as XBActor).Radius))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk, msgback);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk, msgback);
         }
     }
 
@@ -1251,17 +1251,17 @@ public sealed class GameMainQuestManager
 
     void ProcessTaskArchievePanel(C1780_GamePlayNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_SHOW, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_SHOW, msg);
     }
 
     void ProcessTaskArchieveUpdate(C1781_GamePlayModifyNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_UPDATE, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_UPDATE, msg);
     }
 
     void ProcessTaskArchieveClose(C1782_GamePlayRemoveNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_CLOSE, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_CLOSE, null);
     }
 
     void ProcessTaskArchieveReceive(C1783_GamePlayReceiveRespMessage msg)

@@ -233,15 +233,15 @@ public sealed class GameMainSocialManager
                         // With no infoItem, the friend main panel is made sure to be open before
                         // space view 1 opens on top of it. With an infoItem, only space view 2
                         // opens.
-                        if (!SteinModuleManager.GetInstance().IsOpen((int) XBModuleDefine.DefineFriend.MODULE_ID, 0))
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
                             SteinModuleManager.GetInstance()
-                                .OpenUI((int) XBModuleDefine.DefineFriend.MODULE_ID, 0);
-                        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineZone.MODULE_ID,
+                                .OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID,
                             1, c1205);
                     }
                     else
                     {
-                        SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineZone.MODULE_ID,
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID,
                             2, c1205);
                     }
                     break;
@@ -249,7 +249,7 @@ public sealed class GameMainSocialManager
                 case 1206:
                     C1206_FriendZoneGiftRecordRespMessage c1206 =
                         notification.GetData<C1206_FriendZoneGiftRecordRespMessage>();
-                    SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineZone.MODULE_ID,
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID,
                         4, c1206);
                     break;
 
@@ -261,7 +261,7 @@ public sealed class GameMainSocialManager
                     break;
                 case 1198:
                     C1198_FriendZoneCharmRankRespMessage c1198 = notification.GetData<C1198_FriendZoneCharmRankRespMessage>();
-                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineRedEnvalope.MODULE_ID,
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRedEnvalope.MODULE_ID,
                         7, c1198);
                     break;
                 case 1197:
@@ -334,20 +334,20 @@ public sealed class GameMainSocialManager
         FriendManager.GetInstance().mType1 = notify.typeItems[0];
         FriendManager.GetInstance().mType2 = notify.typeItems[1];
         //打开好友主面板
-        if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 0);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0);
         }
 
         // The first response opens view 1 with the data; later responses refresh the open view
         // through call 2 instead of opening it again.
-        if (!SteinModuleManager.GetInstance().IsOpen((int) XBModuleDefine.DefineFriend.MODULE_ID, 1))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineFriend.MODULE_ID, 1, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 1, notify);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineFriend.MODULE_ID, 2, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 2, notify);
         }
 
         //打开好友界面后，请求聊天系统离线记录
@@ -371,7 +371,7 @@ public sealed class GameMainSocialManager
         {
             // 查找{0}个好友
             AlertHelper.Text(string.Format(ManualLangCommon.GetString(1028), notify.items.Count), 3.0f);
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 0, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 0, notify);
         }
     }
 
@@ -382,7 +382,7 @@ public sealed class GameMainSocialManager
         // either way.
         if (notify.roleIds != null && notify.roleIds.Count > 0)
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 1, notify.roleIds);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 1, notify.roleIds);
         }
     }
 
@@ -392,7 +392,7 @@ public sealed class GameMainSocialManager
         if (notify.agree)
         {
             // 刷新好友面板数据
-            if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 1))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
             {
                 C1201_FriendPanelReqMessage reqMsg = new C1201_FriendPanelReqMessage();
                 var msg = GameServerHelper.GetInstance().GetMessage(1201);
@@ -417,7 +417,7 @@ public sealed class GameMainSocialManager
         AlertHelper.Text(notify.success ? ManualLangCommon.GetString(360013) : notify.info, 3.0f);
         if (notify.success)
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 4, notify.roleId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 4, notify.roleId);
         }
     }
 
@@ -438,7 +438,7 @@ public sealed class GameMainSocialManager
         if (notify.success)
         {
             //删除finish
-            SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineFriend.MODULE_ID, 4, notify.roleId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 4, notify.roleId);
             // The teammate relation is updated together with the friend view, so the team list
             // does not keep the removed friend's old relation.
             TeamlistManager.GetInstance().UpdateTeammateRelation(notify.roleId, -2);
@@ -482,30 +482,30 @@ public sealed class GameMainSocialManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 6, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 6, notify);
         }
     }
 
     private void ProcessFriendValueChangeMsg(C1213_FriendValueChangeNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 5, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 5, notify);
     }
 
     private void ProcessGiftPanel(C1215_FriendGiftPanelRespMessage msg)
     {
         FriendManager.GetInstance().mMsg1215 = msg;
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 5);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 5);
     }
 
     private void ProcessGiftNotify(C1216_FriendSendGiftNotifyMessage msg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 8))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 8))
         {
             // The gift notice view is closed first so that reopening it rebuilds the view with
             // this message instead of keeping the old one.
-            SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 8);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 8);
         }
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 8, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 8, msg);
     }
 
     //PD 特有的邀请面板
@@ -513,9 +513,9 @@ public sealed class GameMainSocialManager
     {
         // The invite panel opens only on top of an open friend main panel; otherwise the response
         // is dropped.
-        if (SteinModuleManager.GetInstance().IsOpen((int) XBModuleDefine.DefineFriend.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 22, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 22, pMsg);
         }
     }
 
@@ -530,9 +530,9 @@ public sealed class GameMainSocialManager
         }
         else
         {
-            if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 22))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 22))
             {
-                SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 51, pMsg);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 51, pMsg);
             }
         }
     }
@@ -548,16 +548,16 @@ public sealed class GameMainSocialManager
         }
         else
         {
-            if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 22))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 22))
             {
-                SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 52, pMsg);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 52, pMsg);
             }
         }
     }
 
     private void ProcessFriendAttriPanel(C1217_FriendAttributeRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 19, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 19, msg);
     }
 
     private void ProcessFriendRelationRelieve(C1219_FriendRelationNotifyMessage msg)
@@ -566,7 +566,7 @@ public sealed class GameMainSocialManager
         // throws before the UI or the teammate relation is updated.
         FriendManager.GetInstance().mType1 = msg.item.items[0];
         FriendManager.GetInstance().mType2 = msg.item.items[1];
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 16, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 16, msg);
         // int.Parse throws on a non-numeric roleId. The friend view has already been called by
         // then, so only the teammate relation update is lost.
         TeamlistManager.GetInstance().UpdateTeammateRelation(int.Parse(msg.roleId), msg.item.relationType);
@@ -580,7 +580,7 @@ public sealed class GameMainSocialManager
             AlertHelper.Text(pMsg.info, 3.0f);
         if (pMsg.result == 1)
         {
-            SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineFriend.MODULE_ID, 45, pMsg.friendRoleId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 45, pMsg.friendRoleId);
             // Platform types 1 and 2 differ only in the dialog text. Any other platform type gets
             // the friend list update but no share prompt.
             if (SDKConnecterRoot.sPlatformType == 1)
@@ -605,25 +605,25 @@ public sealed class GameMainSocialManager
         // The receive result is always forwarded, with or without an info text.
         if(!string.IsNullOrEmpty(pMsg.info))
             AlertHelper.Text(pMsg.info, 3.0f);
-        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineFriend.MODULE_ID, 46, pMsg.friendRoleId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 46, pMsg.friendRoleId);
     }
 
     //SDK推荐游戏好友
     private void ProcessFriendSDKFriend(C1196_FriendPlayFriendsRespMessage pMsg)
     {
         // Views 9 for play friends and new friends open only while the friend main panel is open.
-        if (SteinModuleManager.GetInstance().IsOpen((int) XBModuleDefine.DefineFriend.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineFriend.MODULE_ID, 9, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 9, pMsg);
         }
     }
 
     //SDK推荐新好友
     private void ProcessFriendSDKNewFriend(C1193_FriendInviteNewFriendsRespMessage pMsg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen((int) XBModuleDefine.DefineFriend.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().OpenUI((int) XBModuleDefine.DefineFriend.MODULE_ID, 9, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 9, pMsg);
         }
     }
 
@@ -634,19 +634,19 @@ public sealed class GameMainSocialManager
     private void ProcessMailItemListRespMessage(C1001_MailListRespMessage notify)
     {
         // 打开邮箱界面
-        if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
         {
             // The "mail" argument is used only when the main panel is opened here; the list is
             // forwarded through call 41 in both cases.
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 0, "mail");
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "mail");
         }
 
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 41, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 41, notify);
     }
 
     private void ProcessMailInfoRespMessage(C1002_MailInfoRespMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 42, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 42, notify);
     }
 
     private void ProcessMailDeleteRespMessage(C1003_MailDelRespMessage notify)
@@ -655,7 +655,7 @@ public sealed class GameMainSocialManager
         if (notify.mailIds.Count > 0)
         {
             AlertHelper.Text(ManualLangCommon.GetString(290004), 3.0f);
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 43, notify.mailIds);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 43, notify.mailIds);
         }
     }
 
@@ -665,7 +665,7 @@ public sealed class GameMainSocialManager
         if (notify.mailIds.Count != 0)
         {
             AlertHelper.Text(ManualLangCommon.GetString(290001), 3.0f);
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 44, notify.mailIds);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 44, notify.mailIds);
         }
     }
 
@@ -692,13 +692,13 @@ public sealed class GameMainSocialManager
     private void ProcessEnemyPanelMessage(C1220_EnemyPanelRespMessage pMsg)
     {
         //打开仇人界面
-        if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
         {
             // The "enemy" argument is used only when the main panel is opened here; the data
             // always goes through call 7.
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 0, "enemy");
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "enemy");
         }
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 7, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 7, pMsg);
     }
 
     private void ProcessEnemySendWantedMessage(C1222_EnemyIssueWantedRespMessage pMsg)
@@ -711,7 +711,7 @@ public sealed class GameMainSocialManager
         }
         if (pMsg.status == 1)
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 8, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 8, pMsg);
         }
     }
 
@@ -726,25 +726,25 @@ public sealed class GameMainSocialManager
         if (pMsg.status == 1)
         {
             // close 搜索栏，仇人面板，邮箱
-            if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 6))
-                SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 6);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 6))
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 6);
 
 
-            if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 7))
-                SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 7);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 7))
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 7);
 
 
-            if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 1))
-                SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 1);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 1);
 
-            if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 0))
-                SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 0);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 0);
         }
     }
 
     private void ProcessEnemyWantedPanelMessage(C1223_EnemyWantedPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 7, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 7, pMsg);
     }
 
     private void ProcessEnemyRemoveMessage(C1224_EnemyRemoveRespMessage pMsg)
@@ -758,7 +758,7 @@ public sealed class GameMainSocialManager
 
         if (pMsg.status == 1)
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 9, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 9, pMsg);
         }
     }
     #endregion
@@ -777,11 +777,11 @@ public sealed class GameMainSocialManager
         // call 31.
         if (msg.type == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 15, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 15, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 31, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 31, msg);
         }
     }
 
@@ -792,7 +792,7 @@ public sealed class GameMainSocialManager
         if (!msg.agree)
             return;
         // The panel data is requested again only while view 15 is open.
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 15))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 15))
         {
             MasterManager.GetInstance().SendPanelMessage(1);
         }
@@ -819,20 +819,20 @@ public sealed class GameMainSocialManager
             return;
         }
 
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 35, msg.roleId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 35, msg.roleId);
     }
 
     private void ProcessMasterList(C2945_MasterApprenticeListRespMessage msg)
     {
         // The first list response opens view 16; later ones refresh it through call 30.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineFriend.MODULE_ID, 16))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 16))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFriend.MODULE_ID, 16, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 16, msg);
 
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 30, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 30, msg);
         }
     }
 
@@ -856,7 +856,7 @@ public sealed class GameMainSocialManager
             return;
         }
 
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineFriend.MODULE_ID, 34, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 34, msg);
 
     }
 
@@ -873,13 +873,13 @@ public sealed class GameMainSocialManager
     {
         // Opens the rank view on the first response and refreshes it through call 0 while it is
         // open.
-        if (!SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineLeaderBoard.MODULE_ID, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineLeaderBoard.MODULE_ID, 0, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 0, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineLeaderBoard.MODULE_ID, 0, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 0, msg);
         }
 
     }
@@ -890,7 +890,7 @@ public sealed class GameMainSocialManager
     /// <param name="msg"></param>
     private void ProcessRankDetail(C0811_RankDetailsRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineLeaderBoard.MODULE_ID, 3, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 3, msg);
     }
 
     /// <summary>
@@ -900,7 +900,7 @@ public sealed class GameMainSocialManager
     private void ProcessMySelfRank(C0812_RankMyselfRespMessage msg)
     {
 
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineLeaderBoard.MODULE_ID, 5, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 5, msg);
     }
 
     /// <summary>
@@ -909,7 +909,7 @@ public sealed class GameMainSocialManager
     /// <param name="msg"></param>
     private void ProcessRankDetail_Two(C0813_RankRoleDetailsRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineLeaderBoard.MODULE_ID, 30, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 30, msg);
     }
     #endregion
 
@@ -919,27 +919,27 @@ public sealed class GameMainSocialManager
     {
         // The tower panel is closed and reopened so that it always shows the data in this
         // response.
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineHeartTower.MODULE_ID, 0))
-            SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineHeartTower.MODULE_ID, 0);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineHeartTower.MODULE_ID, 0))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineHeartTower.MODULE_ID, 0);
 
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHeartTower.MODULE_ID, 0, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHeartTower.MODULE_ID, 0, msg);
     }
     private void ProcessHeartTowerResultPanel(C1533_ClimbTeamRewardNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHeartTower.MODULE_ID, 1, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHeartTower.MODULE_ID, 1, msg);
     }
 
     private void ProcessHeartTowerStageInfoNotify(C1536_ClimbTeamLayerInfoNotifyMessage msg)
     {
         // The result panel is closed before the new layer's time and title reach the battle view.
-        if (SteinModuleManager.GetInstance().IsOpen((int)XBModuleDefine.DefineHeartTower.MODULE_ID, 1))
-            SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineHeartTower.MODULE_ID, 1);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineHeartTower.MODULE_ID, 1))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineHeartTower.MODULE_ID, 1);
 
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, 63, msg.time);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 63, msg.time);
         // For example, with curLayer 5 the title is the scene name, two spaces, "5", then text
         // 808.
         string str = SteinSceneManager.GetInstance().CurSceneName + "  " + msg.curLayer + ManualLangCommon.GetString(808);
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, 27, str);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 27, str);
     }
 
     private void ProcessHeartTowerEntryNotify(C1537_ClimbTeamEntryNotifyMessage notify)

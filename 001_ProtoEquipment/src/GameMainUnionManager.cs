@@ -507,8 +507,8 @@ public sealed class GameMainUnionManager
         {
             // The HALL and YUANLIN level-up panels open only when canLevelUp is set. Other
             // building ids update the cache and funds without a panel.
-            if (notify.buildItem.buildId == (int)BuildID.HALL && notify.canLevelUp) SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)XBModuleDefine.DefineUnion.UI_MAIN, notify);
-            if (notify.buildItem.buildId == (int)BuildID.YUANLIN && notify.canLevelUp) SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)XBModuleDefine.DefineUnion.UI_MAIN, notify);
+            if (notify.buildItem.buildId == (int)BuildID.HALL && notify.canLevelUp) SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN, notify);
+            if (notify.buildItem.buildId == (int)BuildID.YUANLIN && notify.canLevelUp) SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN, notify);
 
             // Replaces the cached entry for this building and stores the funds that came with it.
             UnionInfoManager.GetInstance().builditems[notify.buildItem.buildId] = notify.buildItem;
@@ -566,7 +566,7 @@ public sealed class GameMainUnionManager
         // msg.info is shown before this check, so it appears on both outcomes.
         if (msg.status == 1) return; //如果状态1就是失败不执行下面
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)XBModuleDefine.DefineUnion.SET_AUTO_AGREE, msg.open);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.SET_AUTO_AGREE, msg.open);
     }
 
     //回复公会信息
@@ -852,7 +852,7 @@ public sealed class GameMainUnionManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, (int)XBModuleDefine.DefineUnion.UI_UNION_TASK, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_TASK, notify);
         }
     }
 
@@ -1162,7 +1162,7 @@ public sealed class GameMainUnionManager
         {
             SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_BET_UI);
             // The success call gets the whole reply.
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)XBModuleDefine.DefineUnionFight.OP_BET_STATE_CHANGE, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.OP_BET_STATE_CHANGE, pMsg);
         }
         //投注失败的情况
         if (pMsg.info.Length > 1)
@@ -1195,7 +1195,7 @@ public sealed class GameMainUnionManager
     }
     void ProcessUnionFightStateNotify(ProtoGuildWar.C0785_GuildWarNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)XBModuleDefine.DefineUnionFight.OP_BATTLE_STATE_CHANGE, pMsg);        
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.OP_BATTLE_STATE_CHANGE, pMsg);        
     }
     void ProcessUnionFightEnterNotify(ProtoGuildWar.C0786_GuildWarEnterNotifyMessage pMsg)
     {
@@ -1231,11 +1231,11 @@ public sealed class GameMainUnionManager
     }
     void ProcessUnionFightTimer(ProtoGuildWar.C0787_GuildWarTimeNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)XBModuleDefine.DefineUnionFight.OP_BATTLE_TIMER, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.OP_BATTLE_TIMER, pMsg);
     }
     void ProcessUnionFightFlag(ProtoGuildWar.C0788_GuildWarBannerNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, (int)XBModuleDefine.DefineUnionFight.OP_FLAG_STATE, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.OP_FLAG_STATE, pMsg);
     }
     void ProcessUnionFightHelp(ProtoGuildWar.C0790_GuildWarDescRespMessage pMsg)
     {
@@ -1279,7 +1279,7 @@ public sealed class GameMainUnionManager
     }
     void ProcessUnionCityFightBattleButtons(ProtoGuildBattle.C1821_GuildBattleButtonRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.REFRESH_BATTLEBUTTONS, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.REFRESH_BATTLEBUTTONS, msg);
     }
     void ProcessUnionCityFightDeclare(ProtoGuildBattle.C1822_GuildBattleDeclareRespMessage msg)
     {
@@ -1307,12 +1307,12 @@ public sealed class GameMainUnionManager
         else
         {
             // The whole reply is forwarded.
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.REFRESH_REPAIR, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.REFRESH_REPAIR, msg);
         }
     }
     void ProcessUnionCityFightBattleInfo(ProtoGuildBattle.C1825_GuildBattleInfoNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.UI_BATTLE, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.UI_BATTLE, msg);
     }
     /// <summary>
     /// Shared by C1826, C1827 and C1828, so the parameter is object. The hint popup is opened
@@ -1323,21 +1323,21 @@ public sealed class GameMainUnionManager
     void ProcessUnionCityFightShowHint(object msg)
     {
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.UI_HINT))
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.SHOW_HINT, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.SHOW_HINT, msg);
         else
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.UI_HINT, msg);
 
         ProtoGuildBattle.C1826_GuildBattlePillarNotifyMessage msg1 = msg as ProtoGuildBattle.C1826_GuildBattlePillarNotifyMessage;
         if (msg1 != null)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.REFRESH_PILLARINFO, msg1);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.REFRESH_PILLARINFO, msg1);
         }
     }
     void ProcessUnionCityFightResult(ProtoGuildBattle.C1830_GuildBattleResultNotifyMessage msg)
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.UI_RESULT))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.UI_RESULT))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.UI_RESULT, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.UI_RESULT, msg);
         }
     }
     void ProcessUnionCityFightGetReward(ProtoGuildBattle.C1831_GuildBattleRewardRespMessage msg)
@@ -1345,7 +1345,7 @@ public sealed class GameMainUnionManager
         // type 1 marks the reward button as taken. Other types show the server's text.
         if (1 == msg.type)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, (int)XBModuleDefine.DefineUnionCityFight.GET_REWARD, null);            
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionCityFight.MODULE_ID, XBModuleDefine.DefineUnionCityFight.GET_REWARD, null);            
         }
         else
         {
@@ -1374,7 +1374,7 @@ public sealed class GameMainUnionManager
     void ProcessUnionSoulRefreshData(ProtoGuildTower.C1303_GuildTowerRankNotifyMessage msg)
     {
         // The tower rank update only refreshes the module and opens no page.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionSoul.MODULE_ID, (int)XBModuleDefine.DefineUnionSoul.REFRESH_DATA, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnionSoul.MODULE_ID, XBModuleDefine.DefineUnionSoul.REFRESH_DATA, msg);
     }
     void ProcessUnionSoulResult(ProtoGuildTower.C1304_GuildTowerResultNotifyMessage msg)
     {

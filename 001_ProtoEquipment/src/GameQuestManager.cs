@@ -450,13 +450,13 @@ public class GameQuestManager
                     ShowOrHideNpcCharacterHud(RoleCharacter.GetInstance(), false);
                 }
                 character.AnimReset();
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
                 RoleCharacter.GetInstance().FaceTo(character.GetTransform.position);
                 character.FaceTo(RoleCharacter.GetInstance().GetTransform.position);
             break;
             // Any other state closes the quest panel instead of opening it.
             default:
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
             break;
         }
     }
@@ -510,9 +510,9 @@ public class GameQuestManager
                     NpcFunctionType type = actor.npcFunctionType;
                     if (type == NpcFunctionType.WIDGET_LIFE)
                     {
-                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk))
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk))
                         {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk);
                         }
                         if (ShowOrHideNpcCharacterHud != null)
                         {
@@ -786,7 +786,7 @@ public class GameQuestManager
         {
             curSelectNpcCharacter = null;
             curQuestId = roleQuest.questId;
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
             return;
         }
 
@@ -826,13 +826,13 @@ public class GameQuestManager
             {
                 Debug.Log("没有此npc的数据" + npcid);
                 curQuestId = roleQuest.questId;
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
                 return;
             }
             if ( CommonTools.IsArrive ( new Vector3 ( _npcSpriteViewData.mapX, 0, _npcSpriteViewData.mapZ ), RoleCharacter.GetInstance ().GetTransform.position, 2, 0 ) == true )
             {
                 curQuestId = roleQuest.questId;
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
                 return;
             }
 
@@ -1081,7 +1081,7 @@ public class GameQuestManager
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, (int)XBModuleDefine.DefineSmallMap.UI_WorldMap);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_WorldMap);
                 }
                 break;
             case (int)QuestCondType.HELP_NPC_KILL:
@@ -1177,7 +1177,7 @@ public class GameQuestManager
                 GameServerHelper.GetInstance().SendMessage(msgGrade);
                 break;
             case (int)QuestCondType.ACHIEVE_VIEW:
-                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Achieve, _item.value);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Achieve, _item.value);
                 break;
             case (int)QuestCondType.LIFESKILL:               //生活技能
                 switch (_item.value)
@@ -1198,7 +1198,7 @@ public class GameQuestManager
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.UI_RoleBag, (int)BackpackTabEnum.tpTab);
                         break;
                     case 8:
-                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineLifeSkill.MODULE_ID, (int)XBModuleDefine.DefineLifeSkill.UI_BG, "1");
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLifeSkill.MODULE_ID, XBModuleDefine.DefineLifeSkill.UI_BG, "1");
                         break;
                 }
                 break;
@@ -1235,7 +1235,7 @@ public class GameQuestManager
                         SteinModuleManager.GetInstance().OpenUI(11, 0, 4);
                         break;
                     case 8:     //静心问答
-                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAnswer.MODULE_ID, (int)XBModuleDefine.DefineAnswer.UI_MAIN);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_MAIN);
                         Notification seanceNotification = GameServerHelper.GetInstance().GetMessage((int)ProtoCommon.UserShowCmd.SEANCE_PANEL);
                         C0870_SeancePanelReqMessage seanceMsg = new ProtoSeance.C0870_SeancePanelReqMessage();
                         (seanceNotification as IMessage).SetData(seanceMsg);
@@ -1260,7 +1260,7 @@ public class GameQuestManager
                         }
                         break;
                     case 12:
-                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineSoul.MODULE_ID, (int)XBModuleDefine.DefineSoul.UI_BOOK);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_BOOK);
                         break;
                     case 14:
                         if (FellowManager.GetInst().mFellowList.Find(o => o.active) != null)
@@ -1273,7 +1273,7 @@ public class GameQuestManager
                         }
                         break;
                     case 15:
-                        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAsynchronousArena.MODULE_ID, (int)XBModuleDefine.DefineAsynchronousArena.UI_MAIN);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, XBModuleDefine.DefineAsynchronousArena.UI_MAIN);
                         break;
                     case 16:
                         Notification transitNotification = GameServerHelper.GetInstance().GetMessage((int)UserShowCmd.TRANSIT);
@@ -1431,7 +1431,7 @@ public class GameQuestManager
                 RoleCharacter.GetInstance().AutoGotoPos(cameraSession);
                 break;
             case (int)QuestCondType.LINGTIAN_COMPOSE_SEED:       //灵田配种
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, (int)XBModuleDefine.DefineUnion.UI_MAIN, roleQuest.questBaseItem.questId);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN, roleQuest.questBaseItem.questId);
                 break;
             case (int)QuestCondType.GOTO_ACTIVE_ORGAN:
 
@@ -1492,7 +1492,7 @@ public class GameQuestManager
             case (int)QuestCondType.STUDYCORE_SHARE:
                 break;
             case (int)QuestCondType.BUILD_RELATION_OPEN:
-                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineFriend.MODULE_ID, (int)XBModuleDefine.DefineFriend.UI_MAIN, "master");
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN, "master");
                 break;
             case (int)QuestCondType.CHAT_FRIEND:
             case (int)QuestCondType.CHAT_WORLD:
@@ -1529,7 +1529,7 @@ public class GameQuestManager
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN, 1);
                 break;
             case (int)QuestCondType.MARKET_LOOK:
-                SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineAuction.MOUDLE_ID, (int)XBModuleDefine.DefineAuction.UI_ActionMainUI, (int)MarketPanelType.Shop);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_ActionMainUI, (int)MarketPanelType.Shop);
                 break;
             case (int)QuestCondType.NEWGIFT_SHOW:
             // Unlisted condition types fall back to the help request, the same message sent for
@@ -1649,7 +1649,7 @@ public class GameQuestManager
         {
             curSelectNpcCharacter = null;
             curQuestId = roleQuest.questId;
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
             return;
         }
         //1.在本地图接某个Npc 不在本地图 可能需要跳转。寻路到增加的接任务寻路接口
@@ -1673,13 +1673,13 @@ public class GameQuestManager
             {
                 Debug.Log("没有此npc的数据"+npcid);
                 curQuestId = roleQuest.questId;
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, this);
                 return;
             }
             if (CommonTools.IsArrive(new Vector3(_npcSpriteViewData.mapX, 0, _npcSpriteViewData.mapZ), RoleCharacter.GetInstance().GetTransform.position, 2, 0))
             {
                 curQuestId = roleQuest.questId;
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.QUEST_DETAIL 
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL 
                                                         , this);
                 return;
             }
@@ -2008,7 +2008,7 @@ public class GameQuestManager
                 }
                 // The payload is the quest id and 0 joined by an underscore; for example, 1203
                 // becomes 1203_0.
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.Opt_UpdateQuest, roleQuestList[i].questId + "_" + 0);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.Opt_UpdateQuest, roleQuestList[i].questId + "_" + 0);
             }
         }
         return -1;
@@ -2092,13 +2092,13 @@ public class GameQuestManager
                     if (navMonsterId != null && navMonsterId == talkingNpc)
                     {
                         //自动寻路引发的传送
-                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.Opt_ShowQuestDoing, roleQuestList[i].questId);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.Opt_ShowQuestDoing, roleQuestList[i].questId);
                         return;
                     }
                     if (string.IsNullOrEmpty(navMonsterId) && !string.IsNullOrEmpty(talkingNpc) && RoleCharacter.GetInstance().Target.CharacterId == talkingNpc)
                     {
                         //手动点选目标引发的传送，兼容处理
-                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.Opt_ShowQuestDoing, roleQuestList[i].questId);
+                        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.Opt_ShowQuestDoing, roleQuestList[i].questId);
                         return;
                     }
                     break;

@@ -517,7 +517,7 @@ public sealed class GameRolePlayer : XBPlayer
                 try
                 {
                     QuestJump = false;
-                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create((int)XBModuleDefine.DefineQuest.MODULE_ID, (int)XBModuleDefine.DefineQuest.TEAM_BTN, false));
+                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_BTN, false));
                     if (ar.Exception != null)
                     {
                         throw ar.Exception;
@@ -1026,7 +1026,7 @@ public sealed class GameRolePlayer : XBPlayer
             itemManager.InvokeItemsUpdate();
 
         if (hasEquipmentUpdate)
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleBag.MODULE_ID, (int)XBModuleDefine.DefineRoleBag.Opt_LightUpInfo2, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleBag.MODULE_ID, XBModuleDefine.DefineRoleBag.Opt_LightUpInfo2, null);
 
         // A failure here is logged so that the Get_Goods popup handling below still runs.
         try

@@ -79,7 +79,7 @@ public class GetNewBrushManUI : ASteinUIBase
     
        // The clip screen is hidden during the reveal. ClickClose shows it again outside the guide
        // path.
-       SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)XBModuleDefine.DefineBrushMan.UI_CLIP, false);
+       SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBrushMan.MODULE_ID, XBModuleDefine.DefineBrushMan.UI_CLIP, false);
     }
     //控制获得说话出现的时间
     void HandleOnEffTimerEvent(SteinTimerEvent eventType, float[] paramArray)
@@ -182,15 +182,15 @@ public class GetNewBrushManUI : ASteinUIBase
         if (PlayerGuideManager.GetInstance().GuideIsOpen(1003, 5))
         {
             PlayerGuideManager.GetInstance().RemovePlayerGuideByIndex(1003);
-            Module.CloseUI((int)XBModuleDefine.DefineBrushMan.UI_CLIP);
-            Module.OpenUI((int)XBModuleDefine.DefineBrushMan.UI_MAIN);
+            Module.CloseUI(XBModuleDefine.DefineBrushMan.UI_CLIP);
+            Module.OpenUI(XBModuleDefine.DefineBrushMan.UI_MAIN);
             this.SelfClose();
         }
         else
         {
             this.SelfClose();
-            Module.ProcessCustomCommand((int)XBModuleDefine.DefineBrushMan.UPDATE_Clip_Data, iceceptId);
-            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBrushMan.MODULE_ID, (int)XBModuleDefine.DefineBrushMan.UI_CLIP, true);
+            Module.ProcessCustomCommand(XBModuleDefine.DefineBrushMan.UPDATE_Clip_Data, iceceptId);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBrushMan.MODULE_ID, XBModuleDefine.DefineBrushMan.UI_CLIP, true);
         }
     }
 

@@ -155,8 +155,8 @@ public class GoldOrderMainUI : ASteinUIBase
 
     private void OpenRewardPanel()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER) == false)
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER, mParam);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,XBModuleDefine.DefineGoldOrder.UI_GOLDORDER) == false)
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, XBModuleDefine.DefineGoldOrder.UI_GOLDORDER, mParam);
         // The start message reaches the reward panel only on its first opening. It is cleared even
         // when the panel was already open, so a later return to tab 0 opens GoldOrderUI with null.
         mParam = null;
@@ -164,8 +164,8 @@ public class GoldOrderMainUI : ASteinUIBase
 
     private void OpenMissionPanel()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)XBModuleDefine.DefineGoldOrder.UI_QUEST) == false)
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_QUEST, null);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,XBModuleDefine.DefineGoldOrder.UI_QUEST) == false)
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, XBModuleDefine.DefineGoldOrder.UI_QUEST, null);
     }
 
     /// <summary>
@@ -184,19 +184,19 @@ public class GoldOrderMainUI : ASteinUIBase
     private void CloseRewardPanel()
     {
         // Each close helper checks IsOpen first, so it can be called when its panel is not open.
-        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER))
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER);
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,XBModuleDefine.DefineGoldOrder.UI_GOLDORDER))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, XBModuleDefine.DefineGoldOrder.UI_GOLDORDER);
     }
 
     private void CloseMissionPanel()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)XBModuleDefine.DefineGoldOrder.UI_QUEST))
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_QUEST);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,XBModuleDefine.DefineGoldOrder.UI_QUEST))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, XBModuleDefine.DefineGoldOrder.UI_QUEST);
     }
 
     private void CloseExchangePanel()
     {
-        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,(int)XBModuleDefine.DefineGoldOrder.UI_EXCHANGE))
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_EXCHANGE);
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,XBModuleDefine.DefineGoldOrder.UI_EXCHANGE))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, XBModuleDefine.DefineGoldOrder.UI_EXCHANGE);
     }
 }

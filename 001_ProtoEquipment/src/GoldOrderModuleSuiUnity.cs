@@ -24,9 +24,9 @@ public partial class GoldOrderModule : ASteinModuleBase
     public override void ProcessCustomCommand(int operation, object param)
     {
         // Panels are looked up on every call, so no reference to a closed panel is kept.
-        GoldOrderUI goldUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER) as GoldOrderUI;
-        GoldOrderQuestUI questUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_QUEST) as GoldOrderQuestUI;
-        GoldOrderRewardPreviewUI previewUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGoldOrder.MODULE_ID, (int)XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW) as GoldOrderRewardPreviewUI;
+        GoldOrderUI goldUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGoldOrder.MODULE_ID, XBModuleDefine.DefineGoldOrder.UI_GOLDORDER) as GoldOrderUI;
+        GoldOrderQuestUI questUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGoldOrder.MODULE_ID, XBModuleDefine.DefineGoldOrder.UI_QUEST) as GoldOrderQuestUI;
+        GoldOrderRewardPreviewUI previewUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGoldOrder.MODULE_ID, XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW) as GoldOrderRewardPreviewUI;
 
         switch (operation)
         {
@@ -86,12 +86,12 @@ public partial class GoldOrderModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_MAIN, "GoldOrderMainUI", typeof(GoldOrderMainUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_GOLDORDER, "GoldOrderUI", typeof(GoldOrderUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_EXCHANGE, "GoldOrderExchangeUI", typeof(GoldOrderExchangeUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_LEVELUP, "GoldOrderLevelUpUI", typeof(GoldOrderLevelUpUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW, "GoldOrderRewardPreviewUI", typeof(GoldOrderRewardPreviewUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_BUY_ACTIVE, "GoldOrderBuyActiveUI", typeof(GoldOrderBuyActiveUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGoldOrder.UI_QUEST, "GoldOrderQuestUI", typeof(GoldOrderQuestUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineGoldOrder.UI_MAIN, "GoldOrderMainUI", typeof(GoldOrderMainUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineGoldOrder.UI_GOLDORDER, "GoldOrderUI", typeof(GoldOrderUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineGoldOrder.UI_EXCHANGE, "GoldOrderExchangeUI", typeof(GoldOrderExchangeUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineGoldOrder.UI_LEVELUP, "GoldOrderLevelUpUI", typeof(GoldOrderLevelUpUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW, "GoldOrderRewardPreviewUI", typeof(GoldOrderRewardPreviewUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineGoldOrder.UI_BUY_ACTIVE, "GoldOrderBuyActiveUI", typeof(GoldOrderBuyActiveUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineGoldOrder.UI_QUEST, "GoldOrderQuestUI", typeof(GoldOrderQuestUI), false));
     }
 }

@@ -70,11 +70,11 @@ public class GoodBuyUI : ASteinUIBase
     /// </summary>
     void ShowPlayGuide()
     {
-        if (!PlayerGuideManager.GetInstance().GuideIsOpen((int)XBModuleDefine.DefinePlayerGuide.NPCShop, 4))
+        if (!PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.NPCShop, 4))
         {
             return;
         }
-        PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mConfirmBuy.widgetGo, ClickBuyBtn, (int)XBModuleDefine.DefinePlayerGuide.NPCShop, 4);
+        PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mConfirmBuy.widgetGo, ClickBuyBtn, XBModuleDefine.DefinePlayerGuide.NPCShop, 4);
     }
     public override void OnPostWidgetAssemble(WidgetBase widget)
     {

@@ -25,10 +25,10 @@ public class GroupOnActivityModule : ASteinModuleBase
         switch (operation)
         {
             case 10:
-                SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineGroupOnActivity.MODULE_ID,(int)XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGroupOnActivity.MODULE_ID,XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE);
                 break;
             case 11:
-                GroupOnActivityGroupPurchaseUI ui = GetOpennedUi((int)XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE) as GroupOnActivityGroupPurchaseUI;
+                GroupOnActivityGroupPurchaseUI ui = GetOpennedUi(XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE) as GroupOnActivityGroupPurchaseUI;
                 if (ui != null)
                 {
                     ui.RefreshBuySuccess(param);
@@ -39,7 +39,7 @@ public class GroupOnActivityModule : ASteinModuleBase
     protected override void RegistUIs()
     {
         // These tags must match the ones used with GetOpennedUi and CloseUI above.
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGroupOnActivity.UI_MAIN, "GroupOnActivityUI", typeof(GroupOnActivityUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE,"GroupOnActivityGroupPurchase",typeof(GroupOnActivityGroupPurchaseUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineGroupOnActivity.UI_MAIN, "GroupOnActivityUI", typeof(GroupOnActivityUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineGroupOnActivity.UI_GROUP_PURCHASE,"GroupOnActivityGroupPurchase",typeof(GroupOnActivityGroupPurchaseUI), false));
     }
 }

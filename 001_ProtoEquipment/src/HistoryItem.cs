@@ -81,6 +81,6 @@ public class HistoryItem : ASUIItemBase
         }
             // The season's ranked players are passed as the param that HallHistoryDetailUI.OnStart
             // reads.
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, (int)XBModuleDefine.Define1v1.UI_HISTORY_DETAIL, item.hallOfFameRankItems);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_HISTORY_DETAIL, item.hallOfFameRankItems);
     }
 }

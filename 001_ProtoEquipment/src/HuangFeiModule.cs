@@ -20,7 +20,7 @@ public class HuangFeiModule : ASteinModuleBase
     /// </summary>
     public override void ProcessCustomCommand(int operation, object param)
     {
-        HuangFeiMain open = GetOpennedUi((int)XBModuleDefine.DefineHuangfei.UI_MAIN) as HuangFeiMain;
+        HuangFeiMain open = GetOpennedUi(XBModuleDefine.DefineHuangfei.UI_MAIN) as HuangFeiMain;
         switch (operation)
         {
             // The notify message is only stored here. OnStart and HuangItem read it later as the
@@ -44,7 +44,7 @@ public class HuangFeiModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineHuangfei.UI_MAIN, "HuangFeiMainUI", typeof(HuangFeiMain)));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineHuangfei.UI_Gift, "HuangFeiGift", typeof(HuangFeiGift)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineHuangfei.UI_MAIN, "HuangFeiMainUI", typeof(HuangFeiMain)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineHuangfei.UI_Gift, "HuangFeiGift", typeof(HuangFeiGift)));
     }
 }

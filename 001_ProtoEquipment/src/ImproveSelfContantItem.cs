@@ -145,6 +145,6 @@ public class ImproveSelfContantItem : ASUIItemBase {
         // feature can take over.
         m_pBtn.GetComponent<UIToggle>().value = true;
 
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineImproveSelf.MODULE_ID, (int)XBModuleDefine.DefineImproveSelf.CLOSE);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineImproveSelf.MODULE_ID, XBModuleDefine.DefineImproveSelf.CLOSE);
     }
 }

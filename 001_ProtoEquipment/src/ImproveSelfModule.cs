@@ -7,7 +7,7 @@ public class ImproveSelfModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineImproveSelf.UI_MAIN, "ImproveSelfUI", typeof(ImproveSelfUI)));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineImproveSelf.UI_MAIN, "ImproveSelfUI", typeof(ImproveSelfUI)));
     }
 
     /// <summary>
@@ -18,18 +18,18 @@ public class ImproveSelfModule : ASteinModuleBase
     {
         switch (operation)
         {
-            case (int)XBModuleDefine.DefineImproveSelf.CALL_DETAIL_SHOW:
+            case XBModuleDefine.DefineImproveSelf.CALL_DETAIL_SHOW:
                 {
-                    ImproveSelfUI strengthTipsUI = GetOpennedUi((int)XBModuleDefine.DefineImproveSelf.UI_MAIN) as ImproveSelfUI;
+                    ImproveSelfUI strengthTipsUI = GetOpennedUi(XBModuleDefine.DefineImproveSelf.UI_MAIN) as ImproveSelfUI;
                     if (strengthTipsUI != null)
                     {
                         strengthTipsUI.RefreshDetail(param as C1556_StrongCategoryDetailRespMessage);
                     }
                     break;
                 }
-            case (int)XBModuleDefine.DefineImproveSelf.CLOSE:
+            case XBModuleDefine.DefineImproveSelf.CLOSE:
                 {
-                    ImproveSelfUI strengthTipsUI = GetOpennedUi((int)XBModuleDefine.DefineImproveSelf.UI_MAIN) as ImproveSelfUI;
+                    ImproveSelfUI strengthTipsUI = GetOpennedUi(XBModuleDefine.DefineImproveSelf.UI_MAIN) as ImproveSelfUI;
                     if (strengthTipsUI != null)
                     {
                         strengthTipsUI.CloseSelf();

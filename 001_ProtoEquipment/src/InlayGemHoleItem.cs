@@ -82,8 +82,8 @@ public class InlayGemHoleItem : ASUIItemBase
         CommonTools.SetGemLevel(mGemLevel, mGem.mLevel);
 
         OutfitProcessGemInlayUI ui = SteinModuleManager.GetInstance().GetOpennedUi(
-            (int)XBModuleDefine.DefineOutfitProcess.MODULE_ID,
-            (int)XBModuleDefine.DefineOutfitProcess.UI_GEMINLAY) as OutfitProcessGemInlayUI;
+            XBModuleDefine.DefineOutfitProcess.MODULE_ID,
+            XBModuleDefine.DefineOutfitProcess.UI_GEMINLAY) as OutfitProcessGemInlayUI;
 
         EquipmentData data = ui.outfitData;
 

@@ -56,7 +56,7 @@ public class OffLineUI : ASteinUIBase
         StartCoroutine(YieldCreateEffect());
     }
 
-    public override int[] BackBgUI { get { return new int[] { 44, (int)XBModuleDefine.DefineAward.UI_Award }; } }
+    public override int[] BackBgUI { get { return new int[] { 44, XBModuleDefine.DefineAward.UI_Award }; } }
     /// <summary>
     /// Init reads mData, so OnStart must have run and the widgets must be assembled.
     /// </summary>
@@ -71,7 +71,7 @@ public class OffLineUI : ASteinUIBase
         base.OnOpenComplete();
 
            // Hands the display over from the hub to this panel.
-           SteinGUIManager.GetInstance().GetDisplayer(this).SwitchUI(this,Module.GetOpennedUi((int)XBModuleDefine.DefineAward.UI_Award));
+           SteinGUIManager.GetInstance().GetDisplayer(this).SwitchUI(this,Module.GetOpennedUi(XBModuleDefine.DefineAward.UI_Award));
     }
 
 

@@ -50,7 +50,7 @@ public class PeriodEvent : ASteinUIBase
             // The close request is sent only when the count is exactly 0.
             if (sumTime == 0)
             {
-                SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_Period, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_Period, null);
             }
             
         }

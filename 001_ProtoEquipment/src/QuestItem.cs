@@ -408,8 +408,8 @@ public class QuestItem : ASUIItemBase
             }
 
             // The module passes this quest id on to QuestUI.ResetQuestClick.
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineQuest.MODULE_ID,
-                (int)XBModuleDefine.DefineQuest.operatQuestClick, mQuestItem.questId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID,
+                XBModuleDefine.DefineQuest.operatQuestClick, mQuestItem.questId);
         }
     }
 

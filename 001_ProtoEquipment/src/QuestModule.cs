@@ -21,11 +21,11 @@ public class QuestModule : ASteinModuleBase
     public override void ProcessCustomCommand(int operation, object param)
     {
         // Most commands reach the main quest UI only while it is open and are dropped otherwise.
-        var UiObj = GetOpennedUi((int)XBModuleDefine.DefineQuest.QUEST_SIMPLE) as QuestUI;
+        var UiObj = GetOpennedUi(XBModuleDefine.DefineQuest.QUEST_SIMPLE) as QuestUI;
         switch (operation)
         {
-            case (int)XBModuleDefine.DefineQuest.operatBreakProgress:
-                var UiObj1 = GetOpennedUi((int)XBModuleDefine.DefineQuest.QUEST_Gather_Progress) as QuestProgressUI;
+            case XBModuleDefine.DefineQuest.operatBreakProgress:
+                var UiObj1 = GetOpennedUi(XBModuleDefine.DefineQuest.QUEST_Gather_Progress) as QuestProgressUI;
                 // The break runs whether or not the progress UI is open.
                 if (UiObj1 != null)
                     UiObj1.BreakProgress(param); break;
@@ -33,7 +33,7 @@ public class QuestModule : ASteinModuleBase
             // param is "a_b" with two integers, e.g. "1203_2" calls UpdateSingleItem(1203, 2).
             // Text that is not a number throws FormatException, and fewer than two parts throw
             // IndexOutOfRangeException.
-            case (int)XBModuleDefine.DefineQuest.Opt_UpdateQuest:
+            case XBModuleDefine.DefineQuest.Opt_UpdateQuest:
                 if (UiObj != null)
                 {
                     string content = param as string;
@@ -42,33 +42,33 @@ public class QuestModule : ASteinModuleBase
                 }
                 break;
 
-            case (int)XBModuleDefine.DefineQuest.operatPlayerGuide:
+            case XBModuleDefine.DefineQuest.operatPlayerGuide:
                 if (UiObj != null)
                 {
                     UiObj.ShowGuide(param, true);
                 }
                 break;
-            case (int)XBModuleDefine.DefineQuest.operatGuideQuestIdle:
+            case XBModuleDefine.DefineQuest.operatGuideQuestIdle:
                 if (UiObj != null)
                 {
                     UiObj.ShowIdleGuide();
                 }
                 break;
             // Sent by QuestItem.clickQuestBtn with the quest id as a boxed int.
-            case (int)XBModuleDefine.DefineQuest.operatQuestClick:
+            case XBModuleDefine.DefineQuest.operatQuestClick:
                 if (UiObj != null)
                 {
                     UiObj.ResetQuestClick((int)param);
                 }
                 break;
-            case (int)XBModuleDefine.DefineQuest.operatRemoveQuest:
+            case XBModuleDefine.DefineQuest.operatRemoveQuest:
                 // Opened once; repeated commands while the rename UI is open do nothing.
-                if (!SteinModuleManager.GetInstance().IsOpen(ModuleID, (int)XBModuleDefine.DefineQuest.UI_RENAME))
+                if (!SteinModuleManager.GetInstance().IsOpen(ModuleID, XBModuleDefine.DefineQuest.UI_RENAME))
                 {
-                    SteinModuleManager.GetInstance().OpenUI(ModuleID, (int)XBModuleDefine.DefineQuest.UI_RENAME,param);
+                    SteinModuleManager.GetInstance().OpenUI(ModuleID, XBModuleDefine.DefineQuest.UI_RENAME,param);
                 }
                 break;
-            case (int)XBModuleDefine.DefineQuest.Opt_QuestPlayerStop:
+            case XBModuleDefine.DefineQuest.Opt_QuestPlayerStop:
                 {
                     // param must be a boxed int, or the cast throws.
                     if (UiObj != null)
@@ -77,7 +77,7 @@ public class QuestModule : ASteinModuleBase
                     }
                 }
                 break;
-            case (int)XBModuleDefine.DefineQuest.Opt_ShowQuestDoing:
+            case XBModuleDefine.DefineQuest.Opt_ShowQuestDoing:
                 {
                     if (UiObj != null)
                     {
@@ -85,35 +85,35 @@ public class QuestModule : ASteinModuleBase
                     }
                 }
                 break;
-            case (int)XBModuleDefine.DefineQuest.TASK_REFRESH:
+            case XBModuleDefine.DefineQuest.TASK_REFRESH:
                 if (UiObj == null)
                 {
                     return;
                 }
                 UiObj.ShowTaskPanel();
                 break;
-            case (int)XBModuleDefine.DefineQuest.TEAM_REFRESH:
+            case XBModuleDefine.DefineQuest.TEAM_REFRESH:
                 if (UiObj == null)
                 {
                     return;
                 }
                 UiObj.ShowTeamPanel();
                 break;
-            case (int)XBModuleDefine.DefineQuest.TEAM_CHANGE_MEMBER:
+            case XBModuleDefine.DefineQuest.TEAM_CHANGE_MEMBER:
                 if (UiObj == null)
                 {
                     return;
                 }
                 UiObj.ChangeMemberData(param);
                 break;
-            case (int)XBModuleDefine.DefineQuest.TEAM_MEMBER_SEAT:
+            case XBModuleDefine.DefineQuest.TEAM_MEMBER_SEAT:
                 if (UiObj == null)
                 {
                     return;
                 }
                 UiObj.ChangeMemberSeat(param);
                 break;
-            case (int)XBModuleDefine.DefineQuest.TEAM_FOLLOW:
+            case XBModuleDefine.DefineQuest.TEAM_FOLLOW:
                 {
                     if (UiObj == null)
                     {
@@ -122,14 +122,14 @@ public class QuestModule : ASteinModuleBase
                     UiObj.ChangeMemeberFollow(param);
                 }
                 break;
-            case (int)XBModuleDefine.DefineQuest.TEAM_BTN:
+            case XBModuleDefine.DefineQuest.TEAM_BTN:
                 if(UiObj == null)
                 {
                     return;
                 }
                 UiObj.ShowOrHideQuestBtn(param);
                 break;
-            case (int)XBModuleDefine.DefineQuest.OP_CHAPTER_TIP_NOTIFY:
+            case XBModuleDefine.DefineQuest.OP_CHAPTER_TIP_NOTIFY:
                 // Stored before the UI check so the message is kept while the quest UI is closed;
                 // a param of another type stores null.
                 mChaptertipMsg = param as ProtoPlot.C0960_PlotRoleNotifyMessage;
@@ -139,14 +139,14 @@ public class QuestModule : ASteinModuleBase
                 }
                 UiObj.NotifyChapterTip(param);
                 break;
-            case (int)XBModuleDefine.DefineQuest.OP_CHAPTER_TIP_MODIFY:
+            case XBModuleDefine.DefineQuest.OP_CHAPTER_TIP_MODIFY:
                 if (UiObj == null)
                 {
                     return;
                 }
                 UiObj.ModifyChapterTip(param);
                 break;
-            case (int)XBModuleDefine.DefineQuest.GOAL_SHOW:
+            case XBModuleDefine.DefineQuest.GOAL_SHOW:
                 // Goal data goes to the quest UI when it is open, otherwise to the goal UI, never
                 // to both.
                 if (UiObj != null)
@@ -155,51 +155,51 @@ public class QuestModule : ASteinModuleBase
                     return;
                 }
 
-                var goalUi = GetOpennedUi((int)XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL) as StartGameInstanceGoalUI;
+                var goalUi = GetOpennedUi(XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL) as StartGameInstanceGoalUI;
                 if (goalUi != null)
                 {
                     goalUi.UpdateGoal(param);
                 }
                 break;
-            case (int)XBModuleDefine.DefineQuest.GOAL_CONDITION_UPDATE:
+            case XBModuleDefine.DefineQuest.GOAL_CONDITION_UPDATE:
                 if (UiObj != null)
                 {
                     UiObj.UpdateGoalCondition(param);
                     return;
                 }
 
-                var goalUii = GetOpennedUi((int)XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL) as StartGameInstanceGoalUI;
+                var goalUii = GetOpennedUi(XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL) as StartGameInstanceGoalUI;
                 if (goalUii != null)
                 {
                     goalUii.UpdateGoalCondition(param);
                 }
                 break;
-            case (int)XBModuleDefine.DefineQuest.GOAL_CLOSE:
+            case XBModuleDefine.DefineQuest.GOAL_CLOSE:
                 if (UiObj == null)
                 {
                     return;
                 }
                 UiObj.CloseGoal();
                 break;
-            case (int)XBModuleDefine.DefineQuest.CityBattle_ShowBattleInfo:
+            case XBModuleDefine.DefineQuest.CityBattle_ShowBattleInfo:
                 if (UiObj != null)
                 {
                     UiObj.OnShowUnionCityFight();
                 }
                 break;
-            case (int)XBModuleDefine.DefineQuest.CityBattle_HideBattleInfo:
+            case XBModuleDefine.DefineQuest.CityBattle_HideBattleInfo:
                 if (UiObj != null)
                 {
                     UiObj.OnHideUnionCityFight();
                 }
                 break;
-            case (int)XBModuleDefine.DefineQuest.YAOXIAN_SHOW:
+            case XBModuleDefine.DefineQuest.YAOXIAN_SHOW:
                 if (UiObj != null)
                 {
                     UiObj.OnShowYaoxian();
                 }
                 break;
-            case (int)XBModuleDefine.DefineQuest.YAOXIAN_HIDE:
+            case XBModuleDefine.DefineQuest.YAOXIAN_HIDE:
                 if (UiObj != null)
                 {
                     UiObj.OnHideYaoxian();
@@ -214,17 +214,17 @@ public class QuestModule : ASteinModuleBase
     /// </summary>
     protected override void RegistUIs()
     {
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineQuest.QUEST_SIMPLE, "quest_ui", typeof(QuestUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineQuest.QUEST_DETAIL, "QuestNPCTalkUI", typeof(QuestHandOverUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineQuest.QUEST_Gather_Progress, "ProgressBarUI", typeof(QuestProgressUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineQuest.QUEST_Complete, "QuestCompleteUI", typeof(QuestCompleteUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineQuest.QUEST_GetItem, "QuestCompleterItemUI", typeof(QuestGetItemUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk, "NPCFunctionUI", typeof(NPCFunctionUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineQuest.UI_SKILLNAME, "BrushManSkillTextUI", typeof(BrushManSkillTextUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineQuest.UI_RENAME, "ReNamePanel", typeof(ReNameUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineQuest.UI_Chapter, "QuestChapterOverUi", typeof(QuestChapterUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER, "GameplayTrailer", typeof(GameplayTrailer), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineQuest.UI_MIRROR_TALK, "MirrorTalk", typeof(MirrorTalkUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL, "StartGameInstanceGoalUI", typeof(StartGameInstanceGoalUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuest.QUEST_SIMPLE, "quest_ui", typeof(QuestUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuest.QUEST_DETAIL, "QuestNPCTalkUI", typeof(QuestHandOverUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuest.QUEST_Gather_Progress, "ProgressBarUI", typeof(QuestProgressUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuest.QUEST_Complete, "QuestCompleteUI", typeof(QuestCompleteUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuest.QUEST_GetItem, "QuestCompleterItemUI", typeof(QuestGetItemUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk, "NPCFunctionUI", typeof(NPCFunctionUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuest.UI_SKILLNAME, "BrushManSkillTextUI", typeof(BrushManSkillTextUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuest.UI_RENAME, "ReNamePanel", typeof(ReNameUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuest.UI_Chapter, "QuestChapterOverUi", typeof(QuestChapterUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuest.UI_GAMEPLAY_TRAILER, "GameplayTrailer", typeof(GameplayTrailer), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuest.UI_MIRROR_TALK, "MirrorTalk", typeof(MirrorTalkUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL, "StartGameInstanceGoalUI", typeof(StartGameInstanceGoalUI), false));
     }
 }

@@ -465,7 +465,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             case NavSession.NavFlag.GuideJump:
                 {
                     //Recover the view
-                    SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.ViewAngleChange, true);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.ViewAngleChange, true);
                     //Close the panel
                     if (PlayerGuideManager.GetInstance().GuideIsOpen(XBModuleDefine.DefinePlayerGuide.JumpSkill, 1))
                     {
@@ -708,8 +708,8 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					SteinGUIManager.GetInstance().CloseUIWhenEnterInstance();
 					
 					SteinModuleManager.GetInstance().CallModule(7, 37);
-					SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.ViewAngleChange, true);
-					SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, 15, XBModuleDefine.DefinePlayerGuide.JumpSkill);
+					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.ViewAngleChange, true);
+					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 15, XBModuleDefine.DefinePlayerGuide.JumpSkill);
 					break;
 				case NavSession.NavFlag.TaskJump:
 					var questItem = RolePlayer.questManager.FindQuestById(nav.taskId);
@@ -999,7 +999,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         });
         try
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SHOW_HIDE_ROLE_HEAD, false);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SHOW_HIDE_ROLE_HEAD, false);
             SteinSceneCamManager.GetInstance().RoleCamera.AutoManualRotate(45);
             for (int i = 0; i < wayPoints.Count; i++)
             {
@@ -1062,7 +1062,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
                 SendMountRideReq(false);
             }
             RideOff();
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SHOW_HIDE_ROLE_HEAD, true);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SHOW_HIDE_ROLE_HEAD, true);
             SteinSceneCamManager.GetInstance().StopAutoRotateCamera();
             subscription.Dispose();
             promise.SetResult(true, true);

@@ -18,7 +18,7 @@ public class RoleHeadModule : ASteinModuleBase
     public bool mTreasureSameMap;
 
 
-    public override int ModuleID { get { return (int)XBModuleDefine.DefineRoleHead.MODULE_ID; } }
+    public override int ModuleID { get { return XBModuleDefine.DefineRoleHead.MODULE_ID; } }
 
     public override string ModuleName { get { return "RoleHead"; } }
 
@@ -41,14 +41,14 @@ public class RoleHeadModule : ASteinModuleBase
     {
         // Looked up once for the cases that need it. Cases that work on other screens look those
         // up themselves.
-        RoleHeadUI roleHeadUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
+        RoleHeadUI roleHeadUI = GetOpennedUi(XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
 
         switch (operation)
         {
             // 弹字
             case 0:
                 {
-                    PopupTextUI popupUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.POP_TEXT_UI) as PopupTextUI;
+                    PopupTextUI popupUI = GetOpennedUi(XBModuleDefine.DefineRoleHead.POP_TEXT_UI) as PopupTextUI;
                     if (popupUI != null)
                     {
                         popupUI.PopItem(param);
@@ -184,7 +184,7 @@ public class RoleHeadModule : ASteinModuleBase
                     {
                         foreach (ProtoActivity.GameFunctionDataItem p in FunctionDataManager.GetInstance().funItemInfoList)
                         {
-                            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, p);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, p);
                         }
                     }
                 }
@@ -265,12 +265,12 @@ public class RoleHeadModule : ASteinModuleBase
 
             case 22:
                 {
-                    OpenUI((int)XBModuleDefine.DefineRoleHead.PlayerOperationUI, param);
+                    OpenUI(XBModuleDefine.DefineRoleHead.PlayerOperationUI, param);
                     break;
                 }
             case 23:
                 {
-                    CloseUI((int)XBModuleDefine.DefineRoleHead.PlayerOperationUI, param);
+                    CloseUI(XBModuleDefine.DefineRoleHead.PlayerOperationUI, param);
                     break;
                 }
                 
@@ -290,14 +290,14 @@ public class RoleHeadModule : ASteinModuleBase
                     }
                     // Closing before opening rebuilds the treasure screen with the current goods
                     // id, even when it is already open.
-                    SteinModuleManager.GetInstance().CloseUI((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.TREASURE_UI, null);
-                    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.TREASURE_UI, mTreasureGoodsId);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.TREASURE_UI, null);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.TREASURE_UI, mTreasureGoodsId);
                     break;
                 }
 
             case 25:
                 {
-                    TreasureUI treasureUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.TREASURE_UI) as TreasureUI;
+                    TreasureUI treasureUI = GetOpennedUi(XBModuleDefine.DefineRoleHead.TREASURE_UI) as TreasureUI;
 
                     if (treasureUI == null)
                     {
@@ -313,7 +313,7 @@ public class RoleHeadModule : ASteinModuleBase
 
             case 26:
                 {
-                    TreasureUI treasureUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.TREASURE_UI) as TreasureUI;
+                    TreasureUI treasureUI = GetOpennedUi(XBModuleDefine.DefineRoleHead.TREASURE_UI) as TreasureUI;
 
                     if (treasureUI == null)
                     {
@@ -364,7 +364,7 @@ public class RoleHeadModule : ASteinModuleBase
             // 隐藏场景上其它角色的菜单
             case 28:
                 {
-                    RoleHeadUI roleheadUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
+                    RoleHeadUI roleheadUI = GetOpennedUi(XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
 
                     if(roleheadUI == null)
                     {
@@ -379,7 +379,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
             case 36:
                 {
-                    RoleHeadUI roleheadUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
+                    RoleHeadUI roleheadUI = GetOpennedUi(XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
 
                     if (roleheadUI == null)
                     {
@@ -398,10 +398,10 @@ public class RoleHeadModule : ASteinModuleBase
                     // opens the container with the effect name as its argument, and later requests
                     // play the effect directly on the open container.
                     string name = param.ToString();
-                    ASteinUIBase a = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.EFFECT_UI);
+                    ASteinUIBase a = GetOpennedUi(XBModuleDefine.DefineRoleHead.EFFECT_UI);
                     if (a == null)
                     {
-                        OpenUI((int)XBModuleDefine.DefineRoleHead.EFFECT_UI, name);
+                        OpenUI(XBModuleDefine.DefineRoleHead.EFFECT_UI, name);
                     }
                     else
                     {
@@ -413,7 +413,7 @@ public class RoleHeadModule : ASteinModuleBase
             // 显示换场景特效
             case 30:
                 {
-                    RoleHeadUI roleheadUI = GetOpennedUi((int) XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
+                    RoleHeadUI roleheadUI = GetOpennedUi(XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
 
                     if (roleheadUI == null)
                     {
@@ -427,7 +427,7 @@ public class RoleHeadModule : ASteinModuleBase
 
             case 40:
                 {
-                    RoleHeadUI roleheadUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
+                    RoleHeadUI roleheadUI = GetOpennedUi(XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
 
                     if (roleheadUI == null)
                     {
@@ -443,7 +443,7 @@ public class RoleHeadModule : ASteinModuleBase
             //收到加速回包
             case 50:
                 {
-                    RoleHeadUI roleheadUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
+                    RoleHeadUI roleheadUI = GetOpennedUi(XBModuleDefine.DefineRoleHead.UI_MAIN) as RoleHeadUI;
 
                     if (roleheadUI == null)
                     {
@@ -540,10 +540,10 @@ public class RoleHeadModule : ASteinModuleBase
 
             // Uses its own lookup of the role head screen, but the effect is the same as the
             // shared roleHeadUI check.
-            case (int)XBModuleDefine.DefineRoleHead.SoulGuide:
+            case XBModuleDefine.DefineRoleHead.SoulGuide:
                 {
                     // 打开场景灵魂引导
-                    ASteinUIBase mainui = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_MAIN);
+                    ASteinUIBase mainui = GetOpennedUi(XBModuleDefine.DefineRoleHead.UI_MAIN);
                     if (mainui != null)
                     {
                         (mainui as RoleHeadUI).SceneSoulGuide();
@@ -594,7 +594,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 成就任务
-            case (int)XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_SHOW:
+            case XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_SHOW:
                 {
                     if (roleHeadUI != null)
                     {
@@ -605,7 +605,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 更新成就任务
-            case (int)XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_UPDATE:
+            case XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_UPDATE:
                 {
                     if (roleHeadUI != null)
                     {
@@ -618,7 +618,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 关闭任务成就
-            case (int)XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_CLOSE:
+            case XBModuleDefine.DefineRoleHead.TASK_ACHIEVE_CLOSE:
                 {
                     if (roleHeadUI != null)
                     {
@@ -628,7 +628,7 @@ public class RoleHeadModule : ASteinModuleBase
                     break;
                 }
 
-            case (int)XBModuleDefine.DefineRoleHead.REFRESH_TRANSFORM:
+            case XBModuleDefine.DefineRoleHead.REFRESH_TRANSFORM:
                 {
                     if (roleHeadUI != null)
                     {
@@ -639,7 +639,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 转职提示7
-            case (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD:
+            case XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD:
                 {
                     if (roleHeadUI != null)
                     {
@@ -650,7 +650,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 当前特殊界面结束
-            case (int)XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT:
+            case XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT:
                 {
                     if (roleHeadUI != null)
                     {
@@ -661,9 +661,9 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 成就引导
-            case (int)XBModuleDefine.DefineRoleHead.Task_Achieve_CheckGuide:
+            case XBModuleDefine.DefineRoleHead.Task_Achieve_CheckGuide:
                 {
-                    TaskAchieveUI taskAchieveUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE) as TaskAchieveUI;
+                    TaskAchieveUI taskAchieveUI = GetOpennedUi(XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE) as TaskAchieveUI;
 
                     if (taskAchieveUI == null)
                     {
@@ -675,9 +675,9 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 灵魂收集
-            case (int)XBModuleDefine.DefineRoleHead.SOUL_GATHER_UI:
+            case XBModuleDefine.DefineRoleHead.SOUL_GATHER_UI:
                 {
-                    SoulGatherUI soulGatherUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.SOUL_GATHER_UI) as SoulGatherUI;
+                    SoulGatherUI soulGatherUI = GetOpennedUi(XBModuleDefine.DefineRoleHead.SOUL_GATHER_UI) as SoulGatherUI;
                     if (soulGatherUI != null)
                     {
                         soulGatherUI.OnPlayGuide();
@@ -686,7 +686,7 @@ public class RoleHeadModule : ASteinModuleBase
                     break;
                 }
              // 神装部位
-            case (int)XBModuleDefine.DefineRoleHead.REFRESH_MENU:
+            case XBModuleDefine.DefineRoleHead.REFRESH_MENU:
                 {
                     if (roleHeadUI != null)
                     {
@@ -696,7 +696,7 @@ public class RoleHeadModule : ASteinModuleBase
                     break;
                 }
             // 刷新头像
-            case (int)XBModuleDefine.DefineRoleHead.REFRESH_HEAD :
+            case XBModuleDefine.DefineRoleHead.REFRESH_HEAD :
                 {
                     if (roleHeadUI != null)
                     {
@@ -706,7 +706,7 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 自动跳转采集移动的目标点
-            case (int)XBModuleDefine.DefineRoleHead.LIFESKILL_AUTO_GATHER:
+            case XBModuleDefine.DefineRoleHead.LIFESKILL_AUTO_GATHER:
                 {
                     if (roleHeadUI != null)
                     {
@@ -716,11 +716,11 @@ public class RoleHeadModule : ASteinModuleBase
                 }
 
             // 藏宝图点击回调
-            case (int)XBModuleDefine.DefineRoleHead.TREASURE_AUTO:
+            case XBModuleDefine.DefineRoleHead.TREASURE_AUTO:
                 {
                     // This acts on the treasure screen, not the role head screen, and simulates a
                     // click on its continue button.
-                    TreasureUI mTreasureUI = GetOpennedUi((int)XBModuleDefine.DefineRoleHead.TREASURE_UI) as TreasureUI;
+                    TreasureUI mTreasureUI = GetOpennedUi(XBModuleDefine.DefineRoleHead.TREASURE_UI) as TreasureUI;
                     if (mTreasureUI != null)
                     {
                         mTreasureUI.ContinueStateOnClick(null);
@@ -738,67 +738,67 @@ public class RoleHeadModule : ASteinModuleBase
         // Each entry gives a screen id, its asset name, its UI class and false. The commands above
         // can only reach screens that have an entry here. UI_LEVELUP and UI_LEVELUP_GENERAL share
         // the asset name "LevelupUI" but use different classes.
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_MAIN, "role_head_ui", typeof(RoleHeadUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.POP_TEXT_UI, "pop_up_text_ui", typeof(PopupTextUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.BUFF_UI, "bufff_ui", typeof(BuffUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.BossShoutUI, "BossShoutUI", typeof(BossShoutUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.SecMainFunction, "SecondMenuSysUI", typeof(SecondMenuSysUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.PK_TYPE_SELECT_UI, "pvp_type_select_ui", typeof(PKTypeSelectUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.Fight, "GetFight", typeof(GetFight), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.GetItemMethod, "GetItemUI", typeof(GetItemUI), false));
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.Play_Notice, "PlayNotice", typeof(PlayNoticeUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.UI_MAIN, "role_head_ui", typeof(RoleHeadUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.POP_TEXT_UI, "pop_up_text_ui", typeof(PopupTextUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.BUFF_UI, "bufff_ui", typeof(BuffUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.BossShoutUI, "BossShoutUI", typeof(BossShoutUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.SecMainFunction, "SecondMenuSysUI", typeof(SecondMenuSysUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.PK_TYPE_SELECT_UI, "pvp_type_select_ui", typeof(PKTypeSelectUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.Fight, "GetFight", typeof(GetFight), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.GetItemMethod, "GetItemUI", typeof(GetItemUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.Play_Notice, "PlayNotice", typeof(PlayNoticeUI), false));
 
         // Opened by case 22 and closed by case 23.
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.PlayerOperationUI, "PlayerOperationUI", typeof(PlayerOperationUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.PlayerOperationUI, "PlayerOperationUI", typeof(PlayerOperationUI), false));
         // 对藏宝图界面进行了改造
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.TREASURE_UI, "TreasureUINew", typeof(TreasureUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.TREASURE_UI, "TreasureUINew", typeof(TreasureUI), false));
 
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_CHAPTER_TIP, "ChapterTipUI", typeof(ChapterTipUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.UI_CHAPTER_TIP, "ChapterTipUI", typeof(ChapterTipUI), false));
         
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.JumpTargetUI, "JumpSelectUI", typeof(JumpTargetUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.JumpTargetUI, "JumpSelectUI", typeof(JumpTargetUI), false));
         //地图系统缩放按钮
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.MAP_BTN_UI, "MapBtnUI", typeof(MapBtnUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.MAP_BTN_UI, "MapBtnUI", typeof(MapBtnUI), false));
         // Opened with the seconds to count down (the union soul screen's remaining time).
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.CountDown, "CountDownUI", typeof(CountDownUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.CountDown, "CountDownUI", typeof(CountDownUI), false));
         // Opened by the path guide notice (C0214) with the point to head for.
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.MAP_POINTER_DIR, "MapPointerDirUI", typeof(MapPointerDirUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.MAP_POINTER_DIR, "MapPointerDirUI", typeof(MapPointerDirUI), false));
         // Opened by case 29 with the scene effect name when the container is not yet open.
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.EFFECT_UI, "effectContaiiner", typeof(EffectUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.EFFECT_UI, "effectContaiiner", typeof(EffectUI), false));
 
         //起名UI
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.NEW_NAME_UI, "ReNamePanel", typeof(NewNameUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.NEW_NAME_UI, "ReNamePanel", typeof(NewNameUI), false));
 
         // 副本中波次倒计时
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.INSTANCE_WAVE_COUNT_DOWN, "InstanceWaveCountDown", typeof(InstanceWaveCountDown), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.INSTANCE_WAVE_COUNT_DOWN, "InstanceWaveCountDown", typeof(InstanceWaveCountDown), false));
 
         // 遮蔽UI公共界面(为了满足遮蔽UI功能)
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.HideScreenUIMask, "HideScreenUIPanel", typeof(HideScreenUIMask), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.HideScreenUIMask, "HideScreenUIPanel", typeof(HideScreenUIMask), false));
 
         // 成就任务面板
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE, "TaskAchieveUI", typeof(TaskAchieveUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE, "TaskAchieveUI", typeof(TaskAchieveUI), false));
         // 成就任务武器技能
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE_SKILL, "TaskArchieveSkillUI", typeof(TaskAchieveSkillUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE_SKILL, "TaskArchieveSkillUI", typeof(TaskAchieveSkillUI), false));
 
         // 右侧飘字
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_PLAY_HINT, "PlayHintUI", typeof(PlayHintUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.UI_PLAY_HINT, "PlayHintUI", typeof(PlayHintUI), false));
 
         // 轮盘等级提升
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_LEVELUP, "LevelupUI", typeof(LevelupUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.UI_LEVELUP, "LevelupUI", typeof(LevelupUI), false));
 
         // 基础等级提升
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_LEVELUP_GENERAL, "LevelupUI", typeof(LevelupGeneralUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.UI_LEVELUP_GENERAL, "LevelupUI", typeof(LevelupGeneralUI), false));
 
         // 进入场景
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_ENTER_SCENE, "EnterSceneUI", typeof(EnterSceneUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.UI_ENTER_SCENE, "EnterSceneUI", typeof(EnterSceneUI), false));
 
         // 转职顶栏
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_PRESTIGE_UP, "PrestigeUpUI", typeof(PrestigeUpUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.UI_PRESTIGE_UP, "PrestigeUpUI", typeof(PrestigeUpUI), false));
 
         // 转职光效
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.UI_LIGHT_UP, "LightUpUI", typeof(LightUpUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.UI_LIGHT_UP, "LightUpUI", typeof(LightUpUI), false));
 
         // 灵魂收集UI
-        RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineRoleHead.SOUL_GATHER_UI, "SoulGatherUI", typeof(SoulGatherUI), false));
+        RegistUI(new UIRegisttryData(XBModuleDefine.DefineRoleHead.SOUL_GATHER_UI, "SoulGatherUI", typeof(SoulGatherUI), false));
 
 
 

@@ -3,7 +3,7 @@ public class SmallMapModule : ASteinModuleBase
 {
     public override int ModuleID
     {
-        get { return (int)XBModuleDefine.DefineSmallMap.MODULE_ID; }
+        get { return XBModuleDefine.DefineSmallMap.MODULE_ID; }
     }
 
     public override string ModuleName
@@ -46,7 +46,7 @@ public class SmallMapModule : ASteinModuleBase
                 break;
             // This unloads the whole SmallMap module and every UI registered below.
             case XBModuleDefine.DefineSmallMap.UI_Terminate:
-                SteinModuleManager.GetInstance().UnloadModule((int)XBModuleDefine.DefineSmallMap.MODULE_ID);
+                SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineSmallMap.MODULE_ID);
                 break;
             case XBModuleDefine.DefineSmallMap.UI_NearPlayer:
                 smallMapMainUI = GetOpennedUi(XBModuleDefine.DefineSmallMap.UI_MAIN) as SmallMapMainUI;

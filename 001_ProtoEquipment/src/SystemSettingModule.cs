@@ -9,13 +9,13 @@ public class SystemSettingModule : ASteinModuleBase
     protected override void RegistUIs()
     {
         //添加UI
-        this.RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineSystemSetting.UI_MAIN, typeof(SystemSettingUI).Name, typeof(SystemSettingUI)));
-        this.RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineSystemSetting.UI_VIEW, typeof(ViewSelectUI).Name, typeof(ViewSelectUI)));
-        this.RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineSystemSetting.UI_LOG, typeof(ShowLogUI).Name, typeof(ShowLogUI)));
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineSystemSetting.UI_MAIN, typeof(SystemSettingUI).Name, typeof(SystemSettingUI)));
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineSystemSetting.UI_VIEW, typeof(ViewSelectUI).Name, typeof(ViewSelectUI)));
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineSystemSetting.UI_LOG, typeof(ShowLogUI).Name, typeof(ShowLogUI)));
         // The name string for this screen and the next differs from the class name, so it cannot
         // come from typeof(...).Name like the lines above.
-        this.RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineSystemSetting.UI_LANGUAGE, "LanguageSwicthUI", typeof(LanguageSwitchUI)));
-        this.RegistUI(new UIRegisttryData((int)XBModuleDefine.DefineSystemSetting.UI_ACOUNTBIND, "BindAccountUI", typeof(AccountBindUI)));
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineSystemSetting.UI_LANGUAGE, "LanguageSwicthUI", typeof(LanguageSwitchUI)));
+        this.RegistUI(new UIRegisttryData(XBModuleDefine.DefineSystemSetting.UI_ACOUNTBIND, "BindAccountUI", typeof(AccountBindUI)));
 
     }
 
@@ -26,18 +26,18 @@ public class SystemSettingModule : ASteinModuleBase
         // param is cast with as, so a message of the wrong type arrives as null.
         switch (operation)
         {
-            case (int)XBModuleDefine.DefineSystemSetting.OP_FORBID_MSG://刷新列表
+            case XBModuleDefine.DefineSystemSetting.OP_FORBID_MSG://刷新列表
                 {
-                    SystemSettingUI ssui = GetOpennedUi((int)XBModuleDefine.DefineSystemSetting.UI_MAIN) as SystemSettingUI;
+                    SystemSettingUI ssui = GetOpennedUi(XBModuleDefine.DefineSystemSetting.UI_MAIN) as SystemSettingUI;
                     if (ssui != null)
                     {
                         ssui.RefreshBlackList(param as ProtoFriend.C1207_FriendBlockPanelRespMessage);
                     }
                     break;
                 }
-            case (int)XBModuleDefine.DefineSystemSetting.OP_FORBID_MSG_REMOVE://删除黑名单
+            case XBModuleDefine.DefineSystemSetting.OP_FORBID_MSG_REMOVE://删除黑名单
                 {
-                    SystemSettingUI ssui = GetOpennedUi((int)XBModuleDefine.DefineSystemSetting.UI_MAIN) as SystemSettingUI;
+                    SystemSettingUI ssui = GetOpennedUi(XBModuleDefine.DefineSystemSetting.UI_MAIN) as SystemSettingUI;
                     if (ssui != null)
                     {
                         ssui.RemoveFromBlackList(param as ProtoFriend.C1209_FriendBlockRemoveRespMessage);
@@ -45,9 +45,9 @@ public class SystemSettingModule : ASteinModuleBase
                     break;
                 }
             // N_OP_COMMON_NOTICE is passed on as a guest bind success.
-            case (int)XBModuleDefine.DefineSystemSetting.OP_BIND_SUCCESS:
+            case XBModuleDefine.DefineSystemSetting.OP_BIND_SUCCESS:
                 {
-                    SystemSettingUI ssui = GetOpennedUi((int)XBModuleDefine.DefineSystemSetting.UI_MAIN) as SystemSettingUI;
+                    SystemSettingUI ssui = GetOpennedUi(XBModuleDefine.DefineSystemSetting.UI_MAIN) as SystemSettingUI;
                     if (ssui != null)
                     {
                         ssui.GuestBindSuccess();

@@ -53,6 +53,6 @@ public class TaskAchieveSkillTemplate : ASUIItemBase
         mIcon.IconID = mSkill.iconId;
         // The handler reads mSkill when clicked, so a reused cell opens the skill it currently
         // shows.
-        UIEventListener.Get(mBg).onClick = (o) => { SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE_SKILL, mSkill); };
+        UIEventListener.Get(mBg).onClick = (o) => { SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE_SKILL, mSkill); };
     }
 }

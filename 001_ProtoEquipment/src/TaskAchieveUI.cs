@@ -182,7 +182,7 @@ public class TaskAchieveUI : ASteinUIBase
                 () => {
                     OnClickActive();
                     // Guide 2034 also notifies the menu bar after the button action.
-                    SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.NewPlayerGuide, 2034);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.NewPlayerGuide, 2034);
                 },
                 2034, 1);
             return;
@@ -221,7 +221,7 @@ public class TaskAchieveUI : ASteinUIBase
         // While step 2 of guide 10025 is open, the menu bar is called to carry it on.
         if (PlayerGuideManager.GetInstance().GuideIsOpen(10025, 2))
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)XBModuleDefine.DefineRoleHead.NewPlayerGuide, 10025);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.NewPlayerGuide, 10025);
             return;
         }
 

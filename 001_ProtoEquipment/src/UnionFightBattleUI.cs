@@ -386,7 +386,7 @@ public class UnionFightBattleUI : ASteinUIBase
         }
         else
 	    {
-		    SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_FIGHT_RULE, UnionInfoManager.GetInstance().mRule);
+		    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, XBModuleDefine.DefineUnionFight.UI_FIGHT_RULE, UnionInfoManager.GetInstance().mRule);
 	    }
     }
 }

@@ -149,7 +149,7 @@ public class UnionModule : ASteinModuleBase
                 mainui.SetUnionStartLbl();
             }
         }
-        if (operation == (int)XBModuleDefine.DefineUnion.UI_GuideClose)
+        if (operation == XBModuleDefine.DefineUnion.UI_GuideClose)
         {
            var listui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_UNION_LIST) as UnionListUI);
             if (listui != null)
@@ -178,7 +178,7 @@ public class UnionModule : ASteinModuleBase
             }
         }
 
-        if (operation == (int)XBModuleDefine.DefineUnion.SET_AUTO_AGREE)
+        if (operation == XBModuleDefine.DefineUnion.SET_AUTO_AGREE)
         {
             var mainui = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainui != null)
@@ -309,7 +309,7 @@ public class UnionModule : ASteinModuleBase
             {
                 mainui.SetName(param);
             }
-        }else if (operation == (int)XBModuleDefine.DefineUnion.SHOW_CITY_TOGGLE)
+        }else if (operation == XBModuleDefine.DefineUnion.SHOW_CITY_TOGGLE)
         {
             var mainUI = (GetOpennedUi(XBModuleDefine.DefineUnion.UI_MAIN) as UnionMainUI1);
             if (mainUI != null)

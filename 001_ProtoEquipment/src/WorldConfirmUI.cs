@@ -36,7 +36,7 @@ public class WorldConfirmUI : ASteinUIBase
     {
         // The command reaches WorldMapUI only while it is open, because it holds the chosen scene
         // id.
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.OP_SEND_TRANS, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.OP_SEND_TRANS, null);
         SelfClose(null);
     }
     protected override void ManualAssembleUI()

@@ -42,7 +42,7 @@ public class WorldMapUI : ASteinUIBase
     private void CloseBtnOnClick(GameObject go)
     {
         // Close unloads the whole module, while the small map button closes only this screen.
-        SteinModuleManager.GetInstance().UnloadModule((int)XBModuleDefine.DefineSmallMap.MODULE_ID);
+        SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineSmallMap.MODULE_ID);
     }
     protected override void ManualAssembleUI()
     {
@@ -126,7 +126,7 @@ public class WorldMapUI : ASteinUIBase
         WorldMapInfoItem map = TransformPointManager.GetInstance().GetMapInfo(sceneId);
         string transInfo = string.Format("{0}【{1}-{2}】", map.mapName, map.joinMinLevel, map.joinMaxLevel);
         // sceneId is kept so that SendTrans can use it after the player confirms in the popup.
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_WorldTransConfirm, transInfo);//打开确认弹窗
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_WorldTransConfirm, transInfo);//打开确认弹窗
     }
     public void SendTrans()
     {
