@@ -268,7 +268,7 @@ public class AwardDataManager
         msg.functionId = id;
         msg.key = key;
         
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)1011);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1011);
         notification.SetData<C1011_RewardReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
         
@@ -287,7 +287,7 @@ public class AwardDataManager
         C1012_RewardPanelReqMessage reMsg = new C1012_RewardPanelReqMessage();
 
         reMsg.id = reqIndex;
-        Notification notification1 = GameServerHelper.GetInstance().GetMessage((int)1012);
+        Notification notification1 = GameServerHelper.GetInstance().GetMessage(1012);
         notification1.SetData<C1012_RewardPanelReqMessage>(reMsg);
         GameServerHelper.GetInstance().SendMessage(notification1);
 
@@ -306,7 +306,7 @@ public class AwardDataManager
         C0981_OfflineExpReceiveReqMessage msg = new C0981_OfflineExpReceiveReqMessage();
         msg.type = (int)get;
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)981);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(981);
         notification.SetData<C0981_OfflineExpReceiveReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -327,7 +327,7 @@ public class AwardDataManager
         msg.recoveryType = (int) _type;
 
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)984);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(984);
         notification.SetData<C0984_RecoveryReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
 
@@ -344,7 +344,7 @@ public class AwardDataManager
         msg.recoveryType = (int)_type;
 
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)985);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(985);
         notification.SetData<C0985_RecoveryAllReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -142,7 +142,7 @@ public class AwardListItem : ASUIItemBase
         {
             C0910_SignPanelReqMessage msg = new C0910_SignPanelReqMessage();
 
-            Notification notification1 = GameServerHelper.GetInstance().GetMessage((int)910);
+            Notification notification1 = GameServerHelper.GetInstance().GetMessage(910);
             notification1.SetData<C0910_SignPanelReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(notification1);
         }

@@ -474,7 +474,7 @@ public class BabyEquipTipItem : ASUIItemBase {
         message.containerType = ContainerType;
         message.goodsInstanceId = cell.instanceId;
         // 0x1FC is 508, which matches the C0508 message class.
-        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)0x1FC);
+        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage(0x1FC);
         notify.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notify);
     }

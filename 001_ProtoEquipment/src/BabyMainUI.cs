@@ -1150,7 +1150,7 @@ public class BabyMainUI : ASteinUIBase
     private void OnTiredStatrclick(GameObject go)
     {
         ProtoChild.C1911_ChildToddlerAddFatigueReqMessage message = new ProtoChild.C1911_ChildToddlerAddFatigueReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1911);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1911);
         message.id = BabyManager.GetInst().Id;
         nt.SetData(message);
         GameServerHelper.GetInstance().SendMessage(nt);
@@ -1162,7 +1162,7 @@ public class BabyMainUI : ASteinUIBase
     private void OnSaveBabyNameAndSexClick()
     {
         ProtoChild.C1903_ChildChangeNameReqMessage message = new ProtoChild.C1903_ChildChangeNameReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1903);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1903);
         message.id = BabyManager.GetInst().Id;
         message.name = mBabyNameBg.value;
         // The baby id comes from the manager, so renaming always applies to the baby currently
@@ -1186,7 +1186,7 @@ public class BabyMainUI : ASteinUIBase
     private void OnHurryClick(GameObject go)
     {
         ProtoChild.C1904_ChildSpeedUpQueryReqMessage message = new ProtoChild.C1904_ChildSpeedUpQueryReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1904);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1904);
         nt.SetData(message);
         GameServerHelper.GetInstance().SendMessage(nt);
     }
@@ -1243,7 +1243,7 @@ public class BabyMainUI : ASteinUIBase
         //如果之前的状态为未出战，则请求改变状态为出战
 
         ProtoChild.C1916_ChildBattleReqMessage message = new ProtoChild.C1916_ChildBattleReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1916);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1916);
         message.id = BabyManager.GetInst().Id;
         // The flag set by Whether is sent as-is, so the button toggles the battle state based on
         // the last value shown.
@@ -1295,7 +1295,7 @@ public class BabyMainUI : ASteinUIBase
     private void OnPregentClick(GameObject pObj)
     {
         C1902_ChildFertilizationReqMessage message = new C1902_ChildFertilizationReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1902);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1902);
         // The server receives whichever method was picked last, or the default 1 set in OnStart.
         message.methodId = expendid;
         nt.SetData(message);
@@ -1331,7 +1331,7 @@ public class BabyMainUI : ASteinUIBase
         else
         {
             C1907_ChildInfantAddDimensionReqMessage message = new C1907_ChildInfantAddDimensionReqMessage();
-            Notification nt = GameServerHelper.GetInstance().GetMessage((int)1907);
+            Notification nt = GameServerHelper.GetInstance().GetMessage(1907);
             message.id = BabyManager.GetInst().Id;
             // A type of -1 is sent for the general feed button. The per-dimension feed in
             // OnBaByFoodClick sends an index instead.
@@ -1545,7 +1545,7 @@ public class BabyMainUI : ASteinUIBase
     private void OnBaByFoodClick(GameObject go)
     {
         ProtoChild.C1907_ChildInfantAddDimensionReqMessage message = new ProtoChild.C1907_ChildInfantAddDimensionReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1907);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1907);
         message.id = BabyManager.GetInst().Id;
         // The button's grandparent must be named with the dimension index. That index is also used
         // in OnBaByFoodGoodClick to pick the item from dimensionItems.
@@ -1560,7 +1560,7 @@ public class BabyMainUI : ASteinUIBase
         C0507_GoodsBaseInfoReqMessage message = new C0507_GoodsBaseInfoReqMessage();
         message.goodsId = BabyManager.GetInst().Infant.dimensionItems[int.Parse(go.transform.parent.parent.name)].goodsItem.goodsId;
 
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)507);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(507);
         nt.SetData(message);
         GameServerHelper.GetInstance().SendMessage(nt);
     }
@@ -1639,7 +1639,7 @@ public class BabyMainUI : ASteinUIBase
     private void OnInfancyStatrclick(GameObject go)
     {
         ProtoChild.C1910_ChildToddlerTrainReqMessage message = new ProtoChild.C1910_ChildToddlerTrainReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1910);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1910);
         message.id = BabyManager.GetInst().Id;
         message.trainId = OnInfanuml;
         nt.SetData(message);
@@ -1669,7 +1669,7 @@ public class BabyMainUI : ASteinUIBase
                     m_TiredTime.text = string.Empty;
                     //孩提期请求
                     ProtoChild.C1901_ChildPanelReqMessage message = new ProtoChild.C1901_ChildPanelReqMessage();
-                    Notification nt = GameServerHelper.GetInstance().GetMessage((int)1901);
+                    Notification nt = GameServerHelper.GetInstance().GetMessage(1901);
                     message.id = BabyManager.GetInst().Id;
                     nt.SetData(message);
                     GameServerHelper.GetInstance().SendMessage(nt);
@@ -1714,7 +1714,7 @@ public class BabyMainUI : ASteinUIBase
         // The confirm button and the submit button send the same career-select request with the
         // stored career id.
         ProtoChild.C1912_ChildCareerSelectReqMessage message = new ProtoChild.C1912_ChildCareerSelectReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1912);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1912);
         message.id = BabyManager.GetInst().Id;
         message.careerId = transfeinum;
         nt.SetData(message);
@@ -1727,7 +1727,7 @@ public class BabyMainUI : ASteinUIBase
     private void OnTransferclick(GameObject go)
     {
         ProtoChild.C1912_ChildCareerSelectReqMessage message = new ProtoChild.C1912_ChildCareerSelectReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1912);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1912);
         message.id = BabyManager.GetInst().Id;
         message.careerId = transfeinum;
         nt.SetData(message);
@@ -1775,7 +1775,7 @@ public class BabyMainUI : ASteinUIBase
         {
             ProtoChild.C1926_ChildCareerPanelReqMessage message = new ProtoChild.C1926_ChildCareerPanelReqMessage();
             message.id = BabyManager.GetInst().Id;
-            Notification nt = GameServerHelper.GetInstance().GetMessage((int)1926);
+            Notification nt = GameServerHelper.GetInstance().GetMessage(1926);
             nt.SetData(message);
             GameServerHelper.GetInstance().SendMessage(nt);
             // The stage control is moved to a fixed position and shown again for the career step.
@@ -1802,7 +1802,7 @@ public class BabyMainUI : ASteinUIBase
         {
             ProtoGoods.C0507_GoodsBaseInfoReqMessage message = new ProtoGoods.C0507_GoodsBaseInfoReqMessage();
             message.goodsId = good.goodsId;
-            Notification nt = GameServerHelper.GetInstance().GetMessage((int)507);
+            Notification nt = GameServerHelper.GetInstance().GetMessage(507);
             nt.SetData(message);
             GameServerHelper.GetInstance().SendMessage(nt);
         };
@@ -1866,7 +1866,7 @@ public class BabyMainUI : ASteinUIBase
     private void OnUpButton(GameObject go)
     {
         ProtoChild.C1914_ChildLevelUpReqMessage message = new ProtoChild.C1914_ChildLevelUpReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1914);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1914);
         message.id = BabyManager.GetInst().Id;
         message.oneKey = false;
         nt.SetData(message);
@@ -1879,7 +1879,7 @@ public class BabyMainUI : ASteinUIBase
     private void OnUpDownButton(GameObject go)
     {
         ProtoChild.C1914_ChildLevelUpReqMessage message = new ProtoChild.C1914_ChildLevelUpReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1914);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1914);
         message.id = BabyManager.GetInst().Id;
         message.oneKey = true;
         nt.SetData(message);
@@ -1947,7 +1947,7 @@ public class BabyMainUI : ASteinUIBase
         //点击技能的升级
         int i = int.Parse(go.transform.parent.name);
         ProtoChild.C1923_ChildSkillUpgradeReqMessage message = new ProtoChild.C1923_ChildSkillUpgradeReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1923);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1923);
         message.id = BabyManager.GetInst().Id;
         message.skillId = i == 0 ? BabyManager.GetInst().Child.skillItem.skillItem1.skillId : BabyManager.GetInst().Child.skillItem.skillItem2.skillId;
         nt.SetData(message);
@@ -1966,7 +1966,7 @@ public class BabyMainUI : ASteinUIBase
         {
             //重置才技能
             ProtoChild.C1918_ChildResetSkillReqMessage message = new ProtoChild.C1918_ChildResetSkillReqMessage();
-            Notification nt = GameServerHelper.GetInstance().GetMessage((int)1918);
+            Notification nt = GameServerHelper.GetInstance().GetMessage(1918);
             message.id = BabyManager.GetInst().Id;
             nt.SetData(message);
             GameServerHelper.GetInstance().SendMessage(nt);
@@ -2002,7 +2002,7 @@ public class BabyMainUI : ASteinUIBase
         // Both appearance requests send shopid, the public field that must be set to the selected
         // shape before the button is clicked.
         message.shapeId = shopid;
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1925);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1925);
         nt.SetData(message);
         GameServerHelper.GetInstance().SendMessage(nt);
     }
@@ -2012,7 +2012,7 @@ public class BabyMainUI : ASteinUIBase
         ProtoChild.C1924_ChildShapeActiveReqMessage message = new ProtoChild.C1924_ChildShapeActiveReqMessage();
         message.id = BabyManager.GetInst().Id;
         message.shapeId = shopid;
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1924);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1924);
         nt.SetData(message);
         GameServerHelper.GetInstance().SendMessage(nt);
     }
@@ -2103,7 +2103,7 @@ public class BabyMainUI : ASteinUIBase
     private void OnWanderClick(GameObject pObj)
     {
         C1927_ChildTravelPanelReqMessage message = new C1927_ChildTravelPanelReqMessage();
-        Notification nt = GameServerHelper.GetInstance().GetMessage((int)1927);
+        Notification nt = GameServerHelper.GetInstance().GetMessage(1927);
         message.id = BabyManager.GetInst().Id;
         nt.SetData(message);
         GameServerHelper.GetInstance().SendMessage(nt);

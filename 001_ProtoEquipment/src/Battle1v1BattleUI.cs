@@ -248,7 +248,7 @@ public class Battle1v1BattleUI : ASteinUIBase {
         // The request carries no fields; the message with id 313 is fetched from the helper,
         // filled and sent.
         C0313_RoleBuffListReqMessage msg = new C0313_RoleBuffListReqMessage();
-        var ntf = GameServerHelper.GetInstance().GetMessage((ushort)313);
+        var ntf = GameServerHelper.GetInstance().GetMessage(313);
         ntf.SetData<C0313_RoleBuffListReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(ntf);
     }

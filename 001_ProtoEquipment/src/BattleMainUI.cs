@@ -423,7 +423,7 @@ public class BattleMainUI : ASteinUIBase
     {
         C0692_ArenaDescReqMessage msg = new C0692_ArenaDescReqMessage();
         msg.arenaType = mMsg0687.arenaType;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)692);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(692);
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -463,7 +463,7 @@ public class BattleMainUI : ASteinUIBase
             // The first request always uses the player's own career. The class buttons request
             // other careers by index.
             msg.career = RoleCharacter.GetInstance().RolePlayer.Career;
-            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)714);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(714);
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -476,7 +476,7 @@ public class BattleMainUI : ASteinUIBase
     public void OnClickRank()
     {
         C0810_RankLayoutReqMessage msg = new C0810_RankLayoutReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)810);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(810);
         msg.rankId = mMsg0687.hallOfFameInfo.rankId;
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
@@ -490,7 +490,7 @@ public class BattleMainUI : ASteinUIBase
         {
             C0141_ApplyCancelReqMessage msg = new C0141_ApplyCancelReqMessage();
             msg.type = mMsg0687.arenaType;
-            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)141);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(141);
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -498,7 +498,7 @@ public class BattleMainUI : ASteinUIBase
         {
             C0140_ApplyReqMessage msg = new C0140_ApplyReqMessage();
             msg.type = mMsg0687.arenaType;
-            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)140);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(140);
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -786,7 +786,7 @@ public class BattleMainUI : ASteinUIBase
         if (mMsg0715 == null)
         {
             C0715_HallOfFameMyRankReqMessage msg = new C0715_HallOfFameMyRankReqMessage();
-            Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)715);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(715);
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -802,7 +802,7 @@ public class BattleMainUI : ASteinUIBase
     {
         C0714_HallOfFameHistoryRankReqMessage msg = new C0714_HallOfFameHistoryRankReqMessage();
         msg.career = carea;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((UInt16)714);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(714);
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

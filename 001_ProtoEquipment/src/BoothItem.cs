@@ -162,7 +162,7 @@ public class BoothItem : ASUIItemBase
         {
             message.id = mData.mItem.id;
         }
-        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage((int)855);
+        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage(855);
         notify.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notify);
     }
@@ -176,7 +176,7 @@ public class BoothItem : ASUIItemBase
         // mGoodid comes from int.Parse in SetItemInfo and is sent back as a string.
         ProtoAuction.C0856_AuctionYellReqMessage message = new C0856_AuctionYellReqMessage();
         message.id = mGoodid.ToString();
-        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage((int)856);
+        Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage(856);
         notify.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notify);
     }

@@ -317,7 +317,7 @@ public class BossDpsMainUI : ASteinUIBase
         {
             ProtoActivity.C4010_ActivityFindEnterReqMessage request = new ProtoActivity.C4010_ActivityFindEnterReqMessage();
             request.activityId = notify.activityId;
-            Notification msg = GameServerHelper.GetInstance().GetMessage((int)4010);
+            Notification msg = GameServerHelper.GetInstance().GetMessage(4010);
             msg.SetData(request);
             GameServerHelper.GetInstance().SendMessage(msg);
         }

@@ -110,7 +110,7 @@ public class CarnivalRewardArmyRankItem : ASUIItemBase
             if (ui != null && ui.m2869Msg != null)
             {
                 ProtoMarket.C2853_ReachDetailReqMessage protoMsg = new ProtoMarket.C2853_ReachDetailReqMessage();
-                Notification req = GameServerHelper.GetInstance().GetMessage((int)2853);
+                Notification req = GameServerHelper.GetInstance().GetMessage(2853);
                 protoMsg.marketId = ui.m2869Msg.baseItem.marketId;
                 protoMsg.id = mTitleItem.id;
                 req.SetData(protoMsg);
@@ -203,7 +203,7 @@ public class CarnivalRewardArmyRankPathItem : ASUIItemBase
         if (ui != null && ui.m2869Msg != null && ui.m2870Msg!=null)
         {
             ProtoMarket.C2854_ReachRewardReqMessage protoMsg = new ProtoMarket.C2854_ReachRewardReqMessage();
-            Notification req = GameServerHelper.GetInstance().GetMessage((int)(2854));
+            Notification req = GameServerHelper.GetInstance().GetMessage(2854);
             protoMsg.marketId = ui.m2869Msg.baseItem.marketId;
             protoMsg.id = ui.m2870Msg.id;
             protoMsg.condId = mItem.condId;
@@ -219,7 +219,7 @@ public class CarnivalRewardArmyRankPathItem : ASUIItemBase
             return;
         }
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Notification req = GameServerHelper.GetInstance().GetMessage((int)1021);
+        Notification req = GameServerHelper.GetInstance().GetMessage(1021);
         msg.goId = mItem.forwardId;
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);
@@ -316,7 +316,7 @@ public class CarnivalRewardDayDetailItem : ASUIItemBase
     public void OnClickGet()
     {
         ProtoMarket.C2854_ReachRewardReqMessage protoMsg = new ProtoMarket.C2854_ReachRewardReqMessage();
-        Notification req = GameServerHelper.GetInstance().GetMessage((int)(2854));
+        Notification req = GameServerHelper.GetInstance().GetMessage(2854);
         protoMsg.marketId = marketId;//活动ID
         protoMsg.id = id;
         protoMsg.condId = mReach.condId;
@@ -331,7 +331,7 @@ public class CarnivalRewardDayDetailItem : ASUIItemBase
             return;
         }
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Notification req = GameServerHelper.GetInstance().GetMessage((int)1021);
+        Notification req = GameServerHelper.GetInstance().GetMessage(1021);
         msg.goId = mReach.forwardId;
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);
@@ -421,7 +421,7 @@ public class CarnivalRewardPracticeDetailItem : ASUIItemBase
     public void OnClickGet()
     {
         ProtoMarket.C2859_PracticeRewardReqMessage protoMsg = new ProtoMarket.C2859_PracticeRewardReqMessage();
-        Notification req = GameServerHelper.GetInstance().GetMessage((int)(2859));
+        Notification req = GameServerHelper.GetInstance().GetMessage(2859);
         protoMsg.marketId = marketId;//活动ID
         protoMsg.itemId = itemId;
         protoMsg.condId = mReach.condId;
@@ -436,7 +436,7 @@ public class CarnivalRewardPracticeDetailItem : ASUIItemBase
             return;
         }
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Notification req = GameServerHelper.GetInstance().GetMessage((int)1021);
+        Notification req = GameServerHelper.GetInstance().GetMessage(1021);
         msg.goId = mReach.forwardId;
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);

@@ -106,7 +106,7 @@ public class CarnivalBtnItem : ASUIItemBase
         else
             ui.mShopBtn.SetActive(false);
         ProtoCarnival.C0931_CarnivalDetailReqMessage msg = new ProtoCarnival.C0931_CarnivalDetailReqMessage();
-        var notification = GameServerHelper.GetInstance().GetMessage((ushort)931);
+        var notification = GameServerHelper.GetInstance().GetMessage(931);
         msg.carnivalId = ui.mMsg0930.carnivalId;
         msg.itemId = m_pItemData.itemId;
         notification.SetData<ProtoCarnival.C0931_CarnivalDetailReqMessage>(msg);
@@ -492,7 +492,7 @@ public class CarnivalMainUI : ASteinUIBase
         if (!mMsg0930.award && mMsg0930.curReachCount >= mMsg0930.maxReachCount)
         {
             ProtoCarnival.C0932_CarnivalAwardReqMessage msg = new ProtoCarnival.C0932_CarnivalAwardReqMessage();
-            var notification = GameServerHelper.GetInstance().GetMessage((ushort)932);
+            var notification = GameServerHelper.GetInstance().GetMessage(932);
             msg.carnivalId = mMsg0930.carnivalId;
             notification.SetData<ProtoCarnival.C0932_CarnivalAwardReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
@@ -569,7 +569,7 @@ public class CarnivalMainUI : ASteinUIBase
         {
             mIsRefreshReach = false;
             ProtoCarnival.C0929_CarnivalReachReqMessage msg = new ProtoCarnival.C0929_CarnivalReachReqMessage();
-            var notification = GameServerHelper.GetInstance().GetMessage((ushort)929);
+            var notification = GameServerHelper.GetInstance().GetMessage(929);
             msg.carnivalId = mMsg0930.carnivalId;
             msg.itemId = mItemID;
             notification.SetData<ProtoCarnival.C0929_CarnivalReachReqMessage>(msg);
@@ -588,7 +588,7 @@ public class CarnivalMainUI : ASteinUIBase
     public void OnClickOpenRank()
     {
         ProtoCarnival.C0934_CarnivalRankReqMessage msg = new ProtoCarnival.C0934_CarnivalRankReqMessage();
-        var notification = GameServerHelper.GetInstance().GetMessage((ushort)934);
+        var notification = GameServerHelper.GetInstance().GetMessage(934);
         msg.itemId = mItemID;
         notification.SetData<ProtoCarnival.C0934_CarnivalRankReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
@@ -600,7 +600,7 @@ public class CarnivalMainUI : ASteinUIBase
     public void OnClickGo()
     {
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-        var notification = GameServerHelper.GetInstance().GetMessage((ushort)1021);
+        var notification = GameServerHelper.GetInstance().GetMessage(1021);
         msg.goId = mGoID;
         notification.SetData<ProtoProceed.C1021_ProceedGoReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(notification);

@@ -87,7 +87,7 @@ public class CarnivalReachItem : ASUIItemBase
         // The main window must be open, because its mItemID is read below without a null check.
         CarnivalMainUI carnivalMainUI = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineCarnival.MODULE_ID).GetOpennedUi(XBModuleDefine.DefineCarnival.UI_MAIN) as CarnivalMainUI;
         ProtoCarnival.C0933_CarnivalReachAwardReqMessage protoMsg = new ProtoCarnival.C0933_CarnivalReachAwardReqMessage();
-        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)(933));
+        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(933);
         protoMsg.itemId = carnivalMainUI.mItemID;//活动ID
         protoMsg.reachId = mReach.reachId;//成就ID
         req.SetData(protoMsg);
@@ -97,7 +97,7 @@ public class CarnivalReachItem : ASUIItemBase
     public void OnClickGo()
     {
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)1021);
+        Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(1021);
         msg.goId = mReach.goId;
         req.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(req);

@@ -77,7 +77,7 @@ public class CarnivalRewardTableItem : ASUIItemBase
         {
             mBg.Set(true);
             ProtoMarket.C2811_MarketDetailReqMessage msg = new ProtoMarket.C2811_MarketDetailReqMessage();
-            var notification = GameServerHelper.GetInstance().GetMessage((ushort)2811);
+            var notification = GameServerHelper.GetInstance().GetMessage(2811);
             msg.marketId = marketId;
             notification.SetData<ProtoMarket.C2811_MarketDetailReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(notification);

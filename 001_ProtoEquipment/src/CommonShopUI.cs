@@ -374,7 +374,7 @@ public class CommonShopUI : ASteinUIBase
     {
         C0472_ShopRefreshReqMessage msg = new C0472_ShopRefreshReqMessage();
         msg.shopId = mMsg0470.shopId;
-        Notification sendNtf = GameServerHelper.GetInstance().GetMessage((int)472);
+        Notification sendNtf = GameServerHelper.GetInstance().GetMessage(472);
         sendNtf.SetData<C0472_ShopRefreshReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(sendNtf);
     }

@@ -34,7 +34,7 @@ public class EvilInvadeUI : ASteinUIBase
                 {
                     ProtoActivity.C0551_ActivityInvadeEnterReqMessage pEnterMessage = new ProtoActivity.C0551_ActivityInvadeEnterReqMessage();
                     pEnterMessage.indexId = pInvadePanel.invadeItem[itemIndex].indexId;
-                    Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage((int)551);
+                    Albenor.Commons.Network.Notification msg = GameServerHelper.GetInstance().GetMessage(551);
                     msg.SetData(pEnterMessage);
                     GameServerHelper.GetInstance().SendMessage(msg);
                     // Closes right after sending, without waiting for the server's reply.

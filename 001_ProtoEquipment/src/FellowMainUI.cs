@@ -953,7 +953,7 @@ public class FellowMainUI : ASteinUIBase
     private void SendTravelMessage()
     {
         C1851_PartnershipIntoReqMessage msg = new C1851_PartnershipIntoReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1851);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage(1851);
         requestMsg.SetData<C1851_PartnershipIntoReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -988,7 +988,7 @@ public class FellowMainUI : ASteinUIBase
 
         C1778_RelationshipRankReqMessage msg = new C1778_RelationshipRankReqMessage();
         msg.id = fellow.relationshipItem.id;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1778);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage(1778);
         requestMsg.SetData<C1778_RelationshipRankReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -996,7 +996,7 @@ public class FellowMainUI : ASteinUIBase
     public void OnClickTribe()
     {
         C1860_PartnerTribePanelReqMessage msg = new C1860_PartnerTribePanelReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1860);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage(1860);
         requestMsg.SetData<C1860_PartnerTribePanelReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -1534,7 +1534,7 @@ public class FellowMainUI : ASteinUIBase
         ProtoPartner.C0737_PartnerBattleReqMessage msg = new ProtoPartner.C0737_PartnerBattleReqMessage();
         msg.groupId = mBattleGroup.groupId;
         msg.battlePartnerIds = newString;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)737);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage(737);
         requestMsg.SetData<ProtoPartner.C0737_PartnerBattleReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
 
@@ -1581,7 +1581,7 @@ public class FellowMainUI : ASteinUIBase
         {
             C0731_PartnerActiveReqMessage msg = new C0731_PartnerActiveReqMessage();
             msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)731);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage(731);
             requestMsg.SetData<C0731_PartnerActiveReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
         }
@@ -1590,7 +1590,7 @@ public class FellowMainUI : ASteinUIBase
             C1020_ProceedReqMessage msg = new C1020_ProceedReqMessage();
             msg.goodsId = FellowManager.GetInst().GetCurFellow().activeGoods.item.commonItem.goodsId;
             msg.forceOpenUI = true;
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1020);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage(1020);
             requestMsg.SetData<C1020_ProceedReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
         }
@@ -1605,7 +1605,7 @@ public class FellowMainUI : ASteinUIBase
     {
         C0745_PartnerRebirthReqMessage msg = new C0745_PartnerRebirthReqMessage();
         msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)745);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage(745);
         requestMsg.SetData<C0745_PartnerRebirthReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -1779,7 +1779,7 @@ public class FellowMainUI : ASteinUIBase
         C0732_PartnerUpgradeReqMessage msg = new C0732_PartnerUpgradeReqMessage();
         msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
         msg.type = 0;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)732);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage(732);
         requestMsg.SetData<C0732_PartnerUpgradeReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -1799,7 +1799,7 @@ public class FellowMainUI : ASteinUIBase
         C0732_PartnerUpgradeReqMessage msg = new C0732_PartnerUpgradeReqMessage();
         msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
         msg.type = 1;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)732);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage(732);
         requestMsg.SetData<C0732_PartnerUpgradeReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -1901,7 +1901,7 @@ public class FellowMainUI : ASteinUIBase
     {
         C0733_PartnerRisingStarReqMessage msg = new C0733_PartnerRisingStarReqMessage();
         msg.partnerId = FellowManager.GetInst().GetCurFellow().partnerId;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)733);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage(733);
         requestMsg.SetData<C0733_PartnerRisingStarReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
         UIFuncAudioManager.GetInstance().Play (211);
@@ -2020,7 +2020,7 @@ public class FellowMainUI : ASteinUIBase
     {
 
         ProtoProceed.C1021_ProceedGoReqMessage msg = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1021);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage(1021);
         msg.goId = 107;
         requestMsg.SetData<ProtoProceed.C1021_ProceedGoReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
@@ -2203,7 +2203,7 @@ public class FellowMainUI : ASteinUIBase
             // 整体更新
             C1851_PartnershipIntoReqMessage msg = new C1851_PartnershipIntoReqMessage();
             // On expiry all travel data is fetched again and the label is cleared.
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1851);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage(1851);
             requestMsg.SetData<C1851_PartnershipIntoReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
 
@@ -2743,7 +2743,7 @@ public class FellowMainUI : ASteinUIBase
             msg.slotId = mSlot.slotId;
             msg.type = 0; // 0 派遣 1取消 2领取
             msg.partnerIds = partnerIds;
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1852);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage(1852);
             requestMsg.SetData<ProtoPartnership.C1852_PartnershipTaskReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
         }
@@ -2752,7 +2752,7 @@ public class FellowMainUI : ASteinUIBase
             // 领取
             C1853_PartnershipRewardReqMessage msg = new C1853_PartnershipRewardReqMessage();
             msg.slotId = mSlot.slotId;
-            Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1853);
+            Notification requestMsg = GameServerHelper.GetInstance().GetMessage(1853);
             requestMsg.SetData<C1853_PartnershipRewardReqMessage>(msg);
             GameServerHelper.GetInstance().SendMessage(requestMsg);
         }
@@ -2770,7 +2770,7 @@ public class FellowMainUI : ASteinUIBase
         msg.slotId = mSlot.slotId;
         msg.type = 1; // 0 派遣 1取消 2领取
         msg.partnerIds = string.Empty;
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1852);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage(1852);
         requestMsg.SetData<ProtoPartnership.C1852_PartnershipTaskReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -2786,7 +2786,7 @@ public class FellowMainUI : ASteinUIBase
     public void TravelRefreshConfirm(object data)
     {
         C1850_PartnershipRefreshReqMessage msg = new C1850_PartnershipRefreshReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1850);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage(1850);
         requestMsg.SetData<C1850_PartnershipRefreshReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }
@@ -2826,7 +2826,7 @@ public class FellowMainUI : ASteinUIBase
             }
         }
         C1851_PartnershipIntoReqMessage msg = new C1851_PartnershipIntoReqMessage();
-        Notification requestMsg = GameServerHelper.GetInstance().GetMessage((ushort)1851);
+        Notification requestMsg = GameServerHelper.GetInstance().GetMessage(1851);
         requestMsg.SetData<C1851_PartnershipIntoReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(requestMsg);
     }

@@ -160,7 +160,7 @@ public class FellowRebornUI : ASteinUIBase
         // the response carries a positive token amount.
         rebornMes.type = 0;
         Albenor.Commons.Network.Notification notification =
-            GameServerHelper.GetInstance().GetMessage((ushort) 746);
+            GameServerHelper.GetInstance().GetMessage(746);
         notification.SetData(rebornMes);
         GameServerHelper.GetInstance().SendMessage(notification);
 

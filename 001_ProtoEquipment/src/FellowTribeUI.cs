@@ -438,7 +438,7 @@ public class FellowTribeUI : ASteinUIBase
   public void OnClickTask()
   {
     C1021_ProceedGoReqMessage data = new C1021_ProceedGoReqMessage();
-    Notification message = GameServerHelper.GetInstance().GetMessage((ushort) 1021);
+    Notification message = GameServerHelper.GetInstance().GetMessage(1021);
     data.goId = 107;
     message.SetData<C1021_ProceedGoReqMessage>(data);
     GameServerHelper.GetInstance().SendMessage(message);
@@ -450,7 +450,7 @@ public class FellowTribeUI : ASteinUIBase
   {
     C1778_RelationshipRankReqMessage data = new C1778_RelationshipRankReqMessage();
     data.id = this.mTribeMember.relationshipId;
-    Notification message = GameServerHelper.GetInstance().GetMessage((ushort) 1778);
+    Notification message = GameServerHelper.GetInstance().GetMessage(1778);
     message.SetData<C1778_RelationshipRankReqMessage>(data);
     GameServerHelper.GetInstance().SendMessage(message);
   }
@@ -495,7 +495,7 @@ public class FellowTribeUI : ASteinUIBase
     // receives the reply.
     C1861_PartnerTribeBoxReqMessage data = new C1861_PartnerTribeBoxReqMessage();
     data.tribeId = this.mTribe.tribeId;
-    Notification message = GameServerHelper.GetInstance().GetMessage((ushort) 1861);
+    Notification message = GameServerHelper.GetInstance().GetMessage(1861);
     message.SetData<C1861_PartnerTribeBoxReqMessage>(data);
     GameServerHelper.GetInstance().SendMessage(message);
   }

@@ -1114,7 +1114,7 @@ public sealed class GameMainManager
                 case (int) ProtoClientNetDelay.ProtoClientNetDelay.C3001_ClientNetDelayReq:
                 {
                      C3000_ClientNetDelayReqMessage msg = new C3000_ClientNetDelayReqMessage();
-                     Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)3000);
+                     Notification nMsg = GameServerHelper.GetInstance().GetMessage(3000);
                      nMsg.SetData(msg);
                     GameServerHelper.GetInstance().SendMessage(nMsg);
                 }break;
@@ -2026,7 +2026,7 @@ public sealed class GameMainManager
         resp.type = notify.type;
         resp.confirm = true;
         resp.parameter = notify.confirmParameter;
-        Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)9);
+        Notification nMsg = GameServerHelper.GetInstance().GetMessage(9);
         nMsg.SetData(resp);
         GameServerHelper.GetInstance().SendMessage(nMsg);
     }
@@ -2047,7 +2047,7 @@ public sealed class GameMainManager
         resp.type = notify.type;
         resp.confirm = false;
         resp.parameter = notify.cancelParameter;
-        Notification nMsg = GameServerHelper.GetInstance().GetMessage((int)9);
+        Notification nMsg = GameServerHelper.GetInstance().GetMessage(9);
         nMsg.SetData(resp);
         GameServerHelper.GetInstance().SendMessage(nMsg);
     }
@@ -2315,7 +2315,7 @@ public sealed class GameMainManager
             {
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, XBModuleDefine.DefineLungCard.UI_Psychic, null);
                 C0870_SeancePanelReqMessage msgs = new C0870_SeancePanelReqMessage();
-                Notification nMsgs = GameServerHelper.GetInstance().GetMessage((int)870);
+                Notification nMsgs = GameServerHelper.GetInstance().GetMessage(870);
                 nMsgs.SetData(msgs);
                 GameServerHelper.GetInstance().SendMessage(nMsgs);
             }
@@ -4948,7 +4948,7 @@ public sealed class GameMainManager
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID, 
                 XBModuleDefine.DefineGoldOrder.SET_REWARDUPDATE_STATE, true);
             C1630_GoldOrderPanelReqMessage msg2 = new C1630_GoldOrderPanelReqMessage();
-            Notification message = GameServerHelper.GetInstance().GetMessage((int)1630);
+            Notification message = GameServerHelper.GetInstance().GetMessage(1630);
             message.SetData(msg2);
             GameServerHelper.GetInstance().SendMessage(message);
         }    
@@ -4973,7 +4973,7 @@ public sealed class GameMainManager
         else if (msg.type == (int)EResultType.ResultOK)
         {
             C1630_GoldOrderPanelReqMessage msg2 = new C1630_GoldOrderPanelReqMessage();
-            Notification message = GameServerHelper.GetInstance().GetMessage((int)1630);
+            Notification message = GameServerHelper.GetInstance().GetMessage(1630);
             message.SetData(msg2);
             GameServerHelper.GetInstance().SendMessage(message);    
         }

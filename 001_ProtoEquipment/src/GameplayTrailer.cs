@@ -114,7 +114,7 @@ public class GameplayTrailer : ASteinUIBase
         if (mGoID > 0)
         {
             var reqMessage = new ProtoProceed.C1021_ProceedGoReqMessage();
-            var notification = GameServerHelper.GetInstance().GetMessage((ushort)1021);
+            var notification = GameServerHelper.GetInstance().GetMessage(1021);
             reqMessage.goId = mGoID;
             notification.SetData(reqMessage);
             GameServerHelper.GetInstance().SendMessage(notification);

@@ -306,7 +306,7 @@ public class GodWeaponBlessUI : ASteinUIBase
         req.goodsInstanceId = mProcessData.itemData.instanceId;
         // secondType is sent as positionType in both requests.
         req.positionType =  mProcessData.itemData.data.secondType;
-        var netMsg = GameServerHelper.GetInstance().GetMessage((int)572);
+        var netMsg = GameServerHelper.GetInstance().GetMessage(572);
         netMsg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(netMsg);
     }
@@ -321,7 +321,7 @@ public class GodWeaponBlessUI : ASteinUIBase
         req.containerType = (int)mProcessData.containerType;
         req.goodsInstanceId = mProcessData.itemData.instanceId;
         req.positionType = mProcessData.itemData.data.secondType;
-        var netMsg = GameServerHelper.GetInstance().GetMessage((int)571);
+        var netMsg = GameServerHelper.GetInstance().GetMessage(571);
         netMsg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(netMsg);
     }

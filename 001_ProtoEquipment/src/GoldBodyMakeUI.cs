@@ -142,7 +142,7 @@ public class GoldBodyMakeUI : ASteinUIBase
         message1348.qualityId = mMsg1343.qualityId;
         message1348.containerType = (int)GoodsContainerType.Outfit;
         message1348.strengthenMake = mIsStrength;
-        Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)(1348));
+        Notification notify = GameServerHelper.GetInstance().GetMessage(1348);
         notify.SetData(message1348);
         GameServerHelper.GetInstance().SendMessage(notify);
     }
@@ -195,7 +195,7 @@ public class GoldBodyMakeUI : ASteinUIBase
         message1345.qualityId = mMsg1343.qualityId;
         message1345.containerType = (int)GoodsContainerType.Outfit;
         message1345.strengthenMake = mIsStrength;
-        Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)(1345));
+        Notification notify = GameServerHelper.GetInstance().GetMessage(1345);
         notify.SetData(message1345);
         GameServerHelper.GetInstance().SendMessage(notify);
     }

@@ -149,7 +149,7 @@ public class GoldOrderLevelUpUI : ASteinUIBase
         data.id = GoldOrderManager.GetInstance().GetActivityID();
         data.upLevel = mUpLevel;
 
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)1637);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(1637);
         msg.SetData<C1637_GoldOrderUpLevelReqMessage>(data);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -187,7 +187,7 @@ public class GoldOrderLevelUpUI : ASteinUIBase
         data.id = GoldOrderManager.GetInstance().GetActivityID();
         data.upLevel = mUpLevel;
 
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)1636);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(1636);
         msg.SetData<C1636_GoldOrderUpLevelPanelReqMessage>(data);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

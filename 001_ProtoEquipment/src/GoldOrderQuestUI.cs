@@ -84,7 +84,7 @@ public class GoldOrderQuestUI : ASteinUIBase
         C1638_GoldOrderQuestPanelReqMessage data = new C1638_GoldOrderQuestPanelReqMessage();
         data.questGroupId = GoldOrderManager.GetInstance().GetQuestGroupID();
 
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)1638);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(1638);
         msg.SetData<C1638_GoldOrderQuestPanelReqMessage>(data);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -165,7 +165,7 @@ public class GoldOrderQuestUI : ASteinUIBase
         C1640_GoldOrderQuestGiftReqMessage data = new C1640_GoldOrderQuestGiftReqMessage();
         data.questGroupId = GoldOrderManager.GetInstance().GetQuestGroupID();
 
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)1640);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(1640);
         msg.SetData<C1640_GoldOrderQuestGiftReqMessage>(data);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

@@ -124,7 +124,7 @@ public class GoldOrderRewardItem : ASUIItemBase
         data.id = GoldOrderManager.GetInstance().GetActivityID();
         data.level = mOrderLevel;
 
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)1632);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(1632);
         msg.SetData<ProtoGoldOrder.C1632_GoldOrderRewardReqMessage>(data);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

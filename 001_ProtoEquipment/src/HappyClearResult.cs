@@ -208,7 +208,7 @@ public class HappyClearResult:ASteinUIBase {
 	/// </summary>
 	void SendQuitInstanceMsg() {
 		ProtoMap.C0212_MapExitReqMessage msg=new ProtoMap.C0212_MapExitReqMessage();
-		Albenor.Commons.Network.Notification notification=GameServerHelper.GetInstance().GetMessage((ushort)212);
+		Albenor.Commons.Network.Notification notification=GameServerHelper.GetInstance().GetMessage(212);
 		notification.SetData<ProtoMap.C0212_MapExitReqMessage>(msg);
 		GameServerHelper.GetInstance().SendMessage(notification);
 		SelfClose(null);

@@ -236,7 +236,7 @@ public class InstanceMarriedAnswerUI : ASteinUIBase
         // The answer's own index is sent, not its shuffled position, so shuffling does not change
         // what the server gets.
         send.index = answer.Index;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)1077);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1077);
         notification.SetData<C1077_MarryAnswerResultReqMessage>(send);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -262,7 +262,7 @@ public class InstanceMarryAnswerRewardUI : ASteinUIBase
         m.quitInstanceClearFlag = true;
 
         C0212_MapExitReqMessage send = new C0212_MapExitReqMessage();
-        Notification askForExit = GameServerHelper.GetInstance().GetMessage((int)212);
+        Notification askForExit = GameServerHelper.GetInstance().GetMessage(212);
         askForExit.SetData<C0212_MapExitReqMessage>(send);
         GameServerHelper.GetInstance().SendMessage(askForExit);
 

@@ -118,7 +118,7 @@ public class LeadingRoleUI : ASteinUIBase
                 // time it is clicked.
                 UIEventListener.Get(widget.widgetGo).onClick = (obj) =>
                 {
-                    Albenor.Commons.Network.Notification centerMsg = GameServerHelper.GetInstance().GetMessage((int)3504);
+                    Albenor.Commons.Network.Notification centerMsg = GameServerHelper.GetInstance().GetMessage(3504);
                     ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage data = new ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage();
                     data.platformType = SDKConnecterRoot.sPlatformType;
                     centerMsg.SetData<ProtoMsdk.C3504_MsdkGoGameCenterIntroReqMessage>(data);

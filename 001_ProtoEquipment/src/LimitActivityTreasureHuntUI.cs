@@ -282,7 +282,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 		 }
 		 C2874_XunBaoPrepareReqMessage send = new C2874_XunBaoPrepareReqMessage(); 
 		 send.marketId = mMsg2871.baseItem.marketId;
-		 Notification msg = GameServerHelper.GetInstance().GetMessage((int)2874);
+		 Notification msg = GameServerHelper.GetInstance().GetMessage(2874);
 		 msg.SetData(send);
 		 GameServerHelper.GetInstance().SendMessage(msg);
 	}
@@ -290,7 +290,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 		C2813_MarketIntroduceReqMessage send = new C2813_MarketIntroduceReqMessage(); 
 		send.marketId = mMsg2871.baseItem.marketId;
 
-		Notification msg = GameServerHelper.GetInstance().GetMessage((int)2813);
+		Notification msg = GameServerHelper.GetInstance().GetMessage(2813);
 		msg.SetData(send);
 		GameServerHelper.GetInstance().SendMessage(msg);
 	}
@@ -304,7 +304,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 		C2872_XunBaoSelectPanelReqMessage send = new C2872_XunBaoSelectPanelReqMessage(); 
 		send.marketId = mMsg2871.baseItem.marketId;
 			
-		Notification msg = GameServerHelper.GetInstance().GetMessage((int)2872);
+		Notification msg = GameServerHelper.GetInstance().GetMessage(2872);
 		msg.SetData(send);
 		GameServerHelper.GetInstance().SendMessage(msg);
 		// When the panel is open, it scales its width to 0 in 0.02s and only then deactivates it
@@ -462,7 +462,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
         yield return new WaitForSeconds(1);
         C2875_XunBaoDoneReqMessage req = new C2875_XunBaoDoneReqMessage();
         req.marketId = mMsg2871.baseItem.marketId;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)2875);
+        Notification msg = GameServerHelper.GetInstance().GetMessage(2875);
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -602,7 +602,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 		// to LockGoodsItem.
 		send.opType=1;
 		send.selectIdStr = mStrPosItem;
-		Notification msg = GameServerHelper.GetInstance().GetMessage((int)2873);
+		Notification msg = GameServerHelper.GetInstance().GetMessage(2873);
 		msg.SetData(send);
 		GameServerHelper.GetInstance().SendMessage(msg);			
 	}
@@ -613,7 +613,7 @@ public class LimitActivityTreasureHuntUI : ASteinUIBase
 		send.marketId = mMsg2871.baseItem.marketId;
 		send.opType=2;
 		send.selectIdStr = mStrPosItem;
-		Notification msg = GameServerHelper.GetInstance().GetMessage((int)2873);
+		Notification msg = GameServerHelper.GetInstance().GetMessage(2873);
 		msg.SetData(send);
 		GameServerHelper.GetInstance().SendMessage(msg);
 	}

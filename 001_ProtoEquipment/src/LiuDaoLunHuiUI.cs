@@ -229,7 +229,7 @@ public class LiuDaoLunHuiUI : ASteinUIBase
     private void OnClickGetRewards(GameObject pObj)
     {
         ProtoActivity.C4009_ZssxReceiveReqMessage req = new ProtoActivity.C4009_ZssxReceiveReqMessage();
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)4009);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(4009);
         notification.SetData<ProtoActivity.C4009_ZssxReceiveReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -240,7 +240,7 @@ public class LiuDaoLunHuiUI : ASteinUIBase
         sendMsg.targetType = 0;
         // The team list is requested before the team window opens. The extra true argument is
         // passed only when the player has no team.
-        Albenor.Commons.Network.Notification gsNotify = GameServerHelper.GetInstance().GetMessage((int)2601);
+        Albenor.Commons.Network.Notification gsNotify = GameServerHelper.GetInstance().GetMessage(2601);
         gsNotify.SetData<ProtoTeam.C2601_TeamListReqMessage>(sendMsg);
         GameServerHelper.GetInstance().SendMessage(gsNotify);
 
@@ -287,7 +287,7 @@ public class LiuDaoLunHuiUI : ASteinUIBase
                     req.type = (int)ProtoApply.ApplyContentType.CONTENT_TYPE_FUBEN_LIUDAO;
                     req.param = mMatchInstanceId;
 
-                    Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)141);
+                    Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(141);
                     notification.SetData<ProtoApply.C0141_ApplyCancelReqMessage>(req);
                     GameServerHelper.GetInstance().SendMessage(notification);
                 }
@@ -297,7 +297,7 @@ public class LiuDaoLunHuiUI : ASteinUIBase
                     req.type = (int)ProtoApply.ApplyContentType.CONTENT_TYPE_FUBEN_LIUDAO;
                     req.param = mMsg.instanceId;
 
-                    Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)140);
+                    Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(140);
                     notification.SetData<ProtoApply.C0140_ApplyReqMessage>(req);
                     GameServerHelper.GetInstance().SendMessage(notification);
                 }
@@ -309,7 +309,7 @@ public class LiuDaoLunHuiUI : ASteinUIBase
     {
         ProtoInstance.C0623_InstanceEnterReqMessage req = new ProtoInstance.C0623_InstanceEnterReqMessage();
         req.instanceId = mMsg.instanceId;
-        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)623);
+        Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(623);
         notification.SetData<ProtoInstance.C0623_InstanceEnterReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -427,7 +427,7 @@ public class LiuDaoLunHuiUI : ASteinUIBase
 
             ProtoActivity.C4001_ActivityInfoReqMessage req = new ProtoActivity.C4001_ActivityInfoReqMessage();
             req.id = mActivityID;
-            Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage((int)4001);
+            Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(4001);
             notification.SetData<ProtoActivity.C4001_ActivityInfoReqMessage>(req);
             GameServerHelper.GetInstance().SendMessage(notification);
         }

@@ -636,7 +636,7 @@ public class LookOtherRoleUI : ASteinUIBase
         ProtoEquipment.C0565_EquipmentSuitInfoReqMessage msg = new ProtoEquipment.C0565_EquipmentSuitInfoReqMessage();
         msg.suitId = suitID;
         msg.targetRoleId = roleID;
-        Albenor.Commons.Network.Notification notif = GameServerHelper.GetInstance().GetMessage((int)565);
+        Albenor.Commons.Network.Notification notif = GameServerHelper.GetInstance().GetMessage(565);
         notif.SetData(msg);
         SuitManager.GetInstance().RequestSuitInfo(notif);
     }

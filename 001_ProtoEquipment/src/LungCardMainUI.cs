@@ -137,7 +137,7 @@ public class LungCardMainUI : ASteinUIBase
 
         C0880_PuzzleInfoReqMessage reqMessage = new C0880_PuzzleInfoReqMessage();
         reqMessage.groupId = resp.puzzleItem.groupId;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)880);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(880);
         notification.SetData(reqMessage);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -319,7 +319,7 @@ public class LungCardMainUI : ASteinUIBase
                     C0026_FunctionDescReqMessage reqMessage = new C0026_FunctionDescReqMessage();
                     // The help text is looked up by the function name PUZZLE_DETAIL.
                     reqMessage.funcName = "PUZZLE_DETAIL";
-                    Notification notification = GameServerHelper.GetInstance().GetMessage((int)26);
+                    Notification notification = GameServerHelper.GetInstance().GetMessage(26);
                     notification.SetData(reqMessage);
                     GameServerHelper.GetInstance().SendMessage(notification);
                 };
@@ -351,7 +351,7 @@ public class LungCardMainUI : ASteinUIBase
         {
             C0880_PuzzleInfoReqMessage reqMessage = new C0880_PuzzleInfoReqMessage();
             reqMessage.groupId = resp.puzzleItem.groupId;
-            Notification notification = GameServerHelper.GetInstance().GetMessage((int)880);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(880);
             notification.SetData(reqMessage);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -451,7 +451,7 @@ public class LungCardMainUI : ASteinUIBase
         C0884_PuzzlePointLevelUpReqMessage reqMessage = new C0884_PuzzlePointLevelUpReqMessage();
         reqMessage.groupId = resp.puzzleItem.groupId;
         reqMessage.pointId = resp.puzzleItem.chipItems[goodsindex].goodsId;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)884);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(884);
         notification.SetData(reqMessage);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -720,7 +720,7 @@ public class LungCardMainUI : ASteinUIBase
     {
         // Sends C0883 with no fields set.
         C0883_PuzzleAllAttrRespMessage reqMessage = new C0883_PuzzleAllAttrRespMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)883);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(883);
         notification.SetData(reqMessage);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -802,7 +802,7 @@ public class LungCardMainUI : ASteinUIBase
         C0470_ShopInfoReqMessage reqMessage = new C0470_ShopInfoReqMessage();
         // The shop opened is the one whose id LungCardInfoManager holds.
         reqMessage.shopId = LungCardInfoManager.GetInstance().ShopId;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)470);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(470);
         notification.SetData(reqMessage);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -818,7 +818,7 @@ public class LungCardMainUI : ASteinUIBase
         C0881_PuzzleLevelUpReqMessage reqMessage = new C0881_PuzzleLevelUpReqMessage();
         // UpdateCardAttr expects a C0881_PuzzleLevelUpRespMessage for this group.
         reqMessage.groupId = resp.puzzleItem.groupId;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)881);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(881);
         notification.SetData(reqMessage);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -155,7 +155,7 @@ public class MailItem : ASUIItemBase
     public void SendMailInfoMessage()
     {
         ProtoMail.C1002_MailInfoReqMessage mailInfoMessage = new ProtoMail.C1002_MailInfoReqMessage();
-        Notification mailInfoNotification = GameServerHelper.GetInstance().GetMessage((int)1002);
+        Notification mailInfoNotification = GameServerHelper.GetInstance().GetMessage(1002);
         mailInfoMessage.mailId = Data.mailId;
         mailInfoNotification.SetData(mailInfoMessage);
         GameServerHelper.GetInstance().SendMessage(mailInfoNotification);

@@ -466,7 +466,7 @@ public class MailSystemMain_UI : ASteinUIBase
         string selectIDs = GetSelectMailIDs();
         if (string.IsNullOrEmpty(selectIDs)) { return; }
         ProtoMail.C1004_MailPickReqMessage pickReq = new ProtoMail.C1004_MailPickReqMessage();
-        Notification pickNotify = GameServerHelper.GetInstance().GetMessage((int)1004);
+        Notification pickNotify = GameServerHelper.GetInstance().GetMessage(1004);
         pickReq.mailIds = selectIDs;
         pickNotify.SetData(pickReq);
         GameServerHelper.GetInstance().SendMessage(pickNotify);
@@ -555,7 +555,7 @@ public class MailSystemMain_UI : ASteinUIBase
             return;
         }
         ProtoMail.C1003_MailDelReqMessage delReq = new ProtoMail.C1003_MailDelReqMessage();
-        Notification delNotify = GameServerHelper.GetInstance().GetMessage((int)1003);
+        Notification delNotify = GameServerHelper.GetInstance().GetMessage(1003);
         delReq.mailIds = selectIDs;
         delNotify.SetData(delReq);
         GameServerHelper.GetInstance().SendMessage(delNotify);
@@ -564,7 +564,7 @@ public class MailSystemMain_UI : ASteinUIBase
     private void SendGetNewMailList(int _pageIndex, int _pageSize)
     {
         ProtoMail.C1001_MailListReqMessage req = new ProtoMail.C1001_MailListReqMessage();
-        Notification notify = GameServerHelper.GetInstance().GetMessage((int)1001); //最新一组邮件列表
+        Notification notify = GameServerHelper.GetInstance().GetMessage(1001); //最新一组邮件列表
         req.pageIndex = _pageIndex;
         req.pageSize = _pageSize;
         notify.SetData(req);

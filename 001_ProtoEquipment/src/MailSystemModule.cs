@@ -106,7 +106,7 @@ public class MailSystemModule : ASteinModuleBase
     {
         // Always asks for page 0. Later pages are requested by scrolling in the main UI.
         ProtoMail.C1001_MailListReqMessage req = new ProtoMail.C1001_MailListReqMessage();
-        Notification notify = GameServerHelper.GetInstance().GetMessage((int)1001); //最新一组邮件列表
+        Notification notify = GameServerHelper.GetInstance().GetMessage(1001); //最新一组邮件列表
         req.pageIndex = 0;
         // The page size matches the 10 the main UI uses for its scroll requests.
         req.pageSize = DEFAULT_MAIL_COUNT;
@@ -117,7 +117,7 @@ public class MailSystemModule : ASteinModuleBase
     public static void RequestMailList(int _pageIndex)
     {
         ProtoMail.C1001_MailListReqMessage req = new ProtoMail.C1001_MailListReqMessage();
-        Notification notify = GameServerHelper.GetInstance().GetMessage((int)1001); //最新一组邮件列表
+        Notification notify = GameServerHelper.GetInstance().GetMessage(1001); //最新一组邮件列表
         req.pageIndex = _pageIndex;
         req.pageSize = DEFAULT_MAIL_COUNT;
         notify.SetData(req);

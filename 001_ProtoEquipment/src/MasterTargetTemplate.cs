@@ -137,7 +137,7 @@ public class MasterTargetTemplate : ASUIItemBase
     {
         // The go request is sent first, then the award and main windows are closed.
         ProtoProceed.C1021_ProceedGoReqMessage tMessage = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Albenor.Commons.Network.Notification tNotif = GameServerHelper.GetInstance().GetMessage((int)1021);
+        Albenor.Commons.Network.Notification tNotif = GameServerHelper.GetInstance().GetMessage(1021);
 
         tMessage.goId = mTarget.targetGoId;
         tNotif.SetData(tMessage);
@@ -153,7 +153,7 @@ public class MasterTargetTemplate : ASUIItemBase
     public void OnClickGet()
     {
         ProtoMaster.C2947_MasterApprenticeTargetReceiveReqMessage tMessage = new ProtoMaster.C2947_MasterApprenticeTargetReceiveReqMessage();
-        Albenor.Commons.Network.Notification tNotif = GameServerHelper.GetInstance().GetMessage((int)2947);
+        Albenor.Commons.Network.Notification tNotif = GameServerHelper.GetInstance().GetMessage(2947);
         tMessage.targetId = mTarget.targetId;
         tNotif.SetData(tMessage);
         GameServerHelper.GetInstance().SendMessage(tNotif);

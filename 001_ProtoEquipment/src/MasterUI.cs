@@ -429,7 +429,7 @@ public class MasterUI : ASteinUIBase
     public void OnClickRank()
     {
         ProtoRank.C0810_RankLayoutReqMessage msg = new ProtoRank.C0810_RankLayoutReqMessage();
-        Notification msgRpc = GameServerHelper.GetInstance().GetMessage((int)810);
+        Notification msgRpc = GameServerHelper.GetInstance().GetMessage(810);
         msg.rankId = MasterManager.GetInstance().mRankID;
         msgRpc.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(msgRpc);
@@ -739,7 +739,7 @@ public class MasterUI : ASteinUIBase
 			return;
 		}
 		ProtoMaster.C2946_MasterApprenticeGrowUpReqMessage msg = new ProtoMaster.C2946_MasterApprenticeGrowUpReqMessage();
-		Notification msgRpc = GameServerHelper.GetInstance().GetMessage((int)2946);
+		Notification msgRpc = GameServerHelper.GetInstance().GetMessage(2946);
 		// Progress is submitted for the focused apprentice. Nothing is sent before one has been
 		// focused.
 		msg.roleId = mFocusApp.roleId;
@@ -755,7 +755,7 @@ public class MasterUI : ASteinUIBase
 			return;
 		}
 		ProtoMaster.C2943_MasterApprenticeDisbandReqMessage msg = new ProtoMaster.C2943_MasterApprenticeDisbandReqMessage();
-		Notification msgRpc = GameServerHelper.GetInstance().GetMessage((int)2943);
+		Notification msgRpc = GameServerHelper.GetInstance().GetMessage(2943);
 		// Leave puts the apprentice first and the master second. OnClickKickout sends the same
 		// message with the two ids swapped, and that order is the only difference between the two
 		// requests.
@@ -771,7 +771,7 @@ public class MasterUI : ASteinUIBase
             return;
         }
         ProtoMaster.C2943_MasterApprenticeDisbandReqMessage msg = new ProtoMaster.C2943_MasterApprenticeDisbandReqMessage();
-        Notification msgRpc = GameServerHelper.GetInstance().GetMessage((int)2943);
+        Notification msgRpc = GameServerHelper.GetInstance().GetMessage(2943);
         // The master goes first here, the reverse of OnClickLeave.
         msg.roleIdA = mMsg2941.masterItem.roleId;
         msg.roleIdB = mFocusApp.roleId;

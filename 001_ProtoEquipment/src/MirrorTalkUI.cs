@@ -163,7 +163,7 @@ public class MirrorTalkUI : ASteinUIBase
             {
                 var reqMessage = new ProtoQuest.C0432_AcceptRoleQuestReqMessage();
                 reqMessage.questId = mQuestManager.curQuest.questId;
-                var notification = GameServerHelper.GetInstance().GetMessage((ushort)432);
+                var notification = GameServerHelper.GetInstance().GetMessage(432);
                 notification.SetData(reqMessage);
                 GameServerHelper.GetInstance().SendMessage(notification);
             }
@@ -398,7 +398,7 @@ public class NPCFunctionItem : ASUIItemBase
             }
             reqMessage.npcId = int.Parse(RoleCharacter.GetInstance().Target.ActorModel.RoleId);
         }
-        var notification = GameServerHelper.GetInstance().GetMessage((ushort)448);
+        var notification = GameServerHelper.GetInstance().GetMessage(448);
         notification.SetData(reqMessage);
         GameServerHelper.GetInstance().SendMessage(notification);
 

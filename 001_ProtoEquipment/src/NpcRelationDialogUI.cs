@@ -144,7 +144,7 @@ public class NpcRelationDialogUI : ASteinUIBase
 		ProtoRelationship.C1774_RelationshipDialogReqMessage dialogReq = new ProtoRelationship.C1774_RelationshipDialogReqMessage();
 		dialogReq.id = mNpc.relationShipID;
 		dialogReq.seq = isload ? NpcRelationManager.GetInstance().mDialog.mSeq : 0;
-		Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)1774);
+		Notification notify = GameServerHelper.GetInstance().GetMessage(1774);
 		notify.SetData(dialogReq);
 		GameServerHelper.GetInstance().SendMessage(notify);
 
@@ -477,7 +477,7 @@ public class NpcRelationDialogUI : ASteinUIBase
 		ProtoRelationship.C1774_RelationshipDialogReqMessage dialogReq = new ProtoRelationship.C1774_RelationshipDialogReqMessage();
 		dialogReq.id = mNpc.relationShipID;
 		dialogReq.seq = NpcRelationManager.GetInstance().mDialog.mSeq;
-		Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)1774);
+		Notification notify = GameServerHelper.GetInstance().GetMessage(1774);
 		notify.SetData(dialogReq);
 		GameServerHelper.GetInstance().SendMessage(notify);
 	}

@@ -118,7 +118,7 @@ public class OperatingGetBackUI : ASteinUIBase
     {
         C2823_MarketOldUserReceiveReqMessage req = new C2823_MarketOldUserReceiveReqMessage();
         req.marketId = mMsg2822.baseItem.marketId;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2823));
+        Notification msg = GameServerHelper.GetInstance().GetMessage(2823);
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

@@ -157,7 +157,7 @@ public class OperatingGoalItem : ASUIItemBase
         C2832_MarketGoalRewardReqMessage req = new C2832_MarketGoalRewardReqMessage();
         req.marketId = (OwnerModule.GetOpennedUi(GOAL_UI_INDEX) as OperatingGoalUI).mOperatingID;
         req.condId = mGoal.condId;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2832));
+        Notification msg = GameServerHelper.GetInstance().GetMessage(2832);
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -173,7 +173,7 @@ public class OperatingGoalItem : ASUIItemBase
             {
                 C2805_ChargePrepBuyGoodsReqMessage req = new C2805_ChargePrepBuyGoodsReqMessage();
                 req.requestCode = mGoal.chargeCode;
-                Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2805));
+                Notification msg = GameServerHelper.GetInstance().GetMessage(2805);
                 msg.SetData(req);
                 GameServerHelper.GetInstance().SendMessage(msg);
 
@@ -190,7 +190,7 @@ public class OperatingGoalItem : ASUIItemBase
                 C2905_MarketConsumeReqMessage req = new C2905_MarketConsumeReqMessage();
                 req.marketId = mGoal.marketId;
                 req.requestCode = mGoal.chargeCode.requestCode;
-                Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2905));
+                Notification msg = GameServerHelper.GetInstance().GetMessage(2905);
                 msg.SetData(req);
                 GameServerHelper.GetInstance().SendMessage(msg);
             }
@@ -199,7 +199,7 @@ public class OperatingGoalItem : ASUIItemBase
         {
             //走forwardId
             C1021_ProceedGoReqMessage req = new C1021_ProceedGoReqMessage();
-            Notification msg = GameServerHelper.GetInstance().GetMessage((int)(1021));
+            Notification msg = GameServerHelper.GetInstance().GetMessage(1021);
             req.goId = (int)mGoal.forwardId;
             msg.SetData(req);
             GameServerHelper.GetInstance().SendMessage(msg);

@@ -51,7 +51,7 @@ public class OperatingListItem : ASUIItemBase
 
         C2811_MarketDetailReqMessage message2811 = new C2811_MarketDetailReqMessage();
         message2811.marketId = mMenu.marketId;
-        Notification notif = GameServerHelper.GetInstance().GetMessage((ushort)(2811));
+        Notification notif = GameServerHelper.GetInstance().GetMessage(2811);
         notif.SetData(message2811);
         GameServerHelper.GetInstance().SendMessage(notif);
     }

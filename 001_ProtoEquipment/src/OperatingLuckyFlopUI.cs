@@ -229,7 +229,7 @@ public class OperatingLuckyFlopUI : ASteinUIBase
         //请求刷新
         C2886_FlopResetReqMessage req = new C2886_FlopResetReqMessage();
         req.marketId = mMsg2885.baseItem.marketId;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2886));
+        Notification msg = GameServerHelper.GetInstance().GetMessage(2886);
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
         // A refresh does not wait for its response, so buttons are re-enabled right away.
@@ -241,7 +241,7 @@ public class OperatingLuckyFlopUI : ASteinUIBase
         C2887_FlopPrepareReqMessage req = new C2887_FlopPrepareReqMessage();
         req.marketId = mMsg2885.baseItem.marketId;
         req.opType = FlopOpType.SINGLE;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2887));
+        Notification msg = GameServerHelper.GetInstance().GetMessage(2887);
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
         // All three buttons stay disabled until a failed PrepareInfoCallback or the
@@ -254,7 +254,7 @@ public class OperatingLuckyFlopUI : ASteinUIBase
         C2887_FlopPrepareReqMessage req = new C2887_FlopPrepareReqMessage();
         req.marketId = mMsg2885.baseItem.marketId;
         req.opType = FlopOpType.ALL;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2887));
+        Notification msg = GameServerHelper.GetInstance().GetMessage(2887);
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
         UpdateBtnCollider(false);
@@ -378,7 +378,7 @@ public class OperatingLuckyFlopUI : ASteinUIBase
 
         C2888_FlopDoneReqMessage req = new C2888_FlopDoneReqMessage();
         req.marketId = mMsg2885.baseItem.marketId;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2888));
+        Notification msg = GameServerHelper.GetInstance().GetMessage(2888);
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
 
@@ -474,7 +474,7 @@ public class OperatingLuckyFlopUI : ASteinUIBase
     {
         C2813_MarketIntroduceReqMessage req = new C2813_MarketIntroduceReqMessage();
         req.marketId = mMsg2885.baseItem.marketId;
-        Notification msg = GameServerHelper.GetInstance().GetMessage((int)(2813));
+        Notification msg = GameServerHelper.GetInstance().GetMessage(2813);
         msg.SetData(req);
         GameServerHelper.GetInstance().SendMessage(msg);
     }

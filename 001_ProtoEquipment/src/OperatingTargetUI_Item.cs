@@ -232,7 +232,7 @@ public class OperatingTargetSubItem : ASUIItemBase
         mMsg2821.condId = mCondID;
         // rewardIndex is this reward's position in the row's reward list.
         mMsg2821.rewardIndex = id;
-        Notification notify = GameServerHelper.GetInstance().GetMessage((int)2821);
+        Notification notify = GameServerHelper.GetInstance().GetMessage(2821);
         notify.SetData(mMsg2821);
         GameServerHelper.GetInstance().SendMessage(notify);
     }

@@ -664,7 +664,7 @@ private GameObject mGemInlayRoot;
             // OnClickConfirmUpgrade builds the same request without setting confirmed.
             message.confirmed = false;
 
-            Notification upNotify = GameServerHelper.GetInstance().GetMessage((int)567);
+            Notification upNotify = GameServerHelper.GetInstance().GetMessage(567);
             upNotify.SetData(message);
             GameServerHelper.GetInstance().SendMessage(upNotify);
         }
@@ -740,7 +740,7 @@ private GameObject mGemInlayRoot;
         message.holeIndex = mCurrentHoleIndex;
         message.positionType = currentOutfit.data.secondType;
 
-        Notification upNotify = GameServerHelper.GetInstance().GetMessage((int)567);
+        Notification upNotify = GameServerHelper.GetInstance().GetMessage(567);
         upNotify.SetData(message);
         GameServerHelper.GetInstance().SendMessage(upNotify);
         // The panel closes at once without waiting for the server's reply.
@@ -817,7 +817,7 @@ private GameObject mGemInlayRoot;
         message.holeIndex = mCurrentHoleIndex;
         message.positionType = currentOutfit.data.secondType;
 
-        Notification upNotify = GameServerHelper.GetInstance().GetMessage((int)546);
+        Notification upNotify = GameServerHelper.GetInstance().GetMessage(546);
         upNotify.SetData(message);
         GameServerHelper.GetInstance().SendMessage(upNotify);
     }
@@ -833,7 +833,7 @@ private GameObject mGemInlayRoot;
             message.containerType = (int)currentOutfitSource;
             message.positionType = currentOutfit.data.secondType;
 
-            Notification upNotify = GameServerHelper.GetInstance().GetMessage((int)547);
+            Notification upNotify = GameServerHelper.GetInstance().GetMessage(547);
             upNotify.SetData(message);
             GameServerHelper.GetInstance().SendMessage(upNotify);
         }

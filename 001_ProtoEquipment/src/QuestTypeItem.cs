@@ -257,7 +257,7 @@ public class QuestTypeItem : ASUIItemBase
 
         C0451_QuestRepeatPanelReqMessage req = new C0451_QuestRepeatPanelReqMessage();
         req.questType = questType;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((ushort)451);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(451);
         notification.SetData(req);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

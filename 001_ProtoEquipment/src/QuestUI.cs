@@ -1445,7 +1445,7 @@ public class QuestUI : ASteinUIBase
             ProtoInstance.C2052_InstanceHelpCondCompleteReqMessage msg = new ProtoInstance.C2052_InstanceHelpCondCompleteReqMessage();
             msg.helpId = mMsg2050.helpData.helpId;
             msg.condId = condItem.confItem.condId;
-            Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage((int)2052);
+            Albenor.Commons.Network.Notification req = GameServerHelper.GetInstance().GetMessage(2052);
             req.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(req);
             break;

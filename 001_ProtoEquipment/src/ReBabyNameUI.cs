@@ -83,7 +83,7 @@ public class ReBabyNameUI : ASteinUIBase
     private void SendReNameRequest(string name)
     {
         var msg = new C1903_ChildChangeNameReqMessage();
-        var notification = GameServerHelper.GetInstance().GetMessage((int)1903);
+        var notification = GameServerHelper.GetInstance().GetMessage(1903);
         // The id is read when the request is sent. If the current child changes before the
         // response, the response id no longer matches and RefChangeName ignores it.
         msg.id = BabyManager.GetInst().Id;

@@ -517,7 +517,7 @@ public class ReincarnationUI : ASteinUIBase
             //打开说明UI
             C1054_GoldBodyDescReqMessage himsg = new C1054_GoldBodyDescReqMessage();
 
-            Notification notificationhi = GameServerHelper.GetInstance().GetMessage((ushort)1054);
+            Notification notificationhi = GameServerHelper.GetInstance().GetMessage(1054);
             notificationhi.SetData(himsg);
             GameServerHelper.GetInstance().SendMessage(notificationhi);
         }
@@ -531,7 +531,7 @@ public class ReincarnationUI : ASteinUIBase
         //请求修罗值注入
         C1055_GoldBodyInjectExpReqMessage msg = new C1055_GoldBodyInjectExpReqMessage();
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage((ushort)1055);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1055);
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -545,7 +545,7 @@ public class ReincarnationUI : ASteinUIBase
         // OpenBtn and ActionBtn send it, so the request targets the slot whose detail was last
         // shown.
         upMsg.pos = SelectNumber;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((ushort)1052);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1052);
         notification.SetData(upMsg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -555,7 +555,7 @@ public class ReincarnationUI : ASteinUIBase
         upMsg.entranceId = 1;
         upMsg.formulaId = mCurEquip.upgradeInfo.formulaId;
         upMsg.qualityId = mCurEquip.upgradeInfo.qualityId;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((ushort)1343);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1343);
         notification.SetData(upMsg);
         GameServerHelper.GetInstance().SendMessage(notification);
         // The info panel closes right after the request is sent. It does not wait for the reply.

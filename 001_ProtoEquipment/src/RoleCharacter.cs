@@ -517,7 +517,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					AlertHelper.Text(ManualLangCommon.GetString(1000579), 3f);
 				ProtoTeam.C2615_TeamFollowReqMessage request = new ProtoTeam.C2615_TeamFollowReqMessage();
 					request.follow = 0;
-					var msg = GameServerHelper.GetInstance().GetMessage((ushort)2615);
+					var msg = GameServerHelper.GetInstance().GetMessage(2615);
 					msg.SetData(request);
 					GameServerHelper.GetInstance().SendMessage(msg);
 				}
@@ -618,7 +618,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					ProtoChest.C2371_ChestOpenReqMessage chestOpenReqMessage = new ProtoChest.C2371_ChestOpenReqMessage();
 					chestOpenReqMessage.chestInstanceId = nav.taskId;  
 					chestOpenReqMessage.start = true;
-					var message = GameServerHelper.GetInstance().GetMessage((ushort)2371);
+					var message = GameServerHelper.GetInstance().GetMessage(2371);
 					message.SetData(chestOpenReqMessage);
 					GameServerHelper.GetInstance().SendMessage(message);
 					break;
@@ -689,7 +689,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					{
 						ProtoInstance.C0623_InstanceEnterReqMessage enterInstanceRequest = new ProtoInstance.C0623_InstanceEnterReqMessage();
 						enterInstanceRequest.instanceId = instanceId;
-						var enterInstanceMessage = GameServerHelper.GetInstance().GetMessage((ushort)623);
+						var enterInstanceMessage = GameServerHelper.GetInstance().GetMessage(623);
 						enterInstanceMessage.SetData(enterInstanceRequest);
 						GameServerHelper.GetInstance().SendMessage(enterInstanceMessage);
 						//重置寻径状态
@@ -851,7 +851,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 				if (int.TryParse(nav.npcid,out roleId))
 				{
 					ProtoMount.C0758_MountBusReqMessage request = new ProtoMount.C0758_MountBusReqMessage();
-					var req = GameServerHelper.GetInstance().GetMessage((ushort)758);
+					var req = GameServerHelper.GetInstance().GetMessage(758);
 					request.invite = false;
 					request.roleId = roleId;
 					req.SetData(request);
@@ -1081,7 +1081,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         ProtoLife.C0972_LifeMineReadyReqMessage arg = new ProtoLife.C0972_LifeMineReadyReqMessage();
         arg.roleId = roleid;
         arg.spriteId = spriteid;
-        var msg = GameServerHelper.GetInstance().GetMessage((ushort)972);
+        var msg = GameServerHelper.GetInstance().GetMessage(972);
         msg.SetData(arg);
         GameServerHelper.GetInstance().SendMessage(msg);
     }
@@ -1500,7 +1500,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         request.sceneId = SteinSceneManager.GetInstance().CurSceneId;
         // The synced speed is always 6, whatever the actual move speed.
         request.speed = 6;
-        var message = GameServerHelper.GetInstance().GetMessage((ushort)200);
+        var message = GameServerHelper.GetInstance().GetMessage(200);
         message.SetData(request);
         GameServerHelper.GetInstance().SendMessage(message);
     }
@@ -1575,7 +1575,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         request.finalMapY = mCharacterModel.transform.RealPos.y;
         request.angle = Mathf.CeilToInt (mCharacterView.transform.eulerAngles.y);
         request.sceneId = SteinSceneManager.GetInstance().CurSceneId;
-        var stopMessage = GameServerHelper.GetInstance().GetMessage((ushort)213);
+        var stopMessage = GameServerHelper.GetInstance().GetMessage(213);
         stopMessage.SetData(request);
         GameServerHelper.GetInstance().SendMessage(stopMessage);
     }
@@ -1596,7 +1596,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             // CharacterId must parse as an int, or int.Parse throws.
             request.roleId = int.Parse(Target.CharacterId);
             request.roleType = Target.CharacterType;
-            var message = GameServerHelper.GetInstance().GetMessage((ushort)405);
+            var message = GameServerHelper.GetInstance().GetMessage(405);
             message.SetData(request);
             GameServerHelper.GetInstance().SendMessage(message);
         }
@@ -1801,7 +1801,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
     
     private void ResetRoleExplicit()
     {
-        var message = GameServerHelper.GetInstance().GetMessage((ushort)224);
+        var message = GameServerHelper.GetInstance().GetMessage(224);
         ProtoMap.C0224_UpdateSpriteOutwardReqMessage arg = new ProtoMap.C0224_UpdateSpriteOutwardReqMessage();
         message.SetData(arg);
         GameServerHelper.GetInstance().SendMessage(message);
@@ -2287,7 +2287,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         requestMount = true;
         var request = new ProtoMount.C0755_MountReqMessage();
         request.on = state;
-        var req = GameServerHelper.GetInstance().GetMessage((ushort)755);
+        var req = GameServerHelper.GetInstance().GetMessage(755);
         req.SetData (request);
         GameServerHelper.GetInstance().SendMessage(req);
     }

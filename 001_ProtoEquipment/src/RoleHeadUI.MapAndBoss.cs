@@ -40,7 +40,7 @@ public partial class RoleHeadUI : ASteinUIBase
         {
             //公会争霸地图
             C1829_GuildBattleSmallMapRespMessage message = new C1829_GuildBattleSmallMapRespMessage();
-            Notification notification = GameServerHelper.GetInstance().GetMessage((int)1829);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(1829);
             notification.SetData<C1829_GuildBattleSmallMapRespMessage>(message);
             GameServerHelper.GetInstance().SendMessage(notification);
         }

@@ -294,7 +294,7 @@ public class RunShopDeliverItem : ASUIItemBase
 
         C0596_QuestBusinessRecourseReqMessage message = new C0596_QuestBusinessRecourseReqMessage();
         message.questId = questID;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((ushort)596);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(596);
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -185,7 +185,7 @@ public class RunShopHelpItem : ASUIItemBase
         message.questId = item.questId;
         message.roleId = item.roleId;
         message.type = 0;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((ushort)597);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(597);
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -198,7 +198,7 @@ public class RunShopHelpItem : ASUIItemBase
         message.questId = item.questId;
         message.roleId = item.roleId;
         message.type = 1;
-        Notification notification = GameServerHelper.GetInstance().GetMessage((ushort)597);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(597);
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

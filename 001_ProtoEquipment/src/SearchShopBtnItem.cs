@@ -242,7 +242,7 @@ public class SearchShopBtnItem : ASUIItemBase
         ProtoExplore.C1031_ExploreDoneReqMessage message = new ProtoExplore.C1031_ExploreDoneReqMessage();
         message.exploreId = data.optionItem.exploreId;
         message.num = data.optionItem.times;
-        var mRpcNotification = GameServerHelper.GetInstance().GetMessage((int)1031);
+        var mRpcNotification = GameServerHelper.GetInstance().GetMessage(1031);
         mRpcNotification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(mRpcNotification);
     }

@@ -121,7 +121,7 @@ public class SearchShopItem : ASUIItemBase {
         {
             ProtoExplore.C1033_ExploreRewardPreviewReqMessage message = new ProtoExplore.C1033_ExploreRewardPreviewReqMessage();
             message.exploreId = item.exploreId;
-            var mRpcNotification = GameServerHelper.GetInstance().GetMessage((int)1033);
+            var mRpcNotification = GameServerHelper.GetInstance().GetMessage(1033);
             mRpcNotification.SetData(message);
             GameServerHelper.GetInstance().SendMessage(mRpcNotification);
         }

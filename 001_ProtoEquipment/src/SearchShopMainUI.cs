@@ -81,7 +81,7 @@ public class SearchShopMainUI : ASteinUIBase {
         ProtoExplore.C1032_ExploreDetailReqMessage message = new ProtoExplore.C1032_ExploreDetailReqMessage();
         // Detail requests use the groupId of the response that opened the panel.
         message.groupId = resp.groupId;
-        var mRpcNotification = GameServerHelper.GetInstance().GetMessage((int)1032);
+        var mRpcNotification = GameServerHelper.GetInstance().GetMessage(1032);
         mRpcNotification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(mRpcNotification);
     }

@@ -73,7 +73,7 @@ public class SearchShopManager
         {
             ProtoPartner.C0731_PartnerActiveReqMessage cmsg = new ProtoPartner.C0731_PartnerActiveReqMessage();
             cmsg.partnerId = pid;
-            var mRpcNotification = GameServerHelper.GetInstance().GetMessage((int)731);
+            var mRpcNotification = GameServerHelper.GetInstance().GetMessage(731);
             mRpcNotification.SetData(cmsg);
             GameServerHelper.GetInstance().SendMessage(mRpcNotification);
             isHave = true;

@@ -60,7 +60,7 @@ public class ThemeActicties : ASteinUIBase
                     // Here i - 1 equals index, the theme on screen. Its marketId goes out as the
                     // selection for the market list, then the panel closes.
                     msg.selectId = item.themesItems[i - 1].marketId;
-                    Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)(2810));
+                    Notification notify = GameServerHelper.GetInstance().GetMessage(2810);
                     notify.SetData(msg);
                     GameServerHelper.GetInstance().SendMessage(notify);
                     SelfClose();
@@ -155,7 +155,7 @@ public class ThemeActicties : ASteinUIBase
         if (item.themesItems[index].goId > 0)
         {
             ProtoProceed.C1021_ProceedGoReqMessage req = new ProtoProceed.C1021_ProceedGoReqMessage();
-            Notification notify = GameServerHelper.GetInstance().GetMessage((ushort)(1021));
+            Notification notify = GameServerHelper.GetInstance().GetMessage(1021);
             req.goId = item.themesItems[index].goId;
             notify.SetData(req);
             GameServerHelper.GetInstance().SendMessage(notify);

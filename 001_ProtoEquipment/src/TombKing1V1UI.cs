@@ -286,7 +286,7 @@ public class TombKing1V1UI:ASteinUIBase
     public void OnClickBuff()
     {
         ProtoRole.C0313_RoleBuffListReqMessage info = new ProtoRole.C0313_RoleBuffListReqMessage();
-        Albenor.Commons.Network.Notification message = GameServerHelper.GetInstance().GetMessage((int)313);
+        Albenor.Commons.Network.Notification message = GameServerHelper.GetInstance().GetMessage(313);
         message.SetData<ProtoRole.C0313_RoleBuffListReqMessage>(info);
         GameServerHelper.GetInstance().SendMessage(message);
     }

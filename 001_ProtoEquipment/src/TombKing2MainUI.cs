@@ -413,7 +413,7 @@ public class TombKing2MainUI : ASteinUIBase
     public void OnTipsClick()
     {
         C0282_MeleeDescReqMessage tips = new C0282_MeleeDescReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)282);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(282);
         notification.SetData(tips);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -426,7 +426,7 @@ public class TombKing2MainUI : ASteinUIBase
     public void OnLookBtnClick()
     {
         C0281_MeleeRewardPanelReqMessage tips = new C0281_MeleeRewardPanelReqMessage();
-        Notification notification = GameServerHelper.GetInstance().GetMessage((int)281);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(281);
         notification.SetData(tips);
         GameServerHelper.GetInstance().SendMessage(notification);
     }
@@ -438,7 +438,7 @@ public class TombKing2MainUI : ASteinUIBase
         {
             C0140_ApplyReqMessage req = new C0140_ApplyReqMessage();
             req.type = 6;//盗墓竞技
-            Notification notification = GameServerHelper.GetInstance().GetMessage((int)140);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(140);
             notification.SetData(req);
             GameServerHelper.GetInstance().SendMessage(notification);
         }
@@ -446,7 +446,7 @@ public class TombKing2MainUI : ASteinUIBase
         {
             C0141_ApplyCancelReqMessage req = new C0141_ApplyCancelReqMessage();
             req.type = 6;//盗墓竞技
-            Notification notification = GameServerHelper.GetInstance().GetMessage((int)141);
+            Notification notification = GameServerHelper.GetInstance().GetMessage(141);
             notification.SetData(req);
             GameServerHelper.GetInstance().SendMessage(notification);
         }

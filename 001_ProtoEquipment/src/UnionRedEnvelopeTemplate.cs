@@ -98,7 +98,7 @@ public class UnionRedEnvelopeTemplate : ASUIItemBase
         {
             C2805_ChargePrepBuyGoodsReqMessage mMessage = new C2805_ChargePrepBuyGoodsReqMessage();
             mMessage.requestCode = mPacket.chargeCode;
-            Notification msgReq = GameServerHelper.GetInstance().GetMessage((ushort)(2805));
+            Notification msgReq = GameServerHelper.GetInstance().GetMessage(2805);
             msgReq.SetData(mMessage);
             GameServerHelper.GetInstance().SendMessage(msgReq);
 
@@ -111,7 +111,7 @@ public class UnionRedEnvelopeTemplate : ASUIItemBase
             // Get products use the fast recharge request, followed by the same window switch.
             C2802_ChargeFastRechargeReqMessage mMessage = new C2802_ChargeFastRechargeReqMessage();
             mMessage.requestCode = mPacket.chargeCode;
-            Notification msgReq = GameServerHelper.GetInstance().GetMessage((ushort)(2802));
+            Notification msgReq = GameServerHelper.GetInstance().GetMessage(2802);
             msgReq.SetData(mMessage);
             GameServerHelper.GetInstance().SendMessage(msgReq);
 
