@@ -94,7 +94,7 @@ public class AnQiHeChengBottomItem : ASUIItemBase
             return;
         }
         mIcon.IconID = mCell.data.imageId;
-        CommonTools.SetQuality(mQuality, (int)mCell.data.qualityType);
+        CommonTools.SetQuality(mQuality, mCell.data.qualityType);
         CommonTools.SetGoodsLevel(mLevel, mCell);
         CommonTools.SetGoodsEffect(mEffect, mCell.data.effectId);
         // Filled slots clear the cover so click and press work again after the slot is reused.

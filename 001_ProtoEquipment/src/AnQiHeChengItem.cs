@@ -120,7 +120,7 @@ public class AnQiHeChengItem : ASUIItemBase
         mIcon.IconID = mCell.data.imageId;
         // Unlike empty slots, filled slots show the stack count.
         mCount.text = mCell.count.ToString();
-        CommonTools.SetQuality(mQuality, (int)mCell.data.qualityType);
+        CommonTools.SetQuality(mQuality, mCell.data.qualityType);
         CommonTools.SetGoodsLevel(mLevel, mCell);
         CommonTools.SetGoodsEffect(mEffect, mCell.data.effectId);
         mCover.SetActive(false);

@@ -93,7 +93,7 @@ public class AnQiInsertItem : ASUIItemBase
         }
         mIcon.IconID = mCell.data.imageId;
         mCount.text = mCell.count.ToString();
-        CommonTools.SetQuality(mQuality, (int)mCell.data.qualityType);
+        CommonTools.SetQuality(mQuality, mCell.data.qualityType);
         CommonTools.SetGoodsLevel(mLevel, mCell);
         CommonTools.SetGoodsEffect(mEffect, mCell.data.effectId);
         mCoverd = false;

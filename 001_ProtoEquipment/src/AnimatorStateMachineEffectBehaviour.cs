@@ -52,7 +52,7 @@ public class AnimatorStateMachineEffectBehaviour : StateMachineBehaviour
 		// the effect instead of spawning a second one.
 		if(cloneEffectObj == null)
 		{	
-			cloneEffectObj = GameObject.Instantiate(EffectObj) as GameObject;
+			cloneEffectObj = GameObject.Instantiate(EffectObj);
 		}
 		else
 		{

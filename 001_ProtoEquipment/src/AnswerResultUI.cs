@@ -67,7 +67,7 @@ public class AnswerResultUI : ASteinUIBase
     {
         // The reward grid is repositioned once the base open step has finished.
         base.OnOpenComplete();
-        ((SUIItemContainer)itemContainer.container).Reposition();
+        itemContainer.container.Reposition();
     }
 
     protected override void ManualAssembleUI()

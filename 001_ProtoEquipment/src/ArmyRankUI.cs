@@ -548,7 +548,7 @@ public partial class ArmyRankUI : ASteinUIBase
     public void Goto(int processId)
     {        
         ProtoProceed.C1021_ProceedGoReqMessage proceedGoReqMessage = new ProtoProceed.C1021_ProceedGoReqMessage();
-        Notification notification = (Notification)GameServerHelper.GetInstance().GetMessage(1021);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1021);
         proceedGoReqMessage.goId = processId;
         notification.SetData(proceedGoReqMessage);
         GameServerHelper.GetInstance().SendMessage(notification);
@@ -562,7 +562,7 @@ public partial class ArmyRankUI : ASteinUIBase
     public void LevelUpBtnOnClick()
     {
         ProtoGrade.C0772_GradeLevelUpReqMessage msg = new ProtoGrade.C0772_GradeLevelUpReqMessage();
-        Notification notification = (Notification) GameServerHelper.GetInstance().GetMessage(772);
+        Notification notification = GameServerHelper.GetInstance().GetMessage(772);
         notification.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -323,11 +323,11 @@ public class AttChangeTextPopup : ACharacterHudItem
         {
             // Used for an empty pool, or when the dequeued object was destroyed while pooled,
             // which Unity reports as null. The caller activates the object.
-            return GameObject.Instantiate(prefab) as GameObject;
+            return GameObject.Instantiate(prefab);
         }
         GameObject item = mTextItemPool.Dequeue();
         if (item == null)
-            return GameObject.Instantiate(prefab) as GameObject;
+            return GameObject.Instantiate(prefab);
 
         return item;
     }
@@ -358,7 +358,7 @@ public class AttChangeTextPopup : ACharacterHudItem
     {
         if(mSpriteItemPool.Count == 0)
         {
-            return GameObject.Instantiate(prefab) as GameObject;
+            return GameObject.Instantiate(prefab);
         }
         GameObject item = mSpriteItemPool.Dequeue();
         item.SetActive(true);

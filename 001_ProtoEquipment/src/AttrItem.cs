@@ -17,7 +17,7 @@ public class AttrItem : ASUIItemBase
 
         if (mItemData != null)
         {
-            mAttrTitleLabel.text =  XBActorCommon.PropertyDefine.GetAttName((int)mItemData.attriType, false);
+            mAttrTitleLabel.text =  XBActorCommon.PropertyDefine.GetAttName(mItemData.attriType, false);
             mAttrCountLabel.text = "+" + mItemData.attriValue.ToString();
         }
     }

@@ -64,7 +64,7 @@ public class AuctionShopGoodsTemplate : ASUIItemBase
             case "click_btn":
                 {
                     mClickBtn = widget.widgetGo;
-                    UIEventListener.Get(widget.widgetGo).onClick = (UIEventListener.VoidDelegate)this.ClickGoodItem;
+                    UIEventListener.Get(widget.widgetGo).onClick = ClickGoodItem;
                     break;
                 }
             case "EFFECT":

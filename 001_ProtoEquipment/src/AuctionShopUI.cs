@@ -351,7 +351,7 @@ public class AuctionShopUI : ASteinUIBase
                     }
                     else
                     {
-                        float pos =(int) (i / 2) * 1.0f / (mMsg0470.shopItemInfoItemList.Count / 2);
+                        float pos = i / 2 * 1.0f / (mMsg0470.shopItemInfoItemList.Count / 2);
                         if (pos >= 0.8f)
                         {
                             pos = 1;

@@ -48,7 +48,7 @@ public class BabyModule : ASteinModuleBase
     {
         switch (operation)
         {
-            case ((int)XBModuleDefine.DefineBaby.CALL_REFRESH_MAIN):
+            case XBModuleDefine.DefineBaby.CALL_REFRESH_MAIN:
                 BabyMainUI babyMainUI = GetOpennedUi(XBModuleDefine.DefineBaby.UI_MAIN) as BabyMainUI;
                 if (babyMainUI != null)
                 {

@@ -70,7 +70,7 @@ public class BabySkillInfoUI : ASteinUIBase
     {
         SkillItem item  = param as SkillItem;
 
-        mIcon.IconID = (int)item.skillIcon;
+        mIcon.IconID = item.skillIcon;
         mName.text = item.skillName;
         mDesc.text = CommonTools.General + item.detail;
         mLevel.text = string.Format(ManualLangCommon.GetString(24401), item.currLevel.ToString());

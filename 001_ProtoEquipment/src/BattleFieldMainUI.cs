@@ -175,7 +175,7 @@ public class BattleFieldMainUI : ASteinUIBase
     	GameObject gameObject = base.Module.LoadGameObject("GOODS_ITEM");
     	BattleFieldGoods prefab = SteinGeneralUtils.EnsureComponent<BattleFieldGoods>(gameObject);
     	
-    	mGoodsContain.SetPrefab((ASUIItemBase)prefab);
+    	mGoodsContain.SetPrefab(prefab);
     }
     
     public void OnClickClose()

@@ -240,7 +240,7 @@ public class BattleFieldResultUI : ASteinUIBase
     {
         C0212_MapExitReqMessage req = new C0212_MapExitReqMessage();
 
-        ProtoMap.C0212_MapExitReqMessage objectAsT = req as ProtoMap.C0212_MapExitReqMessage;
+        ProtoMap.C0212_MapExitReqMessage objectAsT = req;
         Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(212);
         ((Albenor.Commons.Network.IMessage)notification).SetData<ProtoMap.C0212_MapExitReqMessage>(objectAsT);
         GameServerHelper.GetInstance().SendMessage(notification);
@@ -644,7 +644,7 @@ public class BattleFieldResultItem : ASUIItemBase
         C0805_BattlefieldLikeReqMessage req = new C0805_BattlefieldLikeReqMessage();
         req.roleId = mData.roleId;
 
-        C0805_BattlefieldLikeReqMessage objectAsT = req as C0805_BattlefieldLikeReqMessage;
+        C0805_BattlefieldLikeReqMessage objectAsT = req;
         Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(805);
         ((Albenor.Commons.Network.IMessage)notification).SetData<C0805_BattlefieldLikeReqMessage>(objectAsT);
         GameServerHelper.GetInstance().SendMessage(notification);

@@ -110,7 +110,7 @@ public class BattleFieldUI : ASteinUIBase
     {
         var req = new C0797_BattlefieldScoreReqMessage();
 
-        C0797_BattlefieldScoreReqMessage objectAsT = req as C0797_BattlefieldScoreReqMessage;
+        C0797_BattlefieldScoreReqMessage objectAsT = req;
         Albenor.Commons.Network.Notification notification = GameServerHelper.GetInstance().GetMessage(797);
         ((Albenor.Commons.Network.IMessage)notification).SetData<C0797_BattlefieldScoreReqMessage>(objectAsT);
         GameServerHelper.GetInstance().SendMessage(notification);

@@ -82,7 +82,7 @@ public class BattleMainUI : ASteinUIBase
             case "BTN_INFO":
                 {
                     mInfoToggle = widget.widgetGo.GetComponent<UIToggle>();
-                    UIEventListener.Get(widget.widgetGo).onClick = (UIEventListener.VoidDelegate)((GameObject o) => { OnClickInfo(); });
+                    UIEventListener.Get(widget.widgetGo).onClick = (GameObject o) => { OnClickInfo(); };
                 }
                 break;
             case "Title":
@@ -93,13 +93,13 @@ public class BattleMainUI : ASteinUIBase
             case "BTN_AWARD":
                 {
                     mAwardToggle = widget.widgetGo.GetComponent<UIToggle>();
-                    UIEventListener.Get(widget.widgetGo).onClick = (UIEventListener.VoidDelegate)((GameObject o) => { OnClickAward(); });
+                    UIEventListener.Get(widget.widgetGo).onClick = (GameObject o) => { OnClickAward(); };
                 }
                 break;
             case "BTN_HISTORY":
                 {
                     mRankToggle = widget.widgetGo.GetComponent<UIToggle>();
-                    UIEventListener.Get(widget.widgetGo).onClick = (UIEventListener.VoidDelegate)((GameObject o) => { OnClickHistory(); });
+                    UIEventListener.Get(widget.widgetGo).onClick = (GameObject o) => { OnClickHistory(); };
                 }
                 break;
             case "BTN_MATCH":
@@ -246,7 +246,7 @@ public class BattleMainUI : ASteinUIBase
                         // career, so button order must match the career values.
                         int id = mRankBtnToggles.Count;
                         UIToggle toggle = child.GetComponent<UIToggle>();
-                        UIEventListener.Get(toggle.gameObject).onClick = (UIEventListener.VoidDelegate)((GameObject o) => { SendShowHistoryMessage(id); });
+                        UIEventListener.Get(toggle.gameObject).onClick = (GameObject o) => { SendShowHistoryMessage(id); };
                         mRankBtnToggles.Add(toggle);
                     }
                 }
@@ -378,8 +378,8 @@ public class BattleMainUI : ASteinUIBase
         // Hides the shared UI and the main module and opens the full-screen chat bar (chat UI 7). OnStop reverses all
         // three, so the two must stay paired.
         CommonTools.ShowOrHideUI(false);
-        SteinModuleManager.GetInstance().HideOrShowUI((UInt16)XBModuleDefine.DefineRoleHead.MODULE_ID, 0, false);
-        SteinModuleManager.GetInstance().OpenUI((UInt16)XBModuleDefine.DefineChatSystem.MODULE_ID, 7, this);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, false);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, this);
     }
 
     public override void OnCloseComplete()
@@ -390,8 +390,8 @@ public class BattleMainUI : ASteinUIBase
     public override void OnStop(object param = null)
     {
         CommonTools.ShowOrHideUI(true);
-        SteinModuleManager.GetInstance().HideOrShowUI((UInt16)XBModuleDefine.DefineRoleHead.MODULE_ID, 0, true);
-        SteinModuleManager.GetInstance().CloseUI((UInt16)XBModuleDefine.DefineChatSystem.MODULE_ID, 7, null);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, true);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, null);
         // Each timer is unsubscribed before it is stopped, so no late tick reaches this closed
         // screen.
         if (mMatchTimer != null)
@@ -714,7 +714,7 @@ public class BattleMainUI : ASteinUIBase
         hall.statueInfo.mapId, hall.statueInfo.npcId, 0, hall.statueInfo.shortcut, null), 0
         );
         base.SelfClose();
-        SteinModuleManager.GetInstance().CloseUI((UInt16)XBModuleDefine.DefineRoleHead.MODULE_ID, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0);
     }
 
     #region 战力排行
@@ -755,7 +755,7 @@ public class BattleMainUI : ASteinUIBase
         // scroll offset.
         mRankContainer.SetContents(mMsg0714.historyData.ToArray());
         mRankContainer.container.Reposition();
-        ((WidgetBase)mRankContainer).widgetGo.GetComponentInParent<UIScrollView>().SetDragAmount(0, 0, false);
+        mRankContainer.widgetGo.GetComponentInParent<UIScrollView>().SetDragAmount(0, 0, false);
 
         // The "no rank" marker appears when the history is null or has no entries.
         mRankNoRank.SetActive(mMsg0714.historyData == null || mMsg0714.historyData.Count == 0);
@@ -773,7 +773,7 @@ public class BattleMainUI : ASteinUIBase
         mRankContainer.container.Clear();
         mRankContainer.SetContents(mMsg0715.hallOfFameTimesItems.ToArray());
         mRankContainer.container.Reposition();
-        ((WidgetBase)mRankContainer).widgetGo.GetComponentInParent<UIScrollView>().SetDragAmount(0, 0, false);
+        mRankContainer.widgetGo.GetComponentInParent<UIScrollView>().SetDragAmount(0, 0, false);
         // The same table is shared with the history list. Switching here replaces its contents and
         // resets the scroll.
         mRankNoRank.SetActive(mMsg0715.hallOfFameTimesItems.Count == 0);

@@ -24,12 +24,12 @@ public class BattleModule : ASteinModuleBase
         /// </summary>
         public override void ProcessCustomCommand ( int operation , object param )
         {
-            BattleMainUI mBattleMainUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_MAIN ) as BattleMainUI ;
-            BattleUI battleUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_BATTLE ) as BattleUI ;
-            Server1v1MainUI server1V1MainUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_MAIN_1V1 ) as Server1v1MainUI ;
-            Server1v1MatchUI server1V1MatchUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_MATCH_1V1 ) as Server1v1MatchUI ;
-            Team4MainUI mTeam4MainUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_MAIN_MELEEFOUR ) as Team4MainUI ;
-            Team4BattleUI mTeam4BattleUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_BATTLE_MELEEFOUR ) as Team4BattleUI ;
+            BattleMainUI mBattleMainUI = GetOpennedUi (XBModuleDefine.Define1v1.UI_MAIN ) as BattleMainUI ;
+            BattleUI battleUI = GetOpennedUi (XBModuleDefine.Define1v1.UI_BATTLE ) as BattleUI ;
+            Server1v1MainUI server1V1MainUI = GetOpennedUi (XBModuleDefine.Define1v1.UI_MAIN_1V1 ) as Server1v1MainUI ;
+            Server1v1MatchUI server1V1MatchUI = GetOpennedUi (XBModuleDefine.Define1v1.UI_MATCH_1V1 ) as Server1v1MatchUI ;
+            Team4MainUI mTeam4MainUI = GetOpennedUi (XBModuleDefine.Define1v1.UI_MAIN_MELEEFOUR ) as Team4MainUI ;
+            Team4BattleUI mTeam4BattleUI = GetOpennedUi (XBModuleDefine.Define1v1.UI_BATTLE_MELEEFOUR ) as Team4BattleUI ;
             switch ( operation )
             {
              case XBModuleDefine.Define1v1.OPEN_1V1_SERVER_RANK:
@@ -71,8 +71,8 @@ public class BattleModule : ASteinModuleBase
              // whichever screens are open now. The close comes first, so the two are not shown
              // together.
              case XBModuleDefine.Define1v1.MATCH_SUCCESS:
-                SteinModuleManager.GetInstance ( ).CloseUI ( ModuleID , ( int )XBModuleDefine.Define1v1.UI_MAIN , null ) ;
-                SteinModuleManager.GetInstance ( ).OpenUI ( ModuleID , ( int )XBModuleDefine.Define1v1.UI_MATCH_1V1 , null ) ;
+                SteinModuleManager.GetInstance ( ).CloseUI ( ModuleID , XBModuleDefine.Define1v1.UI_MAIN , null ) ;
+                SteinModuleManager.GetInstance ( ).OpenUI ( ModuleID , XBModuleDefine.Define1v1.UI_MATCH_1V1 , null ) ;
                 break ;
 
              // The same match flag goes to both the arena main screen and the cross-server 1v1
@@ -164,7 +164,7 @@ public class BattleModule : ASteinModuleBase
 
                 // Looked up here rather than at the top because only this notice uses the history
                 // screen.
-                HallHistoryUI mHallHistoryUI = GetOpennedUi ( ( int )XBModuleDefine.Define1v1.UI_HISTORY ) as HallHistoryUI ;
+                HallHistoryUI mHallHistoryUI = GetOpennedUi (XBModuleDefine.Define1v1.UI_HISTORY ) as HallHistoryUI ;
                 if ( mHallHistoryUI != null )
                 {
                     mHallHistoryUI.UpdateHistoryCon ( ) ;
@@ -189,22 +189,22 @@ public class BattleModule : ASteinModuleBase
         /// </summary>
         protected override void RegistUIs ( )
         {
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_MAIN , "BattleMainUI" , typeof ( BattleMainUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_ENTER , "BattleEnterUI" , typeof ( BattleEnterUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_DIVISION , "BattleDivisionUI" , typeof ( BattleDivisionUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_BATTLE , "BattleUI" , typeof ( BattleUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_OWN_INFO , "BattleInfoUI" , typeof ( BattleInfoUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_RESULT , "BattleResultUI" , typeof ( BattleResultUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_SEASON_AWARD , "1v1SeasonUI" , typeof ( Battle1v1SeasonUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_MAIN_1V1 , "Server1v1MainUI" , typeof ( Server1v1MainUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_MATCH_1V1 , "Server1v1MatchUI" , typeof ( Server1v1MatchUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_RESULT_1V1 , "Server1v1Result" , typeof ( Server1v1Result ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_BATTLE_1V1 , "1v1BattleUI" , typeof ( Battle1v1BattleUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_MAIN , "BattleMainUI" , typeof ( BattleMainUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_ENTER , "BattleEnterUI" , typeof ( BattleEnterUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_DIVISION , "BattleDivisionUI" , typeof ( BattleDivisionUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_BATTLE , "BattleUI" , typeof ( BattleUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_OWN_INFO , "BattleInfoUI" , typeof ( BattleInfoUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_RESULT , "BattleResultUI" , typeof ( BattleResultUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_SEASON_AWARD , "1v1SeasonUI" , typeof ( Battle1v1SeasonUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_MAIN_1V1 , "Server1v1MainUI" , typeof ( Server1v1MainUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_MATCH_1V1 , "Server1v1MatchUI" , typeof ( Server1v1MatchUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_RESULT_1V1 , "Server1v1Result" , typeof ( Server1v1Result ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_BATTLE_1V1 , "1v1BattleUI" , typeof ( Battle1v1BattleUI ) , false ) ) ;
 
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_BATTLE_MELEEFOUR , "Team4BattleUI" , typeof ( Team4BattleUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_MAIN_MELEEFOUR , "Team4MainUI" , typeof ( Team4MainUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_RESULT_MELEEFOUR , "Team4ResultUI" , typeof ( Team4ResultUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_HISTORY , "HallHistoryUI" , typeof ( HallHistoryUI ) , false ) ) ;
-            RegistUI ( new UIRegisttryData ( ( int )XBModuleDefine.Define1v1.UI_HISTORY_DETAIL , "HallHistoryDetailUI" , typeof ( HallHistoryDetailUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_BATTLE_MELEEFOUR , "Team4BattleUI" , typeof ( Team4BattleUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_MAIN_MELEEFOUR , "Team4MainUI" , typeof ( Team4MainUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_RESULT_MELEEFOUR , "Team4ResultUI" , typeof ( Team4ResultUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_HISTORY , "HallHistoryUI" , typeof ( HallHistoryUI ) , false ) ) ;
+            RegistUI ( new UIRegisttryData (XBModuleDefine.Define1v1.UI_HISTORY_DETAIL , "HallHistoryDetailUI" , typeof ( HallHistoryDetailUI ) , false ) ) ;
         }
     }

@@ -92,7 +92,7 @@ public class BrushManStarUpSucc : ASteinUIBase
         // The talent grid is cleared and left empty here.
         talentTbl.DestroyChildren();
 
-        (skillDes as LableWidget).Text =
+        skillDes.Text =
             string.Format("[ffe451]{0}",
                 list[1].item.tips);
     }

@@ -125,7 +125,7 @@ public class CarnivaRewardArmyRankPathUI : ASteinUIBase
         CarnivalRewardArmyRankItem pItem = null;
         for (int i = 0; i < m2869Msg.reachTitleItems.Count; i++)
         {
-            GameObject pObj = GameObject.Instantiate(mItemTemplate.gameObject) as GameObject;
+            GameObject pObj = GameObject.Instantiate(mItemTemplate.gameObject);
             pObj.name = i.ToString();
             pObj.transform.parent = mItemContainer.transform;
             // Items alternate left and right at x -135/135 and climb 130 per step from y -270. For

@@ -75,17 +75,17 @@ public class CarnivaRewardDetalUI : ASteinUIBase
 			break;
 		case "ReachContain":
 			mReachContain = widget as ContainerWidget;
-			mReachContain.SetPrefab((ASUIItemBase)SteinGeneralUtils.EnsureComponent<CarnivalRewardDayDetailItem>(base.Module.LoadGameObject("CarnivalRewardDayDetailItem")));
-			mRCScrollview = ((Component)((WidgetBase)mReachContain).widgetGo.transform.parent).GetComponent<UIScrollView>();
+			mReachContain.SetPrefab(SteinGeneralUtils.EnsureComponent<CarnivalRewardDayDetailItem>(base.Module.LoadGameObject("CarnivalRewardDayDetailItem")));
+			mRCScrollview = mReachContain.widgetGo.transform.parent.GetComponent<UIScrollView>();
 			break;
 		case "BtnGrid":
 			mBtnContainer = widget as ContainerWidget;
-			mBtnContainer.SetPrefab((ASUIItemBase)SteinGeneralUtils.EnsureComponent<CarnivalRewardTitleItem>(base.Module.LoadGameObject("CarnivaRewardTitleItem")));
-			mScrollview = ((Component)((WidgetBase)mBtnContainer).widgetGo.transform.parent).GetComponent<UIScrollView>();
+			mBtnContainer.SetPrefab(SteinGeneralUtils.EnsureComponent<CarnivalRewardTitleItem>(base.Module.LoadGameObject("CarnivaRewardTitleItem")));
+			mScrollview = mBtnContainer.widgetGo.transform.parent.GetComponent<UIScrollView>();
 			break;
 		case "DiscountContain":
 			mDisCountContain = widget as ContainerWidget;
-			((Behaviour)((WidgetBase)mDisCountContain).GetComponent<UIGrid>()).enabled = false;
+mDisCountContain.GetComponent<UIGrid>().enabled = false;
 			break;
 		case "ProgressBar":
 			mProgressBar = widget as ProgressBarWidget;
@@ -104,7 +104,7 @@ public class CarnivaRewardDetalUI : ASteinUIBase
 			break;
 		case "NameStr":
 			mNameStr = widget.widgetGo.GetComponent<UILabel>();
-			mNameBg = ((Component)widget.widgetGo.transform.Find("Sprite")).GetComponent<UISprite>();
+			mNameBg = widget.widgetGo.transform.Find("Sprite").GetComponent<UISprite>();
 			break;
 		case "NumDay":
 			mNumDay = widget.widgetGo.GetComponent<UILabel>();
@@ -116,7 +116,7 @@ public class CarnivaRewardDetalUI : ASteinUIBase
 	{
 		base.ManualAssembleUI();
 		CarnivaRewardProgressItem prefab = SteinGeneralUtils.EnsureComponent<CarnivaRewardProgressItem>(base.Module.LoadGameObject("CarnivaRewardDiscountTmp"));
-		mDisCountContain.SetPrefab((ASUIItemBase)prefab);
+		mDisCountContain.SetPrefab(prefab);
 	}
 
 	public override void OnStart(object param = null)
@@ -135,7 +135,7 @@ public class CarnivaRewardDetalUI : ASteinUIBase
 	{
 		base.OnOpenComplete();
 		mBtnContainer.SetContents(mMsgC2852.reachTitleItems.ToArray());
-		((SUIItemContainer)mBtnContainer.container).Reposition();
+mBtnContainer.container.Reposition();
 		if (mMsgC2852.remainTime > 0)
 		{
 			// The remaining time is divided by 60 before formatting; integer division drops the
@@ -268,7 +268,7 @@ public class CarnivaRewardDetalUI : ASteinUIBase
 		mRCScrollview.EnableDrag(true);
 		mReachContain.container.Clear();
 		mReachContain.SetContents(msg.items.ToArray());
-		((SUIItemContainer)mReachContain.container).Reposition();
+mReachContain.container.Reposition();
 		int count = mReachContain.container.Count;
 		for (int i = 0; i < count; i++)
 		{

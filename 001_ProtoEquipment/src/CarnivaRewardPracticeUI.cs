@@ -73,8 +73,8 @@ public class CarnivaRewardPracticeUI : ASteinUIBase
 			break;
 		case "ReachContain":
 			mReachContain = widget as ContainerWidget;
-			mReachContain.SetPrefab((ASUIItemBase)SteinGeneralUtils.EnsureComponent<CarnivalRewardPracticeDetailItem>(base.Module.LoadGameObject("CarnivalRewardPracticeDetailItem")));
-			mRCScrollview = ((Component)((WidgetBase)mReachContain).widgetGo.transform.parent).GetComponent<UIScrollView>();
+			mReachContain.SetPrefab(SteinGeneralUtils.EnsureComponent<CarnivalRewardPracticeDetailItem>(base.Module.LoadGameObject("CarnivalRewardPracticeDetailItem")));
+			mRCScrollview = mReachContain.widgetGo.transform.parent.GetComponent<UIScrollView>();
 			break;
 		case "ReachPanel1":
 			mReachPanel1 = widget.widgetGo;
@@ -83,13 +83,13 @@ public class CarnivaRewardPracticeUI : ASteinUIBase
 			break;
 		case "ReachContain1":
 			mReachContain1 = widget as ContainerWidget;
-			mReachContain1.SetPrefab((ASUIItemBase)SteinGeneralUtils.EnsureComponent<CarnivalRewardPracticeDetailItem1>(base.Module.LoadGameObject("CarnivalRewardPracticeDetailItem1")));
-			mRCScrollview1 = ((Component)((WidgetBase)mReachContain1).widgetGo.transform.parent).GetComponent<UIScrollView>();
+			mReachContain1.SetPrefab(SteinGeneralUtils.EnsureComponent<CarnivalRewardPracticeDetailItem1>(base.Module.LoadGameObject("CarnivalRewardPracticeDetailItem1")));
+			mRCScrollview1 = mReachContain1.widgetGo.transform.parent.GetComponent<UIScrollView>();
 			break;
 		case "BtnGrid":
 			mBtnContainer = widget as ContainerWidget;
-			mBtnContainer.SetPrefab((ASUIItemBase)SteinGeneralUtils.EnsureComponent<CarnivaRewardPracticeItem>(base.Module.LoadGameObject("CarnivaRewardPracticeItem")));
-			mScrollview = ((Component)((WidgetBase)mBtnContainer).widgetGo.transform.parent).GetComponent<UIScrollView>();
+			mBtnContainer.SetPrefab(SteinGeneralUtils.EnsureComponent<CarnivaRewardPracticeItem>(base.Module.LoadGameObject("CarnivaRewardPracticeItem")));
+			mScrollview = mBtnContainer.widgetGo.transform.parent.GetComponent<UIScrollView>();
 			break;
 		case "Rolecharacter_rotate":
 			characterRotate = widget.widgetGo.AddComponent<UI3DCharacterRotate>();
@@ -105,7 +105,7 @@ public class CarnivaRewardPracticeUI : ASteinUIBase
 			break;
 		case "NameStr":
 			mNameStr = widget.widgetGo.GetComponent<UILabel>();
-			mNameBg = ((Component)widget.widgetGo.transform.Find("Sprite")).GetComponent<UISprite>();
+			mNameBg = widget.widgetGo.transform.Find("Sprite").GetComponent<UISprite>();
 			break;
 		case "zhanli":
 			mBattleScore = widget.widgetGo.GetComponent<UILabel>();
@@ -134,7 +134,7 @@ public class CarnivaRewardPracticeUI : ASteinUIBase
 	{
 		base.OnOpenComplete();
 		mBtnContainer.SetContents(mMsgC2856.practiceTitleItems.ToArray());
-		((SUIItemContainer)mBtnContainer.container).Reposition();
+mBtnContainer.container.Reposition();
 		RefreshRewardTitle(mMsgC2856.practiceTitleItems[0].itemId);
 		// Description and score stay blank until the 2857 detail reply fills them.
 		mDis.text = string.Empty;
@@ -219,7 +219,7 @@ public class CarnivaRewardPracticeUI : ASteinUIBase
 		mRCScrollview.EnableDrag(true);
 		mReachContain.container.Clear();
 		mReachContain.SetContents(message.items.ToArray());
-		((SUIItemContainer)mReachContain.container).Reposition();
+mReachContain.container.Reposition();
 		int count = mReachContain.container.Count;
 		for (int i = 0; i < count; i++)
 		{
@@ -246,7 +246,7 @@ public class CarnivaRewardPracticeUI : ASteinUIBase
 		mRCScrollview1.EnableDrag(true);
 		mReachContain1.container.Clear();
 		mReachContain1.SetContents(message.items.ToArray());
-		((SUIItemContainer)mReachContain1.container).Reposition();
+mReachContain1.container.Reposition();
 		Load3DCharacter(message.shape.bipId, message.shape.items, message.shape.scale);
 		int count = mReachContain1.container.Count;
 		for (int i = 0; i < count; i++)

@@ -106,7 +106,7 @@ public class CharacterHudUI : ASteinUIBase {
 					if(hudname.gradeSprite) {
 						// The label width changes with the new name, so the grade sprite is
 						// anchored again beside it.
-						hudname.gradeSprite.SetAnchor(hudname.nameLable.gameObject,-120,-10,-(int)hudname.nameLable.width,10);
+						hudname.gradeSprite.SetAnchor(hudname.nameLable.gameObject,-120,-10,-hudname.nameLable.width,10);
 						hudname.gradeSprite.MakePixelPerfect();
 					}
 					if(hudname.mTransitLabel) {
@@ -587,7 +587,7 @@ public class CharacterHudUI : ASteinUIBase {
 				hudname.nameLable.text = roleName;
 			}
 			if(hudname.gradeSprite) {
-				hudname.gradeSprite.SetAnchor(hudname.nameLable.gameObject,-120,-10,-(int)hudname.nameLable.width,10);
+				hudname.gradeSprite.SetAnchor(hudname.nameLable.gameObject,-120,-10,-hudname.nameLable.width,10);
 				hudname.gradeSprite.MakePixelPerfect();
 			}
 			// The model name is updated too, so later lookups show the new name.

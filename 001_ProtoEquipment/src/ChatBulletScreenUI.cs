@@ -59,7 +59,7 @@ public class ChatBulletScreenUI : ASteinUIBase {
             return;
         }
 
-        GameObject chatBullet = GameObject.Instantiate(mChatBullet) as GameObject;
+        GameObject chatBullet = GameObject.Instantiate(mChatBullet);
 
         chatBullet.transform.parent = mContainer.transform;
 
@@ -135,7 +135,7 @@ public class ChatBulletScreenUI : ASteinUIBase {
             return;
         }
 
-        GameObject chatBullet = GameObject.Instantiate(mChatBullet) as GameObject;
+        GameObject chatBullet = GameObject.Instantiate(mChatBullet);
 
         chatBullet.transform.parent = mContainer.transform;
 

@@ -26,7 +26,7 @@ public class ChatPrivatePlayer : ASUIItemBase
   public override void OnPostWidgetAssemble(WidgetBase widget)
   {
     base.OnPostWidgetAssemble(widget);
-    string name = ((UnityEngine.Object) widget.widgetGo).name;
+    string name = widget.widgetGo.name;
     if (name == null)
       return;
     switch (name)

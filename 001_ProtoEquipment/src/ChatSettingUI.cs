@@ -57,7 +57,7 @@ public class ChatSettingUI : ASteinUIBase
   public override void OnPostWidgetAssemble(WidgetBase widget)
   {
     base.OnPostWidgetAssemble(widget);
-    string name = ((UnityEngine.Object) widget.widgetGo).name;
+    string name = widget.widgetGo.name;
     if (name == null)
       return;
     switch (name)

@@ -452,7 +452,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
         Bounds bound = mScrollView.bounds;
 
         if ((bound.max.y - bound.min.y) > 74) {
-            (mContain.container.transform.parent.GetComponent<UIScrollView>() as UIScrollView).SetDragAmount(0, 1, false);
+            mContain.container.transform.parent.GetComponent<UIScrollView>().SetDragAmount(0, 1, false);
         }
     }
 
@@ -493,7 +493,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
             Bounds bound = mScrollView.bounds;
 
             if ((bound.max.y - bound.min.y) > 74) {
-                (mContain.container.transform.parent.GetComponent<UIScrollView>() as UIScrollView).SetDragAmount(0, 1, false);
+                mContain.container.transform.parent.GetComponent<UIScrollView>().SetDragAmount(0, 1, false);
             }
         }
     }

@@ -877,7 +877,7 @@ public class ChatSystemMainUI : ASteinUIBase
 			mPrivatePlayerList.SetContents(myNearPlayer.ToArray());
 			mPrivateNoMsg.SetActive(myNearPlayer.Count == 0);
 			mPrivatePlayerList.container.Reposition();
-			if ((UnityEngine.Object)(object)pObj != (UnityEngine.Object)null)
+			if ((UnityEngine.Object)(object)pObj != null)
 			{
 				iTween.RotateTo(pObj, Vector3.zero, 0.1f);
 			}
@@ -886,7 +886,7 @@ public class ChatSystemMainUI : ASteinUIBase
 		{
 			RefreshCurPlayer();
 			RefreshMessages(1);
-			if ((UnityEngine.Object)(object)pObj != (UnityEngine.Object)null)
+			if ((UnityEngine.Object)(object)pObj != null)
 			{
 				iTween.RotateTo(pObj, Vector3.back * 90f, 0.1f);
 			}
@@ -905,7 +905,7 @@ public class ChatSystemMainUI : ASteinUIBase
 		mPrivateListBtn.Set(false);
 		RefreshCurPlayer();
 		RefreshMessages(1);
-		if ((UnityEngine.Object)(object)mPrivateListBtn != (UnityEngine.Object)null)
+		if ((UnityEngine.Object)(object)mPrivateListBtn != null)
 		{
 			iTween.RotateTo(mPrivateListBtn.gameObject, Vector3.back * 90f, 0.1f);
 		}
@@ -921,13 +921,13 @@ public class ChatSystemMainUI : ASteinUIBase
 		CommonTools.SetCareerHead(pIcon, chatRoleItem.career, chatRoleItem.headIcon);
 		component.text = chatRoleItem.roleName;
 		// The round avatar is created once and reused for every partner.
-		if ((UnityEngine.Object)(object)roleIcon == (UnityEngine.Object)null)
+		if ((UnityEngine.Object)(object)roleIcon == null)
 		{
 			GameObject original = Resources.Load("UI/Mask/HeadContainer_circle") as GameObject;
-			roleIcon = NGUITools.AddChild(((Component)((Component)pIcon).transform.parent).gameObject, original).GetComponent<AvatarComponent>();
-			((Component)roleIcon).gameObject.transform.localPosition = ((Component)pIcon).transform.localPosition;
+			roleIcon = NGUITools.AddChild(pIcon.transform.parent.gameObject, original).GetComponent<AvatarComponent>();
+roleIcon.gameObject.transform.localPosition = pIcon.transform.localPosition;
 		}
-		if ((UnityEngine.Object)(object)roleIcon != (UnityEngine.Object)null)
+		if ((UnityEngine.Object)(object)roleIcon != null)
 		{
 			roleIcon.BreakCallBack();
 		}
@@ -935,21 +935,21 @@ public class ChatSystemMainUI : ASteinUIBase
 		{
 			if (isSuccess)
 			{
-				((Component)roleIcon).gameObject.SetActive(true);
-				((Component)pIcon).gameObject.SetActive(false);
-				roleIcon.SetSize(68, 68).SetDepth(((Component)pIcon).GetComponent<UIWidget>().depth + 1);
+roleIcon.gameObject.SetActive(true);
+pIcon.gameObject.SetActive(false);
+				roleIcon.SetSize(68, 68).SetDepth(pIcon.GetComponent<UIWidget>().depth + 1);
 			}
 			else
 			{
-				((Component)roleIcon).gameObject.SetActive(false);
+roleIcon.gameObject.SetActive(false);
 				// On a failed avatar load, the career head stays visible only for career >= 0.
 				if (chatRoleItem.career >= 0)
 				{
-					((Component)pIcon).gameObject.SetActive(true);
+pIcon.gameObject.SetActive(true);
 				}
 				else
 				{
-					((Component)pIcon).gameObject.SetActive(false);
+pIcon.gameObject.SetActive(false);
 				}
 			}
 		});

@@ -64,7 +64,7 @@ public class CinemaChecker : MonoBehaviour {
                 return;
             }
 
-            GameObject obj = Instantiate(r.Result) as GameObject;
+            GameObject obj = Instantiate(r.Result);
             mCurCutScene = obj.GetComponent<Cutscene>();
             if (mCurCutScene != null) {
                 // Paused so the cutscene does not play while it is being checked.

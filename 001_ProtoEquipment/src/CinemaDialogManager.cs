@@ -16,7 +16,7 @@ public class CinemaDialogManager : MonoBehaviour
     public void SetContent(string pStr)
     {
 		// Listeners get the looked-up text, not pStr itself.
-		string str = ((GameLangDataForm)GameCinemaDialogDataForm.GetInstance()).GetStringByString(pStr);
+		string str = GameCinemaDialogDataForm.GetInstance().GetStringByString(pStr);
 
         if (setContentInVoke != null)
         {
@@ -27,7 +27,7 @@ public class CinemaDialogManager : MonoBehaviour
     public void SetContent (int pStrIndex)
     {
         // Index 12 is looked up as key "12".
-        string str = ((GameLangDataForm)GameCinemaDialogDataForm.GetInstance()).GetString(pStrIndex.ToString());
+        string str = GameCinemaDialogDataForm.GetInstance().GetString(pStrIndex.ToString());
 
         if (setContentInVoke != null)
         {

@@ -44,7 +44,7 @@ public class CinemaLoader
         var task = BundleResources.GetResources().LoadAssetAsync<GameObject>(resUrl);
         task.OnCallback((r) =>
         {
-            GameObject prefab = string.IsNullOrEmpty(r.Error) ? r.Result as GameObject : null;
+            GameObject prefab = string.IsNullOrEmpty(r.Error) ? r.Result : null;
             if (prefab != null)
             {
                 mCache[name] = prefab;

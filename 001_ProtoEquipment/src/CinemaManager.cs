@@ -59,7 +59,7 @@ public class CinemaManager
             {
                 return;
             }
-            GameObject go = string.IsNullOrEmpty(r.Error) && r.Result != null ? UnityEngine.Object.Instantiate(r.Result) as GameObject : null;
+            GameObject go = string.IsNullOrEmpty(r.Error) && r.Result != null ? UnityEngine.Object.Instantiate(r.Result) : null;
             Cutscene cutscene = go != null ? go.GetComponent<Cutscene>() : null;
             if (cutscene == null)
             {

@@ -33,7 +33,7 @@ public class CinemaObjLoader
             }
             else if (mHolder != null)
             {
-                mObj = GameObject.Instantiate(r.Result) as GameObject;
+                mObj = GameObject.Instantiate(r.Result);
                 mObj.transform.SetParent(mHolder.transform, false);
                 mObj.SetActive(data.activeBegin);
             }

@@ -80,7 +80,7 @@ public class ClimbingTowerGateAwardUI : ASteinUIBase
 		this.mGateID = c0261_ClimbRewardPanelRespMessage.rewardId;
 		this.mTitle.text = c0261_ClimbRewardPanelRespMessage.desc;
 		List<ItemCell> itemCell = CommonTools.GetItemCell(c0261_ClimbRewardPanelRespMessage.goodsItem, true);
-		this.mAwardContain.SetContents(itemCell.ToArray() as object[], -1);
+		this.mAwardContain.SetContents(itemCell.ToArray(), -1);
 		this.mAwardContain.container.Reposition();
 		// The Get button appears only when the server reports the reward as claimable.
 		this.mGetBtn.SetActive(c0261_ClimbRewardPanelRespMessage.canAward);

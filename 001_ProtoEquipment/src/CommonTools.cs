@@ -1411,7 +1411,7 @@ public static class CommonTools
         if (!sTextureEffectDic.ContainsKey(effectID))
         {
             var unit = UIRenderTextureMngr.Instance().AddUnit<UIRenderEffect>(effectID);
-            sTextureEffectDic[effectID] = unit as UIRenderEffect;
+            sTextureEffectDic[effectID] = unit;
             sTextureEffectDic[effectID].Enable();
             sTextureEffectRefDic[effectID] = 0;
         }

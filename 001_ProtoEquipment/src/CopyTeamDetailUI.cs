@@ -266,7 +266,7 @@ public class CopyTeamDetailUI : ASteinUIBase
             mMatchTimer.StopTimer();
             mMatchTimer = null;
         }
-        (mBossContain.container as SUIItemContainer).OnItemEvent -= HandleOnSelectItemEvent;
+        mBossContain.container.OnItemEvent -= HandleOnSelectItemEvent;
 
         mMsg0674 = null;
         mMsg0621 = null;
@@ -740,22 +740,22 @@ public class CopyTeamDetailUI : ASteinUIBase
         if (items != null && items.Count > 0)
         {
             mAwardContain.SetContents(items.ToArray());
-            (mAwardContain.container as SUIItemContainer).Reposition();
+            mAwardContain.container.Reposition();
         }
         else
         {
-            (mAwardContain.container as SUIItemContainer).Clear();
+            mAwardContain.container.Clear();
         }
 
         items = CommonTools.GetItemCell(instance.allDropReward);
         if (items != null && items.Count > 0)
         {
             mDropContain.SetContents(items.ToArray());
-            (mDropContain.container as SUIItemContainer).Reposition();
+            mDropContain.container.Reposition();
         }
         else
         {
-            (mDropContain.container as SUIItemContainer).Clear();
+            mDropContain.container.Clear();
         }
 
         // The table is repositioned now and flagged to reposition again, and the scroll jumps to
@@ -861,13 +861,13 @@ public class CopyTeamDetailUI : ASteinUIBase
 
         // The boss list must not be empty, because the first item is selected below.
         mBossContain.SetContents(mMsg0674.bossList.ToArray());
-        (mBossContain.container as SUIItemContainer).Reposition();
+        mBossContain.container.Reposition();
 
-        (mBossContain.container as SUIItemContainer).OnItemEvent -= HandleOnSelectItemEvent;
-        (mBossContain.container as SUIItemContainer).OnItemEvent += HandleOnSelectItemEvent;
+        mBossContain.container.OnItemEvent -= HandleOnSelectItemEvent;
+        mBossContain.container.OnItemEvent += HandleOnSelectItemEvent;
 
         // Selecting the first boss raises its item event, which fills the boss detail fields.
-        var bossFirst = (mBossContain.container as SUIItemContainer).GetItem(0) as CopyBossTempalte;
+        var bossFirst = mBossContain.container.GetItem(0) as CopyBossTempalte;
         bossFirst.OnClickSelect();
 
         // Rechecked here so tutorial steps 6–8 can run once the guide content exists.
@@ -891,7 +891,7 @@ public class CopyTeamDetailUI : ASteinUIBase
         if (items != null && items.Count > 0)
         {
             mBossAwardContain.SetContents(items.ToArray());
-            (mBossAwardContain.container as SUIItemContainer).Reposition();
+            mBossAwardContain.container.Reposition();
 
             mGuideTable.enabled = true;
             mGuideTable.Reposition();
@@ -900,7 +900,7 @@ public class CopyTeamDetailUI : ASteinUIBase
         }
         else
         {
-            (mBossAwardContain.container as SUIItemContainer).Clear();
+            mBossAwardContain.container.Clear();
         }
     }
 

@@ -170,7 +170,7 @@ public class CreatureAvatar : MonoBehaviour, ICreatureBip
             AlertHelper.Text(resId + " can not instance avatar", 3);
         }
 
-        mBip = GameObject.Instantiate(go) as GameObject;
+        mBip = GameObject.Instantiate(go);
         mBip.layer = this.gameObject.layer;
         // Layer is applied recursively so the bip renders with the same cameras as the avatar.
         NGUITools.SetLayer(mBip, this.gameObject.layer);
@@ -307,7 +307,7 @@ public class CreatureAvatar : MonoBehaviour, ICreatureBip
             }
             // A bip without this descriptor yields no parts, so every later request is logged as
             // unsupported.
-            CreatureStructData descriptor = bip.GetComponent<CreatureStructData>() as CreatureStructData;
+            CreatureStructData descriptor = bip.GetComponent<CreatureStructData>();
             if (descriptor == null)
             {
                 return;

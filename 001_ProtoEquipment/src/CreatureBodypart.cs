@@ -173,7 +173,7 @@ public abstract class CreatureBodypart : IHFUpdateListener, IUpdateListener
     /// </summary>
     protected virtual void CreateBodypart(GameObject goTemplate, int matIndex = 0)
     {
-        mBodypartGo = GameObject.Instantiate(goTemplate) as GameObject;
+        mBodypartGo = GameObject.Instantiate(goTemplate);
 
         BindToBone(this.boneName);
         mBodypartGo.transform.localPosition = Vector3.zero;

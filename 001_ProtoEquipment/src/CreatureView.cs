@@ -27,7 +27,7 @@ public class CreatureView : MonoBehaviour, ICreatureBip, IAnimatalbeCreature
         {
             sCreaturePrefab = Resources.Load<GameObject>(CREATURE_PREFAB_PATH);
         }
-        GameObject view = GameObject.Instantiate(sCreaturePrefab) as GameObject;
+        GameObject view = GameObject.Instantiate(sCreaturePrefab);
         view.layer = 8;
         return view.GetComponent<CreatureView>();
     }

@@ -55,7 +55,7 @@ public class DailyQuestItem : ASUIItemBase
         // Non-null content must be an ItemCell. Its data drives the quality frame and the icon.
         ItemCell itemCell = content as ItemCell;
         CommonTools.SetQuality(frame, itemCell.data.qualityType);
-        icon.IconID = (int)itemCell.data.imageId;
+        icon.IconID = itemCell.data.imageId;
         // 最后是数量是1就不要显示了
         if (itemCell.count > 1)
         {

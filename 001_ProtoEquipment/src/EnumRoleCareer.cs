@@ -4,10 +4,10 @@
 /// </summary>
 public enum EnumRoleCareer
 {
-    Swordsman = (int)XB_ACTOR_CLASS.Fighter,
-    Magician = (int)XB_ACTOR_CLASS.Wizard,
-    Assassin = (int)XB_ACTOR_CLASS.Assassin,
-    Archer = (int)XB_ACTOR_CLASS.Archer,
-    Soilder = (int)XB_ACTOR_CLASS.Icer,
-    Chanter = (int)XB_ACTOR_CLASS.Violin,
+    Swordsman = XB_ACTOR_CLASS.Fighter,
+    Magician = XB_ACTOR_CLASS.Wizard,
+    Assassin = XB_ACTOR_CLASS.Assassin,
+    Archer = XB_ACTOR_CLASS.Archer,
+    Soilder = XB_ACTOR_CLASS.Icer,
+    Chanter = XB_ACTOR_CLASS.Violin,
 }

@@ -317,7 +317,7 @@ public class FXBase : AbstractPoolObject
                 viewGameObject = go;
             }
             else
-                viewGameObject = GameObject.Instantiate(prefab) as GameObject;
+                viewGameObject = GameObject.Instantiate(prefab);
 
             AbstractEffectViewObject viewObject = viewGameObject.GetComponent<AbstractEffectViewObject>();
             viewObject.SetLayer(layer);

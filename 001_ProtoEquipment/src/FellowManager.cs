@@ -294,7 +294,7 @@ public class FellowManager
       // True when the player owns at least the activation count, meaning the fellow can be
       // unlocked now. Such fellows lead the list.
       bool islock = RoleCharacter.GetInstance().RolePlayer.GetItemNumByGoodsIdAndType(
-        (int)pItem.activeGoods.item.commonItem.goodsId, false, false) >= pItem.activeGoods.num;
+        pItem.activeGoods.item.commonItem.goodsId, false, false) >= pItem.activeGoods.num;
       if (islock)
       {
         tmpList.Add(pItem);
@@ -364,7 +364,7 @@ public class FellowManager
       // Inactive fellows that cannot be unlocked appear only when forceShow is set. Others are
       // left out of the list entirely.
       bool islock = RoleCharacter.GetInstance().RolePlayer.GetItemNumByGoodsIdAndType(
-        (int)pItem.activeGoods.item.commonItem.goodsId, false, false) >= pItem.activeGoods.num;
+        pItem.activeGoods.item.commonItem.goodsId, false, false) >= pItem.activeGoods.num;
       if (pItem.forceShow && !islock)
       {
         activeList.Add(pItem);
@@ -983,7 +983,7 @@ public class FellowManager
       if (!mFellowList[i].active && mFellowList[i].activeGoods != null &&
         mFellowList[i].activeGoods.item != null)
       {
-        int itemNum = RoleCharacter.GetInstance().RolePlayer.GetItemNumByGoodsIdAndType((int)mFellowList[i].activeGoods.item.commonItem.goodsId, false, false);
+        int itemNum = RoleCharacter.GetInstance().RolePlayer.GetItemNumByGoodsIdAndType(mFellowList[i].activeGoods.item.commonItem.goodsId, false, false);
 
         if (itemNum >= mFellowList[i].activeGoods.num)
         {
@@ -1061,7 +1061,7 @@ public class FellowManager
           for (int j = 0; j < mFellowList[i].starItem.goods.Count; ++j)
           {
             int itemNum = RoleCharacter.GetInstance().RolePlayer.GetItemNumByGoodsIdAndType(
-              (int)mFellowList[i].starItem.goods[j].item.commonItem.goodsId, false, false);
+              mFellowList[i].starItem.goods[j].item.commonItem.goodsId, false, false);
 
             if (itemNum < mFellowList[i].starItem.goods[j].num)
             {

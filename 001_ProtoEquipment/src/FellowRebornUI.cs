@@ -179,7 +179,7 @@ public class FellowRebornUI : ASteinUIBase
         rebornMes.partnerId = mMsg0745.partnerId;
         rebornMes.type = 1;
         Albenor.Commons.Network.Notification notification =
-            GameServerHelper.GetInstance().GetMessage( (ushort)746 );
+            GameServerHelper.GetInstance().GetMessage(746 );
         notification.SetData( rebornMes );
         GameServerHelper.GetInstance().SendMessage( notification );
         SelfClose();

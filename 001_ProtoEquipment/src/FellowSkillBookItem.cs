@@ -124,7 +124,7 @@ public class FellowSkillBookItem : ASUIItemBase
 
         ProtoPartner.PartnerBaseItem fellow =
             (SteinModuleManager.GetInstance().GetOpennedUi(
-                (int) XBModuleDefine.DefineFellow.MODULE_ID, (int) XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI).mFellow;
+                 XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_STUDY_UI) as FellowStudySkillUI).mFellow;
         if (fellow.skillItems.Find(o => { return o.skillId == mGoods.skillBookItem.skillId; }) != null)
         {
             mStudied.SetActive(true);

@@ -77,12 +77,12 @@ public class FellowTribeTemplate : ASUIItemBase
         // from an unmet member.
         this.mIcon.UISprite.color = new Color(1f, 1f, 1f);
         RelationshipPhaseItem phase = NpcRelationManager.GetInstance().GetPhase(this.mMember.intimacy);
-        this.mLevel.text = string.Format(ManualLangCommon.GetString(24401), (object) phase.level);
+        this.mLevel.text = string.Format(ManualLangCommon.GetString(24401), phase.level);
         this.mHeart.gameObject.SetActive(true);
         // The phase colour string is used both as a hex value for the heart tint and inside an
         // NGUI colour tag for the level text.
         this.mHeart.color = CommonTools.HexToRGB(phase.color);
-        this.mLevel.text = "[" + phase.color + "]" + string.Format(ManualLangCommon.GetString(24401), (object) phase.level);
+        this.mLevel.text = "[" + phase.color + "]" + string.Format(ManualLangCommon.GetString(24401), phase.level);
         this.mUnknown.SetActive(false);
       }
     }

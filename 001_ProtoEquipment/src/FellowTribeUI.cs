@@ -52,12 +52,12 @@ public class FellowTribeUI : ASteinUIBase
       case "TagContain":
         this.mTagContain = widget as ContainerWidget;
         FellowTribeBtnTemplate d1 = SteinGeneralUtils.EnsureComponent<FellowTribeBtnTemplate>(this.Module.LoadGameObject("FellowTribeBtnTemplate"));
-        this.mTagContain.SetPrefab((ASUIItemBase) d1);
+        this.mTagContain.SetPrefab(d1);
         break;
       case "Contain":
         this.mContain = widget as ContainerWidget;
         FellowTribeTemplate d2 = SteinGeneralUtils.EnsureComponent<FellowTribeTemplate>(this.Module.LoadGameObject("FellowTribeTemplate"));
-        this.mContain.SetPrefab((ASUIItemBase) d2);
+        this.mContain.SetPrefab(d2);
         break;
       case "Intro":
         this.mIntroLabel = widget.widgetGo.GetComponent<UILabel>();
@@ -123,7 +123,7 @@ public class FellowTribeUI : ASteinUIBase
       case "AwardContain":
         this.mAwardContain = widget as ContainerWidget;
         FellowGoodsItem d3 = SteinGeneralUtils.EnsureComponent<FellowGoodsItem>(this.Module.LoadGameObject("GOODS_ITEM"));
-        this.mAwardContain.SetPrefab((ASUIItemBase) d3);
+        this.mAwardContain.SetPrefab(d3);
         break;
       case "GetBtn":
         this.mAwardGetBtn = widget.widgetGo;
@@ -150,7 +150,7 @@ public class FellowTribeUI : ASteinUIBase
   public override void OnOpenComplete()
   {
     base.OnOpenComplete();
-    this.mTagContain.SetContents((object[]) this.mMsg1860.baseItems.ToArray(), -1);
+    this.mTagContain.SetContents(this.mMsg1860.baseItems.ToArray(), -1);
     this.mTagContain.container.Reposition();
     // The first tab is the one toggled on (id 0 in FellowTribeBtnTemplate), so the first clan is
     // shown to match it.
@@ -167,8 +167,8 @@ public class FellowTribeUI : ASteinUIBase
     if (this.mTxChar != null)
     {
       // The render unit is released so that the next open builds a fresh one in LoadModule.
-      UIRenderTextureMngr.Instance().RemoveUnit((RenderTextureUnit) this.mTxChar);
-      this.mTxChar = (UIRenderPreviewModel) null;
+      UIRenderTextureMngr.Instance().RemoveUnit(mTxChar);
+      this.mTxChar = null;
     }
     SteinModuleManager.GetInstance().HideOrShowUI(73, 1, true);
   }
@@ -196,7 +196,7 @@ public class FellowTribeUI : ASteinUIBase
 
   public void OnClickClose()
   {
-    this.SelfClose((object) null);
+    this.SelfClose(null);
   }
 
   public void RefreshTribeTagRed()
@@ -208,7 +208,7 @@ public class FellowTribeUI : ASteinUIBase
     {
       FellowTribeBtnTemplate tribeBtnTemplate = this.mTagContain.container.GetItem(index) as FellowTribeBtnTemplate;
       // boxStatus 1 means the reward box can be claimed. A successful claim sets it to 2.
-      bool activeSelf = (int) this.mMsg1860.baseItems[index].tribeActive.boxStatus == 1;
+      bool activeSelf = mMsg1860.baseItems[index].tribeActive.boxStatus == 1;
       tribeBtnTemplate.mPoint.SetActive(activeSelf);
       if (activeSelf)
         flag = true;
@@ -235,8 +235,8 @@ public class FellowTribeUI : ASteinUIBase
     this.mProgress.value = 1f * (float) tribe.tribeActive.value / (float) tribe.tribeActive.maxValue;
     this.mProgress.transform.Find("Value").GetComponent<UILabel>().text = string.Format("{0}/{1}", (object) tribe.tribeActive.value, (object) tribe.tribeActive.maxValue);
     this.mBuffDetail.gameObject.SetActive(false);
-    this.mPrestigeLabel.text = CommonTools.General_Black + ManualLangCommon.GetString(73022) + CommonTools.GetPrestigeName((int) tribe.tribePrestige.prestigeLevel, true);
-    this.mAwardBoxRed.SetActive((int) tribe.tribeActive.boxStatus == 1);
+    this.mPrestigeLabel.text = CommonTools.General_Black + ManualLangCommon.GetString(73022) + CommonTools.GetPrestigeName(tribe.tribePrestige.prestigeLevel, true);
+    this.mAwardBoxRed.SetActive(tribe.tribeActive.boxStatus == 1);
     // A clan with no members hides the model preview and empties the member list.
     if (tribe.tribePartner == null || tribe.tribePartner.Count <= 0)
     {
@@ -248,7 +248,7 @@ public class FellowTribeUI : ASteinUIBase
       // This sorts the message's own list in place, so tribePartner[0] is the top-ranked member
       // and matches list row 0, which starts toggled on.
       tribe.tribePartner.Sort(new Comparison<PartnerTribeItem>(this.CompareMember));
-      this.mContain.SetContents((object[]) tribe.tribePartner.ToArray(), -1);
+      this.mContain.SetContents(tribe.tribePartner.ToArray(), -1);
       this.mContain.container.Reposition();
       // The member list scrolls back to the start whenever the clan changes.
       this.mContain.container.transform.parent.GetComponent<UIScrollView>().SetDragAmount(0.0f, 0.0f, false);
@@ -335,8 +335,8 @@ public class FellowTribeUI : ASteinUIBase
     helpData.setTitle(ManualLangCommon.GetString(836));
     // The help text is a coloured heading with the current prestige exp, followed by the activity
     // detail text from the C1860 reply.
-    helpData.setDes(string.Concat(new object[4]{ (object) "[C32E00]", (object) ManualLangCommon.GetString(73022), (object) this.mTribe.tribePrestige.nowExp, (object) "[-]\n" }) + this.mMsg1860.tribeActiveDetail);
-    SteinModuleManager.GetInstance().OpenUI(30, 0, (object) helpData);
+    helpData.setDes(string.Concat(new object[4]{ "[C32E00]", ManualLangCommon.GetString(73022), mTribe.tribePrestige.nowExp, "[-]\n" }) + this.mMsg1860.tribeActiveDetail);
+    SteinModuleManager.GetInstance().OpenUI(30, 0, helpData);
   }
 
   public void OnClickPrestigeAward()
@@ -371,7 +371,7 @@ public class FellowTribeUI : ASteinUIBase
     this.mNameLabel.InitUpdate();
     this.mNameBg.ResetAnchors();
     this.mNameBg.InitUpdate();
-    this.mTribeIcon.spriteName = CommonTools.GetFellowTribeIcon((int) this.mTribe.tribeId);
+    this.mTribeIcon.spriteName = CommonTools.GetFellowTribeIcon(mTribe.tribeId);
   }
 
   /// <summary>
@@ -383,7 +383,7 @@ public class FellowTribeUI : ASteinUIBase
     SpriteProtoData shapeData = SpriteProtoData.Create(shape.bipId.ToString(), shape.items, false);
     if (this.mTxChar == null)
     {
-      this.mTxChar = UIRenderTextureMngr.Instance().AddUnit<UIRenderPreviewModel>((object) shapeData);
+      this.mTxChar = UIRenderTextureMngr.Instance().AddUnit<UIRenderPreviewModel>(shapeData);
       this.mTxChar.Enable();
       this.mModelTexture.mainTexture = this.mTxChar.texture;
       // The base position is captured once, so each member's offset is applied to it rather than
@@ -414,12 +414,12 @@ public class FellowTribeUI : ASteinUIBase
       XBNpc npc = NpcRelationManager.GetInstance().GetNpcObject(this.mTribeMember.relationshipId);
       if (npc == null)
       {
-        AlertHelper.Text("No Npc in the map! Please check! Npc group id = " + (object) this.mTribeMember.relationshipId, 3f);
+        AlertHelper.Text("No Npc in the map! Please check! Npc group id = " + mTribeMember.relationshipId, 3f);
         return;
       }
       // Only X and Z of the NPC are used, and y is set to 0 for the walk goal.
       Vector3 goal = new Vector3(npc.transform.X, 0.0f, npc.transform.Z);
-      RoleCharacter.GetInstance().AutoGotoPos(new NavSession(goal, NavSession.NavFlag.None, sceneId, npc.RoleId, 0, 1, (object) null), 0.0f);
+      RoleCharacter.GetInstance().AutoGotoPos(new NavSession(goal, NavSession.NavFlag.None, sceneId, npc.RoleId, 0, 1, null), 0.0f);
     }
     else
     {
@@ -431,8 +431,8 @@ public class FellowTribeUI : ASteinUIBase
       nav.taskId = 0;
       MapCommon.SendTrans(sceneId, nav);
     }
-    this.SelfClose((object) null);
-    SteinModuleManager.GetInstance().CloseUI(73, 1, (object) null);
+    this.SelfClose(null);
+    SteinModuleManager.GetInstance().CloseUI(73, 1, null);
   }
 
   public void OnClickTask()
@@ -442,8 +442,8 @@ public class FellowTribeUI : ASteinUIBase
     data.goId = 107;
     message.SetData<C1021_ProceedGoReqMessage>(data);
     GameServerHelper.GetInstance().SendMessage(message);
-    this.SelfClose((object) null);
-    SteinModuleManager.GetInstance().CloseUI(73, 1, (object) null);
+    this.SelfClose(null);
+    SteinModuleManager.GetInstance().CloseUI(73, 1, null);
   }
 
   public void OnClickRank()
@@ -463,7 +463,7 @@ public class FellowTribeUI : ASteinUIBase
     TweenWidth component = this.mAwardPanelBg.GetComponent<TweenWidth>();
     component.enabled = true;
     component.ResetToBeginning();
-    component.AddOnFinished(new EventDelegate((EventDelegate.Callback) (() => this.ShowAwardContent())));
+    component.AddOnFinished(new EventDelegate(() => this.ShowAwardContent()));
     List<ItemCell> itemCell = CommonTools.GetItemCell(this.mTribe.tribeActive.tribeBoxReward);
     // A box with no reward items leaves the list empty instead of keeping the previous clan's
     // items.
@@ -473,7 +473,7 @@ public class FellowTribeUI : ASteinUIBase
     }
     else
     {
-      this.mAwardContain.SetContents((object[]) itemCell.ToArray(), -1);
+      this.mAwardContain.SetContents(itemCell.ToArray(), -1);
       this.mAwardContain.container.Reposition();
     }
     this.mAwardContent.SetActive(false);

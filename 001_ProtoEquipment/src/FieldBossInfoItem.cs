@@ -62,7 +62,7 @@ public class FieldBossInfoItem : ASUIItemBase
 
         gameObject.SetActive(true);
         ProtoActivity.FieldBossMonsterInfoItem itemData = content as ProtoActivity.FieldBossMonsterInfoItem; 
-        mIcon.IconID = (int)itemData.headId;
+        mIcon.IconID = itemData.headId;
 		// The appear and killed markers are always hidden by this method.
 		mAppearObj.SetActive(false);
 		mKilledObj.SetActive(false);

@@ -148,13 +148,13 @@ public class FieldBossUI : ASteinUIBase
 			if (this.mMsg4002.bossList[i].minRoleLevel <= RoleCharacter.GetInstance().Level && this.mMsg4002.bossList[i].maxRoleLevel >= RoleCharacter.GetInstance().Level)
 			{
 				flag = true;
-				((this.mBossContain.container.GetItem(0) as FieldBossInfoItem) as FieldBossInfoItem).OnClickSelect();
+				(this.mBossContain.container.GetItem(0) as FieldBossInfoItem).OnClickSelect();
 				break;
 			}
 		}
 		if (!flag && this.mBossContain.container.Count > 0)
 		{
-			((this.mBossContain.container.GetItem(0) as FieldBossInfoItem) as FieldBossInfoItem).OnClickSelect();
+			(this.mBossContain.container.GetItem(0) as FieldBossInfoItem).OnClickSelect();
 		}
 		// Each format string takes the received count, then the total count. The server's info
 		// text follows on a new line.

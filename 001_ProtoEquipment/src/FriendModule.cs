@@ -269,8 +269,8 @@ public class FriendModule :ASteinModuleBase {
 	{
 		C1001_MailListReqMessage message = new C1001_MailListReqMessage();
 		Notification notify = GameServerHelper.GetInstance().GetMessage(1001);
-		message.pageIndex = (int) 0;
-		message.pageSize = (int) DEFAULT_MAIL_COUNT;
+		message.pageIndex = 0;
+		message.pageSize = DEFAULT_MAIL_COUNT;
 		notify.SetData(message);
 		GameServerHelper.GetInstance().SendMessage(notify);
 	}
@@ -283,7 +283,7 @@ public class FriendModule :ASteinModuleBase {
 		C1001_MailListReqMessage message = new C1001_MailListReqMessage();
 		Notification notify = GameServerHelper.GetInstance().GetMessage(1001);
 		message.pageIndex = _pageIndex;
-		message.pageSize = (int) DEFAULT_MAIL_COUNT;
+		message.pageSize = DEFAULT_MAIL_COUNT;
 		notify.SetData(message);
 		GameServerHelper.GetInstance().SendMessage(notify);
 	}

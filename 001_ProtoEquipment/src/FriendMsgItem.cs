@@ -265,7 +265,7 @@ public class FriendMsgItem : ASUIItemBase {
 				this._moduleId = XBModuleDefine.DefineFriend.MODULE_ID;
 				ChatFaceItem item = OwnerModule.LoadGameObject("FRIEND_FACE").EnsureComponent<ChatFaceItem>();
 				
-				containerFaces.SetPrefab(item as ASUIItemBase);
+				containerFaces.SetPrefab(item);
 				containerFaces.SetContents(cc.mFaces.ToArray());
 				
 			}

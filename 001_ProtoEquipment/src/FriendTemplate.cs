@@ -216,7 +216,7 @@ public void OnClickFriendMenu (  ) {
 		PlayerOperationInfo info = PlayerOperationInfo.GetInstance ( ) ;
 		// roleIcon exists only after SetContentImpl has run with content.
 		info.SetInfo ( friendItem, Vector3.zero, roleIcon.uiTexture.mainTexture ) ;
-		SteinModuleManager.GetInstance ( ).CallModule(7,22,(object)true ) ;
+		SteinModuleManager.GetInstance ( ).CallModule(7,22,true ) ;
 	}
 void OnClickCallBack ( GameObject pObj ) {
 		// Asks for confirmation before sending request kind 7 for this friend.

@@ -1167,7 +1167,7 @@ public sealed class GameMain2Manager
                 itemIcon.content = skill;
                 skill.unlearned = false; //取消未学习状态
                 SteinModuleManager.GetInstance()
-                    .CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 1, itemIcon) as AModuleCommandBase);
+                    .CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 1, itemIcon));
                 // && short-circuits, so ShowSKillKillGuide is called only in the StartGameInst
                 // scene and only for a skill whose cooldown is above 0. Reordering the conditions
                 // would call it, and show any guide it shows, in other cases too.

@@ -390,7 +390,7 @@ public sealed class GameMainEquipManager
             GodWeaponManager.GetInstance().GetGodWeaponItemByID(item.godWeaponId).expiredTime = msg.shapeTimeItems[i].persistTime;
             // The client clock is stored with the server's persistTime, rounded up to whole
             // seconds at receipt. For example, a realtimeSinceStartup of 12.3 stores 13.
-            GodWeaponManager.GetInstance().GetGodWeaponItemByID(item.godWeaponId).expiredTimeClientTick = (int)Mathf.CeilToInt(Time.realtimeSinceStartup);
+            GodWeaponManager.GetInstance().GetGodWeaponItemByID(item.godWeaponId).expiredTimeClientTick = Mathf.CeilToInt(Time.realtimeSinceStartup);
 
             GodWeaponManager.GetInstance().GetGodWeaponItemByID(item.godWeaponId).active = msg.shapeTimeItems[i].active;
         }

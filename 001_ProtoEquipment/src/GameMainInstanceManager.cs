@@ -313,7 +313,7 @@ public sealed class GameMainInstanceManager
         // Opening the match countdown is paired with the PVE pass-switch action, which is sent
         // with no payload.
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.COUNT_DOWN_TIP_UI, notify);
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)(XBModuleDefine.DefineRoleHead.PLAYTIME_STOP), null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.PLAYTIME_STOP, null);
     }
 
     private void ProcessInstancePhaseNotify(C0669_InstancePhaseNotifyMessage notify)
@@ -338,7 +338,7 @@ public sealed class GameMainInstanceManager
         // util is opened or closed.
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.MATCH_STATE, notify));
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.MATCH_STATE, notify));
-        SteinModuleManager.GetInstance().CallModule(MODULE_MATCH_STATE, (int)(XBModuleDefine.DefineHuangYe.UI_UNION_HUNTER_MATCH), notify);
+        SteinModuleManager.GetInstance().CallModule(MODULE_MATCH_STATE, XBModuleDefine.DefineHuangYe.UI_UNION_HUNTER_MATCH, notify);
         // matchState 1 opens the match util labelled with darkType and the instance name, and any
         // other value closes it.
         if (notify.matchState == 1)
@@ -346,11 +346,11 @@ public sealed class GameMainInstanceManager
             MatchData md = new MatchData();
             md.mType = notify.darkType;
             md.mName = notify.instanceName;
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)(XBModuleDefine.DefineRoleHead.MATCH_START), md);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MATCH_START, md);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)(XBModuleDefine.DefineRoleHead.MATCH_STOP), null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MATCH_STOP, null);
         }
     }
 
@@ -370,7 +370,7 @@ public sealed class GameMainInstanceManager
 
     private void ProcessCopyDetailGuide(C0674_InstanceBossInfoRespMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineInstance.MODULE_ID, (int)(XBModuleDefine.DefineInstance.COPY_DETAIL_MATCH), notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.COPY_DETAIL_MATCH, notify);
     }
 
     private void ProcessInstanceTowerUI(C0676_InstancePersonaliseNotifyMessage notify)
@@ -494,23 +494,23 @@ public sealed class GameMainInstanceManager
         // queues them for later.
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.UI_BATTLE))
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_CLEAR_NOTIFY), pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.OP_CLEAR_NOTIFY, pMsg);
         }
     }
     private void ProcessMatchThreePanel(ProtoMatchThree.C1790_MatchThreePanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.UI_MAIN), pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.UI_MAIN, pMsg);
     }
     private void ProcessMatchThreeEnter(ProtoMatchThree.C1792_MatchThreeEnterNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.UI_BATTLE), pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.UI_BATTLE, pMsg);
     }
     private void ProcessMatchThreeScore(ProtoMatchThree.C1793_MatchThreeChangeScoreNotifyMessage pMsg)
     {
         // Score changes are dropped while the main panel is closed.
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.UI_BATTLE))
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_SCORE_NOTIFY), pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.OP_SCORE_NOTIFY, pMsg);
         }
     }
     private void ProcessMatchThreeCD(ProtoMatchThree.C1794_MatchThreeFunctionRespMessage pMsg)
@@ -518,14 +518,14 @@ public sealed class GameMainInstanceManager
         // Skill updates are dropped while the main panel is closed.
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.UI_BATTLE))
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_CD_NOTIFY), pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.OP_CD_NOTIFY, pMsg);
         }
     }
     public void ProcessMatchThreeResult(ProtoMatchThree.C1795_MatchThreeResultNotifyMessage pMsg)
     {
         // Auto fight is switched off before the final panel opens.
         AutoFightManager.GetInst().SetAutoFightState(false, false);
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.UI_RESULT), pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.UI_RESULT, pMsg);
     }
 
     private void ProcessMatchThreeMatchApply(ProtoMatchThree.C1796_MatchThreeApplyRespMessage pMsg)
@@ -543,9 +543,9 @@ public sealed class GameMainInstanceManager
             md.mType = pMsg.darkType;
             // The match util label comes from a localized string, not from the message.
             md.mName = ManualLangCommon.GetString(1001000, false);
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)(XBModuleDefine.DefineRoleHead.MATCH_START), md);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MATCH_START, md);
 
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_MATCH_STATE_CHANGE), pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.OP_MATCH_STATE_CHANGE, pMsg);
         }
     }
 
@@ -562,8 +562,8 @@ public sealed class GameMainInstanceManager
         // Only a successful cancel closes the match util.
         if (pMsg.type == (int)EResultType.ResultOK)
         {
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineRoleHead.MODULE_ID, (int)(XBModuleDefine.DefineRoleHead.MATCH_STOP), null);
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHappyClear.MODULE_ID, (int)(XBModuleDefine.DefineHappyClear.OP_MATCH_STATE_CHANGE), pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MATCH_STOP, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHappyClear.MODULE_ID, XBModuleDefine.DefineHappyClear.OP_MATCH_STATE_CHANGE, pMsg);
         }
     }
 
@@ -650,16 +650,16 @@ public sealed class GameMainInstanceManager
     }
     private void ProcessHideAndSeekHelp(C1891_HideAndSeekTipsRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.SHOW_HELP), msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHideAndSeek.MODULE_ID, XBModuleDefine.DefineHideAndSeek.SHOW_HELP, msg);
     }
     private void ProcessHideAndSeekCloseTips(C1892_HideAndSeekEventInfoEndRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.CLOSE_TIPS), msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHideAndSeek.MODULE_ID, XBModuleDefine.DefineHideAndSeek.CLOSE_TIPS, msg);
     }
 
     private void ProcessHideAndSeekReady(C1893_HideAndSeekReadyRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.UI_READY), msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHideAndSeek.MODULE_ID, XBModuleDefine.DefineHideAndSeek.UI_READY, msg);
     }
 
     private   void ProcessHideAndSeekUpdate(C1894_HideAndSeekInfoRespMessage msg)
@@ -667,33 +667,33 @@ public sealed class GameMainInstanceManager
         // The panel is updated in place when it is open, otherwise it is opened with the same
         // message.
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineHideAndSeek.MODULE_ID, XBModuleDefine.DefineHideAndSeek.UI_BATTLE))
-            SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.UPDATE), msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHideAndSeek.MODULE_ID, XBModuleDefine.DefineHideAndSeek.UPDATE, msg);
         else
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHideAndSeek.MODULE_ID, XBModuleDefine.DefineHideAndSeek.UI_BATTLE, msg);
     }
 
     private void ProcessHideAndSeekEvent(C1895_HideAndSeekEventRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.SHOW_TIPS), msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHideAndSeek.MODULE_ID, XBModuleDefine.DefineHideAndSeek.SHOW_TIPS, msg);
     }
 
     private void ProcessHideAndSeekEvent3(C1896_HideAndSeekEvent3RespMessage msg)
     {
-        XBSceneTimerEffectManager.GetInstance().AddSceneEffect(22177, (int)msg.mapX, (int)msg.mapY, 4);
+        XBSceneTimerEffectManager.GetInstance().AddSceneEffect(22177, msg.mapX, msg.mapY, 4);
     }
 
     private void ProcessHideAndSeekResult(C1897_HideAndSeekRewardRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.UI_RESULT), msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHideAndSeek.MODULE_ID, XBModuleDefine.DefineHideAndSeek.UI_RESULT, msg);
     }
 
     private void ProcessHideAndSeekRankAwardPanel(C1898_HideAndSeekRankRewardRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.UI_RANK_AWARD), msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHideAndSeek.MODULE_ID, XBModuleDefine.DefineHideAndSeek.UI_RANK_AWARD, msg);
     }
 
     private void ProcessHideAndSeekUpdateNum(C1899_HideAndSeekNpcNumRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int)XBModuleDefine.DefineHideAndSeek.MODULE_ID, (int)(XBModuleDefine.DefineHideAndSeek.UPDATE_NUM), msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHideAndSeek.MODULE_ID, XBModuleDefine.DefineHideAndSeek.UPDATE_NUM, msg);
     }
 }

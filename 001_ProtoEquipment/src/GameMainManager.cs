@@ -1504,7 +1504,7 @@ public sealed class GameMainManager
     private void ProcessActiveMenuHint(C0154_MenuTipsNotifyMessage pMsg)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
-            (int) XBModuleDefine.DefineRoleHead.MainFunctionHint, pMsg);
+             XBModuleDefine.DefineRoleHead.MainFunctionHint, pMsg);
     }
 
     #region 探索市集
@@ -1521,7 +1521,7 @@ public sealed class GameMainManager
         if (resp.detail != null)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSearchShop.MODULE_ID,
-                (int) XBModuleDefine.DefineSearchShop.Op_Done, resp.detail);
+                 XBModuleDefine.DefineSearchShop.Op_Done, resp.detail);
             SteinModuleManager.GetInstance().CallModule(79, 1, null);
         }
         // The partner list and results are stored before DoActiveFellowRequest runs.
@@ -1541,7 +1541,7 @@ public sealed class GameMainManager
     private void ProcessSearchShopPanel(C1030_ExplorePanelRespMessage resp)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSearchShop.MODULE_ID,
-            (int) XBModuleDefine.DefineSearchShop.UI_MAIN, resp);
+             XBModuleDefine.DefineSearchShop.UI_MAIN, resp);
     }
 
     /// <summary>
@@ -1554,13 +1554,13 @@ public sealed class GameMainManager
         msg.setTitle(ManualLangCommon.GetString(73099));
         msg.setDes(resp.detail);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
-            (int) XBModuleDefine.DefineHelp.UI_MAIN, msg);
+             XBModuleDefine.DefineHelp.UI_MAIN, msg);
     }
 
     private void ProcessSearchShopRewardPreview(C1033_ExploreRewardPreviewRespMessage resp)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSearchShop.MODULE_ID,
-            (int) XBModuleDefine.DefineSearchShop.UI_PREVIEW, resp);
+             XBModuleDefine.DefineSearchShop.UI_PREVIEW, resp);
     }
     #endregion
     
@@ -1571,7 +1571,7 @@ public sealed class GameMainManager
         if (c0020_StrNotifyMessage.funType == 1)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeaderBoard.MODULE_ID,
-                (int) XBModuleDefine.DefineLeaderBoard.UI_Main, c0020_StrNotifyMessage);
+                 XBModuleDefine.DefineLeaderBoard.UI_Main, c0020_StrNotifyMessage);
             // Auto fight is switched on only after the billboard opens and only when beAuto is
             // set. It is never switched off here.
             if (c0020_StrNotifyMessage.beAuto)
@@ -1681,7 +1681,7 @@ public sealed class GameMainManager
         }
 
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
-            (int) XBModuleDefine.DefineHelp.UI_MAIN, data);
+             XBModuleDefine.DefineHelp.UI_MAIN, data);
     }
 
     /// <summary>
@@ -2070,7 +2070,7 @@ public sealed class GameMainManager
             if (msg.effectId > 0)
             {
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
-                    (int) XBModuleDefine.DefineRoleHead.SHOW_SCENE_EFFECT, msg.effectId);
+                     XBModuleDefine.DefineRoleHead.SHOW_SCENE_EFFECT, msg.effectId);
             }
         }
         else if (msg.type == 1)
@@ -2121,7 +2121,7 @@ public sealed class GameMainManager
     private void ProcessUnexceptionPanel(C0017_UnexpectedNotifyMessage msg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
-            (int) XBModuleDefine.DefineHelp.UI_UNEXCEPTION, msg);
+             XBModuleDefine.DefineHelp.UI_UNEXCEPTION, msg);
     }
 
     private void ProcessUnexceptionReply(C0018_UnexpectedReplyRespMessage msg)
@@ -2131,7 +2131,7 @@ public sealed class GameMainManager
         if (msg.status != (int) EResultType.ResultOK)
             return;
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineHelp.MODULE_ID,
-            (int) XBModuleDefine.DefineHelp.UI_UNEXCEPTION);
+             XBModuleDefine.DefineHelp.UI_UNEXCEPTION);
     }
 
     public void ProcessEventCustomMessage(C0019_EventCustomNotifyMessage msg)
@@ -2147,7 +2147,7 @@ public sealed class GameMainManager
         if (resp.tokenId > 0 || resp.forceOpenUI)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID,
-                (int) XBModuleDefine.DefineRoleHead.GetItemMethod, resp);
+                 XBModuleDefine.DefineRoleHead.GetItemMethod, resp);
             if (SteinModuleManager.GetInstance().IsOpen(10, 1))
             {
                 SteinModuleManager.GetInstance().CloseUI(10, 1);
@@ -2179,22 +2179,22 @@ public sealed class GameMainManager
                 case 1:
                     // These cases all open 13/0 and differ only in the activity type argument.
                     // Cases 14 and 17 open 13/13 with a recommend type instead.
-                    SteinModuleManager.GetInstance().OpenUI(13, 0, (int) ActivityType.AT_SPECIAL_BOSS);
+                    SteinModuleManager.GetInstance().OpenUI(13, 0, ActivityType.AT_SPECIAL_BOSS);
                     break;
                 case 2:
-                    SteinModuleManager.GetInstance().OpenUI(13, 0, (int) ActivityType.AT_WORLD_BOSS);
+                    SteinModuleManager.GetInstance().OpenUI(13, 0, ActivityType.AT_WORLD_BOSS);
                     break;
                 case 3:
-                    SteinModuleManager.GetInstance().OpenUI(13, 0, (int) ActivityType.AT_INTEND_SURFING);
+                    SteinModuleManager.GetInstance().OpenUI(13, 0, ActivityType.AT_INTEND_SURFING);
                     break;
                 case 8:
-                    SteinModuleManager.GetInstance().OpenUI(13, 0, (int) ActivityType.AT_DAILY_ACTIVITY);
+                    SteinModuleManager.GetInstance().OpenUI(13, 0, ActivityType.AT_DAILY_ACTIVITY);
                     break;
                 case 10:
-                    SteinModuleManager.GetInstance().OpenUI(13, 0, (int) ActivityType.AT_ALL_ACTIVITY);
+                    SteinModuleManager.GetInstance().OpenUI(13, 0, ActivityType.AT_ALL_ACTIVITY);
                     break;
                 case 12:
-                    SteinModuleManager.GetInstance().OpenUI(13, 0, (int) ActivityType.AT_BIG_CALENDAR);
+                    SteinModuleManager.GetInstance().OpenUI(13, 0, ActivityType.AT_BIG_CALENDAR);
                     break;
                 case 14:
                     SteinModuleManager.GetInstance().OpenUI(13, 13, (int) RecommendPanelType.TeaAsk);
@@ -2269,7 +2269,7 @@ public sealed class GameMainManager
                     if (SoulManager.GetInstance().GetSoulCount() > 0)
                     {
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID,
-                            (int) XBModuleDefine.DefineSoul.UI_MAIN, (int) SoulTabType.SixSoul);
+                             XBModuleDefine.DefineSoul.UI_MAIN, (int) SoulTabType.SixSoul);
                     }
                     else
                         AlertHelper.Text(ManualLangCommon.GetString(1000832), 3);
@@ -2283,7 +2283,7 @@ public sealed class GameMainManager
                         if (SoulManager.GetInstance().GetCanElixirUpSoulList().Count > 0)
                         {
                             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID,
-                                (int) XBModuleDefine.DefineSoul.UI_MAIN, (int) SoulTabType.ElixirType);
+                                 XBModuleDefine.DefineSoul.UI_MAIN, (int) SoulTabType.ElixirType);
                         }
                         else
                             AlertHelper.Text(ManualLangCommon.GetString(1000832), 3);
@@ -2296,11 +2296,11 @@ public sealed class GameMainManager
                     break;
                 case 2:
                     SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID,
-                        (int) XBModuleDefine.DefineSoul.UI_MAIN, (int) SoulTabType.VainType);
+                         XBModuleDefine.DefineSoul.UI_MAIN, (int) SoulTabType.VainType);
                     break;
                 case 3:
                     SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID,
-                        (int) XBModuleDefine.DefineSoul.UI_MAIN, (int) SoulTabType.ImmortalType);
+                         XBModuleDefine.DefineSoul.UI_MAIN, (int) SoulTabType.ImmortalType);
                     break;
             }
         }else if(resp.moduleId == 47)
@@ -2329,14 +2329,14 @@ public sealed class GameMainManager
                 {
                     case 0:
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
-                            (int) XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, "0");
+                             XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, "0");
                         break;
                     case 1:
                         if (FunctionDataManager.GetInstance().GetFunState(FunctionDataManager.FAQI_LINGSHI) ==
                             EnumFunctionState.Open)
                         {
                             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
-                                (int) XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, "1");
+                                 XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, "1");
                         }
                         else
                         {
@@ -2349,7 +2349,7 @@ public sealed class GameMainManager
                             EnumFunctionState.Open)
                         {
                             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
-                                (int) XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, "3");
+                                 XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, "3");
                         }
                         else
                         {
@@ -2359,7 +2359,7 @@ public sealed class GameMainManager
                         break;
                     default:
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
-                            (int) XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, resp.panelId.ToString());
+                             XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, resp.panelId.ToString());
                         break;
                 }
             }
@@ -2369,7 +2369,7 @@ public sealed class GameMainManager
                 {
                     case 2:
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID,
-                            (int) XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, "2");
+                             XBModuleDefine.DefineAnQi.UI_ANQI_MAIN, "2");
                         break;
                     default:
                         AlertHelper.Text(ManualLangCommon.GetString(95173), 3);
@@ -2722,7 +2722,7 @@ public sealed class GameMainManager
             if (resp.blackScreen)
             {
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineStory.MODULE_ID,
-                    (int) XBModuleDefine.DefineStory.UI_BALCK_SCREEN_ANIM_UI, resp);
+                     XBModuleDefine.DefineStory.UI_BALCK_SCREEN_ANIM_UI, resp);
             }
             else
             {
@@ -2832,7 +2832,7 @@ public sealed class GameMainManager
         if (needNoticeUi)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
-                (int) XBModuleDefine.DefineRoleHead.TREASURE_REFRESH, null);
+                 XBModuleDefine.DefineRoleHead.TREASURE_REFRESH, null);
         }
     }
 
@@ -2894,7 +2894,7 @@ public sealed class GameMainManager
         msg.setTitle(ManualLangCommon.GetString(270));
         msg.setDes(resp.worldLevelDetail);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
-            (int) XBModuleDefine.DefineHelp.UI_MAIN, msg);
+             XBModuleDefine.DefineHelp.UI_MAIN, msg);
     }
 
     private void ProcessCareerTrans(C1567_AlterCareerRespMessage msg)
@@ -2921,7 +2921,7 @@ public sealed class GameMainManager
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeadingRole.MODULE_ID,
-                (int) XBModuleDefine.DefineLeadingRole.HEAD_CHANGE_INVOKE, null);
+                 XBModuleDefine.DefineLeadingRole.HEAD_CHANGE_INVOKE, null);
         }
     }
 
@@ -2933,7 +2933,7 @@ public sealed class GameMainManager
     private void ProcessHeadList(C1660_RoleHeadListRespMessage msg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID,
-            (int) XBModuleDefine.DefineLeadingRole.UI_HEAD_SWITCH_UI, msg);
+             XBModuleDefine.DefineLeadingRole.UI_HEAD_SWITCH_UI, msg);
     }
 
     private void ProcessTitleDataMessage(C0640_TitleRespMessage notify)
@@ -3051,7 +3051,7 @@ public sealed class GameMainManager
     private void ProcessShareNotify(C1300_ShareEventNotifyMessage pMsg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID,
-        (int) XBModuleDefine.DefineShare.UI_MAIN, pMsg);
+         XBModuleDefine.DefineShare.UI_MAIN, pMsg);
     }
 
     private void ProcessFashionListRespMessage(C0610_FashionDataNotifyMessage notify)
@@ -3135,12 +3135,12 @@ public sealed class GameMainManager
         if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGameNotice.MODULE_ID, XBModuleDefine.DefineGameNotice.UI_Main) == null)
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGameNotice.MODULE_ID,
-                (int) XBModuleDefine.DefineGameNotice.UI_Main, pMsg);
+                 XBModuleDefine.DefineGameNotice.UI_Main, pMsg);
         }
         else
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGameNotice.MODULE_ID,
-                (int) XBModuleDefine.DefineGameNotice.UI_GAMENOTICE_UPDATE, pMsg);
+                 XBModuleDefine.DefineGameNotice.UI_GAMENOTICE_UPDATE, pMsg);
         }
     }
 
@@ -3151,7 +3151,7 @@ public sealed class GameMainManager
         if (pMsg.success)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGameNotice.MODULE_ID,
-                (int) XBModuleDefine.DefineGameNotice.UI_GAMENOTICE_REPLANT, pMsg);
+                 XBModuleDefine.DefineGameNotice.UI_GAMENOTICE_REPLANT, pMsg);
         }
     }
 
@@ -3339,7 +3339,7 @@ public sealed class GameMainManager
             XBPlayerCharacter player = null;
             if(pMsg.roleIds[i].ToString().Equals(RoleCharacter.GetInstance().RolePlayer.RoleId))
             {
-                player = RoleCharacter.GetInstance() as XBPlayerCharacter;
+                player = RoleCharacter.GetInstance();
             }
             else
             {
@@ -3495,7 +3495,7 @@ public sealed class GameMainManager
         p.setTitle(ManualLangCommon.GetString(836));
         p.setDes(WardrobeManager.GetInst().mHelpText);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID,
-        (int) XBModuleDefine.DefineHelp.UI_MAIN, p);
+         XBModuleDefine.DefineHelp.UI_MAIN, p);
     }
 
     #endregion
@@ -3503,7 +3503,7 @@ public sealed class GameMainManager
     private void ProcessQueenPanel(C0941_QueenDataRespMessage resp)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHuangfei.MODULE_ID,
-            (int) XBModuleDefine.DefineHuangfei.UI_MAIN, resp);
+             XBModuleDefine.DefineHuangfei.UI_MAIN, resp);
     }
 
     private void ProcessBattleStateChangeMsg(C0484_RoleBattleStateNotifyMessage notify)
@@ -3561,9 +3561,9 @@ public sealed class GameMainManager
                 // If either fellow behaviour panel is open, the level-up is parked in mHeartUp
                 // instead of opening the new-function panel now.
                 if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID,
-                    (int) XBModuleDefine.DefineFellow.UI_NPC_DIALOG) &&
+                     XBModuleDefine.DefineFellow.UI_NPC_DIALOG) &&
                    !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID,
-                       (int) XBModuleDefine.DefineFellow.UI_NPC_GIFT))
+                        XBModuleDefine.DefineFellow.UI_NPC_GIFT))
                 {
                     SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,
                         XBModuleDefine.DefineRoleHead.OP_OpenFunction, msg.items);
@@ -3577,7 +3577,7 @@ public sealed class GameMainManager
         NpcRelationManager.GetInstance().UpdateNpc(id, value);
         FellowManager.GetInst().UpdateRelationValue(id, value);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID,
-            (int) XBModuleDefine.DefineFellow.NPC_RELATION_CHANGE, msg.items);
+             XBModuleDefine.DefineFellow.NPC_RELATION_CHANGE, msg.items);
     }
 
     private void ProcessNpcRelationGift(C1773_RelationshipGiftSendRespMessage msg)
@@ -3594,7 +3594,7 @@ public sealed class GameMainManager
     {
         // The panel is told in every case; dialog state is stored only on success.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID,
-            (int) XBModuleDefine.DefineFellow.NPC_RELATION_DIALOG_REFRESH, msg);
+             XBModuleDefine.DefineFellow.NPC_RELATION_DIALOG_REFRESH, msg);
         if(!msg.success) return;
         NpcRelationManager.GetInstance().mCurDialog = msg.desc;
         NpcRelationManager.GetInstance().mCurOptions = msg.options;
@@ -3606,7 +3606,7 @@ public sealed class GameMainManager
         if(msg.seq <= 0) return;
         NpcRelationManager.GetInstance().SaveNewDialog(msg.id, msg.seq, msg.index);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID,
-            (int) XBModuleDefine.DefineFellow.NPC_RELATION_DIALOG_REPLY, msg);
+             XBModuleDefine.DefineFellow.NPC_RELATION_DIALOG_REPLY, msg);
         // Save runs after the UI call and persists the dialog recorded by SaveNewDialog.
         NpcRelationManager.GetInstance().Save();
     }
@@ -3625,7 +3625,7 @@ public sealed class GameMainManager
     {
         NpcRelationManager.GetInstance().AddGiftList(msg.giftList);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID,
-            (int) XBModuleDefine.DefineFellow.NPC_RELATION_GIFT_LIST, null);
+             XBModuleDefine.DefineFellow.NPC_RELATION_GIFT_LIST, null);
     }
 
     private void ProcessHintListMessage(C1170_HintListRespMessage pMsg)
@@ -3901,13 +3901,13 @@ public sealed class GameMainManager
         // command goes last.
         ArmyRankManager.GetInst().curArmyRankID = resp.curGradeId;
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineArmyRank.MODULE_ID,
-            (int) XBModuleDefine.DefineArmyRank.levelUp, resp);
+             XBModuleDefine.DefineArmyRank.levelUp, resp);
         RoleCharacter.GetInstance().RolePlayer.setRoleGrade(resp.curGradeId);
         ASteinCharacterBase currentPlayer = SteinCharacterManager.GetInstance()
             .FindCharacter(RoleCharacter.GetInstance().CharacterType, RoleCharacter.GetInstance().CharacterId);
         SteinCharacterManager.GetInstance().UpdateOneSprite(currentPlayer);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineArmyRank.MODULE_ID,
-            (int)0, resp.curGradeId);
+            0, resp.curGradeId);
     }
 
     private void ProcessRolePlayerCurArmyRankData(C0771_GradeRespMessage resp)
@@ -3920,7 +3920,7 @@ public sealed class GameMainManager
                 0, 3);
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineArmyRank.MODULE_ID,
-            (int) XBModuleDefine.DefineArmyRank.UIMain, resp);
+             XBModuleDefine.DefineArmyRank.UIMain, resp);
     }
 
     private void ProcessArmyRankData(C0770_GradeDataNotifyMessage notify)
@@ -3966,7 +3966,7 @@ public sealed class GameMainManager
     {
         //打开冰山商店
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID,
-            (int) XBModuleDefine.DefineAuction.UI_ActionMainUI, msg.goodsId);
+             XBModuleDefine.DefineAuction.UI_ActionMainUI, msg.goodsId);
     }
 
     /// <summary>
@@ -3983,7 +3983,7 @@ public sealed class GameMainManager
             .IsOpen(XBModuleDefine.DefineAuction.MOUDLE_ID, XBModuleDefine.DefineAuction.UI_MyBoooths))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID,
-                (int) XBModuleDefine.DefineAuction.UI_MyBoooths, msg);
+                 XBModuleDefine.DefineAuction.UI_MyBoooths, msg);
         }
         else
         {
@@ -4251,7 +4251,7 @@ public sealed class GameMainManager
     private void ProcessLookOther(C1510_LookRoleRespMessage msg) 
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
-            (int) XBModuleDefine.DefineLookOther.UI_ROLE, msg);
+             XBModuleDefine.DefineLookOther.UI_ROLE, msg);
     }
 
     private void ProcessLookOtherSoul(C1511_LookShapeShiftingRespMessage msg)
@@ -4261,7 +4261,7 @@ public sealed class GameMainManager
         {
             AlertHelper.Text(msg.info, 3);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLookOther.MODULE_ID,
-                (int) XBModuleDefine.DefineLookOther.SHOW_DEFAULT, msg.info);
+                 XBModuleDefine.DefineLookOther.SHOW_DEFAULT, msg.info);
             return;
         }
 
@@ -4278,7 +4278,7 @@ public sealed class GameMainManager
             SoulManager.GetInstance().suitdiclook.Add(msg.elixirLoogItem.elixirSuitItem[i].suitId, msg.elixirLoogItem.elixirSuitItem[i]);
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
-            (int) XBModuleDefine.DefineLookOther.UI_SOUL, msg);
+             XBModuleDefine.DefineLookOther.UI_SOUL, msg);
     }
 
     private void ProcessLookOtherFellow(C1512_LookPartnerRespMessage msg)
@@ -4290,7 +4290,7 @@ public sealed class GameMainManager
             return;
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
-            (int) XBModuleDefine.DefineLookOther.UI_FELLOW, msg);
+             XBModuleDefine.DefineLookOther.UI_FELLOW, msg);
     }
 
     private void ProcessLookOtherFaQi(C1513_LookAnqiRespMessage msg)
@@ -4314,7 +4314,7 @@ public sealed class GameMainManager
             return;
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID,
-            (int) XBModuleDefine.DefineLookOther.UI_PETS, msg);
+             XBModuleDefine.DefineLookOther.UI_PETS, msg);
     }
     
     #endregion
@@ -4354,13 +4354,13 @@ public sealed class GameMainManager
     private void ProcessCarnivalPanel(C0930_CarnivalPanelRespMessage msg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID,
-            (int) XBModuleDefine.DefineCarnival.UI_MAIN, msg);
+             XBModuleDefine.DefineCarnival.UI_MAIN, msg);
     }
 
     private void ProcessCarnivalDetail(C0931_CarnivalDetailRespMessage msg)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID,
-            (int) XBModuleDefine.DefineCarnival.CALL_DETAIL_SHOW, msg);
+             XBModuleDefine.DefineCarnival.CALL_DETAIL_SHOW, msg);
     }
 
     private void ProcessCarnivalAllAward(C0932_CarnivalAwardRespMessage msg)
@@ -4369,7 +4369,7 @@ public sealed class GameMainManager
         if (msg.type != (int) EResultType.ResultOK)
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID,
-            (int) XBModuleDefine.DefineCarnival.CALL_ALL_AWARD, msg);
+             XBModuleDefine.DefineCarnival.CALL_ALL_AWARD, msg);
     }
 
     private void ProcessCarnivalReachAward(C0933_CarnivalReachAwardRespMessage msg)
@@ -4378,13 +4378,13 @@ public sealed class GameMainManager
         if (msg.type != (int) EResultType.ResultOK)
             return;
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID,
-            (int) XBModuleDefine.DefineCarnival.CALL_REACH_AWARD, msg);
+             XBModuleDefine.DefineCarnival.CALL_REACH_AWARD, msg);
     }
 
     private void ProcessCarnivalRankPanel(C0934_CarnivalRankRespMessage msg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCarnival.MODULE_ID,
-           (int) XBModuleDefine.DefineCarnival.UI_RANK, msg);
+            XBModuleDefine.DefineCarnival.UI_RANK, msg);
     }
 
     #endregion
@@ -4421,7 +4421,7 @@ public sealed class GameMainManager
             return;
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlaza.MODULE_ID,
-            (int) XBModuleDefine.DefinePlaza.REACHAGE_OPEN_SDKPAY, msg);
+             XBModuleDefine.DefinePlaza.REACHAGE_OPEN_SDKPAY, msg);
     }
 
     private void ProcessRechargePayCallBack(C2803_ChargeCallbackRespMessage msg)
@@ -4482,15 +4482,15 @@ public sealed class GameMainManager
         if (msg.status == (int) EResultType.ResultOK || msg.status == (int) EResultType.ResultMiddle)
         {
             SteinModuleManager.GetInstance().CallModule(
-                (int) XBModuleDefine.DefineReincarnation.MODULE_ID,
-                (int) ModuleCustomComandType.GoldBodyPanelResp,
+                 XBModuleDefine.DefineReincarnation.MODULE_ID,
+                 ModuleCustomComandType.GoldBodyPanelResp,
                 msg);
         }
         else
         {
             AlertHelper.Text(msg.info, 3);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID,
-                (int) XBModuleDefine.DefineSoul.REFRESH_TOGGLE, null);
+                 XBModuleDefine.DefineSoul.REFRESH_TOGGLE, null);
         }
     }
 
@@ -4502,19 +4502,19 @@ public sealed class GameMainManager
             return;
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineReincarnation.MODULE_ID, 
-            (int) ModuleCustomComandType.GoldBodyUpDateItemDetail, msg);
+             ModuleCustomComandType.GoldBodyUpDateItemDetail, msg);
     }
     
     private void ProcessGoldBodyUpAttribute(C1053_GoldBodyAttributeNotifyMessage msg)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineReincarnation.MODULE_ID, 
-            (int) ModuleCustomComandType.GoldBodyAttributeNotify, msg);
+             ModuleCustomComandType.GoldBodyAttributeNotify, msg);
     }
 
     private void ProcessGoldBodyDesc(C1054_GoldBodyDescRespMessage msg)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineReincarnation.MODULE_ID, 
-            (int) ModuleCustomComandType.GoldBodyGetDescResp, msg);
+             ModuleCustomComandType.GoldBodyGetDescResp, msg);
     }
     private void ProcessGoldBodyInJectExp(C1055_GoldBodyInjectExpRespMessage msg)
     {
@@ -4524,12 +4524,12 @@ public sealed class GameMainManager
             return;
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineReincarnation.MODULE_ID,
-            (int) ModuleCustomComandType.GoldBodyUpDateContent, msg);
+             ModuleCustomComandType.GoldBodyUpDateContent, msg);
     }
 
     private void ProcessGoldBodyUpdateEquip(C1056_GoldBodyEquipUpgradeInfoNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule((int) XBModuleDefine.DefineReincarnation.MODULE_ID, (int) ModuleCustomComandType.GoldBodyEquUpDateData, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineReincarnation.MODULE_ID, ModuleCustomComandType.GoldBodyEquUpDateData, msg);
     }
 
     #endregion
@@ -4642,13 +4642,13 @@ public sealed class GameMainManager
         // Requires the bet panel to be open when C1747 arrives; the result goes to that open
         // QuestGameBet666 instance.
         var gamble = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-            (int) XBModuleDefine.DefineQuestSmallGames.UI_Bet666) as QuestGameBet666;
+             XBModuleDefine.DefineQuestSmallGames.UI_Bet666) as QuestGameBet666;
         gamble.Result(pmsg);
     }
     private void ProcessOpenGambleTips(C1748_SicboDoneRespMessage pmsg)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-            (int) XBModuleDefine.DefineQuestSmallGames.UI_BetTip, pmsg);
+             XBModuleDefine.DefineQuestSmallGames.UI_BetTip, pmsg);
     }
     #endregion
     
@@ -4752,7 +4752,7 @@ public sealed class GameMainManager
             return;
         }
         if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineWater.MODULE_ID,
-            (int) XBModuleDefine.DefineWater.UI_FINAL_MAIN))
+             XBModuleDefine.DefineWater.UI_FINAL_MAIN))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineWater.MODULE_ID,
                 11, true);
@@ -4793,7 +4793,7 @@ public sealed class GameMainManager
     private void ProcessTeamBattleScore(C1615_TeamBattleScoreNotifyMessage msg)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID,
-            (int) XBModuleDefine.Define1v1.BATTLE_WATER, msg);
+             XBModuleDefine.Define1v1.BATTLE_WATER, msg);
     }
 
     private void ProcessTeamBattleEnter(C1616_TeamBattleEnterNotifyMessage msg)
@@ -4883,10 +4883,10 @@ public sealed class GameMainManager
         GoldOrderManager.GetInstance().SetActivityID(msg.id);
         GoldOrderManager.GetInstance().SetQuestGroupID(msg.questGroupId);
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            (int) XBModuleDefine.DefineGoldOrder.UI_MAIN))
+             XBModuleDefine.DefineGoldOrder.UI_MAIN))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-                (int) XBModuleDefine.DefineGoldOrder.UI_MAIN,msg);
+                 XBModuleDefine.DefineGoldOrder.UI_MAIN,msg);
         }
         else
         {
@@ -4911,27 +4911,27 @@ public sealed class GameMainManager
         else if (msg.type == (int)EResultType.ResultOK)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-                (int) XBModuleDefine.DefineGoldOrder.GET_REWARD,msg.level);
+                 XBModuleDefine.DefineGoldOrder.GET_REWARD,msg.level);
         }
     }
 
     public void ProcessGoldOrderRewardPreview(C1633_GoldOrderLookRewardRespMessage msg)
     {
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            (int) XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW))
+             XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-                (int) XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW,msg);
+                 XBModuleDefine.DefineGoldOrder.UI_REWARD_PREVIEW,msg);
         }
     }
 
     public void ProcessGoldOrderUpgradePanel(C1634_GoldOrderUpgradePanelRespMessage msg)
     {
         if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            (int) XBModuleDefine.DefineGoldOrder.UI_BUY_ACTIVE))
+             XBModuleDefine.DefineGoldOrder.UI_BUY_ACTIVE))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-                (int) XBModuleDefine.DefineGoldOrder.UI_BUY_ACTIVE,msg);
+                 XBModuleDefine.DefineGoldOrder.UI_BUY_ACTIVE,msg);
         }
     }
 
@@ -4953,7 +4953,7 @@ public sealed class GameMainManager
             GameServerHelper.GetInstance().SendMessage(message);
         }    
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            (int) XBModuleDefine.DefineGoldOrder.UI_BUY_ACTIVE);
+             XBModuleDefine.DefineGoldOrder.UI_BUY_ACTIVE);
     }
 
     public void ProcessGoldOrderLevelUpPanel(C1636_GoldOrderUpLevelPanelRespMessage msg)
@@ -4978,7 +4978,7 @@ public sealed class GameMainManager
             GameServerHelper.GetInstance().SendMessage(message);    
         }
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            (int) XBModuleDefine.DefineGoldOrder.UI_LEVELUP);
+             XBModuleDefine.DefineGoldOrder.UI_LEVELUP);
     }
 
     public void ProcessGoldOrderQuestPanel(C1638_GoldOrderQuestPanelRespMessage msg)

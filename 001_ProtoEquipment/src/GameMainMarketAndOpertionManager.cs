@@ -499,7 +499,7 @@ public  sealed class GameMainMarketAndOpertionManager
             //商店5和6不用发送请求
             if (notify.shopId != 5 && notify.shopId != 6)
             {
-                CommonTools.SendShopReq((int)notify.shopId, notify.itemId);
+                CommonTools.SendShopReq(notify.shopId, notify.itemId);
             }
             //刷新货币
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.Opt_RefreshUpdateShop,  null);

@@ -468,7 +468,7 @@ public sealed class GameMainQuestManager
                     int _num = RoleCharacter.GetInstance().RolePlayer.GetItemNumByGoodsIdAndType(notify.roleQuest.roleQuestConditionItemList[0].goodsItem.goodsId);
                     if (_num >= notify.roleQuest.roleQuestConditionItemList[0].condNum)
                     {
-                        notify.roleQuest.state = (int)QuestState.COMPLETED;
+                        notify.roleQuest.state = QuestState.COMPLETED;
                     }
                 }
                 break;
@@ -581,7 +581,7 @@ public sealed class GameMainQuestManager
                 {
                     case (int)QuestCondType.GATHER://做任务采集
                         AlertHelper.Text(string.Format("{0}{1}/{2}", tempQuest.roleQuestConditionItemList[0].condDes, tempQuest.roleQuestConditionItemList[0].curCondNum, tempQuest.roleQuestConditionItemList[0].condNum));
-                        if (tempQuest.state == (int)QuestState.COMPLETED)//可提交
+                        if (tempQuest.state == QuestState.COMPLETED)//可提交
                         {
                             XBCharacterManager.GetInstance().RemoveGatherTemplateId(tempQuest.roleQuestConditionItemList[0].targetPointItems[0].npcId);
                             //跑商任务不自动提交
@@ -605,7 +605,7 @@ public sealed class GameMainQuestManager
                         break;
                     case (int)QuestCondType.ACTIVITY_SHOW://看广告
                     case (int)QuestCondType.C_STORY://看剧情
-                        if (tempQuest.state == (int)QuestState.COMPLETED)//===可提交
+                        if (tempQuest.state == QuestState.COMPLETED)//===可提交
                         {
                             mePlayer.questManager.RemoveSearchEff(tempQuest.questId);
                             if (mePlayer.questManager.GetBasicItemByType(tempQuest.questBaseItem.type).auto)
@@ -621,7 +621,7 @@ public sealed class GameMainQuestManager
                     case (int)QuestCondType.HELP_NPC_KILL://击败
                     case (int)QuestCondType.SEARCH_GOODS:
                         AlertHelper.Text(string.Format("{0}{1}/{2}", tempQuest.roleQuestConditionItemList[0].condDes, tempQuest.roleQuestConditionItemList[0].curCondNum, tempQuest.roleQuestConditionItemList[0].condNum));
-                        if (tempQuest.state == (int)QuestState.COMPLETED)//可提交
+                        if (tempQuest.state == QuestState.COMPLETED)//可提交
                         {
                             if (mePlayer.questManager.CanAutoAcceptOrDeliver(tempQuest.questBaseItem))//===任务可自动提交 并且类型不是邮差
                             {
@@ -634,7 +634,7 @@ public sealed class GameMainQuestManager
                                 // When auto delivery is off, the player is pathed to hand in the
                                 // quest. This does not happen in copy-logic scenes, during dialogs
                                 // or during finger-click fighting.
-                                if (tempQuest.state == (int)QuestState.COMPLETED
+                                if (tempQuest.state == QuestState.COMPLETED
                                     && SteinSceneManager.GetInstance().sceneType != SceneType.CopyLogic
                                     && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID)
                                     && !AutoFightManager.GetInst().IsFingerClickFight)
@@ -644,13 +644,13 @@ public sealed class GameMainQuestManager
 
                         break;
                     case 20://飞刀达人 关闭
-                        if (tempQuest.state == (int)QuestState.COMPLETED)
+                        if (tempQuest.state == QuestState.COMPLETED)
                         {
                             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SET_FJDX, EnumFjdxStage.Close);
                         }
                         break;
                     case 5:
-                        if (tempQuest.state == (int)QuestState.COMPLETED)
+                        if (tempQuest.state == QuestState.COMPLETED)
                         {
                             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.Opt_UpdateQuest, string.Format("{0}_{1}", tempQuest.questId, 1));
                             // This return skips the trailing refresh, but the same secret-task
@@ -659,7 +659,7 @@ public sealed class GameMainQuestManager
                         }
                         break;
                     case 28:
-                        if (tempQuest.state == (int)QuestState.COMPLETED
+                        if (tempQuest.state == QuestState.COMPLETED
                             && mePlayer.questManager.GetBasicItemByType(tempQuest.questBaseItem.type).auto)
                         {
                             // Delivery for condition type 28 is delayed through a coroutine so the
@@ -668,7 +668,7 @@ public sealed class GameMainQuestManager
                         }
                         break;
                     default:
-						if (tempQuest.state == (int)QuestState.COMPLETED || tempQuest.state == (int)QuestState.Failed) {
+						if (tempQuest.state == QuestState.COMPLETED || tempQuest.state == QuestState.Failed) {
 						    // Guard quests that end in either Complete or Fail stop NPC following
 						    // and auto-fight. Otherwise the player would keep trailing the guarded
 						    // NPC.
@@ -678,14 +678,14 @@ public sealed class GameMainQuestManager
                             }
                         }
 
-                        if (tempQuest.state == (int)QuestState.COMPLETED &&
+                        if (tempQuest.state == QuestState.COMPLETED &&
                             mePlayer.questManager.CanAutoAcceptOrDeliver(tempQuest.questBaseItem))
                         {
                             mePlayer.questManager.SendDeliverQuest(tempQuest.questId, tempQuest.questBaseItem.type,false,0);
                         }
                         else
                         {
-                            if (tempQuest.state == (int)QuestState.COMPLETED
+                            if (tempQuest.state == QuestState.COMPLETED
                                 && SteinSceneManager.GetInstance().sceneType != SceneType.CopyLogic
                                 && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID)
                                 && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID)
@@ -974,18 +974,18 @@ public sealed class GameMainQuestManager
             {
                 if (notify.quest != null)
                 {
-                    if (ui.msg.questItems[i].questId == (int)notify.questId)
+                    if (ui.msg.questItems[i].questId == notify.questId)
                     {
                         ui.msg.questItems[i].state = 4;
                     }
-                    if (ui.msg.questItems[i].questId == (int)notify.quest.questId)
+                    if (ui.msg.questItems[i].questId == notify.quest.questId)
                     {
                         ui.msg.questItems[i].state = 3;
                     }
                 }
                 else
                 {
-                    if (ui.msg.questItems[i].questId == (int)notify.questId)
+                    if (ui.msg.questItems[i].questId == notify.questId)
                     {
                         ui.msg.questItems[i].state = 4;
                     }
@@ -1014,7 +1014,7 @@ public sealed class GameMainQuestManager
             // rest of the hand-in flow is skipped for them.
             if (curItem.questBaseItem.type == (int)QuestType.COMMERCIAL)
             {
-                mePlayer.questManager.SetQuestState(notify.questId, (int)QuestState.Deliver);
+                mePlayer.questManager.SetQuestState(notify.questId, QuestState.Deliver);
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, XBModuleDefine.DefineSumQuest.Opt_DeliverLoopQuest, notify.questId);
                 return;
             }
@@ -1031,7 +1031,7 @@ public sealed class GameMainQuestManager
                 mePlayer.questManager.JudgeUseGoodsQuest(notify.otherQuest[i], true);
             }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID,
-            (int) XBModuleDefine.DefineQuest.QUEST_Complete, string.Format("{0}_{1}", 1, 0));
+             XBModuleDefine.DefineQuest.QUEST_Complete, string.Format("{0}_{1}", 1, 0));
 
         // notify.quest is the next quest in the chain. It is only offered as can-accept here and
         // is accepted further below.

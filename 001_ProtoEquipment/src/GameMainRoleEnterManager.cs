@@ -783,7 +783,7 @@ public sealed class GameMainRoleEnterManager
         SDKConnecterRoot.sPlateformGameCenter = enterResp.launchFromCenter == 1;
         
 		// Saved display settings are applied before the role data from the reply.
-		SettingsData settingsData = (RoleCharacter.GetInstance().RolePlayer as GameRolePlayer).settingsData;
+		SettingsData settingsData = RoleCharacter.GetInstance().RolePlayer.settingsData;
         ResolutionHelper.SetResolutionQuality(settingsData.ScreenResolution);
 		SteinSceneCamManager.GetInstance().RoleCamera.ChangeRangeOfView(settingsData.RangeOfView);
 		SteinSceneCamManager.GetInstance().SetDazzle(settingsData.Dazzle);
@@ -801,9 +801,9 @@ public sealed class GameMainRoleEnterManager
         }
         RoleCharacter.GetInstance().PlayerModel.BabyInfo = enterResp.childShapeItem;
 		RoleCharacter.GetInstance().RolePlayer.SetResLogicId(enterResp.spriteResId);
-		(RoleCharacter.GetInstance().RolePlayer as GameRolePlayer).EvilValue = enterResp.evilValue;
-		(RoleCharacter.GetInstance().RolePlayer as GameRolePlayer).SetSkillGroupPolicy(GameRolePlayer.SkillListType.NormalSkill, enterResp.skillGroupPolicyItem);
-		(RoleCharacter.GetInstance().RolePlayer as GameRolePlayer).TransitStage = enterResp.transitStage;
+		RoleCharacter.GetInstance().RolePlayer.EvilValue = enterResp.evilValue;
+		RoleCharacter.GetInstance().RolePlayer.SetSkillGroupPolicy(GameRolePlayer.SkillListType.NormalSkill, enterResp.skillGroupPolicyItem);
+		RoleCharacter.GetInstance().RolePlayer.TransitStage = enterResp.transitStage;
 		
 		// The main skeleton is set before the body parts are attached to it.
 		RoleCharacter.GetInstance().ChangeMainBip(enterResp.bipResId.ToString());

@@ -968,8 +968,8 @@ public sealed class GameMainSocialManager
         alertData.BtnName_Negative = ManualLangCommon.GetString(12005);
         // Close and reopen, so a newer entry prompt replaces any dialog still on screen in this
         // slot.
-        SteinModuleManager.GetInstance().CloseUI((int)SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2);
-        SteinModuleManager.GetInstance().OpenUI((int)SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, alertData);
+        SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2);
+        SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, alertData);
     }
     #endregion
 
@@ -1035,8 +1035,8 @@ public sealed class GameMainSocialManager
                 alertData.BtnName_Positive = ManualLangCommon.GetString(12004);
                 // Close and reopen, as for the entry prompt, so the latest popup replaces any
                 // earlier one in this slot.
-                SteinModuleManager.GetInstance().CloseUI((int)SteinModuleCommon.BUILDIN_MODULE_DIALOG, 1);
-                SteinModuleManager.GetInstance().OpenUI((int)SteinModuleCommon.BUILDIN_MODULE_DIALOG, 1, alertData);
+                SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 1);
+                SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 1, alertData);
                 break;
             case 3:
                 Msdk.WGPlatform.Instance.WGOpenFullScreenWebViewWithJson(pMsg.json_str);

@@ -105,7 +105,7 @@ public class GiftsShopMainUI : ASteinUIBase
 
         searchLabel.text = ManualLangCommon.GetString(95249, false);
 
-        ((SUIItemContainer)mGigtsGroup.container).Clear();
+        mGigtsGroup.container.Clear();
         shop.Clear();
 
         // One row per friend. Every row shares the response's buyNumber, itemId and shopId.
@@ -122,7 +122,7 @@ public class GiftsShopMainUI : ASteinUIBase
         // The empty-state object shows when there are no friends.
         mDefault.gameObject.SetActive(shop.Count <= 0);
         mGigtsGroup.SetContents(shop.ToArray());
-        ((SUIItemContainer)mGigtsGroup.container).Reposition();
+        mGigtsGroup.container.Reposition();
     }
 
     public void OnClickConsumeLink(GameObject pObj)
@@ -137,7 +137,7 @@ public class GiftsShopMainUI : ASteinUIBase
         if(string.IsNullOrEmpty(searchInput.value))
         {
             shop.Clear();
-            ((SUIItemContainer)mGigtsGroup.container).Clear();
+            mGigtsGroup.container.Clear();
             foreach (ShopGiftFriendItem item in pmsg.friends)
             {
                 GiftsShopTempl shopdata = new GiftsShopTempl();
@@ -150,11 +150,11 @@ public class GiftsShopMainUI : ASteinUIBase
             }
             mDefault.gameObject.SetActive(shop.Count <= 0);
             mGigtsGroup.SetContents(shop.ToArray());
-            ((SUIItemContainer)mGigtsGroup.container).Reposition();
+            mGigtsGroup.container.Reposition();
         }
         else
         {
-            ((SUIItemContainer)mGigtsGroup.container).Clear();
+            mGigtsGroup.container.Clear();
             shop.Clear();
             foreach (ShopGiftFriendItem item in pmsg.friends)
             {
@@ -173,7 +173,7 @@ public class GiftsShopMainUI : ASteinUIBase
             }
             mDefault.gameObject.SetActive(shop.Count <= 0);
             mGigtsGroup.SetContents(shop.ToArray());
-            ((SUIItemContainer)mGigtsGroup.container).Reposition();
+            mGigtsGroup.container.Reposition();
         }
     }
     protected override void ManualAssembleUI()

@@ -380,7 +380,7 @@ public class GodWeaponMainUI : ASteinUIBase
     void FenglingEvent(int eventOP, ASUIItemBase item)
     {
         //  滚动结束
-        if ((int)ItemEventOp.SetContent == eventOP)
+        if (ItemEventOp.SetContent == eventOP)
         {
             bool lastFinish = true;
             for (int i = 0; i < mBallContainer.container.Count; i++)

@@ -180,7 +180,7 @@ public class GuideMainUI : ASteinUIBase
         BoxCollider colider = null;
         if (cloneGo != null)
         {
-            instantGo = GameObject.Instantiate(cloneGo) as GameObject;
+            instantGo = GameObject.Instantiate(cloneGo);
             instantGo.name = cloneGo.name;
             // The copy is made active even when the source is inactive.
             instantGo.SetActive(true);

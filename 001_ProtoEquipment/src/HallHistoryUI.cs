@@ -176,7 +176,7 @@ public class HallHistoryUI : ASteinUIBase
             pointsLbl.gameObject.SetActive(true);
             myRankLbl.text = string.Format(ManualLangCommon.GetString(721), resp.roleRank);
             // Points come from the player's HallRank token attribute, not from the response.
-            pointsLbl.text = string.Format(ManualLangCommon.GetString(722), RoleCharacter.GetInstance().ActorModel.GetTokenAtt((int)TokenTypeEnum.HallRank).ToString());
+            pointsLbl.text = string.Format(ManualLangCommon.GetString(722), RoleCharacter.GetInstance().ActorModel.GetTokenAtt(TokenTypeEnum.HallRank).ToString());
             historyRankObj.gameObject.SetActive(true);
         }
         else

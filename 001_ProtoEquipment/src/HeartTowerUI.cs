@@ -177,7 +177,7 @@ public class HeartTowerUI : ASteinUIBase
 		// Remaining attempts are maxCount - curCount. For example, with a max of 5 and 2 used it
 		// shows 3 of 5.
 		mRemainTimeLabel.text = string.Format(ManualLangCommon.GetString(1000973), (mPanelData.maxCount - mPanelData.curCount) ,mPanelData.maxCount);
-		mMonsterLevelLabel.text = string.Format(ManualLangCommon.GetString(1000986) ,(int)mPanelData.bestMonsterLevel);
+		mMonsterLevelLabel.text = string.Format(ManualLangCommon.GetString(1000986) ,mPanelData.bestMonsterLevel);
 		mRelationDesc.text = mPanelData.relationDesc;
 		//Relations
 		mRelationContainer.container.Clear();
@@ -216,7 +216,7 @@ public class HeartTowerUI : ASteinUIBase
 		// written.
 		mBestInfo.SetActive(best_list.Count > 0);
 		mBestStageLabel.text = string.Format(ManualLangCommon.GetString(1000984) ,mPanelData.bestLayer);
-		mBestTimeLabel.text = CommonTools.ConvertToHMS6((int)mPanelData.bestTime);
+		mBestTimeLabel.text = CommonTools.ConvertToHMS6(mPanelData.bestTime);
 	}
 
 	/// <summary>
@@ -252,14 +252,14 @@ public class HeartTowerUI : ASteinUIBase
 			ProtoClimbTeam.C1531_ClimbTeamReqMessage req = new ProtoClimbTeam.C1531_ClimbTeamReqMessage();
 			Notification notification = GameServerHelper.GetInstance().GetMessage(1531);
 			notification.SetData(req);
-			GameServerHelper.GetInstance().SendMessage((Notification)notification);
+			GameServerHelper.GetInstance().SendMessage(notification);
 		} else {
 			ProtoTeam.C2601_TeamListReqMessage req = new ProtoTeam.C2601_TeamListReqMessage();
 			req.targetType = mPanelData.teamTargetType;
 			req.targetId = mPanelData.teamTargetId;
 			Notification notification = GameServerHelper.GetInstance().GetMessage(2601);
 			notification.SetData(req);
-			GameServerHelper.GetInstance().SendMessage((Notification)notification);
+			GameServerHelper.GetInstance().SendMessage(notification);
 		}
 	}
 

@@ -319,7 +319,7 @@ public class HuangFeiMain : ASteinUIBase
         }
         if (Fille == null)
         {
-            Fille = GameObject.Instantiate(Module.LoadGameObject("Fille" + m_Queeens.queenDataItem.queenId)) as GameObject;
+            Fille = GameObject.Instantiate(Module.LoadGameObject("Fille" + m_Queeens.queenDataItem.queenId));
             Fille.name = m_Queeens.queenDataItem.queenId.ToString();
             Fille.transform.parent = m_FilleShen;
             Fille.transform.localPosition = Vector3.zero;

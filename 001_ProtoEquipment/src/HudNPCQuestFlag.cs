@@ -75,7 +75,7 @@ public class HudNPCQuestFlag : ACharacterHudItem
                 bubbles = npc.bubbleData;
                 bubbleInterval = npc.bubbleInterval;
                 // bubbleData needs at least one entry; an empty list throws here.
-                bubbleLbl.text = (string)bubbles[intervalIndex];
+                bubbleLbl.text = bubbles[intervalIndex];
                 #region steintimer
                 if (mTimer == null)
                 {
@@ -132,7 +132,7 @@ public class HudNPCQuestFlag : ACharacterHudItem
                     intervalIndex = 0;
                 }
                 bubbleObj.SetActive(true);
-                bubbleLbl.text = (string)bubbles[intervalIndex];
+                bubbleLbl.text = bubbles[intervalIndex];
 
                 #region timer2
                 if (mTimer2 == null)

@@ -180,7 +180,7 @@ public class InlayGemHoleItem : ASUIItemBase
         int curNum = RoleCharacter.GetInstance().RolePlayer.itemManager.GetItemNumByGoodsId(mGem.mGoodsID);
 
         //加上自动购买 我们不判断精灵币(如果背包不存在，他会自动购买)
-        bool canUpGrade = ((item.srcNum - 1) <= curNum && item.fee <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)TokenTypeEnum.Coin));
+        bool canUpGrade = ((item.srcNum - 1) <= curNum && item.fee <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.Coin));
         // The bag needs one fewer gem than srcNum. For example, srcNum 3 passes with 2 owned. The
         // fee is checked against the XB_GEMMOSAIC token.
         if (canUpGrade)
@@ -211,7 +211,7 @@ public class InlayGemHoleItem : ASUIItemBase
         }
 
         //是否够钱
-        bool canMomont = gemConsumeItem.mGemmosaicConsume <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)TokenTypeEnum.Coin);
+        bool canMomont = gemConsumeItem.mGemmosaicConsume <= RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.Coin);
         if (canMomont)
         {
             mPoint.SetActive(true);

@@ -72,7 +72,7 @@ public class InstanceBossTipUI : ASteinUIBase
         if (mMsg.time > 0)
         {
             // Remaining seconds round up, so 4.2 s is shown as 5 s.
-            mTips.text = mMsg.content +  CommonTools.ConvertToHMS6((int)(Mathf.CeilToInt(mMsg.time)));
+            mTips.text = mMsg.content +  CommonTools.ConvertToHMS6(Mathf.CeilToInt(mMsg.time));
 
             // The timer is reused across OnStart calls. Removing before adding keeps one
             // subscription, so a repeated message does not update the label twice per tick.

@@ -220,11 +220,11 @@ public class InstanceModule : ASteinModuleBase
                 break;
             //匹配状态改变
             case XBModuleDefine.DefineInstance.MATCH_STATE:
-                CopyDetailUI copyui = (GetOpennedUi(XBModuleDefine.DefineInstance.UI_COPY_DETAIL) as CopyDetailUI) as CopyDetailUI;
+                CopyDetailUI copyui = GetOpennedUi(XBModuleDefine.DefineInstance.UI_COPY_DETAIL) as CopyDetailUI;
                 if(copyui != null)
                     copyui.ChangeMatchState(param);
 
-                CopyTeamDetailUI copyTeamui = (GetOpennedUi(XBModuleDefine.DefineInstance.UI_COPY_TEAM_DETAIL) as CopyTeamDetailUI) as CopyTeamDetailUI;
+                CopyTeamDetailUI copyTeamui = GetOpennedUi(XBModuleDefine.DefineInstance.UI_COPY_TEAM_DETAIL) as CopyTeamDetailUI;
                 if(copyTeamui != null)
                     copyTeamui.ChangeMatchState(param);
                 

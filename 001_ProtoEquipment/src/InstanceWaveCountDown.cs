@@ -63,11 +63,11 @@ public class InstanceWaveCountDown : ASteinUIBase
 		// Seconds round up, so 4.2 shows as 5.
 		if(mWaveMsg.maxWave > 0)
 		{
-			mNextWavNumLabel.text = string.Format(ManualLangCommon.GetString(1001163),(int)mWaveMsg.currWave,(int)mWaveMsg.maxWave,(int)Mathf.CeilToInt(mWaveMsg.lastTime));
+			mNextWavNumLabel.text = string.Format(ManualLangCommon.GetString(1001163),mWaveMsg.currWave,mWaveMsg.maxWave,Mathf.CeilToInt(mWaveMsg.lastTime));
 		}
 		if(mWaveMsg.maxWave <= 0)
 		{
-			mNextWavNumLabel.text = string.Format(ManualLangCommon.GetString(1001164),(int)mWaveMsg.currWave,(int)Mathf.CeilToInt(mWaveMsg.lastTime));
+			mNextWavNumLabel.text = string.Format(ManualLangCommon.GetString(1001164),mWaveMsg.currWave,Mathf.CeilToInt(mWaveMsg.lastTime));
 		}
 		
 		// Counts lastTime down with a tick every 1 second. Each tick updates the label, and
@@ -84,11 +84,11 @@ public class InstanceWaveCountDown : ASteinUIBase
 		case SteinTimerEvent.OnTimerCountingUp:
 			if(mWaveMsg.maxWave > 0)
 			{
-			    mNextWavNumLabel.text = string.Format(ManualLangCommon.GetString(1001163),(int)mWaveMsg.currWave,(int)mWaveMsg.maxWave,(int)Mathf.CeilToInt(mNextWaveTimer.LeftTime));
+			    mNextWavNumLabel.text = string.Format(ManualLangCommon.GetString(1001163),mWaveMsg.currWave,mWaveMsg.maxWave,Mathf.CeilToInt(mNextWaveTimer.LeftTime));
 			}
 			if(mWaveMsg.maxWave <= 0)
 			{
-				mNextWavNumLabel.text = string.Format(ManualLangCommon.GetString(1001164),(int)mWaveMsg.currWave,(int)Mathf.CeilToInt(mNextWaveTimer.LeftTime));
+				mNextWavNumLabel.text = string.Format(ManualLangCommon.GetString(1001164),mWaveMsg.currWave,Mathf.CeilToInt(mNextWaveTimer.LeftTime));
 			}
 
 			break;

@@ -260,7 +260,7 @@ public class LifeSkillGatherUI : ASteinUIBase
         OnClickCloseLevelup();
         // The current value is read directly, since RefreshVitality otherwise runs only when the
         // token changes.
-        RefreshVitality((int)TokenTypeEnum.Vitality, RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)TokenTypeEnum.Vitality));
+        RefreshVitality(TokenTypeEnum.Vitality, RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.Vitality));
     }
 
     /// <summary>
@@ -456,12 +456,12 @@ public class LifeSkillGatherUI : ASteinUIBase
     /// </summary>
     public void RefreshVitality(int type, int value)
     {
-        if (type != (int)TokenTypeEnum.Vitality)
+        if (type != TokenTypeEnum.Vitality)
         {
             return;
         }
 
-        int attTotalHP = RoleCharacter.GetInstance().RolePlayer.GetTokenAtt((int)TokenTypeEnum.VitalityMax);
+        int attTotalHP = RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.VitalityMax);
         mVitalityLabel.text = value + "/" + attTotalHP;
     }
 

@@ -72,7 +72,7 @@ public class LoginUI : ASteinUIBase
 
     public override void OnPostWidgetAssemble(WidgetBase widget)
     {
-        switch ((SteinUIWidgetType)widget.data.type)
+        switch (widget.data.type)
         {
             case SteinUIWidgetType.Button:
                 switch (widget.widgetGo.name)

@@ -299,7 +299,7 @@ public class LongRaidBattleInfoUI : ASteinUIBase
                 progress.gameObject.SetActive(true);
                 nameLabel.gameObject.SetActive(true);
                 dragController.enabled = true;
-                CommonTools.SetQuality(qualitySprite, (int)partner.quality);
+                CommonTools.SetQuality(qualitySprite, partner.quality);
                 levelLabel.text = pItem.level.ToString();
                 // The multiply by 1f forces float division. For example, 30 hp of 120 gives 0.25,
                 // where integer division would give 0.
@@ -354,7 +354,7 @@ public class LongRaidBattleInfoUI : ASteinUIBase
                 levelLabel.gameObject.SetActive(true);
                 progress.gameObject.SetActive(true);
                 nameLabel.gameObject.SetActive(true);
-                CommonTools.SetQuality(qualitySprite, (int)partner.quality);
+                CommonTools.SetQuality(qualitySprite, partner.quality);
                 levelLabel.text = pItem.level.ToString();
                 progress.value = pItem.hp * 1f / pItem.maxHp;
                 head.IconID = partner.iconId;
@@ -456,7 +456,7 @@ public class LongRaidBattleInfoUI : ASteinUIBase
             newLevelLabel.gameObject.SetActive(true);
             newProgress.gameObject.SetActive(true);
             newNameLabel.gameObject.SetActive(true);
-            CommonTools.SetQuality(newQualitySprite, (int)partnerNew.quality);
+            CommonTools.SetQuality(newQualitySprite, partnerNew.quality);
             newLevelLabel.text = pItem.level.ToString();
             newNameLabel.text = partnerNew.partnerName;
             newProgress.value = pItem.hp * 1f / pItem.maxHp;
@@ -532,7 +532,7 @@ public class LongRaidBattleInfoUI : ASteinUIBase
                         newLevelLabel.gameObject.SetActive(true);
                         newProgress.gameObject.SetActive(true);
                         newNameLabel.gameObject.SetActive(true);
-                        CommonTools.SetQuality(newQualitySprite, (int)partnerNew.quality);
+                        CommonTools.SetQuality(newQualitySprite, partnerNew.quality);
                         newLevelLabel.text = newItem.level.ToString();
                         newNameLabel.text = partnerNew.partnerName;
                         newProgress.value = newItem.hp * 1f / newItem.maxHp;
@@ -560,7 +560,7 @@ public class LongRaidBattleInfoUI : ASteinUIBase
                     levelLabel.gameObject.SetActive(true);
                     progress.gameObject.SetActive(true);
                     nameLabel.gameObject.SetActive(true);
-                    CommonTools.SetQuality(qualitySprite, (int)partner.quality);
+                    CommonTools.SetQuality(qualitySprite, partner.quality);
                     levelLabel.text = preItem.level.ToString();
                     nameLabel.text = partner.partnerName;
                     progress.value = preItem.hp * 1f / preItem.maxHp;
@@ -701,7 +701,7 @@ public class LongRaidBattleInfoUI : ASteinUIBase
             newLevelLabel.gameObject.SetActive(true);
             newProgress.gameObject.SetActive(true);
             newNameLabel.gameObject.SetActive(true);
-            CommonTools.SetQuality(newQualitySprite, (int)partnerNew.quality);
+            CommonTools.SetQuality(newQualitySprite, partnerNew.quality);
             newLevelLabel.text = hitem.mBattleItem.level.ToString();
             newNameLabel.text = partnerNew.partnerName;
             newProgress.value = hitem.mBattleItem.hp * 1f / hitem.mBattleItem.maxHp;

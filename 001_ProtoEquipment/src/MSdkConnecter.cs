@@ -1163,7 +1163,7 @@ public class MSdkConnecter : SDKConnecterBase
             // The native buffer is copied into a managed array before sending, because the caller
             // deletes the native report as soon as this returns.
             byte[] data = new byte[info.anti_data_len];
-            System.Runtime.InteropServices.Marshal.Copy(info.anti_data, data, 0, (int)info.anti_data_len);
+            System.Runtime.InteropServices.Marshal.Copy(info.anti_data, data, 0, info.anti_data_len);
 
             var request = new C0023_TssAntiDataReqMessage();
             request.anti_data = data;

@@ -917,7 +917,7 @@ public class ManualLangCommon
 	{
 		// The lookup goes through the UI language form's singleton, cast to GameLangDataForm. What
 		// an unknown id yields is decided by that GetString, not here.
-		string text = ((GameLangDataForm)GameUILangDataForm.GetInstance()).GetString(langId);
+		string text = GameUILangDataForm.GetInstance().GetString(langId);
 		if (isColon)
 		{
 			// If the lookup returned null, string concatenation treats it as empty, so the result
@@ -933,7 +933,7 @@ public class ManualLangCommon
 	/// </summary>
 	public static string GetString(string langKey, bool isColon = false)
 	{
-		string text = ((GameLangDataForm)GameUILangDataForm.GetInstance()).GetString(langKey);
+		string text = GameUILangDataForm.GetInstance().GetString(langKey);
 		if (isColon)
 		{
 			text += " :  ";

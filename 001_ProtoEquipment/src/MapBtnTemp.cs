@@ -49,7 +49,7 @@ public class MapBtnTemp : ASUIItemBase
 		ProtoMap.C0221_MapUiLogicReqMessage msg = new ProtoMap.C0221_MapUiLogicReqMessage();
 		// The request carries only the button's type.
 		msg.type = mData.type;
-		Notification net = GameServerHelper.GetInstance ().GetMessage ((int)221);
+		Notification net = GameServerHelper.GetInstance ().GetMessage (221);
 		net.SetData<ProtoMap.C0221_MapUiLogicReqMessage> (msg);
 		GameServerHelper.GetInstance ().SendMessage (net);
 	}

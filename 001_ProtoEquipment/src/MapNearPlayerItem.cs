@@ -73,7 +73,7 @@ public class MapNearPlayerItem : ASUIItemBase
         careericon.gameObject.SetActive(true);
         CommonTools.SetCareerIcon(careericon, Data.career);
 
-        headIcon.IconID = (int)Data.headId;
+        headIcon.IconID = Data.headId;
         headIcon.gameObject.SetActive(true);
 
         // The avatar container is loaded and attached next to the head icon once, then reused by

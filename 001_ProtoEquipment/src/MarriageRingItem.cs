@@ -169,7 +169,7 @@ public class MarriageRingItem : ASUIItemBase
         {
             // Each clone is made from the previous clone, the first from the hidden template, and
             // it is activated right after.
-            icon = UnityEngine.Object.Instantiate(icon) as UIIcon;
+            icon = UnityEngine.Object.Instantiate(icon);
             icon.gameObject.SetActive(true);
             m_pRingItemCell = new ItemCell();
 

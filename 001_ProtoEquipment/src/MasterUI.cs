@@ -562,7 +562,7 @@ public class MasterUI : ASteinUIBase
             // groups don't overlap, so each entry is added at most once and keeps its list order
             // within its group. Entries with no instance below minLevel, and any other status
             // value, are never added.
-            ProtoMaster.MasterApprenticeTargetDataItem item = (ProtoMaster.MasterApprenticeTargetDataItem)list[i];
+            ProtoMaster.MasterApprenticeTargetDataItem item = list[i];
             ProtoMaster.MasterApprenticeTargetItem instance = MasterManager.GetInstance().GetTargetInstance(item.targetId);
             if (instance == null)
             {
@@ -576,7 +576,7 @@ public class MasterUI : ASteinUIBase
         // 徒弟>未完成
         for (int i = 0; i < list.Count; i++)
         {
-            ProtoMaster.MasterApprenticeTargetDataItem item = (ProtoMaster.MasterApprenticeTargetDataItem)list[i];
+            ProtoMaster.MasterApprenticeTargetDataItem item = list[i];
             ProtoMaster.MasterApprenticeTargetItem instance = MasterManager.GetInstance().GetTargetInstance(item.targetId);
             if (instance == null)
             {
@@ -590,7 +590,7 @@ public class MasterUI : ASteinUIBase
         // 可领取，不是徒弟里的节点，只要等级>=，放在前面
         for (int i = 0; i < list.Count; i++)
         {
-            ProtoMaster.MasterApprenticeTargetDataItem item = (ProtoMaster.MasterApprenticeTargetDataItem)list[i];
+            ProtoMaster.MasterApprenticeTargetDataItem item = list[i];
             ProtoMaster.MasterApprenticeTargetItem instance = MasterManager.GetInstance().GetTargetInstance(item.targetId);
             if (instance == null)
             {
@@ -603,7 +603,7 @@ public class MasterUI : ASteinUIBase
         // 完成 徒弟的节点一定要包括在内，所以会出现部分领取，部分未领取的任务
         for (int i = 0; i < list.Count; i++)
         {
-            ProtoMaster.MasterApprenticeTargetDataItem item = (ProtoMaster.MasterApprenticeTargetDataItem)list[i];
+            ProtoMaster.MasterApprenticeTargetDataItem item = list[i];
             ProtoMaster.MasterApprenticeTargetItem instance = MasterManager.GetInstance().GetTargetInstance(item.targetId);
             if (instance == null)
             {

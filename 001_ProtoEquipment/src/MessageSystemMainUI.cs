@@ -37,7 +37,7 @@ public class MessageSystemMainUI : ASteinUIBase
 
         MessageSystemItem MessageItem = SteinGeneralUtils.EnsureComponent<MessageSystemItem>(Module.LoadGameObject("MessageSystemItem"));
 
-        (mMessageContainer.container as SUIItemContainer).OnItemEvent += new ASUIItemBase.ItemEventDele(container_OnItemEvent);
+        mMessageContainer.container.OnItemEvent += new ASUIItemBase.ItemEventDele(container_OnItemEvent);
         mMessageContainer.SetPrefab(MessageItem);
 
         mBlockUnionToggle.OnValueChange += new SteinBoolDele(mBlockUnionToggle_OnValueChange);
@@ -56,8 +56,8 @@ public class MessageSystemMainUI : ASteinUIBase
             MessageSystemItem mmitem = item as MessageSystemItem;
             MessageSystemManager.GetInstance().RemoveDataFromMessageList(mmitem.MessageData);
 
-            (mMessageContainer.container as SUIItemContainer).RemoveItem(item, true);
-            (mMessageContainer.container as SUIItemContainer).Reposition();
+            mMessageContainer.container.RemoveItem(item, true);
+            mMessageContainer.container.Reposition();
             mMessageNum.text = mMessageContainer.container.Count.ToString() + ManualLangCommon.GetString(470000);
         }
     }
@@ -100,7 +100,7 @@ public class MessageSystemMainUI : ASteinUIBase
         int index = 0;
         for (int i = 0; i < mMessageContainer.container.Count; i++)
         {
-            MessageSystemDataBase tempData = ((mMessageContainer.container as SUIItemContainer).GetItem(i) as MessageSystemItem).MessageData;
+            MessageSystemDataBase tempData = (mMessageContainer.container.GetItem(i) as MessageSystemItem).MessageData;
             if (!tempData.IsMailMessage)
             {
                 //邀请组队的  要发队伍信息过去..
@@ -151,7 +151,7 @@ public class MessageSystemMainUI : ASteinUIBase
         int index = 0;
         for (int i = 0; i < mMessageContainer.container.Count; i++)
         {
-            MessageSystemItem tempItem = (mMessageContainer.container as SUIItemContainer).GetItem(i) as MessageSystemItem;
+            MessageSystemItem tempItem = mMessageContainer.container.GetItem(i) as MessageSystemItem;
             if (!tempItem.MessageData.IsMailMessage)
             {
                 //邀请组队的  要发队伍信息过去..
@@ -227,7 +227,7 @@ public class MessageSystemMainUI : ASteinUIBase
         {
             for (int i = 0; i < mMessageContainer.container.Count; i++)
             {
-                MessageSystemDataBase tempdata = (mMessageContainer.container as SUIItemContainer).GetItem(i).GetData() as MessageSystemDataBase;
+                MessageSystemDataBase tempdata = mMessageContainer.container.GetItem(i).GetData() as MessageSystemDataBase;
                 if (tempdata.IsMailMessage)
                 {
                     return true;
@@ -243,11 +243,11 @@ public class MessageSystemMainUI : ASteinUIBase
         {
             for (int i = 0; i < mMessageContainer.container.Count; i++)
             {
-                MessageSystemDataBase tempdata = (mMessageContainer.container as SUIItemContainer).GetItem(i).GetData() as MessageSystemDataBase;
+                MessageSystemDataBase tempdata = mMessageContainer.container.GetItem(i).GetData() as MessageSystemDataBase;
                 // Removes only the first mail item found.
                 if (tempdata.IsMailMessage)
                 {
-                    (mMessageContainer.container as SUIItemContainer).RemoveItem(i, true);
+                    mMessageContainer.container.RemoveItem(i, true);
                     break;
                 }
             }
@@ -277,7 +277,7 @@ public class MessageSystemMainUI : ASteinUIBase
         // Fills the container before the all-agree check below, because that check reads the
         // container's items.
         mMessageContainer.SetContents(list.ToArray());
-        (mMessageContainer.container as SUIItemContainer).Reposition();
+        mMessageContainer.container.Reposition();
 
         //刷新
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMessageSystem.MODULE_ID, (int)MessageSystemModule.UIIndex.MessageSystemTipUI))
@@ -299,7 +299,7 @@ public class MessageSystemMainUI : ASteinUIBase
     {
         for (int i = 0; i < mMessageContainer.container.Count; i++)
         {
-            MessageSystemItem tempItem = (mMessageContainer.container as SUIItemContainer).GetItem(i) as MessageSystemItem;
+            MessageSystemItem tempItem = mMessageContainer.container.GetItem(i) as MessageSystemItem;
             // The button appears when any item has type ApplyAddFriend or CancelTeamInvite.
             if (tempItem.mType == (int)MessageSystemManager.SystemMessageType.ApplyAddFriend
                 || tempItem.mType == (int)MessageSystemManager.SystemMessageType.CancelTeamInvite)

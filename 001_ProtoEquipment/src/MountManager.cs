@@ -53,7 +53,7 @@ public class MountManager {
             {
                 // Stores the client clock, in whole seconds, at the moment the expiry arrived, so
                 // the time left can be reckoned from elapsed realtime.
-                mList[i].expiredTimeClientTick = (int)Mathf.RoundToInt(Time.realtimeSinceStartup);
+                mList[i].expiredTimeClientTick = Mathf.RoundToInt(Time.realtimeSinceStartup);
             }
 		}
 		// GetTrainShape depends on this ascending activateLevel order.
@@ -129,7 +129,7 @@ public class MountManager {
         //0 表示永久
         if (shape.expiredTime > 0)
         {
-            shape.expiredTimeClientTick = (int)Mathf.RoundToInt(Time.realtimeSinceStartup);
+            shape.expiredTimeClientTick = Mathf.RoundToInt(Time.realtimeSinceStartup);
         }
         // The first shape activated becomes the current mount if none is set.
         if (mCurID <= 0) {

@@ -365,7 +365,7 @@ public class NpcGiftUI : ASteinUIBase
 	/// </summary>
 	private void Load3DCharacter(XBActor actor)
     {
-        SpriteProtoData mSpriteProtoData = SpriteProtoData.Create(actor as CharacterModel);
+        SpriteProtoData mSpriteProtoData = SpriteProtoData.Create(actor);
         mTalkNpcRate = 1.5f;
         int mHeight = 0;
         if(actor is XBNpc)

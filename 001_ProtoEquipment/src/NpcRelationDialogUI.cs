@@ -148,7 +148,7 @@ public class NpcRelationDialogUI : ASteinUIBase
 		notify.SetData(dialogReq);
 		GameServerHelper.GetInstance().SendMessage(notify);
 
-		((SUIItemContainer)mBtnContain.container).OnItemEvent += ContentContainerItemEvent;
+mBtnContain.container.OnItemEvent += ContentContainerItemEvent;
 	}
 
 	public override void OnStop(object param)

@@ -138,7 +138,7 @@ public class OPenGiftBoxManager {
             {
                 return;
             }
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, (int)OpenGiftBoxModule.OPEN_GIFT_BOX_UI, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, OpenGiftBoxModule.OPEN_GIFT_BOX_UI, null);
         }
     }
 
@@ -159,14 +159,14 @@ public class OPenGiftBoxManager {
 
         // If the box screen is open, new tokens and goods are appended and the rebuilt list is
         // sent as an update; otherwise the lists start afresh with them and the screen is opened with it.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, (int)OpenGiftBoxModule.OPEN_GIFT_BOX_UI))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, OpenGiftBoxModule.OPEN_GIFT_BOX_UI))
         {
             mTokenList.AddRange(tokens);
             mGoodsList.AddRange(goods);
 
             GetGiftBoxData();
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, (int)OpenGiftBoxModule.OPRN_BOX_UPDATE, mGiftBoxData);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, OpenGiftBoxModule.OPRN_BOX_UPDATE, mGiftBoxData);
         }
         else
         {
@@ -176,7 +176,7 @@ public class OPenGiftBoxManager {
             ProcessGoodsData(goods);
             GetGiftBoxData();
 
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, (int)OpenGiftBoxModule.OPEN_GIFT_BOX_UI, mGiftBoxData);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, OpenGiftBoxModule.OPEN_GIFT_BOX_UI, mGiftBoxData);
         }
     }
 

@@ -30,7 +30,7 @@ public class OpenGiftBoxModule : ASteinModuleBase
     public override void ProcessCustomCommand(int operation, object param)
     {
         // ui is null when the grid screen is not open.
-        OpenGiftBoxUI ui = this.GetOpennedUi((int)OpenGiftBoxModule.OPEN_GIFT_BOX_UI) as OpenGiftBoxUI;        
+        OpenGiftBoxUI ui = this.GetOpennedUi(OPEN_GIFT_BOX_UI) as OpenGiftBoxUI;        
         switch (operation)
         {
             case OPRN_BOX_UPDATE:

@@ -247,9 +247,9 @@ public class OperatingGetMoneyUI : ASteinUIBase
         OperatingGetMoneyInfo info = new OperatingGetMoneyInfo();
         info.crit = pMsg.crit;
         info.value = pMsg.tokenGain.num;
-        info.type = (int)pMsg.tokenGain.type;
+        info.type = pMsg.tokenGain.type;
         OperatingGetMoneyInfo.mList.Add(info);
-        UIFuncAudioManager.GetInstance().Play((int)mMsg.sound);//  配置音效播放
+        UIFuncAudioManager.GetInstance().Play(mMsg.sound);//  配置音效播放
         if (txChar != null)
         {
             txChar.model.PlayerRest();

@@ -200,7 +200,7 @@ public class OperatingGoalItem : ASUIItemBase
             //走forwardId
             C1021_ProceedGoReqMessage req = new C1021_ProceedGoReqMessage();
             Notification msg = GameServerHelper.GetInstance().GetMessage(1021);
-            req.goId = (int)mGoal.forwardId;
+            req.goId = mGoal.forwardId;
             msg.SetData(req);
             GameServerHelper.GetInstance().SendMessage(msg);
         }

@@ -151,7 +151,7 @@ public class OperatingNewPreferential : ASteinUIBase
             }
         }
         mContain.SetContents(cell.ToArray());
-        ((mContain.container) as SUIItemContainer).Reposition();
+        mContain.container.Reposition();
 
 
         SetContentImpl(cells[0]);

@@ -132,14 +132,14 @@ public class OperatingSign2UI : ASteinUIBase
 		base.ManualAssembleUI();
 		SignItem2 signItem = SteinGeneralUtils.EnsureComponent<SignItem2>(base.Module.LoadGameObject("OPERATING_SIGN_ITEM2"));
 		this.mContain.SetPrefab(signItem);
-		(this.mContain.container as SUIItemContainer).OnItemEvent += this.ContainInvoke;
+mContain.container.OnItemEvent += this.ContainInvoke;
 	}
 
 	public override void OnOpenComplete()
 	{
 		base.OnOpenComplete();
 		this.mContain.SetContents(this.mMsg2860.itemList.ToArray(), -1);
-		(this.mContain.container as SUIItemContainer).Reposition();
+mContain.container.Reposition();
 		// Selects the first day with status 0 or 1, or the last day if every day is claimed. For
 		// example, statuses 2,2,1,0 select index 2.
 		int i = this.mMsg2860.itemList.Count - 1;
@@ -154,7 +154,7 @@ public class OperatingSign2UI : ASteinUIBase
 		// Reset so that ContainInvoke does not treat the chosen cell as already shown from an
 		// earlier opening.
 		this.mLastID = -1;
-		SignItem2 signItem = (this.mContain.container as SUIItemContainer).GetItem(i) as SignItem2;
+		SignItem2 signItem = mContain.container.GetItem(i) as SignItem2;
 		signItem.mBg.Set(true);
 		this.ContainInvoke(0, signItem);
 		this.OnClickClosePic();
@@ -221,7 +221,7 @@ public class OperatingSign2UI : ASteinUIBase
 		int num = 0;
 		for (int i = 0; i < this.mContain.container.Count; i++)
 		{
-			SignItem2 signItem = (this.mContain.container as SUIItemContainer).GetItem(i) as SignItem2;
+			SignItem2 signItem = mContain.container.GetItem(i) as SignItem2;
 			if (signItem.mTarget.day == c2861_MarketLoginTotalReceiveRespMessage.loginTotalItem.day)
 			{
 				signItem.PlayGetted();
@@ -233,7 +233,7 @@ public class OperatingSign2UI : ASteinUIBase
 		// find an image, and the loop stops at the first one.
 		for (int j = num + 1; j < this.mContain.container.Count; j++)
 		{
-			SignItem2 signItem2 = (this.mContain.container as SUIItemContainer).GetItem(j) as SignItem2;
+			SignItem2 signItem2 = mContain.container.GetItem(j) as SignItem2;
 			if (j == num + 1)
 			{
 				this.ContainInvoke(0, signItem2);

@@ -77,7 +77,7 @@ public class OrganTriger :OrganBase
                 return;
             }
 
-            mFxObj = GameObject.Instantiate(r.Result) as GameObject;
+            mFxObj = GameObject.Instantiate(r.Result);
             mFxObj.transform.parent = this.transform;
             mFxObj.transform.localPosition = Vector3.zero;
             mFxObj.transform.localRotation = Quaternion.identity;
@@ -102,7 +102,7 @@ public class OrganTriger :OrganBase
                 return;
             }
 
-            mFingerFxObj = GameObject.Instantiate(r.Result) as GameObject;
+            mFingerFxObj = GameObject.Instantiate(r.Result);
             mFingerFxObj.transform.parent = this.transform;
             // The finger effect uses the ground-snapped world position. LookAt comes after it so
             // the effect faces the area's centre.

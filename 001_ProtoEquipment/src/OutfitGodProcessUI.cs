@@ -112,7 +112,7 @@ public class OutfitGodProcessUI : ASteinUIBase
     {
         base.ManualAssembleUI();
 
-		(this.outfitContainer.container as SUIItemContainer).OnItemEvent+= HandleOnOutfitSelectedEvent;
+outfitContainer.container.OnItemEvent+= HandleOnOutfitSelectedEvent;
         OutfitProcessItem prefabscript = SteinGeneralUtils.EnsureComponent<OutfitProcessItem>(Module.LoadGameObject("outfit_process_outfit_item"));
 		this.outfitContainer.SetPrefab(prefabscript);
     }
@@ -299,7 +299,7 @@ public class OutfitGodProcessUI : ASteinUIBase
 
     public override void OnStop(object param)
     {
-		SteinModuleManager.GetInstance().CloseUI(21,7,(object)this);
+		SteinModuleManager.GetInstance().CloseUI(21,7,this);
 		RoleCharacter.GetInstance().ActorModel.AttChangeEvt -=RefreshFight;
     }
 
@@ -353,7 +353,7 @@ public class OutfitGodProcessUI : ASteinUIBase
         this.mUpgradeGodToggle.value = true;
         this.mFlyGodToggle.value = false;
 		FillStrengThEquipMent(true);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, (object)6));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, 6));
        
         for(int i=0;i<this.outfitContainer.container.Count;i++)
         {
@@ -397,15 +397,15 @@ public class OutfitGodProcessUI : ASteinUIBase
 		{
 			OnStrengthGodSelect();
 			
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 70, (object)this.curOutfitProcessData));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 70, curOutfitProcessData));
         } else if (this.curProcessType == 6) 
 		{
 			OnUpgradeGodSelect();
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(13, 60 ,(object)this.curOutfitProcessData));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(13, 60 ,curOutfitProcessData));
         } else if (this.curProcessType == 8)
 		{
 			OnFlyGodSelect();
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(13, 80 ,(object)this.curOutfitProcessData));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(13, 80 ,curOutfitProcessData));
         }
 	}
 
@@ -420,7 +420,7 @@ public class OutfitGodProcessUI : ASteinUIBase
 		{
 			curProcessType = 7;
 			FillStrengThEquipMent(true);
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, (object)7));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, 7));
 		}
 		
 
@@ -514,7 +514,7 @@ public class OutfitGodProcessUI : ASteinUIBase
 		{
 			curProcessType = 6;
 			FillStrengThEquipMent(true);
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, (object)6));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, 6));
 		}
 		
 	}
@@ -528,7 +528,7 @@ public class OutfitGodProcessUI : ASteinUIBase
         {
             this.curProcessType = 8; 
             FillStrengThEquipMent(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, (object)8));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, 8));
         }
 
     }

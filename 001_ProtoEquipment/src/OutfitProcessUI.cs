@@ -168,7 +168,7 @@ public class OutfitProcessUI : ASteinUIBase
                             mScrollview.verticalScrollBar.value = (float)item.id / (float)(outfitContainer.container.Count - 1);
                             item.OnItemSelect();
 
-                            PlayerGuideManager.GetInstance().NewPlayerGuideEvent((GameObject)mUpgradeToggle.gameObject,
+                            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mUpgradeToggle.gameObject,
                             () =>
                             {
                                 OnUpgradeSelect();
@@ -220,7 +220,7 @@ public class OutfitProcessUI : ASteinUIBase
             //宝石镶嵌
             if (PlayerGuideManager.GetInstance().GuideIsOpen(2041, 3))
             {
-                PlayerGuideManager.GetInstance().NewPlayerGuideEvent((GameObject)mGemToggle.gameObject,
+                PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mGemToggle.gameObject,
                 () =>
                 {
                     OnGemSelect();
@@ -232,7 +232,7 @@ public class OutfitProcessUI : ASteinUIBase
                             mScrollview.UpdateScrollbars(true);
                             mScrollview.verticalScrollBar.value = (float)item.id / (float)(outfitContainer.container.Count - 1);
 
-                            PlayerGuideManager.GetInstance().NewPlayerGuideEvent((GameObject)item.gameObject,
+                            PlayerGuideManager.GetInstance().NewPlayerGuideEvent(item.gameObject,
                                 () =>
                                 {
                                     item.OnItemSelect();
@@ -250,7 +250,7 @@ public class OutfitProcessUI : ASteinUIBase
             //宝石制作
             if (PlayerGuideManager.GetInstance().GuideIsOpen(2047, 3))
             {
-                PlayerGuideManager.GetInstance().NewPlayerGuideEvent((GameObject)mMakeToggle.gameObject,
+                PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mMakeToggle.gameObject,
                 () =>
                 {
                     OnMakeSelect();
@@ -1015,7 +1015,7 @@ public class OutfitProcessUI : ASteinUIBase
             curOutfitSynthesisProcessData = synthesislist[0];
 
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 21,
-                (int)0);
+                0);
         }
 
     }

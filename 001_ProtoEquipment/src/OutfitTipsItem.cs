@@ -203,7 +203,7 @@ public class OutfitTipsItem : ASUIItemBase
         // with a level-35 player.
         outfitLevelLimit.text = (data.level > rolePlayer.Level ? "[ff0000]" : CommonTools.General) + string.Format(ManualLangCommon.GetString(200000), data.level);
         outfitType.text = CommonTools.GetPosName(data.secondType);
-        icon.IconID = (int)data.imageId;
+        icon.IconID = data.imageId;
         CommonTools.SetQuality(frame, data.qualityType);
         CommonTools.SetQualityBG(qualityBg, data.qualityType);
         CommonTools.SetGoodsLevel(outfitLevel, cell);
@@ -388,7 +388,7 @@ public class OutfitTipsItem : ASUIItemBase
             return;
         }
         InvokeItemEvent(0);
-        SteinModuleManager.GetInstance().CallModule(16, 10, cell as object);
+        SteinModuleManager.GetInstance().CallModule(16, 10, cell);
     }
 
     void SetOperateName()
@@ -427,8 +427,8 @@ public class OutfitTipsItem : ASUIItemBase
             mOutfitBtn.gameObject.SetActive(false);
             mWearOffBtn.gameObject.SetActive(false);
             mChatSendBtn.gameObject.SetActive(false);
-            (smeltBtn as SUIButtonWidget).widgetGo.SetActive(false);
-            (mAuctionAddBtn as SUIButtonWidget).widgetGo.SetActive(false);
+            smeltBtn.widgetGo.SetActive(false);
+            mAuctionAddBtn.widgetGo.SetActive(false);
             mWareHouseIn.gameObject.SetActive(false);
             mWareHouseOut.gameObject.SetActive(false);
             return;

@@ -41,7 +41,7 @@ public class PDSDKInviteItem : ASUIItemBase
         mItem = content as ProtoFriend.PDSdkInviteItem;
         // The count turns red while curNum is below maxNum, for example "3/5".
         mTip.text = CommonTools.General_Black + mItem.info + " " + (mItem.curNum < mItem.maxNum ? "[ff0000]" : string.Empty) + mItem.curNum	+ "/" + mItem.maxNum;
-        (mContainer.container as SUIItemContainer).SetContents(CommonTools.GetItemCell(mItem.rewards).ToArray());
+        mContainer.container.SetContents(CommonTools.GetItemCell(mItem.rewards).ToArray());
         // There are three button states: claimed (collider off, label hidden, claimed sprite, not
         // gray), not yet reached (gray and collider off), and claimable (collider on and click
         // sends the claim).

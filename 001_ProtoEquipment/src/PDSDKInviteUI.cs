@@ -103,7 +103,7 @@ public class PDSDKInviteUI : ASteinUIBase
         mMsg = param as ProtoFriend.C1280_FriendPDSdkInvitePanelRespMessage;
         mInviteTip.text = mMsg.inputCodeTip;
         mMyInviteCode.text = mMsg.inviteCode;
-        (mInviteContainer.container as SUIItemContainer).Clear();
+        mInviteContainer.container.Clear();
         mInviteContainer.SetContents(mMsg.items.ToArray());
         // The code entry tab exists only while the server allows input. The view always starts on
         // the my-invite tab.
@@ -132,7 +132,7 @@ public class PDSDKInviteUI : ASteinUIBase
         {
             item.hasGet = true;
             int index = mMsg.items.IndexOf(item);
-            PDSDKInviteItem inviteItem = (mInviteContainer.container as SUIItemContainer).GetItem(index) as PDSDKInviteItem;
+            PDSDKInviteItem inviteItem = mInviteContainer.container.GetItem(index) as PDSDKInviteItem;
             // Only an existing row is redrawn. The cached flag is set either way.
             if(inviteItem != null)
                 inviteItem.SetContent(item);

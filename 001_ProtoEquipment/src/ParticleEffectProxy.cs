@@ -94,7 +94,7 @@ public class ParticleEffectProxy
                 Debug.LogWarningFormat("ParticleEffectProxy load effect [{0}] failed. Error: {1}", effectId, r.Error);
                 return;
             }
-            mParticle = (GameObject)Object.Instantiate(r.Result);
+            mParticle = Object.Instantiate(r.Result);
             mParticle.transform.parent = mParent.transform;
             mParticle.transform.localPosition = Vector3.zero;
             mParticle.transform.localRotation = Quaternion.identity;

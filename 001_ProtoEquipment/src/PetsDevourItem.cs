@@ -83,8 +83,8 @@ public class PetsDevourItem : ASUIItemBase
 		this.mIcon.IconID = this.baseItem.iconId;
 		// The icon and quality frame are both greyed when isSelect is true and shown normally when
 		// false.
-		ColorUtils.GraySprite(this.mIcon.gameObject.GetComponent<UISprite>() as UIWidget, this.pPets.isSelect);
-		ColorUtils.GraySprite(this.mQuality as UIWidget, this.pPets.isSelect);
+		ColorUtils.GraySprite(this.mIcon.gameObject.GetComponent<UISprite>(), this.pPets.isSelect);
+		ColorUtils.GraySprite(mQuality, this.pPets.isSelect);
 		NGUITools.SetActive(this.mFight, this.pPets.item.state == 1);
 		// The entry at index 0 starts highlighted and toggled on.
 		this.mSelectObj.SetActive(this.id == 0);

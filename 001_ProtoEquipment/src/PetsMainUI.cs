@@ -168,7 +168,7 @@ public class PetsMainUI : ASteinUIBase
     /// </summary>
 	public void Main()
 	{      
-		CommonTools.SetPetsPrecisionGrid (mStarContain.widgetGo, immortal.starItem.starLevel, (int)immortal.starItem.starMaxLevel);
+		CommonTools.SetPetsPrecisionGrid (mStarContain.widgetGo, immortal.starItem.starLevel, immortal.starItem.starMaxLevel);
 		mStarContain.container.Reposition ();
 		m_Skillicon.IconID = immortal.starItem.skillItem.iconId;
 		m_SkillLabel.text = immortal.starItem.skillItem.detail ;
@@ -177,7 +177,7 @@ public class PetsMainUI : ASteinUIBase
 		m_SkillLever.text =  (immortal.starItem.starLevel).ToString ();
 		m_Variation.SetActive (immortal.specialType == 1);
 		// Mana is mapped to a grade key first. That key must exist in ManaScoreDic1.
-		m_rank.spriteName = PetsManager.GetInst ().ManaScoreDic1[(PetsManager.GetInst ().Mana ((int)immortal.mana))];
+		m_rank.spriteName = PetsManager.GetInst ().ManaScoreDic1[(PetsManager.GetInst ().Mana (immortal.mana))];
 		m_rank.MakePixelPerfect ();
 		m_GroupBtn.SetActive (immortal.state != 1);
 		m_WithdrawBtn.SetActive (immortal.state == 1);
@@ -741,7 +741,7 @@ public class PetsMainUI : ASteinUIBase
 			CommonTools.SetGoodsEffect (m_Risingeffect, -1);
 			break;
 		}
-		CommonTools.SetPetsPrecisionGrid (m_RisingStarContain.widgetGo ,immortal.starItem.starLevel, (int)immortal.starItem.starMaxLevel);
+		CommonTools.SetPetsPrecisionGrid (m_RisingStarContain.widgetGo ,immortal.starItem.starLevel, immortal.starItem.starMaxLevel);
 		// NoMaxSart and SartMax are exclusive: one shows below the maximum star level, the other
 		// at or above it.
 		NoMaxSart.SetActive ((immortal.starItem.starLevel < immortal.starItem.starMaxLevel));
@@ -887,7 +887,7 @@ public class PetsMainUI : ASteinUIBase
 		// This repeats the header updates from Main, so the main view reflects new aptitudes after
 		// a reroll.
 		m_Variation.SetActive(immortal.specialType == 1);
-		m_rank.spriteName = PetsManager.GetInst().ManaScoreDic1[(PetsManager.GetInst().Mana((int)immortal.mana))];
+		m_rank.spriteName = PetsManager.GetInst().ManaScoreDic1[(PetsManager.GetInst().Mana(immortal.mana))];
 		m_rank.MakePixelPerfect();
 		m_Spiritual.text = immortal.mana.ToString();
 		m_FightScore.text = immortal.battleScore.ToString();
@@ -916,8 +916,8 @@ public class PetsMainUI : ASteinUIBase
 			m_newFightScore.text = washingItem.battleScore.ToString ();
 			m_newSpiritual.text = washingItem.mana.ToString ();
 			// The values are cast to int before comparing, so any fraction is dropped.
-			SetuP (m_FightUp, (int)washingItem.battleScore, (int)immortal.battleScore);
-			SetuP (m_SprUp, (int)washingItem.mana, (int)immortal.mana);
+			SetuP (m_FightUp, washingItem.battleScore, immortal.battleScore);
+			SetuP (m_SprUp, washingItem.mana, immortal.mana);
 			// The recommendation mark shows only when the new battle score is strictly higher than
 			// the current one.
 			m_Recommend.gameObject.SetActive (washingItem.battleScore > immortal.battleScore);

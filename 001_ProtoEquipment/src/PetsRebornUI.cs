@@ -77,7 +77,7 @@ public class PetsRebornUI : ASteinUIBase
                 mGainGrid = widget as ContainerWidget;
                 // Each item cell in the gain grid is built from the GOODS_ITEM prefab with a
                 // FellowGoodsItem component.
-                FellowGoodsItem prefab = ((GameObject)Module.LoadGameObject("GOODS_ITEM")).EnsureComponent<FellowGoodsItem>();
+                FellowGoodsItem prefab = Module.LoadGameObject("GOODS_ITEM").EnsureComponent<FellowGoodsItem>();
                 mGainGrid.SetPrefab(prefab);
                 break;
 

@@ -195,7 +195,7 @@ public class PlayerGuideManager : ASteinDataForm
         // InternalProcessData appends to the master table, so clearing it first keeps a reload
         // from doubling every step.
         _playerGuideDataDicClone.Clear();
-        List<IClientData> list = (List<IClientData>) LoadAll();
+        List<IClientData> list = LoadAll();
     }
 
     public PlayerGuideData GetPlayerGuide(int id, int step)

@@ -294,11 +294,11 @@ public class LungPsychicUI : ASteinUIBase
             StartCoroutine(TweenPosEnd());
             if (rewardLists.Count > 0)
             {
-                trueLungObj.transform.Find("Sprite").GetComponent<UISprite>().SetQuality((int)rewardLists[0].item.commonItem.qualityType);
+                trueLungObj.transform.Find("Sprite").GetComponent<UISprite>().SetQuality(rewardLists[0].item.commonItem.qualityType);
                 trueLungObj.transform.Find("icon").GetComponent<UIIcon>().IconID = rewardLists[0].item.commonItem.imageId;
                 // A count of 1 is left blank.
                 trueLungObj.transform.Find("num").GetComponent<UILabel>().text = rewardLists[0].num > 1 ? rewardLists[0].num.ToString() : string.Empty;
-                trueLungObj.transform.Find("EFFECT").gameObject.SetGoodsEffect((int)rewardLists[0].item.commonItem.effectId);
+                trueLungObj.transform.Find("EFFECT").gameObject.SetGoodsEffect(rewardLists[0].item.commonItem.effectId);
 
                 if (rewardLists[0].newGet)
                 {
@@ -471,8 +471,8 @@ public class LungPsychicUI : ASteinUIBase
         anim.tokenType = _gitem.tokenType;
         anim.iconSpt = itemtr.Find("icon").gameObject;
         anim.numLbl = itemtr.Find("num").GetComponent<UILabel>();
-        itemtr.Find("Sprite").GetComponent<UISprite>().SetQuality((int)_gitem.item.commonItem.qualityType);
-        itemtr.Find("EFFECT").gameObject.SetGoodsEffect((int)_gitem.item.commonItem.effectId);
+        itemtr.Find("Sprite").GetComponent<UISprite>().SetQuality(_gitem.item.commonItem.qualityType);
+        itemtr.Find("EFFECT").gameObject.SetGoodsEffect(_gitem.item.commonItem.effectId);
         anim.iconSpt.GetComponent<UIIcon>().IconID = _gitem.item.commonItem.imageId;
         anim.numLbl.text = _gitem.num > 1 ? _gitem.num.ToString() : string.Empty;
         // New rewards get the "new" marker and a tips click. All others are queued to flip to

@@ -166,7 +166,7 @@ public class QuestBrushStroke : ASteinUIBase
         {
             if (Input.GetMouseButtonDown(0))
             {
-                clone = Instantiate(obs, obs.transform.position, this.transform.rotation) as GameObject;
+                clone = Instantiate(obs, obs.transform.position, this.transform.rotation);
                 line = clone.GetComponent<LineRenderer>();
                 // Raises the line material above the panel's starting queue, so the stroke renders
                 // on top of this panel's widgets.
@@ -235,7 +235,7 @@ public class QuestBrushStroke : ASteinUIBase
                 }
 
                 float dis = Vector2.Distance(posA, posA1);
-                int count = (int)(40);
+                int count = 40;
                 for (int i = count; i < dis; i += count)
                 {
                     Vector2 tp = Vector2.Lerp(posA, posA1, i / dis);

@@ -81,12 +81,12 @@ public class QuestCompleteUI : ASteinUIBase
             case SteinUIWidgetType.SIMPLE_WIDGET:
                 // Simple widgets are told apart only by name. Any widget not named "eff" or
                 // "Sprite" becomes the banner sprite, and the last such widget assembled wins.
-                if (((UnityEngine.Object)widget.widgetGo).name.Equals("eff") == true)
+                if (widget.widgetGo.name.Equals("eff") == true)
                 {
                     effTx = widget.widgetGo.GetComponent<UITexture>();
                     effObj = widget.widgetGo;
                 }
-                else if (((UnityEngine.Object)widget.widgetGo).name.Equals("Sprite") == true)
+                else if (widget.widgetGo.name.Equals("Sprite") == true)
                 {
                     UIEventListener.Get(widget.widgetGo).onClick = new UIEventListener.VoidDelegate(CloseBtnOnClick);
                 }

@@ -57,8 +57,8 @@ public class QuestFindDifferentUI : ASteinUIBase
 					return;
 				}
 				
-				GameObject go = GameObject.Instantiate(r.Result) as GameObject;
-				GameObject go2 = GameObject.Instantiate(r.Result) as GameObject;
+				GameObject go = GameObject.Instantiate(r.Result);
+				GameObject go2 = GameObject.Instantiate(r.Result);
 				
 				go.transform.parent = firstObj.transform;
 				go.transform.localScale = UnityEngine.Vector3.one;
@@ -160,14 +160,14 @@ public class QuestFindDifferentUI : ASteinUIBase
 	/// </summary>
 	private void AddDifferentTexture(CasualGamesFaultItem item, bool left, int index)
 	{
-		GameObject firstgo = GameObject.Instantiate(differentTemplate) as GameObject;
+		GameObject firstgo = GameObject.Instantiate(differentTemplate);
 		firstgo.transform.parent = firstObj.transform;
 		firstgo.transform.localScale = Vector3.one;
 		firstgo.transform.localPosition=new Vector3(item.x,item.y);
 		firstgo.transform.Find("select").gameObject.SetActive(false);
 		firstgo.name = index.ToString();
 
-		GameObject secondgo = GameObject.Instantiate(differentTemplate) as GameObject;
+		GameObject secondgo = GameObject.Instantiate(differentTemplate);
 		secondgo.transform.parent = secondObj.transform;
 		secondgo.transform.localScale = Vector3.one;
 		secondgo.transform.localPosition=new Vector3(item.x,item.y);

@@ -28,7 +28,7 @@ public class QuestGetItemUI : ASteinUIBase
         }
         // Each ItemCell becomes one QuestGoodsItem row. Reposition lays them out after they are
         // filled.
-        rewardContainer.SetContents((object[])list.ToArray(), -1);
+        rewardContainer.SetContents(list.ToArray(), -1);
         rewardContainer.container.Reposition();
         startCount = true;
         // The popup closes by itself after about 3 seconds.

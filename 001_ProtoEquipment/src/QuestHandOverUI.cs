@@ -250,7 +250,7 @@ public class QuestHandOverUI : ASteinUIBase
 		{
 			talkNpcRate = (actor as XBNpc).npcTalkRate * 1.5f;
 			yOffset = (actor as XBNpc).npcTalkHeight;
-			spriteData = SpriteProtoData.Create((CharacterModel)actor);
+			spriteData = SpriteProtoData.Create(actor);
 		}
 		else
 		{
@@ -1060,7 +1060,7 @@ public class QuestHandOverUI : ASteinUIBase
 		}
 		SpriteProtoData spriteData = null;
 		talkNpcRate = (actor as XBNpc).npcTalkRate * 1.5f;
-		spriteData = SpriteProtoData.Create((CharacterModel)actor);
+		spriteData = SpriteProtoData.Create(actor);
 
 		if (prviewMode2 == null)
 		{

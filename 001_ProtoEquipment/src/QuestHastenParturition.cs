@@ -83,7 +83,7 @@ public class QuestHastenParturition : ASteinUIBase
         mGameId = mini.mDetail.id;
         // The prefab must have children named Branch, Flowerbud and Flower. Each Find result is
         // dereferenced directly.
-        GameObject go = GameObject.Instantiate(Module.LoadGameObject("Game" + mini.mDetail.changingResId)) as GameObject;
+        GameObject go = GameObject.Instantiate(Module.LoadGameObject("Game" + mini.mDetail.changingResId));
         go.transform.parent = m_Textur.transform;
         go.gameObject.SetActive(true);
         go.transform.localScale = Vector3.one;

@@ -117,7 +117,7 @@ public class QuestItem : ASUIItemBase
         }
 
         // The overtime text goes after the count.
-        if (mQuestItem.state == (int)ProtoQuest.QuestState.DELIVER_OVERTIME)
+        if (mQuestItem.state == ProtoQuest.QuestState.DELIVER_OVERTIME)
         {
             //显示任务超时
             questName.text = questName.text + ManualLangCommon.GetString(1077, false);
@@ -128,24 +128,24 @@ public class QuestItem : ASUIItemBase
 
         switch (mQuestItem.state)
         {
-            case (int)ProtoQuest.QuestState.DELIVER_OVERTIME:
+            case ProtoQuest.QuestState.DELIVER_OVERTIME:
                 SetQuestDesTxt(mQuestItem.questBaseItem.targetDesc);
                 
                 break;
-            case (int)ProtoQuest.QuestState.COMPLETED:
+            case ProtoQuest.QuestState.COMPLETED:
                 SetQuestDesTxt("[00ff00]" + mQuestItem.questBaseItem.completeDesc);
                 break;
             default:
                 SetQuestDesTxt(player.questManager.getQuestStr(mQuestItem));
 
-                if (mQuestItem.state == (int)ProtoQuest.QuestState.ACCEPT &&
+                if (mQuestItem.state == ProtoQuest.QuestState.ACCEPT &&
                 mQuestItem.questBaseItem.type == (int)ProtoQuest.QuestType.T_PATROL)
                 {
                     questFollow.SetActive(true);
                 }
 
                 if (player.questManager.GetQuestTimeLimit(mQuestItem) > 0 &&
-                 mQuestItem.state == (int)ProtoQuest.QuestState.ACCEPT)
+                 mQuestItem.state == ProtoQuest.QuestState.ACCEPT)
                 {
                     // Only accepted quests with a positive time limit get a countdown; its first
                     // tick comes one second later and then StarTimeLimit reschedules itself.
@@ -174,16 +174,16 @@ public class QuestItem : ASUIItemBase
         switch (mQuestItem.state)
         {
             // States not listed keep the sprite of the previous content.
-            case (int)ProtoQuest.QuestState.NOT_BEGIN:
+            case ProtoQuest.QuestState.NOT_BEGIN:
                 questState.spriteName = "zjm_tanhao";
                 break;
-            case (int)ProtoQuest.QuestState.DELIVER_OVERTIME:
+            case ProtoQuest.QuestState.DELIVER_OVERTIME:
                 questState.spriteName = "zjm_tanhao_h";
                 break;
-            case (int)ProtoQuest.QuestState.ACCEPT:
+            case ProtoQuest.QuestState.ACCEPT:
                 questState.spriteName = "zjm_wenhao";
                 break;
-            case (int)ProtoQuest.QuestState.COMPLETED:
+            case ProtoQuest.QuestState.COMPLETED:
                 questState.spriteName = "zjm_wenhao_h";
                 break;
         }
@@ -247,7 +247,7 @@ public class QuestItem : ASUIItemBase
                 GetQuestColor(mQuestItem.questBaseItem.type), basicInfo.simpleName, mQuestItem.questBaseItem.questName);
         }
 
-        if (mQuestItem.state == (int)ProtoQuest.QuestState.DELIVER_OVERTIME)
+        if (mQuestItem.state == ProtoQuest.QuestState.DELIVER_OVERTIME)
         {
             //显示任务超时
             questName.text = questName.text + ManualLangCommon.GetString(1077, false);
@@ -258,23 +258,23 @@ public class QuestItem : ASUIItemBase
 
         switch (mQuestItem.state)
         {
-            case (int)ProtoQuest.QuestState.DELIVER_OVERTIME:
+            case ProtoQuest.QuestState.DELIVER_OVERTIME:
                 SetQuestDesTxt(mQuestItem.questBaseItem.targetDesc);
                 break;
-            case (int)ProtoQuest.QuestState.COMPLETED:
+            case ProtoQuest.QuestState.COMPLETED:
                 SetQuestDesTxt("[00ff00]" + mQuestItem.questBaseItem.completeDesc);
                 break;
             default:
                 SetQuestDesTxt(player.questManager.getQuestStr(mQuestItem));
 
-                if (mQuestItem.state == (int)ProtoQuest.QuestState.ACCEPT &&
+                if (mQuestItem.state == ProtoQuest.QuestState.ACCEPT &&
                 mQuestItem.questBaseItem.type == (int)ProtoQuest.QuestType.T_PATROL)
                 {
                     questFollow.SetActive(true);
                 }
 
 
-                if (player.questManager.GetQuestTimeLimit(mQuestItem) > 0 && mQuestItem.state == (int)ProtoQuest.QuestState.ACCEPT)
+                if (player.questManager.GetQuestTimeLimit(mQuestItem) > 0 && mQuestItem.state == ProtoQuest.QuestState.ACCEPT)
 
                 {
                     Invoke("StarTimeLimit", 1f);
@@ -284,16 +284,16 @@ public class QuestItem : ASUIItemBase
 
         switch (mQuestItem.state)
         {
-            case (int)ProtoQuest.QuestState.DELIVER_OVERTIME:
+            case ProtoQuest.QuestState.DELIVER_OVERTIME:
                 questState.spriteName = "zjm_tanhao_h";
                 break;
-            case (int)ProtoQuest.QuestState.NOT_BEGIN:
+            case ProtoQuest.QuestState.NOT_BEGIN:
                 questState.spriteName = "zjm_tanhao";
                 break;
-            case (int)ProtoQuest.QuestState.ACCEPT:
+            case ProtoQuest.QuestState.ACCEPT:
                 questState.spriteName = "zjm_wenhao";
                 break;
-            case (int)ProtoQuest.QuestState.COMPLETED:
+            case ProtoQuest.QuestState.COMPLETED:
                 questState.spriteName = "zjm_wenhao_h";
                 break;
         }
@@ -362,7 +362,7 @@ public class QuestItem : ASUIItemBase
 
 
         // A completed quest with no submit NPC and no dialog is handed in from the row.
-        if (mQuestItem.state == (int)ProtoQuest.QuestState.COMPLETED && 
+        if (mQuestItem.state == ProtoQuest.QuestState.COMPLETED && 
             string.IsNullOrEmpty(mQuestItem.questBaseItem.submitItem.npcId) &&
             mQuestItem.questBaseItem.submitItem.dialogItem.Count <= 0)
         {
@@ -394,7 +394,7 @@ public class QuestItem : ASUIItemBase
 
             // When the player is moving on an accepted quest, roleQuestConditionItemList must hold
             // at least one entry.
-            if (RoleCharacter.GetInstance().IsMoving && mQuestItem.state == (int)ProtoQuest.QuestState.ACCEPT)
+            if (RoleCharacter.GetInstance().IsMoving && mQuestItem.state == ProtoQuest.QuestState.ACCEPT)
             {
                 if (mQuestItem.roleQuestConditionItemList[0].condType == (int)ProtoQuest.QuestCondType.C_QTE_BRUSH ||
                     mQuestItem.roleQuestConditionItemList[0].condType == (int)ProtoQuest.QuestCondType.C_QTE_INSTANCE_NOT_MONSTER ||

@@ -464,7 +464,7 @@ public class QuestJiGuanSuoUI : ASteinUIBase
 		if (isSuccess) 
 		{
 			mNameLabel.gameObject.SetActive (true);
-			TweenAlpha ta = mNameLabel.gameObject.GetComponent<TweenAlpha> () as TweenAlpha;
+			TweenAlpha ta = mNameLabel.gameObject.GetComponent<TweenAlpha> ();
 			ta.enabled = true;
 			ta.ResetToBeginning ();
 

@@ -381,7 +381,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 {
                     // The player lacks the vitality for this gather, so the bar closes before any
                     // effect or animation starts. The start request above has already been sent.
-                    if ((int)(gatherCharacter.ActorModel as XBGather).vitality
+                    if ((gatherCharacter.ActorModel as XBGather).vitality
                         > RoleCharacter.GetInstance().RolePlayer.GetTokenAtt(TokenTypeEnum.Vitality))
                     {
                         CloseSelf();

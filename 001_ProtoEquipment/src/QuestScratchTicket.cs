@@ -305,7 +305,7 @@ public class QuestScratchTicket : ASteinUIBase
     IEnumerator TimeAnim()
     {
         yield return new WaitForSeconds(1f);
-        CommonTools.SendCompleteQuest((int)mGameId,organGame,true,true);
+        CommonTools.SendCompleteQuest(mGameId,organGame,true,true);
     }
     IEnumerator TimeAnim1()
     {

@@ -138,7 +138,7 @@ public class QuestTransWordUI : ASteinUIBase
         // be a valid position in words.
         for (int index = 0; index < indexes.Count; index++)
         {
-            GameObject go = UnityEngine.Object.Instantiate(wordTemplate) as GameObject;
+            GameObject go = UnityEngine.Object.Instantiate(wordTemplate);
             go.transform.parent = wordListContainer.transform;
             go.transform.localPosition = Vector3.zero;
             go.transform.localScale = Vector3.one;

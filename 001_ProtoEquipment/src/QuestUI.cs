@@ -427,7 +427,7 @@ public class QuestUI : ASteinUIBase
 
             // Reposition is skipped while the container is inactive. OnEnable or OnClickQuest
             // clears the flag and repositions once the list can be laid out.
-            if (((WidgetBase)mTaskContainner).widgetGo.activeInHierarchy)
+            if (mTaskContainner.widgetGo.activeInHierarchy)
             {
                 mTaskContainner.container.Reposition();
             }
@@ -489,7 +489,7 @@ public class QuestUI : ASteinUIBase
         for (int i = 0;i < mTaskContainner.container.Count; i++)
         {
             QuestItem item = mTaskContainner.container.GetItem(i) as QuestItem;
-            if (item.mQuestItem.questId != (int)param)
+            if (item.mQuestItem.questId != param)
             {
                 item.SetSelectObjState(false);
                 item.SetRunningEffectsState(false);

@@ -138,7 +138,7 @@ public class RoleBagUI : ASteinUIBase
                 roleBagContainer = widget as WrapContainerWidget;
 
                 var bagScrollbar = widget.widgetGo.transform.parent.parent.Find("bag_scroll_bar").GetComponent<UIScrollBar>();
-                (roleBagContainer.container as UIWrapContent).verticalScrollBar = bagScrollbar;
+                roleBagContainer.container.verticalScrollBar = bagScrollbar;
                 break;
 
             case "level_label":
@@ -1141,7 +1141,7 @@ public class RoleBagUI : ASteinUIBase
             up.gameObject.SetActive(true);
             up.SetDirty();
 
-            (roleBagContainer.container as UIWrapContent).WrapContent();
+            roleBagContainer.container.WrapContent();
         }
 
         if (isScroll)

@@ -2051,7 +2051,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
                 return;
             }
             // Parented to the character 1 unit up and kept inactive until needed.
-            mTrasureFx = (GameObject)GameObject.Instantiate(r.Result);
+            mTrasureFx = GameObject.Instantiate(r.Result);
             mTrasureFx.transform.parent = CharacterView.transform;
             mTrasureFx.transform.localPosition = Vector3.up * 1f;
             mTrasureFx.transform.localScale = Vector3.one;
@@ -2067,7 +2067,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
                 return;
             }
             // The second effect sits under the scene effect node, not the character.
-            mTrasureFx1 = (GameObject)GameObject.Instantiate(r1.Result);
+            mTrasureFx1 = GameObject.Instantiate(r1.Result);
             mTrasureFx1.transform.parent = SceneViewObject.GetInstance().effectNode;
             mTrasureFx1.transform.localPosition = Vector3.up * 1f;
             mTrasureFx1.transform.localScale = Vector3.one;

@@ -462,7 +462,7 @@ public partial class RoleHeadUI : ASteinUIBase
     {
         // Enemies can only be inspected in the main city, scene type 0, AngleChest or
         // FactionWarLogic; everywhere else the click is ignored.
-        if (curTargetModel.Relation == ACTOR_RELATION.ACTOR_RELATION_ENEMY && SteinSceneManager.GetInstance().sceneType != SceneType.MainCity && (int)SteinSceneManager.GetInstance().sceneType != 0 && SteinSceneManager.GetInstance().sceneType != SceneType.AngleChest && SteinSceneManager.GetInstance().sceneType != SceneType.FactionWarLogic)
+        if (curTargetModel.Relation == ACTOR_RELATION.ACTOR_RELATION_ENEMY && SteinSceneManager.GetInstance().sceneType != SceneType.MainCity && SteinSceneManager.GetInstance().sceneType != 0 && SteinSceneManager.GetInstance().sceneType != SceneType.AngleChest && SteinSceneManager.GetInstance().sceneType != SceneType.FactionWarLogic)
         {
             return;
         }

@@ -71,7 +71,7 @@ public partial class RoleHeadUI : ASteinUIBase
         rideBtn.gameObject.SetActive(true);
         fightPowerText.gameObject.SetActive(true);
         mVi18Obj.SetActive(SDKConnecterRoot.sIsSea && GameLangDataForm.sCurLanguageIndex == 4);
-        SteinModuleManager.GetInstance().CallModule((AModuleCommandBase)CustomModuleCommand.Create(7, 28, (object)true));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(7, 28, true));
         SteinModuleManager.GetInstance().CloseUI(70, 1, null);
         SteinModuleManager.GetInstance().CloseUI(8, 3, null);
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(7, 20, null));

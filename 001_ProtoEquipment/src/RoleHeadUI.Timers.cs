@@ -123,7 +123,7 @@ public partial class RoleHeadUI : ASteinUIBase
 			var reqMsg = new C1326_MarryPartyBlessReqMessage();
 			reqMsg.type = type;
 			reqMsg.id = id;
-			Notification msg = (Notification)GameServerHelper.GetInstance().GetMessage(1326);
+			Notification msg = GameServerHelper.GetInstance().GetMessage(1326);
 			msg.SetData(reqMsg);
 			GameServerHelper.GetInstance().SendMessage(msg);
 		};
@@ -184,7 +184,7 @@ public partial class RoleHeadUI : ASteinUIBase
 				var reqMsg = new C1326_MarryPartyBlessReqMessage();
 				reqMsg.type = fireInfo.type;
 				reqMsg.id = fireInfo.id;
-				Notification msg = (Notification)GameServerHelper.GetInstance().GetMessage(1326);
+				Notification msg = GameServerHelper.GetInstance().GetMessage(1326);
 				msg.SetData(reqMsg);
 				GameServerHelper.GetInstance().SendMessage(msg);
 			}, 10040, 1);
@@ -305,7 +305,7 @@ public partial class RoleHeadUI : ASteinUIBase
 		// 发协议请求是否入队
 		ProtoCommon.C0680_DarkDoorStateReqMessage reqMsg = new ProtoCommon.C0680_DarkDoorStateReqMessage();
 		reqMsg.type = mMatchData.mType;
-		Notification desMsg = (Notification)GameServerHelper.GetInstance().GetMessage(680);
+		Notification desMsg = GameServerHelper.GetInstance().GetMessage(680);
 		desMsg.SetData(reqMsg);
 		GameServerHelper.GetInstance().SendMessage(desMsg);
 	}
@@ -424,7 +424,7 @@ public partial class RoleHeadUI : ASteinUIBase
 		{
 			var reqMsg = new C1565_RoleStateCheckReqMessage();
 			reqMsg.state = RoleCharacter.GetInstance().RolePlayer.ActorState;
-			Notification msg = (Notification)GameServerHelper.GetInstance().GetMessage(1565);
+			Notification msg = GameServerHelper.GetInstance().GetMessage(1565);
 			msg.SetData(reqMsg);
 			GameServerHelper.GetInstance().SendMessage(msg);
 		}

@@ -480,13 +480,13 @@ public partial class RoleHeadUI : ASteinUIBase
                         switchPlayerBtn = buttonWidget;
                         break;
                     case "quit":
-                        quit = ((WidgetBase)buttonWidget).widgetGo.gameObject;
+                        quit = buttonWidget.widgetGo.gameObject;
                         break;
                     case "GatherTipsEff":
-                        gatherTipsSpt = ((WidgetBase)buttonWidget).widgetGo.GetComponent<UISprite>();
-                        gatherTipsObj = ((WidgetBase)buttonWidget).widgetGo.gameObject;
-                        gatherTipsLabel = ((WidgetBase)buttonWidget).widgetGo.transform.Find("Label").GetComponent<UILabel>();
-                        gatherBar = ((WidgetBase)buttonWidget).widgetGo.transform.Find("Bar").GetComponent<UISprite>();
+                        gatherTipsSpt = buttonWidget.widgetGo.GetComponent<UISprite>();
+                        gatherTipsObj = buttonWidget.widgetGo.gameObject;
+                        gatherTipsLabel = buttonWidget.widgetGo.transform.Find("Label").GetComponent<UILabel>();
+                        gatherBar = buttonWidget.widgetGo.transform.Find("Bar").GetComponent<UISprite>();
                         // The proxy is created only once, but the effect is replayed every time
                         // this widget is assembled.
                         if (mGatherEffect == null)

@@ -671,7 +671,7 @@ public partial class RoleHeadUI : ASteinUIBase
         // disabled.
         if(null != menuContainer)
         {
-            (menuContainer.container as SUIItemContainer).Reposition();
+            menuContainer.container.Reposition();
         }
 
         if(mChangeSceneObj != null)
@@ -891,7 +891,7 @@ public partial class RoleHeadUI : ASteinUIBase
             return;
 
 		menuContainer.container.gameObject.SetActive(true);
-		(menuContainer.container as SUIItemContainer).mGrid.ReverseDirection();
+		menuContainer.container.mGrid.ReverseDirection();
         menuContainer.container.Clear();
 
         // Groups 0 to 9 are added in order. Null or empty groups are skipped, so the container may

@@ -56,7 +56,7 @@ public class RoleMainUI : ASteinUIBase
     public override void OnOpenComplete()
     {
         base.OnOpenComplete();
-        mCurrencyHelper.Init(new List<int> { (int)TokenTypeEnum.Silver, (int)TokenTypeEnum.Coin, (int)TokenTypeEnum.RealBindGold, (int)TokenTypeEnum.Gold });
+        mCurrencyHelper.Init(new List<int> { TokenTypeEnum.Silver, TokenTypeEnum.Coin, TokenTypeEnum.RealBindGold, TokenTypeEnum.Gold });
 
         // Every toggle is cleared first because each OnClick method returns early when its toggle
         // is already on. Without this, a tab left on would never send its request.
@@ -192,7 +192,7 @@ public class RoleMainUI : ASteinUIBase
     {
         // Returns when the tab is already selected, so repeated clicks do not resend request 1101.
         if (mRoleToggle.value) return;
-        mCurrencyHelper.Init(new List<int> { (int)TokenTypeEnum.Silver, (int)TokenTypeEnum.Coin, (int)TokenTypeEnum.RealBindGold, (int)TokenTypeEnum.Gold });
+        mCurrencyHelper.Init(new List<int> { TokenTypeEnum.Silver, TokenTypeEnum.Coin, TokenTypeEnum.RealBindGold, TokenTypeEnum.Gold });
         mTitleLabel.text = ManualLangCommon.GetString(293);
         mRoleToggle.Set(true);
 
@@ -208,7 +208,7 @@ public class RoleMainUI : ASteinUIBase
     public void OnClickTitle()
     {
         if (mTitleToggle.value) return;
-        mCurrencyHelper.Init(new List<int> { (int)TokenTypeEnum.Silver, (int)TokenTypeEnum.Coin, (int)TokenTypeEnum.RealBindGold, (int)TokenTypeEnum.Gold });
+        mCurrencyHelper.Init(new List<int> { TokenTypeEnum.Silver, TokenTypeEnum.Coin, TokenTypeEnum.RealBindGold, TokenTypeEnum.Gold });
         mTitleLabel.text = ManualLangCommon.GetString(190106);
         mTitleToggle.Set(true);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_TITLE);
@@ -220,7 +220,7 @@ public class RoleMainUI : ASteinUIBase
     public void OnClickGrade()
     {
         if (mGradeToggle.value) return;
-        mCurrencyHelper.Init(new List<int> { (int)TokenTypeEnum.Silver, (int)TokenTypeEnum.Coin, (int)TokenTypeEnum.RealBindGold, (int)TokenTypeEnum.Gold });
+        mCurrencyHelper.Init(new List<int> { TokenTypeEnum.Silver, TokenTypeEnum.Coin, TokenTypeEnum.RealBindGold, TokenTypeEnum.Gold });
 
         // This check runs after the currency bar is set but before the toggle is selected. A
         // locked grade system shows alert 10100 with 3, and leaves the current tab and title label
@@ -247,7 +247,7 @@ public class RoleMainUI : ASteinUIBase
         if (mFairyMethodToggle.value) return;
         // The fairy method bar swaps BIND_POINT for JIN_HUA_ZHI in the third slot. The title label
         // is not changed here; RefreshTitle can set it.
-        mCurrencyHelper.Init(new List<int> { (int)TokenTypeEnum.Silver, (int)TokenTypeEnum.Coin, (int)TokenTypeEnum.Essence, (int)TokenTypeEnum.Gold });
+        mCurrencyHelper.Init(new List<int> { TokenTypeEnum.Silver, TokenTypeEnum.Coin, TokenTypeEnum.Essence, TokenTypeEnum.Gold });
         mFairyMethodToggle.Set(true);
 
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFairyMethod.MODULE_ID, XBModuleDefine.DefineFairyMethod.OP_OPEN, false);

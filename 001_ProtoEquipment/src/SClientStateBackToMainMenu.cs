@@ -119,7 +119,7 @@ public class SClientStateBackToMainMenu : AClientMainStateBase, IUIEventListener
 			// missed.
 			SteinModuleManager.GetInstance().AddUIEventListener(XBModuleDefine.DefineMainMenu.MODULE_ID, this);
 			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN, null);
-			(SimpleBgmManager.GetInstance() as ABgmManager).CrossFade(50);   //改变背景音乐
+			SimpleBgmManager.GetInstance().CrossFade(50);   //改变背景音乐
             // If the login menu is already open and no foreground callback came, the handler is
             // run by hand so the return to login still completes.
             if (!m_bExcuteUIEnter && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN))
@@ -132,7 +132,7 @@ public class SClientStateBackToMainMenu : AClientMainStateBase, IUIEventListener
 			// The cinema path has no such fallback and waits for the callback.
 			SteinModuleManager.GetInstance().AddUIEventListener(XBModuleDefine.DefineStory.MODULE_ID, this);
 			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineStory.MODULE_ID, XBModuleDefine.DefineStory.UI_MAIN, null);
-			(SimpleBgmManager.GetInstance() as ABgmManager).CrossFade(50);   //改变背景音乐
+			SimpleBgmManager.GetInstance().CrossFade(50);   //改变背景音乐
         }
     }
 

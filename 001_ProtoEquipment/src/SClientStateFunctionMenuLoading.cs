@@ -80,7 +80,7 @@ public class SClientStateFunctionMenuLoading : AClientMainStateBase, IProgressOb
     {
         // Reset so progress from an earlier run does not carry over.
         ResetProgress();
-        (SimpleBgmManager.GetInstance() as ABgmManager).CrossFade(2);   //改变背景音乐
+        SimpleBgmManager.GetInstance().CrossFade(2);   //改变背景音乐
     }
 
     public override void OnExit(object param)

@@ -147,7 +147,7 @@ public class SDKFriendItem : ASUIItemBase
 		}
 
 		Debug.LogWarning("SDKFriend Set " + mSDKFriendItem.nickName + " " + mSDKFriendItem.roleId);
-		CommonTools.SetCareerHead(mIcon, (int)mSDKFriendItem.career);
+		CommonTools.SetCareerHead(mIcon, mSDKFriendItem.career);
 
 		// The buttons are only grayed, not disabled. Send and Get still send their requests when
 		// gray, and only Call checks its flag locally.

@@ -19,7 +19,7 @@ public class SDKPicIntro : ASteinUIBase {
         switch(widget.widgetGo.name)
         {
             case "Matter":
-                m_print = (UITexture)widget.widgetGo.GetComponent<UITexture>();
+                m_print = widget.widgetGo.GetComponent<UITexture>();
                 break;
             // Both close widgets close the panel.
             case "CloseButton":
@@ -60,7 +60,7 @@ public class SDKPicIntro : ASteinUIBase {
     {
         // For example, param "banner01" gives "UITexture/banner01". A null param leaves only the
         // folder prefix.
-        string path = ((SteinResType)SteinResType.UITexture).ToString() + "/" + (param as string);
+        string path = SteinResType.UITexture.ToString() + "/" + (param as string);
         var assetRequest = BundleResources.GetResources().LoadAssetAsync<Texture>(path);
         // The load is asynchronous. On error it only logs a warning, and the texture keeps
         // whatever it held.

@@ -219,7 +219,7 @@ public abstract class SceneHudContainer : MonoBehaviour {
         } else {
             // Assert用资源
             GameObject oResGo = LoadRes(res);
-            go = (GameObject)GameObject.Instantiate(oResGo);
+            go = GameObject.Instantiate(oResGo);
         }
 
         NGUITools.SetLayer(go, 8);

@@ -80,7 +80,7 @@ public class XBSceneTimerEffectManager : ILFUpdateListener
 				return; 
 			}
 			
-			GameObject effObj = (GameObject)GameObject.Instantiate(result.Result);
+			GameObject effObj = GameObject.Instantiate(result.Result);
 			effObj.transform.parent = SceneViewObject.GetInstance().CharacterNode;
 			
 			// x and z are whole units in CharacterNode's local space; the height is left to

@@ -66,11 +66,11 @@ public class SearchShopPreviewUI : ASteinUIBase
 		// Any other param type leaves search null, and reading reward below throws.
 		ProtoExplore.C1033_ExploreRewardPreviewRespMessage search = param as ProtoExplore.C1033_ExploreRewardPreviewRespMessage;
 		
-		((SUIItemContainer)mPreviewContain.container).Clear();
+mPreviewContain.container.Clear();
 		List<ItemCell> list = CommonTools.GetItemCell(search.reward);//转化为道具类型列表
 		// Reposition comes after SetContents so the layout uses the new items.
 		mPreviewContain.SetContents(list.ToArray());
-		((SUIItemContainer)mPreviewContain.container).Reposition();
+mPreviewContain.container.Reposition();
 		//重置拖动
 		UIScrollView sv = mPreviewContain.widgetGo.GetComponentInParent<UIScrollView>();
 		// Scroll back to the start so a reopened preview does not keep the old drag position.

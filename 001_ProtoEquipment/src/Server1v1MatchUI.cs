@@ -137,7 +137,7 @@ public class Server1v1MatchUI : ASteinUIBase
         // mMsg0699 must be set before this screen opens, because it is read without a null check.
         ProtoArena.C0699_ArenaDarkTargetDataNotifyMessage msg = Battle1v1Data.GetInstance().mMsg0699;
         ProtoArena.ArenaRoleItem item = msg.targetItem;
-        this.RefeshPlayer(mRight, item.roleId.ToString(), item.roleName, item.roleLevel, item.spriteOutward.hearId, item.battleScore, item.career, (int)item.headIcon);
+        this.RefeshPlayer(mRight, item.roleId.ToString(), item.roleName, item.roleLevel, item.spriteOutward.hearId, item.battleScore, item.career, item.headIcon);
     }
 
     /// <summary>
@@ -156,7 +156,7 @@ public class Server1v1MatchUI : ASteinUIBase
         CommonTools.SetCareerHead(icon, career, headIco);
 
         UILabel label = tf.Find("Info/LevelNameLabel").GetComponent<UILabel>();
-        label.text = string.Format(ManualLangCommon.GetString(24401, false), (int)level) + "   " + (string)name;
+        label.text = string.Format(ManualLangCommon.GetString(24401, false), level) + "   " + name;
         label = tf.Find("Info/PowerLabel").GetComponent<UILabel>();
         label.text = power.ToString();
 

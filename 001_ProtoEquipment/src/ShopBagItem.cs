@@ -163,7 +163,7 @@ public class ShopBagItem : ASUIItemBase
 			NGUITools.SetActive(bindObj ,goodsData.data.bindType == 1);
             NGUITools.SetActive(mMengBan.gameObject, false);
 
-            CommonTools.SetQuality(qualityFrame, (int)goodsData.data.qualityType);
+            CommonTools.SetQuality(qualityFrame, goodsData.data.qualityType);
 
             CommonTools.SetGoodsEffect(this.effectObj, goodsData.data.effectId);
 

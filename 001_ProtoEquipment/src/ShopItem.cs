@@ -33,7 +33,7 @@ public class ShopItem : ASUIItemBase
         }
         mCell = CommonTools.GetItemCell(mIteminfo.goodsBaseItem.item, mIteminfo.goodsBaseItem.num);
         mItemIcon.IconID = mCell.data.imageId;
-        CommonTools.SetQuality(mFrameSprite, (int)mCell.data.qualityType);
+        CommonTools.SetQuality(mFrameSprite, mCell.data.qualityType);
         // Goods with a count above 1 get a quality-coloured name and a count label. Otherwise the
         // name is plain and the count is blank.
         if (mCell.count > 1)
@@ -80,7 +80,7 @@ public class ShopItem : ASUIItemBase
         bool CondState = true;
 
         //不可购买时显示红色条件
-        List<ShopItemCondItem> condlist = (List<ShopItemCondItem>)mIteminfo.conds;
+        List<ShopItemCondItem> condlist = mIteminfo.conds;
         for (var i = 0; i < condlist.Count; i++)
         {
             var flag = condlist[i].meet;

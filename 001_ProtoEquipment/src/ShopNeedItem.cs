@@ -32,7 +32,7 @@ public class ShopNeedItem : ASUIItemBase
         mCell = CommonTools.GetItemCell(mData);
 
         mIcon.IconID = mCell.data.imageId;
-        CommonTools.SetQuality(mSprite, (int)mCell.data.qualityType);
+        CommonTools.SetQuality(mSprite, mCell.data.qualityType);
         CommonTools.SetGoodsLevel(mLevel, mCell);
         CommonTools.SetGoodsEffect(mEffect, mCell.data.effectId);
         CommonTools.SetChipFlag(mChip, mCell);

@@ -370,7 +370,7 @@ public class ShopUI : ASteinUIBase
         ShopBagItem[] bagItems = roleBagContainer.container.transform.GetComponentsInChildren<ShopBagItem>();
         for (int i = 0; i < bagItems.Length; i++)
         {
-            ItemCell cell = bagItems[i].goodsData as ItemCell;
+            ItemCell cell = bagItems[i].goodsData;
             if (cell != null)
             {
                 if (cell.data == null)

@@ -173,7 +173,7 @@ public class SignInItem : ASUIItemBase
             //可签到
             case SignStatus.Sign:
                 // Runs on every SetContentImpl for a signable day, not only on click.
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.GetCanSignItem, (int)mIndex);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.GetCanSignItem, mIndex);
                 break;
             //补签
             case SignStatus.AddSign:

@@ -555,7 +555,7 @@ public class SignInUI : ASteinUIBase{
 		}
 		else
 		{
-			j = index%(int)5 == 0 ? index/5 : index/5+1;
+			j = index%5 == 0 ? index/5 : index/5+1;
 		}
 		if(j > 1)
 		{

@@ -779,7 +779,7 @@ using ProtoQuest;
                             //屏敝标记为0的NPC，连可计算坐标都不用，必须要能快
                             continue;
                         }
-                        GameObject tempNpcObj = GameObject.Instantiate(npcPointeTempObj) as GameObject;
+                        GameObject tempNpcObj = GameObject.Instantiate(npcPointeTempObj);
 
                         var nameLbl = tempNpcObj.transform.Find("Label").GetComponent<UILabel>();
                         nameLbl.text = string.Format("{0}", npcs[i].CharacterModel.Name);
@@ -894,7 +894,7 @@ using ProtoQuest;
             C0208_MapInfoRespMessage msg = param as C0208_MapInfoRespMessage;
             for (int i = 0; i < msg.mapMonsterDataItemList.Count; i++)
             {
-                GameObject tempMonsterObj = GameObject.Instantiate(monsterPointeTempObj) as GameObject;
+                GameObject tempMonsterObj = GameObject.Instantiate(monsterPointeTempObj);
                 UILabel nameLbl = tempMonsterObj.transform.Find("Label").GetComponent<UILabel>();
                 nameLbl.text = string.Format("{0}({1})", msg.mapMonsterDataItemList[i].monsterName, msg.mapMonsterDataItemList[i].level);
                 tempMonsterObj.transform.parent = monsterListObj.transform;
@@ -933,7 +933,7 @@ using ProtoQuest;
                 if (msg.mapTeamMemberItemList[i].roleId.ToString() == RoleCharacter.GetInstance().ActorModel.RoleId) continue;
 
 
-                GameObject tempMonsterObj = GameObject.Instantiate(teamPlayerPointeTempObj) as GameObject;
+                GameObject tempMonsterObj = GameObject.Instantiate(teamPlayerPointeTempObj);
                 UILabel nameLbl = tempMonsterObj.transform.Find("Label").GetComponent<UILabel>();
                 nameLbl.text = string.Format("{0}", msg.mapTeamMemberItemList[i].roleName);
                 tempMonsterObj.transform.parent = teamPlayerListObj.transform;
@@ -1091,7 +1091,7 @@ using ProtoQuest;
                     //任务传送点 不显示
                     continue;
 
-                GameObject tempTransPointObj = GameObject.Instantiate(transPointTempObj) as GameObject;
+                GameObject tempTransPointObj = GameObject.Instantiate(transPointTempObj);
                 UILabel nameLbl = tempTransPointObj.transform.Find("Label").GetComponent<UILabel>();
                 nameLbl.text = list[i].targetMapName;
 
@@ -1213,11 +1213,11 @@ using ProtoQuest;
                 // plain dot.
                 if (i + 1 == ps.Count)
                 {
-                    nextPoint = GameObject.Instantiate(pathEndFlagObj) as GameObject;
+                    nextPoint = GameObject.Instantiate(pathEndFlagObj);
                 }
                 else
                 {
-                    nextPoint = GameObject.Instantiate(pathPointObj) as GameObject;
+                    nextPoint = GameObject.Instantiate(pathPointObj);
                 }
 
                 nextPoint.transform.parent = rolePathListObj.transform;

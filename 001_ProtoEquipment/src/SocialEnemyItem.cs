@@ -105,7 +105,7 @@ public class SocialEnemyItem : ASUIItemBase
         m_Level.text = m_pEnemyItem.level.ToString();
         m_Score.text = m_pEnemyItem.battleScore.ToString();
         m_Icon.gameObject.SetActive(true);
-        CommonTools.SetCareerHead(m_Icon, (int)m_pEnemyItem.career, m_pEnemyItem.headIcon);
+        CommonTools.SetCareerHead(m_Icon, m_pEnemyItem.career, m_pEnemyItem.headIcon);
         // The photo prefab is loaded once per row and cached.
         if (photoPrefab == null)
         {
@@ -133,7 +133,7 @@ public class SocialEnemyItem : ASUIItemBase
             }
         }
         );
-        CommonTools.SetCareerIcon(m_Carear, (int)m_pEnemyItem.career);
+        CommonTools.SetCareerIcon(m_Carear, m_pEnemyItem.career);
         // Each new content starts with the arrow closed.
         m_ArrowToggle.value = false;
 

@@ -74,7 +74,7 @@ public class SoulFiveBattleDialog : ASteinUIBase
 		// open with a form chosen.
 		SoulFiveBattleMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(55, 11) as SoulFiveBattleMainUI;
 		mMySoul.transform.Find ("Icon").GetComponent<UIIcon> ().IconID = ui.mPanelMsg.roleShape.headId;
-		CommonTools.SetQuality (mMySoul.transform.Find ("Quality").GetComponent<UISprite>(), (int)ui.mPanelMsg.roleShape.quality);
+		CommonTools.SetQuality (mMySoul.transform.Find ("Quality").GetComponent<UISprite>(), ui.mPanelMsg.roleShape.quality);
 		mMySoul.transform.Find ("Level").GetComponent<UILabel> ().text = ui.mPanelMsg.roleShape.level.ToString ();
 		mMySoul.transform.Find ("FiveAttr").GetComponent<UISprite>().spriteName = GetFiveAttrTypeSprite(ui.mPanelMsg.roleShape.attribute);
 		mMySoul.transform.Find ("Name").GetComponent<UILabel> ().text = CommonTools.GetColorByQuality(ui.mPanelMsg.roleShape.quality)+ui.mPanelMsg.roleShape.name;
@@ -89,7 +89,7 @@ public class SoulFiveBattleDialog : ASteinUIBase
 		if (monster != null)
 		{
 			mEnemySoul.transform.Find ("Icon").GetComponent<UIIcon> ().IconID = monster.headId;
-			CommonTools.SetQuality (mEnemySoul.transform.Find ("Quality").GetComponent<UISprite>(), (int)monster.quality);
+			CommonTools.SetQuality (mEnemySoul.transform.Find ("Quality").GetComponent<UISprite>(), monster.quality);
 			mEnemySoul.transform.Find ("Level").GetComponent<UILabel> ().text = pMonsterLevelItem.level.ToString ();
 			mEnemySoul.transform.Find ("FiveAttr").GetComponent<UISprite>().spriteName = GetFiveAttrTypeSprite(monster.attribute);
 			mEnemySoul.transform.Find ("Name").GetComponent<UILabel> ().text = CommonTools.GetColorByQuality(monster.quality)+monster.name;

@@ -112,17 +112,17 @@ public class SoulFiveBattleMainUI : ASteinUIBase
 		// This runs after widget assembly, so the containers bound in OnPostWidgetAssemble are
 		// available here.
 		SoulFiveBattleMonsterItems item = Module.LoadGameObject("SoulFiveBattleMonsterItem").EnsureComponent<SoulFiveBattleMonsterItems>();
-		(item as SoulFiveBattleMonsterItems).SetModule (Module.ModuleID);
+		item.SetModule (Module.ModuleID);
 		mMonsterContain.SetPrefab(item);
 		mMonsterContain.container.OnItemEvent += HandleMonsterItemEvent;
 
 		SoulFiveBattleLevelItems level = Module.LoadGameObject("SoulFiveBattleLevelItem").EnsureComponent<SoulFiveBattleLevelItems>();
-		(level as SoulFiveBattleLevelItems).SetModule(Module.ModuleID);
+		level.SetModule(Module.ModuleID);
 		mLevelContain.SetPrefab(level);
 		mLevelContain.container.OnItemEvent += HandleLevelItemEvent;
 
 		SoulFiveBattleSoulItems soulItem = Module.LoadGameObject("SoulFiveBattleSoulItem").EnsureComponent<SoulFiveBattleSoulItems>();
-		(soulItem as SoulFiveBattleSoulItems).SetModule(Module.ModuleID);
+		soulItem.SetModule(Module.ModuleID);
 		mSelectSoulContain.SetPrefab(soulItem);
 		mSelectSoulContain.container.OnItemEvent += HandleSoulItemEvent;
 	}
@@ -245,7 +245,7 @@ public class SoulFiveBattleMainUI : ASteinUIBase
 			mMySoul.SetActive (true);
 			mNoSoul.SetActive (false);
 			mMySoul.transform.Find ("Icon").GetComponent<UIIcon> ().IconID = mPanelMsg.roleShape.headId;
-			CommonTools.SetQuality (mMySoul.transform.Find ("Quality").GetComponent<UISprite>(), (int)mPanelMsg.roleShape.quality);
+			CommonTools.SetQuality (mMySoul.transform.Find ("Quality").GetComponent<UISprite>(), mPanelMsg.roleShape.quality);
 			mMySoul.transform.Find ("Level").GetComponent<UILabel> ().text = mPanelMsg.roleShape.level.ToString ();
 			mMySoul.transform.Find ("FiveAttr").GetComponent<UISprite>().spriteName = GetFiveAttrTypeSprite(mPanelMsg.roleShape.attribute);
 			mMySoul.transform.Find ("Name").GetComponent<UILabel> ().text = CommonTools.GetColorByQuality(mPanelMsg.roleShape.quality)+mPanelMsg.roleShape.name;

@@ -62,7 +62,7 @@ public class SoulFiveBattleSoulItems : ASUIItemBase
             mIcon.IconID = mSoulItem.headId;
             mName.text = CommonTools.GetColorByQuality(mSoulItem.quality)+mSoulItem.name;
             mLevel.text = mSoulItem.level.ToString ();
-            CommonTools.SetQuality(mQuality, (int)mSoulItem.quality);
+            CommonTools.SetQuality(mQuality, mSoulItem.quality);
             mFiveAttr.spriteName = GetFiveAttrTypeSprite(mSoulItem.attribute);
             // The pairing is crossed: the "DefAttr" sprite gets strongAttribute and the "AtkAttr"
             // sprite gets weakAttribute. RefreshMySoul uses the same pairing, so change both

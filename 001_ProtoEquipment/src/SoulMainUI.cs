@@ -1134,7 +1134,7 @@ public class SoulMainUI : ASteinUIBase
         if (GameMainRoleEnterManager.GetInstance().mServerProtoVersion > 11)
         {
             mElementSprite.gameObject.SetActive(true);
-            SetElementSprite(mElementSprite, (int)soul.fiveType);
+            SetElementSprite(mElementSprite, soul.fiveType);
         }
         else
         {
@@ -2125,7 +2125,7 @@ public class SoulMainUI : ASteinUIBase
                             icon.IconID = temp.iconId;
                             level.gameObject.SetActive(true);
                             level.text = temp.level.ToString();
-                            CommonTools.SetElixirQuality(quality, (int)temp.quality);
+                            CommonTools.SetElixirQuality(quality, temp.quality);
 
                             name.gameObject.SetActive(false);
                             UIEventListener.Get(item).onClick = OnInterStarClick;
@@ -2773,8 +2773,8 @@ public class SoulMainUI : ASteinUIBase
 
     private int RewardGoodsCompare(ItemCell a, ItemCell b)
     {
-        ItemDataBase ad = a.data as ItemDataBase;
-        ItemDataBase bd = b.data as ItemDataBase;
+        ItemDataBase ad = a.data;
+        ItemDataBase bd = b.data;
 
         // Arguments are compared in reverse, so the highest qualityType comes first.
         return bd.qualityType.CompareTo(ad.qualityType);
@@ -3377,7 +3377,7 @@ public class SoulMainUI : ASteinUIBase
         if (GameMainRoleEnterManager.GetInstance().mServerProtoVersion > 11 && fightSoul != null)
         {
             mGroupElementSprite.gameObject.SetActive(true);
-            SetElementSprite(mGroupElementSprite, (int)fightSoul.fiveType);
+            SetElementSprite(mGroupElementSprite, fightSoul.fiveType);
         }
         else
         {

@@ -69,8 +69,8 @@ public class StartQuestionUI : ASteinUIBase
     {
         // Both containers are repositioned once the base open step has finished.
         base.OnOpenComplete();
-        ((SUIItemContainer)awardContainer.container).Reposition();
-        ((SUIItemContainer)rankContainer.container).Reposition();
+        awardContainer.container.Reposition();
+        rankContainer.container.Reposition();
     }
 
     protected override void ManualAssembleUI()
@@ -145,11 +145,11 @@ public class StartQuestionUI : ASteinUIBase
     public void Refresh(object param)
     {
         ProtoActivity.C0458_AnswerPanelRespMessage msg = param as ProtoActivity.C0458_AnswerPanelRespMessage;
-        ((SUIItemContainer)awardContainer.container).Clear();
+        awardContainer.container.Clear();
         // The container is cleared just above, so a shorter reward list leaves no old cells
         // behind.
         awardContainer.SetContents(CommonTools.GetItemCell(msg.rewardList).ToArray());
-        ((SUIItemContainer)awardContainer.container).Reposition();
+        awardContainer.container.Reposition();
         activityid = msg.activityId;
         // A null point makes the answer button send the enter request instead of navigating.
         point = msg.point;

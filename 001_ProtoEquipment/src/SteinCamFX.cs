@@ -32,7 +32,7 @@ public class SteinCamFX : MonoBehaviour
                 return;
             }
 
-            mFxObj = GameObject.Instantiate(r.Result) as GameObject;
+            mFxObj = GameObject.Instantiate(r.Result);
             mFxObj.transform.parent = transform;
             mFxObj.transform.localPosition = mOffset;
             // The rotation is reset so the effect keeps the camera's orientation.

@@ -149,7 +149,7 @@ public class SteinGameEntry : MonoBehaviour
 
     void QuitGameAlert()
     {
-        AlertHelper.openAlert(ManualLangCommon.GetString(1136), ManualLangCommon.GetString(1140), ManualLangCommon.GetString(12501), (AlertDelegate)((o) => { Application.Quit(); }), ManualLangCommon.GetString(12502), null);
+        AlertHelper.openAlert(ManualLangCommon.GetString(1136), ManualLangCommon.GetString(1140), ManualLangCommon.GetString(12501), (o) => { Application.Quit(); }, ManualLangCommon.GetString(12502), null);
     }
 
     void FixedUpdate()

@@ -57,7 +57,7 @@ public class SumMoneyItem : ASUIItemBase
         // only the number.
         if (item.type == (int)ProtoCommon.MoneyTypeEnum.MoneyType_BindBeauty)
         {
-            this.numLbl.text = CommonTools.GetTokenTypeName((int)item.type) + "  " + item.num;
+            this.numLbl.text = CommonTools.GetTokenTypeName(item.type) + "  " + item.num;
         }
         else
         {

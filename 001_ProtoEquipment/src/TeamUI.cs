@@ -309,7 +309,7 @@ public class TeamUI : ASteinUIBase
 		List<object> list = new List<object>();
 		for(int i=0; i<targetTypeList.Count;i++)
 		{
-			object obj = targetTypeList[i] as object;
+			object obj = targetTypeList[i];
 			list.Add(obj);
 		}
 		// Adds one extra option with target type 0 after the configured types.
@@ -384,7 +384,7 @@ public class TeamUI : ASteinUIBase
 		case 4:
 		case 5:
 		case 7:
-			int goid = TeamBaseManager.GetInstance().GetTeamGoID((int)team.targetType , (int)team.targetID);
+			int goid = TeamBaseManager.GetInstance().GetTeamGoID(team.targetType , team.targetID);
 			
 			ProtoProceed.C1021_ProceedGoReqMessage enterReq2 = new ProtoProceed.C1021_ProceedGoReqMessage();
 			msg = GameServerHelper.GetInstance().GetMessage(1021);
@@ -402,7 +402,7 @@ public class TeamUI : ASteinUIBase
 		List<object> list = new List<object>();
 		for(int i=0; i<targetTypeList.Count;i++)
 		{
-			object obj = targetTypeList[i] as object;
+			object obj = targetTypeList[i];
 			list.Add(obj);
 		}
 

@@ -574,7 +574,7 @@ public class TitleUI : ASteinUIBase
         C0641_TitleWearRespMessage resp = param as C0641_TitleWearRespMessage;
         // Ignores answers for a title other than the current selection, for example after the
         // player picked another one while waiting.
-        if (currTitle.mTitle.titleId != (int)resp.titleId)
+        if (currTitle.mTitle.titleId != resp.titleId)
         {
             return;
         }

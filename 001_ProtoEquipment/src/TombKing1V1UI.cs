@@ -52,7 +52,7 @@ public class TombKing1V1UI:ASteinUIBase
             case "BUFF_CONTAIN":
                 mBuffContain = widget as ContainerWidget;
                 GameObject buffGoPrefabTemp = base.Module.LoadGameObject("small_buff_item");
-                BuffIconItem buffIconTemp = (BuffIconItem)SteinGeneralUtils.EnsureComponent<BuffIconItem>(buffGoPrefabTemp);
+                BuffIconItem buffIconTemp = SteinGeneralUtils.EnsureComponent<BuffIconItem>(buffGoPrefabTemp);
                 mBuffContain.SetPrefab(buffIconTemp);
                 break;
             case "BUFF_BTN":

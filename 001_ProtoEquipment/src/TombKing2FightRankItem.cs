@@ -69,7 +69,7 @@ public class TombKing2FightRankItem : ASUIItemBase
             if (roleIcon == null)
             {
                 UnityEngine.GameObject headPrefab = UnityEngine.Resources.Load("UI/Mask/HeadContainer") as UnityEngine.GameObject;
-                roleIcon = NGUITools.AddChild(((Component)mIcon).gameObject, headPrefab).GetComponent<AvatarComponent>();
+                roleIcon = NGUITools.AddChild(mIcon.gameObject, headPrefab).GetComponent<AvatarComponent>();
             }
             if (roleIcon != null)
             {
@@ -84,14 +84,14 @@ public class TombKing2FightRankItem : ASUIItemBase
                     // stays visible.
                     if (isSuccess)
                     {
-                        ((Component)roleIcon).gameObject.SetActive(true);
+                        roleIcon.gameObject.SetActive(true);
                         mIcon.IconID = 0;
-                        roleIcon.SetSize(50, 50).SetDepth(((Component)mIcon).GetComponent<UIWidget>().depth + 1);
+                        roleIcon.SetSize(50, 50).SetDepth(mIcon.GetComponent<UIWidget>().depth + 1);
                     }
                     else
                     {
-                        ((Component)roleIcon).gameObject.SetActive(false);
-                        ((Component)mIcon).gameObject.SetActive(true);
+                        roleIcon.gameObject.SetActive(false);
+                        mIcon.gameObject.SetActive(true);
                     }
                 });
         }

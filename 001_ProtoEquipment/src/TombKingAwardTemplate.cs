@@ -32,7 +32,7 @@ public class TombKingAwardTemplate:ASUIItemBase
             // mContain keeps no prefab.
             base.SetModule(XBModuleDefine.DefineTombKing.MODULE_ID);
             GameObject goaward = LoadGameObject("TombKingGoodsItem");
-            mContain.SetPrefab((TombKingGoodsItem)SteinGeneralUtils.EnsureComponent<TombKingGoodsItem>(goaward));
+            mContain.SetPrefab(SteinGeneralUtils.EnsureComponent<TombKingGoodsItem>(goaward));
         }
         catch(Exception e)
         {

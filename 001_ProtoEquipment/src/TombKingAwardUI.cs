@@ -45,7 +45,7 @@ public class TombKingAwardUI:ASteinUIBase
         // content.
         base.ManualAssembleUI();
 
-        TombKingAwardTemplate award = (TombKingAwardTemplate)SteinGeneralUtils.EnsureComponent<TombKingAwardTemplate>(base.Module.LoadGameObject("TombKingAwardTemplate"));
+        TombKingAwardTemplate award = SteinGeneralUtils.EnsureComponent<TombKingAwardTemplate>(base.Module.LoadGameObject("TombKingAwardTemplate"));
         mLeftContain.SetPrefab(award);
         mRightContain.SetPrefab(award);
     }

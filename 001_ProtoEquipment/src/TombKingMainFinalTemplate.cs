@@ -106,16 +106,16 @@ public class TombKingMainFinalTemplate : ASUIItemBase
         // A phase is locked when it lies beyond the current phase. For example, current 3 locks
         // phase 4 but not 2 or 3.
         bool locked = mData.phaseId > TombKingData.GetInstance().mCurPhaseID;
-        ((Component)mFocus).gameObject.SetActive(false);
-        ((Component)mFocus2).gameObject.SetActive(false);
+        mFocus.gameObject.SetActive(false);
+        mFocus2.gameObject.SetActive(false);
         // A current phase of -1 unlocks every card and selects phase 4 by default.
         if (TombKingData.GetInstance().mCurPhaseID == -1)
         {
             if (mData.phaseId == 4)
             {
                 OnClickSelect();
-                ((Component)mFocus).gameObject.SetActive(true);
-                ((Component)mFocus2).gameObject.SetActive(true);
+                mFocus.gameObject.SetActive(true);
+                mFocus2.gameObject.SetActive(true);
             }
             locked = false;
         }
@@ -126,13 +126,13 @@ public class TombKingMainFinalTemplate : ASUIItemBase
             if (mData.phaseId == TombKingData.GetInstance().mCurPhaseID)
             {
                 OnClickSelect();
-                ((Component)mFocus).gameObject.SetActive(true);
-                ((Component)mFocus2).gameObject.SetActive(true);
+                mFocus.gameObject.SetActive(true);
+                mFocus2.gameObject.SetActive(true);
             }
         }
         // The toggle is cleared and its component switched off on every refresh.
         mBtn.Set(false);
-        ((Behaviour)mBtn).enabled = false;
+        mBtn.enabled = false;
         // Only phases 2 to 4 are styled here. Any other id keeps the title, colours and positions
         // the item already had. A locked card gets a white background and a grayed title, while
         // the focus frames always take the phase colour.
@@ -145,8 +145,8 @@ public class TombKingMainFinalTemplate : ASUIItemBase
                     mBg.color = CommonTools.HexToRGB((locked) ? "FFFFFF" : "658EFD");
                     mFocus.color = CommonTools.HexToRGB("658EFD");
                     (mFocus2).color = CommonTools.HexToRGB("658EFD");
-                    ((Component)mTitle).transform.localPosition = new UnityEngine.Vector3(mTitle.transform.localPosition.x, 210f, mTitle.transform.localPosition.z);
-                    ((Component)mInfoLabel).transform.localPosition = new UnityEngine.Vector3(mInfoLabel.transform.localPosition.x, -190f, mInfoLabel.transform.localPosition.z);
+                    mTitle.transform.localPosition = new UnityEngine.Vector3(mTitle.transform.localPosition.x, 210f, mTitle.transform.localPosition.z);
+                    mInfoLabel.transform.localPosition = new UnityEngine.Vector3(mInfoLabel.transform.localPosition.x, -190f, mInfoLabel.transform.localPosition.z);
                     break;
                 }
             case 3:
@@ -156,8 +156,8 @@ public class TombKingMainFinalTemplate : ASUIItemBase
                     mBg.color = CommonTools.HexToRGB((locked) ? "FFFFFF" : "A947F2");
                     mFocus.color = CommonTools.HexToRGB("A947F2");
                     (mFocus2).color = CommonTools.HexToRGB("A947F2");
-                    ((Component)mTitle).transform.localPosition = new UnityEngine.Vector3(mTitle.transform.localPosition.x, 140f, mTitle.transform.localPosition.z);
-                    ((Component)mInfoLabel).transform.localPosition = new UnityEngine.Vector3(mInfoLabel.transform.localPosition.x, -150f, mInfoLabel.transform.localPosition.z);
+                    mTitle.transform.localPosition = new UnityEngine.Vector3(mTitle.transform.localPosition.x, 140f, mTitle.transform.localPosition.z);
+                    mInfoLabel.transform.localPosition = new UnityEngine.Vector3(mInfoLabel.transform.localPosition.x, -150f, mInfoLabel.transform.localPosition.z);
                     break;
                 }
             case 4:
@@ -167,8 +167,8 @@ public class TombKingMainFinalTemplate : ASUIItemBase
                     mBg.color = CommonTools.HexToRGB((locked) ? "FFFFFF" : "FFE552");
                     mFocus.color = CommonTools.HexToRGB("FFE552");
                     (mFocus2).color = CommonTools.HexToRGB("FFE552");
-                    ((Component)mTitle).transform.localPosition = new UnityEngine.Vector3(mTitle.transform.localPosition.x, 140f, mTitle.transform.localPosition.z);
-                    ((Component)mInfoLabel).transform.localPosition = new UnityEngine.Vector3(mInfoLabel.transform.localPosition.x, -150f, mInfoLabel.transform.localPosition.z);
+                    mTitle.transform.localPosition = new UnityEngine.Vector3(mTitle.transform.localPosition.x, 140f, mTitle.transform.localPosition.z);
+                    mInfoLabel.transform.localPosition = new UnityEngine.Vector3(mInfoLabel.transform.localPosition.x, -150f, mInfoLabel.transform.localPosition.z);
                     break;
                 }
         }
@@ -178,12 +178,12 @@ public class TombKingMainFinalTemplate : ASUIItemBase
         // is zero or less.
         if (mData.topNToNext > 0)
         {
-            ((Component)mNextLabel).gameObject.SetActive(true);
+            mNextLabel.gameObject.SetActive(true);
             mNextLabel.text = string.Format(ManualLangCommon.GetString(94231, false), mData.topNToNext);
         }
         else
         {
-            ((Component)mNextLabel).gameObject.SetActive(false);
+            mNextLabel.gameObject.SetActive(false);
         }
         (mContain.container).Clear();
         // The groups were cleared above, so a locked card ends with no groups, no arrows and no

@@ -160,10 +160,10 @@ public class TombKingMainUI : ASteinUIBase
         TombKingMainRankTemplate rankItem =
             SteinGeneralUtils.EnsureComponent<TombKingMainRankTemplate>(Module.LoadGameObject("TombKingMainRankTemplate"));
         // Both prefabs must be set here, before any SetContents call on the two containers.
-        mRankContain.SetPrefab((ASUIItemBase) rankItem);
+        mRankContain.SetPrefab(rankItem);
         TombKingMainFinalTemplate finalItem =
             SteinGeneralUtils.EnsureComponent<TombKingMainFinalTemplate>(Module.LoadGameObject("TombKingMainFinalTemplate"));
-        mFinalContain.SetPrefab((ASUIItemBase) finalItem);
+        mFinalContain.SetPrefab(finalItem);
     }
 
     public override void OnStart(object param = null)

@@ -54,13 +54,13 @@ public class TombKingResultRankTemplate : ASUIItemBase
         // the rank value.
         if (id <= 2)
         {
-            ((UnityEngine.Component)mRankIcon).gameObject.SetActive(true);
+            mRankIcon.gameObject.SetActive(true);
             mRankIcon.spriteName = CommonTools.GetIconByRank(item.rank);
             mRankLabel.text = string.Empty;
         }
         else
         {
-            ((UnityEngine.Component)mRankIcon).gameObject.SetActive(false);
+            mRankIcon.gameObject.SetActive(false);
             mRankLabel.text = item.rank.ToString();
         }
         mNameLabel.text = item.roleName;

@@ -440,7 +440,7 @@ public class MapEffectInfo
             {
                 GameObject.Destroy(answerView2);
             }
-            answerView2 = GameObject.Instantiate(r.Result) as GameObject;
+            answerView2 = GameObject.Instantiate(r.Result);
             NGUITools.SetLayer(answerView2, (int)GameLayerMask.RoleLayer);
             answerView2.transform.SetParent(SteinSceneManager.GetInstance().EffectNode, false);
             RaycastHit pRay;

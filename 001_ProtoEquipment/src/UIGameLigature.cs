@@ -171,7 +171,7 @@ public class QuestGameLigature : ASteinUIBase
             {
                 if (x > key)
                 {
-                    GameObject obj = GameObject.Instantiate(m_Line, mLinePlan) as GameObject;
+                    GameObject obj = GameObject.Instantiate(m_Line, mLinePlan);
                     SetSegment(data[key], data[x], obj, Color.black, false);
                 }
             }
@@ -283,7 +283,7 @@ public class QuestGameLigature : ASteinUIBase
             return false;
         }
         
-        GameObject obj = GameObject.Instantiate(m_Line, mLinePlan) as GameObject;
+        GameObject obj = GameObject.Instantiate(m_Line, mLinePlan);
         SetSegment(data[mCurSelectNodeId], data[id], obj, Color.white,true);
         // Neighbor lists are expected to be symmetric. A link listed on one side only stays in
         // mLinkDic, and OnFinished then never sees every list empty.

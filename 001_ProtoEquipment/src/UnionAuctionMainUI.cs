@@ -126,7 +126,7 @@ public class UnionAuctionMainUI : ASteinUIBase
     override public void OnCloseComplete()
     {
         base.OnCloseComplete();
-        (mGoodsGrid.container as SUIItemContainer).Clear();
+        mGoodsGrid.container.Clear();
         UnionAuctionManager.GetInstance().OnMustBuyInvoke -= RefreshSearchMsg;
         UnionAuctionManager.GetInstance().OnRefreshMsgInvoke -= Refresh;
         UnionAuctionManager.GetInstance().OnRefreshMsgInvoke -= RefreshTittleItem;
@@ -226,7 +226,7 @@ public class UnionAuctionMainUI : ASteinUIBase
 
     void RefreshSearchMsg()
     {
-        (mGoodsGrid.container as SUIItemContainer).Clear();
+        mGoodsGrid.container.Clear();
         mGoodsGrid.SetContents(UnionAuctionManager.GetInstance().SearchMsg.queryItems.ToArray());
         // The empty-list marker is shown only when no goods are listed.
         mNoGoods.SetActive(UnionAuctionManager.GetInstance().SearchMsg.queryItems.Count == 0);
@@ -276,7 +276,7 @@ public class UnionAuctionMainUI : ASteinUIBase
     {
         for (int i = 0; i < mTabGrid.container.Count; i++)
         {
-            var item = (mTabGrid.container as SUIItemContainer).GetItem(i) as UnionAuctionTitleItem;
+            var item = mTabGrid.container.GetItem(i) as UnionAuctionTitleItem;
             if (item == null)
             {
                 continue;

@@ -267,7 +267,7 @@ public class UnionCityMapUI : ASteinUIBase
             // type is not drawn.
             if (item.type == 0)
             {
-                GameObject go = GameObject.Instantiate(mAttachUnionTpl) as GameObject;
+                GameObject go = GameObject.Instantiate(mAttachUnionTpl);
 
                 go.transform.Find("Label").GetComponent<UILabel>().text = item.guildName;
                 go.transform.parent = mAttackContainer.transform;
@@ -276,7 +276,7 @@ public class UnionCityMapUI : ASteinUIBase
             }
             else if (item.type == 1)
             {
-                GameObject go = GameObject.Instantiate(mDefenceUnionTpl) as GameObject;
+                GameObject go = GameObject.Instantiate(mDefenceUnionTpl);
 
                 go.transform.Find("Label").GetComponent<UILabel>().text = item.guildName;
                 go.transform.parent = mDefenceContainer.transform;
@@ -287,7 +287,7 @@ public class UnionCityMapUI : ASteinUIBase
         foreach (var item in mMsg.pillarItems)
         {
 
-            GameObject go = GameObject.Instantiate(mTowerPointTpl) as GameObject;
+            GameObject go = GameObject.Instantiate(mTowerPointTpl);
             // A tower without an owning guild gets one fixed string. An owned tower gets a format
             // string filled with the guild name.
             if (string.IsNullOrEmpty(item.guildName))
@@ -312,7 +312,7 @@ public class UnionCityMapUI : ASteinUIBase
             {
                 continue;
             }
-            GameObject go = GameObject.Instantiate(mDoorTpl) as GameObject;
+            GameObject go = GameObject.Instantiate(mDoorTpl);
 
             go.transform.Find("Label").GetComponent<UILabel>().text = item.npcName;
             go.transform.Find("State").gameObject.SetActive(item.type == 2);
@@ -325,7 +325,7 @@ public class UnionCityMapUI : ASteinUIBase
         if (mMsg.jumpItem != null)
         {
 
-            GameObject go = GameObject.Instantiate(mMapTransitTpl) as GameObject;
+            GameObject go = GameObject.Instantiate(mMapTransitTpl);
 
             go.transform.parent = mTransitContainer.transform;
             go.transform.localScale = Vector3.one;
@@ -440,11 +440,11 @@ public class UnionCityMapUI : ASteinUIBase
                 // dot.
                 if (i + 1 == newpaths.Count)
                 {
-                    go = GameObject.Instantiate(mPathEndTpl) as GameObject;
+                    go = GameObject.Instantiate(mPathEndTpl);
                 }
                 else
                 {
-                    go = GameObject.Instantiate(mPathPointTpl) as GameObject;
+                    go = GameObject.Instantiate(mPathPointTpl);
                 }
 
                 go.transform.parent = mPathContainer.transform;

@@ -282,7 +282,7 @@ public class UnionFightBattleUI : ASteinUIBase
                             m_pEffect = new ParticleEffectProxy(gameObject);
                             m_pEffect.SetAttachToPanel(true);
                         }
-                        m_pEffect.Play(((Int32)23469).ToString(), false); 
+                        m_pEffect.Play(23469.ToString(), false); 
                     }
                 }
 

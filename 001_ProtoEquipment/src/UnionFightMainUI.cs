@@ -408,12 +408,12 @@ public class UnionFightMainUI : ASteinUIBase
             if (tItem.rounds >= 2)
             {
                 m_pRounds2Info[tIndex].m_pName = tItem.guildName;
-                m_pRounds2Info[tIndex].m_nCampId = (int)tItem.campId;
+                m_pRounds2Info[tIndex].m_nCampId = tItem.campId;
             }
             if (tItem.rounds >= 3)
             {
                 m_pRounds3Info[tIndex2].m_pName = tItem.guildName;
-                m_pRounds3Info[tIndex2].m_nCampId = (int)tItem.campId;
+                m_pRounds3Info[tIndex2].m_nCampId = tItem.campId;
             }
             if (tItem.rounds == 4)
             {

@@ -71,7 +71,7 @@ public class UnionGridItem : ASUIItemBase
 
 	public void TipsOnClick()
 	{
-		ItemCell item = ((System.Object)_itemData) as ItemCell;
+		ItemCell item = _itemData as ItemCell;
 		// Rows with index -1 open no tips. Any other index opens them.
 		if(item.index != -1)
 		{

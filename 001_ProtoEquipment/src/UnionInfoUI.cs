@@ -85,7 +85,7 @@ public class UnionInfoUI : ASteinUIBase
         data.opType = bBind ? 1 : 2;
         data.accessToken = ClientUserData.CurUser.accessToken;
 
-        ProtoGuild.C1698_GuildGroupOpReqMessage call = data as ProtoGuild.C1698_GuildGroupOpReqMessage;
+        ProtoGuild.C1698_GuildGroupOpReqMessage call = data;
         Notification message = GameServerHelper.GetInstance().GetMessage(1698);
         message.SetData<C1698_GuildGroupOpReqMessage>(call);
         GameServerHelper.GetInstance().SendMessage(message);

@@ -102,7 +102,7 @@ public class UnionRedEnvelopeTemplate : ASUIItemBase
             msgReq.SetData(mMessage);
             GameServerHelper.GetInstance().SendMessage(msgReq);
 
-            SteinModuleManager.GetInstance().CallModule(72, (int)(XBModuleDefine.DefineOperating.CLOSE_UI), null);
+            SteinModuleManager.GetInstance().CallModule(72, XBModuleDefine.DefineOperating.CLOSE_UI, null);
             SteinModuleManager.GetInstance().CloseUI(72, XBModuleDefine.DefineOperating.UI_MAIN, null);
             SteinModuleManager.GetInstance().CloseUI(72, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, null);
         }
@@ -115,7 +115,7 @@ public class UnionRedEnvelopeTemplate : ASUIItemBase
             msgReq.SetData(mMessage);
             GameServerHelper.GetInstance().SendMessage(msgReq);
 
-            SteinModuleManager.GetInstance().CallModule(72, (int)(XBModuleDefine.DefineOperating.CLOSE_UI), null);
+            SteinModuleManager.GetInstance().CallModule(72, XBModuleDefine.DefineOperating.CLOSE_UI, null);
             SteinModuleManager.GetInstance().CloseUI(72, XBModuleDefine.DefineOperating.UI_MAIN, null);
             SteinModuleManager.GetInstance().CloseUI(72, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, null);
         }

@@ -286,12 +286,12 @@ public class UnionResFightUI : ASteinUIBase
 		{
 			this.mMyUnionRank.text = CommonTools.General_Black + string.Format(ManualLangCommon.GetString(1000680, false), this.mPanelMsg.myGuildName);
 		}
-		((SUIItemContainer)this.mFirstRewardGrid.container).Clear();
+mFirstRewardGrid.container.Clear();
 		if (this.mPanelMsg.goodsItem != null)
 		{
 			this.mFirstRewardGrid.SetContents(CommonTools.GetItemCell(this.mPanelMsg.goodsItem, true).ToArray(), -1);
 		}
-		((SUIItemContainer)this.mUnionRankGrid.container).Clear();
+mUnionRankGrid.container.Clear();
 		// The top guild name, its leader and the model are only shown when at least one ranking
 		// row exists.
 		if (this.mPanelMsg.items.Count > 0)
@@ -312,7 +312,7 @@ public class UnionResFightUI : ASteinUIBase
 		// Runs after the real rows are set and before Reposition, so the padding and the real rows
 		// are laid out together.
 		CommonTools.AddNullItemForContain(this.mUnionRankGrid, 7);
-		((SUIItemContainer)this.mUnionRankGrid.container).Reposition();
+mUnionRankGrid.container.Reposition();
 		this.SetRewardTimer();
 	}
 

@@ -51,8 +51,8 @@ public class UnionResFightewardItem : ASUIItemBase
 	public override void OnRemove()
 	{
 		base.OnRemove();
-		((SUIItemContainer)this.mRewardGrid.container).Clear();
-		((SUIItemContainer)this.mRewardGrid.container).Reposition();
+mRewardGrid.container.Clear();
+mRewardGrid.container.Reposition();
 	}
 
 	public override void SetContentImpl(object content)
@@ -89,8 +89,8 @@ public class UnionResFightewardItem : ASUIItemBase
 			this.mRank.gameObject.SetActive(false);
 			this.mRank100.gameObject.SetActive(true);
 		}
-		((SUIItemContainer)this.mRewardGrid.container).Clear();
+mRewardGrid.container.Clear();
 		this.mRewardGrid.SetContents(CommonTools.GetItemCell(this.mRewardItem.item, true).ToArray(), -1);
-		((SUIItemContainer)this.mRewardGrid.container).Reposition();
+mRewardGrid.container.Reposition();
 	}
 }

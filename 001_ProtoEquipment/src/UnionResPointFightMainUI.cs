@@ -117,7 +117,7 @@ public class UnionResPointFightMainUI : ASteinUIBase
 												// All four goods grids get the same goods prefab and
 												// are cleared at assembly.
 												ActiviteGoodsTemplate item = SteinGeneralUtils.EnsureComponent<ActiviteGoodsTemplate>(base.Module.LoadGameObject("GOODS_ITEM"));
-												((SUIItemContainer)this.mGoodsContain4.container).Clear();
+mGoodsContain4.container.Clear();
 												this.mGoodsContain4.SetPrefab(item);
 											}
 										}
@@ -130,7 +130,7 @@ public class UnionResPointFightMainUI : ASteinUIBase
 									{
 										this.mGoodsContain3 = (widget as ContainerWidget);
 										ActiviteGoodsTemplate item2 = SteinGeneralUtils.EnsureComponent<ActiviteGoodsTemplate>(base.Module.LoadGameObject("GOODS_ITEM"));
-										((SUIItemContainer)this.mGoodsContain3.container).Clear();
+mGoodsContain3.container.Clear();
 										this.mGoodsContain3.SetPrefab(item2);
 									}
 								}
@@ -143,7 +143,7 @@ public class UnionResPointFightMainUI : ASteinUIBase
 							{
 								this.mGoodsContain2 = (widget as ContainerWidget);
 								ActiviteGoodsTemplate item3 = SteinGeneralUtils.EnsureComponent<ActiviteGoodsTemplate>(base.Module.LoadGameObject("GOODS_ITEM"));
-								((SUIItemContainer)this.mGoodsContain2.container).Clear();
+mGoodsContain2.container.Clear();
 								this.mGoodsContain2.SetPrefab(item3);
 							}
 						}
@@ -156,7 +156,7 @@ public class UnionResPointFightMainUI : ASteinUIBase
 					{
 						this.mGoodsContain1 = (widget as ContainerWidget);
 						ActiviteGoodsTemplate item4 = SteinGeneralUtils.EnsureComponent<ActiviteGoodsTemplate>(base.Module.LoadGameObject("GOODS_ITEM"));
-						((SUIItemContainer)this.mGoodsContain1.container).Clear();
+mGoodsContain1.container.Clear();
 						this.mGoodsContain1.SetPrefab(item4);
 					}
 				}
@@ -215,7 +215,7 @@ public class UnionResPointFightMainUI : ASteinUIBase
 
 	public override void OnStart(object param)
 	{
-		((SUIItemContainer)this.mResPointsContainer.container).OnItemEvent += new ASUIItemBase.ItemEventDele(this.ResPointsContainInvoke);
+mResPointsContainer.container.OnItemEvent += new ASUIItemBase.ItemEventDele(this.ResPointsContainInvoke);
 		this.Renovation();
 		// The reward groups stay hidden until RefreshAward receives a reward reply.
 		this.mReward.SetActive(false);
@@ -227,7 +227,7 @@ public class UnionResPointFightMainUI : ASteinUIBase
 		this.mMsg1840 = (param as C1840_GuildAltarPanelRespMessage);
 		this.mTips.text = this.mMsg1840.tips;
 		this.mResPointsContainer.SetContents(this.mMsg1840.items.ToArray(), -1);
-		((SUIItemContainer)this.mResPointsContainer.container).Reposition();
+mResPointsContainer.container.Reposition();
 		bool flag = false;
 		// Each site is selected if its id equals selectedId. It is marked owned if it is in
 		// ownIds, or, when ownIds is null or empty, if it equals ownId.
@@ -235,7 +235,7 @@ public class UnionResPointFightMainUI : ASteinUIBase
 		{
 			if (this.mMsg1840.items[i].id == this.mMsg1840.selectedId)
 			{
-				UnionResPointFightItem unionResPointFightItem = ((SUIItemContainer)this.mResPointsContainer.container).GetItem(i) as UnionResPointFightItem;
+				UnionResPointFightItem unionResPointFightItem = mResPointsContainer.container.GetItem(i) as UnionResPointFightItem;
 				unionResPointFightItem.mClick.Set(true);
 				unionResPointFightItem.OnClickSelect(null);
 				flag = true;
@@ -244,7 +244,7 @@ public class UnionResPointFightMainUI : ASteinUIBase
 			{
 				if (this.mMsg1840.items[i].id == this.mMsg1840.ownId)
 				{
-					UnionResPointFightItem unionResPointFightItem2 = ((SUIItemContainer)this.mResPointsContainer.container).GetItem(i) as UnionResPointFightItem;
+					UnionResPointFightItem unionResPointFightItem2 = mResPointsContainer.container.GetItem(i) as UnionResPointFightItem;
 					unionResPointFightItem2.ShowGot();
 				}
 			}
@@ -254,7 +254,7 @@ public class UnionResPointFightMainUI : ASteinUIBase
 				{
 					if (this.mMsg1840.items[i].id == this.mMsg1840.ownIds[j])
 					{
-						UnionResPointFightItem unionResPointFightItem3 = ((SUIItemContainer)this.mResPointsContainer.container).GetItem(i) as UnionResPointFightItem;
+						UnionResPointFightItem unionResPointFightItem3 = mResPointsContainer.container.GetItem(i) as UnionResPointFightItem;
 						unionResPointFightItem3.ShowGot();
 						break;
 					}
@@ -267,7 +267,7 @@ public class UnionResPointFightMainUI : ASteinUIBase
 		{
 			return;
 		}
-		UnionResPointFightItem unionResPointFightItem4 = ((SUIItemContainer)this.mResPointsContainer.container).GetItem(0) as UnionResPointFightItem;
+		UnionResPointFightItem unionResPointFightItem4 = mResPointsContainer.container.GetItem(0) as UnionResPointFightItem;
 		unionResPointFightItem4.mClick.Set(true);
 		unionResPointFightItem4.OnClickSelect(null);
 	}
@@ -288,7 +288,7 @@ public class UnionResPointFightMainUI : ASteinUIBase
 
 	public override void OnStop(object param)
 	{
-		((SUIItemContainer)this.mResPointsContainer.container).OnItemEvent -= new ASUIItemBase.ItemEventDele(this.ResPointsContainInvoke);
+mResPointsContainer.container.OnItemEvent -= new ASUIItemBase.ItemEventDele(this.ResPointsContainInvoke);
 	}
 
 	private void Renovation()
@@ -314,7 +314,7 @@ public class UnionResPointFightMainUI : ASteinUIBase
 			{
 				return;
 			}
-			this.mPic.mainTexture = (r.Result as Texture);
+			this.mPic.mainTexture = r.Result;
 		});
 	}
 
@@ -379,49 +379,49 @@ public class UnionResPointFightMainUI : ASteinUIBase
 		if (itemCell == null || itemCell.Count <= 0)
 		{
 			this.mReward.SetActive(false);
-			((SUIItemContainer)this.mGoodsContain1.container).Clear();
+mGoodsContain1.container.Clear();
 		}
 		else
 		{
 			this.mReward.SetActive(true);
 			this.mGoodsContain1.SetContents(itemCell.ToArray(), -1);
-			((SUIItemContainer)this.mGoodsContain1.container).Reposition();
+mGoodsContain1.container.Reposition();
 		}
 		itemCell = CommonTools.GetItemCell(c1843_GuildAltarRewardShowRespMessage.dayWinItem);
 		if (itemCell == null || itemCell.Count <= 0)
 		{
 			this.mReward2.SetActive(false);
-			((SUIItemContainer)this.mGoodsContain2.container).Clear();
+mGoodsContain2.container.Clear();
 		}
 		else
 		{
 			this.mReward2.SetActive(true);
 			this.mGoodsContain2.SetContents(itemCell.ToArray(), -1);
-			((SUIItemContainer)this.mGoodsContain2.container).Reposition();
+mGoodsContain2.container.Reposition();
 		}
 		itemCell = CommonTools.GetItemCell(c1843_GuildAltarRewardShowRespMessage.guildRankItem);
 		if (itemCell == null || itemCell.Count <= 0)
 		{
 			this.mReward3.SetActive(false);
-			((SUIItemContainer)this.mGoodsContain3.container).Clear();
+mGoodsContain3.container.Clear();
 		}
 		else
 		{
 			this.mReward3.SetActive(true);
 			this.mGoodsContain3.SetContents(itemCell.ToArray(), -1);
-			((SUIItemContainer)this.mGoodsContain3.container).Reposition();
+mGoodsContain3.container.Reposition();
 		}
 		itemCell = CommonTools.GetItemCell(c1843_GuildAltarRewardShowRespMessage.dayRankItem);
 		if (itemCell == null || itemCell.Count <= 0)
 		{
 			this.mReward4.SetActive(false);
-			((SUIItemContainer)this.mGoodsContain4.container).Clear();
+mGoodsContain4.container.Clear();
 		}
 		else
 		{
 			this.mReward4.SetActive(true);
 			this.mGoodsContain4.SetContents(itemCell.ToArray(), -1);
-			((SUIItemContainer)this.mGoodsContain4.container).Reposition();
+mGoodsContain4.container.Reposition();
 		}
 	}
 }

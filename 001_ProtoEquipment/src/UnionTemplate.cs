@@ -143,7 +143,7 @@ public class UnionTemplate : ASUIItemBase
     {
         // The parent must hold an SUIFactoryContainer that is also an SUIItemContainer, or the
         // cast throws. Repositioning lets rows re-lay out after the toggle changes.
-        SUIItemContainer container = (SUIItemContainer)this.transform.parent.GetComponent<SUIFactoryContainer>();
+        SUIItemContainer container = this.transform.parent.GetComponent<SUIFactoryContainer>();
         container.Reposition();
         // A null pObj repositions without touching the guide.
         if (pObj != null)

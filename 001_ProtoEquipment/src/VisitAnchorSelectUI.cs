@@ -103,7 +103,7 @@ public class VisitAnchorSelectUI : ASteinUIBase
 	public override void OnStart(object param = null)
 	{
 		this.mContainerGrid.container.Clear();
-		this.mContainerGrid.SetContents(ChatMessageManager.GetInstance().mMsg1812.anchors.ToArray() as object[], -1);
+		this.mContainerGrid.SetContents(ChatMessageManager.GetInstance().mMsg1812.anchors.ToArray(), -1);
 		this.mContainerGrid.container.Reposition();
 	}
 

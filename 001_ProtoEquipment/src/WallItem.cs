@@ -81,7 +81,7 @@ public class WallItem : ASUIItemBase {
         }
         // Requires MarriageRequestUI to be open. The item moves under the slot "Mind" plus indexId
         // (indexId 3 gives "Mind3"), and its local position is zeroed to sit on that slot.
-        transform.parent = ((WidgetBase)(OwnerModule.GetOpennedUi(XBModuleDefine.DefineMarriage.UI_Marriage) as MarriageRequestUI).mMall).widgetGo.transform.Find("Mind" + item.indexId);
+        transform.parent = (OwnerModule.GetOpennedUi(XBModuleDefine.DefineMarriage.UI_Marriage) as MarriageRequestUI).mMall.widgetGo.transform.Find("Mind" + item.indexId);
         transform.localPosition = Vector3.zero;
 
         UpdateHead(mIcon, item.career, item.roleId.ToString(), item.headIcon);

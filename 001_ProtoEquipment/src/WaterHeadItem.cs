@@ -69,7 +69,7 @@ public class WaterHeadItem : ASUIItemBase
 				ic.gameObject.SetActive(false);
 				roleIcon.gameObject.SetActive(true);
 				// The avatar sits 10 depth above the icon, compared with 1 in WaterItem.
-				roleIcon.SetSize(80, 80).SetDepth((int)(ic.GetComponent<UIWidget>().depth + 10));
+				roleIcon.SetSize(80, 80).SetDepth(ic.GetComponent<UIWidget>().depth + 10);
 			}
 			else
 			{

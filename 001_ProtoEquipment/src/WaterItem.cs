@@ -238,7 +238,7 @@ public class WaterItem : ASUIItemBase
 			{
 				ic.gameObject.SetActive(false);
 				roleIcon.gameObject.SetActive(true);
-				roleIcon.SetSize(80, 80).SetDepth((int)(ic.GetComponent<UIWidget>().depth + 1));
+				roleIcon.SetSize(80, 80).SetDepth(ic.GetComponent<UIWidget>().depth + 1);
 			}
 			else
 			{

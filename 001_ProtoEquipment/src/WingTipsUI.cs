@@ -80,7 +80,7 @@ public class WingTipsUI : ASteinUIBase
 
         outfitFightPower.text = mWing.battleScore.ToString();
 
-        PropertyItem proItem = (PropertyItem)SteinGeneralUtils.EnsureComponent<PropertyItem>(base.Module.LoadGameObject("PROPERTY_ITEM"));
+        PropertyItem proItem = SteinGeneralUtils.EnsureComponent<PropertyItem>(base.Module.LoadGameObject("PROPERTY_ITEM"));
         proItem._moduleId = _module.ModuleID;
 
         propertyContainer.SetPrefab(proItem);

@@ -90,7 +90,7 @@ public class XBActorCharacterFlash : MonoBehaviour
         block.Clear();
         styles.Clear();
         currStyle = null;
-        UpdateMaterial((RimFlashStyleData)null);
+        UpdateMaterial(null);
     }
 
     /// <summary>

@@ -283,7 +283,7 @@ public sealed class XBCharacterManager : IUpdateListener
 		int mNpcListCount = this.npcs.Count;
 		for (int i = 0; i < mNpcListCount; i++)
 		{
-			o = this.npcs[i] as XBActorCharacter;
+			o = this.npcs[i];
 			var _id = o.ActorModel.getSpriteTempleteId;
 			if (_id.Equals(id))
 			{
@@ -305,7 +305,7 @@ public sealed class XBCharacterManager : IUpdateListener
 		int mNpcListCount = this.npcs.Count;
 		for (int i = 0; i < mNpcListCount; i++)
 		{
-			o = this.npcs[i] as XBActorCharacter;
+			o = this.npcs[i];
 			
 			if (o.Relation != relation)
 			{
@@ -337,7 +337,7 @@ public sealed class XBCharacterManager : IUpdateListener
 		XBActorCharacter o;
 		for (int i = 0; i < npcs.Count; i++)
 		{
-			o = this.npcs[i] as XBActorCharacter;
+			o = this.npcs[i];
 			string _id = o.ActorModel.getSpriteTempleteId;
 			// Only gathers whose spriteType is positive count.
 			if (_id.Equals(id) && (o.ActorModel as XBGather).spriteType > 0)
@@ -809,55 +809,55 @@ public sealed class XBCharacterManager : IUpdateListener
 		case XBActorType.Player:
 		case XBActorType.Robot:
 		{
-			model = new XBPlayer(viewData.roleId.ToString()) as CharacterModel;
+			model = new XBPlayer(viewData.roleId.ToString());
 			SetupPlayer(model as XBPlayer, viewData);
 		}
 		break;
 		case XBActorType.Fellow:
 		{
-			model = new XBFellow(viewData.partnerInstanceID) as CharacterModel;
+			model = new XBFellow(viewData.partnerInstanceID);
 			SetupFellow(model as XBFellow, viewData);
 		}
 		break;
 		case XBActorType.Pets:
 		{
-			model = new XBPets(viewData.partnerInstanceID.ToString()) as CharacterModel;
+			model = new XBPets(viewData.partnerInstanceID.ToString());
 			SetupPets(model as XBPets, viewData);
 		}
 		break;
 		case XBActorType.Baby:
 		{
-			model = new XBBaby(viewData.roleId.ToString()) as CharacterModel;
+			model = new XBBaby(viewData.roleId.ToString());
 			SetupBaby(model as XBBaby, viewData);
 		}
 		break;
 		case XBActorType.Monster:
 		{
-			model = new XBMonster(viewData.roleId.ToString()) as CharacterModel;
+			model = new XBMonster(viewData.roleId.ToString());
 			SetupMonster(model as XBMonster, viewData);
 		}
 		break;
 		case XBActorType.Chest:
 		{
-			model = new XBGather(viewData.roleId.ToString()) as CharacterModel;
+			model = new XBGather(viewData.roleId.ToString());
 			SetupGather(model as XBGather, viewData);
 		}
 		break;
 		case XBActorType.SkillSprite:
 		{
-			model = new XBMonster(viewData.roleId.ToString()) as CharacterModel;
+			model = new XBMonster(viewData.roleId.ToString());
 			SetupMonster(model as XBMonster, viewData);
 		}
 		break;
 		case XBActorType.Gather:
 		{
-			model = new XBGather(viewData.roleId.ToString()) as CharacterModel;
+			model = new XBGather(viewData.roleId.ToString());
 			SetupChest(model as XBGather, viewData);
 		}
 		break;
 		case XBActorType.Npc:
 		{
-			model = new XBNpc(viewData.roleId.ToString()) as CharacterModel;
+			model = new XBNpc(viewData.roleId.ToString());
 			SetupNpc(model as XBNpc, viewData);
 		}
 		break;
@@ -967,7 +967,7 @@ public sealed class XBCharacterManager : IUpdateListener
 		
 		foreach(var item in sData.bodypartDic)
 		{
-			model.ChangeMainBodyPart((string)item.Key, (string)item.Value, 0, true);
+			model.ChangeMainBodyPart(item.Key, item.Value, 0, true);
 		}
 	}
 	
@@ -1582,7 +1582,7 @@ public sealed class XBCharacterManager : IUpdateListener
 				{
 					if (RoleHeadData.fightVaule < item.attriValue)
 					{
-						int[] values = {(int)item.attriValue, RoleHeadData.fightVaule};
+						int[] values = {item.attriValue, RoleHeadData.fightVaule};
 						SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.Fight, values);
 					}
 					
@@ -1618,7 +1618,7 @@ public sealed class XBCharacterManager : IUpdateListener
 	{
 		// The local role is matched by id and returned directly. Every other id is looked up by
 		// type.
-		if (type == XBActorType.Role ||(int)type ==0)
+		if (type == XBActorType.Role ||type ==0)
 		{
 			if (id.Equals(RoleCharacter.GetInstance().CharacterId))
 			{

@@ -624,7 +624,7 @@ public sealed class XBCharacterManager2 {
                 }
                 // The remaining time counts down from this real-time stamp.
                 newBuff.buff.remainCurTime = Time.realtimeSinceStartup;
-                newBuff.buff.type = (int)buff.buffType;
+                newBuff.buff.type = buff.buffType;
                 newBuff.buff.dieRemove = buff.dieLost;
                 newBuff.buff.dieSceneLoad = buff.transLost;
                 newBuff.buff.casterId = buff.casterId;

@@ -540,7 +540,7 @@ public partial class XBPlayerCharacter : XBActorCharacter
     public void InitRuningEffect()
     {
         UnityEngine.Object res = SteinBasicResLoader.GetInstance().GetResource(@"Effect/swim/youyong");
-        GameObject runing = MonoBehaviour.Instantiate(res as GameObject) as GameObject;
+        GameObject runing = MonoBehaviour.Instantiate(res as GameObject);
         runing.transform.parent = mCharacterView.transform;
         runing.transform.localPosition = Vector3.zero;
         runing.transform.localScale = Vector3.one;

@@ -125,7 +125,7 @@ public class XBRoleCombatController : XBCombatController
 
     public void UseDefaultSkill()
     {
-        XBSkillInfo def = combatSkillList.GetSkillByIndex(0) as XBSkillInfo;
+        XBSkillInfo def = combatSkillList.GetSkillByIndex(0);
         if (def != null)
         {
             UseSkill(def.id);
@@ -542,7 +542,7 @@ public class XBRoleCombatController : XBCombatController
         // A skillRange of 0 falls back to the skill's MaxDist.
         if (maxDist == 0)
         {
-            maxDist = (mCurSkill.skillInfo as XBSkillInfo).MaxDist;
+            maxDist = mCurSkill.skillInfo.MaxDist;
         }
         mPreSkillID = mCurSkill.skillInfo.id;
         mPreSkillTimeTick = Time.realtimeSinceStartup;

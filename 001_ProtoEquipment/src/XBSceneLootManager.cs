@@ -111,7 +111,7 @@ public class XBSceneLootManager : ILFUpdateListener
     /// </summary>
     private void CreateDrop(Transform source, Vector3 initSpeed, ProtoMap.DropEffectItem data)
     {
-        GameObject item = GameObject.Instantiate(mLoodItemPrefab) as GameObject;
+        GameObject item = GameObject.Instantiate(mLoodItemPrefab);
         item.transform.position = source.position;
         LootItem loot = item.gameObject.EnsureComponent<LootItem>();
         loot.maxSpeed = 8f;
@@ -131,7 +131,7 @@ public class XBSceneLootManager : ILFUpdateListener
 
     private void CreateDropEffect(Transform source, string bip, string bodypart)
     {
-        GameObject item = GameObject.Instantiate(mDropEffectPrefab) as GameObject;
+        GameObject item = GameObject.Instantiate(mDropEffectPrefab);
         item.transform.position = source.position;
         DropEffectItem loot = item.gameObject.EnsureComponent<DropEffectItem>();
         loot.lifeTime = 2f;

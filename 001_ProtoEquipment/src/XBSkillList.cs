@@ -256,7 +256,7 @@ public class XBSkillList
                 return skillInfo;
             }
 
-            SkillGroupItem[] skillGroupItems = (policyItem.skillGroupItems as List<ProtoSkill.SkillGroupItem>).ToArray();
+            SkillGroupItem[] skillGroupItems = policyItem.skillGroupItems.ToArray();
 
             List<XBSkillInfo> skillStack = new List<XBSkillInfo>();
 

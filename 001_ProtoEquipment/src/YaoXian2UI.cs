@@ -149,7 +149,7 @@ public class YaoXian2UI : ASteinUIBase
             ProtoActivity.C4010_ActivityFindEnterReqMessage message = new C4010_ActivityFindEnterReqMessage();
             message.activityId = this.mMsg.activityId;
 
-            Notification notification = GameServerHelper.GetInstance().GetMessage(((int)4010));
+            Notification notification = GameServerHelper.GetInstance().GetMessage(4010);
             notification.SetData(message);
             GameServerHelper.GetInstance().SendMessage(notification);
         }   

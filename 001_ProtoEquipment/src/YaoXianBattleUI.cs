@@ -162,7 +162,7 @@ public class YaoXianBattleUI : ASteinUIBase {
         if(string.IsNullOrEmpty(mHelpContent))
         {
             ProtoAncientWorld.C1941_AncientWorldTipsReqMessage msg = new ProtoAncientWorld.C1941_AncientWorldTipsReqMessage();
-            Notification notification = GameServerHelper.GetInstance().GetMessage(((int)1941));
+            Notification notification = GameServerHelper.GetInstance().GetMessage(1941);
             notification.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notification);
         }

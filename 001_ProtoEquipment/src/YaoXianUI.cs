@@ -144,7 +144,7 @@ public class YaoXianUI : ASteinUIBase
     {
         ProtoAncientWorld.C1942_AncientWorldEnterReqMessage message = new ProtoAncientWorld.C1942_AncientWorldEnterReqMessage();
 
-        Notification notification = GameServerHelper.GetInstance().GetMessage(((int)1942));
+        Notification notification = GameServerHelper.GetInstance().GetMessage(1942);
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
     }

@@ -60,7 +60,7 @@ public class AtlasManager
             {
                 loader.ForceUnload = true;
             }
-            ((IDisposable)item).Dispose();
+            item.Dispose();
         }
         bundleList.Clear();
         atlasBuf.Clear();

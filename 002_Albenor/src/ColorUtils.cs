@@ -167,7 +167,7 @@ public class ColorUtils
 
     public static void GraySprite(UIWidget widget, bool isGray = true)
     {
-        if ((Object)widget == (Object)null)
+        if (widget == null)
         {
             return;
         }

@@ -91,7 +91,7 @@ public class GameLangDataForm : ASteinDataForm {
                     Debug.LogError("GameLangData has dublicate key " + data.id);
                 }
                 // Duplicate ids are logged, and the later row replaces the earlier one.
-                _idToLangMap[(int)(data.id)] = data;
+                _idToLangMap[data.id] = data;
 
                 if (_localStrToLangMap.ContainsKey(data.langKey))
                 {

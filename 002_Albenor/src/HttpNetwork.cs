@@ -29,7 +29,7 @@ public class HttpNetwork : AbstractNetwork {
 	}
 	
 	public override MessageBase GetMessage(short commandId) {
-		MessageBase msg = (MessageBase) _msgFactory.getSendMessage();
+		MessageBase msg = _msgFactory.getSendMessage();
 		msg.Init(commandId);
 		return msg;
 	}

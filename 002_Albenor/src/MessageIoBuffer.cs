@@ -63,7 +63,7 @@ public class MessageIoBuffer : AbstractPoolObject {
 	}
 	
 	public byte readByte() {
-		byte i = (byte)buffer[_bufferIndex++];
+		byte i = buffer[_bufferIndex++];
 		return i;
 	}
 
@@ -122,7 +122,7 @@ public class MessageIoBuffer : AbstractPoolObject {
 			try
 			{
                 //UTF-8
-                sReturnString = System.Text.Encoding.UTF8.GetString(buffer, (int)this._bufferIndex, (int)StrLength);
+                sReturnString = System.Text.Encoding.UTF8.GetString(buffer, _bufferIndex, StrLength);
 			}
 			catch (Exception e)
 			{
@@ -223,7 +223,7 @@ public class MessageIoBuffer : AbstractPoolObject {
         this.writeShort(StrLength);
         if (StrLength > 0)
         {
-            System.Array.Copy(byteArr, 0, buffer, (int)this._bufferIndex, (int)StrLength);
+            System.Array.Copy(byteArr, 0, buffer, _bufferIndex, StrLength);
             _bufferIndex += StrLength;
         }
     }

@@ -136,7 +136,7 @@ public class NoTargetBulletEffectViewObject : AbstractEffectViewObject
 
         if (_effectObj == null)
         {
-            _effectObj = UnityEngine.Object.Instantiate(effectPrefab.gameObject, _sourceTransform.position + offsetPosition, direction) as GameObject;
+            _effectObj = UnityEngine.Object.Instantiate(effectPrefab.gameObject, _sourceTransform.position + offsetPosition, direction);
         }
         else
         {

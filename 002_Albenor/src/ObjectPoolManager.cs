@@ -31,7 +31,7 @@ public static class ObjectPoolManager
         }
         if (go == null)
         {
-            go = Object.Instantiate(prefab, position, rotation) as GameObject;
+            go = Object.Instantiate(prefab, position, rotation);
             sPrefabOf[go] = prefab;
         }
         go.transform.parent = parent;

@@ -60,7 +60,7 @@ public class OfflineNetwork: AbstractNetwork, IOfflineMessageHandler {
 	}
 
 	public override MessageBase GetMessage(short commandId) {
-		OfflineMessage msg = (OfflineMessage) mMessageFactory.getSendMessage();
+		OfflineMessage msg = mMessageFactory.getSendMessage();
 		msg.Init(commandId);
 		return msg;
 	}

@@ -80,7 +80,7 @@ public abstract class XmlSetsDataBase<T> where T:SetDataBase
 	/// </summary>
 	public T GetSet(string setName)
 	{
-		return this.SetsList.Find((System.Predicate<T>) (match => match.name == setName));
+		return this.SetsList.Find(match => match.name == setName);
 	}
 
 	public void AddSet(T setData)

@@ -31,11 +31,11 @@ public class SimpleFxViewObject : AbstractEffectViewObject
         Transform mount = _source.FindBone(mountPos);
         if (mount == null)
         {
-            _fxObj = UnityEngine.Object.Instantiate(fxPrefab) as GameObject;
+            _fxObj = UnityEngine.Object.Instantiate(fxPrefab);
         }
         else
         {
-            _fxObj = UnityEngine.Object.Instantiate(fxPrefab, mount.position + offsetPosition, mount.rotation) as GameObject;
+            _fxObj = UnityEngine.Object.Instantiate(fxPrefab, mount.position + offsetPosition, mount.rotation);
             _fxObj.transform.parent = mount;
             _fxObj.layer = mount.gameObject.layer;
         }

@@ -114,7 +114,7 @@ public static class SteinGeneralUtils
         T t = go.GetComponent<T>();
         // Unity overloads == for components, so a destroyed component also counts as missing and
         // gets replaced.
-        if (t == (T)null)
+        if (t == null)
         {
             t = go.AddComponent<T>();
         }

@@ -147,9 +147,9 @@ public class StreamIOBuffer : AbstractPoolObject, IDisposable
 		if (numberOfBytes > 0) {
 			string utfString = string.Empty;
 			try {
-				byte[] outByte = new byte[(int) numberOfBytes];
+				byte[] outByte = new byte[numberOfBytes];
 				ReadBuffer(outByte);
-				utfString = Encoding.UTF8.GetString(outByte, 0, (int) numberOfBytes);
+				utfString = Encoding.UTF8.GetString(outByte, 0, numberOfBytes);
 			}
 			catch (Exception e) {
 				SLog.Error("[MsgIOException]",e.ToString());

@@ -42,7 +42,7 @@ public class SustainedEffectViewObject : AbstractEffectViewObject
 
         if (_effectObj == null)
         {
-            _effectObj = UnityEngine.Object.Instantiate(effectPrefab.gameObject) as GameObject;
+            _effectObj = UnityEngine.Object.Instantiate(effectPrefab.gameObject);
         }
         else
         {

@@ -42,7 +42,7 @@ namespace Albenor
             {
                 if (renderer != null && material_high != null)
                 {
-                    (renderer as MeshRenderer).sharedMaterial = material_high;
+                    renderer.sharedMaterial = material_high;
                 }
                 
             }
@@ -50,7 +50,7 @@ namespace Albenor
             {
                 if (renderer != null && material_low != null)
                 {
-                    (renderer as MeshRenderer).sharedMaterial = material_low;
+                    renderer.sharedMaterial = material_low;
                 }
                 
             }

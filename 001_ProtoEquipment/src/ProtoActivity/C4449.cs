@@ -308,7 +308,7 @@ namespace ProtoActivity
         /// The (string)null DefaultValue only marks null as the default.
         /// </summary>
         [ProtoBuf.ProtoMember(4, IsRequired = false, Name = "bossShape", DataFormat = ProtoBuf.DataFormat.Default)]
-        [global::System.ComponentModel.DefaultValueAttribute((string)null)]
+        [global::System.ComponentModel.DefaultValueAttribute(null)]
         public ProtoCommon.ShapeItem bossShape
         {
             get { return _bossShape; }
@@ -384,7 +384,7 @@ namespace ProtoActivity
         /// </summary>
         private ProtoCommon.PointItem _point = default(ProtoCommon.PointItem);
         [ProtoBuf.ProtoMember(12, IsRequired = false, Name = "point", DataFormat = ProtoBuf.DataFormat.Default)]
-        [global::System.ComponentModel.DefaultValueAttribute((string)null)]
+        [global::System.ComponentModel.DefaultValueAttribute(null)]
         public ProtoCommon.PointItem point
         {
             get { return _point; }
@@ -397,7 +397,7 @@ namespace ProtoActivity
         /// </summary>
         private ProtoGoodsCommon.TokenAndGoodsItem _killRewardItems = default(ProtoGoodsCommon.TokenAndGoodsItem);
         [ProtoBuf.ProtoMember(13, IsRequired = false, Name = "killRewardItems", DataFormat = ProtoBuf.DataFormat.Default)]
-        [global::System.ComponentModel.DefaultValueAttribute((string)null)]
+        [global::System.ComponentModel.DefaultValueAttribute(null)]
         public ProtoGoodsCommon.TokenAndGoodsItem killRewardItems
         {
             get { return _killRewardItems; }
@@ -437,7 +437,7 @@ namespace ProtoActivity
         /// entry carries no reward.
         /// </summary>
         [ProtoBuf.ProtoMember(3, IsRequired = false, Name = "rewardItems", DataFormat = ProtoBuf.DataFormat.Default)]
-        [global::System.ComponentModel.DefaultValueAttribute((string)null)]
+        [global::System.ComponentModel.DefaultValueAttribute(null)]
         public ProtoGoodsCommon.TokenAndGoodsItem rewardItems
         {
             get { return _rewardItems; }
@@ -590,7 +590,7 @@ namespace ProtoActivity
         /// </summary>
         private ProtoCommon.TriggerTimesItem _triggerTimesItem = default(ProtoCommon.TriggerTimesItem);
         [ProtoBuf.ProtoMember(3, IsRequired = false, Name = "triggerTimesItem", DataFormat = ProtoBuf.DataFormat.Default)]
-        [global::System.ComponentModel.DefaultValueAttribute((string)null)]
+        [global::System.ComponentModel.DefaultValueAttribute(null)]
         public ProtoCommon.TriggerTimesItem triggerTimesItem
         {
             get { return _triggerTimesItem; }

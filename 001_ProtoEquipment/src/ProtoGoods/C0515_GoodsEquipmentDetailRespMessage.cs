@@ -48,7 +48,7 @@ namespace ProtoGoods {
         /// goodsItem stays null when tag 3 is absent, since a null member is never written, so
         /// check it before reading its fields.
         /// </summary>
-        [ProtoMember(3, IsRequired=false, Name="goodsItem", DataFormat=DataFormat.Default), DefaultValue((string) null)]
+        [ProtoMember(3, IsRequired=false, Name="goodsItem", DataFormat=DataFormat.Default), DefaultValue(null)]
         public GoodsBaseItem goodsItem
         {
             get

@@ -21,7 +21,7 @@ namespace ProtoGoods {
         private readonly List<GoodsActiveItem> _activeItems = new List<GoodsActiveItem>();
         private readonly List<GoodsResolveItem> _resolveItems = new List<GoodsResolveItem>();
 
-        [ProtoMember(1, IsRequired=false, Name="items", DataFormat=DataFormat.Default), DefaultValue((string) null)]
+        [ProtoMember(1, IsRequired=false, Name="items", DataFormat=DataFormat.Default), DefaultValue(null)]
         public TokenAndGoodsItem items
         {
             get

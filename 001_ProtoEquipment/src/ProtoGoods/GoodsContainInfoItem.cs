@@ -20,7 +20,7 @@ namespace ProtoGoods {
         /// DefaultValue(null) marks the sub-message as optional, so check goodsItem and tokenItem
         /// for null before use.
         /// </summary>
-        [ProtoMember(1, IsRequired=false, Name="goodsItem", DataFormat=DataFormat.Default), DefaultValue((string) null)]
+        [ProtoMember(1, IsRequired=false, Name="goodsItem", DataFormat=DataFormat.Default), DefaultValue(null)]
         public GoodsBaseItem goodsItem
         {
             get
@@ -33,7 +33,7 @@ namespace ProtoGoods {
             }
         }
 
-        [ProtoMember(2, IsRequired=false, Name="tokenItem", DataFormat=DataFormat.Default), DefaultValue((string) null)]
+        [ProtoMember(2, IsRequired=false, Name="tokenItem", DataFormat=DataFormat.Default), DefaultValue(null)]
         public TokenTypeValueItem tokenItem
         {
             get

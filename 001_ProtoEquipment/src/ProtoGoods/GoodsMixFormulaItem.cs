@@ -59,7 +59,7 @@ namespace ProtoGoods {
         /// <summary>
         /// targetInfo is null when tag 4 is absent, so check it before reading its fields.
         /// </summary>
-        [ProtoMember(4, IsRequired=false, Name="targetInfo", DataFormat=DataFormat.Default), DefaultValue((string) null)]
+        [ProtoMember(4, IsRequired=false, Name="targetInfo", DataFormat=DataFormat.Default), DefaultValue(null)]
         public GoodsBaseItem targetInfo
         {
             get

@@ -28,7 +28,7 @@ namespace ProtoGoods {
             }
         }
 
-        [ProtoMember(2, IsRequired=false, Name="liteItem", DataFormat=DataFormat.Default), DefaultValue((string) null)]
+        [ProtoMember(2, IsRequired=false, Name="liteItem", DataFormat=DataFormat.Default), DefaultValue(null)]
         public TokenAndGoodsLiteItem liteItem
         {
             get

@@ -17,7 +17,7 @@ namespace ProtoMap
         /// </summary>
         private int _roleId;
         [ProtoMember(1, IsRequired = false, Name=@"roleId", DataFormat = DataFormat.ZigZag)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int roleId
         {
             get { return _roleId; }
@@ -30,7 +30,7 @@ namespace ProtoMap
         /// </summary>
         private int _roleType;
         [ProtoMember(2, IsRequired = false, Name=@"roleType", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int roleType
         {
             get { return _roleType; }

@@ -19,7 +19,7 @@ namespace ProtoMap
         /// </summary>
         private int _status;
         [ProtoMember(1, IsRequired = false, Name=@"status", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int status
         {
             get { return _status; }
@@ -60,7 +60,7 @@ namespace ProtoMap
 
         private int _sceneResId;
         [ProtoMember(5, IsRequired = false, Name=@"sceneResId", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int sceneResId
         {
             get { return _sceneResId; }
@@ -69,7 +69,7 @@ namespace ProtoMap
 
         private int _mapType;
         [ProtoMember(6, IsRequired = false, Name=@"mapType", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int mapType
         {
             get { return _mapType; }
@@ -100,7 +100,7 @@ namespace ProtoMap
 
         private int _mapDir;
         [ProtoMember(9, IsRequired = false, Name=@"mapDir", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int mapDir
         {
             get { return _mapDir; }
@@ -113,7 +113,7 @@ namespace ProtoMap
         /// </summary>
         private int _lineId;
         [ProtoMember(10, IsRequired = false, Name=@"lineId", DataFormat = DataFormat.ZigZag)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int lineId
         {
             get { return _lineId; }
@@ -140,7 +140,7 @@ namespace ProtoMap
     
         private int _rolePKType;
         [ProtoMember(13, IsRequired = false, Name=@"rolePKType", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int rolePKType
         {
             get { return _rolePKType; }
@@ -149,7 +149,7 @@ namespace ProtoMap
 
         private int _roleNameColor;
         [ProtoMember(14, IsRequired = false, Name=@"roleNameColor", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int roleNameColor
         {
             get { return _roleNameColor; }
@@ -158,7 +158,7 @@ namespace ProtoMap
 
         private int _curHp;
         [ProtoMember(15, IsRequired = false, Name=@"curHp", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int curHp
         {
             get { return _curHp; }
@@ -167,7 +167,7 @@ namespace ProtoMap
 
         private int _curMp;
         [ProtoMember(16, IsRequired = false, Name=@"curMp", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int curMp
         {
             get { return _curMp; }

@@ -16,7 +16,7 @@ namespace ProtoMap
         /// </summary>
         private int _spriteId;
         [ProtoMember(1, IsRequired = false, Name=@"spriteId", DataFormat = DataFormat.ZigZag)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int spriteId
         {
             get { return _spriteId; }
@@ -29,7 +29,7 @@ namespace ProtoMap
         /// </summary>
         private int _roleType;
         [ProtoMember(2, IsRequired = false, Name=@"roleType", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int roleType
         {
             get { return _roleType; }

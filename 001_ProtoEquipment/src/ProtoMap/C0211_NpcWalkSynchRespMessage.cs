@@ -17,7 +17,7 @@ namespace ProtoMap
         /// </summary>
         private int _npcId;
         [ProtoMember(1, IsRequired = false, Name=@"npcId", DataFormat = DataFormat.ZigZag)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int npcId
         {
             get { return _npcId; }
@@ -26,7 +26,7 @@ namespace ProtoMap
 
         private int _spriteType;
         [ProtoMember(2, IsRequired = false, Name=@"spriteType", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int spriteType
         {
             get { return _spriteType; }
@@ -61,7 +61,7 @@ namespace ProtoMap
         /// </summary>
         private int _moveTime;
         [ProtoMember(5, IsRequired = false, Name=@"moveTime", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int moveTime
         {
             get { return _moveTime; }
@@ -101,7 +101,7 @@ namespace ProtoMap
 
         private int _type;
         [ProtoMember(9, IsRequired = false, Name=@"type", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int type
         {
             get { return _type; }

@@ -51,7 +51,7 @@ namespace ProtoMap
         /// </summary>
         private int _dir;
         [ProtoMember(4, IsRequired = false, Name=@"dir", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int dir
         {
             get { return _dir; }
@@ -69,7 +69,7 @@ namespace ProtoMap
 
         private int _angle;
         [ProtoMember(6, IsRequired = false, Name=@"angle", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int angle
         {
             get { return _angle; }

@@ -17,7 +17,7 @@ namespace ProtoMap
         /// </summary>
         private int _roleId;
         [ProtoMember(1, IsRequired = false, Name=@"roleId", DataFormat = DataFormat.ZigZag)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int roleId
         {
             get { return _roleId; }
@@ -48,7 +48,7 @@ namespace ProtoMap
 
         private int _dir;
         [ProtoMember(4, IsRequired = false, Name=@"dir", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int dir
         {
             get { return _dir; }
@@ -74,7 +74,7 @@ namespace ProtoMap
         /// </summary>
         private int _roleType;
         [ProtoMember(6, IsRequired = false, Name=@"roleType", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         public int roleType
         {
             get { return _roleType; }

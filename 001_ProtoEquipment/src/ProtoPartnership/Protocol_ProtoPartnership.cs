@@ -108,7 +108,7 @@ namespace ProtoPartnership
         /// A null reward is left out of the encoding, and a missing tag 9 leaves it null, so check
         /// for null before reading it.
         /// </summary>
-        [ProtoMember(9, IsRequired = false, Name = @"reward", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue((string)null)]
+        [ProtoMember(9, IsRequired = false, Name = @"reward", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
         public ProtoGoodsCommon.TokenAndGoodsLiteItem reward
         {
             get { return _reward; }
@@ -289,7 +289,7 @@ namespace ProtoPartnership
             set { _type = value; }
         }
 
-        [ProtoMember(5, IsRequired = false, Name = @"taskNum", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue((string)null)]
+        [ProtoMember(5, IsRequired = false, Name = @"taskNum", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
         public PartnershipTaskNumItem taskNum
         {
             get { return _taskNum; }
@@ -434,7 +434,7 @@ namespace ProtoPartnership
             set { _tribeDetail = value; }
         }
 
-        [ProtoMember(4, IsRequired = false, Name = @"tribeActive", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue((string)null)]
+        [ProtoMember(4, IsRequired = false, Name = @"tribeActive", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
         public PartnerTribeActiveItem tribeActive
         {
             get { return _tribeActive; }
@@ -454,7 +454,7 @@ namespace ProtoPartnership
             get { return _tribePartner; }
         }
 
-        [ProtoMember(7, IsRequired = false, Name = @"tribePrestige", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue((string)null)]
+        [ProtoMember(7, IsRequired = false, Name = @"tribePrestige", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
         public PartnerTribePrestigeItem tribePrestige
         {
             get { return _tribePrestige; }
@@ -480,7 +480,7 @@ namespace ProtoPartnership
 
         public PartnerTribeActiveItem() { }
 
-        [ProtoMember(5, IsRequired = false, Name = @"tribeBoxReward", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue((string)null)]
+        [ProtoMember(5, IsRequired = false, Name = @"tribeBoxReward", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
         public ProtoGoodsCommon.TokenAndGoodsLiteItem tribeBoxReward
         {
             get { return _tribeBoxReward; }
@@ -558,7 +558,7 @@ namespace ProtoPartnership
             set { _iconID = value; }
         }
 
-        [ProtoMember(5, IsRequired = false, Name = @"shapeItem", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue((string)null)]
+        [ProtoMember(5, IsRequired = false, Name = @"shapeItem", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
         public ProtoCommon.ShapeItem shapeItem
         {
             get { return _shapeItem; }
@@ -579,7 +579,7 @@ namespace ProtoPartnership
             set { _obtainWay = value; }
         }
 
-        [ProtoMember(8, IsRequired = false, Name = @"pointNpc", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue((string)null)]
+        [ProtoMember(8, IsRequired = false, Name = @"pointNpc", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
         public ProtoCommon.PointItem pointNpc
         {
             get { return _pointNpc; }

@@ -61,12 +61,12 @@ namespace Albenor.Commons.Bundles
             string[] strArray = (string[]) info.GetValue("dependencies", typeof(string[]));
             if ((strArray != null) && (strArray.Length > 0))
             {
-                this.dependencies.AddRange((IEnumerable<string>) strArray);
+                this.dependencies.AddRange(strArray);
             }
             strArray = (string[]) info.GetValue("assets", typeof(string[]));
             if ((strArray != null) && (strArray.Length > 0))
             {
-                this.assets.AddRange((IEnumerable<string>) strArray);
+                this.assets.AddRange(strArray);
             }
         }
 

@@ -150,7 +150,7 @@ namespace Telvorio.Protocols.Outgoing
 				}
 			}
 			Debug.LogWarning("MGServerItem " + mServerName + " UserData " + pLeaf.CustomData.UserData + " flag " + pLeaf.Flag + " serverDesc " + mServerDesc );
-			mOpenFlag = (sbyte)SwicthOpenFlag(pLeaf.Flag);
+			mOpenFlag = SwicthOpenFlag(pLeaf.Flag);
 			mRouteFlag = string.Empty;
 			mMark = string.Empty;
 			mIp = string.Empty;
@@ -433,10 +433,10 @@ namespace Telvorio.Protocols.Outgoing
 					return (long)json [field];
 				}
 				Debug.Log("Read Json Num failed [" + field + "]");
-				return (int)0;
+				return 0;
 			} catch (Exception exp) {
 				Debug.LogError("Read Json Num failed [" + field + "] [" + json[field].GetType() +"]" + exp.ToString());
-				return (int)0;
+				return 0;
 			}
            
         }
