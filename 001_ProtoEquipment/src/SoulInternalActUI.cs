@@ -14,7 +14,7 @@ public class SoulInternalActUI : ASteinUIBase
     }
 
     GameObject m_InternalGrid;
-    GameObject m_cibdtuibGrid;
+    GameObject m_conditionGrid;
     GameObject m_Close;
     UILabel m_name;
     UILabel m_ActLaber;
@@ -38,7 +38,7 @@ public class SoulInternalActUI : ASteinUIBase
                 m_InternalGrid = widget.widgetGo;
                 break;
             case "cibdtuibGrid":
-                m_cibdtuibGrid = widget.widgetGo;
+                m_conditionGrid = widget.widgetGo;
                 break;
             case "Close":
                 m_Close = widget.widgetGo;
@@ -170,7 +170,7 @@ public class SoulInternalActUI : ASteinUIBase
             for (int j = 0; j < pmsg.condItems.Count; j++)
             {
                 // A child label named by its index must exist for each condition.
-                UILabel la = m_cibdtuibGrid.transform.Find(j.ToString()).GetComponent<UILabel>();
+                UILabel la = m_conditionGrid.transform.Find(j.ToString()).GetComponent<UILabel>();
                 la.gameObject.SetActive(true);
                 if (pmsg.condItems[j].meetCond)
                 {
@@ -191,7 +191,7 @@ public class SoulInternalActUI : ASteinUIBase
 
             for (int i = 0; i < 4; i++)
             {
-                UILabel la = m_cibdtuibGrid.transform.Find(i.ToString()).GetComponent<UILabel>();
+                UILabel la = m_conditionGrid.transform.Find(i.ToString()).GetComponent<UILabel>();
                 la.gameObject.SetActive(false);
             }
 
