@@ -158,11 +158,11 @@ public partial class AwardModule : ASteinModuleBase
                 // Expects the Retrieve panel to be open. The new token counts are copied into its
                 // ServerData before the entry and the rest of the view are refreshed.
                 C0984_RecoveryRespMessage retieveMsg = param as C0984_RecoveryRespMessage;
-               RetrieveUI  frieveUi = GetOpennedUi(XBModuleDefine.DefineAward.UI_Retrieve) as RetrieveUI;
-                frieveUi.ServerData.perfectRecoveryToken = retieveMsg.perfectRecoveryToken;
-                frieveUi.ServerData.recoveryToken = retieveMsg.recoveryToken;
-                frieveUi.FindRetrieveItemAndSetNot(retieveMsg);
-                frieveUi.UpdateOther();
+               RetrieveUI  retrieveUi = GetOpennedUi(XBModuleDefine.DefineAward.UI_Retrieve) as RetrieveUI;
+                retrieveUi.ServerData.perfectRecoveryToken = retieveMsg.perfectRecoveryToken;
+                retrieveUi.ServerData.recoveryToken = retieveMsg.recoveryToken;
+                retrieveUi.FindRetrieveItemAndSetNot(retieveMsg);
+                retrieveUi.UpdateOther();
 
 
                 break;
