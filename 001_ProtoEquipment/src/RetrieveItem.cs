@@ -61,7 +61,7 @@ public class RetrieveItem : ASUIItemBase
                 break;
             case "perfectButton":
                 Btn = widget.widgetGo;
-                UIEventListener.Get(widget.widgetGo).onClick = OnPetrieveBtn_Click;
+                UIEventListener.Get(widget.widgetGo).onClick = OnRetrieveBtn_Click;
                 break;
             case "Label":              
                 btnLabel = widget.GetComponent<UILabel>();                
@@ -69,7 +69,7 @@ public class RetrieveItem : ASUIItemBase
         }
     }
 
-    private void OnPetrieveBtn_Click(GameObject go)
+    private void OnRetrieveBtn_Click(GameObject go)
     {
         // Casts mType to the manager's enum, so the two enums must keep matching values.
         AwardDataManager.GetInstance().SendRetrieve(data.recoveryId, (AwardDataManager.EnumRetrieveType)mType);
