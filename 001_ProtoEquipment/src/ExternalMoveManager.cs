@@ -51,7 +51,7 @@ public class ExternalMoveManager : MonoBehaviour
     }
 
     /// <summary>While the character is in the air its height is not snapped to the ground.</summary>
-    public bool CanRacsttY
+    public bool BlocksRaycastY
     {
         get { return IsInSky; }
     }

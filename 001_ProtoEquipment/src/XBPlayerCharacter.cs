@@ -454,7 +454,7 @@ public partial class XBPlayerCharacter : XBActorCharacter
 
     public override bool CanRacastPosY()
     {
-        if (mExternalMoveManager.CanRacsttY)
+        if (mExternalMoveManager.BlocksRaycastY)
             return false;
 
         if (mCombatController.CastingSkill != null && mCombatController.CastingSkill is XBJumpSkill)
