@@ -78,11 +78,11 @@ public class BabyMainUI : ASteinUIBase
     private bool iszhan;                      //出战
     private GameObject m_Control;                           //控制
     private GameObject m_Baby;                              //哺乳期阶段
-    private UILabel m_BabyBarVlane;                         //哺乳期进度条值
+    private UILabel m_BabyBarValue;                         //哺乳期进度条值
     private GameObject m_Infancy;                           //婴儿期阶段
-    private UILabel m_InfancyBarVlane;                      //婴儿期进度条值
+    private UILabel m_InfancyBarValue;                      //婴儿期进度条值
     private GameObject m_Transfer1;                         //孩童期阶段
-    private UILabel m_TransferBarVlane;                     //孩童期进度值
+    private UILabel m_TransferBarValue;                     //孩童期进度值
     private GameObject m_Childhood;                         //转职期阶段
     private UISlider m_ChildProgressBar;                    //进度条
     private float m_ChildProgressOffsetValue;
@@ -164,7 +164,7 @@ public class BabyMainUI : ASteinUIBase
 
         // These defaults are the ids sent if the player confirms training, conception or career
         // without picking an option first.
-        OnInfanuml = 1;
+        mInfancyTrainId = 1;
         expendid = 1;
         transfeinum = 1;
     }
@@ -361,8 +361,8 @@ public class BabyMainUI : ASteinUIBase
     {
         mPregnentBar.value = 1;
         mPregnentBar.value = 0;
-        m_InfancyBarVlane.text = string.Empty;
-        m_TransferBarVlane.text = string.Empty;
+        m_InfancyBarValue.text = string.Empty;
+        m_TransferBarValue.text = string.Empty;
         // StopAllCoroutines ends every countdown on this component, including the feed, nanny and
         // training timers. Any timer still needed must be started again after this line.
         StopAllCoroutines();
@@ -375,9 +375,9 @@ public class BabyMainUI : ASteinUIBase
         m_Infancy.transform.localPosition = Vector3.Lerp(m_Baby.transform.localPosition, m_Childhood.transform.localPosition, 0.5f);
         m_Transfer1.transform.localPosition = Vector3.Lerp(m_Baby.transform.localPosition, m_Childhood.transform.localPosition, 0.75f);
         m_FeedName.text = BabyManager.GetInst().Infant.operateName;
-        // This runs after InfantTimer has started. When nanny time is left, InfanmtTUo restarts
+        // This runs after InfantTimer has started. When nanny time is left, OnInfantUseNanny restarts
         // only its own nanny countdown.
-        InfanmtTUo();
+        OnInfantUseNanny();
         // The feed countdown is restarted last, because the earlier StopAllCoroutines call would
         // otherwise end it.
         FeedingCountdown(BabyManager.GetInst().Infant.operateCD);
@@ -387,13 +387,13 @@ public class BabyMainUI : ASteinUIBase
     {
         while (time > 0)
         {
-            m_BabyBarVlane.text = string.Format(ManualLangCommon.GetString(95090), CommonTools.ConvertToHMS7(time));
+            m_BabyBarValue.text = string.Format(ManualLangCommon.GetString(95090), CommonTools.ConvertToHMS7(time));
             yield return new WaitForSeconds(1f);
             time--;
         }
     }
 
-    private void InfanmtTUo()
+    private void OnInfantUseNanny()
     {
         BaByExpend();
         if(BabyManager.GetInst().Infant.nannyTimeLeft > 0)
@@ -417,9 +417,9 @@ public class BabyMainUI : ASteinUIBase
 
     private void Toddler()
     {
-        m_BabyBarVlane.text = string.Empty;
-        m_TransferBarVlane.text = string.Empty;
-        m_InfancyBarVlane.text = string.Format(string.Format(ManualLangCommon.GetString(95091), BabyManager.GetInst().Toddler.leftTimes));
+        m_BabyBarValue.text = string.Empty;
+        m_TransferBarValue.text = string.Empty;
+        m_InfancyBarValue.text = string.Format(string.Format(ManualLangCommon.GetString(95091), BabyManager.GetInst().Toddler.leftTimes));
         // The toddler stage starts at 0.25. With offset 0.05, totalTimes 10 and leftTimes 4, the
         // value is 0.25 + 0.05 + 0.4 × 6 / 10 = 0.54.
         m_ChildProgressBar.value = 0.25f + m_ChildProgressOffsetValue + (0.5f - m_ChildProgressOffsetValue * 2) * (BabyManager.GetInst().Toddler.totalTimes - BabyManager.GetInst().Toddler.leftTimes) / BabyManager.GetInst().Toddler.totalTimes;
@@ -449,9 +449,9 @@ public class BabyMainUI : ASteinUIBase
 
     private void Career()
     {
-        m_BabyBarVlane.text = string.Empty;
-        m_InfancyBarVlane.text = string.Empty;
-        m_TransferBarVlane.text = string.Format(ManualLangCommon.GetString(95092));
+        m_BabyBarValue.text = string.Empty;
+        m_InfancyBarValue.text = string.Empty;
+        m_TransferBarValue.text = string.Format(ManualLangCommon.GetString(95092));
         m_ChildProgressBar.value = 0.5f;
         m_Infancy.transform.localPosition = Vector3.Lerp(m_Baby.transform.localPosition, m_Childhood.transform.localPosition, 0.25f);
         m_Transfer1.transform.localPosition = Vector3.Lerp(m_Baby.transform.localPosition, m_Childhood.transform.localPosition, 0.5f);
@@ -719,7 +719,7 @@ public class BabyMainUI : ASteinUIBase
         // Every handler added here is removed in OnCloseComplete. Keep additions and removals
         // paired, otherwise reopening the screen stacks duplicate handlers on BabyManager's
         // events.
-        BabyManager.GetInst().InfantUseNanny += InfanmtTUo;                             //奶期
+        BabyManager.GetInst().InfantUseNanny += OnInfantUseNanny;                             //奶期
         BabyManager.GetInst().InfantUseNanny += Infant;
         BabyManager.GetInst().ChildShapeActive += Childhoodwaixing;
         BabyManager.GetInst().ChildShapeChange += Childhoodwaixing;
@@ -1076,21 +1076,21 @@ public class BabyMainUI : ASteinUIBase
                 m_Baby.GetComponent<UIToggle>().startsActive = false;
                 break;
             case "BabyBarVlane":
-                m_BabyBarVlane = widget.widgetGo.GetComponent<UILabel>();
+                m_BabyBarValue = widget.widgetGo.GetComponent<UILabel>();
                 break;
             case "Infancy":
                 m_Infancy = widget.widgetGo;
                 m_Infancy.GetComponent<UIToggle>().startsActive = false;
                 break;
             case "InfancyBarVlane":
-                m_InfancyBarVlane = widget.widgetGo.GetComponent<UILabel>();
+                m_InfancyBarValue = widget.widgetGo.GetComponent<UILabel>();
                 break;
             case "Transfer1":
                 m_Transfer1 = widget.widgetGo;
                 m_Transfer1.GetComponent<UIToggle>().startsActive = false;
                 break;
             case "TransferBarVlane":
-                m_TransferBarVlane = widget.widgetGo.GetComponent<UILabel>();
+                m_TransferBarValue = widget.widgetGo.GetComponent<UILabel>();
                 break;
             case "Childhood":
                 m_Childhood = widget.widgetGo;
@@ -1617,13 +1617,13 @@ public class BabyMainUI : ASteinUIBase
         }
     }
 
-    private int OnInfanuml;
+    private int mInfancyTrainId;
     /// <summary>
     ///　训练选项点击
     /// </summary>
     public void OnInfancyClick(int go)
     {
-        OnInfanuml = go;
+        mInfancyTrainId = go;
         // The hint text is set only when the label's text is null, so an empty or existing
         // countdown text is left alone.
         if (m_TiredTime.text == null)
@@ -1641,7 +1641,7 @@ public class BabyMainUI : ASteinUIBase
         ProtoChild.C1910_ChildToddlerTrainReqMessage message = new ProtoChild.C1910_ChildToddlerTrainReqMessage();
         Notification nt = GameServerHelper.GetInstance().GetMessage(1910);
         message.id = BabyManager.GetInst().Id;
-        message.trainId = OnInfanuml;
+        message.trainId = mInfancyTrainId;
         nt.SetData(message);
         GameServerHelper.GetInstance().SendMessage(nt);
     }
@@ -2061,7 +2061,7 @@ public class BabyMainUI : ASteinUIBase
         mBabysGrid.container.Clear();
         m_beidong.container.Clear();
         roleBagContainer.container.OnItemEvent -= HandleOnBagGridItemEvent;
-        BabyManager.GetInst().InfantUseNanny -= InfanmtTUo;                             //奶期
+        BabyManager.GetInst().InfantUseNanny -= OnInfantUseNanny;                             //奶期
         BabyManager.GetInst().InfantUseNanny -= Infant;
         BabyManager.GetInst().ToddlerTrain -= Toddler;                                  //婴儿
         BabyManager.GetInst().AddToddlerTrain -= Toddler;
