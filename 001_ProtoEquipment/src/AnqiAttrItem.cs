@@ -11,7 +11,7 @@ public class AnQiAttrItem : ASUIItemBase
 
     private UILabel m_Name;
 
-    private UILabel m_Abbie;
+    private UILabel m_AttributeLabel;
 
     AttriTypeValueItem item;
     
@@ -24,7 +24,7 @@ public class AnQiAttrItem : ASUIItemBase
             case "name":
                 m_Name = widget.widgetGo.GetComponent<UILabel>(); break;
             case "attribute":
-                m_Abbie = widget.widgetGo.GetComponent<UILabel>(); break;
+                m_AttributeLabel = widget.widgetGo.GetComponent<UILabel>(); break;
         }
     }
 
@@ -36,7 +36,7 @@ public class AnQiAttrItem : ASUIItemBase
     {
          item = content as AttriTypeValueItem;
         m_Name.text = PropertyDefine.GetAttName(item.attriType);
-        m_Abbie.text = item.attriValue.ToString();
+        m_AttributeLabel.text = item.attriValue.ToString();
     
     }
 }
