@@ -29,8 +29,8 @@ public class QuestHastenParturition : ASteinUIBase
     private bool setgg = true;
     private GameObject m_Flowerbud;
     private GameObject m_Flower;
-    private TweenAlpha m_FlowerbudAloaha;
-    public bool isParss;
+    private TweenAlpha m_FlowerbudAlpha;
+    public bool isPressed;
     private float m_time = 0;
     private ParticleEffectProxy mRoleEffec4;
     private ParticleEffectProxy mRoleEffec3;
@@ -91,24 +91,24 @@ public class QuestHastenParturition : ASteinUIBase
         m_Branch.SetActive(false);
         m_Flowerbud = go.transform.Find("Flowerbud").gameObject;
         m_Flowerbud.SetActive(false);
-        m_FlowerbudAloaha = m_Flowerbud.GetComponent<TweenAlpha>();
+        m_FlowerbudAlpha = m_Flowerbud.GetComponent<TweenAlpha>();
         m_Flower = go.transform.Find("Flower").gameObject;
         m_Flower.SetActive(false);
         // The handler is added with +=, so each OnStart adds one more subscription.
-        UIEventListener.Get(mSelections).onPress += OnOpenBrent;
+        UIEventListener.Get(mSelections).onPress += OnSelectionsPress;
         ReqRequestDat(mRoleEffec3,m_zhi);
         StartCoroutine(Timer(mini.mDetail.countdown));
     }
-  public  void OnOpenBrent(GameObject go, bool ispress)
+  public  void OnSelectionsPress(GameObject go, bool ispress)
     {
         // Hold time advances only while pressed. Releasing pauses it and never resets it.
-        isParss = ispress;
+        isPressed = ispress;
         m_Indicate.SetActive(false);   
     }
 
     void Update()
     {
-        if (isParss)
+        if (isPressed)
         {
             m_time += Time.deltaTime;
         }
@@ -126,9 +126,9 @@ public class QuestHastenParturition : ASteinUIBase
         if ((int)m_time == 6)
         {
             // The bud fades from opaque to clear while the flower is shown over it.
-            m_FlowerbudAloaha.from = 1f;
-            m_FlowerbudAloaha.to = 0f;
-            m_FlowerbudAloaha.enabled = true;
+            m_FlowerbudAlpha.from = 1f;
+            m_FlowerbudAlpha.to = 0f;
+            m_FlowerbudAlpha.enabled = true;
             mRoleEffec4 = null;
             m_Flower.SetActive(true);            
 
