@@ -12,7 +12,7 @@ public class FristRechargeUI : ASteinUIBase
     ContainerWidget mContain;
     GameObject mFlag;
     GameObject mExchargeBtn;
-    UILabel mExchreLabel;
+    UILabel mExchargeLabel;
 
     ParticleEffectProxy txEffect;
 
@@ -39,7 +39,7 @@ public class FristRechargeUI : ASteinUIBase
 
             case "RECHARGE_BTN":
                 mExchargeBtn = widget.widgetGo;
-                mExchreLabel = mExchargeBtn.transform.Find("Label").GetComponent<UILabel>();
+                mExchargeLabel = mExchargeBtn.transform.Find("Label").GetComponent<UILabel>();
                 break;
 
             case "Desc":
@@ -73,16 +73,16 @@ public class FristRechargeUI : ASteinUIBase
         switch (mMsg2826.awardState)
         {
             case 0:                
-                mExchreLabel.text = ManualLangCommon.GetString(451);
+                mExchargeLabel.text = ManualLangCommon.GetString(451);
                 break;
             case 1:
-                mExchreLabel.text = ManualLangCommon.GetString(99148);
+                mExchargeLabel.text = ManualLangCommon.GetString(99148);
                 break;
             case 2:
-                mExchreLabel.text = ManualLangCommon.GetString(99155);
+                mExchargeLabel.text = ManualLangCommon.GetString(99155);
                 break;
             case 3:
-                mExchreLabel.text = ManualLangCommon.GetString(99154);
+                mExchargeLabel.text = ManualLangCommon.GetString(99154);
                 break;
         }
 
@@ -201,11 +201,11 @@ public class FristRechargeUI : ASteinUIBase
         mMsg2826.awardState = 2;
         if(mMsg2826.selectedDay == 2)
         {
-            mExchreLabel.text = ManualLangCommon.GetString(99155);
+            mExchargeLabel.text = ManualLangCommon.GetString(99155);
         }
         else
         {
-            mExchreLabel.text = ManualLangCommon.GetString(99154);
+            mExchargeLabel.text = ManualLangCommon.GetString(99154);
         }
 
         // Here only selectedDay 0 turns the flag on. For 1 and 2, ShowGoodsItem has already shown
