@@ -327,7 +327,7 @@ public class PlayerGuideManager : ASteinDataForm
     /// </summary>
     public bool SetGuideConditionReached(GuideType type, string condition, bool occured = true)
     {
-        int occtiveGuideID = -1;
+        int occurredGuideId = -1;
 
         List<List<PlayerGuideData>> allGuideList = new List<List<PlayerGuideData>>(_playerGuideDataDic.Values);
         foreach (List<PlayerGuideData> subList in allGuideList)
@@ -341,7 +341,7 @@ public class PlayerGuideManager : ASteinDataForm
                     if (subList[i].conditionID == condition)
                     {
                         subList[i].CanPlay = true;
-                        occtiveGuideID = subList[i].id;
+                        occurredGuideId = subList[i].id;
                     }
                 }
                 else
@@ -351,25 +351,25 @@ public class PlayerGuideManager : ASteinDataForm
             }
             // The first tutorial that matches wins, in dictionary order. Every matching step in
             // its run is armed.
-            if (occtiveGuideID != -1)
+            if (occurredGuideId != -1)
                 break;
         }
 
-        if (occured && occtiveGuideID != -1)
+        if (occured && occurredGuideId != -1)
         {
             // A different tutorial still in progress is dropped entirely and its overlay (UI 43)
             // closed before the new one starts.
-            if (curGuideIndex != occtiveGuideID)
+            if (curGuideIndex != occurredGuideId)
             {
                 RemovePlayerGuideByIndex(curGuideIndex);
                 SteinModuleManager.GetInstance().CloseUI(43, 0, null);
             }
-            PlayGuideOccured(occtiveGuideID);
+            PlayGuideOccured(occurredGuideId);
             // Reported as played as soon as it triggers, not when the player completes it.
-            SendPlayedGuideID(occtiveGuideID);
+            SendPlayedGuideID(occurredGuideId);
         }
 
-        return occtiveGuideID > -1;
+        return occurredGuideId > -1;
     }
 
 
