@@ -762,23 +762,23 @@ public sealed class GameMainEquipManager
 
             GameRolePlayer player = RoleCharacter.GetInstance().RolePlayer;
 
-            ItemCell moseiatedCell = null;
+            ItemCell mosaicCell = null;
             switch (containerType)
             {
                 case GoodsContainerType.Outfit:
-                    moseiatedCell = player.equipmentmanager.GetCellByInstanceId(notify.goodsInstanceId);
+                    mosaicCell = player.equipmentmanager.GetCellByInstanceId(notify.goodsInstanceId);
                     break;
                 case GoodsContainerType.RoleBag:
-                    moseiatedCell = player.itemManager.GetItemCellById(notify.goodsInstanceId);
+                    mosaicCell = player.itemManager.GetItemCellById(notify.goodsInstanceId);
                     break;
                 case GoodsContainerType.GoldBody:
-                    moseiatedCell = player.goldBodyManager.GetCellByInstanceId(notify.goodsInstanceId);
+                    mosaicCell = player.goldBodyManager.GetCellByInstanceId(notify.goodsInstanceId);
                     break;
             }
 
-            if (moseiatedCell != null)
+            if (mosaicCell != null)
             {
-                EquipmentData equipData = (moseiatedCell.data as EquipmentData);
+                EquipmentData equipData = (mosaicCell.data as EquipmentData);
                 equipData.score = notify.newBattleSocre;
             }
         }
