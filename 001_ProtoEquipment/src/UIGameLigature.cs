@@ -257,7 +257,7 @@ public class QuestGameLigature : ASteinUIBase
     /// only selects the start node. A later click must follow an untraced link from the current
     /// node. If the link exists but was already traced, message 99116 is shown.
     /// </summary>
-    public bool RturnV3(int id)
+    public bool TrySelectNode(int id)
     {
         if (mCurSelectNodeId == -1)
         {
@@ -524,7 +524,7 @@ public class GameLigatureItem : ASUIItemBase
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,XBModuleDefine.DefineQuestSmallGames.UI_QuestOneLine))
         {
             var main = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_QuestOneLine) as QuestGameLigature;
-            if (main.RturnV3(mNodeInfo.id))
+            if (main.TrySelectNode(mNodeInfo.id))
             {
                 m_non.gameObject.SetActive(true);
                 SetEffer("26008");
