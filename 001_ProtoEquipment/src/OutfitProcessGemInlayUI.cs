@@ -400,7 +400,7 @@ private GameObject mGemInlayRoot;
         else
         {
             mGemInlayRoot.SetActive(true);
-            // Overwrites anything GetCurrentOutfit set.
+            // Overwrites anything SetCurrentOutfit set.
             currentOutfit = t_ProcessData.itemData;
             currentOutfitSource = t_ProcessData.containerType;
             Inlay_Equipment_Icon.IconID = outfitData.imageId;
@@ -943,7 +943,7 @@ private GameObject mGemInlayRoot;
     /// <summary>
     /// Sets the item and its container. RefreshInlayOutfit later overwrites both from its data.
     /// </summary>
-    public void GetCurrentOutfit(GoodsContainerType t_currentOutfitSource, ItemCell t_currentOutfit)
+    public void SetCurrentOutfit(GoodsContainerType t_currentOutfitSource, ItemCell t_currentOutfit)
     {
         currentOutfitSource = t_currentOutfitSource;
         currentOutfit = t_currentOutfit;

@@ -623,7 +623,7 @@ public class OutfitProcessStrengthUI : ASteinUIBase
     /// <summary>
     /// Only stores the item and does not redraw or send a request.
     /// </summary>
-    public void GetCurrentOutfit(GoodsContainerType t_currentOutfitSource,ItemCell t_currentOutfit)
+    public void SetCurrentOutfit(GoodsContainerType t_currentOutfitSource,ItemCell t_currentOutfit)
     {
         currentOutfitSource = t_currentOutfitSource;
         currentOutfit = t_currentOutfit;
