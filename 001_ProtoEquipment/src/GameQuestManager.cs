@@ -2171,16 +2171,16 @@ public class GameQuestManager
         // QuestConstants.doubleSpend with param 0.
         if (questType == (int)QuestType.TeamGhostQuest )
         {
-            IsDoubleSendDeliverQuest(questID, QuestConstants.doubleSpend, 0);//组队除魔，只走拒绝双倍的协议
+            SendDeliverQuestRequest(questID, QuestConstants.doubleSpend, 0);//组队除魔，只走拒绝双倍的协议
         }
 
         else
         {
-            IsDoubleSendDeliverQuest(questID, doubleReward, optionTimes);
+            SendDeliverQuestRequest(questID, doubleReward, optionTimes);
         }
     }
 
-    public void IsDoubleSendDeliverQuest(int questID, bool doubleReward = false, int optionTimes = 0)
+    public void SendDeliverQuestRequest(int questID, bool doubleReward = false, int optionTimes = 0)
     {
         C0433_DeliverRoleQuestReqMessage req = new C0433_DeliverRoleQuestReqMessage();
         req.questId = questID;

@@ -372,7 +372,7 @@ public class QuestItem : ASUIItemBase
             }
             else if (mQuestItem.questBaseItem.type == (int)ProtoQuest.QuestType.T_QTE_INSTANCE)
             {
-                RoleCharacter.GetInstance().RolePlayer.questManager.IsDoubleSendDeliverQuest(mQuestItem.questId, false, 0);
+                RoleCharacter.GetInstance().RolePlayer.questManager.SendDeliverQuestRequest(mQuestItem.questId, false, 0);
             }
             else
             {

@@ -1198,7 +1198,7 @@ public class SumQuestUI : ASteinUIBase {
 		// Quests of a non-zero type with no submit NPC are handed in from this panel and the panel
 		// stays open. Otherwise ProcessQuest runs and the panel closes.
 		if (quest.questBaseItem.type != 0 && string.IsNullOrEmpty(quest.questBaseItem.submitItem.npcId)){
-			RoleCharacter.GetInstance().RolePlayer.questManager.IsDoubleSendDeliverQuest(curQuestId, false);
+			RoleCharacter.GetInstance().RolePlayer.questManager.SendDeliverQuestRequest(curQuestId, false);
 		}
         else
         {
