@@ -137,7 +137,7 @@ public class WorshipBossTempleUI : ASteinUIBase
             boss.m_cheat.gameObject.transform.Find("Sprite").gameObject.SetActive(false);
             boss.m_beat.SetActive(false);
         }
-        IsOver();
+        RefreshKillCount();
         // The first positive countdown picks the starting stage, in the order open, fight, close.
         // If all three are zero, no timer starts and the labels stay as set above.
         if (pmsgBoss.countDownOpen > 0)
@@ -163,7 +163,7 @@ public class WorshipBossTempleUI : ASteinUIBase
     /// 击杀结果
     /// </summary>
 
-    public void IsOver()
+    public void RefreshKillCount()
     {
         // Counts bosses with state 2 as killed. Items call this again whenever a boss changes
         // state.

@@ -101,7 +101,7 @@ public class WorshipTempleItem : ASUIItemBase
                     break;
 
                 case 1:
-                    // The state is updated as well as the marker, so IsOver counts this boss as
+                    // The state is updated as well as the marker, so RefreshKillCount counts this boss as
                     // killed.
                     item.state = 2;	
                     m_cheat.SetActive(true);
@@ -112,7 +112,7 @@ public class WorshipTempleItem : ASUIItemBase
         // Runs whether or not this cell matched, so the kill count is recomputed on every update.
         // It needs the temple panel to be open.
         WorshipBossTempleUI worshipBossTempleUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_WorshipBoss) as WorshipBossTempleUI;
-        worshipBossTempleUI.IsOver();
+        worshipBossTempleUI.RefreshKillCount();
     }
 
     public override void OnAdd()
