@@ -83,7 +83,7 @@ public class ChatSystemFaceUI : ASteinUIBase
 		mGoods1PanelObj.SetActive(false);
 		mFaceContainer.container.Clear();
 		mFaceContainer.SetPrefab(mFaceItem);
-		mFaceContainer.SetContents(SetIconNameList().ToArray(), -1);
+		mFaceContainer.SetContents(BuildIconNameList().ToArray(), -1);
 		mFaceContainer.container.Reposition();
 		mFacePanel.ResetPosition();
 	}
@@ -274,7 +274,7 @@ public class ChatSystemFaceUI : ASteinUIBase
 			mGoodsPanelObj.SetActive(false);
 			mGoods1PanelObj.SetActive(false);
 			mFaceContainer.container.Clear();
-			mFaceContainer.SetContents(SetIconNameList().ToArray(), -1);
+			mFaceContainer.SetContents(BuildIconNameList().ToArray(), -1);
 			mFaceContainer.container.Reposition();
 			mFacePanel.ResetPosition();
 		}
@@ -548,7 +548,7 @@ public class ChatSystemFaceUI : ASteinUIBase
 	/// "206011" and i 34 gives "206341", 32 names in all. Returns the shared field, which is
 	/// cleared on each call.
 	/// </summary>
-	private List<string> SetIconNameList()
+	private List<string> BuildIconNameList()
 	{
 		IconNameList.Clear();
 		for (int i = 1; i <= FaceNum; i++)
