@@ -125,7 +125,7 @@ public class RoleHeadMainMenuUI : ASteinUIBase
     public override void OnOpenComplete()
     {
         base.OnOpenComplete();
-        itemContainer.SetContents(SetItemIconAndPos().ToArray());
+        itemContainer.SetContents(BuildMenuItemInfos().ToArray());
     }
 
     private RoleHeadMenu_Item GetGuideObj(string key)
@@ -143,7 +143,7 @@ public class RoleHeadMainMenuUI : ASteinUIBase
         return null;
     }
 
-    private List<MenuItemInfo> SetItemIconAndPos()
+    private List<MenuItemInfo> BuildMenuItemInfos()
     {
         List<MenuItemInfo> list = new List<MenuItemInfo>();
         foreach (KeyValuePair<string, Vector3> item in menuitemDic)
@@ -213,7 +213,7 @@ public class RoleHeadMainMenuUI : ASteinUIBase
 
     public override void OnStart(object param = null)
     {
-        // Lock flags are read only when SetItemIconAndPos builds the contents. Changes made after
+        // Lock flags are read only when BuildMenuItemInfos builds the contents. Changes made after
         // that appear on the next build. Setting and bag are never changed here and stay false.
         if (FunctionDataManager.GetInstance().GetFunState(1) == EnumFunctionState.Lock)
         {
