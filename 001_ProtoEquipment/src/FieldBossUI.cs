@@ -232,17 +232,17 @@ public class FieldBossUI : ASteinUIBase
 	protected override void ManualAssembleUI()
 	{
 		base.ManualAssembleUI();
-		FieldBossInfoItem gameObject = base.Module.LoadGameObject("FieldBossItem").EnsureComponent<FieldBossInfoItem>();
-		gameObject.SetModule(24);
-		this.mBossContain.SetPrefab(gameObject);
+		FieldBossInfoItem bossItem = base.Module.LoadGameObject("FieldBossItem").EnsureComponent<FieldBossInfoItem>();
+		bossItem.SetModule(24);
+		this.mBossContain.SetPrefab(bossItem);
 		// One goods prefab is the template for both reward grids.
-		SimpleGoodsItem gameObject2 = base.Module.LoadGameObject("GOODS_ITEM").EnsureComponent<SimpleGoodsItem>();
-		this.mRewardContain.SetPrefab(gameObject2);
-		this.mRewardContain2.SetPrefab(gameObject2);
-		FieldBossHistoryItem gameObject3 = base.Module.LoadGameObject("FieldBossHistoryItem").EnsureComponent<FieldBossHistoryItem>();
-		this.mHistoryContain.SetPrefab(gameObject3);
-		BranchItem gameObject4 = base.Module.LoadGameObject("BranchItem").EnsureComponent<BranchItem>();
-		this.mBranchContainer.SetPrefab(gameObject4);
+		SimpleGoodsItem goodsItem = base.Module.LoadGameObject("GOODS_ITEM").EnsureComponent<SimpleGoodsItem>();
+		this.mRewardContain.SetPrefab(goodsItem);
+		this.mRewardContain2.SetPrefab(goodsItem);
+		FieldBossHistoryItem historyItem = base.Module.LoadGameObject("FieldBossHistoryItem").EnsureComponent<FieldBossHistoryItem>();
+		this.mHistoryContain.SetPrefab(historyItem);
+		BranchItem branchItem = base.Module.LoadGameObject("BranchItem").EnsureComponent<BranchItem>();
+		this.mBranchContainer.SetPrefab(branchItem);
 	}
 
 	/// <summary>
