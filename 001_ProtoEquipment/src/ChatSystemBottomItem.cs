@@ -79,21 +79,21 @@ public class ChatSystemBottomItem : ASUIItemBase
       // NGUIText must be primed from this label before the measurement on the next line. Otherwise
       // the width would be computed with another label's settings.
       this.mSenderName.UpdateNGUIText();
-      int num1 = (int) NGUIText.CalculatePrintedSize(ChatMessageManager.GetInstance().GetNameText(msg)).x + 5;
+      int nameWidth = (int) NGUIText.CalculatePrintedSize(ChatMessageManager.GetInstance().GetNameText(msg)).x + 5;
       this.mAudio.width = 200;
-      this.mAudio.transform.localPosition = new Vector3(150f + (float) num1, this.mAudio.transform.localPosition.y, this.mAudio.transform.localPosition.z);
-      int num2 = (int) msg.voiceLength;
+      this.mAudio.transform.localPosition = new Vector3(150f + (float) nameWidth, this.mAudio.transform.localPosition.y, this.mAudio.transform.localPosition.z);
+      int voiceSeconds = (int) msg.voiceLength;
       // The bubble width stays 120 up to 2 seconds, then 100*n/10 adds 10 per second, capped at
       // 320. For example, 7 s gives 190, and 20 s or more gives 320.
-      int num4 = num2 > 2 ? 120 + 100 * num2 / 10 : 120;
-      if (num4 > 320)
-        num4 = 320;
+      int bubbleWidth = voiceSeconds > 2 ? 120 + 100 * voiceSeconds / 10 : 120;
+      if (bubbleWidth > 320)
+        bubbleWidth = 320;
       // The shift is half the change from the 200 set above, so the bubble grows or shrinks around
       // its centre. For example, 190 moves it by -5 using integer division.
-      this.mAudio.transform.localPosition = new Vector3(this.mAudio.transform.localPosition.x + (float) ((num4 - this.mAudio.width) / 2), this.mAudio.transform.localPosition.y, this.mAudio.transform.localPosition.z);
-      this.mAudio.width = num4;
-      this.mAudioTime.width = num4;
-      this.mAudioTime.text = num2 + ManualLangCommon.GetString(350013, false);
+      this.mAudio.transform.localPosition = new Vector3(this.mAudio.transform.localPosition.x + (float) ((bubbleWidth - this.mAudio.width) / 2), this.mAudio.transform.localPosition.y, this.mAudio.transform.localPosition.z);
+      this.mAudio.width = bubbleWidth;
+      this.mAudioTime.width = bubbleWidth;
+      this.mAudioTime.text = voiceSeconds + ManualLangCommon.GetString(350013, false);
     }
     else
     {
