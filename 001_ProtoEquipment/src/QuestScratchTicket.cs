@@ -46,24 +46,24 @@ public class QuestScratchTicket : ASteinUIBase
     {
         int height = MyTex.height;
         int width = MyTex.width;
-        int x2 = radius * radius;
+        int radiusSq = radius * radius;
         for (int j = -Radius; j < Radius; j++)
         {
-            int num2 = y + j;
-            if (num2 >= 0 && num2 < height)
+            int py = y + j;
+            if (py >= 0 && py < height)
             {
                 for (int i = -Radius; i < Radius; i++)
                 {
-                    int num3 = x + i;
-                    if (num3 >= 0 && num3 < width)
+                    int px = x + i;
+                    if (px >= 0 && px < width)
                     {
-                        if (new Vector2((float)(num3 - x), (float)(num2 - y)).sqrMagnitude <= (float)x2)
+                        if (new Vector2((float)(px - x), (float)(py - y)).sqrMagnitude <= (float)radiusSq)
                         {
-                            if (mArrays[num3][num2] != 1)
+                            if (mArrays[px][py] != 1)
                             {
                                 mCleanArrayNum++;
-                                mArrays[num3][num2] = 1;
-                                MyTex.SetPixel(num3, num2, Col);
+                                mArrays[px][py] = 1;
+                                MyTex.SetPixel(px, py, Col);
                             }
                         }
                     }
