@@ -57,13 +57,13 @@ namespace Albenor.Commons.Bundles
         {
             if (this.variants != null)
             {
-                int num = this.variants.FindIndex(x => desc1.Extension.Equals(x));
-                int num2 = this.variants.FindIndex(x => desc2.Extension.Equals(x));
-                if (num > num2)
+                int rank1 = this.variants.FindIndex(x => desc1.Extension.Equals(x));
+                int rank2 = this.variants.FindIndex(x => desc2.Extension.Equals(x));
+                if (rank1 > rank2)
                 {
                     return desc1;
                 }
-                if (num2 > num)
+                if (rank2 > rank1)
                 {
                     return desc2;
                 }
