@@ -696,28 +696,28 @@ public class GetNewModelUI : ASteinUIBase
 		mSoulPanel.SetActive(value: true);
 		// Children are looked up by name and must exist. Variation and VariationTitle2 show on a
 		// variation, and VariationTitle1 shows otherwise.
-		UISprite component = mSoulPanel.transform.Find("Variation").GetComponent<UISprite>();
-		component.gameObject.SetActive(mSoulShow.mIsVariation);
-		component = mSoulPanel.transform.Find("VariationTitle1").GetComponent<UISprite>();
-		component.gameObject.SetActive(!mSoulShow.mIsVariation);
-		component = mSoulPanel.transform.Find("VariationTitle2").GetComponent<UISprite>();
-		component.gameObject.SetActive(mSoulShow.mIsVariation);
-		GameObject gameObject = mSoulPanel.transform.Find("Grow").gameObject;
-		UILabel component2 = gameObject.transform.Find("a").GetComponent<UILabel>();
-		UILabel component3 = gameObject.transform.Find("b").GetComponent<UILabel>();
-		component2.text = mSoulShow.mGrowA.ToString();
-		component3.text = mSoulShow.mGrowB.ToString();
-		GameObject gameObject2 = mSoulPanel.transform.Find("AttriAdd").gameObject;
-		component2 = gameObject2.transform.Find("a").GetComponent<UILabel>();
-		component3 = gameObject2.transform.Find("b").GetComponent<UILabel>();
+		UISprite variationSprite = mSoulPanel.transform.Find("Variation").GetComponent<UISprite>();
+		variationSprite.gameObject.SetActive(mSoulShow.mIsVariation);
+		variationSprite = mSoulPanel.transform.Find("VariationTitle1").GetComponent<UISprite>();
+		variationSprite.gameObject.SetActive(!mSoulShow.mIsVariation);
+		variationSprite = mSoulPanel.transform.Find("VariationTitle2").GetComponent<UISprite>();
+		variationSprite.gameObject.SetActive(mSoulShow.mIsVariation);
+		GameObject grow = mSoulPanel.transform.Find("Grow").gameObject;
+		UILabel labelA = grow.transform.Find("a").GetComponent<UILabel>();
+		UILabel labelB = grow.transform.Find("b").GetComponent<UILabel>();
+		labelA.text = mSoulShow.mGrowA.ToString();
+		labelB.text = mSoulShow.mGrowB.ToString();
+		GameObject attriAdd = mSoulPanel.transform.Find("AttriAdd").gameObject;
+		labelA = attriAdd.transform.Find("a").GetComponent<UILabel>();
+		labelB = attriAdd.transform.Find("b").GetComponent<UILabel>();
 		// Rates are shown as whole numbers with a percent sign, so 15 reads "15%".
-		component2.text = mSoulShow.mRateA + "%";
-		component3.text = mSoulShow.mRateB + "%";
-		GameObject gameObject3 = mSoulPanel.transform.Find("AttriAdd2").gameObject;
-		component2 = gameObject3.transform.Find("a").GetComponent<UILabel>();
-		component3 = gameObject3.transform.Find("b").GetComponent<UILabel>();
-		component2.text = mSoulShow.mRate2A + "%";
-		component3.text = mSoulShow.mRate2B + "%";
+		labelA.text = mSoulShow.mRateA + "%";
+		labelB.text = mSoulShow.mRateB + "%";
+		GameObject attriAdd2 = mSoulPanel.transform.Find("AttriAdd2").gameObject;
+		labelA = attriAdd2.transform.Find("a").GetComponent<UILabel>();
+		labelB = attriAdd2.transform.Find("b").GetComponent<UILabel>();
+		labelA.text = mSoulShow.mRate2A + "%";
+		labelB.text = mSoulShow.mRate2B + "%";
 	}
 
 	private enum show_type
