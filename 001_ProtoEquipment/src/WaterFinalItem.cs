@@ -158,22 +158,22 @@ public class WaterFinalItem : ASUIItemBase
 			return;
 		}
 		obj.SetActive(true);
-		UISprite component = obj.transform.Find("Icon").GetComponent<UISprite>();
-		UILabel component2 = obj.transform.Find("Name").GetComponent<UILabel>();
-		GameObject gameObject = obj.transform.Find("Sprite").gameObject;
-		gameObject.SetActive(false);
-		component2.text = item.serverName;
+		UISprite iconSprite = obj.transform.Find("Icon").GetComponent<UISprite>();
+		UILabel nameLabel = obj.transform.Find("Name").GetComponent<UILabel>();
+		GameObject spriteGo = obj.transform.Find("Sprite").gameObject;
+		spriteGo.SetActive(false);
+		nameLabel.text = item.serverName;
 		// Rows below the top three show the name without an icon.
 		if (this.team.index > 3)
 		{
-			component.gameObject.SetActive(false);
+			iconSprite.gameObject.SetActive(false);
 			return;
 		}
 		// The medal comes from the item's index, and MakePixelPerfect resizes the sprite to fit
 		// each medal.
-		component.gameObject.SetActive(true);
-		component.spriteName = WaterFinalItem.GetIcon(item.index);
-		component.MakePixelPerfect();
+		iconSprite.gameObject.SetActive(true);
+		iconSprite.spriteName = WaterFinalItem.GetIcon(item.index);
+		iconSprite.MakePixelPerfect();
 	}
 
 	public static string GetIconByRank(int rank)
