@@ -52,13 +52,13 @@ public class OperatingShopItem : ASUIItemBase
 		List<ItemCell> itemCell = CommonTools.GetItemCell(marketExchangeItem.obtain, true);
 		this.mCell = itemCell[0];
 		this.mName.text = this.mCell.data.name;
-		UIIcon component = this.mGoods.transform.Find("ICON").GetComponent<UIIcon>();
-		component.IconID = this.mCell.data.imageId;
-		UISprite component2 = this.mGoods.transform.Find("QUALITY").GetComponent<UISprite>();
-		CommonTools.SetQuality(component2, this.mCell.data.qualityType);
-		UILabel component3 = this.mGoods.transform.Find("NUM").GetComponent<UILabel>();
+		UIIcon icon = this.mGoods.transform.Find("ICON").GetComponent<UIIcon>();
+		icon.IconID = this.mCell.data.imageId;
+		UISprite qualitySprite = this.mGoods.transform.Find("QUALITY").GetComponent<UISprite>();
+		CommonTools.SetQuality(qualitySprite, this.mCell.data.qualityType);
+		UILabel numLabel = this.mGoods.transform.Find("NUM").GetComponent<UILabel>();
 		// A count of 0 or 1 leaves the number blank, so a single item shows no count.
-		component3.text = ((this.mCell.count <= 1) ? string.Empty : this.mCell.count.ToString());
+		numLabel.text = ((this.mCell.count <= 1) ? string.Empty : this.mCell.count.ToString());
 		CommonTools.SetGoodsLevel(this.mLevel, this.mCell);
 		CommonTools.SetGoodsEffect(this.mEffect, this.mCell.data.effectId);
 		CommonTools.SetChipFlag(this.mChip, this.mCell);
