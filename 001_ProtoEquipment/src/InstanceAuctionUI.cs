@@ -323,10 +323,10 @@ public class InstanceAuctionUI : ASteinUIBase
 		ItemCell itemCellForLite = CommonTools.GetItemCellForLite(auctionGoods.goodsBase);
 		mNameLabel.text = itemCellForLite.data.name;
 		mIcon.IconID = itemCellForLite.data.imageId;
-		UISprite component = mIcon.transform.Find("Quality").GetComponent<UISprite>();
-		CommonTools.SetQuality(component, itemCellForLite.data.qualityType);
-		UILabel component2 = mIcon.transform.Find("Num").GetComponent<UILabel>();
-		component2.text = CommonTools.GetChineseAmount(itemCellForLite.count);
+		UISprite qualitySprite = mIcon.transform.Find("Quality").GetComponent<UISprite>();
+		CommonTools.SetQuality(qualitySprite, itemCellForLite.data.qualityType);
+		UILabel numLabel = mIcon.transform.Find("Num").GetComponent<UILabel>();
+		numLabel.text = CommonTools.GetChineseAmount(itemCellForLite.count);
 		mOnePriceLabel.text = auctionGoods.fixedPrice.ToString();
 		// Shows the player's earlier bid if there is one, otherwise the base price.
 		if (mCurAuction.myPrice > 0)
