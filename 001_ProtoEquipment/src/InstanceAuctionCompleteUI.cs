@@ -131,13 +131,13 @@ public class InstanceAuctionCompleteUI : ASteinUIBase
 		mNameLabel.text = itemCellForLite.data.name;
 		mNumLabel.text = CommonTools.GetChineseAmount(itemCellForLite.count);
 		mPriceLabel.text = cO_InstanceAuctionNotifyMessage.currentItem.currentMaxPrice.ToString();
-		UISprite component2 = mPriceLabel.transform.Find("Icon").GetComponent<UISprite>();
-		component2.spriteName = CommonTools.GetTokenTypeSmallIcon(instanceAuctionUI.mMsg2054.consumeTokenType);
+		UISprite iconSprite = mPriceLabel.transform.Find("Icon").GetComponent<UISprite>();
+		iconSprite.spriteName = CommonTools.GetTokenTypeSmallIcon(instanceAuctionUI.mMsg2054.consumeTokenType);
 		// The award hint shows for the winning bidder, and always on the final summary.
 		mAwardHint.SetActive(cO_InstanceAuctionNotifyMessage.currentItem.maxPriceIsSelf || cO_InstanceAuctionNotifyMessage.allFinish);
 		mTimeout.Value = 1f;
-		UILabel component3 = mTimeout.widgetGo.transform.Find("Value").GetComponent<UILabel>();
-		component3.text = ManualLangCommon.GetString((!cO_InstanceAuctionNotifyMessage.allFinish) ? 14050 : 14055);
+		UILabel valueLabel = mTimeout.widgetGo.transform.Find("Value").GetComponent<UILabel>();
+		valueLabel.text = ManualLangCommon.GetString((!cO_InstanceAuctionNotifyMessage.allFinish) ? 14050 : 14055);
 		// The timer is created once and reused if OnStart runs again. OnStop unsubscribes it and
 		// drops it.
 		if (mTimer == null)
