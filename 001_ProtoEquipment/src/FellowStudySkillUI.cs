@@ -521,12 +521,12 @@ public class FellowStudySkillUI : ASteinUIBase
         mUpgradeSkillDescLabel.text = CommonTools.General_Black + skill.detail;
         // The second description comes from the response rather than from the skill item.
         mUpgradeSkillDesc2Label.text = CommonTools.General_Black + c0742_PartnerUpgradeSkillPanelRespMessage.detail;
-        UIIcon component = mUpgradeSkill.transform.Find("Icon").GetComponent<UIIcon>();
-        component.IconID = skill.iconId;
-        UISprite component2 = mUpgradeSkill.transform.Find("Quality").GetComponent<UISprite>();
-        CommonTools.SetQuality(component2, skill.quality);
-        UILabel component3 = mUpgradeSkill.transform.Find("Level").GetComponent<UILabel>();
-        component3.text = skill.level.ToString();
+        UIIcon icon = mUpgradeSkill.transform.Find("Icon").GetComponent<UIIcon>();
+        icon.IconID = skill.iconId;
+        UISprite qualitySprite = mUpgradeSkill.transform.Find("Quality").GetComponent<UISprite>();
+        CommonTools.SetQuality(qualitySprite, skill.quality);
+        UILabel levelLabel = mUpgradeSkill.transform.Find("Level").GetComponent<UILabel>();
+        levelLabel.text = skill.level.ToString();
         mSkillMax.SetActive(skill.level >= skill.maxLevel);
         List<ItemCell> itemCell = CommonTools.GetItemCell(c0742_PartnerUpgradeSkillPanelRespMessage.tokenAndGoodsLiteItem);
         // With no cost items, both the upgrade button and the cost display are hidden. Otherwise
@@ -554,12 +554,12 @@ public class FellowStudySkillUI : ASteinUIBase
         // At max level the second description, cost and button are cleared, leaving only the
         // current skill and the Max marker.
         mUpgradeSkillDesc2Label.text = string.Empty;
-        UIIcon component = mUpgradeSkill.transform.Find("Icon").GetComponent<UIIcon>();
-        component.IconID = skill.iconId;
-        UISprite component2 = mUpgradeSkill.transform.Find("Quality").GetComponent<UISprite>();
-        CommonTools.SetQuality(component2, skill.quality);
-        UILabel component3 = mUpgradeSkill.transform.Find("Level").GetComponent<UILabel>();
-        component3.text = skill.level.ToString();
+        UIIcon icon = mUpgradeSkill.transform.Find("Icon").GetComponent<UIIcon>();
+        icon.IconID = skill.iconId;
+        UISprite qualitySprite = mUpgradeSkill.transform.Find("Quality").GetComponent<UISprite>();
+        CommonTools.SetQuality(qualitySprite, skill.quality);
+        UILabel levelLabel = mUpgradeSkill.transform.Find("Level").GetComponent<UILabel>();
+        levelLabel.text = skill.level.ToString();
         mUpgradeBtn.gameObject.SetActive(false);
         mUpgradeConsume.gameObject.SetActive(false);
         mSkillMax.SetActive(skill.level >= skill.maxLevel);
