@@ -914,12 +914,12 @@ public class ChatSystemMainUI : ASteinUIBase
 	private void RefreshCurPlayer()
 	{
 		UIIcon pIcon = mPrivateCurPlayer.transform.Find("Head").GetComponent<UIIcon>();
-		UILabel component = mPrivateCurPlayer.transform.Find("Name").GetComponent<UILabel>();
-		UISprite component2 = mPrivateCurPlayer.transform.Find("Carea").GetComponent<UISprite>();
+		UILabel nameLabel = mPrivateCurPlayer.transform.Find("Name").GetComponent<UILabel>();
+		UISprite careerSprite = mPrivateCurPlayer.transform.Find("Carea").GetComponent<UISprite>();
 		ChatRoleItem chatRoleItem = (!mPrivateCurPlayerChat.sender.roleId.ToString().Equals(RoleCharacter.GetInstance().RolePlayer.RoleId)) ? mPrivateCurPlayerChat.sender : mPrivateCurPlayerChat.recver;
-		CommonTools.SetCareerIcon(component2, chatRoleItem.career);
+		CommonTools.SetCareerIcon(careerSprite, chatRoleItem.career);
 		CommonTools.SetCareerHead(pIcon, chatRoleItem.career, chatRoleItem.headIcon);
-		component.text = chatRoleItem.roleName;
+		nameLabel.text = chatRoleItem.roleName;
 		// The round avatar is created once and reused for every partner.
 		if ((UnityEngine.Object)(object)roleIcon == null)
 		{
