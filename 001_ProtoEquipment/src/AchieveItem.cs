@@ -33,7 +33,7 @@ public class AchieveItem : ASUIItemBase
                 {
                     case "Get":
                         container = widget as ContainerWidget;
-                        SimpleGoodsItem SimplegoodsItem = SteinGeneralUtils.EnsureComponent<SimpleGoodsItem>(SteinModuleManager.GetInstance().GetModule(44).LoadGameObject("AchieveGoodsItem"));
+                        SimpleGoodsItem SimplegoodsItem = SteinGeneralUtils.EnsureComponent<SimpleGoodsItem>(SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineAward.MODULE_ID).LoadGameObject("AchieveGoodsItem"));
                         container.SetPrefab(SimplegoodsItem);
                         break;
 

@@ -296,7 +296,7 @@ public class ActivityUI : ASteinUIBase
     public override void OnStop(object param = null)
     {
         // Closes UI 21/7, opened in OnOpenComplete, and ends every effect started by this panel.
-        SteinModuleManager.GetInstance().CloseUI(21, 7, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, null);
         foreach (var effectProxy in mBoxEffect.Values)
         {
             effectProxy.Terminate();
@@ -322,7 +322,7 @@ public class ActivityUI : ASteinUIBase
     public override void OnOpenComplete()
     {
         base.OnOpenComplete();
-        SteinModuleManager.GetInstance().OpenUI(21, 7, this);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, this);
         // Guide 2019 step 2 is checked on its own. Of the other four guides, only the first open
         // one is hooked.
         if (PlayerGuideManager.GetInstance().GuideIsOpen(2019, 2))

@@ -303,7 +303,7 @@ public class ActivityUIItem : ASUIItemBase
 
         if (mActivity.type == 41)
         {
-            SteinModuleManager.GetInstance().OpenUI(24, 70, mActivity.param);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 70, mActivity.param);
             return;
         }
         

@@ -161,7 +161,7 @@ public class AddExpMainUI : ASteinUIBase
         // Goods added while this UI was open reopen it: module 36, UI 0.
         if (GetGoods.GetInstance().mList.Count > 0)
         {
-            SteinModuleManager.GetInstance().OpenUI(36, 0);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAddExp.MODULE_ID, 0);
         }
     }
 

@@ -94,7 +94,7 @@ public class AnQCastTipUI : ASteinUIBase
                 // shows the skill of the latest response.
                 UIEventListener.Get(mQuality).onClick = (GameObject o) =>
                 {
-                    SteinModuleManager.GetInstance().OpenUI(79, 5, pmsg.skillItem);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID, 5, pmsg.skillItem);
                 };
                 break;
                 
@@ -322,7 +322,7 @@ public class AnQCastTipUI : ASteinUIBase
    {
        // The UI opened under 79, 0 must be an open AnQiMainUI, or this throws. Any slot click
        // switches it to the LingYu tab and closes this panel; eventOp and item are ignored.
-       AnQiMainUI mAnQiMainUI = SteinModuleManager.GetInstance().GetOpennedUi(79, 0) as AnQiMainUI;
+       AnQiMainUI mAnQiMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineAnQi.MODULE_ID, 0) as AnQiMainUI;
        mAnQiMainUI.mLingYuBtn.GetComponent<UIToggle>().value = true;
        mAnQiMainUI.LingYuBtnClick();
        SelfClose(null);
@@ -427,7 +427,7 @@ public class AnQCastTipUI : ASteinUIBase
     public override void OnCloseComplete()
     {
         base.OnCloseComplete();
-        AnQiMainUI NextUI = SteinModuleManager.GetInstance().GetOpennedUi(79, 0) as AnQiMainUI;
+        AnQiMainUI NextUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineAnQi.MODULE_ID, 0) as AnQiMainUI;
         if (NextUI != null)
         {
             NextUI.mPlan.container.gameObject.SetActive(true);

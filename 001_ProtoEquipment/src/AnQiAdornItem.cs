@@ -201,7 +201,7 @@ public class AnQiAdornItem : ASUIItemBase
         msg.SetData(msgReq);
         GameServerHelper.GetInstance().SendMessage(msg);
 
-        AnQiMainUI NextUI = SteinModuleManager.GetInstance().GetOpennedUi(79, 0) as AnQiMainUI;
+        AnQiMainUI NextUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineAnQi.MODULE_ID, 0) as AnQiMainUI;
         NextUI.mPlan.container.gameObject.SetActive(false);
         NextUI.mbook.SetActive(false);
     }

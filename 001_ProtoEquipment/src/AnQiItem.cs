@@ -174,7 +174,7 @@ public class AnQiItem : ASUIItemBase
     {
         // Expects the main weapon screen to be open. Its tab toggles decide which check sets the
         // red point.
-        AnQiMainUI f = SteinModuleManager.GetInstance().GetOpennedUi(79, 0) as AnQiMainUI;
+        AnQiMainUI f = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineAnQi.MODULE_ID, 0) as AnQiMainUI;
         // Hide first so the point stays off when no tab is on. When several tabs are on, the last
         // check run decides.
         mPoint.SetActive(false);

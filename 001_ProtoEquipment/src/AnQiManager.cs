@@ -458,10 +458,10 @@ public class AnQiManager
 			}
 			this.OnMainHandBook();
 			// Closes UI 4 of module 79, which AnQiModule registers as AnQCastTipUI.
-			SteinModuleManager.GetInstance().CloseUI(79, 4, null);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnQi.MODULE_ID, 4, null);
 			if (pMsg.show)
 			{
-				SteinModuleManager.GetInstance().OpenUI(39, 3, pMsg.item);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, 3, pMsg.item);
 			}
 		}
 		if (this.OnAnqiMakeWin != null)

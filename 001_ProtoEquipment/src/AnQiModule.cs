@@ -43,7 +43,7 @@ public class AnQiModule : ASteinModuleBase
 		// Operation 2 does something only while the main UI is open; otherwise it is ignored.
 		if (operation == 2)
 		{
-			AnQiMainUI anQiMainUI = SteinModuleManager.GetInstance().GetOpennedUi(79, 0) as AnQiMainUI;
+			AnQiMainUI anQiMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineAnQi.MODULE_ID, 0) as AnQiMainUI;
 			if (anQiMainUI != null)
 			{
 				anQiMainUI.ShowExploreToggle();

@@ -129,9 +129,9 @@ public partial class ArmyRankUI : ASteinUIBase
     public override void OnOpenComplete()
     {
         base.OnOpenComplete();
-        SteinModuleManager.GetInstance().CloseUI(11, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(11, 3, null);
-        SteinModuleManager.GetInstance().CloseUI(47, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, 1, null);
         // Subscribed here and removed in OnCloseComplete. Keep the two paired so one open never
         // registers the handler twice.
         RoleCharacter.GetInstance().RolePlayer.itemManager.itemNumChangeEvt += RefreshItemEvent;
@@ -180,9 +180,9 @@ public partial class ArmyRankUI : ASteinUIBase
     {
         base.OnCloseComplete();
         // When module 43's UI 0 is open, it is sent command 1 after this screen closes.
-        if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CallModule(43, 1, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 1, null);
         }
         RoleCharacter.GetInstance().RolePlayer.itemManager.itemNumChangeEvt -= RefreshItemEvent;
     }
@@ -501,7 +501,7 @@ public partial class ArmyRankUI : ASteinUIBase
                             UIEventListener.Get(child.gameObject).onClick = delegate(GameObject button)
                             {
                                 SelfClose();
-                                SteinModuleManager.GetInstance().CloseUI(11,
+                                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID,
                                     0);
                                 Goto(condItem.proceedId);
                             };

@@ -136,6 +136,6 @@ public class AsynchronousArenaHighestRankUI : ASteinUIBase
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().OpenUI(25, 3, this.ArenaBattleResultInfo);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 3, this.ArenaBattleResultInfo);
 	}
 }

@@ -179,9 +179,9 @@ public class AsynchronousArenaMainUI : ASteinUIBase
 			}
 		}
 		// Opened with this screen as its parameter and closed again in OnStop.
-		SteinModuleManager.GetInstance().OpenUI(21, 7, this);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, this);
 		this.NewPlayGuideEvent();
-		SteinModuleManager.GetInstance().CloseUI(33, 1, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSkillUnLock.MODULE_ID, 1, null);
 	}
 
 	private void NewPlayGuideEvent()
@@ -244,7 +244,7 @@ public class AsynchronousArenaMainUI : ASteinUIBase
 
 	public override void OnStop(object param = null)
 	{
-		SteinModuleManager.GetInstance().CloseUI(21, 7, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, null);
 		// Stops the cooldown so its events do not reach a closed screen.
 		if (this.mChangeCDTimer != null)
 		{
@@ -256,9 +256,9 @@ public class AsynchronousArenaMainUI : ASteinUIBase
 	public override void OnCloseComplete()
 	{
 		base.OnCloseComplete();
-		if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
 		{
-			SteinModuleManager.GetInstance().CallModule(43, 1, null);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 1, null);
 		}
 	}
 
@@ -292,7 +292,7 @@ public class AsynchronousArenaMainUI : ASteinUIBase
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().OpenUI(25, 7, this.ArenaListRespMsg.buyNumTokenItem);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 7, this.ArenaListRespMsg.buyNumTokenItem);
 	}
 
 	public void ClickHeroListBtn()

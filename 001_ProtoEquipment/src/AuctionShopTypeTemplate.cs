@@ -58,7 +58,7 @@ public class AuctionShopTypeTemplate: ASUIItemBase
     public void OnClickBtn()
     {
         mBtn.value = false;
-        var panel = SteinModuleManager.GetInstance().GetModule(45).GetOpennedUi(7) as AuctionShopUI;
+        var panel = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineAuction.MOUDLE_ID).GetOpennedUi(7) as AuctionShopUI;
         if (null !=panel)
         {
             panel.mLastToggle.value = true;

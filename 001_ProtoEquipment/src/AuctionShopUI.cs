@@ -303,7 +303,7 @@ public class AuctionShopUI : ASteinUIBase
     public void RefreshPlaza()
     {
         //更新左侧的商店分类 tokens数量
-        SteinModuleManager.GetInstance().CallModule(45, 18, mMsg0470);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAuction.MOUDLE_ID, 18, mMsg0470);
         for (int i = 0; i < mShopContain.container.Count; i++)
         {
             AuctionShopTypeTemplate template = mShopContain.container.GetItem(i) as AuctionShopTypeTemplate;

@@ -47,12 +47,12 @@ public class AutoFightManager
             {
                 isAutoFight = value;
                 controller = RoleCharacter.GetInstance().combatController as XBRoleCombatController;
-                SteinModuleManager.GetInstance().CallModule(7, 2, true);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 2, true);
             }
             else
             {
                 if (isAutoFight != value)
-                    SteinModuleManager.GetInstance().CallModule(7, 2, false);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 2, false);
                 isAutoFight = value;
             }
         }
@@ -424,15 +424,15 @@ public class AutoFightManager
             if (RoleCharacter.GetInstance().Target != null && RoleCharacter.GetInstance().Target.CharacterModel != null)
                 targetRoleId = RoleCharacter.GetInstance().Target.CharacterId;
 
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(7, 36, true));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleHead.MODULE_ID, 36, true));
         }
         else
         {
             RoleCharacter.GetInstance().combatController.ClearCurSkill();
             RoleCharacter.GetInstance().RoleCombatController.approacher.SetTarget(null);
             RoleCharacter.GetInstance().RoleCombatController.approacher.Stop();
-            if(SteinModuleManager.GetInstance().IsOpen(29, 11))
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(29, 45, false));
+            if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.Define1v1.MODULE_ID, 11))
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.Define1v1.MODULE_ID, 45, false));
         }
         IsAutoFight = flag;
         if (isManual)
@@ -444,7 +444,7 @@ public class AutoFightManager
 
         if (!flag)
             isLastAutoFight = flag;
-        SteinModuleManager.GetInstance().CallModule(21, 27, IsAutoFight);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 27, IsAutoFight);
     }
 
     bool isLastAutoFight;
@@ -469,7 +469,7 @@ public class AutoFightManager
         {
             return false;
         }
-        if (SteinModuleManager.GetInstance().IsOpen(8, 3))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 3))
         {
             return false;
         }

@@ -135,46 +135,46 @@ public class AwardDataManager
     /// </summary>
     public void SetCloseUI()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(44, XBModuleDefine.DefineAward.UI_Upgrade))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Upgrade))
         {
-            SteinModuleManager.GetInstance().CloseUI(44, XBModuleDefine.DefineAward.UI_Upgrade, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Upgrade, null);
         }
 
-        if (SteinModuleManager.GetInstance().IsOpen(44, XBModuleDefine.DefineAward.UI_Exchang))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Exchang))
         {
-            SteinModuleManager.GetInstance().CloseUI(44, XBModuleDefine.DefineAward.UI_Exchang);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Exchang);
 
         }
-        if (SteinModuleManager.GetInstance().IsOpen(44, XBModuleDefine.DefineAward.UI_Online))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Online))
         {
-            SteinModuleManager.GetInstance().CloseUI(44, XBModuleDefine.DefineAward.UI_Online);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Online);
 
         }
-        if (SteinModuleManager.GetInstance().IsOpen(44, XBModuleDefine.DefineAward.UI_Achieve))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Achieve))
         {
-            SteinModuleManager.GetInstance().CloseUI(44, XBModuleDefine.DefineAward.UI_Achieve);
-
-        }
-
-        if (SteinModuleManager.GetInstance().IsOpen(44, XBModuleDefine.DefineAward.UI_Offline))
-        {
-            SteinModuleManager.GetInstance().CloseUI(44, XBModuleDefine.DefineAward.UI_Offline);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Achieve);
 
         }
 
-        if (SteinModuleManager.GetInstance().IsOpen(44, XBModuleDefine.DefineAward.UI_Retrieve))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Offline))
         {
-            SteinModuleManager.GetInstance().CloseUI(44, XBModuleDefine.DefineAward.UI_Retrieve);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Offline);
 
         }
-        if (SteinModuleManager.GetInstance().IsOpen(44, XBModuleDefine.DefineAward.UI_SignIn))
+
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Retrieve))
         {
-            SteinModuleManager.GetInstance().CloseUI(44, XBModuleDefine.DefineAward.UI_SignIn);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Retrieve);
 
         }
-        if (SteinModuleManager.GetInstance().IsOpen(44, XBModuleDefine.DefineAward.UI_GetMoney))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_SignIn))
         {
-            SteinModuleManager.GetInstance().CloseUI(44, XBModuleDefine.DefineAward.UI_GetMoney);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_SignIn);
+
+        }
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_GetMoney))
+        {
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_GetMoney);
 
         }
 

@@ -136,7 +136,7 @@ public class AwardListItem : ASUIItemBase
     void ClickBG()
     {
  
-        SteinModuleManager.GetInstance().CallModule(44, XBModuleDefine.DefineAward.OP_OPEN_AWARD_PANEL);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.OP_OPEN_AWARD_PANEL);
         //点击的是 签到 就立刻发一个查询包
         if (name.text == ManualLangCommon.GetString(44722))
         {

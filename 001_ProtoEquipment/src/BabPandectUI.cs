@@ -95,7 +95,7 @@ public class BabPandectUI : ASteinUIBase
             // one is active.
             UIEventListener.Get(m_Storehouse.gameObject).onClick = delegate(GameObject o)
             {
-                SteinModuleManager.GetInstance().OpenUI(99, XBModuleDefine.DefineBaby.UI_BABY_WeaponInfo,pmsg.finallyItem.attributeItem);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_WeaponInfo,pmsg.finallyItem.attributeItem);
             };
         }
 

@@ -302,7 +302,7 @@ public class BabyEquipTipItem : ASUIItemBase {
             else {
                 containerType = GoodsContainerType.RoleBag;
             }
-            SteinModuleManager.GetInstance().OpenUI(13, 0, new OutfitProcessData(containerType, cell, false));
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, new OutfitProcessData(containerType, cell, false));
         }
     }
 
@@ -454,8 +454,8 @@ public class BabyEquipTipItem : ASUIItemBase {
 
     public void AuctionAddBtnClick() {
         // UI 10 is closed before the auction UI opens with this cell.
-        SteinModuleManager.GetInstance().CloseUI(10, 0);
-        SteinModuleManager.GetInstance().OpenUI(45, 5, cell);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, 0);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, 5, cell);
     }
 
     public void OnClickWareHomeOn() {

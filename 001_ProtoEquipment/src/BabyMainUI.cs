@@ -155,7 +155,7 @@ public class BabyMainUI : ASteinUIBase
 
     public override void OnStart(object param = null)
     {
-        SteinModuleManager.GetInstance().CallModule(63, 3, null); // 成长页签
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMarriage.MODULE_ID, 3, null); // 成长页签
 
         OpenMain();
 
@@ -704,15 +704,15 @@ public class BabyMainUI : ASteinUIBase
         base.OnOpenComplete();
 
         //坑：养成界面的奶期红点使用的是成长boss界面酒窝v功能，所以要关掉boss界面，才会去出红点提示
-        if(SteinModuleManager.GetInstance().IsOpen(63,1))
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMarriage.MODULE_ID,1))
         {
-            SteinModuleManager.GetInstance().CloseUI(63, 1);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 1);
         }
 
-        SteinModuleManager.GetInstance().CallModule(63, 3, null); // 成长页签
-        if (SteinModuleManager.GetInstance().IsOpen(99, 15))
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMarriage.MODULE_ID, 3, null); // 成长页签
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBaby.MODULE_ID, 15))
         {
-            SteinModuleManager.GetInstance().CloseUI(99, 15);       //主界面跳转后  关闭此界面
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, 15);       //主界面跳转后  关闭此界面
         }
 
         roleBagContainer.container.OnItemEvent += HandleOnBagGridItemEvent;
@@ -1199,7 +1199,7 @@ public class BabyMainUI : ASteinUIBase
         HelpData data = new HelpData();
         data.setTitle(ManualLangCommon.GetString(95088));
         data.setDes(ManualLangCommon.GetString(95089));
-        SteinModuleManager.GetInstance().OpenUI(30, 0, data);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, data);
     }
     /// <summary>
     /// 出战、设为出战
@@ -1307,7 +1307,7 @@ public class BabyMainUI : ASteinUIBase
     /// </summary>
     private void OnQualityUpName(GameObject go)
     {
-        SteinModuleManager.GetInstance().OpenUI(99, 16);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 16);
     }
 
     /// <summary>
@@ -1567,7 +1567,7 @@ public class BabyMainUI : ASteinUIBase
 
     private void OnCollocation(GameObject go)
     {
-        SteinModuleManager.GetInstance().OpenUI(99, 4);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 4);
     }
 
     /// <summary>
@@ -1853,7 +1853,7 @@ public class BabyMainUI : ASteinUIBase
         // is shown.
         if (BabyManager.GetInst().Type == 1)
         {
-            SteinModuleManager.GetInstance().OpenUI(99, 1, go);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 1, go);
         }
         else
         {
@@ -2160,9 +2160,9 @@ public class BabyMainUI : ASteinUIBase
     public override void OnOpenBegin()
     {
         //坑：养成界面的奶期红点使用的是成长boss界面酒窝v功能，所以要关掉boss界面，才会去出红点提示
-        if (SteinModuleManager.GetInstance().IsOpen(63, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMarriage.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().CloseUI(63, 1);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 1);
         }
     }
 }

@@ -81,12 +81,12 @@ public class BabyManager
                 SteinModuleManager.GetInstance().CallModule(BabyModule.MODULEID, XBModuleDefine.DefineBaby.CALL_REFRESH_MAIN, null);
             }
             else 
-                if (SteinModuleManager.GetInstance().IsOpen(63, XBModuleDefine.DefineMarriage.UI_MAIN))
+                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMarriage.MODULE_ID, XBModuleDefine.DefineMarriage.UI_MAIN))
             {
                 //关闭人物界面标签
-                if (SteinModuleManager.GetInstance().IsOpen(63, XBModuleDefine.DefineMarriage.UI_BASIC))
+                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMarriage.MODULE_ID, XBModuleDefine.DefineMarriage.UI_BASIC))
                 {
-                    SteinModuleManager.GetInstance().CloseUI(63, XBModuleDefine.DefineMarriage.UI_BASIC, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, XBModuleDefine.DefineMarriage.UI_BASIC, null);
                 }
                 //打开玩具主界面
                 SteinModuleManager.GetInstance().OpenUI(BabyModule.MODULEID, XBModuleDefine.DefineBaby.UI_MAIN, null);

@@ -77,7 +77,7 @@ public class BattleEnterUI : ASteinUIBase
 	{
 		// Other UI is hidden while this screen is up. OnStop shows it again.
 		CommonTools.ShowOrHideUI(false);
-		SteinModuleManager.GetInstance().CloseUI(29);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID);
 
 		mMsg0688 = param as C0688_ArenaNvNDataNotifyMessage;
 

@@ -126,7 +126,7 @@ public class BattleFieldManager
 			    }
             }
 		}
-        SteinModuleManager.GetInstance().CallModule(40, XBModuleDefine.DefineBattleField.OperationAddOrRemovePlayer, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.OperationAddOrRemovePlayer, null);
     }
     
     public void SetStartMatchTime()

@@ -42,7 +42,7 @@ public class BattleFieldModule : ASteinModuleBase
         		} else {
         			// If the queue screen is closed, the entry countdown gets its own screen with
         			// the same C0793 message.
-        			SteinModuleManager.GetInstance().OpenUI(40, XBModuleDefine.DefineBattleField.UI_ENTER, param);
+        			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.UI_ENTER, param);
         		}
         		break;
         	case XBModuleDefine.DefineBattleField.MATCH_SUCCESS:

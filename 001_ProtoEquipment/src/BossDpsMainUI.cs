@@ -84,8 +84,8 @@ public class BossDpsMainUI : ASteinUIBase
         // Hides the main HUD, opens module 21's UI 7 and hides module 24's UI 0. OnStop undoes all
         // three, so keep the two sets paired.
         CommonTools.ShowOrHideUI(false);
-        SteinModuleManager.GetInstance().OpenUI(21, 7, this);
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, false);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, this);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, false);
         //描述
         desLabel.text = CommonTools.General + notify.detail;
         //归属奖励
@@ -281,9 +281,9 @@ public class BossDpsMainUI : ASteinUIBase
             UIRenderTextureMngr.Instance().RemoveUnit(txChar);
             txChar = null;
         }
-        SteinModuleManager.GetInstance().CloseUI(21, 7, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, null);
         CommonTools.ShowOrHideUI(true);
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, true);
         if (mEffect != null)
         {
             mEffect.Stop();
@@ -311,7 +311,7 @@ public class BossDpsMainUI : ASteinUIBase
         {
             RoleCharacter.GetInstance ().AutoGotoPos (new NavSession (new Vector3 (notify.point.x, 0, notify.point.y), NavSession.NavFlag.Npc, notify.point.mapId, notify.point.npcId, 0,notify.point.shortcut),0);
             SelfClose();
-            SteinModuleManager.GetInstance().CloseUI(24, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, null);
         }
         else
         {

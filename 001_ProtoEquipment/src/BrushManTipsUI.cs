@@ -326,7 +326,7 @@ public class BrushManTipsUI : ASteinUIBase
 
 	public void GoToBtnOnClick()
 	{
-		SteinModuleManager.GetInstance().OpenUI(79, 0, "0");
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID, 0, "0");
 		this.SelfClose(null);
 	}
 }

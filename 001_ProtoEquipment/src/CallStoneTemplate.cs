@@ -100,6 +100,6 @@ public class CallStoneTemplate : ASUIItemBase
         n.SetData(msg);
         GameServerHelper.GetInstance().SendMessage(n);
         // The jump request is sent first, then this screen closes.
-        SteinModuleManager.GetInstance().CloseUI(62, 3);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineCarnival.MODULE_ID, 3);
     }
 }

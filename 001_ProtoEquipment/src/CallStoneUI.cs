@@ -119,27 +119,27 @@ public class CallStoneUI : ASteinUIBase
     public void OnClickInvite()
     {
         var vModuleMgr = SteinModuleManager.GetInstance();
-        vModuleMgr.OpenUI(26, 0, "sdkfriendNew");
+        vModuleMgr.OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "sdkfriendNew");
         //进入活动界面
-        vModuleMgr.CallModule(72, 60);
+        vModuleMgr.CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 60);
         //进入召回有礼界面
-        vModuleMgr.CallModule(72, 20);
+        vModuleMgr.CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 20);
         //关闭活动界面
-        vModuleMgr.CloseUI(72, 1);
-        vModuleMgr.CloseUI(72, 60);
+        vModuleMgr.CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 1);
+        vModuleMgr.CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 60);
     }
 
     public void OnClickCallBack()
     {
         var vModuleMgr = SteinModuleManager.GetInstance();
-        vModuleMgr.OpenUI(26, 0, "sdkFriend");
+        vModuleMgr.OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "sdkFriend");
         //进入活动界面
-        vModuleMgr.CallModule(72, 60);
+        vModuleMgr.CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 60);
         //进入召回有礼界面
-        vModuleMgr.CallModule(72, 20);
+        vModuleMgr.CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 20);
         //关闭活动界面
-        vModuleMgr.CloseUI(72, 1);
-        vModuleMgr.CloseUI(72, 60);
+        vModuleMgr.CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 1);
+        vModuleMgr.CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 60);
     }
 
     public void OnClickProgressAward()

@@ -56,7 +56,7 @@ public class CarnivaRewardPracticeItem : ASUIItemBase
 
 	public void OnClickSelect()
 	{
-		SteinModuleManager.GetInstance().CallModule(62, 12, mReach.itemId);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCarnival.MODULE_ID, 12, mReach.itemId);
 	}
 
 	/// <summary>

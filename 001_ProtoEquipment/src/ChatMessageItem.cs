@@ -534,7 +534,7 @@ public class ChatMessageItem : ASUIItemBase
 
         // The player info is set before the details module is opened.
         PlayerOperationInfo.GetInstance().SetInfo(mMsg.sender, Vector3.zero);
-        SteinModuleManager.GetInstance().CallModule(7, 22, true);  // 调用玩家详情
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);  // 调用玩家详情
     }
 }
 

@@ -90,17 +90,17 @@ public class ChatMessageManager
 
         GameRolePlayer player = RoleCharacter.GetInstance().RolePlayer;
 
-        SteinModuleManager.GetInstance().CallModule(21, 22, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 22, msg);
 
         if (msg.channelType != (int)ChatMessageManager.ChannelType.BROADCAST && msg.channelType != (int)ChatMessageManager.ChannelType.TRUMPET && isBottom)
         {
-            SteinModuleManager.GetInstance().CallModule(21, 6, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 6, msg);
         }
-        if (!SteinModuleManager.GetInstance().IsOpen(21, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, 0))
         {
             if (msg.channelType != 1 || !player.RoleId.Equals(msg.sender.roleId.ToString()))
             {
-                SteinModuleManager.GetInstance().CallModule(21, 8, msg);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 8, msg);
             }
         }
  
@@ -116,15 +116,15 @@ public class ChatMessageManager
                 FriendManager.GetInstance().AddLast(msg.sender.roleId, msg.sender.roleName, msg.sender.roleLevel, msg.sender.career);
             }
 
-            if (SteinModuleManager.GetInstance().IsOpen(26, 1))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
             {
-                SteinModuleManager.GetInstance().CallModule(26, 13, msg);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 13, msg);
             }
         }
 
         if (msg.channelType == (int)ChatMessageManager.ChannelType.BROADCAST || msg.channelType == (int)ChatMessageManager.ChannelType.TRUMPET)
         {
-            SteinModuleManager.GetInstance().CallModule(21, 7, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, msg);
         }
 
         if (string.IsNullOrEmpty(msg.voiceId) || player.RoleId.Equals(msg.sender.roleId.ToString()))
@@ -141,7 +141,7 @@ public class ChatMessageManager
         {
             if (player.settingsData.SliderOpenIn4G == 1)
             {
-                SteinModuleManager.GetInstance().CallModule(7, 40, (int)msg.voiceLength + 1);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 40, (int)msg.voiceLength + 1);
             }
         }
 
@@ -169,7 +169,7 @@ public class ChatMessageManager
 
         if (result.Count > 0)
         {
-            SteinModuleManager.GetInstance().CallModule(21, 28, pMsg.speakerId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 28, pMsg.speakerId);
         }
        
     }

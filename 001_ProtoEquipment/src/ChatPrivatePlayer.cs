@@ -176,6 +176,6 @@ public class ChatPrivatePlayer : ASUIItemBase
     ChatRoleItem sourceData = !this.mMsg.sender.roleId.ToString().Equals(RoleCharacter.GetInstance().RolePlayer.RoleId) ? this.mMsg.sender : this.mMsg.recver;
     PlayerOperationInfo instance = PlayerOperationInfo.GetInstance();
     instance.SetInfo(sourceData, Vector3.zero);
-    SteinModuleManager.GetInstance().CallModule(7, 22, true);
+    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);
   }
 }

@@ -128,14 +128,14 @@ public class ChatSystemBottomItem : ASUIItemBase
     string urlAtPosition = this.mContent.GetUrlAtPosition(UICamera.lastHit.point);
     if (string.IsNullOrEmpty(urlAtPosition))
     {
-      SteinModuleManager.GetInstance().OpenUI(21, 0, null);
+      SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 0, null);
     }
     else
     {
       ChatRouteLinkItem linkItem = this.mMsg.linkItem;
       if (linkItem == null)
       {
-        SteinModuleManager.GetInstance().OpenUI(21, 0, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 0, null);
       }
       else
       {

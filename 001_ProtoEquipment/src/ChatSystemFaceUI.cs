@@ -362,20 +362,20 @@ public class ChatSystemFaceUI : ASteinUIBase
 			c1801_ChatSendReqMessage.text = true;
 			// The channel comes from the open chat window; with only the friend window open it is
 			// 1. With neither open, channelType keeps the message default.
-			if (SteinModuleManager.GetInstance().IsOpen(21, 0))
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, 0))
 			{
-				c1801_ChatSendReqMessage.channelType = (SteinModuleManager.GetInstance().GetOpennedUi(21, 0) as ChatSystemMainUI).mCurChannel;
+				c1801_ChatSendReqMessage.channelType = (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineChatSystem.MODULE_ID, 0) as ChatSystemMainUI).mCurChannel;
 			}
-			else if (SteinModuleManager.GetInstance().IsOpen(26, 1))
+			else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
 			{
 				c1801_ChatSendReqMessage.channelType = 1;
 			}
 			c1801_ChatSendReqMessage.content = string.Empty;
 			c1801_ChatSendReqMessage.linkItem = new ChatRouteLinkItem();
 			c1801_ChatSendReqMessage.linkItem.type = 10;
-			if (SteinModuleManager.GetInstance().IsOpen(21, 0))
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, 0))
 			{
-				ChatSystemMainUI chatSystemMainUI = SteinModuleManager.GetInstance().GetOpennedUi(21, 0) as ChatSystemMainUI;
+				ChatSystemMainUI chatSystemMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineChatSystem.MODULE_ID, 0) as ChatSystemMainUI;
 				// In channel 1 the target is the other side of the current private chat. That is
 				// the sender, unless the sender is the local player, in which case it is the
 				// receiver.
@@ -384,9 +384,9 @@ public class ChatSystemFaceUI : ASteinUIBase
 					c1801_ChatSendReqMessage.targetRoleId = ((!chatSystemMainUI.mPrivateCurPlayerChat.sender.roleId.ToString().Equals(RoleCharacter.GetInstance().RolePlayer.RoleId)) ? chatSystemMainUI.mPrivateCurPlayerChat.sender.roleId : chatSystemMainUI.mPrivateCurPlayerChat.recver.roleId);
 				}
 			}
-			else if (SteinModuleManager.GetInstance().IsOpen(26, 1))
+			else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
 			{
-				FriendMainUI friendMainUI = SteinModuleManager.GetInstance().GetOpennedUi(26, 1) as FriendMainUI;
+				FriendMainUI friendMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, 1) as FriendMainUI;
 				if (friendMainUI != null && friendMainUI.mCurFriend != null && friendMainUI.mCurFriend.baseItem != null)
 				{
 					c1801_ChatSendReqMessage.targetRoleId = friendMainUI.mCurFriend.baseItem.id;
@@ -463,13 +463,13 @@ public class ChatSystemFaceUI : ASteinUIBase
 		if (eventOp == 0)
 		{
 			ChatFaceIconItem chatFaceIconItem = item as ChatFaceIconItem;
-			if (SteinModuleManager.GetInstance().IsOpen(21, 0))
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, 0))
 			{
-				SteinModuleManager.GetInstance().CallModule(21, 0, chatFaceIconItem.FaceNameCode);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 0, chatFaceIconItem.FaceNameCode);
 			}
-			if (SteinModuleManager.GetInstance().IsOpen(26, 1))
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
 			{
-				SteinModuleManager.GetInstance().CallModule(26, 11, chatFaceIconItem.FaceNameCode);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 11, chatFaceIconItem.FaceNameCode);
 			}
 		}
 		else if (eventOp == 1)
@@ -479,13 +479,13 @@ public class ChatSystemFaceUI : ASteinUIBase
 		else if (eventOp == 2)
 		{
 			ChatHistoryIconItem chatHistoryIconItem = item as ChatHistoryIconItem;
-			if (SteinModuleManager.GetInstance().IsOpen(21, 0))
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, 0))
 			{
-				SteinModuleManager.GetInstance().CallModule(21, 0, chatHistoryIconItem.mChatItem.content);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 0, chatHistoryIconItem.mChatItem.content);
 			}
-			if (SteinModuleManager.GetInstance().IsOpen(26, 1))
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
 			{
-				SteinModuleManager.GetInstance().CallModule(26, 11, chatHistoryIconItem.mChatItem.content);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 11, chatHistoryIconItem.mChatItem.content);
 			}
 		}
 	}
@@ -517,14 +517,14 @@ public class ChatSystemFaceUI : ASteinUIBase
 	public void ClickOtherClose()
 	{
 		SelfClose(null);
-		SteinModuleManager.GetInstance().CallModule(21, 24, null);
-		SteinModuleManager.GetInstance().CallModule(26, 10, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 24, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 10, null);
 	}
 
 	public void ClickFaceDele()
 	{
-		SteinModuleManager.GetInstance().CallModule(21, 14, null);
-		SteinModuleManager.GetInstance().CallModule(26, 12, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 14, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 12, null);
 	}
 
 	public override string DefaultLayer

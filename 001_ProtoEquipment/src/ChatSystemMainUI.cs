@@ -482,7 +482,7 @@ public class ChatSystemMainUI : ASteinUIBase
 		mMsgContain.mRefreshContent = false;
 		mPrivateMsgContain.mRefreshContent = false;
 		// Also closes the emoticon panel opened by OnClickFace.
-		SteinModuleManager.GetInstance().CloseUI(21, 4);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 4);
 	}
 
 	public override void OnCloseComplete()
@@ -647,7 +647,7 @@ public class ChatSystemMainUI : ASteinUIBase
 	public void OnClickClose()
 	{
 		// Not closed while the voice panel opened by OnClickAudio is up.
-		if (!SteinModuleManager.GetInstance().IsOpen(21, 2))
+		if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, 2))
 		{
 			SelfClose();
 		}
@@ -1010,7 +1010,7 @@ pIcon.gameObject.SetActive(false);
 			c1801_ChatSendReqMessage.targetRoleId = (mPrivateCurPlayerChat.sender.roleId.ToString().Equals(RoleCharacter.GetInstance().RolePlayer.RoleId) ? mPrivateCurPlayerChat.recver.roleId : mPrivateCurPlayerChat.sender.roleId);
 		}
 		ChatMessageManager.GetInstance().SendLanguageInCheck(c1801_ChatSendReqMessage);
-		SteinModuleManager.GetInstance().CloseUI(21, 4);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 4);
 		TweenPosition.Begin(gameObject, 0.25f, new Vector3(0f, 0f, 0f));
 		// Remembered so AddMyselfMessage can look up the channel the message went to.
 		mSendChannel = mCurChannel;
@@ -1018,7 +1018,7 @@ pIcon.gameObject.SetActive(false);
 
 	public void OnClickFace()
 	{
-		SteinModuleManager.GetInstance().OpenUI(21, 4);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 4);
 		// Slides the window up 200 to make room for the emoticon panel. Sending and DownUI move it
 		// back to 0.
 		TweenPosition.Begin(gameObject, 0.25f, new Vector3(0f, 200f, 0f));
@@ -1043,12 +1043,12 @@ pIcon.gameObject.SetActive(false);
 			else
 			{
 				MessageData messageData = ChatMessageManager.GetInstance().GetMessageData(mCurChannel);
-				SteinModuleManager.GetInstance().OpenUI(21, 2, messageData);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 2, messageData);
 			}
 		}
-		else if (SteinModuleManager.GetInstance().IsOpen(21, 2))
+		else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, 2))
 		{
-			SteinModuleManager.GetInstance().CallModule(21, 1);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 1);
 		}
 	}
 
@@ -1063,7 +1063,7 @@ pIcon.gameObject.SetActive(false);
 	{
 		if (ChatMessageManager.GetInstance().mMsg1812 != null && ChatMessageManager.GetInstance().mMsg1812.anchors != null && ChatMessageManager.GetInstance().mMsg1812.anchors.Count > 0)
 		{
-			SteinModuleManager.GetInstance().OpenUI(21, 9);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 9);
 		}
 		else
 		{
@@ -1073,7 +1073,7 @@ pIcon.gameObject.SetActive(false);
 
 	public void OnClickSetting()
 	{
-		SteinModuleManager.GetInstance().OpenUI(48, 0, "chat");
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0, "chat");
 	}
 
 	public void OnClickTrumpet()
@@ -1089,13 +1089,13 @@ pIcon.gameObject.SetActive(false);
 		}
 		else
 		{
-			SteinModuleManager.GetInstance().OpenUI(21, 8);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 8);
 		}
 	}
 
 	public void OnClickRed()
 	{
-		SteinModuleManager.GetInstance().OpenUI(9, 0, 4);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 0, 4);
 	}
 
 	public void AddFace(object param)

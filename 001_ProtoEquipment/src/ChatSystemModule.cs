@@ -167,7 +167,7 @@ public class ChatSystemModule : ASteinModuleBase
 			ChatSystemBroadCastUI chatSystemBroadCastUI = base.GetOpennedUi(3) as ChatSystemBroadCastUI;
 			if (chatSystemBroadCastUI == null)
 			{
-				SteinModuleManager.GetInstance().OpenUI(21, 3, null);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 3, null);
 				return;
 			}
 			break;

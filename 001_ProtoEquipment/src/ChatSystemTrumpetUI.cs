@@ -139,12 +139,12 @@ public class ChatSystemTrumpetUI : ASteinUIBase
 		data.SetData(c1801_ChatSendReqMessage);
 		GameServerHelper.GetInstance().SendMessage(data);
 		// Also closes the emote picker (panel 4) if it was opened from here.
-		SteinModuleManager.GetInstance().CloseUI(21, 4, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 4, null);
 	}
 
 	public void OnClickFace()
 	{
-		SteinModuleManager.GetInstance().OpenUI(21, 4, null);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 4, null);
 	}
 
 	/// <summary>
@@ -156,11 +156,11 @@ public class ChatSystemTrumpetUI : ASteinUIBase
 		if (isPressed)
 		{
 			MessageData messageData = ChatMessageManager.GetInstance().GetMessageData(11);
-			SteinModuleManager.GetInstance().OpenUI(21, 2, messageData);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 2, messageData);
 		}
-		else if (SteinModuleManager.GetInstance().IsOpen(21, 2))
+		else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, 2))
 		{
-			SteinModuleManager.GetInstance().CallModule(21, 1, null);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, null);
 		}
 	}
 

@@ -179,7 +179,7 @@ public class ChatSystemVoiceUI : ASteinUIBase
 		GameServerHelper.GetInstance().SendMessage(data);
 		this.SelfClose(null);
 		// Also closes the trumpet panel, which may have started this recording.
-		SteinModuleManager.GetInstance().CloseUI(21, 8, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 8, null);
 	}
 
 	private void SendBuffEvent(byte[] buff)

@@ -1720,7 +1720,7 @@ public static class CommonTools
                 break;
             // Module 13 is not opened itself; panel 0 of module 44 opens instead.
             case 13:
-                SteinModuleManager.GetInstance().OpenUI(44, 0, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID, 0, null);
                 break;
             case XBModuleDefine.DefineLifeSkill.MODULE_ID:
                 // Mineral panels 7 and 8 do nothing here.
@@ -2045,17 +2045,17 @@ public static class CommonTools
 
     public static void ShowOrHideUI(bool isShow)
     {
-        SteinModuleManager.GetInstance().HideOrShowUI(7, 0, isShow);
-        SteinModuleManager.GetInstance().HideOrShowUI(2, 0, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 0, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_TOP, isShow);
-        SteinModuleManager.GetInstance().HideOrShowUI(37, 1, isShow);
-        SteinModuleManager.GetInstance().HideOrShowUI(7, 70, isShow);
-        SteinModuleManager.GetInstance().HideOrShowUI(21, 1, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineMessageSystem.MODULE_ID, 1, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 70, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, isShow);
-        SteinModuleManager.GetInstance().HideOrShowUI(14, 21, isShow);
-        SteinModuleManager.GetInstance().HideOrShowUI(56, 2, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineInstance.MODULE_ID, 21, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineWorshi.MODULE_ID, 2, isShow);
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.OpenORClosePlayNotice, isShow));
-        SteinModuleManager.GetInstance().HideOrShowUI(14, 26, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineInstance.MODULE_ID, 26, isShow);
     }
 
     public static void ShowOrHideUIForBattle(bool isShow)
@@ -2063,18 +2063,18 @@ public static class CommonTools
         // Hiding affects only the task and chat panels. Showing reopens panel (8, 1) depending on
         // the scene's team and task flags.
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, isShow && (SteinSceneManager.GetInstance().showTask || SteinSceneManager.GetInstance().showTeam));
-        SteinModuleManager.GetInstance().HideOrShowUI(21, 1, isShow && SteinSceneManager.GetInstance().showChat);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, isShow && SteinSceneManager.GetInstance().showChat);
         if (isShow)
         {
             // 没队伍 任务信息
-            if (!SteinSceneManager.GetInstance().showTeam && SteinSceneManager.GetInstance().showTask && !SteinModuleManager.GetInstance().IsOpen(8, 1))
+            if (!SteinSceneManager.GetInstance().showTeam && SteinSceneManager.GetInstance().showTask && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 1))
             {
-                SteinModuleManager.GetInstance().OpenUI(8, 1, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
             }
             // 有队伍 没任务信息
-            else if (SteinSceneManager.GetInstance().showTeam && !SteinSceneManager.GetInstance().showTask && TeamlistManager.GetInstance().teammateList() != null && TeamlistManager.GetInstance().teammateList().Count > 0 && !SteinModuleManager.GetInstance().IsOpen(8, 1))
+            else if (SteinSceneManager.GetInstance().showTeam && !SteinSceneManager.GetInstance().showTask && TeamlistManager.GetInstance().teammateList() != null && TeamlistManager.GetInstance().teammateList().Count > 0 && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 1))
             {
-                SteinModuleManager.GetInstance().OpenUI(8, 1, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_BTN, null);
             }
             // 都显示 看客户端设置
@@ -2084,15 +2084,15 @@ public static class CommonTools
                 // player has teammates.
                 if (s_bShowTeam && TeamlistManager.GetInstance().teammateList().Count > 0)
                 {
-                    if (!SteinModuleManager.GetInstance().IsOpen(8, 1))
+                    if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 1))
                     {
-                        SteinModuleManager.GetInstance().OpenUI(8, 1, null);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
                         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_BTN, null);
                     }
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI(8, 1, null);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
                 }
             }
         }

@@ -445,7 +445,7 @@ public class CopyDetailUI : ASteinUIBase
         GameServerHelper.GetInstance().SendMessage(msg);
         // This panel and UI 24 close right after sending, without waiting for the server's reply.
         SelfClose();
-        SteinModuleManager.GetInstance().CloseUI(24, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 0);
     }
 
     public void OnClickMatch()
@@ -459,11 +459,11 @@ public class CopyDetailUI : ASteinUIBase
         // the extra true argument.
         if (TeamlistManager.GetInstance().InTeam)
         {
-            SteinModuleManager.GetInstance().OpenUI(20, 0);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, 0);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(20, 0, true);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, 0, true);
         }
     }
 

@@ -596,11 +596,11 @@ public class CopyTeamDetailUI : ASteinUIBase
         // The team UI is opened with null when already in a team and with true when not.
         if (TeamlistManager.GetInstance().InTeam)
         {
-            SteinModuleManager.GetInstance().OpenUI(20, 0, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, 0, null);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(20, 0, true);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, 0, true);
         }
     }
 

@@ -559,7 +559,7 @@ public class CreateTeamUI : ASteinUIBase
 
     public void OnClickBg()
     {
-        SteinModuleManager.GetInstance().CloseUI(20, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTeam.MODULE_ID, 1, null);
     }
 
     /// <summary>

@@ -87,7 +87,7 @@ public class DailyQuestItem : ASUIItemBase
         }
         else if ((this.GetData() as ItemCell).index == -1000)
         {
-            SteinModuleManager.GetInstance().OpenUI(9, 5, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 5, null);
         }
         else
         {

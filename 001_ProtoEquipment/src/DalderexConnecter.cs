@@ -547,7 +547,7 @@ public class DalderexConnecter : SDKConnecterBase
 
     public override void CallSDKTerminate()
     {
-        SteinModuleManager.GetInstance().CloseUI (1, 1);
+        SteinModuleManager.GetInstance().CloseUI (XBModuleDefine.DefineMainMenu.MODULE_ID, 1);
     }
 
     public override void CallSDKClearPushNotify()
@@ -577,7 +577,7 @@ public class DalderexConnecter : SDKConnecterBase
 
     public override void CallSDKQuickLogin()
     {
-        SteinModuleManager.GetInstance().OpenUI(1, 1);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1);
         CallSDKLoginBtn("");
     }
 
@@ -674,12 +674,12 @@ public class DalderexConnecter : SDKConnecterBase
     {
         AlertHelper.Text(ManualLangCommon.GetString(1177), 3f);
 
-        SteinModuleManager.GetInstance().CloseUI(48, 4);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, 4);
 
-        if (SteinModuleManager.GetInstance().IsOpen(48, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0))
         {
 
-            SteinModuleManager.GetInstance().CallModule(48, 2, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSystemSetting.MODULE_ID, 2, null);
         }
     }
 
@@ -840,22 +840,22 @@ public class DalderexConnecter : SDKConnecterBase
         }
         else if (SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.MAIN_MENU))
         {
-            if (SteinModuleManager.GetInstance().IsOpen(1, 4) ||
-                SteinModuleManager.GetInstance().IsOpen(1, 5))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 4) ||
+                SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 5))
             {
                 GameMainRoleEnterManager.GetInstance().ResetJoinState();
                 GameServerHelper.GetInstance().Disconect();
 
-                SteinModuleManager.GetInstance().OpenUI(1, 0);
-                SteinModuleManager.GetInstance().OpenUI(1, 1);
-                SteinModuleManager.GetInstance().CloseUI(1, 4);
-                SteinModuleManager.GetInstance().CloseUI(1, 5);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 0);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 4);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
 
                 ((SClientStateMainMenu)SteinGameCore.GetInstance().GameMainStateMachine.currentState).BeginSDKLogin();
             }
-            else if (SteinModuleManager.GetInstance().IsOpen(1, 1))
+            else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 1))
             {
-                SteinModuleManager.GetInstance().CallModule(1, 0, false);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 0, false);
                 ((SClientStateMainMenu)SteinGameCore.GetInstance().GameMainStateMachine.currentState).BeginSDKLogin();
             }
         }
@@ -910,27 +910,27 @@ public class DalderexConnecter : SDKConnecterBase
                 {
                     SteinModuleManager.GetInstance().CloseUI(1000, 4);
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(5, 0))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0))
                 {
                     return;
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(1, 6))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 6))
                 {
-                    SteinModuleManager.GetInstance().CloseUI(1, 6);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 6);
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(1, 2))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 2))
                 {
-                    SteinModuleManager.GetInstance().CloseUI(1, 2);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 2);
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(1, 4))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 4))
                 {
-                    ((SelectCharacterUI)SteinModuleManager.GetInstance().GetOpennedUi(1, 4)).OnCloseClick();
+                    ((SelectCharacterUI)SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 4)).OnCloseClick();
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(1, 5))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 5))
                 {
-                    ((CreateCharacterUI)SteinModuleManager.GetInstance().GetOpennedUi(1, 5)).OnCancel();
+                    ((CreateCharacterUI)SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 5)).OnCancel();
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
                 {
                     QuitGameAlert();
                 }
@@ -965,15 +965,15 @@ public class DalderexConnecter : SDKConnecterBase
                         }
                     }
 
-                    if (SteinModuleManager.GetInstance().IsOpen(82, 0))
+                    if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShare.MODULE_ID, 0))
                     {
-                        SteinModuleManager.GetInstance().CloseUI(82, 0);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShare.MODULE_ID, 0);
                     }
                     else
                     {//需要弹出来提示退出
-                        if (SteinModuleManager.GetInstance().IsOpen(21, 0))
+                        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, 0))
                         {
-                            SteinModuleManager.GetInstance().CloseUI(21, 0);
+                            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 0);
                         }
                         else
                         {
@@ -1043,7 +1043,7 @@ public class DalderexConnecter : SDKConnecterBase
         chargeNotification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(chargeNotification);
 
-        if (!refreshTocken && SteinModuleManager.GetInstance().IsOpen(70, 1))
+        if (!refreshTocken && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlaza.MODULE_ID, 1))
         {//自动刷新
             Albenor.Commons.Execution.Executors.RunOnCoroutineNoReturn(SendChargemoneyDealy());
         }

@@ -222,7 +222,7 @@ public class EquipmentImmediatelyMainUI : ASteinUIBase
         GetNewEuuipmentManager.GetInstance().RemoveNewEquipmentListByIndex(0);
         if (SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.IN_COMBAT))
         {
-            SteinModuleManager.GetInstance().CallModule(32, 0, GetNewEuuipmentManager.GetInstance().GetNewEuuipmentList);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineEquipmentImmediately.MODULE_ID, 0, GetNewEuuipmentManager.GetInstance().GetNewEuuipmentList);
         }
     }
 }

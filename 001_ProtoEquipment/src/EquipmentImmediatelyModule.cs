@@ -29,9 +29,9 @@ public class EquipmentImmediatelyModule : ASteinModuleBase
                     List<ItemCell> goodsDic = param as List<ItemCell>;
                     // The popup opens only for a non-empty list and only while UI 0 of this module
                     // (ID 32) is not already open, so repeated commands do not stack it.
-                    if (goodsDic.Count > 0 && !SteinModuleManager.GetInstance().IsOpen(32, 0))
+                    if (goodsDic.Count > 0 && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineEquipmentImmediately.MODULE_ID, 0))
                     {
-                        SteinModuleManager.GetInstance().OpenUI(32, 0, goodsDic);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineEquipmentImmediately.MODULE_ID, 0, goodsDic);
                     }
 
                 }

@@ -131,9 +131,9 @@ public class FellowGeniusItem : ASUIItemBase
 	{
 		// While UI 8 of module 73 is open, a click hands the skill to it as command 14 and opens
 		// nothing.
-		if (SteinModuleManager.GetInstance().IsOpen(73, 8))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 8))
 		{
-			SteinModuleManager.GetInstance().CallModule(73, 14, mSkill);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 14, mSkill);
 			return;
 		}
 
@@ -141,11 +141,11 @@ public class FellowGeniusItem : ASUIItemBase
 		// companion.
 		if (mSkill.level > 0)
 		{
-			SteinModuleManager.GetInstance().OpenUI(73, 3, mSkill);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 3, mSkill);
 		}
 		else
 		{
-			SteinModuleManager.GetInstance().OpenUI(73, 8, FellowManager.GetInst().GetCurFellow());
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 8, FellowManager.GetInst().GetCurFellow());
 		}
 	}
 }

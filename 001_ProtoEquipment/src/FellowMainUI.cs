@@ -702,7 +702,7 @@ public class FellowMainUI : ASteinUIBase
     {
         base.OnCloseComplete();
 
-        SteinModuleManager.GetInstance().CloseUI(92, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSearchShop.MODULE_ID, 0);
 
         // Pairs with the subscriptions in OnOpenComplete. Without this, each reopen would add
         // another handler.
@@ -720,9 +720,9 @@ public class FellowMainUI : ASteinUIBase
             mTxChar = null;
         }
 
-        if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CallModule(43, 1, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 1, null);
         }
     }
 
@@ -1327,7 +1327,7 @@ public class FellowMainUI : ASteinUIBase
     /// </summary>
     public void OnClickGroupSet()
     {
-        SteinModuleManager.GetInstance().OpenUI(73, XBModuleDefine.DefineFellow.UI_GROUP_SELECT);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_GROUP_SELECT);
     }
 
     public void OnClickGroupFetter()
@@ -1598,7 +1598,7 @@ public class FellowMainUI : ASteinUIBase
 
     public void OnClickStudy()
     {
-        SteinModuleManager.GetInstance().OpenUI(73, XBModuleDefine.DefineFellow.UI_STUDY_UI, FellowManager.GetInst().GetCurFellow());
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_STUDY_UI, FellowManager.GetInst().GetCurFellow());
     }
 
     public void OnClickReborn()
@@ -2029,7 +2029,7 @@ public class FellowMainUI : ASteinUIBase
 
     public void OnClickHeartHelp ()
     {
-        SteinModuleManager.GetInstance().OpenUI(73, XBModuleDefine.DefineFellow.UI_HEART_HELP);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_HEART_HELP);
     }
     #endregion
 
@@ -2522,7 +2522,7 @@ public class FellowMainUI : ASteinUIBase
             return;
         }
 
-        SteinModuleManager.GetInstance().OpenUI(73, XBModuleDefine.DefineFellow.UI_TRAVEL, mSlot.task);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_TRAVEL, mSlot.task);
     }
 
     public void RefreshTravelFellows(List<int> ids)
@@ -2906,7 +2906,7 @@ public class FellowMainUI : ASteinUIBase
     {
         // Called on every tab switch and on close, so the explore view never stays open behind
         // another tab.
-        SteinModuleManager.GetInstance().CloseUI(92, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSearchShop.MODULE_ID, 0);
     }
 }
 #endregion

@@ -119,8 +119,8 @@ public class FellowTravelSelectUI : ASteinUIBase
 
     public void OnClickConfirm()
     {
-        SteinModuleManager.GetInstance().CallModule(73, 12, mIDs);
-        SteinModuleManager.GetInstance().CallModule(73, 13, mPercent);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 12, mIDs);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 13, mPercent);
         SelfClose();
     }
 

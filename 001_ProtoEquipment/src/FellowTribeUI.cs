@@ -140,7 +140,7 @@ public class FellowTribeUI : ASteinUIBase
     this.mContain.container.OnItemEvent += new ASUIItemBase.ItemEventDele(this.ContainItemEvent);
     this.mAwardPanel.SetActive(false);
     // UI 73/1 stays hidden while this panel is open. OnStop shows it again.
-    SteinModuleManager.GetInstance().HideOrShowUI(73, 1, false);
+    SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineFellow.MODULE_ID, 1, false);
   }
 
   public override void OnOpenBegin()
@@ -170,7 +170,7 @@ public class FellowTribeUI : ASteinUIBase
       UIRenderTextureMngr.Instance().RemoveUnit(mTxChar);
       this.mTxChar = null;
     }
-    SteinModuleManager.GetInstance().HideOrShowUI(73, 1, true);
+    SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineFellow.MODULE_ID, 1, true);
   }
 
   protected override void ManualAssembleUI()
@@ -336,7 +336,7 @@ public class FellowTribeUI : ASteinUIBase
     // The help text is a coloured heading with the current prestige exp, followed by the activity
     // detail text from the C1860 reply.
     helpData.setDes(string.Concat(new object[4]{ "[C32E00]", ManualLangCommon.GetString(73022), mTribe.tribePrestige.nowExp, "[-]\n" }) + this.mMsg1860.tribeActiveDetail);
-    SteinModuleManager.GetInstance().OpenUI(30, 0, helpData);
+    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, helpData);
   }
 
   public void OnClickPrestigeAward()
@@ -432,7 +432,7 @@ public class FellowTribeUI : ASteinUIBase
       MapCommon.SendTrans(sceneId, nav);
     }
     this.SelfClose(null);
-    SteinModuleManager.GetInstance().CloseUI(73, 1, null);
+    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFellow.MODULE_ID, 1, null);
   }
 
   public void OnClickTask()
@@ -443,7 +443,7 @@ public class FellowTribeUI : ASteinUIBase
     message.SetData<C1021_ProceedGoReqMessage>(data);
     GameServerHelper.GetInstance().SendMessage(message);
     this.SelfClose(null);
-    SteinModuleManager.GetInstance().CloseUI(73, 1, null);
+    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFellow.MODULE_ID, 1, null);
   }
 
   public void OnClickRank()

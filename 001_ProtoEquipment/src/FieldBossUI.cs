@@ -201,7 +201,7 @@ public class FieldBossUI : ASteinUIBase
 			return;
 		}
 		// Hides UI 0 of module 24 while this panel is open. OnStop shows it again.
-		SteinModuleManager.GetInstance().HideOrShowUI(24, 0, false);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, false);
 		this.mMsg4002 = (param as C4002_FieldBossPanelRespMessage);
 	}
 
@@ -214,7 +214,7 @@ public class FieldBossUI : ASteinUIBase
 			UIRenderTextureMngr.Instance().RemoveUnit(this.txChar);
 			this.txChar = null;
 		}
-		SteinModuleManager.GetInstance().HideOrShowUI(24, 0, true);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, true);
 	}
 
 	public override UIAnimatorType OpenAnim
@@ -415,7 +415,7 @@ public class FieldBossUI : ASteinUIBase
 		HelpData helpData = new HelpData();
 		helpData.setTitle(ManualLangCommon.GetString(319, false));
 		helpData.setDes(this.mMsg4002.playingMethod);
-		SteinModuleManager.GetInstance().OpenUI(30, 0, helpData);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, helpData);
 	}
 
 	/// <summary>

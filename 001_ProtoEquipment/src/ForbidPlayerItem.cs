@@ -114,7 +114,7 @@ public class ForbidPlayerItem : ASUIItemBase
             mPlayerItem.level, mPlayerItem.career,
             8193, Vector3.zero, null);
 
-        SteinModuleManager.GetInstance().CallModule(7, 22, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);
     }
 
 }

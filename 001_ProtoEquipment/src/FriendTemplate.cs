@@ -216,7 +216,7 @@ public void OnClickFriendMenu (  ) {
 		PlayerOperationInfo info = PlayerOperationInfo.GetInstance ( ) ;
 		// roleIcon exists only after SetContentImpl has run with content.
 		info.SetInfo ( friendItem, Vector3.zero, roleIcon.uiTexture.mainTexture ) ;
-		SteinModuleManager.GetInstance ( ).CallModule(7,22,true ) ;
+		SteinModuleManager.GetInstance ( ).CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,22,true ) ;
 	}
 void OnClickCallBack ( GameObject pObj ) {
 		// Asks for confirmation before sending request kind 7 for this friend.
@@ -238,7 +238,7 @@ public void OnClickAdvance ( ) {
 		// request.
 		if ( friendItem.relationType == 0 ) 
 		{
-			SteinModuleManager.GetInstance ( ).OpenUI(26,19,null);
+			SteinModuleManager.GetInstance ( ).OpenUI(XBModuleDefine.DefineFriend.MODULE_ID,19,null);
 			return ;
 		}
 		C1217_FriendAttributeReqMessage req = new C1217_FriendAttributeReqMessage ( ) ;

@@ -45,7 +45,7 @@ public class FriendsRecallMainUI : ASteinUIBase
         // marketList must then be non-empty.
         mMsg2810 = param as C2810_MarketListRespMessage;
         TableContain.SetContents(mMsg2810.marketList.ToArray());
-        SteinModuleManager.GetInstance().CallModule(72, 82, mMsg2810.selectId == 0 ? mMsg2810.marketList[0].marketId : mMsg2810.selectId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 82, mMsg2810.selectId == 0 ? mMsg2810.marketList[0].marketId : mMsg2810.selectId);
     }
 
     public override void OnOpenBegin()
@@ -100,7 +100,7 @@ public class FriendsRecallMainUI : ASteinUIBase
     public void CloseBackBtn()
     {
         // Calls module 72 (entry 20) before this screen closes itself.
-        SteinModuleManager.GetInstance().CallModule(72, 20);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 20);
         SelfClose();
     }
 

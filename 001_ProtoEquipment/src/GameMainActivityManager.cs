@@ -131,7 +131,7 @@ public sealed class GameMainActivityManager
 			//打开暗域入侵
 			case 550:
 				ProtoActivity.C0550_ActivityInvadeRespMessage msg550 = notification.GetData<ProtoActivity.C0550_ActivityInvadeRespMessage>();
-				SteinModuleManager.GetInstance().OpenUI(27, 6, msg550);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 6, msg550);
 				break;
 			//进入暗域入侵
 			case 551:
@@ -425,19 +425,19 @@ public sealed class GameMainActivityManager
 				break;
 			case 1645:
 				ProtoClimb.C1645_ClimbSelectPanelRespMessage msg1645 = notification.GetData<ProtoClimb.C1645_ClimbSelectPanelRespMessage>();
-				SteinModuleManager.GetInstance().OpenUI(81, 5, msg1645);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 5, msg1645);
 				break;
 			case 1646:
 				// The open state of the panel decides between opening and refreshing, so the same
 				// message serves both.
-				if(!SteinModuleManager.GetInstance().IsOpen(81, 5))
+				if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineClimbingTower.MODULE_ID, 5))
 				{
 					ProtoClimb.C1646_ClimbNewPanelRespMessage msg1646 = notification.GetData<ProtoClimb.C1646_ClimbNewPanelRespMessage>();
-					SteinModuleManager.GetInstance().OpenUI(81, 5, msg1646);
+					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 5, msg1646);
 				}else
 				{
 					ProtoClimb.C1646_ClimbNewPanelRespMessage msg1646 = notification.GetData<ProtoClimb.C1646_ClimbNewPanelRespMessage>();
-					SteinModuleManager.GetInstance().CallModule(81, 20, msg1646);
+					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 20, msg1646);
 				}
 				break;
 			case 1648:
@@ -468,7 +468,7 @@ public sealed class GameMainActivityManager
 				break;
 			//活动领取面板
 			case 4018:
-				SteinModuleManager.GetInstance().OpenUI(24, 28, notification.GetData<ProtoActivity.C4018_ActivityCommonPanelRespMessage>());
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 28, notification.GetData<ProtoActivity.C4018_ActivityCommonPanelRespMessage>());
 				break;
 			//神魔战区
 			case 4020:
@@ -544,13 +544,13 @@ public sealed class GameMainActivityManager
 		switch(msg.type)
 		{
 		case 16://1v1匹配
-			SteinModuleManager.GetInstance().CallModule(84, 10, msg);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing.MODULE_ID, 10, msg);
 			//为匹配对象赋值
 			MatchData md16 = new MatchData();
 			md16.mType = msg.param;
 			md16.mName = ManualLangCommon.GetString(94230);
 			//关闭匹配其他玩法的匹配界面
-			SteinModuleManager.GetInstance().CallModule(7, 67, md16);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 67, md16);
 			break;
 		}
 	}
@@ -566,26 +566,26 @@ public sealed class GameMainActivityManager
 		switch(msg.type)
 		{
 		case 16://1v1匹配
-			SteinModuleManager.GetInstance().CallModule(84, 11, null);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTombKing.MODULE_ID, 11, null);
 			break;
 		}
 		//取消匹配
-		SteinModuleManager.GetInstance().CallModule(7, 68, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 	}
 
 	//幸运宝箱
 	private void ProcessOpenBoxNew(ProtoActivity.C4014_ActivityChestV2EnterNotifyMessage pMsg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(27, 7, pMsg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 7, pMsg);
 	}
 
 	//幸运宝箱--自身数量变更
 	private void ProcessOpenBoxChange(ProtoActivity.C4016_ActivityChestV2SelfNumNotifyMessage pMsg)
 	{
 		// Count changes reach the chest panel only while it is open.
-		if(SteinModuleManager.GetInstance().IsOpen(27, 7))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBossDPS.MODULE_ID, 7))
 		{
-			SteinModuleManager.GetInstance().CallModule(27, 7, pMsg);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBossDPS.MODULE_ID, 7, pMsg);
 		}
 	}
 
@@ -593,28 +593,28 @@ public sealed class GameMainActivityManager
 	private void ProcessOpenBoxSpcNum(ProtoActivity.C4017_ActivityChestV2SpecialChestNotifyMessage pMsg)
 	{
 		// Special chest counts are dropped when the chest panel is closed.
-		if(SteinModuleManager.GetInstance().IsOpen(27, 7))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBossDPS.MODULE_ID, 7))
 		{
-			SteinModuleManager.GetInstance().CallModule(27, 8, pMsg);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBossDPS.MODULE_ID, 8, pMsg);
 		}
 	}
 
 	//幸运宝箱--排名信息
 	private void ProcessOpenBoxRank(ProtoActivity.C4015_ActivityChestV2RankRespMessage pMsg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(27, 8, pMsg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 8, pMsg);
 	}
 
 	//神魔战区
 	private void ProcessSoulGather(ProtoActivity.C4020_ActivityImmortalMapPanelRespMessage pMsg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(24, 60, pMsg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 60, pMsg);
 	}
 
 	//功能开启通知
 	private void ProcessFunctionOpen(ProtoActivity.C0495_FunctionOpenNotifyMessage notify)
 	{
-		SteinModuleManager.GetInstance().CallModule(7, 12, notify);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 12, notify);
 	}
 
 	//功能开启简介查询
@@ -624,10 +624,10 @@ public sealed class GameMainActivityManager
 		// 13) opens.
 		if(msg.text == null || string.IsNullOrEmpty(msg.text.text))
 		{
-			SteinModuleManager.GetInstance().OpenUI(76, 1, msg);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHint.MODULE_ID, 1, msg);
 		}else
 		{
-			SteinModuleManager.GetInstance().OpenUI(14, 13, msg);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, 13, msg);
 		}
 	}
 
@@ -635,12 +635,12 @@ public sealed class GameMainActivityManager
 	private void ProcessActivityEnter(ProtoActivity.C4010_ActivityFindEnterRespMessage msg)
 	{
 		// These panels are all closed when entering a found activity, whichever of them is open.
-		SteinModuleManager.GetInstance().CloseUI(24, 0);
-		SteinModuleManager.GetInstance().CloseUI(24, 15);
-		SteinModuleManager.GetInstance().CloseUI(27, 0);
-		SteinModuleManager.GetInstance().CloseUI(27, 3);
-		SteinModuleManager.GetInstance().CloseUI(56, 0);
-		SteinModuleManager.GetInstance().CloseUI(52, 1);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 0);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 15);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 0);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 3);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, 0);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnswer.MODULE_ID, 1);
 	}
 
 	//幸运宝箱减次
@@ -648,7 +648,7 @@ public sealed class GameMainActivityManager
 	{
 		// The cast yields null when panel (27, 2) is not open or is not an OpenBoxUI. In that case
 		// the count is left alone.
-		OpenBoxUI ui = SteinModuleManager.GetInstance().GetOpennedUi(27, 2) as OpenBoxUI;
+		OpenBoxUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineBossDPS.MODULE_ID, 2) as OpenBoxUI;
 		if(ui != null)
 		{
 			ui.ClearNum();
@@ -658,7 +658,7 @@ public sealed class GameMainActivityManager
 	//活动日历
 	private void ProcessActivityCaledar(ProtoActivity.C4012_ActivityCalendarRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(24, 16, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 16, msg);
 	}
 
 	//活动找回领取奖励反馈
@@ -667,7 +667,7 @@ public sealed class GameMainActivityManager
 		// Only state 1 passes the reply to the module. Any other state is ignored silently.
 		if(resp.state == 1)
 		{
-			SteinModuleManager.GetInstance().CallModule(24, 21, resp);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineActivity.MODULE_ID, 21, resp);
 		}
 	}
 
@@ -680,30 +680,30 @@ public sealed class GameMainActivityManager
 	//活动找回面板
 	private void ProcessActivityPanel(ProtoActivity.C3999_ActivityPanelReactiveRespMessage resp)
 	{
-		SteinModuleManager.GetInstance().OpenUI(24, 0, resp);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, resp);
 	}
 
 	//活动列表面板
 	private void ProcessActivityList(ProtoActivity.C4000_ActivityPanelRespMessage resp)
 	{
 		// The first message opens the list, and later ones refresh the open panel through call 40.
-		if(!SteinModuleManager.GetInstance().IsOpen(24, 0))
+		if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineActivity.MODULE_ID, 0))
 		{
-			SteinModuleManager.GetInstance().OpenUI(24, 0, resp);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, resp);
 		}else
 		{
-			SteinModuleManager.GetInstance().CallModule(24, 40, resp);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineActivity.MODULE_ID, 40, resp);
 		}
 	}
 
 	private void ProcessBossHomePanel(ProtoActivity.C0580_ActivityHomeBossPanelRespMessage pMsg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(90, 0, pMsg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossHome.MODULE_ID, 0, pMsg);
 	}
 
 	private void ProcessBossHomeReward(ProtoActivity.C0581_ActivityHomeBossRewardRespMessage pMsg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(90, 1, pMsg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossHome.MODULE_ID, 1, pMsg);
 	}
 
 	private void ProcessBossHomeBuyTime(ProtoActivity.C0582_ActivityBuyTimesRespMessage pMsg)
@@ -719,7 +719,7 @@ public sealed class GameMainActivityManager
 			return;
 		}
 
-		SteinModuleManager.GetInstance().CallModule(90, 100, pMsg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBossHome.MODULE_ID, 100, pMsg);
 	}
 
 	private void ProcessBossHomeFight(ProtoActivity.C0583_ActivityBossHomeEnterRespMessage pMsg)
@@ -733,7 +733,7 @@ public sealed class GameMainActivityManager
 
 	private void ProcessBossHomeResult(ProtoActivity.C0584_ActivityBossHomeFinishRespMessage pMsg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(90, 2, pMsg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossHome.MODULE_ID, 2, pMsg);
 	}
 
 	private void ProcessBossHomeTip(ProtoActivity.C0585_ActivityBossHomeDetailRespMessage pMsg)
@@ -741,7 +741,7 @@ public sealed class GameMainActivityManager
 		HelpData helpData = new HelpData();
 		helpData.setTitle(ManualLangCommon.GetString(319));
 		helpData.setDes(pMsg.detail);
-		SteinModuleManager.GetInstance().OpenUI(30, 0, helpData);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, helpData);
 	}
 
 	/// <summary>
@@ -749,32 +749,32 @@ public sealed class GameMainActivityManager
 	/// </summary>
 	private void ProcessBossDpsPanelMessage(ProtoActivity.C0490_ActivityDpsPanelNotifyMessage notify){
 		// The panel is opened on first arrival and refreshed afterwards.
-		if(!SteinModuleManager.GetInstance().IsOpen(27, 0))
+		if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBossDPS.MODULE_ID, 0))
 		{
-			SteinModuleManager.GetInstance().OpenUI(27, 0, notify);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 0, notify);
 		}else
 		{
-			SteinModuleManager.GetInstance().CallModule(27, 0, notify);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBossDPS.MODULE_ID, 0, notify);
 		}
 	}
 
 	private void ProcessBossDpsRankingMessage(ProtoActivity.C0491_ActivityDpsHurtRankNotifyMessage notify){
 		// Same open-or-refresh rule for the ranking panel.
-		if(!SteinModuleManager.GetInstance().IsOpen(27, 1))
+		if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBossDPS.MODULE_ID, 1))
 		{
-			SteinModuleManager.GetInstance().OpenUI(27, 1, notify);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 1, notify);
 		}else
 		{
-			SteinModuleManager.GetInstance().CallModule(27, 1, notify);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBossDPS.MODULE_ID, 1, notify);
 		}
 	}
 
 	private void ProcessBossDpsInspriteMessage(ProtoActivity.C0492_ActivityDpsInspireRespMessage notify){
 		// A closed panel is opened whatever the result is. Only an already open panel shows the
 		// failure text, and it is refreshed only on result 1.
-		if(!SteinModuleManager.GetInstance().IsOpen(27, 4))
+		if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBossDPS.MODULE_ID, 4))
 		{
-			SteinModuleManager.GetInstance().OpenUI(27, 4, notify);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 4, notify);
 		}else
 		{
 			if(notify.result != 1)
@@ -782,7 +782,7 @@ public sealed class GameMainActivityManager
 				AlertHelper.Text(notify.info, 3f);
 			}else
 			{
-				SteinModuleManager.GetInstance().CallModule(27, 4, notify);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBossDPS.MODULE_ID, 4, notify);
 			}
 		}
 	}
@@ -792,11 +792,11 @@ public sealed class GameMainActivityManager
 		// away. If the list is empty, only a panel that is already open gets refreshed.
 		if(notify.items.Count != 0)
 		{
-			SteinModuleManager.GetInstance().OpenUI(27, 5, notify);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 5, notify);
 		}
-		if(SteinModuleManager.GetInstance().IsOpen(27, 5))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBossDPS.MODULE_ID, 5))
 		{
-			SteinModuleManager.GetInstance().CallModule(27, 5, notify);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBossDPS.MODULE_ID, 5, notify);
 		}
 	}
 	
@@ -805,7 +805,7 @@ public sealed class GameMainActivityManager
 	/// </summary>
 	private void ProcessBoxPanelMsg(ProtoActivity.C0497_ActivityChestPanelNotifyMessage notify)
 	{
-		SteinModuleManager.GetInstance().OpenUI(27, 3, notify);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 3, notify);
 	}
 	
 	/// <summary>
@@ -814,12 +814,12 @@ public sealed class GameMainActivityManager
 	private void ProcessBoxRefreshTimeMsg(ProtoActivity.C0498_ActivityChestRefreshTimesNotifyMessage notify)
 	{	
 		// The refresh time opens the box panel, or updates it when it is already open.
-		if(!SteinModuleManager.GetInstance().IsOpen(27, 2))
+		if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBossDPS.MODULE_ID, 2))
 		{
-			SteinModuleManager.GetInstance().OpenUI(27, 2, notify);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 2, notify);
 		}else
 		{
-			SteinModuleManager.GetInstance().CallModule(27, 2, notify);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBossDPS.MODULE_ID, 2, notify);
 		}
 	}
 	
@@ -829,7 +829,7 @@ public sealed class GameMainActivityManager
 	private void ProcessBoxRemainNumMsg(ProtoActivity.C0499_ActivityChestLeftNumNotifyMessage notify)
 	{
 		// The remaining count is sent without checking whether the panel is open.
-		SteinModuleManager.GetInstance().CallModule(27, 3, notify);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBossDPS.MODULE_ID, 3, notify);
 	}
 
 	/// <summary>
@@ -837,12 +837,12 @@ public sealed class GameMainActivityManager
 	/// </summary>
 	private void ProcessYaoXianPanel(ProtoAncientWorld.C1940_AncientWorldPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(24, 15, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 15, msg);
 	}
 
 	private void ProcessYaoXianPanel2(ProtoActivity.C4004_ActivityFamPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(24, 29, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 29, msg);
 	}
 
 	/// <summary>
@@ -850,7 +850,7 @@ public sealed class GameMainActivityManager
 	/// </summary>
 	private void ProcessYaoxianHelp(ProtoAncientWorld.C1941_AncientWorldTipsRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(24, 93, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineActivity.MODULE_ID, 93, msg);
 	}
 
 	/// <summary>
@@ -858,7 +858,7 @@ public sealed class GameMainActivityManager
 	/// </summary>
 	private void ProcessYaoXianTop(ProtoAncientWorld.C1943_AncientWorldBaseInfoRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(24, 91, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineActivity.MODULE_ID, 91, msg);
 	}
 
 	/// <summary>
@@ -867,12 +867,12 @@ public sealed class GameMainActivityManager
 	private void ProcessYaoXianInfo(ProtoAncientWorld.C1944_AncientWorldInfoRespMessage msg)
 	{
 		// The info panel is refreshed through call 92 when open and opened otherwise.
-		if(SteinModuleManager.GetInstance().IsOpen(24, 17))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineActivity.MODULE_ID, 17))
 		{
-			SteinModuleManager.GetInstance().CallModule(24, 92, msg);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineActivity.MODULE_ID, 92, msg);
 		}else
 		{
-			SteinModuleManager.GetInstance().OpenUI(24, 17, msg);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 17, msg);
 		}
 	}
 
@@ -881,29 +881,29 @@ public sealed class GameMainActivityManager
 	/// </summary>
 	private void ProcessYaoXianMonster(ProtoAncientWorld.C1945_AncientWorldMonsterInfoRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(24, 94, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineActivity.MODULE_ID, 94, msg);
 	}
 
 	private void ProcessSoulFightPanel(ProtoShapeShiftingBattle.C1950_ShapeShiftingBattlePanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(55, 11, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 11, msg);
 	}
 
 	private void ProcessSoulFightMonsterInfo(ProtoShapeShiftingBattle.C1951_ShapeShiftingBattleMonsterStageRespMessage msg)
 	{
 		// Updates are applied only while the main panel is open. Otherwise they are dropped,
 		// though the message is still marked used.
-		if(SteinModuleManager.GetInstance().IsOpen(55, 11))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 11))
 		{
-			SteinModuleManager.GetInstance().CallModule(55, 43, msg);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 43, msg);
 		}
 	}
 
 	private void ProcessSoulFightTimes(ProtoShapeShiftingBattle.C1952_ShapeShiftingBattleBuyNumRespMessage msg)
 	{
-		if(SteinModuleManager.GetInstance().IsOpen(55, 11))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 11))
 		{
-			SteinModuleManager.GetInstance().CallModule(55, 44, msg);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 44, msg);
 		}
 	}
 
@@ -918,9 +918,9 @@ public sealed class GameMainActivityManager
 		{
 			if(msg.type == 0)
 			{
-				SteinModuleManager.GetInstance().CloseUI(55, 11);
+				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, 11);
 			}
-			SteinModuleManager.GetInstance().CloseUI(55, 12);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, 12);
 		}
 	}
 
@@ -929,31 +929,31 @@ public sealed class GameMainActivityManager
 		HelpData helpData = new HelpData();
 		helpData.setTitle(ManualLangCommon.GetString(319));
 		helpData.setDes(msg.info);
-		SteinModuleManager.GetInstance().OpenUI(30, 0, helpData);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, helpData);
 	}
 
 	private void ProcessSoulSoulPanel(ProtoShapeShiftingBattle.C1955_ShapeShiftingBattleShapeListRespMessage msg)
 	{
 		// The shape list is dropped when the main panel is closed.
-		if(SteinModuleManager.GetInstance().IsOpen(55, 11))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 11))
 		{
-			SteinModuleManager.GetInstance().CallModule(55, 45, msg);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 45, msg);
 		}
 	}
 
 	private void ProcessSoulSoulDo(ProtoShapeShiftingBattle.C1956_ShapeShiftingBattleChangeShapeRespMessage msg)
 	{
 		// The shape change is dropped when the main panel is closed.
-		if(SteinModuleManager.GetInstance().IsOpen(55, 11))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 11))
 		{
-			SteinModuleManager.GetInstance().CallModule(55, 46, msg);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 46, msg);
 		}
 	}
 
 	//召唤兽试炼面板的消息
 	private void ProcessUnionHunterPanel(ProtoActivity.C4008_ActivityZssxPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(71, 2, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHuangYe.MODULE_ID, 2, msg);
 	}
 
 	//领取召唤兽试炼奖励
@@ -965,14 +965,14 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(71, 10, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineHuangYe.MODULE_ID, 10, msg);
 	}
 
 	/// <summary>
 	/// 野外Boss面板
 	/// </summary>
 	private void ProcessFieldBossInfo(ProtoActivity.C4002_FieldBossPanelRespMessage notify){
-		SteinModuleManager.GetInstance().OpenUI(49, 1, notify);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID, 1, notify);
 	}
 
 	/// <summary>
@@ -986,7 +986,7 @@ public sealed class GameMainActivityManager
 			AlertHelper.Text(resp.info, 3f);
 		}else
 		{
-			SteinModuleManager.GetInstance().CallModule(49, 21, resp);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID, 21, resp);
 		}
 	}
 
@@ -1000,11 +1000,11 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().OpenUI(52, 2, resp);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, 2, resp);
 	}
 
 	private void ProcessAnswerRightInfo(ProtoActivity.C0457_AnswerJoinTipsNotifyMessage resp){
-		SteinModuleManager.GetInstance().OpenUI(52, 0, resp);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, 0, resp);
 	}
 	private void ProcessAnswerNotifyInfo(ProtoActivity.C0459_AnswerQuestionNotifyMessage resp){
 		// Questions for another map are ignored, just like the end result.
@@ -1012,17 +1012,17 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(52, 11, resp);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAnswer.MODULE_ID, 11, resp);
 	}
 
 	private void ProcessAnswerPanelStartInfo(ProtoActivity.C0458_AnswerPanelRespMessage resp){
 		// The question panel is refreshed through call 12 when open and opened otherwise.
-		if(SteinModuleManager.GetInstance().IsOpen(52, 1))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAnswer.MODULE_ID, 1))
 		{
-			SteinModuleManager.GetInstance().CallModule(52, 12, resp);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAnswer.MODULE_ID, 12, resp);
 		}else
 		{
-			SteinModuleManager.GetInstance().OpenUI(52, 1, resp);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, 1, resp);
 		}
 	}
 
@@ -1035,18 +1035,18 @@ public sealed class GameMainActivityManager
 	private void ProcessTMLMonsterInfoData(ProtoTml.C0891_TmlInfoRespMessage msg)
 	{
 		// Monster info opens panel (49, 0), or refreshes it through call 11 when it is open.
-		if(!SteinModuleManager.GetInstance().IsOpen(49, 0))
+		if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID, 0))
 		{
-			SteinModuleManager.GetInstance().OpenUI(49, 0, msg);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID, 0, msg);
 		}else
 		{
-			SteinModuleManager.GetInstance().CallModule(49, 11, msg);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID, 11, msg);
 		}
 	}
 	//野外Boss的特殊物品信息
 	private void ProcessTMLMOnsterItemInfoData(ProtoTml.C0892_TmlBossInfoRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(49, 13, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID, 13, msg);
 	}
 	//野外Boss的传送应答
 	private void ProcessChallengeMonster(ProtoTml.C0896_TmlTransferRespMessage msg)
@@ -1063,11 +1063,11 @@ public sealed class GameMainActivityManager
 	{
 		// An open panel is closed first, so the reopened one is built from this message, not the
 		// old one.
-		if(SteinModuleManager.GetInstance().IsOpen(40, 0))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBattleField.MODULE_ID, 0))
 		{
-			SteinModuleManager.GetInstance().CloseUI(40, 0);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBattleField.MODULE_ID, 0);
 		}
-		SteinModuleManager.GetInstance().OpenUI(40, 0, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, 0, msg);
 	}
 	//帮派战玩法说明
 	private void ProcessBattleFieldRule(ProtoBattlefield.C0792_BattlefieldDescRespMessage msg)
@@ -1075,14 +1075,14 @@ public sealed class GameMainActivityManager
 		HelpData helpData = new HelpData();
 		helpData.setTitle(ManualLangCommon.GetString(319));
 		helpData.setDes(msg.desc);
-		SteinModuleManager.GetInstance().OpenUI(30, 0, helpData);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, helpData);
 	}
 	//帮派战公告
 	private void ProcessBattleFieldEnterHint(ProtoBattlefield.C0793_BattlefieldEnterNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(40, 12, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, 12, msg);
 		// Entering the battle also clears the shared matching prompt.
-		SteinModuleManager.GetInstance().CallModule(7, 68, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 	}
 	//帮派战结算
 	private void ProcessBattleFieldResult(ProtoBattlefield.C0794_BattlefieldResultNotifyMessage msg)
@@ -1093,11 +1093,11 @@ public sealed class GameMainActivityManager
 			AutoFightManager.GetInst().SetAutoFightState(false);
 		}
 		// The result panel is closed and reopened so it always shows the newest settlement.
-		if(SteinModuleManager.GetInstance().IsOpen(40, 2))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBattleField.MODULE_ID, 2))
 		{
-			SteinModuleManager.GetInstance().CloseUI(40, 2);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBattleField.MODULE_ID, 2);
 		}
-		SteinModuleManager.GetInstance().OpenUI(40, 2, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, 2, msg);
 	}
 	//帮派战点赞
 	private void ProcessBattleFieldPraise(ProtoBattlefield.C0805_BattlefieldLikeNotifyMessage msg)
@@ -1109,7 +1109,7 @@ public sealed class GameMainActivityManager
 	//帮派战积分
 	private void ProcessBattleFieldScore(ProtoBattlefield.C0795_BattlefieldScoreNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(40, 10, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, 10, msg);
 	}
 
 	//帮派战时间
@@ -1121,13 +1121,13 @@ public sealed class GameMainActivityManager
 		{
 			if(msg.time > 0)
 			{
-				SteinModuleManager.GetInstance().OpenUI(25, 9, msg.time);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 9, msg.time);
 			}
 		}else
 		{
 			if(msg.time > 0)
 			{
-				SteinModuleManager.GetInstance().OpenUI(25, 9, msg.time);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 9, msg.time);
 				// A positive time opens the countdown and is stored on the battle manager.
 				BattleFieldManager.GetInst().mBattleTimeDown = msg.time;
 			}else
@@ -1140,7 +1140,7 @@ public sealed class GameMainActivityManager
 			BattleFieldManager.GetInst().mBattleTotalTime = msg.battleMaxTime;
 			if(SteinSceneManager.GetInstance().sceneType == SceneType.BattleLogic)
 			{
-				SteinModuleManager.GetInstance().OpenUI(40, 1, null);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, 1, null);
 			}
 		}
 	}
@@ -1155,13 +1155,13 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//取消匹配
-		SteinModuleManager.GetInstance().CallModule(40, 13, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, 13, null);
 		//为匹配对象赋值
 		MatchData md = new MatchData();
 		md.mType = msg.darkType;
 		md.mName = ManualLangCommon.GetString(355);
 		//关闭匹配其他玩法的匹配界面
-		SteinModuleManager.GetInstance().CallModule(7, 67, md);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 67, md);
 	}
 
 	//帮派战退出匹配应答
@@ -1174,14 +1174,14 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//取消匹配
-		SteinModuleManager.GetInstance().CallModule(40, 14, null);
-		SteinModuleManager.GetInstance().CallModule(7, 68, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, 14, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 	}
 
 	//帮派战杀死人的消息信息
 	private void ProcessBattleFieldKillNum(ProtoBattlefield.C0800_BattlefieldKillNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(40, 3, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, 3, msg);
 	}
 
 	//异常推送
@@ -1191,7 +1191,7 @@ public sealed class GameMainActivityManager
 		switch(msg.state)
 		{
 		case 0://取消匹配
-			SteinModuleManager.GetInstance().CallModule(7, 68, null);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 			break;
 		case 1://超时
 			break;
@@ -1208,13 +1208,13 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//取消匹配按钮强制恢复按钮状态
-		SteinModuleManager.GetInstance().CallModule(29, 31, true);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 31, true);
 		//为匹配对象赋值
 		MatchData md = new MatchData();
 		md.mType = msg.darkType;
 		md.mName = msg.activityName;
 		//关闭匹配其他玩法的匹配界面
-		SteinModuleManager.GetInstance().CallModule(7, 67, md);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 67, md);
 
 	}
 
@@ -1228,14 +1228,14 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//添加匹配按钮强制恢复按钮状态
-		SteinModuleManager.GetInstance().CallModule(29, 31, false);
-		SteinModuleManager.GetInstance().CallModule(7, 68, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 31, false);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 	}
 
 	//战1v1赛季奖励
 	private void ProcessBattleSeasonAward(ProtoArena.C0683_ArenaSeasonRewardRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(29, 0, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 0, msg);
 	}
 
 	//xv1数据
@@ -1247,25 +1247,25 @@ public sealed class GameMainActivityManager
 	//1v1服务器面板数据
 	private void ProcessBattleServerPanel(ProtoArena.C0693_ArenaDark1v1PanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(29, 9, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 9, msg);
 	}
 
 	//1v1排行榜排名信息
 	private void ProcessBattleServerInfo(ProtoArena.C0694_ArenaDark1v1ServerRankRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(29, 33, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 33, msg);
 	}
 
 	//1v1排行榜自己的积分
 	private void ProcessBattleServerScore(ProtoArena.C0695_ArenaDark1v1RoleRankRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(29, 34, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 34, msg);
 	}
 
 	//1v1战斗结算
 	private void ProcessBattleServerResult(ProtoArena.C0696_ArenaDark1v1ResultNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(29, 7, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 7, msg);
 		//充值自动打怪、自动寻路为初始状态
 		AutoFightManager.GetInst().SetAutoFightState(false);
 		AutoFollowManager.GetInst().StopAutoFollowState();
@@ -1275,10 +1275,10 @@ public sealed class GameMainActivityManager
 	private void ProcessBattleServerMatchSuccess(ProtoArena.C0699_ArenaDarkTargetDataNotifyMessage msg)
 	{
 		Battle1v1Data.GetInstance().mMsg0699 = msg;
-		SteinModuleManager.GetInstance().CallModule(29, 30, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 30, msg);
 		// When the match is found, the shared matching prompt is cleared. The target data is kept
 		// on Battle1v1Data before the module is called.
-		SteinModuleManager.GetInstance().CallModule(7, 68, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 	}
 
 	//1v1查看对手阵容应答
@@ -1292,18 +1292,18 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//打开查看阵容
-		SteinModuleManager.GetInstance().CallModule(29, 35, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 35, msg);
 	}
 
 	//3v3主面板
 	private void Process3v3MainMsg(ProtoArena.C0687_ArenaNvNPanelRespMessage msg)
 	{
 		// The main panel is closed and reopened so it is rebuilt from this message.
-		if(SteinModuleManager.GetInstance().IsOpen(29, 0))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.Define1v1.MODULE_ID, 0))
 		{
-			SteinModuleManager.GetInstance().CloseUI(29, 0);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, 0);
 		}
-		SteinModuleManager.GetInstance().OpenUI(29, 0, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 0, msg);
 	}
 
 	//3v3匹配成功
@@ -1332,16 +1332,16 @@ public sealed class GameMainActivityManager
 			Battle1v1Data.GetInstance().mTargetRoleIDs.Add(msg.arenaTargetRoleItem[i].roleId.ToString());
 		}
 		// The main panel is closed before the match panel opens, so both are never shown together.
-		SteinModuleManager.GetInstance().CloseUI(29, 0);
-		SteinModuleManager.GetInstance().OpenUI(29, 1, msg);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, 0);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 1, msg);
 		//取消匹配
-		SteinModuleManager.GetInstance().CallModule(7, 68, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 	}
 
 	//3v3结算
 	private void Process3v3Result(ProtoArena.C0689_ArenaNvNResultNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(29, 5, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 5, msg);
 		//充值自动打怪、自动寻路为初始状态
 		AutoFightManager.GetInst().SetAutoFightState(false);
 		// The integral tip opens only on a rise. For example, going from 1200 to 1250 shows the
@@ -1351,22 +1351,22 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//付出弹个Tip
-		SteinModuleManager.GetInstance().OpenUI(29, 2, msg.afterIntegral);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 2, msg.afterIntegral);
 	}
 
 	//3v3杀死人消息
 	private void Process3v3KillMsg(ProtoArena.C0690_ArenaNvNScoreNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(29, 32, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 32, msg);
 	}
 
 	//3v3时间以及玩家数量
 	private void Process3v3PlayerNotifyMsg(ProtoArena.C0691_ArenaInfoNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(25, 9, msg.time);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 9, msg.time);
 		// The score from the message is stored as mReachNum before the module is asked to redraw.
 		Battle1v1Data.GetInstance().mReachNum = msg.score;
-		SteinModuleManager.GetInstance().CallModule(29, 39, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 39, null);
 	}
 
 	//帮助
@@ -1380,24 +1380,24 @@ public sealed class GameMainActivityManager
 		System.Collections.Generic.List<ItemCell> items = CommonTools.GetItemCell(msg.item, true);
 		if(items == null || items.Count <= 0)
 		{
-			SteinModuleManager.GetInstance().OpenUI(30, 0, helpData);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, helpData);
 		}else
 		{
 			helpData.setGoods(items);
-			SteinModuleManager.GetInstance().OpenUI(30, 1, helpData);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 1, helpData);
 		}
 	}
 
 	//四人乱斗主界面
 	private void ProcessMeleeFourPanel(ProtoMeleeFour.C1520_MeleeFourPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(29, 12, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 12, msg);
 	}
 
 	//四人乱斗排名奖励信息
 	private void ProcessMeleeFourAwardPanel(ProtoMeleeFour.C1521_MeleeFourRewardPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(29, 40, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 40, msg);
 	}
 
 	//帮助数据
@@ -1406,7 +1406,7 @@ public sealed class GameMainActivityManager
 		HelpData helpData = new HelpData();
 		helpData.setTitle(ManualLangCommon.GetString(319));
 		helpData.setDes(msg.desc);
-		SteinModuleManager.GetInstance().OpenUI(30, 0, helpData);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, helpData);
 	}
 
 	//匹配应答
@@ -1419,12 +1419,12 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//添加匹配按钮强制恢复按钮状态及匹配取消
-		SteinModuleManager.GetInstance().CallModule(29, 41, true);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 41, true);
 		//为匹配对象赋值及关闭匹配提示
 		MatchData md = new MatchData();
 		md.mType = msg.darkType;
 		md.mName = ManualLangCommon.GetString(356);
-		SteinModuleManager.GetInstance().CallModule(7, 67, md);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 67, md);
 	}
 
 	//取消
@@ -1436,8 +1436,8 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(29, 41, false);
-		SteinModuleManager.GetInstance().CallModule(7, 68, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 41, false);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 	}
 
 	//匹配成功
@@ -1482,7 +1482,7 @@ public sealed class GameMainActivityManager
 			// local team.
 			Battle1v1Data.GetInstance().AddMyTeamID(id);
 		}
-		SteinModuleManager.GetInstance().CallModule(29, 42, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 42, msg);
 		// The match time from the message is inserted into localized text 322.
 		AlertHelper.Text(string.Format(ManualLangCommon.GetString(322), msg.time), 3f);
 	}
@@ -1491,14 +1491,14 @@ public sealed class GameMainActivityManager
 	private void ProcessMeleeFourScoreUpdate(ProtoMeleeFour.C1526_MeleeFourScoreNotifyMessage msg)
 	{
 		Battle1v1Data.GetInstance().UpdateMeleeFourScore(msg);
-		SteinModuleManager.GetInstance().CallModule(29, 43, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 43, msg);
 	}
 
 	//最高积分队伍
 	private void ProcessMeleeFourShowFirstPlayer(ProtoMeleeFour.C1527_MeleeFourLeaderNotifyMessage msg)
 	{
 		// The leader text is sent to the module and also shown as a notice.
-		SteinModuleManager.GetInstance().CallModule(29, 44, msg.desc);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 44, msg.desc);
 		AlertHelper.Text(msg.desc, 3f);
 	}
 
@@ -1507,18 +1507,18 @@ public sealed class GameMainActivityManager
 	{
 		// Auto-fight is stopped before the melee result panel opens.
 		AutoFightManager.GetInst().SetAutoFightState(false);
-		SteinModuleManager.GetInstance().OpenUI(29, 13, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 13, msg);
 	}
 
 	//爬塔主面板
 	private void ProcessClimbingTowerPanel(ProtoClimb.C0260_ClimbPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(81, 0, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 0, msg);
 	}
 	//爬塔扫荡奖励应答
 	private void ProcessClimbingTowerAward(ProtoClimb.C0261_ClimbRewardPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(81, 4, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 4, msg);
 	}
 	//点击爬塔奖励之后应答
 	private void ProcessClimbingTowerAwardGet(ProtoClimb.C0262_ClimbRewardRespMessage msg)
@@ -1529,13 +1529,13 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(81, 10, msg.rewardItems);
-		SteinModuleManager.GetInstance().CallModule(81, 12, msg.rightItem);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 10, msg.rewardItems);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 12, msg.rightItem);
 	}
 	//点击扫荡的时候应答
 	private void ProcessClimbingTowerSweepPanel(ProtoClimb.C0263_ClimbSweepRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(81, 2, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 2, msg);
 	}
 	//扫荡结算
 	private void ProcessClimbingTowerSweep(ProtoClimb.C0264_ClimbSweepRewardRespMessage msg)
@@ -1543,25 +1543,25 @@ public sealed class GameMainActivityManager
 		// Panels are closed before the sweep settlement opens. The module then gets the updated
 		// panel items.
 		SteinGUIManager.GetInstance().CloseUIWhenEnterInstance();
-		SteinModuleManager.GetInstance().OpenUI(81, 3, msg);
-		SteinModuleManager.GetInstance().CallModule(81, 11, msg.panelItem);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 3, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 11, msg.panelItem);
 	}
 	//爬塔结算
 	private void ProcessClimbingTowerResult(ProtoClimb.C0265_ClimbResultNotifyMessage msg)
 	{
 		// Panels are closed before the climb result opens.
 		SteinGUIManager.GetInstance().CloseUIWhenEnterInstance();
-		SteinModuleManager.GetInstance().OpenUI(81, 1, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 1, msg);
 	}
 	//爬塔通知层数
 	private void ProcessClimbingTowerInfo(ProtoClimb.C0267_ClimbLayerInfoNotifyMessage msg)
 	{
 		// The countdown time is sent to the main module before the map label is updated.
-		SteinModuleManager.GetInstance().CallModule(7, 63, msg.time);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 63, msg.time);
 		// The label is built as the scene name, two spaces, the layer, then text 797 when id is 1,
 		// otherwise text 808. For example, layer 3 gives the name, two spaces, "3", and that text.
 		string mapText = SteinSceneManager.GetInstance().CurSceneName + "  " + msg.curLayer + ManualLangCommon.GetString((msg.id == 1) ? 797 : 808);
-		SteinModuleManager.GetInstance().CallModule(7, 27, mapText);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 27, mapText);
 	}
 	//扫荡通知
 	private void ProcessClimbingTowerReset(ProtoClimb.C0269_ClimbResetRespMessage msg)
@@ -1572,7 +1572,7 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(81, 11, msg.panelItem);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 11, msg.panelItem);
 	}
 
 	//新爬塔扫荡通知
@@ -1583,7 +1583,7 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(81, 21, msg.panelItem);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 21, msg.panelItem);
 	}
 
 	//竞技场匹配消息
@@ -1591,7 +1591,7 @@ public sealed class GameMainActivityManager
 	{
 		// A null message opens nothing.
 		if(notify != null){
-			SteinModuleManager.GetInstance().OpenUI(25, 0, notify);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 0, notify);
 		}
 	}
 
@@ -1601,14 +1601,14 @@ public sealed class GameMainActivityManager
 		// server text.
 		if(notify.flag == 1)
 		{
-			if(SteinModuleManager.GetInstance().IsOpen(25, 0))
+			if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 0))
 			{
-				SteinModuleManager.GetInstance().CloseUI(25, 0);
+				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 0);
 			}
 			//关闭活动面板
-			if(SteinModuleManager.GetInstance().IsOpen(24, 0))
+			if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineActivity.MODULE_ID, 0))
 			{
-				SteinModuleManager.GetInstance().CloseUI(24, 0);
+				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 0);
 			}
 		}else{
 			AlertHelper.Text(notify.info, 3f);
@@ -1623,28 +1623,28 @@ public sealed class GameMainActivityManager
 		//如果胜利，并且新排名数字小于历史最佳排名，则认为打破了记录
 		if(notify.type == 1 && notify.nowRank < notify.hisRank)
 		{
-			SteinModuleManager.GetInstance().OpenUI(25, 5, notify);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 5, notify);
 		}else{
 			if(SceneType.ArenaLogic != SteinSceneManager.GetInstance().CurSceneData.sceneType)
 			{
 				return;
 			}else
 			{
-				SteinModuleManager.GetInstance().OpenUI(25, 3, notify);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 3, notify);
 			}
 		}
 	}
 
 	//竞技场刷新
 	private void ProcessAsyncArenaRefRespMessage(ProtoAsyncArena.C0413_AsyncArenaRefRespMessage notify){
-		SteinModuleManager.GetInstance().CallModule(25, 6, notify);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 6, notify);
 	}
 
 	//竞技场领取每日奖励应答
 	private void ProcessAsyncArenaDailyRewardRespMessage(ProtoAsyncArena.C0414_AsyncArenaDailyRewardRespMessage notify){
 		if(notify != null)
 		{
-			SteinModuleManager.GetInstance().OpenUI(25, 2, notify);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 2, notify);
 		}
 	}
 
@@ -1653,7 +1653,7 @@ public sealed class GameMainActivityManager
 		// A missing rank item opens nothing.
 		if(notify.rankItem != null)
 		{
-			SteinModuleManager.GetInstance().OpenUI(25, 1, notify.rankItem);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 1, notify.rankItem);
 		}
 	}
 
@@ -1662,7 +1662,7 @@ public sealed class GameMainActivityManager
 		// A purchase refreshes the module only on flag 1. Otherwise the text is shown.
 		if(notify.flag == 1)
 		{
-			SteinModuleManager.GetInstance().CallModule(25, 7, notify);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 7, notify);
 		}else
 		{
 			AlertHelper.Text(notify.info, 3f);
@@ -1674,14 +1674,14 @@ public sealed class GameMainActivityManager
 		// A null message opens no countdown.
 		if(notify != null)
 		{
-			SteinModuleManager.GetInstance().OpenUI(25, 9, notify.time);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 9, notify.time);
 		}
 	}
 
 	//城城争霸，主面板
 	private void C1740_TransferPanelMessage(ProtoTransfer.C1740_TransferPanelRespMessage pMsg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(24, 8, pMsg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 8, pMsg);
 	}
 
 	//城城争霸，传送询问
@@ -1689,19 +1689,19 @@ public sealed class GameMainActivityManager
 	{
 		AlertHelper.Text(pMsg.info, 3f);
 		// After the notice, both the transfer prompt and the main panel are closed if open.
-		if(SteinModuleManager.GetInstance().IsOpen(7, 21))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, 21))
 		{
-			SteinModuleManager.GetInstance().CloseUI(7, 21);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 21);
 		}
-		if(SteinModuleManager.GetInstance().IsOpen(24, 8))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineActivity.MODULE_ID, 8))
 		{
-			SteinModuleManager.GetInstance().CloseUI(24, 8);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 8);
 		}
 	}
 
 	private void ProcessLongRaidPanel(ProtoExpedition.C1870_ExpeditionInfoRespMessage pMsg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(102, 0, pMsg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 0, pMsg);
 	}
 
 	private void ProcessLongRaidFight(ProtoExpedition.C1871_ExpeditionFightRespMessage pMsg)
@@ -1713,9 +1713,9 @@ public sealed class GameMainActivityManager
 		// On success the three expedition panels are closed before the fight.
 		if(pMsg.success)
 		{
-			SteinModuleManager.GetInstance().CloseUI(102, 0);
-			SteinModuleManager.GetInstance().CloseUI(102, 1);
-			SteinModuleManager.GetInstance().CloseUI(102, 2);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 0);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 1);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 2);
 		}
 	}
 
@@ -1730,10 +1730,10 @@ public sealed class GameMainActivityManager
 	private void ProcessLongRaidResult(ProtoExpedition.C1873_ExpeditionBattleResultRespMessage pMsg)
 	{
 		// These panels are closed before the expedition result opens over them.
-		SteinModuleManager.GetInstance().CloseUI(10, 1);
-		SteinModuleManager.GetInstance().CloseUI(9, 0);
-		SteinModuleManager.GetInstance().CloseUI(9, 5);
-		SteinModuleManager.GetInstance().OpenUI(102, 2, pMsg);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, 1);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 0);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 5);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 2, pMsg);
 	}
 
 	private void ProcessLongRaidRecovery(ProtoExpedition.C1874_ExpeditionTreatRespMessage pMsg)
@@ -1743,15 +1743,15 @@ public sealed class GameMainActivityManager
 			AlertHelper.Text(pMsg.info, 3f);
 		}
 		// The healing refresh runs only on success and only while panel (102, 1) is open.
-		if(pMsg.success && SteinModuleManager.GetInstance().IsOpen(102, 1))
+		if(pMsg.success && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLongRaid.MODULE_ID, 1))
 		{
-			SteinModuleManager.GetInstance().CallModule(102, 1, null);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLongRaid.MODULE_ID, 1, null);
 		}
 	}
 
 	private void ProcessLongRaidBattleInfo(ProtoExpedition.C1875_ExpeditionCurStageInfoRespMessage pMsg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(102, 1, pMsg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 1, pMsg);
 	}
 
 	private void ProcessLongRaidTips(ProtoExpedition.C1876_ExpeditionTipsRespMessage pMsg)
@@ -1759,31 +1759,31 @@ public sealed class GameMainActivityManager
 		HelpData hd = new HelpData();
 		hd.setTitle(ManualLangCommon.GetString(95168));
 		hd.setDes(pMsg.tips);
-		SteinModuleManager.GetInstance().OpenUI(30, 0, hd);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, hd);
 	}
 
 	private void ProcessLongRaidBattleFight(ProtoExpedition.C1878_ExpeditionWayBattleResultRespMessage pMsg)
 	{
 		// This message opens the panel when it is closed and refreshes it through call 20 when it
 		// is open.
-		if(SteinModuleManager.GetInstance().IsOpen(102, 3))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLongRaid.MODULE_ID, 3))
 		{
-			SteinModuleManager.GetInstance().CallModule(102, 2, pMsg);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLongRaid.MODULE_ID, 2, pMsg);
 		}
 	}
 
 	private void ProcessLongRaidReward(ProtoExpedition.C1877_ExpeditionOtherRewardRespMessage pMsg)
 	{
 		// The reward refresh needs both success and an open panel (102, 0).
-		if(pMsg.success && SteinModuleManager.GetInstance().IsOpen(102, 0))
+		if(pMsg.success && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLongRaid.MODULE_ID, 0))
 		{
-			SteinModuleManager.GetInstance().CallModule(102, 3, pMsg);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLongRaid.MODULE_ID, 3, pMsg);
 		}
 	}
 
 	private void PocessKillManyMonsterPanel(ProtoMonsterValley.C1880_MonsterValleyPanelRespMessage pMsg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(24, 24, pMsg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 24, pMsg);
 	}
 	private void PocessKillManyMonsterEnter(ProtoMonsterValley.C1881_MonsterValleyEnterRespMessage pMsg)
 	{
@@ -1795,6 +1795,6 @@ public sealed class GameMainActivityManager
 
 	private void PocessKillManyMonsterStatues(ProtoMonsterValley.C1882_MonsterValleyStatusRespMessage pMsg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(24, 25, pMsg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 25, pMsg);
 	}
 }

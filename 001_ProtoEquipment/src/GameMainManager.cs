@@ -1027,7 +1027,7 @@ public sealed class GameMainManager
                         // The payload is "roleId&roleName&0"; role 1001 named Hero gives
                         // "1001&Hero&0".
                         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(
-                                4,
+                                XBModuleDefine.DefineCharacterHud.MODULE_ID,
                                 22,
                                 string.Format("{0}&{1}&{2}", msg.roleId, msg.roleName, 0)));
                     }
@@ -1193,7 +1193,7 @@ public sealed class GameMainManager
             case 1500:
             {   //立场界面
                 var resp = notification.GetData<C1500_CampPanelRespMessage>();
-                SteinModuleManager.GetInstance().OpenUI(64,
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLifeSkill.MODULE_ID,
                     0, resp);
             }
                 break;
@@ -1522,7 +1522,7 @@ public sealed class GameMainManager
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSearchShop.MODULE_ID,
                  XBModuleDefine.DefineSearchShop.Op_Done, resp.detail);
-            SteinModuleManager.GetInstance().CallModule(79, 1, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAnQi.MODULE_ID, 1, null);
         }
         // The partner list and results are stored before DoActiveFellowRequest runs.
         SearchShopManager.GetInstance().SetPartnerList(resp.partnerId);
@@ -1647,9 +1647,9 @@ public sealed class GameMainManager
     public void ProcessBulletMsg(C0031_BulletScreenNotifyMessage pMsg)
     {
         // Dropped when module 21 panel 10 is not open; nothing is buffered.
-        if (SteinModuleManager.GetInstance().IsOpen(21, 10))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, 10))
         {
-            SteinModuleManager.GetInstance().CallModule(21, 35, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 35, pMsg);
         }
     }
 
@@ -1723,7 +1723,7 @@ public sealed class GameMainManager
         // whatever is shown unchanged. Any non-empty info opens the panel with msg.
         if (string.IsNullOrEmpty(msg.info) && msg.seconds <= 0)
         {
-            SteinModuleManager.GetInstance().CloseUI(14, 33);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, 33);
             return;
         }
 
@@ -1732,23 +1732,23 @@ public sealed class GameMainManager
             return;
         }
 
-        SteinModuleManager.GetInstance().OpenUI(14, 33, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, 33, msg);
     }
 
     private void ProcessTreasure(ProtoTanBao.C1025_TanBaoListRespMessage msg)
     {
         // Opens only when module 80 panel 0 is not already open; an open panel is not refreshed by
         // this message.
-        var treasureUi = SteinModuleManager.GetInstance().GetOpennedUi(80, 0);
+        var treasureUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineTreasure.MODULE_ID, 0);
         if (treasureUi == null)
         {
-            SteinModuleManager.GetInstance().OpenUI(80, 0, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasure.MODULE_ID, 0, msg);
         }
     }
 
     private void ProcessTreasureDetail(C1026_TanBaoDetailRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(80, 1, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, 1, msg);
     }
 
     private void ProcessTreasurePrepare(C1027_TanBaoPrepareRespMessage msg)
@@ -1757,15 +1757,15 @@ public sealed class GameMainManager
         AlertHelper.Text(msg.info, 3);
         if (msg.status != (int) EResultType.ResultOK)
             return;
-        SteinModuleManager.GetInstance().CallModule(80, 2, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, 2, msg);
     }
 
     private void ProcessTreasureExtraReward(C1029_TanBaoExtraRewardRespMessage pMsg)
     {
         // Extra reward data is dropped while panel 80/0 is closed.
-        if (SteinModuleManager.GetInstance().IsOpen(80, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTreasure.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CallModule(80, 3, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTreasure.MODULE_ID, 3, pMsg);
         }
     }
 
@@ -1773,13 +1773,13 @@ public sealed class GameMainManager
     {
         // Works as a toggle: a response arriving while the panel is open closes it instead of
         // refreshing it.
-        if (SteinModuleManager.GetInstance().IsOpen(69, 6))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 6))
         {
-            SteinModuleManager.GetInstance().CloseUI(69, 6);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 6);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(69, 6, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 6, msg);
         }
     }
 
@@ -1793,7 +1793,7 @@ public sealed class GameMainManager
     //结婚改名字
     private void ProcessMarriageReNameMessage(C0007_ConfirmInputOptionsNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(8, 8, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 8, notify);
     }
 
     //改名字回复
@@ -1802,9 +1802,9 @@ public sealed class GameMainManager
         // On success panel 8/8 closes and no text is shown. info is shown only on failure.
         if (resp.result == (int) EResultType.ResultOK)
         {
-            if (SteinModuleManager.GetInstance().IsOpen(8, 8))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 8))
             {
-                SteinModuleManager.GetInstance().CloseUI(8, 8);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 8);
             }
 
             return;
@@ -1921,32 +1921,32 @@ public sealed class GameMainManager
 
     private void ProcessTurntableDone(C0936_LotteryDoneRespMessage c0936_LotteryDoneRespMessage)
     {
-        SteinModuleManager.GetInstance().CallModule(51, 4, c0936_LotteryDoneRespMessage);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 4, c0936_LotteryDoneRespMessage);
     }
 
     private void ProcessTurntableRespRule(C0937_LotteryRuleRespMessage c0937_LotteryRuleRespMessage)
     {
-        SteinModuleManager.GetInstance().CallModule(51, 3, c0937_LotteryRuleRespMessage);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 3, c0937_LotteryRuleRespMessage);
     }
 
     private void ProcessTurntableRespRewardRank(C0938_LotteryRewardRespMessage c0938_LotteryRewardRespMessage)
     {
-        SteinModuleManager.GetInstance().CallModule(51, 2, c0938_LotteryRewardRespMessage);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 2, c0938_LotteryRewardRespMessage);
     }
 
     private void ProcessTurntableRespLottery(C0939_LotteryPrepareRespMessage c0939_LotteryPrepareRespMessage)
     {
-        SteinModuleManager.GetInstance().CallModule(51, 1, c0939_LotteryPrepareRespMessage);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 1, c0939_LotteryPrepareRespMessage);
 
     }
 
     private void ProcessTurntableRespMessage(C0935_LotteryPanelRespMessage c0935_LotteryPanelRespMessage)
     {
         // Opens only when module 51 panel 0 is not already open; an open panel is not refreshed.
-        var turntableUi = SteinModuleManager.GetInstance().GetOpennedUi(51, 0);
+        var turntableUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 0);
         if (turntableUi == null)
         {
-            SteinModuleManager.GetInstance().OpenUI(51, 0, c0935_LotteryPanelRespMessage);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 0, c0935_LotteryPanelRespMessage);
         }
     }
 
@@ -2058,7 +2058,7 @@ public sealed class GameMainManager
         var nav = new NavSession();
         nav.flag = NavSession.NavFlag.Progress;
         nav.param = msg;
-        SteinModuleManager.GetInstance().OpenUI(8, 3, nav);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 3, nav);
     }
 
     private void ProcessSceneEffect(C0016_EffectNotifyMessage msg)
@@ -2148,16 +2148,16 @@ public sealed class GameMainManager
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID,
                  XBModuleDefine.DefineRoleHead.GetItemMethod, resp);
-            if (SteinModuleManager.GetInstance().IsOpen(10, 1))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID, 1))
             {
-                SteinModuleManager.GetInstance().CloseUI(10, 1);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, 1);
             }
         }
         else if (resp.goodsItem != null)
         {
-            if (SteinModuleManager.GetInstance().IsOpen(10, 1))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID, 1))
             {
-                SteinModuleManager.GetInstance().CallModule(10, 12, resp);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTips.MODULE_ID, 12, resp);
             }
         }
     }
@@ -2179,28 +2179,28 @@ public sealed class GameMainManager
                 case 1:
                     // These cases all open 13/0 and differ only in the activity type argument.
                     // Cases 14 and 17 open 13/13 with a recommend type instead.
-                    SteinModuleManager.GetInstance().OpenUI(13, 0, ActivityType.AT_SPECIAL_BOSS);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, ActivityType.AT_SPECIAL_BOSS);
                     break;
                 case 2:
-                    SteinModuleManager.GetInstance().OpenUI(13, 0, ActivityType.AT_WORLD_BOSS);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, ActivityType.AT_WORLD_BOSS);
                     break;
                 case 3:
-                    SteinModuleManager.GetInstance().OpenUI(13, 0, ActivityType.AT_INTEND_SURFING);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, ActivityType.AT_INTEND_SURFING);
                     break;
                 case 8:
-                    SteinModuleManager.GetInstance().OpenUI(13, 0, ActivityType.AT_DAILY_ACTIVITY);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, ActivityType.AT_DAILY_ACTIVITY);
                     break;
                 case 10:
-                    SteinModuleManager.GetInstance().OpenUI(13, 0, ActivityType.AT_ALL_ACTIVITY);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, ActivityType.AT_ALL_ACTIVITY);
                     break;
                 case 12:
-                    SteinModuleManager.GetInstance().OpenUI(13, 0, ActivityType.AT_BIG_CALENDAR);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, ActivityType.AT_BIG_CALENDAR);
                     break;
                 case 14:
-                    SteinModuleManager.GetInstance().OpenUI(13, 13, (int) RecommendPanelType.TeaAsk);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 13, (int) RecommendPanelType.TeaAsk);
                     break;
                 case 17:
-                    SteinModuleManager.GetInstance().OpenUI(13, 13, (int) RecommendPanelType.TeaGive);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 13, (int) RecommendPanelType.TeaGive);
                     break;
             }
             return;
@@ -2220,7 +2220,7 @@ public sealed class GameMainManager
             VipModule.OpenVipMain();
         }else if (resp.moduleId == 45)
         {
-            CommonTools.OpenUI(45, 0);
+            CommonTools.OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, 0);
         }
         else if (resp.moduleId == 64)
         {
@@ -2238,11 +2238,11 @@ public sealed class GameMainManager
                 // Panel 10 opens on top of 9/0, which is opened first with argument 5 when it is
                 // closed. Other panelIds are ignored.
                 case 10:
-                    if (!SteinModuleManager.GetInstance().IsOpen(9, 0))
+                    if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleBag.MODULE_ID, 0))
                     {
-                        SteinModuleManager.GetInstance().OpenUI(9, 0, 5);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 0, 5);
                     }
-                    SteinModuleManager.GetInstance().OpenUI(9, 10);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 10);
                     break;
             }
         }else if (resp.moduleId == 73)
@@ -2309,7 +2309,7 @@ public sealed class GameMainManager
             // then requests seance data; the C0870 response refreshes the panel.
             if (resp.panelId == 0)
             {
-                SteinModuleManager.GetInstance().OpenUI(11, 0, 4);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0, 4);
             }
             else
             {
@@ -2391,13 +2391,13 @@ public sealed class GameMainManager
             switch (resp.panelId)
             {
                 case 2:
-                    SteinModuleManager.GetInstance().OpenUI(26, 0, "master");
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "master");
                     break;
                 case 3:
-                    SteinModuleManager.GetInstance().OpenUI(26, 0, "npc");
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "npc");
                     break;
                 case 9:
-                    SteinModuleManager.GetInstance().OpenUI(26, 0, "sdkFriend");
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "sdkFriend");
                     break;
             }
             
@@ -2765,7 +2765,7 @@ public sealed class GameMainManager
             AlertHelper.Text(msgInfo,3);
             return;
         }
-        SteinModuleManager.GetInstance().CloseUI(6, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineResurrection.MODULE_ID, 0);
         // The local role revives at full MaxHp, and the local relive count is then updated from
         // tokenItem.
         RoleCharacter.GetInstance().ActorModel.SetHp(RoleCharacter.GetInstance().ActorModel.MaxHp);
@@ -2852,7 +2852,7 @@ public sealed class GameMainManager
     
     private void ProcessGoodsCotainMessage(C0510_GoodsContainInfoRespMessage resp)
     {
-        SteinModuleManager.GetInstance().CallModule(9, 7, resp);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleBag.MODULE_ID, 7, resp);
     }
 
     /// <summary>
@@ -3110,16 +3110,16 @@ public sealed class GameMainManager
 
     private void ProcessOperatingGetMoneyPanel(C1750_LuckyPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(44, 24, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 24, pMsg);
     }
 
     private void ProcessOperatingGetMoneyExcute(C1751_LuckyExecuteRespMessage pMsg)
     {
         // Forwarded only on success while panel 44/15 is open. Non-empty info shows regardless of
         // success.
-        if (pMsg.success && SteinModuleManager.GetInstance().GetOpennedUi(44, 15) != null)
+        if (pMsg.success && SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineAward.MODULE_ID, 15) != null)
         {
-            SteinModuleManager.GetInstance().CallModule(44, 30, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 30, pMsg);
         }
 
         if (!string.IsNullOrEmpty(pMsg.info))
@@ -3281,7 +3281,7 @@ public sealed class GameMainManager
         {
             if(notify.mountShapeItem != null)
             {
-                SteinModuleManager.GetInstance().CloseUI(8, 3);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 3);
             }
             if(RoleCharacter.GetInstance().isRiding && notify.mountShapeItem != null)
             {
@@ -3308,7 +3308,7 @@ public sealed class GameMainManager
     {
         TeamlistManager.GetInstance().ChangeMemberSeat(pMsg);
         SteinModuleManager.GetInstance().CallModule(
-            CustomModuleCommand.Create(8, 25,
+            CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, 25,
                 pMsg));
     }
 
@@ -4538,12 +4538,12 @@ public sealed class GameMainManager
 
     private void ProcessPlotRoleNotify(C0960_PlotRoleNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(8, 33, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 33, pMsg);
     }
 
     private void ProcessPlotRoleModify(C0961_PlotRoleModifyNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(8, 34, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 34, pMsg);
     }
 
     private void ProcessPlotRoleReward(C0962_PlotRoleReceiveRespMessage pMsg)
@@ -4708,7 +4708,7 @@ public sealed class GameMainManager
 
     private void ProcessSquareDancePanel(C1743_SquareDancePanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(24, 22, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 22, msg);
     }
 
     private void ProcessSquareDanceDone(C1744_SquareDanceDoneRespMessage msg)

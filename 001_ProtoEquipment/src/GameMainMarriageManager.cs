@@ -84,7 +84,7 @@ public sealed class GameMainMarriageManager
                     break;
                 case 1335:
                     // 1335 needs no handler; its data goes straight to UI 63,14.
-                    SteinModuleManager.GetInstance().OpenUI(63, 14, notification.GetData<C1335_MairriageHowtoPlayRespMessage>());
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMarriage.MODULE_ID, 14, notification.GetData<C1335_MairriageHowtoPlayRespMessage>());
                     break;
                 case 1244:
                     ProcessMarriageNotifyMessage(notification.GetData<C1244_MarryLikeNotifyMessage>());
@@ -139,11 +139,11 @@ public sealed class GameMainMarriageManager
                     HelpData notifyHelpData1246 = new HelpData();
                     notifyHelpData1246.setTitle(ManualLangCommon.GetString(319));
                     notifyHelpData1246.setDes(notify1246.help);
-                    SteinModuleManager.GetInstance().OpenUI(30, 0, notifyHelpData1246);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, notifyHelpData1246);
                     break;
                 case 1325:
                     // The blessing info is ignored when UI 7,0 is not open.
-                    var role1325 = SteinModuleManager.GetInstance().GetOpennedUi(7, 0);
+                    var role1325 = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleHead.MODULE_ID, 0);
                     if (role1325 != null)
                     {
                         ((role1325 as RoleHeadUI)).SetWeddingBlessInfo(notification.GetData<C1325_MarryPartyBlessInfoRespMessage>());
@@ -157,7 +157,7 @@ public sealed class GameMainMarriageManager
                     HelpData notifyHelpData1327 = new HelpData();
                     notifyHelpData1327.setTitle(ManualLangCommon.GetString(1000575));
                     notifyHelpData1327.setDes(notify1327.detail);
-                    SteinModuleManager.GetInstance().OpenUI(30, 0, notifyHelpData1327);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, notifyHelpData1327);
                     break;
                 case 1900:
                     ProcessChildDataList(notification.GetData<C1900_ChildDataListNotifyMessage>());
@@ -326,42 +326,42 @@ public sealed class GameMainMarriageManager
         {
             // Panel 26 is opened only if it is not already open, while 20 is opened on every list
             // response. A null message does nothing.
-            if(SteinModuleManager.GetInstance().IsOpen(63, 26))
+            if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMarriage.MODULE_ID, 26))
             {
            
             }
             else
             {
-                SteinModuleManager.GetInstance().OpenUI(63, 26, comeMessgahe);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMarriage.MODULE_ID, 26, comeMessgahe);
             }
 
-            SteinModuleManager.GetInstance().OpenUI(63, 20, comeMessgahe);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMarriage.MODULE_ID, 20, comeMessgahe);
 
         }
     }
 
     void ProcessMarriageNotifyMessage(C1244_MarryLikeNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI(63, 12, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMarriage.MODULE_ID, 12, notify);
     }
 
     void ProcessMarriageWallItem(C1243_MarriageAddRespMessage c1243_MarrigeAddRespMessage)
     {
         // The wall item is passed to module 63,11 through CallModule; no UI is opened here.
-        SteinModuleManager.GetInstance().CallModule(63, 11, c1243_MarrigeAddRespMessage);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMarriage.MODULE_ID, 11, c1243_MarrigeAddRespMessage);
     }
 
     void ProcessMarriagePartyRequest(C1321_MarryPartyBookListRespMessage comeMessgahe)
     {
-        SteinModuleManager.GetInstance().OpenUI(63, 19, comeMessgahe);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMarriage.MODULE_ID, 19, comeMessgahe);
     }
 
     void ProcessMarriageRingListMessage(C1230_MarryRingListRespMessage notify)
     {
         // A repeated ring list while 63,5 is open is not passed to it.
-        if (!SteinModuleManager.GetInstance().IsOpen(63, 5))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMarriage.MODULE_ID, 5))
         {
-            SteinModuleManager.GetInstance().OpenUI(63, 5, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMarriage.MODULE_ID, 5, notify);
         }
     }
 
@@ -376,14 +376,14 @@ public sealed class GameMainMarriageManager
 
         if (notify.success)
         {
-            if (SteinModuleManager.GetInstance().IsOpen(63, 5))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMarriage.MODULE_ID, 5))
             {
-                SteinModuleManager.GetInstance().CloseUI(63, 5, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 5, null);
             }
 
-            if (SteinModuleManager.GetInstance().IsOpen(63, 14))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMarriage.MODULE_ID, 14))
             {
-                SteinModuleManager.GetInstance().CloseUI(63, 14, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 14, null);
             }
         }
     }
@@ -439,17 +439,17 @@ public sealed class GameMainMarriageManager
     void ProcessMarriagePanelMessage(C1234_MarryBaseInfoRespMessage notify)
     {
         // 63,0 is opened first, then 63,3 is closed if it is showing.
-        SteinModuleManager.GetInstance().OpenUI(63, 0, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMarriage.MODULE_ID, 0, notify);
 
-        if (SteinModuleManager.GetInstance().IsOpen(63, 3))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMarriage.MODULE_ID, 3))
         {
-            SteinModuleManager.GetInstance().CloseUI(63, 3, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 3, null);
         }
     }
 
     void ProcessMarriageOpenMessage(C1242_MarriagePanelRespMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI(63, 8, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMarriage.MODULE_ID, 8, notify);
     }
 
     void ProcessMarriageTittleMessage(C1235_MarryTitleNotifyMessage notify)
@@ -482,7 +482,7 @@ public sealed class GameMainMarriageManager
         }
 
         MarriageManager.GetInst().RefresOnSetcur(notify);
-        SteinModuleManager.GetInstance().CallModule(63, 0, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMarriage.MODULE_ID, 0, notify);
     }
 
     void ProcessMarriageRedPointMessage(C1336_MarryFuckDataNotifyMessage notify)
@@ -503,9 +503,9 @@ public sealed class GameMainMarriageManager
     void ProcessMarryAnswerPanel(C1070_MarryAnswerRespMessage msg)
     {
 
-        if (!SteinModuleManager.GetInstance().IsOpen(24, 18))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineActivity.MODULE_ID, 18))
         {
-            SteinModuleManager.GetInstance().OpenUI(24, 18, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 18, msg);
         }
     }
 
@@ -559,18 +559,18 @@ public sealed class GameMainMarriageManager
         // is closed instead of updated.
         if (SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.MarryAnswer)
         {
-            if (!SteinModuleManager.GetInstance().IsOpen(14, 22))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, 22))
             {
-                SteinModuleManager.GetInstance().OpenUI(14, 22, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, 22, null);
             }
 
-            SteinModuleManager.GetInstance().CallModule(14, 20, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, 20, msg);
         }
         else
         {
-            if (SteinModuleManager.GetInstance().IsOpen(14, 22))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, 22))
             {
-                SteinModuleManager.GetInstance().CloseUI(14, 22, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, 22, null);
             }
         }
 
@@ -583,18 +583,18 @@ public sealed class GameMainMarriageManager
         // to be open.
         if (SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.MarryAnswer)
         {
-            if (!SteinModuleManager.GetInstance().IsOpen(14, 22))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, 22))
             {
-                SteinModuleManager.GetInstance().OpenUI(14, 22, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, 22, null);
             }
 
-            SteinModuleManager.GetInstance().CallModule(14, 21, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, 21, msg);
         }
         else
         {
-            if (SteinModuleManager.GetInstance().IsOpen(14, 22))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, 22))
             {
-                SteinModuleManager.GetInstance().CloseUI(14, 22, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, 22, null);
             }
         }
     }
@@ -605,7 +605,7 @@ public sealed class GameMainMarriageManager
         // for them.
         if (SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.MarryAnswer)
         {
-            SteinModuleManager.GetInstance().CallModule(14, 22, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, 22, msg);
         }
     }
 
@@ -615,9 +615,9 @@ public sealed class GameMainMarriageManager
         {
             // Panel 14,23 is opened only once. A second total result while it is open is not
             // passed on.
-            if (!SteinModuleManager.GetInstance().IsOpen(14, 23))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, 23))
             {
-                SteinModuleManager.GetInstance().OpenUI(14, 23, msg);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, 23, msg);
             }
         }
     }
@@ -658,14 +658,14 @@ public sealed class GameMainMarriageManager
             return;
         }
         // 99,16 is closed only on success, so after a failure it stays open.
-        SteinModuleManager.GetInstance().CloseUI(99, 16, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, 16, null);
         BabyManager.GetInst().RefChangeName(pMsg);
     }
 
     void ProcessChildSpeedUp(C1904_ChildSpeedUpQueryRespMessage pMsg)
     {
         // 99,7 is opened and BabyManager refreshed without any success check.
-        SteinModuleManager.GetInstance().OpenUI(99, 7, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 7, pMsg);
         
             BabyManager.GetInst().RefSpeedUpQuery(pMsg);
         
@@ -896,18 +896,18 @@ public sealed class GameMainMarriageManager
     void PrecessChildTravelPanel(C1927_ChildTravelPanelRespMessage pMsg)
     {
         BabyManager.GetInst().RefChildTravelPanel(pMsg);
-        SteinModuleManager.GetInstance().OpenUI(99, 15, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 15, pMsg);
 
     }
      void PrecessChildAttributeOwn(C1928_ChildTravelAttributeOwnRespMessage pMsg)
     {
         BabyManager.GetInst().RefChildTravelAttributeOwn(pMsg);
-        SteinModuleManager.GetInstance().OpenUI(99, 10, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 10, pMsg);
     }
     void PrecessChildAreaPanel(C1929_ChildTravelAreaPanelRespMessage pMsg)
     {
         BabyManager.GetInst().RefChildTravelAreaPanel(pMsg);
-        SteinModuleManager.GetInstance().OpenUI(99, 11, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 11, pMsg);
 
     }
 
@@ -950,13 +950,13 @@ public sealed class GameMainMarriageManager
     /// </summary>
     void PrecessDivorce(C1337_MarryDivorceRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CloseUI(63, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(63, 0, null);
-        if (SteinModuleManager.GetInstance().IsOpen(99, 0))
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 0, null);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBaby.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI(99, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, 0, null);
         }
-        SteinModuleManager.GetInstance().CloseUI(63, 15, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 15, null);
         RedPointSystem.GetInstance().OnRedPointNomrmalChange(20, false, null);
         RedPointSystem.GetInstance().OnRedPointNomrmalChange(62, false, null);
     }

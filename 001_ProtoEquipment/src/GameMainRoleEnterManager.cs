@@ -297,15 +297,15 @@ public sealed class GameMainRoleEnterManager
         try
         {
             // Exitbattle的时候判断是不是在剧情中 如果是 就自动跳过
-            if(SteinModuleManager.GetInstance().IsOpen(28, 0))
+            if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID, 0))
             {
-                (SteinModuleManager.GetInstance().GetOpennedUi(28, 0) as StoryUI).OnStorySkip();
+                (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineStory.MODULE_ID, 0) as StoryUI).OnStorySkip();
             }
             
             // Module 1 is unloaded once the game scene is entered (see JoinGameEnterScene), so its
             // absence means the player has left the login screens and needs a full return to main.
             if (SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.IN_COMBAT) ||
-                SteinModuleManager.GetInstance().GetModule(1) == null)
+                SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineMainMenu.MODULE_ID) == null)
             {
                 GetInstance().ResetJoinState();
                 GameServerHelper.GetInstance().Disconect();
@@ -313,13 +313,13 @@ public sealed class GameMainRoleEnterManager
             }
             else if (SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.MAIN_MENU))
             {
-                if (SteinModuleManager.GetInstance().GetOpennedUi(1, 4) != null)
+                if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 4) != null)
                 {
-                    (SteinModuleManager.GetInstance().GetOpennedUi(1, 4) as SelectCharacterUI).OnCloseClick();
+                    (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 4) as SelectCharacterUI).OnCloseClick();
                 }
-                else if (SteinModuleManager.GetInstance().GetOpennedUi(1, 5) != null)
+                else if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 5) != null)
                 {
-                    (SteinModuleManager.GetInstance().GetOpennedUi(1, 5) as CreateCharacterUI).OnCancel();
+                    (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 5) as CreateCharacterUI).OnCancel();
                 }
             }
         }catch(Exception ex)
@@ -339,7 +339,7 @@ public sealed class GameMainRoleEnterManager
             SDKConnecterRoot.CallSDKEvent(aryEvent);
             // Closes the limiter window that ProcessLoginLimmterInfo may have opened while
             // waiting.
-            SteinModuleManager.GetInstance().CloseUI(1, 7);            
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 7);            
 
             // Cleared before the new roles are added so a second login does not duplicate entries.
             userRoleList.Clear();
@@ -356,18 +356,18 @@ public sealed class GameMainRoleEnterManager
 			// No roles opens character creation (1,5); otherwise character select (1,4).
 			if (loginResp.roleList.Count == 0)
             {
-                SteinModuleManager.GetInstance().OpenUI(1, 5);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
             }
             else
             {
 				userRoleList.AddRange(loginResp.roleList);
                 if (loginResp.roleList == null && loginResp.roleList.Count == 0)
                 {
-                    SteinModuleManager.GetInstance().OpenUI(1, 5);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI(1, 4);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 4);
     }
             }
             ClientUserData.SaveUserData();
@@ -391,7 +391,7 @@ public sealed class GameMainRoleEnterManager
 			AlertHelper.SetAlertButtonPositive(ManualLangCommon.GetString(324), 
 			(object state) => 
 			{
-				SteinModuleManager.GetInstance().OpenUI(1, 1);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1);
 				(SteinGameCore.GetInstance().GameMainStateMachine.currentState as SClientStateMainMenu).BeginSDKLogin();
 			}, 10f);
 			AlertHelper.ShowAlert();
@@ -412,7 +412,7 @@ public sealed class GameMainRoleEnterManager
 		// send the SDK event.
 		if (mJoinState != JoinGameState.SelectCharacter && mJoinState != JoinGameState.InGame)
 		{
-			SteinModuleManager.GetInstance().OpenUI(1, 7, pMsg);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 7, pMsg);
 		}
 	}
 
@@ -431,11 +431,11 @@ public sealed class GameMainRoleEnterManager
         // Deleting the last role switches to character creation.
         if (userRoleList.Count == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI(1, 5);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(1, 4);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 4);
         }
     }
 
@@ -504,7 +504,7 @@ public sealed class GameMainRoleEnterManager
             userRoleList.Clear();
             userRoleList.AddRange(enterResp.roleList);
             SteinGameCore.GetInstance().GameMainStateMachine.ChangeState(SteinGameCore.CORE_STATE.BACK_TO_MAIN, false);
-            SteinModuleManager.GetInstance().CallModule(7, 33);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 33);
         }
         else
         {
@@ -609,14 +609,14 @@ public sealed class GameMainRoleEnterManager
 		{
 			(clientState as SClientStateMainMenu).RemoveRoleModel();
 		}
-		SteinModuleManager.GetInstance().OpenUI(5, 0);
-		SteinModuleManager.GetInstance().CloseUI(1, 4);
-		SteinModuleManager.GetInstance().CloseUI(1, 5);
-		SteinModuleManager.GetInstance().CloseUI(1, 1);
-		SteinModuleManager.GetInstance().CloseUI(1, 0);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 4);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 0);
 		
 		ObjectPoolManager.DestroyUnusedPools();
-		SteinModuleManager.GetInstance().UnloadModule(1);
+		SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineMainMenu.MODULE_ID);
 
 		// Subscribed before ChangeScene so a LoadComplete raised during the call is not missed.
 		SteinSceneManager.GetInstance().OnSceneLoadEvent += HandleOnFirstSceneLoadEvent;
@@ -658,67 +658,67 @@ public sealed class GameMainRoleEnterManager
 
         FirstSceneCachLoad();
 
-        if (SteinModuleManager.GetInstance().GetModule(7) == null)
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineRoleHead.MODULE_ID) == null)
         {
             firstScenePreLoadUICount++;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(7, 15));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleHead.MODULE_ID, 15));
         }
 
-        if (SteinModuleManager.GetInstance().GetModule(2) == null)
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID) == null)
         {
             firstScenePreLoadUICount++;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(2, 13));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 13));
         }
 
-        if (SteinModuleManager.GetInstance().GetModule(4) == null)
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineCharacterHud.MODULE_ID) == null)
         {
             firstScenePreLoadUICount++;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(4, 2));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineCharacterHud.MODULE_ID, 2));
         }
 
-        if (SteinModuleManager.GetInstance().GetModule(33) == null)
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineSkillUnLock.MODULE_ID) == null)
         {
             firstScenePreLoadUICount++;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(33, 999));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineSkillUnLock.MODULE_ID, 999));
         }
 
-        if (SteinModuleManager.GetInstance().GetModule(9) == null)
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineRoleBag.MODULE_ID) == null)
         {
             firstScenePreLoadUICount++;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(9, 999));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleBag.MODULE_ID, 999));
         }
 
-        if (SteinModuleManager.GetInstance().GetModule(12) == null)
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineShop.MODULE_ID) == null)
         {
             firstScenePreLoadUICount++;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(12, 999));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineShop.MODULE_ID, 999));
         }
-        if (SteinModuleManager.GetInstance().GetModule(60) == null)
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineUnion.MODULE_ID) == null)
         {
             firstScenePreLoadUICount++;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(60, 999));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineUnion.MODULE_ID, 999));
         }
-        if (SteinModuleManager.GetInstance().GetModule(73) == null)
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineFellow.MODULE_ID) == null)
         {
             firstScenePreLoadUICount++;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(73, 999));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineFellow.MODULE_ID, 999));
         }
-        if (SteinModuleManager.GetInstance().GetModule(55) == null)
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineSoul.MODULE_ID) == null)
         {
             firstScenePreLoadUICount++;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(55, 999));
-        }
-
-        if (SteinModuleManager.GetInstance().GetModule(13) == null)
-        {
-            firstScenePreLoadUICount++;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(13, 999));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineSoul.MODULE_ID, 999));
         }
 
-        if (SteinModuleManager.GetInstance().GetModule(79) == null)
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID) == null)
         {
             firstScenePreLoadUICount++;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(79, 999));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 999));
+        }
+
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineAnQi.MODULE_ID) == null)
+        {
+            firstScenePreLoadUICount++;
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineAnQi.MODULE_ID, 999));
         }
 
         // -1 matches no module id, so this call only checks the count. When nothing was missing

@@ -103,15 +103,15 @@ public sealed class GameMainSceneManager
 				// the new data. Any other type closes it.
 				if (data.type == 1)
 				{
-					if (SteinModuleManager.GetInstance().IsOpen(7, 70))
+					if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, 70))
 					{
-						SteinModuleManager.GetInstance().CloseUI(7, 70, null);
+						SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 70, null);
 					}
-					SteinModuleManager.GetInstance().OpenUI(7, 70, data);
+					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 70, data);
 				}
 				else
 				{
-					SteinModuleManager.GetInstance().CloseUI(7, 70, null);
+					SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 70, null);
 				}
 				break;
 			}
@@ -192,7 +192,7 @@ public sealed class GameMainSceneManager
 			}
 			case 316:
 			{
-				SteinModuleManager.GetInstance().CallModule(7, 62, notification.GetData<C0316_MapDoubleExpInfoNotifyMessage>());
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 62, notification.GetData<C0316_MapDoubleExpInfoNotifyMessage>());
 				break;
 			}
 			case 660:
@@ -597,17 +597,17 @@ public sealed class GameMainSceneManager
 			RoleCharacter.GetInstance().ActorModel.SetMp(notifyResp.curMp);
 			if (notifyResp.curHp == 0)
 			{
-				SteinModuleManager.GetInstance().CloseUI(6, 0, null);
+				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineResurrection.MODULE_ID, 0, null);
 				RoleCharacter.GetInstance().Die();
 			}
 			if (SteinSceneManager.GetInstance().CurSceneData.scriptId > 0 && !CinemaManager.instance.ForceSkip)
 			{
-				SteinModuleManager.GetInstance().OpenUI(28, 0, null);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineStory.MODULE_ID, 0, null);
 			}
 			// The main camera is set up only when the loading panel is still open or in the
 			// starting scene. A fast switch never opens that panel, so it keeps the current
 			// camera.
-			if (SteinModuleManager.GetInstance().IsOpen(5, 0) || SteinSceneManager.GetInstance().sceneType == SceneType.StartGameInst)
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0) || SteinSceneManager.GetInstance().sceneType == SceneType.StartGameInst)
 			{
 				if (SteinSceneManager.GetInstance().sceneType == SceneType.PartnerLongRaid)
 				{
@@ -651,16 +651,16 @@ public sealed class GameMainSceneManager
 			// The state change to IN_COMBAT comes after the waiting lists are filled and before
 			// the loading panel is closed.
 			SteinGameCore.GetInstance().GameMainStateMachine.ChangeState(SteinGameCore.CORE_STATE.IN_COMBAT, null);
-			SteinModuleManager.GetInstance().CloseUI(5, 0, null);
-			if (SteinModuleManager.GetInstance().IsOpen(27, 1))
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0, null);
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBossDPS.MODULE_ID, 1))
 			{
-				SteinModuleManager.GetInstance().CloseUI(27, 1, null);
+				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 1, null);
 			}
-			if (SteinModuleManager.GetInstance().IsOpen(27, 5))
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBossDPS.MODULE_ID, 5))
 			{
-				SteinModuleManager.GetInstance().CloseUI(27, 5, null);
+				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 5, null);
 			}
-			SteinModuleManager.GetInstance().CallModule(7, 3, null);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 3, null);
 			// Jump points are rebuilt for the new map before crossing-map navigation, quests and
 			// the auto go-to run.
 			AddCurSceneTransPoint();
@@ -694,7 +694,7 @@ public sealed class GameMainSceneManager
 			// session. The text alert is shown even when info is empty.
 			throw new Exception();
 		}
-		ASteinUIBase opennedUi = SteinModuleManager.GetInstance().GetOpennedUi(7, 0);
+		ASteinUIBase opennedUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleHead.MODULE_ID, 0);
 		if (opennedUi != null)
 		{
 			(opennedUi as RoleHeadUI).UpdateWeddingButtons();
@@ -704,11 +704,11 @@ public sealed class GameMainSceneManager
 	private void ProcessMapPointerForDir(C0214_PathToPointGuideNotifyMessage msg)
 	{
 		// While the guide panel is open, later guide points are ignored.
-		if (SteinModuleManager.GetInstance().IsOpen(7, 31))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, 31))
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().OpenUI(7, 31, msg.pointItem);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 31, msg.pointItem);
 	}
 
 	private void ProcessFindPath(C0215_PathToPointSearchNotifyMessage msg)
@@ -720,7 +720,7 @@ public sealed class GameMainSceneManager
 	{
 		if (pointItem == null)
 		{
-			SteinModuleManager.GetInstance().CallModule(7, 61, EnumFjdxStage.Close);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 61, EnumFjdxStage.Close);
 			return;
 		}
 		NavSession navSession = new NavSession();
@@ -747,22 +747,22 @@ public sealed class GameMainSceneManager
 			break;
 		case 13:
 			navSession.flag = NavSession.NavFlag.Treasure;
-			if (SteinModuleManager.GetInstance().IsOpen(7, 24))
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, 24))
 			{
 				// The value passed to module 26 is 1 when the treasure is on the current map and 4
 				// otherwise. Module 24 is called instead when its panel is closed.
 				if (navSession.mapid == SteinSceneManager.GetInstance().CurSceneId)
 				{
-					SteinModuleManager.GetInstance().CallModule(7, 26, 1);
+					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 26, 1);
 				}
 				else
 				{
-					SteinModuleManager.GetInstance().CallModule(7, 26, 4);
+					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 26, 4);
 				}
 			}
 			else
 			{
-				SteinModuleManager.GetInstance().CallModule(7, 24, null);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 24, null);
 			}
 			break;
 		case 15:
@@ -914,28 +914,28 @@ public sealed class GameMainSceneManager
         }
         if (SteinSceneManager.GetInstance().sceneType == SceneType.PartnerLongRaid)
         {
-            SteinModuleManager.GetInstance().HideOrShowUI(2, 0, true);
-            SteinModuleManager.GetInstance().HideOrShowUI(21, 1, true);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 0, true);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, true);
         }
         if (SteinSceneManager.GetInstance().sceneType == SceneType.StartGameInst)
         {
             CinemaObjLoaderFactory.instance.ReleaseAll();
-            SteinModuleManager.GetInstance().OpenUI(8, 1, null);
-            SteinModuleManager.GetInstance().CallModule(2, 10, true);
-            SteinModuleManager.GetInstance().OpenUI(21, 1, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 10, true);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, null);
             SteinSceneCamManager.GetInstance().RoleCamera.SetCameraLockType(-1);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(28, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI(28, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineStory.MODULE_ID, 0, null);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(27, 2))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBossDPS.MODULE_ID, 2))
         {
-            SteinModuleManager.GetInstance().CloseUI(27, 2, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 2, null);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(27, 7))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBossDPS.MODULE_ID, 7))
         {
-            SteinModuleManager.GetInstance().CloseUI(27, 7, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 7, null);
         }
         // On these map types the stored jump points for the map being left are discarded.
         if (SteinSceneManager.GetInstance().sceneType == SceneType.TowerLogic || SteinSceneManager.GetInstance().sceneType == SceneType.FactionWar || SteinSceneManager.GetInstance().sceneType == SceneType.CopyLogic || SteinSceneManager.GetInstance().sceneType == SceneType.Week)
@@ -943,34 +943,34 @@ public sealed class GameMainSceneManager
             TransformPointManager.GetInstance().ClearTransPointByMapId(SteinSceneManager.GetInstance().CurSceneId);
         }
         TransformPointManager.GetInstance().ClearAnswerEff();
-        if (SteinModuleManager.GetInstance().IsOpen(22, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSmallMap.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI(22, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 0, null);
         }
         SteinGUIManager.GetInstance().CloseUIWhenEnterInstance();
-        SteinModuleManager.GetInstance().CloseUI(7, 140, null);
-        SteinModuleManager.GetInstance().CloseUI(8, 2, null);
-        SteinModuleManager.GetInstance().CloseUI(73, 11, null);
-        SteinModuleManager.GetInstance().CloseUI(73, 10, null);
-        SteinModuleManager.GetInstance().CloseUI(65, 3, null);
-        SteinModuleManager.GetInstance().CloseUI(56, 70, null);
-        SteinModuleManager.GetInstance().CloseUI(14, 21, null);
-        SteinModuleManager.GetInstance().CloseUI(56, 2, null);
-        SteinModuleManager.GetInstance().CloseUI(91, 3, null);
-        SteinModuleManager.GetInstance().CloseUI(102, 3, null);
-        SteinModuleManager.GetInstance().CloseUI(101, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(40, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(8, 3, null);
-        SteinModuleManager.GetInstance().CloseUI(56, 3, null);
-        SteinModuleManager.GetInstance().CloseUI(24, 25, null);
-        SteinModuleManager.GetInstance().CloseUI(52, 0, null);
-        SteinModuleManager.GetInstance().CloseUI(107, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(107, 4, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 140, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 2, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFellow.MODULE_ID, 11, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFellow.MODULE_ID, 10, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, 70, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, 21, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, 2, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineHappyClear.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBattleField.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 25, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnswer.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWater.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWater.MODULE_ID, 4, null);
         // These two panels stay open only when switching to map type 0 or 7.
         if (notify.mapItem != null && notify.mapItem.mapType != 0 && notify.mapItem.mapType != 7)
         {
-            SteinModuleManager.GetInstance().CloseUI(7, 24, null);
-            SteinModuleManager.GetInstance().CloseUI(63, 12, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 24, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 12, null);
         }
         RoleCharacter.GetInstance().RolePlayer.questManager.ReleaseAllSearchEff();
         RoleCharacter.GetInstance().AnimCollect(false);
@@ -993,11 +993,11 @@ public sealed class GameMainSceneManager
         }
         if (flag)
         {
-            SteinModuleManager.GetInstance().OpenUI(5, 0, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0, null);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(7, 30, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 30, notify);
         }
         // The handler is subscribed before ChangeScene so that LoadComplete is not missed. It
         // removes itself when LoadComplete arrives.
@@ -1064,7 +1064,7 @@ public sealed class GameMainSceneManager
 
     private void ProcessPlayHint(C0232_MonsterWarnNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(7, 110, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 110, msg);
     }
 
     private void ProcessSceneMapJumpPointMessage(C0235_MapJumpPointNotifyMessage notify)
@@ -1115,11 +1115,11 @@ public sealed class GameMainSceneManager
 
     private void ProcessSmallMapMonsterInfo(C0208_MapInfoRespMessage respMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(22, 1, respMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, 1, respMsg);
         // The event panel is opened only when the reply carries an event item.
         if (respMsg.mapEventItem != null)
         {
-            SteinModuleManager.GetInstance().OpenUI(22, 12, respMsg.mapEventItem);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 12, respMsg.mapEventItem);
         }
     }
 
@@ -1127,9 +1127,9 @@ public sealed class GameMainSceneManager
     {
         // The event panel is opened only while map panel (22, 0) is open and the event panel is
         // not already showing.
-        if (!SteinModuleManager.GetInstance().IsOpen(22, 12) && SteinModuleManager.GetInstance().IsOpen(22, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSmallMap.MODULE_ID, 12) && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSmallMap.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().OpenUI(22, 12, respMsg.mapEventItem);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 12, respMsg.mapEventItem);
         }
     }
 
@@ -1143,7 +1143,7 @@ public sealed class GameMainSceneManager
         {
             pMsg.weather.weather = 1;
         }
-        SteinModuleManager.GetInstance().CallModule(7, 96, pMsg.weather);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 96, pMsg.weather);
         if (pMsg.weather != null)
         {
             SceneViewObject.GetInstance().WeatherManager.SetWeather((WeatherManager.WeatherType)pMsg.weather.weather, false);
@@ -1162,8 +1162,8 @@ public sealed class GameMainSceneManager
             XBCharacterManager.GetInstance().ClearWaitingList();
             RoleCharacter.GetInstance().StopMove();
             RoleCharacter.GetInstance().SetTarget(null);
-            SteinModuleManager.GetInstance().CloseUI(22, 0, null);
-            SteinModuleManager.GetInstance().CloseUI(22, 1, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 1, null);
             AutoFightManager.GetInst().SetAutoFightState(false, false);
             AutoFollowManager.GetInst().StopAutoFollowState();
             AutoFollowNpcManager.GetInst().StopFollow();
@@ -1174,7 +1174,7 @@ public sealed class GameMainSceneManager
 
     private void ProcessMapNearPlayerInfo(C0226_MapNearPlayerRespMessage respMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(22, 11, respMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, 11, respMsg);
     }
 
     private void ProcessWorldMapTrans(C0225_MapTransferRespMessage notify)
@@ -1184,11 +1184,11 @@ public sealed class GameMainSceneManager
             // On success, the pending small-map update is dropped. Module 22 is called only when
             // it is loaded.
             RoleCharacter.GetInstance().TpMoveController.updateSmallMapData = null;
-            if (SteinModuleManager.GetInstance().GetModule(22) != null)
+            if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineSmallMap.MODULE_ID) != null)
             {
-                SteinModuleManager.GetInstance().CallModule(22, 10, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, 10, null);
             }
-            SteinModuleManager.GetInstance().CloseUI(8, 3, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 3, null);
             return;
         }
         AlertHelper.Text(notify.info, 3f);
@@ -1205,7 +1205,7 @@ public sealed class GameMainSceneManager
         // is present.
         if (notify.talkType == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI(7, 4, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 4, notify);
             return;
         }
         XBActorCharacter xbactorCharacter = XBCharacterManager.GetInstance().FindCharacter(notify.monsterId.ToString());

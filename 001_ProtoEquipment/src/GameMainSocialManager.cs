@@ -136,7 +136,7 @@ public sealed class GameMainSocialManager
                     ProcessFriendRelationRelieve(notification.GetData<ProtoFriend.C1219_FriendRelationNotifyMessage>());
                     break;
                 case 1192:
-                    SteinModuleManager.GetInstance().CallModule(26, 47,
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 47,
                         notification.GetData<ProtoFriend.C1192_FriendInviteNewFriendRespMessage>());
                     break;
                 case 1193:
@@ -304,7 +304,7 @@ public sealed class GameMainSocialManager
                     break;
                     #endregion
                 case 3506:
-                    SteinModuleManager.GetInstance().OpenUI(60, 23, 
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, 23, 
                         notification.GetData<C3506_GuildPlatformBlessBagRespMessage>());
                     break;
 
@@ -404,9 +404,9 @@ public sealed class GameMainSocialManager
 
     private void ProcessBlackListPanelMsg(C1207_FriendBlockPanelRespMessage notify)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(48, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CallModule(48, 0, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0, notify);
         }
     }
 
@@ -426,9 +426,9 @@ public sealed class GameMainSocialManager
         // The removal text is shown whatever the message holds. The block view is updated only
         // when it is open.
         AlertHelper.Text(ManualLangCommon.GetString(360014), 3.0f);
-        if (SteinModuleManager.GetInstance().IsOpen(48, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CallModule(48, 1, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSystemSetting.MODULE_ID, 1, notify);
         }
     }
 

@@ -142,7 +142,7 @@ public sealed class GameMainTeamManager
 
     private void ProcessTeamAttributePanel(C2620_TeamAttributesPanelRespMessage message)
     {
-        SteinModuleManager.GetInstance().CallModule(20, 9, message);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTeam.MODULE_ID, 9, message);
     }
 
     private void ProcessTeamChangeTarget(C2621_TeamChangeTargetRespMessage message)
@@ -158,7 +158,7 @@ public sealed class GameMainTeamManager
             // The cached team's indexID changes only on success and is written before the module
             // is told.
             TeamlistManager.GetInstance().mTeam.indexID = message.indexId;
-            SteinModuleManager.GetInstance().CallModule(20, 10, message.indexId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTeam.MODULE_ID, 10, message.indexId);
         }
     }
 
@@ -173,8 +173,8 @@ public sealed class GameMainTeamManager
             // The team is stored before the views are refreshed, so module 20 command 0 sees the
             // new team.
             TeamlistManager.GetInstance().CreateTeam(notify);
-            SteinModuleManager.GetInstance().CloseUI(20, 1, null);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 0, null));
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTeam.MODULE_ID, 1, null);
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 0, null));
         }
     }
 
@@ -198,18 +198,18 @@ public sealed class GameMainTeamManager
                 roleId = int.Parse(RoleCharacter.GetInstance().PlayerModel.RoleId),
                 follow = notify.follow
             };
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 7, data));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 7, data));
         }
     }
 
     private void ProcessTeamFollowStatus(C2616_TeamFollowStatusNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 7, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 7, notify));
     }
 
     private void ProcessTeamFollowTogether(C2618_TeamTogetherSelectNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI(20, 5, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, 5, notify);
     }
 
     private void ProcessTeamFollowWhere(C2619_TeamFollowWhereLeaderRespMessage notify)
@@ -233,7 +233,7 @@ public sealed class GameMainTeamManager
 
     private void ProcessTeamInvitePanelMessage(C2613_TeamInviteFriendPanelRespMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI(20, 4, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, 4, notify);
     }
 
     private void ProcessTeamJoinMessage(C2604_TeamApplyRespMessage notify)
@@ -250,7 +250,7 @@ public sealed class GameMainTeamManager
             {
                 AlertHelper.Text(ManualLangCommon.GetString(712, false), 3f);
                 TeamlistManager.GetInstance().JoinTeam(notify);
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 0, null));
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 0, null));
             }
         }
     }
@@ -260,7 +260,7 @@ public sealed class GameMainTeamManager
         // Here only flag 1 is success. Every other value, 0 included, shows failInfo.
         if (msg.flag == 1)
         {
-            SteinModuleManager.GetInstance().CallModule(20, 0x15, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTeam.MODULE_ID, 0x15, null);
         }
         else
         {
@@ -273,8 +273,8 @@ public sealed class GameMainTeamManager
         // Like the state, join and leader handlers, this updates the cached team first and then
         // refreshes module 20 command 2 and module 14 command 0x23.
         TeamlistManager.GetInstance().LeaveTeam(notify.roleId);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 2, null));
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(14, 0x23, null));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 2, null));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, 0x23, null));
     }
 
     private void ProcessTeamListMessage(C2601_TeamListRespMessage notify)
@@ -285,14 +285,14 @@ public sealed class GameMainTeamManager
     private void ProcessTeamMemberMessage(C2610_TeamMemberDataNotifyMessage notify)
     {
         TeamlistManager.GetInstance().ChangeMemberData(notify);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 4, notify));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 4, notify));
     }
 
     private void ProcessTeamMemberStateChangeMessage(C2614_TeamMemberStateNotifyMessage notify)
     {
         TeamlistManager.GetInstance().ChangeMemberState(notify);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 2, null));
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(14, 0x23, null));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 2, null));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, 0x23, null));
     }
 
     private void ProcessTeamRecruitMessage(C2612_TeamRecruitRespMessage notify)
@@ -312,25 +312,25 @@ public sealed class GameMainTeamManager
         // The module refresh below always runs after the cached team is replaced, even when the
         // member list is empty.
         TeamlistManager.GetInstance().NotifyTeam(notify.teamItem);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 0, null));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 0, null));
         // Module 8 is called only when the team data lists at least one member.
         if (notify.teamItem.teamMember.Count > 0)
         {
-            SteinModuleManager.GetInstance().CallModule(8, 20, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 20, null);
         }
     }
 
     private void ProcessOtherJoinMessage(C2608_TeamApplyNotifyMessage notify)
     {
         TeamlistManager.GetInstance().OtherJoin(notify);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 2, null));
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(14, 0x23, null));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 2, null));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, 0x23, null));
     }
 
     private void ProcessChangeLeaderMessage(C2607_TeamChangeLeaderNotifyMessage notify)
     {
         TeamlistManager.GetInstance().ChangeLeader(notify);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 2, null));
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(14, 0x23, null));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 2, null));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, 0x23, null));
     }
 }

@@ -93,7 +93,7 @@ public class GamePlayUnLockMainUI : ASteinUIBase
     {
         // Any other param type gives null here, and the field reads below then throw.
         mMenuItem = param as GameFunctionDataItem;
-        SteinModuleManager.GetInstance().CallModule(7, 35, mMenuItem);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 35, mMenuItem);
         RoleCharacter.GetInstance().StopMove();
         mName.text = mMenuItem.functionName;
         mDesc.text = mMenuItem.des;
@@ -157,7 +157,7 @@ public class GamePlayUnLockMainUI : ASteinUIBase
             Debug.LogError(ex.ToString());
         }
 
-        SteinModuleManager.GetInstance().CallModule(7, 122, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 122, null);
         // The proxies are nulled after Terminate, so a second OnStop skips them.
         if (mTxTitle != null)
         {

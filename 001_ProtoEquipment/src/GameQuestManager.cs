@@ -776,7 +776,7 @@ public class GameQuestManager
         if(roleQuest.questBaseItem.submitItem.call)
         {
             curQuestId = roleQuest.questId;
-            SteinModuleManager.GetInstance().CallModule(7, 121, this);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 121, this);
             return;
         }
 
@@ -1206,13 +1206,13 @@ public class GameQuestManager
                 switch (_item.value)
                 {
                     case 1:
-                        SteinModuleManager.GetInstance().OpenUI(23, 0, 4);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, 4);
                         break;
                     case 2:
-                        SteinModuleManager.GetInstance().OpenUI(42, 0);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBrushMan.MODULE_ID, 0);
                         break;
                     case 3:
-                        SteinModuleManager.GetInstance().OpenUI(42, 0);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBrushMan.MODULE_ID, 0);
                         break;
                     case 4:
                         Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCommon.UserShowCmd.SKILL_PANEL);
@@ -1229,10 +1229,10 @@ public class GameQuestManager
                         GameServerHelper.GetInstance().SendMessage(notificationskillReq);
                         break;
                     case 6:
-                        SteinModuleManager.GetInstance().OpenUI(23, 0, 3);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, 3);
                         break;
                     case 7:
-                        SteinModuleManager.GetInstance().OpenUI(11, 0, 4);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0, 4);
                         break;
                     case 8:     //静心问答
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_MAIN);
@@ -1245,7 +1245,7 @@ public class GameQuestManager
                         ZoneServerRequeset.SendZoneRequest(null);
                         break;
                     case 10:
-                        SteinModuleManager.GetInstance().OpenUI(79, 1);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID, 1);
                         break;
                     case 11:
                         // Opens the fellow panel on tab 1 when any fellow is active, on tab 0
@@ -1635,7 +1635,7 @@ public class GameQuestManager
         if (roleQuest.questBaseItem.acceptItem.call == true)
         {
             curQuestId = roleQuest.questId;
-            SteinModuleManager.GetInstance().CallModule(7, 121, this);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 121, this);
             return;
         }
         // No accept NPC means the accept request is sent immediately. The literal "myself" opens
@@ -1974,7 +1974,7 @@ public class GameQuestManager
             if (goodsid == QuestUseGoodsId[i])
             {
                 UpdateQuestState(goodsid);
-                SteinModuleManager.GetInstance().CallModule(58, 16, -1);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID, 16, -1);
                 break;
             }
         }

@@ -87,7 +87,7 @@ public class GameplayTrailer : ASteinUIBase
             PlayerGuideManager.GetInstance().NewPlayerGuideEvent(obButton, delegate
             {
                 this.OnCancelButton_Click(null);
-                SteinModuleManager.GetInstance().CallModule(7, 14, 10047);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 14, 10047);
             }, 10047, 1);
         }
     }
@@ -101,7 +101,7 @@ public class GameplayTrailer : ASteinUIBase
     {
         base.OnCloseComplete();
         CommonTools.ShowOrHideUI(true);
-        SteinModuleManager.GetInstance().CallModule(7, 122);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 122);
         // Stops a ShowButton still inside its two-second wait, so it cannot activate the button or
         // register the guide after close.
         StopAllCoroutines();

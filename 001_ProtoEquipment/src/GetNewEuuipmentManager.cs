@@ -52,7 +52,7 @@ public class GetNewEuuipmentManager
                     {
                         return;
                     }
-                    SteinModuleManager.GetInstance().CallModule(32, 0, GetNewEuuipmentList);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineEquipmentImmediately.MODULE_ID, 0, GetNewEuuipmentList);
                 }
                 break;
             default:
@@ -77,7 +77,7 @@ public class GetNewEuuipmentManager
         }
         GetNewEuuipmentList.Add(NewEquipData);
         // Every accepted add calls module 32 with the whole list.
-        SteinModuleManager.GetInstance().CallModule(32, 0, GetNewEuuipmentList);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineEquipmentImmediately.MODULE_ID, 0, GetNewEuuipmentList);
     }
 
     /// <summary>
@@ -102,6 +102,6 @@ public class GetNewEuuipmentManager
         {
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(32, 0, GetNewEuuipmentList);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineEquipmentImmediately.MODULE_ID, 0, GetNewEuuipmentList);
     }
 }

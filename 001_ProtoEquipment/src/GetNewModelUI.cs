@@ -135,11 +135,11 @@ public class GetNewModelUI : ASteinUIBase
 				mCameraBtn.gameObject.SetActive(value: false);
 				if (mSoul != null)
 				{
-					SteinModuleManager.GetInstance().OpenUI(82, 1);
+					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 1);
 				}
 				else
 				{
-					SteinModuleManager.GetInstance().OpenUI(82, 1);
+					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 1);
 				}
 			};
 			break;
@@ -444,35 +444,35 @@ public class GetNewModelUI : ASteinUIBase
 		// Only the first open guide step in this order fires, so the order sets priority.
 		if (mFellowItem != null && PlayerGuideManager.GetInstance().GuideIsOpen(2011, 4))
 		{
-			SteinModuleManager.GetInstance().CallModule(73, 8);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 8);
 		}
 		else if (PlayerGuideManager.GetInstance().GuideIsOpen(10026, 3))
 		{
-			SteinModuleManager.GetInstance().CallModule(7, 14, 10026);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 14, 10026);
 		}
 		else if (PlayerGuideManager.GetInstance().GuideIsOpen(10041, 2))
 		{
-			SteinModuleManager.GetInstance().CallModule(7, 14, 10041);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 14, 10041);
 		}
 		else if (mSoul != null && PlayerGuideManager.GetInstance().GuideIsOpen(10025, 5))
 		{
 			// The step is removed before the windows close, so this branch does not fire again.
 			PlayerGuideManager.GetInstance().RemovePlayerGuideByStep(10025, 5);
-			SteinModuleManager.GetInstance().CloseUI(9, 0);
-			SteinModuleManager.GetInstance().CloseUI(9, 5);
-			SteinModuleManager.GetInstance().CallModule(7, 91);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 0);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 5);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 91);
 		}
 		else if (mMountItem != null && PlayerGuideManager.GetInstance().GuideIsOpen(3012, 2))
 		{
-			SteinModuleManager.GetInstance().CallModule(7, 14, 3012);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 14, 3012);
 		}
 		else if (mMountItem != null && PlayerGuideManager.GetInstance().GuideIsOpen(2024, 5))
 		{
-			SteinModuleManager.GetInstance().CallModule(23, 99, 2024);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 99, 2024);
 		}
 		else if (mWingActiveItem != null && PlayerGuideManager.GetInstance().GuideIsOpen(2028, 5))
 		{
-			SteinModuleManager.GetInstance().CallModule(23, 99, 2028);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 99, 2028);
 		}
 	}
 

@@ -48,7 +48,7 @@ public class GetNewSkillManager
 
     public void SkillGuideOcc(int guideindex)
     {
-        SteinModuleManager.GetInstance().CallModule(2, 16, string.Format("{0}_{1}", NewSKillIndex, guideindex));
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 16, string.Format("{0}_{1}", NewSKillIndex, guideindex));
     }
 
     public void AddNewSkillToList(SkillUnLockDataBase NewSkillData)
@@ -58,7 +58,7 @@ public class GetNewSkillManager
         // Every addition hands the whole queue to module 33, which opens the pop-up on the first
         // entry.
         GetNewSkillList.Add(NewSkillData);
-        SteinModuleManager.GetInstance().CallModule(33, 0, GetNewSkillList);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSkillUnLock.MODULE_ID, 0, GetNewSkillList);
     }
 
     /// <summary>

@@ -50,7 +50,7 @@ public class GiveExpUI : ASteinUIBase
     {
         // Undoes the two hide calls that OnOpenComplete made with false.
         CommonTools.ShowOrHideUI(true);
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, true); 
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, true); 
         // The preview unit and the effect are released and set to null. Load3DCharacter builds a
         // new unit only when txChar is null, so the next open gets a fresh preview.
         if (txChar != null)
@@ -74,7 +74,7 @@ public class GiveExpUI : ASteinUIBase
         // Shown as times/totalTimes, for example "2/5".
         mGiveOtherExpTimeVal.text = string.Format("{0}/{1}", mMsgInfo.times.ToString(), mMsgInfo.totalTimes.ToString());
         CommonTools.ShowOrHideUI(false);
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, false);
     }
     public override void OnPostWidgetAssemble(WidgetBase widget)
     {

@@ -80,7 +80,7 @@ public class GoalTmp : ASUIItemBase
         {
             return;
         }
-        LimitActivityGoalUI openedUi = SteinModuleManager.GetInstance().GetOpennedUi(72, 0x41) as LimitActivityGoalUI;
+        LimitActivityGoalUI openedUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineOperating.MODULE_ID, 0x41) as LimitActivityGoalUI;
         if (openedUi == null)
         {
             return;

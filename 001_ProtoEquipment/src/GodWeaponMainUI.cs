@@ -695,7 +695,7 @@ public class GodWeaponMainUI : ASteinUIBase
         HelpData help = new HelpData();
         help.setTitle(ManualLangCommon.GetString(319));
         help.setDes(detail);
-        SteinModuleManager.GetInstance().OpenUI(30, 0, help);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, help);
     }
 
     void HandleAction()
@@ -819,13 +819,13 @@ public class GodWeaponMainUI : ASteinUIBase
     }
     public void OnExitClick()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(94, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().CloseUI(94, 1);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, 1);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(94, 2))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, 2))
         {
-            SteinModuleManager.GetInstance().CloseUI(94, 2);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, 2);
         }
         SelfClose();
     }
@@ -842,13 +842,13 @@ public class GodWeaponMainUI : ASteinUIBase
         notification.SetData(message);
         GameServerHelper.GetInstance().SendMessage(notification);
 
-        if (SteinModuleManager.GetInstance().IsOpen(94, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().CloseUI(94, 1);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, 1);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(94, 2))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, 2))
         {
-            SteinModuleManager.GetInstance().CloseUI(94, 2);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, 2);
         }
         mGodWeaponObj.SetActive(true);
 
@@ -856,7 +856,7 @@ public class GodWeaponMainUI : ASteinUIBase
 
     public void OnShapeClick()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(94, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, 1))
         {
             return;
         }
@@ -865,10 +865,10 @@ public class GodWeaponMainUI : ASteinUIBase
         {
             item.Terminate();
         }
-        SteinModuleManager.GetInstance().OpenUI(94, 1);
-        if (SteinModuleManager.GetInstance().IsOpen(94, 2))
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, 1);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, 2))
         {
-            SteinModuleManager.GetInstance().CloseUI(94, 2);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, 2);
         }
         mGodWeaponObj.SetActive(false);
         mBlessObj.SetActive(false);
@@ -879,7 +879,7 @@ public class GodWeaponMainUI : ASteinUIBase
 
     public void OnBlessClick()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(94, 2))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, 2))
         {
             return;
         }
@@ -904,9 +904,9 @@ public class GodWeaponMainUI : ASteinUIBase
         {
             item.Terminate();
         }
-        if (SteinModuleManager.GetInstance().IsOpen(94, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().CloseUI(94, 1);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, 1);
         }
 
         mGodWeaponObj.SetActive(false);
@@ -919,12 +919,12 @@ public class GodWeaponMainUI : ASteinUIBase
 
     public void OnProcessClick()
     {
-        SteinModuleManager.GetInstance().OpenUI(13, 0, mCurrentWeaponData.GodWeaponOutfitProcess);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, mCurrentWeaponData.GodWeaponOutfitProcess);
     }
     public void OnTipClick()
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(10, 11))
-            SteinModuleManager.GetInstance().OpenUI(10, 11, new[] { GodWeaponManager.GetInstance().CurrentGodWeapon });
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID, 11))
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, 11, new[] { GodWeaponManager.GetInstance().CurrentGodWeapon });
     }
     public void OnFenglingClick()
     {
@@ -947,7 +947,7 @@ public class GodWeaponMainUI : ASteinUIBase
 
     public void OnNoBlessClick(GameObject obj)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(94, 2))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGodWeapon.MODULE_ID, 2))
         {
             return;
         }

@@ -25,9 +25,9 @@ public class GodWeaponModule : ASteinModuleBase
 	/// </summary>
 	public override void ProcessCustomCommand(int operation, object param)
 	{
-		GodWeaponMainUI mainUI = SteinModuleManager.GetInstance().GetOpennedUi(94, 0) as GodWeaponMainUI;
-		GodWeaponShapeUI shapeUI = SteinModuleManager.GetInstance().GetOpennedUi(94, 1) as GodWeaponShapeUI;
-		GodWeaponBlessUI blessUI = SteinModuleManager.GetInstance().GetOpennedUi(94, 2) as GodWeaponBlessUI;
+		GodWeaponMainUI mainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGodWeapon.MODULE_ID, 0) as GodWeaponMainUI;
+		GodWeaponShapeUI shapeUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGodWeapon.MODULE_ID, 1) as GodWeaponShapeUI;
+		GodWeaponBlessUI blessUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineGodWeapon.MODULE_ID, 2) as GodWeaponBlessUI;
 		switch (operation)
 		{
 		case 10:
@@ -68,7 +68,7 @@ public class GodWeaponModule : ASteinModuleBase
 
 			if (blessUI == null)
 			{
-				blessUI = SteinModuleManager.GetInstance().OpenUI(94, 2, GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponOutfitProcess) as GodWeaponBlessUI;
+				blessUI = SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGodWeapon.MODULE_ID, 2, GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponOutfitProcess) as GodWeaponBlessUI;
 			}
 
 			blessUI.BlessPanel(param);

@@ -38,7 +38,7 @@ public class GoldOrderLevelRewardItem : ASUIItemBase
 	/// </summary>
 	public override void SetContentImpl(object content)
 	{
-		ASteinModuleBase module = SteinModuleManager.GetInstance().GetModule(109);
+		ASteinModuleBase module = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineGoldOrder.MODULE_ID);
 		GameObject prefab = module.LoadGameObject("goldOrderRewardItem");
 		GoldOrderRewardItem prefab2 = SteinGeneralUtils.EnsureComponent<GoldOrderRewardItem>(prefab);
 		mFreeContain.SetPrefab(prefab2);

@@ -79,12 +79,12 @@ public class GoodsTemplate : ASUIItemBase
         if (mCell.count <= 0)
         {
             TipsUtils.OpenTips(TipsSource.None, mCell);
-            SteinModuleManager.GetInstance().CallModule(73, 27, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 27, null);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(73, 21, mCell);
-            SteinModuleManager.GetInstance().CallModule(26, 33, mCell);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 21, mCell);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 33, mCell);
         }
 
 	}

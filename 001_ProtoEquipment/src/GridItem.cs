@@ -180,7 +180,7 @@ public class GridItem : ASUIItemBase
 		if (sIsDecompose && goodsData.data != null && goodsData.data.decompose)
 		{
 			mClick.enabled = true;
-			RoleBagUI roleBagUI = SteinModuleManager.GetInstance().GetOpennedUi(9, 5) as RoleBagUI;
+			RoleBagUI roleBagUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleBag.MODULE_ID, 5) as RoleBagUI;
 			if (roleBagUI.mDecomposeItems.ContainsKey(goodsData.instanceId))
 			{
 				NGUITools.SetActive(check.gameObject, true);
@@ -362,7 +362,7 @@ public class GridItem : ASUIItemBase
 			return;
 		}
 		// While UI 10 of this module is open, a double tap raises event 2 instead of equipping.
-		if (SteinModuleManager.GetInstance().IsOpen(9, 10))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleBag.MODULE_ID, 10))
 		{
 			InvokeItemEvent(2);
 			return;
@@ -381,7 +381,7 @@ public class GridItem : ASUIItemBase
 
 	private void Decompose()
 	{
-		RoleBagUI roleBagUI = SteinModuleManager.GetInstance().GetOpennedUi(9, 5) as RoleBagUI;
+		RoleBagUI roleBagUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleBag.MODULE_ID, 5) as RoleBagUI;
 		if (roleBagUI.mDecomposeItems.ContainsKey(goodsData.instanceId))
 		{
 			NGUITools.SetActive(check.gameObject, false);

@@ -42,13 +42,13 @@ public class GroupOnActivityUI : ASteinUIBase
         mMsg2810 = param as ProtoMarket.C2810_MarketListRespMessage;
         // OnStart opens UI 7 of module 21 and hides the common UI. OnStop closes that UI and shows
         // the common UI again, so changes to one side must be mirrored in the other.
-        SteinModuleManager.GetInstance().OpenUI(21, 7, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, null);
         CommonTools.ShowOrHideUI(false);
     }
     public override void OnStop(object param = null)
     {
         mContain.container.Clear();
-        SteinModuleManager.GetInstance().CloseUI(21, 7, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, null);
         CommonTools.ShowOrHideUI(true);
         // The close event is reported to the server only when the list response carried a
         // non-empty event id.
@@ -104,7 +104,7 @@ public class GroupOnActivityUI : ASteinUIBase
 
     public void OnClickClose()
     {
-        SteinModuleManager.GetInstance().CallModule(87,10,null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGroupOnActivity.MODULE_ID,10,null);
         SelfClose();
     }
 

@@ -175,7 +175,7 @@ public class GuideMainUI : ASteinUIBase
         updatePosition = false;
 
         // Closes UI 2 of module 8 before the copy is built.
-        SteinModuleManager.GetInstance().CloseUI(8, 2);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 2);
         GameObject instantGo = null;                             //克隆出来的对象
         BoxCollider colider = null;
         if (cloneGo != null)
@@ -272,7 +272,7 @@ public class GuideMainUI : ASteinUIBase
         //如果不是弹技能奖励or等级奖励的时候关闭技能/等级奖励UI
         if (_gData.id != 2008 && _gData.id != 2022 && _gData.id != 10033)
         {
-            SteinModuleManager.GetInstance().UnloadModule(58);
+            SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineSumQuest.MOUDLE_ID);
         }
 
         if (_gData.id != 1008)
@@ -647,12 +647,12 @@ public class GuideMainUI : ASteinUIBase
     /// </summary>
     private void CloseUI()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(11, 1))
-            SteinModuleManager.GetInstance().CloseUI(11, 1);
-        if (SteinModuleManager.GetInstance().IsOpen(44, 0))
-            SteinModuleManager.GetInstance().CloseUI(44, 0);
-        if (SteinModuleManager.GetInstance().IsOpen(60, 2))
-            SteinModuleManager.GetInstance().CloseUI(60, 2);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, 0))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAward.MODULE_ID, 0);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, 2))
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, 2);
         AwardDataManager.GetInstance().SetCloseUI();
     }
 

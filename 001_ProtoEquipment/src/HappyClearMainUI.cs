@@ -257,7 +257,7 @@ public class HappyClearMainUI : ASteinUIBase
 
     void OnClickTipBtn(GameObject pObj)
     {
-        SteinModuleManager.GetInstance().OpenUI(101, 3, mMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHappyClear.MODULE_ID, 3, mMsg);
     }
 
     void OnClickRankBtn(GameObject pObj)

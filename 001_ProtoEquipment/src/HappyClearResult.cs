@@ -161,7 +161,7 @@ public class HappyClearResult:ASteinUIBase {
 	public override void OnOpenBegin() {
 		RoleCharacter.GetInstance().StopPathMove();
 		AutoFightManager.GetInst().SetAutoFightState(false,false);
-		SteinModuleManager.GetInstance().CloseUI(101,1,null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineHappyClear.MODULE_ID,1,null);
 	}
 	public override void OnOpenComplete() {
 		base.OnOpenComplete();

@@ -238,7 +238,7 @@ public class HeartTowerUI : ASteinUIBase
 		HelpData data = new HelpData();
 		data.setTitle(ManualLangCommon.GetString(319));
 		data.setDes(mPanelData.desc);
-		SteinModuleManager.GetInstance().OpenUI(30, 0, data);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, data);
 	}
 
 	/// <summary>

@@ -159,7 +159,7 @@ public class HideAndSeekMainUI : ASteinUIBase
         HelpData helpData = new HelpData();
         helpData.setTitle(ManualLangCommon.GetString(319));
         helpData.setDes(mHelpContent);
-        SteinModuleManager.GetInstance().OpenUI(30, 0, helpData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, helpData);
     }
 
     public void OnClickEnter()

@@ -376,6 +376,6 @@ public class HideAndSeekUI : ASteinUIBase
         HelpData helpData = new HelpData();
         helpData.setTitle(ManualLangCommon.GetString(319));
         helpData.setDes(mHelpContent);
-        SteinModuleManager.GetInstance().OpenUI(30, 0, helpData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, helpData);
     }
 }

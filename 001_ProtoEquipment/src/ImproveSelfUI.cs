@@ -158,9 +158,9 @@ public class ImproveSelfUI : ASteinUIBase
     public override void OnCloseComplete()
     {
         base.OnCloseComplete();
-        if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CallModule(43, 1, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 1, null);
         }
     }
 

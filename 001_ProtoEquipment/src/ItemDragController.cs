@@ -30,7 +30,7 @@ public class ItemDragController : MonoBehaviour
         if (mHoldOK)
         {
             mHoldOK = false;
-		    SteinModuleManager.GetInstance().CallModule(5,1,null);
+		    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSceneLoading.MODULE_ID,1,null);
         }
     }
 
@@ -57,7 +57,7 @@ public class ItemDragController : MonoBehaviour
             // Restores the scroll view state saved at press time, since a hold turns it off.
             if (null != dragScroview)
 			    dragScroview.enabled = mDragCompEnable;
-			SteinModuleManager.GetInstance().CallModule(5,1,null);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSceneLoading.MODULE_ID,1,null);
         }
         mHoldOK = false;
     }
@@ -94,7 +94,7 @@ public class ItemDragController : MonoBehaviour
         if (mHoldOK)
         {
 			// Sent on every drag event while holding.
-			SteinModuleManager.GetInstance().CallModule(5,1,this);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSceneLoading.MODULE_ID,1,this);
         }
     }
 }

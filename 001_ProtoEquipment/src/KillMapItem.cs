@@ -85,6 +85,6 @@ public class KillMapItem : ASUIItemBase
 			AlertHelper.Text(string.Format(ManualLangCommon.GetString(73032, false), (base.GetData() as UiItem).limitLevel), 3f);
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(49, 10, base.GetData());
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID, 10, base.GetData());
 	}
 }

@@ -51,6 +51,6 @@ public class LifeGenItem : ASUIItemBase
 
 	public void OnClickSelect()
 	{
-		SteinModuleManager.GetInstance().CallModule(64, 10, mData);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLifeSkill.MODULE_ID, 10, mData);
 	}
 }

@@ -65,7 +65,7 @@ public class LifeGenListItem : ASUIItemBase
 	{
 		// This requires gather screen 1 of module 64 to be open, because its current gather level
 		// decides which text is shown.
-		LifeSkillGatherUI ui = SteinModuleManager.GetInstance().GetOpennedUi(64, 1) as LifeSkillGatherUI;
+		LifeSkillGatherUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineLifeSkill.MODULE_ID, 1) as LifeSkillGatherUI;
 		bool isLevel = ui.mCurGatherLevel >= mData.specialtyLevel;
 		mIsLevel = isLevel;
 		// Once the level is met, the level text is hidden and the token cost is shown, in red
@@ -99,7 +99,7 @@ public class LifeGenListItem : ASUIItemBase
 			RoleCharacter.GetInstance().AutoGotoPos(new NavSession(pos, NavSession.NavFlag.LifeSkillGather, mData.mapId, null, 0, 1, mData.spriteId), 0f);
 		}
 		// Both life-skill screens close once the navigation has started.
-		SteinModuleManager.GetInstance().CloseUI(64, 0);
-		SteinModuleManager.GetInstance().CloseUI(64, 1);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLifeSkill.MODULE_ID, 0);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLifeSkill.MODULE_ID, 1);
 	}
 }

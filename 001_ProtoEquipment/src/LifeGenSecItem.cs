@@ -36,6 +36,6 @@ public class LifeGenSecItem : ASUIItemBase
 
 	public void OnClickSelect()
 	{
-		SteinModuleManager.GetInstance().CallModule(64, 15, GetData());
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLifeSkill.MODULE_ID, 15, GetData());
 	}
 }

@@ -190,9 +190,9 @@ public class LifeSkillBgUI : ASteinUIBase
 		Module.CloseUI(1);
 		Module.CloseUI(2);
 		if (bakID > 0) {
-			SteinModuleManager.GetInstance().OpenUI(64, 3, bakID);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLifeSkill.MODULE_ID, 3, bakID);
 		} else {
-			SteinModuleManager.GetInstance().OpenUI(64, 3, null);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLifeSkill.MODULE_ID, 3, null);
 		}
 	}
 
@@ -206,7 +206,7 @@ public class LifeSkillBgUI : ASteinUIBase
 		case 2:
 			LifeMineDataLeftItem item = LifeSkillManager.GetInst().GetGather(type);
 			if (item != null) {
-				SteinModuleManager.GetInstance().CallModule(64, 10, item);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLifeSkill.MODULE_ID, 10, item);
 				return;
 			}
 			type = 0;
@@ -214,7 +214,7 @@ public class LifeSkillBgUI : ASteinUIBase
 		default:
 			C0976_LifeMakeInfoRespMessage item2 = LifeSkillManager.GetInst().GetMake(type);
 			if (item2 != null) {
-				SteinModuleManager.GetInstance().CallModule(64, 11, item2);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLifeSkill.MODULE_ID, 11, item2);
 				return;
 			}
 			break;
@@ -229,6 +229,6 @@ public class LifeSkillBgUI : ASteinUIBase
 
 	public void OpenGatherLevelup()
 	{
-		SteinModuleManager.GetInstance().CallModule(64, 14, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLifeSkill.MODULE_ID, 14, null);
 	}
 }

@@ -358,7 +358,7 @@ public class ExchangeTmp : ASUIItemBase
     public void OnClickExchange()
     {
         // The market id is read from the open exchange screen. With none open, nothing is sent.
-        LimitActivityExchangeUI exUi = SteinModuleManager.GetInstance().GetOpennedUi(72, 66) as LimitActivityExchangeUI;
+        LimitActivityExchangeUI exUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineOperating.MODULE_ID, 66) as LimitActivityExchangeUI;
         if (exUi == null)
             return;
 

@@ -79,7 +79,7 @@ public class LimitActivityUI : ASteinUIBase
         this.mMsg2810 = param as ProtoMarket.C2810_MarketListRespMessage;
 
         // Paired with CloseUI(21, 7) and ShowOrHideUI(true) in OnStop. Keep both sides in step.
-        SteinModuleManager.GetInstance().OpenUI(21, 7);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7);
         CommonTools.ShowOrHideUI(false);
 
         if (currencyHelper != null)
@@ -93,7 +93,7 @@ public class LimitActivityUI : ASteinUIBase
         // OnStop reads mMsg2810, so OnStart must have received a C2810 message.
         mContain.container.Clear();
 
-        SteinModuleManager.GetInstance().CloseUI(21, 7);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7);
         CommonTools.ShowOrHideUI(true);
         // The close event is reported only when the server supplied one.
         if (!string.IsNullOrEmpty(this.mMsg2810.closeEvent))
@@ -172,7 +172,7 @@ public class LimitActivityUI : ASteinUIBase
     }
     public void OnClickClose()
     {
-        SteinModuleManager.GetInstance().CallModule(72, 20);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 20);
         SelfClose();
     }
 

@@ -175,7 +175,7 @@ public class LoginUI : ASteinUIBase
                                 AlertHelper.Text(ManualLangCommon.GetString(1001077), 3.0f);
                                 return;
                             }
-                            SteinModuleManager.GetInstance().CallModule(1, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
                             SDKConnecterRoot.CallSDKLoginBtn("wx");
                         };
                         break;
@@ -193,7 +193,7 @@ public class LoginUI : ASteinUIBase
                                 AlertHelper.Text(ManualLangCommon.GetString(1001077), 3.0f);
                                 return;
                             }
-                            SteinModuleManager.GetInstance().CallModule(1, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
                             SDKConnecterRoot.CallSDKLoginBtn("qq");
                         };
                         break;
@@ -241,7 +241,7 @@ public class LoginUI : ASteinUIBase
                                 return;
                             }
 
-                            SteinModuleManager.GetInstance().CallModule(1, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
                             SDKConnecterRoot.CallSDKLoginBtn("wx", true);
                         };
                         break;
@@ -261,7 +261,7 @@ public class LoginUI : ASteinUIBase
                                 AlertHelper.Text(ManualLangCommon.GetString(1001077), 3.0f);
                                 return;
                             }
-                            SteinModuleManager.GetInstance().CallModule(1, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
                             SDKConnecterRoot.CallSDKLoginBtn("qq", true);
                         };
                         break;
@@ -277,7 +277,7 @@ public class LoginUI : ASteinUIBase
                         UIEventListener.Get(widget.widgetGo).onClick = go =>
                         {
                             mConfirmObj.SetActive(false);
-                            SteinModuleManager.GetInstance().CallModule(1, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
                             SDKConnecterRoot.CallSDKLoginBtn("guest", false);
                         };
                         break;
@@ -286,7 +286,7 @@ public class LoginUI : ASteinUIBase
                         UIEventListener.Get(widget.widgetGo).onClick = go =>
                         {
                             mConfirmObj.SetActive(false);
-                            SteinModuleManager.GetInstance().CallModule(1, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
                             SDKConnecterRoot.CallSDKLoginBtn("qq", false);
                         };
                         break;
@@ -307,7 +307,7 @@ public class LoginUI : ASteinUIBase
                         UIEventListener.Get(widget.widgetGo).onClick = go =>
                         {
                             mConfirmObj.SetActive(false);
-                            SteinModuleManager.GetInstance().CallModule(1, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
                             SDKConnecterRoot.CallSDKLoginBtn("wx", false);
                         };
                         break;
@@ -909,14 +909,14 @@ public class LoginUI : ASteinUIBase
 
     public void OnServerListOpenClick()
     {
-        SteinModuleManager.GetInstance().OpenUI(1, 2, -1);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 2, -1);
         SDKConnecterRoot.CallSDKEvent("10", "24", "");
     }
 
     public void OnFriendServerListOpenClick(GameObject pObj)
     {
         // Opens the same UI as the server list button, with -999 instead of -1.
-        SteinModuleManager.GetInstance().OpenUI(1, 2, -999);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 2, -999);
     }
 
     public void OnEnterClick()
@@ -1045,6 +1045,6 @@ public class LoginUI : ASteinUIBase
             }
         }
 
-        SteinModuleManager.GetInstance().OpenUI(1, 5);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
     }
 }

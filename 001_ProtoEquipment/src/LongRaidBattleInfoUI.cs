@@ -364,7 +364,7 @@ public class LongRaidBattleInfoUI : ASteinUIBase
                 {
                     // The lambda captures this slot's pItem, so each occupied slot opens its own
                     // partner's details.
-                    SteinModuleManager.GetInstance().OpenUI(102, 4, pItem);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 4, pItem);
                 };
             }
             else
@@ -714,7 +714,7 @@ public class LongRaidBattleInfoUI : ASteinUIBase
         {
             if (curPartenerId == hitem.mBattleItem.id)
             {
-                SteinModuleManager.GetInstance().OpenUI(102, 4, hitem.mBattleItem);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 4, hitem.mBattleItem);
             }
             // The check comes before this assignment, so the first tap only selects and the second
             // tap on the same partner opens the details.

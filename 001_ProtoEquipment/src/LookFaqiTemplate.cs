@@ -83,6 +83,6 @@ public class LookFaqiTemplate : ASUIItemBase
 			return;
 		}
 
-		SteinModuleManager.GetInstance().OpenUI(31, 5, mFaqi);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLookOther.MODULE_ID, 5, mFaqi);
 	}
 }

@@ -97,11 +97,11 @@ public class LungCardMainUI : ASteinUIBase
     public override void OnOpenComplete()
     {
         base.OnOpenComplete();
-		SteinModuleManager.GetInstance().CloseUI(11, 3, null);
-        SteinModuleManager.GetInstance().CloseUI(46, 0, null);
-        SteinModuleManager.GetInstance().CloseUI(11, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(47, 2, null);
-        SteinModuleManager.GetInstance().CloseUI(86, 0, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineArmyRank.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, 2, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineReincarnation.MODULE_ID, 0, null);
 
 	    // The effect proxy is reused if it still exists, so it is only created after OnStop has
 	    // cleared it.

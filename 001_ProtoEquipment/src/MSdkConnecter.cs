@@ -119,7 +119,7 @@ public class MSdkConnecter : SDKConnecterBase
         Msdk.MsdkEvent.Instance.QueryGroupEvent -= OnQueryGroupInfoEvent;
 
         //关闭Loading界面
-        SteinModuleManager.GetInstance().CloseUI(1, 1);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1);
         
 	}
 

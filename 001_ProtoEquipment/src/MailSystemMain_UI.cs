@@ -167,11 +167,11 @@ public class MailSystemMain_UI : ASteinUIBase
     {
         base.OnOpenComplete();
         ResetMailContentView();
-        SteinModuleManager.GetInstance().CloseUI(26, 1);
-        SteinModuleManager.GetInstance().CloseUI(26, 6);
-        SteinModuleManager.GetInstance().CloseUI(26, 7);
-        SteinModuleManager.GetInstance().CloseUI(26, 9);
-        SteinModuleManager.GetInstance().CloseUI(26, 22);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 1);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 6);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 7);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 9);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 22);
     }
 
     public override void OnStop(object param = null)

@@ -45,17 +45,17 @@ public class MailSystemModule : ASteinModuleBase
         else
         {
             SteinModuleManager.GetInstance().OpenUI(ModuleID, 0);
-            if (SteinModuleManager.GetInstance().IsOpen(26, 1))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
             {
-                SteinModuleManager.GetInstance().CloseUI(26, 1);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 1);
             }
-            if (SteinModuleManager.GetInstance().IsOpen(53, 0))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 0))
             {
-                SteinModuleManager.GetInstance().CloseUI(53, 0);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 0);
             }
-            if (SteinModuleManager.GetInstance().IsOpen(26, 6))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 6))
             {
-                SteinModuleManager.GetInstance().CloseUI(26, 6);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 6);
             }
         }
         switch (operation)

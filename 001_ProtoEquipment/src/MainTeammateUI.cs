@@ -33,9 +33,9 @@ public class MainTeammateUI : ASteinUIBase
 
     public override void OnStart(object param = null)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(8, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().CloseUI(8, 1, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
         }
         if (param != null)
         {
@@ -72,7 +72,7 @@ public class MainTeammateUI : ASteinUIBase
         }
         #endregion
 
-        ASteinUIBase m1160UI = SteinModuleManager.GetInstance().GetOpennedUi(2, 0);
+        ASteinUIBase m1160UI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 0);
         // The panel hides only when the UI under (2, 0) is open but inactive, and then skips the
         // module call. If that UI is not open at all, the panel shows.
         if (m1160UI != null && !m1160UI.gameObject.activeSelf)
@@ -83,7 +83,7 @@ public class MainTeammateUI : ASteinUIBase
         else
         {
             gameObject.SetActive(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(7, 36, true));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleHead.MODULE_ID, 36, true));
         }
     }
 
@@ -184,7 +184,7 @@ public class MainTeammateUI : ASteinUIBase
         msg.SetData(data);
         GameServerHelper.GetInstance().SendMessage(msg);
         // The team UI opens right away, without waiting for the reply to 2601.
-        SteinModuleManager.GetInstance().OpenUI(20, 0);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, 0);
     }
 
     public void ChangeMemberData(object param)
@@ -307,7 +307,7 @@ public class MainTeammateUI : ASteinUIBase
         if (SteinSceneManager.GetInstance().showTask)
         {
             CommonTools.s_bShowTeam = false;
-            SteinModuleManager.GetInstance().CallModule(8, 30, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 30, null);
             
         }
         else

@@ -57,9 +57,9 @@ public class MakePopupItem : ASUIItemBase {
     private void Select() {
         mFocus.SetActive(false);
         if (mQualityData == null) {
-            SteinModuleManager.GetInstance().CallModule(13, 47, mPhaseID);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 47, mPhaseID);
         } else {
-            SteinModuleManager.GetInstance().CallModule(13, 48, mQualityData);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 48, mQualityData);
         }
     }
 }

@@ -104,7 +104,7 @@ public class MapMonsterUI : ASteinUIBase
 	{
 		this.mMsg0891 = (param as C0891_TmlInfoRespMessage);
 		// Hides UI 0 of module 24 while open. OnStop shows it again.
-		SteinModuleManager.GetInstance().HideOrShowUI(24, 0, false);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, false);
 	}
 
 	public override UIAnimatorType OpenAnim
@@ -130,7 +130,7 @@ public class MapMonsterUI : ASteinUIBase
 		this.mMapContain.container.Clear();
 		this.mMonsterContain.container.Clear();
 		this.mRewardContain.container.Clear();
-		SteinModuleManager.GetInstance().HideOrShowUI(24, 0, true);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, true);
 	}
 
 	public override void OnOpenComplete()
@@ -252,7 +252,7 @@ public class MapMonsterUI : ASteinUIBase
 		message.SetData(c0896_TmlTransferReqMessage);
 		GameServerHelper.GetInstance().SendMessage(message);
 		// After sending request 896, closes UI 0 of module 24, then this screen.
-		SteinModuleManager.GetInstance().CloseUI(24, 0, null);
-		SteinModuleManager.GetInstance().CloseUI(49, 0, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID, 0, null);
 	}
 }

@@ -128,9 +128,9 @@ public class MarriageMainUI : ASteinUIBase
     {
         base.OnOpenComplete();
         m_pCurrencyHelper.Init();
-        if (SteinModuleManager.GetInstance().IsOpen(11, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().CloseUI(11, 1);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1);
         }
         // Relies on OnStart having stored a message.
         OpenUIByType(m_pPanelMsg.type, m_pPanelMsg);
@@ -254,7 +254,7 @@ public class MarriageMainUI : ASteinUIBase
                     case "DivorceButton":
                         UIEventListener.Get(widget.widgetGo).onClick = (GameObject go) =>
                         {
-                            SteinModuleManager.GetInstance().OpenUI(63, 15, m_pPanelMsg.divorceConfirmDetail);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMarriage.MODULE_ID, 15, m_pPanelMsg.divorceConfirmDetail);
                         };
                         break;
                     case "Consume1":
@@ -275,7 +275,7 @@ public class MarriageMainUI : ASteinUIBase
     {
         RoleCharacter.GetInstance().AutoGotoPos(new NavSession(Vector3.zero, NavSession.NavFlag.Npc, m_pPanelMsg.divorceMapId, m_pPanelMsg.divorceNpcId, 0, 1, null), 0);
         SelfClose();
-        SteinModuleManager.GetInstance().CloseUI(63,1,null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID,1,null);
     }
 
     private void OnMarriageClick(GameObject go)
@@ -355,33 +355,33 @@ public class MarriageMainUI : ASteinUIBase
         }
 
         //如果宝宝界面有开启 则关闭
-        if (SteinModuleManager.GetInstance().IsOpen(99, 15))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBaby.MODULE_ID, 15))
         {
-            SteinModuleManager.GetInstance().CloseUI(99, 15);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, 15);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(99, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBaby.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI(99, 0);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, 0);
         }
         SelfClose();
     }
 
     private void OnBasicClick(GameObject pObj)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(99, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBaby.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI(99, 0);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, 0);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(99, 15))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBaby.MODULE_ID, 15))
         {
-            SteinModuleManager.GetInstance().CloseUI(99, 15);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, 15);
         }
         OpenUIByType(0, m_pPanelMsg);
     }
 
     private void OnRingClick(GameObject pObj)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(63, 2))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMarriage.MODULE_ID, 2))
         {
             return;
         }
@@ -396,7 +396,7 @@ public class MarriageMainUI : ASteinUIBase
 
     private void OnChildClick(GameObject pObj)
     {
-        SteinModuleManager.GetInstance().CloseUI(63, 1);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 1);
 
         ProtoChild.C1901_ChildPanelReqMessage pMsg = new ProtoChild.C1901_ChildPanelReqMessage();
 

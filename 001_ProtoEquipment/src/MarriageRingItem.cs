@@ -229,7 +229,7 @@ public class MarriageRingItem : ASUIItemBase
                 // Requires MarriageRingSelectUI to be open in module 63. Both toggles are on only
                 // for the row whose id equals its curRingId, which is the first tier when the list
                 // opens.
-                MarriageRingSelectUI m_pMarriageRingSelectUI = (MarriageRingSelectUI)SteinModuleManager.GetInstance().GetModule(63).GetOpennedUi((int)MarriageModuleUIID.MarriageRingSelect);
+                MarriageRingSelectUI m_pMarriageRingSelectUI = (MarriageRingSelectUI)SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineMarriage.MODULE_ID).GetOpennedUi((int)MarriageModuleUIID.MarriageRingSelect);
                 mSelectbtn.GetComponent<UIToggle>().value = (m_pMarriageRingSelectUI.m_pRingListMsg.curRingId == m_pRingItem.rindId);
                 m_pOkBtn.GetComponent<UIToggle>().value = (m_pMarriageRingSelectUI.m_pRingListMsg.curRingId == m_pRingItem.rindId);
             }

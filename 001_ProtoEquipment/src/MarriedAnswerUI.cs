@@ -160,7 +160,7 @@ public class MarriedAnswerUI : ASteinUIBase
         Load3DCharaceter();
         // This hide is undone by the matching call in OnStop. The two argument sets must stay in
         // step.
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, false);
     }
 
 
@@ -208,7 +208,7 @@ public class MarriedAnswerUI : ASteinUIBase
     {
         base.OnStop(param);
         CommonTools.ShowOrHideUI(true);
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, true);
         if (txChar != null)
         {
             UIRenderTextureMngr.Instance().RemoveUnit(txChar);

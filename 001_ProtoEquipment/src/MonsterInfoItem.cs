@@ -99,7 +99,7 @@ public class MonsterInfoItem : ASUIItemBase
 		Notification message = GameServerHelper.GetInstance().GetMessage(892);
 		message.SetData(c0892_TmlBossInfoReqMessage);
 		GameServerHelper.GetInstance().SendMessage(message);
-		SteinModuleManager.GetInstance().CallModule(49, 12, this.mCurrentTMLInfo);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID, 12, this.mCurrentTMLInfo);
 	}
 
 	public override void ClearContent()

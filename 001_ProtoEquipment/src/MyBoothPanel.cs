@@ -161,7 +161,7 @@ public class MyBoothPanel : ASteinUIBase
 		mBoothItemsScroll.SetDragAmount(0,0,false);
 		mBackkPackScroll.SetDragAmount(0,0,false);
 		mBoothGrid.Reposition();
-		SteinModuleManager.GetInstance().CallModule(45, 18, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAuction.MOUDLE_ID, 18, null);
 
 	}
 

@@ -196,8 +196,8 @@ public class NPCFunctionUI : ASteinUIBase
             functionContainer.container.Reposition();
         }
         SteinGUIManager.GetInstance().HideUIWhenDialog(true);
-        SteinModuleManager.GetInstance().CloseUI(30, 3);
-        SteinModuleManager.GetInstance().CloseUI(7, 9);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineHelp.MODULE_ID, 3);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 9);
         if (tempNpc.musicId != 0)
         {
             AudioManager.GetInstance().PlayCombatSound(tempNpc.musicId, null);
@@ -205,9 +205,9 @@ public class NPCFunctionUI : ASteinUIBase
 
         // While UI 10 or 11 of module 73 is open, UI 8, 6 (the one a function click closes) is
         // hidden.
-        if (SteinModuleManager.GetInstance().IsOpen(73, 10) || SteinModuleManager.GetInstance().IsOpen(73, 11))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 10) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 11))
         {
-            SteinModuleManager.GetInstance().HideOrShowUI(8, 6, false);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 6, false);
         }
         // The guides search the container items, so they must run after the list is filled.
         TryTaskBetGuide();

@@ -153,9 +153,9 @@ mBtnContain.container.OnItemEvent += ContentContainerItemEvent;
 
 	public override void OnStop(object param)
 	{
-		SteinModuleManager.GetInstance().HideOrShowUI(8, 2, true);
-		SteinModuleManager.GetInstance().HideOrShowUI(8, 4, true);
-		if (!SteinModuleManager.GetInstance().IsOpen(8, 2) && !SteinModuleManager.GetInstance().IsOpen(8, 6))
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 2, true);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 4, true);
+		if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 2) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 6))
 		{
 			SteinGUIManager.GetInstance().HideUIWhenDialog(false);
 		}
@@ -570,7 +570,7 @@ public class NpcRelationDialogTemplate : ASUIItemBase
 		// (73, 11). That UI must be open. Odd ids are the player's lines, shown on the right.
 		if (id % 2 == 0)
 		{
-			NpcRelationDialogUI ui = SteinModuleManager.GetInstance().GetOpennedUi(73, 11) as NpcRelationDialogUI;
+			NpcRelationDialogUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFellow.MODULE_ID, 11) as NpcRelationDialogUI;
 			Refresh(mLeft, content, ui.GetHeadIcon());
 		}
 		else

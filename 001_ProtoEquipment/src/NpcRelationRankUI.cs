@@ -187,6 +187,6 @@ public class NpcRelationRankTemplate : ASUIItemBase
 		}
 		// Opens the player menu for this entry at the row's position.
 		PlayerOperationInfo.GetInstance().SetInfo(mItem.roleId, mItem.roleName, mItem.career, base.gameObject.transform.localPosition);
-		SteinModuleManager.GetInstance().CallModule(7, 22, true);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);
 	}
 }

@@ -148,7 +148,7 @@ public class ClimbingTowerUI : ASteinUIBase
         CommonTools.ShowOrHideUI(false);//关顶栏
         // The top bar and both modules hidden here are shown again in OnStop, so keep the two
         // lists in step.
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, false);//自定义顶栏
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, false);//自定义顶栏
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, false);//自定义顶栏
 
         if (currencyHelper != null)
@@ -204,7 +204,7 @@ public class ClimbingTowerUI : ASteinUIBase
         // 恢复
         CommonTools.ShowOrHideUI(true);//开顶栏
         // Reverses the hiding done in OnOpenBegin.
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, true);//自定义顶栏
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, true);//自定义顶栏
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, true);//自定义顶栏
     }
 

@@ -21,37 +21,37 @@ public class OperatingModule : ASteinModuleBase
             // list, so they stay open.
             case 20:
                 {
-                    SteinModuleManager.GetInstance().CloseUI(72, 3, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 4, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 5, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 6, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 7, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 8, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 9, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 10, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 11, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 12, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 15, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 16, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 61, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 62, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 63, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 64, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 66, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 71, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 72, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 73, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 75, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 76, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 3, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 4, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 5, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 6, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 7, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 8, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 9, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 10, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 11, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 12, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 15, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 16, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 61, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 62, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 63, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 64, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 66, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 71, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 72, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 73, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 75, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 76, null);
                     // Screen 0 of module 51 belongs to another module. It is closed only when
                     // IsOpen reports it open.
-                    if (SteinModuleManager.GetInstance().IsOpen(51, 0))
+                    if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 0))
                     {
-                        SteinModuleManager.GetInstance().CloseUI(51, 0, null);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 0, null);
                     }
-                    SteinModuleManager.GetInstance().CloseUI(72, 100, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 110, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 77, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 100, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 110, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 77, null);
                     break;
                 }
             case 21:
@@ -200,14 +200,14 @@ public class OperatingModule : ASteinModuleBase
             // close.
             case 60:
                 {
-                    SteinModuleManager.GetInstance().CloseUI(72, 61, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 62, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 63, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 64, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 66, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 69, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 100, null);
-                    SteinModuleManager.GetInstance().CloseUI(72, 110, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 61, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 62, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 63, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 64, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 66, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 69, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 100, null);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 110, null);
                     break;
                 }
             // The same param clears red marks on both screens, 60 and 68.
@@ -248,7 +248,7 @@ public class OperatingModule : ASteinModuleBase
             // field access throws.
             case 62:
                 {
-                    LimitActivityReachUI limitActivityReachUI = SteinModuleManager.GetInstance().GetOpennedUi(72, 63) as LimitActivityReachUI;
+                    LimitActivityReachUI limitActivityReachUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineOperating.MODULE_ID, 63) as LimitActivityReachUI;
                     if (limitActivityReachUI != null)
                     {
                         C2834_MarketMultiTargetRewardRespMessage c2834_MarketMultiTargetRewardRespMessage = param as C2834_MarketMultiTargetRewardRespMessage;
@@ -260,7 +260,7 @@ public class OperatingModule : ASteinModuleBase
             // on.
             case 66:
                 {
-                    LimitActivityGoalUI limitActivityGoalUI = SteinModuleManager.GetInstance().GetOpennedUi(72, 65) as LimitActivityGoalUI;
+                    LimitActivityGoalUI limitActivityGoalUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineOperating.MODULE_ID, 65) as LimitActivityGoalUI;
                     if (limitActivityGoalUI != null)
                     {
                         C2832_MarketGoalRewardRespMessage c2832_MarketGoalRewardRespMessage = param as C2832_MarketGoalRewardRespMessage;

@@ -339,9 +339,9 @@ public class OperatingRechargeGiftUI : ASteinUIBase
             Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage(2805);
             notify.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notify);
-            SteinModuleManager.GetInstance().CallModule(72, 20, null);
-            SteinModuleManager.GetInstance().CloseUI(72, 1);
-            SteinModuleManager.GetInstance().CloseUI(72, 60);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 20, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 1);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 60);
         }
         else if (code.productType == 0)//发送钻石
         {
@@ -350,9 +350,9 @@ public class OperatingRechargeGiftUI : ASteinUIBase
             Albenor.Commons.Network.Notification notify = GameServerHelper.GetInstance().GetMessage(2802);
             notify.SetData(msg);
             GameServerHelper.GetInstance().SendMessage(notify);
-            SteinModuleManager.GetInstance().CallModule(72, 20, null);
-            SteinModuleManager.GetInstance().CloseUI(72, 1);
-            SteinModuleManager.GetInstance().CloseUI(72, 60);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 20, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 1);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 60);
         }
         else if (code.productType == 3)
         {

@@ -360,8 +360,8 @@ public class OperatingRechargeUI : ASteinUIBase
         GameServerHelper.GetInstance().SendMessage(notify);
         
 
-        SteinModuleManager.GetInstance().CallModule(72, 20, null);
-        SteinModuleManager.GetInstance().CloseUI(72, 1);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 20, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 1);
     }
 
 

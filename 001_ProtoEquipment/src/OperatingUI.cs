@@ -74,13 +74,13 @@ public class OperatingUI : ASteinUIBase
     public override void OnStart(object param = null)
     {
         mMsg2810 = param as C2810_MarketListRespMessage;
-        SteinModuleManager.GetInstance().OpenUI(21, 7);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7);
         CommonTools.ShowOrHideUI(false);
     }
     public override void OnStop(object param = null)
     {
         mContain.container.Clear();
-        SteinModuleManager.GetInstance().CloseUI(21, 7);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7);
         CommonTools.ShowOrHideUI(true);
 
         // No report is sent when there is no close event, or while guide 2028 step 3 is open.

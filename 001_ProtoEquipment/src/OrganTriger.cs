@@ -123,7 +123,7 @@ public class OrganTriger :OrganBase
         mInTriger = false;
         if (mNeedPath)
         {
-            SteinModuleManager.GetInstance().CallModule(7, 80, this);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 80, this);
         }
         // 开启区域
         gameObject.SetActive(true);
@@ -135,7 +135,7 @@ public class OrganTriger :OrganBase
 
         // 关闭区域
         gameObject.SetActive(false);
-        SteinModuleManager.GetInstance().CallModule(7, 80, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 80, null);
     }
 
     private void OnTriggerEnter(Collider other)
@@ -162,7 +162,7 @@ public class OrganTriger :OrganBase
             else
             {
                 mInTriger = true;
-                SteinModuleManager.GetInstance().CallModule(7, 80, this);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 80, this);
             }
         }
     }
@@ -177,7 +177,7 @@ public class OrganTriger :OrganBase
         }
         // mInJump makes OnTriggerExit ignore leaving the box mid-jump.
         mInJump = true;
-        SteinModuleManager.GetInstance().CallModule(7, 80, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 80, null);
         List<Vector3> jumpPoints = new List<Vector3>();
         List<int> skillidActionlist = new List<int>();
         for (int i = 0; i < mOrganPhaseItem.moveToItem.jumpPointList.Count; ++i)
@@ -226,7 +226,7 @@ public class OrganTriger :OrganBase
             if ((triger is SteinCharacterView) && (triger as SteinCharacterView).ownerCharacter == RoleCharacter.GetInstance())
             {
                 mInTriger = false;
-                SteinModuleManager.GetInstance().CallModule(7, 80, this);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 80, this);
             }
         }
     }

@@ -275,7 +275,7 @@ outfitContainer.container.OnItemEvent+= HandleOnOutfitSelectedEvent;
 			OpenFlyGod();
 		}
 		// Paired with CloseUI(21, 7, this) in OnStop.
-		SteinModuleManager.GetInstance().OpenUI(21,7,this);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID,7,this);
 		if (this.mFight != null)
 		{
 			this.mFight.text =RoleCharacter.GetInstance().GetAtt( 18).ToString(); ;//更新通用战斗力
@@ -299,7 +299,7 @@ outfitContainer.container.OnItemEvent+= HandleOnOutfitSelectedEvent;
 
     public override void OnStop(object param)
     {
-		SteinModuleManager.GetInstance().CloseUI(21,7,this);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID,7,this);
 		RoleCharacter.GetInstance().ActorModel.AttChangeEvt -=RefreshFight;
     }
 
@@ -401,11 +401,11 @@ outfitContainer.container.OnItemEvent+= HandleOnOutfitSelectedEvent;
         } else if (this.curProcessType == 6) 
 		{
 			OnUpgradeGodSelect();
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(13, 60 ,curOutfitProcessData));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 60 ,curOutfitProcessData));
         } else if (this.curProcessType == 8)
 		{
 			OnFlyGodSelect();
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(13, 80 ,curOutfitProcessData));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 80 ,curOutfitProcessData));
         }
 	}
 
@@ -543,17 +543,17 @@ outfitContainer.container.OnItemEvent+= HandleOnOutfitSelectedEvent;
 		{
 		case 7:
 			{
-                SteinModuleManager.GetInstance().OpenUI(13, 14, this.curOutfitProcessData);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 14, this.curOutfitProcessData);
                 break;
 			}
 		case 6:
 			{
-                SteinModuleManager.GetInstance().OpenUI(13, 12, this.curOutfitProcessData);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 12, this.curOutfitProcessData);
                 break;
 			}
         case 8:
             {
-                SteinModuleManager.GetInstance().OpenUI(13, 17, this.curOutfitProcessData);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 17, this.curOutfitProcessData);
                 break;
             }
             

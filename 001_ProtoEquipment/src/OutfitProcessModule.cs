@@ -373,19 +373,19 @@ public class OutfitProcessModule : ASteinModuleBase
     void OpenUI_InModule(int UIindex) {
         //根据之前打开的ui 关闭
         if (outfitProcessUI != null) {
-            SteinModuleManager.GetInstance().CloseUI(13, 1, null);
-            SteinModuleManager.GetInstance().CloseUI(13, 2, null);
-            SteinModuleManager.GetInstance().CloseUI(13, 3, null);
-            SteinModuleManager.GetInstance().CloseUI(13, 4, null);
-            SteinModuleManager.GetInstance().CloseUI(13, 8, null);
-            SteinModuleManager.GetInstance().CloseUI(13, 10, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 1, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 2, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 3, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 4, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 8, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 10, null);
         }
 
         if (outfitGodProcessUI != null)
         {
-            SteinModuleManager.GetInstance().CloseUI(13, 12, null);
-            SteinModuleManager.GetInstance().CloseUI(13, 14, null);
-            SteinModuleManager.GetInstance().CloseUI(13, 17, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 12, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 14, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 17, null);
         }
 
         // Tabs 0–4 open through the regular hub and tabs 6–8 through the god hub. Each opens only

@@ -350,7 +350,7 @@ public class OutfitTipsItem : ASUIItemBase
                 //未穿戴
                 type = GoodsContainerType.RoleBag;
             }
-            SteinModuleManager.GetInstance().OpenUI(13, 0, new OutfitProcessData(type, cell));
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, new OutfitProcessData(type, cell));
         }
     }
 
@@ -554,8 +554,8 @@ public class OutfitTipsItem : ASUIItemBase
     public void AuctionAddBtnClick()
     {
         // Closes this tooltip's module (10) before the auction window opens with the same cell.
-        SteinModuleManager.GetInstance().CloseUI(10, 0, null);
-        SteinModuleManager.GetInstance().OpenUI(45, 5, cell);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, 5, cell);
     }
 
     public void ChatLinkBtnClick()
@@ -564,12 +564,12 @@ public class OutfitTipsItem : ASUIItemBase
         chatSendReq.text = true;
         // The channel comes from the open chat window; with only the friend window open it is
         // private; with neither it keeps the message default.
-        if (SteinModuleManager.GetInstance().IsOpen(21, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, 0))
         {
-            ChatSystemMainUI chatUI = SteinModuleManager.GetInstance().GetOpennedUi(21, 0) as ChatSystemMainUI;
+            ChatSystemMainUI chatUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineChatSystem.MODULE_ID, 0) as ChatSystemMainUI;
             chatSendReq.channelType = chatUI.mCurChannel;
         }
-        else if (SteinModuleManager.GetInstance().IsOpen(26, 1))
+        else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
         {
             chatSendReq.channelType = (int)ChatMessageManager.ChannelType.PRIVATE;
         }
@@ -590,9 +590,9 @@ public class OutfitTipsItem : ASUIItemBase
         chatSendReq.linkItem.content = CommonTools.GetColorByQuality(cell.data.qualityType) + "[" + cell.data.name + "]";
 
         //私聊目标ID
-        if (SteinModuleManager.GetInstance().IsOpen(21, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, 0))
         {
-            ChatSystemMainUI chatUI = SteinModuleManager.GetInstance().GetOpennedUi(21, 0) as ChatSystemMainUI;
+            ChatSystemMainUI chatUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineChatSystem.MODULE_ID, 0) as ChatSystemMainUI;
             if (chatUI != null && chatUI.mCurChannel == (int)ChatMessageManager.ChannelType.PRIVATE && chatUI.mPrivateCurPlayerChat != null)
             {
                 // In a private conversation the target is the other party: the receiver when the
@@ -600,9 +600,9 @@ public class OutfitTipsItem : ASUIItemBase
                 chatSendReq.targetRoleId = chatUI.mPrivateCurPlayerChat.sender.roleId.ToString().Equals(RoleCharacter.GetInstance().RolePlayer.RoleId) ? chatUI.mPrivateCurPlayerChat.recver.roleId : chatUI.mPrivateCurPlayerChat.sender.roleId;
             }
         }
-        else if (SteinModuleManager.GetInstance().IsOpen(26, 1))
+        else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
         {
-            FriendMainUI friendMainUI = SteinModuleManager.GetInstance().GetOpennedUi(26, 1) as FriendMainUI;
+            FriendMainUI friendMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, 1) as FriendMainUI;
             if (friendMainUI != null && friendMainUI.mCurFriend != null && friendMainUI.mCurFriend.baseItem != null)
                 chatSendReq.targetRoleId = friendMainUI.mCurFriend.baseItem.id;
         }

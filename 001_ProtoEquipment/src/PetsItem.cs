@@ -54,7 +54,7 @@ public class PetsItem : ASUIItemBase
 	{
 		// Reads the tab of the open PetsMainUI. Tab 0 checks upgrade material, tab 2 checks
 		// washing material, and any other tab leaves the dot unchanged.
-		PetsMainUI opennedUi = SteinModuleManager.GetInstance().GetOpennedUi(111, 0) as PetsMainUI;
+		PetsMainUI opennedUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefinePets.MODULE_ID, 0) as PetsMainUI;
 		if (opennedUi.toggleindex == 0)
 		{
 			this.OnMainRed();

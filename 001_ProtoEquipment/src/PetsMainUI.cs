@@ -992,7 +992,7 @@ public class PetsMainUI : ASteinUIBase
     /// <param name="g"></param>
     public void SetName(GameObject g)
     {
-		SteinModuleManager.GetInstance().OpenUI(111, 3);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePets.MODULE_ID, 3);
     }
 	/// <summary>
 	/// 上阵
@@ -1066,7 +1066,7 @@ public class PetsMainUI : ASteinUIBase
 	/// <param name="g"></param>
 	public void OpenBook(GameObject g)
 	{
-		SteinModuleManager.GetInstance().OpenUI(111, 1);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePets.MODULE_ID, 1);
 	}
 	/// <summary>
 	/// 升级按钮一级升级

@@ -467,7 +467,7 @@ public class PetsManager
         // When no pets remain, the pets module (ModuleID 111) is closed and the event is skipped.
         if (notifyMessage.items.Count < 1 || mImmortaleList.Count < 1)
         {
-            SteinModuleManager.GetInstance().CloseUI(111);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePets.MODULE_ID);
             return;
         }
 

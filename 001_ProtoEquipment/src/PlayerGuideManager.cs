@@ -362,7 +362,7 @@ public class PlayerGuideManager : ASteinDataForm
             if (curGuideIndex != occurredGuideId)
             {
                 RemovePlayerGuideByIndex(curGuideIndex);
-                SteinModuleManager.GetInstance().CloseUI(43, 0, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0, null);
             }
             PlayGuideOccured(occurredGuideId);
             // Reported as played as soon as it triggers, not when the player completes it.
@@ -380,7 +380,7 @@ public class PlayerGuideManager : ASteinDataForm
     /// </summary>
     private void PlayGuideOccured(int guideIndex)
     {
-        SteinModuleManager.GetInstance().CloseUI(21, 2, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 2, null);
         switch (guideIndex)
         {
                 // npc对话引导
@@ -497,7 +497,7 @@ public class PlayerGuideManager : ASteinDataForm
                 // No overlay is tracked for this tutorial, so a later trigger will not try to
                 // remove it.
                 curGuideIndex = -1;
-                SteinModuleManager.GetInstance().OpenUI(48, 1, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, 1, null);
                 break;
 
             case 2032:
@@ -681,7 +681,7 @@ public class PlayerGuideManager : ASteinDataForm
         guideAction = clickAction;
 
         curGuideIndex = guideIndex;
-        SteinModuleManager.GetInstance().OpenUI(43, 0, cloneObj);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0, cloneObj);
     }
 
     public bool ShowSKillKillGuide(int index)
@@ -726,8 +726,8 @@ public class PlayerGuideManager : ASteinDataForm
             // When an item tutorial starts, UIs 24 and 81 are closed.
             if (SetGuideConditionReached(GuideType.GetGoods, goodsId))
             {
-                SteinModuleManager.GetInstance().CloseUI(24, 0, null);
-                SteinModuleManager.GetInstance().CloseUI(81, 0, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 0, null);
             }
         }
     }

@@ -131,7 +131,7 @@ public class PlayerOperationItem : ASUIItemBase {
                 break;
         }
 
-        SteinModuleManager.GetInstance().CallModule(7, 23, true);    //点击玩家操作菜单选项后关闭面板
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 23, true);    //点击玩家操作菜单选项后关闭面板
     }
 
     /// <summary>
@@ -261,15 +261,15 @@ public class PlayerOperationItem : ASUIItemBase {
     public void OnClickTalk()
     {
         // These panels are closed before the chat panel is opened with this player.
-        SteinModuleManager.GetInstance().CloseUI(20, 0, null);
-        SteinModuleManager.GetInstance().CloseUI(26, 0, null);
-        SteinModuleManager.GetInstance().CloseUI(26, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(26, 15, null);
-        SteinModuleManager.GetInstance().CloseUI(60, 0, null);
-        SteinModuleManager.GetInstance().CloseUI(60, 3, null);
-        SteinModuleManager.GetInstance().CloseUI(25, 0, null);
-        SteinModuleManager.GetInstance().CloseUI(25, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(21, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTeam.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 15, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 0, null);
 
         FriendPanelItem item = new FriendPanelItem();
         item.baseItem = new FriendBaseItem();
@@ -283,7 +283,7 @@ public class PlayerOperationItem : ASUIItemBase {
             item.baseItem.career = PlayerOperationInfo.GetInstance().m_nCareer;
         // online is always set to true here; no status is checked.
         item.online = true;
-        SteinModuleManager.GetInstance().CallModule(26, 14, item);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 14, item);
     }
 
     public void OnUnionClick()
@@ -378,7 +378,7 @@ public class PlayerOperationItem : ASUIItemBase {
         // only when there is none.
         if(FriendManager.GetInstance().mMsg1215 != null)
         {
-            SteinModuleManager.GetInstance().OpenUI(26, 5, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 5, null);
 
             return;
         }

@@ -350,13 +350,13 @@ public class PlazaMainUI : ASteinUIBase
 	private void OnClickCloseBtn(GameObject pObj)
 	{
 		// UI 67 is closed before this screen closes, and also on each tab switch.
-		SteinModuleManager.GetInstance().CloseUI(67);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineVip.MODULE_ID);
 		SelfClose();
 	}
 
 	public void OnClickPlaza()
 	{
-		SteinModuleManager.GetInstance().CloseUI(67);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineVip.MODULE_ID);
 		// Without shop data, this only asks for the first shop group with entryType 1 and returns,
 		// leaving the panels as they are.
 		if (mMsg0470 == null)
@@ -384,7 +384,7 @@ public class PlazaMainUI : ASteinUIBase
 
 	public void OnClickRecharge()
 	{
-		SteinModuleManager.GetInstance().CloseUI(67);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineVip.MODULE_ID);
 		C2801_ChargeMoneyListReqMessage specificData = new C2801_ChargeMoneyListReqMessage();
 		Albenor.Commons.Network.Notification message = GameServerHelper.GetInstance().GetMessage(2801);
 		message.SetData(specificData);
@@ -618,7 +618,7 @@ public class PlazaMainUI : ASteinUIBase
 		RefreshShopData refreshShopData = new RefreshShopData();
 		refreshShopData.ShopId = mMsg0470.shopId;
 		refreshShopData.TokenType = mMsg0470.refreshToken;
-		SteinModuleManager.GetInstance().OpenUI(12, 4, refreshShopData);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, 4, refreshShopData);
 	}
 
 	private void Update()

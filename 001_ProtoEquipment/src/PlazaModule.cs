@@ -46,14 +46,14 @@ public class PlazaModule : ASteinModuleBase
 					{
 						return;
 					}
-					if (SteinModuleManager.GetInstance().IsOpen(67, 1))
+					if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineVip.MODULE_ID, 1))
 					{
-						VipView vipView = SteinModuleManager.GetInstance().GetModule(67).GetOpennedUi(1) as VipView;
+						VipView vipView = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineVip.MODULE_ID).GetOpennedUi(1) as VipView;
 						vipView.Refresh(param);
 					}
 					else
 					{
-						SteinModuleManager.GetInstance().OpenUI(67, 1, param);
+						SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineVip.MODULE_ID, 1, param);
 					}
 				}
 				else

@@ -536,7 +536,7 @@ public class PracticeUI : ASteinUIBase
     {
         // 17 is this window's id from its WindowAttribute. The preview is destroyed after the
         // window closes.
-        SteinModuleManager.GetInstance().CloseUI(17);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePractice.MODULE_ID);
         this.txChar.Destroy();
     }
 }

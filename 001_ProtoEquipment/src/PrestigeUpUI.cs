@@ -92,7 +92,7 @@ public class PrestigeUpUI : ASteinUIBase
 
     public override void OnStop(object param = null)
     {
-		SteinModuleManager.GetInstance().CallModule(7, 122, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 122, null);
     }
 
     public override void OnCloseComplete()

@@ -236,7 +236,7 @@ public class QuestGameBet666 : ASteinUIBase {
 		HelpData _data = new HelpData();
 		_data.setTitle(ManualLangCommon.GetString(95168));
 		_data.setDes(pmsg.desc);
-		SteinModuleManager.GetInstance().OpenUI(30, 0, _data);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, _data);
 	}
 
 	/// <summary>
@@ -325,12 +325,12 @@ public class QuestGameBet666 : ASteinUIBase {
 			{
 				mMoneyGood.SetActive(true);
 				OnClickSmall(null);
-				if (SteinModuleManager.GetInstance().GetOpennedUi(68, 11) == null) return;
+				if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 11) == null) return;
 				if (PlayerGuideManager.GetInstance().GuideIsOpen(10043, 4))
 				{
 					PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mBetObj, () =>
 					{
-						if (SteinModuleManager.GetInstance().GetOpennedUi(68, 11) == null) return;
+						if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 11) == null) return;
 						OnClickBet(null);
 					}, 10043, 4);
 				}

@@ -76,7 +76,7 @@ public class QuestGameBetTip : ASteinUIBase {
 		}
 		pmsg = param as C1748_SicboDoneRespMessage;
 		// Expects the bet screen to be open as module 68 UI 11.
-		main = SteinModuleManager.GetInstance().GetOpennedUi(68, 11)  as QuestGameBet666;
+		main = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 11)  as QuestGameBet666;
 		//gold
 		main.SetMoney (pmsg.betItem);
 		main.mNpcCount.text = pmsg.probTips;
@@ -194,7 +194,7 @@ public class QuestGameBetTip : ASteinUIBase {
 	{
 		if (PlayerGuideManager.GetInstance().GuideIsOpen(10043, 5))
 		{
-			SteinModuleManager.GetInstance().CallModule(68, 1001, null);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 1001, null);
 		}
 	}
 }

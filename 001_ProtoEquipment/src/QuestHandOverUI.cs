@@ -595,7 +595,7 @@ public class QuestHandOverUI : ASteinUIBase
 
 	override public void OnStart(object param)
 	{
-		if (SteinModuleManager.GetInstance().IsOpen(43, 0)) // 技巧宝典连续打斗时, 再打开对话界面会导致死循环开关界面
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0)) // 技巧宝典连续打斗时, 再打开对话界面会导致死循环开关界面
 		{
 			this.SelfClose();
 			return;
@@ -643,8 +643,8 @@ public class QuestHandOverUI : ASteinUIBase
 			return;
 		}
 		SteinGUIManager.GetInstance().HideUIWhenDialog(true);
-		SteinModuleManager.GetInstance().CloseUI(30, 3);
-		SteinModuleManager.GetInstance().CloseUI(7, 9);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineHelp.MODULE_ID, 3);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 9);
 
 		auto = gameQuestManager.GetBasicItemByType(temp.questBaseItem.type).auto;
 		mNpcIntroObj.SetActive(false);
@@ -778,20 +778,20 @@ public class QuestHandOverUI : ASteinUIBase
 				}
 			}
 		}
-		if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
 		{
-			SteinModuleManager.GetInstance().CloseUI(43, 0);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0);
 		}
 		rewardContainer.container.Reposition();
 
 		//给以下界面让出空间；
-		if (SteinModuleManager.GetInstance().IsOpen(73, 10) ||
-		    SteinModuleManager.GetInstance().IsOpen(73, 11) ||
-		    SteinModuleManager.GetInstance().IsOpen(68, 14) ||
-		    SteinModuleManager.GetInstance().IsOpen(55, 21)
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 10) ||
+		    SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 11) ||
+		    SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 14) ||
+		    SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 21)
 		    )
 		{
-			SteinModuleManager.GetInstance().HideOrShowUI(8, 2, false);
+			SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 2, false);
 		}
 	}
 	override public void OnStop(object param)
@@ -809,8 +809,8 @@ public class QuestHandOverUI : ASteinUIBase
 
 
 		// The UI hidden during dialog stays hidden while either of these modules is open.
-		if (!SteinModuleManager.GetInstance().IsOpen(73, 10) &&
-		    !SteinModuleManager.GetInstance().IsOpen(73, 11))
+		if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 10) &&
+		    !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 11))
 		{
 			SteinGUIManager.GetInstance().HideUIWhenDialog(false);
 		}

@@ -377,7 +377,7 @@ public class QuestItem : ASUIItemBase
             else
             {
                 // The parameter is "questId_type", e.g. quest 1203 of type 4 gives "1203_4".
-                SteinModuleManager.GetInstance().OpenUI(58,
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSumQuest.MOUDLE_ID,
                     0, string.Format("{0}_{1}", mQuestItem.questBaseItem.questId, mQuestItem.questBaseItem.type));
             }
         }

@@ -631,7 +631,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 (nav.param as OrganTriger).OnRoleHeadBtnClick();
                 break;
             case NavSession.NavFlag.KillDevilOrder:
-                SteinModuleManager.GetInstance().CallModule(49, 16, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID, 16, null);
                 break;
             case NavSession.NavFlag.Progress://副本等
                 // Without a completion event nothing is sent, and the rest of this case is

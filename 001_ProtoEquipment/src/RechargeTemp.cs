@@ -126,7 +126,7 @@ public class RechargeTemp : ASUIItemBase
         }
 
         // The market id is read from UI 12 of module 72, so that screen must be open.
-        OperatingRechargeUI ui = SteinModuleManager.GetInstance().GetModule(72).GetOpennedUi(12) as OperatingRechargeUI;
+        OperatingRechargeUI ui = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineOperating.MODULE_ID).GetOpennedUi(12) as OperatingRechargeUI;
         int marketId = ui.mMsg2820.baseItem.marketId;
         ProtoMarket.C2821_MarketTargetReceiveReqMessage msg = new ProtoMarket.C2821_MarketTargetReceiveReqMessage();
         msg.marketId = marketId;

@@ -65,7 +65,7 @@ public class RechargeUI : ASteinUIBase
 			this.mItemsContainer.container.Reposition();
 			// Hides UI 6/0 while this list is shown. OnStop shows it again, so the two calls must
 			// stay paired.
-			SteinModuleManager.GetInstance().HideOrShowUI(6, 0, false);
+			SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineResurrection.MODULE_ID, 0, false);
 		}
 	}
 
@@ -76,7 +76,7 @@ public class RechargeUI : ASteinUIBase
 	public override void OnStop(object param = null)
 	{
 		this.mItemsContainer.container.Clear();
-		SteinModuleManager.GetInstance().HideOrShowUI(6, 0, true);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineResurrection.MODULE_ID, 0, true);
 	}
 
 	protected override void ManualAssembleUI()

@@ -50,6 +50,6 @@ public class RedEnvalopeCanGrantCtr : ASUIItemBase
     /// </summary>
     void Grant_Btn_Click(GameObject go)
     {
-        SteinModuleManager.GetInstance().CallModule(69, 3, data);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 3, data);
     }
 }

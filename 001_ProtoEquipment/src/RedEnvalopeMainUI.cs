@@ -59,8 +59,8 @@ public class RedEnvalopeMainUI : ASteinUIBase
     {
         base.OnOpenComplete();
 
-        SteinModuleManager.GetInstance().CloseUI(9, 5, null);
-        SteinModuleManager.GetInstance().CloseUI(9, 10, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 5, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 10, null);
     }
 
     /// <summary>

@@ -32,7 +32,7 @@ public class ReincarnationModule : ASteinModuleBase
                 // status 2 only recalculates the red dot.
                 if (msg.status == 1)
                 {
-                    SteinModuleManager.GetInstance().OpenUI(86, 0, msg);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineReincarnation.MODULE_ID, 0, msg);
                 }
                 else if (msg.status == 2)
                 {

@@ -267,7 +267,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             return;
         }
 
-        if (SteinModuleManager.GetInstance().IsOpen(39, 0) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, 0) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN))
         {
             return;
         }
@@ -313,7 +313,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             AlertHelper.Text(ManualLangCommon.GetString(1122), 3);
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(7, 36, true));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleHead.MODULE_ID, 36, true));
         if (AutoFollowManager.GetInst().IsAutoFollow && nav.flag != NavSession.NavFlag.AutoFollow)
         { AutoFollowManager.GetInst().StopAutoFollowState(); }
 
@@ -442,12 +442,12 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         else
             TpMoveController.AutoMoveToPoint(nav.dest, nav, targetRadius);
 
-        SteinModuleManager.GetInstance().CallModule(7, 1, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 1, true);
         IsAutoFindRoadState = true;
         
 		if (nav.flag != NavSession.NavFlag.Treasure)
 		{
-			SteinModuleManager.GetInstance().CallModule(7, 26, 3);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 26, 3);
 		}
 
     }
@@ -491,7 +491,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 			IsCrossMap = false;
 			IsAutoFindRoadState = false;
 			IsTaskKill = false;
-			SteinModuleManager.GetInstance().CallModule(7, 1, false);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 1, false);
 			if (navSession == null)
 			{
 				return;
@@ -585,7 +585,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 				break;
 				case NavSession.NavFlag.TaskCamera:
 					SendMountRideReq(false);
-					SteinModuleManager.GetInstance().OpenUI( 82,0);
+					SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineShare.MODULE_ID,0);
 					break;
 				case NavSession.NavFlag.TaskGather:
 					SendMountRideReq(false);
@@ -653,7 +653,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					RoleCharacter.GetInstance().SetTarget(XBCharacterManager.GetInstance().FindNpcBySpriteId(nav.npcid, XBActorType.Npc));
 					break;
 				case NavSession.NavFlag.Treasure:
-					SteinModuleManager.GetInstance().CallModule(7, 26, 2);
+					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 26, 2);
 					break;
 				case NavSession.NavFlag.UnionFight:
 				case NavSession.NavFlag.NormalGather:
@@ -707,7 +707,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 					//跳跃时，关闭所有声明的，需要关闭的 Ui
 					SteinGUIManager.GetInstance().CloseUIWhenEnterInstance();
 					
-					SteinModuleManager.GetInstance().CallModule(7, 37);
+					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 37);
 					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.ViewAngleChange, true);
 					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 15, XBModuleDefine.DefinePlayerGuide.JumpSkill);
 					break;
@@ -819,12 +819,12 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 							if (item.roleQuestConditionItemList[0].condType == 26)
 							{
 								//打开赠送礼物
-								SteinModuleManager.GetInstance().OpenUI( 73, 11, npc);
+								SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineFellow.MODULE_ID, 11, npc);
 							}
 							else if (item.roleQuestConditionItemList[0].condType == 27)
 							{
 								//打开完成任务给予NPC
-								SteinModuleManager.GetInstance().OpenUI( 73, 10, npc);
+								SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineFellow.MODULE_ID, 10, npc);
 							}
 						}
 					}
@@ -1067,7 +1067,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             subscription.Dispose();
             promise.SetResult(true, true);
             // Unless UI 5,0 is open, a JumpDown external move starts after the flight ends.
-            if(!SteinModuleManager.GetInstance().IsOpen(5, 0))
+            if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0))
             {
                 var pData = new Hashtable();
                 pData.Add("MoveToFall",true);
@@ -1141,14 +1141,14 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
                         && GetInstance().RolePlayer.questManager.isExeFjdxLogic )
                 {
                     isFinishCondition = true;
-                    SteinModuleManager.GetInstance().CallModule(7, 61
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 61
                         ,EnumFjdxStage.Continue);
                 }
             }
 
             if(!isFinishCondition)
             {
-                SteinModuleManager.GetInstance().CallModule(7, 61
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 61
                         ,EnumFjdxStage.Close);
             }
         }
@@ -1176,7 +1176,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         // Any movement ends the auto-find state and its indicator.
         if (IsAutoFindRoadState)
         {
-            SteinModuleManager.GetInstance().CallModule(7, 1, false);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 1, false);
             IsAutoFindRoadState = false;
         }
         if (IsCrossMap &&isJoyStick)
@@ -1362,7 +1362,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             }
             else if (type == BuffChangeType.Remove)
             {
-				SteinModuleManager.GetInstance().CloseUI( 8,3);
+				SteinModuleManager.GetInstance().CloseUI( XBModuleDefine.DefineQuest.MODULE_ID,3);
             }
         }else if (buff.buffName == ManualLangCommon.GetString(1000871))
         {
@@ -1373,11 +1373,11 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
                 nav.param = buff.remainTime;
                 nav.param2 = Time.realtimeSinceStartup;
                 nav.taskId = -1;
-                SteinModuleManager.GetInstance().OpenUI(24, 23, nav);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineActivity.MODULE_ID, 23, nav);
             }
             else if (type == BuffChangeType.Remove)
             {
-                SteinModuleManager.GetInstance().CloseUI(24, 23);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 23);
             }
         }
         base.BuffChangeInvoke(type, buff);
@@ -1417,14 +1417,14 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         {
             RolePlayer.questManager.sendSearchMessage(searchQuestId);
             StartSearch = false;
-			SteinModuleManager.GetInstance().CloseUI(8,3);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID,3);
         }
         else
         {
             if (GetTransform == null)
             {
                 StartSearch = false;
-                SteinModuleManager.GetInstance().CloseUI(8,3);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID,3);
                 return;
             }
             // The quest is re-checked every frame. Leaving range (result 0) cancels the search,
@@ -1433,7 +1433,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             if (searchQuestId == 0)
             {
                 StartSearch = false;
-				SteinModuleManager.GetInstance().CloseUI(8,3);
+				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID,3);
             }
             PlayerGuideManager.GetInstance().CheckMovieGuideTask(searchQuestId);
         }
@@ -1460,7 +1460,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         {
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(8, 10);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 10);
     }
 
     public override int Layer {
@@ -1636,7 +1636,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             }
             else
             {
-                SteinModuleManager.GetInstance().OpenUI(7, 10, pointInfo);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 10, pointInfo);
             }
         }
 
@@ -2135,7 +2135,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         base.AnimGiveExp(playOrStop,bGiveExp1);
         if (playOrStop && !bGiveExp1)
         {
-            SteinModuleManager.GetInstance().CallModule(24, 80);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineActivity.MODULE_ID, 80);
         }
     }
     
@@ -2222,11 +2222,11 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         // An open revive UI is closed first so it is opened anew.
         if (ReLiveData.GetInstance().canRelive)
         {
-            if(SteinModuleManager.GetInstance().IsOpen(6, 0))
+            if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineResurrection.MODULE_ID, 0))
             {
-                SteinModuleManager.GetInstance().CloseUI( 6,0);
+                SteinModuleManager.GetInstance().CloseUI( XBModuleDefine.DefineResurrection.MODULE_ID,0);
             }
-			SteinModuleManager.GetInstance().OpenUI( 6,0);
+			SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineResurrection.MODULE_ID,0);
         }
         else if (SteinSceneManager.GetInstance().sceneType == SceneType.Week)
         {
@@ -2234,7 +2234,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         }
 
         //关闭自动寻径
-        SteinModuleManager.GetInstance().CloseUI( 8,3);
+        SteinModuleManager.GetInstance().CloseUI( XBModuleDefine.DefineQuest.MODULE_ID,3);
 
 
         // Auto fight survives death only with auto resurgence on.

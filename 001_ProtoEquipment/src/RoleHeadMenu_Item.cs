@@ -180,17 +180,17 @@ public class RoleHeadMenu_Item : ASUIItemBase
             case 14:
                 if (FellowManager.GetInst().mFellowList.Find((ProtoPartner.PartnerBaseItem o) => o.active) != null)
                 {
-                    SteinModuleManager.GetInstance().OpenUI(73, 1);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 1);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI(73, 1);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 1);
                 }
                 break;
             case 20:
                 break;
             case 16:
-                SteinModuleManager.GetInstance().OpenUI(11, 0, 4);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0, 4);
                 break;
             case 12:
             {
@@ -198,7 +198,7 @@ public class RoleHeadMenu_Item : ASUIItemBase
                 // request 820 is sent.
                 if (AnQiManager.GetInst().mAnQiList.Count != 0)
                 {
-                    SteinModuleManager.GetInstance().OpenUI(79, 0, "0");
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnQi.MODULE_ID, 0, "0");
                     break;
                 }
                 ProtoAnqi.C0820_AnqiDataReqMessage data3 = new ProtoAnqi.C0820_AnqiDataReqMessage();
@@ -208,16 +208,16 @@ public class RoleHeadMenu_Item : ASUIItemBase
                 break;
             }
             case 18:
-                SteinModuleManager.GetInstance().OpenUI(48, 0);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0);
                 break;
             case 1:
-                SteinModuleManager.GetInstance().OpenUI(13, 0);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0);
                 break;
             case 109:
-                SteinModuleManager.GetInstance().OpenUI(13, 13);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 13);
                 break;
             case 7:
-                SteinModuleManager.GetInstance().OpenUI(11, 0, 0);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0, 0);
                 break;
             case 19:
                 SendMountPanelReq();
@@ -232,7 +232,7 @@ public class RoleHeadMenu_Item : ASUIItemBase
                 OnRankingClick();
                 break;
             case 17:
-                SteinModuleManager.GetInstance().OpenUI(64, 0);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLifeSkill.MODULE_ID, 0);
                 break;
             case 25:
                 OnMarriageClick();
@@ -241,15 +241,15 @@ public class RoleHeadMenu_Item : ASUIItemBase
                 // With no souls, the panel opens with the extra argument 5.
                 if (SoulManager.GetInstance().GetSoulCount() > 0)
                 {
-                    SteinModuleManager.GetInstance().OpenUI(55, 1);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 1);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI(55, 1, 5);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 1, 5);
                 }
                 break;
             case 26:
-                SteinModuleManager.GetInstance().OpenUI(23, 0, 1);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, 1);
                 break;
             // Sends the same 810 request as OnRankingClick.
             case 600:
@@ -269,7 +269,7 @@ public class RoleHeadMenu_Item : ASUIItemBase
                 // seconds instead.
                 if (PetsManager.GetInst().MImmortaleList.Count > 0)
                 {
-                    SteinModuleManager.GetInstance().OpenUI(111, 0, 0);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefinePets.MODULE_ID, 0, 0);
                 }
                 else
                 {
@@ -351,12 +351,12 @@ public class RoleHeadMenu_Item : ASUIItemBase
 
     private void SendMountPanelReq()
     {
-        SteinModuleManager.GetInstance().OpenUI(23, 0, 3);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, 3);
     }
 
     private void SendWingPanelReq()
     {
-        SteinModuleManager.GetInstance().OpenUI(23, 0, 2);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, 2);
     }
 
     private void OnRankingClick()
@@ -370,7 +370,7 @@ public class RoleHeadMenu_Item : ASUIItemBase
 
     private void SendFashionReq()
     {
-        SteinModuleManager.GetInstance().OpenUI(23, 0, 0);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, 0);
     }
 
     private void SendGodWeaponReq()

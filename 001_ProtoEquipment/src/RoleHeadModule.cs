@@ -68,7 +68,7 @@ public class RoleHeadModule : ASteinModuleBase
 
                     // Passes the same state to module 21 with operation 27. This happens only
                     // while the role head screen is open.
-                    SteinModuleManager.GetInstance().CallModule(21, 27 , state);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 27 , state);
 
                 }
                 break;

@@ -71,10 +71,10 @@ public partial class RoleHeadUI : ASteinUIBase
         rideBtn.gameObject.SetActive(true);
         fightPowerText.gameObject.SetActive(true);
         mVi18Obj.SetActive(SDKConnecterRoot.sIsSea && GameLangDataForm.sCurLanguageIndex == 4);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(7, 28, true));
-        SteinModuleManager.GetInstance().CloseUI(70, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(8, 3, null);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(7, 20, null));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleHead.MODULE_ID, 28, true));
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlaza.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 3, null);
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleHead.MODULE_ID, 20, null));
         NGUITools.SetActive(quit, SteinSceneManager.GetInstance().CurSceneData.isShowExit);
         NGUITools.SetActive(functionRootObj, SteinSceneManager.GetInstance().showMenu && !RoleCharacter.GetInstance().IsGiveExp);
         RefreshSpecialFunctionList();
@@ -117,9 +117,9 @@ public partial class RoleHeadUI : ASteinUIBase
         {
             weddingBlessInfo = null;
         }
-        SteinModuleManager.GetInstance().CloseUI(8, 12, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 12, null);
         LoadMapSceneData();
-        SteinModuleManager.GetInstance().HideOrShowUI(21, 1, SteinSceneManager.GetInstance().showChat);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, SteinSceneManager.GetInstance().showChat);
         switch (SteinSceneManager.GetInstance().sceneType)
         {
             case SceneType.BattleLogic:
@@ -150,19 +150,19 @@ public partial class RoleHeadUI : ASteinUIBase
             case SceneType.Arena2V2:
             case SceneType.WaterMap:
                 targetHeadRoot.SetActive(false);
-                SteinModuleManager.GetInstance().OpenUI(29, 4, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 4, null);
                 NGUITools.SetActive(buffContainter.widgetGo, false);
                 NGUITools.SetActive(buffBtn, false);
                 NGUITools.SetActive(test_ui_tl, false);
                 break;
             case SceneType.FactionWar:
                 targetHeadRoot.SetActive(false);
-                SteinModuleManager.GetInstance().OpenUI(65, 3, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionFight.MODULE_ID, 3, null);
                 NGUITools.SetActive(ImproveSelfBtn, false);
                 break;
             case SceneType.ArenaServer1V1:
                 targetHeadRoot.SetActive(false);
-                SteinModuleManager.GetInstance().OpenUI(29, 8, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 8, null);
                 NGUITools.SetActive(buffContainter.widgetGo, false);
                 NGUITools.SetActive(buffBtn, false);
                 NGUITools.SetActive(test_ui_tl, false);
@@ -170,9 +170,9 @@ public partial class RoleHeadUI : ASteinUIBase
               // StartGameInst strips the screen down: chat, activity skills, bag, ride, power and
               // achievements are all hidden.
               case SceneType.StartGameInst:
-                SteinModuleManager.GetInstance().CloseUI(8, 1, null);
-                SteinModuleManager.GetInstance().CallModule(2, 10, false);
-                SteinModuleManager.GetInstance().CloseUI(21, 1, null); //关闭聊天界面
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 10, false);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, null); //关闭聊天界面
                 RoleCharacter.GetInstance().RolePlayer.StartGameInstSkillSpeDo(false); //关闭活动技能按钮
                 expBarLabel.gameObject.SetActive(false);
                 roleBagBtn.widgetGo.SetActive(false);
@@ -186,12 +186,12 @@ public partial class RoleHeadUI : ASteinUIBase
                 IsCopyLogicBefore = true;
                 break;
             case SceneType.AnswerActivity:
-                SteinModuleManager.GetInstance().OpenUI(52, 0, null); //打开答题界面
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, 0, null); //打开答题界面
                 TransformPointManager.GetInstance().GetAnswerEffInfo();
                 break;  
             case SceneType.ArenaTeam4:
                 targetHeadRoot.SetActive(false);
-                SteinModuleManager.GetInstance().OpenUI(29, 11, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 11, null);
                 break;
             case SceneType.GuMuZhengBa:
                 break;
@@ -200,8 +200,8 @@ public partial class RoleHeadUI : ASteinUIBase
                 break;
             case SceneType.Week:
                 // Week hides UI 8/1 and opens UI 14/26 in its place.
-                SteinModuleManager.GetInstance().HideOrShowUI(8, 1, false);
-                SteinModuleManager.GetInstance().OpenUI(14, 26, null);
+                SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, false);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, 26, null);
                 break;
             case SceneType.SANXIAO:
                 targetHeadRoot.SetActive(false);
@@ -210,10 +210,10 @@ public partial class RoleHeadUI : ASteinUIBase
             case SceneType.PartnerLongRaid:
                 targetHeadRoot.SetActive(false);
                 NGUITools.SetActive(test_ui_tl, false);
-                SteinModuleManager.GetInstance().HideOrShowUI(2,0,false);
+                SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID,0,false);
                 // Closing before opening rebuilds UI 102/3 even when it is already open.
-                SteinModuleManager.GetInstance().CloseUI(102, 3, null);
-                SteinModuleManager.GetInstance().OpenUI(102, 3, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 3, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 3, null);
                 break;
             case SceneType.UnionResPointFight:
                 break;
@@ -227,10 +227,10 @@ public partial class RoleHeadUI : ASteinUIBase
                 NGUITools.SetActive(buffContainter.widgetGo, false);
                 NGUITools.SetActive(buffBtn, false);
                 NGUITools.SetActive(test_ui_tl, false);
-                SteinModuleManager.GetInstance().OpenUI(84, 6, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 6, null);
                 break;
             case SceneType.FourSeasFinal:
-                SteinModuleManager.GetInstance().OpenUI(84, 2, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 2, null);
                 break;
             default:
                 ImproveSelfBtn.SetActive(true);
@@ -245,23 +245,23 @@ public partial class RoleHeadUI : ASteinUIBase
         // The panel opened for Week is closed on entering any other scene.
         if (SteinSceneManager.GetInstance().sceneType != SceneType.Week)
         {
-            SteinModuleManager.GetInstance().CloseUI(14, 26, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, 26, null);
         }
 
         // UI 105/1 stays open only in UnionResPointFight and YaoxianNew.
         if (SteinSceneManager.GetInstance().sceneType != SceneType.UnionResPointFight && SteinSceneManager.GetInstance().sceneType != SceneType.YaoxianNew)
         {
-            SteinModuleManager.GetInstance().CloseUI(105, 1, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 1, null);
         }
 
         if (SteinSceneManager.GetInstance().sceneType != SceneType.UnionSoul)
         {
-            SteinModuleManager.GetInstance().CloseUI(112, 1, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, 1, null);
         }
 
         AutoFollowNpcManager.GetInst().StopFollow();
 
-        SteinModuleManager.GetInstance().CallModule(8, 42, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 42, null);
 
         if (SteinSceneManager.GetInstance().sceneType == SceneType.BossHome)
         {
@@ -300,18 +300,18 @@ public partial class RoleHeadUI : ASteinUIBase
             this.menuContainer.container.Reposition();
         }
 
-        SteinModuleManager.GetInstance().CallModule(2, 14, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 14, true);
         
         if (SteinSceneManager.GetInstance().sceneType == SceneType.MainCity
             ||SteinSceneManager.GetInstance().sceneType == SceneType.DefaultLogic )
         {
-            SteinModuleManager.GetInstance().CloseUI(113, 2, null);
-            SteinModuleManager.GetInstance().CloseUI(113, 3, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 2, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 3, null);
         }
 
         if (SteinSceneManager.GetInstance().sceneType != SceneType.UnionCityMap)
         {
-            SteinModuleManager.GetInstance().CloseUI(103, 1, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, 1, null);
         }
     }
 
@@ -602,8 +602,8 @@ public partial class RoleHeadUI : ASteinUIBase
         OnTransformPersistChangeInvoke(-1);
         RoleBattleStateChange(RoleCharacter.GetInstance().InCombat);
 
-        SteinModuleManager.GetInstance().OpenUI(21, 1, null);
-        SteinModuleManager.GetInstance().OpenUI(21, 10, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 10, null);
         this.menuContainer.container.Reposition();
 
         // Runs the scene-load handler directly so the current scene's layout is applied at open,

@@ -105,7 +105,7 @@ public partial class RoleHeadUI : ASteinUIBase
 		// must match the children found below; any other name sends type 0 and id 0.
 		UIEventListener.VoidDelegate fireworksButtonClickCallBack = obj =>
 		{
-			SteinModuleManager.GetInstance().CallModule(8, 7, null);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 7, null);
 
 			int type = 0;
 			int id = 0;
@@ -401,7 +401,7 @@ public partial class RoleHeadUI : ASteinUIBase
 	public void OnClickTaskArchieve(GameObject obj)
 	{
 		if (mMsg1780 != null)
-			SteinModuleManager.GetInstance().OpenUI(7, 100, mMsg1780);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 100, mMsg1780);
 	}
 
 	private void Load3DCharacter(ShapeItem shape)
@@ -453,12 +453,12 @@ public partial class RoleHeadUI : ASteinUIBase
 		{
 			if (FellowManager.GetInst().mMsg1862 != null)
 			{
-				SteinModuleManager.GetInstance().CallModule(7, 121, FellowManager.GetInst().mMsg1862);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 121, FellowManager.GetInst().mMsg1862);
 				FellowManager.GetInst().mMsg1862 = null;
 			}
 			if (FellowManager.GetInst().mHeartUp != null)
 			{
-				SteinModuleManager.GetInstance().CallModule(7, 121, FellowManager.GetInst().mHeartUp);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 121, FellowManager.GetInst().mHeartUp);
 				FellowManager.GetInst().mHeartUp = null;
 			}
 			return;

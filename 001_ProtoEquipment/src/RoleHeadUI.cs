@@ -373,7 +373,7 @@ public partial class RoleHeadUI : ASteinUIBase
     {
 		// While UI 8/3 is open, a request to show the prompt is dropped. OpenOrganClick opens the
 		// same UI. A request to hide still goes through.
-		if(show && SteinModuleManager.GetInstance().IsOpen(8, 3))
+		if(show && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 3))
 		{
 			return;
 		}
@@ -611,7 +611,7 @@ public partial class RoleHeadUI : ASteinUIBase
                 NavSession session = new NavSession();
                 session.flag = NavSession.NavFlag.Organ;
                 session.param = organTriger;
-                SteinModuleManager.GetInstance().OpenUI(8, 3, session);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 3, session);
             }
             else
             {
@@ -968,9 +968,9 @@ public partial class RoleHeadUI : ASteinUIBase
 			TweenRotation.Begin(go, 0.2f, Quaternion.Euler(Vector3.zero));
 
             // Folding also calls module 43 with 1, but only while that module is open.
-            if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
             {
-                SteinModuleManager.GetInstance().CallModule(43, 1);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 1);
             }
         }
     }

@@ -57,11 +57,11 @@ public class SGameStateBattle : AClientMainStateBase
         SteinModuleManager.GetInstance().moduleUICloseInvoke -= this.OnModuleUICloseInvoke;
         SteinModuleManager.GetInstance().moduleUICloseInvoke += this.OnModuleUICloseInvoke;
 
-        SteinModuleManager.GetInstance().OpenUI(7, 0, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, null);
         SteinModuleManager.GetInstance().OpenUI(1000, 0, null);
-        SteinModuleManager.GetInstance().OpenUI(2, 0, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 0, null);
         RoleCharacter.GetInstance().RolePlayer.ChangeActiveSkillList(GameRolePlayer.SkillListType.NormalSkill);
-        SteinModuleManager.GetInstance().OpenUI(4, 0, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCharacterHud.MODULE_ID, 0, null);
     }
 
     public override void OnExit(object param)
@@ -72,12 +72,12 @@ public class SGameStateBattle : AClientMainStateBase
 
         // Assumes that the UI at 28/0, when open, is a StoryUI; the open story is skipped before
         // the rest of the teardown.
-        if (SteinModuleManager.GetInstance().IsOpen(28, 0))
-            (SteinModuleManager.GetInstance().GetOpennedUi(28, 0) as StoryUI).OnStorySkip();
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineStory.MODULE_ID, 0))
+            (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineStory.MODULE_ID, 0) as StoryUI).OnStorySkip();
 
-        SteinModuleManager.GetInstance().CallModule(7, 33, null);
-        SteinModuleManager.GetInstance().CloseUI(36, 0, null);
-        SteinModuleManager.GetInstance().CloseUI(82, 0, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 33, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAddExp.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShare.MODULE_ID, 0, null);
         SteinModuleManager.GetInstance().CloseUI(1000, 1, null);
         SteinModuleManager.GetInstance().CloseUI(1000, 2, null);
         SteinModuleManager.GetInstance().CloseUI(1000, 3, null);
@@ -270,7 +270,7 @@ public class SGameStateBattle : AClientMainStateBase
                     SteinSceneCamManager.GetInstance().MainCamera._camera.clearFlags = CameraClearFlags.Depth;
                 }
 
-                SteinModuleManager.GetInstance().CallModule(4, 21, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, 21, null);
 
                 SteinSceneCamManager.GetInstance().MainCamera._camera.targetTexture = null;
 
@@ -300,7 +300,7 @@ public class SGameStateBattle : AClientMainStateBase
                     SteinSceneCamManager.GetInstance().MainCamera._camera.clearFlags = CameraClearFlags.Skybox;
                 }
 
-                SteinModuleManager.GetInstance().CallModule(4, 21, mScreenBlurTexture);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, 21, mScreenBlurTexture);
 
                 SteinSceneCamManager.GetInstance().MainCamera._camera.targetTexture = mScreenBlurTexture;
 

@@ -156,9 +156,9 @@ public class SelectCharacterUI : ASteinUIBase
         {
             SteinModuleManager.GetInstance().CloseUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_MAIN, null);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(5, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(DefineSceneLoading.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI(5, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(DefineSceneLoading.MODULE_ID, 0, null);
         }
         m_pMainMenuState.HideOrShowRoleModel(true);
 

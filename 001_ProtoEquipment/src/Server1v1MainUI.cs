@@ -242,7 +242,7 @@ public class Server1v1MainUI : ASteinUIBase
     {
         this.mMsg0693 = param as ProtoArena.C0693_ArenaDark1v1PanelRespMessage;
         CommonTools.ShowOrHideUI(false);
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, false);
     }
 
     public override void OnOpenBegin()
@@ -287,7 +287,7 @@ public class Server1v1MainUI : ASteinUIBase
     public override void OnStop(object param = null)
     {
         CommonTools.ShowOrHideUI(true);
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, true);
         if (this.mMatchTimer != null)
         {
             this.mMatchTimer.OnSteinTimerEvent -= this.RefreshMatchTimer;

@@ -81,7 +81,7 @@ public class ShapeMainUI : ASteinUIBase
                 break;
         }        
         // Closed again with the same pair in OnStop.
-        SteinModuleManager.GetInstance().OpenUI(21, 7, this);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, this);
         NewPlayGuideEvent();
 
         FunctionDataManager.GetInstance().SetObjectActiveByFunState(mWingToggle.gameObject, FunctionDataManager.SHAPE_WING);
@@ -173,7 +173,7 @@ public class ShapeMainUI : ASteinUIBase
 
     public override void OnStop(object param = null)
     {
-        SteinModuleManager.GetInstance().CloseUI(21, 7);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7);
     }
 
     #region 引导

@@ -74,7 +74,7 @@ public class ShapeViewUI : ASteinUIBase
 	public override void OnStart(object param = null)
 	{
 		// The plaza main UI (module 70, UI 1) is hidden here and shown again in OnStop.
-		SteinModuleManager.GetInstance().HideOrShowUI(70, 1, false);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefinePlaza.MODULE_ID, 1, false);
 		C0528_GoodsShapeRespMessage c0528_GoodsShapeRespMessage = param as C0528_GoodsShapeRespMessage;
 		// Without shape data there is nothing to draw, so the view closes at once.
 		if (c0528_GoodsShapeRespMessage.goodsShapeItem == null || c0528_GoodsShapeRespMessage.goodsShapeItem.shapeItem == null)
@@ -113,7 +113,7 @@ public class ShapeViewUI : ASteinUIBase
 			UIRenderTextureMngr.Instance().RemoveUnit(this.mTxChar);
 			this.mTxChar = null;
 		}
-		SteinModuleManager.GetInstance().HideOrShowUI(70, 1, true);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefinePlaza.MODULE_ID, 1, true);
 	}
 
 	public void OnClickClose()

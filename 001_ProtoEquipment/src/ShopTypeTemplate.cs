@@ -68,7 +68,7 @@ public class ShopTypeTemplate : ASUIItemBase
 		// The tab itself is left unchecked, and the plaza's mLastToggle is checked before the shop
 		// request is sent.
 		this.mBtn.value = false;
-		PlazaMainUI plazaMainUI = SteinModuleManager.GetInstance().GetModule(70).GetOpennedUi(1) as PlazaMainUI;
+		PlazaMainUI plazaMainUI = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefinePlaza.MODULE_ID).GetOpennedUi(1) as PlazaMainUI;
 		if (plazaMainUI != null)
 		{
 			plazaMainUI.mLastToggle.value = true;

@@ -208,7 +208,7 @@ public class SignInUI : ASteinUIBase{
 				break;
 			case "GetGoodsGrid":	
 				mGiftContainer = widget as ContainerWidget;
-				SimpleGoodsItem sigGiftGoodsItem = SteinGeneralUtils.EnsureComponent<SimpleGoodsItem>(SteinModuleManager.GetInstance().GetModule(44).LoadGameObject("AchieveGoodsItem"));
+				SimpleGoodsItem sigGiftGoodsItem = SteinGeneralUtils.EnsureComponent<SimpleGoodsItem>(SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineAward.MODULE_ID).LoadGameObject("AchieveGoodsItem"));
 
 				mGiftContainer.SetPrefab(sigGiftGoodsItem);
 

@@ -105,7 +105,7 @@ public class SignItem2 : ASUIItemBase
 			return;
 		}
 		base.InvokeItemEvent(0);
-		OperatingSign2UI operatingSign2UI = SteinModuleManager.GetInstance().GetModule(72).GetOpennedUi(15) as OperatingSign2UI;
+		OperatingSign2UI operatingSign2UI = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineOperating.MODULE_ID).GetOpennedUi(15) as OperatingSign2UI;
 		int marketId = operatingSign2UI.mMsg2860.baseItem.marketId;
 		ProtoMarket.C2861_MarketLoginTotalReceiveReqMessage c2861_MarketLoginTotalReceiveReqMessage = new ProtoMarket.C2861_MarketLoginTotalReceiveReqMessage();
 		c2861_MarketLoginTotalReceiveReqMessage.marketId = marketId;

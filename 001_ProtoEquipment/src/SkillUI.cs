@@ -203,7 +203,7 @@ public class SkillUI : ASteinUIBase
     {
         base.OnOpenComplete();
         currencyHelper.Init();
-        SteinModuleManager.GetInstance().OpenUI(21, 7, this);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, this);
         switch (skillType)
         {
             case (int)SkillUIOpenOpType.OpenSkillType:
@@ -559,7 +559,7 @@ public class SkillUI : ASteinUIBase
     #region Handle NGUI Event
     public override void OnStop(object param = null)
     {
-        SteinModuleManager.GetInstance().CloseUI(21, 7);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7);
         GeniusManager.GetInstance().UpgradeEvt -= SetTrainTrain;
         GeniusManager.GetInstance().UpgradeDateEvt -= SetTrainDate;
         GeniusManager.GetInstance().UpgradeTrainEvt -= SetTrain;
@@ -590,9 +590,9 @@ public class SkillUI : ASteinUIBase
         base.OnCloseComplete();
         // Empties the genius grid so the next open rebuilds it from fresh data.
         mGeniusItemContainer.container.Clear();
-        if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CallModule(43, 1);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 1);
         }
     }
 
@@ -836,7 +836,7 @@ public class SkillUI : ASteinUIBase
                 PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mCloseBtn.widgetGo, delegate
               {
                   ClickClose();
-                  SteinModuleManager.GetInstance().CallModule(7, 37);
+                  SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 37);
               }, XBModuleDefine.DefinePlayerGuide.SkillLevelUp, 4);
                 return;
             }

@@ -30,7 +30,7 @@ public class SkillUnLockMainUI : ASteinUIBase
     public override void OnStart(object param = null)
     {
         // Hides UI 1 of module 21 while the pop-up is shown; OnCloseComplete may show it again.
-        SteinModuleManager.GetInstance().HideOrShowUI(21, 1, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, false);
 
         mSkillDataList = param as List<SkillUnLockDataBase>;
 
@@ -65,14 +65,14 @@ public class SkillUnLockMainUI : ASteinUIBase
     void CloseUI()
     {
         // Acts only while this pop-up is open.
-        if (!mClosing && SteinModuleManager.GetInstance().IsOpen(33, 0))
+        if (!mClosing && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSkillUnLock.MODULE_ID, 0))
         {
             // Moves the card off screen so that only the fly icon stays visible during the flight.
             mHideObj.transform.localPosition = new Vector3(0, -1000, 0);
             // Drops the shown skill, then passes the rest back to module 33, which reopens the
             // pop-up when entries remain.
             GetNewSkillManager.GetInstance().RemoveSkillListByIndex(0);
-            SteinModuleManager.GetInstance().CallModule(33, 0, GetNewSkillManager.GetInstance().GetNewSkillList);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSkillUnLock.MODULE_ID, 0, GetNewSkillManager.GetInstance().GetNewSkillList);
             mClosing = true;
             PlayFlyAnim();
         }
@@ -193,7 +193,7 @@ public class SkillUnLockMainUI : ASteinUIBase
                 iui.index = mIndex;
                 iui.content = _info;
                 _info.unlearned = false;
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(2, 1, iui));
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 1, iui));
             }
         }
     }
@@ -236,7 +236,7 @@ public class SkillUnLockMainUI : ASteinUIBase
 
         yield return new UnityEngine.WaitForSeconds(0.3f);
 
-        if (SteinModuleManager.GetInstance().IsOpen(33, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSkillUnLock.MODULE_ID, 0))
         {
             SelfClose(null);
         }
@@ -247,13 +247,13 @@ public class SkillUnLockMainUI : ASteinUIBase
         base.OnCloseComplete();
 
         // Module 21 UI 1 follows the chat setting only while module 2 UI 0 is active.
-        if (SteinModuleManager.GetInstance().GetModule(2).GetOpennedUi(0).gameObject.activeSelf)
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID).GetOpennedUi(0).gameObject.activeSelf)
         {
-            SteinModuleManager.GetInstance().HideOrShowUI(21, 1, SteinSceneManager.GetInstance().showChat);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, SteinSceneManager.GetInstance().showChat);
         }
 
         // Main quest processing is skipped while module 43 UI 0 is open.
-        if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
             return;
         RoleCharacter.GetInstance().RolePlayer.questManager.ProcessMainQuest();
     }

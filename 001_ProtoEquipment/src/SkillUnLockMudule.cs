@@ -18,8 +18,8 @@ public class SkillUnLockMudule:ASteinModuleBase
                  // of module 8 is closed first.
                  if (_list.Count > 0 && SteinSceneManager.GetInstance().sceneType != SceneType.CopyLogic)
                  {
-                     SteinModuleManager.GetInstance().CloseUI(8, 2);
-                     SteinModuleManager.GetInstance().OpenUI(33, 0, _list);
+                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 2);
+                     SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSkillUnLock.MODULE_ID, 0, _list);
                  }
                 break;
                 //关闭刷新提示前的技能印记

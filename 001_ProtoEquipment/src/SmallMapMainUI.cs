@@ -426,7 +426,7 @@ using ProtoQuest;
             // is unloaded.
             RoleCharacter.GetInstance().TpMoveController.updateSmallMapData = null;
             UnityEngine.Object.Destroy(curSceneSmallMapTextur);
-            SteinModuleManager.GetInstance().UnloadModule(22);
+            SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineSmallMap.MODULE_ID);
         }
 
         void CloseOnClick(GameObject go)
@@ -599,7 +599,7 @@ using ProtoQuest;
         public override void OnOpenComplete()
         {
             base.OnOpenComplete();
-            SteinModuleManager.GetInstance().OpenUI(21, 7, this);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, this);
             NewPlayerGuideEvent();
         }
         void NewPlayerGuideEvent()
@@ -626,8 +626,8 @@ using ProtoQuest;
         }
         public override void OnStop(object param)
         {
-            SteinModuleManager.GetInstance().CloseUI(21, 7, null);
-            SteinModuleManager.GetInstance().CloseUI(22, 12, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 12, null);
             // Also cleared here so the move controller stops calling into a stopped panel.
             RoleCharacter.GetInstance().TpMoveController.updateSmallMapData = null;
         }
@@ -745,13 +745,13 @@ using ProtoQuest;
             tempItem = item;
             item.selectObj.SetActive(true);
             PlayerOperationInfo.GetInstance().SetInfo(item.Data, Vector3.zero, item.photoTexture.uiTexture.mainTexture);
-            SteinModuleManager.GetInstance().CallModule(7, 22, true);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);
         }
 
 
         private void WorldMapBtnOnClick(GameObject go)
         {
-            SteinModuleManager.GetInstance().OpenUI(22, 1);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 1);
         }
 
         private int mapid;
@@ -1024,11 +1024,11 @@ using ProtoQuest;
                         }
                     }
                     else if (SteinSceneManager.GetInstance().sceneType == SceneType.FactionWar &&
-                             SteinModuleManager.GetInstance().IsOpen(65, 3))
+                             SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionFight.MODULE_ID, 3))
                     {
                         // In FactionWar the target is the flag holder id shown by the open battle
                         // UI. Nothing is shown while that UI is closed or the id is empty.
-                        var module = SteinModuleManager.GetInstance().GetOpennedUi(65, 3) as UnionFightBattleUI;
+                        var module = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionFight.MODULE_ID, 3) as UnionFightBattleUI;
                         if (module != null)
                         {
                             if (!string.IsNullOrEmpty(module.m_pFlagerID))

@@ -73,7 +73,7 @@ public class SocialEnemyItem : ASUIItemBase
         // right, places the operation panel beside the row. This needs at least three ancestors
         // and assumes unscaled parents.
         PlayerOperationInfo.GetInstance().SetInfo(m_pEnemyItem, pObj.transform.localPosition + pObj.transform.parent.localPosition + pObj.transform.parent.parent.localPosition + pObj.transform.parent.parent.parent.localPosition + Vector3.right * 200);
-        SteinModuleManager.GetInstance().CallModule(7, 22, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);
     }
 
     private void OnWantedClick(GameObject pObj)

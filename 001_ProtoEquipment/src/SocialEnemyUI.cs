@@ -80,10 +80,10 @@ public class SocialEnemyUI : ASteinUIBase
     {
         base.OnOpenComplete();
         // Closes UIs 1, 20, 9 and 22 of module 26 before this panel shows its data.
-        SteinModuleManager.GetInstance().CloseUI(26, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(26, 20, null);
-        SteinModuleManager.GetInstance().CloseUI(26, 9, null);
-        SteinModuleManager.GetInstance().CloseUI(26, 22, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 20, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 9, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 22, null);
 
         m_Container.container.Clear();
         m_Container.SetContents(m_pEnemyPanelMsg.enemies.ToArray());

@@ -191,7 +191,7 @@ public class SocialMainUI : ASteinUIBase
         currencyHelper.Init();
 
         // Paired with CloseUI(21, 7) in OnStop.
-        SteinModuleManager.GetInstance().OpenUI(21, 7, this);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, this);
     }
 
     protected override void ManualAssembleUI()
@@ -201,7 +201,7 @@ public class SocialMainUI : ASteinUIBase
 
     public override void OnStop(object param = null)
     {
-        SteinModuleManager.GetInstance().CloseUI(21, 7);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7);
     }
 
     public override void OnCloseComplete()
@@ -348,36 +348,36 @@ public class SocialMainUI : ASteinUIBase
         // A panel is kept open only while its tab's toggle is on, unless force is set.
         if (!mFriendToggle.value || force)
         {
-            SteinModuleManager.GetInstance().CloseUI(26, 1);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 1);
         }
         if (!mEnemyToggle.value || force)
         {
-            SteinModuleManager.GetInstance().CloseUI(26, 6);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 6);
         }
 
         // These two panels close on every tab switch, whatever the toggles.
-        SteinModuleManager.GetInstance().CloseUI(26, 20);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 20);
 
-        SteinModuleManager.GetInstance().CloseUI(74, 1);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineZone.MODULE_ID, 1);
 
         if (!mWantedToggle.value || force)
         {
-            SteinModuleManager.GetInstance().CloseUI(26, 7);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 7);
         }
 
         if (!mMasterToggle.value || force)
         {
-            SteinModuleManager.GetInstance().CloseUI(26, 15);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 15);
         }
 
         // (26, 9) is closed again below regardless, so only (26, 22) stays open while the SDK
         // friend tab is on.
         if (!mSDKFriendToggle.value || force)
         {
-            SteinModuleManager.GetInstance().CloseUI(26, 9);
-            SteinModuleManager.GetInstance().CloseUI(26, 22);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 9);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 22);
         }
         
-        SteinModuleManager.GetInstance().CloseUI(26, 9);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 9);
     }
 }

@@ -32,7 +32,7 @@ public class SocialWantedItem : ASUIItemBase
         {
             case "Grid":
                 m_Container = widget as ContainerWidget;
-                var itemUI = SteinGeneralUtils.EnsureComponent<SocialWantedGoodsItem>(SteinModuleManager.GetInstance().GetModule(26).LoadGameObject("SocialWantedRewardItem"));
+                var itemUI = SteinGeneralUtils.EnsureComponent<SocialWantedGoodsItem>(SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineFriend.MODULE_ID).LoadGameObject("SocialWantedRewardItem"));
                 m_Container.SetPrefab(itemUI);
                 break;
             case "OffLine":

@@ -153,7 +153,7 @@ public class SoulFiveBattleMainUI : ASteinUIBase
 				// a form is chosen.
 				if (mPanelMsg.roleShape != null)
 				{
-					SteinModuleManager.GetInstance().OpenUI (55, 12, selectItem.mLevelItem);
+					SteinModuleManager.GetInstance().OpenUI (XBModuleDefine.DefineSoul.MODULE_ID, 12, selectItem.mLevelItem);
 				}
 				else
 				{

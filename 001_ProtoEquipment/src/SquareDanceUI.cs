@@ -93,8 +93,8 @@ public class SquareDanceUI : ASteinUIBase
         PointItem item = msg.point;
         RoleCharacter.GetInstance().AutoGotoPos(new NavSession(new Vector3(item.x, item.z, item.y), NavSession.NavFlag.Npc,
             item.mapId, item.npcId, 0, item.shortcut), 0);
-        SteinModuleManager.GetInstance().CloseUI(24, 0);
-        SteinModuleManager.GetInstance().CloseUI(59, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineImproveSelf.MODULE_ID, 0);
         SelfClose();
     }
 

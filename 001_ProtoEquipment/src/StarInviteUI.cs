@@ -195,7 +195,7 @@ public class StarInviteUI : ASteinUIBase {
 				HelpData data = new HelpData ();
 				data.setTitle (ManualLangCommon.GetString (319));
 				data.setDes (mMsg.baseItem.desc);
-				SteinModuleManager.GetInstance ().OpenUI (30, 0, data);
+				SteinModuleManager.GetInstance ().OpenUI (XBModuleDefine.DefineHelp.MODULE_ID, 0, data);
 			};
 
 			break;

@@ -129,9 +129,9 @@ public class StartGameInstanceGoalUI : ASteinUIBase
         // panel.
         XBCharacterManager.GetInstance().OnOrganItemCompleteInvoke += this.CompleteGoalCondition;
 
-        if (SteinModuleManager.GetInstance().IsOpen(8, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 1))
         {
-            SteinModuleManager.GetInstance().CloseUI(8, 1);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 1);
         }
     }
 
@@ -357,7 +357,7 @@ public class StartGameInstanceGoalUI : ASteinUIBase
                 break;
             case (int)InstanceHelpCondType.ICTORGANDONE:
                 {
-                    SteinModuleManager.GetInstance().CallModule(7, 81, null);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 81, null);
                 }
                 break;
         }

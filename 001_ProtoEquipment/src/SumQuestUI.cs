@@ -342,7 +342,7 @@ public class SumQuestUI : ASteinUIBase {
         Notification notify = GameServerHelper.GetInstance().GetMessage(2601);
         notify.SetData<ProtoTeam.C2601_TeamListReqMessage>(req);
         GameServerHelper.GetInstance().SendMessage(notify);
-        SteinModuleManager.GetInstance().OpenUI(20, 0, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, 0, null);
     }
 
     private void AcceptTeamQuestOnClick(GameObject go)
@@ -1262,9 +1262,9 @@ public class SumQuestUI : ASteinUIBase {
             RoleCharacter.GetInstance().RolePlayer.questManager.RemoveUnAcceptQuest();
             RoleCharacter.GetInstance().RolePlayer.questManager.roleQuestUpdateInvoke(null);
 
-            if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
             {
-                SteinModuleManager.GetInstance().CallModule(43, 1, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 1, null);
             }
 		}catch(Exception e){
 			Debug.LogError(e.ToString());

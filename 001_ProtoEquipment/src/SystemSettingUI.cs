@@ -462,7 +462,7 @@ public class SystemSettingUI : ASteinUIBase
 					break;
 				case "SwitchLanguage":
 					UIEventListener.Get (widget.widgetGo).onClick = (o) => {
-						SteinModuleManager.GetInstance ().OpenUI (48, XBModuleDefine.DefineSystemSetting.UI_LANGUAGE);
+						SteinModuleManager.GetInstance ().OpenUI (XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_LANGUAGE);
 					};
 					break;
 				case "AccoutBind":
@@ -471,7 +471,7 @@ public class SystemSettingUI : ASteinUIBase
 					// hides it after binding.
 					widget.widgetGo.SetActive (SDKConnecterRoot.sIsSea && SDKConnecterRoot.GetUserType ().Equals("guest"));
 					UIEventListener.Get (widget.widgetGo).onClick = (o) => {
-						SteinModuleManager.GetInstance ().OpenUI (48, XBModuleDefine.DefineSystemSetting.UI_ACOUNTBIND);
+						SteinModuleManager.GetInstance ().OpenUI (XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_ACOUNTBIND);
 					};
 					break;
 				case "AutoGatherLevelTxt":
@@ -1142,8 +1142,8 @@ public class SystemSettingUI : ASteinUIBase
 		// The chat show panel is closed only when the flag really changes while that panel is
 		// open.
 		if (RoleCharacter.GetInstance ().RolePlayer.settingsData.ChatShowLanguage != !value &&
-			SteinModuleManager.GetInstance().IsOpen(21, XBModuleDefine.DefineChatSystem.UI_MAIN)) {
-			SteinModuleManager.GetInstance().CloseUI(21, XBModuleDefine.DefineChatSystem.UI_MAIN);
+			SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_MAIN)) {
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, XBModuleDefine.DefineChatSystem.UI_MAIN);
 		}
 		RoleCharacter.GetInstance ().RolePlayer.settingsData.ChatShowLanguage= !value;
 	}

@@ -205,7 +205,7 @@ public class Team4MainUI : ASteinUIBase
     public override void OnStart(object param = null)
     {
         CommonTools.ShowOrHideUI(false);
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, false);
 
         // OnOpenComplete and RefreshInfo read mMsg1520 without a null check, so the screen must be
         // opened with the 1520 panel response.
@@ -281,7 +281,7 @@ public class Team4MainUI : ASteinUIBase
     public override void OnStop(object param = null)
     {
         CommonTools.ShowOrHideUI(true);
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, true);
 
         if (mMatchTimer != null)
         {

@@ -261,14 +261,14 @@ public class TeamlistManager
         TeamJoinConfirm = notify.needConfirm;
         // Module 20 command 3 refreshes both the party list and the own-party view. If the panel
         // is closed it is opened first, so the refresh always has a panel to draw into.
-        if (SteinModuleManager.GetInstance().IsOpen(20, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTeam.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 3, null));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 3, null));
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(20, 0, null);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 3, null));
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, 0, null);
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 3, null));
         }
     }
 
@@ -407,7 +407,7 @@ public class TeamlistManager
             {
                 if (lastNum == 0 && teammateList().Count >= 1)
                 {
-                    SteinModuleManager.GetInstance().CallModule(8, 20, null);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 20, null);
                 }
             }
         }
@@ -446,10 +446,10 @@ public class TeamlistManager
             mTeam = new TeamInfo();
             AutoFollowManager.GetInst().SetAutoFollowState(false);
             // Module 20 command 5 calls TeamUI.SelfLeave.
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(20, 5, null));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 5, null));
             if (SteinSceneManager.GetInstance().showTask)
             {
-                SteinModuleManager.GetInstance().CallModule(8, 30, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 30, null);
             }
         }
         else if (roleid.ToString() != roleID)
@@ -492,7 +492,7 @@ public class TeamlistManager
             {
                 if (SteinSceneManager.GetInstance().showTask)
                 {
-                    SteinModuleManager.GetInstance().CallModule(8, 30, null);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 30, null);
                 }
             }
         }
@@ -642,7 +642,7 @@ public class TeamlistManager
             {
                 if (lastNum == 0 && teammateList().Count >= 1)
                 {
-                    SteinModuleManager.GetInstance().CallModule(8, 20, null);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 20, null);
                 }
             }
         }
@@ -923,7 +923,7 @@ public class TeamlistManager
         }
 
         // Module 20 command 11 redraws the own-party view. It is sent even when no member matched.
-        SteinModuleManager.GetInstance().CallModule(20, 11, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTeam.MODULE_ID, 11, null);
 
     }
 

@@ -623,7 +623,7 @@ public class TeamUI : ASteinUIBase
             {
                 info.SetInfo(tempPlayer.roleID, tempPlayer.memberName, string.Empty, tempPlayer.headID.ToString(), tempPlayer.memberLevel, tempPlayer.career, 19922997, screenPos, null);
             }
-            SteinModuleManager.GetInstance().CallModule(7, 22, true);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);
         }
     }
 	
@@ -673,7 +673,7 @@ public class TeamUI : ASteinUIBase
 		// then refreshes its team panel.
 		mMemberTable.container.Clear();
 		
-		QuestUI ui = SteinModuleManager.GetInstance().GetOpennedUi(8, 1) as QuestUI;
+		QuestUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuest.MODULE_ID, 1) as QuestUI;
 		if (ui!= null)
 		{
 			ui.ShowTeamPanel();
@@ -695,13 +695,13 @@ public class TeamUI : ASteinUIBase
 		if(isInTeam)
 			AlertHelper.Text(ManualLangCommon.GetString(432),3.0f);
 		else if(isInTeam==false)
-			SteinModuleManager.GetInstance ().OpenUI (20, 1);
+			SteinModuleManager.GetInstance ().OpenUI (XBModuleDefine.DefineTeam.MODULE_ID, 1);
 		
 	}
 	
 	public void OnClickClose()
 	{
-		SteinModuleManager.GetInstance().CloseUI(20, 0, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTeam.MODULE_ID, 0, null);
 	}
 	
 	public void OnClickRefresh()
@@ -821,7 +821,7 @@ public class TeamUI : ASteinUIBase
 		List<MessageSystemDataBase> messageList = MessageSystemManager.GetInstance().GetTeamInviteMessageList();
 		if (messageList.Count > 0)
 		{
-			SteinModuleManager.GetInstance().OpenUI(37, 0, messageList);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMessageSystem.MODULE_ID, 0, messageList);
 		}
 	}
 
@@ -829,7 +829,7 @@ public class TeamUI : ASteinUIBase
 	{
 		UIFuncAudioManager.GetInstance().Play(202);
 
-		SteinModuleManager.GetInstance().OpenUI(20, 1);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTeam.MODULE_ID, 1);
 	}
 
 	public void OnTeamAttrClick()

@@ -678,7 +678,7 @@ public class TombKingMainUI : ASteinUIBase
         }
         // Cancelling also notifies another module. This runs on every call, including calls from
         // Refresh.
-        SteinModuleManager.GetInstance().CallModule(7, 68, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
     }
 
     private void HandleOnMatchTimerEvent(SteinTimerEvent eventType, float[] paramArray)

@@ -85,7 +85,7 @@ public class TopTitleItem : ASUIItemBase
         // The toggle is set before the module call and the request, so the entry shows as selected
         // straight away.
         mBtn.GetComponent<UIToggle>().Set(true);
-        SteinModuleManager.GetInstance().CallModule(49, 18, GetData());
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID, 18, GetData());
 
         // The request carries only the group id stored by SetContentImpl, so content must have
         // been set first.

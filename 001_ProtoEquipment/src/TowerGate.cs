@@ -89,7 +89,7 @@ public class TowerGate : ASUIItemBase
 	public void OnClickBtn()
 	{
 		// The tower panel of module 83 must be open, because its panel id goes into the request.
-		TowerUI towerUI = SteinModuleManager.GetInstance().GetModule(83).GetOpennedUi(0) as TowerUI;
+		TowerUI towerUI = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineTower.MODULE_ID).GetOpennedUi(0) as TowerUI;
 		ProtoClimb.C0261_ClimbRewardPanelReqMessage message = new ProtoClimb.C0261_ClimbRewardPanelReqMessage();
 		message.id = towerUI.mMsg0260.id;
 		message.rewardId = mGate.rewardId;

@@ -118,7 +118,7 @@ public class TowerResultUI : ASteinUIBase
 		tNoti.SetData<C0212_MapExitReqMessage>(tMessage);
 		GameServerHelper.GetInstance().SendMessage(tNoti);
 		SelfClose();
-		SteinModuleManager.GetInstance().CallModule(7, 64, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 64, null);
 	}
 
 	public void OnClickContinue()
@@ -134,7 +134,7 @@ public class TowerResultUI : ASteinUIBase
 		tNoti.SetData<C0266_ClimbContinueReqMessage>(tMessage);
 		GameServerHelper.GetInstance().SendMessage(tNoti);
 		SelfClose();
-		SteinModuleManager.GetInstance().CallModule(7, 64, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 64, null);
 	}
 	
 	private void Refresh()

@@ -81,7 +81,7 @@ public class TowerSweepResultUI : ASteinUIBase
 		SelfClose();
 		// The tower panel is requested again with the stored id only when the main tower UI
 		// (module 83, index 0) isn't already open.
-		if (!SteinModuleManager.GetInstance().IsOpen(83, 0))
+		if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTower.MODULE_ID, 0))
 		{
 			C0260_ClimbPanelReqMessage tMessage = new C0260_ClimbPanelReqMessage();
 			tMessage.activityId = 0;

@@ -126,7 +126,7 @@ public class TowerSweepUI : ASteinUIBase
 	{
 		SelfClose();
 		// Also closes the main tower UI.
-		SteinModuleManager.GetInstance().CloseUI(83, 0);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTower.MODULE_ID, 0);
 	}
 
 	public void RefreshTimeout(SteinTimerEvent eventType, float[] paramArray)

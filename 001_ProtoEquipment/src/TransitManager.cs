@@ -56,13 +56,13 @@ public class TransitManager
 		mTransitPanelData = result;
 		// If module 100 is not open, its UI is opened. Otherwise command 10 refreshes the panel
 		// already shown.
-		if (!SteinModuleManager.GetInstance().IsOpen(100))
+		if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTransit.MODULE_ID))
 		{
-			SteinModuleManager.GetInstance().OpenUI(100, 0, null);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTransit.MODULE_ID, 0, null);
 		}
 		else
 		{
-			SteinModuleManager.GetInstance().CallModule(100, 10, null);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTransit.MODULE_ID, 10, null);
 		}
 	}
 
@@ -73,14 +73,14 @@ public class TransitManager
 		// is stored before the event fires, so handlers see the new stage.
 		if (result.result == 1)
 		{
-			SteinModuleManager.GetInstance().CallModule(7, 29, 23327);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 29, 23327);
 			RoleCharacter.GetInstance().CharacterModel.TransitStage = result.stage;
 			if (TransitSucessEvent != null)
 			{
 				TransitSucessEvent();
 			}
-			SteinModuleManager.GetInstance().CloseUI(100, 0, null);
-			SteinModuleManager.GetInstance().CallModule(11, 8, null);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTransit.MODULE_ID, 0, null);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeadingRole.MODULE_ID, 8, null);
 			return;
 		}
 		if (result.result == 0)

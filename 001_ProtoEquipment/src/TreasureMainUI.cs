@@ -395,7 +395,7 @@ public class TreasureMainUI : ASteinUIBase
             if (item != null)
             {
                 item.hasReceived = pMsg.hasReceived;
-                SteinModuleManager.GetInstance().OpenUI(80, 2, item);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTreasure.MODULE_ID, 2, item);
                 SetExtraReward();
             }
         }
@@ -527,7 +527,7 @@ public class TreasureMainUI : ASteinUIBase
             UIEventListener.Get(box.gameObject).onClick = o =>
             {
                 SteinModuleManager.GetInstance().OpenUI(
-                80, 1, item);
+                XBModuleDefine.DefineTreasure.MODULE_ID, 1, item);
             };
             index++;
         }

@@ -143,7 +143,7 @@ public class UITurnTable : ASteinUIBase
 
     protected override void ManualAssembleUI()
     {
-		SteinModuleManager.GetInstance().CallModule(72, 20, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 20, null);
         base.ManualAssembleUI();
         rewardPrefab = Module.LoadGameObject("turn_table_rewardItem");
         UITTRankItem item = Module.LoadGameObject("RankItem").EnsureComponent<UITTRankItem>();
@@ -650,7 +650,7 @@ public class UITurnTable : ASteinUIBase
                 {
                     CloseEvent();
                 }
-                SteinModuleManager.GetInstance().CloseUI(51, 0, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 0, null);
             }
             finally
             {

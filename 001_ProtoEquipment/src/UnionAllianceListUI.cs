@@ -241,9 +241,9 @@ public class UnionAllianceListUI : ASteinUIBase
     public void OnCloseClick()
     {
         SelfClose();
-        if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI(43, 0);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0);
         }
     }
 
@@ -383,7 +383,7 @@ public class UnionAllianceListUI : ASteinUIBase
 			GameServerHelper.GetInstance().SendMessage(noti);
 		}
 
-		SteinModuleManager.GetInstance().CallModule(60, 15);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, 15);
     }
 
     void OnScrollviewFinished()

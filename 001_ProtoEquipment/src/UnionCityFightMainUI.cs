@@ -138,7 +138,7 @@ public class UnionCityFightMainUI:ASteinUIBase
 		if(null == param){
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(60,20);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID,20);
 		RefreshPanelData(param as  ProtoGuildBattle.C1820_GuildBattlePanelRespMessage);
 	}
 	public override void OnStop (object param = null)
@@ -379,7 +379,7 @@ public class UnionCityFightMainUI:ASteinUIBase
 		HelpData helpdata = new HelpData();
 		helpdata.setTitle(ManualLangCommon.GetString(319));
 		helpdata.setDes(mPaneData.desc);
-		SteinModuleManager.GetInstance().OpenUI(30, 0, helpdata);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, helpdata);
 	}
 	public void OnDefenseBtn(){
 		ProtoGuildBattle.C1823_GuildBattleEnterReqMessage request = new ProtoGuildBattle.C1823_GuildBattleEnterReqMessage();

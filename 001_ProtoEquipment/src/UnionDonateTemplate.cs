@@ -78,7 +78,7 @@ public class UnionDonateTemplate : ASUIItemBase
         message.SetData<ProtoGuild.C1710_GuildDonateReqMessage>(call);
         GameServerHelper.GetInstance().SendMessage(message);
 
-        UnionModule module = SteinModuleManager.GetInstance().GetModule(60) as UnionModule;
+        UnionModule module = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineUnion.MODULE_ID) as UnionModule;
         module.donateType = id;
     }
 }

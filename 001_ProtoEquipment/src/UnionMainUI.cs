@@ -93,7 +93,7 @@ public class UnionMainUI : ASteinUIBase
 		// The UI opened with this screen as its param is closed again in OnStop.
 		currencyHelper.Init ();
 		//打开活力次数界面
-		SteinModuleManager.GetInstance().OpenUI(21,7,this);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID,7,this);
 		showFunction ();
 		showAll ();
 		// The effect proxy is created once and reused on later opens. OnStop terminates it and
@@ -124,7 +124,7 @@ public class UnionMainUI : ASteinUIBase
 
 		// While that module is open, the new detail message is also passed to Union view 2, so it
 		// does not show old data.
-		if(SteinModuleManager.GetInstance().IsOpen(60,1))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID,1))
 		{
 			SteinModuleManager.GetInstance ().CallModule (XBModuleDefine.DefineUnion.MODULE_ID, 2,notify);
 		}
@@ -412,7 +412,7 @@ public class UnionMainUI : ASteinUIBase
 	public override void OnStop(object param = null)
 	{
 		// Closes the UI opened in OnOpenComplete with this screen as its param.
-		SteinModuleManager.GetInstance ().CloseUI (21, 7);
+		SteinModuleManager.GetInstance ().CloseUI (XBModuleDefine.DefineChatSystem.MODULE_ID, 7);
 
 		if (mBGEffect != null) 
 		{

@@ -146,6 +146,6 @@ public class UnionMemberTemplate : ASUIItemBase
         // PlayerOperationInfo is filled before the module call, so whatever CallModule opens can
         // read this member.
         operationInfo.SetInfo(memberItem, Vector3.zero);
-        SteinModuleManager.GetInstance().CallModule(7, 22, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);
     }
 }

@@ -115,6 +115,6 @@ public class UnionMessageItem : ASUIItemBase
         }
         PlayerOperationInfo operationInfo = PlayerOperationInfo.GetInstance();
         operationInfo.SetInfo(memberItem, Vector3.zero);
-        SteinModuleManager.GetInstance().CallModule(7, 22, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);
     }
 }

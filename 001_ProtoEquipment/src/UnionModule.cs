@@ -100,11 +100,11 @@ public class UnionModule : ASteinModuleBase
         // A guild info change closes both the main and create windows if they are open.
         if (operation == (int)UnionModuleCustomOperations.UNION_INFO_REFRESH)
         {
-            if (SteinModuleManager.GetInstance().IsOpen(60, XBModuleDefine.DefineUnion.UI_MAIN))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN))
             {
                 CloseUI(XBModuleDefine.DefineUnion.UI_MAIN);
             }
-            if (SteinModuleManager.GetInstance().IsOpen(60, XBModuleDefine.DefineUnion.UI_UNION_CREATE))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_UNION_CREATE))
             {
                 CloseUI(XBModuleDefine.DefineUnion.UI_UNION_CREATE);
             }

@@ -102,9 +102,9 @@ public class UnionRedEnvelopeTemplate : ASUIItemBase
             msgReq.SetData(mMessage);
             GameServerHelper.GetInstance().SendMessage(msgReq);
 
-            SteinModuleManager.GetInstance().CallModule(72, XBModuleDefine.DefineOperating.CLOSE_UI, null);
-            SteinModuleManager.GetInstance().CloseUI(72, XBModuleDefine.DefineOperating.UI_MAIN, null);
-            SteinModuleManager.GetInstance().CloseUI(72, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, null);
         }
         else if (mPacket.chargeCode.productType == (int)ChargeProductType.Get)
         {
@@ -115,9 +115,9 @@ public class UnionRedEnvelopeTemplate : ASUIItemBase
             msgReq.SetData(mMessage);
             GameServerHelper.GetInstance().SendMessage(msgReq);
 
-            SteinModuleManager.GetInstance().CallModule(72, XBModuleDefine.DefineOperating.CLOSE_UI, null);
-            SteinModuleManager.GetInstance().CloseUI(72, XBModuleDefine.DefineOperating.UI_MAIN, null);
-            SteinModuleManager.GetInstance().CloseUI(72, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.CLOSE_UI, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_MAIN, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, XBModuleDefine.DefineOperating.UI_LIMIT_MAIN, null);
         }
         else if (mPacket.chargeCode.productType == (int)ChargeProductType.TokenByGoods)
         {

@@ -245,9 +245,9 @@ public class UnionResFightUI : ASteinUIBase
 		message.SetData(c4010_ActivityFindEnterReqMessage);
 		GameServerHelper.GetInstance().SendMessage(message);
 		base.SelfClose(null);
-		if (SteinModuleManager.GetInstance().IsOpen(60, 0))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, 0))
 		{
-			SteinModuleManager.GetInstance().CloseUI(60, 0, null);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, 0, null);
 		}
 	}
 
@@ -263,7 +263,7 @@ public class UnionResFightUI : ASteinUIBase
 	{
 		HelpData helpData = new HelpData();
 		helpData.setTitle(ManualLangCommon.GetString(319, false));
-		SteinModuleManager.GetInstance().OpenUI(30, 0, helpData);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, helpData);
 	}
 
 	private void OnViewRewardClick(GameObject pObj)

@@ -340,7 +340,7 @@ mResPointsContainer.container.OnItemEvent -= new ASUIItemBase.ItemEventDele(this
 		HelpData helpData = new HelpData();
 		helpData.setTitle(ManualLangCommon.GetString(319, false));
 		helpData.setDes(this.mMsg1840.desc);
-		SteinModuleManager.GetInstance().OpenUI(30, 0, helpData);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, helpData);
 	}
 
 	/// <summary>

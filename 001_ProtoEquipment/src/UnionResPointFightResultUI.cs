@@ -170,7 +170,7 @@ public class UnionResPointFightResultUI : ASteinUIBase
 
     public override void OnStart(object param)
     {
-        SteinModuleManager.GetInstance().HideOrShowUI(105, 1, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 1, false);
         // param must be a C1845 message. Any other type leaves mMsg1845 null, and the next line
         // throws.
         this.mMsg1845 = param as ProtoGuildAltar.C1845_GuildAltarResultNotifyMessage;
@@ -412,7 +412,7 @@ public class UnionResPointFightResultUI2 : ASteinUIBase
 
     public override void OnStart(object param)
     {
-        SteinModuleManager.GetInstance().HideOrShowUI(105, 1, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineUnionResPointFight.MODULE_ID, 1, false);
         this.mMsg1846 = param as ProtoGuildAltar.C1846_GuildAltarDayResultNotifyMessage;
 
         this.mGateLabel.text = this.mMsg1846.name;

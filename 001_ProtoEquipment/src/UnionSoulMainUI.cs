@@ -203,7 +203,7 @@ public class UnionSoulMainUI : ASteinUIBase
         HelpData hd = new HelpData();
         hd.setTitle(ManualLangCommon.GetString(319));
         hd.setDes(this.mMsg1300.desc);
-        SteinModuleManager.GetInstance().OpenUI(30, 0, hd);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, hd);
     }
 
     public void OnClickValueHelp()
@@ -211,7 +211,7 @@ public class UnionSoulMainUI : ASteinUIBase
         HelpData hd = new HelpData();
         hd.setTitle(ManualLangCommon.GetString(319));
         hd.setDes(this.mMsg1300.guildLoginDesc);
-        SteinModuleManager.GetInstance().OpenUI(30, 0, hd);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, hd);
     }
 
     /// <summary>

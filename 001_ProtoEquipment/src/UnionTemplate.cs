@@ -125,9 +125,9 @@ public class UnionTemplate : ASUIItemBase
         // The id is stored as soon as the request is sent, before any reply.
         UnionInfoManager.GetInstance().SetAddGuildId(this.unionItem.id);
         // This closes UI 43 if open, but unlike CloseGuide it does not remove guide 1011.
-        if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI(43, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0, null);
         }
     }
     public void OnViewClick()
@@ -154,9 +154,9 @@ public class UnionTemplate : ASUIItemBase
     private void CloseGuide()
     {
         // Guide 1011 is removed only when UI 43 was open.
-        if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI(43, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0, null);
             PlayerGuideManager.GetInstance().RemovePlayerGuideByIndex(1011);
         }
     }

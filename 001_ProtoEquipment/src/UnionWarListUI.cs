@@ -259,9 +259,9 @@ public class UnionWarListUI : ASteinUIBase
 	public void OnCloseClick()
 	{
 		SelfClose();
-		if (SteinModuleManager.GetInstance().IsOpen(43))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID))
 		{
-			SteinModuleManager.GetInstance().CloseUI(43);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID);
 		}
 	}
 

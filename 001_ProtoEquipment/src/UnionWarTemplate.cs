@@ -178,9 +178,9 @@ public class UnionWarTemplate : ASUIItemBase
 	/// </summary>
 	private void CloseGuide()
 	{
-		if (SteinModuleManager.GetInstance().IsOpen(43))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID))
 		{
-			SteinModuleManager.GetInstance().CloseUI(43);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID);
 			PlayerGuideManager.GetInstance().RemovePlayerGuideByIndex(1011);
 		}
 	}

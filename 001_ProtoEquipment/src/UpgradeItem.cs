@@ -45,7 +45,7 @@ public class UpgradeItem: ASUIItemBase
                 break;
             case "AwardTable":
                 container = widget as ContainerWidget;
-                SimpleGoodsItem goods = SteinGeneralUtils.EnsureComponent<SimpleGoodsItem>(SteinModuleManager.GetInstance().GetModule(44).LoadGameObject("AchieveGoodsItem"));
+                SimpleGoodsItem goods = SteinGeneralUtils.EnsureComponent<SimpleGoodsItem>(SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineAward.MODULE_ID).LoadGameObject("AchieveGoodsItem"));
                 container.SetPrefab(goods);
                 break;
         }

@@ -364,7 +364,7 @@ public class ViewBoothPanel : ASteinUIBase
         }
 
 
-        SteinModuleManager.GetInstance().CallModule(45, 18, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAuction.MOUDLE_ID, 18, null);
 
     }
 

@@ -53,16 +53,16 @@ public class ViewSelectUI : ASteinUIBase
         // make the same two module calls and close.
         RoleCharacter.GetInstance().RolePlayer.settingsData.AngleOfView = 0;
         SteinSceneCamManager.GetInstance().RoleCamera.ChangeTo3DView();
-        SteinModuleManager.GetInstance().CallModule(21, 25, null);
-        SteinModuleManager.GetInstance().CallModule(7, 97, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 25, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 97, null);
         SelfClose();
     }
     void OnView1Button_Click(GameObject go)
     {
         RoleCharacter.GetInstance().RolePlayer.settingsData.AngleOfView = 1;
         SteinSceneCamManager.GetInstance().RoleCamera.ChangeTo2DView();
-        SteinModuleManager.GetInstance().CallModule(21, 25, null);
-        SteinModuleManager.GetInstance().CallModule(7, 97, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 25, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 97, null);
         SelfClose();
     }
 
@@ -75,7 +75,7 @@ public class ViewSelectUI : ASteinUIBase
         if (PlayerGuideManager.GetInstance().GuideIsOpen(1000, 2))
         {
             PlayerGuideManager.GetInstance().RemovePlayerGuideByStep(1000, 2);
-            SteinModuleManager.GetInstance().CallModule(8, 9, 1000);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 9, 1000);
         }
     }
 

@@ -228,9 +228,9 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
     IEnumerator ClosePlayerGuide()
     {
         yield return new WaitForSeconds(10);
-        if (closeGuide && SteinModuleManager.GetInstance().IsOpen(43, 0))
+        if (closeGuide && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI(43, 0);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0);
             AutoFightManager.GetInst().SetAutoFightState(true);
         }
         // A missing effect node only logs, so the rest of the buttons still get hidden.
@@ -276,7 +276,7 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
         ShowOrHideSKillObj(true);
         var tp = mStickTop.GetComponent<TweenPosition>();
         Destroy(tp);
-        SteinModuleManager.GetInstance().CloseUI(43, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0);
     }
 
     private bool showShiftSkill = false;
@@ -435,9 +435,9 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
     IEnumerator ClickJumpSkill()
     {
         yield return new WaitForSeconds(5f);
-        if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI(43, 0);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0);
             Vector3 dir = new Vector3(89, 0, 95) - new Vector3(75, 0, 187);
             RoleCharacter.GetInstance().MoveController.MoveToDir(dir.normalized);
             RoleCharacter.GetInstance().GuideCastJumpSkill();
@@ -558,9 +558,9 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
     IEnumerator ClickRollSkill()
     {
         yield return new WaitForSeconds(5f);
-        if (SteinModuleManager.GetInstance().IsOpen(43, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
         {
-            SteinModuleManager.GetInstance().CloseUI(43, 0);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0);
             RoleCharacter.GetInstance().CastSkillByIndex(5);
             yield return new WaitForSeconds(0.1f);
             AutoFightManager.GetInst().SetAutoFightState(true);
@@ -1910,21 +1910,21 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
                     ProtoRelationship.RelationshipValueItem t_relationshipValue = NpcRelationManager.GetInstance().GetNpc(npc.relationShipID);
                     if (t_relationshipValue == null)
                     {
-                        if (!SteinModuleManager.GetInstance().IsOpen(8, 6))
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 6))
                         {
 
-                            SteinModuleManager.GetInstance().OpenUI(8, 6);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 6);
                         }
                         actor.AnimReset();
                         return;
                     }
-                    SteinModuleManager.GetInstance().OpenUI(73, 11, npc);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 11, npc);
                 }
                 else
                 {
-                    if (!SteinModuleManager.GetInstance().IsOpen(8, 6))
+                    if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 6))
                     {
-                        SteinModuleManager.GetInstance().OpenUI(8, 6);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 6);
                     }                    
                     actor.AnimReset();
                     RoleCharacter.GetInstance().FaceTo(actor.GetTransform.position);
@@ -1950,7 +1950,7 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
                 AlertHelper.Text(ManualLangCommon.GetString(26914), 3f);
                 return;
             }
-            SteinModuleManager.GetInstance().OpenUI(73, 10, npc);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 10, npc);
         };
     }
 

@@ -35,7 +35,7 @@ public class YaoXian2UI : ASteinUIBase
     {
         mMsg = param as C4004_ActivityFamPanelRespMessage;
 
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, false);
     }
 
     public override void OnStop(object param = null)
@@ -49,7 +49,7 @@ public class YaoXian2UI : ASteinUIBase
             mEffect = null;
         }
 
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, true);
     }
 
     public override UIAnimatorType OpenAnim
@@ -142,7 +142,7 @@ public class YaoXian2UI : ASteinUIBase
             RoleCharacter.GetInstance().AutoGotoPos(new NavSession(Vector3.zero, NavSession.NavFlag.Npc,
                 item.mapId, item.npcId, 0, item.shortcut), 0);
             SelfClose();
-            SteinModuleManager.GetInstance().CloseUI(24, 0);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 0);
         }
         else
         {

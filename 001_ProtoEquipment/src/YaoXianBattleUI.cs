@@ -30,7 +30,7 @@ public class YaoXianBattleUI : ASteinUIBase {
 
     public override void OnStart(object param = null)
     {
-        SteinModuleManager.GetInstance().CallModule(8, 50, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 50, null);
 
         mGoalBtn.Set(true);
         OnClickGoal();
@@ -43,7 +43,7 @@ public class YaoXianBattleUI : ASteinUIBase {
 
     public override void OnStop(object param = null)
     {
-        SteinModuleManager.GetInstance().CallModule(8, 51, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 51, null);
 
         if (mTimer != null)
         {
@@ -117,7 +117,7 @@ public class YaoXianBattleUI : ASteinUIBase {
 
     public void OnClickGoal()
     {
-        SteinModuleManager.GetInstance().CallModule(8, 50, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 50, null);
         mGoalPanel.SetActive(true);
     }
 
@@ -182,7 +182,7 @@ public class YaoXianBattleUI : ASteinUIBase {
         HelpData data = new HelpData();
         data.setTitle(ManualLangCommon.GetString(319));
         data.setDes(mHelpContent);
-        SteinModuleManager.GetInstance().OpenUI(30, 0, data);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHelp.MODULE_ID, 0, data);
     }
 
     public void RefreshRight(object param)

@@ -34,7 +34,7 @@ public class YaoXianUI : ASteinUIBase
 
     public override void OnStart(object param = null)
     {
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, false);
 
         var data = param as ProtoAncientWorld.C1940_AncientWorldPanelRespMessage;
         Load3DCharacter(data.bossShape.bipId, data.bossShape.items, data.bossShape.scale);
@@ -63,7 +63,7 @@ public class YaoXianUI : ASteinUIBase
             mEffect = null;
         }
 
-        SteinModuleManager.GetInstance().HideOrShowUI(24, 0, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, true);
     }
 
     public override UIAnimatorType OpenAnim

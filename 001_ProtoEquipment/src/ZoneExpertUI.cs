@@ -178,7 +178,7 @@ public class ZoneExpertUI : ASteinUIBase
         }
         // Podium clicks and row clicks both store the chosen entry and then call module 7, 22.
         PlayerOperationInfo.GetInstance().SetInfo(ServerData.items[index], Vector3.zero, null);
-        SteinModuleManager.GetInstance().CallModule(7, 22, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);
     }
 
     private void Orset(ProtoFriend.FriendZoneCharmRankItem data)
@@ -188,7 +188,7 @@ public class ZoneExpertUI : ASteinUIBase
             return;
         }
         PlayerOperationInfo.GetInstance().SetInfo(data, Vector3.zero, null);
-        SteinModuleManager.GetInstance().CallModule(7, 22, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);
     }
 
     private void OnRank_item_Click(GameObject go)
@@ -200,7 +200,7 @@ public class ZoneExpertUI : ASteinUIBase
             return;
         }
         PlayerOperationInfo.GetInstance().SetInfo(item.Data, Vector3.zero, null);
-        SteinModuleManager.GetInstance().CallModule(7, 22, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 22, true);
     }
 
     public override void OnStop(object param = null)

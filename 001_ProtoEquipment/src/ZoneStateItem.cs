@@ -62,7 +62,7 @@ public class ZoneStateItem : ASUIItemBase
 			3146837, //操作无关的座驾ID
 			UnityEngine.Vector3.zero, 
 			null);   //操作无关的图片;
-		SteinModuleManager.GetInstance().CallModule(7,22,true);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID,22,true);
 	}
 
 	public void SetTime(string content)

@@ -73,7 +73,7 @@ public class SelectServerUI : ASteinUIBase
                     ServerInfoHelper.GetInstance().SelectServer(itemdata.ServerName);
                     // The selection is recorded on ServerInfoHelper before the login module is
                     // called with the same item.
-                    SteinModuleManager.GetInstance().CallModule(1, XBModuleDefine.DefineMainMenu.OP_UPDATE_CUR_SERVER, itemdata);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_UPDATE_CUR_SERVER, itemdata);
 
                     var event25 = new string[] { "10", "25", string.Empty };
                     SDKConnecterRoot.CallSDKEvent(event25);
