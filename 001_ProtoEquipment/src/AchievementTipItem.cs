@@ -83,7 +83,7 @@ public class AchievementTipItem : ASUIItemBase
     /// </summary>
     private void CloseUi()
     {
-        AchievementTipContainer container = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineAward.MODULE_ID, 25) as AchievementTipContainer;
+        AchievementTipContainer container = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Achievement_Tip) as AchievementTipContainer;
         m_tweenAlpha.enabled = false;
         container.table.container.RemoveItem(this);
         container.IFCloseUI();

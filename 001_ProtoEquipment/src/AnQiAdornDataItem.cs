@@ -144,11 +144,11 @@ public class AnQiAdornDataItem : ASUIItemBase
     {
         if (item1.wear)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, 7, new BrushManTipInfo(item1, true, 1));
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.OUTFIT_TIP_BOSS_RUSH, new BrushManTipInfo(item1, true, 1));
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, 7, new BrushManTipInfo(item1, true, 2));
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.OUTFIT_TIP_BOSS_RUSH, new BrushManTipInfo(item1, true, 2));
         }
       
     }

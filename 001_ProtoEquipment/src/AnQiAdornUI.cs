@@ -131,7 +131,7 @@ public class AnQiAdornUI : ASteinUIBase
                     // tip for its own weapon and slot index.
                     UIEventListener.Get(acco.gameObject).onClick = (GameObject o) =>
                     {
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, 7, new BrushManTipInfo(data, true, 1, index));
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.OUTFIT_TIP_BOSS_RUSH, new BrushManTipInfo(data, true, 1, index));
                     };
                 }
             }

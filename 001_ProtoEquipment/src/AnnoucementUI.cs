@@ -242,7 +242,7 @@ public class AnnoutItem : ASUIItemBase
         {
             AnnoucementManager.AnnouManager.curAnnouAction(gameObject);
         }
-        AnnoucementUI annUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 6) as AnnoucementUI;
+        AnnoucementUI annUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_ANNOUCEMENT) as AnnoucementUI;
         if (annUI != null)
         {
             annUI.mScrollView.ResetPosition();

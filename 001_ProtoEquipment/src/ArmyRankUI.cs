@@ -129,9 +129,9 @@ public partial class ArmyRankUI : ASteinUIBase
     public override void OnOpenComplete()
     {
         base.OnOpenComplete();
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 3, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_MAIN, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_TITLE, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, XBModuleDefine.DefineLungCard.UI_Main, null);
         // Subscribed here and removed in OnCloseComplete. Keep the two paired so one open never
         // registers the handler twice.
         RoleCharacter.GetInstance().RolePlayer.itemManager.itemNumChangeEvt += RefreshItemEvent;
@@ -502,7 +502,7 @@ public partial class ArmyRankUI : ASteinUIBase
                             {
                                 SelfClose();
                                 SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID,
-                                    0);
+                                    XBModuleDefine.DefineLeadingRole.UI_BG);
                                 Goto(condItem.proceedId);
                             };
                         }

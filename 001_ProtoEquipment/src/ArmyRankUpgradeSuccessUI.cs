@@ -167,7 +167,7 @@ public class ArmyRankUpgradeSuccess : ASteinUIBase
                 mCameraBtn.SetActive(false);
                 UIEventListener.Get(widget.widgetGo).onClick = delegate (GameObject o)
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 1);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_SCREEN);
                 };
                 break;
             default:

@@ -431,7 +431,7 @@ public class AutoFightManager
             RoleCharacter.GetInstance().combatController.ClearCurSkill();
             RoleCharacter.GetInstance().RoleCombatController.approacher.SetTarget(null);
             RoleCharacter.GetInstance().RoleCombatController.approacher.Stop();
-            if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.Define1v1.MODULE_ID, 11))
+            if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_BATTLE_MELEEFOUR))
                 SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.Define1v1.MODULE_ID, 45, false));
         }
         IsAutoFight = flag;
@@ -469,7 +469,7 @@ public class AutoFightManager
         {
             return false;
         }
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 3))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress))
         {
             return false;
         }

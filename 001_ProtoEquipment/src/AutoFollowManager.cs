@@ -84,7 +84,7 @@ public class AutoFollowManager
             FindLeader();
             if (m_pTeamLeader == null || m_pTeamLeader.GetTransform == null)
             {
-                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 3))
+                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress))
                 {
                     C2619_TeamFollowWhereLeaderReqMessage tRp = new C2619_TeamFollowWhereLeaderReqMessage();
                     Notification tNotify = GameServerHelper.GetInstance().GetMessage(2619);
@@ -151,7 +151,7 @@ public class AutoFollowManager
         {
             if (!m_bIsAutoFollowGotoPoint)
             {
-                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 3))
+                if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress))
                 {
                     RoleCharacter.GetInstance().AutoGotoPos(new NavSession(m_pTeamLeader.GetTransform.position, NavSession.NavFlag.AutoFollow, "-1", m_pTeamLeader.ActorModel.RoleId, 0, 1), 0);
                     
@@ -264,7 +264,7 @@ public class AutoFollowManager
             {
                 RoleCharacter.GetInstance().StopMove();
             }
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 3);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress);
         }
     }
 

@@ -302,7 +302,7 @@ public class BabyEquipTipItem : ASUIItemBase {
             else {
                 containerType = GoodsContainerType.RoleBag;
             }
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, new OutfitProcessData(containerType, cell, false));
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, new OutfitProcessData(containerType, cell, false));
         }
     }
 
@@ -454,7 +454,7 @@ public class BabyEquipTipItem : ASUIItemBase {
 
     public void AuctionAddBtnClick() {
         // UI 10 is closed before the auction UI opens with this cell.
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.OUTFIT_TIP_UI);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, 5, cell);
     }
 

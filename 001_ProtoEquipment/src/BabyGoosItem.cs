@@ -50,7 +50,7 @@ public class BabyGoosItem :ASUIItemBase
         // With more than one held, UI 99/18 opens with the cell. Otherwise the item is stored with
         // BabyManager and its base info is requested with message 507.
         if (RoleCharacter.GetInstance().RolePlayer.GetItemNumByGoodsIdAndType(mCell.data.goodsId) > 1)
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 18, mCell);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_GoodNum, mCell);
         else
         {
             // Records id, image, quality and held count, because the request itself carries only

@@ -45,7 +45,7 @@ public class BabyInfancyitem : ASUIItemBase {
                 // The handler reads the item field at click time, not bind time, so it reports
                 // whichever training item the row holds at that moment.
                 UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o) {
-                    BabyMainUI main = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineBaby.MODULE_ID, 0) as BabyMainUI;
+                    BabyMainUI main = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_MAIN) as BabyMainUI;
                     if (main != null) {
                         main.OnInfancyClick(item.id);
                     }

@@ -710,9 +710,9 @@ public class BabyMainUI : ASteinUIBase
         }
 
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMarriage.MODULE_ID, 3, null); // 成长页签
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBaby.MODULE_ID, 15))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_WorldMap))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, 15);       //主界面跳转后  关闭此界面
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_WorldMap);       //主界面跳转后  关闭此界面
         }
 
         roleBagContainer.container.OnItemEvent += HandleOnBagGridItemEvent;
@@ -1307,7 +1307,7 @@ public class BabyMainUI : ASteinUIBase
     /// </summary>
     private void OnQualityUpName(GameObject go)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 16);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_NewName);
     }
 
     /// <summary>
@@ -1567,7 +1567,7 @@ public class BabyMainUI : ASteinUIBase
 
     private void OnCollocation(GameObject go)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 4);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_Collocation);
     }
 
     /// <summary>
@@ -1853,7 +1853,7 @@ public class BabyMainUI : ASteinUIBase
         // is shown.
         if (BabyManager.GetInst().Type == 1)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 1, go);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_WASH, go);
         }
         else
         {

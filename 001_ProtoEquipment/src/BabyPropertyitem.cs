@@ -40,7 +40,7 @@ public class BabyPropertyitem : ASUIItemBase {
                 break;
             case "Open":
                 UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o) {
-                    BabyMainUI main = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineBaby.MODULE_ID, 0) as BabyMainUI;
+                    BabyMainUI main = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_MAIN) as BabyMainUI;
                     if (main != null) {
                         main.OnPropertyContentClick(id);
                     }

@@ -113,7 +113,7 @@ public class BabyReturnUI : ASteinUIBase
     /// </summary>
     public void OnTrave(GameObject go)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID,17,item.attributeItem);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID,XBModuleDefine.DefineBaby.UI_BABY_WeaponInfo,item.attributeItem);
     }
 
     /// <summary>

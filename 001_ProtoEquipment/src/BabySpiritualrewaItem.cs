@@ -51,7 +51,7 @@ public class BabySpiritualrewaItem : ASUIItemBase
         CommonTools.SetQuality(gquality, good.quality);
         GameObject gclick = goods.Find("UpgradeGoodsBg").gameObject;
         UIEventListener.Get(gclick).onClick = (o) => {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID,17,good);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID,XBModuleDefine.DefineBaby.UI_BABY_WeaponInfo,good);
         };
     }
     public override void SetContentImpl(object content)

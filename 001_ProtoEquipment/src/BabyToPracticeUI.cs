@@ -157,7 +157,7 @@ public class BabyToPracticeUI : ASteinUIBase
             GameServerHelper.GetInstance().SendMessage(mes);
             // BabyMainUI (module 99, id 0) must be open; otherwise the cast gives null and setting
             // misWander throws.
-            BabyMainUI GG = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineBaby.MODULE_ID, 0) as BabyMainUI;
+            BabyMainUI GG = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_MAIN) as BabyMainUI;
             GG.misWander.text = ManualLangCommon.GetString(95124);
             SelfClose();
         }
@@ -201,6 +201,6 @@ public class BabyToPracticeUI : ASteinUIBase
     private void OnGoodClick(GameObject go)
     {
         // Opens the item picker; its choice comes back through the GoodBaby event.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 9);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_Goods);
     }
 }

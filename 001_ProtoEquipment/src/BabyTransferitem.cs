@@ -28,7 +28,7 @@ public class BabyTransferitem : ASUIItemBase {
                 // Reads item when clicked, so the id sent is that of the career entry currently
                 // shown in this row.
                 UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o) {
-                    BabyMainUI main = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineBaby.MODULE_ID, 0) as BabyMainUI;
+                    BabyMainUI main = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_MAIN) as BabyMainUI;
                     if (main != null) {
                         main.OnTransferClick(item.id);
                     }

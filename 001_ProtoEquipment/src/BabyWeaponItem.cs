@@ -51,7 +51,7 @@ public class BabyWeaponItem :ASUIItemBase
             UIEventListener.Get(m_tips_btn).onClick = delegate(GameObject o)
             {
                 // Opens UI 99/17 with the attribute item as its parameter.
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 17, otem.attributeItem);               
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_WeaponInfo, otem.attributeItem);               
             };
         }
         else

@@ -143,7 +143,7 @@ public class BabyWorldMapUI : ASteinUIBase
     //点击修炼
     private void OnPracticeClick(GameObject go)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 13);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_ToPractice);
     }
  
 
@@ -266,7 +266,7 @@ public class BabyWorldMapUI : ASteinUIBase
         if (pmsg.rewardItem != null)
         {
 
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 12, pmsg.rewardItem);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_Return, pmsg.rewardItem);
         }
         // Runs once now and then again each time ChildTravel fires; removed in OnCloseComplete.
         SetTime();
@@ -298,6 +298,6 @@ public class BabyWorldMapUI : ASteinUIBase
     public void OnCloseClick(GameObject pObj)
     {
         mBabysGrid.container.Clear();
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, 15);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_WorldMap);
     }
 }

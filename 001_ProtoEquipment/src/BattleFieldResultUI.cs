@@ -98,7 +98,7 @@ public class BattleFieldResultUI : ASteinUIBase
                 UIEventListener.Get(widget.widgetGo).onClick = (obj) =>
                 {
                     mSwicthBtn.SetActive(false);
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 1, null);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_SCREEN, null);
                 };
                 break;
             case "SwitchBtn":
@@ -189,8 +189,8 @@ public class BattleFieldResultUI : ASteinUIBase
 
         // 隐藏其他UI
         CommonTools.ShowOrHideUI(false);
-		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBattleField.MODULE_ID,3,false);
-		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBattleField.MODULE_ID,5,false);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBattleField.MODULE_ID,XBModuleDefine.DefineBattleField.UI_KILL,false);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBattleField.MODULE_ID,XBModuleDefine.DefineBattleField.UI_KILL2,false);
     }
 
     public override void OnOpenBegin() { }
@@ -204,8 +204,8 @@ public class BattleFieldResultUI : ASteinUIBase
     {
 		// This restores exactly what OnStart hid.
 		CommonTools.ShowOrHideUI(true);
-		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBattleField.MODULE_ID,3,true);
-		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBattleField.MODULE_ID,5,true);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBattleField.MODULE_ID,XBModuleDefine.DefineBattleField.UI_KILL,true);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineBattleField.MODULE_ID,XBModuleDefine.DefineBattleField.UI_KILL2,true);
 
         if (mExitTimer != null)
         {

@@ -378,7 +378,7 @@ public class BattleMainUI : ASteinUIBase
         // Hides the shared UI and the main module and opens the full-screen chat bar (chat UI 7). OnStop reverses all
         // three, so the two must stay paired.
         CommonTools.ShowOrHideUI(false);
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN, false);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, this);
     }
 
@@ -390,7 +390,7 @@ public class BattleMainUI : ASteinUIBase
     public override void OnStop(object param = null)
     {
         CommonTools.ShowOrHideUI(true);
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN, true);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, null);
         // Each timer is unsubscribed before it is stopped, so no late tick reaches this closed
         // screen.
@@ -714,7 +714,7 @@ public class BattleMainUI : ASteinUIBase
         hall.statueInfo.mapId, hall.statueInfo.npcId, 0, hall.statueInfo.shortcut, null), 0
         );
         base.SelfClose();
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN);
     }
 
     #region 战力排行

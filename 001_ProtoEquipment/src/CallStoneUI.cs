@@ -119,7 +119,7 @@ public class CallStoneUI : ASteinUIBase
     public void OnClickInvite()
     {
         var vModuleMgr = SteinModuleManager.GetInstance();
-        vModuleMgr.OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "sdkfriendNew");
+        vModuleMgr.OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN, "sdkfriendNew");
         //进入活动界面
         vModuleMgr.CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 60);
         //进入召回有礼界面
@@ -132,7 +132,7 @@ public class CallStoneUI : ASteinUIBase
     public void OnClickCallBack()
     {
         var vModuleMgr = SteinModuleManager.GetInstance();
-        vModuleMgr.OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "sdkFriend");
+        vModuleMgr.OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN, "sdkFriend");
         //进入活动界面
         vModuleMgr.CallModule(XBModuleDefine.DefineOperating.MODULE_ID, 60);
         //进入召回有礼界面

@@ -22,7 +22,7 @@ public class CharacterHudModule : ASteinModuleBase {
 	/// dropped.
 	/// </summary>
 	public override void ProcessCustomCommand(int operation, object param) {
-		CharacterHudUI _ui = GetOpennedUi (0) as CharacterHudUI;
+		CharacterHudUI _ui = GetOpennedUi (XBModuleDefine.DefineCharacterHud.UI_MAIN) as CharacterHudUI;
 		switch(operation) {
 		case XBModuleDefine.DefineCharacterHud.OP_ADD_CHARACTER:
 			if(_ui != null) {

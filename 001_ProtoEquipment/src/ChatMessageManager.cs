@@ -116,7 +116,7 @@ public class ChatMessageManager
                 FriendManager.GetInstance().AddLast(msg.sender.roleId, msg.sender.roleName, msg.sender.roleLevel, msg.sender.career);
             }
 
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
             {
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 13, msg);
             }

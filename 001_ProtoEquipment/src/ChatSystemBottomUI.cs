@@ -628,7 +628,7 @@ public class ChatSystemBottomUI : ASteinUIBase {
             return;
         }
 
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 0);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_MAIN);
     }
 
     /// <summary>

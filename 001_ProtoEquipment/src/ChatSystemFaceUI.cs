@@ -366,7 +366,7 @@ public class ChatSystemFaceUI : ASteinUIBase
 			{
 				c1801_ChatSendReqMessage.channelType = (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineChatSystem.MODULE_ID, 0) as ChatSystemMainUI).mCurChannel;
 			}
-			else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
+			else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
 			{
 				c1801_ChatSendReqMessage.channelType = 1;
 			}
@@ -384,9 +384,9 @@ public class ChatSystemFaceUI : ASteinUIBase
 					c1801_ChatSendReqMessage.targetRoleId = ((!chatSystemMainUI.mPrivateCurPlayerChat.sender.roleId.ToString().Equals(RoleCharacter.GetInstance().RolePlayer.RoleId)) ? chatSystemMainUI.mPrivateCurPlayerChat.sender.roleId : chatSystemMainUI.mPrivateCurPlayerChat.recver.roleId);
 				}
 			}
-			else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
+			else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
 			{
-				FriendMainUI friendMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, 1) as FriendMainUI;
+				FriendMainUI friendMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
 				if (friendMainUI != null && friendMainUI.mCurFriend != null && friendMainUI.mCurFriend.baseItem != null)
 				{
 					c1801_ChatSendReqMessage.targetRoleId = friendMainUI.mCurFriend.baseItem.id;
@@ -467,7 +467,7 @@ public class ChatSystemFaceUI : ASteinUIBase
 			{
 				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 0, chatFaceIconItem.FaceNameCode);
 			}
-			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
 			{
 				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 11, chatFaceIconItem.FaceNameCode);
 			}
@@ -483,7 +483,7 @@ public class ChatSystemFaceUI : ASteinUIBase
 			{
 				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 0, chatHistoryIconItem.mChatItem.content);
 			}
-			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
 			{
 				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 11, chatHistoryIconItem.mChatItem.content);
 			}

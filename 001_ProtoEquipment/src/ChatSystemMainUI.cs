@@ -1073,7 +1073,7 @@ pIcon.gameObject.SetActive(false);
 
 	public void OnClickSetting()
 	{
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0, "chat");
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_MAIN, "chat");
 	}
 
 	public void OnClickTrumpet()

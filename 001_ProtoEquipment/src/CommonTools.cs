@@ -1716,11 +1716,11 @@ public static class CommonTools
                 }
                 break;
             case XBModuleDefine.DefineShape.MODULE_ID:
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, panelId);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_MAIN, panelId);
                 break;
             // Module 13 is not opened itself; panel 0 of module 44 opens instead.
             case 13:
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID, 0, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_Award, null);
                 break;
             case XBModuleDefine.DefineLifeSkill.MODULE_ID:
                 // Mineral panels 7 and 8 do nothing here.
@@ -2045,36 +2045,36 @@ public static class CommonTools
 
     public static void ShowOrHideUI(bool isShow)
     {
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, isShow);
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 0, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.UI_MAIN, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_TOP, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineMessageSystem.MODULE_ID, 1, isShow);
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 70, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MAP_BTN_UI, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, isShow);
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, isShow);
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineInstance.MODULE_ID, 21, isShow);
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineWorshi.MODULE_ID, 2, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_BOSS_TIP_UI, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_Worship, isShow);
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.OpenORClosePlayNotice, isShow));
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineInstance.MODULE_ID, 26, isShow);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_WEEK, isShow);
     }
 
     public static void ShowOrHideUIForBattle(bool isShow)
     {
         // Hiding affects only the task and chat panels. Showing reopens panel (8, 1) depending on
         // the scene's team and task flags.
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, isShow && (SteinSceneManager.GetInstance().showTask || SteinSceneManager.GetInstance().showTeam));
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, isShow && (SteinSceneManager.GetInstance().showTask || SteinSceneManager.GetInstance().showTeam));
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, isShow && SteinSceneManager.GetInstance().showChat);
         if (isShow)
         {
             // 没队伍 任务信息
-            if (!SteinSceneManager.GetInstance().showTeam && SteinSceneManager.GetInstance().showTask && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 1))
+            if (!SteinSceneManager.GetInstance().showTeam && SteinSceneManager.GetInstance().showTask && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE))
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, null);
             }
             // 有队伍 没任务信息
-            else if (SteinSceneManager.GetInstance().showTeam && !SteinSceneManager.GetInstance().showTask && TeamlistManager.GetInstance().teammateList() != null && TeamlistManager.GetInstance().teammateList().Count > 0 && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 1))
+            else if (SteinSceneManager.GetInstance().showTeam && !SteinSceneManager.GetInstance().showTask && TeamlistManager.GetInstance().teammateList() != null && TeamlistManager.GetInstance().teammateList().Count > 0 && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE))
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, null);
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_BTN, null);
             }
             // 都显示 看客户端设置
@@ -2084,15 +2084,15 @@ public static class CommonTools
                 // player has teammates.
                 if (s_bShowTeam && TeamlistManager.GetInstance().teammateList().Count > 0)
                 {
-                    if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 1))
+                    if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE))
                     {
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, null);
                         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_BTN, null);
                     }
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, null);
                 }
             }
         }
@@ -2233,17 +2233,17 @@ public static class CommonTools
         }
 
         //关闭UI
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 2);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 1);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 5);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 6);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 3);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 9);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 7);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 13);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 16);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 17);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 8);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_FindDifferent);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_TranTexture);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_TranTexture2);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_TranTexture3);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_TranWord);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_QuestEyesGame);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket1);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_QuestOneLine);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_QuestBrushStroke);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_QuestHastenParturition);
     }
 
     public static string GetEllipticalText(string text, int type)

@@ -193,6 +193,6 @@ public class CountDownTipUI : ASteinUIBase
 		global::Albenor.Commons.Network.Notification message = GameServerHelper.GetInstance().GetMessage(671);
 		((IMessage)message).SetData(cO_InstanceTeamEntryReplyReqMessage);
 		GameServerHelper.GetInstance().SendMessage(message);
-		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, 10);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.COUNT_DOWN_TIP_UI);
 	}
 }

@@ -488,22 +488,22 @@ public class CreateCharacterUI : ASteinUIBase
         SteinSceneCamManager.GetInstance().MainCamera._camera.enabled = false;
 
         // 关闭主界面，避免消息广播时有跳转界面的操作以至于闪烁以及模型冲突
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 6, null);
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 1))
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_ANNOUCEMENT, null);
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN, null);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN, null);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 4))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 4, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE, null);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSceneLoading.MODULE_ID, XBModuleDefine.DefineSceneLoading.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, XBModuleDefine.DefineSceneLoading.UI_MAIN, null);
         }
 
         GameObject info = GameObject.Find("8888_chuangjian_info");
@@ -621,7 +621,7 @@ public class CreateCharacterUI : ASteinUIBase
         CombatAudioManager.GetInstance().StopNpcSound();
 
         //如果没有打开角色选择界面，那么需要处理下主摄像机等状态
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 4))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE))
         {
             m_pMainMenuState.m_pSceneCameraList["Camera5"].gameObject.SetActive(false);
             SteinSceneCamManager.GetInstance().MainCamera._camera.enabled = true;
@@ -646,7 +646,7 @@ public class CreateCharacterUI : ASteinUIBase
             camera.nearClipPlane = originNearClipPlane;
             camera.farClipPlane = originFarClipPlane;
             // The skybox clear is restored only when role selection is not taking over the scene.
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 4))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE))
             {
                 camera.clearFlags = CameraClearFlags.Skybox;
             }
@@ -694,14 +694,14 @@ public class CreateCharacterUI : ASteinUIBase
         // reset, the connection dropped and SDK login restarted.
         if (GameMainRoleEnterManager.GetInstance().userRoleList.Count > 0)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 4, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE, null);
         }
         else
         {
             GameMainRoleEnterManager.GetInstance().ResetJoinState();
             GameServerHelper.GetInstance().Disconect();
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 0, null);
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN, null);
             (SteinGameCore.GetInstance().GameMainStateMachine.currentState as SClientStateMainMenu).BeginSDKLogin();
         }
         SimpleBgmManager.GetInstance().CrossFade(50);

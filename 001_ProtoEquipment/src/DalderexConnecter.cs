@@ -547,7 +547,7 @@ public class DalderexConnecter : SDKConnecterBase
 
     public override void CallSDKTerminate()
     {
-        SteinModuleManager.GetInstance().CloseUI (XBModuleDefine.DefineMainMenu.MODULE_ID, 1);
+        SteinModuleManager.GetInstance().CloseUI (XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN);
     }
 
     public override void CallSDKClearPushNotify()
@@ -577,7 +577,7 @@ public class DalderexConnecter : SDKConnecterBase
 
     public override void CallSDKQuickLogin()
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN);
         CallSDKLoginBtn("");
     }
 
@@ -674,9 +674,9 @@ public class DalderexConnecter : SDKConnecterBase
     {
         AlertHelper.Text(ManualLangCommon.GetString(1177), 3f);
 
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, 4);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_ACOUNTBIND);
 
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_MAIN))
         {
 
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSystemSetting.MODULE_ID, 2, null);
@@ -840,20 +840,20 @@ public class DalderexConnecter : SDKConnecterBase
         }
         else if (SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.MAIN_MENU))
         {
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 4) ||
-                SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 5))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE) ||
+                SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.CREATE_ROLE))
             {
                 GameMainRoleEnterManager.GetInstance().ResetJoinState();
                 GameServerHelper.GetInstance().Disconect();
 
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 0);
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1);
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 4);
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.CREATE_ROLE);
 
                 ((SClientStateMainMenu)SteinGameCore.GetInstance().GameMainStateMachine.currentState).BeginSDKLogin();
             }
-            else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 1))
+            else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN))
             {
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 0, false);
                 ((SClientStateMainMenu)SteinGameCore.GetInstance().GameMainStateMachine.currentState).BeginSDKLogin();
@@ -910,25 +910,25 @@ public class DalderexConnecter : SDKConnecterBase
                 {
                     SteinModuleManager.GetInstance().CloseUI(1000, 4);
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSceneLoading.MODULE_ID, XBModuleDefine.DefineSceneLoading.UI_MAIN))
                 {
                     return;
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 6))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_ANNOUCEMENT))
                 {
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 6);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_ANNOUCEMENT);
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 2))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_SELECT_SERVER))
                 {
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 2);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_SELECT_SERVER);
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 4))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE))
                 {
-                    ((SelectCharacterUI)SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 4)).OnCloseClick();
+                    ((SelectCharacterUI)SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE)).OnCloseClick();
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, 5))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.CREATE_ROLE))
                 {
-                    ((CreateCharacterUI)SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 5)).OnCancel();
+                    ((CreateCharacterUI)SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.CREATE_ROLE)).OnCancel();
                 }
                 else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefinePlayerGuide.MODULE_ID, 0))
                 {
@@ -965,9 +965,9 @@ public class DalderexConnecter : SDKConnecterBase
                         }
                     }
 
-                    if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShare.MODULE_ID, 0))
+                    if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_MAIN))
                     {
-                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShare.MODULE_ID, 0);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_MAIN);
                     }
                     else
                     {//需要弹出来提示退出

@@ -19,7 +19,7 @@ public class DevSdkConnecter : SDKConnecterBase
     public override void CallSDKTerminate()
     {
         // Closes the UI that quick login opens with the same arguments (1, 1).
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN, null);
     }
 
     public override void CallShowSDKUI(bool show)
@@ -33,7 +33,7 @@ public class DevSdkConnecter : SDKConnecterBase
     public override void CallSDKQuickLogin()
     {
         // Opens UI (1, 1) before logging in; CallSDKTerminate closes it again.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN, null);
         // Reuses the last user when one exists; otherwise the current user is named "DefaultUser".
         if (ClientUserData.HaveLastUser)
         {

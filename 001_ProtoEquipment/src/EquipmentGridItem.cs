@@ -197,7 +197,7 @@ public class EquipmentGridItem : ASUIItemBase
 		{
 			GameRolePlayer rolePlayer = RoleCharacter.GetInstance().RolePlayer;
 			ProtoMount.MountShapeItem shape = WingManager.GetInst().GetShape(WingManager.GetInst().mCurID);
-			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, 4, shape);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.COMMON_WING_TIPS_UI, shape);
 		}
 		else if (needUpdate)
 		{

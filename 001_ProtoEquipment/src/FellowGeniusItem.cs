@@ -131,7 +131,7 @@ public class FellowGeniusItem : ASUIItemBase
 	{
 		// While UI 8 of module 73 is open, a click hands the skill to it as command 14 and opens
 		// nothing.
-		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 8))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_STUDY_UI))
 		{
 			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 14, mSkill);
 			return;
@@ -141,11 +141,11 @@ public class FellowGeniusItem : ASUIItemBase
 		// companion.
 		if (mSkill.level > 0)
 		{
-			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 3, mSkill);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_SKILL_UI, mSkill);
 		}
 		else
 		{
-			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 8, FellowManager.GetInst().GetCurFellow());
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_STUDY_UI, FellowManager.GetInst().GetCurFellow());
 		}
 	}
 }

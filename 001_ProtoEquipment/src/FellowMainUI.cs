@@ -702,7 +702,7 @@ public class FellowMainUI : ASteinUIBase
     {
         base.OnCloseComplete();
 
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSearchShop.MODULE_ID, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSearchShop.MODULE_ID, XBModuleDefine.DefineSearchShop.UI_MAIN);
 
         // Pairs with the subscriptions in OnOpenComplete. Without this, each reopen would add
         // another handler.
@@ -2906,7 +2906,7 @@ public class FellowMainUI : ASteinUIBase
     {
         // Called on every tab switch and on close, so the explore view never stays open behind
         // another tab.
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSearchShop.MODULE_ID, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSearchShop.MODULE_ID, XBModuleDefine.DefineSearchShop.UI_MAIN);
     }
 }
 #endregion

@@ -140,7 +140,7 @@ public class FellowTribeUI : ASteinUIBase
     this.mContain.container.OnItemEvent += new ASUIItemBase.ItemEventDele(this.ContainItemEvent);
     this.mAwardPanel.SetActive(false);
     // UI 73/1 stays hidden while this panel is open. OnStop shows it again.
-    SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineFellow.MODULE_ID, 1, false);
+    SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN, false);
   }
 
   public override void OnOpenBegin()
@@ -170,7 +170,7 @@ public class FellowTribeUI : ASteinUIBase
       UIRenderTextureMngr.Instance().RemoveUnit(mTxChar);
       this.mTxChar = null;
     }
-    SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineFellow.MODULE_ID, 1, true);
+    SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN, true);
   }
 
   protected override void ManualAssembleUI()
@@ -432,7 +432,7 @@ public class FellowTribeUI : ASteinUIBase
       MapCommon.SendTrans(sceneId, nav);
     }
     this.SelfClose(null);
-    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFellow.MODULE_ID, 1, null);
+    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN, null);
   }
 
   public void OnClickTask()
@@ -443,7 +443,7 @@ public class FellowTribeUI : ASteinUIBase
     message.SetData<C1021_ProceedGoReqMessage>(data);
     GameServerHelper.GetInstance().SendMessage(message);
     this.SelfClose(null);
-    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFellow.MODULE_ID, 1, null);
+    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN, null);
   }
 
   public void OnClickRank()

@@ -238,7 +238,7 @@ public void OnClickAdvance ( ) {
 		// request.
 		if ( friendItem.relationType == 0 ) 
 		{
-			SteinModuleManager.GetInstance ( ).OpenUI(XBModuleDefine.DefineFriend.MODULE_ID,19,null);
+			SteinModuleManager.GetInstance ( ).OpenUI(XBModuleDefine.DefineFriend.MODULE_ID,XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE,null);
 			return ;
 		}
 		C1217_FriendAttributeReqMessage req = new C1217_FriendAttributeReqMessage ( ) ;

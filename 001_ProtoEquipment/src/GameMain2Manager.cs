@@ -798,7 +798,7 @@ public sealed class GameMain2Manager
         {
             FellowManager.GetInst().RefreshFellowStar(pMsg);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 3, pMsg);
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 22, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_STAR_UP, pMsg);
         }
     }
 
@@ -891,7 +891,7 @@ public sealed class GameMain2Manager
 
     private void ProcessPartnerReborn(C0745_PartnerRebirthRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 6, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_REBORN_UI, pMsg);
     }
 
     private void PrcessPartnerRebornConfirm(C0746_PartnerRebirthAffirmRespMessage pMsg)
@@ -945,13 +945,13 @@ public sealed class GameMain2Manager
             return;
         }
         FellowManager.GetInst().mAbility = msg.addProbability;
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 10, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 1, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN, msg);
         }
         // Travel flags are cleared and rebuilt from the slots only after the panel call above.
         // During that call, fellows still carry their previous travel flags.
@@ -983,7 +983,7 @@ public sealed class GameMain2Manager
 
     private void ProcessParnterTribePanel(C1860_PartnerTribePanelRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 9, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_TRIBE, msg);
     }
 
     private void ProcessParnterTribeAward(C1861_PartnerTribeBoxRespMessage msg)
@@ -1006,8 +1006,8 @@ public sealed class GameMain2Manager
             return;
         }
         //【羁绊】若UI开着的时候收到该协议，就记下来，在UI关了时候再显示对话框
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 10) ||
-            SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 11))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_GIFT) ||
+            SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_DIALOG))
         {
             // Only the latest level-up message is kept. A second one arriving while these panels
             // are open replaces the first.
@@ -1235,7 +1235,7 @@ public sealed class GameMain2Manager
         
         // The fight control panel is refreshed only when it is open. The single add and the update
         // handlers refresh it unconditionally.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.UI_MAIN))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 17, null);
         }
@@ -1615,7 +1615,7 @@ public sealed class GameMain2Manager
             nav.param = resp;
             nav.flag = NavSession.NavFlag.LifeSkillGather;
             nav.param2 = (cb.CharacterModel as XBGather).spriteType;
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 3, nav);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, nav);
         }
 
 	}
@@ -1664,7 +1664,7 @@ public sealed class GameMain2Manager
         // as a failed gather. Success shows the server text and nothing else.
         if (resp.result == 0)
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 3);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress);
             SoulManager.GetInstance().AddGatherFailID(resp.roleId);//采集失败了
             return;
         }
@@ -1746,7 +1746,7 @@ public sealed class GameMain2Manager
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 17, msg);
 
-        SoulMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
+        SoulMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN) as SoulMainUI;
         // The main panel restarts with 1 while souls remain and with 5 once the last one has been
         // resolved.
         int param = SoulManager.GetInstance().GetSoulCount() > 0 ? 1 : 5;
@@ -1769,7 +1769,7 @@ public sealed class GameMain2Manager
     {
         AlertHelper.Text(msg.info);
         if (msg.result != 1) return;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 4, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_RESOLVE, msg);
     }
 
     private void ProcessSoulDelete(C2926_ShapeShiftingRemoveNotifyMessage msg)
@@ -1840,7 +1840,7 @@ public sealed class GameMain2Manager
         {
             SoulManager.GetInstance().SetVerveTarget(msg.targetItem);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 20, null);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 27, msg);
@@ -1854,13 +1854,13 @@ public sealed class GameMain2Manager
 
     private void ProcessSoulFiveBookSelect(C2936_ShapeShiftingFivePanelRespMessage msg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 7))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_BOOK))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 28, msg);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 7, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_BOOK, msg);
         }
     }
 
@@ -1923,7 +1923,7 @@ public sealed class GameMain2Manager
     {
         if (msg.result == 1)
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, 37);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_INTERNAL_ACT);
 
             ShapeShiftingElixirItem item = SoulManager.GetInstance().elixirDataItems.Find(
                 (o) => { return o.elixirId == msg.elixirId; });
@@ -1933,7 +1933,7 @@ public sealed class GameMain2Manager
 
             SoulManager.GetInstance().SetUpdatList();
             SoulManager.GetInstance().InternRedStart();
-            SoulMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
+            SoulMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN) as SoulMainUI;
             if (ui != null)
             {
                 ui.RefreshInternalActList(msg.elixirId);
@@ -1943,7 +1943,7 @@ public sealed class GameMain2Manager
             actdata.quality = item.quality;
             actdata.iconId = item.iconId;
             
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 39, actdata);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_ACT_TIP, actdata);
         }
         else
         {
@@ -1962,7 +1962,7 @@ public sealed class GameMain2Manager
         {
             // The upgrade bar effect plays on the open upgrade panel before the data changes. The
             // same panel is then opened again with the next upgrade item.
-            SoulInternalUpUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 38) as SoulInternalUpUI;
+            SoulInternalUpUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_INTERNAL_UP) as SoulInternalUpUI;
             if (ui != null)
             {
                 ui.ShowUpgradeBarEffect();
@@ -1978,10 +1978,10 @@ public sealed class GameMain2Manager
             ShapeShiftingItem nItem = SoulManager.GetInstance().GetSelectSoul();
             nItem.elixirBattleScore = msg.battleScore;
             
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 38, msg.nextUpgradeItem);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_INTERNAL_UP, msg.nextUpgradeItem);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 41, nItem);
             SoulManager.GetInstance().SetUpdatList();
-            SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
+            SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN) as SoulMainUI;
             if (uinternal != null)
             {
                 uinternal.RefreshInternalActList(msg.nextUpgradeItem.elixirId);
@@ -2028,7 +2028,7 @@ public sealed class GameMain2Manager
                         item.active = 2;
                     }
                     SoulManager.GetInstance().SetUpdatList();
-                    SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
+                    SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN) as SoulMainUI;
 
                     if (uinternal != null)
                     {
@@ -2081,7 +2081,7 @@ public sealed class GameMain2Manager
                             item.active = 1;
 
                         SoulManager.GetInstance().SetUpdatList();
-                        SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
+                        SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN) as SoulMainUI;
                         if (uinternal != null)
                         {
                             uinternal.RefreshInternalActList(msg.elixirId);
@@ -2120,7 +2120,7 @@ public sealed class GameMain2Manager
                                 item.active = 1;
 
                             SoulManager.GetInstance().SetUpdatList();
-                            SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
+                            SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN) as SoulMainUI;
                             if (uinternal != null)
                             {
                                 uinternal.RefreshInternalActList(msg.elixirId);
@@ -2153,7 +2153,7 @@ public sealed class GameMain2Manager
                 {
                     SoulManager.GetInstance().elixirDataItems[i] = msg.elixirItem;
                     SoulManager.GetInstance().SetUpdatList();
-                    SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 1) as SoulMainUI;
+                    SoulMainUI uinternal = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN) as SoulMainUI;
                     if (uinternal != null)
                     {
                         uinternal.RefreshInternalActList(msg.elixirId);
@@ -2265,7 +2265,7 @@ public sealed class GameMain2Manager
 
     private void ProcessTombKingRankNotify(C0285_MeleeRankNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 2, notify);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, XBModuleDefine.DefineTombKing2.UI_TOMBKING, notify);
     }
 
 	private void ProcessTombKingCurRankNotify(C0286_MeleeRankRespMessage resp)
@@ -2273,12 +2273,12 @@ public sealed class GameMain2Manager
         // Auto fight is switched off before the final ranking opens, but only when the match is
         // over.
         if (resp.over) { AutoFightManager.GetInst().SetAutoFightState(false, false); }
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 3, resp);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, XBModuleDefine.DefineTombKing2.UI_FINGHTRANK, resp);
 	}
 
     private void ProcessTombKingLook(C0281_MeleeRewardPanelRespMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 1, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, XBModuleDefine.DefineTombKing2.UI_SINGLERANK, resp);
     }
 
     private void ProcessTombKingPanel(C0280_MeleePanelRespMessage resp)
@@ -2288,7 +2288,7 @@ public sealed class GameMain2Manager
 
     private void ProcessTombKingTips(C0287_MeleeEnterNotifyMessage resp)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 4, resp);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing2.MODULE_ID, XBModuleDefine.DefineTombKing2.UI_Tip, resp);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
     }
 
@@ -2336,7 +2336,7 @@ public sealed class GameMain2Manager
         // Runs for every phase result, whatever was opened above.
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing.MODULE_ID, 6);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, 15);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_HISTORY_DETAIL);
     }
 
     private void ProcessTombKingAwardPanel(C2104_FourSeasRewardInfoRespMessage msg)
@@ -2348,7 +2348,7 @@ public sealed class GameMain2Manager
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTombKing.MODULE_ID, 7, msg);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing.MODULE_ID, 6);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, 15);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_HISTORY_DETAIL);
     }
 
     private void ProcessTombKingHistoryPanel(C2106_FourSeasHistoryRankRespMessage msg)
@@ -2556,7 +2556,7 @@ public sealed class GameMain2Manager
         {
             PetsManager.GetInst().RefreshImmortalResolve(notify);
             OPenGiftBoxManager.GetInstance().InitmCell(CommonTools.GetItemCell(notify.liteItem));
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, 0, null);            
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOpenGiftBox.MOUDLE_ID, OpenGiftBoxModule.OPEN_GIFT_BOX_UI, null);            
         }
     }
 

@@ -425,15 +425,15 @@ public sealed class GameMainActivityManager
 				break;
 			case 1645:
 				ProtoClimb.C1645_ClimbSelectPanelRespMessage msg1645 = notification.GetData<ProtoClimb.C1645_ClimbSelectPanelRespMessage>();
-				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 5, msg1645);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_NEW, msg1645);
 				break;
 			case 1646:
 				// The open state of the panel decides between opening and refreshing, so the same
 				// message serves both.
-				if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineClimbingTower.MODULE_ID, 5))
+				if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_NEW))
 				{
 					ProtoClimb.C1646_ClimbNewPanelRespMessage msg1646 = notification.GetData<ProtoClimb.C1646_ClimbNewPanelRespMessage>();
-					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 5, msg1646);
+					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_NEW, msg1646);
 				}else
 				{
 					ProtoClimb.C1646_ClimbNewPanelRespMessage msg1646 = notification.GetData<ProtoClimb.C1646_ClimbNewPanelRespMessage>();
@@ -627,7 +627,7 @@ public sealed class GameMainActivityManager
 			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHint.MODULE_ID, 1, msg);
 		}else
 		{
-			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, 13, msg);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_BEGIN_TIP, msg);
 		}
 	}
 
@@ -639,8 +639,8 @@ public sealed class GameMainActivityManager
 		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 15);
 		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 0);
 		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 3);
-		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, 0);
-		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnswer.MODULE_ID, 1);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_Main);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_Start);
 	}
 
 	//幸运宝箱减次
@@ -886,14 +886,14 @@ public sealed class GameMainActivityManager
 
 	private void ProcessSoulFightPanel(ProtoShapeShiftingBattle.C1950_ShapeShiftingBattlePanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 11, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN, msg);
 	}
 
 	private void ProcessSoulFightMonsterInfo(ProtoShapeShiftingBattle.C1951_ShapeShiftingBattleMonsterStageRespMessage msg)
 	{
 		// Updates are applied only while the main panel is open. Otherwise they are dropped,
 		// though the message is still marked used.
-		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 11))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN))
 		{
 			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 43, msg);
 		}
@@ -901,7 +901,7 @@ public sealed class GameMainActivityManager
 
 	private void ProcessSoulFightTimes(ProtoShapeShiftingBattle.C1952_ShapeShiftingBattleBuyNumRespMessage msg)
 	{
-		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 11))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN))
 		{
 			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 44, msg);
 		}
@@ -918,9 +918,9 @@ public sealed class GameMainActivityManager
 		{
 			if(msg.type == 0)
 			{
-				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, 11);
+				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN);
 			}
-			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, 12);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_DIALOG);
 		}
 	}
 
@@ -935,7 +935,7 @@ public sealed class GameMainActivityManager
 	private void ProcessSoulSoulPanel(ProtoShapeShiftingBattle.C1955_ShapeShiftingBattleShapeListRespMessage msg)
 	{
 		// The shape list is dropped when the main panel is closed.
-		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 11))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN))
 		{
 			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 45, msg);
 		}
@@ -944,7 +944,7 @@ public sealed class GameMainActivityManager
 	private void ProcessSoulSoulDo(ProtoShapeShiftingBattle.C1956_ShapeShiftingBattleChangeShapeRespMessage msg)
 	{
 		// The shape change is dropped when the main panel is closed.
-		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 11))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN))
 		{
 			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSoul.MODULE_ID, 46, msg);
 		}
@@ -1000,11 +1000,11 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, 2, resp);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_Reward, resp);
 	}
 
 	private void ProcessAnswerRightInfo(ProtoActivity.C0457_AnswerJoinTipsNotifyMessage resp){
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, 0, resp);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_MAIN, resp);
 	}
 	private void ProcessAnswerNotifyInfo(ProtoActivity.C0459_AnswerQuestionNotifyMessage resp){
 		// Questions for another map are ignored, just like the end result.
@@ -1017,12 +1017,12 @@ public sealed class GameMainActivityManager
 
 	private void ProcessAnswerPanelStartInfo(ProtoActivity.C0458_AnswerPanelRespMessage resp){
 		// The question panel is refreshed through call 12 when open and opened otherwise.
-		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAnswer.MODULE_ID, 1))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_Start))
 		{
 			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAnswer.MODULE_ID, 12, resp);
 		}else
 		{
-			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, 1, resp);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_Start, resp);
 		}
 	}
 
@@ -1063,11 +1063,11 @@ public sealed class GameMainActivityManager
 	{
 		// An open panel is closed first, so the reopened one is built from this message, not the
 		// old one.
-		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBattleField.MODULE_ID, 0))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.UI_MAIN))
 		{
-			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBattleField.MODULE_ID, 0);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.UI_MAIN);
 		}
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, 0, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.UI_MAIN, msg);
 	}
 	//帮派战玩法说明
 	private void ProcessBattleFieldRule(ProtoBattlefield.C0792_BattlefieldDescRespMessage msg)
@@ -1093,11 +1093,11 @@ public sealed class GameMainActivityManager
 			AutoFightManager.GetInst().SetAutoFightState(false);
 		}
 		// The result panel is closed and reopened so it always shows the newest settlement.
-		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBattleField.MODULE_ID, 2))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.UI_RESULT))
 		{
-			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBattleField.MODULE_ID, 2);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.UI_RESULT);
 		}
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, 2, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.UI_RESULT, msg);
 	}
 	//帮派战点赞
 	private void ProcessBattleFieldPraise(ProtoBattlefield.C0805_BattlefieldLikeNotifyMessage msg)
@@ -1140,7 +1140,7 @@ public sealed class GameMainActivityManager
 			BattleFieldManager.GetInst().mBattleTotalTime = msg.battleMaxTime;
 			if(SteinSceneManager.GetInstance().sceneType == SceneType.BattleLogic)
 			{
-				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, 1, null);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.UI_BATTLE, null);
 			}
 		}
 	}
@@ -1181,7 +1181,7 @@ public sealed class GameMainActivityManager
 	//帮派战杀死人的消息信息
 	private void ProcessBattleFieldKillNum(ProtoBattlefield.C0800_BattlefieldKillNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, 3, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.UI_KILL, msg);
 	}
 
 	//异常推送
@@ -1235,7 +1235,7 @@ public sealed class GameMainActivityManager
 	//战1v1赛季奖励
 	private void ProcessBattleSeasonAward(ProtoArena.C0683_ArenaSeasonRewardRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 0, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_MAIN, msg);
 	}
 
 	//xv1数据
@@ -1247,7 +1247,7 @@ public sealed class GameMainActivityManager
 	//1v1服务器面板数据
 	private void ProcessBattleServerPanel(ProtoArena.C0693_ArenaDark1v1PanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 9, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_MAIN_1V1, msg);
 	}
 
 	//1v1排行榜排名信息
@@ -1265,7 +1265,7 @@ public sealed class GameMainActivityManager
 	//1v1战斗结算
 	private void ProcessBattleServerResult(ProtoArena.C0696_ArenaDark1v1ResultNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 7, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_RESULT_1V1, msg);
 		//充值自动打怪、自动寻路为初始状态
 		AutoFightManager.GetInst().SetAutoFightState(false);
 		AutoFollowManager.GetInst().StopAutoFollowState();
@@ -1299,11 +1299,11 @@ public sealed class GameMainActivityManager
 	private void Process3v3MainMsg(ProtoArena.C0687_ArenaNvNPanelRespMessage msg)
 	{
 		// The main panel is closed and reopened so it is rebuilt from this message.
-		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.Define1v1.MODULE_ID, 0))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_MAIN))
 		{
-			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, 0);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_MAIN);
 		}
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 0, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_MAIN, msg);
 	}
 
 	//3v3匹配成功
@@ -1332,8 +1332,8 @@ public sealed class GameMainActivityManager
 			Battle1v1Data.GetInstance().mTargetRoleIDs.Add(msg.arenaTargetRoleItem[i].roleId.ToString());
 		}
 		// The main panel is closed before the match panel opens, so both are never shown together.
-		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, 0);
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 1, msg);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_MAIN);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_ENTER, msg);
 		//取消匹配
 		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 	}
@@ -1341,7 +1341,7 @@ public sealed class GameMainActivityManager
 	//3v3结算
 	private void Process3v3Result(ProtoArena.C0689_ArenaNvNResultNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 5, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_RESULT, msg);
 		//充值自动打怪、自动寻路为初始状态
 		AutoFightManager.GetInst().SetAutoFightState(false);
 		// The integral tip opens only on a rise. For example, going from 1200 to 1250 shows the
@@ -1351,7 +1351,7 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//付出弹个Tip
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 2, msg.afterIntegral);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_DIVISION, msg.afterIntegral);
 	}
 
 	//3v3杀死人消息
@@ -1391,7 +1391,7 @@ public sealed class GameMainActivityManager
 	//四人乱斗主界面
 	private void ProcessMeleeFourPanel(ProtoMeleeFour.C1520_MeleeFourPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 12, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_MAIN_MELEEFOUR, msg);
 	}
 
 	//四人乱斗排名奖励信息
@@ -1507,18 +1507,18 @@ public sealed class GameMainActivityManager
 	{
 		// Auto-fight is stopped before the melee result panel opens.
 		AutoFightManager.GetInst().SetAutoFightState(false);
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 13, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_RESULT_MELEEFOUR, msg);
 	}
 
 	//爬塔主面板
 	private void ProcessClimbingTowerPanel(ProtoClimb.C0260_ClimbPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 0, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_MAIN, msg);
 	}
 	//爬塔扫荡奖励应答
 	private void ProcessClimbingTowerAward(ProtoClimb.C0261_ClimbRewardPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 4, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_GATE_AWARD, msg);
 	}
 	//点击爬塔奖励之后应答
 	private void ProcessClimbingTowerAwardGet(ProtoClimb.C0262_ClimbRewardRespMessage msg)
@@ -1535,7 +1535,7 @@ public sealed class GameMainActivityManager
 	//点击扫荡的时候应答
 	private void ProcessClimbingTowerSweepPanel(ProtoClimb.C0263_ClimbSweepRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 2, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_SWEEP, msg);
 	}
 	//扫荡结算
 	private void ProcessClimbingTowerSweep(ProtoClimb.C0264_ClimbSweepRewardRespMessage msg)
@@ -1543,7 +1543,7 @@ public sealed class GameMainActivityManager
 		// Panels are closed before the sweep settlement opens. The module then gets the updated
 		// panel items.
 		SteinGUIManager.GetInstance().CloseUIWhenEnterInstance();
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 3, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_SWEEP_RESULT, msg);
 		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 11, msg.panelItem);
 	}
 	//爬塔结算
@@ -1551,7 +1551,7 @@ public sealed class GameMainActivityManager
 	{
 		// Panels are closed before the climb result opens.
 		SteinGUIManager.GetInstance().CloseUIWhenEnterInstance();
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 1, msg);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_RESULT, msg);
 	}
 	//爬塔通知层数
 	private void ProcessClimbingTowerInfo(ProtoClimb.C0267_ClimbLayerInfoNotifyMessage msg)
@@ -1689,9 +1689,9 @@ public sealed class GameMainActivityManager
 	{
 		AlertHelper.Text(pMsg.info, 3f);
 		// After the notice, both the transfer prompt and the main panel are closed if open.
-		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, 21))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.PlayerOperationUI))
 		{
-			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 21);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.PlayerOperationUI);
 		}
 		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineActivity.MODULE_ID, 8))
 		{
@@ -1730,7 +1730,7 @@ public sealed class GameMainActivityManager
 	private void ProcessLongRaidResult(ProtoExpedition.C1873_ExpeditionBattleResultRespMessage pMsg)
 	{
 		// These panels are closed before the expedition result opens over them.
-		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, 1);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.COMMON_TIPS_UI);
 		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 0);
 		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 5);
 		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 2, pMsg);

@@ -363,7 +363,7 @@ public sealed class GameMainManager
                 case (int)ProtoGoods.ProtoGoods.C0513_DeleteBatchRespMessage:
                     // Closes base game panel 31 after a batch delete response; the payload is
                     // never read.
-                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 31);
+                    SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MAP_POINTER_DIR);
                     break;
             //道具使用冷却时间    
                 case (int)ProtoGoods.ProtoGoods.C0520_GoodsUseCoolDownTimeNotify:
@@ -1041,7 +1041,7 @@ public sealed class GameMainManager
                     // whenever it is non-empty, on success or failure.
                     if (msg.result == (int)EResultType.ResultOK)
                     {
-                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 90);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.NEW_NAME_UI);
                         RoleCharacter.GetInstance().RolePlayer.ChangeName(msg.roleName);
                     }
                     if (!string.IsNullOrEmpty(msg.info))
@@ -1054,7 +1054,7 @@ public sealed class GameMainManager
                 case (int)ProtoRole.ProtoRole.C1564_RolePopupResp:
                 {
                     // Opens base game panel 90, the same panel a successful C1563 closes.
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 90);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.NEW_NAME_UI);
                 }
                     break;
                 case (int) ProtoRole.ProtoRole.C1566_GuideActiveResp:
@@ -1723,7 +1723,7 @@ public sealed class GameMainManager
         // whatever is shown unchanged. Any non-empty info opens the panel with msg.
         if (string.IsNullOrEmpty(msg.info) && msg.seconds <= 0)
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, 33);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_TOP);
             return;
         }
 
@@ -1732,7 +1732,7 @@ public sealed class GameMainManager
             return;
         }
 
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, 33, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_TOP, msg);
     }
 
     private void ProcessTreasure(ProtoTanBao.C1025_TanBaoListRespMessage msg)
@@ -1773,13 +1773,13 @@ public sealed class GameMainManager
     {
         // Works as a toggle: a response arriving while the panel is open closes it instead of
         // refreshing it.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 6))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRedEnvalope.MODULE_ID, XBModuleDefine.DefineRedEnvalope.UI_RECOMMEND_GIFT))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 6);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRedEnvalope.MODULE_ID, XBModuleDefine.DefineRedEnvalope.UI_RECOMMEND_GIFT);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 6, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRedEnvalope.MODULE_ID, XBModuleDefine.DefineRedEnvalope.UI_RECOMMEND_GIFT, msg);
         }
     }
 
@@ -1802,9 +1802,9 @@ public sealed class GameMainManager
         // On success panel 8/8 closes and no text is shown. info is shown only on failure.
         if (resp.result == (int) EResultType.ResultOK)
         {
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 8))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.UI_RENAME))
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 8);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.UI_RENAME);
             }
 
             return;
@@ -1943,10 +1943,10 @@ public sealed class GameMainManager
     private void ProcessTurntableRespMessage(C0935_LotteryPanelRespMessage c0935_LotteryPanelRespMessage)
     {
         // Opens only when module 51 panel 0 is not already open; an open panel is not refreshed.
-        var turntableUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 0);
+        var turntableUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineLuckyDraw.MODULE_ID, XBModuleDefine.DefineLuckyDraw.UI_MAIN);
         if (turntableUi == null)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 0, c0935_LotteryPanelRespMessage);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLuckyDraw.MODULE_ID, XBModuleDefine.DefineLuckyDraw.UI_MAIN, c0935_LotteryPanelRespMessage);
         }
     }
 
@@ -2058,7 +2058,7 @@ public sealed class GameMainManager
         var nav = new NavSession();
         nav.flag = NavSession.NavFlag.Progress;
         nav.param = msg;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 3, nav);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, nav);
     }
 
     private void ProcessSceneEffect(C0016_EffectNotifyMessage msg)
@@ -2148,14 +2148,14 @@ public sealed class GameMainManager
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID,
                  XBModuleDefine.DefineRoleHead.GetItemMethod, resp);
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID, 1))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.COMMON_TIPS_UI))
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, 1);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.COMMON_TIPS_UI);
             }
         }
         else if (resp.goodsItem != null)
         {
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID, 1))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.COMMON_TIPS_UI))
             {
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTips.MODULE_ID, 12, resp);
             }
@@ -2179,28 +2179,28 @@ public sealed class GameMainManager
                 case 1:
                     // These cases all open 13/0 and differ only in the activity type argument.
                     // Cases 14 and 17 open 13/13 with a recommend type instead.
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, ActivityType.AT_SPECIAL_BOSS);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, ActivityType.AT_SPECIAL_BOSS);
                     break;
                 case 2:
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, ActivityType.AT_WORLD_BOSS);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, ActivityType.AT_WORLD_BOSS);
                     break;
                 case 3:
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, ActivityType.AT_INTEND_SURFING);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, ActivityType.AT_INTEND_SURFING);
                     break;
                 case 8:
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, ActivityType.AT_DAILY_ACTIVITY);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, ActivityType.AT_DAILY_ACTIVITY);
                     break;
                 case 10:
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, ActivityType.AT_ALL_ACTIVITY);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, ActivityType.AT_ALL_ACTIVITY);
                     break;
                 case 12:
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, ActivityType.AT_BIG_CALENDAR);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, ActivityType.AT_BIG_CALENDAR);
                     break;
                 case 14:
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 13, (int) RecommendPanelType.TeaAsk);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN_GOD, (int) RecommendPanelType.TeaAsk);
                     break;
                 case 17:
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 13, (int) RecommendPanelType.TeaGive);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN_GOD, (int) RecommendPanelType.TeaGive);
                     break;
             }
             return;
@@ -2309,7 +2309,7 @@ public sealed class GameMainManager
             // then requests seance data; the C0870 response refreshes the panel.
             if (resp.panelId == 0)
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0, 4);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_BG, 4);
             }
             else
             {
@@ -2391,13 +2391,13 @@ public sealed class GameMainManager
             switch (resp.panelId)
             {
                 case 2:
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "master");
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN, "master");
                     break;
                 case 3:
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "npc");
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN, "npc");
                     break;
                 case 9:
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "sdkFriend");
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN, "sdkFriend");
                     break;
             }
             
@@ -2878,13 +2878,13 @@ public sealed class GameMainManager
     {
         // type 1 refreshes panel 1 only while it is open, type 0 opens it, and other types are
         // ignored.
-        if (notify.type == 1 && SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1) != null)
+        if (notify.type == 1 && SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_MAIN) != null)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeadingRole.MODULE_ID, 6, false);
         }
         else if(notify.type == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_MAIN, notify);
         }
     }
 
@@ -2903,8 +2903,8 @@ public sealed class GameMainManager
         // Both main role panels close only on ResultOK; info shows either way.
         if (msg.result != (int) EResultType.ResultOK)
             return;
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_MAIN);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_BG);
     }
 
     private void ProcessHeadChange(C1661_RoleHeadChangeRespMessage msg)
@@ -2918,7 +2918,7 @@ public sealed class GameMainManager
             RoleCharacter.GetInstance().RolePlayer.HeadIcon = msg.HeadIcon;
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.REFRESH_HEAD, null);
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_MAIN))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeadingRole.MODULE_ID,
                  XBModuleDefine.DefineLeadingRole.HEAD_CHANGE_INVOKE, null);
@@ -3117,7 +3117,7 @@ public sealed class GameMainManager
     {
         // Forwarded only on success while panel 44/15 is open. Non-empty info shows regardless of
         // success.
-        if (pMsg.success && SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineAward.MODULE_ID, 15) != null)
+        if (pMsg.success && SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_GetMoney) != null)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 30, pMsg);
         }
@@ -3171,9 +3171,9 @@ public sealed class GameMainManager
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID,
                XBModuleDefine.DefineShape.UI_MAIN);
         }
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID, 1))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_BOOK))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 1, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_BOOK, notify);
         }
         else
         {
@@ -3281,7 +3281,7 @@ public sealed class GameMainManager
         {
             if(notify.mountShapeItem != null)
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 3);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress);
             }
             if(RoleCharacter.GetInstance().isRiding && notify.mountShapeItem != null)
             {
@@ -3381,9 +3381,9 @@ public sealed class GameMainManager
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID,
                XBModuleDefine.DefineShape.UI_MAIN);
         }
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID, 1))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_BOOK))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 1, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_BOOK, notify);
         }
         else
         {
@@ -3914,10 +3914,10 @@ public sealed class GameMainManager
     {
         // When closed, main role panel 0 opens on the ARMY tab first, and the rank panel opens
         // after it.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_BG))
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID,
-                0, 3);
+                XBModuleDefine.DefineLeadingRole.UI_BG, 3);
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineArmyRank.MODULE_ID,
              XBModuleDefine.DefineArmyRank.UIMain, resp);
@@ -4116,14 +4116,14 @@ public sealed class GameMainManager
     {
         // When panel 7 is open it is refreshed with command 2 and nothing else runs. When closed,
         // SetCloseUI runs before it opens.
-        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, 7))
+        if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_SignIn))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 2, msg);
             return;
         }
         AwardDataManager.GetInstance().SetCloseUI();
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAward.MODULE_ID,
-            7, msg);
+            XBModuleDefine.DefineAward.UI_SignIn, msg);
     }
     
     private void ProcessSignMessage(C0911_SignRespMessage msg)
@@ -4398,7 +4398,7 @@ public sealed class GameMainManager
 
     private void ProcessHallHistoryRankSelf(C0715_HallOfFameMyRankRespMessage resp)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.Define1v1.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_MAIN))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.ARENA_RANK_INFO_NOTIFY, resp);
         }
@@ -4563,7 +4563,7 @@ public sealed class GameMainManager
     private void ProcessDivinePanel(C1752_LuckyDivinePanelRespMessage c1752_LuckyDivinePanelRespMessage)
     {
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-            14, c1752_LuckyDivinePanelRespMessage);
+            XBModuleDefine.DefineQuestSmallGames.UI_QuestDivination, c1752_LuckyDivinePanelRespMessage);
     }
     #endregion
     
@@ -4577,7 +4577,7 @@ public sealed class GameMainManager
             return;
         }
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuestSmallGames.MODULE_ID,
-            15, msg);
+            XBModuleDefine.DefineQuestSmallGames.UI_QuestDivinationTip, msg);
     }
 
     #endregion

@@ -143,7 +143,7 @@ public sealed class GameMainMarriageManager
                     break;
                 case 1325:
                     // The blessing info is ignored when UI 7,0 is not open.
-                    var role1325 = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleHead.MODULE_ID, 0);
+                    var role1325 = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN);
                     if (role1325 != null)
                     {
                         ((role1325 as RoleHeadUI)).SetWeddingBlessInfo(notification.GetData<C1325_MarryPartyBlessInfoRespMessage>());
@@ -559,18 +559,18 @@ public sealed class GameMainMarriageManager
         // is closed instead of updated.
         if (SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.MarryAnswer)
         {
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, 22))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI))
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, 22, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI, null);
             }
 
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, 20, msg);
         }
         else
         {
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, 22))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI))
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, 22, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI, null);
             }
         }
 
@@ -583,18 +583,18 @@ public sealed class GameMainMarriageManager
         // to be open.
         if (SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.MarryAnswer)
         {
-            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, 22))
+            if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI))
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, 22, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI, null);
             }
 
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, 21, msg);
         }
         else
         {
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, 22))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI))
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, 22, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI, null);
             }
         }
     }
@@ -658,14 +658,14 @@ public sealed class GameMainMarriageManager
             return;
         }
         // 99,16 is closed only on success, so after a failure it stays open.
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, 16, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_NewName, null);
         BabyManager.GetInst().RefChangeName(pMsg);
     }
 
     void ProcessChildSpeedUp(C1904_ChildSpeedUpQueryRespMessage pMsg)
     {
         // 99,7 is opened and BabyManager refreshed without any success check.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 7, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_Money, pMsg);
         
             BabyManager.GetInst().RefSpeedUpQuery(pMsg);
         
@@ -896,18 +896,18 @@ public sealed class GameMainMarriageManager
     void PrecessChildTravelPanel(C1927_ChildTravelPanelRespMessage pMsg)
     {
         BabyManager.GetInst().RefChildTravelPanel(pMsg);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 15, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_WorldMap, pMsg);
 
     }
      void PrecessChildAttributeOwn(C1928_ChildTravelAttributeOwnRespMessage pMsg)
     {
         BabyManager.GetInst().RefChildTravelAttributeOwn(pMsg);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 10, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_Spiritualrewa, pMsg);
     }
     void PrecessChildAreaPanel(C1929_ChildTravelAreaPanelRespMessage pMsg)
     {
         BabyManager.GetInst().RefChildTravelAreaPanel(pMsg);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, 11, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_BABY_Pandect, pMsg);
 
     }
 
@@ -952,9 +952,9 @@ public sealed class GameMainMarriageManager
     {
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 1, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 0, null);
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBaby.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_MAIN, null);
         }
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 15, null);
         RedPointSystem.GetInstance().OnRedPointNomrmalChange(20, false, null);

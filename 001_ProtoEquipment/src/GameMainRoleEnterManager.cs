@@ -313,13 +313,13 @@ public sealed class GameMainRoleEnterManager
             }
             else if (SteinGameCore.GetInstance().GameMainStateMachine.IsInState(SteinGameCore.CORE_STATE.MAIN_MENU))
             {
-                if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 4) != null)
+                if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE) != null)
                 {
-                    (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 4) as SelectCharacterUI).OnCloseClick();
+                    (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE) as SelectCharacterUI).OnCloseClick();
                 }
-                else if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 5) != null)
+                else if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.CREATE_ROLE) != null)
                 {
-                    (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, 5) as CreateCharacterUI).OnCancel();
+                    (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.CREATE_ROLE) as CreateCharacterUI).OnCancel();
                 }
             }
         }catch(Exception ex)
@@ -339,7 +339,7 @@ public sealed class GameMainRoleEnterManager
             SDKConnecterRoot.CallSDKEvent(aryEvent);
             // Closes the limiter window that ProcessLoginLimmterInfo may have opened while
             // waiting.
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 7);            
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN_QUEQUE);            
 
             // Cleared before the new roles are added so a second login does not duplicate entries.
             userRoleList.Clear();
@@ -356,18 +356,18 @@ public sealed class GameMainRoleEnterManager
 			// No roles opens character creation (1,5); otherwise character select (1,4).
 			if (loginResp.roleList.Count == 0)
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.CREATE_ROLE);
             }
             else
             {
 				userRoleList.AddRange(loginResp.roleList);
                 if (loginResp.roleList == null && loginResp.roleList.Count == 0)
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.CREATE_ROLE);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 4);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE);
     }
             }
             ClientUserData.SaveUserData();
@@ -391,7 +391,7 @@ public sealed class GameMainRoleEnterManager
 			AlertHelper.SetAlertButtonPositive(ManualLangCommon.GetString(324), 
 			(object state) => 
 			{
-				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1);
+				SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN);
 				(SteinGameCore.GetInstance().GameMainStateMachine.currentState as SClientStateMainMenu).BeginSDKLogin();
 			}, 10f);
 			AlertHelper.ShowAlert();
@@ -412,7 +412,7 @@ public sealed class GameMainRoleEnterManager
 		// send the SDK event.
 		if (mJoinState != JoinGameState.SelectCharacter && mJoinState != JoinGameState.InGame)
 		{
-			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 7, pMsg);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN_QUEQUE, pMsg);
 		}
 	}
 
@@ -431,11 +431,11 @@ public sealed class GameMainRoleEnterManager
         // Deleting the last role switches to character creation.
         if (userRoleList.Count == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.CREATE_ROLE);
         }
         else
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 4);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE);
         }
     }
 
@@ -609,11 +609,11 @@ public sealed class GameMainRoleEnterManager
 		{
 			(clientState as SClientStateMainMenu).RemoveRoleModel();
 		}
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0);
-		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 4);
-		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
-		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1);
-		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 0);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, XBModuleDefine.DefineSceneLoading.UI_MAIN);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.CREATE_ROLE);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN);
 		
 		ObjectPoolManager.DestroyUnusedPools();
 		SteinModuleManager.GetInstance().UnloadModule(XBModuleDefine.DefineMainMenu.MODULE_ID);

@@ -103,15 +103,15 @@ public sealed class GameMainSceneManager
 				// the new data. Any other type closes it.
 				if (data.type == 1)
 				{
-					if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, 70))
+					if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MAP_BTN_UI))
 					{
-						SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 70, null);
+						SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MAP_BTN_UI, null);
 					}
-					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 70, data);
+					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MAP_BTN_UI, data);
 				}
 				else
 				{
-					SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 70, null);
+					SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MAP_BTN_UI, null);
 				}
 				break;
 			}
@@ -607,7 +607,7 @@ public sealed class GameMainSceneManager
 			// The main camera is set up only when the loading panel is still open or in the
 			// starting scene. A fast switch never opens that panel, so it keeps the current
 			// camera.
-			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0) || SteinSceneManager.GetInstance().sceneType == SceneType.StartGameInst)
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSceneLoading.MODULE_ID, XBModuleDefine.DefineSceneLoading.UI_MAIN) || SteinSceneManager.GetInstance().sceneType == SceneType.StartGameInst)
 			{
 				if (SteinSceneManager.GetInstance().sceneType == SceneType.PartnerLongRaid)
 				{
@@ -651,7 +651,7 @@ public sealed class GameMainSceneManager
 			// The state change to IN_COMBAT comes after the waiting lists are filled and before
 			// the loading panel is closed.
 			SteinGameCore.GetInstance().GameMainStateMachine.ChangeState(SteinGameCore.CORE_STATE.IN_COMBAT, null);
-			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0, null);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, XBModuleDefine.DefineSceneLoading.UI_MAIN, null);
 			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineBossDPS.MODULE_ID, 1))
 			{
 				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 1, null);
@@ -694,7 +694,7 @@ public sealed class GameMainSceneManager
 			// session. The text alert is shown even when info is empty.
 			throw new Exception();
 		}
-		ASteinUIBase opennedUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleHead.MODULE_ID, 0);
+		ASteinUIBase opennedUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN);
 		if (opennedUi != null)
 		{
 			(opennedUi as RoleHeadUI).UpdateWeddingButtons();
@@ -704,11 +704,11 @@ public sealed class GameMainSceneManager
 	private void ProcessMapPointerForDir(C0214_PathToPointGuideNotifyMessage msg)
 	{
 		// While the guide panel is open, later guide points are ignored.
-		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, 31))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MAP_POINTER_DIR))
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 31, msg.pointItem);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.MAP_POINTER_DIR, msg.pointItem);
 	}
 
 	private void ProcessFindPath(C0215_PathToPointSearchNotifyMessage msg)
@@ -747,7 +747,7 @@ public sealed class GameMainSceneManager
 			break;
 		case 13:
 			navSession.flag = NavSession.NavFlag.Treasure;
-			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, 24))
+			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.TREASURE_UI))
 			{
 				// The value passed to module 26 is 1 when the treasure is on the current map and 4
 				// otherwise. Module 24 is called instead when its panel is closed.
@@ -914,13 +914,13 @@ public sealed class GameMainSceneManager
         }
         if (SteinSceneManager.GetInstance().sceneType == SceneType.PartnerLongRaid)
         {
-            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 0, true);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.UI_MAIN, true);
             SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, true);
         }
         if (SteinSceneManager.GetInstance().sceneType == SceneType.StartGameInst)
         {
             CinemaObjLoaderFactory.instance.ReleaseAll();
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, null);
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 10, true);
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, null);
             SteinSceneCamManager.GetInstance().RoleCamera.SetCameraLockType(-1);
@@ -943,33 +943,33 @@ public sealed class GameMainSceneManager
             TransformPointManager.GetInstance().ClearTransPointByMapId(SteinSceneManager.GetInstance().CurSceneId);
         }
         TransformPointManager.GetInstance().ClearAnswerEff();
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSmallMap.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_MAIN, null);
         }
         SteinGUIManager.GetInstance().CloseUIWhenEnterInstance();
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 140, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 2, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFellow.MODULE_ID, 11, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFellow.MODULE_ID, 10, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SOUL_GATHER_UI, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_DIALOG, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_GIFT, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionFight.MODULE_ID, 3, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, 70, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, 21, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, 2, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_BOSS_TIP_UI, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_Worship, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionResFight.MODULE_ID, 3, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 3, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineHappyClear.MODULE_ID, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBattleField.MODULE_ID, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 3, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.UI_BATTLE, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWorshi.MODULE_ID, XBModuleDefine.DefineWorshi.UI_WorshipBoss, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 25, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnswer.MODULE_ID, 0, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWater.MODULE_ID, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWater.MODULE_ID, 4, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_MAIN, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWater.MODULE_ID, XBModuleDefine.DefineWater.UI_RESULT, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineWater.MODULE_ID, XBModuleDefine.DefineWater.UI_FIGHTING, null);
         // These two panels stay open only when switching to map type 0 or 7.
         if (notify.mapItem != null && notify.mapItem.mapType != 0 && notify.mapItem.mapType != 7)
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 24, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.TREASURE_UI, null);
             SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMarriage.MODULE_ID, 12, null);
         }
         RoleCharacter.GetInstance().RolePlayer.questManager.ReleaseAllSearchEff();
@@ -993,7 +993,7 @@ public sealed class GameMainSceneManager
         }
         if (flag)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0, null);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSceneLoading.MODULE_ID, XBModuleDefine.DefineSceneLoading.UI_MAIN, null);
         }
         else
         {
@@ -1064,7 +1064,7 @@ public sealed class GameMainSceneManager
 
     private void ProcessPlayHint(C0232_MonsterWarnNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 110, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_PLAY_HINT, msg);
     }
 
     private void ProcessSceneMapJumpPointMessage(C0235_MapJumpPointNotifyMessage notify)
@@ -1119,7 +1119,7 @@ public sealed class GameMainSceneManager
         // The event panel is opened only when the reply carries an event item.
         if (respMsg.mapEventItem != null)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 12, respMsg.mapEventItem);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_Period, respMsg.mapEventItem);
         }
     }
 
@@ -1127,9 +1127,9 @@ public sealed class GameMainSceneManager
     {
         // The event panel is opened only while map panel (22, 0) is open and the event panel is
         // not already showing.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSmallMap.MODULE_ID, 12) && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSmallMap.MODULE_ID, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_Period) && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 12, respMsg.mapEventItem);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_Period, respMsg.mapEventItem);
         }
     }
 
@@ -1162,8 +1162,8 @@ public sealed class GameMainSceneManager
             XBCharacterManager.GetInstance().ClearWaitingList();
             RoleCharacter.GetInstance().StopMove();
             RoleCharacter.GetInstance().SetTarget(null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 0, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 1, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_MAIN, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_WorldMap, null);
             AutoFightManager.GetInst().SetAutoFightState(false, false);
             AutoFollowManager.GetInst().StopAutoFollowState();
             AutoFollowNpcManager.GetInst().StopFollow();
@@ -1188,7 +1188,7 @@ public sealed class GameMainSceneManager
             {
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, 10, null);
             }
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 3, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, null);
             return;
         }
         AlertHelper.Text(notify.info, 3f);
@@ -1205,7 +1205,7 @@ public sealed class GameMainSceneManager
         // is present.
         if (notify.talkType == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 4, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.BossShoutUI, notify);
             return;
         }
         XBActorCharacter xbactorCharacter = XBCharacterManager.GetInstance().FindCharacter(notify.monsterId.ToString());

@@ -233,16 +233,16 @@ public sealed class GameMainSocialManager
                         // With no infoItem, the friend main panel is made sure to be open before
                         // space view 1 opens on top of it. With an infoItem, only space view 2
                         // opens.
-                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN))
                             SteinModuleManager.GetInstance()
-                                .OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0);
+                                .OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN);
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID,
-                            1, c1205);
+                            XBModuleDefine.DefineZone.UI_ZONE_MY, c1205);
                     }
                     else
                     {
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID,
-                            2, c1205);
+                            XBModuleDefine.DefineZone.UI_ZONE_FRIEND, c1205);
                     }
                     break;
 
@@ -250,7 +250,7 @@ public sealed class GameMainSocialManager
                     C1206_FriendZoneGiftRecordRespMessage c1206 =
                         notification.GetData<C1206_FriendZoneGiftRecordRespMessage>();
                     SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID,
-                        4, c1206);
+                        XBModuleDefine.DefineZone.UI_ZONE_INFO, c1206);
                     break;
 
                 case 1200:
@@ -262,7 +262,7 @@ public sealed class GameMainSocialManager
                 case 1198:
                     C1198_FriendZoneCharmRankRespMessage c1198 = notification.GetData<C1198_FriendZoneCharmRankRespMessage>();
                     SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRedEnvalope.MODULE_ID,
-                        7, c1198);
+                        XBModuleDefine.DefineRedEnvalope.UI_ZONE_EXPERT, c1198);
                     break;
                 case 1197:
                     C1197_FriendZonePortraitTokenRespMessage c1197 = notification.GetData<C1197_FriendZonePortraitTokenRespMessage>();
@@ -304,7 +304,7 @@ public sealed class GameMainSocialManager
                     break;
                     #endregion
                 case 3506:
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, 23, 
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_WEEK_REWARD_UI, 
                         notification.GetData<C3506_GuildPlatformBlessBagRespMessage>());
                     break;
 
@@ -334,16 +334,16 @@ public sealed class GameMainSocialManager
         FriendManager.GetInstance().mType1 = notify.typeItems[0];
         FriendManager.GetInstance().mType2 = notify.typeItems[1];
         //打开好友主面板
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN);
         }
 
         // The first response opens view 1 with the data; later responses refresh the open view
         // through call 2 instead of opening it again.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 1, notify);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND, notify);
         }
         else
         {
@@ -392,7 +392,7 @@ public sealed class GameMainSocialManager
         if (notify.agree)
         {
             // 刷新好友面板数据
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
             {
                 C1201_FriendPanelReqMessage reqMsg = new C1201_FriendPanelReqMessage();
                 var msg = GameServerHelper.GetInstance().GetMessage(1201);
@@ -404,7 +404,7 @@ public sealed class GameMainSocialManager
 
     private void ProcessBlackListPanelMsg(C1207_FriendBlockPanelRespMessage notify)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_MAIN))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0, notify);
         }
@@ -426,7 +426,7 @@ public sealed class GameMainSocialManager
         // The removal text is shown whatever the message holds. The block view is updated only
         // when it is open.
         AlertHelper.Text(ManualLangCommon.GetString(360014), 3.0f);
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_MAIN))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSystemSetting.MODULE_ID, 1, notify);
         }
@@ -494,18 +494,18 @@ public sealed class GameMainSocialManager
     private void ProcessGiftPanel(C1215_FriendGiftPanelRespMessage msg)
     {
         FriendManager.GetInstance().mMsg1215 = msg;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 5);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SENT_FLOWER);
     }
 
     private void ProcessGiftNotify(C1216_FriendSendGiftNotifyMessage msg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 8))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_GIFT_HINT))
         {
             // The gift notice view is closed first so that reopening it rebuilds the view with
             // this message instead of keeping the old one.
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 8);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_GIFT_HINT);
         }
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 8, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_GIFT_HINT, msg);
     }
 
     //PD 特有的邀请面板
@@ -513,9 +513,9 @@ public sealed class GameMainSocialManager
     {
         // The invite panel opens only on top of an open friend main panel; otherwise the response
         // is dropped.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 22, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_PDSDK_INVITE_UI, pMsg);
         }
     }
 
@@ -530,7 +530,7 @@ public sealed class GameMainSocialManager
         }
         else
         {
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 22))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_PDSDK_INVITE_UI))
             {
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 51, pMsg);
             }
@@ -548,7 +548,7 @@ public sealed class GameMainSocialManager
         }
         else
         {
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 22))
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_PDSDK_INVITE_UI))
             {
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 52, pMsg);
             }
@@ -557,7 +557,7 @@ public sealed class GameMainSocialManager
 
     private void ProcessFriendAttriPanel(C1217_FriendAttributeRespMessage msg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 19, msg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND_ADVANCE, msg);
     }
 
     private void ProcessFriendRelationRelieve(C1219_FriendRelationNotifyMessage msg)
@@ -612,18 +612,18 @@ public sealed class GameMainSocialManager
     private void ProcessFriendSDKFriend(C1196_FriendPlayFriendsRespMessage pMsg)
     {
         // Views 9 for play friends and new friends open only while the friend main panel is open.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 9, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SDK_FRIEND, pMsg);
         }
     }
 
     //SDK推荐新好友
     private void ProcessFriendSDKNewFriend(C1193_FriendInviteNewFriendsRespMessage pMsg)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 9, pMsg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SDK_FRIEND, pMsg);
         }
     }
 
@@ -634,11 +634,11 @@ public sealed class GameMainSocialManager
     private void ProcessMailItemListRespMessage(C1001_MailListRespMessage notify)
     {
         // 打开邮箱界面
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN))
         {
             // The "mail" argument is used only when the main panel is opened here; the list is
             // forwarded through call 41 in both cases.
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "mail");
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN, "mail");
         }
 
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 41, notify);
@@ -692,11 +692,11 @@ public sealed class GameMainSocialManager
     private void ProcessEnemyPanelMessage(C1220_EnemyPanelRespMessage pMsg)
     {
         //打开仇人界面
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN))
         {
             // The "enemy" argument is used only when the main panel is opened here; the data
             // always goes through call 7.
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 0, "enemy");
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN, "enemy");
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 7, pMsg);
     }
@@ -726,25 +726,25 @@ public sealed class GameMainSocialManager
         if (pMsg.status == 1)
         {
             // close 搜索栏，仇人面板，邮箱
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 6))
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 6);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SOCIAL_ENEMY_UI))
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SOCIAL_ENEMY_UI);
 
 
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 7))
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 7);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SOCIAL_WANTED_UI))
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SOCIAL_WANTED_UI);
 
 
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 1);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND);
 
-            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 0))
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, 0);
+            if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN))
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN);
         }
     }
 
     private void ProcessEnemyWantedPanelMessage(C1223_EnemyWantedPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 7, pMsg);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_SOCIAL_WANTED_UI, pMsg);
     }
 
     private void ProcessEnemyRemoveMessage(C1224_EnemyRemoveRespMessage pMsg)
@@ -777,7 +777,7 @@ public sealed class GameMainSocialManager
         // call 31.
         if (msg.type == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 15, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER, msg);
         }
         else
         {
@@ -792,7 +792,7 @@ public sealed class GameMainSocialManager
         if (!msg.agree)
             return;
         // The panel data is requested again only while view 15 is open.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 15))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER))
         {
             MasterManager.GetInstance().SendPanelMessage(1);
         }
@@ -825,9 +825,9 @@ public sealed class GameMainSocialManager
     private void ProcessMasterList(C2945_MasterApprenticeListRespMessage msg)
     {
         // The first list response opens view 16; later ones refresh it through call 30.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 16))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER_LIST))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, 16, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER_LIST, msg);
 
         }
         else
@@ -873,9 +873,9 @@ public sealed class GameMainSocialManager
     {
         // Opens the rank view on the first response and refreshes it through call 0 while it is
         // open.
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 0))
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLeaderBoard.MODULE_ID, XBModuleDefine.DefineLeaderBoard.UI_Main))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 0, msg);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeaderBoard.MODULE_ID, XBModuleDefine.DefineLeaderBoard.UI_Main, msg);
         }
         else
         {

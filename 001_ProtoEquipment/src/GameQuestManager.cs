@@ -1206,13 +1206,13 @@ public class GameQuestManager
                 switch (_item.value)
                 {
                     case 1:
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, 4);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_MAIN, 4);
                         break;
                     case 2:
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBrushMan.MODULE_ID, 0);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBrushMan.MODULE_ID, XBModuleDefine.DefineBrushMan.UI_MAIN);
                         break;
                     case 3:
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBrushMan.MODULE_ID, 0);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBrushMan.MODULE_ID, XBModuleDefine.DefineBrushMan.UI_MAIN);
                         break;
                     case 4:
                         Notification notification = GameServerHelper.GetInstance().GetMessage((int)ProtoCommon.UserShowCmd.SKILL_PANEL);
@@ -1229,10 +1229,10 @@ public class GameQuestManager
                         GameServerHelper.GetInstance().SendMessage(notificationskillReq);
                         break;
                     case 6:
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, 3);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_MAIN, 3);
                         break;
                     case 7:
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0, 4);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_BG, 4);
                         break;
                     case 8:     //静心问答
                         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_MAIN);

@@ -157,7 +157,7 @@ public class GetNewModel2UI : ASteinUIBase
                     // The camera button starts hidden. Its click opens UI 1 of module 82.
                     mCameraBtn.SetActive(false);
                     UIEventListener.Get(widget.widgetGo).onClick = o=>
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 1, null);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_SCREEN, null);
                     break;
                 }
         }

@@ -135,11 +135,11 @@ public class GetNewModelUI : ASteinUIBase
 				mCameraBtn.gameObject.SetActive(value: false);
 				if (mSoul != null)
 				{
-					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 1);
+					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_SCREEN);
 				}
 				else
 				{
-					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 1);
+					SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_SCREEN);
 				}
 			};
 			break;

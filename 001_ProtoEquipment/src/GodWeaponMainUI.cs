@@ -919,12 +919,12 @@ public class GodWeaponMainUI : ASteinUIBase
 
     public void OnProcessClick()
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, mCurrentWeaponData.GodWeaponOutfitProcess);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, mCurrentWeaponData.GodWeaponOutfitProcess);
     }
     public void OnTipClick()
     {
-        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID, 11))
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, 11, new[] { GodWeaponManager.GetInstance().CurrentGodWeapon });
+        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.EQUIPMENT_WEAPON_UI))
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.EQUIPMENT_WEAPON_UI, new[] { GodWeaponManager.GetInstance().CurrentGodWeapon });
     }
     public void OnFenglingClick()
     {

@@ -124,7 +124,7 @@ public class GodWeaponTipItem : ASUIItemBase
     RefreshProperty();
 
     // The button is hidden while UI 13/0 is already open, since OnProcess opens that same UI.
-    mProcessBtn.widgetGo.SetActive(mData == GodWeaponManager.GetInstance().CurrentGodWeapon && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0));
+    mProcessBtn.widgetGo.SetActive(mData == GodWeaponManager.GetInstance().CurrentGodWeapon && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN));
     mFlag.gameObject.SetActive(mData == GodWeaponManager.GetInstance().CurrentGodWeapon);
   }
 
@@ -155,7 +155,7 @@ public class GodWeaponTipItem : ASUIItemBase
 
   public void OnProcess()
   {
-    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponOutfitProcess);
+    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, GodWeaponManager.GetInstance().CurrentGodWeapon.GodWeaponOutfitProcess);
     // GodWeaponTipUI closes itself on event 0.
     InvokeItemEvent(0);
   }

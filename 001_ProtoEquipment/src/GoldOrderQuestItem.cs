@@ -88,7 +88,7 @@ public class GoldOrderQuestItem : ASUIItemBase
 		GameServerHelper.GetInstance().SendMessage(message);
 		// Closes the track's main screen (module 109, screen 0) right after sending, since the
 		// player is being sent elsewhere.
-		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, 0, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineGoldOrder.MODULE_ID, XBModuleDefine.DefineGoldOrder.UI_MAIN, null);
 	}
 
 	public void OnCompleteClick()

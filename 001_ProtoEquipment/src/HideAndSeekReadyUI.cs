@@ -110,7 +110,7 @@ public class HideAndSeekReadyUI : ASteinUIBase
                     // Closes itself first, then opens the next screen with activitySeconds from
                     // the ready reply.
                     SelfClose();
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, 15, mActivityTime);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.TOWER_UI, mActivityTime);
                 }
                 break;
         }

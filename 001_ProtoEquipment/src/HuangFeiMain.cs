@@ -105,7 +105,7 @@ public class HuangFeiMain : ASteinUIBase
             case "Money":
                 UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject go)
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHuangfei.MODULE_ID, 2, m_Queeen);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineHuangfei.MODULE_ID, XBModuleDefine.DefineHuangfei.UI_Gift, m_Queeen);
                 };
                 break;
             case "Mym":

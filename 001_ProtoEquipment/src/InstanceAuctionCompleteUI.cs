@@ -96,7 +96,7 @@ public class InstanceAuctionCompleteUI : ASteinUIBase
 		ProtoInstance.C2055_InstanceAuctionNotifyMessage cO_InstanceAuctionNotifyMessage = param as ProtoInstance.C2055_InstanceAuctionNotifyMessage;
 		// Token types and goods details come from the open auction panel, so that panel must be
 		// open when this popup starts.
-		InstanceAuctionUI instanceAuctionUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineInstance.MODULE_ID, 27) as InstanceAuctionUI;
+		InstanceAuctionUI instanceAuctionUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_AUCTION) as InstanceAuctionUI;
 		// The final summary shows a gain line, so the title moves up and the goods move to the
 		// centre. Otherwise the goods move down and the gain line is hidden.
 		if (cO_InstanceAuctionNotifyMessage.allFinish)

@@ -120,7 +120,7 @@ public class InstanceResultUI : ASteinUIBase
                 UIEventListener.Get(widget.widgetGo).onClick = delegate(GameObject o)
                 {
                     mCameraBtn.gameObject.SetActive(false);
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 1, null);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_SCREEN, null);
                 };
                 break;
             case "TeamPart":

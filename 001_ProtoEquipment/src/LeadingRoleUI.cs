@@ -241,9 +241,9 @@ public class LeadingRoleUI : ASteinUIBase
         base.OnOpenComplete();
 
         //关闭附属界面
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 3);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_TITLE);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineArmyRank.MODULE_ID, 0);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, 1);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, XBModuleDefine.DefineLungCard.UI_Main);
 
         //更新初始数据
         GameRolePlayer player = RoleCharacter.GetInstance().RolePlayer;

@@ -39,7 +39,7 @@ public class LevelupGeneralUI : ASteinUIBase
 	{
 		// The role head's UI group 2 stays hidden until OnStop shows it again. Keep the two calls
 		// paired.
-		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, 2, false);
+		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.POP_TEXT_UI, false);
 		mEffect = new ParticleEffectProxy (mEffectObj);
 		mEffect.SetAttachToPanel(true);
 		mEffect.SetScale(1.0f);
@@ -66,7 +66,7 @@ public class LevelupGeneralUI : ASteinUIBase
 	
 	public override void OnStop (object param = null)
 	{
-		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, 2, true);
+		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.POP_TEXT_UI, true);
 		// Releases the particle effect made in OnStart. Clearing the field lets the next start
 		// create a fresh one.
 		mEffect.Stop();

@@ -38,7 +38,7 @@ public class LevelupUI : ASteinUIBase
 	{
 		// Hides the role head's UI group 2 for the effect. OnStop shows it again, so the two calls must
 		// stay paired.
-		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, 2, false);
+		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.POP_TEXT_UI, false);
 		ProtoRole.C0483_LevelUpNotifyMessage msg = param as ProtoRole.C0483_LevelUpNotifyMessage;
 		mEffect = new ParticleEffectProxy (mEffectObj);
 		mEffect.SetAttachToPanel(true);
@@ -65,7 +65,7 @@ public class LevelupUI : ASteinUIBase
 	
 	public override void OnStop (object param = null)
 	{
-		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, 2, true);
+		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.POP_TEXT_UI, true);
 		// The effect is created in each OnStart. It is stopped, terminated and cleared here so the
 		// next start builds a new one.
 		mEffect.Stop();

@@ -909,14 +909,14 @@ public class LoginUI : ASteinUIBase
 
     public void OnServerListOpenClick()
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 2, -1);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_SELECT_SERVER, -1);
         SDKConnecterRoot.CallSDKEvent("10", "24", "");
     }
 
     public void OnFriendServerListOpenClick(GameObject pObj)
     {
         // Opens the same UI as the server list button, with -999 instead of -1.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 2, -999);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_SELECT_SERVER, -999);
     }
 
     public void OnEnterClick()
@@ -1045,6 +1045,6 @@ public class LoginUI : ASteinUIBase
             }
         }
 
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.CREATE_ROLE);
     }
 }

@@ -493,6 +493,6 @@ public class LookFellowSkillItem : ASUIItemBase
 
     public void OnBgClick(GameObject pObj)
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 3, mSkill);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_SKILL_UI, mSkill);
     }
 }

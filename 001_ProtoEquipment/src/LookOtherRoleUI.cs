@@ -559,7 +559,7 @@ public class LookOtherRoleUI : ASteinUIBase
             return;
         }
 
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, 7, new BrushManTipInfo(mMsg1510.anqiDataItem, false));
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.OUTFIT_TIP_BOSS_RUSH, new BrushManTipInfo(mMsg1510.anqiDataItem, false));
     }
 
     public void RefreshGodWeapon()
@@ -598,7 +598,7 @@ public class LookOtherRoleUI : ASteinUIBase
         }
 
         GodWeaponData[] dataArr = new GodWeaponData[1] { mGodWeapon };
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, 11, dataArr);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.EQUIPMENT_WEAPON_UI, dataArr);
     }
 
     GameObject mMsdkIcon;

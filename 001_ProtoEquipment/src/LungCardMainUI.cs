@@ -97,10 +97,10 @@ public class LungCardMainUI : ASteinUIBase
     public override void OnOpenComplete()
     {
         base.OnOpenComplete();
-		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 3, null);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_TITLE, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineArmyRank.MODULE_ID, 0, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, 2, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_MAIN, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLungCard.MOUDLE_ID, XBModuleDefine.DefineLungCard.UI_Psychic, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineReincarnation.MODULE_ID, 0, null);
 
 	    // The effect proxy is reused if it still exists, so it is only created after OnStop has

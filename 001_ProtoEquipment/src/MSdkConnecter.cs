@@ -119,7 +119,7 @@ public class MSdkConnecter : SDKConnecterBase
         Msdk.MsdkEvent.Instance.QueryGroupEvent -= OnQueryGroupInfoEvent;
 
         //关闭Loading界面
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 1);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN);
         
 	}
 
@@ -1371,7 +1371,7 @@ public class MSdkConnecter : SDKConnecterBase
             {
                 GameMainRoleEnterManager.GetInstance().ResetJoinState();//回到游戏内MAIN界面
                 GameServerHelper.GetInstance().Disconect();
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, 0, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_MAIN, null);
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN, null);
 
                 SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.SELECT_ROLE);

@@ -128,7 +128,7 @@ public class MainMenuModule : ASteinModuleBase
             }
         }
 
-        if (m_bSDKPreLoad && SteinModuleManager.GetInstance().IsOpen(DefineSceneLoading.MODULE_ID, 0))
+        if (m_bSDKPreLoad && SteinModuleManager.GetInstance().IsOpen(DefineSceneLoading.MODULE_ID, DefineSceneLoading.UI_MAIN))
         {
             if (GameMainRoleEnterManager.GetInstance().userRoleList.Count > 0)
             {

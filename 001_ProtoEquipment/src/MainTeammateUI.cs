@@ -33,9 +33,9 @@ public class MainTeammateUI : ASteinUIBase
 
     public override void OnStart(object param = null)
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 1))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, null);
         }
         if (param != null)
         {
@@ -72,7 +72,7 @@ public class MainTeammateUI : ASteinUIBase
         }
         #endregion
 
-        ASteinUIBase m1160UI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 0);
+        ASteinUIBase m1160UI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.UI_MAIN);
         // The panel hides only when the UI under (2, 0) is open but inactive, and then skips the
         // module call. If that UI is not open at all, the panel shows.
         if (m1160UI != null && !m1160UI.gameObject.activeSelf)

@@ -50,7 +50,7 @@ public class MapBtnUI : ASteinUIBase
 		mContain.SetContents(msg.mapUiDateItem.ToArray());
 		mContain.container.Reposition();
 		// Hides the small map's UI group 1 while the buttons show. OnStop shows it again.
-		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 1, false);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_WorldMap, false);
 	}
 	
 	public override void OnOpenBegin ()
@@ -64,6 +64,6 @@ public class MapBtnUI : ASteinUIBase
 	
 	public override void OnStop (object param = null)
 	{
-		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 1, true);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_WorldMap, true);
 	}
 }

@@ -55,7 +55,7 @@ public override void OnOpenBegin() {
 public override void OnOpenComplete() {
 		base.OnOpenComplete();
 		// UI 26/15 is hidden while this list is open and shown again in OnStop.
-		SteinModuleManager.GetInstance ( ).HideOrShowUI ( XBModuleDefine.DefineFriend.MODULE_ID, 15, false ) ;
+		SteinModuleManager.GetInstance ( ).HideOrShowUI ( XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER, false ) ;
 	}
 public override string DefaultLayer {
 		get {
@@ -68,7 +68,7 @@ public override string Displayer {
 		}
 	}
 public override void OnStop ( object param = null ) {
-		SteinModuleManager.GetInstance ( ).HideOrShowUI ( XBModuleDefine.DefineFriend.MODULE_ID, 15, true ) ;
+		SteinModuleManager.GetInstance ( ).HideOrShowUI ( XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MASTER, true ) ;
 	}
 public void OnClickClose (  ) {
 		SelfClose (null);

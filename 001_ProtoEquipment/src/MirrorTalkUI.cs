@@ -263,7 +263,7 @@ public class MirrorTalkUI : ASteinUIBase
         this.mQuestManager = param as GameQuestManager;
         SteinGUIManager.GetInstance().HideUIWhenDialog(true);
         this.preBipID = -1;
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 9);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.GetItemMethod);
     }
 
     public override void OnOpenBegin()
@@ -393,7 +393,7 @@ public class NPCFunctionItem : ASUIItemBase
         {
             if (!CommonTools.IsNumic(RoleCharacter.GetInstance().Target.ActorModel.RoleId))
             {
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 6);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk);
                 return;
             }
             reqMessage.npcId = int.Parse(RoleCharacter.GetInstance().Target.ActorModel.RoleId);
@@ -402,6 +402,6 @@ public class NPCFunctionItem : ASUIItemBase
         notification.SetData(reqMessage);
         GameServerHelper.GetInstance().SendMessage(notification);
 
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 6);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk);
     }
 }

@@ -197,7 +197,7 @@ public class NPCFunctionUI : ASteinUIBase
         }
         SteinGUIManager.GetInstance().HideUIWhenDialog(true);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineHelp.MODULE_ID, 3);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 9);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.GetItemMethod);
         if (tempNpc.musicId != 0)
         {
             AudioManager.GetInstance().PlayCombatSound(tempNpc.musicId, null);
@@ -205,9 +205,9 @@ public class NPCFunctionUI : ASteinUIBase
 
         // While UI 10 or 11 of module 73 is open, UI 8, 6 (the one a function click closes) is
         // hidden.
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 10) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 11))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_GIFT) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_DIALOG))
         {
-            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 6, false);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk, false);
         }
         // The guides search the container items, so they must run after the list is filled.
         TryTaskBetGuide();

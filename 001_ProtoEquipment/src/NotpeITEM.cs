@@ -54,7 +54,7 @@ public class NotpeITEM : ASUIItemBase
                 UIEventListener.Get(widget.widgetGo).onClick =
                     delegate(GameObject o)
                 {
-                    BabyMainUI bb = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineBaby.MODULE_ID, 0) as BabyMainUI;
+                    BabyMainUI bb = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineBaby.MODULE_ID, XBModuleDefine.DefineBaby.UI_MAIN) as BabyMainUI;
                     if (bb != null)
                     {
                         bb.OnExpendClick(item.id);

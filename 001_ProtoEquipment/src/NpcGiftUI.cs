@@ -161,11 +161,11 @@ public class NpcGiftUI : ASteinUIBase
         // open.
         mList = null;
         RoleCharacter.GetInstance().RolePlayer.itemManager.itemsUpdateEvt -= HandleRoleBagUpdateEvt;
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 2, true);
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 4, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Complete, true);
         // The HideUIWhenDialog(true) from OnOpenComplete is undone only when neither module (8,2)
         // nor (8,6) is open.
-        if (!(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 2) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 6)))
+        if (!(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL) || SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk)))
         {
             SteinGUIManager.GetInstance().HideUIWhenDialog(false);
         }

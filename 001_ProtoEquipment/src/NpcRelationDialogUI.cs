@@ -153,9 +153,9 @@ mBtnContain.container.OnItemEvent += ContentContainerItemEvent;
 
 	public override void OnStop(object param)
 	{
-		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 2, true);
-		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 4, true);
-		if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 2) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 6))
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, true);
+		SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Complete, true);
+		if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL) && !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk))
 		{
 			SteinGUIManager.GetInstance().HideUIWhenDialog(false);
 		}
@@ -570,7 +570,7 @@ public class NpcRelationDialogTemplate : ASUIItemBase
 		// (73, 11). That UI must be open. Odd ids are the player's lines, shown on the right.
 		if (id % 2 == 0)
 		{
-			NpcRelationDialogUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFellow.MODULE_ID, 11) as NpcRelationDialogUI;
+			NpcRelationDialogUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_DIALOG) as NpcRelationDialogUI;
 			Refresh(mLeft, content, ui.GetHeadIcon());
 		}
 		else

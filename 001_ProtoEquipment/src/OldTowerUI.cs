@@ -149,7 +149,7 @@ public class ClimbingTowerUI : ASteinUIBase
         // The top bar and both modules hidden here are shown again in OnStop, so keep the two
         // lists in step.
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, false);//自定义顶栏
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, false);//自定义顶栏
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN, false);//自定义顶栏
 
         if (currencyHelper != null)
         {
@@ -205,7 +205,7 @@ public class ClimbingTowerUI : ASteinUIBase
         CommonTools.ShowOrHideUI(true);//开顶栏
         // Reverses the hiding done in OnOpenBegin.
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, true);//自定义顶栏
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, true);//自定义顶栏
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN, true);//自定义顶栏
     }
 
     public override void OnCloseComplete()

@@ -45,9 +45,9 @@ public class OperatingModule : ASteinModuleBase
                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 76, null);
                     // Screen 0 of module 51 belongs to another module. It is closed only when
                     // IsOpen reports it open.
-                    if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 0))
+                    if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLuckyDraw.MODULE_ID, XBModuleDefine.DefineLuckyDraw.UI_MAIN))
                     {
-                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 0, null);
+                        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLuckyDraw.MODULE_ID, XBModuleDefine.DefineLuckyDraw.UI_MAIN, null);
                     }
                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 100, null);
                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOperating.MODULE_ID, 110, null);

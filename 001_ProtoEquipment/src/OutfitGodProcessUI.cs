@@ -543,17 +543,17 @@ outfitContainer.container.OnItemEvent+= HandleOnOutfitSelectedEvent;
 		{
 		case 7:
 			{
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 14, this.curOutfitProcessData);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTH_GOD, this.curOutfitProcessData);
                 break;
 			}
 		case 6:
 			{
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 12, this.curOutfitProcessData);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_UPGRADE_GOD, this.curOutfitProcessData);
                 break;
 			}
         case 8:
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 17, this.curOutfitProcessData);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_FLY_GOD, this.curOutfitProcessData);
                 break;
             }
             

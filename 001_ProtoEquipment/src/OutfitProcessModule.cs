@@ -46,13 +46,13 @@ public class OutfitProcessModule : ASteinModuleBase
         outfitProcessGemInlayUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_GEMINLAY) as OutfitProcessGemInlayUI;
         // These literal ids must equal the ids the matching types are registered under in
         // RegistUIs. Otherwise the "as" cast yields null and the commands are silently dropped.
-        outfitProcessSynthesisUI = GetOpennedUi(4) as OutfitProcessSynthesisUI;
-        outfitProcessPrecisionUI = GetOpennedUi(8) as OutfitProcessPrecisionUI;
-        outfitProcessMakeUI = GetOpennedUi(10) as OutfitProcessMakeUI;
-        outfitProcessUpgradeGodUI = GetOpennedUi(12) as OutfitProcessUpgradeGodUI;
+        outfitProcessSynthesisUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_SYNTHESIS) as OutfitProcessSynthesisUI;
+        outfitProcessPrecisionUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_PRECISION) as OutfitProcessPrecisionUI;
+        outfitProcessMakeUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_MAKE) as OutfitProcessMakeUI;
+        outfitProcessUpgradeGodUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_UPGRADE_GOD) as OutfitProcessUpgradeGodUI;
         // outfitProcessFlyGodUI is not refreshed here, so the fly-god cases look up id 17
         // themselves.
-        outfitProcessStrengthGodUI = GetOpennedUi(14) as OutfitProcessStrengthGodUI;
+        outfitProcessStrengthGodUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_STRENGTH_GOD) as OutfitProcessStrengthGodUI;
 
         // UIbase falls back to the strength panel only when nothing is recorded. CloseUI_InModule
         // closes whatever UIbase holds.
@@ -319,21 +319,21 @@ public class OutfitProcessModule : ASteinModuleBase
                 }
                 break;
             case XBModuleDefine.DefineOutfitProcess.FLY_GOD_REQUEST:
-                var flyGodUI = GetOpennedUi(17) as OutfitProcessFlyGodUI;
+                var flyGodUI = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_FLY_GOD) as OutfitProcessFlyGodUI;
                 if (flyGodUI != null)
                 {
                     flyGodUI.Refresh(param);
                 }
                 break;
             case XBModuleDefine.DefineOutfitProcess.FLY_GOD_SUCCESS:
-                var flyGodUI2 = GetOpennedUi(17) as OutfitProcessFlyGodUI;
+                var flyGodUI2 = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_FLY_GOD) as OutfitProcessFlyGodUI;
                 if (flyGodUI2 != null)
                 {
                     flyGodUI2.RefreshAfterSuccess();
                 }
                 break;
             case XBModuleDefine.DefineOutfitProcess.FLY_GOD_SELECT:
-                var flyGodUI3 = GetOpennedUi(17) as OutfitProcessFlyGodUI;
+                var flyGodUI3 = GetOpennedUi(XBModuleDefine.DefineOutfitProcess.UI_FLY_GOD) as OutfitProcessFlyGodUI;
                 if (flyGodUI3 != null)
                 {
                     flyGodUI3.RefreshFlyGodOutfit(param);
@@ -373,19 +373,19 @@ public class OutfitProcessModule : ASteinModuleBase
     void OpenUI_InModule(int UIindex) {
         //根据之前打开的ui 关闭
         if (outfitProcessUI != null) {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 1, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 2, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 3, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 4, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 8, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 10, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTH, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_UPGRADE, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_GEMINLAY, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_SYNTHESIS, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_PRECISION, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAKE, null);
         }
 
         if (outfitGodProcessUI != null)
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 12, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 14, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 17, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_UPGRADE_GOD, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_STRENGTH_GOD, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_FLY_GOD, null);
         }
 
         // Tabs 0–4 open through the regular hub and tabs 6–8 through the god hub. Each opens only

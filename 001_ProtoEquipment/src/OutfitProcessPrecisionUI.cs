@@ -500,7 +500,7 @@ public class OutfitProcessPrecisionUI : ASteinUIBase
         // with this item.
         if (currentOutfit != null && (this.currentOutfit.itemData.data) is GodWeaponEquipmentData)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, 11, new GodWeaponData[] { GodWeaponManager.GetInstance().CurrentGodWeapon });
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.EQUIPMENT_WEAPON_UI, new GodWeaponData[] { GodWeaponManager.GetInstance().CurrentGodWeapon });
         }
         else if (currentOutfit != null)
         {

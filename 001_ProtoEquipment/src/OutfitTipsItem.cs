@@ -350,7 +350,7 @@ public class OutfitTipsItem : ASUIItemBase
                 //未穿戴
                 type = GoodsContainerType.RoleBag;
             }
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0, new OutfitProcessData(type, cell));
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN, new OutfitProcessData(type, cell));
         }
     }
 
@@ -554,7 +554,7 @@ public class OutfitTipsItem : ASUIItemBase
     public void AuctionAddBtnClick()
     {
         // Closes this tooltip's module (10) before the auction window opens with the same cell.
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.OUTFIT_TIP_UI, null);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAuction.MOUDLE_ID, 5, cell);
     }
 
@@ -569,7 +569,7 @@ public class OutfitTipsItem : ASUIItemBase
             ChatSystemMainUI chatUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineChatSystem.MODULE_ID, 0) as ChatSystemMainUI;
             chatSendReq.channelType = chatUI.mCurChannel;
         }
-        else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
+        else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
         {
             chatSendReq.channelType = (int)ChatMessageManager.ChannelType.PRIVATE;
         }
@@ -600,9 +600,9 @@ public class OutfitTipsItem : ASUIItemBase
                 chatSendReq.targetRoleId = chatUI.mPrivateCurPlayerChat.sender.roleId.ToString().Equals(RoleCharacter.GetInstance().RolePlayer.RoleId) ? chatUI.mPrivateCurPlayerChat.recver.roleId : chatUI.mPrivateCurPlayerChat.sender.roleId;
             }
         }
-        else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, 1))
+        else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
         {
-            FriendMainUI friendMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, 1) as FriendMainUI;
+            FriendMainUI friendMainUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND) as FriendMainUI;
             if (friendMainUI != null && friendMainUI.mCurFriend != null && friendMainUI.mCurFriend.baseItem != null)
                 chatSendReq.targetRoleId = friendMainUI.mCurFriend.baseItem.id;
         }

@@ -473,7 +473,7 @@ public class PlayerGuideManager : ASteinDataForm
                 {
                     RemovePlayerGuideByIndex(guideIndex);
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, 100))
+                else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE))
                 {
                     SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.Task_Achieve_CheckGuide, null);
                 }
@@ -497,7 +497,7 @@ public class PlayerGuideManager : ASteinDataForm
                 // No overlay is tracked for this tutorial, so a later trigger will not try to
                 // remove it.
                 curGuideIndex = -1;
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, 1, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_VIEW, null);
                 break;
 
             case 2032:
@@ -600,7 +600,7 @@ public class PlayerGuideManager : ASteinDataForm
 
                 // 开启徽章
             case 10031:
-                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 10))
+                if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_GIFT))
                 {
                     SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.GUIDE_NPC_GIFT_CLOSE, null);
                 }
@@ -727,7 +727,7 @@ public class PlayerGuideManager : ASteinDataForm
             if (SetGuideConditionReached(GuideType.GetGoods, goodsId))
             {
                 SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 0, null);
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, 0, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_MAIN, null);
             }
         }
     }

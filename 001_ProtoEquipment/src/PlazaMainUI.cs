@@ -618,7 +618,7 @@ public class PlazaMainUI : ASteinUIBase
 		RefreshShopData refreshShopData = new RefreshShopData();
 		refreshShopData.ShopId = mMsg0470.shopId;
 		refreshShopData.TokenType = mMsg0470.refreshToken;
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, 4, refreshShopData);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_S_REFRESH, refreshShopData);
 	}
 
 	private void Update()

@@ -46,14 +46,14 @@ public class PlazaModule : ASteinModuleBase
 					{
 						return;
 					}
-					if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineVip.MODULE_ID, 1))
+					if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineVip.MODULE_ID, XBModuleDefine.DefineVip.UI_MAIN))
 					{
-						VipView vipView = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineVip.MODULE_ID).GetOpennedUi(1) as VipView;
+						VipView vipView = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineVip.MODULE_ID).GetOpennedUi(XBModuleDefine.DefineVip.UI_MAIN) as VipView;
 						vipView.Refresh(param);
 					}
 					else
 					{
-						SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineVip.MODULE_ID, 1, param);
+						SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineVip.MODULE_ID, XBModuleDefine.DefineVip.UI_MAIN, param);
 					}
 				}
 				else

@@ -40,7 +40,7 @@ public class PlazaNeedItem : ASUIItemBase
 		CommonTools.SetGoodsLevel(this.mLevel, this.mCell);
 		CommonTools.SetGoodsEffect(this.mEffect, this.mCell.data.effectId);
 		CommonTools.SetChipFlag(this.mChip, this.mCell);
-		CommonShopUI commonShopUI = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineShop.MODULE_ID).GetOpennedUi(7) as CommonShopUI;
+		CommonShopUI commonShopUI = SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineShop.MODULE_ID).GetOpennedUi(XBModuleDefine.DefineShop.UI_Common_Shop) as CommonShopUI;
 		// The needed count scales with the buy quantity of the open CommonShopUI, or 1 if none is
 		// open. For example, 3 per buy with mBuyCount 4 shows "owned/12".
 		int num = (commonShopUI == null) ? 1 : commonShopUI.mBuyCount;

@@ -325,12 +325,12 @@ public class QuestGameBet666 : ASteinUIBase {
 			{
 				mMoneyGood.SetActive(true);
 				OnClickSmall(null);
-				if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 11) == null) return;
+				if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_Bet666) == null) return;
 				if (PlayerGuideManager.GetInstance().GuideIsOpen(10043, 4))
 				{
 					PlayerGuideManager.GetInstance().NewPlayerGuideEvent(mBetObj, () =>
 					{
-						if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 11) == null) return;
+						if (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_Bet666) == null) return;
 						OnClickBet(null);
 					}, 10043, 4);
 				}

@@ -76,7 +76,7 @@ public class QuestGameBetTip : ASteinUIBase {
 		}
 		pmsg = param as C1748_SicboDoneRespMessage;
 		// Expects the bet screen to be open as module 68 UI 11.
-		main = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 11)  as QuestGameBet666;
+		main = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_Bet666)  as QuestGameBet666;
 		//gold
 		main.SetMoney (pmsg.betItem);
 		main.mNpcCount.text = pmsg.probTips;

@@ -349,7 +349,7 @@ public class QuestGameDivination : ASteinUIBase
             mLightEffect1.Terminate();
             mLightEffect1 = null;
         }
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 2, true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.POP_TEXT_UI, true);
 
     }
     private float talkNpcRate = 0;

@@ -135,7 +135,7 @@ public class QuestGameOverUI : ASteinUIBase
         Module.CloseUI(XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket);
         Module.CloseUI(XBModuleDefine.DefineQuestSmallGames.UI_QuestScratchTicket1);
         Module.CloseUI(XBModuleDefine.DefineQuestSmallGames.UI_QuestOneLine);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestJiGuanSuo.MODULE_ID, 1);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuestJiGuanSuo.MODULE_ID, XBModuleDefine.DefineQuestJiGuanSuo.UI_JiGuanSuo);
         // The owning game is told the result last, after the mini-game screens have been closed.
         if (organGame != null)
         {

@@ -644,7 +644,7 @@ public class QuestHandOverUI : ASteinUIBase
 		}
 		SteinGUIManager.GetInstance().HideUIWhenDialog(true);
 		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineHelp.MODULE_ID, 3);
-		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 9);
+		SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.GetItemMethod);
 
 		auto = gameQuestManager.GetBasicItemByType(temp.questBaseItem.type).auto;
 		mNpcIntroObj.SetActive(false);
@@ -785,13 +785,13 @@ public class QuestHandOverUI : ASteinUIBase
 		rewardContainer.container.Reposition();
 
 		//给以下界面让出空间；
-		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 10) ||
-		    SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 11) ||
-		    SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, 14) ||
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_GIFT) ||
+		    SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_DIALOG) ||
+		    SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuestSmallGames.MODULE_ID, XBModuleDefine.DefineQuestSmallGames.UI_QuestDivination) ||
 		    SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSoul.MODULE_ID, 21)
 		    )
 		{
-			SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 2, false);
+			SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL, false);
 		}
 	}
 	override public void OnStop(object param)
@@ -809,8 +809,8 @@ public class QuestHandOverUI : ASteinUIBase
 
 
 		// The UI hidden during dialog stays hidden while either of these modules is open.
-		if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 10) &&
-		    !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, 11))
+		if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_GIFT) &&
+		    !SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_DIALOG))
 		{
 			SteinGUIManager.GetInstance().HideUIWhenDialog(false);
 		}

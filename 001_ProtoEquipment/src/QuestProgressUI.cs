@@ -219,7 +219,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 mEvent = progress.completeEvent;
                 // This part of the main UI stays hidden while the bar runs and is shown again on
                 // completion or close.
-                SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 24, false);
+                SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.TREASURE_UI, false);
                 break;
             case NavSession.NavFlag.LifeSkillGather:
                 timeTotal = 3f;
@@ -645,7 +645,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
                 Notification setNotification = GameServerHelper.GetInstance().GetMessage(15);
                 setNotification.SetData<ProtoBase.C0015_LoadingCompleteReqMessage>(compelete);
                 GameServerHelper.GetInstance().SendMessage(setNotification);
-                SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 24, true);
+                SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.TREASURE_UI, true);
                 // The next treasure step starts only when treasure auto mode is on.
                 if (RoleCharacter.GetInstance().mIsTreasureAuto)
                 {
@@ -773,7 +773,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
         }
         if (nav.flag == NavSession.NavFlag.Progress)
         {
-            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 24, true);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.TREASURE_UI, true);
         }
         if (nav.flag == NavSession.NavFlag.SoulGather
                 &&RoleCharacter.GetInstance().GetTransform != null)

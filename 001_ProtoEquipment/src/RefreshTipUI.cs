@@ -143,6 +143,6 @@ public class RefreshTipUI : ASteinUIBase
     public void ClickCancelBtn()
     {
         // Closes the UI registered under id 4 of the Shop module.
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, 4,null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_S_REFRESH,null);
     }
 }

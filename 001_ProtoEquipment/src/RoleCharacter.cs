@@ -585,7 +585,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 				break;
 				case NavSession.NavFlag.TaskCamera:
 					SendMountRideReq(false);
-					SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineShare.MODULE_ID,0);
+					SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineShare.MODULE_ID,XBModuleDefine.DefineShare.UI_MAIN);
 					break;
 				case NavSession.NavFlag.TaskGather:
 					SendMountRideReq(false);
@@ -819,12 +819,12 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
 							if (item.roleQuestConditionItemList[0].condType == 26)
 							{
 								//打开赠送礼物
-								SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineFellow.MODULE_ID, 11, npc);
+								SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_DIALOG, npc);
 							}
 							else if (item.roleQuestConditionItemList[0].condType == 27)
 							{
 								//打开完成任务给予NPC
-								SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineFellow.MODULE_ID, 10, npc);
+								SteinModuleManager.GetInstance().OpenUI( XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_GIFT, npc);
 							}
 						}
 					}
@@ -913,7 +913,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         var pJumpEffect = FXManager.GetInstance().StartFX(FXType.Common, "22950", this, null, 9, default(Vector3), null, null);
         try
         {
-            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, false);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN, false);
             for (int i = 0; i < wayPoints.Count; i++)
             {
                 var jumpTime = Time.realtimeSinceStartup;
@@ -960,7 +960,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             {
                 FXManager.GetInstance().RemoveEffect(pJumpEffect);
             }
-            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, true);
+            SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN, true);
             subscription.Dispose();
             promise.SetResult(true, true);
         }
@@ -1067,7 +1067,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             subscription.Dispose();
             promise.SetResult(true, true);
             // Unless UI 5,0 is open, a JumpDown external move starts after the flight ends.
-            if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSceneLoading.MODULE_ID, 0))
+            if(!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSceneLoading.MODULE_ID, XBModuleDefine.DefineSceneLoading.UI_MAIN))
             {
                 var pData = new Hashtable();
                 pData.Add("MoveToFall",true);
@@ -1362,7 +1362,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             }
             else if (type == BuffChangeType.Remove)
             {
-				SteinModuleManager.GetInstance().CloseUI( XBModuleDefine.DefineQuest.MODULE_ID,3);
+				SteinModuleManager.GetInstance().CloseUI( XBModuleDefine.DefineQuest.MODULE_ID,XBModuleDefine.DefineQuest.QUEST_Gather_Progress);
             }
         }else if (buff.buffName == ManualLangCommon.GetString(1000871))
         {
@@ -1417,14 +1417,14 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         {
             RolePlayer.questManager.sendSearchMessage(searchQuestId);
             StartSearch = false;
-			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID,3);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID,XBModuleDefine.DefineQuest.QUEST_Gather_Progress);
         }
         else
         {
             if (GetTransform == null)
             {
                 StartSearch = false;
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID,3);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID,XBModuleDefine.DefineQuest.QUEST_Gather_Progress);
                 return;
             }
             // The quest is re-checked every frame. Leaving range (result 0) cancels the search,
@@ -1433,7 +1433,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             if (searchQuestId == 0)
             {
                 StartSearch = false;
-				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID,3);
+				SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID,XBModuleDefine.DefineQuest.QUEST_Gather_Progress);
             }
             PlayerGuideManager.GetInstance().CheckMovieGuideTask(searchQuestId);
         }
@@ -1636,7 +1636,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
             }
             else
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 10, pointInfo);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.JumpTargetUI, pointInfo);
             }
         }
 
@@ -2234,7 +2234,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         }
 
         //关闭自动寻径
-        SteinModuleManager.GetInstance().CloseUI( XBModuleDefine.DefineQuest.MODULE_ID,3);
+        SteinModuleManager.GetInstance().CloseUI( XBModuleDefine.DefineQuest.MODULE_ID,XBModuleDefine.DefineQuest.QUEST_Gather_Progress);
 
 
         // Auto fight survives death only with auto resurgence on.

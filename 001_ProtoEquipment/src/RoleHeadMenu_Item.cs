@@ -180,17 +180,17 @@ public class RoleHeadMenu_Item : ASUIItemBase
             case 14:
                 if (FellowManager.GetInst().mFellowList.Find((ProtoPartner.PartnerBaseItem o) => o.active) != null)
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 1);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 1);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN);
                 }
                 break;
             case 20:
                 break;
             case 16:
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0, 4);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_BG, 4);
                 break;
             case 12:
             {
@@ -208,16 +208,16 @@ public class RoleHeadMenu_Item : ASUIItemBase
                 break;
             }
             case 18:
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_MAIN);
                 break;
             case 1:
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 0);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN);
                 break;
             case 109:
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 13);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UI_MAIN_GOD);
                 break;
             case 7:
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, 0, 0);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLeadingRole.MODULE_ID, XBModuleDefine.DefineLeadingRole.UI_BG, 0);
                 break;
             case 19:
                 SendMountPanelReq();
@@ -241,15 +241,15 @@ public class RoleHeadMenu_Item : ASUIItemBase
                 // With no souls, the panel opens with the extra argument 5.
                 if (SoulManager.GetInstance().GetSoulCount() > 0)
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 1);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN);
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 1, 5);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_MAIN, 5);
                 }
                 break;
             case 26:
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, 1);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_MAIN, 1);
                 break;
             // Sends the same 810 request as OnRankingClick.
             case 600:
@@ -351,12 +351,12 @@ public class RoleHeadMenu_Item : ASUIItemBase
 
     private void SendMountPanelReq()
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, 3);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_MAIN, 3);
     }
 
     private void SendWingPanelReq()
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, 2);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_MAIN, 2);
     }
 
     private void OnRankingClick()
@@ -370,7 +370,7 @@ public class RoleHeadMenu_Item : ASUIItemBase
 
     private void SendFashionReq()
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, 0, 0);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.SHAPE_MAIN, 0);
     }
 
     private void SendGodWeaponReq()

@@ -73,7 +73,7 @@ public partial class RoleHeadUI : ASteinUIBase
         mVi18Obj.SetActive(SDKConnecterRoot.sIsSea && GameLangDataForm.sCurLanguageIndex == 4);
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleHead.MODULE_ID, 28, true));
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefinePlaza.MODULE_ID, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, null);
         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineRoleHead.MODULE_ID, 20, null));
         NGUITools.SetActive(quit, SteinSceneManager.GetInstance().CurSceneData.isShowExit);
         NGUITools.SetActive(functionRootObj, SteinSceneManager.GetInstance().showMenu && !RoleCharacter.GetInstance().IsGiveExp);
@@ -117,7 +117,7 @@ public partial class RoleHeadUI : ASteinUIBase
         {
             weddingBlessInfo = null;
         }
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 12, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.UI_START_GAME_INSTANCE_GOAL, null);
         LoadMapSceneData();
         SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, SteinSceneManager.GetInstance().showChat);
         switch (SteinSceneManager.GetInstance().sceneType)
@@ -150,7 +150,7 @@ public partial class RoleHeadUI : ASteinUIBase
             case SceneType.Arena2V2:
             case SceneType.WaterMap:
                 targetHeadRoot.SetActive(false);
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 4, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_BATTLE, null);
                 NGUITools.SetActive(buffContainter.widgetGo, false);
                 NGUITools.SetActive(buffBtn, false);
                 NGUITools.SetActive(test_ui_tl, false);
@@ -162,7 +162,7 @@ public partial class RoleHeadUI : ASteinUIBase
                 break;
             case SceneType.ArenaServer1V1:
                 targetHeadRoot.SetActive(false);
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 8, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_BATTLE_1V1, null);
                 NGUITools.SetActive(buffContainter.widgetGo, false);
                 NGUITools.SetActive(buffBtn, false);
                 NGUITools.SetActive(test_ui_tl, false);
@@ -170,7 +170,7 @@ public partial class RoleHeadUI : ASteinUIBase
               // StartGameInst strips the screen down: chat, activity skills, bag, ride, power and
               // achievements are all hidden.
               case SceneType.StartGameInst:
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, null);
                 SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 10, false);
                 SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, null); //关闭聊天界面
                 RoleCharacter.GetInstance().RolePlayer.StartGameInstSkillSpeDo(false); //关闭活动技能按钮
@@ -186,12 +186,12 @@ public partial class RoleHeadUI : ASteinUIBase
                 IsCopyLogicBefore = true;
                 break;
             case SceneType.AnswerActivity:
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, 0, null); //打开答题界面
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_MAIN, null); //打开答题界面
                 TransformPointManager.GetInstance().GetAnswerEffInfo();
                 break;  
             case SceneType.ArenaTeam4:
                 targetHeadRoot.SetActive(false);
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, 11, null);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_BATTLE_MELEEFOUR, null);
                 break;
             case SceneType.GuMuZhengBa:
                 break;
@@ -200,8 +200,8 @@ public partial class RoleHeadUI : ASteinUIBase
                 break;
             case SceneType.Week:
                 // Week hides UI 8/1 and opens UI 14/26 in its place.
-                SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, 1, false);
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, 26, null);
+                SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, false);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_WEEK, null);
                 break;
             case SceneType.SANXIAO:
                 targetHeadRoot.SetActive(false);
@@ -210,7 +210,7 @@ public partial class RoleHeadUI : ASteinUIBase
             case SceneType.PartnerLongRaid:
                 targetHeadRoot.SetActive(false);
                 NGUITools.SetActive(test_ui_tl, false);
-                SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID,0,false);
+                SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID,XBModuleDefine.DefineVirtualJoystick.UI_MAIN,false);
                 // Closing before opening rebuilds UI 102/3 even when it is already open.
                 SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 3, null);
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineLongRaid.MODULE_ID, 3, null);
@@ -245,7 +245,7 @@ public partial class RoleHeadUI : ASteinUIBase
         // The panel opened for Week is closed on entering any other scene.
         if (SteinSceneManager.GetInstance().sceneType != SceneType.Week)
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, 26, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.UI_INSTANCE_WEEK, null);
         }
 
         // UI 105/1 stays open only in UnionResPointFight and YaoxianNew.
@@ -256,7 +256,7 @@ public partial class RoleHeadUI : ASteinUIBase
 
         if (SteinSceneManager.GetInstance().sceneType != SceneType.UnionSoul)
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, 1, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionSoul.MODULE_ID, XBModuleDefine.DefineUnionSoul.UI_BATTLE, null);
         }
 
         AutoFollowNpcManager.GetInst().StopFollow();
@@ -305,13 +305,13 @@ public partial class RoleHeadUI : ASteinUIBase
         if (SteinSceneManager.GetInstance().sceneType == SceneType.MainCity
             ||SteinSceneManager.GetInstance().sceneType == SceneType.DefaultLogic )
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 2, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing2.MODULE_ID, 3, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing2.MODULE_ID, XBModuleDefine.DefineTombKing2.UI_TOMBKING, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineTombKing2.MODULE_ID, XBModuleDefine.DefineTombKing2.UI_FINGHTRANK, null);
         }
 
         if (SteinSceneManager.GetInstance().sceneType != SceneType.UnionCityMap)
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, 1, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, UnionCityFightModule.UI_ID_BATTLE, null);
         }
     }
 

@@ -401,7 +401,7 @@ public partial class RoleHeadUI : ASteinUIBase
 	public void OnClickTaskArchieve(GameObject obj)
 	{
 		if (mMsg1780 != null)
-			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 100, mMsg1780);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_TASK_ACHIEVE, mMsg1780);
 	}
 
 	private void Load3DCharacter(ShapeItem shape)

@@ -373,7 +373,7 @@ public partial class RoleHeadUI : ASteinUIBase
     {
 		// While UI 8/3 is open, a request to show the prompt is dropped. OpenOrganClick opens the
 		// same UI. A request to hide still goes through.
-		if(show && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 3))
+		if(show && SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress))
 		{
 			return;
 		}
@@ -611,7 +611,7 @@ public partial class RoleHeadUI : ASteinUIBase
                 NavSession session = new NavSession();
                 session.flag = NavSession.NavFlag.Organ;
                 session.param = organTriger;
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 3, session);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, session);
             }
             else
             {

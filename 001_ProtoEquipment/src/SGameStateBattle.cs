@@ -57,11 +57,11 @@ public class SGameStateBattle : AClientMainStateBase
         SteinModuleManager.GetInstance().moduleUICloseInvoke -= this.OnModuleUICloseInvoke;
         SteinModuleManager.GetInstance().moduleUICloseInvoke += this.OnModuleUICloseInvoke;
 
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN, null);
         SteinModuleManager.GetInstance().OpenUI(1000, 0, null);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.UI_MAIN, null);
         RoleCharacter.GetInstance().RolePlayer.ChangeActiveSkillList(GameRolePlayer.SkillListType.NormalSkill);
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCharacterHud.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.UI_MAIN, null);
     }
 
     public override void OnExit(object param)
@@ -77,7 +77,7 @@ public class SGameStateBattle : AClientMainStateBase
 
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 33, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAddExp.MODULE_ID, 0, null);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShare.MODULE_ID, 0, null);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_MAIN, null);
         SteinModuleManager.GetInstance().CloseUI(1000, 1, null);
         SteinModuleManager.GetInstance().CloseUI(1000, 2, null);
         SteinModuleManager.GetInstance().CloseUI(1000, 3, null);

@@ -156,9 +156,9 @@ public class SelectCharacterUI : ASteinUIBase
         {
             SteinModuleManager.GetInstance().CloseUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_MAIN, null);
         }
-        if (SteinModuleManager.GetInstance().IsOpen(DefineSceneLoading.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(DefineSceneLoading.MODULE_ID, DefineSceneLoading.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CloseUI(DefineSceneLoading.MODULE_ID, 0, null);
+            SteinModuleManager.GetInstance().CloseUI(DefineSceneLoading.MODULE_ID, DefineSceneLoading.UI_MAIN, null);
         }
         m_pMainMenuState.HideOrShowRoleModel(true);
 

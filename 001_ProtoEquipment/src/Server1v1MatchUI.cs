@@ -75,7 +75,7 @@ public class Server1v1MatchUI : ASteinUIBase
         this.mTitle.SetActive(false);
         this.mVs.SetActive(false);
         CommonTools.ShowOrHideUI(false);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, 9);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_MAIN_1V1);
     }
 
     public override void OnOpenBegin()

@@ -155,7 +155,7 @@ public class Server1v1Result : ASteinUIBase
         }
 
         // Closes UI 29/8, asks the server to leave the map (212), then closes this screen.
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, 8);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_BATTLE_1V1);
 
         ProtoMap.C0212_MapExitReqMessage msg = new ProtoMap.C0212_MapExitReqMessage();
         Albenor.Commons.Network.Notification send = GameServerHelper.GetInstance().GetMessage(212);

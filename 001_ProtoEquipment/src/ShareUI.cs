@@ -701,7 +701,7 @@ public class ShareUI : ASteinUIBase
 		mMenu.SetActive(false);
 		mPanel.SetActive(false);
 		mCloseBtn.SetActive(false);
-		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, 1);
+		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_SCREEN);
 	}
 
 	public void BackFromScreen()

@@ -99,7 +99,7 @@ public class ShopBagItem : ASUIItemBase
         // Takes the ShopUI opened under id 0 of the Shop module. If it is not open, the tick check
         // throws inside the try and the error is only logged. The tick shows only when the
         // instance id is already in GoodsIDs.
-        ShopUI mshopUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineShop.MODULE_ID, 0) as ShopUI;
+        ShopUI mshopUI = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.UI_MAIN) as ShopUI;
         try
         {
             NGUITools.SetActive(this.mDuiGou.gameObject, ItemIsBuyState && goodsData != null && !string.IsNullOrEmpty(goodsData.instanceId) && mshopUI.GoodsIDs.ContainsKey(goodsData.instanceId));

@@ -247,7 +247,7 @@ public class SkillUnLockMainUI : ASteinUIBase
         base.OnCloseComplete();
 
         // Module 21 UI 1 follows the chat setting only while module 2 UI 0 is active.
-        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID).GetOpennedUi(0).gameObject.activeSelf)
+        if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID).GetOpennedUi(XBModuleDefine.DefineVirtualJoystick.UI_MAIN).gameObject.activeSelf)
         {
             SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, SteinSceneManager.GetInstance().showChat);
         }

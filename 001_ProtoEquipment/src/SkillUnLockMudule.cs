@@ -18,7 +18,7 @@ public class SkillUnLockMudule:ASteinModuleBase
                  // of module 8 is closed first.
                  if (_list.Count > 0 && SteinSceneManager.GetInstance().sceneType != SceneType.CopyLogic)
                  {
-                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, 2);
+                     SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_DETAIL);
                      SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSkillUnLock.MODULE_ID, 0, _list);
                  }
                 break;

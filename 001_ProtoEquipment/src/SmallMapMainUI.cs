@@ -627,7 +627,7 @@ using ProtoQuest;
         public override void OnStop(object param)
         {
             SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 7, null);
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 12, null);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_Period, null);
             // Also cleared here so the move controller stops calling into a stopped panel.
             RoleCharacter.GetInstance().TpMoveController.updateSmallMapData = null;
         }
@@ -751,7 +751,7 @@ using ProtoQuest;
 
         private void WorldMapBtnOnClick(GameObject go)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSmallMap.MODULE_ID, 1);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_WorldMap);
         }
 
         private int mapid;

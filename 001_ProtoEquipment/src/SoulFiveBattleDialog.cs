@@ -72,7 +72,7 @@ public class SoulFiveBattleDialog : ASteinUIBase
 		pMonsterLevelItem = param as ShapeShiftingBattleStageItem;
 		// This reads roleShape from the main screen without a null check, so that screen must be
 		// open with a form chosen.
-		SoulFiveBattleMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 11) as SoulFiveBattleMainUI;
+		SoulFiveBattleMainUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN) as SoulFiveBattleMainUI;
 		mMySoul.transform.Find ("Icon").GetComponent<UIIcon> ().IconID = ui.mPanelMsg.roleShape.headId;
 		CommonTools.SetQuality (mMySoul.transform.Find ("Quality").GetComponent<UISprite>(), ui.mPanelMsg.roleShape.quality);
 		mMySoul.transform.Find ("Level").GetComponent<UILabel> ().text = ui.mPanelMsg.roleShape.level.ToString ();
@@ -93,7 +93,7 @@ public class SoulFiveBattleDialog : ASteinUIBase
 			mEnemySoul.transform.Find ("Level").GetComponent<UILabel> ().text = pMonsterLevelItem.level.ToString ();
 			mEnemySoul.transform.Find ("FiveAttr").GetComponent<UISprite>().spriteName = GetFiveAttrTypeSprite(monster.attribute);
 			mEnemySoul.transform.Find ("Name").GetComponent<UILabel> ().text = CommonTools.GetColorByQuality(monster.quality)+monster.name;
-			C1950_ShapeShiftingBattlePanelRespMessage panelMsg = (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, 11) as SoulFiveBattleMainUI).mPanelMsg;
+			C1950_ShapeShiftingBattlePanelRespMessage panelMsg = (SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_MAIN) as SoulFiveBattleMainUI).mPanelMsg;
 			// Exactly one tip is shown: weakTip when the opponent's element equals weakAttribute,
 			// otherwise strongTip on strongAttribute, otherwise equalTip. If both attributes are
 			// equal, weakTip wins.
@@ -116,7 +116,7 @@ public class SoulFiveBattleDialog : ASteinUIBase
 	}
 
 	public void OnClickHelp(){
-		SteinModuleManager.GetInstance().OpenUI (XBModuleDefine.DefineSoul.MODULE_ID, 33);
+		SteinModuleManager.GetInstance().OpenUI (XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE);
 	}
 	public void OnCloseClick(){
 		SelfClose();

@@ -153,7 +153,7 @@ public class SoulFiveBattleMainUI : ASteinUIBase
 				// a form is chosen.
 				if (mPanelMsg.roleShape != null)
 				{
-					SteinModuleManager.GetInstance().OpenUI (XBModuleDefine.DefineSoul.MODULE_ID, 12, selectItem.mLevelItem);
+					SteinModuleManager.GetInstance().OpenUI (XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE_FIGHT_DIALOG, selectItem.mLevelItem);
 				}
 				else
 				{

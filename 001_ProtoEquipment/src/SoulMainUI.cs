@@ -1896,7 +1896,7 @@ public class SoulMainUI : ASteinUIBase
     {
         if (SoulManager.GetInstance().exlidic.ContainsKey(internid))
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 38, SoulManager.GetInstance().exlidic[internid].upgradeItem);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_INTERNAL_UP, SoulManager.GetInstance().exlidic[internid].upgradeItem);
         }
 
     }
@@ -2022,7 +2022,7 @@ public class SoulMainUI : ASteinUIBase
                 }
                 item.dec = dec;
                 item.type = 1;
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 36, item);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_INTERNAL, item);
             }
         }
 
@@ -2251,7 +2251,7 @@ public class SoulMainUI : ASteinUIBase
             }
             item.dec = dec;
             item.type = 0;
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 36, item);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_INTERNAL, item);
         }
         JudgeSulit(elixirdic[int.Parse(go.name)]);
     }
@@ -2357,7 +2357,7 @@ public class SoulMainUI : ASteinUIBase
                             item.elixirName = SoulManager.GetInstance().suitdic[suitdie].suitName;
                             item.quality = soul.quality;
                             item.iconId = SoulManager.GetInstance().suitdic[suitdie].iconId;
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 39, item);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_ACT_TIP, item);
                             mSuitLaber.text = string.Empty;
                         }
                         else
@@ -2880,7 +2880,7 @@ public class SoulMainUI : ASteinUIBase
 
         // rewardData is cleared after it is shown so that OnEnable does not open the same reward a
         // second time.
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 22, rewardData);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_VERVE_RESULT, rewardData);
         mVerveLightModel.model.PlayerActionWithStr("Open", 0, 0);
         rewardData = null;
     }
@@ -3101,7 +3101,7 @@ public class SoulMainUI : ASteinUIBase
         // A reward whose animation was interrupted is still shown, once, and then dropped.
         if (rewardData != null)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 22, rewardData);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_VERVE_RESULT, rewardData);
             rewardData = null;
         }
     }
@@ -3526,7 +3526,7 @@ public class SoulMainUI : ASteinUIBase
 
     public void OnGroupHelpClick()
     {
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 33);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_FIVE);
     }
 
     private void SendGroupPosChangeMessage(int posIndex, string instanceID)

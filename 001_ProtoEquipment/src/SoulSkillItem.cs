@@ -113,7 +113,7 @@ public class SoulSkillItem : ASUIItemBase
             mLevel.text = simpleSkill.skillLevel.ToString();
             UIEventListener.Get(mBg).onClick = (p) =>
             {
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 3, simpleSkill);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SKILL_INFO, simpleSkill);
             };
         }
     }
@@ -129,7 +129,7 @@ public class SoulSkillItem : ASUIItemBase
         }
         else if (mCheckType == 0)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 3, mSkill);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SKILL_INFO, mSkill);
         }
     }
 
@@ -140,7 +140,7 @@ public class SoulSkillItem : ASUIItemBase
         // Opens the tooltip only if the press is still held when the wait ends.
         if (mIsPress)
         {
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 3, mSkill);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SKILL_INFO, mSkill);
         }
     }
 

@@ -83,7 +83,7 @@ public class SoullnternalItem : ASUIItemBase
                 }
                 temp.dec = dec;
                 temp.type = 0;
-                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, 36, temp);
+                SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSoul.MODULE_ID, XBModuleDefine.DefineSoul.UI_SOUL_INTERNAL, temp);
             };
             mName.text = CommonTools.GetColorByQuality(mitem.quality) + mitem.elixirName;
             CommonTools.SetElixirQuality(mQuality, mitem.quality);

@@ -94,7 +94,7 @@ public class SquareDanceUI : ASteinUIBase
         RoleCharacter.GetInstance().AutoGotoPos(new NavSession(new Vector3(item.x, item.z, item.y), NavSession.NavFlag.Npc,
             item.mapId, item.npcId, 0, item.shortcut), 0);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineActivity.MODULE_ID, 0);
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineImproveSelf.MODULE_ID, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineImproveSelf.MODULE_ID, XBModuleDefine.DefineImproveSelf.UI_MAIN);
         SelfClose();
     }
 

@@ -101,7 +101,7 @@ public class Team4ResultUI : ASteinUIBase
     public override void OnStart(object param = null)
     {
         CommonTools.ShowOrHideUI(false);
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.Define1v1.MODULE_ID, 11, false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_BATTLE_MELEEFOUR, false);
         mMsg1528 = param as C1528_MeleeResultNotifyMessage;
 
         if (mExitTimer == null)

@@ -673,7 +673,7 @@ public class TeamUI : ASteinUIBase
 		// then refreshes its team panel.
 		mMemberTable.container.Clear();
 		
-		QuestUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuest.MODULE_ID, 1) as QuestUI;
+		QuestUI ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE) as QuestUI;
 		if (ui!= null)
 		{
 			ui.ShowTeamPanel();

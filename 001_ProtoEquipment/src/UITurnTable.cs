@@ -650,7 +650,7 @@ public class UITurnTable : ASteinUIBase
                 {
                     CloseEvent();
                 }
-                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 0, null);
+                SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineLuckyDraw.MODULE_ID, XBModuleDefine.DefineLuckyDraw.UI_MAIN, null);
             }
             finally
             {

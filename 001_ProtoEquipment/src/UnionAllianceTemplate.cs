@@ -185,9 +185,9 @@ public class UnionAllianceTemplate : ASUIItemBase
     /// </summary>
     private void CloseGuide()
     {
-        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, 0))
+        if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, 0);
+            SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN);
             PlayerGuideManager.GetInstance().RemovePlayerGuideByIndex(1011);
         }
     }

@@ -34,9 +34,9 @@ public class UnionCityFightModule:ASteinModuleBase
 	/// </summary>
 	public override void ProcessCustomCommand (int operation, object param)
 	{
-		UnionCityFightMainUI mainUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionCityFight.MODULE_ID, 0) as UnionCityFightMainUI;
-		UnionCityFightHintUI hintUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionCityFight.MODULE_ID, 2) as UnionCityFightHintUI;
-		UnionCityFightBattleUI battleUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionCityFight.MODULE_ID, 1) as UnionCityFightBattleUI;
+		UnionCityFightMainUI mainUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionCityFight.MODULE_ID, UI_ID_MAIN) as UnionCityFightMainUI;
+		UnionCityFightHintUI hintUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionCityFight.MODULE_ID, UI_ID_HINT) as UnionCityFightHintUI;
+		UnionCityFightBattleUI battleUi = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineUnionCityFight.MODULE_ID, UI_ID_BATTLE) as UnionCityFightBattleUI;
 		switch (operation) {
 		case CMD_REFRESH_MAIN:
 			if(null != mainUi){

@@ -68,7 +68,7 @@ public class UnionCityFightResultUI:ASteinUIBase
 	public override void OnStart (object param = null)
 	{
 		CommonTools.ShowOrHideUI (false);
-		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineQuest.MODULE_ID, 1, false);
+		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, false);
 		SteinModuleManager.GetInstance ().HideOrShowUI (UnionCityFightModule.MODULE_ID,UnionCityFightModule.UI_ID_BATTLE, false);
 		if (null == param) {
 			return;
@@ -92,7 +92,7 @@ public class UnionCityFightResultUI:ASteinUIBase
 			mLeaveTimer = null;
 		}
 		CommonTools.ShowOrHideUI (true);
-		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineQuest.MODULE_ID, 1, true);
+		SteinModuleManager.GetInstance ().HideOrShowUI (XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, true);
 		SteinModuleManager.GetInstance ().HideOrShowUI (UnionCityFightModule.MODULE_ID,UnionCityFightModule.UI_ID_BATTLE, true);
 	}
 	/// <summary>

@@ -124,7 +124,7 @@ public class UnionMainUI : ASteinUIBase
 
 		// While that module is open, the new detail message is also passed to Union view 2, so it
 		// does not show old data.
-		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID,1))
+		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID,XBModuleDefine.DefineUnion.UI_UNION_INFO))
 		{
 			SteinModuleManager.GetInstance ().CallModule (XBModuleDefine.DefineUnion.MODULE_ID, 2,notify);
 		}

@@ -301,7 +301,7 @@ public class UnionMainUI1 : ASteinUIBase
 				{
 					// The panel is requested only when the city fight UI is not already open, so
 					// repeated clicks do not resend it.
-					if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, 0))
+					if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnionCityFight.MODULE_ID, UnionCityFightModule.UI_ID_MAIN))
 					{
 						C1820_GuildBattlePanelReqMessage msg = new C1820_GuildBattlePanelReqMessage();
 						msg.selectedId = (int)CityFightRecomState.SignUp;
@@ -870,7 +870,7 @@ public class UnionMainUI1 : ASteinUIBase
 			// Only status 5 clears HasGuild. After that the message, member and activity tabs show
 			// an alert and switch back to the city tab.
 			HasGuild = cityFightInfo.status != 5;
-			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, 0, cityFightInfo);
+			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, UnionCityFightModule.UI_ID_MAIN, cityFightInfo);
 			m_message_widget.GetComponent<UIToggle>().Set(false);
 			m_activity_widget.GetComponent<UIToggle>().Set(false);
 			m_member_widget.GetComponent<UIToggle>().Set(false);
@@ -1315,7 +1315,7 @@ public class UnionMainUI1 : ASteinUIBase
 
 	private void CloseUnionCityFight()
 	{
-        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, 0);
+        SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnionCityFight.MODULE_ID, UnionCityFightModule.UI_ID_MAIN);
 	}
 	public void Construction(object param)
 	{

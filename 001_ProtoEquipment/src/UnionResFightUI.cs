@@ -245,9 +245,9 @@ public class UnionResFightUI : ASteinUIBase
 		message.SetData(c4010_ActivityFindEnterReqMessage);
 		GameServerHelper.GetInstance().SendMessage(message);
 		base.SelfClose(null);
-		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, 0))
+		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN))
 		{
-			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, 0, null);
+			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_MAIN, null);
 		}
 	}
 

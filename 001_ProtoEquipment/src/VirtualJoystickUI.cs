@@ -1910,21 +1910,21 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
                     ProtoRelationship.RelationshipValueItem t_relationshipValue = NpcRelationManager.GetInstance().GetNpc(npc.relationShipID);
                     if (t_relationshipValue == null)
                     {
-                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 6))
+                        if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk))
                         {
 
-                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 6);
+                            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk);
                         }
                         actor.AnimReset();
                         return;
                     }
-                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 11, npc);
+                    SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_DIALOG, npc);
                 }
                 else
                 {
-                    if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, 6))
+                    if (!SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk))
                     {
-                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, 6);
+                        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk);
                     }                    
                     actor.AnimReset();
                     RoleCharacter.GetInstance().FaceTo(actor.GetTransform.position);
@@ -1950,7 +1950,7 @@ public class VirtualJoystickUI : ASteinUIBase, IVirtualJoystick
                 AlertHelper.Text(ManualLangCommon.GetString(26914), 3f);
                 return;
             }
-            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, 10, npc);
+            SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_NPC_GIFT, npc);
         };
     }
 

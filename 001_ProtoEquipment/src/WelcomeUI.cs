@@ -25,7 +25,7 @@ public class WelcomeUI : ASteinUIBase {
         // Both buttons close through SelfClose, so UI 1 of module 48 opens after every close.
         base.OnCloseComplete();
         // 检测新手充值
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, 1);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_VIEW);
     }
 
     public override void OnPostWidgetAssemble(WidgetBase widget)

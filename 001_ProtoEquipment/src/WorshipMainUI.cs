@@ -52,7 +52,7 @@ public class WorshipMainUI : ASteinUIBase
 
         // The top bar is hidden while this panel is open, and OnStop shows it again. Keep the two
         // calls paired.
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID,0,false);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID,XBModuleDefine.DefineRoleHead.UI_MAIN,false);
     }
 
     public override void OnOpenBegin()
@@ -73,7 +73,7 @@ public class WorshipMainUI : ASteinUIBase
 
     public override void OnStop(object param = null)
     {
-        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID,0,true);
+        SteinModuleManager.GetInstance().HideOrShowUI(XBModuleDefine.DefineRoleHead.MODULE_ID,XBModuleDefine.DefineRoleHead.UI_MAIN,true);
 
         CommonTools.ShowOrHideUI(true);
 	}

@@ -324,7 +324,7 @@ public class ZoneMeUI : ASteinUIBase
         picInfo.texture = mainTexture.mainTexture;
         picInfo.pass = isPass;
         picInfo.isSelectAndClip = true;
-        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID, 3, picInfo);
+        SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineZone.MODULE_ID, XBModuleDefine.DefineZone.UI_ZONE_PICTURE, picInfo);
         
        
     }
@@ -332,7 +332,7 @@ public class ZoneMeUI : ASteinUIBase
     //点击全选
     public void OnClickAll()
     {
-        ASteinUIBase ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, 1);
+        ASteinUIBase ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND);
         if (ui != null)
         {
             (ui as FriendMainUI).OnClickAll();
@@ -342,7 +342,7 @@ public class ZoneMeUI : ASteinUIBase
 
     public void OnClickLast()
     {
-        ASteinUIBase ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, 1);
+        ASteinUIBase ui = SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND);
         if (ui != null)
         {
             (ui as FriendMainUI).OnClickLast();
