@@ -432,7 +432,7 @@ public class AutoFightManager
             RoleCharacter.GetInstance().RoleCombatController.approacher.SetTarget(null);
             RoleCharacter.GetInstance().RoleCombatController.approacher.Stop();
             if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.UI_BATTLE_MELEEFOUR))
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.Define1v1.MODULE_ID, 45, false));
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.MELEEFOUR_CANCEL_FIND_TARGET, false));
         }
         IsAutoFight = flag;
         if (isManual)

@@ -118,7 +118,7 @@ public class BaseTitleItem : ASUIItemBase
         if (IsClosed)
         {
             CloseContentTitle(false);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 1, this);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, XBModuleDefine.DefineLeaderBoard.ClickBaseTitleBtn, this);
         }
         else
         {

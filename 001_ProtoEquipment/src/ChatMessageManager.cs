@@ -118,7 +118,7 @@ public class ChatMessageManager
 
             if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
             {
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 13, msg);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_MAIN_CHAT, msg);
             }
         }
 

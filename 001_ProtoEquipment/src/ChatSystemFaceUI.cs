@@ -469,7 +469,7 @@ public class ChatSystemFaceUI : ASteinUIBase
 			}
 			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
 			{
-				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 11, chatFaceIconItem.FaceNameCode);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_MAIN_ADD_FACE, chatFaceIconItem.FaceNameCode);
 			}
 		}
 		else if (eventOp == 1)
@@ -485,7 +485,7 @@ public class ChatSystemFaceUI : ASteinUIBase
 			}
 			if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_FRIEND))
 			{
-				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 11, chatHistoryIconItem.mChatItem.content);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_MAIN_ADD_FACE, chatHistoryIconItem.mChatItem.content);
 			}
 		}
 	}
@@ -518,13 +518,13 @@ public class ChatSystemFaceUI : ASteinUIBase
 	{
 		SelfClose(null);
 		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 24, null);
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 10, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_MAIN_UI_DOWN, null);
 	}
 
 	public void ClickFaceDele()
 	{
 		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineChatSystem.MODULE_ID, 14, null);
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 12, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_MAIN_DEL_FACE, null);
 	}
 
 	public override string DefaultLayer

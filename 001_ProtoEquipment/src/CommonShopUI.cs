@@ -180,7 +180,7 @@ public class CommonShopUI : ASteinUIBase
         currencyHelper.Init(mMsg0470.showTokenTypes);
         mShopNameLabel.text = mMsg0470.shopName;
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 15, false);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, XBModuleDefine.DefineLungCard.UI_Show3DCamera, false);
 
     }
     /// <summary>
@@ -545,7 +545,7 @@ public class CommonShopUI : ASteinUIBase
         // The true argument mirrors the false call made in OnOpenComplete with the same module
         // ids.
         SelfClose();
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 15, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, XBModuleDefine.DefineLungCard.UI_Show3DCamera, true);
     }
     #endregion
 

@@ -679,7 +679,7 @@ public class DalderexConnecter : SDKConnecterBase
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_MAIN))
         {
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSystemSetting.MODULE_ID, 2, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.OP_BIND_SUCCESS, null);
         }
     }
 
@@ -855,7 +855,7 @@ public class DalderexConnecter : SDKConnecterBase
             }
             else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN))
             {
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 0, false);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_SDK_INIT_FINISH, false);
                 ((SClientStateMainMenu)SteinGameCore.GetInstance().GameMainStateMachine.currentState).BeginSDKLogin();
             }
         }

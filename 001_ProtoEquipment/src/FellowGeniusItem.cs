@@ -133,7 +133,7 @@ public class FellowGeniusItem : ASUIItemBase
 		// nothing.
 		if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_STUDY_UI))
 		{
-			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 14, mSkill);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.SKILL_GENIUS_SELECT, mSkill);
 			return;
 		}
 

@@ -119,8 +119,8 @@ public class FellowTravelSelectUI : ASteinUIBase
 
     public void OnClickConfirm()
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 12, mIDs);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 13, mPercent);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.TRAVEL_SELECT_FELLOW, mIDs);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.TRAVEL_AWARD_PERCENT_REFRESH, mPercent);
         SelfClose();
     }
 

@@ -764,7 +764,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().RefreshFellowActiveInfo(pMsg);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 1, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.CALL_FELLOW_ACTIVE, pMsg);
             // The fellow is fetched after RefreshFellowActiveInfo, so the popup shows the newly
             // activated state.
             if (pMsg.show)
@@ -784,7 +784,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().RefreshFellowUpgradeInfo(pMsg);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 2, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.CALL_FELLOW_UPGRADE, pMsg);
         }
     }
 
@@ -797,7 +797,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().RefreshFellowStar(pMsg);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 3, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.CALL_FELLOW_STAR, pMsg);
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_STAR_UP, pMsg);
         }
     }
@@ -811,7 +811,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().UpdateFellowBattleActive(pMsg);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 41, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.GROUP_TAB_REFRESH, null);
         }
     }
 
@@ -824,7 +824,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().UpdateFellowBattle(pMsg);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 40, pMsg.battleGroupItem);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.GROUP_REFRESH, pMsg.battleGroupItem);
             // Only the other manager changes inside this loop. FellowIDList is cleared after the
             // loop ends, so enumerating its Keys stays valid.
             foreach (var v in RoleCharacter.GetInstance().CharacterModel.FellowIDList.Keys)
@@ -860,7 +860,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().UpdateSkill(pMsg.partnerId, pMsg.skillItem,pMsg.battleScore);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 16, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.SKILL_UPGRADE, pMsg);
         }
     }
 
@@ -872,7 +872,7 @@ public sealed class GameMain2Manager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 15, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.SKILL_UPGRADE_PANEL, pMsg);
         }
     }
 
@@ -885,7 +885,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().ForgetSkill(pMsg.partnerId, pMsg.indexId, pMsg.battleScore);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 17, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.SKILL_FORGET, null);
         }
     }
 
@@ -924,7 +924,7 @@ public sealed class GameMain2Manager
         else
         {
             FellowManager.GetInst().RefreshStudySkill(pMsg);            
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 7, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.CALL_FELLOW_SKILL_STUDY, null);
         }
     }
 
@@ -947,7 +947,7 @@ public sealed class GameMain2Manager
         FellowManager.GetInst().mAbility = msg.addProbability;
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 10, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.TRAVEL_REFRESH, msg);
         }
         else
         {
@@ -978,7 +978,7 @@ public sealed class GameMain2Manager
         {
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 11, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.TRAVEL_STATE, msg);
     }
 
     private void ProcessParnterTribePanel(C1860_PartnerTribePanelRespMessage msg)
@@ -993,7 +993,7 @@ public sealed class GameMain2Manager
         {
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 18, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.TRIBE_AWARD_SUCCESS, msg);
     }
 
     private void ProcessParnterTribePrestigeAdd(C1862_PartnerTribePrestigeAddNotifyMessage msg)
@@ -1015,7 +1015,7 @@ public sealed class GameMain2Manager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 121, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, msg);
         }
     }
     #endregion
@@ -1153,7 +1153,7 @@ public sealed class GameMain2Manager
         if (notify.guide)
         {
             // The argument has the form "<index>_0", e.g. skill index 3 gives "3_0".
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 16, string.Format("{0}_{1}", notify.index, 0));
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_SKillUnlock, string.Format("{0}_{1}", notify.index, 0));
         }
         else
         {
@@ -1167,14 +1167,14 @@ public sealed class GameMain2Manager
                 itemIcon.content = skill;
                 skill.unlearned = false; //取消未学习状态
                 SteinModuleManager.GetInstance()
-                    .CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 1, itemIcon));
+                    .CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_UPDATE_ONE_BUTTON_ICON, itemIcon));
                 // && short-circuits, so ShowSKillKillGuide is called only in the StartGameInst
                 // scene and only for a skill whose cooldown is above 0. Reordering the conditions
                 // would call it, and show any guide it shows, in other cases too.
                 if (SteinSceneManager.GetInstance().sceneType == SceneType.StartGameInst &&
                     skill.cdTime > 0 && !PlayerGuideManager.GetInstance().ShowSKillKillGuide(notify.index))
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 16, string.Format("{0}_{1}", notify.index, 0));
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_SKillUnlock, string.Format("{0}_{1}", notify.index, 0));
                 }
             }
         }
@@ -1438,7 +1438,7 @@ public sealed class GameMain2Manager
                     IconUpdateItem cellitem = new IconUpdateItem();
                     cellitem.index = skillinfo.index;
                     cellitem.content = skillinfo;
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 1, cellitem);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_UPDATE_ONE_BUTTON_ICON, cellitem);
                 }
             }
             

@@ -437,7 +437,7 @@ public sealed class GameMainActivityManager
 				}else
 				{
 					ProtoClimb.C1646_ClimbNewPanelRespMessage msg1646 = notification.GetData<ProtoClimb.C1646_ClimbNewPanelRespMessage>();
-					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 20, msg1646);
+					SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.REFRESH_NEW_DETAIL, msg1646);
 				}
 				break;
 			case 1648:
@@ -754,7 +754,7 @@ public sealed class GameMainActivityManager
 			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineBossDPS.MODULE_ID, 0, notify);
 		}else
 		{
-			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBossDPS.MODULE_ID, 0, notify);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBossDPS.MODULE_ID, BossDpsMainUI.COMMAND_INIT_PANEL, notify);
 		}
 	}
 
@@ -1012,14 +1012,14 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAnswer.MODULE_ID, 11, resp);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.operRefreshNextQuestion, resp);
 	}
 
 	private void ProcessAnswerPanelStartInfo(ProtoActivity.C0458_AnswerPanelRespMessage resp){
 		// The question panel is refreshed through call 12 when open and opened otherwise.
 		if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_Start))
 		{
-			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAnswer.MODULE_ID, 12, resp);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_Start_Refresh, resp);
 		}else
 		{
 			SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAnswer.MODULE_ID, XBModuleDefine.DefineAnswer.UI_Start, resp);
@@ -1080,7 +1080,7 @@ public sealed class GameMainActivityManager
 	//帮派战公告
 	private void ProcessBattleFieldEnterHint(ProtoBattlefield.C0793_BattlefieldEnterNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, 12, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.ENTER_TIMEOUT, msg);
 		// Entering the battle also clears the shared matching prompt.
 		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 	}
@@ -1109,7 +1109,7 @@ public sealed class GameMainActivityManager
 	//帮派战积分
 	private void ProcessBattleFieldScore(ProtoBattlefield.C0795_BattlefieldScoreNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, 10, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.REFRESH_SCORE, msg);
 	}
 
 	//帮派战时间
@@ -1155,7 +1155,7 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//取消匹配
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, 13, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.MATCH_SUCCESS, null);
 		//为匹配对象赋值
 		MatchData md = new MatchData();
 		md.mType = msg.darkType;
@@ -1174,7 +1174,7 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//取消匹配
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, 14, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineBattleField.MODULE_ID, XBModuleDefine.DefineBattleField.MATCH_CANCEL, null);
 		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 	}
 
@@ -1208,7 +1208,7 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//取消匹配按钮强制恢复按钮状态
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 31, true);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.MATCH_STATE, true);
 		//为匹配对象赋值
 		MatchData md = new MatchData();
 		md.mType = msg.darkType;
@@ -1228,7 +1228,7 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//添加匹配按钮强制恢复按钮状态
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 31, false);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.MATCH_STATE, false);
 		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 	}
 
@@ -1253,13 +1253,13 @@ public sealed class GameMainActivityManager
 	//1v1排行榜排名信息
 	private void ProcessBattleServerInfo(ProtoArena.C0694_ArenaDark1v1ServerRankRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 33, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.OPEN_1V1_SERVER_RANK, msg);
 	}
 
 	//1v1排行榜自己的积分
 	private void ProcessBattleServerScore(ProtoArena.C0695_ArenaDark1v1RoleRankRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 34, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.OPEN_1V1_SERVER_SCORE, msg);
 	}
 
 	//1v1战斗结算
@@ -1275,7 +1275,7 @@ public sealed class GameMainActivityManager
 	private void ProcessBattleServerMatchSuccess(ProtoArena.C0699_ArenaDarkTargetDataNotifyMessage msg)
 	{
 		Battle1v1Data.GetInstance().mMsg0699 = msg;
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 30, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.MATCH_SUCCESS, msg);
 		// When the match is found, the shared matching prompt is cleared. The target data is kept
 		// on Battle1v1Data before the module is called.
 		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
@@ -1292,7 +1292,7 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//打开查看阵容
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 35, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.OPEN_1V1_SERVER_MEMBER, msg);
 	}
 
 	//3v3主面板
@@ -1357,7 +1357,7 @@ public sealed class GameMainActivityManager
 	//3v3杀死人消息
 	private void Process3v3KillMsg(ProtoArena.C0690_ArenaNvNScoreNotifyMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 32, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.KILL_NUM, msg);
 	}
 
 	//3v3时间以及玩家数量
@@ -1366,7 +1366,7 @@ public sealed class GameMainActivityManager
 		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineAsynchronousArena.MODULE_ID, 9, msg.time);
 		// The score from the message is stored as mReachNum before the module is asked to redraw.
 		Battle1v1Data.GetInstance().mReachNum = msg.score;
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 39, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.REFRESH_REACH, null);
 	}
 
 	//帮助
@@ -1397,7 +1397,7 @@ public sealed class GameMainActivityManager
 	//四人乱斗排名奖励信息
 	private void ProcessMeleeFourAwardPanel(ProtoMeleeFour.C1521_MeleeFourRewardPanelRespMessage msg)
 	{
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 40, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.MELEEFOUR_AWARD, msg);
 	}
 
 	//帮助数据
@@ -1419,7 +1419,7 @@ public sealed class GameMainActivityManager
 			return;
 		}
 		//添加匹配按钮强制恢复按钮状态及匹配取消
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 41, true);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.MELEEFOUR_MATCH, true);
 		//为匹配对象赋值及关闭匹配提示
 		MatchData md = new MatchData();
 		md.mType = msg.darkType;
@@ -1436,7 +1436,7 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 41, false);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.MELEEFOUR_MATCH, false);
 		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 68, null);
 	}
 
@@ -1482,7 +1482,7 @@ public sealed class GameMainActivityManager
 			// local team.
 			Battle1v1Data.GetInstance().AddMyTeamID(id);
 		}
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 42, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.MELEEFOUR_MATCH_SUCCESS, msg);
 		// The match time from the message is inserted into localized text 322.
 		AlertHelper.Text(string.Format(ManualLangCommon.GetString(322), msg.time), 3f);
 	}
@@ -1491,14 +1491,14 @@ public sealed class GameMainActivityManager
 	private void ProcessMeleeFourScoreUpdate(ProtoMeleeFour.C1526_MeleeFourScoreNotifyMessage msg)
 	{
 		Battle1v1Data.GetInstance().UpdateMeleeFourScore(msg);
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 43, msg);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.MELEEFOUR_SCORE_UPDATE, msg);
 	}
 
 	//最高积分队伍
 	private void ProcessMeleeFourShowFirstPlayer(ProtoMeleeFour.C1527_MeleeFourLeaderNotifyMessage msg)
 	{
 		// The leader text is sent to the module and also shown as a notice.
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, 44, msg.desc);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.Define1v1.MODULE_ID, XBModuleDefine.Define1v1.MELEEFOUR_SHOW_FIRST_PLAYER, msg.desc);
 		AlertHelper.Text(msg.desc, 3f);
 	}
 
@@ -1529,8 +1529,8 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 10, msg.rewardItems);
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 12, msg.rightItem);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.REFRESH_GATES, msg.rewardItems);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.REFRESH_MODEL, msg.rightItem);
 	}
 	//点击扫荡的时候应答
 	private void ProcessClimbingTowerSweepPanel(ProtoClimb.C0263_ClimbSweepRespMessage msg)
@@ -1544,7 +1544,7 @@ public sealed class GameMainActivityManager
 		// panel items.
 		SteinGUIManager.GetInstance().CloseUIWhenEnterInstance();
 		SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.UI_SWEEP_RESULT, msg);
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 11, msg.panelItem);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.REFRESH_RESET, msg.panelItem);
 	}
 	//爬塔结算
 	private void ProcessClimbingTowerResult(ProtoClimb.C0265_ClimbResultNotifyMessage msg)
@@ -1572,7 +1572,7 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 11, msg.panelItem);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.REFRESH_RESET, msg.panelItem);
 	}
 
 	//新爬塔扫荡通知
@@ -1583,7 +1583,7 @@ public sealed class GameMainActivityManager
 		{
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, 21, msg.panelItem);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineClimbingTower.MODULE_ID, XBModuleDefine.DefineClimbingTower.REFRESH_NEW_RESET, msg.panelItem);
 	}
 
 	//竞技场匹配消息

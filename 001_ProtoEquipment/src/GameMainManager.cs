@@ -1028,7 +1028,7 @@ public sealed class GameMainManager
                         // "1001&Hero&0".
                         SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(
                                 XBModuleDefine.DefineCharacterHud.MODULE_ID,
-                                22,
+                                XBModuleDefine.DefineCharacterHud.OP_SET_SCREEN_PLAYERNAME,
                                 string.Format("{0}&{1}&{2}", msg.roleId, msg.roleName, 0)));
                     }
                 }
@@ -1793,7 +1793,7 @@ public sealed class GameMainManager
     //结婚改名字
     private void ProcessMarriageReNameMessage(C0007_ConfirmInputOptionsNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 8, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.operatRemoveQuest, notify);
     }
 
     //改名字回复
@@ -1921,22 +1921,22 @@ public sealed class GameMainManager
 
     private void ProcessTurntableDone(C0936_LotteryDoneRespMessage c0936_LotteryDoneRespMessage)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 4, c0936_LotteryDoneRespMessage);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLuckyDraw.MODULE_ID, XBModuleDefine.DefineLuckyDraw.Ser_TurnTableDone, c0936_LotteryDoneRespMessage);
     }
 
     private void ProcessTurntableRespRule(C0937_LotteryRuleRespMessage c0937_LotteryRuleRespMessage)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 3, c0937_LotteryRuleRespMessage);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLuckyDraw.MODULE_ID, XBModuleDefine.DefineLuckyDraw.UI_HELP, c0937_LotteryRuleRespMessage);
     }
 
     private void ProcessTurntableRespRewardRank(C0938_LotteryRewardRespMessage c0938_LotteryRewardRespMessage)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 2, c0938_LotteryRewardRespMessage);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLuckyDraw.MODULE_ID, XBModuleDefine.DefineLuckyDraw.Open_Reward, c0938_LotteryRewardRespMessage);
     }
 
     private void ProcessTurntableRespLottery(C0939_LotteryPrepareRespMessage c0939_LotteryPrepareRespMessage)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLuckyDraw.MODULE_ID, 1, c0939_LotteryPrepareRespMessage);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLuckyDraw.MODULE_ID, XBModuleDefine.DefineLuckyDraw.Ser_Lottery, c0939_LotteryPrepareRespMessage);
 
     }
 
@@ -2157,7 +2157,7 @@ public sealed class GameMainManager
         {
             if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.COMMON_TIPS_UI))
             {
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTips.MODULE_ID, 12, resp);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineTips.MODULE_ID, TipsModule.TIP_GET_ITEM_UI, resp);
             }
         }
     }
@@ -3110,7 +3110,7 @@ public sealed class GameMainManager
 
     private void ProcessOperatingGetMoneyPanel(C1750_LuckyPanelRespMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 24, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.OPEN_UI_GETMONEY, pMsg);
     }
 
     private void ProcessOperatingGetMoneyExcute(C1751_LuckyExecuteRespMessage pMsg)
@@ -3119,7 +3119,7 @@ public sealed class GameMainManager
         // success.
         if (pMsg.success && SteinModuleManager.GetInstance().GetOpennedUi(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_GetMoney) != null)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 30, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.GET_MONEY_NOTIFY, pMsg);
         }
 
         if (!string.IsNullOrEmpty(pMsg.info))
@@ -3177,7 +3177,7 @@ public sealed class GameMainManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 22, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.MSG_TRAIN_PANEL, notify);
         }
         // Without goods data the train info uses goods id 0 and maxNum as the count.
         if(notify.goodsItem == null || notify.goodsItem.commonItem == null)
@@ -3203,7 +3203,7 @@ public sealed class GameMainManager
         {
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID, XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL2, notify);
             MountManager.GetInst().SetActive(notify.newShapeId, 0);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.newShapeId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.MSG_ACTIVE_PROTOCOL, notify.newShapeId);
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID,
             XBModuleDefine.DefineShape.TRAIN_RESULT, notify);
@@ -3233,7 +3233,7 @@ public sealed class GameMainManager
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID,
             notify.trainItem.type == 0 ? 1 : 2, notify);
         MountManager.GetInst().SetActive(notify.id, notify.expiredTime);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.id);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.MSG_ACTIVE_PROTOCOL, notify.id);
         // hasMount is only ever set to true here.
         if (!RoleCharacter.GetInstance().hasMount) RoleCharacter.GetInstance().hasMount = true;
     }
@@ -3308,7 +3308,7 @@ public sealed class GameMainManager
     {
         TeamlistManager.GetInstance().ChangeMemberSeat(pMsg);
         SteinModuleManager.GetInstance().CallModule(
-            CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, 25,
+            CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_MEMBER_SEAT,
                 pMsg));
     }
 
@@ -3387,7 +3387,7 @@ public sealed class GameMainManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 22, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.MSG_TRAIN_PANEL, notify);
         }
         if (notify.goodsItem == null || notify.goodsItem.commonItem == null)
         {
@@ -3414,7 +3414,7 @@ public sealed class GameMainManager
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID,
             XBModuleDefine.DefineGamePlayUnLock.GET_NEW_MODEL2, notify);
             WingManager.GetInst().SetActive(notify.newShapeId, 0);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.newShapeId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.MSG_ACTIVE_PROTOCOL, notify.newShapeId);
         }
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID,
             XBModuleDefine.DefineShape.TRAIN_RESULT, notify);
@@ -3446,7 +3446,7 @@ public sealed class GameMainManager
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineGamePlayUnLock.MODULE_ID,
             notify.trainItem.type == 0 ? 1 : 2, notify);
         WingManager.GetInst().SetActive(notify.id, notify.expiredTime);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 25, notify.id);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.MSG_ACTIVE_PROTOCOL, notify.id);
     }
 
     #region 衣橱
@@ -3768,7 +3768,7 @@ public sealed class GameMainManager
     //通知UI打开标签
     private void ProcessAwardTab(C1017_RewardOpenNotifyMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 40, msg.functionId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.OPEN_TAB, msg.functionId);
     }
 
     private void ProcessAchievementTIP(C1018_RewardAchieveReachNotifyMessage msg)
@@ -3875,7 +3875,7 @@ public sealed class GameMainManager
     //成就
 
     private void ProcessAchieveMessage(C1016_RewardAchievePanelRespMessage msg) {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 19, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.OPEN_UI_ACHIEVE, msg);
     }
 
     private void ProcessOtherPlayerRankChanged(C0773_GradeInfoNotifyMessage notify)
@@ -4048,7 +4048,7 @@ public sealed class GameMainManager
         if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineLungCard.MOUDLE_ID, XBModuleDefine.DefineLungCard.UI_Main))
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID,
-                10, msg);
+                XBModuleDefine.DefineLungCard.UI_OptUpdateCardInfo, msg);
         }
     }
 
@@ -4062,7 +4062,7 @@ public sealed class GameMainManager
         // The stored level updates before the panel refresh.
         LungCardInfoManager.GetInstance().UpdateCardItemLevel(msg.groupId, msg.puzzleStrengthenAttrItem.strengthenLevel);
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLungCard.MOUDLE_ID, 
-            11, msg);
+            XBModuleDefine.DefineLungCard.UI_OptUpdateCardAttr, msg);
     }
     
     private void ProcessPuzzleInfoData(C0882_PuzzleListNotifyMessage msg)
@@ -4118,7 +4118,7 @@ public sealed class GameMainManager
         // SetCloseUI runs before it opens.
         if(SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UI_SignIn))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 2, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.UpdateSignPanel, msg);
             return;
         }
         AwardDataManager.GetInstance().SetCloseUI();
@@ -4130,7 +4130,7 @@ public sealed class GameMainManager
     {
         if (msg.result == (int)EResultType.ResultOK)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 1, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.SignSuc, msg);
         }
         else
         {
@@ -4143,7 +4143,7 @@ public sealed class GameMainManager
         if (msg.result == (int)EResultType.ResultOK)
         {
             AlertHelper.Text(ManualLangCommon.GetString(351), 3);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, 5, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineAward.MODULE_ID, XBModuleDefine.DefineAward.GetGiftSuc, msg);
         }
         else
         {
@@ -4339,7 +4339,7 @@ public sealed class GameMainManager
     private void ProcessStrongDetail(C1556_StrongCategoryDetailRespMessage msg)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineImproveSelf.MODULE_ID,
-            0, msg);
+            XBModuleDefine.DefineImproveSelf.CALL_DETAIL_SHOW, msg);
     }
 
     #endregion
@@ -4538,12 +4538,12 @@ public sealed class GameMainManager
 
     private void ProcessPlotRoleNotify(C0960_PlotRoleNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 33, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.OP_CHAPTER_TIP_NOTIFY, pMsg);
     }
 
     private void ProcessPlotRoleModify(C0961_PlotRoleModifyNotifyMessage pMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 34, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.OP_CHAPTER_TIP_MODIFY, pMsg);
     }
 
     private void ProcessPlotRoleReward(C0962_PlotRoleReceiveRespMessage pMsg)
@@ -4891,14 +4891,14 @@ public sealed class GameMainManager
         else
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-                11,msg);
+                XBModuleDefine.DefineGoldOrder.REFRESH_REWARDPANEL,msg);
         }
     }
 
     public void ProcessGoldOrderRewardList(C1631_GoldOrderRewardListRespMessage msg)
     {
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-            12,msg);
+            XBModuleDefine.DefineGoldOrder.REFRESH_REWARDLIST,msg);
     }
 
     public void ProcessGoldOrderGetRewardResult(C1632_GoldOrderRewardRespMessage msg)
@@ -4997,7 +4997,7 @@ public sealed class GameMainManager
         else if (msg.type == (int)EResultType.ResultOK)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-                14,msg.condId);
+                XBModuleDefine.DefineGoldOrder.REFRESH_QUESTSTATE,msg.condId);
         }
     }
 
@@ -5008,7 +5008,7 @@ public sealed class GameMainManager
         if (msg.type == (int)EResultType.ResultOK)
         {
             SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineGoldOrder.MODULE_ID,
-                15, false);
+                XBModuleDefine.DefineGoldOrder.REFRESH_GIFTSTATE, false);
         }
     }
     #endregion

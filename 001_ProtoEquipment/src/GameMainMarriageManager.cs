@@ -564,7 +564,7 @@ public sealed class GameMainMarriageManager
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI, null);
             }
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, 20, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.MARRYANSER_WAITFORSTART, msg);
         }
         else
         {
@@ -588,7 +588,7 @@ public sealed class GameMainMarriageManager
                 SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_MARRIEDANSWER_UI, null);
             }
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, 21, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.MARRYANSER_REFRESHQUESTION, msg);
         }
         else
         {
@@ -605,7 +605,7 @@ public sealed class GameMainMarriageManager
         // for them.
         if (SteinSceneManager.GetInstance().CurSceneData.sceneType == SceneType.MarryAnswer)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, 22, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.MARRYANSER_QUESTIONRESULT, msg);
         }
     }
 

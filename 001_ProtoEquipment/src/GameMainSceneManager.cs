@@ -921,7 +921,7 @@ public sealed class GameMainSceneManager
         {
             CinemaObjLoaderFactory.instance.ReleaseAll();
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, null);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 10, true);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_ShowOrHideSkillObj, true);
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, null);
             SteinSceneCamManager.GetInstance().RoleCamera.SetCameraLockType(-1);
         }
@@ -1115,7 +1115,7 @@ public sealed class GameMainSceneManager
 
     private void ProcessSmallMapMonsterInfo(C0208_MapInfoRespMessage respMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, 1, respMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.OP_SHOW_MONSTER_POS, respMsg);
         // The event panel is opened only when the reply carries an event item.
         if (respMsg.mapEventItem != null)
         {
@@ -1174,7 +1174,7 @@ public sealed class GameMainSceneManager
 
     private void ProcessMapNearPlayerInfo(C0226_MapNearPlayerRespMessage respMsg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, 11, respMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_NearPlayer, respMsg);
     }
 
     private void ProcessWorldMapTrans(C0225_MapTransferRespMessage notify)
@@ -1186,7 +1186,7 @@ public sealed class GameMainSceneManager
             RoleCharacter.GetInstance().TpMoveController.updateSmallMapData = null;
             if (SteinModuleManager.GetInstance().GetModule(XBModuleDefine.DefineSmallMap.MODULE_ID) != null)
             {
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, 10, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSmallMap.MODULE_ID, XBModuleDefine.DefineSmallMap.UI_Terminate, null);
             }
             SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_Gather_Progress, null);
             return;

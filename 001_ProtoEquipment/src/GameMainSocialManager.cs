@@ -136,7 +136,7 @@ public sealed class GameMainSocialManager
                     ProcessFriendRelationRelieve(notification.GetData<ProtoFriend.C1219_FriendRelationNotifyMessage>());
                     break;
                 case 1192:
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 47,
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.OP_SDK_INVITE_BACK,
                         notification.GetData<ProtoFriend.C1192_FriendInviteNewFriendRespMessage>());
                     break;
                 case 1193:
@@ -347,7 +347,7 @@ public sealed class GameMainSocialManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 2, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_REFRESH, notify);
         }
 
         //打开好友界面后，请求聊天系统离线记录
@@ -371,7 +371,7 @@ public sealed class GameMainSocialManager
         {
             // 查找{0}个好友
             AlertHelper.Text(string.Format(ManualLangCommon.GetString(1028), notify.items.Count), 3.0f);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 0, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_SEARCH, notify);
         }
     }
 
@@ -406,7 +406,7 @@ public sealed class GameMainSocialManager
     {
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSystemSetting.MODULE_ID, 0, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.OP_FORBID_MSG, notify);
         }
     }
 
@@ -417,7 +417,7 @@ public sealed class GameMainSocialManager
         AlertHelper.Text(notify.success ? ManualLangCommon.GetString(360013) : notify.info, 3.0f);
         if (notify.success)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 4, notify.roleId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_DEL, notify.roleId);
         }
     }
 
@@ -428,7 +428,7 @@ public sealed class GameMainSocialManager
         AlertHelper.Text(ManualLangCommon.GetString(360014), 3.0f);
         if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.UI_MAIN))
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSystemSetting.MODULE_ID, 1, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineSystemSetting.MODULE_ID, XBModuleDefine.DefineSystemSetting.OP_FORBID_MSG_REMOVE, notify);
         }
     }
 
@@ -438,7 +438,7 @@ public sealed class GameMainSocialManager
         if (notify.success)
         {
             //删除finish
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 4, notify.roleId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_DEL, notify.roleId);
             // The teammate relation is updated together with the friend view, so the team list
             // does not keep the removed friend's old relation.
             TeamlistManager.GetInstance().UpdateTeammateRelation(notify.roleId, -2);
@@ -482,13 +482,13 @@ public sealed class GameMainSocialManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 6, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_SAYHI_SUCCESS, notify);
         }
     }
 
     private void ProcessFriendValueChangeMsg(C1213_FriendValueChangeNotifyMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 5, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_RELATION_CHANGE, notify);
     }
 
     private void ProcessGiftPanel(C1215_FriendGiftPanelRespMessage msg)
@@ -532,7 +532,7 @@ public sealed class GameMainSocialManager
         {
             if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_PDSDK_INVITE_UI))
             {
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 51, pMsg);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.OP_PDSDK_INVITE_GET_REWARD, pMsg);
             }
         }
     }
@@ -550,7 +550,7 @@ public sealed class GameMainSocialManager
         {
             if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_PDSDK_INVITE_UI))
             {
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 52, pMsg);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.OP_PDSDK_INVITE_INPUT_CODE, pMsg);
             }
         }
     }
@@ -566,7 +566,7 @@ public sealed class GameMainSocialManager
         // throws before the UI or the teammate relation is updated.
         FriendManager.GetInstance().mType1 = msg.item.items[0];
         FriendManager.GetInstance().mType2 = msg.item.items[1];
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 16, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_ADVANCE_REFRESH, msg);
         // int.Parse throws on a non-numeric roleId. The friend view has already been called by
         // then, so only the teammate relation update is lost.
         TeamlistManager.GetInstance().UpdateTeammateRelation(int.Parse(msg.roleId), msg.item.relationType);
@@ -580,7 +580,7 @@ public sealed class GameMainSocialManager
             AlertHelper.Text(pMsg.info, 3.0f);
         if (pMsg.result == 1)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 45, pMsg.friendRoleId);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.OP_SDK_FRIEND_SEND_REFRESH, pMsg.friendRoleId);
             // Platform types 1 and 2 differ only in the dialog text. Any other platform type gets
             // the friend list update but no share prompt.
             if (SDKConnecterRoot.sPlatformType == 1)
@@ -605,7 +605,7 @@ public sealed class GameMainSocialManager
         // The receive result is always forwarded, with or without an info text.
         if(!string.IsNullOrEmpty(pMsg.info))
             AlertHelper.Text(pMsg.info, 3.0f);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 46, pMsg.friendRoleId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.OP_SDK_FRIEND_RCV_REFRESH, pMsg.friendRoleId);
     }
 
     //SDK推荐游戏好友
@@ -641,12 +641,12 @@ public sealed class GameMainSocialManager
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN, "mail");
         }
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 41, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.OP_MAIL_REFRESH_LIST, notify);
     }
 
     private void ProcessMailInfoRespMessage(C1002_MailInfoRespMessage notify)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 42, notify);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.OP_MAIL_REFRESH_CONTANT, notify);
     }
 
     private void ProcessMailDeleteRespMessage(C1003_MailDelRespMessage notify)
@@ -655,7 +655,7 @@ public sealed class GameMainSocialManager
         if (notify.mailIds.Count > 0)
         {
             AlertHelper.Text(ManualLangCommon.GetString(290004), 3.0f);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 43, notify.mailIds);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.OP_MAIL_REQ_LIST, notify.mailIds);
         }
     }
 
@@ -665,7 +665,7 @@ public sealed class GameMainSocialManager
         if (notify.mailIds.Count != 0)
         {
             AlertHelper.Text(ManualLangCommon.GetString(290001), 3.0f);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 44, notify.mailIds);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.OP_MAIL_REFRESH_REWARD, notify.mailIds);
         }
     }
 
@@ -698,7 +698,7 @@ public sealed class GameMainSocialManager
             // always goes through call 7.
             SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_MAIN, "enemy");
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 7, pMsg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_CALL_SOCIAL_ENEMY_OPEN, pMsg);
     }
 
     private void ProcessEnemySendWantedMessage(C1222_EnemyIssueWantedRespMessage pMsg)
@@ -711,7 +711,7 @@ public sealed class GameMainSocialManager
         }
         if (pMsg.status == 1)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 8, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_CALL_SOCIAL_ENEMY_ISSUEWANTED, pMsg);
         }
     }
 
@@ -758,7 +758,7 @@ public sealed class GameMainSocialManager
 
         if (pMsg.status == 1)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 9, pMsg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.UI_CALL_SOCIAL_WANTED_REMOVE, pMsg);
         }
     }
     #endregion
@@ -781,7 +781,7 @@ public sealed class GameMainSocialManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 31, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.MASTER_REFRESH, msg);
         }
     }
 
@@ -819,7 +819,7 @@ public sealed class GameMainSocialManager
             return;
         }
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 35, msg.roleId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.MASTER_APPLY_RESULT, msg.roleId);
     }
 
     private void ProcessMasterList(C2945_MasterApprenticeListRespMessage msg)
@@ -832,7 +832,7 @@ public sealed class GameMainSocialManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 30, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.MASTER_LIST_REFRESH, msg);
         }
     }
 
@@ -856,7 +856,7 @@ public sealed class GameMainSocialManager
             return;
         }
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 34, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.MASTER_TARGET_UPDATE, msg);
 
     }
 
@@ -879,7 +879,7 @@ public sealed class GameMainSocialManager
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 0, msg);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, XBModuleDefine.DefineLeaderBoard.UpdateRankPanel, msg);
         }
 
     }
@@ -890,7 +890,7 @@ public sealed class GameMainSocialManager
     /// <param name="msg"></param>
     private void ProcessRankDetail(C0811_RankDetailsRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 3, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, XBModuleDefine.DefineLeaderBoard.SetRankDetailInfo, msg);
     }
 
     /// <summary>
@@ -900,7 +900,7 @@ public sealed class GameMainSocialManager
     private void ProcessMySelfRank(C0812_RankMyselfRespMessage msg)
     {
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 5, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, XBModuleDefine.DefineLeaderBoard.SetMySelfRank, msg);
     }
 
     /// <summary>
@@ -909,7 +909,7 @@ public sealed class GameMainSocialManager
     /// <param name="msg"></param>
     private void ProcessRankDetail_Two(C0813_RankRoleDetailsRespMessage msg)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, 30, msg);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineLeaderBoard.MODULE_ID, XBModuleDefine.DefineLeaderBoard.SetRankDetailInfoTwo, msg);
     }
     #endregion
 

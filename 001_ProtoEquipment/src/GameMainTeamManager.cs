@@ -316,7 +316,7 @@ public sealed class GameMainTeamManager
         // Module 8 is called only when the team data lists at least one member.
         if (notify.teamItem.teamMember.Count > 0)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 20, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_REFRESH, null);
         }
     }
 

@@ -157,7 +157,7 @@ public class GamePlayUnLockMainUI : ASteinUIBase
             Debug.LogError(ex.ToString());
         }
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 122, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT, null);
         // The proxies are nulled after Terminate, so a second OnStop skips them.
         if (mTxTitle != null)
         {

@@ -776,7 +776,7 @@ public class GameQuestManager
         if(roleQuest.questBaseItem.submitItem.call)
         {
             curQuestId = roleQuest.questId;
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 121, this);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, this);
             return;
         }
 
@@ -1635,7 +1635,7 @@ public class GameQuestManager
         if (roleQuest.questBaseItem.acceptItem.call == true)
         {
             curQuestId = roleQuest.questId;
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 121, this);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, this);
             return;
         }
         // No accept NPC means the accept request is sent immediately. The literal "myself" opens

@@ -101,7 +101,7 @@ public class GameplayTrailer : ASteinUIBase
     {
         base.OnCloseComplete();
         CommonTools.ShowOrHideUI(true);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 122);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT);
         // Stops a ShowButton still inside its two-second wait, so it cannot activate the button or
         // register the guide after close.
         StopAllCoroutines();

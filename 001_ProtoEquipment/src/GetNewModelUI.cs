@@ -444,7 +444,7 @@ public class GetNewModelUI : ASteinUIBase
 		// Only the first open guide step in this order fires, so the order sets priority.
 		if (mFellowItem != null && PlayerGuideManager.GetInstance().GuideIsOpen(2011, 4))
 		{
-			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 8);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.CALL_FELLOW_GUIDE_CLOSE);
 		}
 		else if (PlayerGuideManager.GetInstance().GuideIsOpen(10026, 3))
 		{
@@ -460,7 +460,7 @@ public class GetNewModelUI : ASteinUIBase
 			PlayerGuideManager.GetInstance().RemovePlayerGuideByStep(10025, 5);
 			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 0);
 			SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineRoleBag.MODULE_ID, 5);
-			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 91);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SoulGuide);
 		}
 		else if (mMountItem != null && PlayerGuideManager.GetInstance().GuideIsOpen(3012, 2))
 		{
@@ -468,11 +468,11 @@ public class GetNewModelUI : ASteinUIBase
 		}
 		else if (mMountItem != null && PlayerGuideManager.GetInstance().GuideIsOpen(2024, 5))
 		{
-			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 99, 2024);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.CALLER_GUIDE, 2024);
 		}
 		else if (mWingActiveItem != null && PlayerGuideManager.GetInstance().GuideIsOpen(2028, 5))
 		{
-			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, 99, 2028);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShape.MODULE_ID, ShapeModule.CALLER_GUIDE, 2028);
 		}
 	}
 

@@ -48,7 +48,7 @@ public class GetNewSkillManager
 
     public void SkillGuideOcc(int guideindex)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 16, string.Format("{0}_{1}", NewSKillIndex, guideindex));
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_SKillUnlock, string.Format("{0}_{1}", NewSKillIndex, guideindex));
     }
 
     public void AddNewSkillToList(SkillUnLockDataBase NewSkillData)

@@ -127,7 +127,7 @@ public class GoodsItem : ASUIItemBase
         // The dialog gets the goods data, and mShopId is passed on afterwards. Set it through
         // SetShopId before the tile can be clicked.
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineShop.MODULE_ID,XBModuleDefine.DefineShop.UI_BUY, mGoodsData);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, 3, mShopId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineShop.MODULE_ID, XBModuleDefine.DefineShop.Opt_OpenBuyCommonUI, mShopId);
     }
     public void ClickGoodItem()
     {

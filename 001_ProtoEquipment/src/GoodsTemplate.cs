@@ -79,12 +79,12 @@ public class GoodsTemplate : ASUIItemBase
         if (mCell.count <= 0)
         {
             TipsUtils.OpenTips(TipsSource.None, mCell);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 27, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.NPC_RELATION_GIFT_CLOSE_TIPS, null);
         }
         else
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, 21, mCell);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 33, mCell);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFellow.MODULE_ID, XBModuleDefine.DefineFellow.NPC_GIFT_SELECT, mCell);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.MASTER_AWARD_VIEW, mCell);
         }
 
 	}

@@ -175,7 +175,7 @@ public class LoginUI : ASteinUIBase
                                 AlertHelper.Text(ManualLangCommon.GetString(1001077), 3.0f);
                                 return;
                             }
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_LOGIN_AND_REGISTER_HIDE);
                             SDKConnecterRoot.CallSDKLoginBtn("wx");
                         };
                         break;
@@ -193,7 +193,7 @@ public class LoginUI : ASteinUIBase
                                 AlertHelper.Text(ManualLangCommon.GetString(1001077), 3.0f);
                                 return;
                             }
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_LOGIN_AND_REGISTER_HIDE);
                             SDKConnecterRoot.CallSDKLoginBtn("qq");
                         };
                         break;
@@ -241,7 +241,7 @@ public class LoginUI : ASteinUIBase
                                 return;
                             }
 
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_LOGIN_AND_REGISTER_HIDE);
                             SDKConnecterRoot.CallSDKLoginBtn("wx", true);
                         };
                         break;
@@ -261,7 +261,7 @@ public class LoginUI : ASteinUIBase
                                 AlertHelper.Text(ManualLangCommon.GetString(1001077), 3.0f);
                                 return;
                             }
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_LOGIN_AND_REGISTER_HIDE);
                             SDKConnecterRoot.CallSDKLoginBtn("qq", true);
                         };
                         break;
@@ -277,7 +277,7 @@ public class LoginUI : ASteinUIBase
                         UIEventListener.Get(widget.widgetGo).onClick = go =>
                         {
                             mConfirmObj.SetActive(false);
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_LOGIN_AND_REGISTER_HIDE);
                             SDKConnecterRoot.CallSDKLoginBtn("guest", false);
                         };
                         break;
@@ -286,7 +286,7 @@ public class LoginUI : ASteinUIBase
                         UIEventListener.Get(widget.widgetGo).onClick = go =>
                         {
                             mConfirmObj.SetActive(false);
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_LOGIN_AND_REGISTER_HIDE);
                             SDKConnecterRoot.CallSDKLoginBtn("qq", false);
                         };
                         break;
@@ -307,7 +307,7 @@ public class LoginUI : ASteinUIBase
                         UIEventListener.Get(widget.widgetGo).onClick = go =>
                         {
                             mConfirmObj.SetActive(false);
-                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 5);
+                            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_LOGIN_AND_REGISTER_HIDE);
                             SDKConnecterRoot.CallSDKLoginBtn("wx", false);
                         };
                         break;

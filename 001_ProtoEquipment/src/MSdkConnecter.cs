@@ -1382,7 +1382,7 @@ public class MSdkConnecter : SDKConnecterBase
             else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.UI_LOGIN))
             {
                 //登录loading界面，没有打开选服和选角界面时切换到登录界面
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, 0, false);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineMainMenu.MODULE_ID, XBModuleDefine.DefineMainMenu.OP_SDK_INIT_FINISH, false);
             }
         }
         else

@@ -307,7 +307,7 @@ public class MainTeammateUI : ASteinUIBase
         if (SteinSceneManager.GetInstance().showTask)
         {
             CommonTools.s_bShowTeam = false;
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 30, null);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TASK_REFRESH, null);
             
         }
         else

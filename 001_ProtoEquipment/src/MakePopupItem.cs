@@ -57,9 +57,9 @@ public class MakePopupItem : ASUIItemBase {
     private void Select() {
         mFocus.SetActive(false);
         if (mQualityData == null) {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 47, mPhaseID);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_SET_PHASE, mPhaseID);
         } else {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 48, mQualityData);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_SET_QUALITY, mQualityData);
         }
     }
 }

@@ -86,7 +86,7 @@ public class MakeProductItem : ASUIItemBase {
                 mStrengthCheckObj.gameObject.SetActive(mIsCheck);
                 if (mIsCheck) {
                     mRateLabel.text = mIsCheck ? mMode2.strengthenRateDesc : mMode2.makeGoodsItem.rateDesc;
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 49, mIsCheck);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_SET_STRENGTH, mIsCheck);
                 }
                 if (items[0].data.type == GoodsDataType.Money) {
                     mConsume.SetTypeValue(items[0].data.goodsId, items[0].count);
@@ -151,7 +151,7 @@ public class MakeProductItem : ASUIItemBase {
         mIsCheck = !mIsCheck;
         mStrengthCheckObj.gameObject.SetActive(mIsCheck);
         mRateLabel.text = mIsCheck ? mMode2.strengthenRateDesc : mMode2.makeGoodsItem.rateDesc;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 49, mIsCheck);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_SET_STRENGTH, mIsCheck);
     }
 
     /// <summary>

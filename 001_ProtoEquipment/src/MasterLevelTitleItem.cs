@@ -71,6 +71,6 @@ public void OnClickSelect (  ) {
 		// Checks this row, then passes its data to module 26/36.
 		this.mClickBtn.Set ( true ) ;
 		//子模块回调
-		SteinModuleManager.GetInstance ( ).CallModule ( XBModuleDefine.DefineFriend.MODULE_ID, 36, this.mMorality );
+		SteinModuleManager.GetInstance ( ).CallModule ( XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.MASTER_LEVEL_TITLE_ATTRI, this.mMorality );
 	}
 }

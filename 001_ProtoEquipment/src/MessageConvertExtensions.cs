@@ -709,7 +709,7 @@ public class UnionResBOSSItem : ASUIItemBase
         // Auto-follow is stopped before the quest is processed.
         AutoFollowManager.GetInst().StopAutoFollowState();
         RoleCharacter.GetInstance().RolePlayer.questManager.ProcessQuest(mQuestItem.questId);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 11, mQuestItem.questId);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.operatQuestClick, mQuestItem.questId);
 
     }
 

@@ -333,7 +333,7 @@ public class MirrorTalkUI : ASteinUIBase
             UIRenderTextureMngr.Instance().RemoveUnit(mTxChar);
             mTxChar = null;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 122);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT);
     }
 
     public override void OnCloseBegin()

@@ -117,6 +117,6 @@ public class OutFitUpgradeItem : ASUIItemBase
             }
         }
         // Runs after both select and deselect, passing this row's index.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 17, (_itemData as OutfitUpgradeData).itemIndex);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.Polish_Index_Select, (_itemData as OutfitUpgradeData).itemIndex);
     }
 }

@@ -353,7 +353,7 @@ outfitContainer.container.OnItemEvent+= HandleOnOutfitSelectedEvent;
         this.mUpgradeGodToggle.value = true;
         this.mFlyGodToggle.value = false;
 		FillStrengThEquipMent(true);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, 6));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI, 6));
        
         for(int i=0;i<this.outfitContainer.container.Count;i++)
         {
@@ -397,15 +397,15 @@ outfitContainer.container.OnItemEvent+= HandleOnOutfitSelectedEvent;
 		{
 			OnStrengthGodSelect();
 			
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 70, curOutfitProcessData));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.STRENGTH_GOD_REQUEST, curOutfitProcessData));
         } else if (this.curProcessType == 6) 
 		{
 			OnUpgradeGodSelect();
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 60 ,curOutfitProcessData));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UPGRADE_GOD_REQUEST ,curOutfitProcessData));
         } else if (this.curProcessType == 8)
 		{
 			OnFlyGodSelect();
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 80 ,curOutfitProcessData));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.FLY_GOD_REQUEST ,curOutfitProcessData));
         }
 	}
 
@@ -420,7 +420,7 @@ outfitContainer.container.OnItemEvent+= HandleOnOutfitSelectedEvent;
 		{
 			curProcessType = 7;
 			FillStrengThEquipMent(true);
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, 7));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI, 7));
 		}
 		
 
@@ -514,7 +514,7 @@ outfitContainer.container.OnItemEvent+= HandleOnOutfitSelectedEvent;
 		{
 			curProcessType = 6;
 			FillStrengThEquipMent(true);
-			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, 6));
+			SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI, 6));
 		}
 		
 	}
@@ -528,7 +528,7 @@ outfitContainer.container.OnItemEvent+= HandleOnOutfitSelectedEvent;
         {
             this.curProcessType = 8; 
             FillStrengThEquipMent(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9, 8));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI, 8));
         }
 
     }

@@ -904,7 +904,7 @@ public class MakeEquipItem : ASUIItemBase
                 // sends.
                 if(mClick.value)
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 45, mCell);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_SET_CUR_EQUIP, mCell);
                 }
                 break;
         }
@@ -962,10 +962,10 @@ public class MakeEquipItem : ASUIItemBase
         Albenor.Commons.Network.Notification no = GameServerHelper.GetInstance().GetMessage(1340);
         no.SetData<C1340_EquipmentMakePhaseReqMessage>(msg);
         GameServerHelper.GetInstance().SendMessage(no);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 45, mCell);  
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_SET_CUR_EQUIP, mCell);  
         // The slot's red focus travels with the selection so the phase and quality it marks can be
         // preselected.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 46, mRedFocus);  
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.MAKE_SET_PHASE_QUALITY_FOCUS, mRedFocus);  
     }
 
     void OnGoodsAndTockenUpdateInvoke()

@@ -238,7 +238,7 @@ public class OutfitProcessUI : ASteinUIBase
                                     item.OnItemSelect();
 
                                     //自动打开合成框
-                                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 14, null));
+                                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.Opt_GenInlay_Select, null));
                                 }, 2041, 4);
                             break;
                         }
@@ -561,7 +561,7 @@ public class OutfitProcessUI : ASteinUIBase
             GodWeaponManager.GetInstance().UpdateGodWeaponAttribute();
         }
         // 通知宝石界面刷新按钮
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 13, null));
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.CLOSEUI_INMODULE, null));
     }
 
     /// <summary>
@@ -607,7 +607,7 @@ public class OutfitProcessUI : ASteinUIBase
         mStrengthToggle.value = false;
         mUpgradeToggle.value = true;
         FillStrengThEquipMent();
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI,
             (int)OutfitProcessTabType.Recast));
         for (int i = 0; i < outfitContainer.container.Count; i++)
         {
@@ -626,7 +626,7 @@ public class OutfitProcessUI : ASteinUIBase
         mStrengthToggle.value = false;
         mGemToggle.value = true;
         FillStrengThEquipMent();
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI,
             (int)OutfitProcessTabType.Hole));
 
         for (int i = 0; i < outfitContainer.container.Count; i++)
@@ -647,7 +647,7 @@ public class OutfitProcessUI : ASteinUIBase
         mMakeToggle.value = true;
         outfitContainer.widgetGo.SetActive(false);
         mNoEquipLabel.gameObject.SetActive(false);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI,
             (int)OutfitProcessTabType.Make));
     }
 
@@ -682,7 +682,7 @@ public class OutfitProcessUI : ASteinUIBase
                 break;
             }
         }
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI,
             (int)OutfitProcessTabType.Make));
     }
 
@@ -693,7 +693,7 @@ public class OutfitProcessUI : ASteinUIBase
         mPrecisionToggle.value = true;
 
         FillStrengThEquipMent(true);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI,
             (int)OutfitProcessTabType.Precision));
 
         for (int i = 0; i < outfitContainer.container.Count; i++)
@@ -717,7 +717,7 @@ public class OutfitProcessUI : ASteinUIBase
         mUpgradeGodToggle.value = true;
 
         FillStrengThEquipMent(true);
-        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
+        SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI,
             (int)OutfitProcessTabType.UpdateGod));
 
         for (int i = 0; i < outfitContainer.container.Count; i++)
@@ -750,12 +750,12 @@ public class OutfitProcessUI : ASteinUIBase
                 {
                     Debug.Log("null");
                 }
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 1,
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_STRENGTH,
                     curOutfitProcessData));
                 break;
             case (int)OutfitProcessTabType.Recast:
                 OnUpgradeSelect();
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 10,
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_UPGRADE,
                 curOutfitProcessData));
                 // outfitData throws on a null selection, so the polish check needs this guard. A
                 // canpolish of 0 sends command 18 instead of a server request.
@@ -768,18 +768,18 @@ public class OutfitProcessUI : ASteinUIBase
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 18,
+                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.Polish_Item_CanNot,
                             null));
                 }
                 break;
             case (int)OutfitProcessTabType.Hole:
                 OnGemSelect();
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 11,
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_INLAY,
                 curOutfitProcessData));
                 break;
             case (int)OutfitProcessTabType.Precision:
                 OnPrecisionSelect();
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 25,
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.REQUEST_DATA_PRECISION,
                 curOutfitProcessData));
                 break;
             case (int)OutfitProcessTabType.Make:
@@ -787,7 +787,7 @@ public class OutfitProcessUI : ASteinUIBase
                 break;
             case (int)OutfitProcessTabType.UpdateGod:
                 OnUpgradeGodSelect();
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 60,
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UPGRADE_GOD_REQUEST,
                 curOutfitProcessData));
                 break;
         }
@@ -805,7 +805,7 @@ public class OutfitProcessUI : ASteinUIBase
             curProcessType = (int)OutfitProcessTabType.Strength;
             FillStrengThEquipMent(true);
 
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI,
             (int)OutfitProcessTabType.Strength));
         }
     }
@@ -1014,7 +1014,7 @@ public class OutfitProcessUI : ASteinUIBase
         {
             curOutfitSynthesisProcessData = synthesislist[0];
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 21,
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SYNTHESIS_ITEMCLICK,
                 0);
         }
 
@@ -1027,7 +1027,7 @@ public class OutfitProcessUI : ASteinUIBase
         {
             curProcessType = (int)OutfitProcessTabType.Recast;
             FillStrengThEquipMent(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI,
             (int)OutfitProcessTabType.Recast));
         }
 
@@ -1046,7 +1046,7 @@ public class OutfitProcessUI : ASteinUIBase
             curOutfitProcessData = null;
             currentOutfit = null;
             FillStrengThEquipMent(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI,
             (int)OutfitProcessTabType.Hole));
         }
     }
@@ -1059,7 +1059,7 @@ public class OutfitProcessUI : ASteinUIBase
             outfitContainer.widgetGo.SetActive(false);
             mNoEquipLabel.gameObject.SetActive(false);
             curProcessType = (int)OutfitProcessTabType.Make;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI,
             (int)OutfitProcessTabType.Make));
         }
     }
@@ -1076,7 +1076,7 @@ public class OutfitProcessUI : ASteinUIBase
         {
             curProcessType = (int)OutfitProcessTabType.Precision;
             FillStrengThEquipMent(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI,
             (int)OutfitProcessTabType.Precision));
         }
     }
@@ -1089,7 +1089,7 @@ public class OutfitProcessUI : ASteinUIBase
         {
             curProcessType = (int)OutfitProcessTabType.UpdateGod;
             FillStrengThEquipMent(true);
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 9,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.SWITCH_UI,
             (int)OutfitProcessTabType.UpdateGod));
         }
     }
@@ -1119,7 +1119,7 @@ public class OutfitProcessUI : ASteinUIBase
                 }
                 else
                 {
-                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 18,
+                    SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.Polish_Item_CanNot,
                             null));
                 }
                 break;
@@ -1376,7 +1376,7 @@ public class OutfitProcessUI : ASteinUIBase
         // An empty list sends command 19 and skips RefreshOutfit.
         if (synthesislist.Count <= 0)
         {
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, 19,
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineOutfitProcess.MODULE_ID, XBModuleDefine.DefineOutfitProcess.UPDATE_DATA_SYNTHESISI,
             null));
         }
         else

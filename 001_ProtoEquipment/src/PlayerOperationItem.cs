@@ -283,7 +283,7 @@ public class PlayerOperationItem : ASUIItemBase {
             item.baseItem.career = PlayerOperationInfo.GetInstance().m_nCareer;
         // online is always set to true here; no status is checked.
         item.online = true;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, 14, item);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineFriend.MODULE_ID, XBModuleDefine.DefineFriend.FRIEND_TALK, item);
     }
 
     public void OnUnionClick()

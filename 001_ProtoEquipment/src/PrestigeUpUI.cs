@@ -92,7 +92,7 @@ public class PrestigeUpUI : ASteinUIBase
 
     public override void OnStop(object param = null)
     {
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 122, null);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_NEXT, null);
     }
 
     public override void OnCloseComplete()

@@ -895,7 +895,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
     IEnumerator AutoNextGather()
     {
         yield return new WaitForSeconds(1.0f);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 210, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.LIFESKILL_AUTO_GATHER, null);
     }
     /// <summary>
     /// Waits 1 s after completion before starting the next treasure step.
@@ -903,7 +903,7 @@ public class QuestProgressUI : ASteinUIBase, IHFUpdateListener
     IEnumerator AutoNextTreasure()
     {
         yield return new WaitForSeconds(1.0f);
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 211, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.TREASURE_AUTO, null);
     }
 
 

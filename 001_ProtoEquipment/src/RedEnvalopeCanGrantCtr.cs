@@ -50,6 +50,6 @@ public class RedEnvalopeCanGrantCtr : ASUIItemBase
     /// </summary>
     void Grant_Btn_Click(GameObject go)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 3, data);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID, XBModuleDefine.DefineRedEnvalope.UI_GRAENT, data);
     }
 }

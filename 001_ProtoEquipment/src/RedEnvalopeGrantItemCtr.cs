@@ -46,6 +46,6 @@ public class RedEnvalopeGrantItemCtr : ASUIItemBase
     void See_Btn_Click(GameObject go)
     {
         // A RedPacketsHistoryItem is one of the two data types RedEnvalopeInfoPanel.Init handles.
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID, 2, data);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRedEnvalope.MODULE_ID, XBModuleDefine.DefineRedEnvalope.UI_SEEGRANT, data);
     }
 }

@@ -1460,7 +1460,7 @@ public class RoleCharacter : XBPlayerCharacter,IHFUpdateListener
         {
             return;
         }
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 10);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.operatGuideQuestIdle);
     }
 
     public override int Layer {

@@ -171,7 +171,7 @@ public partial class RoleHeadUI : ASteinUIBase
               // achievements are all hidden.
               case SceneType.StartGameInst:
                 SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.QUEST_SIMPLE, null);
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 10, false);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_ShowOrHideSkillObj, false);
                 SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineChatSystem.MODULE_ID, 1, null); //关闭聊天界面
                 RoleCharacter.GetInstance().RolePlayer.StartGameInstSkillSpeDo(false); //关闭活动技能按钮
                 expBarLabel.gameObject.SetActive(false);
@@ -261,7 +261,7 @@ public partial class RoleHeadUI : ASteinUIBase
 
         AutoFollowNpcManager.GetInst().StopFollow();
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 42, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.GOAL_CLOSE, null);
 
         if (SteinSceneManager.GetInstance().sceneType == SceneType.BossHome)
         {
@@ -300,7 +300,7 @@ public partial class RoleHeadUI : ASteinUIBase
             this.menuContainer.container.Reposition();
         }
 
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 14, true);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_ShowOrHideJumpObj, true);
         
         if (SteinSceneManager.GetInstance().sceneType == SceneType.MainCity
             ||SteinSceneManager.GetInstance().sceneType == SceneType.DefaultLogic )

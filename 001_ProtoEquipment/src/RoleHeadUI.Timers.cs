@@ -105,7 +105,7 @@ public partial class RoleHeadUI : ASteinUIBase
 		// must match the children found below; any other name sends type 0 and id 0.
 		UIEventListener.VoidDelegate fireworksButtonClickCallBack = obj =>
 		{
-			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 7, null);
+			SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.operatBreakProgress, null);
 
 			int type = 0;
 			int id = 0;
@@ -453,12 +453,12 @@ public partial class RoleHeadUI : ASteinUIBase
 		{
 			if (FellowManager.GetInst().mMsg1862 != null)
 			{
-				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 121, FellowManager.GetInst().mMsg1862);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, FellowManager.GetInst().mMsg1862);
 				FellowManager.GetInst().mMsg1862 = null;
 			}
 			if (FellowManager.GetInst().mHeartUp != null)
 			{
-				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 121, FellowManager.GetInst().mHeartUp);
+				SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, FellowManager.GetInst().mHeartUp);
 				FellowManager.GetInst().mHeartUp = null;
 			}
 			return;

@@ -270,7 +270,7 @@ public class SGameStateBattle : AClientMainStateBase
                     SteinSceneCamManager.GetInstance().MainCamera._camera.clearFlags = CameraClearFlags.Depth;
                 }
 
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, 21, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_SET_SCREEN_BLUR, null);
 
                 SteinSceneCamManager.GetInstance().MainCamera._camera.targetTexture = null;
 
@@ -300,7 +300,7 @@ public class SGameStateBattle : AClientMainStateBase
                     SteinSceneCamManager.GetInstance().MainCamera._camera.clearFlags = CameraClearFlags.Skybox;
                 }
 
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, 21, mScreenBlurTexture);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.OP_SET_SCREEN_BLUR, mScreenBlurTexture);
 
                 SteinSceneCamManager.GetInstance().MainCamera._camera.targetTexture = mScreenBlurTexture;
 

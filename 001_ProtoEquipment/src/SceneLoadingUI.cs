@@ -129,7 +129,7 @@ public class SceneLoadingUI : ASteinUIBase
             // The flag is cleared before command 10 is sent, so the command goes out once each
             // time the flag is set.
             inModule.quitInstanceClearFlag = false;
-            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, 10));
+            SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.QUIT_INSTANCE));
         }
 
         if (isKaiChang())

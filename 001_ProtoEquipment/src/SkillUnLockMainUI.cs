@@ -193,7 +193,7 @@ public class SkillUnLockMainUI : ASteinUIBase
                 iui.index = mIndex;
                 iui.content = _info;
                 _info.unlearned = false;
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 1, iui));
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_UPDATE_ONE_BUTTON_ICON, iui));
             }
         }
     }

@@ -807,7 +807,7 @@ public class SoulManager
 			AlertHelper.Text(ManualLangCommon.GetString(55039), 3f);
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 7);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.operatBreakProgress);
 
 		// 魂灵变身技能是否存在
 		if (tranformState == 1 || RoleCharacter.GetInstance().InCombat || mRoleSoulChangeSkillID == 0 || SteinSceneManager.GetInstance().soulNoCG)

@@ -407,7 +407,7 @@ public class TeamlistManager
             {
                 if (lastNum == 0 && teammateList().Count >= 1)
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 20, null);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_REFRESH, null);
                 }
             }
         }
@@ -449,7 +449,7 @@ public class TeamlistManager
             SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineTeam.MODULE_ID, 5, null));
             if (SteinSceneManager.GetInstance().showTask)
             {
-                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 30, null);
+                SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TASK_REFRESH, null);
             }
         }
         else if (roleid.ToString() != roleID)
@@ -492,7 +492,7 @@ public class TeamlistManager
             {
                 if (SteinSceneManager.GetInstance().showTask)
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 30, null);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TASK_REFRESH, null);
                 }
             }
         }
@@ -642,7 +642,7 @@ public class TeamlistManager
             {
                 if (lastNum == 0 && teammateList().Count >= 1)
                 {
-                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 20, null);
+                    SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_REFRESH, null);
                 }
             }
         }

@@ -27,7 +27,7 @@ public class TeamModule : ASteinModuleBase
                 }
                 // Same module 8 command 20 that TeamlistManager sends when the first teammate
                 // appears.
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, 20, null));
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_REFRESH, null));
                 break;
             case 2:
                 //打开自己的队伍界面，已有队伍
@@ -35,7 +35,7 @@ public class TeamModule : ASteinModuleBase
                 {
                     ui.ShowMyTeam();
                 }
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, 20, null));
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_REFRESH, null));
                 break;
             // Sent by setTeamListInfo after each list response, to redraw the list and the own
             // party.
@@ -47,7 +47,7 @@ public class TeamModule : ASteinModuleBase
                 }
                 break;
             case 4:
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, 21, param));
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_CHANGE_MEMBER, param));
                 break;
             // Sent by LeaveTeam when the player leaves.
             case 5:
@@ -57,7 +57,7 @@ public class TeamModule : ASteinModuleBase
                 }
                 break;
             case 6:
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, 24, param));
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_BTN, param));
                 break;
             // The follow flag is written before the module 8 and module 14 commands are sent, so
             // their handlers read the new state. param must be a C2616 follow-status message.
@@ -70,8 +70,8 @@ public class TeamModule : ASteinModuleBase
                         TeamlistManager.GetInstance().MyTeam.teamMember[i].follow = notfiy.follow;
                     }
                 }
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, 22, param));
-                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, 35, null));
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.TEAM_FOLLOW, param));
+                SteinModuleManager.GetInstance().CallModule(CustomModuleCommand.Create(XBModuleDefine.DefineInstance.MODULE_ID, XBModuleDefine.DefineInstance.INSTANCE_WEEK_REFRESH_FOLLOW, null));
                 break;
             case 9:
                 if (ui != null)

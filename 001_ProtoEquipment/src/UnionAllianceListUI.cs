@@ -383,7 +383,7 @@ public class UnionAllianceListUI : ASteinUIBase
 			GameServerHelper.GetInstance().SendMessage(noti);
 		}
 
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, 15);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID, XBModuleDefine.DefineUnion.UI_GuideClose);
     }
 
     void OnScrollviewFinished()

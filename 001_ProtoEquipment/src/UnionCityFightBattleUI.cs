@@ -47,14 +47,14 @@ public class UnionCityFightBattleUI: ASteinUIBase
         // The click handler is added on open and removed on close, so each open cycle attaches it
         // exactly once.
         mPillarContainer.container.OnItemEvent += OnPillarItemSelect;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 43, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.CityBattle_ShowBattleInfo, null);
     }
 
     public override void OnCloseComplete()
     {
         base.OnCloseComplete();
         mPillarContainer.container.OnItemEvent -= OnPillarItemSelect;
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 44, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.CityBattle_HideBattleInfo, null);
     }
 
     /// <summary>
@@ -264,7 +264,7 @@ public class UnionCityFightBattleUI: ASteinUIBase
 
     public void OnClickUnionCityFight(GameObject go)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 43, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.CityBattle_ShowBattleInfo, null);
     }
 
     public void ShowBattleInfo(bool isShow)

@@ -138,7 +138,7 @@ public class UnionCityFightMainUI:ASteinUIBase
 		if(null == param){
 			return;
 		}
-		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID,20);
+		SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineUnion.MODULE_ID,XBModuleDefine.DefineUnion.SHOW_CITY_TOGGLE);
 		RefreshPanelData(param as  ProtoGuildBattle.C1820_GuildBattlePanelRespMessage);
 	}
 	public override void OnStop (object param = null)

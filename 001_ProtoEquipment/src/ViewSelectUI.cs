@@ -75,7 +75,7 @@ public class ViewSelectUI : ASteinUIBase
         if (PlayerGuideManager.GetInstance().GuideIsOpen(1000, 2))
         {
             PlayerGuideManager.GetInstance().RemovePlayerGuideByStep(1000, 2);
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 9, 1000);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.operatPlayerGuide, 1000);
         }
     }
 

@@ -178,7 +178,7 @@ public sealed class XBCharacterManager2 {
                 AlertHelper.Sprite(1, "a+" + notify.addExp, null, 3);
             }
 
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 121, notify);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.SPECIAL_UI_ADD, notify);
             UIFuncAudioManager.GetInstance().Play(239);
 
             // The effect and the SDK event happen only when the actor is a RoleCharacter. The

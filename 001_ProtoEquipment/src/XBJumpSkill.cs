@@ -155,7 +155,7 @@ public class XBJumpSkill : XBCastingSkillBase
         base.OnMotionUnlocked();
         if (RoleCharacter.GetInstance().JumpSkillGuideOcc)
         {
-            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, 15, 2005);
+            SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.OP_ShiftSkillGuide, 2005);
         }
     }
 

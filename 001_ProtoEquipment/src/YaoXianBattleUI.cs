@@ -30,7 +30,7 @@ public class YaoXianBattleUI : ASteinUIBase {
 
     public override void OnStart(object param = null)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 50, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.YAOXIAN_SHOW, null);
 
         mGoalBtn.Set(true);
         OnClickGoal();
@@ -43,7 +43,7 @@ public class YaoXianBattleUI : ASteinUIBase {
 
     public override void OnStop(object param = null)
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 51, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.YAOXIAN_HIDE, null);
 
         if (mTimer != null)
         {
@@ -117,7 +117,7 @@ public class YaoXianBattleUI : ASteinUIBase {
 
     public void OnClickGoal()
     {
-        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, 50, null);
+        SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineQuest.MODULE_ID, XBModuleDefine.DefineQuest.YAOXIAN_SHOW, null);
         mGoalPanel.SetActive(true);
     }
 
