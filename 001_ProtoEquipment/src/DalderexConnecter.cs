@@ -898,17 +898,17 @@ public class DalderexConnecter : SDKConnecterBase
                 if (Time.realtimeSinceStartup - mLastKeyPressTime < 0.3) return;
                 mLastKeyPressTime = Time.realtimeSinceStartup;
 
-                if (SteinModuleManager.GetInstance().IsOpen(1000, 2))
+                if (SteinModuleManager.GetInstance().IsOpen(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2))
                 {
-                    SteinModuleManager.GetInstance().CloseUI(1000, 2);
+                    SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2);
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(1000, 3))
+                else if (SteinModuleManager.GetInstance().IsOpen(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 3))
                 {
-                    SteinModuleManager.GetInstance().CloseUI(1000, 3);
+                    SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 3);
                 }
-                else if (SteinModuleManager.GetInstance().IsOpen(1000, 4))
+                else if (SteinModuleManager.GetInstance().IsOpen(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 4))
                 {
-                    SteinModuleManager.GetInstance().CloseUI(1000, 4);
+                    SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 4);
                 }
                 else if (SteinModuleManager.GetInstance().IsOpen(XBModuleDefine.DefineSceneLoading.MODULE_ID, XBModuleDefine.DefineSceneLoading.UI_MAIN))
                 {

@@ -1965,9 +1965,9 @@ public sealed class GameMainManager
         data.duration = 0;
         data.BtnName_Positive = ManualLangCommon.GetString(12004);
         // Closing before opening makes the new AlertData replace any alert already in that panel.
-        SteinModuleManager.GetInstance().CloseUI(1000,
+        SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG,
             2);
-        SteinModuleManager.GetInstance().OpenUI(1000,
+        SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG,
             2, data);
     }
 
@@ -1995,16 +1995,16 @@ public sealed class GameMainManager
             data.BtnName_Negative = string.IsNullOrEmpty(notify.cancelName)
                 ? ManualLangCommon.GetString(12005)
                 : notify.cancelName;
-            SteinModuleManager.GetInstance().CloseUI(1000,
+            SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG,
                 2);
-            SteinModuleManager.GetInstance().OpenUI(1000,
+            SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG,
                 2, data);
         }
         else
         {
-            SteinModuleManager.GetInstance().CloseUI(1000,
+            SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG,
                 1);
-            SteinModuleManager.GetInstance().OpenUI(1000,
+            SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG,
                 1, data);
         }
     }

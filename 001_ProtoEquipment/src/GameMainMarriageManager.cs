@@ -406,8 +406,8 @@ public sealed class GameMainMarriageManager
         data.BtnName_Negative = ManualLangCommon.GetString(12005);
         // The shared alert slot 1000,2 is closed and reopened, so it always shows this proposal's
         // data even if an alert is already up.
-        SteinModuleManager.GetInstance().CloseUI(1000, 2, null);
-        SteinModuleManager.GetInstance().OpenUI(1000, 2, data);
+        SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, null);
+        SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, data);
     }
 
     /// <summary>
@@ -544,8 +544,8 @@ public sealed class GameMainMarriageManager
         data.BtnName_Negative = ManualLangCommon.GetString(63948);
         // Same close-then-open as the proposal alert, so the invitation takes over the shared slot
         // 1000,2.
-        SteinModuleManager.GetInstance().CloseUI(1000, 2, null);
-        SteinModuleManager.GetInstance().OpenUI(1000, 2, data);
+        SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, null);
+        SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, data);
     }
 
     void ProcessMarryAnswerEnterCancel(C1074_MarryAnswerEnterCancelNotifyMessage msg)

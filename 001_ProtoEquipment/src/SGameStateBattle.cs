@@ -58,7 +58,7 @@ public class SGameStateBattle : AClientMainStateBase
         SteinModuleManager.GetInstance().moduleUICloseInvoke += this.OnModuleUICloseInvoke;
 
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineRoleHead.MODULE_ID, XBModuleDefine.DefineRoleHead.UI_MAIN, null);
-        SteinModuleManager.GetInstance().OpenUI(1000, 0, null);
+        SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 0, null);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineVirtualJoystick.MODULE_ID, XBModuleDefine.DefineVirtualJoystick.UI_MAIN, null);
         RoleCharacter.GetInstance().RolePlayer.ChangeActiveSkillList(GameRolePlayer.SkillListType.NormalSkill);
         SteinModuleManager.GetInstance().OpenUI(XBModuleDefine.DefineCharacterHud.MODULE_ID, XBModuleDefine.DefineCharacterHud.UI_MAIN, null);
@@ -78,9 +78,9 @@ public class SGameStateBattle : AClientMainStateBase
         SteinModuleManager.GetInstance().CallModule(XBModuleDefine.DefineRoleHead.MODULE_ID, 33, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineAddExp.MODULE_ID, 0, null);
         SteinModuleManager.GetInstance().CloseUI(XBModuleDefine.DefineShare.MODULE_ID, XBModuleDefine.DefineShare.UI_MAIN, null);
-        SteinModuleManager.GetInstance().CloseUI(1000, 1, null);
-        SteinModuleManager.GetInstance().CloseUI(1000, 2, null);
-        SteinModuleManager.GetInstance().CloseUI(1000, 3, null);
+        SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 1, null);
+        SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, null);
+        SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 3, null);
         RoleCharacter.GetInstance().ChangeFlag = 0;
         RoleCharacter.GetInstance().combatController.Interupt();
         RoleCharacter.GetInstance().StopPathMove();

@@ -26,13 +26,13 @@ public static class AlertHelper
 
 		// The first toast opens the Toast UI (id 0); later ones go to the open UI through custom
 		// command 5, which queues them instead of reopening.
-		if (!SteinModuleManager.GetInstance().IsOpen(1000, 0))
+		if (!SteinModuleManager.GetInstance().IsOpen(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 0))
 		{
-			SteinModuleManager.GetInstance().OpenUI(1000, 0, mAlertData);
+			SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 0, mAlertData);
 		}
 		else
 		{
-			SteinModuleManager.GetInstance().CallModule(1000, 5, mAlertData);
+			SteinModuleManager.GetInstance().CallModule(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 5, mAlertData);
 		}
 	}
 
@@ -56,13 +56,13 @@ public static class AlertHelper
 
 		// The pop-up UI is registered under id 5, while command 6 is its queueing call; these are
 		// different numbers with different meanings.
-		if (!SteinModuleManager.GetInstance().IsOpen(1000, 5))
+		if (!SteinModuleManager.GetInstance().IsOpen(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 5))
 		{
-			SteinModuleManager.GetInstance().OpenUI(1000, 5, mAlertData);
+			SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 5, mAlertData);
 		}
 		else
 		{
-			SteinModuleManager.GetInstance().CallModule(1000, 6, mAlertData);
+			SteinModuleManager.GetInstance().CallModule(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 6, mAlertData);
 		}
 	}
 
@@ -174,18 +174,18 @@ public static class AlertHelper
 		{
 			case AlertType.SingleBtn:
 				SLog.Info("Alert", "Open single btn alert");
-				SteinModuleManager.GetInstance().CloseUI(1000, 1);
-				SteinModuleManager.GetInstance().OpenUI(1000, 1, mAlertData);
+				SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 1);
+				SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 1, mAlertData);
 				break;
 			case AlertType.TwoBtn:
 				SLog.Info("Alert", "Open two btn alert");
-				SteinModuleManager.GetInstance().CloseUI(1000, 2);
-				SteinModuleManager.GetInstance().OpenUI(1000, 2, mAlertData);
+				SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2);
+				SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 2, mAlertData);
 				break;
 			case AlertType.ThreeBtn:
 				SLog.Info("Alert", "Open three btn alert");
-				SteinModuleManager.GetInstance().CloseUI(1000, 3);
-				SteinModuleManager.GetInstance().OpenUI(1000, 3, mAlertData);
+				SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 3);
+				SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 3, mAlertData);
 				break;
 			// A type not set by any button setter opens nothing.
 			default:
@@ -202,13 +202,13 @@ public static class AlertHelper
 	{
         // Repeated calls are ignored while the overlay is open; the flag is not cleared
         // when the overlay closes itself on its timer, so the open state is checked too.
-        if (loadingAlertOpen && SteinModuleManager.GetInstance().IsOpen(1000, 4))
+        if (loadingAlertOpen && SteinModuleManager.GetInstance().IsOpen(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 4))
             return;
         loadingAlertOpen = true;
 
         InitAlert(null);
         mAlertData.duration = lastTime;
-		SteinModuleManager.GetInstance().OpenUI(1000, 4, mAlertData);
+		SteinModuleManager.GetInstance().OpenUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 4, mAlertData);
 	}
 
 	/// <summary>
@@ -217,7 +217,7 @@ public static class AlertHelper
 	public static void LoadingClose()
 	{
         loadingAlertOpen = false;
-		SteinModuleManager.GetInstance().CloseUI(1000, 4);
+		SteinModuleManager.GetInstance().CloseUI(SteinModuleCommon.BUILDIN_MODULE_DIALOG, 4);
 	}
 
 	/// <summary>
