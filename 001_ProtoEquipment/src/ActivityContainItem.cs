@@ -31,7 +31,7 @@ public class ActivityContainItem : ASUIItemBase
 	{
 		base.OnInit();
 		
-		_moduleId = 24;
+		_moduleId = XBModuleDefine.DefineActivity.MODULE_ID;
 		
         // The loaded prefab must carry ActivityUIItem before the grid clones it.
         ActivityUIItem prefab = OwnerModule.LoadGameObject("ActivityItem").EnsureComponent<ActivityUIItem>();

@@ -17,7 +17,7 @@ public class ActivityModule : ASteinModuleBase
     {
         get
         {
-            return 24;
+            return XBModuleDefine.DefineActivity.MODULE_ID;
         }
     }
 

@@ -38,7 +38,7 @@ public class AddExpModule : ASteinModuleBase
 
     }
 
-    public override int ModuleID { get { return 36; } }
+    public override int ModuleID { get { return XBModuleDefine.DefineAddExp.MODULE_ID; } }
 
     public override string ModuleName { get { return "AddExp"; } }
 

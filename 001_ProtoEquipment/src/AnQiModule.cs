@@ -8,7 +8,7 @@ public class AnQiModule : ASteinModuleBase
 	{
 		get
 		{
-			return 79;
+			return XBModuleDefine.DefineAnQi.MODULE_ID;
 		}
 	}
 

@@ -5,7 +5,7 @@ public class ArmyRankModule : ASteinModuleBase
     {
         get
         {            
-            return 46;
+            return XBModuleDefine.DefineArmyRank.MODULE_ID;
         }
     }
 

@@ -18,7 +18,7 @@ public class AsynchronousArenaModule : ASteinModuleBase
 	{
 		get
 		{
-			return 25;
+			return XBModuleDefine.DefineAsynchronousArena.MODULE_ID;
 		}
 	}
 

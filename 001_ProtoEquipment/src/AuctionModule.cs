@@ -185,7 +185,7 @@ public class AuctionModule : ASteinModuleBase
     {
         get
         {
-            return 45;
+            return XBModuleDefine.DefineAuction.MOUDLE_ID;
         }
     }
     

@@ -151,7 +151,7 @@ public class BabyEquipTipItem : ASUIItemBase {
         base.OnAdd();
         // This id is copied onto the property row prefab below. It is also the id that
         // AuctionAddBtnClick closes.
-        _moduleId = 10;
+        _moduleId = XBModuleDefine.DefineTips.MODULE_ID;
         PropertyItem item = OwnerModule.LoadGameObject("PROPERTY_ITEM").EnsureComponent<PropertyItem>();
         item._moduleId = this._moduleId;
         // This needs propertyContainer to be assembled already. The scroll view is looked up in

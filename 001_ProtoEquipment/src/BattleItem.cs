@@ -76,7 +76,7 @@ public class BattleItem : ASUIItemBase
                 buffContainter = widget as ContainerWidget;
                  // Matches BattleModule.ModuleID and is assigned before OwnerModule is read on the
                  // next line. Keep that order.
-                 _moduleId  = 29 ;
+                 _moduleId  = XBModuleDefine.Define1v1.MODULE_ID ;
                 GameObject tempBuffItem = base.OwnerModule.LoadGameObject("small_buff_item");
                 BuffIconItem info = SteinGeneralUtils.EnsureComponent<BuffIconItem>(tempBuffItem);
                 buffContainter.SetPrefab(info);

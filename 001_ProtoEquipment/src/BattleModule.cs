@@ -6,7 +6,7 @@ public class BattleModule : ASteinModuleBase
     {
         public override int ModuleID
         {
-            get { return 29 ; }
+            get { return XBModuleDefine.Define1v1.MODULE_ID ; }
         }
 
         public override string ModuleName

@@ -114,7 +114,7 @@ public class BossDPSModule : ASteinModuleBase
     {
         get
         {
-            return 27;
+            return XBModuleDefine.DefineBossDPS.MODULE_ID;
         }
     }
 

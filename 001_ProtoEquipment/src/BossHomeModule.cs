@@ -200,7 +200,7 @@ public class BossHomeGoodsItemItem : ASUIItemBase
 }
 public class BossHomeModule : ASteinModuleBase
 {
-    public override int ModuleID { get { return 90; } }
+    public override int ModuleID { get { return XBModuleDefine.DefineBossHome.MODULE_ID; } }
     public override string ModuleName { get { return "BossHome"; } }
     /// <summary>
     /// Command 100 carries the buy-times response. If BossHomeUI is not open, the response is

@@ -57,7 +57,7 @@ public class CallStoneTemplate : ASUIItemBase
         else
             mTimesLabel.text = "[ff0000]" + "<" + mItem.curValue + "/" + mItem.goalValue + ">";
         SetBtn(mItem.rewardState);
-        _moduleId = 72;
+        _moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
         OperatingGoods temp = OwnerModule.LoadGameObject("GOODS_ITEM").EnsureComponent<OperatingGoods>();
         mContain.SetPrefab(temp);
         mContain.SetContents(CommonTools.GetItemCell(mItem.reward).ToArray());

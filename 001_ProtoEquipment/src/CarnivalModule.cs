@@ -10,7 +10,7 @@ public class CarnivalModule : ASteinModuleBase
     {
         get
         {
-            return 62;
+            return XBModuleDefine.DefineCarnival.MODULE_ID;
         }
     }
 

@@ -50,7 +50,7 @@ public class ChatHistoryIconItem : ASUIItemBase
         {
             NGUITools.SetActive(mFaces.widgetGo, true);
             // Set before OwnerModule loads the FACE prefab below.
-            _moduleId = 21;
+            _moduleId = XBModuleDefine.DefineChatSystem.MODULE_ID;
             //表情item
             ChatFaceItem prefab = SteinGeneralUtils.EnsureComponent<ChatFaceItem>(OwnerModule.LoadGameObject("FACE"));
             mFaces.SetPrefab(prefab);

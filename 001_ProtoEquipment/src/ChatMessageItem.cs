@@ -304,7 +304,7 @@ public class ChatMessageItem : ASUIItemBase
             if (chatcontent.mFaces != null)
             {
                 NGUITools.SetActive(mFacesContain.widgetGo, true);
-                _moduleId = 21; // Chat模块ID
+                _moduleId = XBModuleDefine.DefineChatSystem.MODULE_ID; // Chat模块ID
                 ChatFaceItem faceitem = OwnerModule.LoadGameObject("FACE").EnsureComponent<ChatFaceItem>(); 
 
                 mFacesContain.SetPrefab(faceitem);
@@ -464,7 +464,7 @@ public class ChatMessageItem : ASUIItemBase
         if (chatcontent.mFaces != null)
         {
             NGUITools.SetActive(mFaces2Contain.widgetGo, true);
-            _moduleId = 21; // Chat模块ID
+            _moduleId = XBModuleDefine.DefineChatSystem.MODULE_ID; // Chat模块ID
             ChatFaceItem faceitem = OwnerModule.LoadGameObject("FACE").EnsureComponent<ChatFaceItem>();
             mFaces2Contain.SetPrefab(faceitem);
             mFaces2Contain.SetContents(chatcontent.mFaces.ToArray());

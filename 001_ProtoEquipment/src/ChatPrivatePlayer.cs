@@ -140,7 +140,7 @@ public class ChatPrivatePlayer : ASUIItemBase
       {
         NGUITools.SetActive(this.mFaces.widgetGo, true);
         // This is assigned before OwnerModule is read on the next line, so keep the order.
-        this._moduleId = 21;
+        this._moduleId = XBModuleDefine.DefineChatSystem.MODULE_ID;
         ChatFaceItem face = SteinGeneralUtils.EnsureComponent<ChatFaceItem>(this.OwnerModule.LoadGameObject("FACE"));
         this.mFaces.SetPrefab(face);
         this.mFaces.SetContents(messageShortContent.mFaces.ToArray(), -1);

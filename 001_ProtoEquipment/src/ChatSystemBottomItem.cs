@@ -107,7 +107,7 @@ public class ChatSystemBottomItem : ASUIItemBase
       if (detailMessageContent.mFaces != null)
       {
         NGUITools.SetActive(this.mFace.widgetGo, true);
-        this._moduleId = 21;
+        this._moduleId = XBModuleDefine.DefineChatSystem.MODULE_ID;
         ChatFaceItem face = SteinGeneralUtils.EnsureComponent<ChatFaceItem>(this.OwnerModule.LoadGameObject("FACE"));
         this.mFace.SetPrefab(face);
         this.mFace.SetContents(detailMessageContent.mFaces.ToArray(), -1);

@@ -414,7 +414,7 @@ public class ChatSystemModule : ASteinModuleBase
 	{
 		get
 		{
-			return 21;
+			return XBModuleDefine.DefineChatSystem.MODULE_ID;
 		}
 	}
 

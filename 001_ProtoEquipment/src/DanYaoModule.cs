@@ -5,7 +5,7 @@ public class DanYaoModule : ASteinModuleBase
     {
         get
         {
-            return 85;
+            return XBModuleDefine.DefineDanYao.MODULE_ID;
         }
     }
 

@@ -53,7 +53,7 @@ public class EquipmentImmediatelyModule : ASteinModuleBase
     /// </summary>
     public override int ModuleID
     {
-        get { return 32; }
+        get { return XBModuleDefine.DefineEquipmentImmediately.MODULE_ID; }
     }
 
     /// <summary>

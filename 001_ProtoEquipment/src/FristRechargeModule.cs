@@ -28,7 +28,7 @@ public class FristRechargeModule : ASteinModuleBase
       }
     public override int ModuleID
     {
-        get { return 77; }
+        get { return XBModuleDefine.DefineFristRecharge.MODULE_ID; }
     }
 
 

@@ -6,7 +6,7 @@ public class GameNoticeyModule : ASteinModuleBase
 {
     public override int ModuleID
     {
-        get { return 98; }
+        get { return XBModuleDefine.DefineGameNotice.MODULE_ID; }
     }
     public override string ModuleName
     {

@@ -21,7 +21,7 @@ public class GamePlayUnLockMudule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return 39; }
+        get { return XBModuleDefine.DefineGamePlayUnLock.MODULE_ID; }
     }
 
     public override string ModuleName

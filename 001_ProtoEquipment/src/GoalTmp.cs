@@ -48,7 +48,7 @@ public class GoalTmp : ASUIItemBase
     {
         this.gameObject.SetActive(true);
         this.mItem = content as MarketGoalCondItem;
-        this._moduleId = 72;
+        this._moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
         GameObject prefab = this.OwnerModule.LoadGameObject("LIMIT_GOODS_ITEM");
         LimitActivityGoods goods = SteinGeneralUtils.EnsureComponent<LimitActivityGoods>(prefab);
         goods.SetModule(72);

@@ -7,7 +7,7 @@ public class GodWeaponModule : ASteinModuleBase
 	{
 		get
 		{
-			return 94;
+			return XBModuleDefine.DefineGodWeapon.MODULE_ID;
 		}
 	}
 

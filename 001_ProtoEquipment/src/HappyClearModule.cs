@@ -96,7 +96,7 @@ public class HappyClearModule : ASteinModuleBase
     {
         get
         {
-            return 101;
+            return XBModuleDefine.DefineHappyClear.MODULE_ID;
         }
     }
 

@@ -7,7 +7,7 @@ public class HeartTowerModule : ASteinModuleBase {
 
 	public override int ModuleID {
 		get {
-			return 106;
+			return XBModuleDefine.DefineHeartTower.MODULE_ID;
 		}
 	}
 

@@ -17,7 +17,7 @@ public class HelpModule : ASteinModuleBase
     {
         get
         {
-            return 30;
+            return XBModuleDefine.DefineHelp.MODULE_ID;
         }
     }
     public override string ModuleName

@@ -8,7 +8,7 @@ public class HideAndSeekModule : ASteinModuleBase
     {
         get
         {
-            return 108;
+            return XBModuleDefine.DefineHideAndSeek.MODULE_ID;
         }
     }
 

@@ -27,7 +27,7 @@ public class HideAndSeekRankAwardTemplate : ASUIItemBase
     /// </summary>
     public override void SetContentImpl(object content)
     {
-        _moduleId = 108;
+        _moduleId = XBModuleDefine.DefineHideAndSeek.MODULE_ID;
         SimpleGoodsItem award = SteinGeneralUtils.EnsureComponent<SimpleGoodsItem>(OwnerModule.LoadGameObject("simple_goods_item"));
         award.SetModule(108);
         mContain.SetPrefab(award);

@@ -20,7 +20,7 @@ public class HintModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return 76; }
+        get { return XBModuleDefine.DefineHint.MODULE_ID; }
     }
 
     public override string ModuleName

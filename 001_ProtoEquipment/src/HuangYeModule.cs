@@ -46,7 +46,7 @@ public class HuangYeModule : ASteinModuleBase
     }
     public override int ModuleID
     {
-        get { return 71; }
+        get { return XBModuleDefine.DefineHuangYe.MODULE_ID; }
     }
 
     public override string ModuleName

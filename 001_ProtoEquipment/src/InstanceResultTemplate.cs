@@ -90,7 +90,7 @@ public class InstanceResultTemplate : ASUIItemBase
             return;
         }
 
-        _moduleId = 14;
+        _moduleId = XBModuleDefine.DefineInstance.MODULE_ID;
 
         // Percentages come from the open result screen's totals, so that screen must have summed
         // them before the rows are filled.

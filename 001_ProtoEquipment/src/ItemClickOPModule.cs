@@ -16,7 +16,7 @@ public class ItemClickOPModule : ASteinModuleBase
 	{
 		get
 		{
-			return 38;
+			return XBModuleDefine.DefineClickItemOP.MODULE_ID;
 		}
 	}
 

@@ -13,7 +13,7 @@ public class KillDevilOrderModule : ASteinModuleBase
 	{
 		get
 		{
-			return 49;
+			return XBModuleDefine.DefineKillDevilOrder.MOUDLE_ID;
 		}
 	}
 

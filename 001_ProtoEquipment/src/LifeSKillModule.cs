@@ -89,7 +89,7 @@ public class LifeSKillModule : ASteinModuleBase
 	
 	public override int ModuleID
 	{
-		get { return 64; }
+		get { return XBModuleDefine.DefineLifeSkill.MODULE_ID; }
 	}
 	
 	public override string ModuleName

@@ -8,7 +8,7 @@ public class LongRaidModule : ASteinModuleBase
 	{
 		get
 		{
-			return 102;
+			return XBModuleDefine.DefineLongRaid.MODULE_ID;
 		}
 	}
 

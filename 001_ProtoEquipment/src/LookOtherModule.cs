@@ -44,7 +44,7 @@ public class LookOtherModule : ASteinModuleBase
     {
         get
         {
-            return 31;
+            return XBModuleDefine.DefineLookOther.MODULE_ID;
         }
     }
 

@@ -18,7 +18,7 @@ public class MailSystemModule : ASteinModuleBase
     {
         get
         {
-            return 19;
+            return XBModuleDefine.DefineMailSystem.MODULE_ID;
         }
     }
 

@@ -10,7 +10,7 @@ public class MarriageModule : ASteinModuleBase
     /// MarriageRingItem looks this module up by the literal 63, so the two must stay equal.
     /// </summary>
     public override int ModuleID {
-        get { return 63; }
+        get { return XBModuleDefine.DefineMarriage.MODULE_ID; }
     }
     public override string ModuleName {
         get { return "Marriage"; }

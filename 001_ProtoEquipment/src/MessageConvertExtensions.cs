@@ -1105,7 +1105,7 @@ public class UnionResFightModule    : ASteinModuleBase
     public override int ModuleID
     {
         // Also read back through Module.ModuleID, for example for the reward items' _moduleId.
-        get { return 91; }
+        get { return XBModuleDefine.DefineUnionResFight.MODULE_ID; }
     }
 
     /// <summary>

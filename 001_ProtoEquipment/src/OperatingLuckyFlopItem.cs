@@ -128,7 +128,7 @@ public class OperatingLuckyFlopItem : ASUIItemBase
     public override void SetContentImpl(object content)
     {
         // 72 is the id that OperatingModule returns as its ModuleID.
-        this._moduleId = 72;
+        this._moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
         // The lucky-flop screen (UI 76 of the owner module) must already be open. The card adds
         // itself to that screen's ItemList, which is how the screen later reaches it for
         // SelectStage and RewardStage.

@@ -468,7 +468,7 @@ public class OperatingModule : ASteinModuleBase
     {
         get
         {
-            return 72;
+            return XBModuleDefine.DefineOperating.MODULE_ID;
         }
     }
 

@@ -160,7 +160,7 @@ public class OutfitTipsItem : ASUIItemBase
 
         // The module id must be set before it is copied to the row prefab, so property rows belong
         // to module 10, the same one AuctionAddBtnClick closes.
-        _moduleId = 10;
+        _moduleId = XBModuleDefine.DefineTips.MODULE_ID;
 
         GameObject obj = OwnerModule.LoadGameObject("PROPERTY_ITEM");
         PropertyItem item = SteinGeneralUtils.EnsureComponent<PropertyItem>(obj);

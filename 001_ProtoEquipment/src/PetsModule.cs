@@ -8,7 +8,7 @@ public class PetsModule : ASteinModuleBase
     /// </summary>
     public override int ModuleID
     {
-        get { return 111; }
+        get { return XBModuleDefine.DefinePets.MODULE_ID; }
     }
 
     public override string ModuleName

@@ -35,7 +35,7 @@ public class PlayerGuideModule : ASteinModuleBase
     public override int ModuleID
     {
         // GuideMainUI.WillOpenUI skips this ID, so the guide's own UI never interrupts itself.
-        get { return 43; }
+        get { return XBModuleDefine.DefinePlayerGuide.MODULE_ID; }
     }
 
 

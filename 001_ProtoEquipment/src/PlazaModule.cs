@@ -10,7 +10,7 @@ public class PlazaModule : ASteinModuleBase
 	{
 		get
 		{
-			return 70;
+			return XBModuleDefine.DefinePlaza.MODULE_ID;
 		}
 	}
 

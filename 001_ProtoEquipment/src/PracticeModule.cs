@@ -7,7 +7,7 @@ public class PracticeModule : ASteinModuleBase
 	{
 		get
 		{
-			return 17;
+			return XBModuleDefine.DefinePractice.MODULE_ID;
 		}
 	}
 

@@ -9,7 +9,7 @@ public class QuestModule : ASteinModuleBase
     public ProtoPlot.C0960_PlotRoleNotifyMessage mChaptertipMsg;
     public override int ModuleID
     {
-        get { return 8; }
+        get { return XBModuleDefine.DefineQuest.MODULE_ID; }
     }
 
     public override string ModuleName { get { return "Quest"; } }

@@ -68,7 +68,7 @@ public class QuestSmallGamesModule : ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return 68; }
+        get { return XBModuleDefine.DefineQuestSmallGames.MODULE_ID; }
     }
 
     public override string ModuleName

@@ -60,7 +60,7 @@ public class RechargeTemp : ASUIItemBase
     public override void SetContentImpl(object content)
     {
         // Set before OwnerModule is used on the next line.
-        _moduleId = 72;
+        _moduleId = XBModuleDefine.DefineOperating.MODULE_ID;
         OperatingGoods item = OwnerModule.LoadGameObject("GOODS_ITEM").EnsureComponent<OperatingGoods>();
         mContain.SetPrefab(item);
 

@@ -111,7 +111,7 @@ public class ReincarnationModule : ASteinModuleBase
     {
         get
         {
-            return 86;
+            return XBModuleDefine.DefineReincarnation.MODULE_ID;
         }
     }
 

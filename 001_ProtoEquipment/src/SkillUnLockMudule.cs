@@ -45,7 +45,7 @@ public class SkillUnLockMudule:ASteinModuleBase
 
     public override int ModuleID
     {
-        get { return 33; }
+        get { return XBModuleDefine.DefineSkillUnLock.MODULE_ID; }
     }
 
     public override string ModuleName

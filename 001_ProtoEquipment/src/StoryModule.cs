@@ -12,7 +12,7 @@ public class StoryModule : ASteinModuleBase
     }
 
     public override int ModuleID {
-        get { return 28; }
+        get { return XBModuleDefine.DefineStory.MODULE_ID; }
     }
 
     public override string ModuleName {

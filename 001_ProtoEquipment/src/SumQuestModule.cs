@@ -222,7 +222,7 @@ public class SumQuestModule : ASteinModuleBase
     //ui的功能模块Id
     public override int ModuleID
     {
-        get{ return 58;}
+        get{ return XBModuleDefine.DefineSumQuest.MOUDLE_ID;}
     }
 
     //名字

@@ -122,7 +122,7 @@ public class TeamModule : ASteinModuleBase
     {
         get
         {
-            return 20;
+            return XBModuleDefine.DefineTeam.MODULE_ID;
         }
     }
 

@@ -9,7 +9,7 @@ public class TombKing2Module : ASteinModuleBase
     {
         get
         {
-            return 113;
+            return XBModuleDefine.DefineTombKing2.MODULE_ID;
         }
     }
     public override string ModuleName

@@ -7,7 +7,7 @@ public class TombKingModule : ASteinModuleBase
     {
         get
         {
-            return 84;
+            return XBModuleDefine.DefineTombKing.MODULE_ID;
         }
     }
 

@@ -39,7 +39,7 @@ public class TowerGateReward : ASUIItemBase
 		
 		mName.text = string.Format(ManualLangCommon.GetString(15405), tItem.layer);
 		// OwnerModule is read after this assignment, so the prefab is loaded through module 83.
-		_moduleId = 83;
+		_moduleId = XBModuleDefine.DefineTower.MODULE_ID;
 		TowerAwardGoods tGoods = SteinGeneralUtils.EnsureComponent<TowerAwardGoods>(OwnerModule.LoadGameObject("RewardGoods"));
 		// Each row has its own nested container, so the prefab is set on every content assignment.
 		mContain.SetPrefab(tGoods);

@@ -10,9 +10,7 @@ public class TowerModule : ASteinModuleBase
 	/// 模块ID
 	/// </summary>	
 	public override int ModuleID {
-		// 83 also appears as a literal in TowerSweepUI, TowerSweepResultUI and TowerGateReward, so
-		// change them together.
-		get { return 83; }
+		get { return XBModuleDefine.DefineTower.MODULE_ID; }
 	}
 
 	/// <summary>

@@ -4,7 +4,7 @@ public class TransitModule : ASteinModuleBase
 	{
 		get
 		{
-			return 100;
+			return XBModuleDefine.DefineTransit.MODULE_ID;
 		}
 	}
 

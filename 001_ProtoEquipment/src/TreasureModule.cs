@@ -7,7 +7,7 @@ public class TreasureModule : ASteinModuleBase
 {
     public override int ModuleID
     {
-        get { return 80; }
+        get { return XBModuleDefine.DefineTreasure.MODULE_ID; }
     }
 
     public override string ModuleName

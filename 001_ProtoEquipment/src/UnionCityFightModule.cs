@@ -20,7 +20,7 @@ public class UnionCityFightModule:ASteinModuleBase
 	}
 	public override int ModuleID {
 		get {
-			return 103;
+			return XBModuleDefine.DefineUnionCityFight.MODULE_ID;
 		}
 	}
 	public override string ModuleName {

@@ -55,7 +55,7 @@ public class UnionResPointFightModule : ASteinModuleBase
 	{
 		get
 		{
-			return 105;
+			return XBModuleDefine.DefineUnionResPointFight.MODULE_ID;
 		}
 	}
 

@@ -34,7 +34,7 @@ public class YaoxianTemplate : ASUIItemBase
         }
         // The cell prefab is loaded and set on every call, before the data is read. Both this row
         // and the cell template use module id 24.
-        _moduleId = 24;
+        _moduleId = XBModuleDefine.DefineActivity.MODULE_ID;
         var m_Template = SteinGeneralUtils.EnsureComponent<ActiviteGoodsTemplate>(OwnerModule.LoadGameObject("GOODS_ITEM"));
         m_Template.SetModule(24);
         mContain.SetPrefab(m_Template);

@@ -2,7 +2,7 @@ public class ZoneModule:ASteinModuleBase
 {
 	public override int ModuleID
 	{
-		get{return 74;} 
+		get{return XBModuleDefine.DefineZone.MODULE_ID;} 
 	}
 	public override string ModuleName{ get{return "Zone";} }
 

@@ -38,7 +38,7 @@ public class SteinDialogModule : ASteinModuleBase
         RegistUI(new UIRegisttryData(5, "ToastSprite", typeof(ToastSpriteUI)));
     }
 
-	public override int ModuleID { get { return 1000; } }
+	public override int ModuleID { get { return SteinModuleCommon.BUILDIN_MODULE_DIALOG; } }
 	public override string ModuleName { get { return "Dialog"; } }
 	/// <summary>
 	/// Loads every asset bundle up front and keeps them loaded after close, so dialogs open without
