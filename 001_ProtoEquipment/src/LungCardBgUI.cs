@@ -98,8 +98,8 @@ public class LungCardBgUI : ASteinUIBase
     public void CloseBtnOnClick()
     {
         SelfClose();
-        Module.CloseUI(1);
-        Module.CloseUI(2);
+        Module.CloseUI(XBModuleDefine.DefineLungCard.UI_Main);
+        Module.CloseUI(XBModuleDefine.DefineLungCard.UI_Psychic);
     }
 
     void PsychicBtnOnClick(GameObject go)

@@ -161,7 +161,7 @@ public class NPCFunctionUI : ASteinUIBase
         var targetChar = RoleCharacter.GetInstance().Target;
         // Closes when there is no target, or when the target is not an NPC and UI 2 of this module
         // is not open.
-        if (targetChar == null || (!(targetChar.CharacterModel is XBNpc) && Module.GetOpennedUi(2) == null))
+        if (targetChar == null || (!(targetChar.CharacterModel is XBNpc) && Module.GetOpennedUi(XBModuleDefine.DefineQuest.QUEST_DETAIL) == null))
         {
             this.SelfClose();
             return;

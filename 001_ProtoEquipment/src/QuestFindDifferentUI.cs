@@ -149,7 +149,7 @@ public class QuestFindDifferentUI : ASteinUIBase
 			    str.tipsInfo = curDifferentNum >= totalDifferentNum ? ManualLangCommon.GetString(68005) : string.Format(ManualLangCommon.GetString(68006),curDifferentNum);
 			}
 			str.finishState = alwaysSucc ? 1 : 0;
-			base.Module.OpenUI(4, str);
+			base.Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, str);
 		}
 	}
 	
@@ -274,7 +274,7 @@ public class QuestFindDifferentUI : ASteinUIBase
 			str.titleInfo = ManualLangCommon.GetString(68000);
 			str.tipsInfo = string.Format(ManualLangCommon.GetString(68005),totalDifferentNum);
 			str.finishState = 1;
-			base.Module.OpenUI(4, str);
+			base.Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, str);
 		}
 		processLbl.text = string.Format("{0}/{1}",curDifferentNum, totalDifferentNum);
 		

@@ -602,7 +602,7 @@ public class QuestHandOverUI : ASteinUIBase
 		}
 		occ3 = false;
 		showModeId.Clear();
-		Module.CloseUI(6);
+		Module.CloseUI(XBModuleDefine.DefineQuest.NPCFunctionOrIdleTalk);
 		gameQuestManager = param as GameQuestManager;
 		// Cleared before the quest state is read. Any state other than 0, 1 or 2 closes the screen
 		// below.

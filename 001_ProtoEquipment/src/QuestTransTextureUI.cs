@@ -84,7 +84,7 @@ public class QuestTransTextureUI : ASteinUIBase {
 				str.tipsInfo = ManualLangCommon.GetString(str.finishState == 1?68002:68003); 
 			}
 
-			Module.OpenUI(4,str);
+			Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver,str);
 		}
 	}
 	
@@ -274,7 +274,7 @@ public class QuestTransTextureUI : ASteinUIBase {
 		str.titleInfo = ManualLangCommon.GetString(68000);
 		str.tipsInfo = ManualLangCommon.GetString(68002);
 		str.finishState = 1;
-		Module.OpenUI(4,str);
+		Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver,str);
 	}
 
 	IEnumerator RotateSuccSpt(){

@@ -113,7 +113,7 @@ public class QuestTransTextureUI2 : ASteinUIBase {
 			str.titleInfo = ManualLangCommon.GetString(alwaysSucc?68000:68004);
 			str.tipsInfo = ManualLangCommon.GetString(alwaysSucc?68007:68003);
 			str.finishState = alwaysSucc?1:0;
-			Module.OpenUI(4,str);
+			Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver,str);
 		}
 	}
 
@@ -405,7 +405,7 @@ public class QuestTransTextureUI2 : ASteinUIBase {
 		str.titleInfo = ManualLangCommon.GetString(68000);
 		str.tipsInfo = ManualLangCommon.GetString(68002);
 		str.finishState = 1;
-		Module.OpenUI(4,str);
+		Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver,str);
 	}
 	void SetEffect () {
 		// Any earlier effect is stopped first, so repeated calls don't stack effects.

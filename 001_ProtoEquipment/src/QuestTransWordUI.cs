@@ -113,7 +113,7 @@ public class QuestTransWordUI : ASteinUIBase
             questGameOverStr.titleInfo = ManualLangCommon.GetString(alwaysSucc ? 68000 : 68004);
             questGameOverStr.tipsInfo = ManualLangCommon.GetString(alwaysSucc ? 68007 : 68003);
             questGameOverStr.finishState = alwaysSucc ? 1 : 0;
-			Module.OpenUI(4, questGameOverStr);
+			Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, questGameOverStr);
 		}
 	}
 
@@ -398,7 +398,7 @@ public class QuestTransWordUI : ASteinUIBase
         str.titleInfo = ManualLangCommon.GetString(alwaysSucc ? 68000 : 68001);
         str.finishState = alwaysSucc ? 1 : 0;
         str.tipsInfo = ManualLangCommon.GetString(99108);
-        Module.OpenUI(4, str);
+        Module.OpenUI(XBModuleDefine.DefineQuestSmallGames.UI_GameOver, str);
     }
     /// <summary>
     /// Any running effect is terminated before a new one is created, so at most one plays at a

@@ -676,7 +676,7 @@ public partial class RoleHeadUI : ASteinUIBase
         {
             NGUITools.SetActive(buffContainter.widgetGo, false);
             NGUITools.SetActive(buffBtn, false);
-            base.Module.CloseUI(3, null);
+            base.Module.CloseUI(XBModuleDefine.DefineRoleHead.BUFF_UI, null);
             return;
         }
         else
@@ -693,7 +693,7 @@ public partial class RoleHeadUI : ASteinUIBase
     {
         // The buff list is requested only while UI 3 is not open, so repeated clicks send nothing
         // more.
-        if (base.Module.GetOpennedUi(3) == null)
+        if (base.Module.GetOpennedUi(XBModuleDefine.DefineRoleHead.BUFF_UI) == null)
         {
             var msg = new ProtoRole.C0313_RoleBuffListReqMessage();
             Notification req = GameServerHelper.GetInstance()
