@@ -24,6 +24,17 @@ public static class ClientHelpers
     {
         Notification n = new Notification(-command);
         n.SetData(message);
+        return Deliver(n);
+    }
+
+    // The same with the body's bytes as the server writes them, by its own schema.
+    public static Notification DeliverWire(int command, byte[] wire)
+    {
+        return Deliver(new Notification(-command, wire));
+    }
+
+    static Notification Deliver(Notification n)
+    {
         Queue<Notification> queue = (Queue<Notification>)typeof(DefaultConnector).GetField("receivedQueue", Hidden).GetValue(GameServerHelper.GetInstance().Connector);
         lock (queue)
             queue.Enqueue(n);

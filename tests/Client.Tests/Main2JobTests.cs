@@ -135,6 +135,38 @@ public class Main2JobTests
         Assert.False(RoleCharacter.GetInstance().mIsLifeSkillAutoGather);
     }
 
+    // A field as the server's schema numbers it; the values here fit one byte each.
+    static byte[] Wire(int tag, int value)
+    {
+        return new[] { (byte)(tag << 3), (byte)value };
+    }
+
+    static byte[] Wire(int tag, params byte[][] fields)
+    {
+        byte[] body = fields.SelectMany(f => f).ToArray();
+        return new[] { (byte)(tag << 3 | 2), (byte)body.Length }.Concat(body).ToArray();
+    }
+
+    // Shape-shifting notices in the server's own encoding: the verve state's entries, auto-gather
+    // switch and cost, an activated soul, a cooldown and the light reply's two goods lists arrive.
+    [Fact]
+    public void SoulNoticesReadEveryFieldTheServerSends()
+    {
+        DeliverWire(2910, Wire(4, Wire(1, Wire(1, 2)), Wire(2, 2), Wire(3, Wire(2, Wire(1, 40), Wire(2, 5))), Wire(5, 1)));
+        SoulManager souls = SoulManager.GetInstance();
+        Assert.Equal(2, souls.GetCurrentVerveData().level);
+        Assert.True(souls.CanAutoGatherSoul());
+        Assert.Equal(40, souls.GetVerveConsume().num);
+
+        DeliverWire(2921, Wire(1, Wire(1, System.Text.Encoding.UTF8.GetBytes("s-9")), Wire(2, 7)));
+        Assert.Equal(7, souls.GetSoul("s-9").shapeId);
+
+        Assert.Equal(30, new Albenor.Commons.Network.Notification(2928, Wire(1, 30)).GetData<ProtoShapeShifting.C2928_ShapeShiftingCdNotifyMessage>().shapeCdTime);
+        ProtoShapeShifting.C2933_ShapeShiftingVerveLightRespMessage light = new Albenor.Commons.Network.Notification(2933,
+            Wire(3, Wire(1, 1)).Concat(Wire(4, Wire(1, 2))).ToArray()).GetData<ProtoShapeShifting.C2933_ShapeShiftingVerveLightRespMessage>();
+        Assert.Equal(new[] { 1, 2 }, new[] { light.liteItem.Single().bigType, light.additionLiteItem.Single().bigType });
+    }
+
     // A gather reply marks the gather point failed only on result 0.
     [Fact]
     public void FailedGatherReplyMarksThePoint()

@@ -14,6 +14,7 @@ namespace ProtoRealTimeSports
 		/// </summary>
 		private readonly List<IntegralDataItem> _integralDataItem = new List<IntegralDataItem>();
 
+		[ProtoMember(1, Name="integralDataItem", DataFormat=DataFormat.Default)]
 		public List<IntegralDataItem> integralDataItem
 		{
 			get

@@ -4,7 +4,7 @@ using System.ComponentModel;
 namespace ProtoRealTimeSports
 {
 	/// <summary>
-	/// Only roleId, battleScore, flag and num are bound to wire fields 1, 4, 5 and 6. The peer's
+	/// Each member is bound to wire fields 1 to 11 in the order they are declared. The peer's
 	/// schema must keep the same numbers and integer types.
 	/// </summary>
 	[Serializable, ProtoContract(Name="SportsTargetItem")]
@@ -55,7 +55,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
-		[DefaultValue("")]
+		[ProtoMember(2, IsRequired=false, Name="targetName", DataFormat=DataFormat.Default), DefaultValue("")]
 		public string targetName
 		{
 			get
@@ -68,7 +68,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
-		[DefaultValue(0)]
+		[ProtoMember(3, IsRequired=false, Name="targetLevel", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
 		public int targetLevel
 		{
 			get
@@ -120,7 +120,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
-		[DefaultValue(0)]
+		[ProtoMember(7, IsRequired=false, Name="integral", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
 		public int integral
 		{
 			get
@@ -133,7 +133,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
-		[DefaultValue(0f)]
+		[ProtoMember(8, IsRequired=false, Name="winRate", DataFormat=DataFormat.FixedSize), DefaultValue(0f)]
 		public float winRate
 		{
 			get
@@ -146,7 +146,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
-		[DefaultValue(null)]
+		[ProtoMember(9, IsRequired=false, Name="spriteOutward", DataFormat=DataFormat.Default), DefaultValue(null)]
 		public SportsSpriteOutwardItem spriteOutward
 		{
 			get
@@ -159,7 +159,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
-		[DefaultValue(0)]
+		[ProtoMember(10, IsRequired=false, Name="roleType", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
 		public int roleType
 		{
 			get
@@ -172,7 +172,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
-		[DefaultValue(0)]
+		[ProtoMember(11, IsRequired=false, Name="maxHp", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
 		public int maxHp
 		{
 			get

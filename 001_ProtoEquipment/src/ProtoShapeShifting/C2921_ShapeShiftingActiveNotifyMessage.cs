@@ -12,7 +12,7 @@ namespace ProtoShapeShifting {
         private IExtension extensionObject;
         private ShapeShiftingItem _shapeItem;
 
-        [DefaultValue(null)]
+        [ProtoMember(1, IsRequired=false, Name="shapeItem", DataFormat=DataFormat.Default), DefaultValue(null)]
         public ShapeShiftingItem shapeItem {
             get { return this._shapeItem; }
             set { this._shapeItem = value; }

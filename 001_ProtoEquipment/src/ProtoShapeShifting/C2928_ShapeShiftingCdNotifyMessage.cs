@@ -14,7 +14,7 @@ namespace ProtoShapeShifting {
         /// <summary>
         /// shapeCdTime is 0 until assigned. Being an int, it can also hold negative values.
         /// </summary>
-        [DefaultValue(0)]
+        [ProtoMember(1, IsRequired=false, Name="shapeCdTime", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
         public int shapeCdTime {
             get { return this._shapeCdTime; }
             set { this._shapeCdTime = value; }

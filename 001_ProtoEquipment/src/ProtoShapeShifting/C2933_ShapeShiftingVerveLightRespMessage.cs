@@ -35,10 +35,12 @@ namespace ProtoShapeShifting {
             set { this._info = value; }
         }
 
+        [ProtoMember(3, Name="liteItem", DataFormat=DataFormat.Default)]
         public List<ProtoGoodsCommon.GoodsLiteItem> liteItem {
             get { return this._liteItem; }
         }
 
+        [ProtoMember(4, Name="additionLiteItem", DataFormat=DataFormat.Default)]
         public List<ProtoGoodsCommon.GoodsLiteItem> additionLiteItem {
             get { return this._additionLiteItem; }
         }

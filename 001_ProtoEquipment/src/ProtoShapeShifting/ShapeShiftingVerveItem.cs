@@ -21,12 +21,13 @@ namespace ProtoShapeShifting {
         private ProtoGoodsCommon.TokenAndGoodsLiteItem _tokenAndGoodsLiteItem;
         private string _detail = string.Empty;
 
+        [ProtoMember(1, Name="verveDateItem", DataFormat=DataFormat.Default)]
         public List<ShapeShiftingVerveDataItem> verveDateItem {
             get { return this._verveDateItem; }
         }
 
         /// <summary>
-        /// Tags 2, 4 and 6 are fixed wire numbers, and a new member needs a tag that no peer
+        /// Tags 1 to 6 are fixed wire numbers, and a new member needs a tag that no peer
         /// already uses. A level or shopId of 0 equals the default and is not written.
         /// </summary>
         [ProtoMember(2, IsRequired=false, Name="level", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
@@ -41,7 +42,7 @@ namespace ProtoShapeShifting {
             set { this._shopId = value; }
         }
 
-        [DefaultValue(false)]
+        [ProtoMember(5, IsRequired=false, Name="autoSoulYuan", DataFormat=DataFormat.Default), DefaultValue(false)]
         public bool autoSoulYuan {
             get { return this._autoSoulYuan; }
             set { this._autoSoulYuan = value; }
@@ -56,7 +57,7 @@ namespace ProtoShapeShifting {
         /// <summary>
         /// Null until set, so readers must check before use.
         /// </summary>
-        [DefaultValue(null)]
+        [ProtoMember(3, IsRequired=false, Name="tokenAndGoodsLiteItem", DataFormat=DataFormat.Default), DefaultValue(null)]
         public ProtoGoodsCommon.TokenAndGoodsLiteItem tokenAndGoodsLiteItem {
             get { return this._tokenAndGoodsLiteItem; }
             set { this._tokenAndGoodsLiteItem = value; }
