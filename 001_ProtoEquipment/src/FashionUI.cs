@@ -360,7 +360,6 @@ public class FashionUI : ASteinUIBase {
     public void OnFashionDressItemEvent(int evt, ASUIItemBase item) {
         FashionDressItem fashionDressItem = item as FashionDressItem;
         mCurFashion = fashionDressItem.mFashion;
-        RefreshLeft();
         SendDetailMsg(mCurFashion.id);
         if (mCurFashion.wear > 0) {
             int index0 = 0;
@@ -381,6 +380,7 @@ public class FashionUI : ASteinUIBase {
             Load3DCharacter(mCurFashion.fashionShapeItems[index0].item.items);
             mCurFashionEffectLevel = mCurFashion.fashionShapeItems[index0].level;
         }
+        RefreshLeft();
     }
 
     //effect

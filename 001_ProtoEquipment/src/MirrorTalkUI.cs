@@ -94,7 +94,7 @@ public class MirrorTalkUI : ASteinUIBase
             // iTween finds OnBeginScaleComplete by name on this gameObject, so renaming the method
             // silently stops the dialogue from starting.
             iTween.MoveTo(mBegin,
-                iTween.Hash("target", mBegin, "position", 0.0f, "time", 0.3, "islocal", true, "oncomplete",
+                iTween.Hash("target", mBegin, "position", Vector3.zero, "time", 0.3, "islocal", true, "oncomplete",
                     "OnBeginScaleComplete", "oncompletetarget", gameObject));
             TweenAlpha.Begin(mTips.gameObject, 0.3f, 0.01f);
         };

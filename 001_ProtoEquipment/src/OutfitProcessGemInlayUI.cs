@@ -661,7 +661,7 @@ private GameObject mGemInlayRoot;
             message.containerType = (int)currentOutfitSource;
             message.holeIndex = mCurrentHoleIndex;
             message.positionType = currentOutfit.data.secondType;
-            // OnClickConfirmUpgrade builds the same request without setting confirmed.
+            // OnClickConfirmUpgrade sends the same request with confirmed set.
             message.confirmed = false;
 
             Notification upNotify = GameServerHelper.GetInstance().GetMessage(567);
@@ -739,6 +739,7 @@ private GameObject mGemInlayRoot;
         message.containerType = (int)currentOutfitSource;
         message.holeIndex = mCurrentHoleIndex;
         message.positionType = currentOutfit.data.secondType;
+        message.confirmed = true;
 
         Notification upNotify = GameServerHelper.GetInstance().GetMessage(567);
         upNotify.SetData(message);

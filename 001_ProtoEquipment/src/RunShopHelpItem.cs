@@ -68,6 +68,9 @@ public class RunShopHelpItem : ASUIItemBase
             case "rewardCon":
                 this.rewardCon = widget as ContainerWidget;
                 break;
+            case "HelpBtn":
+                this.helpBtnObj = widget.widgetGo;
+                break;
         }
     }
 

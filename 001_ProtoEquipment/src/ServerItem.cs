@@ -40,10 +40,10 @@ public class ServerItem : ASUIItemBase {
             case SteinUIWidgetType.GAMEOBJECTWIDGET:
             switch (widget.widgetGo.name) {
                 case "server_flag":
-                    this.mServerState = widget.widgetGo.GetComponent<UISprite>();
+                    this.mServerFlag = widget.widgetGo.GetComponent<UISprite>();
                     break;
                 case "server_state":
-                    this.mServerFlag = widget.widgetGo.GetComponent<UISprite>();
+                    this.mServerState = widget.widgetGo.GetComponent<UISprite>();
                     break;
                 case "Carea":
                     this.mServerCarea = widget.widgetGo.GetComponent<UISprite>();

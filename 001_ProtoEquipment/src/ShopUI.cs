@@ -484,8 +484,9 @@ public class ShopUI : ASteinUIBase
         {
             if (itemCells[i].isLock && itemCells.Count > 1) continue;
             // Row breaks follow the index in itemCells, and skipped locked cells still count. For
-            // example, 7 cells with index 2 locked give rows of 4 and 2.
-            if (i % 5 == 0)
+            // example, 7 cells with index 2 locked give rows of 4 and 2. A locked first cell gives
+            // rows of 4 (indexes 1 to 4) and then 5.
+            if (i % 5 == 0 || list == null)
             {
                 list = new List<ItemCell>();
                 lists.Add(list);

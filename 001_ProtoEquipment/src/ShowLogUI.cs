@@ -88,8 +88,8 @@ public class ShowLogUI : ASteinUIBase
     }
 
     /// <summary>
-    /// Rebuilds the whole text from every stored line, each followed by a newline. With no lines,
-    /// the label is emptied.
+    /// Rebuilds the whole text from the stored lines of the chosen filter (errors and exceptions,
+    /// warnings, or all), each followed by a newline. With no such lines, the label is emptied.
     /// </summary>
     private void ShowLog()
     {
@@ -97,6 +97,8 @@ public class ShowLogUI : ASteinUIBase
         for (int i = 0; i < GameOutLog.mLines.Count; ++i)
         {
             GameLogInfo info = GameOutLog.mLines[i];
+            if (mShowLogType == showLogType.error && info.type != LogType.Error && info.type != LogType.Exception) continue;
+            if (mShowLogType == showLogType.waring && info.type != LogType.Warning) continue;
             str += info.info;
             str += "\n";
         }

@@ -106,8 +106,8 @@ public class SteinCharacterManager : IHFUpdateListener
                 RemoveCharacterFromTypeDic(toRemove);
                 toRemove.LeaveScene();
                 toRemove.Release();
-                toRemove = null;
                 SteinCharacterFactory.DestroyCharacter(toRemove);
+                toRemove = null;
             }
             else
             {

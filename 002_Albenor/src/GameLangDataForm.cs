@@ -37,8 +37,8 @@ public class GameLangDataForm : ASteinDataForm {
 };
     public static string[] sLanguagesBundleVar=     ///资源包变体
 	{
-	"zhhant",
 	"zhhans",
+	"zhhant",
 	"en",
 	"th",
 	"vi",

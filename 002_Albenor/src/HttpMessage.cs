@@ -39,6 +39,10 @@ public class HttpMessage : CustomBufMessage {
 		
 	}
 
+	public void OverrideUrl(string url) {
+		_wwwUrl = url;
+	}
+
 	public override void InitAsSendMessage() {
 		base.InitAsSendMessage();
 	}

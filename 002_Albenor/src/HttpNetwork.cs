@@ -37,6 +37,7 @@ public class HttpNetwork : AbstractNetwork {
 	//将messages中的消息发送
 	public override void SendMessage(MessageBase message) {
 		HttpMessage httpMsg = message as HttpMessage;
+		httpMsg.OverrideUrl(mURL);
 		try {
 			httpMsg.Send();
 			_httpRequestList.Add(httpMsg);

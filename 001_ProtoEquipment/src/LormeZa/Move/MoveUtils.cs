@@ -45,13 +45,13 @@ namespace LormeZa.Move
         }
 
         /// <summary>
-        /// The ray starts at the world height max(centerOffset, lastY - position.y + centerOffset),
-        /// not at an offset above position. For example, lastY 12, position.y 10 and offset 1 start
-        /// it at y = 3, so ground above 3 is missed. The position is unchanged when nothing is hit.
+        /// The ray starts max(centerOffset, lastY - position.y + centerOffset) above position. For
+        /// example, lastY 12, position.y 10 and offset 1 start it at y = 13, so ground up to there
+        /// is found. The position is unchanged when nothing is hit.
         /// </summary>
         public static Vector3 RaycastPosition(Vector3 position, float lastY, int groundMask, float centerOffset)
         {
-            float rayTraceHigher = Mathf.Max(centerOffset, (lastY - position.y + centerOffset));
+            float rayTraceHigher = position.y + Mathf.Max(centerOffset, (lastY - position.y + centerOffset));
             RaycastHit hit;
             if (Physics.Raycast(new Vector3(position.x, rayTraceHigher, position.z), Vector3.down, out hit, Mathf.Infinity, groundMask))
             {
@@ -92,8 +92,8 @@ namespace LormeZa.Move
 
                 if (bNavMesh)
                 {
-                    // Passing the sample's own y as lastY makes the ray start at world height
-                    // centerOffset.
+                    // Passing the sample's own y as lastY makes the ray start centerOffset above
+                    // the sample.
                     return RaycastPosition(navMeshHit.position, navMeshHit.position.y, groundMask, centerOffset);
                 }
             }
