@@ -408,6 +408,19 @@ public class LoginJobTests : IDisposable
         }
     }
 
+    // The server list button lists the gateway's servers, each row with its load on the state sprite
+    // and its tag on the flag sprite.
+    [Fact]
+    public void TheServerListShowsEachServersLoadAndTag()
+    {
+        PreloadFinished().OnServerListOpenClick();
+        FramesUntil(() => IsOpen(DefineMainMenu.UI_SELECT_SERVER) && Opened<SelectServerUI>(DefineMainMenu.UI_SELECT_SERVER).GetComponentInChildren<ServerItem>() != null);
+        Transform row = Opened<SelectServerUI>(DefineMainMenu.UI_SELECT_SERVER).GetComponentInChildren<ServerItem>().transform;
+        Assert.StartsWith("serverstatus_", row.Find("server_state").GetComponent<UISprite>().spriteName);
+        Assert.Contains(row.Find("server_flag").GetComponent<UISprite>().spriteName, new[] { "jian", "xin", "re", " " });
+        SteinModuleManager.GetInstance().CloseUI(DefineMainMenu.MODULE_ID, DefineMainMenu.UI_SELECT_SERVER);
+    }
+
     // An account with a role: the login reply's role list opens role select, which shows the role
     // and, on its enter button, enters it (C0104) without creating one.
     [Fact]
