@@ -52,16 +52,23 @@ public class DynamicShadow:MonoBehaviour
 
     virtual protected void DeleteShadow()
     {
+        // The mesh goes before the shadow object, whose filter compares as null once it is gone.
+        if (meshFilter != null && meshFilter.sharedMesh != null)
+        {
+            DestroyImmediate(meshFilter.sharedMesh);
+            meshFilter = null;
+        }
+
         if (shadow != null)
         {
             DestroyImmediate(shadow);
             shadow = null;
         }
 
-        if (meshFilter != null && meshFilter.sharedMesh != null)
+        if (material != null)
         {
-            DestroyImmediate(meshFilter.sharedMesh);
-            meshFilter = null;
+            DestroyImmediate(material);
+            material = null;
         }
     }
 

@@ -360,24 +360,26 @@ public class GameQuestManager
     public int SortByQuestType(RoleQuestItem a, RoleQuestItem b)
     {
         if (a.questBaseItem.type < b.questBaseItem.type) return -1;
+        if (a.questBaseItem.type == b.questBaseItem.type) return 0;
         return 1;
     }
 
     public int SortByTime(RoleQuestItem a, RoleQuestItem b)
     {
-        if (a.questBaseItem.type == (int)QuestType.MainQuest)
+        // Two main quests, or two quests ready to deliver, go on to the next rule.
+        if (a.questBaseItem.type == (int)QuestType.MainQuest && b.questBaseItem.type != (int)QuestType.MainQuest)
         {
             return -1;
         }
-        else if (b.questBaseItem.type == (int)QuestType.MainQuest)
+        else if (b.questBaseItem.type == (int)QuestType.MainQuest && a.questBaseItem.type != (int)QuestType.MainQuest)
         {
             return 1;
         }
-        if (a.state == QuestState.Deliver)
+        if (a.state == QuestState.Deliver && b.state != QuestState.Deliver)
         {
             return -1;
         }
-        else if (b.state == QuestState.Deliver)
+        else if (b.state == QuestState.Deliver && a.state != QuestState.Deliver)
         {
             return 1;
         }

@@ -109,11 +109,11 @@ public class OperatingGoalItem : ASUIItemBase
                     // divided by 10 in the price format, e.g. 60 shows as 6.
                     if (mGoal.chargeCode.productType == (int)MarketChargeProductType.Diamond)
                     {
-                        mGoBtn.GetComponentInChildren<UILabel>().text = string.Format("{0} " + ManualLangCommon.GetString((int)PROTOCOL_STRING_DEFINE.DIAMOND_MARK), mGoal.chargeCode.bestPriceGold);
+                        mGoBtn.GetComponentInChildren<UILabel>(true).text = string.Format("{0} " + ManualLangCommon.GetString((int)PROTOCOL_STRING_DEFINE.DIAMOND_MARK), mGoal.chargeCode.bestPriceGold);
                     }
                     else
                     {
-                        mGoBtn.GetComponentInChildren<UILabel>().text = string.Format(ManualLangCommon.GetString((int)PROTOCOL_STRING_DEFINE.ICON_PRICE_STRING), mGoal.chargeCode.bestPriceGold / 10);
+                        mGoBtn.GetComponentInChildren<UILabel>(true).text = string.Format(ManualLangCommon.GetString((int)PROTOCOL_STRING_DEFINE.ICON_PRICE_STRING), mGoal.chargeCode.bestPriceGold / 10);
                     }
 
                     //尝试使用SDK的价格方案
@@ -125,7 +125,7 @@ public class OperatingGoalItem : ASUIItemBase
                         SDKShopGoodsInfo info = list.Find(o => mGoal.chargeCode != null && o.id == mGoal.chargeCode.productId);
                         if (info != null)
                         {
-                            mGoBtn.GetComponentInChildren<UILabel>().text = CommonTools.GetSDKPriceCurrency(info);
+                            mGoBtn.GetComponentInChildren<UILabel>(true).text = CommonTools.GetSDKPriceCurrency(info);
                         }
                     }
 
@@ -136,7 +136,7 @@ public class OperatingGoalItem : ASUIItemBase
                     // Without a charge code, Go is shown only when there is a forwardId to travel
                     // to.
                     mGoBtn.SetActive(mGoal.forwardId > 0);
-                    mGoBtn.GetComponentInChildren<UILabel>().text = ManualLangCommon.GetString(ManualLangCommon.TIPS_BTN_GO);
+                    mGoBtn.GetComponentInChildren<UILabel>(true).text = ManualLangCommon.GetString(ManualLangCommon.TIPS_BTN_GO);
                 }
                 break;
             case 1://可领取

@@ -278,11 +278,11 @@ public class QuestFindDifferentUI : ASteinUIBase
 		}
 		processLbl.text = string.Format("{0}/{1}",curDifferentNum, totalDifferentNum);
 		
-		// Stars from index curDifferentNum upward are greyed. With three or more finds the loop
-		// does nothing.
-		for(int i=curDifferentNum;i<3;++i)
+		// Stars below index curDifferentNum are lit and those from it upward stay grey. With three
+		// or more finds all three are lit.
+		for(int i=0;i<3;++i)
 		{
-			ColorUtils.GraySprite(starObj.transform.GetChild(i).GetComponent<UISprite>() , true);
+			ColorUtils.GraySprite(starObj.transform.GetChild(i).GetComponent<UISprite>() , i >= curDifferentNum);
 		}
 	}
 	

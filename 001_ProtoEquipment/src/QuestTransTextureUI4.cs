@@ -123,6 +123,8 @@ public class QuestTransTextureUI4 : ASteinUIBase
 
 
         gopen = GameEun.ONE;
+        // A window solved before is reused, so each start takes drags again.
+        islock = true;
 
         CausualGameInfo resp = param as CausualGameInfo;
         // When true, running out of time counts as success.

@@ -75,13 +75,14 @@ public class TeamHeadTemplate : ASUIItemBase
         var item = new TeamlistManager.TeamMemberInfo();
         item = _itemData as TeamlistManager.TeamMemberInfo;
         this.roleID = item.roleID;
-        // Only the local player's portrait follows live HP and level events. Removing before
-        // adding stops repeated SetContent calls from stacking handlers.
+        // Only the local player's portrait follows live HP and level events. Removing first
+        // stops repeated SetContent calls from stacking handlers, and a portrait refilled with
+        // another member from following the local player.
+        RoleCharacter.GetInstance().RolePlayer.OnHpChange -= OnHpRefresh;
+        RoleCharacter.GetInstance().RolePlayer.OnLevelChange -= OnLevelRefresh;
         if (roleID.ToString().Equals(RoleCharacter.GetInstance().RolePlayer.RoleId))
         {
-            RoleCharacter.GetInstance().RolePlayer.OnHpChange -= OnHpRefresh;
             RoleCharacter.GetInstance().RolePlayer.OnHpChange += OnHpRefresh;
-            RoleCharacter.GetInstance().RolePlayer.OnLevelChange -= OnLevelRefresh;
             RoleCharacter.GetInstance().RolePlayer.OnLevelChange += OnLevelRefresh;
         }
 
@@ -151,13 +152,13 @@ public class TeamHeadTemplate : ASUIItemBase
         item = this._itemData as TeamlistManager.TeamMemberInfo;
         this.roleID = item.roleID;
         this.mLevel.text = string.Format(ManualLangCommon.GetString(24401), item.memberLevel);
+        RoleCharacter.GetInstance().RolePlayer.OnHpChange -= OnHpRefresh;
+        RoleCharacter.GetInstance().RolePlayer.OnLevelChange -= OnLevelRefresh;
         if (roleID.ToString().Equals(RoleCharacter.GetInstance().RolePlayer.RoleId))
         {
             // [00ffff] is an NGUI color tag that marks the local player in cyan.
             mName.text = "[00ffff]" + CommonTools.GetEllipticalText(item.memberName, 2);
-            RoleCharacter.GetInstance().RolePlayer.OnHpChange -= OnHpRefresh;
             RoleCharacter.GetInstance().RolePlayer.OnHpChange += OnHpRefresh;
-            RoleCharacter.GetInstance().RolePlayer.OnLevelChange -= OnLevelRefresh;
             RoleCharacter.GetInstance().RolePlayer.OnLevelChange += OnLevelRefresh;
         }
         else

@@ -45,11 +45,11 @@ public class UnionApplySelectItem : ASUIItemBase
         {
             if (window.mMsg.condId == mConditionItem.condId)
             {
-                mBtn.GetComponent<UISprite>().spriteName = "S_Button9";
+                mBtn.GetComponent<UISprite>().spriteName = "S_Button10";
             }
             else
             {
-                mBtn.GetComponent<UISprite>().spriteName = "S_Button10";
+                mBtn.GetComponent<UISprite>().spriteName = "S_Button9";
             }
         }
         else

@@ -724,6 +724,8 @@ public sealed class XBCharacterManager : IUpdateListener
 				// message's pets are added again.
 				mInternalManager.Remove((int)XBActorType.Pets, string.Format("{0}_{1}", notify.roleId, index));
 			}
+			// The message's pets replace the whole list, so each one is kept for a later removal.
+			pCharacter.CharacterModel.PetsIDList.Clear();
 			for (int i = 0; i < notify.battleInfoItems.Count; i++)
 			{
 				ImmortalBattleInfoItem item = notify.battleInfoItems[i];
@@ -739,7 +741,6 @@ public sealed class XBCharacterManager : IUpdateListener
 				} 
 				else
 				{
-					pCharacter.CharacterModel.PetsIDList.Clear();
 					pCharacter.CharacterModel.PetsIDList.Add(item.instanceId, data);
 				}
 				(pCharacter as XBPlayerCharacter).AddPets(data);

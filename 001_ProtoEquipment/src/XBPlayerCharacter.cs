@@ -429,10 +429,26 @@ public partial class XBPlayerCharacter : XBActorCharacter
     public override void LeaveScene()
     {
         base.LeaveScene();
-        XBActorCharacter pFollow = XBCharacterManager.GetInstance().GetValidActor(XBActorType.Fellow, ActorModel.RoleId);
-        if (pFollow != null)
+        // Fellows and pets are keyed "roleId_id", as AddFellow and AddPets spawn them.
+        foreach (var fellow in ActorModel.FellowIDList.Keys)
         {
-            SteinCharacterManager.GetInstance().Remove(pFollow);
+            XBActorCharacter pFollow = XBCharacterManager.GetInstance().GetValidActor(XBActorType.Fellow, string.Format("{0}_{1}", ActorModel.RoleId, fellow));
+            if (pFollow != null)
+            {
+                SteinCharacterManager.GetInstance().Remove(pFollow);
+            }
+        }
+
+        if (PlayerModel.PetsIDList != null)
+        {
+            foreach (string pets in PlayerModel.PetsIDList.Keys)
+            {
+                XBActorCharacter pPets = XBCharacterManager.GetInstance().GetValidActor(XBActorType.Pets, string.Format("{0}_{1}", ActorModel.RoleId, pets));
+                if (pPets != null)
+                {
+                    SteinCharacterManager.GetInstance().Remove(pPets);
+                }
+            }
         }
 
         XBActorCharacter pBaby = XBCharacterManager.GetInstance().GetValidActor(XBActorType.Baby, ActorModel.RoleId);
@@ -669,8 +685,10 @@ public partial class XBPlayerCharacter : XBActorCharacter
         // 构建坐骑信息
         SpriteProtoData pHorseInfo = SpriteProtoData.Create(horseProtoId, bodypart_, false);
         // Handlers are attached before the load requests, so a ready event raised during
-        // ChangeHorseBip is still received. Each handler detaches itself on first use.
+        // ChangeHorseBip is still received. The bip handler detaches itself on first use; the
+        // bodypart handler stays for every part and is attached once per request.
         mCharacterView.HorseBipReady += HandleHorseBipReady;
+        mCharacterView.HorseBodypartReady -= HandleHorseBodyReady;
         mCharacterView.HorseBodypartReady += HandleHorseBodyReady;
 
         //下载坐骑
@@ -697,9 +715,6 @@ public partial class XBPlayerCharacter : XBActorCharacter
 
     private void HandleHorseBodyReady(CreatureBodypart bodypart)
     {
-        // Only the first bodypart-ready event is handled per RideOn.
-        mCharacterView.HorseBodypartReady -= HandleHorseBodyReady;
-
         SettingsData settings = RoleCharacter.GetInstance().RolePlayer.settingsData;
 
         ShadowCastingMode shadow = ShadowCastingMode.Off;

@@ -148,7 +148,9 @@ public class Main2JobTests
     }
 
     // Shape-shifting notices in the server's own encoding: the verve state's entries, auto-gather
-    // switch and cost, an activated soul, a cooldown and the light reply's two goods lists arrive.
+    // switch and cost, an activated soul, a cooldown, the light reply's two goods lists, the
+    // upgrade reply's verve state, the skill, dismantle, resolve view and sports result messages'
+    // lists and numbers, and the five-element request's type arrive.
     [Fact]
     public void SoulNoticesReadEveryFieldTheServerSends()
     {
@@ -165,6 +167,16 @@ public class Main2JobTests
         ProtoShapeShifting.C2933_ShapeShiftingVerveLightRespMessage light = new Albenor.Commons.Network.Notification(2933,
             Wire(3, Wire(1, 1)).Concat(Wire(4, Wire(1, 2))).ToArray()).GetData<ProtoShapeShifting.C2933_ShapeShiftingVerveLightRespMessage>();
         Assert.Equal(new[] { 1, 2 }, new[] { light.liteItem.Single().bigType, light.additionLiteItem.Single().bigType });
+
+        DeliverWire(2930, Wire(1, 1).Concat(Wire(3, Wire(1, Wire(1, 3)), Wire(2, 3))).Concat(Wire(4)).ToArray());
+        Assert.Equal(3, souls.GetCurrentVerveData().level);
+        Assert.Single(new Albenor.Commons.Network.Notification(2922, Wire(2)).GetData<ProtoShapeShifting.C2922_ShapeShiftingSkillNotifyMessage>().shapeSkillItems);
+        Assert.Single(new Albenor.Commons.Network.Notification(2918, Wire(4)).GetData<ProtoShapeShifting.C2918_ShapeShiftingResolveRespMessage>().rewards);
+        Assert.Equal(6, new Albenor.Commons.Network.Notification(2923, Wire(6, Wire(1, 6))).GetData<ProtoShapeShifting.C2923_ShapeShiftingResolveViewRespMessage>().tokenItem.num);
+        ProtoRealTimeSports.C0685_SportsBattleResultNotifyMessage result = new Albenor.Commons.Network.Notification(685,
+            Wire(2).Concat(Wire(3, 9)).Concat(Wire(5, 2)).Concat(Wire(6, 8)).ToArray()).GetData<ProtoRealTimeSports.C0685_SportsBattleResultNotifyMessage>();
+        Assert.Equal(new[] { 1, 9, 2, 8 }, new[] { result.rewardTokenItem.Count, result.curIntegral, result.continuity, result.battleTime });
+        Assert.Equal(4, new Albenor.Commons.Network.Notification(2936, Wire(1, 4)).GetData<ProtoShapeShifting.C2936_ShapeShiftingFivePanelReqMessage>().fiveType);
     }
 
     // A gather reply marks the gather point failed only on result 0.

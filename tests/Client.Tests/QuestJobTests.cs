@@ -299,7 +299,8 @@ public class QuestJobTests
         Assert.Equal(601, Sent<C0433_DeliverRoleQuestReqMessage>(433).questId);
     }
 
-    // The quest panel lists the main quest first, then quests ready to hand in, then the newest.
+    // The quest panel lists the main quests first, then quests ready to hand in, then the rest, the
+    // newest first within each.
     [Fact]
     public void QuestPanelOrderPutsMainThenReadyThenNewest()
     {
@@ -308,12 +309,18 @@ public class QuestJobTests
         list.roleQuestItemList.Add(Held(702, 2, 3));
         list.roleQuestItemList.Add(Held(703, 2, QuestState.Deliver));
         list.roleQuestItemList.Add(Held(704, (int)QuestType.MainQuest, 3));
+        list.roleQuestItemList.Add(Held(705, (int)QuestType.MainQuest, 3));
+        list.roleQuestItemList.Add(Held(706, 2, QuestState.Deliver));
         Deliver(430, list);
         Quests.FindQuestById(701).timestamp = 10;
         Quests.FindQuestById(702).timestamp = 20;
+        Quests.FindQuestById(703).timestamp = 40;
+        Quests.FindQuestById(704).timestamp = 30;
+        Quests.FindQuestById(705).timestamp = 5;
+        Quests.FindQuestById(706).timestamp = 5;
 
         Quests.SortList();
-        Assert.Equal(new[] { 704, 703, 702, 701 }, Quests.roleQuestList.ConvertAll(q => q.questId).ToArray());
+        Assert.Equal(new[] { 704, 705, 703, 706, 702, 701 }, Quests.roleQuestList.ConvertAll(q => q.questId).ToArray());
     }
 
     // A timed quest has its limit less the whole seconds begun since it was added; an expired or

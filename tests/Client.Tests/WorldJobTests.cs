@@ -42,6 +42,30 @@ public class WorldJobTests
         Assert.False(characters.HaveCharacter((int)XBActorType.Monster, "5001"));
     }
 
+    // Another player's battle pets (1372) all spawn beside it and are all kept for it, and they leave
+    // the scene with it (206).
+    [Fact]
+    public void APlayersBattlePetsSpawnWithItAndLeaveWithIt()
+    {
+        SteinCharacterManager characters = SteinCharacterManager.GetInstance();
+        ProtoImmortal.C1360_ImmortalBaseNotifyMessage catalogue = new ProtoImmortal.C1360_ImmortalBaseNotifyMessage();
+        catalogue.baseItems.Add(new ProtoImmortal.ImmortalBaseItem { id = 1, shapeItem = new ShapeItem { bipId = 1001 } });
+        Deliver(1360, catalogue);
+        SteinSceneManager.GetInstance().CurSceneData.canImmortal = true;
+        Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = 6001, roleType = (int)XBActorType.Player, roleName = "Ida" } });
+        PlayerLoopRunner.Frame();
+        ProtoImmortal.C1372_ImmortalBattleNotifyMessage battle = new ProtoImmortal.C1372_ImmortalBattleNotifyMessage { roleId = 6001 };
+        battle.battleInfoItems.Add(new ProtoImmortal.ImmortalBattleInfoItem { immortalId = 1, instanceId = "a" });
+        battle.battleInfoItems.Add(new ProtoImmortal.ImmortalBattleInfoItem { immortalId = 1, instanceId = "b" });
+        Deliver(1372, battle);
+        Assert.Equal(new[] { "a", "b" }, characters.FindCharacter((int)XBActorType.Player, "6001").CharacterModel.PetsIDList.Keys);
+        Assert.True(characters.HaveCharacter((int)XBActorType.Pets, "6001_a"));
+
+        Deliver(206, new C0206_SpriteViewLeaveNotifyMessage { spriteId = 6001, roleType = (int)XBActorType.Player });
+        Assert.False(characters.HaveCharacter((int)XBActorType.Pets, "6001_a") || characters.HaveCharacter((int)XBActorType.Pets, "6001_b"));
+        SteinSceneManager.GetInstance().CurSceneData.canImmortal = false;
+    }
+
     static XBActorCharacter SpawnMonster(int id, float x, float z, ACTOR_RELATION relation = ACTOR_RELATION.ACTOR_RELATION_ENEMY)
     {
         Deliver(204, new C0204_SpriteViewEnterNotifyMessage { spriteData = new SpriteViewDataItem { roleId = id, roleType = (int)XBActorType.Monster, roleName = "wolf", mapX = x, mapZ = z, moveSpeed = 60000, curHp = 100, maxHp = 100, forceRelation = (int)relation } });

@@ -5,8 +5,9 @@ using System.Collections.Generic;
 namespace ProtoRealTimeSports
 {
 	/// <summary>
-	/// type is field 1 and integral is field 4. Both default to 0 and are left off the wire when 0,
-	/// so a zero reads the same as none sent.
+	/// type, rewardTokenItem, curIntegral, integral, continuity and battleTime are fields 1 to 6.
+	/// Each number defaults to 0 and is left off the wire when 0, so a zero reads the same as none
+	/// sent.
 	/// </summary>
 	[Serializable, ProtoContract(Name="C0685_SportsBattleResultNotifyMessage")]
 	public class C0685_SportsBattleResultNotifyMessage : IExtensible
@@ -42,6 +43,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
+		[ProtoMember(2, Name="rewardTokenItem", DataFormat=DataFormat.Default)]
 		public List<RewardTokenItem> rewardTokenItem
 		{
 			get
@@ -50,7 +52,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
-		[DefaultValue(0)]
+		[ProtoMember(3, IsRequired=false, Name="curIntegral", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
 		public int curIntegral
 		{
 			get
@@ -76,7 +78,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
-		[DefaultValue(0)]
+		[ProtoMember(5, IsRequired=false, Name="continuity", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
 		public int continuity
 		{
 			get
@@ -89,7 +91,7 @@ namespace ProtoRealTimeSports
 			}
 		}
 
-		[DefaultValue(0)]
+		[ProtoMember(6, IsRequired=false, Name="battleTime", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
 		public int battleTime
 		{
 			get

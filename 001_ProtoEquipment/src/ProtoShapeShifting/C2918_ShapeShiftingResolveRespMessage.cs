@@ -41,6 +41,7 @@ namespace ProtoShapeShifting
             set { this._info = value; }
         }
 
+        [ProtoMember(4, Name="rewards", DataFormat=DataFormat.Default)]
         public List<ProtoGoodsCommon.TokenAndGoodsLiteItem> rewards
         {
             get { return this._rewards; }

@@ -26,6 +26,7 @@ namespace ProtoShapeShifting {
             set { this._instanceId = value; }
         }
 
+        [ProtoMember(2, Name="shapeSkillItems", DataFormat=DataFormat.Default)]
         public List<ProtoSkill.RoleSkillItem> shapeSkillItems {
             get { return this._shapeSkillItems; }
         }

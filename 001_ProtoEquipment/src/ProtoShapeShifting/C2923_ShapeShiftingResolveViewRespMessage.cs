@@ -4,7 +4,7 @@ namespace ProtoShapeShifting {
     using System.ComponentModel;
 
     /// <summary>
-    /// Reply to the resolve view request. Tags 1 to 5 identify each member on the wire, whatever
+    /// Reply to the resolve view request. Tags 1 to 6 identify each member on the wire, whatever
     /// the property order here, so renumbering or reusing a tag breaks decoding against the server.
     /// </summary>
     [Serializable, ProtoContract(Name="C2923_ShapeShiftingResolveViewRespMessage")]
@@ -62,7 +62,7 @@ namespace ProtoShapeShifting {
             set { this._detail = value; }
         }
 
-        [DefaultValue(null)]
+        [ProtoMember(6, IsRequired=false, Name="tokenItem", DataFormat=DataFormat.Default), DefaultValue(null)]
         public ProtoCommon.TokenTypeValueItem tokenItem {
             get { return this._tokenItem; }
             set { this._tokenItem = value; }

@@ -37,12 +37,13 @@ namespace ProtoShapeShifting {
         /// <summary>
         /// Null when no verve state is attached.
         /// </summary>
-        [DefaultValue(null)]
+        [ProtoMember(3, IsRequired=false, Name="verveItem", DataFormat=DataFormat.Default), DefaultValue(null)]
         public ShapeShiftingVerveItem verveItem {
             get { return this._verveItem; }
             set { this._verveItem = value; }
         }
 
+        [ProtoMember(4, Name="shiftingPersisTimeItems", DataFormat=DataFormat.Default)]
         public List<ShapeShiftingPersistTimeItem> shiftingPersisTimeItems {
             get { return this._shiftingPersisTimeItems; }
         }

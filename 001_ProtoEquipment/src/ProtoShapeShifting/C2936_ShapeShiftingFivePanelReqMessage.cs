@@ -14,7 +14,7 @@ namespace ProtoShapeShifting {
         /// <summary>
         /// fiveType is 0 until assigned.
         /// </summary>
-        [DefaultValue(0)]
+        [ProtoMember(1, IsRequired=false, Name="fiveType", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
         public int fiveType {
             get { return this._fiveType; }
             set { this._fiveType = value; }
