@@ -341,7 +341,7 @@ public class SteinSceneManager
     void ResetBasicSceneData(SteinBasicSceneResData pData)
     {
         // Lightmap ids are replaced only when the number of ';' parts equals the lightmap count,
-        // and only in slots that already hold a far id.
+        // and only by parts that are not empty.
         if (!string.IsNullOrEmpty(lightMap))
         {
             string[] parts = lightMap.Split(';');
@@ -349,7 +349,7 @@ public class SteinSceneManager
             {
                 for (int i = 0; i < parts.Length; i++) //区域光照图id缺省时叠底不换图
                 {
-                    if (!string.IsNullOrEmpty(pData.lightmaps[i].farLightmapId))
+                    if (!string.IsNullOrEmpty(parts[i]))
                     {
                         pData.lightmaps[i].farLightmapId = parts[i];
                     }

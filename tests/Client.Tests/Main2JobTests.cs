@@ -150,7 +150,8 @@ public class Main2JobTests
     // Shape-shifting notices in the server's own encoding: the verve state's entries, auto-gather
     // switch and cost, an activated soul, a cooldown, the light reply's two goods lists, the
     // upgrade reply's verve state, the skill, dismantle, resolve view and sports result messages'
-    // lists and numbers, and the five-element request's type arrive.
+    // lists and numbers, a form's elixir slots, the five-element request's type and reply, and the
+    // light panel's limits, goods and target arrive.
     [Fact]
     public void SoulNoticesReadEveryFieldTheServerSends()
     {
@@ -160,8 +161,9 @@ public class Main2JobTests
         Assert.True(souls.CanAutoGatherSoul());
         Assert.Equal(40, souls.GetVerveConsume().num);
 
-        DeliverWire(2921, Wire(1, Wire(1, System.Text.Encoding.UTF8.GetBytes("s-9")), Wire(2, 7)));
+        DeliverWire(2921, Wire(1, Wire(1, System.Text.Encoding.UTF8.GetBytes("s-9")), Wire(2, 7), Wire(8)));
         Assert.Equal(7, souls.GetSoul("s-9").shapeId);
+        Assert.Single(souls.GetSoul("s-9").elixirDataItems);
 
         Assert.Equal(30, new Albenor.Commons.Network.Notification(2928, Wire(1, 30)).GetData<ProtoShapeShifting.C2928_ShapeShiftingCdNotifyMessage>().shapeCdTime);
         ProtoShapeShifting.C2933_ShapeShiftingVerveLightRespMessage light = new Albenor.Commons.Network.Notification(2933,
@@ -177,6 +179,13 @@ public class Main2JobTests
             Wire(2).Concat(Wire(3, 9)).Concat(Wire(5, 2)).Concat(Wire(6, 8)).ToArray()).GetData<ProtoRealTimeSports.C0685_SportsBattleResultNotifyMessage>();
         Assert.Equal(new[] { 1, 9, 2, 8 }, new[] { result.rewardTokenItem.Count, result.curIntegral, result.continuity, result.battleTime });
         Assert.Equal(4, new Albenor.Commons.Network.Notification(2936, Wire(1, 4)).GetData<ProtoShapeShifting.C2936_ShapeShiftingFivePanelReqMessage>().fiveType);
+        ProtoShapeShifting.C2936_ShapeShiftingFivePanelRespMessage five = new Albenor.Commons.Network.Notification(2936,
+            Wire(1).Concat(Wire(2)).Concat(Wire(3, 5)).ToArray()).GetData<ProtoShapeShifting.C2936_ShapeShiftingFivePanelRespMessage>();
+        Assert.Equal(new[] { 1, 1, 5 }, new[] { five.fiveItems.Count, five.fiveAttrItems.Count, five.fiveType });
+        ProtoShapeShifting.C2932_ShapeShiftingVerveLightPanelRespMessage panel = new Albenor.Commons.Network.Notification(2932,
+            Wire(1, 50).Concat(Wire(2)).Concat(Wire(5, 90)).Concat(Wire(7, System.Text.Encoding.UTF8.GetBytes("3"))).Concat(Wire(8, 12)).ToArray())
+            .GetData<ProtoShapeShifting.C2932_ShapeShiftingVerveLightPanelRespMessage>();
+        Assert.Equal(new[] { 50, 1, 90, 3, 12 }, new[] { panel.maxVerve, panel.goodsLiteItem.Count, panel.maxScore, int.Parse(panel.goId), panel.goodsId });
     }
 
     // A gather reply marks the gather point failed only on result 0.

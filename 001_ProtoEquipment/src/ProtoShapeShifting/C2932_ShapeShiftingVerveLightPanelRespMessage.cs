@@ -23,7 +23,7 @@ namespace ProtoShapeShifting {
         private string _goId = string.Empty;
 
         /// <summary>
-        /// Tags 3, 4 and 6 are declared out of order here. protobuf-net orders fields by tag, not
+        /// Tags 1 to 8 are declared out of order here. protobuf-net orders fields by tag, not
         /// by property position.
         /// </summary>
         [ProtoMember(3, IsRequired=false, Name="detail", DataFormat=DataFormat.Default), DefaultValue("")]
@@ -32,7 +32,7 @@ namespace ProtoShapeShifting {
             set { this._detail = value; }
         }
 
-        [DefaultValue(0)]
+        [ProtoMember(1, IsRequired=false, Name="maxVerve", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
         public int maxVerve {
             get { return this._maxVerve; }
             set { this._maxVerve = value; }
@@ -47,6 +47,7 @@ namespace ProtoShapeShifting {
             set { this._shapeItem = value; }
         }
 
+        [ProtoMember(2, Name="goodsLiteItem", DataFormat=DataFormat.Default)]
         public List<ProtoGoodsCommon.GoodsLiteItem> goodsLiteItem {
             get { return this._goodsLiteItem; }
         }
@@ -61,19 +62,19 @@ namespace ProtoShapeShifting {
             set { this._score = value; }
         }
 
-        [DefaultValue(0)]
+        [ProtoMember(5, IsRequired=false, Name="maxScore", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
         public int maxScore {
             get { return this._maxScore; }
             set { this._maxScore = value; }
         }
 
-        [DefaultValue("")]
+        [ProtoMember(7, IsRequired=false, Name="goId", DataFormat=DataFormat.Default), DefaultValue("")]
         public string goId {
             get { return this._goId; }
             set { this._goId = value; }
         }
 
-        [DefaultValue(0)]
+        [ProtoMember(8, IsRequired=false, Name="goodsId", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
         public int goodsId {
             get { return this._goodsId; }
             set { this._goodsId = value; }

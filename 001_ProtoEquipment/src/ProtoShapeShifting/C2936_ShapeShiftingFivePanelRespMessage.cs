@@ -18,10 +18,12 @@ namespace ProtoShapeShifting {
         private readonly List<ShapeShiftingFiveAttrItem> _fiveAttrItems = new List<ShapeShiftingFiveAttrItem>();
         private int _fiveType;
 
+        [ProtoMember(1, Name="fiveItems", DataFormat=DataFormat.Default)]
         public List<ShapeShiftingFiveItem> fiveItems {
             get { return this._fiveItems; }
         }
 
+        [ProtoMember(2, Name="fiveAttrItems", DataFormat=DataFormat.Default)]
         public List<ShapeShiftingFiveAttrItem> fiveAttrItems {
             get { return this._fiveAttrItems; }
         }
@@ -29,7 +31,7 @@ namespace ProtoShapeShifting {
         /// <summary>
         /// fiveType is 0 until assigned.
         /// </summary>
-        [DefaultValue(0)]
+        [ProtoMember(3, IsRequired=false, Name="fiveType", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
         public int fiveType {
             get { return this._fiveType; }
             set { this._fiveType = value; }

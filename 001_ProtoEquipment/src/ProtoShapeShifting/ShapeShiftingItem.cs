@@ -266,6 +266,7 @@ namespace ProtoShapeShifting
             set { this._canShow = value; }
         }
 
+        [ProtoMember(8, Name="elixirDataItems", DataFormat=DataFormat.Default)]
         public List<ElixirDataItem> elixirDataItems
         {
             get { return this._elixirDataItems; }
